@@ -1,0 +1,151 @@
+using System.Collections.Generic;
+using System.Data;
+using System.Drawing;
+using Configuracion;
+using DeltaGestion.Objetos;
+
+namespace DeltaGestion.DAO
+{
+    internal sealed partial class DocumentoDAO
+    {
+        private static string tabla_documentos;
+        private static string tabla_items;
+        private static string tabla_ivas;
+        private static string tabla_pagos;
+        private static string tabla_relaciones;
+        private static string tabla_tributos;
+
+        /// <summary>
+        /// Removes every row from all six document tables, for every company, then restarts their
+        /// ids at 1.
+        /// </summary>
+        public static void EliminarTodosLosDocumentos()
+        {
+            // Each statement runs as its own call, so a failure partway leaves some tables emptied
+            // and others not; there is no wrapping transaction here.
+            DAODB.sQuery(
+                @"DELETE FROM " + tabla_documentos + @";",
+                borrar_id: true, borrar_eliminado: true);
+
+            DAODB.sQuery(
+                @"DELETE FROM " + tabla_items + @";",
+                borrar_id: true, borrar_eliminado: true);
+
+            DAODB.sQuery(
+                @"DELETE FROM " + tabla_ivas + @";",
+                borrar_id: true, borrar_eliminado: true);
+
+            DAODB.sQuery(
+                @"DELETE FROM " + tabla_pagos + @";",
+                borrar_id: true, borrar_eliminado: true);
+
+            DAODB.sQuery(
+                @"DELETE FROM " + tabla_relaciones + @";",
+                borrar_id: true, borrar_eliminado: true);
+
+            DAODB.sQuery(
+                @"DELETE FROM " + tabla_tributos + @";",
+                borrar_id: true, borrar_eliminado: true);
+
+            // Counters are reset only after every table is emptied; in MySQL, AUTO_INCREMENT
+            // cannot go below the current highest id, so a reset on a table that still has rows
+            // leaves numbering unchanged.
+            DAODB.sQuery(
+                @"ALTER TABLE " + tabla_documentos + @" AUTO_INCREMENT = 1;",
+                borrar_id: true, borrar_eliminado: true);
+
+            DAODB.sQuery(
+                @"ALTER TABLE " + tabla_items + @" AUTO_INCREMENT = 1;",
+                borrar_id: true, borrar_eliminado: true);
+
+            DAODB.sQuery(
+                @"ALTER TABLE " + tabla_ivas + @" AUTO_INCREMENT = 1;",
+                borrar_id: true, borrar_eliminado: true);
+
+            DAODB.sQuery(
+                @"ALTER TABLE " + tabla_pagos + @" AUTO_INCREMENT = 1;",
+                borrar_id: true, borrar_eliminado: true);
+
+            DAODB.sQuery(
+                @"ALTER TABLE " + tabla_relaciones + @" AUTO_INCREMENT = 1;",
+                borrar_id: true, borrar_eliminado: true);
+
+            DAODB.sQuery(
+                @"ALTER TABLE " + tabla_tributos + @" AUTO_INCREMENT = 1;",
+                borrar_id: true, borrar_eliminado: true);
+        }
+
+        public static DataTable Contar(
+        )
+        {
+            // Counts every row in the table across all companies, unlike ContarPorTipoDocum.
+            return DAODB.sQuery(
+                @"SELECT COUNT(*) FROM " + tabla_documentos + @";").Tabla;
+        }
+
+        public static DataTable ContarPorTipoDocum(
+            Documento.TipoDocum tipo
+        )
+        {
+            // Both figures are scoped to the current company. With no matching rows, COUNT gives 0
+            // but SUM(total) gives NULL, so callers must handle DBNull in the second column.
+            return DAODB.sQuery(
+                "SELECT COUNT(*), SUM(total) FROM " + tabla_documentos +
+                " WHERE id_empresa=" + Parametros.Id_empresa +
+                " AND tipo_docum=" + (int)tipo + ";").Tabla;
+        }
+
+        public static DataTable ObtenerUltimoImpreso(
+            short id_punto_venta, short tipo_docum, string letra
+        )
+        {
+            var campos = new Dictionary<string, string>();
+            // Only fecha_fiscal is selected; the empty value is what the builder receives for this
+            // field.
+            campos.Add("fecha_fiscal", "");
+
+            var where = new Dictionary<string, string>();
+            where.Add("id_empresa", Parametros.Id_empresa.ToString());
+            where.Add("id_punto_venta", id_punto_venta.ToString());
+            where.Add("tipo_docum", tipo_docum.ToString());
+            where.Add("letra", letra);
+
+            var orden = new Dictionary<string, string>();
+            orden.Add("fecha_fiscal", "DESC");
+
+            // Passed with the DESC order on fecha_fiscal so that at most one row is returned, the
+            // one with the latest fiscal date; an empty table means nothing matches.
+            var point = new Point(0, 1);
+
+            return DAODB.sQuery(
+                DAODB.ArmarQuery(
+                    DAODB.TipoQuery.SELECT,
+                    tabla_documentos,
+                    campos,
+                    where,
+                    orden,
+                    point)).Tabla;
+        }
+
+
+        public static DataTable ObtenerLetras(
+            PuntoVenta pventa = null
+        )
+        {
+            // Without a sales point, letters come from every document of every company.
+            if (pventa == null)
+            {
+                return
+                    DAODB.sQuery(
+                        @"SELECT DISTINCT letra FROM " + tabla_documentos +
+                        @";").Tabla;
+            }
+
+            return
+                    DAODB.sQuery(
+                        @"SELECT DISTINCT letra FROM " + tabla_documentos +
+                        @" WHERE id_punto_venta=" + pventa.Id +
+                        @";").Tabla;
+        }
+    }
+}

@@ -1,0 +1,311 @@
+using System.Collections.Generic;
+using System.Data;
+using System.Drawing;
+using System.Windows.Forms;
+using DeltaGestion.Datos;
+using DeltaGestion.Objetos;
+
+namespace DeltaGestion.DAO {
+    internal sealed partial class DocumentoDAO {
+        /// <summary>
+        /// Table names are held in static fields and every query in this class qualifies its
+        /// columns with them, so they must be set before any method here runs.
+        /// </summary>
+        private static string tabla_items;
+        private static string tabla_tributos;
+        private static string tabla_articulos;
+        private static string tabla_marcas_articulos;
+
+        /// <summary>
+        /// Returns one row per line item of the document, with the article barcode and the brand
+        /// name added from joined tables.
+        /// </summary>
+        public static DataTable CargarItemsDocumento(Documento documento) {
+            // The document is matched by its id as a string, so a null documento throws before any
+            // query is built.
+            Dictionary<string, string> condiciones_select = new Dictionary<string, string>() {
+                {
+                    tabla_items + ".documento",
+                    documento.Id.ToString()
+                }
+            };
+            // Joins are keyed by join type. More joins of the same type go in that type's list,
+            // because a second "INNER" or "LEFT" key in this initializer would throw
+            // ArgumentException.
+            Dictionary<string, List<Dictionary<string, string>>> joins = new Dictionary<string, List<Dictionary<string, string>>>() {
+                {
+                    "INNER",
+                    new List<Dictionary<string, string>>() {
+                        new Dictionary<string, string>() {
+                            {
+                                "tabla_izquierda",
+                                tabla_articulos
+                            },
+                            {
+                                "tabla_derecha",
+                                tabla_items
+                            }
+                        }
+                    }
+                },
+                {
+                    "LEFT",
+                    new List<Dictionary<string, string>>() {
+                        new Dictionary<string, string>() {
+                            {
+                                "tabla_izquierda",
+                                tabla_marcas_articulos
+                            },
+                            {
+                                "campos_igualdad_izquierda",
+                                tabla_marcas_articulos + ".id "
+                            },
+                            {
+                                "tabla_derecha",
+                                tabla_items
+                            },
+                            {
+                                "campos_igualdad_derecha",
+                                tabla_items + ".marca"
+                            },
+                            {
+                                "and",
+                                " AND " + tabla_marcas_articulos + ".activo=1"
+                            }
+                        }
+                    }
+                }
+            };
+            // Each key is a table-qualified column and its value is the column name in the
+            // returned DataTable. A column listed twice makes the initializer throw, and reusing
+            // an alias would give two result columns the same name.
+            Dictionary<string, string> parametros = new Dictionary<string, string>() {
+                {
+                    tabla_articulos + ".cod_barras",
+                    "codigo_de_barras"
+                },
+                {
+                    tabla_marcas_articulos + ".marca",
+                    "marca"
+                },
+                {
+                    tabla_items + ".costo_pactado",
+                    "costo_pactado"
+                },
+                {
+                    tabla_items + ".desc_recargo_general",
+                    "desc_recargo_general"
+                },
+                {
+                    tabla_items + ".categoria",
+                    "categoria"
+                },
+                {
+                    tabla_items + ".cantidad",
+                    "cantidad"
+                },
+                {
+                    tabla_items + ".articulo",
+                    "articulo"
+                },
+                {
+                    tabla_items + ".descripcion",
+                    "descripcion"
+                },
+                {
+                    tabla_items + ".notas",
+                    "notas"
+                },
+                {
+                    tabla_items + ".precio",
+                    "precio"
+                },
+                {
+                    tabla_items + ".iva_precio",
+                    "iva_precio"
+                },
+                {
+                    tabla_items + ".precio_final_cotizacion",
+                    "precio_final_cotizacion"
+                },
+                {
+                    tabla_items + ".precio_final_cotizacion_dolar",
+                    "precio_final_cotizacion_dolar"
+                },
+                {
+                    tabla_items + ".usa_dolar",
+                    "usa_dolar"
+                },
+                {
+                    tabla_items + ".unidad",
+                    "unidad"
+                },
+                {
+                    tabla_items + ".tipo",
+                    "tipo"
+                },
+                {
+                    tabla_items + ".bruto",
+                    "bruto"
+                },
+                {
+                    tabla_items + ".iva_bruto",
+                    "iva_bruto"
+                },
+                {
+                    tabla_items + ".neto",
+                    "neto"
+                },
+                {
+                    tabla_items + ".iva_neto",
+                    "iva_neto"
+                },
+                {
+                    tabla_items + ".total",
+                    "total"
+                },
+                {
+                    tabla_items + ".fiscal",
+                    "fiscal"
+                },
+                {
+                    tabla_items + ".documento",
+                    "documento"
+                },
+                {
+                    tabla_items + ".documento_asociado",
+                    "documento_asociado"
+                },
+                {
+                    tabla_items + ".id",
+                    "id"
+                }
+            };
+            // The LEFT join keeps items whose brand is missing or not active, with "marca" left
+            // null. Its brand is matched on the item's own marca column, not the article's.
+            // Because the condition activo=1 sits in the join rather than the WHERE, inactive
+            // brands blank the name instead of dropping the line. The INNER join drops any item
+            // without a matching article row.
+            DBConnection mysql = DAODB.ArmarQuery(DAODB.TipoQuery.SELECT, tabla_items, parametros, condiciones_select, null, default(Point), joins);
+            DBResult resl = DAODB.sQuery(mysql, true);
+            return resl.Tabla;
+        }
+
+        /// <summary>
+        /// Loads the taxes whose documento column matches the given document id. Inactive and
+        /// logically deleted rows are returned too, with their activo and baja_logica flags for the
+        /// caller to check.
+        /// </summary>
+        public static DataTable CargarTributosDocumento(Documento documento) {
+            Dictionary<string, string> parametros = new Dictionary<string, string>() {
+                {
+                    tabla_tributos + ".activo",
+                    "activo"
+                },
+                {
+                    tabla_tributos + ".baja_logica",
+                    "baja_logica"
+                },
+                {
+                    tabla_tributos + ".alicuota",
+                    "alicuota"
+                },
+                {
+                    tabla_tributos + ".estado",
+                    "estado"
+                },
+                {
+                    tabla_tributos + ".monto_fijo",
+                    "monto_fijo"
+                },
+                {
+                    tabla_tributos + ".nombre_tributo",
+                    "nombre_tributo"
+                },
+                {
+                    tabla_tributos + ".base",
+                    "base"
+                },
+                {
+                    tabla_tributos + ".id",
+                    "id"
+                }
+            };
+            // This condition filters on tabla_tributos.documento alone, so the query needs no
+            // join.
+            Dictionary<string, string> condiciones_select = new Dictionary<string, string>() {
+                {
+                    tabla_tributos + ".documento",
+                    documento.Id.ToString()
+                }
+            };
+            DBConnection mysql = DAODB.ArmarQuery(DAODB.TipoQuery.SELECT, tabla_tributos, parametros, condiciones_select, null, default(Point));
+            DBResult resl = DAODB.sQuery(mysql, false);
+            return resl.Tabla;
+        }
+
+        /// <summary>
+        /// Loads taxes by the elemento_asociado column rather than by document. The column list is
+        /// the same as in CargarTributosDocumento, so callers can read both results the same way.
+        /// </summary>
+        public static DataTable CargarTributosPorTipo(short tipo_tributo) {
+            // The short is sent as its decimal text, for example 3 becomes "3".
+            Dictionary<string, string> condiciones_select = new Dictionary<string, string>() {
+                {
+                    tabla_tributos + ".elemento_asociado",
+                    tipo_tributo.ToString()
+                }
+            };
+            Dictionary<string, string> parametros = new Dictionary<string, string>() {
+                {
+                    tabla_tributos + ".activo",
+                    "activo"
+                },
+                {
+                    tabla_tributos + ".baja_logica",
+                    "baja_logica"
+                },
+                {
+                    tabla_tributos + ".alicuota",
+                    "alicuota"
+                },
+                {
+                    tabla_tributos + ".estado",
+                    "estado"
+                },
+                {
+                    tabla_tributos + ".monto_fijo",
+                    "monto_fijo"
+                },
+                {
+                    tabla_tributos + ".nombre_tributo",
+                    "nombre_tributo"
+                },
+                {
+                    tabla_tributos + ".base",
+                    "base"
+                },
+                {
+                    tabla_tributos + ".id",
+                    "id"
+                }
+            };
+            DBConnection mysql = DAODB.ArmarQuery(DAODB.TipoQuery.SELECT, tabla_tributos, parametros, condiciones_select, null, default(Point));
+            DBResult resl = DAODB.sQuery(mysql, false);
+            return resl.Tabla;
+        }
+
+        /// <summary>
+        /// The query is built as a SELECT on the tax id with null as the column list, and its
+        /// result table is returned to the caller.
+        /// </summary>
+        public static DataTable EliminarTributoPorID(int id) {
+            Dictionary<string, string> condiciones_select = new Dictionary<string, string>() {
+                { tabla_tributos + ".id", id.ToString() }
+            };
+            DBConnection mysql = DAODB.ArmarQuery(DAODB.TipoQuery.SELECT, tabla_tributos, null, condiciones_select, null, default(Point));
+            DBResult resl = DAODB.sQuery(mysql, false);
+            return resl.Tabla;
+        }
+    }
+}

@@ -1,0 +1,166 @@
+using DeltaGestion.Objetos;
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Drawing;
+using System.Linq;
+
+namespace DeltaGestion.DAO
+{
+    sealed partial class DocumentoDAO
+    {
+        private static String tabla_documentos = "documentos";
+        /// <summary>
+        /// Short keys map to selected columns; the filter, order and join dictionaries below refer
+        /// to columns by these keys.
+        /// </summary>
+        private static Dictionary<string, string> campos_select = new Dictionary<string, string>()
+        {
+            { "idd", "id_documento as Id" },
+            { "aap", "id_razon_social_que_emite as Id_Razon_Social_Emite" },
+            { "ii", "letra as Letra"},
+            { "pv", "punto_de_venta as 'Pto Venta'" },
+            { "iv", "numero_total_de_transaccion as Numero" },
+            { "ff", "fecha_y_hora_emision as Fecha_Emision" },
+            { "ef", "fecha_y_hora_anulacion as Fecha_Anulacion" },
+            { "tc", "cond_venta" },
+            { "entid", "id_razon_social_a_quien_se_emite as Id_razon_social_a_quien_se_emite" },
+            { "NRzDe", "Detalle as 'Razon Social'" },
+
+            { "CuitEmpresa", "cuit" },
+            { "Direccion", "domicilio_comercial as Direccion" },
+            { "aid", "id_tipo_doc_a_quien_se_emite as Id_Tipo_Doc" },
+            { "CodigoTipoDoc", "valor as 'Codigo Tipo Doc'" },
+            { "RzDe", "Detalle as 'Tipo Doc'" },
+            { "cdoc", "numero as 'Cuit Doc'" },
+            { "War", "situacion_IVA_descripcion as 'Warning Situacion Cliente'" },
+            { "id_tipo_punto_venta", "id_tipo_punto_venta" },
+        };
+        /// <summary>
+        /// Sorts by the cancellation date when there is one, and by the issue date otherwise.
+        /// </summary>
+        private static Dictionary<string, string> campos_order_by_general = new Dictionary<string, string>
+        {
+            { "ef", "IF(ISNULL(ef), ff, ef)" }
+        };
+
+        /// <summary>
+        /// Null, zero or empty arguments add no filter. The company filter always applies, and the
+        /// branch filter applies only while a branch is active.
+        /// </summary>
+        public static DataTable CargarPorEntidadID(int entidad_id, DateTime? FDesde = null, DateTime? FHasta = null, List<Documento.TipoDocum> omitidos = null, bool omitir_anulados = false, string letra = null, Int16 id_punto_venta = 0, bool unicamente_autorizados = false, string cond_venta = null)
+        {
+            Dictionary<String, String> Ampliado = new Dictionary<String, String>();
+            Ampliado["swf.id_empresa"] = Configuracion.Parametros.Id_empresa.ToString();
+
+            if (Configuracion.SucursalActiva != null)
+                Ampliado["swf.id_sucursal"] = Configuracion.SucursalActiva.Id.ToString();
+
+            if (entidad_id > 0)
+                Ampliado["entid"] = entidad_id.ToString();
+
+            // Zero means any point of sale, so callers cannot filter on point of sale 0.
+            if (id_punto_venta > 0)
+                Ampliado["pv"] = id_punto_venta.ToString();
+
+            if (!String.IsNullOrEmpty(letra))
+                Ampliado["ii"] = letra;
+
+            if (!String.IsNullOrEmpty(cond_venta))
+                Ampliado["tc"] = cond_venta;
+
+            if (FDesde != null && FHasta != null)
+            {
+                // When a whole condition is the key, the value stays empty. Only the date is
+                // compared, so the time of day is ignored and both bounds are inclusive. For a
+                // range ending on the 31st, a document issued at 23:59 on the 31st is still
+                // included.
+                Object[] Comp = { "DATE(ff) >= '", ((DateTime)FDesde).ToString("yyyy-MM-dd"), "' AND DATE(ff) <= '", ((DateTime)FHasta).ToString("yyyy-MM-dd"), "'" };
+                Ampliado[String.Concat(Comp)] = "";
+            }
+            else if(FDesde != null && FHasta == null)
+            {
+                Ampliado["DATE(ff) >= '" + ((DateTime)FDesde).ToString("yyyy-MM-dd") + "'"] = "";
+            }
+            else if(FDesde == null && FHasta != null)
+            {
+                Ampliado["DATE(ff) <= '" + ((DateTime)FHasta).ToString("yyyy-MM-dd") + "'"] = "";
+            }
+
+            if(omitidos != null)
+            {
+                // Each omitted type gets its own key, so a type listed twice adds one condition.
+                foreach(Documento.TipoDocum docum in omitidos)
+                    Ampliado["idd <> " + (short)docum] = "";
+            }
+
+            // Under key "ef" the value holds the whole condition instead of a value to compare
+            // against.
+            if (omitir_anulados)
+                Ampliado["ef"] = "ef IS NULL";
+
+            if(unicamente_autorizados)
+                Ampliado["sw.numero_total_de_transaccion"] = "> 0";
+
+            // Insertion order sets the sort: newest first, then by point of sale, then by number.
+            Dictionary<String, String> orden = new Dictionary<string, string>();
+            orden["ff"] = "DESC";
+            orden["pv"] = "DESC";
+            orden["iv"] = "DESC";
+
+            Dictionary<string, List<Dictionary<string, string>>> joins = new Dictionary<string, List<Dictionary<string, string>>>();
+            // First dictionary lists the columns taken from the joined table; second pairs the
+            // local key with the joined table's column.
+            joins["razones_sociales"] = new List<Dictionary<string, string>>
+            {
+                new Dictionary<string, string> { { "RzSoc", "razon_social" } },
+                new Dictionary<string, string> { { "entid", "id" } }
+            };
+            joins["tipos_documento"] = new List<Dictionary<string, string>>
+            {
+                new Dictionary<string, string> { { "CodigoTipoDoc", "valor" }, { "RzDe", "descripcion" }, { "War", "situacion_iva" } },
+                new Dictionary<string, string> { { "aid", "id" } }
+            };
+
+            return DAODB.sQuery(DAODB.ArmarQuery(DAODB.TipoQuery.SinCategorias, tabla_documentos, campos_select, Ampliado, orden, new Point(), joins)).Tabla;
+        }
+
+        public static DataTable CargarPorIDs(List<int> ids_documentos)
+        {
+            Dictionary<string, string> ampliado = new Dictionary<string, string>();
+            ampliado["swf.id_empresa"] = Configuracion.Parametros.Id_empresa.ToString();
+            
+            if(ids_documentos != null)
+            {
+                int length = ids_documentos.Count;
+                int contador = 0;
+                string tabla = "(";
+                foreach (int id in ids_documentos)
+                {
+                    // " OR" goes only between terms. For ids 5 and 7 this yields "(
+                    // documentos.id_documento = 5 OR documentos.id_documento = 7)".
+                    contador++;
+                    tabla += " " + tabla_documentos + ".id_documento = " + id;
+
+                    if (contador < length)
+                        tabla += " OR";
+                }
+
+                tabla += ")";
+
+                // The parenthesised OR group is added as one condition, so it combines with the
+                // company filter as a single unit.
+                ampliado[tabla] = "";
+            }
+
+            Dictionary<string, List<Dictionary<string, string>>> joins = new Dictionary<string, List<Dictionary<string, string>>>();
+            joins["razones_sociales"] = new List<Dictionary<string, string>>
+            {
+                new Dictionary<string, string> { { "NRzDe", "detalle" }, { "cuit", "cuit" } },
+                new Dictionary<string, string> { { "entid", "id" } }
+            };
+
+            return DAODB.sQuery(DAODB.ArmarQuery(DAODB.TipoQuery.SinCategorias, tabla_documentos, campos_select, ampliado, campos_order_by_general, new Point(), joins)).Tabla;
+        }
+    }
+}

@@ -1,0 +1,281 @@
+using System;
+using System.Data;
+using System.Data.Common;
+using System.Drawing;
+using System.Globalization;
+using System.Collections.Generic;
+using DeltaGestion.Objetos;
+
+namespace DeltaGestion.DAO
+{
+    /// <summary>
+    /// Proporciona la infraestructura necesaria para acceder a los datos desde el módulo Documento.
+    /// </summary>
+    internal sealed partial class DocumentoDAO
+    {
+        /// <summary>
+        /// Tabla de documentos.
+        /// </summary>
+        private static string tabla_documentos = "tbl_documento";
+
+        /// <summary>
+        /// Campos disponibles en la tabla de documentos.
+        /// </summary>
+        private static Dictionary<string, string> campos_select = new Dictionary<string, string>
+        {
+            { "id_empresa", "[{0}].id_empresa" },
+            { "id_sucursal", "[{0}].id_sucursal" },
+            { "id_documento", "[{0}].id_documento" },
+            { "id_punto_venta", "[{0}].id_punto_venta" },
+            { "tipo_documento", "[{0}].tipo_documento" },
+            { "letra", "[{0}].letra" },
+            { "numero_comprobante", "[{0}].numero_comprobante" },
+            { "fecha_emision", "[{0}].fecha_emision" },
+            { "id_entidad", "[{0}].id_entidad" },
+            { "razon_social", "[{0}].razon_social" },
+            { "nombre_fantasia", "[{0}].nombre_fantasia" },
+            { "cuit", "[{0}].cuit" },
+            { "domicilio", "[{0}].domicilio" },
+            { "condicion_iva", "[{0}].condicion_iva" },
+            { "id_localidad", "[{0}].id_localidad" },
+            { "localidad", "[{0}].localidad" },
+            { "cod_postal", "[{0}].cod_postal" },
+            { "id_provincia", "[{0}].id_provincia" },
+            { "provincia", "[{0}].provincia" },
+            { "id_pais", "[{0}].id_pais" },
+            { "id_usuario", "[{0}].id_usuario" },
+            { "usuario", "[{0}].usuario" },
+            { "id_usuario_sistema", "[{0}].id_usuario_sistema" },
+            { "usuario_sistema", "[{0}].usuario_sistema" },
+            { "total_costo", "[{0}].total_costo" },
+            { "total_final", "[{0}].total_final" },
+            { "saldo_pendiente", "[{0}].saldo_pendiente" },
+            { "nota_comentario", "[{0}].nota_comentario" },
+            { "id_estado", "[{0}].id_estado" },
+            { "estado", "[{0}].estado" },
+            { "es_nota_debito", "[{0}].es_nota_debito" },
+            { "es_nota_credito", "[{0}].es_nota_credito" },
+            { "cae", "[{0}].cae" },
+            { "vencimiento_cae", "[{0}].vencimiento_cae" },
+            { "id_entrega", "[{0}].id_entrega" },
+            { "id_plantilla", "[{0}].id_plantilla" }
+        };
+
+
+        /// <summary>
+        /// Campos disponibles y su titulo para ordenar los resultados en base al nivel general de la tabla.
+        /// </summary>
+        private static Dictionary<string, string> campos_order_by_general = new Dictionary<string, string>
+        {
+            { "id_documento", "Nro." },
+            { "tipo_documento", "Tipo documento" },
+            { "fecha_emision", "Fecha" },
+            { "razon_social", "Razon social" },
+            { "cuit", "CUIT" },
+            { "total_costo", "Total costo" },
+            { "total_final", "Total final" },
+            { "u2.usuario", "Entregado por" }
+        };
+
+        /// <summary>
+        /// Obtiene los documentos con saldo mayor al estipulado
+        /// </summary>
+        /// <param name="entidad_id">Id del cliente</param>
+        /// <param name="mayor_que">Saldo pendiente mayor que</param>
+        /// <param name="Omitidos">Tipos de documentos a omitir</param>
+        /// <param name="fecha_hasta">Fecha en que se consideraran los documentos</param>
+        /// <returns>Devuelve los documentos con saldos mayor al especificado</returns>
+        public static DataTable CargarPorSaldoPendiente(int entidad_id = 0, decimal mayor_que = 0m, List<Documento.TipoDocum> Omitidos = null, DateTime? fecha_hasta = null, bool PorVencimiento = false)
+        {
+            //Seteando los filtros.
+            Dictionary<string, string> filtro = new Dictionary<string, string>();
+            // Zero or a negative id means no customer filter, which returns balances for every
+            // entity.
+            if (entidad_id > 0)
+            {
+                filtro[DocumentoDAO.campos_select["id_entidad"]] = Convert.ToString(entidad_id);
+            }
+
+            // The company filter is always applied and comes from the global configuration, not
+            // from a parameter.
+            filtro[DocumentoDAO.campos_select["id_empresa"]] = Convert.ToString(Configuracion.Parametros.Id_empresa);
+            // With no active branch, the query covers every branch of the company.
+            if (Configuracion.SucursalActiva != null) filtro[DocumentoDAO.campos_select["id_sucursal"]] = Convert.ToString(Configuracion.SucursalActiva.Id);
+
+            // The key is a complete condition and its value stays empty. Formatting with the
+            // invariant culture keeps a dot as the decimal separator whatever the regional
+            // settings are, so 1234.5 becomes "saldo_pendiente>1234.50" and never "1234,50". Only
+            // balances strictly above the limit match, so the default of zero leaves out fully
+            // paid documents.
+            filtro[DocumentoDAO.campos_select["saldo_pendiente"] + ">" + mayor_que.ToString("0.00", CultureInfo.InvariantCulture)] = "";
+
+            if (Omitidos != null)
+            {
+                foreach (Documento.TipoDocum TD in Omitidos)
+                {
+                    // Each omitted type gets its own key, such as "tipo_documento<>3", so several
+                    // exclusions can coexist. A type listed twice yields the same key and
+                    // collapses into a single condition.
+                    filtro[DocumentoDAO.campos_select["tipo_documento"] + "<>" + Convert.ToString((short)TD)] = "";
+                }
+            }
+
+            if (fecha_hasta != null)
+            {
+                if (PorVencimiento)
+                {
+                    // The limit is midnight at the start of the given day, so a document stamped
+                    // later that same day does not match. The time part of fecha_hasta is dropped
+                    // before formatting.
+                    filtro["[" + tabla_documentos + "].[fecha_emision]<='" + fecha_hasta.Value.Date.ToString("yyyy-MM-dd") + " 00:00:00'"] = "";
+                }
+                else
+                {
+                    filtro["[" + tabla_documentos + "].[fecha_emision]<='" + fecha_hasta.Value.Date.ToString("yyyy-MM-dd") + " 00:00:00'"] = "";
+                }
+            }
+
+            // Every sort key is descending, so the newest document numbers come first. The keys
+            // are column expressions taken from campos_select, not the bare names used in
+            // campos_order_by_general.
+            Dictionary<string, string> campos_order_by_detallado = new Dictionary<string, string>();
+            campos_order_by_detallado[DocumentoDAO.campos_select["id_documento"]] = "DESC";
+            campos_order_by_detallado[DocumentoDAO.campos_select["id_estado"]] = "DESC";
+            campos_order_by_detallado[DocumentoDAO.campos_select["fecha_emision"]] = "DESC";
+            campos_order_by_detallado[DocumentoDAO.campos_select["letra"]] = "DESC";
+            campos_order_by_detallado[DocumentoDAO.campos_select["razon_social"]] = "DESC";
+            campos_order_by_detallado[DocumentoDAO.campos_select["total_final"]] = "DESC";
+
+            // The "{0}" placeholders in campos_select are filled in when ArmarQuery builds the
+            // query. The empty Point is passed for the paging argument.
+            return(DAODB.sQuery(DAODB.ArmarQuery(DAODB.TipoQuery.select, tabla_documentos, DocumentoDAO.campos_select, filtro, campos_order_by_detallado,new Point(), null,null, true, false, string.Empty)).Tabla);
+        }
+
+        /// <summary>
+        /// Obtiene los documentos con las fechas específicadas
+        /// </summary>
+        /// <param name="FDesde">Inicio del intervalo de búsqueda</param>
+        /// <param name="FHasta">Fin del intervalo de búsqueda</param>
+        /// <param name="Omitidos">Lista de documentos a omitir</param>
+        /// <param name="letra">Letra del documento</param>
+        /// <returns>Devuelve la lista de documentos dentro del intervalo de fecha</returns>
+        public static DataTable CargarEntreFechas(DateTime FDesde, DateTime FHasta, List<Documento.TipoDocum> Omitidos, string letra, bool unicamente_autorizados = false, short id_punto_venta = 0, short id_usuario_sistema = 0)
+        {
+            Dictionary<string, string> filtro = new Dictionary<string, string>();
+
+            //Seteando los filtros.
+            filtro[DocumentoDAO.campos_select["id_empresa"]] = Convert.ToString(Configuracion.Parametros.Id_empresa);
+            if (Configuracion.SucursalActiva != null) filtro[DocumentoDAO.campos_select["id_sucursal"]] = Convert.ToString(Configuracion.SucursalActiva.Id);
+
+            if (Omitidos != null)
+            {
+                foreach (Documento.TipoDocum TD in Omitidos)
+                {
+                    filtro[DocumentoDAO.campos_select["tipo_documento"] + "<>" + Convert.ToString((short)TD)] = "";
+                }
+            }
+
+            // Both bounds use midnight, so FHasta itself is effectively excluded unless a document
+            // is stamped exactly at 00:00:00. For example, 2 to 5 yields ">='…-02 00:00:00' AND
+            // <='…-05 00:00:00'". The two conditions share one key, so they stay together as a
+            // single entry.
+            filtro["[" + tabla_documentos + "].[fecha_emision]>='" + FDesde.ToString("yyyy-MM-dd") + " 00:00:00' AND [" + tabla_documentos + "].[fecha_emision]<='" + FHasta.ToString("yyyy-MM-dd") + " 00:00:00'"] = "";
+
+            // A null or empty letter means every letter is included.
+            if (!string.IsNullOrEmpty(letra))
+            {
+                filtro[DocumentoDAO.campos_select["letra"]] = letra;
+            }
+
+            if (unicamente_autorizados)
+            {
+                // Only documents that carry a cae value count as authorized.
+                filtro[DocumentoDAO.campos_select["cae"] + " IS NOT NULL"] = "";
+            }
+
+            if (id_punto_venta > 0)
+            {
+                filtro[DocumentoDAO.campos_select["id_punto_venta"]] = Convert.ToString(id_punto_venta);
+            }
+
+            if (id_usuario_sistema > 0)
+            {
+                filtro[DocumentoDAO.campos_select["id_usuario_sistema"]] = Convert.ToString(id_usuario_sistema);
+            }
+
+            // When no system user is given, debit notes are left out. When a user is given, they
+            // are kept.
+            if (id_usuario_sistema == 0)
+            {
+                filtro[DocumentoDAO.campos_select["es_nota_debito"] + "=0"] = "";
+            }
+
+            // This sets up an extra join under the alias "u2". Its first condition links
+            // u2.id_objeto at the level of this table. Its second ties the document's id_entidad
+            // to u2.descripcion. The "u2.usuario" sort column in campos_order_by_general depends
+            // on this alias.
+            Dictionary<string, List<Dictionary<string, string>>> extra_join = new Dictionary<string, List<Dictionary<string, string>>>();
+            List<Dictionary<string, string>> extra_join_cond = new List<Dictionary<string, string>>();
+            Dictionary<string, string> extra_join_dato = new Dictionary<string, string>();
+            extra_join_dato["join_ref_nivel"] = "this";
+            extra_join_dato["u2.id_objeto"] = "u2.id_objeto";
+            extra_join_cond.Add(extra_join_dato);
+            extra_join_dato = new Dictionary<string, string>();
+            extra_join_dato[DocumentoDAO.campos_select["id_entidad"]] = "u2.descripcion";
+            extra_join_cond.Add(extra_join_dato);
+            extra_join["u2"] = extra_join_cond;
+
+            // Unlike the other queries, this one also passes the extra flags to sQuery and orders
+            // the result by the general sorting fields.
+            return (DAODB.sQuery(DAODB.ArmarQuery(DAODB.TipoQuery.select, tabla_documentos, DocumentoDAO.campos_select, filtro, DocumentoDAO.campos_order_by_general, new Point(), extra_join, null, true, false, string.Empty), true, false, 0, true, false, true, true, false)).Tabla;
+        }
+
+        /// <summary>
+        /// Finds documents of the current company whose final total equals the given amount
+        /// exactly. The branch is not part of this filter.
+        /// </summary>
+        public static DataTable CargarPorMontoTotal(decimal monto_total, List<Documento.TipoDocum> omitidos, string letra, bool unicamente_autorizados, short id_punto_venta, bool ignorar_anulados)
+        {
+            Dictionary<string, string> filtro = new Dictionary<string, string>();
+
+            //Seteando los filtros.
+            filtro[DocumentoDAO.campos_select["id_empresa"]] = Convert.ToString(Configuracion.Parametros.Id_empresa);
+            // Equality is on the amount rounded to two decimals with a dot separator. For example,
+            // 100.456 is rounded to "100.46" before it is compared.
+            filtro[DocumentoDAO.campos_select["total_final"]] = monto_total.ToString("0.00", CultureInfo.InvariantCulture);
+            
+            if (omitidos != null)
+            {
+                foreach (Documento.TipoDocum TD in omitidos)
+                {
+                    filtro[DocumentoDAO.campos_select["tipo_documento"] + "<>" + Convert.ToString((short)TD)] = "";
+                }
+            }
+
+            if (!string.IsNullOrEmpty(letra))
+            {
+                filtro[DocumentoDAO.campos_select["letra"]] = letra;
+            }
+
+            if (unicamente_autorizados)
+            {
+                filtro[DocumentoDAO.campos_select["cae"] + " IS NOT NULL"] = "";
+            }
+
+            if (id_punto_venta > 0)
+            {
+                filtro[DocumentoDAO.campos_select["id_punto_venta"]] = Convert.ToString(id_punto_venta);
+            }
+
+            if (ignorar_anulados)
+            {
+                // In this case the operator is carried in the value rather than the key, so the
+                // id_estado entry yields "<>" followed by the code of the Anulado state.
+                filtro[DocumentoDAO.campos_select["id_estado"]] = "<>" + Convert.ToString((short)Documento.Estados.Anulado);
+            }
+
+            // No sort order is passed, so rows arrive in whatever order the database returns them.
+            return (DAODB.sQuery(DAODB.ArmarQuery(DAODB.TipoQuery.select, tabla_documentos, DocumentoDAO.campos_select, filtro, null, new Point(), null, null, true, false, string.Empty))).Tabla;
+        }
+    }
+}

@@ -1,0 +1,189 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+
+namespace DeltaGestion.GUI
+{
+    public partial class frmImportarPedidos : FormEx
+    {
+        private void prepararControles()
+        {
+            // ToList builds a separate list for each combo, so changing one combo's items does not
+            // affect the others.
+            cmbColFecha.Fill(DatosGenerales.columnasExcel.ToList());
+            cmbColCodCliente.Fill(DatosGenerales.columnasExcel.ToList());
+            cmbColCUITCliente.Fill(DatosGenerales.columnasExcel.ToList());
+            cmbColNPedido.Fill(DatosGenerales.columnasExcel.ToList());
+            cmbColCodigoArt.Fill(DatosGenerales.columnasExcel.ToList());
+            cmbColDescArticulo.Fill(DatosGenerales.columnasExcel.ToList());
+            cmbColCantidad.Fill(DatosGenerales.columnasExcel.ToList());
+            cmbColPrecioUnitario.Fill(DatosGenerales.columnasExcel.ToList());
+            cmbColPorcentajeIVA.Fill(DatosGenerales.columnasExcel.ToList());
+
+            // The last entry of columnasExcel is the "not applicable" choice, so any column not
+            // found in the saved settings falls back to it.
+            NoAplicaIndex = DatosGenerales.columnasExcel.Length - 1;
+            // The position found in the saved ColumnasExcelPedidos list becomes the combo's
+            // SelectedIndex, so that list must keep the same order as columnasExcel or the wrong
+            // column will be selected.
+            if (Configuracion.ColumnasExcelPedidos.Contains(cmbColFecha.Text))
+            {
+                cmbColFecha.SelectedIndex = Configuracion.ColumnasExcelPedidos.IndexOf(cmbColFecha.Text);
+            }
+            else
+            {
+                cmbColFecha.SelectedIndex = NoAplicaIndex;
+            }
+            if (Configuracion.ColumnasExcelPedidos.Contains(cmbColCodCliente.Text))
+            {
+                cmbColCodCliente.SelectedIndex = Configuracion.ColumnasExcelPedidos.IndexOf(cmbColCodCliente.Text);
+            }
+            else
+            {
+                cmbColCodCliente.SelectedIndex = NoAplicaIndex;
+            }
+            if (Configuracion.ColumnasExcelPedidos.Contains(cmbColCUITCliente.Text))
+            {
+                cmbColCUITCliente.SelectedIndex = Configuracion.ColumnasExcelPedidos.IndexOf(cmbColCUITCliente.Text);
+            }
+            else
+            {
+                cmbColCUITCliente.SelectedIndex = NoAplicaIndex;
+            }
+            if (Configuracion.ColumnasExcelPedidos.Contains(cmbColNPedido.Text))
+            {
+                cmbColNPedido.SelectedIndex = Configuracion.ColumnasExcelPedidos.IndexOf(cmbColNPedido.Text);
+            }
+            else
+            {
+                cmbColNPedido.SelectedIndex = NoAplicaIndex;
+            }
+            if (Configuracion.ColumnasExcelPedidos.Contains(cmbColCodigoArt.Text))
+            {
+                cmbColCodigoArt.SelectedIndex = Configuracion.ColumnasExcelPedidos.IndexOf(cmbColCodigoArt.Text);
+            }
+            else
+            {
+                cmbColCodigoArt.SelectedIndex = NoAplicaIndex;
+            }
+            if (Configuracion.ColumnasExcelPedidos.Contains(cmbColDescArticulo.Text))
+            {
+                cmbColDescArticulo.SelectedIndex = Configuracion.ColumnasExcelPedidos.IndexOf(cmbColDescArticulo.Text);
+            }
+            else
+            {
+                cmbColDescArticulo.SelectedIndex = NoAplicaIndex;
+            }
+            if (Configuracion.ColumnasExcelPedidos.Contains(cmbColCantidad.Text))
+            {
+                cmbColCantidad.SelectedIndex = Configuracion.ColumnasExcelPedidos.IndexOf(cmbColCantidad.Text);
+            }
+            else
+            {
+                cmbColCantidad.SelectedIndex = NoAplicaIndex;
+            }
+            if (Configuracion.ColumnasExcelPedidos.Contains(cmbColPrecioUnitario.Text))
+            {
+                cmbColPrecioUnitario.SelectedIndex = Configuracion.ColumnasExcelPedidos.IndexOf(cmbColPrecioUnitario.Text);
+            }
+            else
+            {
+                cmbColPrecioUnitario.SelectedIndex = NoAplicaIndex;
+            }
+            if (Configuracion.ColumnasExcelPedidos.Contains(cmbColPorcentajeIVA.Text))
+            {
+                cmbColPorcentajeIVA.SelectedIndex = Configuracion.ColumnasExcelPedidos.IndexOf(cmbColPorcentajeIVA.Text);
+            }
+            else
+            {
+                cmbColPorcentajeIVA.SelectedIndex = NoAplicaIndex;
+            }
+
+            cmbFilaPrimerItem.Fill(DatosGenerales.filasExcel);
+            // The saved row index must lie within filasExcel, or setting SelectedIndex throws
+            // ArgumentOutOfRangeException.
+            cmbFilaPrimerItem.SelectedIndex = Configuracion.IndexFilaExcelPedidos;
+        }
+
+        /// <summary>
+        /// Removing a handler that is not attached does nothing, so this is always safe to call.
+        /// Call it before suscribirEventosCombo, or the handlers will be attached twice and fire
+        /// twice.
+        /// </summary>
+        private void desuscribirEventosCombo()
+        {
+            cmbColFecha.SelectedIndexChanged -= cmbCol_SelectedChanged;
+            cmbColCodCliente.SelectedIndexChanged -= cmbCol_SelectedChanged;
+            cmbColCUITCliente.SelectedIndexChanged -= cmbCol_SelectedChanged;
+            cmbColNPedido.SelectedIndexChanged -= cmbCol_SelectedChanged;
+            cmbColCodigoArt.SelectedIndexChanged -= cmbCol_SelectedChanged;
+            cmbColDescArticulo.SelectedIndexChanged -= cmbCol_SelectedChanged;
+            cmbColCantidad.SelectedIndexChanged -= cmbCol_SelectedChanged;
+            cmbColPrecioUnitario.SelectedIndexChanged -= cmbCol_SelectedChanged;
+            cmbColPorcentajeIVA.SelectedIndexChanged -= cmbCol_SelectedChanged;
+            cmbFilaPrimerItem.SelectedIndexChanged -= cmbCol_SelectedChanged;
+            // This combo is watched through TextChanged rather than SelectedIndexChanged, so a
+            // rate the user types also triggers the handler.
+            cmbIVADefecto.TextChanged -= cmbCol_SelectedChanged;
+
+            // Removing a new delegate still detaches the handler, because delegates that point to
+            // the same method on the same instance compare equal.
+            cmbRutaArchivo.TextChanged -= new EventHandler(cmbRutaArchivo_TextChanged);
+
+            chkIVAIncluido.CheckedChanged -= chkIVAIncluido_CheckedChanged;
+        }
+
+        private void suscribirEventosCombo()
+        {
+            cmbColFecha.SelectedIndexChanged += cmbCol_SelectedChanged;
+            cmbColCodCliente.SelectedIndexChanged += cmbCol_SelectedChanged;
+            cmbColCUITCliente.SelectedIndexChanged += cmbCol_SelectedChanged;
+            cmbColNPedido.SelectedIndexChanged += cmbCol_SelectedChanged;
+            cmbColCodigoArt.SelectedIndexChanged += cmbCol_SelectedChanged;
+            cmbColDescArticulo.SelectedIndexChanged += cmbCol_SelectedChanged;
+            cmbColCantidad.SelectedIndexChanged += cmbCol_SelectedChanged;
+            cmbColPrecioUnitario.SelectedIndexChanged += cmbCol_SelectedChanged;
+            cmbColPorcentajeIVA.SelectedIndexChanged += cmbCol_SelectedChanged;
+            cmbFilaPrimerItem.SelectedIndexChanged += cmbCol_SelectedChanged;
+            cmbIVADefecto.TextChanged += cmbCol_SelectedChanged;
+
+            cmbRutaArchivo.TextChanged += new EventHandler(cmbRutaArchivo_TextChanged);
+
+            chkIVAIncluido.CheckedChanged += chkIVAIncluido_CheckedChanged;
+        }
+
+        private void frmImportarPedidos_Shown(object sender, EventArgs e)
+        {
+            // The wait cursor covers only PrepararFormulario. RefrescarRuta runs after the cursor
+            // is reset.
+            Cursor.Current = Cursors.WaitCursor;
+            PrepararFormulario();
+            Cursor.Current = Cursors.Default;
+            RefrescarRuta();
+
+            // Any exception from the path check or from Focus is swallowed, and focus stays where
+            // the form put it.
+            try
+            {
+                // Without a valid path the user is sent to Buscar to pick a file. Otherwise focus
+                // goes to Importar so the import can start at once.
+                if (FileEx.EsRutaValida(cmbRutaArchivo.Text) == false)
+                {
+                    btnBuscar.Focus();
+                }
+                else
+                {
+                    btnImportar.Focus();
+                }
+            }
+            catch { }
+        }
+
+        private void frmImportarPedidos_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            // Clearing _instance lets the next request create a new window instead of reusing the
+            // closed one.
+            _instance = null;
+        }
+    }
+}

@@ -1,0 +1,50 @@
+using System;
+using DeltaGestion.BAL;
+using DeltaGestion.BAL.Productos;
+using DeltaGestion.Constantes;
+using DeltaGestion.CtaCte;
+using DeltaGestion.DAL;
+using DeltaGestion.Extensions;
+using DeltaGestion.Parametros;
+using DeltaGestion.Pedidos;
+using DeltaGestion.Redondeo;
+using DeltaGestion.Seguridad;
+using System.Threading;
+using System.Windows.Forms;
+using ExcelDataReader;
+using DeltaGestion.UTILES;
+using DeltaGestion.Tareas;
+using DeltaGestion.Format;
+using DeltaGestion.BAL.Productos.Precios;
+using Support;
+
+namespace DeltaGestion.GUI
+{
+    public partial class frmImportarPedidos : FormEx
+    {
+        public delegate void DelegadoNuevoEstado(string estado);
+        public delegate void DelegadoTareaFinalizada(Object sender);
+        private enum IdentificadorPedido { NoIdentificable, PorIDPedido, PorCodCliente, PorCUITCliente, PorIDCliente }
+
+        private void StartImport()
+        {
+            // The delay comes from IntConstants.Get(161620), so its length is set outside this
+            // method. This thread is blocked for the whole wait.
+            Thread.Sleep(IntConstants.Get(161620));
+            Importar();
+
+            // Abort is called only when the configuration flag is set, and it raises
+            // ThreadAbortException on the importing thread itself.
+            if (Configuracion.AbortarThreadsFinalizados)
+                Thread.CurrentThread.Abort();
+        }
+
+        private void ResetView()
+        {
+            // Clearing the path and rebinding the grid together keeps the chosen file and the
+            // preview in step.
+            cmbRutaArchivo.Text = string.Empty;
+            dgvPrevisualizacion.DataSource = ObjectHolder.Empty2;
+        }
+    }
+}

@@ -1,0 +1,26 @@
+using System.Windows.Media.Media3D;
+using System.Windows.Forms;
+using DeltaGestion.Clases;
+using DeltaGestion.Objetos;
+using DeltaGestion.Objetos.PuntoVenta;
+using DeltaGestion.Classes.PDF;
+using DeltaGestion.GUI.Comienzo;
+
+
+namespace DeltaGestion.GUI
+{
+    public partial class frmLibroIVA : DeltaGestion.GUI.FormEx
+    {
+        private void ConfigurePrintButton()
+        {
+            btnImprimirListado.Text = txtImprimirListado;
+            // Only the right padding comes from paddingImprimirListado; the left, top and bottom
+            // values are looked up by the Padding constructor's order: left, top, right, bottom.
+            btnImprimirListado.Padding = new Padding(Support.IntConstants.Get(179584), Support.IntConstants.Get(179588), paddingImprimirListado, Support.IntConstants.Get(179592));
+            btnImprimirListado.Visible = Support.IntConstants.Get(179596) != 0;
+            // Focus is requested after visibility is set, so a hidden button cannot receive it.
+            btnImprimirListado.Focus();
+        }
+
+    }
+}

@@ -1,0 +1,174 @@
+namespace DeltaGestion.GUI
+{
+    using BarcodeLib;
+    using CobroCalipso;
+    using DeltaGestion.Datos;
+    using DeltaGestion.Entidades;
+    using DeltaGestion.Entidades.Afip;
+    using DeltaGestion.Entidades.Reportes;
+    using DeltaGestion.GUI.Clientes;
+    using DeltaGestion.Negocio;
+    using DeltaGestion.Negocio.Afip;
+    using DeltaGestion.Negocio.PagoAgil;
+    using DeltaGestion.Negocio.PagoFacil;
+    using DeltaGestion.Negocio.Reportes;
+    using DeltaGestion.Negocio.Webservice.BioPagos;
+    using DeltaGestion.Negocio.Webservice.Calipso;
+    using DeltaGestion.Negocio.Webservice.Galicia;
+    using DeltaGestion.Presentacion;
+    using DeltaGestion.Presentacion.CarteraElectronica;
+    using DeltaGestion.Presentacion.Electronico;
+    using DeltaGestion.Presentacion.Informes;
+    using DeltaGestion.Presentacion.Informes.Clientes;
+    using DeltaGestion.Presentacion.Informes.Clientes.Cartera;
+    using DeltaGestion.Presentacion.Informes.Empleados;
+    using DeltaGestion.Presentacion.Informes.Genericos;
+    using DeltaGestion.Presentacion.Informes.Productos;
+    using DeltaGestion.Presentacion.Informes.Proveedores;
+    using DeltaGestion.Presentacion.Informes.Proveedores.CuentasPorPagar;
+    using DeltaGestion.Presentacion.Informes.Stocks;
+    using DeltaGestion.Presentacion.Informes.Ventas;
+    using DeltaGestion.Presentacion.Informes.Ventas.Comisiones;
+    using DeltaGestion.Presentacion.Procesos.Exportacion.General;
+    using DeltaGestion.Presentacion.Procesos.Importacion.Compras;
+    using DeltaGestion.Presentacion.Procesos.Importacion.Galicia;
+    using DeltaGestion.Presentacion.Procesos.Importacion.General;
+    using DeltaGestion.Presentacion.Procesos.Importacion.Promociones;
+    using DeltaGestion.Presentacion.Procesos.Importacion.Ventas;
+    using DeltaGestion.Presentacion.Promociones;
+    using DeltaGestion.Presentacion.Pruebas.Syrelia;
+    using DeltaGestion.Presentacion.Rubros;
+    using DeltaGestion.Presentacion.Sorteos;
+    using DeltaGestion.Presentacion.Tesoreria;
+    using DeltaGestion.Presentacion.Tesoreria.Interredes;
+    using DeltaGestion.Presentacion.Utiles.Punteo;
+    using DeltaGestion.Presentacion.Utiles.Recorrido;
+    using DeltaGestion.Presentacion.Varios;
+    using HasarLibreriaFiscal3561;
+    using Microsoft.Reporting.WinForms;
+    using Newtonsoft.Json;
+    using System;
+    using System.Collections.Generic;
+    using System.Drawing.Printing;
+    using System.IO;
+    using System.Linq;
+    using System.Management;
+    using System.Resources;
+    using System.ServiceProcess;
+    using System.Text;
+    using System.Web.Services.Protocols;
+    using System.Windows.Forms;
+    using System.Xml.Schema;
+
+
+    public partial class frmMain : FormEx
+    {
+        private void cobranzaCSVDiscriminadoToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            DateTime dt = new DateTime(2017, 1, 1);
+            DateTime now = new DateTime(2018, 3, 31);
+            decimal d = 0m;
+            List<string> codigosEmpresa = new List<string>();
+            codigosEmpresa.Add("0110503");
+            codigosEmpresa.Add("98912");
+            codigosEmpresa.Add("0110541");
+            codigosEmpresa.Add("109835");
+            codigosEmpresa.Add("0110556");
+            // The range is fixed at 1 Jan 2017 to 31 Mar 2018 and the company codes are
+            // hard-coded; changing either requires editing this handler. Fields are separated with
+            // '|' rather than a comma.
+            List<string> recibos = DocumentoNegocio.ExportarRecibosCSV(dt, now, codigosEmpresa, d, false, '|');
+
+            // File name pattern is the report prefix, start date, the "hasta" word, end date, then
+            // the suffix, with the dates in Argentine format.
+            string[] problems = new string[5];
+            problems[0] = My.ResourcesRes.reporteCobranzas;
+            problems[1] = Utils.DateTime2ArgDate(dt);
+            problems[2] = My.ResourcesRes.hasta;
+            problems[3] = Utils.DateTime2ArgDate(now);
+            problems[4] = My.ResourcesRes.cobranzasDiscriminadas;
+            // The file name is built only by concatenating resource strings and formatted dates,
+            // so it is a relative path resolved against the process's current directory. An
+            // existing file with that name is overwritten without prompting.
+            File.WriteAllLines(string.Concat(problems), recibos, System.Text.Encoding.UTF8);
+            DialogResult ret = MessageBox.Show(My.ResourcesRes.msgArchivoGenerado2);
+        }
+
+        private void resumenDelMesCSVToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            // The reference date is fixed at the last day of December 2018, not taken from the
+            // clock.
+            DateTime dt = new DateTime(2018, 12, 31);
+            List<string> recibosMesActual = DocumentoNegocio.ObtenerResumenDelMes(dt);
+
+            string[] problems = new string[5];
+            problems[0] = My.ResourcesRes.reporteResumenMes;
+            // The same date is formatted twice with two different resource patterns and a
+            // separator between them to build the file name.
+            problems[1] = dt.ToString(My.ResourcesRes.formatoFecha1);
+            problems[2] = My.ResourcesRes.separadorFecha;
+            problems[3] = dt.ToString(My.ResourcesRes.formatoFecha2);
+            problems[4] = My.ResourcesRes.cobranzasDiscriminadas;
+            File.WriteAllLines(string.Concat(problems), recibosMesActual, System.Text.Encoding.UTF8);
+
+            // The previous month's date is also fixed, at 30 Nov 2018, instead of being derived
+            // from the date above.
+            dt = new DateTime(2018, 11, 30);
+            // Unlike the current-month call, this one passes false, so the previous month is
+            // fetched with that option turned off.
+            List<string> recibosMesAnterior = DocumentoNegocio.ObtenerResumenDelMes(dt, false);
+            problems = new string[5];
+            problems[0] = My.ResourcesRes.reporteResumenMesAnterior;
+            problems[1] = dt.ToString(My.ResourcesRes.formatoFecha1);
+            problems[2] = My.ResourcesRes.separadorFecha;
+            problems[3] = dt.ToString(My.ResourcesRes.formatoFecha2);
+            problems[4] = My.ResourcesRes.cobranzasDiscriminadas;
+            File.WriteAllLines(string.Concat(problems), recibosMesAnterior, System.Text.Encoding.UTF8);
+
+            // The combined file holds the current month's lines first and then the previous
+            // month's. No header or separator is inserted between the two blocks.
+            List<string> recibos = new List<string>();
+            recibos.AddRange(recibosMesActual);
+            recibos.AddRange(recibosMesAnterior);
+
+            // Each month is also written to its own file above, so one click produces three files.
+            // The individual files are already on disk if this final write fails.
+            File.WriteAllLines(My.ResourcesRes.reporteResumenMesCSV, recibos, System.Text.Encoding.UTF8);
+
+            DialogResult ret = MessageBox.Show(My.ResourcesRes.msgResumenGenerado);
+        }
+
+        private void sucursalesToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            // Each menu opens a form through its GetInstance factory, placed at the left edge and
+            // offset vertically by espacioVertical.
+            Utils.MDIForm(this, frmSucursales.GetInstance(), 0, espacioVertical, true);
+        }
+
+        private void abmListasManualesToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            Utils.MDIForm(this, frmListasPrecioManuales.GetInstance(), 0, espacioVertical, true);
+        }
+
+        private void actualizarPreciosManualesToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            Utils.MDIForm(this, frmActualizarPreciosManuales.GetInstance(), 0, espacioVertical, true);
+        }
+
+        /// <summary>
+        /// Disposes the designer components container when disposing from managed code, then lets
+        /// the base form release its own resources.
+        /// </summary>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                if (components != null)
+                {
+                    components.Dispose();
+                }
+            }
+            base.Dispose(disposing);
+        }
+    }
+}

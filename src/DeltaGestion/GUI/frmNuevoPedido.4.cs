@@ -1,0 +1,247 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Data;
+using System.Linq;
+using System.Windows.Forms;
+
+namespace DeltaGestion.GUI
+{
+    public partial class frmNuevoPedido : FormEx
+    {
+        private bool editando;
+        private bool modo_barcode;
+        private DeltaGestion.Objetos.Pedido NuevoPedido;
+        private System.Collections.Generic.Dictionary<int, decimal> precios_items;
+
+        private System.Windows.Forms.DataGridView dgvDocumento;
+        private System.Windows.Forms.Button btnGenerarPedido;
+
+        /// <summary>
+        /// Fills the grid row at RowIndex from the article. It changes the passed article in place
+        /// (price, Id, description, units), and every path returns true.
+        /// </summary>
+        private bool CompletarDatosArticulo(int RowIndex, DeltaGestion.Objetos.Articulo articulo, DeltaGestion.Objetos.PedidoItem item_pedido = null, bool chequearID = true, bool chequearIVA = true, bool calcularPrecio = true, bool ConfirmaLista = false, decimal descuentoItem = 0)
+        {
+            DeltaGestion.Objetos.Articulo articulo2 = articulo;
+            // new decimal(1, 0, 0, false, 28) is 1E-28, the smallest positive decimal. When
+            // chequearID is false, an Id below it is raised to it so the Id > 0 test below passes
+            // and an article with no stored Id still fills the row.
+            if (!chequearID && articulo2.Id < new decimal(1, 0, 0, false, 28))
+            {
+                articulo2.Id = new decimal(1, 0, 0, false, 28);
+            }
+            if (articulo2.Id > new decimal(0))
+            {
+                Configuracion.GrabarLogFacturador("Agregando artículo ", false, false);
+                decimal precio_venta_moneda_local = articulo2.Precio_venta_moneda_local;
+                if (ConfirmaLista)
+                {
+                    if (articulo2.Precio_venta != decimal.Zero && Configuracion.FacturadorArticulos_ConfirmarListaPrecio && DatosGenerales.listas_precio.Count<DeltaGestion.Objetos.ListaPrecio>() > 1)
+                    {
+                        frmConfirmarListaPrecio frmConfirmarListaPrecio = new frmConfirmarListaPrecio(articulo2.Id, false);
+                        frmConfirmarListaPrecio.ShowDialog(this, true);
+                        precio_venta_moneda_local = frmConfirmarListaPrecio.precio_seleccionado;
+                        // The price list dialog returns -1 when no price is chosen. The method
+                        // then returns before touching the row, so the row keeps its previous
+                        // contents.
+                        if (precio_venta_moneda_local == new decimal(-1))
+                        {
+                            return true;
+                        }
+                    }
+                    else if (articulo2.Listas_precio != null)
+                    {
+                        if (articulo2.Listas_precio.Count<DeltaGestion.Objetos.ListaPrecio>() > 0)
+                        {
+                            bool flag = true;
+                            // If the article has a single price list and that list is among the
+                            // general price lists, the selection dialog is skipped and the local
+                            // currency price is kept.
+                            if (articulo2.Listas_precio.Count<DeltaGestion.Objetos.ListaPrecio>() == 1)
+                            {
+                                if (DatosGenerales.listas_precio.Where(new Func<DeltaGestion.Objetos.ListaPrecio, bool>(new ArticuloHolder { articulo = articulo2 }.MismaListaPrecio)).Count<DeltaGestion.Objetos.ListaPrecio>() > 0)
+                                {
+                                    flag = false;
+                                }
+                            }
+                            if (flag)
+                            {
+                                // If this dialog closes without a choice, precio_seleccionado is
+                                // used as it stands, whatever value that is.
+                                frmSeleccionarListaArticulo frmSeleccionarListaArticulo = new frmSeleccionarListaArticulo(articulo2.Id, Support.PendingIdHolder.PendingIds);
+                                frmSeleccionarListaArticulo.ShowDialog(this, true);
+                                precio_venta_moneda_local = frmSeleccionarListaArticulo.precio_seleccionado;
+                            }
+                        }
+                    }
+                }
+                // From here on Precio_venta holds the local currency price, as chosen or as
+                // loaded. Units of measure are priced from this value.
+                articulo2.Precio_venta = precio_venta_moneda_local;
+                try
+                {
+                    // Units are not reloaded when the price is zero and the article has exactly
+                    // one unit whose price is also zero. Any failure while loading units is
+                    // ignored, and the row is filled with whatever units the article already has.
+                    if (articulo2.Precio_venta != decimal.Zero || (articulo.UnidadesMedidas == null || articulo.UnidadesMedidas.Count<DeltaGestion.Objetos.UnidadMedida>() != 1 || articulo.UnidadesMedidas.FirstOrDefault<DeltaGestion.Objetos.UnidadMedida>().Precio_venta != decimal.Zero))
+                    {
+                        DeltaGestion.Negocio.ArticuloNegocio.CargarUnidadesDeMedida(articulo2, precio_venta_moneda_local);
+                    }
+                }
+                catch
+                {
+                }
+                // VAT and internal taxes are folded into the price only when the order does not
+                // show VAT separately.
+                if (chequearIVA && !this.NuevoPedido.Iva_discriminado)
+                {
+                    this.IncluirIVA(articulo2);
+                    this.IncluirImpuestosInternos(articulo2);
+                }
+                try
+                {
+                    if (Configuracion.Parametros.DocumentosImprimirMarca && articulo2.Marca != null && articulo2.Marca.Id > new decimal(0) && !string.IsNullOrWhiteSpace(articulo2.Marca.Nombre))
+                    {
+                        articulo2.Descripcion = Utils.ConcatenarMarca(articulo2.Descripcion, articulo2.Marca.Nombre, true);
+                    }
+                }
+                catch
+                {
+                }
+                this.dgvDocumento.Rows[RowIndex].Cells["id"].Value = articulo2.Id;
+                this.dgvDocumento.Rows[RowIndex].Cells["codigo"].Value = articulo2.Codigo;
+                this.dgvDocumento.Rows[RowIndex].Cells["descripcion"].Value = articulo2.Descripcion;
+                this.dgvDocumento.Rows[RowIndex].Cells["precio"].Value = Utils.redondear(articulo2.Precio_venta);
+                if (descuentoItem != decimal.Zero)
+                {
+                    this.dgvDocumento.Rows[RowIndex].Cells["descuento_item"].Value = descuentoItem;
+                }
+                if (this.dgvDocumento.Rows[RowIndex].Cells["precio"].Value != null && RowIndex >= 0)
+                {
+                    // The price per row is recorded keyed by row index, so an entry follows the
+                    // index and not the row object.
+                    if (!this.precios_items.ContainsKey(RowIndex))
+                    {
+                        this.precios_items.Add(RowIndex, decimal.Parse(this.dgvDocumento.Rows[RowIndex].Cells["precio"].Value.ToString()));
+                    }
+                    else
+                    {
+                        this.precios_items[RowIndex] = decimal.Parse(this.dgvDocumento.Rows[RowIndex].Cells["precio"].Value.ToString());
+                    }
+                }
+                // An article with no currency gets a conversion factor of 1.
+                decimal num = decimal.One;
+                if (articulo2.Moneda != null)
+                {
+                    num = articulo2.Moneda.Factor;
+                }
+                this.dgvDocumento.Rows[RowIndex].Cells["factor_conversion"].Value = num;
+                if (articulo2.Iva != null)
+                {
+                    DataGridViewTextBoxCell dataGridViewTextBoxCell = new DataGridViewTextBoxCell();
+                    dataGridViewTextBoxCell.ValueType = typeof(decimal);
+                    dataGridViewTextBoxCell.Style.Format = Configuracion.FormatoPorcentual;
+                    dataGridViewTextBoxCell.Value = Utils.redondear(articulo2.Iva.Porcentaje);
+                    // A new cell object replaces the old one here, so ReadOnly and the format must
+                    // be set on the replacement, not earlier.
+                    this.dgvDocumento.Rows[RowIndex].Cells["alicuota"] = dataGridViewTextBoxCell;
+                    this.dgvDocumento.Rows[RowIndex].Cells["alicuota"].ReadOnly = true;
+                }
+                this.dgvDocumento.Rows[RowIndex].Cells["valor_imp_internos"].Value = Utils.redondear(articulo2.Imp_internos_valor_neto);
+                this.dgvDocumento.Rows[RowIndex].Cells["porcentual_imp_internos"].Value = articulo2.Imp_internos_es_porcentual;
+                this.dgvDocumento.Rows[RowIndex].Cells["monto_imp_internos"].Value = Utils.redondear(articulo2.Imp_internos_monto);
+                // If the article has no units, a single unit named after CommonData.Item is
+                // created at the rounded price. This keeps the FirstOrDefault calls below from
+                // returning null.
+                if (articulo2.UnidadesMedidas == null)
+                {
+                    DeltaGestion.Objetos.Articulo articuloDestino = articulo2;
+                    System.Collections.Generic.List<DeltaGestion.Objetos.UnidadMedida> list = new System.Collections.Generic.List<DeltaGestion.Objetos.UnidadMedida>();
+                    list.Add(new DeltaGestion.Objetos.UnidadMedida
+                    {
+                        Nombre = CommonData.Item,
+                        Precio_venta = Utils.redondear(articulo2.Precio_venta)
+                    });
+                    articuloDestino.UnidadesMedidas = list;
+                }
+                // With zero or one unit the cell becomes read-only text. With more than one it
+                // becomes a combo whose initial value is the Id of the first unit.
+                if (articulo2.UnidadesMedidas.Count<DeltaGestion.Objetos.UnidadMedida>() <= 1)
+                {
+                    DataGridViewTextBoxCell dataGridViewTextBoxCell2 = new DataGridViewTextBoxCell();
+                    dataGridViewTextBoxCell2.ValueType = typeof(string);
+                    this.dgvDocumento.Rows[RowIndex].Cells["unidad_medida"] = dataGridViewTextBoxCell2;
+                    this.dgvDocumento.Rows[RowIndex].Cells["unidad_medida"].Value = articulo2.UnidadesMedidas.FirstOrDefault<DeltaGestion.Objetos.UnidadMedida>().Nombre;
+                    this.dgvDocumento.Rows[RowIndex].Cells["unidad_medida"].ReadOnly = true;
+                }
+                else
+                {
+                    DataGridViewComboBoxCell dataGridViewComboBoxCell = new DataGridViewComboBoxCell();
+                    dataGridViewComboBoxCell.DataSource = articulo2.UnidadesMedidas;
+                    dataGridViewComboBoxCell.ValueMember = Fields.id;
+                    dataGridViewComboBoxCell.DisplayMember = Fields.nombre;
+                    dataGridViewComboBoxCell.Value = articulo2.UnidadesMedidas.FirstOrDefault<DeltaGestion.Objetos.UnidadMedida>().Id;
+                    dataGridViewComboBoxCell.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+                    this.dgvDocumento.Rows[RowIndex].Cells["unidad_medida"] = dataGridViewComboBoxCell;
+                }
+                // When calcularPrecio is set, the price written above is overwritten with the
+                // first unit's price.
+                if (calcularPrecio)
+                {
+                    this.dgvDocumento.Rows[RowIndex].Cells["precio"].Value = Utils.redondear(articulo2.UnidadesMedidas.FirstOrDefault<DeltaGestion.Objetos.UnidadMedida>().Precio_venta);
+                }
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// On the last row this either adds a row or ends editing. On any other row it moves to the
+        /// next row.
+        /// </summary>
+        private void avanzarFila()
+        {
+            if (this.ultimaFila())
+            {
+                // A new row is added only when the order has a point of sale and more items are
+                // allowed. Otherwise editing closes.
+                if (this.NuevoPedido.Punto_venta != null && this.PuedeAgregarMasItems())
+                {
+                    this.agregarFila();
+                    return;
+                }
+                // Pending window messages are processed before editing closes.
+                Application.DoEvents();
+                if (this.modo_barcode)
+                {
+                    this.modo_barcode = false;
+                }
+                if (this.editando)
+                {
+                    if (this.filaSinDatos(this.dgvDocumento.CurrentCell.RowIndex))
+                    {
+                        // Editing is cancelled before the empty row is removed, because the row to
+                        // remove is taken from the current cell.
+                        this.cancelarEdicion();
+                        this.dgvDocumento.Rows.RemoveAt(this.dgvDocumento.CurrentCell.RowIndex);
+                    }
+                    else
+                    {
+                        this.aceptarDato(false, false, false);
+                        this.cancelarEdicion();
+                    }
+                    this.deseleccionarItems();
+                    // Focus moves to the generate button only if at least one row is left.
+                    if (this.dgvDocumento.Rows.Count > 0)
+                    {
+                        this.btnGenerarPedido.Focus();
+                    }
+                }
+            }
+            else
+            {
+                this.siguienteFila();
+            }
+        }
+    }
+}

@@ -1,0 +1,306 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using System.Data.SqlClient;
+using DeltaGestion.Negocio;
+using DeltaGestion.Objetos;
+using DeltaGestion.Herramientas;
+using DeltaGestion.Objetos.Report;
+using DeltaGestion.Barcode;
+using System.IO.Ports;
+
+using DeltaGestion.GUI;
+
+namespace DeltaGestion.GUI
+{
+	public partial class frmRemitoInventario: FormEx
+	{
+		/// <summary>
+		/// Saves the delivery note from the grid. With solicita_confirmacion false the Yes/No
+		/// prompt is skipped and the save goes ahead as if the user had answered Yes.
+		/// </summary>
+		private void GuardarDocumento(bool solicita_confirmacion = true)
+		{
+			Utiles.establecerCursorWait(this, Cursors.WaitCursor);
+			// The wait cursor set above is only put back to Default in the branch that runs
+			// documentoEditadoHandler, so every other exit leaves it as it is.
+			if (!VerificarCampos(this))
+			{
+				return;
+			}
+			if (dgvDocumento.RowCount <= 0)
+			{
+				string text = "No se puede guardar el ";
+				if (NuevoDocumento.Sexo_documento == 'F')
+				{
+					text = "No se puede guardar la ";
+				}
+				MessageBox.Show(text + "Devolución.\n" + NuevoDocumento.Tipo_docum_desc + "sin artículos.", "No es posible la generación de un(a) " + NuevoDocumento.Tipo_docum_desc, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+			}
+			else
+			{
+				string text = "guardar el ";
+				if (NuevoDocumento.Sexo_documento == 'R')
+				{
+					text = "guardar la ";
+				}
+				if (NuevoDocumento.Id > 0)
+				{
+					text = "modificar el ";
+					if (NuevoDocumento.Sexo_documento == 'R')
+					{
+						text = "modificar la ";
+					}
+				}
+				DialogResult dialogResult;
+				if (solicita_confirmacion)
+				{
+					if (NuevoDocumento.Id == 0)
+					{
+						dialogResult = MessageBox.Show(string.Concat(new string[]
+						{
+							"Está por ",
+							text,
+							"Devolución.\n",
+							NuevoDocumento.Tipo_docum_desc,
+							"?"
+						}), "¿" + NuevoDocumento.Tipo_docum_desc + "?", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+					}
+					else
+					{
+						dialogResult = MessageBox.Show(string.Concat(new string[]
+						{
+							"Está por ",
+							text,
+							"Devolución.\n",
+							NuevoDocumento.Tipo_docum_desc,
+							"?"
+						}), "¿" + NuevoDocumento.Tipo_docum_desc + "?", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+					}
+				}
+				else
+				{
+					dialogResult = DialogResult.Yes;
+				}
+				if (dialogResult == DialogResult.Yes)
+				{
+					// Items and Ivas are rebuilt from the grid on every save, so lines kept from
+					// an earlier attempt are never saved twice.
+					NuevoDocumento.Items.Clear();
+					NuevoDocumento.Ivas.Clear();
+					this.calcularTotales();
+					// This list is created empty and nothing in this method adds to it, so the
+					// purchase-order update further down only runs if that changes.
+					List<PedidoItem> items_remito_compra = new List<PedidoItem>();
+					// Grid rows are turned into document lines only when Configuracion.Pais is 54;
+					// for any other value the confirmed save does nothing.
+					if (Configuracion.Pais == 54)
+					{
+						List<DocumentoItem> list = new List<DocumentoItem>();
+						int num = 0;
+						IEnumerator enumerator = dgvDocumento.Rows.GetEnumerator();
+						try
+						{
+							while (enumerator.MoveNext())
+							{
+								DataGridViewRow dataGridViewRow = (DataGridViewRow)enumerator.Current;
+								// num is the 1-based grid row position used in the warnings, and
+								// it counts skipped empty rows too, so the third grid row is
+								// reported as nro. 3.
+								num++;
+								// A row is used when any of the three value cells is filled; rows
+								// with all three empty are skipped without a warning.
+								if (dataGridViewRow.Cells["dgvDocCantidadNVO"].Value != null || dataGridViewRow.Cells["dgvDocMontoNVO"].Value != null || dataGridViewRow.Cells["dgvDocMontoL"].Value != null)
+								{
+									DocumentoItem documentoItem = new DocumentoItem();
+									int num2 = 0;
+									decimal num3;
+									// Quantity defaults to 0, and dgvDocMontoL becomes the
+									// quantity when it parses. dgvDocCantidadNVO and
+									// dgvDocMontoNVO only decide whether the row is used.
+									decimal.TryParse("0", out num3);
+									string unidad_medida = "";
+									if (dataGridViewRow.Cells["dgvDocCodigo"].Value != null)
+									{
+										int.TryParse(Conversiones.FXClean(dataGridViewRow.Cells["dgvDocCodigo"].Value.ToString()), out num2);
+									}
+									// A missing, non-numeric or non-positive code stops the whole
+									// save at the first bad row, with nothing saved.
+									if (num2 < 1)
+									{
+										DialogResult dialogResult2 = MessageBox.Show("Codigo nro. " + num.ToString() + " no válido.", "Advertencia", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+										return;
+									}
+									if (dataGridViewRow.Cells["dgvDocMontoL"].Value != null)
+									{
+										decimal.TryParse(dataGridViewRow.Cells["dgvDocMontoL"].Value.ToString(), out num3);
+									}
+									Articulo articulo = new Articulo(num2, null, false, false, false);
+									// An article that does not control stock also stops the whole
+									// save, because a stock movement note cannot carry it.
+									if (!articulo.Controla_stock)
+									{
+										DialogResult dialogResult3 = MessageBox.Show("Codigo nro. " + num.ToString() + " no controla stock.", "Advertencia", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+										return;
+									}
+									if (dataGridViewRow.Cells["dgvArticuloUM"].Value != null)
+									{
+										// The unit cell can hold a short unit id, which is looked
+										// up by name, or a ready name; any other type leaves the
+										// unit empty.
+										if (dataGridViewRow.Cells["dgvArticuloUM"].Value.GetType() == typeof(short))
+										{
+											unidad_medida = new UnidadMedida((short)dataGridViewRow.Cells["dgvArticuloUM"].Value).Nombre;
+										}
+										else if (dataGridViewRow.Cells["dgvArticuloUM"].Value.GetType() == typeof(string))
+										{
+											unidad_medida = (string)dataGridViewRow.Cells["dgvArticuloUM"].Value;
+										}
+									}
+									documentoItem.Id_articulo = num2;
+									documentoItem.Codigo = articulo.Codigo;
+									documentoItem.Descripcion = articulo.Descripcion;
+									documentoItem.Cantidad = num3;
+									documentoItem.Unidad_medida = unidad_medida;
+									// The line is stored with Controla_stock false even though the
+									// article was just checked to control stock.
+									documentoItem.Controla_stock = false;
+									list.Add(documentoItem);
+								}
+							}
+						}
+						finally
+						{
+							IDisposable disposable = enumerator as IDisposable;
+							if (disposable != null)
+							{
+								disposable.Dispose();
+							}
+						}
+						if (list.Count < 1)
+						{
+							DialogResult dialogResult4 = MessageBox.Show("Lo elementos del documento no son correctos.", "Advertencia", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+						}
+						else
+						{
+							NuevoDocumento.Items = list;
+							if (!string.IsNullOrEmpty(txtImpresoManual.Text))
+							{
+								NuevoDocumento.Impreso_manual = txtImpresoManual.Text;
+							}
+							bool es_pre = false;
+							string titulo = "R00";
+							string mensaje = "GuardarDocumento";
+							// An existing Id means an update; es_pre true then skips the
+							// authorization below and only raises documentoEditadoHandler.
+							if (NuevoDocumento.Id > 0)
+							{
+								es_pre = true;
+								titulo = "R00";
+								mensaje = "ActualizarDocumento";
+							}
+							try
+							{
+								btnGrabarDocumento.Enabled = false;
+								DocumentoNegocio.GuardarDocumento(NuevoDocumento, es_pre);
+							}
+							catch (Exception ex)
+							{
+								// On failure the button is enabled again, but the code still goes
+								// on to the Id check, so an edited document with an Id still takes
+								// the update path.
+								DeltaWebService.RegistrarActividad("Documento", titulo, ex.Message, true, 100, null);
+								DialogResult resultado = MessageBox.Show(string.Concat(new string[]
+								{
+									"No fue posible ",
+									mensaje,
+									" en la base de datos.",
+									Environment.NewLine,
+									Environment.NewLine,
+									ex.Message
+								}), "Advertencia", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+								btnGrabarDocumento.Enabled = true;
+							}
+							// The saved document is taken to have an Id of 1 or more; a failed
+							// first save leaves Id at 0 and stops here.
+							if (NuevoDocumento.Id >= 1)
+							{
+								if (!es_pre)
+								{
+									DocumentoNegocio.ResultadoAutorizacion dialogResult5 = DocumentoNegocio.AutorizarDocumentoNuevo(NuevoDocumento, this, false);
+									MessageBoxIcon icon = MessageBoxIcon.Exclamation;
+									switch (dialogResult5.icono)
+									{
+										case DocumentoNegocio.IconoResultadoAutorizacion.Informacion:
+											icon = MessageBoxIcon.Asterisk;
+											break;
+										case DocumentoNegocio.IconoResultadoAutorizacion.Error:
+											icon = MessageBoxIcon.Hand;
+											break;
+										case DocumentoNegocio.IconoResultadoAutorizacion.Advertencia:
+											icon = MessageBoxIcon.Exclamation;
+											break;
+									}
+									// The button is re-enabled whatever the authorization result,
+									// so the user can try again.
+									btnGrabarDocumento.Enabled = true;
+									if (dialogResult5.persiste)
+									{
+										this.genero_documento = true;
+										if (items_remito_compra != null && items_remito_compra.Count > 0)
+										{
+											using (List<PedidoItem>.Enumerator enumerator2 = items_remito_compra.GetEnumerator())
+											{
+												while (enumerator2.MoveNext())
+												{
+													PedidoItem p = enumerator2.Current;
+													PedidosNegocio.ActualizarEntrega(p);
+												}
+											}
+											// Each purchase order is linked and checked once, even
+											// when several lines belong to it.
+											List<int> list2 = (from i in items_remito_compra
+											select i.Id_pedido).Distinct<int>().ToList<int>();
+											using (List<int>.Enumerator enumerator3 = list2.GetEnumerator())
+											{
+												while (enumerator3.MoveNext())
+												{
+													int id = enumerator3.Current;
+													Pedido p2 = new Pedido(id, false, true);
+													PedidosNegocio.AsociarDocumento(p2, NuevoDocumento);
+													PedidosNegocio.ComprobarEstadoPedido(p2);
+												}
+											}
+										}
+										DialogResult dialogResult2 = MessageBox.Show(dialogResult5.resultado, "" + NuevoDocumento.Tipo_docum_desc + "", MessageBoxButtons.OK, icon);
+										this.prepararFormulario();
+									}
+									else
+									{
+										DeltaFE.ReportarScreenShotErrorDocumento(NuevoDocumento, dialogResult5.resultado);
+										DeltaWebService.RegistrarActividad("Documento", " PAO Contingencia", dialogResult5.resultado, true, 100, null);
+										DialogResult dialogResult2 = MessageBox.Show(dialogResult5.resultado, "" + NuevoDocumento.Tipo_docum_desc + "", MessageBoxButtons.OK, icon);
+										// When authorization does not persist, cerrar_confirmado
+										// is set and the form is not reset.
+										this.cerrar_confirmado = true;
+										btnGrabarDocumento.Focus();
+									}
+								}
+								else
+								{
+									Utiles.establecerCursorWait(this, Cursors.Default);
+									if (this.documentoEditadoHandler != null)
+									{
+										this.documentoEditadoHandler();
+									}
+								}
+							}
+						}
+					}
+				}
+			}
+		}
+	}
+}

@@ -1,0 +1,30 @@
+using DeltaGestion.Objetos;
+using System.Windows.Forms;
+using DeltaGestion.Negocio;
+using DeltaGestion.CustomExceptions;
+using DeltaGestion.Utiles;
+
+namespace DeltaGestion.GUI
+{
+    public partial class frmRemitoInventario
+    {
+        /// <summary>
+        /// Leaves any edit in progress, drops the trailing blank line, then clears the item
+        /// selection.
+        /// </summary>
+        private void ClearEditingState()
+        {
+            // Cancels the edit only when one is active.
+            if (editando)
+            {
+                cancelarEdicion();
+            }
+            RemoverUltimoEnBlanco();
+            deseleccionarItems();
+        }
+
+        public delegate void _DocumentoEditado();
+
+
+    }
+}

@@ -1,0 +1,276 @@
+using System;
+using System.Collections.Generic;
+using System.Text;
+using Microsoft.Reporting.WinForms;
+using System.Windows.Forms;
+using System.IO;
+using System.Drawing.Imaging;
+using System.Drawing.Printing;
+using DeltaGestion.Objetos;
+using System.Management;
+using System.Drawing;
+using DeltaGestion.Datos;
+namespace DeltaGestion.GUI
+{
+    public partial class frmVisualizadorReportes : FormEx
+    {
+        /// <summary>
+        /// Gives the subreport the items of the document shown, under the dataset name "DataSet1".
+        /// </summary>
+        private void PresupuestoDuplicado_SubreportProcessing(object sender, SubreportProcessingEventArgs e)
+        {
+            e.DataSources.Add(item: new ReportDataSource("DataSet1", dataSourceValue: DocumentoVisualizado.Items));
+        }
+
+        //este metodo devuelve el stream a utilizar
+        private Stream CreateStream(string name, string fileNameExtension, Encoding encoding, string mimeType, bool willSeek)
+        {
+            // The renderer calls this once for each page; every stream is kept in m_streams so the
+            // pages can be printed in order.
+            Stream stream = new MemoryStream();
+            m_streams.Add(item: stream);
+            return stream;
+        }
+
+        private void RenderizarReporte(LocalReport report, 
+                                       PuntoVenta.TamanosImpresionElectronica tamano,
+                                       bool Horizontal = false,
+                                       ReportPageSettings medidas_reporte = null)
+        {
+            ancho_diseno_reporte_inch_h = 300;
+            int ancho_page_devmode = 295;
+            string top = string.Empty;
+            string bottom = string.Empty;
+            string measure_top = "0.0001";
+            string measure_right = "0.0001";
+            string measure_left = "0.0001";
+            string measure_bottom = "0.0001";
+
+            switch (tamano)
+            {
+                case PuntoVenta.TamanosImpresionElectronica.Comandera58:
+                    top = "0.285";
+                    bottom = "0.01";
+                    ancho_page_devmode = 232;
+                    break;
+                case PuntoVenta.TamanosImpresionElectronica.Comandera80:
+                    top = "0.200";
+                    bottom = "0.01";
+                    ancho_page_devmode = 315;
+                    break;
+                case PuntoVenta.TamanosImpresionElectronica.A4:
+                    if (medidas_reporte != null)    
+                    {
+                        // PaperSize is in hundredths of an inch, so multiplying by 0.01 gives
+                        // inches; an A4 width of 827 gives a Top of 8.27. Top and Bottom here hold
+                        // paper width and height, not offsets.
+                        decimal top_d = medidas_reporte.PaperSize.Width * System.Convert.ToDecimal(0.01);
+                        // ToString uses the current culture, so on a machine with a comma decimal
+                        // separator the device info gets values such as "8,27".
+                        top = decimal.ToDouble(d: top_d).ToString();
+
+                        decimal bottom_d = (medidas_reporte.PaperSize.Height) * System.Convert.ToDecimal(0.01);
+                        bottom = decimal.ToDouble(d: bottom_d).ToString();
+                        ancho_page_devmode = System.Convert.ToInt32(value: medidas_reporte.PaperSize.Width);
+                    }
+                    else
+                    {
+                        top = "0.0";
+                        bottom = "0.0";
+                        ancho_page_devmode = 220;
+                    }
+
+                    if (medidas_reporte != null)    
+                    {
+                        // Margins are also in hundredths of an inch; a margin of 50 becomes 0.5.
+                        decimal top_d = medidas_reporte.Margins.Top * System.Convert.ToDecimal(0.01);
+                        measure_top = decimal.ToDouble(d: top_d).ToString();
+
+                        decimal bottom_d = (medidas_reporte.Margins.Bottom) * System.Convert.ToDecimal(0.01);
+                        measure_bottom = decimal.ToDouble(d: bottom_d).ToString();
+
+                        decimal measure_right_decimal = medidas_reporte.Margins.Right * System.Convert.ToDecimal(0.01);
+                        measure_right = decimal.ToDouble(d: measure_right_decimal).ToString(); 
+
+                        decimal measure_left_decimal = medidas_reporte.Margins.Left * System.Convert.ToDecimal(0.01);
+                        measure_left = decimal.ToDouble(d: measure_left_decimal).ToString(); 
+                    }
+                    break;
+            }
+            // Device info for the "Image" renderer; PageHeight stays at 11.69 inches, the A4
+            // height, for every size, including the ticket sizes.
+            string[] advanced2 = new String[13];
+
+            advanced2[0] = "<DeviceInfo><Top>";
+            advanced2[1] = top;
+            advanced2[2] = "</Top><Bottom>";
+            advanced2[3] = bottom;
+            advanced2[4] = "</Bottom><MarginTop>";
+            advanced2[5] = measure_top;
+            advanced2[6] = "</MarginTop><MarginRight>";
+            advanced2[7] = measure_right;
+            advanced2[8] = "</MarginRight><MarginLeft>";
+            advanced2[9] = measure_left;
+            advanced2[10] = "</MarginLeft><MarginBottom>";
+            advanced2[11] = measure_bottom;
+            advanced2[12] = "</MarginBottom><PageHeight>11.69</PageHeight></DeviceInfo>";
+            string advancedPlacement = string.Concat(advanced2);
+            // In landscape the device info is rebuilt with the values rotated: Top and Bottom
+            // swap, and the four margins shift one place (right becomes top, top becomes right,
+            // bottom becomes left, left becomes bottom).
+            if (Horizontal)
+            {
+                string[] advanced3 = new String[13];
+
+                advanced3[0] = "<DeviceInfo><Top>";
+                advanced3[1] = bottom;
+                advanced3[2] = "</Top><Bottom>";
+                advanced3[3] = top;
+                advanced3[4] = "</Bottom><MarginTop>";
+                advanced3[5] = measure_right;
+                advanced3[6] = "</MarginTop><MarginRight>";
+                advanced3[7] = measure_top;
+                advanced3[8] = "</MarginRight><MarginLeft>";
+                advanced3[9] = measure_bottom;
+                advanced3[10] = "</MarginLeft><MarginBottom>";
+                advanced3[11] = measure_left;
+                advanced3[12] = "</MarginBottom><PageHeight>11.69</PageHeight></DeviceInfo>";
+                advancedPlacement = String.Concat(advanced3);
+            }
+            // Prepare streams for each page.
+            m_streams = new List<Stream>();
+            // Keeps the page width chosen for the size, 232 for 58 mm, 315 for 80 mm, 220 for A4
+            // with no page settings, and the paper width otherwise, for use outside this method.
+            ancho_diseno_reporte_inch_h = ancho_page_devmode;
+
+            Warning[] warnings;
+            try
+            {
+                // Renders every page as an image through CreateStream, one stream per page; a
+                // failure is logged with a message shown, then rethrown so nothing is printed.
+                report.Render(format: "Image",
+                              deviceInfo: advancedPlacement,
+                              createStream: CreateStream,
+                              warnings: out warnings);
+            }
+            catch (Exception r)
+            {
+                Configuracion.GrabarLogError(Descripcion: "Reporte : " + r.Message, 
+                                             mostrarmensaje: true);
+                throw r;
+            }
+
+            // Each page stream was just written, so it is rewound to the start before PrintPage
+            // reads it back.
+            foreach (Stream stream in m_streams)
+                stream.Position = 0;
+
+        }
+
+
+        public void ImprimirReporte(PuntoVenta.TamanosImpresionElectronica tamano, 
+                                    string impresora = null, 
+                                    short copias = 1, 
+                                    bool horizontal = false)
+        {
+            // With no printer passed in, the local printer of the document's point of sale is used
+            // if one is set; otherwise the system default stays.
+            if (impresora == null)
+            {
+                if (DocumentoVisualizado != null)
+                {
+                    if (DocumentoVisualizado.Punto_venta != null)
+                    {
+                        if (!string.IsNullOrEmpty(value: DocumentoVisualizado.Punto_venta.Impresora_local))
+                            impresora = DocumentoVisualizado.Punto_venta.Impresora_local;
+                    }
+                }
+            }
+
+            PrintDocument ddd = new PrintDocument();
+            ddd.PrinterSettings = new PrinterSettings();
+
+
+            if (!string.IsNullOrEmpty(value: impresora))
+            {
+                // Setting an unknown printer name is caught here, and the default printer's name
+                // is put back.
+                try
+                {
+                    ddd.PrinterSettings.PrinterName = impresora;
+                }
+                catch
+                {
+                    PrinterSettings predeterminada = new PrinterSettings();
+                    ddd.PrinterSettings.PrinterName = predeterminada.PrinterName;
+                }
+            }
+
+            // When the printer is still not valid, a message is shown and nothing is rendered or
+            // printed.
+            if (!ddd.PrinterSettings.IsValid)
+            {
+                DialogResult respuesta = MessageBox.Show(text: "¡La impresora no es valida! reinstale la aplicacion!",
+                                                         caption: "¡Error!", 
+                                                         buttons: MessageBoxButtons.OK, 
+                                                         icon: MessageBoxIcon.Error);
+                return;
+            }
+
+            // The report's page settings give the paper size and margins used for A4 rendering;
+            // the ticket sizes ignore them.
+            ReportPageSettings medidas = ImpresionReporte.GetDefaultPageSettings();
+
+            this.RenderizarReporte(report: ImpresionReporte, tamano: tamano, Horizontal: horizontal, medidas_reporte: medidas);
+
+            ddd.PrinterSettings.Copies = copias;
+            
+            // Landscape is only switched on, never off, for this new PrintDocument.
+            if(horizontal)
+                ddd.DefaultPageSettings.Landscape = (1 == 1);
+
+            switch (tamano)
+            {
+                // An unspecified size prints on A4, 8.27 x 11.69 inches in hundredths.
+                case PuntoVenta.TamanosImpresionElectronica.SinEspecificar:
+                case PuntoVenta.TamanosImpresionElectronica.A4:
+                    ddd.DefaultPageSettings.PaperSize = new PaperSize(name: "A4", width: 827, height: 1169);
+                    break;
+
+                case PuntoVenta.TamanosImpresionElectronica.Comandera80:
+                    // A first 315-wide paper is set so that PrintableArea, read below with zero
+                    // margins, reflects the 80 mm ticket width.
+                    ddd.DefaultPageSettings.PaperSize = new PaperSize(name: "Custom", width: 315, height: 1169);
+                    Configuracion.GrabarLogSistema(Detalle: "[PuntoVenta.TamanosImpresionElectronica.Comandera80] Reseteando tamaño impresión........",
+                                                   mostrar: false);
+                    ddd.OriginAtMargins = (1 == 0);
+                    ddd.DefaultPageSettings.Margins = new Margins(left: 0, right: 0, top: 0, bottom: 0);
+                    // The final paper width is the printable width the driver reports; height 0
+                    // leaves the length open for continuous rolls.
+                    int ancho = (int)ddd.DefaultPageSettings.PrintableArea.Width;
+                    int limite = 0 + ancho;
+                    ddd.DefaultPageSettings.PaperSize = new PaperSize(name: "Comandera80", width: limite, height: 0);
+                    break;
+
+                case PuntoVenta.TamanosImpresionElectronica.Comandera58:
+                    Configuracion.GrabarLogSistema(Detalle: "[PuntoVenta.TamanosImpresionElectronica.Comandera58] Reseteando tamaño impresión........", 
+                                                   mostrar: false);
+                    ddd.OriginAtMargins = (1 == 0);
+                    ddd.DefaultPageSettings.Margins = new Margins(left: 0, right: 0, top: 0, bottom: 0);
+                    // Same as for 80 mm, but there is no preset paper, so the width comes from the
+                    // paper already current.
+                    int ancho_2 = (int)ddd.DefaultPageSettings.PrintableArea.Width;
+                    int limite_2 = 0 + ancho_2;
+                    ddd.DefaultPageSettings.PaperSize = new PaperSize(name: "Comandera58", width: limite_2, height: 0);
+                    break;
+            }
+            ddd.PrintPage += new PrintPageEventHandler(PrintPage);
+            // PrintPage starts from the first rendered page.
+            m_currentPageIndex = 0;
+            ddd.Print();
+            // Listeners are told once Print returns.
+            if (ReporteImpresoHandlers != null)
+                ReporteImpresoHandlers();
+        }
+    }
+}

@@ -1,0 +1,132 @@
+namespace DeltaGestion.Negocio 
+{ 
+    using DeltaGestion; 
+    using DeltaGestion.AccesoDatos; 
+    using DeltaGestion.Impresion; 
+    using DeltaGestion.Restricciones; 
+    using DeltaGestion.Monitores;
+	using DeltaGestion.GUI;
+    using System.Windows.Forms; 
+    using DeltaGestion.Objetos; 
+    using DeltaGestion.Objetos.Filtros; 
+    using DeltaGestion.Gestion;
+    using DeltaGestion.Monitores.TareasProgramadas;
+    using DeltaGestion.Monitores.TareasProgramadas.TareasInformacionPendiente;
+    using DeltaGestion.Monitores.ProcesoDatosPendientes;
+    using System.Xml.XPath;
+    using DeltaGestion.Herramientas.Texto;
+    using System.Net.Security;
+    using System.Security.Cryptography.X509Certificates;
+    using System.Security.Cryptography;
+    using Newtonsoft.Json;
+    using Newtonsoft.Json.Linq;
+    using Newtonsoft.Json.Serialization;
+
+
+    /// <summary> 
+    /// Clase DocumentoNegocio. Almacena todas las funcionalidades que se pueden hacer en Documento. 
+    /// </summary> 
+    internal sealed partial class DocumentoNegocio 
+    {
+
+        /// <summary> 
+        /// Capturar los posibles errores de autorizacion de Factura B y C en Afip 
+        /// </summary> 
+        public sealed class ResultadoAutorizacion
+        {
+            /// <summary>
+            /// Determina si el resuldato de la autorizacion se debe guardar en campo resultado de Documento.
+            /// </summary>
+            public bool persiste { get; set; }
+
+            /// <summary>
+            /// Resultado de la autorizacion del documento.
+            /// </summary>
+            public string resultado { get; set; }
+
+            /// <summary>
+            /// Origen del resultado de la autorizacion = WS: webservice - APP: aplicacion.
+            /// </summary>
+            public string origen_resultado { get; set; }
+
+            /// <summary>
+            /// Icon shown for this result; Ninguno is the value for no icon.
+            /// </summary>
+            public IconoResultadoAutorizacion icono { get; set; }
+        }
+
+        /// <summary>
+        /// Status icon for an authorisation result. Only the names are declared, so the underlying
+        /// numbers follow declaration order, Ok being 0; inserting or reordering members changes
+        /// any value stored as a number.
+        /// </summary>
+        public enum IconoResultadoAutorizacion
+        {
+            Ok,
+            Error,
+            Advertencia,
+            Ninguno
+        }
+
+        /// <summary> 
+        /// Cargar Documentos a partir de distintos filtros. 
+        /// <see cref="Cargar"/> 
+        /// <see cref="DocumentoFiltroBusqueda"/> 
+        /// </summary> 
+        public enum Cargar
+        {
+            /// <summary>
+            /// Each member selects one lookup; the filter in DocumentoFiltroBusqueda must carry the
+            /// data that lookup needs, such as the entity, the CUIT or the date range.
+            /// </summary>
+            Por_Entidad_ID,
+            Por_Entidad_CUIT,
+            Por_Entidad_CUIT_PVenta_Impreso,
+            Por_ID,
+            Por_CAE,
+            /// <summary>
+            /// Finds one document by its full identity: type, point of sale, letter, number and
+            /// regime.
+            /// </summary>
+            Por_Datos_Tipo_PVenta_Letra_Numero_Regimen,
+            Por_ID_Documento_Padre,
+            Por_Relacion_Hijos_Del_Documento,
+            Por_Relacion_Padres_Del_Documento,
+            Entre_Fechas,
+            Primero_Ingresado,
+            Ultimo_Ingresado,
+            Ultimo_PorPuntoVenta,
+            Saldo_Pendiente,
+            Saldo_Pendiente_FechaVenc,
+            Monto_Total,
+            NoAsociados,
+            /// <summary>
+            /// Documents still waiting for authorisation from the tax authority.
+            /// </summary>
+            Por_Autorizacion_Pendiente,
+            Por_Autorizado_PorPuntoVenta,
+            Por_Respaldo_Pendiente,
+            Por_Respaldo_EnProceso,
+            Todos
+        }
+
+        /// <summary>
+        /// Lookups for payments instead of documents.
+        /// </summary>
+        public enum CargarPago
+        {
+            Por_ID,
+            Por_UltimoPago_Por_MedioPago
+        }
+
+        /// <summary>
+        /// Callback that receives the document an event refers to.
+        /// </summary>
+        public delegate void DelegadoDocumento(Documento documento);
+
+        /// <summary>
+        /// Callback that receives the new status as text.
+        /// </summary>
+        public delegate void DelegadoNuevoEstado(string estado);
+    }
+}

@@ -1,0 +1,37 @@
+using DeltaGestion.GUI;
+using System;
+using System.Windows.Forms;
+using System.ServiceProcess;
+
+namespace DeltaGestion
+{
+    internal static partial class Program
+    {
+        [STAThread]
+        static void Main()
+        {
+            // Always false here, so CrearInstancia is never reached and startup always goes
+            // through IniciarNormal.
+            var MultiplesInstanciasDelta = false;
+            if (MultiplesInstanciasDelta)
+            {
+                CrearInstancia();
+                return;
+            }
+            IniciarNormal();
+            
+        }
+        
+
+        /// <summary>
+        /// Writes only to the console, which a Windows Forms process usually lacks, so the message
+        /// may be lost.
+        /// </summary>
+        private static void MyHandler(object sender, UnhandledExceptionEventArgs args)
+        {
+            Exception e = (Exception)args.ExceptionObject;
+            Console.WriteLine("MyHandler caught : " + e.Message);
+            Console.WriteLine("Runtime terminating: {0}", args.IsTerminating);
+        }
+    }
+}

@@ -1,0 +1,695 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Drawing;
+using SolraDex.Objetos;
+using Support;
+
+namespace SolraDex.DAO
+{
+    sealed class PedidosDAO
+    {
+        #region Parámetros
+
+        private static string tabla_defecto = "pedidos";
+        private static string tabla_items = "pedidos_items";
+        private static string tabla_documentos = "pedidos_documentos";
+
+        private static Dictionary<string, string> campos_select = new Dictionary<string, string> {
+            { "id", string.Empty},
+            { "id_empresa", string.Empty},
+            { "id_importacion", string.Empty},
+            { "id_entidad", string.Empty},
+            { "fecha", string.Empty},
+            { "impreso", string.Empty},
+            { "estado", string.Empty},
+            { "conserva_precio", string.Empty},
+            { "conserva_factor_cambio", string.Empty }
+        };
+
+        private static Dictionary<string, string> items_campos_select = new Dictionary<string, string> {
+            { "id", string.Empty},
+            { "id_pedido", string.Empty},
+            { "id_articulo", string.Empty},
+            { "codigo", string.Empty},
+            { "descripcion", string.Empty},
+            { "cantidad", string.Empty},
+            { "precio_unitario", string.Empty},
+            { "unidad_medida", string.Empty},
+            { "iva", string.Empty},
+            { "impuestos_internos_neto", string.Empty},
+            { "moneda_factor", string.Empty},
+            { "entregado", string.Empty}
+        };
+
+        private static Dictionary<string, string> campos_order_by = new Dictionary<string, string>
+        {
+            { "fecha", "desc" },
+            { "impreso", "desc" }
+        };
+
+        #endregion
+
+        #region Interfaz externa
+
+        private static Dictionary<string, string> campos_update_insert(Pedido pedido)
+        {
+            string s_id_entidad = string.Empty;
+            if (pedido.Id_entidad > 0)
+            {
+                int aux = pedido.Id_entidad;
+                s_id_entidad = DAODB.ToSQLValue(ref aux);
+            }
+            else if (pedido.Entidad != null)
+            {
+                if (pedido.Entidad.Id > 0)
+                {
+                    int aux = pedido.Entidad.Id;
+                    s_id_entidad = DAODB.ToSQLValue(ref aux);
+
+                }
+            }
+
+            string s_impreso = string.Empty;
+            //Si impreso es 0 entonces no imprimio nunca
+            if (pedido.Impreso > 0)
+            {
+                int aux = pedido.Impreso;
+                s_impreso = DAODB.ToSQLValue(ref aux);
+            }
+
+            int id_empresa = Configuracion.Parametros.Id_empresa;
+            DateTime fecha = pedido.Fecha;
+            short estado = pedido.Estado;
+            sbyte conserva_precio = Convert.ToSByte(pedido.Conserva_precio);
+            sbyte conserva_factor_cambio = Convert.ToSByte(pedido.Conserva_factor_cambio);
+
+            return new Dictionary<string, string> 
+            {
+                {"id_empresa" , DAODB.ToSQLValue(ref id_empresa)},
+                {"id_importacion" , pedido.Id_importacion},
+                {"id_entidad" , s_id_entidad},
+                {"fecha" , DAODB.ToSQLValue(ref fecha, DAODB.TDato.FechayHoraSQL)},
+                {"impreso" , s_impreso},
+                {"estado" , DAODB.ToSQLValue(ref estado)},
+                {"conserva_precio" , DAODB.ToSQLValue(ref conserva_precio)},
+                {"conserva_factor_cambio" , DAODB.ToSQLValue(ref conserva_factor_cambio)}
+            };
+        }
+
+        private static Dictionary<string, string> items_campos_update_insert(PedidoItem item)
+        {
+            string s_id_articulo = string.Empty;
+            if (item.Id_articulo > 0)
+            {
+                int aux = item.Id_articulo;
+                s_id_articulo = DAODB.ToSQLValue(ref aux);
+            }
+
+            string s_umedida = string.Empty;
+            if (item.Unidad_medida != null)
+            {
+                if (item.Unidad_medida.Id > 0)
+                {
+                    short aux = item.Unidad_medida.Id;
+                    s_umedida = DAODB.ToSQLValue(ref aux);
+
+                }
+            }
+
+            string s_iva = string.Empty;
+            if (item.IVA.CompareTo(decimal.Zero) != 0)
+            {
+                decimal aux = item.IVA;
+                s_iva = DAODB.ToSQLValue(ref aux, DAODB.TDato.Decimal, ArmProvDAO.DecimalMoneda());
+            }
+
+            string s_impint = string.Empty;
+            if (item.Impuestos_internos_neto.CompareTo(decimal.Zero) != 0)
+            {
+                decimal aux = item.Impuestos_internos_neto;
+                s_impint = DAODB.ToSQLValue(ref aux, DAODB.TDato.Decimal, ArmProvDAO.DecimalMoneda());
+            }
+
+            string s_money = string.Empty;
+            if (item.Moneda_factor.CompareTo(decimal.Zero) != 0)
+            {
+                decimal aux = item.Moneda_factor;
+                s_money = DAODB.ToSQLValue(ref aux, DAODB.TDato.Decimal, ArmProvDAO.DecimalMoneda());
+            }
+
+            int id_pedido = item.Id_pedido;
+            decimal cantidad = item.Cantidad;
+            decimal precio_unitario = item.Precio_unitario;
+            decimal entregado = item.Entregado;
+
+            return new Dictionary<string, string> 
+            {
+                {"id_pedido" , DAODB.ToSQLValue(ref id_pedido)},
+                {"id_articulo" , s_id_articulo},
+                {"codigo" , item.Codigo},
+                {"descripcion" , item.Descripcion},
+                {"cantidad" , DAODB.ToSQLValue(ref cantidad)},
+                {"precio_unitario" , DAODB.ToSQLValue(ref precio_unitario, DAODB.TDato.Decimal, ArmProvDAO.DecimalMoneda())},
+                {"unidad_medida" , s_umedida},
+                {"iva" , s_iva},
+                {"impuestos_internos_neto" , s_impint},
+                {"moneda_factor" , s_money},
+                {"entregado" , DAODB.ToSQLValue(ref entregado)}
+            };
+        }
+
+        public static DataTable CargarPorID(int id)
+        {
+            int id_empresa = Configuracion.Parametros.Id_empresa;
+            Dictionary<string, string> campos_valores = new Dictionary<string, string>
+            {
+                {"id_empresa" ,
+                            DAODB.ToSQLValue(ref id_empresa)},
+                {"id",  DAODB.ToSQLValue(ref id)}
+            };
+
+            return DAODB.sQuery(DAODB.ArmarQuery(DAODB.TipoQuery.Select,
+                tabla_defecto, campos_select, campos_valores)).Tabla;
+        }
+
+
+        public static DataTable CargarPorIDImportacion(string id_importacion)
+        {
+            int id_empresa = Configuracion.Parametros.Id_empresa;
+            Dictionary<string, string> campos_valores = new Dictionary<string, string>
+            {
+                {
+                    "id_empresa" ,
+                    DAODB.ToSQLValue(ref id_empresa)
+                },
+                { "id_importacion",  id_importacion }
+            };
+
+            return DAODB.sQuery(DAODB.ArmarQuery(DAODB.TipoQuery.Select,
+                tabla_defecto, campos_select, campos_valores)).Tabla;
+        }
+
+        public static DataTable CargarPorIDEntidad(int id)
+        {
+            int id_empresa = Configuracion.Parametros.Id_empresa;
+            Dictionary<string, string> campos_valores = new Dictionary<string, string>
+            {
+                {
+                "id_empresa" ,
+                    DAODB.ToSQLValue(ref id_empresa)},
+                {"id_entidad",  DAODB.ToSQLValue(ref id)}
+            };
+
+            return DAODB.sQuery(DAODB.ArmarQuery(DAODB.TipoQuery.Select,
+                tabla_defecto, campos_select, campos_valores)).Tabla;
+        }
+
+        public static DataTable CargarPorImpreso(int impreso)
+        {
+            int id_empresa = Configuracion.Parametros.Id_empresa;
+            Dictionary<string, string> campos_valores = new Dictionary<string, string>
+            {
+                {
+                    "id_empresa" ,
+                    DAODB.ToSQLValue(ref id_empresa)
+                },
+                { "impreso",  DAODB.ToSQLValue(ref impreso) }
+            };
+
+            return DAODB.sQuery(DAODB.ArmarQuery(DAODB.TipoQuery.Select,
+                tabla_defecto, campos_select, campos_valores)).Tabla;
+        }
+
+        public static DataTable CargarPorEstado(short estado)
+        {
+            int id_empresa = Configuracion.Parametros.Id_empresa;
+            Dictionary<string, string> campos_valores = new Dictionary<string, string>
+            {
+                {
+                    "id_empresa" ,
+                    DAODB.ToSQLValue(ref id_empresa)
+                },
+                { "estado",  DAODB.ToSQLValue(ref estado) }
+            };
+
+            return DAODB.sQuery(DAODB.ArmarQuery(DAODB.TipoQuery.Select,
+                tabla_defecto, campos_select, campos_valores, campos_order_by)).Tabla;
+        }
+
+        public static DataTable CargarPorNoEstado(
+            short estado,
+            List<int> ids_omitidos = null)
+        {
+
+            Dictionary<string, string> campos_mos =
+                new Dictionary<string, string>(campos_select);
+
+            campos_mos.Add("tienemos.campomos", "!0");
+
+            Dictionary<string, List<Dictionary<string, string>>> anexos_mos =
+                new Dictionary<string, List<Dictionary<string, string>>>();
+
+            List<Dictionary<string, string>> condor_mos =
+                new List<Dictionary<string, string>>();
+
+            Dictionary<string, string> campos_anexo_mos =
+                new Dictionary<string, string>();
+            campos_anexo_mos.Add(ResourceStrings.GetString(495921), "!0");
+            condor_mos.Add(campos_anexo_mos);
+
+            Dictionary<string, string> con_mos =
+                new Dictionary<string, string>();
+
+            con_mos.Add("id_entidad", "id");
+            condor_mos.Add(con_mos);
+
+            anexos_mos.Add(ResourceStrings.GetString(488884), condor_mos);
+
+            int id_empresa = Configuracion.Parametros.Id_empresa;
+            Dictionary<string, string> and_mos
+                = new Dictionary<string, string>();
+            and_mos.Add("id_empresa",
+                DAODB.ToSQLValue(ref id_empresa));
+            and_mos.Add(ResourceStrings.GetString(34764) + tabla_defecto +
+                ResourceStrings.GetString(496036) + DAODB.ToSQLValue(ref estado), "!0");
+
+            //Si hay ids omitidos excluirlos
+            if (ids_omitidos != null)
+            {
+                if (ids_omitidos.Count > 0)
+                {
+                    foreach (int id_omitido in ids_omitidos)
+                    {
+                        int aux = id_omitido;
+                        and_mos.Add(ResourceStrings.GetString(34764) + tabla_defecto +
+                            ResourceStrings.GetString(496065) + DAODB.ToSQLValue(ref aux), "!0");
+                    }
+                }
+            }
+
+            return DAODB.sQuery(
+                DAODB.ArmarQuery(DAODB.TipoQuery.Select, 
+                    tabla_defecto, campos_mos, and_mos, campos_order_by, 
+                    new Point(), anexos_mos)).Tabla;
+        }
+
+
+
+        public static DataTable CargarTodos(
+            int id_entidad = -1,
+            short estado = -1,
+            DateTime? FDesde = null,
+            DateTime? FHasta = null)
+        {
+            int id_empresa = Configuracion.Parametros.Id_empresa;
+            Dictionary<string, string> campos_valores
+                = new Dictionary<string, string>
+                {
+                        {
+                            "id_empresa" ,
+                                DAODB.ToSQLValue(ref id_empresa)
+                        }
+                };
+
+            //Filtrado 
+            if (id_entidad > 0)
+            {
+                campos_valores.Add("id_entidad", 
+                        DAODB.ToSQLValue(ref id_entidad));
+            }
+
+            if (estado > -1)
+            {
+                campos_valores.Add(
+                            "estado",
+                            DAODB.ToSQLValue(ref estado)
+                        );
+            }
+
+            if (FDesde !=null && FHasta != null)
+            {
+                DateTime desde = FDesde.Value;
+                DateTime hasta = FHasta.Value;
+                campos_valores.Add(
+                    ResourceStrings.GetString(488757) +
+                    DAODB.ToSQLValue(
+                        ref desde, 
+                        DAODB.TDato.FechayHoraSQL) + ResourceStrings.GetString(488792) + 
+                    DAODB.ToSQLValue(
+                        ref hasta, 
+                        DAODB.TDato.FechayHoraSQL) + " ",
+                    "!0"
+                );
+
+            }
+            else if (FDesde != null && !(FHasta != null))
+            {
+                DateTime desde = FDesde.Value;
+                campos_valores.Add(
+                    ResourceStrings.GetString(488807) + DAODB.ToSQLValue(
+                                    ref desde, 
+                                    DAODB.TDato.FechayHoraSQL) + " ", "!0");
+            }
+            else if (!(FDesde!=null) && FHasta != null)
+            {
+                DateTime hasta = FHasta.Value;
+                campos_valores.Add(
+                    ResourceStrings.GetString(488832) + DAODB.ToSQLValue(
+                                    ref hasta,
+                                    DAODB.TDato.FechayHoraSQL) + " ", "!0");
+            }
+
+            Dictionary<string, List<Dictionary<string, string>>> and
+                        = new Dictionary<string, List<Dictionary<string, string>>>();
+
+            List<Dictionary<string, string>> and_ent
+                        = new List<Dictionary<string, string>>();
+
+            Dictionary<string, string> anw_ent
+                = new Dictionary<string, string>();
+            anw_ent.Add(ResourceStrings.GetString(63735), ResourceStrings.GetString(113135));
+            anw_ent.Add(ResourceStrings.GetString(113160), ResourceStrings.GetString(113160));
+            and_ent.Add(anw_ent);
+
+            Dictionary<string, string> apw_ent
+                = new Dictionary<string, string>();
+            apw_ent.Add("id_entidad", "id");
+            and_ent.Add(apw_ent);
+
+            and.Add(ResourceStrings.GetString(488884), and_ent);
+
+            List<Dictionary<string, string>> and_imp1
+                        = new List<Dictionary<string, string>>();
+
+            Dictionary<string, string> anw_imp1
+                = new Dictionary<string, string>();
+            anw_imp1.Add("codigo", "codigo");
+            anw_imp1.Add("cantidad", "cantidad");
+            anw_imp1.Add("precio_unitario", "precio_unitario");
+            anw_imp1.Add("iva", "iva");
+            anw_imp1.Add("entregado", "entregado");
+            and_imp1.Add(anw_imp1);
+
+            Dictionary<string, string> apw_imp1
+                = new Dictionary<string, string>();
+            apw_imp1.Add("id", "id_pedido");
+            and_imp1.Add(apw_imp1);
+
+            and.Add("pedidos_items", and_imp1);
+
+            List<Dictionary<string, string>> and_imp
+                        = new List<Dictionary<string, string>>();
+
+            Dictionary<string, string> anw_imp
+                = new Dictionary<string, string>();
+            anw_imp.Add(ResourceStrings.GetString(97419), "descripcion");
+            anw_imp.Add(ResourceStrings.GetString(96471), ResourceStrings.GetString(121010));
+            and_imp.Add(anw_imp);
+
+            Dictionary<string, string> apw_imp
+                = new Dictionary<string, string>();
+            apw_imp.Add("codigo", ResourceStrings.GetString(97406));
+            and_imp.Add(apw_imp);
+
+            Dictionary<string, string> bnw_imp
+                = new Dictionary<string, string>();
+            bnw_imp.Add("pedidos_items", string.Empty);
+            and_imp.Add(bnw_imp);
+
+            and.Add(ResourceStrings.GetString(480361), and_imp);
+
+            return DAODB.sQuery(
+                    DAODB.ArmarQuery(DAODB.TipoQuery.Select,
+                tabla_defecto, campos_select, campos_valores, null,
+                new Point(), and)).Tabla;
+        }
+
+
+
+        public static DataTable CargarUltimoInsertado()
+        {
+            int id_empresa = Configuracion.Parametros.Id_empresa;
+            Dictionary<string, string> campos_valores = new Dictionary<string, string>
+            {
+                {
+                    "id_empresa" ,
+                    DAODB.ToSQLValue(ref id_empresa)
+                }
+            };
+
+            Dictionary<string, string> condiciones =
+                new Dictionary<string, string>();
+            condiciones.Add("id", ResourceStrings.GetString(480932));
+
+            return DAODB.sQuery(DAODB.ArmarQuery(DAODB.TipoQuery.Select,
+                tabla_defecto, campos_select, campos_valores, condiciones,
+                new Point(IntConstants.Get(297716), IntConstants.Get(297720)))).Tabla;
+        }
+
+        public static int Insertar(Pedido pedido)
+        {
+            return Convert.ToInt32(DAODB.sQuery(DAODB.ArmarQuery(DAODB.TipoQuery.Insert,
+                tabla_defecto, campos_update_insert(pedido))).Registro(2));
+        }
+
+        public static void AsociarItem(int id_pedido, PedidoItem item)
+        {
+            item.Id_pedido = id_pedido;
+            DAODB.sQuery(DAODB.ArmarQuery(DAODB.TipoQuery.Insert,
+                tabla_items, items_campos_update_insert(item)));
+        }
+
+
+        public static DataTable CargarItemsPedido(Pedido pedido)
+        {
+
+            Dictionary<string, List<Dictionary<string, string>>> anexidos =
+                    new Dictionary<string, List<Dictionary<string, string>>>();
+
+            List<Dictionary<string, string>> comp_anx =
+                new List<Dictionary<string, string>>();
+
+            Dictionary<string, string> argum_anx =
+                new Dictionary<string, string>();
+            argum_anx.Add(ResourceStrings.GetString(97419), ResourceStrings.GetString(496119));
+            comp_anx.Add(argum_anx);
+
+            Dictionary<string, string> argum_anx2 =
+                new Dictionary<string, string>();
+            argum_anx2.Add("id_articulo", "id");
+            comp_anx.Add(argum_anx2);
+
+            anexidos.Add(ResourceStrings.GetString(480361), comp_anx);
+
+            List<Dictionary<string, string>> comp_anx2 =
+                new List<Dictionary<string, string>>();
+
+            Dictionary<string, string> argum_anx3 =
+                new Dictionary<string, string>();
+            argum_anx3.Add(ResourceStrings.GetString(63280), ResourceStrings.GetString(98083));
+            argum_anx3.Add(ResourceStrings.GetString(97406), ResourceStrings.GetString(121175));
+            comp_anx2.Add(argum_anx3);
+
+            Dictionary<string, string> argum_anx4 =
+                new Dictionary<string, string>();
+            argum_anx4.Add("unidad_medida", "id");
+            comp_anx2.Add(argum_anx4);
+
+            anexidos.Add(ResourceStrings.GetString(496136), comp_anx2);
+
+            List<Dictionary<string, string>> comp_anx3 =
+                new List<Dictionary<string, string>>();
+
+            Dictionary<string, string> argum_anx5 =
+                new Dictionary<string, string>();
+            argum_anx5.Add("id", ResourceStrings.GetString(121120));
+            argum_anx5.Add(ResourceStrings.GetString(98110), ResourceStrings.GetString(121216));
+            argum_anx5.Add(ResourceStrings.GetString(98540), ResourceStrings.GetString(121267));
+            argum_anx5.Add(ResourceStrings.GetString(98559), ResourceStrings.GetString(121324));
+            comp_anx3.Add(argum_anx5);
+
+            Dictionary<string, string> argum_anx6 =
+                new Dictionary<string, string>();
+            argum_anx6.Add("unidad_medida", "unidad_medida");
+            argum_anx6.Add("id_articulo", "id_articulo");
+            comp_anx3.Add(argum_anx6);
+
+            anexidos.Add(ResourceStrings.GetString(482135), comp_anx3);
+
+            Dictionary<string, string> apellido_pedido
+                = new Dictionary<string, string>();
+            int aux = pedido.Id;
+            apellido_pedido.Add("id_pedido",
+                DAODB.ToSQLValue(ref aux));
+
+            return DAODB.sQuery(DAODB.ArmarQuery(DAODB.TipoQuery.Select,
+                tabla_items, items_campos_select, apellido_pedido,
+                null, new Point(), anexidos)).Tabla;
+        }
+
+
+        public static void ActualizarItemPedido(PedidoItem item_pedido)
+        {
+
+            Dictionary<string, string> condiciones
+                = new Dictionary<string, string>();
+            int aux = item_pedido.Id;
+            condiciones.Add("id",
+                DAODB.ToSQLValue(ref aux));
+
+            aux = item_pedido.Id_pedido;
+            condiciones.Add("id_pedido",
+                DAODB.ToSQLValue(ref aux));
+
+            DAODB.sQuery(DAODB.ArmarQuery(DAODB.TipoQuery.Update,
+                tabla_items, items_campos_update_insert(item_pedido),
+                condiciones));
+        }
+
+        public static int ObtenerItemsPendientes(int id_pedido)
+        {
+            Dictionary<string, string> condiciones =
+                new Dictionary<string, string>();
+            condiciones.Add("id_pedido", 
+                DAODB.ToSQLValue(ref id_pedido));
+
+            //Los que están pendientes de asociar artículos
+            condiciones.Add("pi.id_articulo", "!0");
+
+            return Convert.ToInt32(
+                        DAODB.sQuery(DAODB.ArmarQuery(DAODB.TipoQuery.Select,
+                                tabla_items, items_campos_select, condiciones)).Tabla.Rows.Count);
+        }
+
+
+        public static void Actualizar(Pedido pedido)
+        {
+            int id_empresa = Configuracion.Parametros.Id_empresa;
+            int id = pedido.Id;
+            Dictionary<string, string> campos_valores
+                = new Dictionary<string, string>
+                {
+                        {
+                            "id_empresa" ,
+                                DAODB.ToSQLValue(ref id_empresa)
+                        },
+                        {
+                            "id",
+                            DAODB.ToSQLValue(ref id)
+                        }
+                };
+
+            DAODB.sQuery(DAODB.ArmarQuery(DAODB.TipoQuery.Update,
+                tabla_defecto, campos_update_insert(pedido), campos_valores));
+        }
+
+        public static void EstablecerEstado(int id_pedido, short estado)
+        {
+            Dictionary<string, string> campos_valores
+                 = new Dictionary<string, string>();
+            campos_valores.Add("estado", DAODB.ToSQLValue(ref estado));
+
+            int id_empresa = Configuracion.Parametros.Id_empresa;
+            Dictionary<string, string> condiciones
+                = new Dictionary<string, string>
+                {
+                        {
+                            "id_empresa" ,
+                                DAODB.ToSQLValue(ref id_empresa)
+                        },
+                        {
+                            "id",
+                            DAODB.ToSQLValue(ref id_pedido)
+                        }
+                };
+
+            DAODB.sQuery(DAODB.ArmarQuery(DAODB.TipoQuery.Update,
+                tabla_defecto, campos_valores, condiciones));
+        }
+
+        public static void Eliminar(Pedido pedido)
+        {
+            int id_empresa = Configuracion.Parametros.Id_empresa;
+            int id = pedido.Id;
+            Dictionary<string, string> campos_valores
+                = new Dictionary<string, string>
+                {
+                        {
+                            "id_empresa" ,
+                                DAODB.ToSQLValue(ref id_empresa)
+                        },
+                        {
+                            "id",
+                            DAODB.ToSQLValue(ref id)
+                        }
+                };
+
+            DAODB.sQuery(DAODB.ArmarQuery(DAODB.TipoQuery.Update,
+                tabla_defecto, campos_update_insert(pedido), campos_valores));
+
+            id = pedido.Id;
+            DAODB.sQuery(DAODB.ArmarQuery(DAODB.TipoQuery.Delete,
+                tabla_items, null, new Dictionary<string, string>
+                {
+                    {"id_pedido", DAODB.ToSQLValue(ref id)}
+                }));
+        }
+
+        public static void AsociarDocumento(Pedido pedido, Documento documento)
+        {
+            int id_pedido = pedido.Id;
+            int id_documento = documento.Id;
+            Dictionary<string, string> con = new Dictionary<string, string>
+            {
+                {"id_pedido", DAODB.ToSQLValue(ref id_pedido)},
+                {"id_documento", DAODB.ToSQLValue(ref id_documento) }
+            };
+
+            DAODB.sQuery(DAODB.ArmarQuery(DAODB.TipoQuery.Insert,
+                    tabla_documentos, con));
+        }
+
+        public static void AsociarDocumento(int id_pedido, Documento documento)
+        {
+            int id_documento = documento.Id;
+            Dictionary<string, string> cn = new Dictionary<string, string>
+            {
+                {"id_pedido", DAODB.ToSQLValue(ref id_pedido)},
+                {"id_documento", DAODB.ToSQLValue(ref id_documento) }
+            };
+
+            DAODB.sQuery(DAODB.ArmarQuery(DAODB.TipoQuery.Insert,
+                    tabla_documentos, cn));
+        }
+
+        public static DataTable ObtenerUltimoImpreso() 
+        {
+
+            Dictionary<string, string> cw = new Dictionary<string, string>();
+
+            cw.Add("impreso", string.Empty);
+
+            int id_empresa = Configuracion.Parametros.Id_empresa;
+            Dictionary<string, string> and = new Dictionary<string, string>
+                {
+                        {
+                            "id_empresa" ,
+                                DAODB.ToSQLValue(ref id_empresa)
+                        }
+                };
+
+            Dictionary<string, string> pw = new Dictionary<string, string>();
+            pw.Add("impreso", ResourceStrings.GetString(480932));
+
+            return DAODB.sQuery(DAODB.ArmarQuery(DAODB.TipoQuery.Select,
+                    tabla_defecto, cw, and, pw,
+                    new Point(IntConstants.Get(298260), IntConstants.Get(298264)))).Tabla;
+
+        }
+
+
+
+        #endregion
+    }
+}

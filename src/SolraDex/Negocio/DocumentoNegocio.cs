@@ -1,0 +1,241 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+using SolraDex.DAO;
+using SolraDex.Objetos;
+
+namespace SolraDex.Negocio
+{
+    internal sealed partial class DocumentoNegocio
+    {
+        private static DelegadoDocumento documentoProcesadoCallback;
+        private static DelegadoNuevoEstado nuevoEstadoHandler;
+        public static string RSocialDocumentoAnulado;
+        private static Dictionary<string, string> GS1_AIS;
+
+        /// <summary>
+        /// The static constructor fills the GS1 application-identifier labels once, before the
+        /// first use of the class.
+        /// </summary>
+        static DocumentoNegocio()
+        {
+            Dictionary<string, string> dictionary = new Dictionary<string, string>();
+            dictionary.Add("00", "Número de soldado");
+            dictionary.Add("01", "Número de la unidad comercial");
+            dictionary.Add("10", "Número de lote");
+            dictionary.Add("11", "Fecha de producción (AAAAMMDD)");
+            dictionary.Add("15", "Fecha durabilidad mínima (AAAAMMDD)");
+            dictionary.Add("17", "Fecha de caducidad (AAAAMMDD)");
+            GS1_AIS = dictionary;
+        }
+
+        public DocumentoNegocio()
+        {
+        }
+
+        /// <summary>
+        /// Handlers are kept in a static delegate, so they stay subscribed for the whole process
+        /// until removed.
+        /// </summary>
+        public static event DelegadoDocumento DocumentoProcesado
+        {
+            add { documentoProcesadoCallback += value; }
+            remove { documentoProcesadoCallback -= value; }
+        }
+
+        public static event DelegadoNuevoEstado NuevoEstado
+        {
+            add { nuevoEstadoHandler += value; }
+            remove { nuevoEstadoHandler -= value; }
+        }
+
+        public static int ContarDocumentos(Documento.TipoDocum? tipo = null)
+        {
+            // 99999 is returned whenever the count can't be read, whether the query throws or
+            // returns no rows, so callers can't tell a failure from a real count of 99999.
+            int num = 99999;
+
+            if (tipo == null)
+            {
+                try
+                {
+                    DataTable dataTable = DocumentoDAO.Contar();
+                    if (dataTable.Rows.Count > 0)
+                    {
+                        num = Convert.ToInt32(dataTable.Rows[0][0]);
+                    }
+                    return num;
+                }
+                catch
+                {
+                    // Any exception from the DAO or from converting the first cell is swallowed
+                    // here, leaving the fallback value.
+                    return num;
+                }
+            }
+            try
+            {
+                DataTable dataTablePorTipoDocum = DocumentoDAO.ContarPorTipoDocum(tipo.Value);
+                if (dataTablePorTipoDocum.Rows.Count > 0)
+                {
+                    num = Convert.ToInt32(dataTablePorTipoDocum.Rows[0][0]);
+                }
+            }
+            catch
+            {
+            }
+            return num;
+        }
+
+        public static Documento CargarDocumento(Documento documento, Cargar por, short TipoDocum = 0, short PuntoVentaNumero = 0, string Letra = null, bool CargarPuntoVenta = true, bool CargarEntidad = true, bool CargarIvas = true, bool CargarItems = true, List<Documento.TipoDocum> Omitidos = null, bool CargarPagosRecibo = false, bool CargarTributos = true)
+        {
+            DataTable dataTable;
+            switch (por)
+            {
+                case Cargar.PorEntidadCUITPVentaImpreso:
+                    {
+                        dataTable = DocumentoDAO.CargarPorEntidadCUITPVentaImpreso(documento.Entidad_cuit, documento.Tipo_docum, documento.Punto_venta_numero, documento.Impreso);
+                        break;
+                    }
+                case Cargar.PorCAE:
+                    {
+                        dataTable = DocumentoDAO.CargarPorCAE(documento.Cae);
+                        break;
+                    }
+                case Cargar.PorId:
+                    {
+                        dataTable = DocumentoDAO.CargarPorID(documento.Id);
+                        break;
+                    }
+                case Cargar.PorPventaTipoDocLetraImpreso:
+                    dataTable = DocumentoDAO.CargarPorPventaTipoDocLetraImpreso(documento.Tipo_docum, documento.Punto_venta.Numero, documento.Letra, documento.Impreso, documento.Regimen);
+                    break;
+                case Cargar.PrimeroInsertado:
+                    {
+                        dataTable = DocumentoDAO.CargarPrimeroInsertado();
+                        break;
+                    }
+                case Cargar.UltimoInsertado:
+                    {
+                        dataTable = DocumentoDAO.CargarUltimoInsertado();
+                        break;
+                    }
+                case Cargar.ultimo_procesado_por_pvta:
+                    {
+                        dataTable = DocumentoDAO.CargarUltimoPorPuntoVenta(TipoDocum, PuntoVentaNumero, Letra, Omitidos);
+                        break;
+                    }
+                default:
+                    // For any other Cargar value, nothing is queried and the document comes back
+                    // unchanged, apart from the receipt check below.
+                    dataTable = null;
+                    break;
+            }
+            // Only the first row is used when a query matches several documents.
+            if (dataTable != null && dataTable.Rows.Count > 0)
+            {
+                DocumentoNegocio.CompletarDatosDocumento(dataTable.Rows[0], documento, CargarPuntoVenta, CargarEntidad, CargarIvas, CargarItems, CargarTributos);
+            }
+            else if (por == Cargar.PorId)
+            {
+                documento.Id = 0;
+            }
+            // Receipt payments are checked against the document's type after loading, so a
+            // successful load can change which branch runs.
+            if (documento.Tipo_docum == 2 || documento.Tipo_docum == 4)
+            {
+                if (CargarPagosRecibo)
+                {
+                    DocumentoNegocio.CargarPagosAsociados(documento);
+                }
+            }
+            return documento;
+        }
+
+        public static List<Documento> CargarDocumentosImputadosPorRecibo(Documento ReciboConsultado)
+        {
+            List<Documento> documentos = new List<Documento>();
+
+            // The same document can come back more than once for one receipt, one row per
+            // imputation, so duplicates are merged by Id below.
+            foreach (Documento documento in DocumentoNegocio.CargarDocumentos(Cargar.PorIdReciboNoAnulado, ReciboConsultado.Id, null, null, null, new decimal(), false, (short)0, PuntoVenta.TipoEmision.comprobantes, false, false, false, false, null, false, Documento.RegimenDocumento.reacajfa, false, (short)0, string.Empty))
+            {
+                // This is a linear search per row, so merging is quadratic in the number of rows
+                // returned for the receipt.
+                Documento documento1 = documentos.Where((Documento d) => d.Id == documento.Id).FirstOrDefault();
+                if (documento1 == null)
+                {
+                    documentos.Add(documento);
+                }
+                else
+                {
+                    // For a repeated Id, the amounts are added onto the first instance kept, and
+                    // the later instance is dropped.
+                    documento1.Monto_imputado_por_padre += documento.Monto_imputado_por_padre;
+                }
+            }
+            // A receipt with a parent document also counts as paying that parent, for the
+            // receipt's full Total.
+            if (ReciboConsultado.Id_documento_padre > 0)
+            {
+                // The parent is only added when no imputation already listed it, so it is never
+                // counted twice.
+                if (documentos.Find((Documento d) => d.Id == ReciboConsultado.Id_documento_padre) == null)
+                {
+                    // The parent is built from its Id alone, with every load flag off, so only its
+                    // Id and the imputed amount are set.
+                    Documento documento2 = new Documento(ReciboConsultado.Id_documento_padre, false, false, false, false, false);
+                    documento2.Monto_imputado_por_padre = ReciboConsultado.Total;
+                    documentos.Add(documento2);
+                }
+            }
+            return documentos;
+        }
+
+        public static List<Documento> ObtenerDocumentosElectronicosFaltantes(DateTime? desde = null)
+        {
+            List<Documento> documentos = new List<Documento>();
+            // When no start date is given, this fixed date is used as the lower bound.
+            if (desde == null)
+            {
+                desde = new DateTime?(new DateTime(2019, 11, 1));
+            }
+            try
+            {
+                // Only points of sale that issue comprobantes are checked. Others are skipped.
+                List<PuntoVenta> list = (from p in DatosGenerales.puntos_venta
+                                         where p.Tipo_emision == PuntoVenta.TipoEmision.comprobantes
+                                         select p).ToList<PuntoVenta>();
+                // ToList never returns null, so only the Count check can skip the loop.
+                if (list != null)
+                {
+                    if (list.Count > 0)
+                    {
+                        foreach (PuntoVenta puntoVenta in list)
+                        {
+                            // Each point of sale is checked for every type and letter-code pair
+                            // below. Types B appear twice, once with "1" and once with "4".
+                            documentos.AddRange(DocumentoNegocio.ObtenerDocumentosFaltantes(puntoVenta, Documento.TipoDocum.tipo_DOC_FACTURA_A, "0", desde.Value));
+                            documentos.AddRange(DocumentoNegocio.ObtenerDocumentosFaltantes(puntoVenta, Documento.TipoDocum.tipo_NOTA_CREDITO_A, "0", desde.Value));
+                            documentos.AddRange(DocumentoNegocio.ObtenerDocumentosFaltantes(puntoVenta, Documento.TipoDocum.tipo_NOTA_DEBITO_A, "0", desde.Value));
+                            documentos.AddRange(DocumentoNegocio.ObtenerDocumentosFaltantes(puntoVenta, Documento.TipoDocum.tipo_DOC_FACTURA_B, "1", desde.Value));
+                            documentos.AddRange(DocumentoNegocio.ObtenerDocumentosFaltantes(puntoVenta, Documento.TipoDocum.tipo_NOTA_CREDITO_B, "1", desde.Value));
+                            documentos.AddRange(DocumentoNegocio.ObtenerDocumentosFaltantes(puntoVenta, Documento.TipoDocum.tipo_NOTA_DEBITO_B, "1", desde.Value));
+                            documentos.AddRange(DocumentoNegocio.ObtenerDocumentosFaltantes(puntoVenta, Documento.TipoDocum.tipo_DOC_FACTURA_B, "4", desde.Value));
+                            documentos.AddRange(DocumentoNegocio.ObtenerDocumentosFaltantes(puntoVenta, Documento.TipoDocum.tipo_NOTA_CREDITO_B, "4", desde.Value));
+                            documentos.AddRange(DocumentoNegocio.ObtenerDocumentosFaltantes(puntoVenta, Documento.TipoDocum.tipo_NOTA_DEBITO_B, "4", desde.Value));
+                            documentos.AddRange(DocumentoNegocio.ObtenerDocumentosFaltantes(puntoVenta, Documento.TipoDocum.tipo_DOC_FACTURA, "2", desde.Value));
+                            documentos.AddRange(DocumentoNegocio.ObtenerDocumentosFaltantes(puntoVenta, Documento.TipoDocum.tipo_NOTA_CREDITO, "2", desde.Value));
+                            documentos.AddRange(DocumentoNegocio.ObtenerDocumentosFaltantes(puntoVenta, Documento.TipoDocum.tipo_NOTA_DEBITO, "2", desde.Value));
+                        }
+                    }
+                }
+            }
+            catch
+            {
+            }
+            return documentos;
+        }
+    }
+}

@@ -1,0 +1,69 @@
+using SolraDex.Negocio;
+using SolraDex.Objetos;
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using SolraDexAPIv2_Entity = SolraDex.Objetos.SolraDexAPIv2.SolraDexAPIv2_Entity;
+using System.Windows.Forms;
+
+namespace SolraDex.Negocio
+{
+    public class SincronizacionAPINegocio
+    {
+        public SincronizacionAPINegocio()
+        {
+        }
+
+        /// <summary>
+        /// Entities are only sent when the company's API parameters enable entity sync; otherwise
+        /// nothing is sent or stamped.
+        /// </summary>
+        public static void SincronizarTodo(bool forzar_sincronizacion = false)
+        {
+            ParametrosAPI p = ParametrosAPINegocio.ObtenerParametrosAPI(new ParametrosAPI(), ParametrosAPINegocio.ObtenerParametrosAPIPor.Empresa, Configuracion.Parametros.Id_empresa);
+            if (p.Sinc_Entidades)
+            {
+                SincronizarEntidades(forzar_sincronizacion);
+            }
+        }
+
+        public static void SincronizarEntidades(bool forzar_sincronizacion = false)
+        {
+            string updated = "";
+            if (forzar_sincronizacion)
+            {
+                // When forced, the current time formatted for MySQL is passed to CargarEntidades;
+                // otherwise an empty string is passed.
+                updated = Utils.DateTime2MySQL(DateTime.Now, Z.App.ModoDebug);
+            }
+            List<SolraDexAPIv2_Entity> entities = new List<SolraDexAPIv2_Entity>();
+            List<Entidad> ent = EntidadNegocio.CargarEntidades(updated);
+            // With no entities there is nothing to send, so the API is not called and no
+            // timestamps change.
+            if (ent == null || ent.Count < 1)
+            {
+                return;
+            }
+            foreach (Entidad e in ent)
+            {
+                SolraDexAPIv2_Entity ent_api = new SolraDexAPIv2_Entity();
+                ent_api.erp_id      = e.Id;
+                ent_api.code        = e.Codigo;
+                ent_api.tax_id      = e.Cuit;
+                ent_api.legal_name  = e.Rsocial;
+                ent_api.trade_name  = e.Fantasia;
+
+                entities.Add(ent_api);
+            }
+            SolraDexAPIv2 api = new SolraDexAPIv2();
+            // Last-sync times are recorded only when the API reports success, so failed batches
+            // are picked up again next time.
+            if (api.SincronizarEntidades(entities))
+            {
+                // Uses the local clock read after the call, not a time returned by the service.
+                DateTime servertime = DateTime.Now;
+                EntidadNegocio.ActualizarUltimaSincAPI(ent, servertime);
+            }
+        }
+    }
+}

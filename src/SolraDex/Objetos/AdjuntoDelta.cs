@@ -1,0 +1,36 @@
+using System;
+using System.Xml.Serialization;
+
+namespace SolraDex.Objetos
+{
+    /// <summary>
+    /// Describes a file sent to the vendor, keyed by Cuit and Producto.
+    /// </summary>
+    public class AdjuntoDelta
+    {
+        public AdjuntoDelta() { }
+        public enum TipoAdjunto
+        {
+            CuentaCorriente = 1,
+            ListaPrecios,
+
+            /// <summary>
+            /// Jumps to 50, so codes in between are free for further specific types.
+            /// </summary>
+            OtrosDocumentos = 50
+        }
+
+        public AdjuntoDelta(string nombre_archivo) : this()
+        {
+            this.nombre_archivo = nombre_archivo;
+        }
+        
+        public int Id { get; set; }
+        public long Cuit { get; set; }
+        public string Producto { get; set; }
+        public TipoAdjunto Tipo { get; set; }
+        
+        public DateTime fecha { get; set; }
+        public string nombre_archivo { get; set; }
+    }
+}

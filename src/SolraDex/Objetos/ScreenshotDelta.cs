@@ -1,0 +1,37 @@
+using System;
+using System.Xml.Serialization;
+
+namespace SolraDex.Objetos
+{
+    /// <summary>
+    /// Describes a screenshot sent to the vendor, with optional free-text information.
+    /// </summary>
+    public class ScreenshotDelta
+    {
+        public ScreenshotDelta() { }
+        public enum TipoScreenshot
+        {
+            ErrorImpresoraFiscal = 1,
+            Otros = 50
+        }
+
+        public ScreenshotDelta(string nombre_archivo, string informacion = null) : this()
+        {
+            this.nombre_archivo = nombre_archivo;
+            // Only null is skipped here, so an empty string is still stored.
+            if(informacion != null)
+            {
+                this.informacion = informacion;
+            }
+        }
+        
+        public int Id { get; set; }
+        public long Cuit { get; set; }
+        public string Producto { get; set; }
+        public TipoScreenshot Tipo { get; set; }        
+        
+        public DateTime fecha { get; set; }
+        public string nombre_archivo { get; set; }   
+        public string informacion { get; set; }   
+    }
+}
