@@ -5,9 +5,8 @@ using System.Drawing;
 
 namespace DeltaGestion.DAO
 {
-    sealed class ArticuloDAO
+    sealed partial class ArticuloDAO
     {
-        static String tabla_defecto;
 
         /// <summary>
         /// Zero or null arguments leave that filter off.

@@ -2,10 +2,6 @@ namespace DeltaGestion.DAO
 {
   internal sealed partial class DocumentoDAO : object
   {
-    private static string tabla_documentos;
-    private static string tabla_pagos;
-    private static System.Collections.Generic.Dictionary<string, string> campos_select;
-    private static System.Collections.Generic.Dictionary<string, string> campos_select_pagos;
 
     /// <summary>
     /// Returns the payments of one document, joined to the related table on the two key columns and

@@ -5,7 +5,6 @@ namespace DeltaGestion.DAO
 {
     internal sealed partial class DocumentoDAO
     {
-        private static string tabla_documentos = Entidades.Documento.Nombre;
 
 
         /// <summary>

@@ -10,17 +10,12 @@ namespace DeltaGestion.DAO
     /// Data access for sales documents: every delete matches rows by the document Id, using
     /// "id_doc" in the documents table and "doc_id" in the detail and payment tables.
     /// </summary>
-    internal sealed class DocumentoDAO
+    internal sealed partial class DocumentoDAO
     {
         /// <summary>
         /// The table names are static and are never assigned in this class, so something else must
         /// set them before any delete runs; ArmarQuery receives whatever value they hold.
         /// </summary>
-        static string tabla_documentos;
-        static string tabla_items;
-        static string tabla_ivas;
-        static string tabla_pagos;
-        static string tabla_tributos;
 
         /// <summary>
         /// Deletes the document row, then its items, VAT rows and tax rows, and the payments only

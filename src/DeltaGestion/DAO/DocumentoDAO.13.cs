@@ -8,12 +8,6 @@ namespace DeltaGestion.DAO
 {
     internal sealed partial class DocumentoDAO
     {
-        private static string tabla_documentos;
-        private static string tabla_items;
-        private static string tabla_ivas;
-        private static string tabla_pagos;
-        private static string tabla_relaciones;
-        private static string tabla_tributos;
 
         /// <summary>
         /// Removes every row from all six document tables, for every company, then restarts their

@@ -7,7 +7,6 @@ namespace DeltaGestion.DAO
 {
     sealed partial class DocumentoDAO
     {
-        private static string tabla_ivas = ConstantesGestion.nombreTablaDocumentosIVA;
 
         public static void AsociarIVA(int id_documento, IVA iva)
         {

@@ -11,10 +11,6 @@ namespace DeltaGestion.DAO {
         /// Table names are held in static fields and every query in this class qualifies its
         /// columns with them, so they must be set before any method here runs.
         /// </summary>
-        private static string tabla_items;
-        private static string tabla_tributos;
-        private static string tabla_articulos;
-        private static string tabla_marcas_articulos;
 
         /// <summary>
         /// Returns one row per line item of the document, with the article barcode and the brand

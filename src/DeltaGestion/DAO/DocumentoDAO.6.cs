@@ -10,12 +10,10 @@ namespace DeltaGestion.DAO
 {
     sealed internal partial class DocumentoDAO
     {
-        private static string tabla_documentos = "documentos";
         /// <summary>
         /// Column map built once per type from the documentos table and shared by every loader
         /// below.
         /// </summary>
-        private static Dictionary<string, string> campos_select = DeltaGestion.Objetos.Mapeador.ObtenerCamposSelect(tabla_documentos);
         
         /// <summary>
         /// Utilizado para cargar las condiciones de venta históricas para rellenar las combo con el campo "condvta"

@@ -9,40 +9,13 @@ namespace DeltaGestion.DAO
 {
     sealed partial class DocumentoDAO
     {
-        private static String tabla_documentos = "documentos";
         /// <summary>
         /// Short keys map to selected columns; the filter, order and join dictionaries below refer
         /// to columns by these keys.
         /// </summary>
-        private static Dictionary<string, string> campos_select = new Dictionary<string, string>()
-        {
-            { "idd", "id_documento as Id" },
-            { "aap", "id_razon_social_que_emite as Id_Razon_Social_Emite" },
-            { "ii", "letra as Letra"},
-            { "pv", "punto_de_venta as 'Pto Venta'" },
-            { "iv", "numero_total_de_transaccion as Numero" },
-            { "ff", "fecha_y_hora_emision as Fecha_Emision" },
-            { "ef", "fecha_y_hora_anulacion as Fecha_Anulacion" },
-            { "tc", "cond_venta" },
-            { "entid", "id_razon_social_a_quien_se_emite as Id_razon_social_a_quien_se_emite" },
-            { "NRzDe", "Detalle as 'Razon Social'" },
-
-            { "CuitEmpresa", "cuit" },
-            { "Direccion", "domicilio_comercial as Direccion" },
-            { "aid", "id_tipo_doc_a_quien_se_emite as Id_Tipo_Doc" },
-            { "CodigoTipoDoc", "valor as 'Codigo Tipo Doc'" },
-            { "RzDe", "Detalle as 'Tipo Doc'" },
-            { "cdoc", "numero as 'Cuit Doc'" },
-            { "War", "situacion_IVA_descripcion as 'Warning Situacion Cliente'" },
-            { "id_tipo_punto_venta", "id_tipo_punto_venta" },
-        };
         /// <summary>
         /// Sorts by the cancellation date when there is one, and by the issue date otherwise.
         /// </summary>
-        private static Dictionary<string, string> campos_order_by_general = new Dictionary<string, string>
-        {
-            { "ef", "IF(ISNULL(ef), ff, ef)" }
-        };
 
         /// <summary>
         /// Null, zero or empty arguments add no filter. The company filter always applies, and the

@@ -23,21 +23,6 @@ namespace DeltaGestion.DAO
         /// Each key is mapped to itself, so the result columns keep the same names as the table
         /// fields.
         /// </summary>
-        private static Dictionary<string, string> campos_select = new Dictionary<string, string>()
-        {
-            {"id_empresa", "id_empresa" }, {"id_documento", "id_documento"}, {"id_tipo_doc", "id_tipo_doc"},
-            {"letra", "letra"}, {"punto_venta",  "punto_venta"}, {"numero",  "numero"},
-            {"fecha",  "fecha"}, {"fecha_cae_vto", "fecha_cae_vto"}, {"fecha_saldo", "fecha_saldo" },
-            {"cae",  "cae"}, {"id_entidad",  "id_entidad"}, {"id_tercero_entidad", "id_tercero_entidad"},
-            {"entidad_cuit", "entidad_cuit"}, {"entidad_apellido_razon", "entidad_apellido_razon"},
-            {"entidad_condicion_fiscal", "entidad_condicion_fiscal"}, {"entidad_forma_de_pago",  "entidad_forma_de_pago"},
-            {"saldo",  "saldo"}, {"impuesto_debcred_iva", "impuesto_debcred_iva"},
-            {"entidad_domicilio", "entidad_domicilio" }, {"total", "total" },
-            {"estado_doc", "estado_doc"}, {"observaciones", "observaciones"},  {"observaciones2", "observaciones2"},
-            {"regimen_documento",  "regimen_documento"}, {"estado_respaldo",  "estado_respaldo"}, {"aut_lote",  "aut_lote"},
-            {"aut_codigo", "aut_codigo" }, {"aut_descripcion", "aut_descripcion" }, {"aut_ci_cn", "aut_ci_cn" },
-            {"aut_nombre", "aut_nombre" }, {"aut_plan", "aut_plan" }, {"aut_autorizacion", "aut_autorizacion" }
-        };
 
         /// <summary>
         /// Both ends of a link carry type, letter, point of sale and number as well as the id, so

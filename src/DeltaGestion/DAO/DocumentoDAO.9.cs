@@ -16,7 +16,6 @@ namespace DeltaGestion.DAO
         /// <summary>
         /// Tabla de documentos.
         /// </summary>
-        private static string tabla_documentos = "tbl_documento";
 
         /// <summary>
         /// Campos disponibles en la tabla de documentos.

@@ -9,23 +9,12 @@ namespace DeltaGestion.DAO
         /// These static fields are shared by every DocumentoDAO instance, and nothing here assigns
         /// them, so they stay null until set elsewhere.
         /// </summary>
-        private static string tabla_documentos;
-        private static string tabla_items;
-        private static string tabla_ivas;
-        private static string tabla_pagos;
-        private static string tabla_relaciones;
-        private static string tabla_tributos;
-        private static string tabla_trazabilidad;
         private static string tabla_articulos;
         private static string tabla_marcas_articulos;
         
         /// <summary>
         /// The column maps start as null; code using them before assignment will throw.
         /// </summary>
-        private static Dictionary<String, String> campos_select;
-        private static Dictionary<String, String> campos_order_by_general;
-        private static Dictionary<String, String> campos_select_pagos;
-        private static Dictionary<String, String> campos_select_relaciones;
         private static Dictionary<String, String> campos_select_trazabilidad;
 
         /// <summary>

@@ -11,15 +11,6 @@ namespace DeltaGestion.GUI
 {
 	public partial class frmABMEntidades : FormEx
 	{
-		private Entidad EntidadActual;
-		private BindingSource bindingTelefonos;
-        private ComboBoxEx cmbInscripcion;
-        private ComboBoxEx cmbProvincia;
-        private ComboBoxEx cmbPais;
-        private ComboBoxEx cmbRepresentante;
-        private ComboBoxEx cmbCondicionVenta;
-        private ComboBoxEx cmbListaPrecio;
-        private DataGridViewExt dgvTelefonos;
 
         private void CargarUltimaEntidad()
         {

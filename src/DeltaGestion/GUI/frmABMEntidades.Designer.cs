@@ -5,14 +5,6 @@ namespace DeltaGestion.GUI
 {
     public partial class frmABMEntidades : FormEx
     {
-        private DateTime? PresupuestosDesde;
-        private DateTime? PresupuestosHasta;
-        private Button btnAplicarFiltrosPresupuesto;
-        private Button btnCancelarPresupuesto;
-        private Button btnFacturarPresupuesto;
-        private DateTimePicker dtpPresupuestosHasta;
-        private DateTimePicker dtpPresupuestosDesde;
-        private DataGridViewExt dgvPresupuestos;
 
         private void AnularDocumentoSeleccionado(Objetos.Documento docu)
         {

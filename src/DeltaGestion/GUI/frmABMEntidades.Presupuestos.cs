@@ -10,15 +10,6 @@ namespace DeltaGestion.GUI
 {
 	public partial class frmABMEntidades : FormEx
 	{
-		private Entidad EntidadActual;
-		private System.Nullable<DateTime> PresupuestosDesde;
-		private System.Nullable<DateTime> PresupuestosHasta;
-		private TextBoxEx txtTotalPresupuestos;
-		private DateTimePicker dtpPresupuestosHasta;
-		private DateTimePicker dtpPresupuestosDesde;
-		private Label lblEntidadSinPresupuestos;
-		private DataGridViewExt dgvPresupuestos;
-		private DataGridViewExt dgvDeudaPendiente;
 		/// <summary>
 		/// Binds the pending-debt rows, then styles each generated column by matching its name.
 		/// Columns whose names match none of the branches keep their default style.

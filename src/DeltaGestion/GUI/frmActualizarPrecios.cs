@@ -108,9 +108,7 @@ namespace DeltaGestion.GUI
             }
             return _instance;
         }
-        public delegate void DelegadoNuevoEstado(string estado, string detalle);
         public event DelegadoNuevoEstado NuevoEstado;
-        public delegate void DelegadoTareaFinalizada(int cantidad_afectada);
         public event DelegadoTareaFinalizada TareaFinalizada;
         #endregion
         List<RubroArticulo> RubrosComboBox;

@@ -36,7 +36,6 @@ namespace DeltaGestion.GUI
         #endregion
 
         #region Controles
-        private System.ComponentModel.IContainer components;
         private System.Windows.Forms.DataGridView dgvServicio;
         private System.Windows.Forms.GroupBox gbxDetalles;
         private System.Windows.Forms.Button btnCancelar;

@@ -8,10 +8,6 @@ namespace DeltaGestion.GUI
 {
     public partial class frmAsociarCamposImportacionProductos : FormEx
     {
-        private bool _dgvMonedas_sinRefrescar = false;
-        private bool _dgvManejoStock_sinRefrescar = false;
-        private bool _dgvImpInternos_sinRefrescar = false;
-        private bool _dgvPesables_sinRefrescar = false;
 
         public frmAsociarCamposImportacionProductos(Dictionary<string,Moneda> Monedas_asociadas, Dictionary<string,short> Manejos_asociados, Dictionary<string,short> Tipos_Imp_Internos_asociados, Dictionary<string,short> Indi_Pesables_asociados)
         {

@@ -9,7 +9,6 @@ namespace DeltaGestion.GUI
 {
     public partial class frmConsultarDocumento : FormEx
     {
-        public delegate void _documentoEditado();
 
         /// <summary>
         /// Compares names case-insensitively by upper-casing both sides; throws if the entity, its

@@ -22,9 +22,6 @@ namespace DeltaGestion.GUI
 {
     public partial class frmConsultarOrdenPago : FormEx
     {
-        private Documento OrdenPagoConsultada;
-        private System.ComponentModel.IContainer components;
-        private Button btnEmail;
 
         private void EnviarPorEmail()
         {

@@ -141,17 +141,6 @@ namespace DeltaGestion.GUI
         #endregion
 
         #region Windows Forms
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing)
-            {
-                if (components != null)
-                {
-                    components.Dispose();
-                }
-            }
-            base.Dispose(disposing);
-        }
         #endregion
     }
 }

@@ -414,7 +414,6 @@ namespace DeltaGestion.GUI
         private System.Windows.Forms.RadioButton rdbCodigoContiene;
         private System.Windows.Forms.RadioButton rdbCodigoEmpieza;
         private System.Windows.Forms.RadioButton rdbDescripcionContiene;
-        private CustomDataGridView dgvArticulos;
         private System.Windows.Forms.Label lblDescuentoLista;
         private TextBoxEx txtDescuentoLista;
         private System.Windows.Forms.RadioButton rdbModificarCostoLista;
@@ -427,9 +426,7 @@ namespace DeltaGestion.GUI
         private System.Windows.Forms.Button btnBuscarProveedor;
         private TextBoxEx txtProveedor;
         private System.Windows.Forms.Label label3;
-        private GUI.CheckBoxCambiado chkActualizarFechaCosto;
         private CheckBoxEx chkFiltrarPorProveedor;
-        private GUI.CheckBoxCambiado chkActualizarFechaSinCambios;
         private System.Windows.Forms.DateTimePicker dtpFecha;
     }
 }

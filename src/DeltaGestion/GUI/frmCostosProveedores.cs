@@ -49,33 +49,9 @@ namespace DeltaGestion.GUI
         
         private int ancho_columna_descripcion = 0;
 
-        private System.ComponentModel.IContainer components;
-        private System.Windows.Forms.GroupBox gbxArticulos;
         private System.Windows.Forms.DataGridView dgvArticulos;
-        private System.Windows.Forms.GroupBox groupBox2;
-        private System.Windows.Forms.RadioButton rdbCodigoEmpieza;
-        private System.Windows.Forms.RadioButton rdbDescripcionContiene;
-        private TextBoxEx txtFiltro;
-        private System.Windows.Forms.RadioButton rdbCodigoFinaliza;
-        private System.Windows.Forms.RadioButton rdbCodigoContiene;
-        private System.Windows.Forms.RadioButton rdbMarcaContiene;
-        private System.Windows.Forms.RadioButton rdbRubroContiene;
-        private System.Windows.Forms.Button btnColumnsWidth;
-        private System.Windows.Forms.GroupBox groupBox3;
-        private System.Windows.Forms.DateTimePicker dtpFecha;
         private System.Windows.Forms.CheckBox chkActualizarFechaCosto;
         private System.Windows.Forms.CheckBox chkActualizarFechaSinCambios;
-        private System.Windows.Forms.Label label3;
-        private System.Windows.Forms.Button btnBuscarProveedor;
-        private TextBoxEx txtProveedor;
-        private CheckBoxEx chkFiltrarPorProveedor;
-        private System.Windows.Forms.RadioButton rdbModificarCostoLista;
-        private System.Windows.Forms.RadioButton rdbModificarDescuentoLista;
-        private System.Windows.Forms.RadioButton rdbModificarCostoNeto;
-        private System.Windows.Forms.Button btnModificarDescuento;
-        private System.Windows.Forms.Label lblDescuentoLista;
-        private TextBoxEx txtDescuentoLista;
-        private System.Windows.Forms.Label lblCargandoArticulos;
 
         public frmCostosProveedores()
         {

@@ -515,7 +515,6 @@ namespace DeltaGestion.GUI
         private System.Windows.Forms.Label lblDescripciónVersión;
         private System.Windows.Forms.Button btnEditarPercepcion;
         private System.Windows.Forms.Button btnEditarRetencion;
-        private DeltaGestion.GUI.CheckBoxEx chkAgente;
         private System.Windows.Forms.Button btnImportar;
         private System.Windows.Forms.GroupBox groupBox3;
         private System.Windows.Forms.GroupBox gbxMontoMinimoPercepcion;

@@ -27,42 +27,7 @@ namespace DeltaGestion.GUI
         }
 
         private System.ComponentModel.IContainer components;
-        private Button btnImportar;
-        private GroupBox gbxProvincia;
-        private GroupBox gbxRuta;
-        private Button btnBuscarPadronPercepcion;
-        private TextBoxEx txtRutaPadronPercepcion;
-        private ComboBoxEx cmbProvincia;
-        private GroupBox gbxPercepcion;
-        private Button btnEditarPercepcion;
-        private Label label1;
-        private TextBoxEx txtPorcentajePercepcion;
-        private GroupBox gbxRetencion;
-        private Button btnEditarRetencion;
-        private Label label2;
-        private TextBoxEx txtPorcentajeRetencion;
-        private Label lblDescripciónVersión;
         private CheckBoxEx chkAgente;
-        private GroupBox groupBox3;
-        private GroupBox gbxMontoMinimoPercepcion;
-        private Button btnEditarMontoMinimoPercepcion;
-        private Label label4;
-        private TextBoxEx txtMontoMinimoPercepcion;
-        private GroupBox gbxMontoMinimoRetencion;
-        private Button btnEditarMontoMinimoRetencion;
-        private Label label3;
-        private TextBoxEx txtMontoMinimoRetencion;
-        private GroupBox gbxPorcentajeIIBB;
-        private Button btnEditarPorcentajeIIBB;
-        private Label label5;
-        private TextBoxEx txtPorcentajeIIBB;
-        private Label lblLineaSeparadora1;
-        private GroupBox groupBox1;
-        private Button btnBuscarPadronRetencion;
-        private TextBoxEx txtRutaPadronRetencion;
-        private GroupBox gbxImportarPadron;
-        private Label lblTipoPadron;
-        private ComboBoxEx cmbTipoPadron;
 
         #region INSTANCE
 

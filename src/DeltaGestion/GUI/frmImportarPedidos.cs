@@ -12,8 +12,6 @@ namespace DeltaGestion.GUI
 {
     public partial class frmImportarPedidos : FormEx
     {
-        public delegate void DelegadoNuevoEstado(object sender, NuevoEstadoEventArgs args);
-        public delegate void DelegadoTareaFinalizada(object sender, TareaFinalizadaEventArg args);
 
         private DelegadoNuevoEstado nuevoEstadoDelegado;
         private DelegadoTareaFinalizada finishedCallback;
@@ -39,49 +37,6 @@ namespace DeltaGestion.GUI
 
         private static frmImportarPedidos _instance;
 
-        private System.ComponentModel.IContainer components;
-        private System.Windows.Forms.Button btnImportar;
-        private System.Windows.Forms.GroupBox groupBox9;
-        private System.Windows.Forms.DataGridView dgvPrevisualizacion;
-        private System.Windows.Forms.TabControl tabControl1;
-        private System.Windows.Forms.TabPage tabPage1;
-        private System.Windows.Forms.GroupBox groupBox10;
-        private ComboBoxEx cmbColCUITCliente;
-        private System.Windows.Forms.GroupBox groupBox8;
-        private ComboBoxEx cmbColCodCliente;
-        private System.Windows.Forms.GroupBox groupBox7;
-        private System.Windows.Forms.Label label1;
-        private System.Windows.Forms.GroupBox groupBox6;
-        private System.Windows.Forms.Button btnBuscar;
-        private System.Windows.Forms.GroupBox groupBox5;
-        private ComboBoxEx cmbColDescArticulo;
-        private System.Windows.Forms.GroupBox groupBox4;
-        private ComboBoxEx cmbColPrecioUnitario;
-        private System.Windows.Forms.GroupBox groupBox3;
-        private ComboBoxEx cmbColCodigoArt;
-        private System.Windows.Forms.GroupBox groupBox2;
-        private ComboBoxEx cmbColCantidad;
-        private System.Windows.Forms.GroupBox groupBox1;
-        private ComboBoxEx cmbColNPedido;
-        private ComboBoxEx cmbRutaArchivo;
-        private CheckBoxEx chkIVAIncluido;
-        private System.Windows.Forms.GroupBox gbxIVADefecto;
-        private ComboBoxEx cmbIVADefecto;
-        private System.Windows.Forms.Button btnCerrar;
-        private System.Windows.Forms.GroupBox groupBox13;
-        private ComboBoxEx cmbColPorcentajeIVA;
-        private System.Windows.Forms.RadioButton rdbVariosClientes;
-        private System.Windows.Forms.GroupBox groupBox12;
-        private System.Windows.Forms.RadioButton rdbUnicoCliente;
-        private System.Windows.Forms.GroupBox groupBox11;
-        private System.Windows.Forms.GroupBox gbxCliente;
-        private System.Windows.Forms.Button btnBuscarCliente;
-        private TextBoxEx txtCliente;
-        private System.Windows.Forms.Label lblPrevisualizando;
-        private System.Windows.Forms.Button btnColumnsWidth;
-        private ComboBoxEx cmbFilaPrimerItem;
-        private ComboBoxEx cmbColFecha;
-        private System.Windows.Forms.GroupBox gbxColFecha;
 
         public frmImportarPedidos()
         {

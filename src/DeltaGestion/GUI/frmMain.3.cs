@@ -15,27 +15,10 @@ namespace DeltaGestion.GUI
     {
 
 
-        private ToolStripMenuItem parametrosDeLaEmpresaToolStripMenuItem;
-        private ToolStripSeparator lineaSeparadoraEmpresaCuentasEmpresa;
-        private ToolStripMenuItem condicionesDeVentaToolStripMenuItem;
-        private ToolStripMenuItem puntosDeVentaToolStripMenuItem;
-        private ToolStripMenuItem cuentasDeLaEmpresaToolStripMenuItem;
        
-        private ToolStripMenuItem preciosToolStripMenuItem;
-        private ToolStripSeparator lineaSeparadoraArticulosArticulos;
-        private ToolStripMenuItem importarToolStripMenuItem;
-        private ToolStripMenuItem usuariosToolStripMenuItem;
 
 
-        private ToolStripMenuItem facturarLoteDePedidosToolStripMenuItem;
 
-        private ToolStripMenuItem representantesToolStripMenuItem;
-        private ToolStripMenuItem soporteToolStripMenuItem;
-        private ToolStripMenuItem percepcionesARBAToolStripMenuItem;
-        private ToolStripMenuItem comprasToolStripMenuItem;
-        private ToolStripMenuItem pruebasVariasToolStripMenuItem;
-        private ToolStripMenuItem libroDeIVAVentasToolStripMenuItem;
-        private ToolStripMenuItem libroDeIVAComprasToolStripMenuItem;
 
         /// <summary>
         /// Applies visibility in a fixed order: base options and user level first, then the level

@@ -19,7 +19,6 @@ namespace DeltaGestion.GUI
         /// Static, so every report window opened from this form is placed with the same vertical
         /// offset.
         /// </summary>
-        static public int espacioVertical;
 
 
         private void borrarCodigosBarra()

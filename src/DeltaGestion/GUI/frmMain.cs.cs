@@ -429,7 +429,7 @@ namespace DeltaGestion.GUI
         /// Counters for a barcode generation run: items analyzed, items already with barcodes,
         /// items without, and barcodes generated.
         /// </summary>
-        private sealed class BarcodeGenerationJob
+        private sealed partial class BarcodeGenerationJob
         {
             public int analizados;
             public int con_barras;

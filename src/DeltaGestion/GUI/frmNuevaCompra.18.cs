@@ -21,11 +21,6 @@ namespace DeltaGestion.GUI
         /// <summary>
         /// Modo de carga del modificador por artículo.
         /// </summary>
-        public enum ModoDescuentoRecargo
-        {
-            Descuento,
-            Recargo
-        }
         #endregion
 
         /// <summary>

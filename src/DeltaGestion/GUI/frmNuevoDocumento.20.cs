@@ -14,7 +14,6 @@ namespace DeltaGestion.GUI
     {
 
         public delegate void _DocumentoEditado();
-        public delegate void _DocumentoGrabado(Documento docu);
 
         public enum ModoDescuentoRecargo
         {

@@ -32,7 +32,6 @@ namespace DeltaGestion.GUI
         /// <summary>
         /// Raised with the document once an existing one has been edited.
         /// </summary>
-        public delegate void _DocumentoEditado(Documento documento_editado);
         public event _DocumentoEditado DocumentoEditado
         {
             add { documentoEditado += value; }

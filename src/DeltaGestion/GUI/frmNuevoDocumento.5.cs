@@ -19,7 +19,6 @@ namespace DeltaGestion.GUI
     {
         #region Variables
 
-        private List<PuntoVenta> puntos_de_venta;
         #endregion
 
         #region Metodos

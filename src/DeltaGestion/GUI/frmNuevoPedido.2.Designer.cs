@@ -858,8 +858,5 @@ namespace DeltaGestion.GUI
         private System.Windows.Forms.ToolStripMenuItem comportamientoFacturaConfirmacionesToolStripMenuItem;
         private System.Windows.Forms.Label lblTotalUnidades;
         private ComboBoxEx cmbEntregaRetira;
-        private ButtonEx btnGenerarPedido;
-        private ButtonEx btnDescuento;
-        private ButtonEx btnCancelar;
     }
 }

@@ -9,13 +9,7 @@ namespace DeltaGestion.GUI
 {
     public partial class frmNuevoPedido : FormEx
     {
-        private bool editando;
-        private bool modo_barcode;
-        private DeltaGestion.Objetos.Pedido NuevoPedido;
-        private System.Collections.Generic.Dictionary<int, decimal> precios_items;
 
-        private System.Windows.Forms.DataGridView dgvDocumento;
-        private System.Windows.Forms.Button btnGenerarPedido;
 
         /// <summary>
         /// Fills the grid row at RowIndex from the article. It changes the passed article in place

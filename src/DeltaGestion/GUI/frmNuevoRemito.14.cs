@@ -17,7 +17,6 @@ namespace DeltaGestion.GUI
     {
         #region Propiedades
 
-        private Documento NuevoRemito;
 
         #endregion
         #region Funciones

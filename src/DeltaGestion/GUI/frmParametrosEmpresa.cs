@@ -26,57 +26,6 @@ namespace DeltaGestion.GUI
         #region Controles
 
         private System.ComponentModel.IContainer components;
-        private System.Windows.Forms.Button btnModificar;
-        private System.Windows.Forms.Button btnCancelar;
-        private System.Windows.Forms.GroupBox groupBox8;
-        private ComboBoxEx cmbInscripcion;
-        private System.Windows.Forms.GroupBox groupBox7;
-        private ComboBoxEx cmbPais;
-        private System.Windows.Forms.GroupBox groupBox6;
-        private System.Windows.Forms.GroupBox groupBox5;
-        private TextBoxEx txtLocalidad;
-        private System.Windows.Forms.GroupBox groupBox4;
-        private TextBoxEx txtDomicilio;
-        private System.Windows.Forms.GroupBox groupBox3;
-        private TextBoxEx txtNombreFantasia;
-        private System.Windows.Forms.GroupBox groupBox2;
-        private TextBoxEx txtRSocial;
-        private System.Windows.Forms.GroupBox groupBox1;
-        private TextBoxEx txtCUIT;
-        private System.Windows.Forms.GroupBox groupBox10;
-        private TextBoxEx txtIngresosBrutos;
-        private System.Windows.Forms.GroupBox groupBox9;
-        private BCDateTimePicker dtpInicioActividades;
-        private NumericUpDownEx numDecimalesP;
-        private NumericUpDownEx numDecimalesN;
-        private ComboBoxEx cmbProvincia;
-        private CheckBoxEx chkRG5003;
-        private System.Windows.Forms.TabControl tabControl1;
-        private System.Windows.Forms.TabPage tabDatosFiscales;
-        private System.Windows.Forms.TabPage tabParametrosVarios;
-        private System.Windows.Forms.Label lblCantDecimalesPorcentajes;
-        private System.Windows.Forms.Label lblCantDecimalesNumeros;
-        private TextBoxEx txtNombreAlternativoLista;
-        private System.Windows.Forms.Label lblNombreAlternativoLista;
-        private CheckBoxEx chkFacturaRecurrentesAutomaticamente;
-        private CheckBoxEx chkVerificarDomicilioCUIT;
-        private System.Windows.Forms.TabPage tabSincronizacionAPI;
-        private CheckBoxEx chkAPISincRecibos;
-        private CheckBoxEx chkAPISincFacturas;
-        private CheckBoxEx chkAPISincArticulos;
-        private CheckBoxEx chkAPISincEntidades;
-        private System.Windows.Forms.GroupBox gbxUsuarioAPI;
-        private TextBoxEx txtUsuarioAPI;
-        private System.Windows.Forms.GroupBox gbxContraseña;
-        private TextBoxEx txtClaveAPI;
-        private NumericUpDownEx numUIFCantidadVentas;
-        private TextBoxEx txtUIFMonto;
-        private CheckBoxEx chkUIFValidarVentasSuperioresA;
-        private System.Windows.Forms.Label lblControlesUIF;
-        private System.Windows.Forms.Label lblUIFValidarCantidadVentasDesde;
-        private System.Windows.Forms.Label lblUIFCantidadDias;
-        private NumericUpDownEx numUIFCantidadDias;
-        private CheckBoxEx chkRG5614;
 
         #endregion
 

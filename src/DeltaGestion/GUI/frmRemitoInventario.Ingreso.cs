@@ -23,7 +23,6 @@ namespace DeltaGestion.GUI
             deseleccionarItems();
         }
 
-        public delegate void _DocumentoEditado();
 
 
     }

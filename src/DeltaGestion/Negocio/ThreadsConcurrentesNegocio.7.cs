@@ -15,14 +15,12 @@ namespace DeltaGestion.Negocio
     /// Checks whether the remote service answers by sending a random number and expecting it back
     /// plus five; records link loss and recovery in the system log.
     /// </summary>
-    public class ThreadsConcurrentesNegocio
+    public partial class ThreadsConcurrentesNegocio
     {
-        public static Boolean threadsActivos = false;
 
         private static int segundos_reintentar_internet = 30;
         private static Boolean nuncaReviseInternet = true;
 
-        private static Boolean verificandoInternet = false;
 
 
 

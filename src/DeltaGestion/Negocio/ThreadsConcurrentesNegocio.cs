@@ -10,8 +10,6 @@ namespace DeltaGestion.Negocio
         public static bool threadsActivos = false;
         public static bool verificarFechaDesdeThread = false;
 
-        private static int segundos_reintentar_internet = 0;
-        private static bool nuncaReviseInternet = false;
         private static bool no_interrumpir_inclusive_en_modo_sleep = false;
 
         private static bool padrones_revisados = false;

@@ -1,12 +1,12 @@
 using System;
 using System.Collections.Generic;
 
-using SolraDex.Objetos;
+using DeltaGestion.Objetos;
 using System.Drawing;
 
 
 //DAO = Data Acces Object (clase q recibe y devuelve datos)
-namespace SolraDex.DAO
+namespace DeltaGestion.DAO
 {
     internal sealed partial class ArticuloDAO
     {

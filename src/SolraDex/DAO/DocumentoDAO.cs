@@ -1,13 +1,11 @@
 using System.Collections.Generic;
 using System.Windows.Forms;
-using SolraDex.Objetos;
+using DeltaGestion.Objetos;
 
-namespace SolraDex.DAO
+namespace DeltaGestion.DAO
 {
     sealed partial class DocumentoDAO
     {
-        static string tabla_documentos = "doc_documentos";
-        static string tabla_relaciones = "doc_relaciones";
 
         /// <summary>
         /// Actualiza la fecha de vencimiento del documento.

@@ -2,10 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
-using SolraDex.Objetos;
+using DeltaGestion.Objetos;
 using Support;
 
-namespace SolraDex.DAO
+namespace DeltaGestion.DAO
 {
     sealed class PedidosDAO
     {

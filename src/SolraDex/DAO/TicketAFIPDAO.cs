@@ -2,9 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 
-using SolraDex.Objetos.AFIP;
+using DeltaGestion.Objetos.AFIP;
 
-namespace SolraDex.DAO
+namespace DeltaGestion.DAO
 {
     /// <summary>
     /// Data access for stored AFIP tickets; each row is keyed by CUIT, web service and environment,

@@ -3,12 +3,12 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using MySql.Data.MySqlClient;
-using SolraDex.Objetos;
-using SolraDex.Negocio;
-using static SolraDex.Negocio.ArticuloNegocio;
-using SolraDex.Properties;
+using DeltaGestion.Objetos;
+using DeltaGestion.Negocio;
+using static DeltaGestion.Negocio.ArticuloNegocio;
+using DeltaGestion.Properties;
 
-namespace SolraDex.GUI
+namespace DeltaGestion.GUI
 {
     public partial class frmABMArticulos : FormEx
     {

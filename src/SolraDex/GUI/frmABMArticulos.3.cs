@@ -2,7 +2,7 @@ using System;
 using System.Linq;
 using System.Windows.Forms;
 
-namespace SolraDex.GUI
+namespace DeltaGestion.GUI
 {
     public partial class frmABMArticulos : FormEx
     {

@@ -2,11 +2,11 @@ using System;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
-using SolraDex.Negocio;
-using SolraDex.Objetos;
-using SolraDex.DAL;
+using DeltaGestion.Negocio;
+using DeltaGestion.Objetos;
+using DeltaGestion.DAL;
 
-namespace SolraDex.GUI
+namespace DeltaGestion.GUI
 {
     public partial class frmABMArticulos : FormEx
     {

@@ -2,11 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using SolraDex.Objetos;
-using SolraDex.Negocio;
+using DeltaGestion.Objetos;
+using DeltaGestion.Negocio;
 using ExcelDataReader;
 
-namespace SolraDex.GUI
+namespace DeltaGestion.GUI
 {
     public partial class frmABMEntidades : FormEx
     {
@@ -105,21 +105,21 @@ namespace SolraDex.GUI
                 return;
             }
             // Tipos del documento = Resumen de cuenta y los marcados como nota de credito
-            List<SolraDex.Objetos.Documento.TipoDocum> listaTiposDocumsAceptados = new List<SolraDex.Objetos.Documento.TipoDocum>();
-            listaTiposDocumsAceptados.Add(SolraDex.Objetos.Documento.TipoDocum.ResumenCuenta);
-            listaTiposDocumsAceptados.Add(SolraDex.Objetos.Documento.TipoDocum.NotaCredito);
-            listaTiposDocumsAceptados.Add(SolraDex.Objetos.Documento.TipoDocum.NotaCreditoAfectaCuenta);
-            listaTiposDocumsAceptados.Add(SolraDex.Objetos.Documento.TipoDocum.FacturaNC);
-            listaTiposDocumsAceptados.Add(SolraDex.Objetos.Documento.TipoDocum.FacturaMiPymes_NC);
-            listaTiposDocumsAceptados.Add(SolraDex.Objetos.Documento.TipoDocum.NotaCreditoA);
-            listaTiposDocumsAceptados.Add(SolraDex.Objetos.Documento.TipoDocum.NotaCreditoA_SC);
-            listaTiposDocumsAceptados.Add(SolraDex.Objetos.Documento.TipoDocum.NotaCreditoB);
-            listaTiposDocumsAceptados.Add(SolraDex.Objetos.Documento.TipoDocum.NotaCreditoB_SC);
-            listaTiposDocumsAceptados.Add(SolraDex.Objetos.Documento.TipoDocum.NotaCreditoC);
-            listaTiposDocumsAceptados.Add(SolraDex.Objetos.Documento.TipoDocum.NotaCreditoE);
+            List<DeltaGestion.Objetos.Documento.TipoDocum> listaTiposDocumsAceptados = new List<DeltaGestion.Objetos.Documento.TipoDocum>();
+            listaTiposDocumsAceptados.Add(DeltaGestion.Objetos.Documento.TipoDocum.ResumenCuenta);
+            listaTiposDocumsAceptados.Add(DeltaGestion.Objetos.Documento.TipoDocum.NotaCredito);
+            listaTiposDocumsAceptados.Add(DeltaGestion.Objetos.Documento.TipoDocum.NotaCreditoAfectaCuenta);
+            listaTiposDocumsAceptados.Add(DeltaGestion.Objetos.Documento.TipoDocum.FacturaNC);
+            listaTiposDocumsAceptados.Add(DeltaGestion.Objetos.Documento.TipoDocum.FacturaMiPymes_NC);
+            listaTiposDocumsAceptados.Add(DeltaGestion.Objetos.Documento.TipoDocum.NotaCreditoA);
+            listaTiposDocumsAceptados.Add(DeltaGestion.Objetos.Documento.TipoDocum.NotaCreditoA_SC);
+            listaTiposDocumsAceptados.Add(DeltaGestion.Objetos.Documento.TipoDocum.NotaCreditoB);
+            listaTiposDocumsAceptados.Add(DeltaGestion.Objetos.Documento.TipoDocum.NotaCreditoB_SC);
+            listaTiposDocumsAceptados.Add(DeltaGestion.Objetos.Documento.TipoDocum.NotaCreditoC);
+            listaTiposDocumsAceptados.Add(DeltaGestion.Objetos.Documento.TipoDocum.NotaCreditoE);
             // CargarDocumentos filters by a list of types to leave out. The accepted types are
             // turned into their complement before the query.
-            List<SolraDex.Objetos.Documento.TipoDocum> listaTiposDocumsColumnaConExclusion = DocumentoNegocio.ObtenerTipoDocumsOmitidosDesdeTipoDocumsAceptados(listaTiposDocumsAceptados);
+            List<DeltaGestion.Objetos.Documento.TipoDocum> listaTiposDocumsColumnaConExclusion = DocumentoNegocio.ObtenerTipoDocumsOmitidosDesdeTipoDocumsAceptados(listaTiposDocumsAceptados);
 
             // The button is disabled so the operation cannot be started again while it runs. The
             // finally block turns it back on even after an error.
@@ -127,10 +127,10 @@ namespace SolraDex.GUI
 
             try
             {
-                foreach (SolraDex.Objetos.Documento documento in SolraDex.Negocio.DocumentoNegocio.CargarDocumentos(DocumentoNegocio.Cargar.CargaSoloDocumentosNoPagados,
-                    EntidadActual.Id, null, null, listaTiposDocumsColumnaConExclusion, 0, false, 0, SolraDex.Objetos.PuntoVenta.TipoEmision.Todos,
+                foreach (DeltaGestion.Objetos.Documento documento in DeltaGestion.Negocio.DocumentoNegocio.CargarDocumentos(DocumentoNegocio.Cargar.CargaSoloDocumentosNoPagados,
+                    EntidadActual.Id, null, null, listaTiposDocumsColumnaConExclusion, 0, false, 0, DeltaGestion.Objetos.PuntoVenta.TipoEmision.Todos,
                     false, false, false, false, null, false,
-                    SolraDex.Objetos.Documento.RegimenDocumento.Todos, false, 0, String.Empty))
+                    DeltaGestion.Objetos.Documento.RegimenDocumento.Todos, false, 0, String.Empty))
                 {
                     // The unpaid document is reloaded by id into a separate instance. This
                     // instance is used as the applying side for the parent and child updates.
@@ -138,10 +138,10 @@ namespace SolraDex.GUI
                         false, false, false, false, false);
                     // This loads the documents related to the applying one; their relations are
                     // removed below.
-                    List<SolraDex.Objetos.Documento> documentos_hijos = SolraDex.Negocio.DocumentoNegocio.CargarDocumentos(
-                        SolraDex.Negocio.DocumentoNegocio.Cargar.CargaMinima, documento_imputador.Id, null, null,
-                        null, 0, false, 0, SolraDex.Objetos.PuntoVenta.TipoEmision.Todos, false, false, false, false,
-                        null, false, SolraDex.Objetos.Documento.RegimenDocumento.Todos, false, 0, String.Empty);
+                    List<DeltaGestion.Objetos.Documento> documentos_hijos = DeltaGestion.Negocio.DocumentoNegocio.CargarDocumentos(
+                        DeltaGestion.Negocio.DocumentoNegocio.Cargar.CargaMinima, documento_imputador.Id, null, null,
+                        null, 0, false, 0, DeltaGestion.Objetos.PuntoVenta.TipoEmision.Todos, false, false, false, false,
+                        null, false, DeltaGestion.Objetos.Documento.RegimenDocumento.Todos, false, 0, String.Empty);
 
                     // A parent not already among the related documents is added to the list. Its
                     // pending balance is then restored in the same loop, with
@@ -149,20 +149,20 @@ namespace SolraDex.GUI
                     if (documento_imputador.Id_documento_padre > 0
                         && documentos_hijos.Find(d => d.Id == documento_imputador.Id_documento_padre) == null)
                     {
-                        SolraDex.Objetos.Documento nuevo_padre = new SolraDex.Objetos.Documento(
+                        DeltaGestion.Objetos.Documento nuevo_padre = new DeltaGestion.Objetos.Documento(
                             documento_imputador.Id_documento_padre, true, false, false, false, false);
                         nuevo_padre.Monto_imputado_por_padre = documento_imputador.Total;
                         documentos_hijos.Add(nuevo_padre);
                     }
 
-                    foreach (SolraDex.Objetos.Documento documento_hijo in documentos_hijos)
+                    foreach (DeltaGestion.Objetos.Documento documento_hijo in documentos_hijos)
                     {
                         // Each related document's pending balance goes back to its full total, and
                         // its link to the applying document is deleted.
                         documento_hijo.Pendiente = documento_hijo.Total;
                         documento_imputador.Pendiente = documento_imputador.Total;
-                        SolraDex.Negocio.DocumentoNegocio.ActualizarSaldoPendiente(documento_hijo);
-                        SolraDex.Negocio.DocumentoNegocio.BorrarRelacionPadreHijoSaldo(
+                        DeltaGestion.Negocio.DocumentoNegocio.ActualizarSaldoPendiente(documento_hijo);
+                        DeltaGestion.Negocio.DocumentoNegocio.BorrarRelacionPadreHijoSaldo(
                             documento_imputador.Id, documento_hijo.Id, 0);
                     }
 
@@ -171,13 +171,13 @@ namespace SolraDex.GUI
                     if (documento_imputador.Id_documento_padre > 0)
                     {
                         documento_imputador.Id_documento_padre = 0;
-                        SolraDex.Negocio.DocumentoNegocio.ActualizarIdDocumentoPadre(documento_imputador);
+                        DeltaGestion.Negocio.DocumentoNegocio.ActualizarIdDocumentoPadre(documento_imputador);
                     }
-                    SolraDex.Negocio.DocumentoNegocio.ActualizarSaldoPendiente(documento_imputador);
+                    DeltaGestion.Negocio.DocumentoNegocio.ActualizarSaldoPendiente(documento_imputador);
                     // The enumerated instance is also reset and saved. Without this, it would
                     // still hold the pending value loaded by the query.
                     documento.Pendiente = documento.Total;
-                    SolraDex.Negocio.DocumentoNegocio.ActualizarSaldoPendiente(documento);
+                    DeltaGestion.Negocio.DocumentoNegocio.ActualizarSaldoPendiente(documento);
                 }
 
                 // The account is reloaded only after a run with no errors. After an exception the

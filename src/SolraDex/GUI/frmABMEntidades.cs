@@ -2,29 +2,29 @@ using System;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
-using SolraDex.Objetos;
-using SolraDex.Data;
-using SolraDex.Negocio;
+using DeltaGestion.Objetos;
+using DeltaGestion.Data;
+using DeltaGestion.Negocio;
 using System.Data.SqlClient;
-using SolraDex.GUI.Filtros;
-using SolraDex.Identity;
+using DeltaGestion.GUI.Filtros;
+using DeltaGestion.Identity;
 using System.Security.Policy;
 using ExcelLibrary;
 using Microsoft.Reporting.WinForms;
-using SolraDex.Factories;
-using SolraDex.Factories.Fiscal;
-using SolraDex.Presentacion.Controles;
-using SolraDex.Presentacion.Vistas.ABM;
-using SolraDex.Objetos.Busquedas;
-using SolraDex.Nomina;
+using DeltaGestion.Factories;
+using DeltaGestion.Factories.Fiscal;
+using DeltaGestion.Presentacion.Controles;
+using DeltaGestion.Presentacion.Vistas.ABM;
+using DeltaGestion.Objetos.Busquedas;
+using DeltaGestion.Nomina;
 
-using Data = SolraDex.Data;
+using Data = DeltaGestion.Data;
 using MySql.Data.MySqlClient;
-using _ = SolraDex.Presentacion.Vistas.ABM.ucABMEntidad.Tabs._;
-using ucABMEntidad = SolraDex.Presentacion.Vistas.ABM.ucABMEntidad;
-using SolraDex.Objetos.Prestamo.DTO;
+using _ = DeltaGestion.Presentacion.Vistas.ABM.ucABMEntidad.Tabs._;
+using ucABMEntidad = DeltaGestion.Presentacion.Vistas.ABM.ucABMEntidad;
+using DeltaGestion.Objetos.Prestamo.DTO;
 
-namespace SolraDex.GUI
+namespace DeltaGestion.GUI
 {
     public partial class frmABMEntidades : FormEx
     {
@@ -217,7 +217,7 @@ namespace SolraDex.GUI
         /// Builds a new EntidadTelefono from the row's cells; it is a separate object, not the
         /// instance held in EntidadActual.Telefonos.
         /// </summary>
-        private SolraDex.Objetos.EntidadTelefono ObtenerTelSeleccionado(int rowIndex)
+        private DeltaGestion.Objetos.EntidadTelefono ObtenerTelSeleccionado(int rowIndex)
         {
             // Convert treats a null cell as 0 or an empty string, so an unsaved phone comes back
             // with Id 0.

@@ -1,12 +1,12 @@
-using SolraDex.Clases;
-using SolraDex.Objetos;
-using SolraDex.Objetos.Enums;
+using DeltaGestion.Clases;
+using DeltaGestion.Objetos;
+using DeltaGestion.Objetos.Enums;
 using ExcelDataReader;
 using ExcelLibrary.SpreadSheet;
 using System.Windows.Forms;
 using System.Drawing.Printing;
 
-namespace SolraDex.GUI
+namespace DeltaGestion.GUI
 {
     public partial class frmAgregarEditarServicioRecurrente2 : FormEx
     {

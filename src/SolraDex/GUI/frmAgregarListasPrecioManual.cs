@@ -3,11 +3,11 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using SolraDex.Objetos;
-using SolraDex.Negocio;
-using SolraDex.Properties;
+using DeltaGestion.Objetos;
+using DeltaGestion.Negocio;
+using DeltaGestion.Properties;
 
-namespace SolraDex.GUI
+namespace DeltaGestion.GUI
 {
     public class frmAgregarListasPrecioManual : FormEx
     {

@@ -2,9 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using SolraDex.Objetos;
+using DeltaGestion.Objetos;
 
-namespace SolraDex.GUI
+namespace DeltaGestion.GUI
 {
     /// <summary>
     /// Dialog that edits the caller's tax list in place: the list passed to the constructor is the
@@ -586,7 +586,7 @@ namespace SolraDex.GUI
             // btnAgregar
             // 
             this.btnAgregar.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.btnAgregar.Image = SolraDex.Properties.Resources.flecha_abajo32x32;
+            this.btnAgregar.Image = DeltaGestion.Properties.Resources.flecha_abajo32x32;
             this.btnAgregar.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
             this.btnAgregar.Location = new System.Drawing.Point(318, 71);
             this.btnAgregar.Name = "btnAgregar";
@@ -614,7 +614,7 @@ namespace SolraDex.GUI
             // btnCerrar
             // 
             this.btnCerrar.DialogResult = System.Windows.Forms.DialogResult.Cancel;
-            this.btnCerrar.Image = SolraDex.Properties.Resources.check_ok32x32;
+            this.btnCerrar.Image = DeltaGestion.Properties.Resources.check_ok32x32;
             this.btnCerrar.Location = new System.Drawing.Point(444, 239);
             this.btnCerrar.Name = "btnCerrar";
             this.btnCerrar.Size = new System.Drawing.Size(60, 44);
@@ -657,7 +657,7 @@ namespace SolraDex.GUI
             // btnQuitar
             // 
             this.btnQuitar.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.btnQuitar.Image = SolraDex.Properties.Resources.eliminar16x16;
+            this.btnQuitar.Image = DeltaGestion.Properties.Resources.eliminar16x16;
             this.btnQuitar.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
             this.btnQuitar.Location = new System.Drawing.Point(6, 239);
             this.btnQuitar.Margin = new System.Windows.Forms.Padding(0);

@@ -2,12 +2,12 @@ using System;
 using System.Data.SqlClient;
 using System.Linq;
 using System.Windows.Forms;
-using SolraDex.Objetos;
-using SolraDex.Negocio;
-using SolraDex.Utiles;
-using SolraDex.Servicios;
+using DeltaGestion.Objetos;
+using DeltaGestion.Negocio;
+using DeltaGestion.Utiles;
+using DeltaGestion.Servicios;
 
-namespace SolraDex.GUI
+namespace DeltaGestion.GUI
 {
     public partial class frmAltaDocumento : FormEx
     {               

@@ -5,11 +5,11 @@ using System.Data;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using SolraDex.Objetos;
-using SolraDex.Negocio;
-using TipoDocum = SolraDex.Objetos.Documento.TipoDocum;
+using DeltaGestion.Objetos;
+using DeltaGestion.Negocio;
+using TipoDocum = DeltaGestion.Objetos.Documento.TipoDocum;
 
-namespace SolraDex.GUI
+namespace DeltaGestion.GUI
 {
     public class frmAsociarCamposImportacionComprobantesCompra : FormEx
     {

@@ -1,6 +1,6 @@
 #region Imports
 
-using SolraDex.Objetos;
+using DeltaGestion.Objetos;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
@@ -8,7 +8,7 @@ using System.Windows.Forms;
 
 #endregion Imports
 
-namespace SolraDex.GUI
+namespace DeltaGestion.GUI
 {
     public partial class frmAsociarCamposImportacionEntidades : FormEx
     {

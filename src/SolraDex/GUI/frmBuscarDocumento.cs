@@ -1,6 +1,6 @@
-using SolraDex.Generales;
-using SolraDex.Negocio;
-using SolraDex.Objetos;
+using DeltaGestion.Generales;
+using DeltaGestion.Negocio;
+using DeltaGestion.Objetos;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -9,7 +9,7 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 
-namespace SolraDex.GUI
+namespace DeltaGestion.GUI
 {
     public class frmBuscarDocumento : FormEx
     {
@@ -313,16 +313,16 @@ namespace SolraDex.GUI
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(frmBuscarDocumento));
             this.groupBox5 = new System.Windows.Forms.GroupBox();
-            this.cmbPuntoVenta = new SolraDex.GUI.ComboBoxEx();
+            this.cmbPuntoVenta = new DeltaGestion.GUI.ComboBoxEx();
             this.groupBox1 = new System.Windows.Forms.GroupBox();
-            this.cmbLetra = new SolraDex.GUI.ComboBoxEx();
+            this.cmbLetra = new DeltaGestion.GUI.ComboBoxEx();
             this.groupBox2 = new System.Windows.Forms.GroupBox();
-            this.txtImpreso = new SolraDex.GUI.TextBoxEx();
+            this.txtImpreso = new DeltaGestion.GUI.TextBoxEx();
             this.btnBuscar = new System.Windows.Forms.Button();
             this.groupBox3 = new System.Windows.Forms.GroupBox();
-            this.cmbTipoDocumento = new SolraDex.GUI.ComboBoxEx();
+            this.cmbTipoDocumento = new DeltaGestion.GUI.ComboBoxEx();
             this.gbxRegimen = new System.Windows.Forms.GroupBox();
-            this.cmbRegimen = new SolraDex.GUI.ComboBoxEx();
+            this.cmbRegimen = new DeltaGestion.GUI.ComboBoxEx();
             this.groupBox5.SuspendLayout();
             this.groupBox1.SuspendLayout();
             this.groupBox2.SuspendLayout();
@@ -394,7 +394,7 @@ namespace SolraDex.GUI
             // btnBuscar
             // 
             this.btnBuscar.Font = new System.Drawing.Font("Copperplate Gothic Bold", 11.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.btnBuscar.Image = global::SolraDex.Properties.Resources.buscar32x32;
+            this.btnBuscar.Image = global::DeltaGestion.Properties.Resources.buscar32x32;
             this.btnBuscar.ImageAlign = System.Drawing.ContentAlignment.MiddleRight;
             this.btnBuscar.Location = new System.Drawing.Point(69, 225);
             this.btnBuscar.Margin = new System.Windows.Forms.Padding(3);

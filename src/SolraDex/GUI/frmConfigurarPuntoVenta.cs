@@ -2,19 +2,19 @@ using System.Windows.Forms;
 using System.Web.Services.Protocols;
 using ExcelDataReader;
 using System.IO.Ports;
-using SolraDex.CONTROL;
-using SolraDex.DB;
-using SolraDex.DB.Actualizador;
-using SolraDex.GUI.RRHH;
-using SolraDex.Objetos;
-using SolraDex.Reporting;
-using SolraDex.Sistema;
-using SolraDex.Sistema.Solapas;
-using SolraDex.Warehouse;
+using DeltaGestion.CONTROL;
+using DeltaGestion.DB;
+using DeltaGestion.DB.Actualizador;
+using DeltaGestion.GUI.RRHH;
+using DeltaGestion.Objetos;
+using DeltaGestion.Reporting;
+using DeltaGestion.Sistema;
+using DeltaGestion.Sistema.Solapas;
+using DeltaGestion.Warehouse;
 using BarcodeLib;
 using ExcelLibrary.BinaryFileFormat;
-using SolraDex.Procesos;
-namespace SolraDex.GUI
+using DeltaGestion.Procesos;
+namespace DeltaGestion.GUI
 {
     public partial class frmConfigurarPuntoVenta : FormEx
     {

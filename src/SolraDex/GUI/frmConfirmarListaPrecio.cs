@@ -4,11 +4,11 @@ using System.Data;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
-using SolraDex.Objetos;
-using SolraDex.Negocio;
+using DeltaGestion.Objetos;
+using DeltaGestion.Negocio;
 using Support;
 
-namespace SolraDex.GUI
+namespace DeltaGestion.GUI
 {
     public class frmConfirmarListaPrecio : FormEx
     {
@@ -619,7 +619,7 @@ namespace SolraDex.GUI
             // btnSeleccionar
             // 
             this.btnSeleccionar.Font = new System.Drawing.Font(ResourceStrings.GetString(70570), IntConstants.FontFamilyName(119980), (System.Drawing.FontStyle)IntConstants.Get(119984), (System.Drawing.GraphicsUnit)IntConstants.Get(119988), (byte)IntConstants.Get(119992));
-            this.btnSeleccionar.Image = global::SolraDex.Properties.Resources.check_ok32x32;
+            this.btnSeleccionar.Image = global::DeltaGestion.Properties.Resources.check_ok32x32;
             this.btnSeleccionar.ImageAlign = (System.Drawing.ContentAlignment)IntConstants.Get(119996);
             this.btnSeleccionar.Location = new System.Drawing.Point(IntConstants.Get(120000), IntConstants.Get(120004));
             this.btnSeleccionar.Margin = new System.Windows.Forms.Padding(IntConstants.Get(120008));
@@ -787,7 +787,7 @@ namespace SolraDex.GUI
             // 
             this.btnCancelar.DialogResult = (System.Windows.Forms.DialogResult)IntConstants.Get(120544);
             this.btnCancelar.Font = new System.Drawing.Font(ResourceStrings.GetString(70570), IntConstants.FontFamilyName(120548), (System.Drawing.FontStyle)IntConstants.Get(120552), (System.Drawing.GraphicsUnit)IntConstants.Get(120556), (byte)IntConstants.Get(120560));
-            this.btnCancelar.Image = global::SolraDex.Properties.Resources.cancelar32x32_2;
+            this.btnCancelar.Image = global::DeltaGestion.Properties.Resources.cancelar32x32_2;
             this.btnCancelar.Location = new System.Drawing.Point(IntConstants.Get(120564), IntConstants.Get(120568));
             this.btnCancelar.Margin = new System.Windows.Forms.Padding(IntConstants.Get(120572));
             this.btnCancelar.Name = "btnCancelar";

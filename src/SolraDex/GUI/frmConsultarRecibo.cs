@@ -2,19 +2,19 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using SolraDex.Objetos;
-using SolraDex.Negocio;
-using SolraDex.WindowsEventLog;
+using DeltaGestion.Objetos;
+using DeltaGestion.Negocio;
+using DeltaGestion.WindowsEventLog;
 using System.Threading;
 using Microsoft.Reporting.WinForms;
-using SolraDex.Componentes.PopUpGenericoConAcciones;
-using SolraDex.Catalogos;
-using SolraDex.Objetos.Impresion;
+using DeltaGestion.Componentes.PopUpGenericoConAcciones;
+using DeltaGestion.Catalogos;
+using DeltaGestion.Objetos.Impresion;
 
-namespace SolraDex.GUI
+namespace DeltaGestion.GUI
 
 {
-    public partial class frmConsultarRecibo : SolraDex.FormEx
+    public partial class frmConsultarRecibo : DeltaGestion.FormEx
     {
         #region METHODS
 

@@ -1,13 +1,13 @@
 using System;
 using System.Windows.Forms;
 
-using SolraDex.Objetos;
-using SolraDex.Seguridad;
-using SolraDex.Negocio;
-using SolraDex.AppConfig;
-using SolraDex.Database;
+using DeltaGestion.Objetos;
+using DeltaGestion.Seguridad;
+using DeltaGestion.Negocio;
+using DeltaGestion.AppConfig;
+using DeltaGestion.Database;
 
-namespace SolraDex.GUI
+namespace DeltaGestion.GUI
 {
     public partial class frmConsultarRemito : FormEx
     {
@@ -55,7 +55,7 @@ namespace SolraDex.GUI
                     if(frmImpresora.seleccionar_tamano)
                         Negocio.DocumentoNegocio.ImprimirDocumento(ImpRemito, frmImpresora.impresora_seleccionada, frmImpresora.copias, this.frmImpresora.tamano_impresion, Owner.Usuario.PuntoVenta);
                     else
-                        Negocio.DocumentoNegocio.ImprimirDocumento(ImpRemito, frmImpresora.impresora_seleccionada, frmImpresora.copias, (SolraDex.Objetos.PuntoVenta.TamanosImpresionElectronica)(Owner.Usuario.PuntoVenta.Configuracion.ParametrosImpresionElectronica.Tamano), Owner.Usuario.PuntoVenta);
+                        Negocio.DocumentoNegocio.ImprimirDocumento(ImpRemito, frmImpresora.impresora_seleccionada, frmImpresora.copias, (DeltaGestion.Objetos.PuntoVenta.TamanosImpresionElectronica)(Owner.Usuario.PuntoVenta.Configuracion.ParametrosImpresionElectronica.Tamano), Owner.Usuario.PuntoVenta);
                 }
                 catch (Exception exc)
                 {

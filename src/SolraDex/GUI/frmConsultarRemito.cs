@@ -4,11 +4,11 @@ using System.Data;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using SolraDex.Objetos;
-using SolraDex.Funciones;
-using SolraDex.Negocio;
+using DeltaGestion.Objetos;
+using DeltaGestion.Funciones;
+using DeltaGestion.Negocio;
 
-namespace SolraDex.GUI
+namespace DeltaGestion.GUI
 {
     public partial class frmConsultarRemito : FormEx
     {
@@ -328,7 +328,7 @@ namespace SolraDex.GUI
                             largo_boton_impresion = 130;
                             //Modificamos el boton impresión
                             btnFormato.Text = "Impresión Digital";
-                            btnFormato.Image = global::SolraDex.Properties.Resources.factura_electronica32x32;
+                            btnFormato.Image = global::DeltaGestion.Properties.Resources.factura_electronica32x32;
                             // Both buttons grow by the same amount so they stay aligned.
                             btnFormato.Width = btnFormato.Width + largo_boton_impresion;
                             btnImprimir.Width = btnImprimir.Width + largo_boton_impresion;
@@ -336,7 +336,7 @@ namespace SolraDex.GUI
                         case Objetos.PuntoVenta.E_TipoEmisionPuntoVenta.TICKET_FISCAL:
                             //Modificamos el boton impresión
                             btnFormato.Text = "Ticket fiscal";
-                            btnFormato.Image = global::SolraDex.Properties.Resources.ticket32x32;
+                            btnFormato.Image = global::DeltaGestion.Properties.Resources.ticket32x32;
                             //Dejamos el boton de imprimir oculto
                             btnImprimir.Visible = false;
                             break;

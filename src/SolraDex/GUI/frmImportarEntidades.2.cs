@@ -1,9 +1,9 @@
-namespace SolraDex.GUI
+namespace DeltaGestion.GUI
 {
-    using SolraDex;
-    using SolraDex.BD;
-    using SolraDex.General;
-    using SolraDex.Objetos;
+    using DeltaGestion;
+    using DeltaGestion.BD;
+    using DeltaGestion.General;
+    using DeltaGestion.Objetos;
     using Support;
     using System.Windows.Forms;
 

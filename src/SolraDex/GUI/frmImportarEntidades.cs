@@ -5,13 +5,13 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Data;
 
-using SolraDex.NegocioWS;
-using SolraDex.Objetos;
-using SolraDex.Negocio;
+using DeltaGestion.NegocioWS;
+using DeltaGestion.Objetos;
+using DeltaGestion.Negocio;
 using ExcelDataReader;
 
 
-namespace SolraDex.GUI
+namespace DeltaGestion.GUI
 {
     public partial class frmImportarEntidades : FormEx
     {

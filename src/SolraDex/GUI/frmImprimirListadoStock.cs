@@ -7,11 +7,11 @@ using System.IO;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
-using SolraDex.Objetos;
+using DeltaGestion.Objetos;
 using ExcelLibrary.SpreadSheet;
-using SolraDex.ws_delta_fe;
+using DeltaGestion.ws_delta_fe;
 
-namespace SolraDex.GUI {
+namespace DeltaGestion.GUI {
     public class frmImprimirListadoStock : FormEx {
 
         public delegate void DelegadoNuevoEstado(String estado);
@@ -151,9 +151,9 @@ namespace SolraDex.GUI {
             frmCargando frmCargando = new frmCargando();
             frmCargando.Owner = this;
 
-            SolraDex.Objetos.ListaPrecio lista_precio = (SolraDex.Objetos.ListaPrecio)cmbListaPrecio.SelectedItem;
-            SolraDex.Objetos.RubroArticulo rubro_articulo = (SolraDex.Objetos.RubroArticulo)cmbRubros.SelectedItem;
-            SolraDex.Objetos.MarcaArticulo marca_articulo = (SolraDex.Objetos.MarcaArticulo)cmbMarcas.SelectedItem;
+            DeltaGestion.Objetos.ListaPrecio lista_precio = (DeltaGestion.Objetos.ListaPrecio)cmbListaPrecio.SelectedItem;
+            DeltaGestion.Objetos.RubroArticulo rubro_articulo = (DeltaGestion.Objetos.RubroArticulo)cmbRubros.SelectedItem;
+            DeltaGestion.Objetos.MarcaArticulo marca_articulo = (DeltaGestion.Objetos.MarcaArticulo)cmbMarcas.SelectedItem;
             // The report is built off the UI thread so the form stays responsive. The thread must
             // be STA because it shows a modal form that hosts the report viewer.
             Thread thr = new Thread(() => {
@@ -185,12 +185,12 @@ namespace SolraDex.GUI {
         }
 
         private void btnEmail_Click(Object sender, EventArgs e) {
-            SolraDex.Objetos.ListaPrecio lista_precio = (SolraDex.Objetos.ListaPrecio)cmbListaPrecio.SelectedItem;
-            SolraDex.Objetos.RubroArticulo rubro_articulo = (SolraDex.Objetos.RubroArticulo)cmbRubros.SelectedItem;
-            SolraDex.Objetos.MarcaArticulo marca_articulo = (SolraDex.Objetos.MarcaArticulo)cmbMarcas.SelectedItem;
+            DeltaGestion.Objetos.ListaPrecio lista_precio = (DeltaGestion.Objetos.ListaPrecio)cmbListaPrecio.SelectedItem;
+            DeltaGestion.Objetos.RubroArticulo rubro_articulo = (DeltaGestion.Objetos.RubroArticulo)cmbRubros.SelectedItem;
+            DeltaGestion.Objetos.MarcaArticulo marca_articulo = (DeltaGestion.Objetos.MarcaArticulo)cmbMarcas.SelectedItem;
             // The e-mail service is reached through the first point of sale that has an electronic
             // key. If none has one, nothing is sent.
-            SolraDex.Objetos.PuntoVenta pventa = DatosGenerales.puntos_venta.Where(p => p.Clave_electronica != String.Empty).FirstOrDefault();
+            DeltaGestion.Objetos.PuntoVenta pventa = DatosGenerales.puntos_venta.Where(p => p.Clave_electronica != String.Empty).FirstOrDefault();
             
             if (pventa == null) {
                 String msg = Mensajes.ERROR_DB_SIN_FE_CONFIGURADA;
@@ -347,9 +347,9 @@ namespace SolraDex.GUI {
                 btnImpresora.Padding = new Padding(25, 10, 25, 10);
                 btnImpresora.Enabled = false;
 
-                SolraDex.Objetos.ListaPrecio lista_precio = (SolraDex.Objetos.ListaPrecio)cmbListaPrecio.SelectedItem;
-                SolraDex.Objetos.RubroArticulo rubro_articulo = (SolraDex.Objetos.RubroArticulo)cmbRubros.SelectedItem;
-                SolraDex.Objetos.MarcaArticulo marca_articulo = (SolraDex.Objetos.MarcaArticulo)cmbMarcas.SelectedItem;
+                DeltaGestion.Objetos.ListaPrecio lista_precio = (DeltaGestion.Objetos.ListaPrecio)cmbListaPrecio.SelectedItem;
+                DeltaGestion.Objetos.RubroArticulo rubro_articulo = (DeltaGestion.Objetos.RubroArticulo)cmbRubros.SelectedItem;
+                DeltaGestion.Objetos.MarcaArticulo marca_articulo = (DeltaGestion.Objetos.MarcaArticulo)cmbMarcas.SelectedItem;
                 Thread thr = new Thread(() => {
                     frmVisualizadorReportes frm = this.PrepararReporteListadoStock(lista_precio, rubro_articulo, marca_articulo, rdbValorizarPorCosto.Checked, false);
                     if (frm == null || !frm.ContieneRegistros) {
@@ -362,7 +362,7 @@ namespace SolraDex.GUI {
                     // The completion handler restores the button and confirms that the job was
                     // sent to the printer.
                     frm.reporteImpreso += new frmVisualizadorReportes._reporteImpreso(this.frmListado_reporteListadoStockImpreso);
-                    frm.ImprimirReporte(SolraDex.Objetos.PuntoVenta.TamanosImpresionElectronica.SIMPLE, frmImpresora.impresora_seleccionada, frmImpresora.copias, false);
+                    frm.ImprimirReporte(DeltaGestion.Objetos.PuntoVenta.TamanosImpresionElectronica.SIMPLE, frmImpresora.impresora_seleccionada, frmImpresora.copias, false);
                 });
                 thr.SetApartmentState(ApartmentState.STA);
                 thr.Start();
@@ -393,8 +393,8 @@ namespace SolraDex.GUI {
         /// Returns a viewer even when there are no rows. In that case ContieneRegistros is false
         /// and the report is not loaded, so callers must check it.
         /// </summary>
-        private frmVisualizadorReportes PrepararReporteListadoStock(SolraDex.Objetos.ListaPrecio lista_precio, SolraDex.Objetos.RubroArticulo rubro, SolraDex.Objetos.MarcaArticulo marca, Boolean valoriza_por_costo, Boolean titula_rubro) {
-            SolraDex.Objetos.ReporteListadoStock reporte = Reportes.ReporteListadoStock(rubro, lista_precio, marca, valoriza_por_costo, titula_rubro);
+        private frmVisualizadorReportes PrepararReporteListadoStock(DeltaGestion.Objetos.ListaPrecio lista_precio, DeltaGestion.Objetos.RubroArticulo rubro, DeltaGestion.Objetos.MarcaArticulo marca, Boolean valoriza_por_costo, Boolean titula_rubro) {
+            DeltaGestion.Objetos.ReporteListadoStock reporte = Reportes.ReporteListadoStock(rubro, lista_precio, marca, valoriza_por_costo, titula_rubro);
 
             String leyenda = String.Empty;
             try {
@@ -430,7 +430,7 @@ namespace SolraDex.GUI {
             frmVisualizadorReportes frm = new frmVisualizadorReportes("Imprimir listado de stock", reporte, dic_extra);
             frm.NombreReporte = "Listado de stock";
             if (reporte.FilasReporte != null && reporte.FilasReporte.Count > 0) {
-                frm.CargarReporte(SolraDex.Objetos.Reportes.TipoReporte.RELACIONAR_DATOS, Valores.VALOR_ZOOM_REPORTE_DEFECTO);
+                frm.CargarReporte(DeltaGestion.Objetos.Reportes.TipoReporte.RELACIONAR_DATOS, Valores.VALOR_ZOOM_REPORTE_DEFECTO);
             } else {
                 frm.ContieneRegistros = false;
             }
@@ -479,12 +479,12 @@ namespace SolraDex.GUI {
 
             frmTrabajando frmTrabajando = new frmTrabajando("Obteniendo datos", 0, true);
             // Progress messages raised by the report build are shown in the progress form.
-            SolraDex.Objetos.ReporteListadoStock.NuevoEstado += new ReporteListadoStock.DelegadoNuevoEstado(frmTrabajando.actualizarEstado);
+            DeltaGestion.Objetos.ReporteListadoStock.NuevoEstado += new ReporteListadoStock.DelegadoNuevoEstado(frmTrabajando.actualizarEstado);
             frmTrabajando.Owner = this;
 
-            SolraDex.Objetos.ListaPrecio lista_precio = (SolraDex.Objetos.ListaPrecio)cmbListaPrecio.SelectedItem;
-            SolraDex.Objetos.RubroArticulo rubro_articulo = (SolraDex.Objetos.RubroArticulo)cmbRubros.SelectedItem;
-            SolraDex.Objetos.MarcaArticulo marca_articulo = (SolraDex.Objetos.MarcaArticulo)cmbMarcas.SelectedItem;
+            DeltaGestion.Objetos.ListaPrecio lista_precio = (DeltaGestion.Objetos.ListaPrecio)cmbListaPrecio.SelectedItem;
+            DeltaGestion.Objetos.RubroArticulo rubro_articulo = (DeltaGestion.Objetos.RubroArticulo)cmbRubros.SelectedItem;
+            DeltaGestion.Objetos.MarcaArticulo marca_articulo = (DeltaGestion.Objetos.MarcaArticulo)cmbMarcas.SelectedItem;
 
             Thread thr = new Thread(() => {
                 // cancelado stays true unless the report has at least one row. That case shows the
@@ -492,7 +492,7 @@ namespace SolraDex.GUI {
                 Boolean cancelado = true;
                 Boolean correcto = false;
                 String excepcion = string.Empty;
-                SolraDex.Objetos.ReporteListadoStock reporte = Reportes.ReporteListadoStock(rubro_articulo, lista_precio, marca_articulo, rdbValorizarPorCosto.Checked, false);
+                DeltaGestion.Objetos.ReporteListadoStock reporte = Reportes.ReporteListadoStock(rubro_articulo, lista_precio, marca_articulo, rdbValorizarPorCosto.Checked, false);
                 if (reporte != null) {
                     if (reporte.FilasReporte != null) {
                         if (reporte.FilasReporte.Count > 0) {
@@ -698,7 +698,7 @@ namespace SolraDex.GUI {
             // btnPantalla
             //
             this.btnPantalla.Font = new System.Drawing.Font("Tahoma", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.btnPantalla.Image = global::SolraDex.Properties.Resources.pantalla32x32;
+            this.btnPantalla.Image = global::DeltaGestion.Properties.Resources.pantalla32x32;
             this.btnPantalla.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
             this.btnPantalla.Location = new System.Drawing.Point(25, 10);
             this.btnPantalla.Margin = new System.Windows.Forms.Padding(25);
@@ -713,7 +713,7 @@ namespace SolraDex.GUI {
             // btnImpresora
             //
             this.btnImpresora.Font = new System.Drawing.Font("Tahoma", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.btnImpresora.Image = global::SolraDex.Properties.Resources.imprimir32x32;
+            this.btnImpresora.Image = global::DeltaGestion.Properties.Resources.imprimir32x32;
             this.btnImpresora.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
             this.btnImpresora.Location = new System.Drawing.Point(25, 22);
             this.btnImpresora.Margin = new System.Windows.Forms.Padding(25);
@@ -728,7 +728,7 @@ namespace SolraDex.GUI {
             // btnEmail
             //
             this.btnEmail.Font = new System.Drawing.Font("Tahoma", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.btnEmail.Image = global::SolraDex.Properties.Resources.email16x16;
+            this.btnEmail.Image = global::DeltaGestion.Properties.Resources.email16x16;
             this.btnEmail.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
             this.btnEmail.Location = new System.Drawing.Point(25, 34);
             this.btnEmail.Margin = new System.Windows.Forms.Padding(25);
@@ -759,7 +759,7 @@ namespace SolraDex.GUI {
             // btnExportalExcel
             //
             this.btnExportalExcel.Font = new System.Drawing.Font("Tahoma", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.btnExportalExcel.Image = global::SolraDex.Properties.Resources.impuestos32x32;
+            this.btnExportalExcel.Image = global::DeltaGestion.Properties.Resources.impuestos32x32;
             this.btnExportalExcel.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
             this.btnExportalExcel.Location = new System.Drawing.Point(25, 22);
             this.btnExportalExcel.Name = "btnExportalExcel";

@@ -1,13 +1,13 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using SolraDex.Objetos;
-using SolraDex.Objetos.Reportes;
+using DeltaGestion.Objetos;
+using DeltaGestion.Objetos.Reportes;
 using System.Threading;
 using System.Reflection;
 using Support;
 
-namespace SolraDex.GUI
+namespace DeltaGestion.GUI
 {
     public partial class frmLibroIVA : FormEx
     {

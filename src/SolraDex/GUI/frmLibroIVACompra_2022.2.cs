@@ -3,15 +3,15 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
-using SolraDex.Datos;
-using SolraDex.Excepciones;
-using SolraDex.GUI;
-using SolraDex.Objetos;
+using DeltaGestion.Datos;
+using DeltaGestion.Excepciones;
+using DeltaGestion.GUI;
+using DeltaGestion.Objetos;
 using ExcelLibrary.SpreadSheet;
-using static SolraDex.Objetos.ReporteIVA2021;
+using static DeltaGestion.Objetos.ReporteIVA2021;
 using Worksheet = ExcelLibrary.SpreadSheet.Worksheet;
 
-namespace SolraDex.GUI
+namespace DeltaGestion.GUI
 {
     public partial class frmLibroIVACompra_2022 : FormEx
     {

@@ -1,11 +1,11 @@
 using System;
 using System.Windows.Forms;
-using SolraDex.Datos;
+using DeltaGestion.Datos;
 using System.Collections.Generic;
-using SolraDex.Objetos.Arba;
+using DeltaGestion.Objetos.Arba;
 using System.Linq;
 
-namespace SolraDex.GUI
+namespace DeltaGestion.GUI
 {
     public partial class frmLibroIVACompra_2022 : FormEx
     {
@@ -251,7 +251,7 @@ namespace SolraDex.GUI
 
             // The report is loaded in A4 layout before being returned, so callers get a viewer
             // ready to show or print.
-            reportesManuales.CargarReporte(SolraDex.Objetos.Reportes.TipoReporte.crA4, accionSistemaInicializado);
+            reportesManuales.CargarReporte(DeltaGestion.Objetos.Reportes.TipoReporte.crA4, accionSistemaInicializado);
 
             return reportesManuales;
         }

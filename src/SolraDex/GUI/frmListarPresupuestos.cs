@@ -1,10 +1,10 @@
 using System.Windows.Forms;
-using SolraDex.Objetos;
-using SolraDex.Extensiones;
-using SolraDex.Extensiones.Validaciones;
-using SolraDex.Extensiones.Listas;
+using DeltaGestion.Objetos;
+using DeltaGestion.Extensiones;
+using DeltaGestion.Extensiones.Validaciones;
+using DeltaGestion.Extensiones.Listas;
 
-namespace SolraDex.GUI
+namespace DeltaGestion.GUI
 {
     /// <summary>
     /// Mostrará los presupuestos realizados desde una fecha hasta otra.
@@ -14,14 +14,14 @@ namespace SolraDex.GUI
         public delegate void DelegadoNuevoEstado(string estado);
         public delegate void DelegadoTareaFinalizada(object sender);
 
-        private bool MatchesEstado(SolraDex.Objetos.ReporteDocumentosGenerados.ReporteDocumentosGenerados_Fila p)
+        private bool MatchesEstado(DeltaGestion.Objetos.ReporteDocumentosGenerados.ReporteDocumentosGenerados_Fila p)
         {
             // A row matches only when its status text equals the combo text with its first letter
             // upper-cased; the comparison stays case-sensitive for the remaining letters.
             return p.Estado.ToString() == cmbEstado.Text.FirstUpper();
         }
 
-        private bool MatchesCondicionVenta(SolraDex.Objetos.ReporteDocumentosGenerados.ReporteDocumentosGenerados_Fila p)
+        private bool MatchesCondicionVenta(DeltaGestion.Objetos.ReporteDocumentosGenerados.ReporteDocumentosGenerados_Fila p)
         {
             return p.Condicion_Venta.ToString() == cmbCondicionVenta.Text.FirstUpper();
         }

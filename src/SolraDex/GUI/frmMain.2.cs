@@ -2,15 +2,15 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Management;
-using SolraDex.AppConfig;
-using SolraDex.CAE;
-using SolraDex.Conexion;
+using DeltaGestion.AppConfig;
+using DeltaGestion.CAE;
+using DeltaGestion.Conexion;
 using System.Threading;
-using SolraDex.Reservas;
-using SolraDex.Objetos;
-using SolraDex.Negocio;
+using DeltaGestion.Reservas;
+using DeltaGestion.Objetos;
+using DeltaGestion.Negocio;
 
-namespace SolraDex.GUI
+namespace DeltaGestion.GUI
 {
     public partial class frmMain : FormEx
     {
@@ -21,7 +21,7 @@ namespace SolraDex.GUI
         /// </summary>
         private void habilitarMenuFiscal(bool alerta_informe_semanal = false)
         {
-            List<SolraDex.Objetos.PuntoVenta> puntos_sin_informes = new List<SolraDex.Objetos.PuntoVenta>();
+            List<DeltaGestion.Objetos.PuntoVenta> puntos_sin_informes = new List<DeltaGestion.Objetos.PuntoVenta>();
 
             if (Configuracion.UsuarioActivo == null)
                 return;
@@ -67,7 +67,7 @@ namespace SolraDex.GUI
                 
             }
 
-            foreach (SolraDex.Objetos.PuntoVenta punto in DatosGenerales.puntos_venta)
+            foreach (DeltaGestion.Objetos.PuntoVenta punto in DatosGenerales.puntos_venta)
             {
                 // Points with direct issuing get no menu entries; only active points of the other
                 // types do.
@@ -181,7 +181,7 @@ namespace SolraDex.GUI
                                             double dias = diferencia.TotalDays;
                                             // For RIMPE registrations the configured day count is
                                             // replaced by the fixed Rimpe value.
-                                            if (Configuracion.Parametros.Inscripcion == (int)SolraDex.General.TiposInscripcion.RIMPE)
+                                            if (Configuracion.Parametros.Inscripcion == (int)DeltaGestion.General.TiposInscripcion.RIMPE)
                                                 cantidad_dias_para_informe = (int)cantidadDiasIS.Rimpe;
 
                                             // The comparison is inclusive, so a point reaches the

@@ -10,32 +10,32 @@ using System.Web.Services.Protocols;
 using System.Windows.Forms;
 using System.Xml.XPath;
 using BarcodeLib;
-using SolraDex.ws.pribetia.com.ar;
-using SolraDex.DAO;
-using SolraDex.Contabilidad;
-using SolraDex.Comprobantes;
-using SolraDex.Existencias.Articulos;
-using SolraDex.Herramientas;
-using SolraDex.Padrones;
-using SolraDex.Reportes;
-using SolraDex.Sistema;
-using SolraDex.Ventas;
+using DeltaGestion.ws.pribetia.com.ar;
+using DeltaGestion.DAO;
+using DeltaGestion.Contabilidad;
+using DeltaGestion.Comprobantes;
+using DeltaGestion.Existencias.Articulos;
+using DeltaGestion.Herramientas;
+using DeltaGestion.Padrones;
+using DeltaGestion.Reportes;
+using DeltaGestion.Sistema;
+using DeltaGestion.Ventas;
 using Microsoft.Reporting.WinForms;
 using MySql.Data.MySqlClient;
-using SolraDex.Sistema.Auditorias;
-using SolraDex.Comprobantes.Ventas.AFIP;
-using SolraDex.AFIP;
-using SolraDex.SoporteRemoto;
-using SolraDex.Sistema.Conexiones;
-using SolraDex.Sistema.Emails;
-using SolraDex.Sistema.Backups;
-using SolraDex.Herramientas.Backups;
-using SolraDex.Ventas.CuentasCorrientes;
-using SolraDex.Proveedores.CuentasCorrientes;
-using SolraDex.Comprobantes.Compras.AFIP;
-using SolraDex.MercadoPago;
+using DeltaGestion.Sistema.Auditorias;
+using DeltaGestion.Comprobantes.Ventas.AFIP;
+using DeltaGestion.AFIP;
+using DeltaGestion.SoporteRemoto;
+using DeltaGestion.Sistema.Conexiones;
+using DeltaGestion.Sistema.Emails;
+using DeltaGestion.Sistema.Backups;
+using DeltaGestion.Herramientas.Backups;
+using DeltaGestion.Ventas.CuentasCorrientes;
+using DeltaGestion.Proveedores.CuentasCorrientes;
+using DeltaGestion.Comprobantes.Compras.AFIP;
+using DeltaGestion.MercadoPago;
 
-namespace SolraDex.GUI
+namespace DeltaGestion.GUI
 {
     public partial class frmMain : FormEx
     {
@@ -178,8 +178,8 @@ namespace SolraDex.GUI
 
         private bool AnunciandoEstadoConexion = false;
         private bool CerrandoSistema = false;
-        private SolraDex.ws.pribetia.com.ar.TokenData token;
-        private SolraDex.ws.pribetia.com.ar.ClienteDelta cliente;
+        private DeltaGestion.ws.pribetia.com.ar.TokenData token;
+        private DeltaGestion.ws.pribetia.com.ar.ClienteDelta cliente;
         private frmPostIT frmPostIT = new frmPostIT(false);
         public bool MuestraEstadoAFIP = false;
         private frmTrabajando frmConectando;

@@ -4,11 +4,11 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Drawing;
 using System.Data;
-using SolraDex.Objetos;
-using SolraDex.Negocio;
-using SolraDex.GUI;
+using DeltaGestion.Objetos;
+using DeltaGestion.Negocio;
+using DeltaGestion.GUI;
 
-namespace SolraDex.GUI
+namespace DeltaGestion.GUI
 {
     public partial class frmNuevaCompra : FormEx
     {

@@ -1,10 +1,10 @@
 using System;
 using System.ComponentModel;
-using SolraDex.Objetos;
+using DeltaGestion.Objetos;
 using System.Windows.Forms;
-using SolraDex.GUI.Objetos;
+using DeltaGestion.GUI.Objetos;
 
-namespace SolraDex.GUI {
+namespace DeltaGestion.GUI {
     public partial class frmNuevaCompra : FormEx {
         public enum ModoDescuentoRecargo {
             Descuento,

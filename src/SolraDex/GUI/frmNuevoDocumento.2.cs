@@ -4,26 +4,26 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using System.Data;
-using SolraDex.Negocio;
+using DeltaGestion.Negocio;
 using System.Windows.Forms.VisualStyles;
-using SolraDex.Objetos;
+using DeltaGestion.Objetos;
 using DataGridViewAutoFilter;
 using Gestion.Modulos.Client.Entities;
 using System.Drawing.Drawing2D;
-using SolraDex.Clases;
-using SolraDex.GUI;
+using DeltaGestion.Clases;
+using DeltaGestion.GUI;
 using Gestion;
-using SolraDex.Clases.DatosDinamicos;
-using SolraDex.Enumeradores;
+using DeltaGestion.Clases.DatosDinamicos;
+using DeltaGestion.Enumeradores;
 using System.Data.Common;
 using System.Drawing.Imaging;
-using SolraDex.GUI.Objetos;
-using SolraDex.Constantes;
+using DeltaGestion.GUI.Objetos;
+using DeltaGestion.Constantes;
 using System.Resources;
 using MySql.Data.MySqlClient;
-using SolraDex.GUI.AdminSistema;
+using DeltaGestion.GUI.AdminSistema;
 
-namespace SolraDex.GUI {
+namespace DeltaGestion.GUI {
     public partial class frmNuevoDocumento : FormEx {        
         /// <summary>
         /// Handles one committed cell of the document grid, keyed by column name, and then moves

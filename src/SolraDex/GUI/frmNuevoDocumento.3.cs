@@ -1,17 +1,17 @@
 using System;
 using System.Web;
 using System.Windows.Forms;
-using SolraDex.Base;
-using SolraDex.Objetos;
-using SolraDex.Libreria;
+using DeltaGestion.Base;
+using DeltaGestion.Objetos;
+using DeltaGestion.Libreria;
 using System.Threading;
 using System.Linq;
-using SolraDex.Controles;
-using ComparacionRelacionAduanera = SolraDex.Libreria.Informes.Relacion_aduanera.ComparacionRelacionAduanera;
-using SolraDex.Fiscal.Inicializador;
+using DeltaGestion.Controles;
+using ComparacionRelacionAduanera = DeltaGestion.Libreria.Informes.Relacion_aduanera.ComparacionRelacionAduanera;
+using DeltaGestion.Fiscal.Inicializador;
 using System.Media;
 
-namespace SolraDex.GUI
+namespace DeltaGestion.GUI
 {
     public partial class frmNuevoDocumento : FormEx
     {
@@ -126,7 +126,7 @@ namespace SolraDex.GUI
                 if (NuevoDocumento.Entidad == null || txtCodCliente.Text.CompareTo(NuevoDocumento.Entidad.Codigo) != 0)
                 {
                     Configuracion.GrabarLogFacturador("Se modifivo el codigo de de la entidad en el documento y se procedera a la busqueda .. cambio de CUIT o CodClinte");
-                    SolraDex.Objetos.Entidad aux = new SolraDex.Objetos.Entidad(txtCodCliente.Text);
+                    DeltaGestion.Objetos.Entidad aux = new DeltaGestion.Objetos.Entidad(txtCodCliente.Text);
                     // Saved before the entity is replaced. This reads NuevoDocumento.Entidad even
                     // when the null check above let the branch in.
                     sbyte tipoIncripcionAuxiliar = NuevoDocumento.Entidad.Tipo_inscripcion;
@@ -241,7 +241,7 @@ namespace SolraDex.GUI
                     {
                         Configuracion.GrabarLogFacturador("El CUIT o codigo de entidad son diferentes en el documento vs la entidad, o tambien no existe, se buscara en la base de datos otra entidad llamada " + consulta.cuit + " ");
                         // The five false flags are passed as they stand.
-                        SolraDex.Objetos.Entidad aux = new SolraDex.Objetos.Entidad(consulta.cuit, false, false, false, false, false);
+                        DeltaGestion.Objetos.Entidad aux = new DeltaGestion.Objetos.Entidad(consulta.cuit, false, false, false, false, false);
 
 
                         if (aux.Id == 0)
@@ -290,7 +290,7 @@ namespace SolraDex.GUI
                                             // dialog opens.
                                             Application.DoEvents();
 
-                                            consulta.contribuyente = new SolraDex.Objetos.PribeTiaAPIv1.APIContribuyentePadron();
+                                            consulta.contribuyente = new DeltaGestion.Objetos.PribeTiaAPIv1.APIContribuyentePadron();
 
                                             consulta.frmCerrando = new frmTrabajando("Consultando los datos del contribuyente por AFIP.", 750, false);
 

@@ -3,13 +3,13 @@ using System.Windows.Forms;
 using System.ServiceProcess;
 using System.Collections.Generic;
 using Utils;
-using SolraDex.Objetos;
-using SolraDex.Negocio;
-using SolraDex.HomeBanking;
+using DeltaGestion.Objetos;
+using DeltaGestion.Negocio;
+using DeltaGestion.HomeBanking;
 using Ciudadanizar.Impresoras.Hasar;
-using SolraDex.Entidades;
-using SolraDex.Presupuestos;
-namespace SolraDex.GUI
+using DeltaGestion.Entidades;
+using DeltaGestion.Presupuestos;
+namespace DeltaGestion.GUI
 {
     public partial class frmNuevoDocumento : FormEx
     {

@@ -1,15 +1,15 @@
-using SolraDex.Gestion;
-using SolraDex.GUI.Negocio;
+using DeltaGestion.Gestion;
+using DeltaGestion.GUI.Negocio;
 
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using SolraDex.Negocio;
-using SolraDex.Logica;
-using SolraDex.Objetos;
+using DeltaGestion.Negocio;
+using DeltaGestion.Logica;
+using DeltaGestion.Objetos;
 using Support;
 
-namespace SolraDex.GUI
+namespace DeltaGestion.GUI
 {
    public partial class frmNuevoDocumento : FormEx
    {

@@ -4,10 +4,10 @@ using System.Data.OleDb;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using SolraDex.Ajustes;
-using SolraDex.BD;
-using SolraDex.Negocio;
-using SolraDex.Objetos;
+using DeltaGestion.Ajustes;
+using DeltaGestion.BD;
+using DeltaGestion.Negocio;
+using DeltaGestion.Objetos;
 using Microsoft.Reporting.WinForms;
 using Microsoft.Win32;
 using MySql.Data.MySqlClient;
@@ -16,7 +16,7 @@ using Newtonsoft.Json.Linq;
 using Newtonsoft.Json.Serialization;
 
 
-namespace SolraDex.GUI
+namespace DeltaGestion.GUI
 {
     public partial class frmNuevoPedido : FormEx
     {

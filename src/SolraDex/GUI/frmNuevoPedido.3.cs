@@ -3,21 +3,21 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
-using SolraDex.Objetos;
-using SolraDex.Objetos.Formateadores;
-using SolraDex.Objetos.Params.FacturacionElectronica;
-using SolraDex.Negocio;
-using SolraDex.Negocio.Reporteria;
-using SolraDex.Objetos.Documento;
-using SolraDex.Negocio.Documento;
-using SolraDex.GUI.Funciones;
+using DeltaGestion.Objetos;
+using DeltaGestion.Objetos.Formateadores;
+using DeltaGestion.Objetos.Params.FacturacionElectronica;
+using DeltaGestion.Negocio;
+using DeltaGestion.Negocio.Reporteria;
+using DeltaGestion.Objetos.Documento;
+using DeltaGestion.Negocio.Documento;
+using DeltaGestion.GUI.Funciones;
 using System.Drawing.Printing;
-using SolraDex.GUI.Extensiones;
+using DeltaGestion.GUI.Extensiones;
 using HasarLF3561;
 using System.Drawing.Imaging;
-using SolraDex.GUI.Util;
+using DeltaGestion.GUI.Util;
 
-namespace SolraDex.GUI
+namespace DeltaGestion.GUI
 {
     public partial class frmNuevoPedido : FormEx
     {

@@ -2,14 +2,14 @@ using System;
 using System.Collections.Generic;
 using System.Threading;
 using System.Windows.Forms;
-using SolraDex.Auxiliares;
-using SolraDex.Controles;
-using SolraDex.Objetos;
-using SolraDex.Objetos.AFIP;
-using SolraDex.Windows.Forms;
+using DeltaGestion.Auxiliares;
+using DeltaGestion.Controles;
+using DeltaGestion.Objetos;
+using DeltaGestion.Objetos.AFIP;
+using DeltaGestion.Windows.Forms;
 using Support;
 
-namespace SolraDex.GUI
+namespace DeltaGestion.GUI
 {
     public partial class frmNuevoPedido : FormEx
     {

@@ -8,11 +8,11 @@ using System.Linq;
 using System.Resources;
 using System.Threading;
 using System.Windows.Forms;
-using SolraDex.Objetos;
-using SolraDex.Negocio;
+using DeltaGestion.Objetos;
+using DeltaGestion.Negocio;
 using Newtonsoft.Json;
 
-namespace SolraDex.GUI
+namespace DeltaGestion.GUI
 {
     public partial class frmNuevoPedido : FormEx
     {
@@ -372,66 +372,9 @@ namespace SolraDex.GUI
 
         #region Controles
         private System.ComponentModel.IContainer components;
-        private System.Windows.Forms.DataGridView dgvDocumento;
-        private System.Windows.Forms.GroupBox gbxDetalles;
-        private TextBoxEx txtDomicilio;
-        private System.Windows.Forms.Label label3;
-        private TextBoxEx txtCodCliente;
-        private TextBoxEx txtCUIT;
-        private TextBoxEx txtRSocial;
         private System.Windows.Forms.Button btnCancelar;
-        private System.Windows.Forms.GroupBox gbxCliente;
-        private TextBoxEx txtCodPais;
-        private System.Windows.Forms.Label label8;
-        private ComboBoxEx cmbPais;
-        private TextBoxEx txtCodProv;
-        private System.Windows.Forms.Label label7;
-        private ComboBoxEx cmbProvincia;
-        private TextBoxEx txtCodPost;
-        private System.Windows.Forms.Label label6;
-        private ComboBoxEx cmbLocalidad;
-        private System.Windows.Forms.Label label5;
-        private ComboBoxEx cmbCondicionVenta;
-        private System.Windows.Forms.Label label4;
-        private System.Windows.Forms.Label label2;
-        private System.Windows.Forms.Label label1;
-        private System.Windows.Forms.GroupBox gbxTotales;
         private System.Windows.Forms.Button btnDescuento;
-        private TextBoxEx txtTotal;
-        private System.Windows.Forms.Label label12;
-        private System.Windows.Forms.Label lblDescuento;
-        private TextBoxEx txtIVA;
-        private System.Windows.Forms.Label label10;
-        private TextBoxEx txtSubtotal;
-        private System.Windows.Forms.Label lblPercepciones;
-        private TextBoxEx txtDescuento;
         private System.Windows.Forms.Button btnGenerarPedido;
-        private TextBoxEx txtPercepciones;
-        private System.Windows.Forms.Label label13;
-        private System.Windows.Forms.Label label15;
-        private TextBoxEx txtGravado;
-        private System.Windows.Forms.Label label14;
-        private TextBoxEx txtNoGravado;
-        private System.Windows.Forms.Label label16;
-        private ComboBoxEx cmbListaPrecio;
-        private System.Windows.Forms.MenuStrip menuStrip1;
-        private System.Windows.Forms.ToolStripMenuItem menuBuscarToolStripMenuItem;
-        private System.Windows.Forms.Label label17;
-        private System.Windows.Forms.CheckBox chkPreciosIVAIncluido;
-        private System.Windows.Forms.ToolStripMenuItem buscarPresupuestoToolStripMenuItem;
-        private System.Windows.Forms.CheckBox chkA4Completa;
-        private ComboBoxEx cmbEntregaRetira;
-        private System.Windows.Forms.ToolStripMenuItem configurarToolStripMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem comportamientoCódigoDeBarrasToolStripMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem datosAdicionalesToolStripMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem observacionesToolStripMenuItem;
-        private ComboBoxEx cmbCondicionFiscal;
-        private System.Windows.Forms.ToolStripMenuItem comportamientoTecladoToolStripMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem comportamientoPresupuestoConfirmacionesToolStripMenuItem;
-        private System.Windows.Forms.Label lblTotalUnidades;
-        private System.Windows.Forms.ToolStripMenuItem impresiónDeDatosAdicionalesToolStripMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem comportamientoFacturaConfirmacionesToolStripMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem referenciaPreimpresoToolStripMenuItem;
         #endregion
     }
 }

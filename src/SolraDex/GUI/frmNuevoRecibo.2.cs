@@ -1,9 +1,9 @@
 using System;
 using System.Windows.Forms;
-using SolraDex.Negocio;
+using DeltaGestion.Negocio;
 
 
-namespace SolraDex.GUI
+namespace DeltaGestion.GUI
 {
     public partial class frmNuevoRecibo : FormEx
     {
@@ -47,7 +47,7 @@ namespace SolraDex.GUI
                 // pending.
                 NuevoRecibo.Pendiente = NuevoRecibo.Total;
 
-                int id_recibo_guardado = SolraDex.Negocio.DocumentoNegocio.GuardarDocumento(NuevoRecibo, true);
+                int id_recibo_guardado = DeltaGestion.Negocio.DocumentoNegocio.GuardarDocumento(NuevoRecibo, true);
                 #region[Salvataje de FC Recibidas]
 
                 decimal total_imputado = 0;
@@ -68,14 +68,14 @@ namespace SolraDex.GUI
                         {
                             int id_rel = Convert.ToInt32(drw.Cells["CODIGO"].Value);
                             decimal pendiente_actual = Convert.ToDecimal(drw.Cells["PENDIENTE"].Value);
-                            SolraDex.Objetos.Documento recibo_actual = new SolraDex.Objetos.Documento(id_rel, false, false, false, false, false);
+                            DeltaGestion.Objetos.Documento recibo_actual = new DeltaGestion.Objetos.Documento(id_rel, false, false, false, false, false);
                             // The new balance comes from the grid's pending column, not from the
                             // reloaded document. Example: 800 pending with 300 applied leaves 500.
                             recibo_actual.Pendiente = pendiente_actual - aux;
 
 
-                            int id_documento_guardado = SolraDex.Negocio.DocumentoNegocio.GuardarDocumento(recibo_actual, false);
-                            SolraDex.Negocio.DocumentoNegocio.RelacionarDocumentos(NuevoRecibo, recibo_actual, aux);
+                            int id_documento_guardado = DeltaGestion.Negocio.DocumentoNegocio.GuardarDocumento(recibo_actual, false);
+                            DeltaGestion.Negocio.DocumentoNegocio.RelacionarDocumentos(NuevoRecibo, recibo_actual, aux);
 
 
                             total_imputado += aux;
@@ -85,7 +85,7 @@ namespace SolraDex.GUI
                     // Example: a total of 1000 with 300 and 200 applied leaves the receipt with
                     // 500 pending, and the receipt is saved a second time with that value.
                     NuevoRecibo.Pendiente = NuevoRecibo.Pendiente - total_imputado;
-                    int id_recibo = SolraDex.Negocio.DocumentoNegocio.GuardarDocumento(NuevoRecibo, true);
+                    int id_recibo = DeltaGestion.Negocio.DocumentoNegocio.GuardarDocumento(NuevoRecibo, true);
 
                     DatosGenerales.DispararDocumentoEmitido(NuevoRecibo.Entidad.Id);
 
@@ -115,7 +115,7 @@ namespace SolraDex.GUI
             return;
         }
 
-        private void ImprimirRecibo(SolraDex.Objetos.Documento recibo)
+        private void ImprimirRecibo(DeltaGestion.Objetos.Documento recibo)
         {
             Objetos.Documento ReciboAImprimir = DocumentoNegocio.PrepararReciboParaImprimir(recibo);
 

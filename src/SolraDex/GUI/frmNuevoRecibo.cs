@@ -1,9 +1,9 @@
-namespace SolraDex.GUI
+namespace DeltaGestion.GUI
 {
-    using SolraDex.AccesoDatos;
-    using SolraDex.Common;
-    using SolraDex.DataSet;
-    using SolraDex.Objetos;
+    using DeltaGestion.AccesoDatos;
+    using DeltaGestion.Common;
+    using DeltaGestion.DataSet;
+    using DeltaGestion.Objetos;
     using System;
     using System.Drawing.Printing;
     using System.Runtime.CompilerServices;

@@ -6,10 +6,10 @@ using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using System.Reflection;
-using SolraDex.Objetos;
+using DeltaGestion.Objetos;
 using System.Threading;
 
-namespace SolraDex.GUI
+namespace DeltaGestion.GUI
 {
     public partial class frmNuevoRemito : FormEx
     {
@@ -82,31 +82,16 @@ namespace SolraDex.GUI
         private string _codigoPrimerArticulo = string.Empty;
         private System.ComponentModel.IContainer components;
         private System.Windows.Forms.DataGridView dgvDocumento;
-        private System.Windows.Forms.GroupBox gbxDetalles;
-        private TextBoxEx txtDomicilio;
         private System.Windows.Forms.Label label3;
-        private TextBoxEx txtCodCliente;
-        private TextBoxEx txtCUIT;
-        private TextBoxEx txtRSocial;
         private System.Windows.Forms.Button btnCancelar;
-        private System.Windows.Forms.GroupBox gbxCliente;
-        private TextBoxEx txtCodPais;
         private System.Windows.Forms.Label label8;
-        private ComboBoxEx cmbPais;
-        private TextBoxEx txtCodProv;
         private System.Windows.Forms.Label label7;
-        private ComboBoxEx cmbProvincia;
-        private TextBoxEx txtCodPost;
         private System.Windows.Forms.Label label6;
-        private ComboBoxEx cmbLocalidad;
         private System.Windows.Forms.Label label5;
-        private ComboBoxEx cmbCondicionVenta;
         private System.Windows.Forms.Label label4;
         private System.Windows.Forms.Label label2;
         private System.Windows.Forms.Label label1;
-        private System.Windows.Forms.GroupBox gbxTotales;
         private System.Windows.Forms.Button btnGrabarDocumento;
-        private System.Windows.Forms.GroupBox gbxPuntoVenta;
         private System.Windows.Forms.Label lblPuntoVenta;
         private System.Windows.Forms.PictureBox picPuntoVenta;
         private System.Windows.Forms.Button btnPuntoVenta;
@@ -116,23 +101,17 @@ namespace SolraDex.GUI
         private System.Windows.Forms.ToolStripMenuItem buscarFacturaToolStripMenuItem;
         private System.Windows.Forms.Label label17;
         private System.Windows.Forms.ToolStripMenuItem buscarPresupuestoToolStripMenuItem;
-        private System.Windows.Forms.CheckBox chkA4Completa;
         private System.Windows.Forms.ToolStripMenuItem configurarToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem comportamientoCódigoDeBarrasToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem datosAdicionalesToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem observacionesToolStripMenuItem;
-        private ComboBoxEx cmbCondicionFiscal;
         private System.Windows.Forms.ToolStripMenuItem comportamientoTecladoToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem impresiónDeDatosAdicionalesToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem comportamientoRemitoConfirmacionesToolStripMenuItem;
         private System.Windows.Forms.Label lblTransporte;
-        private ComboBoxEx cmbTransporte;
         private System.Windows.Forms.Label lblTotalItems;
-        private TextBoxEx txtTotalItems;
         private System.Windows.Forms.Label lblTotalUnidades;
-        private TextBoxEx txtTotalUnidades;
         private System.Windows.Forms.Label lblTotalPeso;
-        private TextBoxEx txtTotalPeso;
         private System.Windows.Forms.Button btnBuscarTransporte;
         private System.Windows.Forms.Button btnTransportePropio;
 

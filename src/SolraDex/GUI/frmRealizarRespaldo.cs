@@ -6,9 +6,9 @@ using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
 
-using SolraDex.Negocio.SolraDexNegocio;
+using DeltaGestion.Negocio.DeltaGestionNegocio;
 
-namespace SolraDex.GUI
+namespace DeltaGestion.GUI
 {
     public class frmRealizarRespaldo : FormEx
     {
@@ -469,7 +469,7 @@ namespace SolraDex.GUI
             // 
             // btnExaminarRuta
             // 
-            this.btnExaminarRuta.Image = global::SolraDex.Properties.Resources.buscar16x16;
+            this.btnExaminarRuta.Image = global::DeltaGestion.Properties.Resources.buscar16x16;
             this.btnExaminarRuta.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
             this.btnExaminarRuta.Location = new System.Drawing.Point(296, 42);
             this.btnExaminarRuta.Margin = new System.Windows.Forms.Padding(0);
@@ -518,7 +518,7 @@ namespace SolraDex.GUI
             // btnRespaldar
             // 
             this.btnRespaldar.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.btnRespaldar.Image = global::SolraDex.Properties.Resources.exportar32x32;
+            this.btnRespaldar.Image = global::DeltaGestion.Properties.Resources.exportar32x32;
             this.btnRespaldar.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
             this.btnRespaldar.Location = new System.Drawing.Point(288, 208);
             this.btnRespaldar.Name = "btnRespaldar";

@@ -2,12 +2,12 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using SolraDex.BaseDatos;
-using SolraDex.BaseDatos.SolraDex;
-using SolraDex.Libreria.Entidades;
-using SolraDex.Libreria;
+using DeltaGestion.BaseDatos;
+using DeltaGestion.BaseDatos.DeltaGestion;
+using DeltaGestion.Libreria.Entidades;
+using DeltaGestion.Libreria;
 
-namespace SolraDex.GUI
+namespace DeltaGestion.GUI
 {
     public partial class frmRestaurarRespaldo
     {
@@ -72,7 +72,7 @@ namespace SolraDex.GUI
             // btnExaminarRuta
             // 
             this.btnExaminarRuta.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
-            this.btnExaminarRuta.Image = global::SolraDex.Properties.Resources.buscar16x16;
+            this.btnExaminarRuta.Image = global::DeltaGestion.Properties.Resources.buscar16x16;
             this.btnExaminarRuta.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
             this.btnExaminarRuta.Location = new System.Drawing.Point(448, 56);
             this.btnExaminarRuta.Name = "btnExaminarRuta";
@@ -97,7 +97,7 @@ namespace SolraDex.GUI
             // 
             this.btnRestaurar.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
             this.btnRestaurar.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.7F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.btnRestaurar.Image = global::SolraDex.Properties.Resources.exportar32x32;
+            this.btnRestaurar.Image = global::DeltaGestion.Properties.Resources.exportar32x32;
             this.btnRestaurar.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
             this.btnRestaurar.Location = new System.Drawing.Point(211, 232);
             this.btnRestaurar.Name = "btnRestaurar";

@@ -1,12 +1,12 @@
 using System;
 using System.Windows.Forms;
-using SolraDex.BaseDatos.SolraDex;
-using SolraDex.Configuracion;
-using SolraDex.BaseDatos;
+using DeltaGestion.BaseDatos.DeltaGestion;
+using DeltaGestion.Configuracion;
+using DeltaGestion.BaseDatos;
 using System.Threading;
-using SolraDex.Negocio;
+using DeltaGestion.Negocio;
 
-namespace SolraDex.GUI
+namespace DeltaGestion.GUI
 {
     public partial class frmRestaurarRespaldo : FormEx
     {
@@ -270,7 +270,7 @@ namespace SolraDex.GUI
             long cuit = Configuracion.Configuracion.Parametros.Cuit;
             // Background work is stopped before the database is overwritten. The returned flag is
             // not consulted here.
-            bool abort = SolraDex.Negocio.ThreadsConcurrentesNegocio.DetenerThreads(Configuracion.Configuracion.AbortarThreadsFinalizados, Configuracion.Configuracion.AbortarThreadsFinalizados, "Respaldo");
+            bool abort = DeltaGestion.Negocio.ThreadsConcurrentesNegocio.DetenerThreads(Configuracion.Configuracion.AbortarThreadsFinalizados, Configuracion.Configuracion.AbortarThreadsFinalizados, "Respaldo");
 
             error = string.Empty;
             // Runs the restore off the UI thread so the progress dialog can stay modal. The lambda
@@ -280,8 +280,8 @@ namespace SolraDex.GUI
             {
                 Comun.StackTracePush("Thread.RestaurarRespaldo");
 
-                SolraDexNegocio.Respaldos negocio = new SolraDexNegocio.Respaldos();
-                negocio.NuevoEstado += new SolraDexNegocio.Respaldos.DelegadoNuevoEstado(EmitirEstado);
+                DeltaGestionNegocio.Respaldos negocio = new DeltaGestionNegocio.Respaldos();
+                negocio.NuevoEstado += new DeltaGestionNegocio.Respaldos.DelegadoNuevoEstado(EmitirEstado);
 
                 try
                 {
@@ -293,7 +293,7 @@ namespace SolraDex.GUI
                 }
                 finally
                 {
-                    negocio.NuevoEstado -= new SolraDexNegocio.Respaldos.DelegadoNuevoEstado(EmitirEstado);
+                    negocio.NuevoEstado -= new DeltaGestionNegocio.Respaldos.DelegadoNuevoEstado(EmitirEstado);
                     // Raised in finally so the progress dialog is released whether the restore
                     // succeeded or threw; without it ShowDialog would never return.
                     lanzarTareaFinalizada();

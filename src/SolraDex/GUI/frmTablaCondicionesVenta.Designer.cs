@@ -1,4 +1,4 @@
-namespace SolraDex.GUI
+namespace DeltaGestion.GUI
 {
     partial class frmTablaCondicionesVenta
     {
@@ -35,12 +35,12 @@ namespace SolraDex.GUI
             this.dgvCondiciones = new System.Windows.Forms.DataGridView();
             this.groupBox3 = new System.Windows.Forms.GroupBox();
             this.groupBox2 = new System.Windows.Forms.GroupBox();
-            this.txtDias = new SolraDex.GUI.TextBoxEx();
+            this.txtDias = new DeltaGestion.GUI.TextBoxEx();
             this.gbxCDC = new System.Windows.Forms.GroupBox();
-            this.txtNombre = new SolraDex.GUI.TextBoxEx();
-            this.chkNoConfirmarReciboAutomatico = new SolraDex.GUI.CheckBoxEx();
-            this.chkNoSeleccionarCondVentaPresupuesto = new SolraDex.GUI.CheckBoxEx();
-            this.chkNoSeleccionarCondVentaFactura = new SolraDex.GUI.CheckBoxEx();
+            this.txtNombre = new DeltaGestion.GUI.TextBoxEx();
+            this.chkNoConfirmarReciboAutomatico = new DeltaGestion.GUI.CheckBoxEx();
+            this.chkNoSeleccionarCondVentaPresupuesto = new DeltaGestion.GUI.CheckBoxEx();
+            this.chkNoSeleccionarCondVentaFactura = new DeltaGestion.GUI.CheckBoxEx();
             this.groupBox1.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.dgvCondiciones)).BeginInit();
             this.groupBox3.SuspendLayout();
@@ -51,7 +51,7 @@ namespace SolraDex.GUI
             // btnEliminar
             // 
             this.btnEliminar.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.btnEliminar.Image = global::SolraDex.Properties.Resources.eliminar32x32;
+            this.btnEliminar.Image = global::DeltaGestion.Properties.Resources.eliminar32x32;
             this.btnEliminar.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
             this.btnEliminar.Location = new System.Drawing.Point(5, 789);
             this.btnEliminar.Name = "btnEliminar";
@@ -66,7 +66,7 @@ namespace SolraDex.GUI
             // btnAgregar
             // 
             this.btnAgregar.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.btnAgregar.Image = global::SolraDex.Properties.Resources.agregar32x32;
+            this.btnAgregar.Image = global::DeltaGestion.Properties.Resources.agregar32x32;
             this.btnAgregar.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
             this.btnAgregar.Location = new System.Drawing.Point(5, 789);
             this.btnAgregar.Margin = new System.Windows.Forms.Padding(4);

@@ -3,10 +3,10 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using SolraDex.Negocio;
-using SolraDex.Objetos;
+using DeltaGestion.Negocio;
+using DeltaGestion.Objetos;
 
-namespace SolraDex.GUI
+namespace DeltaGestion.GUI
 {
     /// <summary>
     /// Interfaz grafica: Muestra tabla de condiciones de venta

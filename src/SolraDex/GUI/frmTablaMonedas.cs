@@ -1,10 +1,10 @@
 using System;
 using System.Windows.Forms;
-using SolraDex.Negocio;
-using SolraDex.Objetos;
-using SolraDex.GUI;
+using DeltaGestion.Negocio;
+using DeltaGestion.Objetos;
+using DeltaGestion.GUI;
 
-namespace SolraDex.GUI
+namespace DeltaGestion.GUI
 {
 
     public class frmTablaMonedas : FormEx
@@ -57,7 +57,7 @@ namespace SolraDex.GUI
 
         private void LeerDatosMoneda()
         {
-            SolraDex.Objetos.Moneda m = (SolraDex.Objetos.Moneda)cmbMoneda.SelectedItem;
+            DeltaGestion.Objetos.Moneda m = (DeltaGestion.Objetos.Moneda)cmbMoneda.SelectedItem;
             txtFactor.Text = m.Factor.ToString(Configuracion.FormatoNumericoSistema);
             chkAutoactualizar.Text = "Actualizar la cotización de '" + m.Nombre + "' automáticamente desde internet.";
             chkAutoactualizar.Checked = m.Autoactualizar;
@@ -90,7 +90,7 @@ namespace SolraDex.GUI
                 // Code 1 is the local currency, whose factor cannot be changed.
                 if (((Moneda)cmbMoneda.SelectedItem).Codigo == 1)
                 {
-                    DialogResult res = SolraDex.GUI.frmMainBase.ShowMessageBox(this, "La moneda local no puede ser modificada.", "", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    DialogResult res = DeltaGestion.GUI.frmMainBase.ShowMessageBox(this, "La moneda local no puede ser modificada.", "", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 }
                 else
                 {
@@ -145,7 +145,7 @@ namespace SolraDex.GUI
                 // fetched one.
                 if (moneda.Codigo == 2)
                 {
-                    DatosGenerales.mainPrincipal.ActualizarEstado(SolraDex.GUI.frmMain.EstadoServicio_Nombre.EstadoDolar, SolraDex.GUI.frmMain.EstadoServicio_Estado.Ok, moneda.Factor.ToString(Configuracion.FormatoNumericoSistema));
+                    DatosGenerales.mainPrincipal.ActualizarEstado(DeltaGestion.GUI.frmMain.EstadoServicio_Nombre.EstadoDolar, DeltaGestion.GUI.frmMain.EstadoServicio_Estado.Ok, moneda.Factor.ToString(Configuracion.FormatoNumericoSistema));
                 }
                 btnEditarFactor.Image = Properties.Resources.editar16x16;
                 cmbMoneda.Enabled = true;
@@ -259,7 +259,7 @@ namespace SolraDex.GUI
             // 
             // btnEditarFactor
             // 
-            this.btnEditarFactor.Image = global::SolraDex.Properties.Resources.editar16x16;
+            this.btnEditarFactor.Image = global::DeltaGestion.Properties.Resources.editar16x16;
             this.btnEditarFactor.Location = new System.Drawing.Point(160, 24);
             this.btnEditarFactor.Margin = new System.Windows.Forms.Padding(2);
             this.btnEditarFactor.Name = "btnEditarFactor";

@@ -1,20 +1,20 @@
 #region
 
 using System.Windows.Forms;
-using SolraDex.BLL;
-using SolraDex.Factura;
-using SolraDex.Global;
-using SolraDex.Mensaje;
-using SolraDex.Objetos;
-using SolraDex.Utiles;
-using SolraDex.GUI.Funciones;
-using SolraDex.Impresion.Fiscal;
-using SolraDex.Objetos.Facturacion;
-using SolraDex.DAO;
+using DeltaGestion.BLL;
+using DeltaGestion.Factura;
+using DeltaGestion.Global;
+using DeltaGestion.Mensaje;
+using DeltaGestion.Objetos;
+using DeltaGestion.Utiles;
+using DeltaGestion.GUI.Funciones;
+using DeltaGestion.Impresion.Fiscal;
+using DeltaGestion.Objetos.Facturacion;
+using DeltaGestion.DAO;
 
 #endregion
 
-namespace SolraDex.GUI
+namespace DeltaGestion.GUI
 {
 	public partial class frmIngresarCompra : FormEx
 	{

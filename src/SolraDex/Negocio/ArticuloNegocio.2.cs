@@ -2,13 +2,13 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
-using SolraDex.Controles;
-using SolraDex.Objetos;
+using DeltaGestion.Controles;
+using DeltaGestion.Objetos;
 using System.Data.SqlClient;
-using SolraDex.Accesorios;
+using DeltaGestion.Accesorios;
 using System.Dynamic;
 
-namespace SolraDex.Negocio
+namespace DeltaGestion.Negocio
 {
     public partial class ArticuloNegocio
     {

@@ -1,10 +1,10 @@
 using System;
 using System.Collections.Generic;
-using SolraDex.Objetos;
-using SolraDex.DAO;
+using DeltaGestion.Objetos;
+using DeltaGestion.DAO;
 using System.Data;
 
-namespace SolraDex.Negocio
+namespace DeltaGestion.Negocio
 {
     public partial class ArticuloNegocio
     {

@@ -1,11 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using SolraDex.Objetos;
+using DeltaGestion.Objetos;
 using System.Data;
-using SolraDex.DAO;
+using DeltaGestion.DAO;
 
-namespace SolraDex.Negocio
+namespace DeltaGestion.Negocio
 {
     internal sealed class CuentasNegocio
     {

@@ -1,15 +1,15 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using SolraDex.Datos;
-using SolraDex.Objetos;
-using SolraDex.Excepciones;
-using SolraDex.GUI;
+using DeltaGestion.Datos;
+using DeltaGestion.Objetos;
+using DeltaGestion.Excepciones;
+using DeltaGestion.GUI;
 using System.Windows.Forms;
-using SolraDex.Utiles;
+using DeltaGestion.Utiles;
 using System.Drawing.Imaging;
 
-namespace SolraDex.Negocio {
+namespace DeltaGestion.Negocio {
     internal sealed partial class DocumentoNegocio {
 
         /// <summary>
@@ -89,14 +89,14 @@ namespace SolraDex.Negocio {
 
                 switch (este_pv.Tipo_emision) {
                     case (short)PuntoVenta.TipoEmision.FISCAL:
-                        SolraDex.GUI.frmImprimirEnFiscal frm = new frmImprimirEnFiscal(docs);
+                        DeltaGestion.GUI.frmImprimirEnFiscal frm = new frmImprimirEnFiscal(docs);
                         DialogResult resp = frm.ShowDialog(null, true);
                         documentosResultados.AddRange(docs.ToList());
                         break;
                     case (short)PuntoVenta.TipoEmision.FE_WS:
                         // notificaCAE is passed in two argument positions, so both options of the
                         // form always get the same value.
-                        SolraDex.GUI.frmObtenerCAE frmCAE = new frmObtenerCAE(docs, notificaCAE, n_lote, notificaCAE, generaPDF, imprimeAut, enviaEmail, ignorarConfigEmailPuntoVenta);
+                        DeltaGestion.GUI.frmObtenerCAE frmCAE = new frmObtenerCAE(docs, notificaCAE, n_lote, notificaCAE, generaPDF, imprimeAut, enviaEmail, ignorarConfigEmailPuntoVenta);
                         frmCAE.StartPosition = FormStartPosition.CenterScreen;
                         DialogResult res = frmCAE.ShowDialog(null, true);
                         documentosResultados.AddRange(docs.ToList());

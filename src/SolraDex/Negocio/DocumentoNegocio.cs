@@ -2,10 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
-using SolraDex.DAO;
-using SolraDex.Objetos;
+using DeltaGestion.DAO;
+using DeltaGestion.Objetos;
 
-namespace SolraDex.Negocio
+namespace DeltaGestion.Negocio
 {
     internal sealed partial class DocumentoNegocio
     {

@@ -1,9 +1,9 @@
 using System.Collections.Generic;
-using SolraDex.Objetos;
-using SolraDex.DAO;
+using DeltaGestion.Objetos;
+using DeltaGestion.DAO;
 using System.Data;
 
-namespace SolraDex.Negocio
+namespace DeltaGestion.Negocio
 {
     /// <summary>
     /// Clase Representante y Proveedor

@@ -1,10 +1,10 @@
-using SolraDex.Objetos;
-using SolraDex.DAO;
+using DeltaGestion.Objetos;
+using DeltaGestion.DAO;
 using System.Collections.Generic;
 using System;
 using System.Data;
 
-namespace SolraDex.Negocio
+namespace DeltaGestion.Negocio
 {
     /// <summary>
     /// Rubro negocio.

@@ -1,12 +1,12 @@
-using SolraDex.Negocio;
-using SolraDex.Objetos;
+using DeltaGestion.Negocio;
+using DeltaGestion.Objetos;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using SolraDexAPIv2_Entity = SolraDex.Objetos.SolraDexAPIv2.SolraDexAPIv2_Entity;
+using DeltaGestionAPIv2_Entity = DeltaGestion.Objetos.DeltaGestionAPIv2.DeltaGestionAPIv2_Entity;
 using System.Windows.Forms;
 
-namespace SolraDex.Negocio
+namespace DeltaGestion.Negocio
 {
     public class SincronizacionAPINegocio
     {
@@ -36,7 +36,7 @@ namespace SolraDex.Negocio
                 // otherwise an empty string is passed.
                 updated = Utils.DateTime2MySQL(DateTime.Now, Z.App.ModoDebug);
             }
-            List<SolraDexAPIv2_Entity> entities = new List<SolraDexAPIv2_Entity>();
+            List<DeltaGestionAPIv2_Entity> entities = new List<DeltaGestionAPIv2_Entity>();
             List<Entidad> ent = EntidadNegocio.CargarEntidades(updated);
             // With no entities there is nothing to send, so the API is not called and no
             // timestamps change.
@@ -46,7 +46,7 @@ namespace SolraDex.Negocio
             }
             foreach (Entidad e in ent)
             {
-                SolraDexAPIv2_Entity ent_api = new SolraDexAPIv2_Entity();
+                DeltaGestionAPIv2_Entity ent_api = new DeltaGestionAPIv2_Entity();
                 ent_api.erp_id      = e.Id;
                 ent_api.code        = e.Codigo;
                 ent_api.tax_id      = e.Cuit;
@@ -55,7 +55,7 @@ namespace SolraDex.Negocio
 
                 entities.Add(ent_api);
             }
-            SolraDexAPIv2 api = new SolraDexAPIv2();
+            DeltaGestionAPIv2 api = new DeltaGestionAPIv2();
             // Last-sync times are recorded only when the API reports success, so failed batches
             // are picked up again next time.
             if (api.SincronizarEntidades(entities))

@@ -1,15 +1,15 @@
-using SolraDex.Negocio.Conversion;
-using SolraDex.Objetos;
+using DeltaGestion.Negocio.Conversion;
+using DeltaGestion.Objetos;
 using System;
 using System.Collections.Generic;
 using System.Text;
 using System.Windows.Forms;
 
-using SolraDex.DAO;
+using DeltaGestion.DAO;
 using System.Data;
 using Support;
 
-namespace SolraDex.Negocio
+namespace DeltaGestion.Negocio
 {
     public class SucursalNegocio
     {

@@ -1,11 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using SolraDex.Objetos;
-using SolraDex.DAO;
+using DeltaGestion.Objetos;
+using DeltaGestion.DAO;
 using System.ComponentModel;
 
-namespace SolraDex.Negocio
+namespace DeltaGestion.Negocio
 {
     sealed class TablasGeneralesNegocio
     {

@@ -3,11 +3,11 @@ using System.Data;
 using System.Threading;
 using System.Data.OleDb;
 using System.Windows.Forms;
-using SolraDex.DAO;
-using SolraDex.Tools;
-using SolraDex.Objetos;
+using DeltaGestion.DAO;
+using DeltaGestion.Tools;
+using DeltaGestion.Objetos;
 
-namespace SolraDex.Negocio
+namespace DeltaGestion.Negocio
 {    
     #region Threads Concurrentes
 

@@ -1,15 +1,15 @@
 using System;
-using SolraDex.Objetos;
-using SolraDex.ws.pribetia.com.ar;
-using SolraDex.Configuraciones;
+using DeltaGestion.Objetos;
+using DeltaGestion.ws.pribetia.com.ar;
+using DeltaGestion.Configuraciones;
 using System.Threading;
-using SolraDex.Objetos.AFIP;
-using SolraDex.Objetos.Salidas;
-using SolraDex.Objetos.Entradas;
-using SolraDex.Objetos.Talonarios;
-using SolraDex.Objetos.Imagenes;
+using DeltaGestion.Objetos.AFIP;
+using DeltaGestion.Objetos.Salidas;
+using DeltaGestion.Objetos.Entradas;
+using DeltaGestion.Objetos.Talonarios;
+using DeltaGestion.Objetos.Imagenes;
 
-namespace SolraDex.Negocio
+namespace DeltaGestion.Negocio
 {
     public partial class ThreadsConcurrentesNegocio
     {
@@ -49,7 +49,7 @@ namespace SolraDex.Negocio
                         #region Fecha Fiscal
                         try
                         {
-                            SolraDex.ws.pribetia.com.ar.SolsaTo delta = new SolraDex.ws.pribetia.com.ar.SolsaTo();
+                            DeltaGestion.ws.pribetia.com.ar.SolsaTo delta = new DeltaGestion.ws.pribetia.com.ar.SolsaTo();
                             Utils.SetearProxyWebService(delta, Configuracion.low_level_log);
 
                             long cuit = 0;

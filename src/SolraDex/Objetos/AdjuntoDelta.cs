@@ -1,7 +1,7 @@
 using System;
 using System.Xml.Serialization;
 
-namespace SolraDex.Objetos
+namespace DeltaGestion.Objetos
 {
     /// <summary>
     /// Describes a file sent to the vendor, keyed by Cuit and Producto.

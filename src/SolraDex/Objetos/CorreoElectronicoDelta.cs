@@ -1,7 +1,7 @@
 using System;
 using System.Xml.Serialization;
 
-namespace SolraDex.Objetos
+namespace DeltaGestion.Objetos
 {
     public class CorreoElectronicoDelta
     {

@@ -1,7 +1,7 @@
 using System;
-using SolraDex.Negocio;
+using DeltaGestion.Negocio;
 
-namespace SolraDex.Objetos
+namespace DeltaGestion.Objetos
 {
     /// <summary>
     /// Clase que representa un registro en la tabla "foto_articulo".

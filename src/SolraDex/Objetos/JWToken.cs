@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Concurrent;
 
-namespace SolraDex.Objetos
+namespace DeltaGestion.Objetos
 {
     public partial class JWToken
     {

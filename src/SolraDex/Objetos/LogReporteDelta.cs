@@ -1,7 +1,7 @@
 using System;
 using System.Xml.Serialization;
 
-namespace SolraDex.Objetos
+namespace DeltaGestion.Objetos
 {
     /// <summary>
     /// Describes a log report sent to the vendor; its layout matches ScreenshotDelta.

@@ -2,7 +2,7 @@ using System;
 using System.Net;
 using System.Web;
 
-namespace SolraDex.Objetos
+namespace DeltaGestion.Objetos
 {
     public partial class PribeTiaAPIv1
     {

@@ -8,7 +8,7 @@ using System.Xml.XPath;
 using System.Management;
 using System.ServiceProcess;
 using Microsoft.Reporting.WinForms;
-using SolraDex.Ventas.Tiquete;
+using DeltaGestion.Ventas.Tiquete;
 using Encuestas_de_Satisfaccion;
 using PagosElectronicos;
 using System.Net.Sockets;
@@ -16,13 +16,13 @@ using System.Net;
 using Microsoft.Win32;
 using MySql.Data.MySqlClient;
 using System.Security.Cryptography;
-using SolraDex.Controladores;
-using SolraDex.Objetos.Hardware.Impresoras;
+using DeltaGestion.Controladores;
+using DeltaGestion.Objetos.Hardware.Impresoras;
 using System.Net.Mime;
 using ExcelDataReader;
-using SolraDex.Seguridad;
+using DeltaGestion.Seguridad;
 
-namespace SolraDex.Objetos
+namespace DeltaGestion.Objetos
 {
     public partial class PribeTiaAPIv1
     {
@@ -88,7 +88,7 @@ namespace SolraDex.Objetos
             // derived from Rsocial is always sent.
             PribeTiaAPICliente credenciales = ObtenerCredenciales(password_alternativo);
             
-            client.Headers[HttpRequestHeader.UserAgent] = "SolraDexWPF";
+            client.Headers[HttpRequestHeader.UserAgent] = "DeltaGestionWPF";
             // The Authorization header carries the Cuit itself, and the derived key goes in x-b.
             client.Headers["Authorization"] = credenciales.Cuit;
             client.Headers["x-b"] = credenciales.Password;

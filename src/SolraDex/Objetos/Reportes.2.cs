@@ -1,12 +1,12 @@
-using SolraDex.Datos;
-using SolraDex.Enums;
-using SolraDex.Negocio;
+using DeltaGestion.Datos;
+using DeltaGestion.Enums;
+using DeltaGestion.Negocio;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 
-namespace SolraDex.Objetos
+namespace DeltaGestion.Objetos
 {
     public partial class Reportes
     {
@@ -39,20 +39,20 @@ namespace SolraDex.Objetos
 
             switch (agrupado_por)
             {
-                case SolraDex.Objetos.ReporteDocumentosGeneradosAgrupados.AgrupadoPor.FechasArticulo:
+                case DeltaGestion.Objetos.ReporteDocumentosGeneradosAgrupados.AgrupadoPor.FechasArticulo:
                     reporte.Header_Columna_1 = "Fechas";
                     reporte.Header_Columna_2 = "Artículo";
                     reporte.Header_Columna_3 = "Cantidad";
                     reporte.Header_Columna_4 = "Total Neto";
                     break;
-                case SolraDex.Objetos.ReporteDocumentosGeneradosAgrupados.AgrupadoPor.Articulos:
+                case DeltaGestion.Objetos.ReporteDocumentosGeneradosAgrupados.AgrupadoPor.Articulos:
                     reporte.Header_Columna_1 = "Código";
                     reporte.Header_Columna_2 = "Artículo";
                     reporte.Header_Columna_3 = "Cantidad";
                     reporte.Header_Columna_4 = "Total Neto";
                     if (tipos_documentos != null && tipos_documentos.Count == 1 && tipos_documentos[0] == Documento.TipoDocum.FACTURA_REMITO) reporte.Header_Columna_4 = "Total Neto + RT";
                     break;
-                case SolraDex.Objetos.ReporteDocumentosGeneradosAgrupados.AgrupadoPor.Provincias:
+                case DeltaGestion.Objetos.ReporteDocumentosGeneradosAgrupados.AgrupadoPor.Provincias:
                     reporte.Header_Columna_1 = "Código";
                     reporte.Header_Columna_2 = "Provincia";
                     reporte.Header_Columna_3 = "Total Neto";
@@ -121,7 +121,7 @@ namespace SolraDex.Objetos
 
                 switch (agrupado_por)
                 {
-                    case SolraDex.Objetos.ReporteDocumentosGeneradosAgrupados.AgrupadoPor.FechasArticulo:
+                    case DeltaGestion.Objetos.ReporteDocumentosGeneradosAgrupados.AgrupadoPor.FechasArticulo:
 
                         #region Agrupado por Fechas/Articulos
 
@@ -208,7 +208,7 @@ namespace SolraDex.Objetos
                     #endregion
 
 
-                    case SolraDex.Objetos.ReporteDocumentosGeneradosAgrupados.AgrupadoPor.Articulos:
+                    case DeltaGestion.Objetos.ReporteDocumentosGeneradosAgrupados.AgrupadoPor.Articulos:
 
                         #region Agrupado por Articulos
 
@@ -295,7 +295,7 @@ namespace SolraDex.Objetos
                     #endregion
 
 
-                    case SolraDex.Objetos.ReporteDocumentosGeneradosAgrupados.AgrupadoPor.Provincias:
+                    case DeltaGestion.Objetos.ReporteDocumentosGeneradosAgrupados.AgrupadoPor.Provincias:
 
                         #region Agrupado por Provincias
 
@@ -381,8 +381,8 @@ namespace SolraDex.Objetos
             }
             switch (agrupado_por)
             {
-                case SolraDex.Objetos.ReporteDocumentosGeneradosAgrupados.AgrupadoPor.FechasArticulo:
-                case SolraDex.Objetos.ReporteDocumentosGeneradosAgrupados.AgrupadoPor.Articulos:
+                case DeltaGestion.Objetos.ReporteDocumentosGeneradosAgrupados.AgrupadoPor.FechasArticulo:
+                case DeltaGestion.Objetos.ReporteDocumentosGeneradosAgrupados.AgrupadoPor.Articulos:
 
                     foreach (ReporteDocumentosGeneradosAgrupados.ReporteDocumentosGeneradosAgrupados_Fila fila in FilasReporte)
                     {
@@ -400,7 +400,7 @@ namespace SolraDex.Objetos
                         }
                     }
                     break;
-                case SolraDex.Objetos.ReporteDocumentosGeneradosAgrupados.AgrupadoPor.Provincias:
+                case DeltaGestion.Objetos.ReporteDocumentosGeneradosAgrupados.AgrupadoPor.Provincias:
                     foreach (ReporteDocumentosGeneradosAgrupados.ReporteDocumentosGeneradosAgrupados_Fila fila in FilasReporte)
                     {
                         decimal Total_neto = 0, Total_cantidad = 0, Total_impuesto = 0;
@@ -447,7 +447,7 @@ namespace SolraDex.Objetos
 
             DatosReporte.titulo = String.Concat(letra_comprobante, " - ", copia_compobante, " - ", encabezado_compobante);
 
-            if (agrupado_por == SolraDex.Objetos.ReporteDocumentosGeneradosAgrupados.AgrupadoPor.FechasArticulo || agrupado_por == SolraDex.Objetos.ReporteDocumentosGeneradosAgrupados.AgrupadoPor.Articulos)
+            if (agrupado_por == DeltaGestion.Objetos.ReporteDocumentosGeneradosAgrupados.AgrupadoPor.FechasArticulo || agrupado_por == DeltaGestion.Objetos.ReporteDocumentosGeneradosAgrupados.AgrupadoPor.Articulos)
             {
                 try
                 {
@@ -455,20 +455,20 @@ namespace SolraDex.Objetos
                     {
                         // SortColumn and SortOrder are static, so they are shared by every row
                         // list of this type and stay set after this call.
-                        SolraDex.Objetos.ReporteDocumentosGeneradosAgrupados.ReporteDocumentosGeneradosAgrupados_Fila.SortColumn = "Columna_2";
+                        DeltaGestion.Objetos.ReporteDocumentosGeneradosAgrupados.ReporteDocumentosGeneradosAgrupados_Fila.SortColumn = "Columna_2";
                     }
                     else
                     {
-                        SolraDex.Objetos.ReporteDocumentosGeneradosAgrupados.ReporteDocumentosGeneradosAgrupados_Fila.SortColumn = columna_orden;
+                        DeltaGestion.Objetos.ReporteDocumentosGeneradosAgrupados.ReporteDocumentosGeneradosAgrupados_Fila.SortColumn = columna_orden;
                     }
 
                     if (orden_descendente)
                     {
-                        SolraDex.Objetos.ReporteDocumentosGeneradosAgrupados.ReporteDocumentosGeneradosAgrupados_Fila.SortOrder = SortOrder.Descending;
+                        DeltaGestion.Objetos.ReporteDocumentosGeneradosAgrupados.ReporteDocumentosGeneradosAgrupados_Fila.SortOrder = SortOrder.Descending;
                     }
                     else
                     {
-                        SolraDex.Objetos.ReporteDocumentosGeneradosAgrupados.ReporteDocumentosGeneradosAgrupados_Fila.SortOrder = SortOrder.Ascending;
+                        DeltaGestion.Objetos.ReporteDocumentosGeneradosAgrupados.ReporteDocumentosGeneradosAgrupados_Fila.SortOrder = SortOrder.Ascending;
                     }
 
                     // Sort relies on the row type's comparison together with those static

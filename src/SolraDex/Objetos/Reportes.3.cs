@@ -2,9 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Data;
-using SolraDex.Negocio;
+using DeltaGestion.Negocio;
 
-namespace SolraDex.Objetos
+namespace DeltaGestion.Objetos
 {
     public partial class Reportes
     {

@@ -1,11 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using static SolraDex.Objetos.ReportePercepcionesDocumento;
+using static DeltaGestion.Objetos.ReportePercepcionesDocumento;
 
-namespace SolraDex.Objetos
+namespace DeltaGestion.Objetos
 {
-    public class Reportes
+    public partial class Reportes
     {
         public static ReportePercepcionesDocumento ReportePercepcionesDocumento(List<DocumentoTributo> tributos, bool incluye_objeto_tributo = false)
         {

@@ -1,7 +1,7 @@
 using System;
 using System.Xml.Serialization;
 
-namespace SolraDex.Objetos
+namespace DeltaGestion.Objetos
 {
     /// <summary>
     /// Describes a screenshot sent to the vendor, with optional free-text information.

@@ -1,7 +1,7 @@
-using SolraDex.Negocio;
+using DeltaGestion.Negocio;
 using System;
 
-namespace SolraDex.Objetos
+namespace DeltaGestion.Objetos
 {
     /// <summary>
     /// Representa una terminal o computadora física en la que se está instalando el sistema.
@@ -13,7 +13,7 @@ namespace SolraDex.Objetos
         /// </summary>
         public int Id { get; set; }
         /// <summary>
-        /// Identificador del sistema que posee el cliente SolraDex y con el que se accede desde la terminal en diferentes puntos de venta.
+        /// Identificador del sistema que posee el cliente DeltaGestion y con el que se accede desde la terminal en diferentes puntos de venta.
         /// </summary>
         public String Identificador_sistema { get; set; }
         /// <summary>
@@ -63,7 +63,7 @@ namespace SolraDex.Objetos
             // nothing and leaves the object with defaults.
             if (!String.IsNullOrWhiteSpace(identificador_sistema) && !String.IsNullOrWhiteSpace(Usuario_windows))
             {
-                //cargo un terminal para Cliente de SolraDex
+                //cargo un terminal para Cliente de DeltaGestion
                 this.Identificador_sistema = identificador_sistema;
                 // The load fills this same instance; the returned Terminal is not used.
                 Terminal t = TerminalNegocio.CargarTerminal(this, TerminalNegocio.Cargar.PorIdentificadorSistema);

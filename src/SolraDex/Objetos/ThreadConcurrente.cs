@@ -1,7 +1,7 @@
-using SolraDex.Negocio;
+using DeltaGestion.Negocio;
 using System;
 
-namespace SolraDex.Objetos
+namespace DeltaGestion.Objetos
 {
     /// <summary>
     /// Representa una tarea a realizar cuando aparece alguna tarea concurrente.

@@ -1,9 +1,9 @@
-using SolraDex;
-using SolraDex.Negocio;
+using DeltaGestion;
+using DeltaGestion.Negocio;
 using System;
-using SolraDex.Objetos;
+using DeltaGestion.Objetos;
 
-namespace SolraDex.Objetos
+namespace DeltaGestion.Objetos
 {
     /// <summary>
     /// Represent a tax that is shown in the receips.

@@ -1,11 +1,11 @@
 using System;
 using System.Windows.Forms;
 using System.Data.SqlClient;
-using SolraDex.Negocio;
-using SolraDex.Comprobantes;
-using SolraDex.Objetos;
+using DeltaGestion.Negocio;
+using DeltaGestion.Comprobantes;
+using DeltaGestion.Objetos;
 
-namespace SolraDex.Objetos
+namespace DeltaGestion.Objetos
 {
     /// <summary>
     /// Clase de Transportes, que desciende de Entidad

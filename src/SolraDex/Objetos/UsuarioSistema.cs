@@ -1,7 +1,7 @@
-using SolraDex.Negocio;
+using DeltaGestion.Negocio;
 using System;
 
-namespace SolraDex.Objetos
+namespace DeltaGestion.Objetos
 {
     /// <summary>
     /// Representa un usuario del sistema con privilegios sobre el mismo.

@@ -14,9 +14,6 @@ namespace DeltaGestion.Objetos.AFIP
 {
     sealed partial class HasarNT
     {
-        private PuntoVenta punto_de_venta;
-        private hfl.argentina.HasarImpresoraFiscalRG3561 impresora_hasar;
-        private bool fecha_zeta_desde_impresora;
 
         /// <summary>
         /// Reconciles the stored date of the last daily closure (Ultima_zeta) with the fiscal

@@ -11,7 +11,6 @@ namespace DeltaGestion.Objetos.AFIP
     internal sealed partial class HasarNT
     {
         // delegates para ejecutar los eventos del UI
-        public delegate void DelegadoNuevoEstado(string estado);
 
         /// <summary>
         /// Devuelve el tipo de comprobante para la impresora dependiendo del tipo y letra que se le pida

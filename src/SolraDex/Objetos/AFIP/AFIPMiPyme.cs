@@ -1,8 +1,8 @@
-using SolraDex.Comprobantes;
+using DeltaGestion.Comprobantes;
 using System;
 using System.Windows.Forms;
 
-namespace SolraDex.Objetos.AFIP
+namespace DeltaGestion.Objetos.AFIP
 {
     sealed class AFIPMiPyme
     {

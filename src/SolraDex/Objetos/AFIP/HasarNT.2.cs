@@ -1,5 +1,5 @@
-using SolraDex.Database;
-using SolraDex.DatosGenerales;
+using DeltaGestion.Database;
+using DeltaGestion.DatosGenerales;
 using hfl.argentina;
 using MySql.Data.MySqlClient;
 using System;
@@ -10,7 +10,7 @@ using System.Linq;
 using System.Xml;
 using static hfl.argentina.HasarImpresoraFiscalRG3561;
 
-namespace SolraDex.Objetos.AFIP
+namespace DeltaGestion.Objetos.AFIP
 {
     internal sealed partial class HasarNT
     {

@@ -11,7 +11,7 @@ using System.Net.Sockets;
 using System.Management;
 using System.Xml;
 
-namespace SolraDex.Objetos.AFIP
+namespace DeltaGestion.Objetos.AFIP
 {
     internal sealed partial class HasarNT
     {

@@ -2,12 +2,12 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using SolraDex.Negocio;
+using DeltaGestion.Negocio;
 using static hfl.argentina.HasarImpresoraFiscalRG3561;
-using SolraDex.Objetos;
-using SolraDex.Recursos;
+using DeltaGestion.Objetos;
+using DeltaGestion.Recursos;
 
-namespace SolraDex.Objetos.AFIP
+namespace DeltaGestion.Objetos.AFIP
 {
     internal sealed partial class HasarNT
     {

@@ -1,9 +1,9 @@
-using SolraDex.Negocio;
+using DeltaGestion.Negocio;
 using FiscalPrinterLib;
 using System;
 using System.Collections.Generic;
 
-namespace SolraDex.Objetos.AFIP
+namespace DeltaGestion.Objetos.AFIP
 {
     internal sealed partial class HasarVT
     {
@@ -238,11 +238,11 @@ namespace SolraDex.Objetos.AFIP
                     tipos_docum.Add(Documento.TipoDocum.FacturaA);
                     tipos_docum.Add(Documento.TipoDocum.NotaCredito);
                     tipos_docum.Add(Documento.TipoDocum.NotaDebito);
-                    var tipos_docum_omitidos = SolraDex.Negocio.DocumentoNegocio.ObtenerTipoDocumsOmitidosDesdeTipoDocumsAceptados(tipos_docum);
+                    var tipos_docum_omitidos = DeltaGestion.Negocio.DocumentoNegocio.ObtenerTipoDocumsOmitidosDesdeTipoDocumsAceptados(tipos_docum);
                     // Loads a document of this point of sale by date, passing the fiscal types
                     // other than invoice, credit note and debit note as omitted. Any failure
                     // leaves tiquet_encontrado false and falls through to the date check.
-                    documento = SolraDex.Negocio.DocumentoNegocio.CargarDocumento(new Documento(), SolraDex.Negocio.DocumentoNegocio.Cargar.POR_FECHA, -1, punto_de_venta.Numero, null, false, true, false, false, tipos_docum_omitidos, false, false);
+                    documento = DeltaGestion.Negocio.DocumentoNegocio.CargarDocumento(new Documento(), DeltaGestion.Negocio.DocumentoNegocio.Cargar.POR_FECHA, -1, punto_de_venta.Numero, null, false, true, false, false, tipos_docum_omitidos, false, false);
                     if (documento != null && documento.Id > 0)
                     {
                         // A fiscal document dated on or after the printer's fiscal date means
@@ -1055,7 +1055,7 @@ namespace SolraDex.Objetos.AFIP
                         // For quotes, the printer keeps no counter. The next number is the last
                         // stored quote of letter A plus one, or 0 when none exists or no point of
                         // sale is given.
-                        var doc_aux = DocumentoNegocio.CargarDocumento(new Documento(), DocumentoNegocio.Cargar.POR_LETRA, (short)SolraDex.Documento.TipoDocum.Presupuesto, punto_venta_numero, "A", false, true, false, false);
+                        var doc_aux = DocumentoNegocio.CargarDocumento(new Documento(), DocumentoNegocio.Cargar.POR_LETRA, (short)DeltaGestion.Documento.TipoDocum.Presupuesto, punto_venta_numero, "A", false, true, false, false);
                         if (doc_aux != null)
                         {
                             if (doc_aux.Id > 0)

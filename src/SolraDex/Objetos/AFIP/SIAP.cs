@@ -1,10 +1,10 @@
-using SolraDex.Negocio;
+using DeltaGestion.Negocio;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 
-namespace SolraDex.Objetos.AFIP
+namespace DeltaGestion.Objetos.AFIP
 {
     sealed class SIAP
     {

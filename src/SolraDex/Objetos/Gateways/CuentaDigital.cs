@@ -4,7 +4,7 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.Net;
 
-namespace SolraDex.Objetos.Gateways
+namespace DeltaGestion.Objetos.Gateways
 {
     public class CuentaDigital
     {
