@@ -3,8 +3,6 @@ using System.Security.Cryptography;
 using System.Windows.Forms;
 using System.Text.RegularExpressions;
 
-using Controles;
-using ExtensionMethods;
 
 /// <summary>
 /// Lista de extension methods

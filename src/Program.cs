@@ -1,6 +1,3 @@
-using Delta.Cls;
-using Delta.Cls.Procesos;
-using Delta.Intercambio;
 using System;
 using System.Diagnostics;
 using System.IO;
@@ -8,7 +5,6 @@ using System.IO.Compression;
 using System.Management;
 using System.Net.NetworkInformation;
 using System.Windows.Forms;
-using static Delta.Cls.Configuracion;
 
 public static partial class Utils
 {

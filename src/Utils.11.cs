@@ -7,10 +7,8 @@ using System.Web;
 using System.IO;
 using System.Text;
 using System.Windows;
-using System.Windows.Controls;
 
 
-using System.Windows.Automation;
 
 using Microsoft.Win32;
 using BarcodeLib;

@@ -8,7 +8,6 @@ using System.Security.Cryptography;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 
-using Controles;
 using System.Management;
 using System.ServiceProcess;
 using System.Web.Services.Protocols;

@@ -1,6 +1,4 @@
 using BarcodeLib;
-using Delta.ClienteSistema;
-using Delta.Comprobantes;
 using System;
 using System.Collections.Generic;
 using System.Data.OleDb;
@@ -8,9 +6,7 @@ using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 using ExcelLibrary.SpreadSheet;
-using Delta.Comuns;
 using System.Security.Cryptography;
-using Delta.EFact;
 using System.Xml.Serialization;
 using System.Text.RegularExpressions;
 using System.Xml.Linq;
@@ -21,7 +17,6 @@ using System.Runtime.CompilerServices;
 using System.Data.Common;
 using System.IO.Compression;
 using System.Reflection;
-using Delta.Delivery;
 
 public static partial class Utils
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Globalization;
 using Support;
-using Utiles;
 
 
 public static partial class Utils

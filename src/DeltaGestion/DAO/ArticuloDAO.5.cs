@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
-using Extensions;
 using System.Windows.Forms;
 
 namespace DeltaGestion.DAO

@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
-using Delta.articulos;
-using Delta.Negocio;
 
 namespace DeltaGestion.DAO {
     internal sealed partial class ArticuloDAO {

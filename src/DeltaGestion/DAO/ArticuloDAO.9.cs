@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using DeltaGestion.Objetos;
 using System.Data;
-using Configuracion;
+using static Configuracion;
 
 namespace DeltaGestion.DAO
 {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Globalization;
 using MySql.Data.MySqlClient;
 using DeltaGestion.Objetos;
-using DeltaGestion.Interfaces.DAO;
 
 namespace DeltaGestion.DAO
 {

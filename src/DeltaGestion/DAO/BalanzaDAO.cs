@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using DeltaGestion.Objetos;
-using DeltaGestion.Control;
 using DeltaGestion.DAO;
 
 namespace DeltaGestion.DAO

@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Globalization;
 using System.Collections.Generic;
 using DeltaGestion.Objetos;
-using DeltaGestion.Control;
 
 namespace DeltaGestion.DAO
 {

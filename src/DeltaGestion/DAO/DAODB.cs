@@ -6,7 +6,6 @@ using MySql.Data.MySqlClient;
 using System.Data;
 using System.Diagnostics;
 using System.Drawing;
-using DeltaGestion.ObjetosDeNegocio;
 using System.Windows.Forms;
 using System.IO;
 

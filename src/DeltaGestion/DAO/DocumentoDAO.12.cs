@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Drawing;
 using DeltaGestion.Objetos;
-using DeltaGestion.Consultas;
 using Support;
 
 namespace DeltaGestion.DAO

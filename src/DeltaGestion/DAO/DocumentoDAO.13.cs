@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
-using Configuracion;
+using static Configuracion;
 using DeltaGestion.Objetos;
 
 namespace DeltaGestion.DAO

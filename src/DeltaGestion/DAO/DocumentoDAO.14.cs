@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
-using DeltaGestion.Comandos;
 using DeltaGestion.Objetos;
 
 namespace DeltaGestion.DAO

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using DeltaGestion.Objetos;
 using System.Windows.Forms;
-using DeltaGestion.Auxiliares;
 
 namespace DeltaGestion.DAO
 {

@@ -1,6 +1,4 @@
-using DeltaGestion.Myf;
 using DeltaGestion.Objetos;
-using DeltaGestion.Objetos.Compras;
 using MySql.Data.MySqlClient;
 using System;
 using System.Collections.Generic;

@@ -1,6 +1,4 @@
-using DeltaGestion.Helpers;
 using DeltaGestion.Objetos;
-using DeltaGestion.Services;
 using MySql.Data.MySqlClient;
 using Newtonsoft.Json;
 using System.Collections.Generic;

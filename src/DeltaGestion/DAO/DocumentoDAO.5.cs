@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
-using DeltaGestion.Datos;
 using DeltaGestion.Objetos;
 
 namespace DeltaGestion.DAO {

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using DeltaLib;
 using DeltaGestion.Objetos;
 using System.Data;
 using System.Xml.Serialization;

@@ -3,7 +3,6 @@ using System.Data;
 using System.Collections.Generic;
 
 
-using DeltaGestion.FrameWork;
 using DeltaGestion.Objetos;
 
 using Configuracion = DeltaGestion.Configuracion;

@@ -4,7 +4,6 @@ using System.Linq;
 using DeltaGestion.Objetos;
 using System.Windows.Forms;
 using System.Data;
-using DeltaGestion.Auxiliares;
 
 namespace DeltaGestion.DAO
 {

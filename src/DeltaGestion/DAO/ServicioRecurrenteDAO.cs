@@ -5,8 +5,7 @@ using System.Drawing;
 using System.Management;
 using System.Windows.Forms;
 using DeltaGestion.Objetos;
-using Configuracion;
-using HelperDB;
+using static Configuracion;
 
 namespace DeltaGestion.DAO
 {

@@ -9,14 +9,11 @@ namespace DeltaGestion.GUI
 	using System.Drawing.Printing;
 	using System.IO.Ports;
 	
-	using DeltaGestion.GUI.Common;
 	using DeltaGestion.Objetos;
 	using DeltaGestion.Negocio;
-	using DeltaGestion.Common;
-	using DeltaGestion.GUI.Common.Devices;
 	
 	
-	public partial class frmMain: global::DeltaGestion.GUI.FormEx
+	public partial class frmMain: DeltaGestion.FormEx
 	{
 		// INICIO CUESTIONES DE LAS OPCIONES 'MDI FORM'
 		#region Inicio - Cuestiones de las Opciones 'MDI Form' y del código declarado por el usuario

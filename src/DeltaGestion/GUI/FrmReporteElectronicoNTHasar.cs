@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Windows.Forms;
-using DeltaGestion.Controles.Strings;
 using DeltaGestion.Objetos.AFIP;
 using System.Threading;
 

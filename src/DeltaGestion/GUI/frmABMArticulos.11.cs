@@ -10,11 +10,9 @@ using System.Windows.Forms;
 using BarcodeLib;
 using DeltaGestion.Objetos;
 using DeltaGestion.Negocio;
-using DeltaGestion.Presentacion;
 using System.IO;
 using System.Data.OleDb;
 using ExcelDataReader;
-using DeltaGestion.Reportes;
 using Microsoft.Reporting.WinForms;
 
 namespace DeltaGestion.GUI

@@ -3,8 +3,6 @@ using System.Data;
 using System.Management;
 using System.Text;
 using System.Windows.Forms;
-using DeltaGestion.Database;
-using DeltaGestion.Excepciones;
 using DeltaGestion.Objetos;
 using Microsoft.Reporting.WinForms;
 using ReportParameter = Microsoft.Reporting.WinForms.ReportParameter;

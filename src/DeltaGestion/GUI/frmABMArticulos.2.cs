@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 
-using DeltaGestion.BD;
 using DeltaGestion.Objetos;
 using DeltaGestion.Negocio;
 

@@ -4,14 +4,8 @@ using System.Data;
 using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
-using DeltaGestion.BLL;
-using DeltaGestion.servicereference1;
-using DeltaGestion.Constantes;
 using DeltaGestion.Objetos;
-using DeltaGestionV3;
 using System.Linq;
-using DeltaGestion.E_Commerce;
-using DeltaGestion.GUI.D_Cuentas;
 using Support;
 
 namespace DeltaGestion.GUI

@@ -2,11 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using WinFormsHelpers;
 using DeltaGestion.Negocio;
-using DeltaGestion.Formularios;
 using DeltaGestion.Objetos;
-using Delta_Utilidades.Comunicacion.WebServices;
 
 namespace DeltaGestion.GUI
 {

@@ -7,12 +7,8 @@ using System.Reflection;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 
-using DeltaGestion.Exceptions;
 using DeltaGestion.Negocio;
 using DeltaGestion.Objetos;
-using DeltaGestion.PDF;
-using DeltaGestion.Utils;
-using DeltaGestion.GUI_Dialogs;
 
 namespace DeltaGestion.GUI
 {

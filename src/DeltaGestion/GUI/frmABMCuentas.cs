@@ -7,7 +7,6 @@ using System.Linq;
 using System.Windows.Forms;
 
 using DeltaGestion.Negocio;
-using DeltaGestion.GUI.User_Controls;
 using DeltaGestion.Objetos;
 
 namespace DeltaGestion.GUI

@@ -1,13 +1,8 @@
 using System;
 using System.Linq;
 using System.Windows.Forms;
-using DeltaGestion.Comunes;
-using DeltaGestion.CuentaCorriente;
-using DeltaGestion.Impresion;
 using DeltaGestion.Negocio;
 using DeltaGestion.Objetos;
-using DeltaGestion.Validaciones;
-using Delta.Librerias.Comunes;
 
 namespace DeltaGestion.GUI {
     public partial class frmABMEntidades : FormEx {

@@ -1,6 +1,5 @@
 namespace DeltaGestion.GUI
 {
-    using DeltaGestion.Controles;
     using DeltaGestion.Negocio;
     using DeltaGestion.Objetos;
     using System;

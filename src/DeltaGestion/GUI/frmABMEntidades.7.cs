@@ -2,8 +2,6 @@ using System;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
-using DeltaGestion.Presentacion;
-using DeltaGestion.Reportes;
 using DeltaGestion.Objetos;
 
 namespace DeltaGestion.GUI

@@ -4,9 +4,7 @@ using System.ComponentModel;
 using System.Web;
 using System.Windows.Forms;
 
-using DeltaGestion.Extensions;
 using DeltaGestion.Objetos;
-using DeltaGestion.Singletons;
 using Support;
 
 namespace DeltaGestion.GUI

@@ -1,12 +1,6 @@
 using System.Windows.Forms;
 using DeltaGestion.DAO;
 using DeltaGestion.Objetos;
-using DeltaGestion.BusinessRules;
-using DeltaGestion.Report;
-using DeltaGestion.CommonControls;
-using DeltaGestion.Exceptions;
-using DeltaGestion.Extensions;
-using DeltaGestion.Common.Singletons;
 
 namespace DeltaGestion.GUI
 {

@@ -3,16 +3,9 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using System.Windows.Forms;
-using DeltaGestion.Funciones;
-using DeltaGestion.Impresiones;
 using DeltaGestion.Negocio;
 using Microsoft.Reporting.WinForms;
 using DeltaGestion.Objetos;
-using static DeltaGestion.Negocio.VentaNegocio;
-using DeltaGestion.Data;
-using DeltaGestion.Atributos;
-using DeltaGestion.Exceptions;
-using static DeltaGestion.Impresiones.CierreZReporte;
 
 namespace DeltaGestion.GUI
 {
@@ -129,7 +122,7 @@ namespace DeltaGestion.GUI
             SetStateNumVarCosto(Convert.ToBoolean(this.numVariacionCosto.Value));
             // Only the first character of the configured percentage symbol is used; an empty
             // setting would make ElementAt(0) throw.
-            this.numVariacionCosto.SetSignoPorcentaje((char)DeltaGestion.Objetos.Configuracion.GetRegistro("simbolo_porcentaje_moneda_preferida").text.ToString().ElementAt(0));
+            this.numVariacionCosto.SetSignoPorcentaje((char)global::Configuracion.GetRegistro("simbolo_porcentaje_moneda_preferida").text.ToString().ElementAt(0));
         }
 
         private void cargarRubros(bool forzarRecarga = false, object rubroSeleccionado = null)

@@ -27,16 +27,16 @@ namespace DeltaGestion.GUI {
         private void InitializeComponent() {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(frmAgregarEditarEmail));
             this.gbxTipoDestinatario = new System.Windows.Forms.GroupBox();
-            this.cmbTipoDestinatario = new DeltaGestion.GUI.ComboBoxEx();
+            this.cmbTipoDestinatario = new DeltaGestion.ComboBoxEx();
             this.gbxNombre = new System.Windows.Forms.GroupBox();
-            this.txtNombre = new DeltaGestion.GUI.TextBoxEx();
+            this.txtNombre = new DeltaGestion.TextBoxEx();
             this.gbxEmail = new System.Windows.Forms.GroupBox();
-            this.txtEmail = new DeltaGestion.GUI.TextBoxEx();
+            this.txtEmail = new DeltaGestion.TextBoxEx();
             this.btnGuardar = new System.Windows.Forms.Button();
-            this.chkRecibeFacturas = new DeltaGestion.GUI.CheckBoxEx();
-            this.chkRecibeReclamoDeuda = new DeltaGestion.GUI.CheckBoxEx();
-            this.chkRecibeOrdenesCompra = new DeltaGestion.GUI.CheckBoxEx();
-            this.chkRecibeOrdenesPago = new DeltaGestion.GUI.CheckBoxEx();
+            this.chkRecibeFacturas = new DeltaGestion.CheckBoxEx();
+            this.chkRecibeReclamoDeuda = new DeltaGestion.CheckBoxEx();
+            this.chkRecibeOrdenesCompra = new DeltaGestion.CheckBoxEx();
+            this.chkRecibeOrdenesPago = new DeltaGestion.CheckBoxEx();
             this.gbxTiposCorreo = new System.Windows.Forms.GroupBox();
             this.gbxTipoDestinatario.SuspendLayout();
             this.gbxNombre.SuspendLayout();

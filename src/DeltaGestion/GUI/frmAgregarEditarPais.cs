@@ -4,8 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using DeltaGestion.Objetos;
 using DeltaGestion.Negocio;
-using DeltaGestion.DesarrolloPropio;
-using DeltaGestion.AccesoADatos;
 
 namespace DeltaGestion.GUI {
     /// <summary>

@@ -271,22 +271,22 @@ namespace DeltaGestion.GUI
 
         private System.ComponentModel.IContainer components;
         private System.Windows.Forms.GroupBox gbxPorcentaje;
-        private DeltaGestion.GUI.NumericUpDownEx numRecargo;
+        private DeltaGestion.NumericUpDownEx numRecargo;
         private System.Windows.Forms.GroupBox groupBox5;
-        private DeltaGestion.GUI.ComboBoxEx cmbAccionPrecio;
+        private DeltaGestion.ComboBoxEx cmbAccionPrecio;
         private System.Windows.Forms.GroupBox groupBox1;
-        private DeltaGestion.GUI.TextBoxEx txtNombreLista;
+        private DeltaGestion.TextBoxEx txtNombreLista;
         private System.Windows.Forms.Button btnAgregar;
 
         private void InitializeComponent()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(frmAgregarEditarPromoRecargo));
             this.gbxPorcentaje = new System.Windows.Forms.GroupBox();
-            this.numRecargo = new DeltaGestion.GUI.NumericUpDownEx();
+            this.numRecargo = new DeltaGestion.NumericUpDownEx();
             this.groupBox5 = new System.Windows.Forms.GroupBox();
-            this.cmbAccionPrecio = new DeltaGestion.GUI.ComboBoxEx();
+            this.cmbAccionPrecio = new DeltaGestion.ComboBoxEx();
             this.groupBox1 = new System.Windows.Forms.GroupBox();
-            this.txtNombreLista = new DeltaGestion.GUI.TextBoxEx();
+            this.txtNombreLista = new DeltaGestion.TextBoxEx();
             this.btnAgregar = new System.Windows.Forms.Button();
             this.gbxPorcentaje.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.numRecargo)).BeginInit();

@@ -1,5 +1,4 @@
 using System;
-using DeltaGestion.Datos;
 using DeltaGestion.Objetos;
 using System.Windows.Forms;
 using DeltaGestion.Negocio;

@@ -8,7 +8,6 @@ using Microsoft.Reporting.WinForms;
 using System.Xml.Linq;
 using System.Drawing.Printing;
 using System.Management;
-using HasarLibreriaFiscal3561;
 
 namespace DeltaGestion.GUI
 {

@@ -2,12 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 
-using DeltaGestion.BLL;
-using DeltaGestion.DAL;
 using DeltaGestion.Negocio;
 using DeltaGestion.Objetos;
-using DeltaGestion.Herramientas;
-using DeltaGestion.Extensiones;
 
 namespace DeltaGestion.GUI
 {

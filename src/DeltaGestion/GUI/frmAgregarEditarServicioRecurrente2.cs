@@ -4,11 +4,8 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using DeltaGestion.Extensions;
 using DeltaGestion.Negocio;
 using DeltaGestion.Objetos;
-using DeltaGestion.Utilidades;
-using DeltaGestion.Dalc;
 
 namespace DeltaGestion.GUI
 {

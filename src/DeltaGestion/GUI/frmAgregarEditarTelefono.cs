@@ -2,9 +2,6 @@ using System;
 using System.Windows.Forms;
 using DeltaGestion.Objetos;
 using DeltaGestion.Negocio;
-using DeltaGestion.Seguridad;
-using DeltaGestion.Excepciones;
-using DeltaGestion.Extensiones;
 
 namespace DeltaGestion.GUI
 {
@@ -108,11 +105,11 @@ namespace DeltaGestion.GUI
             this.components = new global::System.ComponentModel.Container();
             global::System.ComponentModel.ComponentResourceManager resources = new global::System.ComponentModel.ComponentResourceManager(typeof(frmAgregarEditarTelefono));
             this.gbxTipoTelefono = new global::System.Windows.Forms.GroupBox();
-            this.cmbTipoTelefono = new DeltaGestion.GUI.ComboBoxEx();
+            this.cmbTipoTelefono = new DeltaGestion.ComboBoxEx();
             this.groupBox1 = new global::System.Windows.Forms.GroupBox();
-            this.txtNumero = new DeltaGestion.GUI.TextBoxEx();
+            this.txtNumero = new DeltaGestion.TextBoxEx();
             this.groupBox2 = new global::System.Windows.Forms.GroupBox();
-            this.txtContacto = new DeltaGestion.GUI.TextBoxEx();
+            this.txtContacto = new DeltaGestion.TextBoxEx();
             this.btnGuardar = new global::System.Windows.Forms.Button();
             this.gbxTipoTelefono.SuspendLayout();
             this.groupBox1.SuspendLayout();

@@ -5,8 +5,6 @@ using System.Linq;
 using System.Windows.Forms;
 using DeltaGestion.Objetos;
 using DeltaGestion.Negocio;
-using RDLCPrinter;
-using RDLCPrinter.Definicion;
 using System.Resources;
 using System.Data.SqlClient;
 

@@ -4,8 +4,6 @@ using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using DeltaGestion.Objetos;
-using DeltaGestion.Controladoras;
-using DeltaGestion.Enumerados;
 using Support;
 
 namespace DeltaGestion.GUI

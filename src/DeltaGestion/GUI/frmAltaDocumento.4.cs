@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using DeltaGestion.Objetos;
-using DeltaGestion.DataAccess;
-using DeltaGestion.DevLayer;
 using DeltaGestion.Negocio;
 using System.Linq;
 

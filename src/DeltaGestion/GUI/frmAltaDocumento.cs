@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using DeltaGestion;
 using DeltaGestion.Objetos;
 using DeltaGestion.Negocio;
-using DeltaGestion.Errores;
 
 namespace DeltaGestion.GUI
 {

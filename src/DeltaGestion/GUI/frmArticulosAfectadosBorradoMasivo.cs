@@ -3,7 +3,6 @@ using System.Data;
 using System.Windows.Forms;
 using DeltaGestion.Objetos;
 using System.Collections.Generic;
-using DeltaGestion.Funcion;
 
 namespace DeltaGestion.GUI
 {

@@ -5,7 +5,6 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 using DeltaGestion.Objetos;
-using DeltaGestion.ORM;
 using DeltaGestion.Negocio;
 using System.Reflection;
 

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using DeltaGestion.BD;
 using DeltaGestion.Objetos;
 
 namespace DeltaGestion.GUI

@@ -3,14 +3,8 @@ using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
 
-using DeltaGestion.Datos;
-using DeltaGestion.Constantes;
 using DeltaGestion.Misc;
 using DeltaGestion.Objetos;
-using DeltaGestion.Comprobantes;
-using DeltaGestion.GUI.Informacion;
-using DeltaGestion.BD.MySql;
-using DeltaGestion.BD.SqlServer;
 
 namespace DeltaGestion.GUI
 {

@@ -1,5 +1,4 @@
 #define TRACE
-using DeltaGestion.Core;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;

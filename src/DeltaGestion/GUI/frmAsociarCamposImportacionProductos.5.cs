@@ -7,7 +7,6 @@ using System.Data;
 using DeltaGestion.GUI;
 using DeltaGestion;
 using ExcelDataReader;
-using DeltaGestion.BD;
 
 
 #endregion

@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.Data;
-using DeltaGestion.BD;
-using DeltaGestion.Clases;
 using DeltaGestion.Objetos;
 
 namespace DeltaGestion.GUI

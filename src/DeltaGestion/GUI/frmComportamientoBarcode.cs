@@ -5,8 +5,6 @@ using System.Data;
 using System.Text;
 using System.Windows.Forms;
 
-using DeltaGestion.DataAccess;
-using DeltaGestion.Extensions;
 using Support;
 
 namespace DeltaGestion.GUI

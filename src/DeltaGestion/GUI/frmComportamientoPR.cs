@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Data;
 using System.Text;
 using System.Windows.Forms;
-using DeltaGestion.Tipos;
 
 namespace DeltaGestion.GUI
 {

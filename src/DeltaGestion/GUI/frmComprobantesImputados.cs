@@ -40,7 +40,7 @@ namespace DeltaGestion.GUI {
                 throw new Exception("Documentos invalidos.");
             }
 
-            EstadoControles(this, DeltaGestion.Utils.Constantes.VISIBLE, IntConstants.Get(113288) != 0);
+            EstadoControles(this, global::Utils.Constantes.VISIBLE, IntConstants.Get(113288) != 0);
 
             _tipo_docum = tipo_docum;
             _documentos = documentos;
@@ -244,7 +244,7 @@ namespace DeltaGestion.GUI {
             this.dgvDocumentosImputados.SelectionMode = (System.Windows.Forms.DataGridViewSelectionMode)IntConstants.Get(112980);
             this.dgvDocumentosImputados.Size = new System.Drawing.Size(IntConstants.Get(112984), IntConstants.Get(112988));
             this.dgvDocumentosImputados.TabIndex = IntConstants.Get(112992);
-            this.dgvDocumentosImputados.Tag = DeltaGestion.Utils.Constantes.VISIBLE;
+            this.dgvDocumentosImputados.Tag = global::Utils.Constantes.VISIBLE;
             this.dgvDocumentosImputados.Leave += new System.EventHandler(this.dgvDocumentosImputados_Leave);
             this.dgvDocumentosImputados.MouseClick += new System.Windows.Forms.MouseEventHandler(this.dgvDocumentosImputados_MouseClick);
             // 

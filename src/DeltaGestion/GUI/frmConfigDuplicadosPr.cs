@@ -1,7 +1,5 @@
 namespace DeltaGestion.GUI
 {
-    using DeltaGestion.Datos;
-    using DeltaGestion.Extensores;
     using DeltaGestion.Properties;
     using System;
     using System.ComponentModel;

@@ -4,21 +4,11 @@ using System.Drawing;
 using System.IO.Ports;
 using System.Windows.Forms;
 
-using DeltaGestion.FisElectronica;
 
-using DeltaGestion.GestionBDD;
-using DeltaGestion.GestionBDD.AccesoDatos;
-using DeltaGestion.GestionBDD.EntidadesDeNegocio;
 using DeltaGestion.GUI;
-using DeltaGestion.BLL;
-using DeltaGestion.Presentators;
-using DeltaGestion.BLL.FisElectronica;
 using DeltaGestion.Misc;
 
 using MySql.Data.MySqlClient;
-using DeltaGestion.BLL.ManejadorPlantillas;
-using DeltaGestion.BLL.ManejadorPlantillas.Generales;
-using DeltaGestion.GUI.FisElectronica;
 
 namespace DeltaGestion.GUI
 {

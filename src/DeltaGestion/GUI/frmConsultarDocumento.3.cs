@@ -1,6 +1,4 @@
 using DeltaGestion.Objetos;
-using DeltaGestion.Objetos.Configuraciones;
-using DGestion.MetodosExtendidos;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using DeltaGestion.Objetos;
-using DeltaGestion.Bdd;
 using MySql.Data.MySqlClient;
 
 namespace DeltaGestion.GUI

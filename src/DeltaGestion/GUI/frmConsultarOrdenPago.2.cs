@@ -9,7 +9,7 @@ using DeltaGestion.Objetos;
 
 namespace DeltaGestion.GUI
 {
-    public partial class frmConsultarOrdenPago : DeltaGestion.GUI.FormEx
+    public partial class frmConsultarOrdenPago : DeltaGestion.FormEx
     {
         private void formatearGrillaImputados()
         {

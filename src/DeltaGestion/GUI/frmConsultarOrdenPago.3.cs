@@ -8,7 +8,6 @@ using System.Threading;
 using System.Net.Mail;
 using System.IO;
 using Microsoft.Reporting.WinForms;
-using DeltaGestion.Config;
 
 namespace DeltaGestion.GUI
 {

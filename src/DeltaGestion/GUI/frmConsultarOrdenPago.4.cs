@@ -12,11 +12,8 @@ using ExcelLibrary.SpreadSheet;
 
 using BarcodeLib;
 
-using DeltaGestion.Reports;
-using DeltaGestion.Utiles;
 using DeltaGestion.Objetos;
 using DeltaGestion.Negocio;
-using DeltaGestion.GlobalAdmin;
 
 namespace DeltaGestion.GUI
 {

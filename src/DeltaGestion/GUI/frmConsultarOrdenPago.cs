@@ -3,10 +3,8 @@ using System.ComponentModel;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
-using DeltaGestion.Utils;
 using DeltaGestion.Objetos;
 using DeltaGestion.Negocio;
-using DeltaGestion.Imputaciones.Objetos;
 
 namespace DeltaGestion.GUI
 {

@@ -1,6 +1,5 @@
 using DeltaGestion.Negocio;
 using DeltaGestion.Objetos;
-using DeltaGestion.ObjetosComunes;
 using Support;
 using System;
 using System.Linq;

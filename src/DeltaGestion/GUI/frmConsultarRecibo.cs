@@ -4,15 +4,6 @@ using System.ComponentModel;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
-using DeltaGestion.CustomControls;
-using DeltaGestion.DatoReferencia;
-using DeltaGestion.DatosDigitacion;
-using DeltaGestion.DB_App;
-using DeltaGestion.DeltaIntegration;
-using DeltaGestion.Impresiones;
-using DeltaGestion.Negocio.Comando;
-using DeltaGestion.Reporting;
-using DeltaGestion.TextoEstatico.Operaciones;
 
 namespace DeltaGestion.GUI
 {

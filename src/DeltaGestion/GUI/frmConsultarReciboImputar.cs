@@ -5,7 +5,6 @@ using System.Data;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using DeltaGestion.Datos;
 using DeltaGestion.Negocio;
 using DeltaGestion.Objetos;
 

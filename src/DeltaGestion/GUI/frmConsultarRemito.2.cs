@@ -5,9 +5,7 @@ using System.Windows.Forms;
 using System.Drawing.Drawing2D;
 using System.Drawing.Printing;
 
-using DeltaGestion.Datos;
 using DeltaGestion.Objetos;
-using DeltaGestion.Gestion;
 using DeltaGestion.Negocio;
 
 namespace DeltaGestion.GUI

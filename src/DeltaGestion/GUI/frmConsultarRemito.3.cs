@@ -1,26 +1,12 @@
 using System;
-using DeltaGestion.HelperPromt;
-using DeltaGestion.Impresion;
-using DeltaGestion.Impresion.Painters;
 using DeltaGestion.Objetos;
-using DeltaGestion.Objetos.CRM;
 using System.Windows.Forms;
 using System.Data.OleDb;
-using DeltaGestion.ConsultasDB;
 using System.Data.SqlClient;
 using Microsoft.Win32;
-using DeltaGestion.ControlesDotNet;
 using System.Collections.Generic;
-using DeltaGestion.Objetos.Listas;
-using DeltaGestion.Impresion.ImpresionEtiquetas;
 using System.Linq;
 using System.Threading;
-using DeltaGestion.FE;
-using DeltaGestion.Objetos.ObjetosFacturador;
-using DeltaGestion.Objetos.Operativo.Interfaces;
-using DeltaGestion.ServicioWeb.ArbaCot;
-using DeltaGestion.GUI.ArbaCot;
-using DeltaGestion.Impresion.Motores.PITR;
 
 namespace DeltaGestion.GUI
 {

@@ -3,8 +3,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using DeltaGestion.Objetos;
-using DeltaGestion.Clases;
-using DeltaGestion.Core.Clases;
 using Support;
 
 namespace DeltaGestion.GUI

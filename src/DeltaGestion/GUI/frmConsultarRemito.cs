@@ -7,7 +7,6 @@ using Objetos = DeltaGestion.Objetos;
 using LibDatos = DeltaGestion.AccesoDatos;
 using LibPrint = DeltaGestion.Impresion;
 
-using InterpreterImpresora;
 
 namespace DeltaGestion.GUI
 {

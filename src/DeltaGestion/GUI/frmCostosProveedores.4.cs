@@ -5,8 +5,6 @@ using System.ComponentModel;
 using DeltaGestion.Objetos;
 using DeltaGestion.Negocio;
 using System.Linq;
-using DeltaGestion.Datos;
-using DeltaGestion.Data;
 using System.Xml.Linq;
 
 namespace DeltaGestion.GUI

@@ -1,9 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using DeltaGestion.BD;
-using DeltaGestion.Fachada;
-using DeltaGestion.Libreria;
 using DeltaGestion.Objetos;
 
 namespace DeltaGestion.GUI

@@ -1,4 +1,3 @@
-using DeltaGestion.metodos;
 using DeltaGestion.Objetos;
 using System.Windows.Forms;
 

@@ -5,11 +5,9 @@ using System.Windows.Forms;
 using MySql.Data.MySqlClient;
 using System.Reflection;
 
-using DeltaGestion.LibDelta;
 using Logica = DeltaGestion.Objetos.Logica;
 using DeltaGestion.Objetos;
 using DeltaGestion.Negocio;
-using DeltaGestion.GUI.Dialogos;
  
 namespace DeltaGestion.GUI
 {

@@ -32,10 +32,10 @@ namespace DeltaGestion.GUI
         {
             this.gbxPorcentual = new System.Windows.Forms.GroupBox();
             this.label1 = new System.Windows.Forms.Label();
-            this.numPorcentaje = new DeltaGestion.GUI.NumericUpDownEx();
+            this.numPorcentaje = new DeltaGestion.NumericUpDownEx();
             this.gbxValor = new System.Windows.Forms.GroupBox();
             this.label2 = new System.Windows.Forms.Label();
-            this.txtValor = new DeltaGestion.GUI.TextBoxEx();
+            this.txtValor = new DeltaGestion.TextBoxEx();
             this.rdbPorcentual = new System.Windows.Forms.RadioButton();
             this.rdbValor = new System.Windows.Forms.RadioButton();
             this.chkOmitirDescuento = new System.Windows.Forms.CheckBox();

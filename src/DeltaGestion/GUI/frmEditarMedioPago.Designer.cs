@@ -30,10 +30,10 @@ namespace DeltaGestion.GUI
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(frmEditarMedioPago));
             this.gbxNombre = new System.Windows.Forms.GroupBox();
-            this.txtNombre = new DeltaGestion.GUI.TextBoxEx();
+            this.txtNombre = new DeltaGestion.TextBoxEx();
             this.gbxRestricciones = new System.Windows.Forms.GroupBox();
-            this.chkPuedePagar = new DeltaGestion.GUI.CheckBoxEx();
-            this.chkPuedeCobrar = new DeltaGestion.GUI.CheckBoxEx();
+            this.chkPuedePagar = new DeltaGestion.CheckBoxEx();
+            this.chkPuedeCobrar = new DeltaGestion.CheckBoxEx();
             this.btnCancelar = new System.Windows.Forms.Button();
             this.btnAvanzado = new System.Windows.Forms.Button();
             this.btnGuardar = new System.Windows.Forms.Button();
@@ -161,7 +161,7 @@ namespace DeltaGestion.GUI
         #endregion
 
         private System.Windows.Forms.GroupBox gbxNombre;
-        private DeltaGestion.GUI.TextBoxEx txtNombre;
+        private DeltaGestion.TextBoxEx txtNombre;
         private System.Windows.Forms.Button btnCancelar;
         private System.Windows.Forms.Button btnAvanzado;
         private System.Windows.Forms.Button btnGuardar;

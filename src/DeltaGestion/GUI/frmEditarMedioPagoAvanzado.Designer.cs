@@ -1,4 +1,3 @@
-using DeltaGestion.GUI.Controles;
 
 namespace DeltaGestion.GUI
 {

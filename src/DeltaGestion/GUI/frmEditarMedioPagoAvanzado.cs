@@ -7,7 +7,6 @@ using System.Data;
 
 using DeltaGestion.Objetos;
 using DeltaGestion.Negocio;
-using DeltaGestion.GUI.Controles;
 
 
 namespace DeltaGestion.GUI
@@ -20,7 +19,7 @@ namespace DeltaGestion.GUI
         {
             InitializeComponent();
 
-            this.UsarTeclaEscapar = !DeltaGestion.Configuracion.IgnorarUsoTeclaEscapar;
+            this.UsarTeclaEscapar = !global::Configuracion.IgnorarUsoTeclaEscapar;
 
             this.medio_pago = medio_pago;
 

@@ -4,8 +4,6 @@ using System.Threading;
 using System.Windows.Forms;
 
 using DeltaGestion.Objetos;
-using DeltaGestion.Enumerados;
-using DeltaGestion.BD;
 using DeltaGestion.GUI;
 using DeltaGestion.ws_delta_fe;
 

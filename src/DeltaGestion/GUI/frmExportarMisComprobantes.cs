@@ -5,12 +5,9 @@ using System.Globalization;
 using System.IO;
 using System.Windows.Forms;
 
-using DeltaGestion.Busqueda;
 using DeltaGestion.Objetos;
 using DeltaGestion.Objetos.AFIP;
 using DeltaGestion.Negocio;
-using DeltaGestion.Comprobantes;
-using DeltaGestion.GUI.GraficosPersController;
 
 namespace DeltaGestion.GUI
 {

@@ -11,8 +11,6 @@ using System.IO;
 using DeltaGestion.Objetos.AFIP;
 using Periodo = DeltaGestion.Objetos.AFIP.ARBA.Periodo;
 
-using DeltaGestion.Voceador;
-using DeltaGestion.Utilidades;
 
 namespace DeltaGestion.GUI
 {

@@ -446,8 +446,8 @@ namespace DeltaGestion.GUI
             btnSeleccionarTodos = new System.Windows.Forms.Button();
             btnColumnsWidth = new System.Windows.Forms.Button();
             btnCancelar = new System.Windows.Forms.Button();
-            chkAutorizarYEnviar = new DeltaGestion.GUI.CheckBoxEx();
-            txtFactorCambio = new DeltaGestion.GUI.TextBoxEx();
+            chkAutorizarYEnviar = new DeltaGestion.CheckBoxEx();
+            txtFactorCambio = new DeltaGestion.TextBoxEx();
             label1 = new System.Windows.Forms.Label();
             gbxServiciosFacturables.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)dgvServiciosFacturables).BeginInit();

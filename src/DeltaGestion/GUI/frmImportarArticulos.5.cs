@@ -1,15 +1,9 @@
 using System;
 using System.Windows.Forms;
 using System.IO;
-using Delta;
-using DeltaGestion.Frontera;
 using DeltaGestion.Objetos;
 using System.Security.Cryptography;
 
-using Excel;
-using Trabajo;
-using DeltaGestion.Datos;
-using DeltaGestion.Datos.Tablas;
 using System.Linq;
 
 

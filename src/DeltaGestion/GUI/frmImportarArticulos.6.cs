@@ -1,7 +1,6 @@
 using System.Threading;
 using System.Windows.Forms;
 using DeltaGestion.Objetos;
-using GestionComunes;
 using Support;
 
 namespace DeltaGestion.GUI

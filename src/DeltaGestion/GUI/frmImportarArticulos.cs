@@ -9,8 +9,6 @@ namespace DeltaGestion.GUI {
     using ExcelDataReader;
     using ExcelLibrary.SpreadSheet;
     using System.Data.OleDb;
-    using Delta;
-    using DeltaGestion.Base;
     using Microsoft.CSharp;
     using Microsoft.Win32;
     using Support;

@@ -5,13 +5,9 @@ using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using DeltaGestion.Negocio;
-using DeltaGestion.CustomException;
-using DeltaGestion.Validaciones;
-using DeltaGestion.Datos;
 using DeltaGestion.Objetos;
 using ExcelDataReader;
 using System.Data.Odbc;
-using DeltaGestion.Excepciones;
 
 namespace DeltaGestion.GUI
 {

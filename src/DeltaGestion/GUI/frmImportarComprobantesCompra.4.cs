@@ -3,7 +3,6 @@ using System.IO;
 using System.Threading;
 using System.Windows.Forms;
 
-using DeltaGestion.Clases;
 using DeltaGestion.Objetos;
 using ExcelDataReader;
 

@@ -1,6 +1,5 @@
 using Support;
 using System.Windows.Forms;
-using DeltaGestion.CommonControls;
 
 namespace DeltaGestion.GUI
 {

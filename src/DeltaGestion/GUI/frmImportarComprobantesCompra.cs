@@ -3,12 +3,8 @@ using System.Windows.Forms;
 using System.Data;
 using System.Drawing;
 using ExcelDataReader;
-using DeltaGestion.Globalizacion;
-using DeltaGestion.GestorProcesos;
 using DeltaGestion.Objetos;
-using DeltaGestion.Objetos.Documento;
-using DeltaGestion.Objetos.Documento.MovimientosCtaCte;
-using DeltaGestion.Util;
+using static DeltaGestion.Objetos.Documento;
 using System.Security.Cryptography;
 using DeltaGestion.GUI;
 

@@ -1,10 +1,7 @@
 using System;
 using System.Windows.Forms;
-using DeltaGestion.BD;
-using DeltaGestion.CU;
 using System.Linq;
 
-using DeltaGestion.Importacion;
 using MySql.Data.MySqlClient;
 
 namespace DeltaGestion.GUI

@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using DeltaGestion;
 using DeltaGestion.GUI;
 using DeltaGestion.Objetos.AFIP;
-using DeltaGestion.Objetos.Provincia;
+using static DeltaGestion.Objetos.Provincia;
 using System.IO;
 using System.Threading;
 

@@ -3,7 +3,6 @@ using System.Linq;
 using System.Windows.Forms;
 
 using DeltaGestion;
-using DeltaGestion.Datos;
 using DeltaGestion.Negocio;
 using DeltaGestion.Objetos;
 

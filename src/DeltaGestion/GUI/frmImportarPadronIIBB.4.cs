@@ -1,7 +1,6 @@
 #define TRACE
 
 using System.Windows.Forms;
-using DeltaGestion.SettingsPersonalizados;
 using DeltaGestion.Objetos;
 namespace DeltaGestion.GUI
 {

@@ -2,9 +2,7 @@ using System;
 using System.IO;
 using System.Windows.Forms;
 using System.Data.OleDb;
-using DeltaGestion.Datos;
 using DeltaGestion.Objetos;
-using DeltaGestion.Instrumentos;
 using System.Threading;
 
 namespace DeltaGestion.GUI

@@ -10,8 +10,6 @@ using DeltaGestion.Objetos;
 using DeltaGestion.GUI;
 using System.Data.OleDb;
 using ExcelDataReader;
-using DeltaGestion.Validaciones;
-using DeltaGestion.Excepciones;
 using System.Threading;
 
 

@@ -3,7 +3,6 @@ using System.Linq;
 using System.Windows.Forms;
 using DeltaGestion.Objetos;
 using DeltaGestion.Negocio;
-using DeltaGestion.Negocio.DataGridRows;
 
 namespace DeltaGestion.GUI
 {

@@ -1,21 +1,7 @@
 using System;
-using DeltaGestion.BAL;
-using DeltaGestion.BAL.Productos;
-using DeltaGestion.Constantes;
-using DeltaGestion.CtaCte;
-using DeltaGestion.DAL;
-using DeltaGestion.Extensions;
-using DeltaGestion.Parametros;
-using DeltaGestion.Pedidos;
-using DeltaGestion.Redondeo;
-using DeltaGestion.Seguridad;
 using System.Threading;
 using System.Windows.Forms;
 using ExcelDataReader;
-using DeltaGestion.UTILES;
-using DeltaGestion.Tareas;
-using DeltaGestion.Format;
-using DeltaGestion.BAL.Productos.Precios;
 using Support;
 
 namespace DeltaGestion.GUI

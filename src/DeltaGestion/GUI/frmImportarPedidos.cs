@@ -2,10 +2,8 @@ using System;
 using System.ComponentModel;
 using System.Data;
 using System.Windows.Forms;
-using DeltaGestion.CustomExceptions;
 using DeltaGestion.Objetos;
 using ExcelDataReader;
-using DeltaGestion.Entidades;
 using System.Runtime.CompilerServices;
 
 namespace DeltaGestion.GUI

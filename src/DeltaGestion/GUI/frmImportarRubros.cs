@@ -6,7 +6,6 @@ using System.IO;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
-using DeltaGestion.GUI.Base;
 using DeltaGestion.Negocio;
 using DeltaGestion.Objetos;
 using ExcelDataReader;

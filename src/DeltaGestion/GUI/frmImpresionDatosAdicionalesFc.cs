@@ -3,12 +3,7 @@ using System.ComponentModel;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
-using DeltaGestion.Clases;
-using DeltaGestion.Clases.DocElectronicosOnline;
-using DeltaGestion.Clases.Utilidades;
-using DeltaGestion.Dal;
 using DeltaGestion.Properties;
-using Delta.Negocios;
 using Support;
 
 namespace DeltaGestion.GUI

@@ -7,8 +7,6 @@ namespace DeltaGestion.GUI {
 
     using DeltaGestion.Negocio;
     using DeltaGestion.Objetos;
-    using DeltaGestion.BaseDeDatos;
-    using DeltaGestion.Util;
 
     /// <summary>
     /// Dialog that stores one external voucher reference (type, letter, point of sale, number) on
@@ -179,13 +177,13 @@ namespace DeltaGestion.GUI {
         private void InitializeComponent() {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(frmImputarComprobanteExterno));
             this.gbxTipoDocumento = new System.Windows.Forms.GroupBox();
-            this.cmbTipoDocumento = new DeltaGestion.GUI.ComboBoxEx();
-            this.txtImpreso = new DeltaGestion.GUI.TextBoxEx();
+            this.cmbTipoDocumento = new DeltaGestion.ComboBoxEx();
+            this.txtImpreso = new DeltaGestion.TextBoxEx();
             this.gbxLetra = new System.Windows.Forms.GroupBox();
-            this.cmbLetra = new DeltaGestion.GUI.ComboBoxEx();
+            this.cmbLetra = new DeltaGestion.ComboBoxEx();
             this.btnImputar = new System.Windows.Forms.Button();
             this.groupBox1 = new System.Windows.Forms.GroupBox();
-            this.txtPuntoVenta = new DeltaGestion.GUI.TextBoxEx();
+            this.txtPuntoVenta = new DeltaGestion.TextBoxEx();
             this.label1 = new System.Windows.Forms.Label();
             this.gbxTipoDocumento.SuspendLayout();
             this.gbxLetra.SuspendLayout();

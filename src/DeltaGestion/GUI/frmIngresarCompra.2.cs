@@ -49,7 +49,7 @@ namespace DeltaGestion.GUI
                 {
                     // Without a supplier with Id above zero, the document is recorded as final
                     // consumer and IVA is never discriminated.
-                    NuevoDocumento.Entidad_iva = Configuracion.CompararTipoInscripcion((sbyte)(int)DeltaGestion.Configuracion.eTipoInscripcionTributaria.ConsumidorFinal);
+                    NuevoDocumento.Entidad_iva = Configuracion.CompararTipoInscripcion((sbyte)(int)global::Configuracion.eTipoInscripcionTributaria.ConsumidorFinal);
                     NuevoDocumento.Iva_discriminado = false;
                 }
 

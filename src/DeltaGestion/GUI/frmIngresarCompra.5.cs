@@ -1,7 +1,5 @@
 using System;
 using System.Windows.Forms;
-using DeltaGestion.Clases;
-using DeltaGestion.Comunes;
 using DeltaGestion.Properties;
 
 namespace DeltaGestion.GUI

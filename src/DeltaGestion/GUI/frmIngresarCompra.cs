@@ -7,10 +7,7 @@ using System.Linq;
 using System.Windows.Forms;
 using DeltaGestion.Negocio;
 using DeltaGestion.Objetos;
-using DeltaGestion.Validaciones.Reglas;
-using DeltaGestion.Validaciones;
 using Newtonsoft.Json;
-using DeltaGestion.Webservice;
 
 namespace DeltaGestion.GUI
 {

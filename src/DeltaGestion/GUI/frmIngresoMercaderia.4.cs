@@ -7,10 +7,6 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using DeltaGestion.GUI;
-using DeltaGestion.BD;
-using DeltaGestion.BL;
-using DeltaGestion.EXT;
-using DeltaGestion.Delegados;
 using DeltaGestion.Objetos;
 
 #endregion

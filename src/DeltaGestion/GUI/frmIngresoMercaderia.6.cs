@@ -8,8 +8,6 @@ using System.Data.SqlClient;
 using System.Media;
 using BarcodeLib;
 using DeltaGestion.Negocio;
-using DeltaGestion.Datos;
-using DeltaGestion.Comunicacion;
 using MySql.Data.MySqlClient;
 using System.Collections;
 
@@ -91,7 +89,7 @@ namespace DeltaGestion.GUI
         private void actualizarTipoEmision()
         {
             // Outside Chile the form closes whatever the user answers to the Yes/No prompt.
-            if (Configuracion.Pais != (int)DeltaGestion.Objetos.Configuracion.Paises.CHILE)
+            if (Configuracion.Pais != (int)global::Configuracion.Paises.CHILE)
             {
                 DialogResult result;
                 result = MessageBox.Show(this,

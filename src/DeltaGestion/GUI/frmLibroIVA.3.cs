@@ -4,18 +4,15 @@ using System.IO;
 using System.Linq;
 using ExcelLibrary.SpreadSheet;
 using DeltaGestion;
-using DeltaGestion.BD;
 using DeltaGestion.Objetos;
 using System.Windows.Forms;
-using DeltaGestion.BD.Seguridad;
 using Configuracion = DeltaGestion.Articulos.Configuracion;
-using ExcelLibrary;
 using Microsoft.Reporting.WinForms;
 using Support;
 
 namespace DeltaGestion.GUI
 {
-    public partial class frmLibroIVA : DeltaGestion.GUI.FormEx
+    public partial class frmLibroIVA : DeltaGestion.FormEx
     {
         #region Excel
 

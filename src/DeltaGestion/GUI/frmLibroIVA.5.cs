@@ -1,15 +1,11 @@
-using System.Windows.Media.Media3D;
 using System.Windows.Forms;
-using DeltaGestion.Clases;
 using DeltaGestion.Objetos;
-using DeltaGestion.Objetos.PuntoVenta;
-using DeltaGestion.Classes.PDF;
-using DeltaGestion.GUI.Comienzo;
+using static DeltaGestion.Objetos.PuntoVenta;
 
 
 namespace DeltaGestion.GUI
 {
-    public partial class frmLibroIVA : DeltaGestion.GUI.FormEx
+    public partial class frmLibroIVA : DeltaGestion.FormEx
     {
         private void ConfigurePrintButton()
         {

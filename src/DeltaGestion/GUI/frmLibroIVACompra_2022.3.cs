@@ -1,10 +1,7 @@
 using System;
 using System.Windows.Forms;
-using DeltaGestion.Base;
-using DeltaGestion.Funciones;
 using DeltaGestion.Negocio;
 using DeltaGestion.Objetos;
-using DeltaGestion.Data;
 
 namespace DeltaGestion.GUI
 {

@@ -1,15 +1,7 @@
 using System;
 using System.Windows.Forms;
 
-using Delta.DB;
-using Delta.Recursos;
 
-using DeltaGestion.Articulos;
-using DeltaGestion.Compras;
-using DeltaGestion.CommonExcel;
-using DeltaGestion.Entidades;
-using DeltaGestion.DB;
-using DeltaGestion.Threading;
 
 namespace DeltaGestion.GUI
 {

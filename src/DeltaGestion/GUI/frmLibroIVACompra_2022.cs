@@ -3,10 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.Drawing;
-using DeltaGestion.BD;
-using DeltaGestionConexion.ModuloBase;
 using DeltaGestion.Objetos;
-using DeltaGestion.Extensions;
 using Microsoft.Win32;
 
 

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using System.Threading;
 using System.Data;
 
-using DeltaGestion.Databases;
 using DeltaGestion.Objetos;
 
 namespace DeltaGestion.GUI

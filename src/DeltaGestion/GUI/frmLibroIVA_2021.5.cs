@@ -1,13 +1,11 @@
 using System;
 using System.Windows.Forms;
 
-using DeltaGestion.Sistema;
 using MySql.Data.MySqlClient;
 using Microsoft.Reporting.WinForms;
 using DeltaGestion.Negocio;
 using DeltaGestion.Objetos;
 using ExcelLibrary.SpreadSheet;
-using ExcelLibrary.CompoundDocumentFormat;
 using System.Drawing.Imaging;
 using ExcelDataReader;
 

@@ -2,7 +2,7 @@ using System;
 using System.Threading;
 using System.Windows.Forms;
 using DeltaGestion.Objetos;
-using DeltaGestion.Objetos.PuntoVenta;
+using static DeltaGestion.Objetos.PuntoVenta;
 using Support;
 
 namespace DeltaGestion.GUI

@@ -5,8 +5,7 @@ using System.Linq;
 using System.Windows.Forms;
 using DeltaGestion.Objetos;
 using DeltaGestion.Negocio;
-using DeltaGestion.Objetos.PuntoVenta;
-using DeltaGestion.Almacenamiento;
+using static DeltaGestion.Objetos.PuntoVenta;
 
 namespace DeltaGestion.GUI
 {

@@ -68,20 +68,20 @@ namespace DeltaGestion.GUI
             {
             }
 
-            if (!DeltaGestion.Configuracion.UsaColoresDefecto)
+            if (!global::Configuracion.UsaColoresDefecto)
             {
-                this.BackColor = DeltaGestion.Configuracion.Colores.BackColorPrincipalControles;
-                this.btnListar.BackColor = DeltaGestion.Configuracion.Colores.BackColorPrincipalControles;
+                this.BackColor = global::Configuracion.Colores.BackColorPrincipalControles;
+                this.btnListar.BackColor = global::Configuracion.Colores.BackColorPrincipalControles;
 
                 this.dgvDocumentos.EnableHeadersVisualStyles = false;
-                this.dgvDocumentos.DefaultCellStyle.BackColor = DeltaGestion.Configuracion.Colores.BackColorPrincipalGrillaFacturador;
-                this.dgvDocumentos.BackgroundColor = DeltaGestion.Configuracion.Colores.BackColorPrincipalGrillaFacturador;
+                this.dgvDocumentos.DefaultCellStyle.BackColor = global::Configuracion.Colores.BackColorPrincipalGrillaFacturador;
+                this.dgvDocumentos.BackgroundColor = global::Configuracion.Colores.BackColorPrincipalGrillaFacturador;
 
-                this.btnImprimirListadoDocumentos.BackColor = DeltaGestion.Configuracion.Colores.BackColorPrincipalControles;
-                this.btnAtras.BackColor = DeltaGestion.Configuracion.Colores.BackColorPrincipalControles;
-                this.btnAdelante.BackColor = DeltaGestion.Configuracion.Colores.BackColorPrincipalControles;
-                this.btnAccion.BackColor = DeltaGestion.Configuracion.Colores.BackColorPrincipalControles;
-                this.txtTotalDocumentos.BackColor = DeltaGestion.Configuracion.Colores.BackColorPrincipalControles;
+                this.btnImprimirListadoDocumentos.BackColor = global::Configuracion.Colores.BackColorPrincipalControles;
+                this.btnAtras.BackColor = global::Configuracion.Colores.BackColorPrincipalControles;
+                this.btnAdelante.BackColor = global::Configuracion.Colores.BackColorPrincipalControles;
+                this.btnAccion.BackColor = global::Configuracion.Colores.BackColorPrincipalControles;
+                this.txtTotalDocumentos.BackColor = global::Configuracion.Colores.BackColorPrincipalControles;
             }
 
             List<Objetos.Documento.TipoDocum> _documentos_buscados = new List<Objetos.Documento.TipoDocum>();
@@ -303,7 +303,7 @@ namespace DeltaGestion.GUI
                                 total_documentos += d.Total;
                             }
 
-                            this.txtTotalDocumentos.Text = Utils.redondear(total_documentos, (short)2, false).ToString(DeltaGestion.Configuracion.FormatoNumericoEmpresa);
+                            this.txtTotalDocumentos.Text = Utils.redondear(total_documentos, (short)2, false).ToString(global::Configuracion.FormatoNumericoEmpresa);
                             this.saldo_filtrado = total_documentos;
                         }
                         catch
@@ -311,7 +311,7 @@ namespace DeltaGestion.GUI
                         }
 
                         this.gbxDocumentos.Text = this.gbxDocumentosDescripcion + " - Registros: " + total_registros.ToString() + " - Unidades' Producto/Cantidad de Horas';"
-                            + "'Cantidad de servicios': " + total_unidades.ToString(DeltaGestion.Configuracion.FormatoNumericoEmpresa);
+                            + "'Cantidad de servicios': " + total_unidades.ToString(global::Configuracion.FormatoNumericoEmpresa);
                     }
                 }
                 catch
@@ -352,12 +352,12 @@ namespace DeltaGestion.GUI
                         col.Width = 300;
                         break;
                     case "Unidades":
-                        col.DefaultCellStyle.Format = DeltaGestion.Configuracion.FormatoNumericoEmpresa;
+                        col.DefaultCellStyle.Format = global::Configuracion.FormatoNumericoEmpresa;
                         col.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
                         col.Width = 90;
                         break;
                     case "Total":
-                        col.DefaultCellStyle.Format = DeltaGestion.Configuracion.FormatoNumericoSistema;
+                        col.DefaultCellStyle.Format = global::Configuracion.FormatoNumericoSistema;
                         col.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
                         col.Width = 110;
                         break;
@@ -706,14 +706,14 @@ namespace DeltaGestion.GUI
             this.btnColumnsWidth = new System.Windows.Forms.Button();
             this.btnAtras = new System.Windows.Forms.Button();
             this.dgvDocumentos = new System.Windows.Forms.DataGridView();
-            this.txtTotalDocumentos = new DeltaGestion.GUI.TextBoxEx();
+            this.txtTotalDocumentos = new DeltaGestion.TextBoxEx();
             this.btnListar = new System.Windows.Forms.Button();
             this.gbxTipoDocumento = new System.Windows.Forms.GroupBox();
-            this.cmbTipoDocumento = new DeltaGestion.GUI.ComboBoxEx();
+            this.cmbTipoDocumento = new DeltaGestion.ComboBoxEx();
             this.gbxPuntoVenta = new System.Windows.Forms.GroupBox();
-            this.cmbPuntoVenta = new DeltaGestion.GUI.ComboBoxEx();
+            this.cmbPuntoVenta = new DeltaGestion.ComboBoxEx();
             this.gbxLetra = new System.Windows.Forms.GroupBox();
-            this.cmbLetra = new DeltaGestion.GUI.ComboBoxEx();
+            this.cmbLetra = new DeltaGestion.ComboBoxEx();
             this.gbxHasta.SuspendLayout();
             this.gbxDesde.SuspendLayout();
             this.gbxDocumentos.SuspendLayout();

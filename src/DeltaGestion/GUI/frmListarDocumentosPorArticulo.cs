@@ -9,8 +9,6 @@ using System.Windows.Forms;
 using System.Threading;
 using DeltaGestion.Objetos;
 using DeltaGestion.Negocio;
-using DeltaGestion.Excepciones;
-using DeltaGestion.Seguridad;
 using Microsoft.Reporting.WinForms;
 using System.Drawing.Printing;
 using ExcelLibrary.SpreadSheet;

@@ -6,7 +6,7 @@ using System.Threading;
 using System.Windows.Forms;
 using System.Drawing;
 using DeltaGestion.Objetos;
-using DeltaGestion.Objetos.PuntoVenta;
+using static DeltaGestion.Objetos.PuntoVenta;
 using DeltaGestion.Negocio;
 
 namespace DeltaGestion.GUI {

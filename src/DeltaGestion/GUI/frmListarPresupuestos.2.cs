@@ -7,7 +7,7 @@ using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using DeltaGestion.Objetos;
-using DeltaGestion.Objetos.Documento;
+using static DeltaGestion.Objetos.Documento;
 using DeltaGestion.Negocio;
 using DataTable = System.Data.DataTable;
 

@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using System.Windows.Forms;
-using DeltaGestion.BD;
-using DeltaGestion.FormatoImpresion;
 
 namespace DeltaGestion.GUI
 {

@@ -2,23 +2,14 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using Presentaciones;
-using DeltaGestion.GUI.Comunes;
 using System.Drawing.Printing;
-using DeltaGestion.Helpers;
 
 using System.ComponentModel;
 using System.Reflection;
 using DeltaGestion;
-using DeltaGestion.Comandos;
 using DeltaGestion.Negocio;
 using DeltaGestion.Objetos;
-using DeltaGestion.Objetos.PuntoVenta;
-using DeltaGestion.Objetos.PuntoVenta.ControlPedidos;
-using Gestion.AccesoaDatos;
-using Gestion.AccesoaDatos.Comandos;
-using Gestion.AccesoaDatos.MySql;
-using GestionMySql.AccesoaDatos.Comandos;
+using static DeltaGestion.Objetos.PuntoVenta;
 
 namespace DeltaGestion.GUI
 {

@@ -3,17 +3,10 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using System.Xml.Linq;
-using DeltaGestion.Common;
-using DeltaGestion.Objetos.Documento;
-using DeltaGestion.Monitoreo;
-using DeltaGestion.Objetos.Mapeo.Delta;
+using static DeltaGestion.Objetos.Documento;
 using Microsoft.Reporting.WinForms;
 using DeltaGestion.Negocio;
-using DeltaGestion.Objetos.Mapeo;
-using DeltaGestion.Objetos.Document;
-using DeltaGestion.Objetos.EInvoice;
 using MySql.Data.MySqlClient;
-using DeltaGestion.GUI.Reportes.CRM;
 
 namespace DeltaGestion.GUI
 {

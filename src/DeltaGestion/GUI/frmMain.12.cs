@@ -1,4 +1,3 @@
-using DeltaGestion.Controles;
 using DeltaGestion.Negocio;
 using DeltaGestion.Objetos;
 using DeltaGestion.Objetos.AFIP;

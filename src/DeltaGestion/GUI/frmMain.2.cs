@@ -2,14 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.Management;
 using System.Windows.Forms;
-using DeltaGestion.Servidor;
 using DeltaGestion.Objetos;
 using BarcodeLib;
 using System.Net.NetworkInformation;
 using System.Security.Cryptography;
-using DeltaGestion.GUI.Fiscal;
 using System.IO.Compression;
-using DeltaGestion.Negocio.Sincronizacion;
 using System.Threading;
 using DeltaGestion.Negocio;
 
@@ -160,7 +157,7 @@ namespace DeltaGestion.GUI
             {
                 try
                 {
-                    DeltaGestion.GUI.Utils.InicializarLectorDeComandasYKDS();
+                    global::Utils.InicializarLectorDeComandasYKDS();
                     this.InicializarMandereCocina();
                     this.InicializarEsperaCocina();
                 }

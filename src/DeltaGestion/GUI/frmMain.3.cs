@@ -2,10 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using DeltaGestion.Controlador;
 using DeltaGestion.Objetos;
-using DeltaGestion.Util;
-using Hasar;
 
 
 

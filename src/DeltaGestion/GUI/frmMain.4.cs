@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using System.Threading;
 using System.Reflection;
 using System.Net.NetworkInformation;
-using DeltaGestion.AuditoriaConfig;
 using DeltaGestion.Objetos;
 using DeltaGestion.Objetos.AFIP;
 using DeltaGestion.Negocio;

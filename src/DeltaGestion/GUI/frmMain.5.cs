@@ -10,12 +10,6 @@ using System.Net.NetworkInformation;
 using DeltaGestion.Negocio;
 using System.Xml.Serialization;
 using System.Web.Services.Protocols;
-using AFIP;
-using AFIP_BNA;
-using DeltaGestion.Conectores;
-using DeltaGestion.Actualizador;
-using DeltaGestion.Database;
-using DeltaGestion.Reportes;
 
 namespace DeltaGestion.GUI
 {

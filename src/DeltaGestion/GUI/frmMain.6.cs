@@ -1,12 +1,9 @@
-using DeltaGestion.GUI.Members;
-using DeltaGestion.GUI.Members.SIAP;
 using DeltaGestion.Misc;
 using DeltaGestion.Misc.BarcodeLib;
 using DeltaGestion.Negocio;
 using DeltaGestion.Objetos;
-using DeltaGestion.Objetos.Documento;
-using DeltaGestion.Objetos.DTO;
-using DeltaGestion.Objetos.Reportes;
+using static DeltaGestion.Objetos.Documento;
+using static DeltaGestion.Objetos.Reportes;
 using Support;
 using System;
 using System.Collections;

@@ -4,24 +4,12 @@ using System.Linq;
 using System.Windows.Forms;
 using DeltaGestion.Objetos;
 using DeltaGestion.Negocio;
-using DeltaGestion.ControladorLocal;
 using System.Net.Sockets;
-using DeltaGestion.BB;
 using System.Threading;
 using System.Reflection;
 using System.IO;
 using System.Diagnostics;
-using DeltaGestion.Objetos.Documento;
-using DeltaGestion.Objetos.Comprobante;
-using DeltaGestion.Objetos.Documento.Pago;
-using DeltaGestion.Objetos.Factura;
-using DeltaGestion.Objetos.Factura.Interfaces.FE_AFIP.Datos;
-using DeltaGestion.ClasesAuxiliares;
-using DeltaGestion.Objetos.Stock;
-using DeltaGestion.Objetos.ValoresDefecto;
-using DeltaGestion.Objetos.Cierre;
-using DeltaGestion.Objetos.Cierre.Interfaces.ComprobanteFiscal;
-using DeltaGestion.Negocio.Cierre;
+using static DeltaGestion.Objetos.Documento;
 
 namespace DeltaGestion.GUI
 {

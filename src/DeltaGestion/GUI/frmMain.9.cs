@@ -5,11 +5,7 @@ using System.Windows.Forms;
 using DeltaGestion.Objetos;
 using DeltaGestion.Negocio;
 using System.Security.Policy;
-using DeltaGestion.Controles;
 using System.Management;
-using DeltaGestion.GestionAutomatica;
-using DeltaGestion.GUI.Interfaces;
-using HasarLibreriaFiscal;
 using System.Security.Cryptography;
 using Newtonsoft.Json;
 namespace DeltaGestion.GUI

@@ -7,21 +7,10 @@ using System.Threading;
 using System.Reflection;
 using Newtonsoft.Json;
 
-using DeltaGestion.Controller;
 using DeltaGestion.Negocio;
-using DeltaGestion.LibreriaHasar;
-using DeltaGestion.Threads;
 
-using HasarGestion.Modulo.Clases;
-using HasarGestion.Modulo.GUI;
-using HasarGestion.Modulo.Controller;
-using HasarGestion.Modulo.Types.Comprobantes;
-using HasarGestion.Modulo.DataModel.Entidades;
-using HasarGestion.Modulo.DataModel.Services;
-using HasarGestion.Modulo.DataModel.Services.Core;
 
 #if !CENTRALNICO
-using HasarLibreriaFiscal3561;
 #endif
 
 namespace DeltaGestion.GUI

@@ -2,26 +2,16 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using DeltaGestion.GUI.Facturar;
 using System.Data;
-using DeltaGestion.GUI.Consultar;
 using DeltaGestion.Objetos;
-using DeltaGestion.Controles;
 using DeltaGestion.Negocio;
 using System.Drawing;
 using System.Drawing.Imaging;
-using DeltaGestion.GUI.Admin;
-using Hasar;
-using DeltaGestion.Objetos.Reportes;
+using static DeltaGestion.Objetos.Reportes;
 using BarcodeLib;
-using DeltaGestion.Operacional;
-using DeltaGestion.GUI.Consultar.Detalles;
-using DeltaGestion.Extensiones;
-using DeltaGestion.Library.Wait;
 using System.Web;
 using System.Timers;
 using System.Threading;
-using DeltaGestion.GUI.Controles.VideoPlayer;
 
 namespace DeltaGestion.GUI
 {

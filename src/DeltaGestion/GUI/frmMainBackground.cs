@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using DeltaGestion.Objetos;
-using DeltaGestion.Capa_Datos;
 using DeltaGestion.Negocio;
 
 namespace DeltaGestion.GUI

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 
 using DeltaGestion.Negocio;
 using DeltaGestion.Objetos;
-using DeltaGestion.Controles;
 
 
 namespace DeltaGestion.GUI

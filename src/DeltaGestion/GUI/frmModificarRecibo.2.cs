@@ -3,11 +3,8 @@ using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
-using DeltaGestion.Auxiliares;
-using DeltaGestion.Constantes;
 using DeltaGestion.Objetos;
 using DeltaGestion.Negocio;
-using ApolloNetGlobalization;
 using Microsoft.Reporting.WinForms;
 
 namespace DeltaGestion.GUI

@@ -1,9 +1,7 @@
 using DeltaGestion.Negocio;
-using DeltaGestion.Negocio.Clases;
 using DeltaGestion.Objetos;
 using System;
 using System.Windows.Forms;
-using Models;
 
 namespace DeltaGestion.GUI
 {

@@ -3,8 +3,6 @@ using System.Windows.Forms;
 using System.Data.SqlClient;
 using DeltaGestion;
 using DeltaGestion.GUI;
-using DeltaGestion.BD;
-using DeltaGestion.Extensions;
 using DeltaGestion.Objetos;
 using System.Data;
 

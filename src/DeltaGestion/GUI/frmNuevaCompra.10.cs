@@ -1,13 +1,7 @@
-using DeltaComun.Negocio;
-using DeltaComun.ObjetosComunes;
 using DeltaGestion.Negocio;
 using DeltaGestion.Objetos;
 using System;
 using System.Windows.Forms;
-using DeltaComun.Entidades;
-using DeltaGestion.ObjetosComunes;
-using DeltaGestion.Repositorio;
-using DeltaCustomControl;
 using Support;
 
 namespace DeltaGestion.GUI

@@ -4,7 +4,6 @@ using System;
 using System.Windows.Forms;
 using System.Data.SqlClient;
 using DeltaGestion.Objetos;
-using DeltaGestion.Controladores;
 
 #endregion
 

@@ -5,10 +5,6 @@ using System.Windows.Forms;
 using System.Collections;
 using System.Data;
 using DeltaGestion.Objetos;
-using Delta.Properties;
-using DeltaGestion.BLL;
-using DeltaGestion.Barcode;
-using Delta;
 
 namespace DeltaGestion.GUI
 {

@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Linq;
 using System.Web;
 using System.Windows.Forms;
-using DeltaGestion.DatosMemoria;
 using DeltaGestion.Negocio;
 using DeltaGestion.Objetos;
 

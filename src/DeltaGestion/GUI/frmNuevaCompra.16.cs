@@ -3,14 +3,7 @@ using System.Windows.Forms;
 using DeltaGestion.Objetos;
 using DeltaGestion.Misc;
 using DeltaGestion.Negocio;
-using LibAfip;
-using DeltaGestion.Imprimir;
-using DeltaGestion.Objetos.Documento;
-using DeltaGestion.Reportes;
-using ExcelLibrary.Office.Excel;
-using DeltaGestion.Objetos.Facturacion;
-using DeltaGestion.GUI.TarjetaCuenta;
-using DeltaGestion.Negocio.TarjetaCuenta;
+using static DeltaGestion.Objetos.Documento;
 
 namespace DeltaGestion.GUI
 {

@@ -2,19 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using Delta.Clases.Actualizaciones;
-using Delta.Clases.Clases;
-using Delta.Clases.Datos;
-using Delta.Clases.Seguridad;
-using Delta.Clases;
-using Delta.Clases.Exportador;
-using Delta.Gui;
-using DeltaGestion.Clases.Datos.Actualizaciones;
-using DeltaGestion.Clases.Seguridad;
-using DeltaGestion.Clases.Facturacion;
-using DeltaGestion.Clases.WebServices;
-using Delta.Clases.Clases.Cuentas_Corrientes;
-using DeltaGestion.Clases.Otros;
 using Support;
 
 namespace DeltaGestion.GUI

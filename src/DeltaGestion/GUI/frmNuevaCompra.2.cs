@@ -5,10 +5,6 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using DeltaGestion.Objetos;
-using DeltaGestion.Cache;
-using DeltaGestion.Utils;
-using DeltaGestion.BD;
-using DeltaGestion.Reportes;
 
 namespace DeltaGestion.GUI
 {

@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using BarcodeLib;
 using DeltaGestion.Objetos;
-using HasarLibreriaFiscal3561;
 using Microsoft.Reporting.WinForms;
 
 

@@ -1,19 +1,8 @@
 using System;
 using System.Windows.Forms;
 
-using DeltaGestion.Opciones;
 using DeltaGestion.Objetos;
-using DeltaGestion.Formularios;
-using DeltaGestion.Comprobantes.DocumentosImpresos;
-using DeltaGestion.Comprobantes.Fiscales;
-using DeltaGestion.Cobros;
-using DeltaGestion.Libreria;
-using DeltaGestion.Comunicacion;
-using DeltaGestion.Perifericos;
-using DeltaGestion.Productos;
-using DeltaGestion.Configuracions;
 
-using Excel;
 
 namespace DeltaGestion.GUI
 {

@@ -5,9 +5,6 @@ using System.Linq;
 using System.Windows.Forms;
 using DeltaGestion.Objetos;
 using DeltaGestion.Negocio;
-using DeltaGestion.Impresion;
-using HasarLibreriaFiscal3561;
-using DeltaGestion.LibreriaImpresionFiscal;
 
 namespace DeltaGestion.GUI
 {

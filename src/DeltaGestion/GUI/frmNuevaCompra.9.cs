@@ -1,10 +1,6 @@
 using System.Data.SqlClient;
 using System.Windows.Forms;
 using DeltaGestion.Objetos;
-using DeltaGestion.Controles;
-using DeltaGestion.Datos;
-using DeltaGestion.Datos.SqlServerDAL;
-using DeltaGestion.Utils;
 using Support;
 
 namespace DeltaGestion.GUI

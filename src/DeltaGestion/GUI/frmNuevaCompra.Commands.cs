@@ -3,11 +3,7 @@ using System.Windows.Forms;
 using System.Linq;
 using System.Xml.Linq;
 
-using DeltaGestion.BL;
-using DeltaGestion.BLL;
-using DeltaGestion.CAT;
 using DeltaGestion.DAO;
-using DeltaGestion.GUI.SharedControls;
 
 namespace DeltaGestion.GUI
 {

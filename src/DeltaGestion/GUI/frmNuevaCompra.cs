@@ -4,14 +4,7 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using DeltaGestion.Objetos;
-using DeltaGestion.Objetos.Herramientas;
 using System.Reflection;
-using DeltaGestion.BL;
-using DeltaGestion.GUI.Impuestos.Ganancias;
-using DeltaGestion.GUI.Areas.Pedidos;
-using DeltaGestion.Objetos.ABM;
-using DeltaGestion.GUI.Recibo;
-using DeltaGestion.GUI.Clientes;
 using Support;
 
 namespace DeltaGestion.GUI

@@ -5,11 +5,8 @@ using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
-using DeltaGestion.Extensions;
 using DeltaGestion.Negocio;
 using DeltaGestion.Objetos;
-using DeltaGestion.Pagos.Objetos;
-using DeltaGestion.Utils;
 
 #endregion
 

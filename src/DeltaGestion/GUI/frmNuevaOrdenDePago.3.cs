@@ -5,13 +5,7 @@ using System.Windows.Forms;
 using DeltaGestion.Objetos;
 using System.Data;
 using DeltaGestion.Negocio;
-using DeltaGestion.Excel;
 using DeltaGestion.Objetos.AFIP;
-using DeltaGestion.Librerias;
-using DeltaGestion.Librerias.EntidadesError;
-using DeltaGestion.Librerias.LibreriaFiscal;
-using DeltaGestion.Conversiones;
-using Delta.Librerias;
 using Support;
 
 namespace DeltaGestion.GUI

@@ -2,15 +2,9 @@ using System.Collections.Generic;
 using DeltaGestion.Objetos;
 using System.Windows.Forms;
 using System.Linq;
-using DeltaGestion.Configuracion;
-using DeltaGestion.ImpresorasFiscales;
 using DeltaGestion.Negocio;
 using System.Data;
-using DeltaGestion.Objetos.Banco;
-using DeltaGestion.GUI.ABMs;
-using DeltaGestion.GUI.Administracion;
 using Newtonsoft.Json;
-using DeltaGestion.GUI.AFIP;
 
 namespace DeltaGestion.GUI
 {

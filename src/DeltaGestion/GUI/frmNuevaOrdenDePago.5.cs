@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using DeltaGestion.Objetos;
 using DeltaGestion;
 using DeltaGestion.Negocio;
-using DataLayer;
 
 namespace DeltaGestion.GUI
 {

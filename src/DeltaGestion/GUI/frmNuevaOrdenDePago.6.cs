@@ -7,7 +7,6 @@ using BarcodeLib;
 using System.Drawing.Printing;
 using System.Drawing.Imaging;
 using Microsoft.Reporting.WinForms;
-using DeltaGestion.ClasesBusiness;
 
 namespace DeltaGestion.GUI
 {

@@ -1,12 +1,9 @@
 using System;
 using System.Linq;
 using System.Windows.Forms;
-using DeltaGestion.BD;
 using System.Collections.Generic;
 using Microsoft.Reporting.WinForms;
 using DeltaGestion.Objetos;
-using DeltaGestion.Nomencladores.GUI;
-using DeltaGestion.Servidor;
 namespace DeltaGestion.GUI
 {
     public partial class frmNuevaOrdenDePago : FormEx

@@ -3,7 +3,6 @@ using System.Threading;
 using System.Windows.Forms;
 using BarcodeLib;
 using DeltaGestion.Objetos;
-using DeltaGestion.BD;
 
 using DeltaGestion.Negocio;
 

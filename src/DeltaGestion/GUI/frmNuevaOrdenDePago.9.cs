@@ -1,16 +1,10 @@
 using System.Windows.Forms;
 using DeltaGestion.Objetos;
-using DeltaGestion.Objetos.Modelos.Excel;
-using DeltaGestion.Herramientas;
 using DeltaGestion.Negocio;
 using System.Reflection;
-using DeltaGestion.Objetos.Modelos;
 using System.Data.SqlClient;
-using DeltaGestion.Negocio.AFIP;
 using DeltaGestion.Objetos.AFIP;
-using static DeltaGestion.GUI.frmSeleccionarImpresora;
-using DeltaGestion.Objetos.PuntoVenta;
-using DeltaGestion.Datos;
+using static DeltaGestion.Objetos.PuntoVenta;
 
 namespace DeltaGestion.GUI
 {

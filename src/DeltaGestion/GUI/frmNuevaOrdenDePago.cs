@@ -6,7 +6,6 @@ using System.Linq;
 using System.Data;
 using System.Windows.Forms;
 using DeltaGestion.Objetos;
-using DeltaGestion.Memoria;
 
 namespace DeltaGestion.GUI
 {

@@ -1,14 +1,8 @@
 using System;
 using System.Windows.Forms;
-using DeltaGestion.BD;
-using HasarLibreriaFiscal3561;
 using DeltaGestion.Objetos;
-using DeltaLibrary;
 using System.Drawing.Printing;
 using System.Security.Principal;
-using DeltaGestion.Entidades;
-using DeltaLibrary.Data;
-using DeltaGestion.Licencias;
 using System.Linq;
 
 namespace DeltaGestion.GUI

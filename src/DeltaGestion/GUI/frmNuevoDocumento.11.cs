@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using DeltaGestion.Objetos;
 using System.Windows.Forms;
-using DeltaGestion.AccesoDatos;
 
 namespace DeltaGestion.GUI
 {

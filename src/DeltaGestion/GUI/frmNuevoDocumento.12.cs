@@ -1,16 +1,8 @@
 using System;
 using System.Windows.Forms;
 using DeltaGestion.Negocio;
-using DeltaGestion.Datos;
 using DeltaGestion.Objetos;
-using DeltaGestion.Objetos.Especificos;
-using DeltaGestion.GUI.AFIP;
-using DeltaGestion.Datos.CRUD_BD;
 using Microsoft.Reporting.WinForms;
-using DeltaGestion.Reportes;
-using DeltaGestion.GUI.Reportes;
-using Entidad;
-using DeltaGestion.Comunicaciones.Procesadores;
 
 namespace DeltaGestion.GUI
 {

@@ -3,39 +3,14 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using DeltaGestion.Objetos;
-using DeltaGestion.BaseDatos;
-using DeltaGestion.GUI.Controles;
 using System.Data.SqlClient;
-using DeltaGestion.Reportes;
 using BarcodeLib;
 using System.Drawing.Imaging;
-using AccesoDatos.Infraestructura.Interface;
-using DeltaGestion.Servicios.Impresora.Fiscal;
-using DeltaGestion.Servicios.Impresora.Fiscal.Crear;
-using DeltaGestion.GUI.Auxiliares.Wrappers;
-using DeltaGestion.Servicios.Impresora.Fiscal.Comando;
-using DeltaGestion.Servicios.Impresora.Fiscal.Resultado;
-using AccesoDatos.Servicios.Configuracion.CondicionesIva.Rango;
-using DeltaGestion.Servicios;
-using DeltaGestion.Servicios.Impresora.Fiscal.Servicios;
-using DeltaGestion.Servicios.Impresora.Fiscal.Estructuras;
-using DeltaGestion.Servicios.Impresora.Fiscal.Parametros;
-using AccesoDatos.Repositorio.Interface;
-using AccesoDatos.Infraestructura;
-using DeltaGestion.GUI.Promocion;
-using AccesoDatos.Configuracion.TablaGenerica.LogFacturador;
-using DeltaGestion.Servicios.Impresora.Fiscal.Manejador;
-using DeltaGestion.Servicios.Impresora.Fiscal.Respuesta;
-using DeltaGestion.Servicios.Impresora.Fiscal.Tipo;
 using Newtonsoft.Json;
-using AccesoDatos.Configuracion.TablaGenerica.Preferencias;
-using AccesoDatos.Configuracion.TablaGenerica.GenericaTabla;
-using Delta.GUI.Auxiliares.ClaseEstatica;
-using DeltaGestion.GUI.Controles.Interface;
 
 namespace DeltaGestion.GUI
 {
-    public partial class frmNuevoDocumento : DeltaGestion.GUI.FormEx
+    public partial class frmNuevoDocumento : DeltaGestion.FormEx
     {        
         /// <summary>
         /// Adds the net internal tax to the sale price of the item and of each of its units of

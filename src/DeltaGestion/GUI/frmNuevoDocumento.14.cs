@@ -4,15 +4,10 @@ using System.Management;
 using System.Media;
 using System.Xml.Linq;
 using ExcelLibrary.SpreadSheet;
-using ExcelLibrary.BinaryFileFormat;
 using System.Linq;
-using DeltaGestion.Extensions;
 using DeltaGestion.GUI;
 using DeltaGestion.Objetos;
 using DeltaGestion;
-using DeltaGestion.Comunes;
-using DeltaGestion.Framework;
-using DeltaGestion.DAL;
 using ie = DeltaGestion.Integraciones.IntegracionEcommerce;
 
 namespace DeltaGestion.GUI

@@ -2,8 +2,6 @@ using System;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
-using DeltaGestion.GUI.Notifications;
-using Utilidades;
 
 namespace DeltaGestion.GUI
 {

@@ -5,7 +5,6 @@ using System.Collections;
 using System.Collections.Generic;
 using DeltaGestion.Negocio;
 using DeltaGestion.Objetos;
-using DeltaGestion.Excepciones;
 using System.IO.Ports;
 using System.Linq;
 

@@ -5,14 +5,9 @@ using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using BarcodeLib;
-using Delta;
 using DeltaGestion.Objetos;
 using DeltaGestion.Negocio;
-using HasarLibreriaFiscal3561;
-using Ws30;
-using Objetos.AFIP;
 using DeltaGestion.GUI;
-using ClsAfipAutorizado;
 using Newtonsoft.Json;
 
 namespace DeltaGestion.GUI

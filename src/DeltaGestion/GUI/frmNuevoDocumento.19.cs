@@ -4,10 +4,6 @@ using System.Windows.Forms;
 using System.Data;
 using BarcodeLib;
 using System.Linq;
-using DeltaGestion.GUI.BusquedasUniversales;
-using Delta;
-using DGFiscalWrapper.IOfWrapper;
-using HasarLibreriaFiscal3561;
 using DeltaGestion.Objetos;
 using DeltaGestion.Negocio;
 

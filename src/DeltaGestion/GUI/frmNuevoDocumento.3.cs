@@ -3,13 +3,9 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using BarcodeLib;
-using HasarLibreriaFiscal3561;
 
 using DeltaGestion.Objetos;
-using DeltaGestion.BD;
 using System.Drawing.Printing;
-using DeltaGestion.Generales;
-using DeltaGestion.otros;
 using ExcelDataReader;
 using Microsoft.Reporting.WinForms;
 using System.Data.SqlClient;

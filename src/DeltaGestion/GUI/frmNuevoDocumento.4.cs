@@ -7,7 +7,6 @@ using System.Threading;
 
 using DeltaGestion.Objetos;
 using DeltaGestion;
-using DeltaGestion.GUI.Utiles;
 
 
 

@@ -6,8 +6,6 @@ using System.Windows.Forms;
 
 using DeltaGestion.Negocio;
 using DeltaGestion.Objetos;
-using DeltaGestion.Datos;
-using DeltaGestion.Herramientas;
 using BarcodeLib;
 using System.Drawing.Printing;
 using System.Net.NetworkInformation;

@@ -3,10 +3,6 @@
 using System;
 using System.Timers;
 using System.Windows.Forms;
-using DeltaGestion.Componentes;
-using DeltaGestion.Controles;
-using DeltaGestion.DAL;
-using DeltaGestion.GUI.Impresora;
 using DeltaGestion.Objetos;
 using DeltaGestion.Properties;
 using MySql.Data.MySqlClient;

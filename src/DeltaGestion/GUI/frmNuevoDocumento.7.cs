@@ -1,9 +1,6 @@
 using System;
 using System.Windows.Forms;
-using DeltaGestion.BL;
-using DeltaGestion.HasarIF;
 using DeltaGestion.Objetos;
-using DeltaGestion.Win.Properties;
 using Microsoft.Reporting.WinForms;
 using Newtonsoft.Json;
 

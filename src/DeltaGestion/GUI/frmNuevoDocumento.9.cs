@@ -2,20 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using DeltaGestion.AFIP;
-using DeltaGestion.Datos;
-using DeltaGestion.GUI.Webservices;
-using DeltaGestion.MERCADO_PAGO;
 using DeltaGestion.Negocio;
-using DeltaGestion.Negocio.Nacion;
 using DeltaGestion.Objetos;
 using BarcodeLib;
-using DeltaGestion.Negocio.Dolar;
-using DeltaGestion.Negocio.Novanet;
-using DeltaGestion.Negocio.SAS;
-using DeltaGestion.Objetos.Nacion;
 using ExcelLibrary.SpreadSheet;
-using HasarLibreriaFiscal;
 using MySql.Data.MySqlClient;
 
 namespace DeltaGestion.GUI

@@ -6,7 +6,6 @@ using System.Linq;
 using System.Windows.Forms;
 using DeltaGestion.Objetos;
 using DeltaGestion.Negocio;
-using DeltaGestion.Enum;
 
 namespace DeltaGestion.GUI
 {

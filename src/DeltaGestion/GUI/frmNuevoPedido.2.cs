@@ -3,7 +3,6 @@ using System.Windows.Forms;
 
 using DeltaGestion.Negocio;
 using DeltaGestion.Objetos;
-using DeltaGestion.Herramientas;
 using System.Collections.Generic;
 
 namespace DeltaGestion.GUI

@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using DeltaGestion.Contabilidad;
 
 namespace DeltaGestion.GUI {
     public partial class frmNuevoPedido : FormEx {

@@ -1,8 +1,6 @@
 using System.Windows.Forms;
 
-using DeltaGestion.Sistema;
 using DeltaGestion.Objetos;
-using DeltaGestion.BD;
 using Support;
 
 namespace DeltaGestion.GUI {

@@ -1,5 +1,3 @@
-using DeltaGestion.BaseDatos;
-using DeltaGestion.Clases;
 using DeltaGestion.Objetos;
 using System;
 using System.Linq;

@@ -2,9 +2,6 @@ using System;
 using System.Windows.Forms;
 using System.Linq;
 using System.ComponentModel;
-using DeltaGestion.BE;
-using DeltaGestion.BLL;
-using DeltaGestion.Externo;
 
 
 namespace DeltaGestion.GUI

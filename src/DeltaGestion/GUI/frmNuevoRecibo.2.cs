@@ -6,7 +6,6 @@ using System.Windows.Forms;
 
 using DeltaGestion.Negocio;
 using DeltaGestion.Objetos;
-using DeltaGestion.Forms;
 
 namespace DeltaGestion.GUI
 {

@@ -1,11 +1,8 @@
 using System;
 using System.Linq;
 using System.Windows.Forms;
-using DeltaGestion.GUI.Negocio;
-using DeltaGestion.GUI.TipoImpresion;
 using DeltaGestion.Negocio;
 using DeltaGestion.Objetos;
-using DeltaGestion.Reportes;
 
 namespace DeltaGestion.GUI
 {

@@ -5,9 +5,7 @@ using System.Linq;
 using System.Windows.Forms;
 using DeltaGestion.Negocio;
 using DeltaGestion.Objetos;
-using DeltaGestion.Printing;
 using System.Drawing.Printing;
-using DeltaGestion.Util;
 using System.Security.Cryptography;
 
 namespace DeltaGestion.GUI

@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Forms;
 using DeltaGestion.Objetos;
-using DeltaGestion.Objetos.PribeTiaAPIv1;
+using static DeltaGestion.Objetos.PribeTiaAPIv1;
 using DeltaGestion.Negocio;
 
 namespace DeltaGestion.GUI

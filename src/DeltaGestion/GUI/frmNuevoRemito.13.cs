@@ -1,4 +1,3 @@
-using HasarLibreriaFiscal;
 using System;
 using System.Collections.Generic;
 using System.Linq;

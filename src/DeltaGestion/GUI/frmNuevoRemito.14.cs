@@ -6,7 +6,6 @@ using System.Linq;
 using System.Windows.Forms;
 using DeltaGestion.Negocio;
 using DeltaGestion.Objetos;
-using Utilidades;
 using System.Data.SqlClient;
 using System.IO.Ports;
 using BarcodeLib;

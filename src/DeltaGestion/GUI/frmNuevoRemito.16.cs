@@ -4,11 +4,7 @@ using System.Threading;
 using System.Windows.Forms;
 //
 using DeltaGestion.Objetos;
-using DeltaGestion.CustomControls;
-using DeltaGestion.Objetos.Utilidades;
 using DeltaGestion.Negocio;
-using DeltaGestion.Datos;
-using DeltaGestion.ColeccionesGenericas;
 using Support;
 //
 using Configuracion = DeltaGestion.Objetos.Configuracion;

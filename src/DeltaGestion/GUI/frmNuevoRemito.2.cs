@@ -3,14 +3,8 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using System.Drawing;
-using me.lorvilin.Conversiones;
 using DeltaGestion.Objetos;
-using DeltaGestion.AFIP;
-using DeltaGestion.Validaciones;
 using DeltaGestion.Negocio;
-using DeltaGestion.Impresion.ZplIII;
-using DeltaGestion.AccesoADatos;
-using DeltaGestion.Impresion;
 
 namespace DeltaGestion.GUI
 {

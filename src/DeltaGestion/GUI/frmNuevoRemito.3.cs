@@ -2,18 +2,16 @@ using System;
 using System.Windows.Forms;
 using System.Data.OleDb;
 using System.Data.Odbc;
-using System.MisClases;
 using System.Drawing.Imaging;
 using MySql.Data.MySqlClient;
 using System.Data.SqlClient;
-using Delta;
 using System.Windows.Forms.VisualStyles;
 using System.Drawing.Printing;
 using System.Media;
 #region DELTA
 namespace DeltaGestion.GUI
 {
-    public partial class frmNuevoRemito : DeltaGestion.GUI.FormEx
+    public partial class frmNuevoRemito : DeltaGestion.FormEx
     {
         #region Metodos Heredados
 

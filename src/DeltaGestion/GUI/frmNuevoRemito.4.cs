@@ -5,7 +5,6 @@ using System.Linq;
 using System.Windows.Forms;
 using DeltaGestion.Objetos;
 using DeltaGestion.Negocio;
-using DeltaGestion.Controles;
 
 namespace DeltaGestion.GUI
 {

@@ -1,13 +1,7 @@
 using System.Windows.Forms;
-using DeltaGestion.Dao;
 using DeltaGestion.Objetos;
 using System.Data.SqlClient;
 using Obj = DeltaGestion.Objetos;
-using DeltaGestion.Metodos.Exceptions;
-using DeltaGestion.Metodos.MensajesDialogo;
-using DeltaGestion.Metodos.Helpers;
-using DeltaGestion.Metodos.Impresoras;
-using DeltaGestion.BLL;
 
 namespace DeltaGestion.GUI
 {

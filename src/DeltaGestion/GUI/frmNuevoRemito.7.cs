@@ -2,15 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using Delta;
 using DeltaGestion;
 using DeltaGestion.Negocio;
 using DeltaGestion.Objetos;
-using DeltaGestion.GUI.hardware;
-using DeltaGestion.GUI.externos;
 using BarcodeLib;
 using Microsoft.Reporting.WinForms;
-using DeltaGestion.Importaciones;
 
 namespace DeltaGestion.GUI
 {

@@ -5,7 +5,6 @@ using MySql.Data.MySqlClient;
 using Newtonsoft.Json;
 using System.ServiceProcess;
 using System.Net.NetworkInformation;
-using HasarLibreriaFiscal3561;
 
 namespace DeltaGestion.GUI {
     public partial class frmNuevoRemito: FormEx {

@@ -2,8 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using DeltaGestion.BCL;
-using DeltaGestion.Funciones;
 using DeltaGestion.Objetos;
 
 namespace DeltaGestion.GUI

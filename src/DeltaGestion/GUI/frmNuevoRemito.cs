@@ -2,9 +2,6 @@ using System.Data;
 using System.Text;
 using System.Windows.Forms;
 
-using DeltaGestion.BLL;
-using DeltaGestion.CapaDatos;
-using DeltaGestion.Modelos;
 
 namespace DeltaGestion.GUI
 {

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 
 using DeltaGestion.Objetos;
 using DeltaGestion.Negocio;
-using DeltaGestion.Presentacion;
 
 namespace DeltaGestion.GUI
 {

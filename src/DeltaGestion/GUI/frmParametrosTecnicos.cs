@@ -2,11 +2,9 @@ namespace DeltaGestion.GUI {
     using System;
     using System.Text;
     using System.Windows.Forms;
-    using DeltaControls;
     using System.Data;
     using System.ServiceProcess;
     using System.Drawing;
-    using DeltaComun.DAO;
     using Support;
     public class frmParametrosTecnicos : FormEx {
         private static frmParametrosTecnicos _instance;

@@ -3,9 +3,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using DeltaGestion.Negocio;
-using DeltaGestion.Entidades;
-using DeltaGestion.Datos;
-using DeltaGestion.Constantes;
 
 namespace DeltaGestion.GUI
 {
@@ -236,19 +233,19 @@ namespace DeltaGestion.GUI
     private void InitializeComponent()
     {
       System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(frmPercepcionIVA));
-      this.chkPercibeIVA = new DeltaGestion.GUI.CheckBoxEx();
+      this.chkPercibeIVA = new DeltaGestion.CheckBoxEx();
       this.gbxPercepIVA21 = new System.Windows.Forms.GroupBox();
       this.btnEditarPorcentajeIVA21 = new System.Windows.Forms.Button();
       this.label4 = new System.Windows.Forms.Label();
-      this.txtPorcentajeIVA21 = new DeltaGestion.GUI.TextBoxEx();
+      this.txtPorcentajeIVA21 = new DeltaGestion.TextBoxEx();
       this.gbxMontoMinimo = new System.Windows.Forms.GroupBox();
       this.btnEditarMontoMinimo = new System.Windows.Forms.Button();
       this.label1 = new System.Windows.Forms.Label();
-      this.txtMontoMinimo = new DeltaGestion.GUI.TextBoxEx();
+      this.txtMontoMinimo = new DeltaGestion.TextBoxEx();
       this.gbxPercepIVA105 = new System.Windows.Forms.GroupBox();
       this.btnEditarPorcentajeIVA105 = new System.Windows.Forms.Button();
       this.label3 = new System.Windows.Forms.Label();
-      this.txtPorcentajeIVA105 = new DeltaGestion.GUI.TextBoxEx();
+      this.txtPorcentajeIVA105 = new DeltaGestion.TextBoxEx();
       this.gbxPercibeIVA = new System.Windows.Forms.GroupBox();
       this.gbxPercepIVA21.SuspendLayout();
       this.gbxMontoMinimo.SuspendLayout();

@@ -1,23 +1,15 @@
 namespace DeltaGestion.GUI
 {
     #region USINGS
-    using DeltaGestion.FactoryLogic;
-    using DeltaGestion.Int_Classes;
-    using DeltaGestion.Int_Classes.Impresion;
     using DeltaGestion.Negocio;
     using DeltaGestion.Objetos;
-    using DeltaGestion.Objetos.Documento;
-    using DeltaGestion.Objetos.Filters;
-    using DeltaGestion.Objetos.NotaCredito;
-    using DeltaGestion.Objetos.Parametrizacion;
-    using DeltaGestion.Objetos.Proveedor;
+    using static DeltaGestion.Objetos.Documento;
+    using static DeltaGestion.Objetos.Proveedor;
     using DeltaGestion.Properties;
-    using DeltaGestion.Utiles;
     using System;
     using System.Collections.Generic;
     using System.Drawing;
     using System.Windows.Forms;
-    using static DeltaGestion.Objetos.ListaColumnaCierreCaja;
     #endregion
 
     public partial class frmRecodificacionParaEstadisticas : FormEx

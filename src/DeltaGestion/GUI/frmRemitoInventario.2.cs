@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using DeltaGestion.Objetos;
 using DeltaGestion.Negocio;
-using DeltaGestion.Recursos;
 
 namespace DeltaGestion.GUI
 {

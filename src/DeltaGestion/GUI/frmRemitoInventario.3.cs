@@ -3,10 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using DeltaGestion.CV;
-using DeltaGestion.DB;
 using DeltaGestion.Objetos;
-using DeltaGestion.Util;
 
 namespace DeltaGestion.GUI
 {

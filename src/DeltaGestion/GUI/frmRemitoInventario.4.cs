@@ -1,10 +1,6 @@
 using System;
 using System.Windows.Forms;
-using DeltaGestion.BD;
-using DeltaGestion.Reportes;
 using DeltaGestion.Objetos;
-using DeltaGestion.Helpers;
-using DeltaGestion.Offline;
 
 namespace DeltaGestion.GUI
 {

@@ -6,9 +6,6 @@ using System.Windows.Forms;
 using System.Data.SqlClient;
 using DeltaGestion.Negocio;
 using DeltaGestion.Objetos;
-using DeltaGestion.Herramientas;
-using DeltaGestion.Objetos.Report;
-using DeltaGestion.Barcode;
 using System.IO.Ports;
 
 using DeltaGestion.GUI;

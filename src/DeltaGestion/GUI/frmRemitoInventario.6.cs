@@ -6,8 +6,6 @@ namespace DeltaGestion.GUI
     using System.Data.Sql;
     using System.Windows.Forms;
 
-    using llamadasExternas;
-    using DeltaGestion.ccImpresiones;
 
     using MySqlX.XDevAPI;
     using System.Data.Common;

@@ -1,8 +1,6 @@
 using DeltaGestion.Objetos;
 using System.Windows.Forms;
 using DeltaGestion.Negocio;
-using DeltaGestion.CustomExceptions;
-using DeltaGestion.Utiles;
 
 namespace DeltaGestion.GUI
 {

@@ -5,8 +5,6 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using DeltaGestion.Objetos;
-using DeltaGestion.Enumeradores;
-using DeltaGestion.AccesoDatos;
 
 namespace DeltaGestion.GUI
 {    

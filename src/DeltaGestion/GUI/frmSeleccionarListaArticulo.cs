@@ -5,7 +5,6 @@ using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using DeltaGestion.Objetos;
-using DeltaGestion.Archivos;
 using DeltaGestion.Negocio;
 using System.Drawing;
 using Support;

@@ -5,11 +5,10 @@ using System.Windows.Forms;
 using DeltaGestion.Negocio;
 using DeltaGestion.Objetos;
 using DeltaGestion.Objetos.AFIP;
-using DeltaGestion.Objetos.Documento;
+using static DeltaGestion.Objetos.Documento;
 using System.Linq;
 using System.Collections.Generic;
 using System.Threading;
-using DeltaGestion.Objetos.Documento.DocumentosFiscales;
 
 namespace DeltaGestion.GUI
 {

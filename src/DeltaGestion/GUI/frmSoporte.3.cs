@@ -5,10 +5,8 @@ using System.Data;
 using System.Management;
 using System.Windows.Forms;
 using System.Reflection;
-using DeltaGestion.Util;
 using DeltaGestion.Objetos;
 using DeltaGestion.Negocio;
-using DeltaGestion.GUI.Contabilidad;
 using Microsoft.Reporting.WinForms;
 
 namespace DeltaGestion.GUI

@@ -12,14 +12,8 @@ using System.ComponentModel;
 
 
 
-using Delta.Clases.Http;
-using Delta.Http.Wrapper;
 using MySql.Data.MySqlClient;
-using Delta.Http;
-using Delta.RemotoAuto;
-using Delta.Util.Extensions;
 using Newtonsoft.Json;
-using Delta.FacturacionElectronicaBilleteraVirtual.Clases;
 
 
 namespace DeltaGestion.GUI

@@ -13,7 +13,6 @@ using DeltaGestion.GUI;
 using System.ServiceProcess;
 using System.Reflection;
 using ExcelLibrary.SpreadSheet;
-using DeltaGestion.Datos;
 using System.Security.AccessControl;
 using System.Security.Principal;
 

@@ -8,7 +8,6 @@ using System.Drawing;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
-using DeltaGestion.AccesoDatos;
 using Support;
 
 namespace DeltaGestion.GUI
@@ -30,15 +29,15 @@ namespace DeltaGestion.GUI
 		{
 			this.InitializeComponent();
 			// Custom colours are applied only when the default palette is turned off.
-			if (!DeltaGestion.Configuracion.UsaColoresDefecto)
+			if (!global::Configuracion.UsaColoresDefecto)
 			{
-				this.BackColor = DeltaGestion.Configuracion.Colores.BackColorPrincipalControles;
+				this.BackColor = global::Configuracion.Colores.BackColorPrincipalControles;
 				this.dgvSucursales.RowHeadersVisible = false;
-				this.dgvSucursales.RowsDefaultCellStyle.BackColor = DeltaGestion.Configuracion.Colores.BackColorPrincipalGrillaFacturador;
-				this.dgvSucursales.BackgroundColor = DeltaGestion.Configuracion.Colores.BackColorPrincipalGrillasGenerales;
-				this.btnIngresar.BackColor = DeltaGestion.Configuracion.Colores.BackColorPrincipalGrillasGenerales;
-				this.btnAgregar.BackColor = DeltaGestion.Configuracion.Colores.BackColorPrincipalGrillasGenerales;
-				this.btnEliminar.BackColor = DeltaGestion.Configuracion.Colores.BackColorPrincipalGrillasGenerales;
+				this.dgvSucursales.RowsDefaultCellStyle.BackColor = global::Configuracion.Colores.BackColorPrincipalGrillaFacturador;
+				this.dgvSucursales.BackgroundColor = global::Configuracion.Colores.BackColorPrincipalGrillasGenerales;
+				this.btnIngresar.BackColor = global::Configuracion.Colores.BackColorPrincipalGrillasGenerales;
+				this.btnAgregar.BackColor = global::Configuracion.Colores.BackColorPrincipalGrillasGenerales;
+				this.btnEliminar.BackColor = global::Configuracion.Colores.BackColorPrincipalGrillasGenerales;
 			}
 			// Users above Operador level cannot add, edit or delete branches.
 			if (Configuracion.UsuarioActivo.Nivel > ENivelUsuario.Operador)
@@ -90,7 +89,7 @@ namespace DeltaGestion.GUI
 			if (id > 0)
 			{
 				Sucursal sucursal = new Sucursal(id);
-				int id2 = DeltaGestion.Configuracion.SucursalActiva.Id;
+				int id2 = global::Configuracion.SucursalActiva.Id;
 				bool flag = id2 == sucursal.Id;
 				if (flag)
 				{
@@ -108,20 +107,20 @@ namespace DeltaGestion.GUI
 					{
 						try
 						{
-							DeltaGestion.Configuracion.GrabarLogSistema("Cargando tablas del Sistema al ingresar en nueva sucursal.", false);
+							global::Configuracion.GrabarLogSistema("Cargando tablas del Sistema al ingresar en nueva sucursal.", false);
 							DatosGenerales.CargarDatos();
 						}
 						catch (Exception ex)
 						{
-							DeltaGestion.Configuracion.GrabarLogSistema("Hubo un error al cargar tablas del Sistema al ingresar en nueva sucursal: " + ex.Message, false);
+							global::Configuracion.GrabarLogSistema("Hubo un error al cargar tablas del Sistema al ingresar en nueva sucursal: " + ex.Message, false);
 						}
 						finally
 						{
-							DeltaGestion.Configuracion.GrabarLogSistema("OK finalizando thread cargando tablas del Sistema al ingresar en nueva sucursal.", false);
+							global::Configuracion.GrabarLogSistema("OK finalizando thread cargando tablas del Sistema al ingresar en nueva sucursal.", false);
 							// When AbortarThreadsFinalizados is set, the thread aborts itself
 							// after logging. The finally block has already run, so nothing after
 							// it is skipped.
-							bool abortarThreadsFinalizados = DeltaGestion.Configuracion.AbortarThreadsFinalizados;
+							bool abortarThreadsFinalizados = global::Configuracion.AbortarThreadsFinalizados;
 							if (abortarThreadsFinalizados)
 							{
 								Thread.CurrentThread.Abort();
@@ -414,7 +413,7 @@ namespace DeltaGestion.GUI
 				int num = Convert.ToInt32(this.dgvSucursales.SelectedRows[0].Cells["Column1"].Value.ToString());
 				this.btnEditar.Enabled = true;
 				this.btnEliminar.Enabled = true;
-				bool flag2 = num == DeltaGestion.Configuracion.SucursalActiva.Id;
+				bool flag2 = num == global::Configuracion.SucursalActiva.Id;
 				if (flag2)
 				{
 					// Entering the branch already active is disabled here. ingresar also handles
@@ -433,7 +432,7 @@ namespace DeltaGestion.GUI
 					this.chkSucursalDefecto.Enabled = true;
 					// An IDSucursalDefecto of 0 means no default is set, so it never matches a
 					// row.
-					bool flag4 = DeltaGestion.Configuracion.IDSucursalDefecto > 0 && DeltaGestion.Configuracion.IDSucursalDefecto == num;
+					bool flag4 = global::Configuracion.IDSucursalDefecto > 0 && global::Configuracion.IDSucursalDefecto == num;
 					if (flag4)
 					{
 						this.chkSucursalDefecto.Checked = true;

@@ -5,7 +5,6 @@ using System.Linq;
 using System.Windows.Forms;
 using DeltaGestion.Negocio;
 using DeltaGestion.Objetos;
-using DeltaGestion.Funciones;
 
 namespace DeltaGestion.GUI
 {
@@ -368,9 +367,9 @@ namespace DeltaGestion.GUI
             this.dgvIVAS = new System.Windows.Forms.DataGridView();
             this.groupBox3 = new System.Windows.Forms.GroupBox();
             this.groupBox2 = new System.Windows.Forms.GroupBox();
-            this.txtPorcentual = new DeltaGestion.GUI.TextBoxEx();
+            this.txtPorcentual = new DeltaGestion.TextBoxEx();
             this.gbxCDC = new System.Windows.Forms.GroupBox();
-            this.txtNombre = new DeltaGestion.GUI.TextBoxEx();
+            this.txtNombre = new DeltaGestion.TextBoxEx();
             this.groupBox1.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.dgvIVAS)).BeginInit();
             this.groupBox3.SuspendLayout();

@@ -292,7 +292,7 @@ namespace DeltaGestion.GUI
                 }
                 catch (Exception objEx2)  { 
                     // Loggear
-                    DeltaGestion.Configuracion.GrabarLogError("Falló cierrech formIndeterminado. Error:" + objEx2.Message, !Convert.ToBoolean(0));                    
+                    global::Configuracion.GrabarLogError("Falló cierrech formIndeterminado. Error:" + objEx2.Message, !Convert.ToBoolean(0));                    
                 }                              
             }
         }

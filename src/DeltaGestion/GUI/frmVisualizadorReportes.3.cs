@@ -9,7 +9,6 @@ using System.Drawing.Printing;
 using DeltaGestion.Objetos;
 using System.Management;
 using System.Drawing;
-using DeltaGestion.Datos;
 namespace DeltaGestion.GUI
 {
     public partial class frmVisualizadorReportes : FormEx

@@ -14,7 +14,6 @@ using System.Xml.Linq;
 
 using Microsoft.Reporting.WinForms;
 using DeltaGestion.Objetos;
-using DeltaGestion.Sistema;
 
 namespace DeltaGestion.GUI
     {

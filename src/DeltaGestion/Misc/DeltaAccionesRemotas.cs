@@ -1,7 +1,6 @@
 using System.Windows.Forms;
 
 using DeltaGestion.Objetos;
-using DeltaGestion.Funciones;
 
 namespace DeltaGestion.Misc
 {

@@ -1,12 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using DeltaGestion.Constantes;
 using DeltaGestion.DAO;
 using DeltaGestion.Objetos;
-using DeltaGestion.Varios;
 using System.Data.Common;
-using DeltaGestion.ABMs;
 
 namespace DeltaGestion.Negocio
 {

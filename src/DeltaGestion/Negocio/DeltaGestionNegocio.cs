@@ -9,7 +9,6 @@ using System.Security.Cryptography;
 
 using DeltaGestion.DAO;
 using DeltaGestion.Objetos;
-using DeltaGestion.Identidad;
 using System.ServiceProcess;
 using System.Security.AccessControl;
 using System.Security.Principal;

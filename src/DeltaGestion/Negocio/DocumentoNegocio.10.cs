@@ -1,8 +1,8 @@
 using System;
 using System.Data;
 using DeltaGestion.Objetos;
-using DeltaGestion.Objetos.PuntoVenta;
-using DeltaGestion.Objetos.Reportes;
+using static DeltaGestion.Objetos.PuntoVenta;
+using static DeltaGestion.Objetos.Reportes;
 using Microsoft.Reporting.WinForms;
 
 namespace DeltaGestion.Negocio

@@ -2,15 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Data;
-using DeltaGestion.Datos;
 using DeltaGestion.Objetos;
-using DeltaGestion.Enumerador;
 using DeltaGestion.Objetos.AFIP;
 using System.IO.Ports;
 using System.Security.Cryptography.X509Certificates;
 using System.Security.Cryptography;
-using Delta;
-using DeltaGestion.Objetos.HasarP2004;
 
 namespace DeltaGestion.Negocio
 {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Web;
 using DeltaGestion.Objetos;
-using DeltaGestion.Datos;
 using System.Data.Odbc;
 
 namespace DeltaGestion.Negocio

@@ -1,12 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using DeltaGestion.Datos;
 using DeltaGestion.Objetos;
-using DeltaGestion.Constantes;
 using System.Data.SqlTypes;
-using Delta.Enums;
-using DeltaGestion.Enums;
 
 namespace DeltaGestion.Negocio
 {

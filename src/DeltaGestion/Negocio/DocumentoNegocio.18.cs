@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
-using DeltaGestion.Data;
 using DeltaGestion.Objetos;
-using DeltaGestion.Datos;
 using System.Data;
 using Support;
 

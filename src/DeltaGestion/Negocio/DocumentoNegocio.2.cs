@@ -2,17 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Management;
 using System.Xml.Schema;
-using DeltaGestion.Configuracion;
-using DeltaGestion.Herramientas;
 using DeltaGestion.Objetos;
-using DeltaGestion.Objetos.Enumeradores;
-using DeltaGestion.Negocio.Interfaces;
-using DeltaGestion.ABM;
-using DeltaGestion.Datos;
-using DeltaGestion.Datos.Interfaces;
-using DeltaGestion.Negocio.Enumeradores;
-using DeltaGestion.AFIP;
-using DeltaGestion.WSDL;
 
 namespace DeltaGestion.Negocio
 {

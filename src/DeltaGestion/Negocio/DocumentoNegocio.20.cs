@@ -8,14 +8,11 @@ using BarcodeLib;
 using DeltaGestion.Objetos;
 using DeltaGestion.DAO;
 using DeltaGestion.Negocio;
-using DeltaGestion.Reportes;
 using Microsoft.Reporting.WinForms;
 
 using MySql.Data;
 using MySql.Data.MySqlClient;
 
-using HasarLibreriaFiscal3561;
-using HasarLibreriaFiscal3561.Printers;
 
 
 

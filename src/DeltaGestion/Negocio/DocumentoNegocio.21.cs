@@ -1,8 +1,7 @@
 using System;
 using System.Linq;
-using DeltaGestion.AccesoBaseDatos.Consultas;
 using DeltaGestion.Objetos;
-using DeltaGestion.Objetos.Reportes;
+using static DeltaGestion.Objetos.Reportes;
 
 namespace DeltaGestion.Negocio
 {

@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using DeltaGestion.Datos;
 using DeltaGestion.Objetos;
 
 namespace DeltaGestion.Negocio

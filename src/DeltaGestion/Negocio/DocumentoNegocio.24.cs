@@ -2,9 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
-using DeltaGestion.AccesoDatos;
 using DeltaGestion.Objetos;
-using DeltaGestion.Configuracion;
 using System.Resources;
 
 namespace DeltaGestion.Negocio

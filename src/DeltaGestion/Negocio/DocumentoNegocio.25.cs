@@ -5,7 +5,6 @@ using System.ServiceProcess;
 using System.Windows.Forms;
 using DeltaGestion.GUI;
 using DeltaGestion.Objetos;
-using HasarLibreriaFiscal3561;
 using BarcodeLib;
 
 namespace DeltaGestion.Negocio

@@ -1,20 +1,10 @@
 namespace DeltaGestion.Negocio 
 { 
     using DeltaGestion; 
-    using DeltaGestion.AccesoDatos; 
-    using DeltaGestion.Impresion; 
-    using DeltaGestion.Restricciones; 
-    using DeltaGestion.Monitores;
 	using DeltaGestion.GUI;
     using System.Windows.Forms; 
     using DeltaGestion.Objetos; 
-    using DeltaGestion.Objetos.Filtros; 
-    using DeltaGestion.Gestion;
-    using DeltaGestion.Monitores.TareasProgramadas;
-    using DeltaGestion.Monitores.TareasProgramadas.TareasInformacionPendiente;
-    using DeltaGestion.Monitores.ProcesoDatosPendientes;
     using System.Xml.XPath;
-    using DeltaGestion.Herramientas.Texto;
     using System.Net.Security;
     using System.Security.Cryptography.X509Certificates;
     using System.Security.Cryptography;

@@ -4,13 +4,7 @@ using System.Windows.Forms;
 using System.Data;
 using DeltaGestion.DAO;
 using DeltaGestion.Objetos;
-using FEXLibreria;
-using DeltaGestion.Objetos.Archivos.AFIP;
-using FacturaElectronicaAFIP.Sistema;
 using ExcelDataReader;
-using FacturacionElectronicaManager.Objetos.cae_cache;
-using DeltaGestion.Objetos.PuntosVentaFE;
-using FacturacionElectronicaManager.FacturacionElectronicaManagerSistema;
 using DeltaGestion.Negocio;
 
 namespace DeltaGestion.Negocio

@@ -3,12 +3,7 @@ using System.Collections.Generic;
 using System.Web;
 using DeltaGestion.Objetos;
 using System.Globalization;
-using DeltaGestion.Datos.Wrappers;
-using DeltaGestion.Datos;
-using DeltaGestion.Datos.MySQL.Wrappers;
 using System.Windows.Forms;
-using DeltaGestion.Implementaciones;
-using DeltaGestion.Librerias;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 

@@ -9,16 +9,8 @@ using System.Data;
 
 using System.Linq;
 
-using DeltaGestion.Mantenimientos;
-using DeltaGestion.WebService;
-using DeltaGestion.Ventas;
-using DeltaGestion.Compras;
-using DeltaGestion.Herramientas;
-using DeltaGestion.Reportes;
-using DeltaGestion.Configuracion;
 using DeltaGestion.Objetos;
 
-using Delta;
 
 namespace DeltaGestion.Negocio
 {

@@ -6,16 +6,10 @@ using System.Web.Services;
 using System.Net.Mail;
 using MySql.Data.MySqlClient;
 using System.Data.OleDb;
-using DeltaGestion.AccesoBD;
 using DeltaGestion.Objetos;
 using DeltaGestion.Objetos.AFIP;
-using DeltaGestion.Funciones;
-using DeltaGestion.Objetos.Finanzas;
-using DeltaGestion.Objetos.Stock;
 using System.Data.Common;
-using DeltaGestion.Accesos;
 using System.Net.Mime;
-using DeltaGestion.Consultas;
 using System.Windows.Forms;
 
 namespace DeltaGestion.Negocio

@@ -4,7 +4,6 @@ using System.Data;
 using System.Linq;
 using DeltaGestion.Objetos;
 using DeltaGestion.DAO;
-using Delta;
 
 namespace DeltaGestion.Negocio
 {

@@ -2,12 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.Threading;
-using DeltaGestion.Accesos;
 using DeltaGestion.Misc;
 using DeltaGestion.Objetos;
-using DeltaGestion.Constantes;
-using DeltaGestion.Impresion;
-using DeltaGestion.MovimientoStock;
 
 namespace DeltaGestion.Negocio
 {

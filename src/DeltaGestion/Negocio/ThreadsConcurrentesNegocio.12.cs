@@ -1,6 +1,6 @@
 using DeltaGestion.GUI;
 using DeltaGestion.Objetos;
-using DeltaGestion.Objetos.PribeTiaAPIv1;
+using static DeltaGestion.Objetos.PribeTiaAPIv1;
 using System;
 using System.Collections.Generic;
 using System.Linq;

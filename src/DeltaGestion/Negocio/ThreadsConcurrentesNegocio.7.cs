@@ -1,5 +1,4 @@
 using System;
-using DeltaGestion.Datos;
 using System.Xml.Serialization;
 
 using System.Threading;
@@ -7,7 +6,6 @@ using System.Data.SqlClient;
 using System.Windows.Forms;
 using DeltaGestion.ws.pribetia.com.ar;
 using System.Drawing.Imaging;
-using DeltaGestion.Vistas.Configuracion;
 
 namespace DeltaGestion.Negocio
 {

@@ -5,12 +5,8 @@ using System.Windows.Forms;
 using System.Threading;
 
 using DeltaGestion.GUI;
-using DeltaGestion.GUI.Inicio;
-using DeltaGestion.GUI.Remesas;
 using DeltaGestion.Objetos;
-using DeltaGestion.Datos;
 using DeltaGestion.Objetos.AFIP;
-using DeltaGestion.Objetos.AFIP.Utilidades;
 
 using System.Data;
 

@@ -1,7 +1,6 @@
 using System;
 using System.Threading;
 using DeltaGestion.Objetos;
-using DeltaGestion.Datos;
 
 namespace DeltaGestion.Negocio
 {

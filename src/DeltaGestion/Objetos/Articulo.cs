@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using DeltaGestion.Negocio;
-using DeltaGestion.Config;
 
 namespace DeltaGestion.Objetos
 {

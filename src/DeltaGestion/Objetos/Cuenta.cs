@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using DeltaGestion.Config;
 using DeltaGestion.Negocio;
 
 namespace DeltaGestion.Objetos

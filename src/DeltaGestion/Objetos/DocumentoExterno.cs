@@ -1,4 +1,3 @@
-using DeltaGestion.Objetos.ManejadorDatos;
 
 namespace DeltaGestion.Objetos
 {

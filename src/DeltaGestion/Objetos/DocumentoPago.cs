@@ -1,5 +1,4 @@
 using DeltaGestion.Negocio;
-using DeltaGestion.Objetos.ManejadorDatos;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;

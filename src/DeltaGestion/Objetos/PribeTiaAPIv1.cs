@@ -1,8 +1,6 @@
 using System.Collections.Generic;
 using System.Net;
 using System.Windows.Forms;
-using DeltaGestion.Soluciones;
-using DeltaGestion.Locales;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System.Collections;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using DeltaGestion.Negocio;
-using DeltaGestion.Datos;
 
 namespace DeltaGestion.Objetos
 {

@@ -7,15 +7,9 @@ using WinFormsReportViewer = Microsoft.Reporting.WinForms.ReportViewer;
 using System.Drawing.Imaging;
 using DeltaGestion.Negocio;
 using DeltaGestion.Objetos;
-using DeltaGestion.Visuales;
-using DeltaGestion.Visuales.DeltaGestion.Reportes;
-using DeltaGestion.Datos;
 using System.Linq;
 using Microsoft.Reporting.WinForms;
-using DeltaGestion.Servicios.Objetos;
 using static DeltaGestion.Objetos.ReporteDocumentosGeneradosAgrupados;
-using static DeltaGestion.Visuales.ViewerRepor;
-using DeltaGestion.Visuales.dgestion;
 using System.Net.Mail;
 using DeltaGestion.Objetos;
 

@@ -1,11 +1,8 @@
-using ReporteDeudaPendiente;
 using System;
 using System.Linq;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using ClaseImpresion;
 using ExcelLibrary.SpreadSheet;
-using ExcelLibrary.CompoundDocumentFormat;
 using DeltaGestion.Negocio;
 
 namespace DeltaGestion.Objetos

@@ -1,4 +1,3 @@
-using Delta;
 using funciones = Delta.General;
 using globales = Delta.G;
 using MySql.Data.MySqlClient;

@@ -1,6 +1,3 @@
-using DeltaGestion.DBDataSetTableAdapters;
-using LibDeltaGestion.Objetos;
-using LibDeltaGestion.Report;
 using Microsoft.Reporting.WinForms;
 using System;
 using System.Collections.Generic;

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Windows.Forms;
 using DeltaGestion.Negocio;
 using DeltaGestion.Objetos;
-using DeltaGestion.DAL;
 
 namespace DeltaGestion.GUI
 {

@@ -3,26 +3,15 @@ using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using DeltaGestion.Objetos;
-using DeltaGestion.Data;
 using DeltaGestion.Negocio;
 using System.Data.SqlClient;
-using DeltaGestion.GUI.Filtros;
-using DeltaGestion.Identity;
 using System.Security.Policy;
-using ExcelLibrary;
 using Microsoft.Reporting.WinForms;
-using DeltaGestion.Factories;
-using DeltaGestion.Factories.Fiscal;
-using DeltaGestion.Presentacion.Controles;
-using DeltaGestion.Presentacion.Vistas.ABM;
-using DeltaGestion.Objetos.Busquedas;
-using DeltaGestion.Nomina;
 
 using Data = DeltaGestion.Data;
 using MySql.Data.MySqlClient;
 using _ = DeltaGestion.Presentacion.Vistas.ABM.ucABMEntidad.Tabs._;
 using ucABMEntidad = DeltaGestion.Presentacion.Vistas.ABM.ucABMEntidad;
-using DeltaGestion.Objetos.Prestamo.DTO;
 
 namespace DeltaGestion.GUI
 {

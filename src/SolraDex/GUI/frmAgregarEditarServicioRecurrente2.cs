@@ -1,6 +1,4 @@
-using DeltaGestion.Clases;
 using DeltaGestion.Objetos;
-using DeltaGestion.Objetos.Enums;
 using ExcelDataReader;
 using ExcelLibrary.SpreadSheet;
 using System.Windows.Forms;

@@ -4,8 +4,6 @@ using System.Linq;
 using System.Windows.Forms;
 using DeltaGestion.Objetos;
 using DeltaGestion.Negocio;
-using DeltaGestion.Utiles;
-using DeltaGestion.Servicios;
 
 namespace DeltaGestion.GUI
 {

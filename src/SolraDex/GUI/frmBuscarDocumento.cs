@@ -1,4 +1,3 @@
-using DeltaGestion.Generales;
 using DeltaGestion.Negocio;
 using DeltaGestion.Objetos;
 using System;
@@ -313,16 +312,16 @@ namespace DeltaGestion.GUI
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(frmBuscarDocumento));
             this.groupBox5 = new System.Windows.Forms.GroupBox();
-            this.cmbPuntoVenta = new DeltaGestion.GUI.ComboBoxEx();
+            this.cmbPuntoVenta = new DeltaGestion.ComboBoxEx();
             this.groupBox1 = new System.Windows.Forms.GroupBox();
-            this.cmbLetra = new DeltaGestion.GUI.ComboBoxEx();
+            this.cmbLetra = new DeltaGestion.ComboBoxEx();
             this.groupBox2 = new System.Windows.Forms.GroupBox();
-            this.txtImpreso = new DeltaGestion.GUI.TextBoxEx();
+            this.txtImpreso = new DeltaGestion.TextBoxEx();
             this.btnBuscar = new System.Windows.Forms.Button();
             this.groupBox3 = new System.Windows.Forms.GroupBox();
-            this.cmbTipoDocumento = new DeltaGestion.GUI.ComboBoxEx();
+            this.cmbTipoDocumento = new DeltaGestion.ComboBoxEx();
             this.gbxRegimen = new System.Windows.Forms.GroupBox();
-            this.cmbRegimen = new DeltaGestion.GUI.ComboBoxEx();
+            this.cmbRegimen = new DeltaGestion.ComboBoxEx();
             this.groupBox5.SuspendLayout();
             this.groupBox1.SuspendLayout();
             this.groupBox2.SuspendLayout();

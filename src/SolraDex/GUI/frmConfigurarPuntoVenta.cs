@@ -2,18 +2,8 @@ using System.Windows.Forms;
 using System.Web.Services.Protocols;
 using ExcelDataReader;
 using System.IO.Ports;
-using DeltaGestion.CONTROL;
-using DeltaGestion.DB;
-using DeltaGestion.DB.Actualizador;
-using DeltaGestion.GUI.RRHH;
 using DeltaGestion.Objetos;
-using DeltaGestion.Reporting;
-using DeltaGestion.Sistema;
-using DeltaGestion.Sistema.Solapas;
-using DeltaGestion.Warehouse;
 using BarcodeLib;
-using ExcelLibrary.BinaryFileFormat;
-using DeltaGestion.Procesos;
 namespace DeltaGestion.GUI
 {
     public partial class frmConfigurarPuntoVenta : FormEx

@@ -4,12 +4,8 @@ using System.Linq;
 using System.Windows.Forms;
 using DeltaGestion.Objetos;
 using DeltaGestion.Negocio;
-using DeltaGestion.WindowsEventLog;
 using System.Threading;
 using Microsoft.Reporting.WinForms;
-using DeltaGestion.Componentes.PopUpGenericoConAcciones;
-using DeltaGestion.Catalogos;
-using DeltaGestion.Objetos.Impresion;
 
 namespace DeltaGestion.GUI
 

@@ -2,10 +2,7 @@ using System;
 using System.Windows.Forms;
 
 using DeltaGestion.Objetos;
-using DeltaGestion.Seguridad;
 using DeltaGestion.Negocio;
-using DeltaGestion.AppConfig;
-using DeltaGestion.Database;
 
 namespace DeltaGestion.GUI
 {

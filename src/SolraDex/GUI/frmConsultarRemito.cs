@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using DeltaGestion.Objetos;
-using DeltaGestion.Funciones;
 using DeltaGestion.Negocio;
 
 namespace DeltaGestion.GUI

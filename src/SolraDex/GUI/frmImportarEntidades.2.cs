@@ -1,8 +1,6 @@
 namespace DeltaGestion.GUI
 {
     using DeltaGestion;
-    using DeltaGestion.BD;
-    using DeltaGestion.General;
     using DeltaGestion.Objetos;
     using Support;
     using System.Windows.Forms;

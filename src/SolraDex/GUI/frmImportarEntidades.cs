@@ -5,7 +5,6 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Data;
 
-using DeltaGestion.NegocioWS;
 using DeltaGestion.Objetos;
 using DeltaGestion.Negocio;
 using ExcelDataReader;

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using DeltaGestion.Objetos;
-using DeltaGestion.Objetos.Reportes;
+using static DeltaGestion.Objetos.Reportes;
 using System.Threading;
 using System.Reflection;
 using Support;

@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
-using DeltaGestion.Datos;
-using DeltaGestion.Excepciones;
 using DeltaGestion.GUI;
 using DeltaGestion.Objetos;
 using ExcelLibrary.SpreadSheet;

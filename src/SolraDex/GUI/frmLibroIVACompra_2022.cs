@@ -1,8 +1,6 @@
 using System;
 using System.Windows.Forms;
-using DeltaGestion.Datos;
 using System.Collections.Generic;
-using DeltaGestion.Objetos.Arba;
 using System.Linq;
 
 namespace DeltaGestion.GUI

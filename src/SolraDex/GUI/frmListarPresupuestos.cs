@@ -1,8 +1,5 @@
 using System.Windows.Forms;
 using DeltaGestion.Objetos;
-using DeltaGestion.Extensiones;
-using DeltaGestion.Extensiones.Validaciones;
-using DeltaGestion.Extensiones.Listas;
 
 namespace DeltaGestion.GUI
 {

@@ -2,11 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Management;
-using DeltaGestion.AppConfig;
-using DeltaGestion.CAE;
-using DeltaGestion.Conexion;
 using System.Threading;
-using DeltaGestion.Reservas;
 using DeltaGestion.Objetos;
 using DeltaGestion.Negocio;
 

@@ -12,28 +12,8 @@ using System.Xml.XPath;
 using BarcodeLib;
 using DeltaGestion.ws.pribetia.com.ar;
 using DeltaGestion.DAO;
-using DeltaGestion.Contabilidad;
-using DeltaGestion.Comprobantes;
-using DeltaGestion.Existencias.Articulos;
-using DeltaGestion.Herramientas;
-using DeltaGestion.Padrones;
-using DeltaGestion.Reportes;
-using DeltaGestion.Sistema;
-using DeltaGestion.Ventas;
 using Microsoft.Reporting.WinForms;
 using MySql.Data.MySqlClient;
-using DeltaGestion.Sistema.Auditorias;
-using DeltaGestion.Comprobantes.Ventas.AFIP;
-using DeltaGestion.AFIP;
-using DeltaGestion.SoporteRemoto;
-using DeltaGestion.Sistema.Conexiones;
-using DeltaGestion.Sistema.Emails;
-using DeltaGestion.Sistema.Backups;
-using DeltaGestion.Herramientas.Backups;
-using DeltaGestion.Ventas.CuentasCorrientes;
-using DeltaGestion.Proveedores.CuentasCorrientes;
-using DeltaGestion.Comprobantes.Compras.AFIP;
-using DeltaGestion.MercadoPago;
 
 namespace DeltaGestion.GUI
 {

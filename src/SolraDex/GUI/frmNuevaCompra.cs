@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using DeltaGestion.Objetos;
 using System.Windows.Forms;
-using DeltaGestion.GUI.Objetos;
 
 namespace DeltaGestion.GUI {
     public partial class frmNuevaCompra : FormEx {

@@ -7,21 +7,12 @@ using System.Data;
 using DeltaGestion.Negocio;
 using System.Windows.Forms.VisualStyles;
 using DeltaGestion.Objetos;
-using DataGridViewAutoFilter;
-using Gestion.Modulos.Client.Entities;
 using System.Drawing.Drawing2D;
-using DeltaGestion.Clases;
 using DeltaGestion.GUI;
-using Gestion;
-using DeltaGestion.Clases.DatosDinamicos;
-using DeltaGestion.Enumeradores;
 using System.Data.Common;
 using System.Drawing.Imaging;
-using DeltaGestion.GUI.Objetos;
-using DeltaGestion.Constantes;
 using System.Resources;
 using MySql.Data.MySqlClient;
-using DeltaGestion.GUI.AdminSistema;
 
 namespace DeltaGestion.GUI {
     public partial class frmNuevoDocumento : FormEx {        

@@ -1,14 +1,10 @@
 using System;
 using System.Web;
 using System.Windows.Forms;
-using DeltaGestion.Base;
 using DeltaGestion.Objetos;
-using DeltaGestion.Libreria;
 using System.Threading;
 using System.Linq;
-using DeltaGestion.Controles;
 using ComparacionRelacionAduanera = DeltaGestion.Libreria.Informes.Relacion_aduanera.ComparacionRelacionAduanera;
-using DeltaGestion.Fiscal.Inicializador;
 using System.Media;
 
 namespace DeltaGestion.GUI

@@ -2,13 +2,9 @@ using System;
 using System.Windows.Forms;
 using System.ServiceProcess;
 using System.Collections.Generic;
-using Utils;
+using static Utils;
 using DeltaGestion.Objetos;
 using DeltaGestion.Negocio;
-using DeltaGestion.HomeBanking;
-using Ciudadanizar.Impresoras.Hasar;
-using DeltaGestion.Entidades;
-using DeltaGestion.Presupuestos;
 namespace DeltaGestion.GUI
 {
     public partial class frmNuevoDocumento : FormEx

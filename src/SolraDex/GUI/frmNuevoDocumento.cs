@@ -1,11 +1,8 @@
-using DeltaGestion.Gestion;
-using DeltaGestion.GUI.Negocio;
 
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using DeltaGestion.Negocio;
-using DeltaGestion.Logica;
 using DeltaGestion.Objetos;
 using Support;
 

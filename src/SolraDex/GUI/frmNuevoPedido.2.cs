@@ -4,8 +4,6 @@ using System.Data.OleDb;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using DeltaGestion.Ajustes;
-using DeltaGestion.BD;
 using DeltaGestion.Negocio;
 using DeltaGestion.Objetos;
 using Microsoft.Reporting.WinForms;

@@ -4,18 +4,10 @@ using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using DeltaGestion.Objetos;
-using DeltaGestion.Objetos.Formateadores;
-using DeltaGestion.Objetos.Params.FacturacionElectronica;
 using DeltaGestion.Negocio;
-using DeltaGestion.Negocio.Reporteria;
-using DeltaGestion.Objetos.Documento;
-using DeltaGestion.Negocio.Documento;
-using DeltaGestion.GUI.Funciones;
+using static DeltaGestion.Objetos.Documento;
 using System.Drawing.Printing;
-using DeltaGestion.GUI.Extensiones;
-using HasarLF3561;
 using System.Drawing.Imaging;
-using DeltaGestion.GUI.Util;
 
 namespace DeltaGestion.GUI
 {

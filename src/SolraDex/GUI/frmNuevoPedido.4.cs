@@ -2,11 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Threading;
 using System.Windows.Forms;
-using DeltaGestion.Auxiliares;
-using DeltaGestion.Controles;
 using DeltaGestion.Objetos;
 using DeltaGestion.Objetos.AFIP;
-using DeltaGestion.Windows.Forms;
 using Support;
 
 namespace DeltaGestion.GUI

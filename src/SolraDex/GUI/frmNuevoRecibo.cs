@@ -1,8 +1,5 @@
 namespace DeltaGestion.GUI
 {
-    using DeltaGestion.AccesoDatos;
-    using DeltaGestion.Common;
-    using DeltaGestion.DataSet;
     using DeltaGestion.Objetos;
     using System;
     using System.Drawing.Printing;

@@ -6,7 +6,7 @@ using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
 
-using DeltaGestion.Negocio.DeltaGestionNegocio;
+using static DeltaGestion.Negocio.DeltaGestionNegocio;
 
 namespace DeltaGestion.GUI
 {

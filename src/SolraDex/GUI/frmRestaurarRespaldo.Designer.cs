@@ -2,10 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using DeltaGestion.BaseDatos;
-using DeltaGestion.BaseDatos.DeltaGestion;
-using DeltaGestion.Libreria.Entidades;
-using DeltaGestion.Libreria;
 
 namespace DeltaGestion.GUI
 {

@@ -1,8 +1,5 @@
 using System;
 using System.Windows.Forms;
-using DeltaGestion.BaseDatos.DeltaGestion;
-using DeltaGestion.Configuracion;
-using DeltaGestion.BaseDatos;
 using System.Threading;
 using DeltaGestion.Negocio;
 

@@ -35,12 +35,12 @@ namespace DeltaGestion.GUI
             this.dgvCondiciones = new System.Windows.Forms.DataGridView();
             this.groupBox3 = new System.Windows.Forms.GroupBox();
             this.groupBox2 = new System.Windows.Forms.GroupBox();
-            this.txtDias = new DeltaGestion.GUI.TextBoxEx();
+            this.txtDias = new DeltaGestion.TextBoxEx();
             this.gbxCDC = new System.Windows.Forms.GroupBox();
-            this.txtNombre = new DeltaGestion.GUI.TextBoxEx();
-            this.chkNoConfirmarReciboAutomatico = new DeltaGestion.GUI.CheckBoxEx();
-            this.chkNoSeleccionarCondVentaPresupuesto = new DeltaGestion.GUI.CheckBoxEx();
-            this.chkNoSeleccionarCondVentaFactura = new DeltaGestion.GUI.CheckBoxEx();
+            this.txtNombre = new DeltaGestion.TextBoxEx();
+            this.chkNoConfirmarReciboAutomatico = new DeltaGestion.CheckBoxEx();
+            this.chkNoSeleccionarCondVentaPresupuesto = new DeltaGestion.CheckBoxEx();
+            this.chkNoSeleccionarCondVentaFactura = new DeltaGestion.CheckBoxEx();
             this.groupBox1.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.dgvCondiciones)).BeginInit();
             this.groupBox3.SuspendLayout();

@@ -1,15 +1,7 @@
 #region
 
 using System.Windows.Forms;
-using DeltaGestion.BLL;
-using DeltaGestion.Factura;
-using DeltaGestion.Global;
-using DeltaGestion.Mensaje;
 using DeltaGestion.Objetos;
-using DeltaGestion.Utiles;
-using DeltaGestion.GUI.Funciones;
-using DeltaGestion.Impresion.Fiscal;
-using DeltaGestion.Objetos.Facturacion;
 using DeltaGestion.DAO;
 
 #endregion

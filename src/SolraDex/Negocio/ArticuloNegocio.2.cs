@@ -2,10 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
-using DeltaGestion.Controles;
 using DeltaGestion.Objetos;
 using System.Data.SqlClient;
-using DeltaGestion.Accesorios;
 using System.Dynamic;
 
 namespace DeltaGestion.Negocio

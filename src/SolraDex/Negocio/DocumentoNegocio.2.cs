@@ -1,12 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using DeltaGestion.Datos;
 using DeltaGestion.Objetos;
-using DeltaGestion.Excepciones;
 using DeltaGestion.GUI;
 using System.Windows.Forms;
-using DeltaGestion.Utiles;
 using System.Drawing.Imaging;
 
 namespace DeltaGestion.Negocio {

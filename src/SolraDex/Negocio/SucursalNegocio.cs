@@ -1,4 +1,3 @@
-using DeltaGestion.Negocio.Conversion;
 using DeltaGestion.Objetos;
 using System;
 using System.Collections.Generic;

@@ -4,7 +4,6 @@ using System.Threading;
 using System.Data.OleDb;
 using System.Windows.Forms;
 using DeltaGestion.DAO;
-using DeltaGestion.Tools;
 using DeltaGestion.Objetos;
 
 namespace DeltaGestion.Negocio

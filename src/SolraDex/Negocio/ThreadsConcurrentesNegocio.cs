@@ -1,13 +1,8 @@
 using System;
 using DeltaGestion.Objetos;
 using DeltaGestion.ws.pribetia.com.ar;
-using DeltaGestion.Configuraciones;
 using System.Threading;
 using DeltaGestion.Objetos.AFIP;
-using DeltaGestion.Objetos.Salidas;
-using DeltaGestion.Objetos.Entradas;
-using DeltaGestion.Objetos.Talonarios;
-using DeltaGestion.Objetos.Imagenes;
 
 namespace DeltaGestion.Negocio
 {

@@ -8,19 +8,13 @@ using System.Xml.XPath;
 using System.Management;
 using System.ServiceProcess;
 using Microsoft.Reporting.WinForms;
-using DeltaGestion.Ventas.Tiquete;
-using Encuestas_de_Satisfaccion;
-using PagosElectronicos;
 using System.Net.Sockets;
 using System.Net;
 using Microsoft.Win32;
 using MySql.Data.MySqlClient;
 using System.Security.Cryptography;
-using DeltaGestion.Controladores;
-using DeltaGestion.Objetos.Hardware.Impresoras;
 using System.Net.Mime;
 using ExcelDataReader;
-using DeltaGestion.Seguridad;
 
 namespace DeltaGestion.Objetos
 {

@@ -1,5 +1,3 @@
-using DeltaGestion.Datos;
-using DeltaGestion.Enums;
 using DeltaGestion.Negocio;
 using System;
 using System.Collections.Generic;

@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using System.Data.SqlClient;
 using DeltaGestion.Negocio;
-using DeltaGestion.Comprobantes;
 using DeltaGestion.Objetos;
 
 namespace DeltaGestion.Objetos

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 
 using DeltaGestion.Negocio;
-using DeltaGestion.CustomException;
 
 
 namespace DeltaGestion.Objetos.AFIP

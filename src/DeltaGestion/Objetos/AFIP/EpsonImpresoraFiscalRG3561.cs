@@ -1,7 +1,5 @@
 using System;
 using System.Text;
-using DeltaGestion.Objetos.AFIP.EpsonFiscalInterface;
-using DeltaGestion.Extensiones;
 
 namespace DeltaGestion.Objetos.AFIP {
     /// <summary>

@@ -1,6 +1,5 @@
 using DeltaGestion.Negocio;
 using DeltaGestion.Objetos.AFIP;
-using DeltaGestion.Funciones;
 using System.Collections.Generic;
 using System;
 using System.Web;

@@ -1,7 +1,5 @@
-using DeltaGestion.Helpers;
 using DeltaGestion.Negocio;
 using hfl.argentina;
-using hfl.argentina.Hasar_Funcs.WsFE;
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;

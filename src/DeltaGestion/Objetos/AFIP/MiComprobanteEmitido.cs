@@ -1,7 +1,5 @@
 using System;
-using com.HasarArg.Impresoras.Fiscales;
 using System.Web.Services.Protocols;
-using DeltaGestion.WSWSN090;
 
 namespace DeltaGestion.Objetos.AFIP
 {

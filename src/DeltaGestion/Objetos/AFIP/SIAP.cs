@@ -1,4 +1,3 @@
-using DeltaGestion.iColeccines;
 using DeltaGestion.DAO;
 
 namespace DeltaGestion.Objetos.AFIP

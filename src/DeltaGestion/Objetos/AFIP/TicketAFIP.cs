@@ -1,5 +1,4 @@
 using System;
-using Delta;
 using System.Data;
 using DeltaGestion.DAO;
 

@@ -1,4 +1,3 @@
-using DeltaGestion.Comprobantes;
 using System;
 using System.Windows.Forms;
 

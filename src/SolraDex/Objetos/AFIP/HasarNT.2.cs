@@ -1,5 +1,3 @@
-using DeltaGestion.Database;
-using DeltaGestion.DatosGenerales;
 using hfl.argentina;
 using MySql.Data.MySqlClient;
 using System;

@@ -1,4 +1,3 @@
-using Delta;
 using hfl.argentina;
 using Newtonsoft.Json;
 using System;

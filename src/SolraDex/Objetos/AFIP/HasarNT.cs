@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using DeltaGestion.Negocio;
 using static hfl.argentina.HasarImpresoraFiscalRG3561;
 using DeltaGestion.Objetos;
-using DeltaGestion.Recursos;
 
 namespace DeltaGestion.Objetos.AFIP
 {
