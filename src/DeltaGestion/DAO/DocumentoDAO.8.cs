@@ -5,7 +5,6 @@ using System.Collections.Generic;
 
 using DeltaGestion.Objetos;
 
-using Configuracion = DeltaGestion.Configuracion;
 
 namespace DeltaGestion.DAO
 {

@@ -7,7 +7,6 @@ using DeltaGestion.Objetos;
 using DeltaGestion.Negocio;
 using Support;
 //
-using Configuracion = DeltaGestion.Objetos.Configuracion;
 
 namespace DeltaGestion.GUI
 {
