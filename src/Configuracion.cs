@@ -159,8 +159,8 @@ public partial class Configuracion
     public static int    DB_Puerto_Defecto          = 10232;
     public static int    DB_Puerto_Respaldo         = 10212;
     public static string DB_Base                    = "delta_genesis";
-    public static string DB_Usuario;
-    public static string DB_Password;
+    public static string DB_Usuario                 = "delta";
+    public static string DB_Password                = "delta";
     public static int    DB_Puerto_seleccionado     = 0;
 
     public static string DB_EjecutableServicio      = _Constantes.MySQLServiceFile;
@@ -225,7 +225,7 @@ public partial class Configuracion
     public static DateTime    ACTDate = DateTime.MaxValue;
     public static int    MFact;
     public static short  CME;
-    public static Dictionary<short, string> msactv;
+    public static string msactv = string.Empty;
 
     public static bool   LogueaActivacion           = false;
     public static bool   LogueaIdentificador        = false;
@@ -695,6 +695,33 @@ public partial class Configuracion
         {"Decimales_n", "Decimales_n"},
 
         #endregion
+
+        #region Configuracion de esta PC (campos de Configuracion que se guardan antes de GuardarConfiguracion)
+
+        {"TipoConexion", "TipoConexion"}, {"DB_IPHostMySQL", "DB_IPHostMySQL"}, {"DB_Usuario", "DB_Usuario"}, {"DB_Password", "DB_Password"}, {"NoPreguntarBase", "NoPreguntarBase"},
+        {"Replica_Activa", "Replica_Activa"}, {"Replica_Host", "Replica_Host"}, {"Replica_Puerto", "Replica_Puerto"},
+        {"IngresoAutomatico", "IngresoAutomatico"}, {"IDEmpresaDefecto", "IDEmpresaDefecto"}, {"IDSucursalDefecto", "IDSucursalDefecto"}, {"KeysSistema", "KeysSistema"}, {"UltimaVersionUsada", "UltimaVersionUsada"}, {"sistemaMalCerrado", "sistemaMalCerrado"}, {"informaCierre", "informaCierre"},
+        {"ValorRespaldoRemotoAutomatico", "ValorRespaldoRemotoAutomatico"}, {"RespaldoLocal", "RespaldoLocal"}, {"RespaldoRemoto", "RespaldoRemoto"}, {"RespaldoManualRutaDefecto", "RespaldoManualRutaDefecto"},
+        {"Proxy_Activo", "Proxy_Activo"}, {"Proxy_Host", "Proxy_Host"}, {"Proxy_Puerto", "Proxy_Puerto"}, {"Proxy_Usar_Credenciales_Personalizadas", "Proxy_Usar_Credenciales_Personalizadas"}, {"Proxy_Usuario", "Proxy_Usuario"}, {"Proxy_Password", "Proxy_Password"}, {"Proxy_Dominio", "Proxy_Dominio"},
+        {"PuntosVenta_GrabaLog", "PuntosVenta_GrabaLog"},
+        {"RutasExcelPedidos", "RutasExcelPedidos"}, {"RutasExcelArticulos", "RutasExcelArticulos"}, {"RutasExcelEntidades", "RutasExcelEntidades"}, {"RutasExcelRubros", "RutasExcelRubros"}, {"RutasExcelRepresentantes", "RutasExcelRepresentantes"}, {"RutasExcelComprobantesCompra", "RutasExcelComprobantesCompra"},
+        {"ColumnasExcelPedidos", "ColumnasExcelPedidos"}, {"ColumnasExcelArticulos", "ColumnasExcelArticulos"}, {"ColumnasExcelRubros", "ColumnasExcelRubros"}, {"ColumnasExcelRepresentantes", "ColumnasExcelRepresentantes"}, {"ColumnasExcelComprobantesCompra", "ColumnasExcelComprobantesCompra"},
+        {"AsociacionImportacionEntidadTipoInscripciones", "AsociacionImportacionEntidadTipoInscripciones"}, {"AsociacionImportacionEntidadCondicionesVenta", "AsociacionImportacionEntidadCondicionesVenta"}, {"AsociacionImportacionEntidadProvincias", "AsociacionImportacionEntidadProvincias"}, {"AsociacionImportacionEntidadPaises", "AsociacionImportacionEntidadPaises"}, {"AsociacionImportacionEntidadListasPrecio", "AsociacionImportacionEntidadListasPrecio"},
+        {"AsociacionImportacionProductosMonedas", "AsociacionImportacionProductosMonedas"}, {"AsociacionImportacionProductosManejoStock", "AsociacionImportacionProductosManejoStock"}, {"AsociacionImportacionProductosTipoImpInterno", "AsociacionImportacionProductosTipoImpInterno"}, {"AsociacionImportacionProductosIndPesables", "AsociacionImportacionProductosIndPesables"}, {"AsociacionImportacionProductosListaManualID", "AsociacionImportacionProductosListaManualID"},
+        {"AsociacionImportacionComprobantesCompraTiposDocumento", "AsociacionImportacionComprobantesCompraTiposDocumento"},
+        {"filtroDefectoBusquedaEntidades", "filtroDefectoBusquedaEntidades"}, {"filtroDefectoBusquedaArticulos", "filtroDefectoBusquedaArticulos"}, {"filtroDefectoModificarArticulos", "filtroDefectoModificarArticulos"}, {"ARBAExportPercepLoteDefecto", "ARBAExportPercepLoteDefecto"},
+        {"RutaExcelPedidosSeleccionada", "RutaExcelPedidosSeleccionada"}, {"RutaExcelArticulosSeleccionada", "RutaExcelArticulosSeleccionada"}, {"RutaExcelEntidadesSeleccionada", "RutaExcelEntidadesSeleccionada"}, {"RutaExcelRubrosSeleccionada", "RutaExcelRubrosSeleccionada"}, {"RutaExcelRepresentantesSeleccionada", "RutaExcelRepresentantesSeleccionada"}, {"RutaExcelComprobantesCompra", "RutaExcelComprobantesCompra"},
+        {"IndexFilaExcelPedidos", "IndexFilaExcelPedidos"}, {"IndexFilaExcelArticulos", "IndexFilaExcelArticulos"}, {"IndexFilaExcelEntidades", "IndexFilaExcelEntidades"}, {"IndexFilaExcelComprobantesCompra", "IndexFilaExcelComprobantesCompra"},
+        {"IndexFilaExcelEntidadesInscripDefecto", "IndexFilaExcelEntidadesInscripDefecto"}, {"IndexFilaExcelEntidadesCondVentaDefecto", "IndexFilaExcelEntidadesCondVentaDefecto"}, {"IndexFilaExcelEntidadesPaisDefecto", "IndexFilaExcelEntidadesPaisDefecto"}, {"IndexFilaExcelEntidadesProvinciaDefecto", "IndexFilaExcelEntidadesProvinciaDefecto"}, {"IndexFilaExcelEntidadesListaDefecto", "IndexFilaExcelEntidadesListaDefecto"},
+        {"IndexFilaExcelRubros", "IndexFilaExcelRubros"}, {"IndexFilaExcelRepresentantes", "IndexFilaExcelRepresentantes"}, {"IndexMonedaArticulos", "IndexMonedaArticulos"}, {"IndexIVAArticulos", "IndexIVAArticulos"},
+        {"IndexComprobantesCompraTipo", "IndexComprobantesCompraTipo"}, {"IndexComprobantesCompraLetra", "IndexComprobantesCompraLetra"}, {"IndexComprobantesCompraCondVenta", "IndexComprobantesCompraCondVenta"},
+        {"IngresoComprasPreciosManualIncluyenIVA", "IngresoComprasPreciosManualIncluyenIVA"}, {"IngresoComprasAfectaStock", "IngresoComprasAfectaStock"}, {"ListaDePreciosMuestraNombre", "ListaDePreciosMuestraNombre"},
+        {"FacturadorPreciosManualIncluyenIVA", "FacturadorPreciosManualIncluyenIVA"}, {"FacturadorPresupuestoPreciosManualIncluyenIVA", "FacturadorPresupuestoPreciosManualIncluyenIVA"}, {"FacturadorPresupuestoIncluyeImpuestos", "FacturadorPresupuestoIncluyeImpuestos"}, {"FacturadorPedidoPreciosManualIncluyenIVA", "FacturadorPedidoPreciosManualIncluyenIVA"},
+        {"FacturadorTeclado_ConfirmarTotal", "FacturadorTeclado_ConfirmarTotal"}, {"FacturadorArticulos_ConfirmarListaPrecio", "FacturadorArticulos_ConfirmarListaPrecio"}, {"FacturadorArticulos_ConfirmarImpresion", "FacturadorArticulos_ConfirmarImpresion"}, {"FacturadorConfirmarFechasPeriodosMensuales", "FacturadorConfirmarFechasPeriodosMensuales"},
+        {"Barcode_NoConfirmar_Descripcion", "Barcode_NoConfirmar_Descripcion"}, {"Barcode_NoConfirmar_Cantidad", "Barcode_NoConfirmar_Cantidad"}, {"Barcode_NoConfirmar_Precio", "Barcode_NoConfirmar_Precio"}, {"Barcode_NoConfirmar_UnidadMedida", "Barcode_NoConfirmar_UnidadMedida"}, {"Barcode_NoConfirmar_DescuentoUnitario", "Barcode_NoConfirmar_DescuentoUnitario"}, {"Barcode_AgruparItems", "Barcode_AgruparItems"},
+        {"SIAPExportacionVentas", "SIAPExportacionVentas"}, {"IIBB_BuenosAires_Percepcion_RutaPadron", "IIBB_BuenosAires_Percepcion_RutaPadron"}, {"IIBB_BuenosAires_Retencion_RutaPadron", "IIBB_BuenosAires_Retencion_RutaPadron"}, {"ARBAExportacionPercepciones", "ARBAExportacionPercepciones"}, {"ARBAExportacionRetenciones", "ARBAExportacionRetenciones"}, {"MisComprobantesAFIPRutaExportacion", "MisComprobantesAFIPRutaExportacion"}, {"RutaReporteElectronicoFiscal", "RutaReporteElectronicoFiscal"},
+
+        #endregion
     };
 
     #endregion
@@ -911,6 +938,192 @@ public partial class Configuracion
         }
     }
 
+    #region Valores usados por el resto del sistema
+
+    /// <summary>
+    /// Separators used when dictionaries and lists are written to the registry as text.
+    /// </summary>
+    private static string _SEPARADOR { get { return Delimitador_Diccionario; } }
+    private static readonly string _SALTO_LINEA = Environment.NewLine;
+
+    public static bool   mostrarDetalleLog          = false;
+    public static bool   LogLowLevel                { get { return low_level_log; } }
+    public static bool   modoDesarrollo             = false;
+    public static bool   LogImpresoraExtendido      = false;
+    public static bool   NoLogearImpresoras         = false;
+    public static int    CodigoLogs                 = 0;
+    public static bool   LOW_LOW_LEVEL_LOG          = false;
+    public static bool   LOG_INTERNET               = false;
+    public static bool   FlagCajas                  = false;
+    public static bool   BusquedaLogFacturador      = false;
+    public static bool   MostrarTodaBusquedaLogFacturador = false;
+
+    /// <summary>
+    /// Numbers written to the database and parsed as integers do not depend on the PC's culture.
+    /// </summary>
+    public static System.Globalization.CultureInfo CInfo = System.Globalization.CultureInfo.InvariantCulture;
+    public static System.Globalization.NumberFormatInfo FormatoNumericoSistemaNoDecimal = System.Globalization.CultureInfo.InvariantCulture.NumberFormat;
+    public static short  CANT_DECIMALES_SUBTOTALES  = 2;
+    public static bool   REDONDEAR_IMPORTES_A_PAR   = false;
+
+    public static bool   modoVentas                 = false;
+    public static bool   modoColacta                = false;
+    public static bool   modoContaplius             = false;
+    public static bool   modoPrueba                 = false;
+    public static bool   mostrarOpcionesConApiAfip  = true;
+    public static bool   Escritorio16               = false;
+#if DEBUG
+    public static bool   RunningOnDebugConfiguration = true;
+#else
+    public static bool   RunningOnDebugConfiguration = false;
+#endif
+    /// <summary>
+    /// Activity code reported by the installation check; null reports none.
+    /// </summary>
+    public static string executeRunningPath         = null;
+
+    public static string DB_Usuario_Identificacion  { get { return DB_Usuario; } }
+
+    public static string ETIQUETA_INSTALACION       = string.Empty;
+    public static int    NUMERO_INSTALACION         = 0;
+    public static string MedioIvg                   = string.Empty;
+
+    /// <summary>
+    /// Days after which a point of sale without a weekly report is flagged.
+    /// </summary>
+    public static double DiasIS                     = 7;
+    /// <summary>
+    /// Minimum age, in years, of a holder that may open a credit account.
+    /// </summary>
+    public static int    NumeroAnosEntreFechas      = 18;
+    public static string tituloMensajeError         = "Error";
+
+    /// <summary>
+    /// Waits in milliseconds.
+    /// </summary>
+    public static int    TIEMPO_ESPERA_REINICIO_CONEXION_BBDD = 5000;
+    public static int    TIEMPO_RETARDO_2_SEGUNDOS  = 2000;
+    public static int    TIEMPO_RETARDO_3_SEGUNDOS  = 3000;
+    public static int    TIEMPO_RETARDO_30_SEGUNDOS = 30000;
+
+    public static int    respaldo_remoto_ninguno    = (int)ValoresRespaldoRemotoAutomatico.Desactivado;
+
+    public enum tipoDatabase : int
+    {
+        SQLite = 0,
+    }
+
+    public static string getUsuarioConc(string usuario, string separador, string nombre, string final)
+    {
+        return string.Concat(usuario, separador, nombre, final);
+    }
+
+    public static string getLogManager(string origen, string metodo, string mensaje)
+    {
+        return string.Concat(origen, " | ", metodo, " | ", mensaje);
+    }
+
+    /// <summary>
+    /// Numbers the configuration of the current database, so each database keeps its own
+    /// registry key.
+    /// </summary>
+    private static void calcularIdentificador()
+    {
+        int id = 0;
+        foreach (char c in DB_Base.ToLowerInvariant())
+            id = (id * 31 + c) % 1000000;
+
+        identificador_configuracion = (id > 0 ? id : 1);
+    }
+
+    #endregion
+
+    #region    Cargar Configuracion
+
+    /// <summary>
+    /// Reader matching GuardarConfiguracion: every value named in _VariablesClave that exists
+    /// under this configuration's registry key is written back to the public static field of the
+    /// same name. Missing values keep the field's current value.
+    /// </summary>
+    public static void CargarConfiguracion(int identificador = 0, string nombre_de_usuario = null)
+    {
+        if (identificador > 0)
+            identificador_configuracion = identificador;
+
+        if (identificador_configuracion == 0)
+            calcularIdentificador();
+
+        if (IdentificadorSistema.es_Nulo())
+            IdentificadorSistema = NombreMaquina;
+
+        Microsoft.Win32.RegistryKey rk;
+        try
+        {
+            rk = leerRegistro(nombre_de_usuario);
+        }
+        catch (Exception ex)
+        {
+            GrabarLogError("No se pudo leer la configuracion del registro: " + ex.Message);
+            return;
+        }
+
+        Type Tipo = typeof(Configuracion);
+
+        foreach (string variable in _VariablesClave.Keys)
+        {
+            try
+            {
+                object guardado = rk.GetValue(_VariablesClave[variable]);
+                System.Reflection.FieldInfo campo = Tipo.GetField(variable);
+
+                if (guardado != null && campo != null)
+                    campo.SetValue(null, ValorDesdeRegistro(guardado.ToString(), campo.FieldType));
+            }
+            catch
+            {
+                //  sin accion.
+            }
+        }
+
+        rk.Close();
+    }
+
+    /// <summary>
+    /// Turns the text written by GuardarConfiguracion back into a value of the field's type.
+    /// </summary>
+    private static object ValorDesdeRegistro(string texto, Type tipo)
+    {
+        if (tipo == typeof(string))
+            return texto;
+
+        if (tipo == typeof(bool))
+            return texto == "1" || texto.Equals(bool.TrueString, StringComparison.OrdinalIgnoreCase);
+
+        if (tipo == typeof(List<string>))
+            return new List<string>(texto.Split(new string[] { _SALTO_LINEA }, StringSplitOptions.RemoveEmptyEntries));
+
+        if (tipo.IsGenericType && tipo.GetGenericTypeDefinition() == typeof(Dictionary<,>))
+        {
+            Type[] tipos = tipo.GetGenericArguments();
+            System.Collections.IDictionary valores = (System.Collections.IDictionary)Activator.CreateInstance(tipo);
+
+            foreach (string linea in texto.Split(new string[] { _SALTO_LINEA }, StringSplitOptions.RemoveEmptyEntries))
+            {
+                int posicion = linea.IndexOf(_SEPARADOR);
+                if (posicion < 0)
+                    continue;
+
+                valores[ValorDesdeRegistro(linea.Substring(0, posicion), tipos[0])] = ValorDesdeRegistro(linea.Substring(posicion + _SEPARADOR.Length), tipos[1]);
+            }
+
+            return valores;
+        }
+
+        return Convert.ChangeType(texto, tipo);
+    }
+
+    #endregion
+
     #region    Guardar / Borrar Configuracion
 
     /// <summary>
@@ -930,10 +1143,13 @@ public partial class Configuracion
 
         //  Registro el identificador de Configuracion
         Microsoft.Win32.RegistryKey rk = ObtenerRamaRegistroUsuario(nombre_de_usuario).OpenSubKey(_Constantes.ID_App + identificador_configuracion.ToString(), true);
-        // If the key does not exist, leerRegistro creates the branch chain. Its return value is
-        // not assigned to rk, so rk stays null for this call.
-        if (rk == null) 
-            leerRegistro();
+        // If the key does not exist, leerRegistro creates the branch chain and the key is opened
+        // again for writing.
+        if (rk == null)
+        {
+            leerRegistro(nombre_de_usuario).Close();
+            rk = ObtenerRamaRegistroUsuario(nombre_de_usuario).OpenSubKey(_Constantes.ID_App + identificador_configuracion.ToString(), true);
+        }
 
         //  TIPO de la clase actual
         Type Tipo = typeof(Configuracion);
@@ -1254,23 +1470,23 @@ public partial class Configuracion
 
         Microsoft.Win32.RegistryKey rama_padre = ObtenerRamaRegistroUsuario(nombre_de_usuario);
 
-        Microsoft.Win32.RegistryKey rama_app = rama_padre.OpenSubKey(_Constantes.ID_App, false);
+        Microsoft.Win32.RegistryKey rama_app = rama_padre.OpenSubKey(_Constantes.ID_App, true);
         if (rama_app == null)
         {
             // When the app key is missing, it is created by adding a subkey under the older app
             // key. That key must already exist, or this line throws.
-            rama_padre.OpenSubKey(_Constantes.ID_App_vieja, false).CreateSubKey(_Constantes.ID_Version).Close();
-            rama_app = rama_padre.OpenSubKey(_Constantes.ID_App, false);
+            rama_padre.OpenSubKey(_Constantes.ID_App_vieja, true).CreateSubKey(_Constantes.ID_Version).Close();
+            rama_app = rama_padre.OpenSubKey(_Constantes.ID_App, true);
         }
 
-        Microsoft.Win32.RegistryKey rama_cffgen = rama_padre.OpenSubKey(_Constantes.Registro_ID_cffgen_ppal, false);
+        Microsoft.Win32.RegistryKey rama_cffgen = rama_padre.OpenSubKey(_Constantes.Registro_ID_cffgen_ppal, true);
 
         if (rama_cffgen == null)
         {
-            // The subkey is created under rama_app, which was opened with writable set to false.
-            // It is then reopened through the full path from rama_padre.
+            // The subkey is created under rama_app and then reopened through the full path from
+            // rama_padre.
             rama_app.CreateSubKey(_Constantes.Registro_ID_cffgen);
-            rama_cffgen = rama_padre.OpenSubKey(_Constantes.Registro_ID_cffgen_ppal, false);
+            rama_cffgen = rama_padre.OpenSubKey(_Constantes.Registro_ID_cffgen_ppal, true);
         }
 
         Microsoft.Win32.RegistryKey rama_configuracion = rama_padre.OpenSubKey(_Constantes.ID_App + Configuracion.identificador_configuracion.ToString(), false);
@@ -1460,6 +1676,14 @@ public partial class Configuracion
 
     #endregion
 
+    /// <summary>
+    /// Writes the line to the sender's file, preceded by its severity.
+    /// </summary>
+    public static void GrabarLog(string log, SenderLog sender, GravedadLog gravedad)
+    {
+        GrabarLog(string.Concat("[", gravedad.ToString(), "] ", log), sender);
+    }
+
     #region TIPOFICADORESClases internas con los colores de algunos controles generales
 
     /// <summary>
@@ -1475,6 +1699,23 @@ public partial class Configuracion
         Error = 4,
         Facturador = 5,
         BaseDatos = 6,
+
+        // Other names the callers use; each writes to the file of the sender it equals.
+        INICIO = Sistema,
+        ENTORNO = Sistema,
+        Aplicación = Sistema,
+        SistemaGestion = Sistema,
+        ThreadsConcurrentes = Sistema,
+        SENDER_INTERNET = Sistema,
+        cliente = Sistema,
+        log_activacion = Sistema,
+        Impresora = ImpresoraFiscal,
+        IMPRESORAS_FISCALES = ImpresoraFiscal,
+        EPSON_NT = ImpresoraFiscal,
+        HasarEmi = ImpresoraFiscal,
+        PROBLEMAIMPRESION = ImpresoraFiscal,
+        Presupuestos = Facturador,
+        SERVIDOR = BaseDatos,
     }
 
     /// <summary>
@@ -1489,6 +1730,12 @@ public partial class Configuracion
         public static System.Drawing.Color ForeColorPrincipalMenues = new System.Drawing.Color();
         public static System.Drawing.Color BackColorPrincipalGrillaFacturador = new System.Drawing.Color();
         public static System.Drawing.Color BackColorPrincipalGrillasGenerales = new System.Drawing.Color();
+        public static System.Drawing.Color BackColorNotNull = new System.Drawing.Color();
+        public static System.Drawing.Color BackColorControlSinFoco = new System.Drawing.Color();
+        public static System.Drawing.Color BackColorControlObligatorios = new System.Drawing.Color();
+        public static System.Drawing.Color BackColorFocus = new System.Drawing.Color();
+        public static System.Drawing.Color ForeColorPrincipalControles = new System.Drawing.Color();
+        public static System.Drawing.Color HoverBackColorPrincipalBotones = new System.Drawing.Color();
     }
 
     public static class Textos
@@ -1565,3 +1812,36 @@ public partial class Configuracion
     #endregion
     #endregion
     }
+
+/// <summary>
+/// Severity written at the start of a log line.
+/// </summary>
+public enum GravedadLog
+{
+    INFO,
+    FATAL,
+}
+
+/// <summary>
+/// Checks used by Configuracion.
+/// </summary>
+public static class ConfiguracionExtensiones
+{
+    public static bool es_Nulo(this string valor)
+    {
+        return string.IsNullOrWhiteSpace(valor);
+    }
+
+    /// <summary>
+    /// A negative id marks an item that was cleared.
+    /// </summary>
+    public static bool es_anulado(this int valor)
+    {
+        return valor < 0;
+    }
+
+    public static bool es_DirectorioValido(this string ruta)
+    {
+        return !string.IsNullOrEmpty(ruta) && System.IO.Directory.Exists(ruta);
+    }
+}

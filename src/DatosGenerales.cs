@@ -18,6 +18,49 @@ public class DatosGenerales
 
     public static frmMain mainPrincipal { get; set; }
 
+    /// <summary>
+    /// Version of the program, "base.bugfix", from Configuracion.
+    /// </summary>
+    public static string VERSION
+    {
+        get { return string.Concat(Configuracion.version_base.ToString(), ".", Configuracion.version_bugfix.ToString()); }
+    }
+
+    /// <summary>
+    /// Release date of this version (dd/MM/yyyy): the date the program file was built.
+    /// </summary>
+    public static string FECHA_LIBERADO_VERSION
+    {
+        get { return System.IO.File.GetLastWriteTime(typeof(DatosGenerales).Assembly.Location).ToString("dd/MM/yyyy"); }
+    }
+
+    /// <summary>
+    /// Documents are issued with their taxes included; passed to puedoDiscriminarIVA.
+    /// </summary>
+    public static bool TipoIVA = true;
+    public static bool tributosPersonalizados = true;
+
+    /// <summary>
+    /// Initiator filter for concurrent-task queries; null takes tasks of every initiator.
+    /// </summary>
+    public static string SqlLogConnectionStringBuilder = null;
+
+    /// <summary>
+    /// Dialogs opened through FormEx.ShowDialog are centred on their parent.
+    /// </summary>
+    public static bool EstaCentradoUnidadesPermanente = true;
+    public static string texto_seleccionar = "(Seleccionar)";
+    public static string CodigoMonedaDolar = Constantes.CodigoMonedaDolar;
+
+    /// <summary>
+    /// Emission types of points of sale (PuntoVenta.Tipo_emision).
+    /// </summary>
+    public static class TiposPuntoVenta
+    {
+        public const short Electronica = (short)PuntoVenta.TipoEmision.Electronica;
+        public const short Blanco = (short)PuntoVenta.TipoEmision.PapelBlanco;
+    }
+
     // La lista será cargada la primera vez que acceda a la propiedad
     // Las siguientes veces usará la lista por memoria y no a la base de datos
     private static List<Localidad> _localidades { get; set; }

@@ -119,4 +119,26 @@ public static class MyExtensions
         return dt.AddDays(-1 * diff).Date;
     }
     #endregion
+    #region VARIOS
+    /// <summary>
+    /// Indica si el texto es nulo o vacío.
+    /// </summary>
+    public static bool IsEmpty(this string value)
+    {
+        return string.IsNullOrEmpty(value);
+    }
+
+    /// <summary>
+    /// Tipo MIME del codificador de imágenes de ese formato, o null si no hay codificador.
+    /// </summary>
+    public static string GetMimeType(this System.Drawing.Imaging.ImageFormat format)
+    {
+        foreach (System.Drawing.Imaging.ImageCodecInfo codec in System.Drawing.Imaging.ImageCodecInfo.GetImageEncoders())
+        {
+            if (codec.FormatID == format.Guid)
+                return codec.MimeType;
+        }
+        return null;
+    }
+    #endregion
 }

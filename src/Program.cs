@@ -18,7 +18,7 @@ public static partial class Utils
         Boolean ret = false;
         Boolean matar_proceso = Boolean.Parse("true");
         Configuracion.GrabarLog("Se procede a llamar al proceso hermano Asistente (\"Delta_Asistente.exe\").", Configuracion.SenderLog.INICIO, GravedadLog.INFO);
-        if (File.Exists(Configuracion.CarpetaSistema + "Delta_Asistente.exe"))
+        if (File.Exists(Path.Combine(Configuracion.CarpetaSistema, "Delta_Asistente.exe")))
         {
             matar_proceso = true;
         }
@@ -27,9 +27,9 @@ public static partial class Utils
             Configuracion.GrabarLog("No se encuentra el archivo dentro del directorio del Sistema, se procede a extraer el recurso desde el Sistema", Configuracion.SenderLog.INICIO, GravedadLog.INFO);
             try
             {
-                bool res = extraerRecurso("Delta_Asistente.exe", Configuracion.CarpetaSistema + "Delta_Asistente.exe", name_space);
+                bool res = extraerRecurso("Delta_Asistente.exe", Path.Combine(Configuracion.CarpetaSistema, "Delta_Asistente.exe"), name_space);
                 Configuracion.GrabarLog("Proceso de extraccion realizado.", Configuracion.SenderLog.INICIO, GravedadLog.INFO);
-                if (File.Exists(Configuracion.CarpetaSistema + "Delta_Asistente.exe"))
+                if (File.Exists(Path.Combine(Configuracion.CarpetaSistema, "Delta_Asistente.exe")))
                 {
                     matar_proceso = true;
                 }
@@ -105,7 +105,7 @@ public static partial class Utils
         Boolean ret = false;
         Boolean matar_proceso = Boolean.Parse("true");
         Configuracion.GrabarLog("Se procede a llamar al proceso hermano Actualizador (\"Delta_Actualizador.exe\").", Configuracion.SenderLog.INICIO, GravedadLog.INFO);
-        if (File.Exists(Configuracion.CarpetaSistema + nombre_archivo_actualizador))
+        if (File.Exists(Path.Combine(Configuracion.CarpetaSistema, nombre_archivo_actualizador)))
         {
             matar_proceso = true;
         }
@@ -114,9 +114,9 @@ public static partial class Utils
             Configuracion.GrabarLog("No se encuentra el archivo dentro del directorio del Sistema, se procede a extraer el recurso desde el Sistema", Configuracion.SenderLog.INICIO, GravedadLog.INFO);
             try
             {
-                bool res = extraerRecurso(nombre_archivo_actualizador, Configuracion.CarpetaSistema + nombre_archivo_actualizador, name_space);
+                bool res = extraerRecurso(nombre_archivo_actualizador, Path.Combine(Configuracion.CarpetaSistema, nombre_archivo_actualizador), name_space);
                 Configuracion.GrabarLog("Proceso de extraccion realizado.", Configuracion.SenderLog.INICIO, GravedadLog.INFO);
-                if (File.Exists(Configuracion.CarpetaSistema + nombre_archivo_actualizador))
+                if (File.Exists(Path.Combine(Configuracion.CarpetaSistema, nombre_archivo_actualizador)))
                 {
                     matar_proceso = true;
                 }

@@ -11,7 +11,6 @@ using System.Windows;
 
 
 using Microsoft.Win32;
-using BarcodeLib;
 using System.Security.Cryptography;
 using System.Security.Permissions;
 using System.Management;

@@ -1,11 +1,9 @@
-using BarcodeLib;
 using System;
 using System.Collections.Generic;
 using System.Data.OleDb;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
-using ExcelLibrary.SpreadSheet;
 using System.Security.Cryptography;
 using System.Xml.Serialization;
 using System.Text.RegularExpressions;

@@ -1,4 +1,3 @@
-using BarcodeLib;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

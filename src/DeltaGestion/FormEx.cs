@@ -653,6 +653,65 @@ namespace DeltaGestion {
         }
 
         /// <summary>
+        /// Applies EstadoControlActual to every control inside the container whose Tag equals the
+        /// tag, at any depth: estado true makes them editable, false read-only or disabled.
+        /// </summary>
+        protected void EstadoControles(Control contenedor, string tag, bool estado) {
+            foreach (Control ctl in contenedor.Controls) {
+                EstadoControlActual(ctl, estado, tag);
+                if (ctl.HasChildren) {
+                    EstadoControles(ctl, tag, estado);
+                }
+            }
+        }
+
+        /// <summary>
+        /// False for a form shown on its own (a dialog) rather than inside the main window.
+        /// </summary>
+        public bool IsFormChild { get; set; } = true;
+
+        /// <summary>
+        /// Load-time setup shared by the forms: with centrar the form is centred on its owner
+        /// when shown, as ShowDialog(parent, true) does.
+        /// </summary>
+        public void FormDo_Cargar(Form formulario, bool centrar) {
+            if (formulario is FormEx) {
+                ((FormEx) formulario)._autoCenter = centrar;
+            }
+            else if (centrar) {
+                formulario.StartPosition = FormStartPosition.CenterParent;
+            }
+        }
+
+        public void FormDo_Cerrar(Form formulario) {
+            formulario.Close();
+        }
+
+        /// <summary>
+        /// Lets the user minimise the form; it then goes down and comes back with the given
+        /// form, which becomes its owner.
+        /// </summary>
+        public void PermitirMinimizar(Form inicio) {
+            MinimizeBox = true;
+            if (inicio != null && inicio != this && TopLevel) {
+                Owner = inicio;
+            }
+        }
+
+        /// <summary>
+        /// Shows the child form without blocking, owned by and centred on the parent, so the
+        /// caller can go on working and close it when done.
+        /// </summary>
+        public static void ShowChildForm(Form hijo, Form padre) {
+            hijo.StartPosition = FormStartPosition.CenterParent;
+            if (hijo is FormEx) {
+                ((FormEx) hijo)._parent = padre;
+                ((FormEx) hijo)._autoCenter = true;
+            }
+            hijo.Show(padre);
+        }
+
+        /// <summary>
         /// Close is attempted even if Dispose throws, and the exception from Dispose is dropped.
         /// </summary>
         public void DisposeAndClose() {

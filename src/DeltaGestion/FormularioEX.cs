@@ -52,6 +52,15 @@ namespace DeltaGestion
             }
         }
 
+        /// <summary>
+        /// Editable (true) or locked (false) while the form is in add/edit mode, as FormEx does for
+        /// the check boxes it manages.
+        /// </summary>
+        public void EstadoABM(bool estado)
+        {
+            this.Enabled = estado;
+        }
+
         #endregion
     }
 
@@ -129,6 +138,18 @@ namespace DeltaGestion
             {
                 SendKeys.Send("{TAB}");
             }
+        }
+
+        /// <summary>
+        /// Shows the given elements, keeping DisplayMember and ValueMember as they are.
+        /// </summary>
+        public void CargaElementos<T>(System.Collections.Generic.List<T> elementos)
+        {
+            string mostrar = DisplayMember;
+            string valor = ValueMember;
+            DataSource = elementos;
+            DisplayMember = mostrar;
+            ValueMember = valor;
         }
 
         #endregion
@@ -249,6 +270,15 @@ namespace DeltaGestion
             }
         }
 
+        /// <summary>
+        /// Shows the given percentage sign after the number, e.g. "25%".
+        /// </summary>
+        public void SetSignoPorcentaje(char signo)
+        {
+            CustomSymbolAtEnd = signo;
+            UpdateEditText();
+        }
+
 
 
         /// <summary>
@@ -272,7 +302,7 @@ namespace DeltaGestion
         #endregion
     }
 
-    public class ComboBoxEx : ComboBox
+    public partial class ComboBoxEx : ComboBox
     {
         #region Miembros de FormularioEX
 
@@ -612,6 +642,12 @@ namespace DeltaGestion
                 }
             }
         }
+
+        /// <summary>
+        /// Colour set from the designer beside BackColor; Color.Empty when not used.
+        /// </summary>
+        [System.ComponentModel.DefaultValue(typeof(System.Drawing.Color), "")]
+        public System.Drawing.Color AnexoColour { get; set; }
 
         static int WM_ERASEBKGND;
 

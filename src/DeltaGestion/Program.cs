@@ -21,6 +21,21 @@ namespace DeltaGestion
             IniciarNormal();
             
         }
+
+        private static void IniciarNormal()
+        {
+            new DeltaProgram().Main();
+        }
+
+        /// <summary>
+        /// Runs the program in an application domain of its own, so several can share one process.
+        /// </summary>
+        private static void CrearInstancia()
+        {
+            AppDomain dominio = AppDomain.CreateDomain("DeltaGestion_" + Guid.NewGuid().ToString("N"));
+            var programa = (DeltaProgram)dominio.CreateInstanceAndUnwrap(typeof(DeltaProgram).Assembly.FullName, typeof(DeltaProgram).FullName);
+            programa.Main();
+        }
         
 
         /// <summary>

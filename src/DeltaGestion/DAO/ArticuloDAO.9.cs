@@ -55,8 +55,8 @@ namespace DeltaGestion.DAO
             // this one and narrows the total to that branch.
             query = "SELECT SUM(stock) AS cantidad FROM " + tabla_stock + " WHERE Id_empresa = " + Parametros.Id_empresa;
 
-            if (Sesion.SucursalActiva != null)
-                query = "SELECT SUM(stock) AS cantidad FROM " + tabla_stock + " WHERE Id_empresa = " + Parametros.Id_empresa + " AND Id_sucursal = " + Sesion.SucursalActiva.Id;
+            if (Configuracion.SucursalActiva != null)
+                query = "SELECT SUM(stock) AS cantidad FROM " + tabla_stock + " WHERE Id_empresa = " + Parametros.Id_empresa + " AND Id_sucursal = " + Configuracion.SucursalActiva.Id;
 
             return DAODB.sQuery(query).Tabla;
         }
@@ -78,8 +78,8 @@ namespace DeltaGestion.DAO
 
             // With an active branch the filter also accepts that branch's rows; without one, only
             // rows with no branch count.
-            if (Sesion.SucursalActiva != null)
-            { partes[5] = tabla_defecto; partes[6] = ".Id_sucursal = " + Sesion.SucursalActiva.Id + " OR  "; }
+            if (Configuracion.SucursalActiva != null)
+            { partes[5] = tabla_defecto; partes[6] = ".Id_sucursal = " + Configuracion.SucursalActiva.Id + " OR  "; }
 
 
             // Quick codes (cod_rapido) are left out so they never become the latest numeric code.
@@ -97,7 +97,7 @@ namespace DeltaGestion.DAO
             Dictionary<string, string> prepared_data = campos_update_insert_stock(dtFecha, id_articulo, id_documento, entrada, salida);
 
             // Returns the value read from the insert's result, falling back to 0.
-            return DAODB.sQuery(DAODB.ArmarQuery(DAODB.TipoQuery.Insert, tabla_stock, prepared_data)).Registro("", Convert.ToInt32(0));
+            return DAODB.sQuery(DAODB.ArmarQuery(DAODB.TipoQuery.Insert, tabla_stock, prepared_data)).Registro();
         }
 
         public static void EliminarMovimientosStockDocumento(int id_documento)
@@ -110,16 +110,24 @@ namespace DeltaGestion.DAO
             DAODB.sQuery(DAODB.ArmarQuery(DAODB.TipoQuery.Delete, tabla_stock, null, where_data));
         }
 
+        /// <summary>
+        /// Filtro por la empresa actual; un diccionario nuevo en cada uso.
+        /// </summary>
+        private static Dictionary<string, string> detalles_empresa_sucursal
+        {
+            get { return new Dictionary<string, string> { { "Id_empresa", Parametros.Id_empresa.ToString() } }; }
+        }
+
         public static void EliminarTodosLosMovimientosStockDeTodosLosArticulos()
         {
             // Deletes every stock movement matching the company and branch filter; with an active
             // branch the filter is swapped for one holding only that branch id.
             Dictionary<string, string> where_data = detalles_empresa_sucursal;
 
-            if (Sesion.SucursalActiva != null)
+            if (Configuracion.SucursalActiva != null)
             {
                 where_data = DAODB.DictionaryVacio;
-                where_data.Add("Id_sucursal", Sesion.SucursalActiva.Id.ToString());
+                where_data.Add("Id_sucursal", Configuracion.SucursalActiva.Id.ToString());
             }
 
             DAODB.sQuery(DAODB.ArmarQuery(DAODB.TipoQuery.Delete, tabla_stock, null, where_data));

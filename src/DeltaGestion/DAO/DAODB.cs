@@ -23,6 +23,9 @@ namespace DeltaGestion.DAO
         private MySqlCommand SQL;
         public DataTable Tabla;
         public int Registros { get; private set; }
+        public const string Registro_lastID = "last_insert_id()";
+        /// <summary>Timeout de la conexion seleccionada (0: el de Configuracion).</summary>
+        public const int TIPOCONEXION_SELECCIONADA = 0;
 
         public enum TipoQuery{
             Insert,
@@ -30,7 +33,13 @@ namespace DeltaGestion.DAO
             Delete,
             Select,
             LeftJoin,
-            Join
+            Join,
+            UPDATE_IGNORE,
+            SELECT = Select, select = Select, Seleccionar = Select, S = Select, QUERY = Select, SELECTID = Select,
+            INSERT = Insert, insert = Insert, Insertar = Insert, INSERT_INTO = Insert, UPDATE_INSERT = Insert,
+            UPDATE = Update, update = Update, Actualizar = Update,
+            DELETE = Delete, delete = Delete, Eliminar = Delete,
+            INNER = Join, SinCategorias = LeftJoin
         }
 
         public delegate void _estadoConexionBaseDeDatos(bool conectado);
@@ -72,7 +81,7 @@ namespace DeltaGestion.DAO
             return Resultado;
         }
 
-        public static DAODB staticConnection_sQuery(string query, bool reintentaConexion)
+        public static DAODB staticConnection_sQuery(string query, bool reintentaConexion = true)
         {
             if (_staticConn == null)
             {
@@ -185,7 +194,7 @@ namespace DeltaGestion.DAO
 
             if (obtenerLastID)
             {
-                query += Environment.NewLine + ";SELECT last_insert_id()";
+                query = query.TrimEnd().TrimEnd(';') + Environment.NewLine + ";SELECT last_insert_id()";
             }
             LaConexion.SQL = new MySqlCommand(query, LaConexion._Conn.ConexionDB);
 
@@ -198,6 +207,19 @@ namespace DeltaGestion.DAO
 
 
             return LaConexion;
+        }
+
+        /// <summary>
+        /// Arma la consulta con ArmarQuery y la ejecuta.
+        /// </summary>
+        public static DAODB sQuery(TipoQuery tipoquery, string tabla, Dictionary<string, string> campos_valores, Dictionary<string, string> where_campos_valores = null)
+        {
+            return sQuery(ArmarQuery(tipoquery, tabla, campos_valores, where_campos_valores));
+        }
+
+        public static string ParseFecha(ref DateTime fecha, string formato)
+        {
+            return fecha.ToString(formato);
         }
 
         public static void CreateDataBaseQuery(string nombre_base, bool debugMode = false)
@@ -299,6 +321,20 @@ namespace DeltaGestion.DAO
             return LaConexion;
         }
 
+        /// <summary>
+        /// Consulta con los valores pasados como parametros (@nombre) del comando.
+        /// </summary>
+        public static DAODB pQuery(string query, params MySqlParameter[] parametros)
+        {
+            DAODB LaConexion = new DAODB();
+            LaConexion._Conn = new DBConn();
+            LaConexion._Conn.Conectar();
+            LaConexion.SQL = new MySqlCommand(query, LaConexion._Conn.ConexionDB);
+            LaConexion.SQL.Parameters.AddRange(parametros);
+            LaConexion.DoQuery(query);
+            return LaConexion;
+        }
+
         public static void ActualizarTabla(DataTable tabla)
         {
             DAODB LaConexion = new DAODB();
@@ -357,7 +393,7 @@ namespace DeltaGestion.DAO
                         }
                         else
                         {
-                            query += "`" + campo + "`";
+                            query += Campo(campo);
                         }
 
                         if (contando_campos != count_campos)
@@ -392,8 +428,9 @@ namespace DeltaGestion.DAO
                     query += ")";
                     break;
                 case TipoQuery.Update:
+                case TipoQuery.UPDATE_IGNORE:
                     contando_campos = 0;
-                    query = "UPDATE `" + tabla + "` SET" + Environment.NewLine;
+                    query = (tipoquery == TipoQuery.UPDATE_IGNORE ? "UPDATE IGNORE `" : "UPDATE `") + tabla + "` SET" + Environment.NewLine;
                     foreach (string campo in campos_valores.Keys)
                     {
                         contando_campos++;
@@ -403,11 +440,11 @@ namespace DeltaGestion.DAO
                         }
                         else if (string.IsNullOrEmpty(campos_valores[campo]))
                         {
-                            query += "`" + campo + "` = NULL";
+                            query += Campo(campo) + " = NULL";
                         }
                         else
                         {
-                            query += "`" + campo + "` = \"" + MyExtensions.EscapeCharsMySQL(campos_valores[campo]) + "\"";
+                            query += Campo(campo) + " = \"" + MyExtensions.EscapeCharsMySQL(campos_valores[campo]) + "\"";
                         }
                         if (contando_campos != count_campos)
                         {
@@ -423,7 +460,7 @@ namespace DeltaGestion.DAO
                 case TipoQuery.Select:
                     if (select_row_number)
                     {
-                        query = "(SELECT @row_number:=0)" + Environment.NewLine;
+                        query = "SET @row_number:=0;" + Environment.NewLine;
                     }
                     else
                     {
@@ -440,12 +477,12 @@ namespace DeltaGestion.DAO
                     }
                     if (select_row_number)
                     {
-                        query += " @row_number:=@row_number + 1 AS row_number," + Environment.NewLine;
+                        query += " @row_number:=@row_number + 1 AS `row_number`," + Environment.NewLine;
                     }
                     foreach (string campo in campos_valores.Keys)
                     {
                         contando_campos++;
-                        if (campos_valores[campo] == ParametrosDB.InsertarValores)
+                        if (campos_valores[campo] == ParametrosDB.InsertarValores || campo.Contains("."))
                         {
                             separador = string.Empty;
                         }
@@ -467,7 +504,7 @@ namespace DeltaGestion.DAO
                     {
                         if (select_row_number)
                         {
-                            query = "(SELECT @row_number:=0)" + Environment.NewLine;
+                            query = "SET @row_number:=0;" + Environment.NewLine;
                         }
                         else
                         {
@@ -477,7 +514,7 @@ namespace DeltaGestion.DAO
                         query += "SELECT" + Environment.NewLine;
                         if (select_row_number)
                         {
-                            query += " @row_number:=@row_number + 1 AS row_number," + Environment.NewLine;
+                            query += " @row_number:=@row_number + 1 AS `row_number`," + Environment.NewLine;
                         }
                         string prefijo_tabla;
                         if (campos_valores != null) {
@@ -663,7 +700,7 @@ namespace DeltaGestion.DAO
                     {
                         query += campo;
                     }
-                    else if (campo.Contains("`.`"))
+                    else if (campo.Contains("."))
                     {
                         query += campo + " = \"" + MyExtensions.EscapeCharsMySQL(where_campos_valores[campo]) + "\"";
                     }
@@ -679,10 +716,10 @@ namespace DeltaGestion.DAO
                 }
             }
 
-            if (group_by != null)
+            if (!string.IsNullOrEmpty(group_by))
             {
                 query += "GROUP BY ";
-                if (group_by.Contains("`.`"))
+                if (group_by.Contains("."))
                 {
                     query += group_by;
                 }
@@ -705,7 +742,7 @@ namespace DeltaGestion.DAO
                     {
                         query += campo;
                     }
-                    else if (campo.Contains("`.`"))
+                    else if (campo.Contains("."))
                     {
                         query += campo + " " + order_by_campos_pos[campo];
                     }
@@ -736,9 +773,41 @@ namespace DeltaGestion.DAO
             return query;
         }
 
+        /// <summary>
+        /// Nombre de columna para la consulta; "tabla.columna" va tal cual.
+        /// </summary>
+        private static string Campo(string campo)
+        {
+            return campo.Contains(".") ? campo : "`" + campo + "`";
+        }
+
         public string Registro(int fila, int columna)
         {
+            if (Tabla.Rows.Count == 0 && SQL != null && SQL.LastInsertedId > 0)
+            {
+                return SQL.LastInsertedId.ToString();
+            }
             return Tabla.Rows[fila][columna].ToString();
+        }
+
+        /// <summary>
+        /// Valor de la columna en la primera fila; tras un INSERT sin filas, el id insertado.
+        /// </summary>
+        public string Registro(string columna)
+        {
+            if (Tabla.Rows.Count == 0 || !Tabla.Columns.Contains(columna))
+            {
+                return SQL.LastInsertedId.ToString();
+            }
+            return Tabla.Rows[0][columna].ToString();
+        }
+
+        /// <summary>
+        /// Id generado por el ultimo INSERT de la consulta.
+        /// </summary>
+        public int Registro()
+        {
+            return Convert.ToInt32(Registro(Registro_lastID));
         }
 
         /// <summary>
@@ -947,7 +1016,7 @@ namespace DeltaGestion.DAO
                         {
                             if (ex.Message.Contains("Fatal error encountered during command execution"))
                             {
-                                if (ex.Message.Contains("Table '" + Configuracion.NOMBRE_BBDD + ".repcliente' doesn't exist"))
+                                if (ex.Message.Contains("Table '" + Configuracion.DB_Base + ".repcliente' doesn't exist"))
                                 {
                                     throwMessageBox = false;
                                     throwException = false;
@@ -982,6 +1051,57 @@ namespace DeltaGestion.DAO
                     }
                     break;
                 }
+            }
+        }
+
+        public const string ASC = "ASC";
+
+        /// <summary>
+        /// Diccionario nuevo y vacio para campos o condiciones.
+        /// </summary>
+        public static Dictionary<string, string> DictionaryVacio
+        {
+            get { return new Dictionary<string, string>(); }
+        }
+
+        public static string Escape(string valor)
+        {
+            return MyExtensions.EscapeCharsMySQL(valor);
+        }
+
+        /// <summary>
+        /// Forma abreviada de ArmarQuery por tipo de consulta.
+        /// </summary>
+        public static readonly ConstructorQuery _ = new ConstructorQuery();
+
+        public sealed class ConstructorQuery
+        {
+            public string Select(string tabla, Dictionary<string, string> campos, Dictionary<string, string> where, Dictionary<string, string> order_by)
+            {
+                return ArmarQuery(TipoQuery.Select, tabla, campos, where, order_by);
+            }
+
+            public string Insert(string tabla, Dictionary<string, string> campos)
+            {
+                return ArmarQuery(TipoQuery.Insert, tabla, campos);
+            }
+
+            public string Update(string tabla, Dictionary<string, string> campos, Dictionary<string, string> where)
+            {
+                return ArmarQuery(TipoQuery.Update, tabla, campos, where);
+            }
+
+            public string Delete(string tabla, Dictionary<string, string> campos, Dictionary<string, string> where, Dictionary<string, string> order_by)
+            {
+                return ArmarQuery(TipoQuery.Delete, tabla, campos, where, order_by);
+            }
+
+            /// <summary>
+            /// where es una condicion SQL escrita tal cual.
+            /// </summary>
+            public string Delete(string tabla, Dictionary<string, string> campos, string where)
+            {
+                return ArmarQuery(TipoQuery.Delete, tabla, campos, new Dictionary<string, string> { { where, ParametrosDB.InsertarValores } });
             }
         }
 

@@ -18,55 +18,43 @@ namespace DeltaGestion.DAO
             // Each statement runs as its own call, so a failure partway leaves some tables emptied
             // and others not; there is no wrapping transaction here.
             DAODB.sQuery(
-                @"DELETE FROM " + tabla_documentos + @";",
-                borrar_id: true, borrar_eliminado: true);
+                @"DELETE FROM " + tabla_documentos + @";");
 
             DAODB.sQuery(
-                @"DELETE FROM " + tabla_items + @";",
-                borrar_id: true, borrar_eliminado: true);
+                @"DELETE FROM " + tabla_items + @";");
 
             DAODB.sQuery(
-                @"DELETE FROM " + tabla_ivas + @";",
-                borrar_id: true, borrar_eliminado: true);
+                @"DELETE FROM " + tabla_ivas + @";");
 
             DAODB.sQuery(
-                @"DELETE FROM " + tabla_pagos + @";",
-                borrar_id: true, borrar_eliminado: true);
+                @"DELETE FROM " + tabla_pagos + @";");
 
             DAODB.sQuery(
-                @"DELETE FROM " + tabla_relaciones + @";",
-                borrar_id: true, borrar_eliminado: true);
+                @"DELETE FROM " + tabla_relaciones + @";");
 
             DAODB.sQuery(
-                @"DELETE FROM " + tabla_tributos + @";",
-                borrar_id: true, borrar_eliminado: true);
+                @"DELETE FROM " + tabla_tributos + @";");
 
             // Counters are reset only after every table is emptied; in MySQL, AUTO_INCREMENT
             // cannot go below the current highest id, so a reset on a table that still has rows
             // leaves numbering unchanged.
             DAODB.sQuery(
-                @"ALTER TABLE " + tabla_documentos + @" AUTO_INCREMENT = 1;",
-                borrar_id: true, borrar_eliminado: true);
+                @"ALTER TABLE " + tabla_documentos + @" AUTO_INCREMENT = 1;");
 
             DAODB.sQuery(
-                @"ALTER TABLE " + tabla_items + @" AUTO_INCREMENT = 1;",
-                borrar_id: true, borrar_eliminado: true);
+                @"ALTER TABLE " + tabla_items + @" AUTO_INCREMENT = 1;");
 
             DAODB.sQuery(
-                @"ALTER TABLE " + tabla_ivas + @" AUTO_INCREMENT = 1;",
-                borrar_id: true, borrar_eliminado: true);
+                @"ALTER TABLE " + tabla_ivas + @" AUTO_INCREMENT = 1;");
 
             DAODB.sQuery(
-                @"ALTER TABLE " + tabla_pagos + @" AUTO_INCREMENT = 1;",
-                borrar_id: true, borrar_eliminado: true);
+                @"ALTER TABLE " + tabla_pagos + @" AUTO_INCREMENT = 1;");
 
             DAODB.sQuery(
-                @"ALTER TABLE " + tabla_relaciones + @" AUTO_INCREMENT = 1;",
-                borrar_id: true, borrar_eliminado: true);
+                @"ALTER TABLE " + tabla_relaciones + @" AUTO_INCREMENT = 1;");
 
             DAODB.sQuery(
-                @"ALTER TABLE " + tabla_tributos + @" AUTO_INCREMENT = 1;",
-                borrar_id: true, borrar_eliminado: true);
+                @"ALTER TABLE " + tabla_tributos + @" AUTO_INCREMENT = 1;");
         }
 
         public static DataTable Contar(

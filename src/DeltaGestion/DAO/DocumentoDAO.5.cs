@@ -181,8 +181,8 @@ namespace DeltaGestion.DAO {
             // Because the condition activo=1 sits in the join rather than the WHERE, inactive
             // brands blank the name instead of dropping the line. The INNER join drops any item
             // without a matching article row.
-            DBConnection mysql = DAODB.ArmarQuery(DAODB.TipoQuery.SELECT, tabla_items, parametros, condiciones_select, null, default(Point), joins);
-            DBResult resl = DAODB.sQuery(mysql, true);
+            string mysql = DAODB.ArmarQuery(DAODB.TipoQuery.SELECT, tabla_items, parametros, condiciones_select, null, default(Point), joins);
+            DAODB resl = DAODB.sQuery(mysql, true);
             return resl.Tabla;
         }
 
@@ -234,8 +234,8 @@ namespace DeltaGestion.DAO {
                     documento.Id.ToString()
                 }
             };
-            DBConnection mysql = DAODB.ArmarQuery(DAODB.TipoQuery.SELECT, tabla_tributos, parametros, condiciones_select, null, default(Point));
-            DBResult resl = DAODB.sQuery(mysql, false);
+            string mysql = DAODB.ArmarQuery(DAODB.TipoQuery.SELECT, tabla_tributos, parametros, condiciones_select, null, default(Point));
+            DAODB resl = DAODB.sQuery(mysql, false);
             return resl.Tabla;
         }
 
@@ -285,8 +285,8 @@ namespace DeltaGestion.DAO {
                     "id"
                 }
             };
-            DBConnection mysql = DAODB.ArmarQuery(DAODB.TipoQuery.SELECT, tabla_tributos, parametros, condiciones_select, null, default(Point));
-            DBResult resl = DAODB.sQuery(mysql, false);
+            string mysql = DAODB.ArmarQuery(DAODB.TipoQuery.SELECT, tabla_tributos, parametros, condiciones_select, null, default(Point));
+            DAODB resl = DAODB.sQuery(mysql, false);
             return resl.Tabla;
         }
 
@@ -298,8 +298,8 @@ namespace DeltaGestion.DAO {
             Dictionary<string, string> condiciones_select = new Dictionary<string, string>() {
                 { tabla_tributos + ".id", id.ToString() }
             };
-            DBConnection mysql = DAODB.ArmarQuery(DAODB.TipoQuery.SELECT, tabla_tributos, null, condiciones_select, null, default(Point));
-            DBResult resl = DAODB.sQuery(mysql, false);
+            string mysql = DAODB.ArmarQuery(DAODB.TipoQuery.SELECT, tabla_tributos, null, condiciones_select, null, default(Point));
+            DAODB resl = DAODB.sQuery(mysql, false);
             return resl.Tabla;
         }
     }

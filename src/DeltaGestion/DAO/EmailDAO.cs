@@ -125,7 +125,7 @@ namespace DeltaGestion.DAO
                     campos_update_insert(email)
                 )
             );
-            return Convert.ToInt32(daodb.Registro(db.Email.iID, "" + DAODB.LAST_INSERT_ID));
+            return Convert.ToInt32(daodb.Registro(db.Email.iID));
         }
         #endregion Insert
 

@@ -90,7 +90,7 @@ namespace DeltaGestion.DAO
         /// <param name="id_articulo">Identificador único de la tabla "articulo"</param>
         public static int Insertar(int id_articulo, FotografiaArticulo fotografia)
         {
-            return DAODB.sQuery(DAODB.ArmarQuery(DAODB.TipoQuery.UPDATE_INSERT, tabla_defecto, campos_update_insert(id_articulo, fotografia))).Registro(0, 0).ObtenerId();
+            return DAODB.sQuery(DAODB.ArmarQuery(DAODB.TipoQuery.UPDATE_INSERT, tabla_defecto, campos_update_insert(id_articulo, fotografia))).Registro();
         }
 
         public static void Eliminar(FotografiaArticulo fotografia)

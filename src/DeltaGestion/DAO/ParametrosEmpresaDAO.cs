@@ -384,7 +384,7 @@ namespace DeltaGestion.DAO
             {
                 datosSelect = select_minimo;
             }
-            return DAODB.sQuery(DAODB.ArmarQuery(DAODB.TipoQuery.select, tabla_defecto, datosSelect, null, null, new Point?(), null, null, false, false, string.Empty), false, false, 0, false, false, false, false, false).Tabla;
+            return DAODB.sQuery(DAODB.ArmarQuery(DAODB.TipoQuery.select, tabla_defecto, datosSelect, null, null, new Point(), null, null, false, false, string.Empty), false, false, 0, false, false, false, false, false).Tabla;
         }
 
         /// <summary>
@@ -400,7 +400,7 @@ namespace DeltaGestion.DAO
             }
             Dictionary<string, string> datosWhere = new Dictionary<string, string>();
             datosWhere.Add("parametros_empresa.cuit", cuit.ToString());
-            return DAODB.sQuery(DAODB.ArmarQuery(DAODB.TipoQuery.select, tabla_defecto, datosSelect, datosWhere, null, new Point?(), null, null, false, false, string.Empty), false, false, 0, false, false, false, false, false).Tabla;
+            return DAODB.sQuery(DAODB.ArmarQuery(DAODB.TipoQuery.select, tabla_defecto, datosSelect, datosWhere, null, new Point(), null, null, false, false, string.Empty), false, false, 0, false, false, false, false, false).Tabla;
         }
 
         /// <summary>
@@ -415,7 +415,7 @@ namespace DeltaGestion.DAO
             }
             Dictionary<string, string> datosWhere = new Dictionary<string, string>();
             datosWhere.Add("parametros_empresa.id_empresa", id.ToString());
-            return DAODB.sQuery(DAODB.ArmarQuery(DAODB.TipoQuery.select, tabla_defecto, datosSelect, datosWhere, null, new Point?(), null, null, false, false, string.Empty), false, false, 0, false, false, false, false, false).Tabla;
+            return DAODB.sQuery(DAODB.ArmarQuery(DAODB.TipoQuery.select, tabla_defecto, datosSelect, datosWhere, null, new Point(), null, null, false, false, string.Empty), false, false, 0, false, false, false, false, false).Tabla;
         }
 
         public static void SetearSistemaCero()
@@ -442,7 +442,7 @@ namespace DeltaGestion.DAO
         /// </summary>
         public static int Insertar(Objetos.ParametrosEmpresa parametros, bool valores_defecto = false)
         {
-            return Convert.ToInt32(DAODB.sQuery(DAODB.ArmarQuery(DAODB.TipoQuery.insert, tabla_defecto, campos_update_insert(parametros, valores_defecto), null, null, new Point?(), null, null, false, false, string.Empty), false, false, 0, false, false, false, false, false).Registro(0, 0));
+            return Convert.ToInt32(DAODB.sQuery(DAODB.ArmarQuery(DAODB.TipoQuery.insert, tabla_defecto, campos_update_insert(parametros, valores_defecto), null, null, new Point(), null, null, false, false, string.Empty), false, false, 0, false, false, false, false, false).Registro(0, 0));
         }
 
         /// <summary>
@@ -455,7 +455,7 @@ namespace DeltaGestion.DAO
         {
             Dictionary<string, string> datosWhere = new Dictionary<string, string>();
             datosWhere.Add("parametros_empresa.id_empresa", parametros.Id_empresa.ToString());
-            DAODB.sQuery(DAODB.ArmarQuery(DAODB.TipoQuery.update, tabla_defecto, campos_update_insert(parametros, false), datosWhere, null, new Point?(), null, null, false, false, string.Empty), false, false, 0, false, false, false, false, false);
+            DAODB.sQuery(DAODB.ArmarQuery(DAODB.TipoQuery.update, tabla_defecto, campos_update_insert(parametros, false), datosWhere, null, new Point(), null, null, false, false, string.Empty), false, false, 0, false, false, false, false, false);
         }
 
         /// <summary>
@@ -472,14 +472,14 @@ namespace DeltaGestion.DAO
             datos.Add("parametros_empresa.presupuesto_reserva_stock", parametros.PresupuestoReservaStock ? "1" : "0");
             datos.Add("parametros_empresa.presup_imprime_reserv_stock", parametros.PresupuestoImprimeReservaStock ? "1" : "0");
             datos.Add("parametros_empresa.remito_elimina_pr_imputado", parametros.RemitoEliminaPRImputado ? "1" : "0");
-            DAODB.sQuery(DAODB.ArmarQuery(DAODB.TipoQuery.update, tabla_defecto, datos, datosWhere, null, new Point?(), null, null, false, false, string.Empty), false, false, 0, false, false, false, false, false);
+            DAODB.sQuery(DAODB.ArmarQuery(DAODB.TipoQuery.update, tabla_defecto, datos, datosWhere, null, new Point(), null, null, false, false, string.Empty), false, false, 0, false, false, false, false, false);
         }
 
         public static void Eliminar(Objetos.ParametrosEmpresa parametros)
         {
             Dictionary<string, string> datosWhere = new Dictionary<string, string>();
             datosWhere.Add("parametros_empresa.id_empresa", parametros.Id_empresa.ToString());
-            DAODB.sQuery(DAODB.ArmarQuery(DAODB.TipoQuery.update, tabla_defecto, campos_update_insert(parametros, false), datosWhere, null, new Point?(), null, null, false, false, string.Empty), false, false, 0, false, false, false, false, false);
+            DAODB.sQuery(DAODB.ArmarQuery(DAODB.TipoQuery.update, tabla_defecto, campos_update_insert(parametros, false), datosWhere, null, new Point(), null, null, false, false, string.Empty), false, false, 0, false, false, false, false, false);
         }
 
         /// <summary>

@@ -84,7 +84,7 @@ namespace DeltaGestion.DAO
 
         public static short Insertar(Representante representante)
         {
-            return Configuracion.GetInt16(DAODB.sQuery(DAODB.ArmarQuery(DAODB.TipoQuery.INSERT, tabla_defecto, campos_update_insert(representante))).Registro(IDCampo.LAST_INSERT_ID, IDCampo.Id));
+            return Configuracion.GetInt16(DAODB.sQuery(DAODB.ArmarQuery(DAODB.TipoQuery.INSERT, tabla_defecto, campos_update_insert(representante))).Registro(DAODB.Registro_lastID));
         }
 
         public static void Actualizar(Representante representante)

@@ -65,7 +65,7 @@ namespace DeltaGestion.DAO
             Session.AgregarParametroParaSelectEInsert(campos, "iniciador", thConcurrente.Iniciador);
             // The user id always comes from the current session user, not from the record, so an
             // update re-assigns the record to whoever saves it.
-            Session.AgregarParametroParaSelectEInsert(campos, "id_usuario", Session.UsuarioActual.ID);
+            Session.AgregarParametroParaSelectEInsert(campos, "id_usuario", Session.UsuarioActual.Id);
             Session.AgregarParametroParaSelectEInsert(campos, "parametro_1", thConcurrente.Parametro_1);
             Session.AgregarParametroParaSelectEInsert(campos, "parametro_2", thConcurrente.Parametro_2);
             // The state is stored as the enum's integer value, so reordering or renumbering
@@ -87,7 +87,7 @@ namespace DeltaGestion.DAO
         public static int Insertar(ThreadConcurrente thConcurrente)
         {
             //Ejecuto query y obtengo el resultado
-            DataTable dt = DAODB.sQuery
+            int dt = DAODB.sQuery
             (
                 DAODB.ArmarQuery
                 (
@@ -103,10 +103,10 @@ namespace DeltaGestion.DAO
                     false,
                     null
                 )
-            ).Registro(0, "id");
+            ).Registro();
 
             //Retorno el id del registro insertado
-            return Session.CastNullableDBInt(dt.Rows[0].ItemArray[0], true);
+            return Session.CastNullableDBInt(dt, true);
 
         }
 
@@ -227,7 +227,7 @@ namespace DeltaGestion.DAO
                 // The user filter is added only together with the initiator, so the initiator
                 // search is limited to the current session user's records, while a search by state
                 // and task alone spans every user.
-                Session.AgregarParametroParaSelectEInsert(filtro, "id_usuario", Session.UsuarioActual.ID);
+                Session.AgregarParametroParaSelectEInsert(filtro, "id_usuario", Session.UsuarioActual.Id);
 
             }
             //Ejecuto query y obtengo el resultado

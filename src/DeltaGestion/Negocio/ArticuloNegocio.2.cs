@@ -60,18 +60,18 @@ namespace DeltaGestion.Negocio
             // date.
             fecha = fecha.AddSeconds(1);
             List<Articulo> lstArticulo = CargarArticulos(Cargar.Stock, null);
-            Documento doc = new Documento(Documento.TipoDocum.NotaPedido, DatosGenerales.punto_venta_blanco);
+            Documento doc = new Documento(Documento.TipoDocum.NotaPedido, DatosGenerales.punto_venta_blanco, false);
             doc.Fecha = fecha;
             doc.Entidad_rsocial = "Alta de stock en movimientos";
             List<DocumentoItem> lstDocumentoItem = new List<DocumentoItem>();
-            // articuloProcesado is raised for every product before the check, so listeners see
+            // ArticuloProcesado is raised for every product before the check, so listeners see
             // progress even for products that need nothing. Unlike lanzarArticuloProcesado, an
             // exception from a listener is not caught here and ends the run.
             foreach (Articulo articulo in lstArticulo)
             {
-                if (articuloProcesado != null)
+                if (ArticuloProcesado != null)
                 {
-                    articuloProcesado(articulo);
+                    ArticuloProcesado(articulo);
                 }
                 List<ArticuloMovimientoStock> lstMovimientos = ObtenerMovimientosStock(articulo, false);
                 if (articulo.Stock_actual != 0 || lstMovimientos.Count != 0)
@@ -250,9 +250,9 @@ namespace DeltaGestion.Negocio
         {
             try
             {
-                if (articuloProcesado != null)
+                if (ArticuloProcesado != null)
                 {
-                    articuloProcesado(articulo);
+                    ArticuloProcesado(articulo);
                 }
             }
             catch

@@ -25,7 +25,7 @@ namespace DeltaGestion.Negocio
                 {
                     if (registro["id_rubro_articulo"] != DBNull.Value)
                     {
-                        articulo.Rubro = new DeltaGestion.Objetos.RubroArticulo(int.Parse(registro["id_rubro_articulo"].ToString()), DatosGenerales.rubros_y_subrubros);
+                        articulo.Rubro = new DeltaGestion.Objetos.RubroArticulo(short.Parse(registro["id_rubro_articulo"].ToString()), DatosGenerales.rubros_y_subrubros);
                     }                
                 }
                 else
@@ -43,7 +43,7 @@ namespace DeltaGestion.Negocio
                     {
                         if (registro["id_rubro_articulo"] != DBNull.Value)
                         {
-                            articulo.Rubro.Id = int.Parse(registro["id_rubro_articulo"].ToString());
+                            articulo.Rubro.Id = short.Parse(registro["id_rubro_articulo"].ToString());
                         }
                     }                
                 }
@@ -62,7 +62,7 @@ namespace DeltaGestion.Negocio
                 {
                     if (registro["id_moneda"] != DBNull.Value)
                     {
-                        articulo.Moneda = new DeltaGestion.Objetos.Moneda(int.Parse(registro["id_moneda"].ToString()));
+                        articulo.Moneda = new DeltaGestion.Objetos.Moneda(short.Parse(registro["id_moneda"].ToString()));
                     }
                 }
                 else
@@ -77,7 +77,7 @@ namespace DeltaGestion.Negocio
                             if (registro["id_moneda"] != DBNull.Value)
                             {
                                 DeltaGestion.Objetos.Moneda _moneda = new DeltaGestion.Objetos.Moneda();
-                                _moneda.Id = int.Parse(registro["id_moneda"].ToString());
+                                _moneda.Id = short.Parse(registro["id_moneda"].ToString());
                                 _moneda.Codigo = registro["moneda_codigo"].ToString();
                                 _moneda.Nombre = registro["moneda_nombre"].ToString();
                                 _moneda.Factor = decimal.Parse(registro["moneda_factor"].ToString());
@@ -241,7 +241,7 @@ namespace DeltaGestion.Negocio
                 {
                     if (registro["id_iva"] != DBNull.Value)
                     {
-                        articulo.Iva = new DeltaGestion.Objetos.IVA(int.Parse(registro["id_iva"].ToString()));
+                        articulo.Iva = new DeltaGestion.Objetos.IVA(short.Parse(registro["id_iva"].ToString()));
                     }
                 }
                 else
@@ -255,7 +255,7 @@ namespace DeltaGestion.Negocio
                             if (registro["porcentaje"] != DBNull.Value)
                             {
                                 DeltaGestion.Objetos.IVA _iva = new DeltaGestion.Objetos.IVA();
-                                _iva.Id = int.Parse(registro["id_iva"].ToString());
+                                _iva.Id = short.Parse(registro["id_iva"].ToString());
                                 _iva.Porcentaje = decimal.Parse(registro["porcentaje"].ToString());
                                 _iva.Nombre = "" + decimal.Parse(registro["porcentaje"].ToString()).ToString("") + "";
                                 articulo.Iva = _iva;

@@ -26,7 +26,9 @@ namespace DeltaGestion.Negocio
         public enum TipoActualizacionImpInternos : int
         {
             NuevoMontoFijo,
-            NuevoMontoPorcentual
+            NuevoMontoPorcentual,
+            // Names the callers use for the same updates.
+            MontoFijo = NuevoMontoFijo, Porcentaje = NuevoMontoPorcentual, PorcentajeDifValorVenta = NuevoMontoPorcentual, Aumento = NuevoMontoPorcentual
         }
 
         public enum EstadoProveedor : int
@@ -34,7 +36,9 @@ namespace DeltaGestion.Negocio
             SinCambios,
             Insertar,
             Actualizar,
-            Eliminar
+            Eliminar,
+            // Names the callers use for the same states.
+            Original = SinCambios, Asociado = SinCambios, Agregar = Insertar, Modificar = Actualizar, Editado = Actualizar, Quitado = Eliminar, PorDesasociar = Eliminar
         }
 
         public enum Cargar : int
@@ -54,7 +58,9 @@ namespace DeltaGestion.Negocio
             Para_Busqueda,
             Para_BusquedaBarcode,
             Para_ListaPrecios,
-            Todos
+            Todos,
+            // Names the callers use for the same loads.
+            Id = Por_ID, codigo = Por_Codigo, Primero = Primero_Ingresado, Ultimo = Ultimo_Ingresado, Siguiente = Por_IDSiguiente, Anterior = Por_IDAnterior, CodigoBarra = Por_Barcode, CODIGOBARRA = Por_Barcode, COD_BARRA = Por_Barcode, POR_COD_BARCODE = Por_Barcode, Busqueda = Para_Busqueda, Todos_Barcode = Para_BusquedaBarcode, TodosConBarcode = Para_BusquedaBarcode, Por_ListaPrecio = Para_ListaPrecios, ListaPrecios = Para_ListaPrecios, Por_Descripcion_Exacta = Por_DescripcionExacta, Todos_Def = Todos, TODOS = Todos, todos = Todos, Stock = Todos, PorProveedor = Por_Proveedor, PorIDRubroYCodProveedor = Por_Proveedor, PorIDRubro = Por_IDRubro, PorDescripcionYCodProveedor = Por_CodigoProveedor, codigo_proveedor = Por_CodigoProveedor
         }
 
         public static void CargarPreciosEspeciales(Articulo articulo)

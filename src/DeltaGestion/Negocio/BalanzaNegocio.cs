@@ -12,7 +12,12 @@ namespace DeltaGestion.Negocio
     /// </summary>
     public class BalanzaNegocio
     {
-        public enum ObtenerBalanzaPor { Id, IdentificacionNombre, Todas }
+        public enum ObtenerBalanzaPor
+        {
+            Id, IdentificacionNombre, Todas,
+            // Names the callers use for the same loads.
+            Identificacion = IdentificacionNombre
+        }
 
         #region Gestión de balanzas
 

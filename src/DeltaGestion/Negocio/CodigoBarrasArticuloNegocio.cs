@@ -11,7 +11,12 @@ namespace DeltaGestion.Negocio
     /// </summary>
     public class CodigoBarrasArticuloNegocio
     {
-        public enum Cargar { Por_ID, Por_IDArticulo, Por_Codigo }
+        public enum Cargar
+        {
+            Por_ID, Por_IDArticulo, Por_Codigo,
+            // Names the callers use for the same loads.
+            ConArticulo = Por_IDArticulo, TODOS = Por_Codigo
+        }
 
         #region Gestión de códigos
 

@@ -22,7 +22,7 @@ using Microsoft.Win32;
 
 namespace DeltaGestion.Negocio
 {
-	public class DeltaGestionNegocio
+	public partial class DeltaGestionNegocio
     {
 
 		public DeltaGestionNegocio()
@@ -350,7 +350,7 @@ namespace DeltaGestion.Negocio
         /// <summary>
         /// funciones relacionadads con el comprimido de un array de archivos
         /// </summary>
-        public class Respaldos
+        public partial class Respaldos
         {
             /// <summary>
             /// maneja un mensaje del estado del respaldo

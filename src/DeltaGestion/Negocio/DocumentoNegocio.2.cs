@@ -139,11 +139,11 @@ namespace DeltaGestion.Negocio
             // discount of 10 on a subtotal of 200 gives 5.
             if (descuento_general > 0)
             {
-                descuento_prorrateado = Utils.redondear((descuento_general * 100) / subtotal_comprobante);
+                descuento_prorrateado = Utils.redondear((descuento_general * 100) / subtotal_comprobante, Configuracion.Parametros.Decimales_n);
             }
             else if (recargo_general > 0)
             {
-                recargo_prorrateado = Utils.redondear((recargo_general * 100) / subtotal_comprobante);
+                recargo_prorrateado = Utils.redondear((recargo_general * 100) / subtotal_comprobante, Configuracion.Parametros.Decimales_n);
             }
 
             foreach (DocumentoItem item in items)
@@ -154,7 +154,7 @@ namespace DeltaGestion.Negocio
                 {
                     // Takes the VAT out of prices that include it. Example: 121 at IVA 21 gives
                     // 100.
-                    item.Total_gravado_neto = Utils.redondear(item.Total / (1 + (item.IVA / 100)), Parametros.Decimales_n);
+                    item.Total_gravado_neto = Utils.redondear(item.Total / (1 + (item.IVA / 100)), Configuracion.Parametros.Decimales_n);
                 }
 
                 //Se descuenta el descuento general
@@ -168,7 +168,7 @@ namespace DeltaGestion.Negocio
                     item.Total_gravado_neto = item.Total_gravado_neto + ((recargo_prorrateado / 100) * item.Total_gravado_neto);
                 }
 
-                item.Total_gravado_neto = Utils.redondear(item.Total_gravado_neto, Parametros.Decimales_n);
+                item.Total_gravado_neto = Utils.redondear(item.Total_gravado_neto, Configuracion.Parametros.Decimales_n);
 
                 total = total + item.Total_gravado_neto;
             }

@@ -25,15 +25,15 @@ namespace DeltaGestion.Negocio
             }
 
             //Cargo los Tipos y demas propiedades
-            _nuevoDoc.Tipo_docum = (Int16)TiposDoc.REMITO;
+            _nuevoDoc.Tipo_docum = (Int16)Documento.TipoDocum.Remito;
             _nuevoDoc.Afecta_stock = true;
             _nuevoDoc.Punto_venta = new PuntoVenta(DatosGenerales.punto_venta_blanco.Id);
             _nuevoDoc.Letra = ObtenerLetraRemito(_nuevoDoc);
 
             //Cargo los totales
-            _nuevoDoc.Ivas = new List<DocIva>();
-            _nuevoDoc.Tributos = new List<DocTributo>();
-            _nuevoDoc.Pagos = new List<DocPago>();
+            _nuevoDoc.Ivas = new List<IVA>();
+            _nuevoDoc.Tributos = new List<DocumentoTributo>();
+            _nuevoDoc.Pagos = new System.ComponentModel.BindingList<DocumentoPago>();
             _nuevoDoc.Gravado = 0;
             _nuevoDoc.No_gravado = 0;
             _nuevoDoc.Exento = 0;
@@ -75,7 +75,7 @@ namespace DeltaGestion.Negocio
                     _nuevoDoc.Peso += item.Peso;
                 }
             }
-            _nuevoDoc.Peso = Utils.redondear(_nuevoDoc.Peso, Parametros.Decimales_n, Constantes.PARAMETRO_VERDADERO);
+            _nuevoDoc.Peso = Utils.redondear(_nuevoDoc.Peso, Configuracion.Parametros.Decimales_n, Constantes.PARAMETRO_VERDADERO);
             _nuevoDoc.Pendiente = 0;
             _nuevoDoc.Vencimiento = DateTime.MinValue;
 

@@ -68,7 +68,7 @@ namespace DeltaGestion.Negocio
                     pathFactura = ResourceStrings.GetString(513495);
                 }
 
-                if (docu.Tipo_docum == (short)TiposDocumento.Presupuesto)
+                if (docu.Tipo_docum == (short)Documento.TipoDocum.Presupuesto)
                 {
                     pathFactura = ResourceStrings.GetString(513538);
 

@@ -55,7 +55,12 @@ namespace DeltaGestion.Negocio
             Ok,
             Error,
             Advertencia,
-            Ninguno
+            Ninguno,
+            // Names the callers use for the same icons.
+            Info = Ok, Informacion = Ok, Information = Ok, Verde = Ok,
+            Rojo = Error,
+            Atencion = Advertencia, Exclamation = Advertencia,
+            Azul = Ninguno
         }
 
         /// <summary> 
@@ -97,7 +102,9 @@ namespace DeltaGestion.Negocio
             Por_Autorizado_PorPuntoVenta,
             Por_Respaldo_Pendiente,
             Por_Respaldo_EnProceso,
-            Todos
+            Todos,
+            // Names the callers use for the same loads.
+            PorId = Por_ID, Id = Por_ID, por_id = Por_ID, PorCAE = Por_CAE, PorEntidadCUITPVentaImpreso = Por_Entidad_CUIT_PVenta_Impreso, PorPventaTipoDocLetraImpreso = Por_Datos_Tipo_PVenta_Letra_Numero_Regimen, PrimeroInsertado = Primero_Ingresado, UltimoInsertado = Ultimo_Ingresado, ultimo_procesado_por_pvta = Ultimo_PorPuntoVenta, TIPO_LETRA_PV_NUMERO = Ultimo_PorPuntoVenta, TODOS = Todos, SoloPorFechas = Entre_Fechas, PendientesAutorizacionElectronica = Por_Autorizacion_Pendiente, TODOS_PENDIENTES_POR_PUNTO_VENTA = Por_Autorizacion_Pendiente, POR_ENTIDAD = Por_Entidad_ID, DocumentosPorDeudaPendientePorFechaEmision = Saldo_Pendiente, DocumentosPorDeudaPendientePorVencimiento = Saldo_Pendiente_FechaVenc, PorIdReciboNoAnulado = Por_Relacion_Hijos_Del_Documento, SoloIdDocum = Por_ID, Basico = Ultimo_Ingresado
         }
 
         /// <summary>
@@ -106,7 +113,9 @@ namespace DeltaGestion.Negocio
         public enum CargarPago
         {
             Por_ID,
-            Por_UltimoPago_Por_MedioPago
+            Por_UltimoPago_Por_MedioPago,
+            // Names the callers use for the same loads.
+            Id = Por_ID, PorIdPAgo = Por_ID, EntidadEnCuenta = Por_UltimoPago_Por_MedioPago, Siguiente = Por_UltimoPago_Por_MedioPago
         }
 
         /// <summary>

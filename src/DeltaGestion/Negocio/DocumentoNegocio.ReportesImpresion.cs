@@ -417,7 +417,7 @@ namespace DeltaGestion.Negocio
 
                     Cuenta negocio_cuenta = new Cuenta();
 
-                    CuentasNegocio.ObtenerCuenta(negocio_cuenta, CuentasNegocio.ObtenerCuentaPor.ID, pago.Mediopago.Id_relacion);
+                    CuentasNegocio.ObtenerCuenta(negocio_cuenta, CuentasNegocio.ObtenerCuentaPor.Id_relacion_pago, pago.Mediopago.Id_relacion);
                     // Only composition type 1 marks the order as not an official receipt.
                     if (negocio_cuenta.Tipo_composicion == 1)
                     {

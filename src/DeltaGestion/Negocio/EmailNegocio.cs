@@ -13,7 +13,12 @@ namespace DeltaGestion.Negocio
 
         }
 
-        public enum Cargar { ById, Por_IDDocumento, Por_Estado }
+        public enum Cargar
+        {
+            ById, Por_IDDocumento, Por_Estado,
+            // Names the callers use for the same loads.
+            Id = ById, Por_id_email = ById, IdFormatoImagenIdTemplate = Por_Estado, UltimaIteracion = Por_Estado
+        }
 
         /// <summary>
         /// Builds a new list on every call and never returns null; an empty or missing table gives

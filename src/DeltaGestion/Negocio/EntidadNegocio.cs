@@ -32,7 +32,9 @@ namespace DeltaGestion.Negocio
             Por_IDAnterior,
             Primera_Ingresada,
             API_Sincronizables,
-            Todas
+            Todas,
+            // Names the callers use for the same loads.
+            PorCodigo = Por_Codigo, EntidadCodigo = Por_Codigo, PorCuit = Por_Cuit, PorId = Por_ID, Primero = Primera_Ingresada, Ultimo = Ultima_Ingresada, Siguiente = Por_IDSiguiente, Anterior = Por_IDAnterior, Todo = Todas, ConMovimientos = Con_Movimientos, EntidadesPorDeudaPendiente = Por_SaldoMayorQue
         }
 
         public EntidadNegocio()
@@ -392,7 +394,7 @@ namespace DeltaGestion.Negocio
                 {
                     // Only phones with _tempID 1 or 3 are saved; every other value deletes the
                     // phone.
-                    if ((telefono._tempID == 1) || (telefono._tempID == 3))
+                    if ((telefono._tempID == "1") || (telefono._tempID == "3"))
                     {
                         int iretorno = TablasGeneralesNegocio.GuardarTelefono(telefono, entidad.Id);
                     }
@@ -678,7 +680,7 @@ namespace DeltaGestion.Negocio
             }
             if (System.DBNull.Value != registro[Constantes.CAMPO_ENTIDAD_TIPO_INSCRIPCION])
             {
-                entidad.Tipo_inscripcion = Convert.ToInt32(registro[Constantes.CAMPO_ENTIDAD_TIPO_INSCRIPCION]);
+                entidad.Tipo_inscripcion = Convert.ToSByte(registro[Constantes.CAMPO_ENTIDAD_TIPO_INSCRIPCION]);
             }
             if (System.DBNull.Value != registro[Constantes.CAMPO_ENTIDAD_RSOCIAL])
             {
@@ -758,7 +760,7 @@ namespace DeltaGestion.Negocio
             {
                 if (System.DBNull.Value != registro[Constantes.CAMPO_ENTIDAD_PAIS])
                 {
-                    entidad.Pais = new Pais(Convert.ToInt32(registro[Constantes.CAMPO_ENTIDAD_PAIS]));
+                    entidad.Pais = new Pais(Convert.ToSByte(registro[Constantes.CAMPO_ENTIDAD_PAIS]));
                 }
             }
             if (System.DBNull.Value != registro[Constantes.CAMPO_ENTIDAD_EMAIL])

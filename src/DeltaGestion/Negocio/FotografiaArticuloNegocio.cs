@@ -12,7 +12,12 @@ namespace DeltaGestion.Negocio
     /// </summary>
     public class FotografiaArticuloNegocio
     {
-        public enum Cargar { Por_ID, Por_IDArticulo, Por_Checksum };
+        public enum Cargar
+        {
+            Por_ID, Por_IDArticulo, Por_Checksum,
+            // Names the callers use for the same loads.
+            ConArticulo = Por_IDArticulo, ChecksumFotografia = Por_Checksum
+        };
 
         /// <summary>
         /// Carga la lista de fotografias de un artículo

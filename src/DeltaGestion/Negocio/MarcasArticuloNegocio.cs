@@ -11,7 +11,12 @@ namespace DeltaGestion.Negocio
     /// </summary>
     public class MarcasArticuloNegocio
     {
-        public enum Cargar { Por_ID, Por_Codigo, Por_NombreMarca, Por_EmpresaID };
+        public enum Cargar
+        {
+            Por_ID, Por_Codigo, Por_NombreMarca, Por_EmpresaID,
+            // Names the callers use for the same loads.
+            PorID = Por_ID, PorCodigo = Por_Codigo, PorNombre = Por_NombreMarca, Todos = Por_EmpresaID
+        };
 
         /// <summary>
         /// Only Por_EmpresaID fills the list; other options return an empty list.

@@ -12,7 +12,12 @@ namespace DeltaGestion.Negocio
     /// </summary>
     public class ParametrosAPINegocio
     {
-        public enum ObtenerParametrosAPIPor { IdEmpresa, Todas };
+        public enum ObtenerParametrosAPIPor
+        {
+            IdEmpresa, Todas,
+            // Names the callers use for the same loads.
+            Id = IdEmpresa, ID = IdEmpresa, Empresa = IdEmpresa
+        };
 
         public static ParametrosAPI ObtenerParametrosAPI(ParametrosAPI parametros_api, ObtenerParametrosAPIPor por, int identificador = 0)
         {

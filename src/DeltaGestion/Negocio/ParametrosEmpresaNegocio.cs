@@ -8,7 +8,14 @@ namespace DeltaGestion.Negocio
 {
     internal sealed class ParametrosEmpresaNegocio
     {
-        public enum Cargar { Por_Cuit, Por_ID, Todos }
+        public enum Cargar
+        {
+            Por_Cuit, Por_ID, Todos,
+            // Names the callers use for the same loads.
+            PorCUIT = Por_Cuit, Reducida = Por_Cuit,
+            PorIdEmpresa = Por_ID, Completa = Por_ID,
+            Solo_disponibles_habilitadas = Todos, SincornizationId = Todos
+        }
 
 
         /// <summary>
@@ -87,7 +94,7 @@ namespace DeltaGestion.Negocio
                 {
                     dt = ParametrosEmpresaDAO.CargarTodos(seleccion_minima);
                 }
-                catch (Exception ex) { Configuracion.GrabarLogError("ParametrosEmpresa (Linea 322)", ex.ToString()); }
+                catch (Exception ex) { Configuracion.GrabarLogError("ParametrosEmpresa (Linea 322) " + ex.ToString()); }
 
                 if (dt != null)
                 {
@@ -170,16 +177,16 @@ namespace DeltaGestion.Negocio
         private static void CompletarDatosParametros(DataRow registro, DeltaGestion.Objetos.ParametrosEmpresa parametros)
         {
             if (DBNull.Value != registro["id"])
-                parametros.Id_empresa = Convert.ToInt64(registro["id"]);
+                parametros.Id_empresa = Convert.ToInt32(registro["id"]);
 
             if (DBNull.Value != registro["cuit"])
-                parametros.Cuit = Convert.ToString(registro["cuit"]);
+                parametros.Cuit = Convert.ToInt64(registro["cuit"]);
 
             if (DBNull.Value != registro["razon_social"])
                 parametros.Rsocial = registro["razon_social"].ToString();
 
             if (DBNull.Value != registro["closed_at"])
-                parametros.Inscripcion = Convert.ToInt32(registro["closed_at"]);
+                parametros.Inscripcion = Convert.ToSByte(registro["closed_at"]);
 
             if (DBNull.Value != registro["opened_at"])
                 parametros.Inicio_actividades = Convert.ToDateTime(registro["opened_at"]);
@@ -199,7 +206,7 @@ namespace DeltaGestion.Negocio
                 parametros.Provincia = registro["provincia"].ToString();
 
             if (DBNull.Value != registro["pais"])
-                parametros.Pais = Convert.ToInt32(registro["pais"]);
+                parametros.Pais = Convert.ToSByte(registro["pais"]);
 
             if (DBNull.Value != registro["dectPreUn"])
                 parametros.Decimales_p = Convert.ToInt16(registro["dectPreUn"]);

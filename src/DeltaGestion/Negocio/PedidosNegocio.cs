@@ -18,6 +18,8 @@ namespace DeltaGestion.Negocio
             Por_Estado,
             Por_NO_Estado,
             Todos,
+            // Names the callers use for the same loads.
+            PorID = Por_ID, items = Por_ID_Importacion
         }
 
         /// <summary>

@@ -16,7 +16,9 @@ namespace DeltaGestion.Negocio
             Numero,
             TipoEmision,
             Todos,
-            SinSucursal
+            SinSucursal,
+            // Names the callers use for the same loads.
+            ID = Id, NUMERO = Numero, PorNumero = Numero, Sucursal_id_y_Numero = Numero, Jurisdiccion = TipoEmision, Predeterminado = TipoEmision
         }
 
         #region "METODOS"

@@ -7,7 +7,7 @@ using DeltaGestion.DAO;
 
 namespace DeltaGestion.Negocio
 {
-    public class ServicioRecurrenteNegocio
+    public partial class ServicioRecurrenteNegocio
     {
         #region DEFINICION
 
@@ -17,7 +17,9 @@ namespace DeltaGestion.Negocio
             PeriodicidadyUltimaFactura,
             PeriodicidadyUltimoHasta,
             EntidadID,
-            Todos
+            Todos,
+            // Names the callers use for the same loads.
+            Entidad = EntidadID
         }
 
         /// <summary>
@@ -311,7 +313,7 @@ namespace DeltaGestion.Negocio
 
         #region FACTURAS
 
-        public static List<ServicioRecurrente> ObtenerServiciosRecurrentesFacturables(bool esFacturacionAutomatica)
+        public static List<ServicioRecurrente> ObtenerServiciosRecurrentesFacturables(bool esFacturacionAutomatica = false)
         {
             List<ServicioRecurrente> servicios_facturables = new List<ServicioRecurrente>();
 

@@ -15,6 +15,8 @@ namespace DeltaGestion.Negocio
             Por_IdentificadorSistema = 1,
             Por_IdentificadorSistema_UsuarioWindows = 2,
             Por_VistasPorUltimaVez = 3,
+            // Names the callers use for the same loads.
+            PorIdentificadorSistema = Por_IdentificadorSistema_UsuarioWindows, PorIdentificadorSistemaWeb = Por_IdentificadorSistema, Activos = Por_VistasPorUltimaVez, TERMINALES = Por_VistasPorUltimaVez
         }
 
         public TerminalNegocio()

@@ -27,8 +27,8 @@ namespace DeltaGestion.Negocio
                     Configuracion.GrabarLogSistema("Obtengo últimos 5 hilos creados", true);
                     // Rows with this task name that are either running or completed. When any
                     // exist, no new run starts here; they are only checked for age below.
-                    List<ThreadConcurrente> ltcs = CargarConcurrentes(CargarConcurrentePor.Id, ThreadConcurrente.EstadoTarea.ENPROCESO, tarea, "");
-                    ltcs.AddRange(CargarConcurrentes(CargarConcurrentePor.Id, ThreadConcurrente.EstadoTarea.COMPLETADO, tarea, ""));
+                    List<ThreadConcurrente> ltcs = CargarConcurrentes(CargarConcurrentePor.TareaEstado, ThreadConcurrente.EstadoTarea.ENPROCESO, tarea, "");
+                    ltcs.AddRange(CargarConcurrentes(CargarConcurrentePor.TareaEstado, ThreadConcurrente.EstadoTarea.COMPLETADO, tarea, ""));
                     if (ltcs.Count == 0)
                     {
                         Configuracion.GrabarLogSistema("Hilo nuevo porque no hay", true);
@@ -75,7 +75,7 @@ namespace DeltaGestion.Negocio
                             // backs off as INICIALIZADO and invoices nothing. The random delay
                             // makes it unlikely that two machines wake up and recount at the same
                             // moment.
-                            if (CargarConcurrentes(CargarConcurrentePor.Id, ThreadConcurrente.EstadoTarea.ENPROCESO, tarea, "").Count > 1)
+                            if (CargarConcurrentes(CargarConcurrentePor.TareaEstado, ThreadConcurrente.EstadoTarea.ENPROCESO, tarea, "").Count > 1)
                             {
                                 Configuracion.GrabarLogSistema("Es múltiple el hilo: " + tc.Id, true);
                                 tc.Estado = ThreadConcurrente.EstadoTarea.INICIALIZADO;

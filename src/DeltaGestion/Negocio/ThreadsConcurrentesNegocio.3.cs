@@ -34,7 +34,7 @@ namespace DeltaGestion.Negocio
                 int si_no_respaldada = (int)Documento.EstadoRespaldo.NoRespaldada;
                 DateTime? fecha_desde = null;
                 DateTime? fecha_hasta = null;
-                List<Documento> listado_documentos = DocumentoNegocio.CargarDocumentos(DocumentoNegocio.Cargar.Por_Fechas, si_no_respaldada
+                List<Documento> listado_documentos = DocumentoNegocio.CargarDocumentos(DocumentoNegocio.Cargar.Por_Respaldo_Pendiente, si_no_respaldada
                    , fecha_desde, fecha_hasta, null, 0, true, 0
                    , PuntoVenta.TipoEmision.Todos, false, true
                    , false, false, null

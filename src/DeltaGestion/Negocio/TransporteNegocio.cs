@@ -355,7 +355,7 @@ namespace DeltaGestion.Negocio
             // Pais, unlike Provincia, may remain null when the flag is off or the column is null.
             if (CargaPais && (DBNull.Value != registro["Cod_Pais"]))
             {
-                transporte.Pais = new Pais(Convert.ToInt16(registro["Cod_Pais"]));
+                transporte.Pais = new Pais(Convert.ToSByte(registro["Cod_Pais"]));
             }
             if (DBNull.Value != registro["Telefonos"])
             {
@@ -381,7 +381,9 @@ namespace DeltaGestion.Negocio
             Por_IDSiguiente,
             Por_IDAnterior,
             Primero_Ingresado,
-            Todos
+            Todos,
+            // Names the callers use for the same loads.
+            PorId = Por_ID, PorCodigo = Por_Codigo, PorCUIT = Por_Cuit
         }
     }
 }

@@ -21,8 +21,24 @@ namespace DeltaGestion.Negocio
         {
             ById,
             Por_Usuario,
-            Por_EmpresaID
+            Por_EmpresaID,
+            // Names the callers use for the same loads.
+            PorId = ById,
+            Completo = Por_Usuario,
+            UsuarioPassword = Por_Usuario,
+            ELIMINADO = Por_EmpresaID,
+            No_cargar_ninguno = Por_EmpresaID
         };
+
+        /// <summary>
+        /// Ids of the two entries offered besides the stored users: all users (no filter) and the
+        /// built-in administrator, who logs in with id 1.
+        /// </summary>
+        public enum Usuarios : short
+        {
+            Todos = 0,
+            Administrador = 1
+        }
         #endregion
 
 

@@ -42,8 +42,7 @@ namespace DeltaGestion.Objetos
                 this.Id = id;
                 CuentasNegocio.ObtenerCuenta(
                                     this,
-                                    CuentasNegocio.ObtenerCuentaPor.Id,
-                                    Configuracion.IdEmpresa
+                                    CuentasNegocio.ObtenerCuentaPor.Id
                                 );
             }
         }

@@ -102,9 +102,9 @@ namespace DeltaGestion.Objetos
         {
             get
             {
-                // SinStock is treated as not yet resolved and triggers a description lookup, which
+                // SinEspecificar is treated as not yet resolved and triggers a description lookup, which
                 // may update this field, before the value is returned.
-                if (_relacion_stock == DocumentoItem.RelacionStock.SinStock)
+                if (_relacion_stock == DocumentoItem.RelacionStock.SinEspecificar)
                 {
                     DocumentoNegocio.ObtenerDescripcionDocumento(this);
                 }
@@ -626,6 +626,11 @@ namespace DeltaGestion.Objetos
 
         }
 
+        /// <summary>
+        /// Delivery-note document types.
+        /// </summary>
+        public static List<TipoDocum> TiposRemitos = new List<TipoDocum> { TipoDocum.Remito, TipoDocum.RemitoInventario };
+
         public enum SexoDocumento
         {
             Femenino = 0,
@@ -647,7 +652,11 @@ namespace DeltaGestion.Objetos
         public enum RegimenDocumento
         {
             Normal = 0,
-            MiPyME_FCE = 1
+            MiPyME_FCE = 1,
+            /// <summary>
+            /// Filter value for loaders and reports: any regime.
+            /// </summary>
+            Todos = -1
         }
 
         public enum EstadoRespaldo
@@ -929,13 +938,13 @@ namespace DeltaGestion.Objetos
                             }
                             while (true);
 
-                            // PNG is the default; only large pre-printed output gets a BMP.
+                            // PNG is the default; only A4 output gets a BMP.
                             BarcodeLib.SaveTypes imgTyp = BarcodeLib.SaveTypes.PNG;
                             if (this.Punto_venta != null)
                             {
                                 switch (this.Punto_venta.TamanoImpresion)
                                 {
-                                    case PuntoVentaImpresionTamano.ParaImpresos_Grande:
+                                    case PuntoVenta.TamanosImpresionElectronica.A4:
                                         imgTyp = BarcodeLib.SaveTypes.BMP;
                                         break;
                                 }
@@ -968,12 +977,12 @@ namespace DeltaGestion.Objetos
                 if(this.Entidad_cuit > 0) { cuit_receptor = this.Entidad_cuit; }
             }
 
-            // 99 is the code used when there is no receiver CUIT; 80 is used only for RI or NV
+            // 99 is the code used when there is no receiver CUIT; 80 is used only for RI or RNI
             // receivers that do have one.
             Int16 tipo_cod_receptor = 99;
             // Entidad is dereferenced here without the null check done above, so it must be set;
             // the constructors always create one.
-            if (this.Entidad.Tipo_inscripcion == Entidad.Inscripcion.RI || this.Entidad.Tipo_inscripcion == Entidad.Inscripcion.NV)
+            if (this.Entidad.Tipo_inscripcion == (sbyte)Configuracion._InscripcionTributariaID_AR.Responsable_Inscripto || this.Entidad.Tipo_inscripcion == (sbyte)Configuracion._InscripcionTributariaID_AR.Responsable_No_Inscripto)
             {
                 if (cuit_receptor > 0)
                 {

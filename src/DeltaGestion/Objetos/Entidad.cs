@@ -18,7 +18,7 @@ namespace DeltaGestion.Objetos
             // Iva_discriminado through its setter.
             if (this.Tipo_inscripcion == CONSTANTE.CeroSByte)
             {
-                this.Tipo_inscripcion = (sbyte)Sistema.InscripcionImpositiva.FinalConsumidor;
+                this.Tipo_inscripcion = (sbyte)Configuracion._InscripcionTributariaID_AR.Consumidor_Final;
             }
             // A new entity gets the configured current date as its entry date.
             if (this.Fecha_ingreso == DateTime.MinValue)
@@ -115,10 +115,10 @@ namespace DeltaGestion.Objetos
             Configuracion.GrabarLogFacturador("SetearDiscriminacionIVA: " + CONSTANTE.ComenzarEjecucion);
             switch (this.Tipo_inscripcion)
             {
-                case (sbyte)Sistema.InscripcionImpositiva.Responsable:
+                case (sbyte)Configuracion._InscripcionTributariaID_AR.Responsable_Inscripto:
                     this.Iva_discriminado = true;
                     break;
-                case (sbyte)Sistema.InscripcionImpositiva.FinalConsumidor:
+                case (sbyte)Configuracion._InscripcionTributariaID_AR.Consumidor_Final:
                     if (Configuracion.Parametros.Rg_5003 && !documento_es_compra)
                     {
                         this.Iva_discriminado = true;
@@ -264,7 +264,7 @@ namespace DeltaGestion.Objetos
                 {
                     return false;
                 }
-                if (Tipo_inscripcion == (sbyte)Sistema.InscripcionImpositiva.Responsable)
+                if (Tipo_inscripcion == (sbyte)Configuracion._InscripcionTributariaID_AR.Responsable_Inscripto)
                 {
                     if (!ExclusionPercepIVA)
                     {

@@ -73,6 +73,7 @@ namespace DeltaGestion.Objetos
 
         public enum TipoEmision
         {
+            SinEspecificar = 0,
             Fiscal = 1,
             Electronica,
             Preimpresa,
@@ -168,10 +169,9 @@ namespace DeltaGestion.Objetos
         {
             get
             {
-                var numero = Numero;
                 // The number is zero-padded to four digits, so point of sale 3 as Electronica
                 // gives "0003 " followed by the description.
-                return Util.rellena(Util.EnteroanString(ref numero), 4, '0') + ' ' + Tipo_emision_desc;
+                return Utils.agregarCerosRestantes(Numero.ToString(), 4) + ' ' + Tipo_emision_desc;
             }
         }
 
@@ -250,7 +250,7 @@ namespace DeltaGestion.Objetos
         /// <summary>
         /// When no text is stored, this falls back to the number converted to a string.
         /// </summary>
-        public string Numero_en_letras { get { if (String.IsNullOrEmpty(_numero_en_letras)) { var numero = Numero; return Util.EnteroanString(ref numero); } else { return _numero_en_letras; } } set { _numero_en_letras = value; } }
+        public string Numero_en_letras { get { if (String.IsNullOrEmpty(_numero_en_letras)) { return Numero.ToString(); } else { return _numero_en_letras; } } set { _numero_en_letras = value; } }
         public Boolean GrabaLog { get; set; }
         private List<Impreso> _impresos { get; set; }
         /// <summary>
@@ -258,5 +258,23 @@ namespace DeltaGestion.Objetos
         /// replaced.
         /// </summary>
         public List<Impreso> Impresos { get { obtenerImpresos(); return _impresos; } set { _impresos = value; } }
+
+        /// <summary>
+        /// Reloads the last numbers used at this point of sale. They are stored by point-of-sale
+        /// id, so one not yet saved has none.
+        /// </summary>
+        private void ComprobarDatosPuntoVentaBlanco()
+        {
+            // The local printer is a per-terminal setting kept by point-of-sale id.
+            if (Tipo_emision == (Int16)TipoEmision.PapelBlanco && String.IsNullOrEmpty(_impresora_local) && Configuracion.PuntosVenta_Impresoras.ContainsKey(Id))
+            {
+                _impresora_local = Configuracion.PuntosVenta_Impresoras[Id];
+            }
+        }
+
+        private void obtenerImpresos()
+        {
+            _impresos = Id > 0 ? Negocio.PuntoVentaNegocio.ObtenerImpresos(this) : new List<Impreso>();
+        }
     }
 }

@@ -127,13 +127,13 @@ namespace DeltaGestion.Objetos
                             }
                             switch (t.Tipo_tributo)
                             {
-                                case DocumentoTributo.TIPO_PERCEPCION_GANANCIAS:
+                                case (short)DocumentoTributo.TipoTributo.PercepcionGanancias:
                                     fila.Total_PercepcionGanancias = (fila.Total_PercepcionGanancias + t.Valor);
                                     break;
-                                case DocumentoTributo.TIPO_PERCEPCION_IIBB:
+                                case (short)DocumentoTributo.TipoTributo.PercepcionIIBB:
                                     fila.Total_PercepcionIIBB = (fila.Total_PercepcionIIBB + t.Valor);
                                     break;
-                                case DocumentoTributo.TIPO_PERCEPCION_IVA:
+                                case (short)DocumentoTributo.TipoTributo.PercepcionIVA:
                                     fila.Total_PercepcionIVA = (fila.Total_PercepcionIVA + t.Valor);
                                     break;
                                 default:
@@ -143,10 +143,10 @@ namespace DeltaGestion.Objetos
                         // Credit notes and C-type invoices reverse the sign of the perceptions.
                         // This is done once, after summing all of a document's tributes. A C
                         // invoice with a 100 IIBB perception shows -100.
-                        switch (d.Tipo_docum)
+                        switch (d.Codigo_Comprobante_AFIP)
                         {
-                            case Datos.Documento.TIPO_FACT_C:
-                            case Datos.Documento.TIPO_NC_C:
+                            case (short)Documento.CodigoAFIP.FacturaC:
+                            case (short)Documento.CodigoAFIP.NotaCreditoC:
                                 fila.Total_PercepcionGanancias = ((decimal.Zero) - (fila.Total_PercepcionGanancias));
                                 fila.Total_PercepcionIIBB = ((decimal.Zero) - (fila.Total_PercepcionIIBB));
                                 fila.Total_PercepcionIVA = ((decimal.Zero) - (fila.Total_PercepcionIVA));
@@ -171,10 +171,10 @@ namespace DeltaGestion.Objetos
                 // This flips the document's own amounts in place. The row and footer values read
                 // from d below therefore carry the sign for these types. Running this twice on the
                 // same Documento would undo it.
-                switch (d.Tipo_docum)
+                switch (d.Codigo_Comprobante_AFIP)
                 {
-                    case Datos.Documento.TIPO_FACT_C:
-                    case Datos.Documento.TIPO_NC_C:
+                    case (short)Documento.CodigoAFIP.FacturaC:
+                    case (short)Documento.CodigoAFIP.NotaCreditoC:
                         d.No_gravado = (decimal.Zero) - (d.No_gravado);
                         d.Exento = (decimal.Zero) - (d.Exento);
                         d.Subtotal = (decimal.Zero) - (d.Subtotal);
@@ -203,10 +203,10 @@ namespace DeltaGestion.Objetos
                         // column still appears.
                         if (d.Iva_discriminado == true || (compras == false))
                         {
-                            switch (d.Tipo_docum)
+                            switch (d.Codigo_Comprobante_AFIP)
                             {
-                                case Datos.Documento.TIPO_FACT_C:
-                                case Datos.Documento.TIPO_NC_C:
+                                case (short)Documento.CodigoAFIP.FacturaC:
+                                case (short)Documento.CodigoAFIP.NotaCreditoC:
                                     // Same sign flip as the document amounts, so these bases and
                                     // VAT values are negative too.
                                     iva_.Base = (decimal.Zero) - (iva_.Base);
@@ -362,9 +362,9 @@ namespace DeltaGestion.Objetos
 
         private static void EmitirEstado(string estado)
         {
-            if (nuevoEstadoDelegate != null)
+            if (NuevoEstado != null)
             {
-                nuevoEstadoDelegate(estado);
+                NuevoEstado(estado);
             }
         }
 

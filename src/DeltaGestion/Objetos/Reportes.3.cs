@@ -16,7 +16,7 @@ namespace DeltaGestion.Objetos
             List<ReporteImpuestosInternos.ReporteImpuestosInternos_Fila> ret_filas = new List<ReporteImpuestosInternos.ReporteImpuestosInternos_Fila>();
             ReporteImpuestosInternos.ReporteImpuestosInternos_Datos tdata = new ReporteImpuestosInternos.ReporteImpuestosInternos_Datos();
 
-            ReporteLetra reportLetra = ReporteLetra.todas;
+            ReporteLetra reportLetra = ReporteLetra.Todas;
             // A null, empty or unrecognised letter leaves the filter at ReporteLetra.todas, so no
             // letter filter is applied.
             if (!letra.EsVacio())
@@ -275,7 +275,7 @@ namespace DeltaGestion.Objetos
                         ret_filas.Add(new ReporteMovimientoStockArticulo.ReporteMovimientoStockArticulo_Fila()
                         {
                             Id = st.Id,
-                            Fecha = st.Fecha.ToString("dd/MM/yyyy"),
+                            Fecha = st.Fecha.Date,
                             Documento = st.Documento.Tipo_docum_desc,
                             Letra = st.Documento.Letra,
                             Impreso = st.Documento.Impreso_formateado,

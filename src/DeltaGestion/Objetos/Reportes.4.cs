@@ -78,7 +78,7 @@ namespace DeltaGestion.Objetos
                     if (tipo_operacion == DeltaGestion.Objetos.ReporteCuentaCorriente.TipoOperacion.Compras)
                         continue;
                 }
-                else if (facturas.Tipo_docum == (int)Documento.TipoDocum.td_PEDIDO || facturas.Tipo_docum == (int)Documento.TipoDocum.td_PRESUPUESTO || facturas.Tipo_docum == (int)Documento.TipoDocum.td_FACTURA_ND)
+                else if (facturas.Tipo_docum == (int)Documento.TipoDocum.Pedido || facturas.Tipo_docum == (int)Documento.TipoDocum.Presupuesto || facturas.Tipo_docum == (int)Documento.TipoDocum.td_FACTURA_ND)
                 {
                     incluye_compras = true;
                     if (tipo_operacion == DeltaGestion.Objetos.ReporteCuentaCorriente.TipoOperacion.Ventas)

@@ -17,6 +17,12 @@ namespace DeltaGestion.Objetos
 {
     public partial class Reportes
     {
+        // Status texts shown in the generated-documents report.
+        private const string ANULADO = "ANULADO";
+        private const string DOCUMENTACION = "DOCUMENTACION";
+        private const string PARCIAL = "PARCIAL";
+        private const string CUMPLIDO = "CUMPLIDO";
+
         /// <summary>
         /// Builds one report: a row per document returned by CargarReporteDocumentos, plus a single
         /// totals record with sums, per-sales-point counts and a title. A null entidad becomes id 0
@@ -62,7 +68,7 @@ namespace DeltaGestion.Objetos
                 {
                     // A quote is valid up to and including its expiry day; only the date parts are
                     // compared, so the time of day never changes the result.
-                    case (Int16)Documento.TipoDocum.PRESUPUESTO:
+                    case (Int16)Documento.TipoDocum.Presupuesto:
                         if (doc.Anulado)
                             estado = "ANULADO";
                         else if (Configuracion.FechaActual.Date <= doc.Vencimiento.Date)
@@ -71,7 +77,7 @@ namespace DeltaGestion.Objetos
                             estado = "VENCIDO";
                         break;
 
-                    case (Int16)Documento.TipoDocum.PEDIDO:
+                    case (Int16)Documento.TipoDocum.Pedido:
                         if (doc.Anulado)
                             estado = ANULADO;
                         else
@@ -90,22 +96,22 @@ namespace DeltaGestion.Objetos
 
                     // A void credit note is still subtracted only if valor was cleared, which
                     // happens just for the non-void case, so a void NOTA_C adds its total.
-                    case (Int16)Documento.TipoDocum.NOTA_C:
+                    case (Int16)Documento.TipoDocum.NotaCredito:
                         if (doc.Anulado)
                             estado = ANULADO;
                         else
                             valor = false;
                         break;
 
-                    case (Int16)Documento.TipoDocum.NOTA_D:
+                    case (Int16)Documento.TipoDocum.NotaDebito:
                         if (doc.Anulado)
                             estado = ANULADO;
                         break;
 
                     // Here any non-zero Pendiente below or above Total counts as partial, unlike
                     // PEDIDO and the default branch which require Pendiente < Total.
-                    case (Int16)Documento.TipoDocum.CREDITO:
-                    case (Int16)Documento.TipoDocum.DEBITO:
+                    case (Int16)Documento.TipoDocum.AjusteCuentaCredito:
+                    case (Int16)Documento.TipoDocum.AjusteCuentaDebito:
                         if (doc.Anulado)
                             estado = ANULADO;
                         else if (doc.Pendiente != 0.00m)
@@ -120,7 +126,7 @@ namespace DeltaGestion.Objetos
                         break;
 
                     // Receipts get no status and always count positively.
-                    case (Int16)Documento.TipoDocum.RECIBO:
+                    case (Int16)Documento.TipoDocum.Recibo:
                         break;
                     default:
                         if (doc.Anulado)
@@ -170,10 +176,10 @@ namespace DeltaGestion.Objetos
                 {
                     switch (doc.Tipo_docum)
                     {
-                        case (Int16)Documento.TipoDocum.NOTA_C:
+                        case (Int16)Documento.TipoDocum.NotaCredito:
                             unidades = -1 * unidades;
                             break;
-                        case (Int16)Documento.TipoDocum.NOTA_D:
+                        case (Int16)Documento.TipoDocum.NotaDebito:
                             {
                                 unidades = 0;
                                 break;

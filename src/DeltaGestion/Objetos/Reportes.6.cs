@@ -42,8 +42,8 @@ namespace DeltaGestion.Objetos
                     foreach (PedidoItem item in pedido.Items)
                     {
                         decimal cantidad = item.Cantidad;
-                        if (estado != Pedido.EstadoPedido.PendienteTotal &&
-                            estado != Pedido.EstadoPedido.Todos)
+                        if (estado != Pedido.EstadoPedido.Pendiente &&
+                            estado != Pedido.EstadoPedido.CualquierEstado)
                         {
                             cantidad = item.Cantidad - item.Entregado;
                         }
@@ -54,9 +54,9 @@ namespace DeltaGestion.Objetos
                 // This changes the state on the loaded Pedido itself, so the row's Estado and
                 // Estado_Desc show it as pending. It only happens when parcialesComoPendientes is
                 // true.
-                if (pedido.Estado == Pedido.PendienteParcialmente && parcialesComoPendientes)
+                if (pedido.Estado == (Int16)Pedido.EstadoPedido.Parcial && parcialesComoPendientes)
                 {
-                    pedido.Estado = Pedido.PendientePedidosGenerados;
+                    pedido.Estado = (Int16)Pedido.EstadoPedido.Pendiente;
                 }
 
                 filas_reporte.Add(new ReportePedidosGenerados.ReportePedidosGenerados_Fila
@@ -221,7 +221,7 @@ namespace DeltaGestion.Objetos
                     foreach (ReporteDeudaOrdenEntidades orden in orden_entidades)
                     {
                         //no utilizo el tipo de datos "Ninguno" para ordenar con LINQ ya que me da error
-                        if (orden != ReporteDeudaOrdenEntidades.Ninguno)
+                        if (orden != ReporteDeudaOrdenEntidades.NoAplica)
                         {
                             if (ordenamientoPrimeraPasada)
                             {
@@ -281,7 +281,7 @@ namespace DeltaGestion.Objetos
                 // counts.
                 decimal tmp_total_deuda_total = 0;
 
-                List<Documento> documentos = DocumentoNegocio.CargarDocumentos(cargar, e.Id, null, deudaHasta, documentos_deuda_omitidos, deuda_mayor_a_valor, false, short.MinValue, PuntoVenta.TipoEmision.Todas, false, false, SIEMPRE_CARGAR_DETALLES, soloFacturasImpagas,null, false, Documento.RegimenDocumento.Todos, SIEMPRE_VISUALIZAR_PENDIENTE_PARCIAL, short.MinValue, string.Empty);
+                List<Documento> documentos = DocumentoNegocio.CargarDocumentos(cargar, e.Id, null, deudaHasta, documentos_deuda_omitidos, deuda_mayor_a_valor, false, short.MinValue, PuntoVenta.TipoEmision.Todos, false, false, SIEMPRE_CARGAR_DETALLES, soloFacturasImpagas,null, false, Documento.RegimenDocumento.Todos, SIEMPRE_VISUALIZAR_PENDIENTE_PARCIAL, short.MinValue, string.Empty);
 
                 if (documentos != null)
                 {
@@ -303,7 +303,7 @@ namespace DeltaGestion.Objetos
                                 // their pending amount is negated here. This writes back into
                                 // d.Pendiente on the loaded Documento.
                                 if (
-                                     d.Tipo_docum == (short)Documento.TipoDocum.Nota_de_Credito ||
+                                     d.Tipo_docum == (short)Documento.TipoDocum.NotaCredito ||
                                      d.Tipo_docum == (short)Documento.TipoDocum.Monotributo_NC ||
                                      d.Tipo_docum == (short)Documento.TipoDocum.Pago_Parcial
                                 )
@@ -316,7 +316,7 @@ namespace DeltaGestion.Objetos
                                 // -100 for Ventas but +100 for VentasYCompras.
                                 if (deuda_por == ReporteDeudaPor.VentasYCompras)
                                 {
-                                    if (d.Tipo_docum == (short)Documento.TipoDocum.Nota_de_Credito ||
+                                    if (d.Tipo_docum == (short)Documento.TipoDocum.NotaCredito ||
                                         d.Tipo_docum == (short)Documento.TipoDocum.Monotributo_NC)
                                     {
                                         d.Pendiente = 0 - d.Pendiente;

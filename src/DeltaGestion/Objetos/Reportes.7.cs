@@ -10,26 +10,21 @@ namespace DeltaGestion.Objetos
     public partial class Reportes
     {
         /// <summary>
-        /// Maps the debt report kind to the flag combination of account operations passed to the
+        /// Maps the debt report kind to the account operation kind passed to the
         /// document loader.
         /// </summary>
-        private static ReporteCuentaCorriente.TipoOperacion ObtenerTipoOperacionPorTipoReporteDeuda(ReporteDeudaPor deuda_por)
+        private static DeltaGestion.Objetos.ReporteCuentaCorriente.TipoOperacion ObtenerTipoOperacionPorTipoReporteDeuda(ReporteDeudaPor deuda_por)
         {
-            ReporteCuentaCorriente.TipoOperacion tipo_operacion =
-                ReporteCuentaCorriente.TipoOperacion.YaPagados;
+            DeltaGestion.Objetos.ReporteCuentaCorriente.TipoOperacion tipo_operacion =
+                DeltaGestion.Objetos.ReporteCuentaCorriente.TipoOperacion.Todas;
 
             switch (deuda_por)
             {
                 case ReporteDeudaPor.Ventas:
-                    // Ventas combines Pagados and YaPagados; Compras combines supplier payments,
-                    // movements and others.
-                    tipo_operacion = ReporteCuentaCorriente.TipoOperacion.Pagados |
-                                                            ReporteCuentaCorriente.TipoOperacion.YaPagados;
+                    tipo_operacion = DeltaGestion.Objetos.ReporteCuentaCorriente.TipoOperacion.Ventas;
                     break;
                 case ReporteDeudaPor.Compras:
-                    tipo_operacion = ReporteCuentaCorriente.TipoOperacion.PagoProvedor |
-                                                            ReporteCuentaCorriente.TipoOperacion.Movimientos |
-                                                            ReporteCuentaCorriente.TipoOperacion.Otros;
+                    tipo_operacion = DeltaGestion.Objetos.ReporteCuentaCorriente.TipoOperacion.Compras;
                     break;
             }
 
@@ -175,8 +170,8 @@ namespace DeltaGestion.Objetos
             List<Documento.TipoDocum> tipos_documentos_omitidos =
                 DocumentoNegocio.ObtenerTipoDocumsOmitidosDesdeTipoDocumsAceptados(tipos_documentos);
 
-            // Remitos and any other value outside Ventas and Compras get only YaPagados.
-            ReporteCuentaCorriente.TipoOperacion tipo_operacion = ObtenerTipoOperacionPorTipoReporteDeuda(deuda_por);
+            // Remitos and any other value outside Ventas and Compras get Todas.
+            DeltaGestion.Objetos.ReporteCuentaCorriente.TipoOperacion tipo_operacion = ObtenerTipoOperacionPorTipoReporteDeuda(deuda_por);
 
             List<Documento> docums =
                 DocumentoNegocio.CargarDocumentos(DocumentoNegocio.Cargar.ParaReportes, tipo_operacion, null, fecha_hasta,
@@ -198,9 +193,9 @@ namespace DeltaGestion.Objetos
                 foreach (Documento docum in docums)
                 {
                     #region Preparacion y agregado de cada fila de la lista 'filas_documentos'
-                    if (docum.Tipo_docum == Documento.TIPO_DOCUM_REMITO ||
-                        docum.Tipo_docum == Documento.TIPO_DOCUM_REMITO_E ||
-                        docum.Tipo_docum == Documento.TIPO_DOCUM_PRESUPUESTO)
+                    if (docum.Tipo_docum == (short)Documento.TipoDocum.Remito ||
+                        docum.Tipo_docum == (short)Documento.TipoDocum.Remito ||
+                        docum.Tipo_docum == (short)Documento.TipoDocum.Presupuesto)
                     {
                         // Remitos, electronic remitos and presupuestos have their pending balance
                         // sign inverted for every report type.
@@ -210,8 +205,8 @@ namespace DeltaGestion.Objetos
                     switch (deuda_por)
                     {
                         case ReporteDeudaPor.Remitos:
-                            if (docum.Tipo_docum == Documento.TIPO_DOCUM_REMITO ||
-                                docum.Tipo_docum == Documento.TIPO_DOCUM_REMITO_E)
+                            if (docum.Tipo_docum == (short)Documento.TipoDocum.Remito ||
+                                docum.Tipo_docum == (short)Documento.TipoDocum.Remito)
                             {
                                 // For the Remitos report, remitos get total and pending inverted
                                 // here, which undoes the earlier inversion of pending: a remito

@@ -20,7 +20,12 @@ namespace DeltaGestion.Objetos
             PresupuestoDuplicado,
             MovimientoStockArticulo,
             ImpuestosInternos,
-            SinEspecificar
+            SinEspecificar,
+            ListaPrecios,
+            ListadoComprobantes,
+            ListadoRemitos,
+            ListadoDocumentosGeneradosAgrupados,
+            Presupuestos
         }
 
         public enum FiltrosEntidades
@@ -40,13 +45,26 @@ namespace DeltaGestion.Objetos
             C,
             E,
             M,
+            R,
+            /// <summary>
+            /// Kept by the VAT book when the requested letter is empty or unknown.
+            /// </summary>
+            LetraInvalida,
+            // Document type and letter pairs, keyed by name in Reportes.ReporteLetras_string.
+            FA,
+            FB,
+            FC,
+            NC_A,
+            ND_A,
+            ND_B,
         }
 
         public enum ReporteDeudaPor
         {
             Ventas,
             Compras,
-            VentasYCompras
+            VentasYCompras,
+            Remitos
         }
 
         public enum ReporteDeudaOrdenEntidades
@@ -59,6 +77,11 @@ namespace DeltaGestion.Objetos
             PorProvincia,
             PorRepresentante,
             NoAplica,
+            rubro,
+            subrubro,
+            zona,
+            empresa,
+            transporte,
         }
 
         /// <summary>
@@ -207,7 +230,7 @@ namespace DeltaGestion.Objetos
                     // feeds the row and the promised total.
                     if (a.Stock_prometido < 0)
                     {
-                        a.Stock_prometido = Utils.redondear(0, Configuracion.Parametros.Decimales_n);
+                        a.Stock_prometido = Utils.redondear(0m, Configuracion.Parametros.Decimales_n);
                     }
 
                     ReporteListadoStock.ReporteListadoStock_Fila fila = new ReporteListadoStock.ReporteListadoStock_Fila();

@@ -25,40 +25,27 @@ namespace DeltaGestion.Objetos
             { ReporteLetra.ND_B.ToString(), ReporteLetra.ND_B }
         };
 		private static List<Documento.TipoDocum> documentos_deuda_por_ventas = new List<Documento.TipoDocum> {
-            Documento.TipoDocum.FacturaA,
-            Documento.TipoDocum.FacturaB,
-            Documento.TipoDocum.FacturaC,
-            Documento.TipoDocum.NotaDebitoA,
-            Documento.TipoDocum.NotaDebitoB,
-            Documento.TipoDocum.NotaDebitoC
+            Documento.TipoDocum.Factura,
+            Documento.TipoDocum.NotaDebito
         };
 		/// <summary>
-		/// Document kinds that create debt from purchases; Remito_M counts here alongside the
+		/// Document kinds that create debt from purchases; Remito counts here alongside the
 		/// purchase invoices.
 		/// </summary>
 		private static List<Documento.TipoDocum> documentos_deuda_por_compras = new List<Documento.TipoDocum> {
-            Documento.TipoDocum.CompraA,
-            Documento.TipoDocum.CompraB,
-            Documento.TipoDocum.CompraC,
-            Documento.TipoDocum.Remito_M,
-            Documento.TipoDocum.CreditoA,
-            Documento.TipoDocum.CreditoB
+            Documento.TipoDocum.FacturaCompra,
+            Documento.TipoDocum.Remito,
+            Documento.TipoDocum.NotaCreditoCompra
         };
         /// <summary>
-        /// Unlike the purchase list, this combined list leaves out CreditoA and CreditoB, so it is
+        /// Unlike the purchase list, this combined list leaves out NotaCreditoCompra, so it is
         /// not simply the union of the sales and purchase lists.
         /// </summary>
         private static List<Documento.TipoDocum> documentos_deuda_por_ventas_compras = new List<Documento.TipoDocum> {
-            Documento.TipoDocum.FacturaA,
-            Documento.TipoDocum.FacturaB,
-            Documento.TipoDocum.FacturaC,
-            Documento.TipoDocum.NotaDebitoA,
-            Documento.TipoDocum.NotaDebitoB,
-            Documento.TipoDocum.NotaDebitoC,
-            Documento.TipoDocum.CompraA,
-            Documento.TipoDocum.CompraB,
-            Documento.TipoDocum.CompraC,
-            Documento.TipoDocum.Remito_M
+            Documento.TipoDocum.Factura,
+            Documento.TipoDocum.NotaDebito,
+            Documento.TipoDocum.FacturaCompra,
+            Documento.TipoDocum.Remito
         };
 
         /// <summary>
@@ -67,21 +54,21 @@ namespace DeltaGestion.Objetos
         /// </summary>
         public static Dictionary<ReporteDeudaOrdenEntidades, string> OrdenEntidades = new Dictionary<ReporteDeudaOrdenEntidades, string>
         {
-            { ReporteDeudaOrdenEntidades.codigo, "Código" },
+            { ReporteDeudaOrdenEntidades.PorCodigo, "Código" },
             { ReporteDeudaOrdenEntidades.rubro, "Rubro" },
             { ReporteDeudaOrdenEntidades.subrubro, "Subrubro" },
-            { ReporteDeudaOrdenEntidades.entidad, "Entidad" },
+            { ReporteDeudaOrdenEntidades.PorRazonSocial, "Entidad" },
             { ReporteDeudaOrdenEntidades.zona, "Zona" },
             { ReporteDeudaOrdenEntidades.empresa, "Empresa" },
             { ReporteDeudaOrdenEntidades.transporte, "Transporte" },
-            { ReporteDeudaOrdenEntidades.vendedor, "Vendedor" }
+            { ReporteDeudaOrdenEntidades.PorRepresentante, "Vendedor" }
         };
 
         /// <summary>
         /// Purchase VAT book for the range: forwards every argument to ReporteIVA2021 unchanged,
-        /// adding Reportes_incluye_gastos_compras as the last argument.
+        /// with compras set.
         /// </summary>
         public static ReporteIVA2021 ReporteIVACompra2022(DateTime FDesde, DateTime FHasta, string letra = null, short id_punto_venta = 0, bool fecha_corta = true)
-            => ReporteIVA2021(FDesde, FHasta, letra, id_punto_venta, fecha_corta, Reportes_incluye_gastos_compras);
+            => ReporteIVA2021(FDesde, FHasta, letra, id_punto_venta, fecha_corta, true);
     }
 }

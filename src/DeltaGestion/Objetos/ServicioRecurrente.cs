@@ -18,6 +18,7 @@ namespace DeltaGestion.Objetos
             Mensual = 1,
             Bimestral = 2,
             Trimestral = 3,
+            Cuatrimestral = 4,
             Semestral = 6,
             Anual = 12,
             Bianual = 24

@@ -28,12 +28,10 @@ namespace DeltaGestion.Objetos
             if (id > 0)
             {
                 Id = id;
-                // The lookup fills this instance; the returned object is not used. The company
-                // comes from the current user's branch, so a user must be resolvable here.
+                // The lookup fills this instance; the returned object is not used.
                 MedioPago medioPago = TablasGeneralesNegocio.ObtenerMedioPago(
                     this, 
-                    TablasGeneralesNegocio.ObtenerMedioPagoPor.Id, 
-                    (short)ConfigNegocio.EncontrarUsuario().Sucursal.Empresa.Id);
+                    TablasGeneralesNegocio.ObtenerMedioPagoPor.Id);
             }
 
             // Runs even when no id is given or the lookup found nothing: a payment method that can
@@ -65,6 +63,14 @@ namespace DeltaGestion.Objetos
         public bool Cuenta_asociada_puede_pagar { get; set; }
         public bool Cuenta_asociada_puede_cobrar { get; set; }
         public TipoMedioPago Tipo { get; set; }
+
+        /// <summary>
+        /// Names of the collection methods that exist without a stored payment method.
+        /// </summary>
+        public enum Cobranza
+        {
+            Saldo_a_favor
+        }
         public short Id_asociado { get; set; }
         public short _marcaDB { get; set; }
     }

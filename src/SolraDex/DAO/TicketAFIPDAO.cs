@@ -59,7 +59,7 @@ namespace DeltaGestion.DAO
             // Reads the "Id" value of the result and narrows it to Int16, so Convert throws
             // OverflowException once it exceeds 32767.
             return Convert.ToInt16(DAODB.sQuery(DAODB.ArmarQuery(DAODB.TipoQuery.INSERT,
-                tabla_defecto, campos_update_insert(ticket))).Registro("", "Id"));
+                tabla_defecto, campos_update_insert(ticket))).Registro("Id"));
         }
 
         /// <summary>

@@ -255,7 +255,9 @@ namespace DeltaGestion.Negocio
         public enum ObtenerCuentaPor
         {
             Id,
-            Id_relacion_pago
+            Id_relacion_pago,
+            // Names the callers use for the same loads.
+            IdRelacion = Id_relacion_pago, RelacionConsulta = Id_relacion_pago, MedioPago = Id_relacion_pago, Registro = Id_relacion_pago
         }
 
         public int AgregarComposicionCuenta(Int16 id_cuenta, ComposicionCuenta composicion)

@@ -33,7 +33,9 @@ namespace DeltaGestion.Negocio
             /// </summary>
             Por_EmpresaID,
             //socio de negocio ultimo ingresado
-            Ultimo_Ingresado
+            Ultimo_Ingresado,
+            // Names the callers use for the same loads.
+            Id = Por_ID, Codigo = Por_Codigo, Todos = Por_EmpresaID
         }
 
         /// <summary>

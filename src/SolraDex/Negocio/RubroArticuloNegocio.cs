@@ -48,6 +48,8 @@ namespace DeltaGestion.Negocio
             /// Por código.
             /// </summary>
             PorCodigo,
+            // Names the callers use for the same loads.
+            Id = Por_ID, Codigo = PorCodigo, SoloEntidad = PorCodigo, Nombre = PorNombre
         }
 
         /// <summary>

@@ -34,10 +34,10 @@ namespace DeltaGestion.Negocio
             {
                 // When forced, the current time formatted for MySQL is passed to CargarEntidades;
                 // otherwise an empty string is passed.
-                updated = Utils.DateTime2MySQL(DateTime.Now, Z.App.ModoDebug);
+                updated = Utils.DateTime2MySQL(DateTime.Now, true);
             }
             List<DeltaGestionAPIv2_Entity> entities = new List<DeltaGestionAPIv2_Entity>();
-            List<Entidad> ent = EntidadNegocio.CargarEntidades(updated);
+            List<Entidad> ent = EntidadNegocio.CargarEntidades(EntidadNegocio.Cargar.API_Sincronizables, updated);
             // With no entities there is nothing to send, so the API is not called and no
             // timestamps change.
             if (ent == null || ent.Count < 1)

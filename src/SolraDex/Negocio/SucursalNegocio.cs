@@ -181,7 +181,9 @@ namespace DeltaGestion.Negocio
             Localidad,
             Provincia,
             Pais,
-            Todas
+            Todas,
+            // Names the callers use for the same loads.
+            ID = Id, Nada = Todas
         }
         #endregion
 

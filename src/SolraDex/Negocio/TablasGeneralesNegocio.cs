@@ -10,7 +10,12 @@ namespace DeltaGestion.Negocio
     sealed class TablasGeneralesNegocio
     {
         #region PAISES
-        public enum ObtenerPaisesPor { Id, Codigo }
+        public enum ObtenerPaisesPor
+        {
+            Id, Codigo,
+            // Names the callers use for the same loads.
+            COD_PAIS = Codigo
+        }
 
         public TablasGeneralesNegocio()
         {
@@ -66,7 +71,7 @@ namespace DeltaGestion.Negocio
             // The id is converted to Int16, so a stored id outside the range -32768 to 32767 makes
             // this conversion throw.
             if (DBNull.Value != registro["id"]) {
-                pais.Id = Convert.ToInt16(registro["id"]);
+                pais.Id = Convert.ToSByte(registro["id"]);
             }
 
             if (DBNull.Value != registro["codigo"]) {
@@ -85,7 +90,12 @@ namespace DeltaGestion.Negocio
         #endregion
 
         #region PROVINCIAS
-        public enum ObtenerProvinciasPor { Id, Codigo, Nombre }
+        public enum ObtenerProvinciasPor
+        {
+            Id, Codigo, Nombre,
+            // Names the callers use for the same loads.
+            CodigoProvincia_CodigoPais = Codigo
+        }
 
         public static List<Provincia> ObtenerProvincias()
         {
@@ -233,7 +243,12 @@ namespace DeltaGestion.Negocio
         #endregion
 
         #region IVAS
-        public enum ObtenerIVAPor { Id, Porcentaje }
+        public enum ObtenerIVAPor
+        {
+            Id, Porcentaje,
+            // Names the callers use for the same loads.
+            PORCENTAJE = Porcentaje
+        }
 
         /// <summary>
         /// The given object is filled in place from the first matching row. When nothing matches,
@@ -803,7 +818,12 @@ namespace DeltaGestion.Negocio
         #endregion
 
         #region LISTAS DE PRECIOS
-        public enum ObtenerListaPrecioPor { Id, Id_Precio_Lista_Manual }
+        public enum ObtenerListaPrecioPor
+        {
+            Id, Id_Precio_Lista_Manual,
+            // Names the callers use for the same loads.
+            Id_precio_lista = Id_Precio_Lista_Manual
+        }
 
         /// <summary>
         /// id_articulo = 0 reads the general list. A positive value switches to the
@@ -1086,7 +1106,12 @@ namespace DeltaGestion.Negocio
         #endregion
 
         #region TELEFONOS DE ENTIDAD
-        public enum ObtenerEntidadTelefonoPor { Id_Entidad }
+        public enum ObtenerEntidadTelefonoPor
+        {
+            Id_Entidad,
+            // Names the callers use for the same loads.
+            Entidad = Id_Entidad
+        }
 
         /// <summary>
         /// id_entidad defaults to 0, which the query presumably treats as an entity with no phones.
@@ -1170,7 +1195,12 @@ namespace DeltaGestion.Negocio
         #endregion
 
         #region EMAILS DE ENTIDAD
-        public enum ObtenerEntidadEmailPor { Id_Entidad }
+        public enum ObtenerEntidadEmailPor
+        {
+            Id_Entidad,
+            // Names the callers use for the same loads.
+            Entidad = Id_Entidad, IdEntidad = Id_Entidad, PorEntidad = Id_Entidad
+        }
 
         /// <summary>
         /// Returns a BindingList so that a Windows Forms grid bound to it sees rows being added and

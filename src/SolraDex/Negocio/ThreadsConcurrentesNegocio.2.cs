@@ -84,7 +84,15 @@ namespace DeltaGestion.Negocio
             return threadConcurrente;
         }
 
-        public enum CargarConcurrentePor { Id, Estado };
+        public enum CargarConcurrentePor
+        {
+            Id, Estado,
+            // Names the callers use: one thread by its id, or the threads of a task (or machine)
+            // in a state.
+            IdThreadConcurrente = Id,
+            TareaEstado = Estado, Tarea = Estado, TAREA = Estado,
+            Maquina = Estado, MaquinaTodos = Estado, Cancelar_Maquina = Estado
+        };
     }
 }
     

@@ -43,6 +43,24 @@ namespace DeltaGestion.Objetos
             }
         }
 
+        /// <summary>
+        /// Reads exp (Unix seconds) from the token payload, the second dot-separated part in
+        /// base64url; Expiration is that moment in local time. A token without exp keeps 0.
+        /// </summary>
+        private void ReadToken()
+        {
+            string[] partes = (_token ?? String.Empty).Split('.');
+            if (partes.Length < 2) { return; }
+            string payload = partes[1].Replace('-', '+').Replace('_', '/');
+            payload = payload.PadRight(payload.Length + (4 - payload.Length % 4) % 4, '=');
+            var datos = Newtonsoft.Json.Linq.JObject.Parse(System.Text.Encoding.UTF8.GetString(Convert.FromBase64String(payload)));
+            if (datos["exp"] != null)
+            {
+                _exp = (long)datos["exp"];
+                _Expiration = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc).AddSeconds(_exp).ToLocalTime();
+            }
+        }
+
 
     }
 }

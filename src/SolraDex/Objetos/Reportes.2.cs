@@ -48,7 +48,7 @@ namespace DeltaGestion.Objetos
                     reporte.Header_Columna_2 = "Artículo";
                     reporte.Header_Columna_3 = "Cantidad";
                     reporte.Header_Columna_4 = "Total Neto";
-                    if (tipos_documentos != null && tipos_documentos.Count == 1 && tipos_documentos[0] == Documento.TipoDocum.FACTURA_REMITO) reporte.Header_Columna_4 = "Total Neto + RT";
+                    if (tipos_documentos != null && tipos_documentos.Count == 1 && tipos_documentos[0] == Documento.TipoDocum.Factura) reporte.Header_Columna_4 = "Total Neto + RT";
                     break;
                 case DeltaGestion.Objetos.ReporteDocumentosGeneradosAgrupados.AgrupadoPor.Provincias:
                     reporte.Header_Columna_1 = "Código";
@@ -86,13 +86,11 @@ namespace DeltaGestion.Objetos
                 // status that sorts below IMPRIMIO_CAE is skipped.
                 if (solo_autorizados && documento.Impreso < Documento.TipoImpresion.IMPRIMIO_CAE) continue;
                 bool contador_factura = false;
-                // Only the three invoice types add positively; every other type is subtracted
+                // Only invoices add positively; every other type is subtracted
                 // further down.
                 switch (documento.Tipo_docum)
                 {
-                    case Documento.TipoDocum.FACTURA_CREDITO:
-                    case Documento.TipoDocum.FACTURA_CONTADO:
-                    case Documento.TipoDocum.FACTURA_REMITO:
+                    case (short)Documento.TipoDocum.Factura:
                         contador_factura = true; break;
                 }
                 // Despite its name, this counter holds the number of documents that passed the
@@ -434,7 +432,7 @@ namespace DeltaGestion.Objetos
             {
                 var tipo_docum = new Documento(tipos_documentos[0], true);
                 letra_comprobante = tipo_docum.Tipo_docum_desc;
-                if (tipo_docum.Sexo_documento == Documento.Sexo.MASCULINO)
+                if (tipo_docum.Sexo_documento == Documento.SexoDocumento.Masculino)
                     copia_compobante = "ORIGINAL";
             }
 

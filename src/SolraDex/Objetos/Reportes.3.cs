@@ -50,7 +50,7 @@ namespace DeltaGestion.Objetos
                 List<Documento> documentos =
                     DocumentoNegocio.CargarDocumentos
                     (DocumentoNegocio.Cargar.CCEntidades, entidad_id, fecha_vencimiento, null,
-                    tiposDocumsOmitidos, 0, true, 0, PuntoVenta.TipoEmision.Todas, false, false, false, false, null, false,
+                    tiposDocumsOmitidos, 0, true, 0, PuntoVenta.TipoEmision.Todos, false, false, false, false, null, false,
                     Documento.RegimenDocumento.Todos, false, 0,
                     ConfiguracionBD.TimeOutPorDefecto);
 
@@ -61,16 +61,16 @@ namespace DeltaGestion.Objetos
                 {
                     switch (doc.Tipo_docum)
                     {
-                        case Documento.TIPODOCUM_FACTURA:
-                        case Documento.TIPODOCUM_NOTACREDITO:
+                        case (short)Documento.TipoDocum.Factura:
+                        case (short)Documento.TipoDocum.NotaCredito:
                             if (doc.Pendiente != 0)
                             {
                                 calcular_deuda_ventas = true;
                             }
                             break;
 
-                        case Documento.TIPODOCUM_FACTURACOMPRA:
-                        case Documento.TIPODOCUM_NOTACREDITOCOMPRA:
+                        case (short)Documento.TipoDocum.FacturaCompra:
+                        case (short)Documento.TipoDocum.NotaCreditoCompra:
                             if (doc.Pendiente != decimal.Zero)
                             {
                                 calcular_deuda_compras = true;

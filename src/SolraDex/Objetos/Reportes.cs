@@ -48,7 +48,7 @@ namespace DeltaGestion.Objetos
                     }
                 }
             }
-            datos_generales.total_percepciones = total_percepciones;
+            datos_generales.total_percepciones = total_percepciones.ToString(Configuracion.FormatoNumericoSistema);
             reportePercepcionesDocumento.FilasReporte = filas;
             // The summary is always a one-element list, even when the tributos list is null.
             reportePercepcionesDocumento.DatosReporte = new List<ReportePercepcionesDocumento_Datos>();

@@ -80,6 +80,34 @@ namespace DeltaGestion.Objetos.AFIP
             }
         }
 
+        /// <summary>Certificate (.p12 without password) kept as bytes, e.g. the point of sale's own.</summary>
+        public static X509Certificate2 ObtieneCertificadoDesdeBuffer(byte[] argBuffer)
+        {
+            X509Certificate2 x509 = new X509Certificate2();
+            x509.Import(argBuffer, string.Empty, X509KeyStorageFlags.Exportable);
+            return x509;
+        }
+
+        /// <summary>
+        /// Certificate embedded in the program as a resource named afip.p12 (afip_homologacion.p12
+        /// in test mode); an installation without it cannot sign.
+        /// </summary>
+        public static X509Certificate2 ObtieneCertificadoDesdeRecurso(string argPassword, bool modoPrueba)
+        {
+            string nombre = modoPrueba ? "afip_homologacion.p12" : "afip.p12";
+            System.Reflection.Assembly ensamblado = typeof(CertificadosX509Lib).Assembly;
+            string recurso = Array.Find(ensamblado.GetManifestResourceNames(), r => r.EndsWith(nombre, StringComparison.OrdinalIgnoreCase));
+            if (recurso == null) throw new Exception("***No se encontró el certificado " + nombre + " en el programa.");
+            using (Stream s = ensamblado.GetManifestResourceStream(recurso))
+            using (MemoryStream ms = new MemoryStream())
+            {
+                s.CopyTo(ms);
+                X509Certificate2 x509 = new X509Certificate2();
+                x509.Import(ms.ToArray(), argPassword, X509KeyStorageFlags.Exportable);
+                return x509;
+            }
+        }
+
         #endregion
     }
 }

@@ -45,6 +45,18 @@ namespace DeltaGestion.Objetos.AFIP
         public string Ticket { get; set; }
     }
 
+    /// <summary>Columns of the ticket_afip table as TicketAFIPDAO selects them.</summary>
+    internal static class TicketAFIP_Columna
+    {
+        public const string TICA_ID = "id";
+        public const string TICA_CUIT = "cuit";
+        public const string TICA_WEBSERVICE = "webservice";
+        /// <summary>The environment column; TicketAFIPDAO writes HOMOLOGACIÓN for test mode.</summary>
+        public const string TICA_ES_PRUEBA = "ambiente";
+        public const string AMBIENTE_HOMOLOGACION = "HOMOLOGACIÓN";
+        public const string TICA_TICKET = "ticket";
+    }
+
     internal sealed class TicketAFIPNegocio
     {
         public enum Cargar
@@ -112,7 +124,7 @@ namespace DeltaGestion.Objetos.AFIP
             
             if (registro[TicketAFIP_Columna.TICA_ES_PRUEBA.ToString()] != System.DBNull.Value)
             {
-                ticket.Es_prueba = Convert.ToBoolean(registro[TicketAFIP_Columna.TICA_ES_PRUEBA.ToString()]);
+                ticket.Es_prueba = Convert.ToString(registro[TicketAFIP_Columna.TICA_ES_PRUEBA.ToString()]) == TicketAFIP_Columna.AMBIENTE_HOMOLOGACION;
             }
 
             if (registro[TicketAFIP_Columna.TICA_TICKET.ToString()] != System.DBNull.Value)

@@ -1,0 +1,49 @@
+namespace Support
+{
+    using System.Collections.Generic;
+    using DeltaGestion.Objetos;
+
+    // Call helpers and shared holders that use the domain objects.
+
+    internal sealed class StaticHolder033
+    {
+        internal static List<IVA> CreateIvaList() => new List<IVA>();
+    }
+
+    internal sealed class StaticHolder48
+    {
+        internal static void AddIva(List<IVA> list, IVA iva) => list.Add(iva);
+    }
+
+    // Shared objects: null until some caller assigns them.
+
+    internal sealed class VatReportHolder
+    {
+        internal static ReporteIVA VatReport;
+    }
+
+    internal sealed class PaymentHolder
+    {
+        internal static DocumentoPago DefaultPrintSize;
+    }
+
+    internal sealed class EntityHolder
+    {
+        internal static Entidad Entity;
+    }
+
+    internal sealed class MeasureUnitHolder
+    {
+        internal static UnidadMedida MeasureUnit;
+    }
+
+    internal sealed class RecurringServiceItemListHolder
+    {
+        internal static List<ServicioRecurrenteItem> Items;
+    }
+
+    internal sealed class ShellHolder114
+    {
+        internal static ServicioRecurrenteItem RecurringServiceItem;
+    }
+}
