@@ -268,7 +268,7 @@ public static partial class Utils
         if (Configuracion.LogueaActivacion)
         {
             // The date is always passed as null.
-            Configuracion.GrabarLog(log, Configuracion.SenderLog.log_activacion, activadaLogActivacion: Configuracion.LogueaActivacion, FechaActual: fecha);
+            Configuracion.GrabarLog(log, Configuracion.SenderLog.log_activacion, fecha_log: fecha);
         }
     }
 }

@@ -185,6 +185,77 @@ namespace DeltaGestion
     }
 }
 
+namespace DeltaGestion
+{
+    public static class Fuentes
+    {
+        /// <summary>
+        /// Grid cell style in bold red, to point at a value that needs attention.
+        /// </summary>
+        public static DataGridViewCellStyle RojoNegritaDataGrid
+        {
+            get
+            {
+                return new DataGridViewCellStyle
+                {
+                    ForeColor = System.Drawing.Color.Red,
+                    Font = new System.Drawing.Font(Control.DefaultFont, System.Drawing.FontStyle.Bold)
+                };
+            }
+        }
+    }
+
+    public static class CombosEx
+    {
+        /// <summary>
+        /// First entry of a filter list, meaning no filter.
+        /// </summary>
+        public const string ItemDefaultTodosString = "Todos";
+    }
+
+    public static class StringEx
+    {
+        public static bool EsVacia(string texto)
+        {
+            return string.IsNullOrWhiteSpace(texto);
+        }
+
+        /// <summary>
+        /// The first character of the value's text, as a string; empty for null or empty.
+        /// </summary>
+        public static string ToChar(object valor)
+        {
+            string texto = valor == null ? string.Empty : valor.ToString();
+            return texto.Length == 0 ? string.Empty : texto.Substring(0, 1);
+        }
+    }
+
+    public static class FileEx
+    {
+        /// <summary>
+        /// True when the path names an existing file.
+        /// </summary>
+        public static bool EsRutaValida(string ruta)
+        {
+            return !string.IsNullOrWhiteSpace(ruta) && System.IO.File.Exists(ruta);
+        }
+    }
+
+    public static class DgvEx
+    {
+        /// <summary>
+        /// Shows the table in the grid as a read-only preview, without the row for new entries.
+        /// </summary>
+        public static void FormatearGeneral(DataGridView grilla, System.Data.DataTable tabla)
+        {
+            grilla.DataSource = tabla;
+            grilla.ReadOnly = true;
+            grilla.AllowUserToAddRows = false;
+            grilla.AllowUserToDeleteRows = false;
+        }
+    }
+}
+
 namespace DeltaGestion.GUI
 {
     public class RadioButtonEx : RadioButton

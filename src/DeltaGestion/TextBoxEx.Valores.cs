@@ -1,6 +1,5 @@
 using System;
 using System.ComponentModel;
-using System.Drawing;
 using System.Media;
 using System.Windows.Forms;
 
@@ -33,16 +32,6 @@ namespace DeltaGestion
         public TextBox txtTexto
         {
             get { return this; }
-        }
-
-        /// <summary>
-        /// Colour that marks a value that is not valid: the same one FormEx uses for a required
-        /// field left empty.
-        /// </summary>
-        [Browsable(false)]
-        public Color BackColorCampoInvalido
-        {
-            get { return Configuracion.Colores.BackColorNotNull; }
         }
 
         /// <summary>

@@ -46,4 +46,17 @@ namespace Support
     {
         internal static ServicioRecurrenteItem RecurringServiceItem;
     }
+
+    /// <summary>
+    /// Applies the configured back colour to the form when asked and the company does not use
+    /// the default colours.
+    /// </summary>
+    internal sealed class TemaElement
+    {
+        internal static void AptarTema(System.Windows.Forms.Form form, bool aplicar)
+        {
+            if (aplicar && !Configuracion.UsaColoresDefecto)
+                form.BackColor = Configuracion.Colores.BackColorPrincipalControles;
+        }
+    }
 }

@@ -100,13 +100,4 @@ namespace Support
     {
         internal static IFormatProvider Invoke() => CultureInfo.InvariantCulture;
     }
-
-    /// <summary>Texts of the price-update window (frmActualizarPrecios).</summary>
-    internal sealed class TachesAndMessages
-    {
-        internal const string TITULO_BASE = "Actualización de precios";
-        internal const string LA_TAREA_SE_HA_COMPLETADO_CORRECTAMENTE = "La tarea se ha completado correctamente.";
-        internal const string HA_OCURRIDO_UN_ERROR = "Ha ocurrido un error.";
-        internal const string TODOS_LOS_PROVEEDORES = "Todos los proveedores";
-    }
 }

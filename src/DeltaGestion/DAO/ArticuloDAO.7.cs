@@ -77,7 +77,7 @@ namespace DeltaGestion.DAO
                                 null,
                                 false,
                                 false
-                                ));
+                                )).Tabla;
         }
 
         public static DataTable CargarPorID(int id, int id_lista= 0)
@@ -115,7 +115,7 @@ namespace DeltaGestion.DAO
                         , campos_orden
                         , paginar
                         )
-                    );
+                    ).Tabla;
         }
 
         public static DataTable CargarPorIDAnterior(int id)
@@ -143,7 +143,7 @@ namespace DeltaGestion.DAO
                         , campos_orden
                         , paginar 
                     )
-                );
+                ).Tabla;
         }
 
         public static DataTable CargarPrimeroInsertado()
@@ -170,7 +170,7 @@ namespace DeltaGestion.DAO
                         , campos_orden
                         , paginar 
                     )
-                );
+                ).Tabla;
         }
 
         public static DataTable CargarPorDescripcionExacta(string descripcion)
@@ -188,7 +188,7 @@ namespace DeltaGestion.DAO
                             , campos_select
                             , campos_and
                         )
-                    );
+                    ).Tabla;
         }
 
         public static DataTable CargarUltimoInsertado()
@@ -216,7 +216,7 @@ namespace DeltaGestion.DAO
                                 , campos_orden
                                 , paginar 
                             )
-                        );
+                        ).Tabla;
 
         }
 

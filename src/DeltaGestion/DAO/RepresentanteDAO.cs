@@ -11,6 +11,11 @@ namespace DeltaGestion.DAO
 
         private static Dictionary<string, string> campos_select;
 
+        /// <summary>
+        /// Columnas de campos_select (el nombre es el de la columna)
+        /// </summary>
+        public enum Comlumna { Id, Codigo, Nombre, Comision }
+
         static RepresentanteDAO()
         {
             tabla_defecto = "representantes";

@@ -19,6 +19,11 @@ namespace DeltaGestion.DAO
             { "uss_nivel", "" }
         };
 
+        /// <summary>
+        /// Posicion de cada columna en campos_select
+        /// </summary>
+        public enum campos { id = 0, nombre = 2, apellido = 3, usuario = 4, password = 5, nivel = 6 }
+
         // Metodos privados de la clase
 
         private static Dictionary<string, string> campos_update_insert(UsuarioSistema usuario)

@@ -60,7 +60,7 @@ namespace DeltaGestion.Negocio
             Para_ListaPrecios,
             Todos,
             // Names the callers use for the same loads.
-            Id = Por_ID, codigo = Por_Codigo, Primero = Primero_Ingresado, Ultimo = Ultimo_Ingresado, Siguiente = Por_IDSiguiente, Anterior = Por_IDAnterior, CodigoBarra = Por_Barcode, CODIGOBARRA = Por_Barcode, COD_BARRA = Por_Barcode, POR_COD_BARCODE = Por_Barcode, Busqueda = Para_Busqueda, Todos_Barcode = Para_BusquedaBarcode, TodosConBarcode = Para_BusquedaBarcode, Por_ListaPrecio = Para_ListaPrecios, ListaPrecios = Para_ListaPrecios, Por_Descripcion_Exacta = Por_DescripcionExacta, Todos_Def = Todos, TODOS = Todos, todos = Todos, Stock = Todos, PorProveedor = Por_Proveedor, PorIDRubroYCodProveedor = Por_Proveedor, PorIDRubro = Por_IDRubro, PorDescripcionYCodProveedor = Por_CodigoProveedor, codigo_proveedor = Por_CodigoProveedor
+            Id = Por_ID, codigo = Por_Codigo, Primero = Primero_Ingresado, Ultimo = Ultimo_Ingresado, Siguiente = Por_IDSiguiente, Anterior = Por_IDAnterior, CodigoBarra = Por_Barcode, CODIGOBARRA = Por_Barcode, COD_BARRA = Por_Barcode, POR_COD_BARCODE = Por_Barcode, Busqueda = Para_Busqueda, Todos_Barcode = Para_BusquedaBarcode, TodosConBarcode = Para_BusquedaBarcode, Por_ListaPrecio = Para_ListaPrecios, ListaPrecios = Para_ListaPrecios, Por_Descripcion_Exacta = Por_DescripcionExacta, Todos_Def = Todos, TODOS = Todos, todos = Todos, Stock = Todos, PorProveedor = Por_Proveedor, PorIDRubroYCodProveedor = Por_Proveedor, PorIDRubro = Por_IDRubro, PorDescripcionYCodProveedor = Por_CodigoProveedor, codigo_proveedor = Por_CodigoProveedor, SoloActivos = Todos
         }
 
         public static void CargarPreciosEspeciales(Articulo articulo)

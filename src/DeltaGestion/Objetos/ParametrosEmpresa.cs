@@ -130,5 +130,16 @@ namespace DeltaGestion.Objetos
         /// This property has no explicit default, so it starts false until it is loaded.
         /// </summary>
         public bool No_recuperar_documentos_electronicos_faltantes { get; set; }
+
+        /// <summary>
+        /// Which related data is loaded with a customer or carrier picked for billing; all on,
+        /// like the loaders' own defaults.
+        /// </summary>
+        public bool Carga_datos_facturacion_telefonos { get; set; } = true;
+        public bool Carga_datos_facturacion_provincia { get; set; } = true;
+        public bool Carga_datos_facturacion_pais { get; set; } = true;
+        public bool Carga_datos_facturacion_condicion_venta { get; set; } = true;
+        public bool Carga_datos_facturacion_lista_precio { get; set; } = true;
+        public bool Carga_datos_facturacion_zona_venta { get; set; } = true;
     }
 }

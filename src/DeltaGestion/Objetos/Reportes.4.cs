@@ -32,16 +32,10 @@ namespace DeltaGestion.Objetos
             ReporteCuentaCorriente.ReporteCuentaCorriente_Datos datos = new ReporteCuentaCorriente.ReporteCuentaCorriente_Datos();
 
             List<Documento.TipoDocum> tipo_docums_aceptados = new List<Documento.TipoDocum>();
-            tipo_docums_aceptados.Add(Documento.TipoDocum.td_FACTURA_A);
-            tipo_docums_aceptados.Add(Documento.TipoDocum.td_FACTURA_B);
-            tipo_docums_aceptados.Add(Documento.TipoDocum.td_FACTURA_C);
-            tipo_docums_aceptados.Add(Documento.TipoDocum.td_NOTA_DEBITO_A);
-            tipo_docums_aceptados.Add(Documento.TipoDocum.td_NOTA_DEBITO_B);
-            tipo_docums_aceptados.Add(Documento.TipoDocum.td_NOTA_CREDITO_A);
-            tipo_docums_aceptados.Add(Documento.TipoDocum.td_NOTA_CREDITO_B);
-            tipo_docums_aceptados.Add(Documento.TipoDocum.td_NOTA_CREDITO_C);
-            tipo_docums_aceptados.Add(Documento.TipoDocum.td_RECIBO_X);
-            tipo_docums_aceptados.Add(Documento.TipoDocum.td_RECIBO_CREDITO);
+            tipo_docums_aceptados.Add(Documento.TipoDocum.Factura);
+            tipo_docums_aceptados.Add(Documento.TipoDocum.NotaDebito);
+            tipo_docums_aceptados.Add(Documento.TipoDocum.NotaCredito);
+            tipo_docums_aceptados.Add(Documento.TipoDocum.Recibo);
 
             // The loader takes the excluded types, so they are derived from the accepted list
             // here.

@@ -1,5 +1,3 @@
-using funciones = Delta.General;
-using globales = Delta.G;
 using MySql.Data.MySqlClient;
 using System;
 using System.Collections.Generic;
@@ -450,6 +448,15 @@ namespace DeltaGestion.Objetos {
             /// List.Sort or a ListView sorter calls this for every pair, so both statics must be
             /// set before the sort starts.
             /// </summary>
+            /// <summary>
+            /// An amount held as text in the current culture, with any currency sign; text that is
+            /// not an amount counts as 0.
+            /// </summary>
+            private static decimal StringToDecimal(string valor) {
+                decimal resultado;
+                return decimal.TryParse(valor, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.CurrentCulture, out resultado) ? resultado : 0m;
+            }
+
             public int CompareTo(ReporteDocumentosGeneradosAgrupados_Fila other) {
                 DateTime fecha_actual, fecha_otra;
                 decimal decimal_actual, decimal_otro;
@@ -489,14 +496,14 @@ namespace DeltaGestion.Objetos {
                         break;
                     case "Columna_3":
                         // Columna_3 and Columna_4 hold amounts stored as text. They go through
-                        // funciones.StringToDecimal so they sort by value and not alphabetically.
-                        decimal_actual = funciones.StringToDecimal(Columna_3);
-                        decimal_otro = funciones.StringToDecimal(other.Columna_3);
+                        // StringToDecimal so they sort by value and not alphabetically.
+                        decimal_actual = StringToDecimal(Columna_3);
+                        decimal_otro = StringToDecimal(other.Columna_3);
                         nResult = decimal.Compare(decimal_actual, decimal_otro);
                         break;
                     case "Columna_4":
-                        decimal_actual = funciones.StringToDecimal(Columna_4);
-                        decimal_otro = funciones.StringToDecimal(other.Columna_4);
+                        decimal_actual = StringToDecimal(Columna_4);
+                        decimal_otro = StringToDecimal(other.Columna_4);
                         nResult = decimal.Compare(decimal_actual, decimal_otro);
                         break;
                     // Any other column, Columna_2 and Columna_5 included, returns 0 before the

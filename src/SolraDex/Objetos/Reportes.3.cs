@@ -22,16 +22,9 @@ namespace DeltaGestion.Objetos
                 (ObtenerTipoOperacionPorTipoReporteDeuda(deuda_por));
 
             List<Documento.TipoDocum> tiposDocumsVentas = new List<Documento.TipoDocum>();
-            tiposDocumsVentas.Add(Documento.TipoDocum.Factura_A);
-            tiposDocumsVentas.Add(Documento.TipoDocum.Factura_B);
-            tiposDocumsVentas.Add(Documento.TipoDocum.Factura_C);
-            tiposDocumsVentas.Add(Documento.TipoDocum.Factura_E);
-            tiposDocumsVentas.Add(Documento.TipoDocum.Nota_Credito_A);
-            tiposDocumsVentas.Add(Documento.TipoDocum.Nota_Credito_B);
-            tiposDocumsVentas.Add(Documento.TipoDocum.Nota_Credito_C);
-            tiposDocumsVentas.Add(Documento.TipoDocum.Nota_Debito_A);
-            tiposDocumsVentas.Add(Documento.TipoDocum.Nota_Debito_B);
-            tiposDocumsVentas.Add(Documento.TipoDocum.Nota_Debito_C);
+            tiposDocumsVentas.Add(Documento.TipoDocum.Factura);
+            tiposDocumsVentas.Add(Documento.TipoDocum.NotaCredito);
+            tiposDocumsVentas.Add(Documento.TipoDocum.NotaDebito);
 
             // The sales types are turned into the list of types to leave out, which is what
             // CargarDocumentos takes, so every other document type is excluded from the per-entity

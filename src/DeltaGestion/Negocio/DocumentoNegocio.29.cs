@@ -1,0 +1,16 @@
+namespace DeltaGestion.Negocio
+{
+    internal sealed partial class DocumentoNegocio
+    {
+        /// <summary>
+        /// Field separator of the CSV exports (the default of ExportarCSV).
+        /// </summary>
+        public const char csvDelimiter = ';';
+
+        /// <summary>
+        /// Names of the text file and of the archive made by the "Mis Comprobantes" exports.
+        /// </summary>
+        public const string ExportacionMisComprobantesNombreArchivoTXT = "MisComprobantes.txt";
+        public const string ExportacionMisComprobantesNombreArchivoZIP = "MisComprobantes.zip";
+    }
+}
