@@ -217,6 +217,24 @@ namespace DeltaGestion.DAO
             return sQuery(ArmarQuery(tipoquery, tabla, campos_valores, where_campos_valores));
         }
 
+        public enum TDato { Texto, Decimal, FechayHoraSQL }
+
+        /// <summary>
+        /// Valor como texto para ArmarQuery: punto decimal, decimales fijos o fecha y hora SQL.
+        /// </summary>
+        public static string ToSQLValue<T>(ref T valor, TDato tipo = TDato.Texto, int decimales = 2) where T : IFormattable
+        {
+            switch (tipo)
+            {
+                case TDato.Decimal:
+                    return valor.ToString("F" + decimales, System.Globalization.CultureInfo.InvariantCulture);
+                case TDato.FechayHoraSQL:
+                    return valor.ToString("yyyy-MM-dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture);
+                default:
+                    return valor.ToString(null, System.Globalization.CultureInfo.InvariantCulture);
+            }
+        }
+
         public static string ParseFecha(ref DateTime fecha, string formato)
         {
             return fecha.ToString(formato);
