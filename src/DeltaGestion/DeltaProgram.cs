@@ -62,7 +62,7 @@ namespace DeltaGestion
                     // always opens with cuit 0.
                     if (instaladorSistema)
                     {
-                        Application.Run(DatosGenerales.nuevoMainPrincipal(cuit: 0000000));
+                        Application.Run(DatosGenerales.nuevoMainPrincipal(cuit_ingreso: 0000000));
                         break;
                     }
                     else if (creada_running || no_reintentar)

@@ -13,7 +13,7 @@ namespace DeltaGestion.DAO
 		/// table. The caller's where_campos_valores dictionary is filled in place, so it must not
 		/// already hold id_empresa, id_sucursal or the desea_stock key, or Add throws.
 		/// </summary>
-		public static DataTable CargarTodos(int id_lista, Dictionary<string, string> where_campos_valores = null, bool calcula_impuestos = true, bool ControlanStockUnicamente = false)
+		public static DataTable CargarTodos(int id_lista = 0, Dictionary<string, string> where_campos_valores = null, bool calcula_impuestos = true, bool ControlanStockUnicamente = false)
 		{
 			// Maps each joined table name to a list of condition groups; each group pairs a column
 			// of this table with a column of the joined table or a literal value.

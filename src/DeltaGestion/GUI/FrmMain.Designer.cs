@@ -256,7 +256,7 @@ namespace DeltaGestion.GUI
             Configuracion.LowLevelLog("frmMain.validarUsuario", true);
 			
 			login = new frmLogin();
-            if ((UsuarioNegocio.CargarUsuarios(UsuarioNegocio.Cargar.ELIMINADO, false).Count > 0)){
+            if ((UsuarioNegocio.CargarUsuarios(UsuarioNegocio.Cargar.ELIMINADO).Count > 0)){
                 login.ResultadoLogin += ResultadoLogin;
 				Utils.MDIForm(this, login, 0, espacioVertical);
                 

@@ -361,6 +361,13 @@ namespace DeltaGestion.GUI
 			SinDatos = 0,
 			Ok = 1,
 			Falla = 2,
+			// Names the callers use for the same states.
+			OK = Ok,
+			Correcto = Ok,
+			Activo = Ok,
+			Error = Falla,
+			Inactivo = Falla,
+			Desconectado = Falla,
 		}
 
 		public enum EstadoServicio_Nombre
@@ -368,6 +375,16 @@ namespace DeltaGestion.GUI
 			AFIP = 0,
 			DolarBNA = 1,
 			ValorDolarSistema = 2,
+			Web_Service = 3,
+			Impresora_Fiscal = 4,
+			SQL_Server = 5,
+			// Names the callers use for the services above.
+			BNA_Cotización = DolarBNA,
+			DolarOfi = DolarBNA,
+			EstadoDolar = ValorDolarSistema,
+			Monedas = ValorDolarSistema,
+			Internet = Web_Service,
+			Facturacion_Electronica = AFIP,
 		}
 
 		/// <summary>

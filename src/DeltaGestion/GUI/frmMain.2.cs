@@ -197,7 +197,6 @@ namespace DeltaGestion.GUI
                                 (Configuracion.Parametros.Ultima_fecha_sistema == System.DateTime.MinValue)))
                         {
                             LogStartupClosure X = new LogStartupClosure();
-                            Utils utils = new Utils();
                             X.frmTrabajando = new frmTrabajando("Solicitando Driver al Servidor", 100, true);
                             ThreadStart thStartValidarFecha = new ThreadStart(X.LogStartupAndFinish);
                             new Thread(thStartValidarFecha).Start();
@@ -291,7 +290,6 @@ namespace DeltaGestion.GUI
                         InstallationCheckClosure X = new InstallationCheckClosure();
                         X.Owner = this;
                         pregrabo = true;
-                        Utils utils = new Utils();
                         X.frmVerificando = new frmTrabajando("Verificando actualizaciones del sistema.", 100, true);
                         ThreadStart thStartRegistrarActividad = new ThreadStart(X.CheckInstallation);
                         new Thread(thStartRegistrarActividad).Start();
@@ -301,7 +299,6 @@ namespace DeltaGestion.GUI
                     else
                     {
                         ThreadStopClosure X = new ThreadStopClosure();
-                        Utils utils = new Utils();
                         X.frmVerificando = new frmTrabajando("Verificando actualizaciones del sistema.", 100, true);
                         ThreadStart thStartRegistrarActividad = new ThreadStart(X.StopThreads);
                         new Thread(thStartRegistrarActividad).Start();

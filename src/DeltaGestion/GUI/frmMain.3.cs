@@ -22,7 +22,7 @@ namespace DeltaGestion.GUI
         /// overrides, then provinces, fiscal and issuer type. A later step can overwrite an earlier
         /// one on the same item, so moving a step changes what is shown.
         /// </summary>
-        private void habilitarMenu()
+        internal void habilitarMenu()
         {
             //Habilitar opciones principales del menú
             ocultarOpcionesPrincipalesMenu(Configuracion.modoVentas);

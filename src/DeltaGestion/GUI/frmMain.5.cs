@@ -49,7 +49,7 @@ namespace DeltaGestion.GUI
                         {
                             //Si hay mas de una sucursal la muestro
                             if (DatosGenerales.sucursales != null
-                                && DatosGenerales.sucursales.Length > 1)
+                                && DatosGenerales.sucursales.Count > 1)
                             {
                                 // The branch name is only added when more than one branch exists;
                                 // with a single branch the title stays as it is.
@@ -138,17 +138,17 @@ namespace DeltaGestion.GUI
 
                 if (DatosGenerales.sucursales != null)
                 {
-                    if (DatosGenerales.sucursales.Length == 1)
+                    if (DatosGenerales.sucursales.Count == 1)
                     {
                         Configuracion.SucursalActiva = DatosGenerales.sucursales[0];
                     }
-                    else if (DatosGenerales.sucursales.Length == 0)
+                    else if (DatosGenerales.sucursales.Count == 0)
                     {
                         // With no branches at all, a default branch is created from the company
                         // CUIT and made active.
                         Configuracion.SucursalActiva = SucursalNegocio.CrearSucursalDefecto(Configuracion.Parametros.Cuit);
                     }
-                    else if (DatosGenerales.sucursales.Length > 1)
+                    else if (DatosGenerales.sucursales.Count > 1)
                     {
                         if (Configuracion.IDSucursalDefecto > 0)
                         {
@@ -201,7 +201,7 @@ namespace DeltaGestion.GUI
                             if (!Configuracion.SucursalActiva.Nombre.IsNullOrEmpty())
                             {
                                 // Si hay mas de una sucursal la muestro.
-                                if (DatosGenerales.sucursales.Length > 1)
+                                if (DatosGenerales.sucursales.Count > 1)
                                 {
                                     lblSucursal.Text = ("Sucursal: " + Configuracion.SucursalActiva.Nombre);
                                     barraEstado.Visible = true;
@@ -233,10 +233,10 @@ namespace DeltaGestion.GUI
         #region RUTINAS ESPECIFICAS
         /// <summary>
         /// true means the session is closed: the active user is cleared, the shortcut panel is
-        /// shown and all menus become visible. false hides every menu except the "Delta_" tagged
-        /// ones whose service flag is on.
+        /// hidden and every menu is hidden except the "Delta_" tagged ones whose service flag is
+        /// on. false shows the shortcut panel and all menus.
         /// </summary>
-        private void ocultarOpcionesPrincipalesMenu(bool valor_ocultar)
+        private void ocultarOpcionesPrincipalesMenu(bool valor_ocultar = true)
         {
             MenuOculto = valor_ocultar;
 
@@ -247,7 +247,7 @@ namespace DeltaGestion.GUI
                 Configuracion.UsuarioActivo = null;
             }
             
-            background.picAtajos.Visible = valor_ocultar ? true : false;
+            background.picAtajos.Visible = valor_ocultar ? false : true;
             VerificarMenuActualizacionPendiente();
 
             foreach (ToolStripItem item in menuGeneral.Items)
@@ -256,7 +256,7 @@ namespace DeltaGestion.GUI
                 // instance is skipped.
                 if (item.Tag != "NoModificarMeOculto")
                 {
-                    if (valor_ocultar)
+                    if (!valor_ocultar)
                     {
                         item.Visible = true;
                     }
@@ -292,7 +292,7 @@ namespace DeltaGestion.GUI
                             }
                         }
                         
-                        // Items without a "Delta_" tag are hidden while a session is open.
+                        // Items without a "Delta_" tag are hidden while the menu is hidden.
                         item.Visible = false;
                     }
                 }

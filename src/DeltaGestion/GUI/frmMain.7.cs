@@ -329,7 +329,7 @@ namespace DeltaGestion.GUI
         private void PurgarPresupuestos()
         {
             // Nothing is deleted unless the user explicitly confirms with OK.
-            if (this.MessageBox("Esta herramienta borrará los presupuestos de venta anteriores a 30 días,\n" +
+            if (this.ShowMessage("Esta herramienta borrará los presupuestos de venta anteriores a 30 días,\n" +
                                 "conservando aquellos que se hallen convertidos a pedidos de venta.\n\n" +
                                 "Espere un momento mientras se borran los documentos.\n" +
                                 "Nota: El proceso de borrado puede llevar unos minutos.\n\n" +
@@ -354,7 +354,7 @@ namespace DeltaGestion.GUI
         {
             // Marshals the message box to the UI thread, so it can be called from worker threads;
             // Invoke blocks the caller until the box is closed.
-            Invoke(new MethodInvoker(() => this.MessageBox(mensaje, titulo, boton, icono)));
+            Invoke(new MethodInvoker(() => this.ShowMessage(mensaje, titulo, boton, icono)));
         }
         #endregion
 

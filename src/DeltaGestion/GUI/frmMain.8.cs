@@ -175,10 +175,10 @@ namespace DeltaGestion.GUI
                             window_icon_tray.BalloonTipText = comentario == null ? window_icon_tray.BalloonTipText : comentario;
                             // The enum name with underscores replaced by spaces gives the label
                             // text, e.g. Web_Service becomes "Web Service iniciado".
-                            status_label_WebService.Text = (estado) ? EstadoServicio_Nombre.Web_Service.ToString().Replace("_", " ") + " iniciado" : Enum.GetName(typeof(EstadoServicio_Nombre), EstadoServicio_Nombre.Web_Service).Replace("_", " ") + " apagado!";
+                            status_label_WebService.Text = (estado == EstadoServicio_Estado.Ok) ? EstadoServicio_Nombre.Web_Service.ToString().Replace("_", " ") + " iniciado" : Enum.GetName(typeof(EstadoServicio_Nombre), EstadoServicio_Nombre.Web_Service).Replace("_", " ") + " apagado!";
                             window_icon_tray.Text = status_label_WebService.Text;
-                            status_label_WebService.Image = (estado == true) ? DeltaGestion.Properties.Resources.network_connect_6_24 : DeltaGestion.Properties.Resources.network_disconnect_7_24;
-                            button_toggle_ws.Image = (estado == true) ? DeltaGestion.Properties.Resources.Stop_24 : DeltaGestion.Properties.Resources.Play_24;
+                            status_label_WebService.Image = (estado == EstadoServicio_Estado.Ok) ? DeltaGestion.Properties.Resources.network_connect_6_24 : DeltaGestion.Properties.Resources.network_disconnect_7_24;
+                            button_toggle_ws.Image = (estado == EstadoServicio_Estado.Ok) ? DeltaGestion.Properties.Resources.Stop_24 : DeltaGestion.Properties.Resources.Play_24;
 
 
                             //Por las dudas...
@@ -191,8 +191,8 @@ namespace DeltaGestion.GUI
 
 
                         case EstadoServicio_Nombre.Impresora_Fiscal:
-                            status_label_Printer.Text = estado == true ? EstadoServicio_Nombre.Impresora_Fiscal.ToString().Replace("_", " ") + ": Activada" : Enum.GetName(typeof(EstadoServicio_Nombre), EstadoServicio_Nombre.Impresora_Fiscal).Replace("_", " ") + " : Apagada!";
-                            status_label_Printer.Image = (estado == true) ? DeltaGestion.Properties.Resources.fiscal_printer_activa_24 : DeltaGestion.Properties.Resources.fiscal_printer_apagada_24;
+                            status_label_Printer.Text = estado == EstadoServicio_Estado.Ok ? EstadoServicio_Nombre.Impresora_Fiscal.ToString().Replace("_", " ") + ": Activada" : Enum.GetName(typeof(EstadoServicio_Nombre), EstadoServicio_Nombre.Impresora_Fiscal).Replace("_", " ") + " : Apagada!";
+                            status_label_Printer.Image = (estado == EstadoServicio_Estado.Ok) ? DeltaGestion.Properties.Resources.fiscal_printer_activa_24 : DeltaGestion.Properties.Resources.fiscal_printer_apagada_24;
                             break;
 
                         case EstadoServicio_Nombre.SQL_Server:
@@ -204,10 +204,12 @@ namespace DeltaGestion.GUI
                             // without a comment the text says it started even when estado is
                             // false.
                             status_label_SQLServer.Text = comentario != null ? comentario : Enum.GetName(typeof(EstadoServicio_Nombre), EstadoServicio_Nombre.SQL_Server).Replace("_", " ") + ": Iniciado";
-                            status_label_SQLServer.Image = (estado == true) ? DeltaGestion.Properties.Resources.server_24 : DeltaGestion.Properties.Resources.undo_20;
+                            status_label_SQLServer.Image = (estado == EstadoServicio_Estado.Ok) ? DeltaGestion.Properties.Resources.server_24 : DeltaGestion.Properties.Resources.undo_20;
                             break;
 
                         default:
+                            // AFIP, the BNA dollar and the system dollar are shown on the menu bar.
+                            new ServiceStatusContext { servicio = servicio, mainForm = this, comentario = comentario, estado = estado }.UpdateServiceStatus();
                             break;
 
                     }

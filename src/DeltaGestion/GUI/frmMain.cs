@@ -73,7 +73,7 @@ namespace DeltaGestion.GUI
                             this.frmConectando.tareaFinalizada("Reconexión exitosa");
                             this.frmConectando = null;
 
-                            lanzarThreadRegistrarActividad("RECONECTANDO_A_SERVIDOR", Configuracion.NombreMaquina, "Usuario " + usuario + " reconectado!", Configuracion.TipoConexion.ToString(), Configuracion.DB_IPHostMySQL);
+                            lanzarThreadRegistrarActividad("RECONECTANDO_A_SERVIDOR", Configuracion.NombreMaquina, "Usuario " + usuario + " reconectado! " + Configuracion.TipoConexion.ToString() + " " + Configuracion.DB_IPHostMySQL);
                         }
 
                         try
@@ -93,7 +93,7 @@ namespace DeltaGestion.GUI
                     if (this.frmConectando == null)
                     {
                         caller = "A";
-                        lanzarThreadRegistrarActividad("SE_HA_PERDIDO_CONEXION_AL_SERVIDOR", Configuracion.NombreMaquina, "Usuario " + usuario + " desconectado!", Configuracion.TipoConexion.ToString(), Configuracion.DB_IPHostMySQL);
+                        lanzarThreadRegistrarActividad("SE_HA_PERDIDO_CONEXION_AL_SERVIDOR", Configuracion.NombreMaquina, "Usuario " + usuario + " desconectado! " + Configuracion.TipoConexion.ToString() + " " + Configuracion.DB_IPHostMySQL);
 
                         caller = "B";
                         DetenerThreadsSinEsperar("DAODB_estadoConexionChanged()");
@@ -150,7 +150,7 @@ namespace DeltaGestion.GUI
                 this.frmConectando = null;
 
                 caller_5 = "E";
-                this.frmConectando = new frmTrabajando("SE HA PERDIDO LA CONEXIÓN CON EL SERVIDOR", true, true);
+                this.frmConectando = new frmTrabajando("SE HA PERDIDO LA CONEXIÓN CON EL SERVIDOR", 0, true);
 
                 caller_5 = "F";
                 this.Invoke(new MethodInvoker(delegate ()
@@ -240,7 +240,7 @@ namespace DeltaGestion.GUI
                 dbManager.RegistrarActividad("SISTEMA_DESACTIVADO", Configuracion.NombreMaquina, "Usuario " + usuario + " ya no se ecuentra usando el sistema!", Configuracion.TipoConexion.ToString(), Configuracion.DB_IPHostMySQL);
             }));
 
-            using (var frmCerrando = new frmTrabajando("CERRANDO SISTEMA", true, true))
+            using (var frmCerrando = new frmTrabajando("CERRANDO SISTEMA", 0, true))
             {
                 Configuracion.GrabarLogSistema("CerrarSistema() #2", true);
 

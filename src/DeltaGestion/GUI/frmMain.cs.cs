@@ -28,13 +28,13 @@ namespace DeltaGestion.GUI
             {
                 // Swaps between two images on each call, so calling this from a timer makes the
                 // update menu blink; when the menu is hidden the image is left unchanged.
-                if (this.avisoActualizaciónToolStripMenuItem.Image != Resources.actualizado_big)
+                if (this.avisoActualizaciónToolStripMenuItem.Image != Properties.Resources.actualizado_big)
                 {
-                    this.avisoActualizaciónToolStripMenuItem.Image = Resources.actualizado_big;
+                    this.avisoActualizaciónToolStripMenuItem.Image = Properties.Resources.actualizado_big;
                 }
                 else
                 {
-                    this.avisoActualizaciónToolStripMenuItem.Image = Resources.actualizacion_big;
+                    this.avisoActualizaciónToolStripMenuItem.Image = Properties.Resources.actualizacion_big;
                 }
             }
         }
@@ -75,7 +75,7 @@ namespace DeltaGestion.GUI
             {
                 get
                 {
-                    return Resources.ColorActualizacion;
+                    return Properties.Resources.ColorActualizacion;
                 }
             }
 
@@ -83,7 +83,7 @@ namespace DeltaGestion.GUI
             {
                 get
                 {
-                    return Resources.ColorActualizacion;
+                    return Properties.Resources.ColorActualizacion;
                 }
             }
 
@@ -91,7 +91,7 @@ namespace DeltaGestion.GUI
             {
                 get
                 {
-                    return Resources.ColorActualizacion;
+                    return Properties.Resources.ColorActualizacion;
                 }
             }
         }
@@ -311,7 +311,7 @@ namespace DeltaGestion.GUI
                 // message is shown then.
                 if (o == null)
                 {
-                    DialogResult s = MessageBox.Show(DeltaGestion.Resources.MensajeError, DeltaGestion.Resources.ErrorGenerarReporte, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    DialogResult s = MessageBox.Show(DeltaGestion.Properties.Resources.MensajeError, DeltaGestion.Properties.Resources.ErrorGenerarReporte, MessageBoxButtons.OK, MessageBoxIcon.Information);
                 }
                 else
                 {
@@ -380,7 +380,7 @@ namespace DeltaGestion.GUI
                 catch (Exception ex)
                 {
                     Configuracion.GrabarLogError("Reporte_documentos_generados " + ex.Message, false);
-                    Owner.alertar(DeltaGestion.Resources.ErrorGenerarReporte, "", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    Owner.alertar(DeltaGestion.Properties.Resources.ErrorGenerarReporte, "", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 }
                 finally
                 {

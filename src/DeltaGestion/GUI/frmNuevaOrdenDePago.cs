@@ -272,13 +272,13 @@ namespace DeltaGestion.GUI
             // closing.
             if (DatosGenerales.cuentas.Count < 1)
             {
-                DialogResult result = MessageBox.Show("No hay ninguna Cuenta/Caja creada" + Resources.interrogacionSignal + " Antes de realizar un pago, primero debe especificar una Cuenta/Caja.", Resources.Informacion, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                DialogResult result = MessageBox.Show("No hay ninguna Cuenta/Caja creada" + Properties.Resources.interrogacionSignal + " Antes de realizar un pago, primero debe especificar una Cuenta/Caja.", Properties.Resources.Informacion, MessageBoxButtons.OK, MessageBoxIcon.Information);
                 Close();
                 return;
             }
             if (medios_pagos_asociados.Count < 1)
             {
-                DialogResult result = MessageBox.Show(Resources.neEZLcXXBjyXqneuy + Resources.interrogacionSignal + " Antes de realizar un pago, primero debe especificar un método de pago asignado a una caja.", Resources.Informacion, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                DialogResult result = MessageBox.Show(Properties.Resources.neEZLcXXBjyXqneuy + Properties.Resources.interrogacionSignal + " Antes de realizar un pago, primero debe especificar un método de pago asignado a una caja.", Properties.Resources.Informacion, MessageBoxButtons.OK, MessageBoxIcon.Information);
                 Close();
                 return;
             }

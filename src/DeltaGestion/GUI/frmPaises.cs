@@ -83,7 +83,7 @@ namespace DeltaGestion.GUI
             }
             catch { }
 
-            lista_marcas = MarcasArticuloNegocio.CargarMarcasArticulos();
+            lista_marcas = MarcasArticuloNegocio.CargarMarcasArticulos(MarcasArticuloNegocio.Cargar.Todos);
 
             lstMarcas.CargaElementos<MarcaArticulo>(lista_marcas);
             lstMarcas.DisplayMember = "Nombre";
@@ -107,7 +107,7 @@ namespace DeltaGestion.GUI
             {
                 // Re-filters after a reload so a filtered view survives add, edit and delete, and
                 // puts the caret at the end of the filter text.
-                if (txtFiltroMarca.Text.IsNotNullNorEmpty())
+                if (!String.IsNullOrEmpty(txtFiltroMarca.Text))
                 {
                     AplicarFiltroMarca();
                     var hasFocus = txtFiltroMarca.Focus();
@@ -161,7 +161,7 @@ namespace DeltaGestion.GUI
 
         private void Agregar()
         {
-            frmAgregarEditarMarca frmAgregarMarca = new frmAgregarEditarMarca();
+            frmAgregarEditarPais frmAgregarMarca = new frmAgregarEditarPais();
             DialogResult resultado = frmAgregarMarca.ShowDialog();
             // Reloads whatever the dialog returned.
             CargarMarcas(); // Actualiza los datos. Vuelve a preseleccionar, por si salio editar
@@ -177,7 +177,7 @@ namespace DeltaGestion.GUI
 
             MarcaArticulo marcaSeleccionada = ObtenerMarcaSeleccionada();
 
-            frmAgregarEditarMarca frmEditarMarca = new frmAgregarEditarMarca(marcaSeleccionada);
+            frmAgregarEditarPais frmEditarMarca = new frmAgregarEditarPais(marcaSeleccionada);
 
             DialogResult resultado = frmEditarMarca.ShowDialog();
             CargarMarcas(); // Actualiza los datos. Vuelve a preseleccionar, por si salio editar
@@ -211,7 +211,7 @@ namespace DeltaGestion.GUI
         private bool ComprobarSeleccion(string accion = null, bool alertaNoSeleccionado = true)
         {
             // A null or empty action defaults to "editar" for the messages.
-            if (accion.IsNullOrEmpty())
+            if (String.IsNullOrEmpty(accion))
                 accion = "editar";
 
             // No selection is always refused, whatever alertaNoSeleccionado says.
@@ -269,7 +269,7 @@ namespace DeltaGestion.GUI
                     // matches "Acme".
                     string filtro_marca = txtFiltroMarca.Text.ToUpper();
 
-                    if (filtro_marca.IsNotNullNorEmpty())
+                    if (!String.IsNullOrEmpty(filtro_marca))
                     {
                         List<MarcaArticulo> lista_marca_filtrada = lista_marcas.Where(
                             marca => marca.Nombre.ToUpper().Contains(filtro_marca)).ToList();

@@ -25,6 +25,15 @@ namespace DeltaGestion.GUI
         private bool bypassParametros = false;
         private bool bypassDBConfig = false;
 
+        /// <summary>
+        /// instancia_disponible tells whether this start got the running mutex.
+        /// </summary>
+        public frmSplash(bool instancia_disponible)
+        {
+            InitializeComponent();
+            instanciaDisponible = instancia_disponible;
+        }
+
         //Metodos de instancias
         private void comprobarInstancia()
         {

@@ -239,7 +239,7 @@ namespace DeltaGestion.GUI
         /// Cierra el form por finalizacion de la tarea que esta invocando.< br />
         /// </summary>
         /// <param name="sender">Objeto invocante.</param>
-        public void tareaFinalizada(object sender)
+        public void tareaFinalizada(object sender = null)
         {
             if (_hacePingDB) {
                 // The flag limits the log to one entry even when tareaFinalizada is called several

@@ -1,3 +1,6 @@
+using System.Collections.Generic;
+using DeltaGestion.Objetos;
+
 namespace DeltaGestion.Negocio
 {
     internal sealed partial class DocumentoNegocio
@@ -12,5 +15,13 @@ namespace DeltaGestion.Negocio
         /// </summary>
         public const string ExportacionMisComprobantesNombreArchivoTXT = "MisComprobantes.txt";
         public const string ExportacionMisComprobantesNombreArchivoZIP = "MisComprobantes.zip";
+
+        /// <summary>
+        /// Every document type; callers remove the ones they accept to get the types to omit.
+        /// </summary>
+        public static List<Documento.TipoDocum> CargarTipoDocums()
+        {
+            return ObtenerTipoDocumsOmitidosDesdeTipoDocumsAceptados(new List<Documento.TipoDocum>());
+        }
     }
 }

@@ -50,6 +50,16 @@ namespace DeltaGestion.Properties {
         /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
+        internal static System.Drawing.Bitmap actualizacion_big {
+            get {
+                object obj = ResourceManager.GetObject("actualizacion_big", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
+        /// </summary>
         internal static System.Drawing.Bitmap actualizacion_lista500x35 {
             get {
                 object obj = ResourceManager.GetObject("actualizacion_lista500x35", resourceCulture);
@@ -73,6 +83,16 @@ namespace DeltaGestion.Properties {
         internal static System.Drawing.Bitmap actualizacion180x180 {
             get {
                 object obj = ResourceManager.GetObject("actualizacion180x180", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
+        /// </summary>
+        internal static System.Drawing.Bitmap actualizado_big {
+            get {
+                object obj = ResourceManager.GetObject("actualizado_big", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -178,6 +198,16 @@ namespace DeltaGestion.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized resource of type System.Byte[].
+        /// </summary>
+        internal static byte[] ayuda_general {
+            get {
+                object obj = ResourceManager.GetObject("ayuda_general", resourceCulture);
+                return ((byte[])(obj));
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
         internal static System.Drawing.Bitmap buscar16x16 {
@@ -278,6 +308,16 @@ namespace DeltaGestion.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized resource of type System.Drawing.Color similar to Color [A=255, R=255, G=165, B=0].
+        /// </summary>
+        internal static System.Drawing.Color ColorActualizacion {
+            get {
+                object obj = ResourceManager.GetObject("ColorActualizacion", resourceCulture);
+                return ((System.Drawing.Color)(obj));
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
         internal static System.Drawing.Bitmap configurar16x16 {
@@ -294,6 +334,15 @@ namespace DeltaGestion.Properties {
             get {
                 object obj = ResourceManager.GetObject("configurar32x32", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Delta.
+        /// </summary>
+        internal static string delta {
+            get {
+                return ResourceManager.GetString("delta", resourceCulture);
             }
         }
         
@@ -358,6 +407,15 @@ namespace DeltaGestion.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Domicilio.
+        /// </summary>
+        internal static string Domicilio {
+            get {
+                return ResourceManager.GetString("Domicilio", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
         internal static System.Drawing.Bitmap editar16x16 {
@@ -404,6 +462,51 @@ namespace DeltaGestion.Properties {
             get {
                 object obj = ResourceManager.GetObject("email16x16", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to La carpeta de exportación no existe..
+        /// </summary>
+        internal static string error_carpeta_no_existe {
+            get {
+                return ResourceManager.GetString("error_carpeta_no_existe", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Las fechas Desde y Hasta coinciden. Elija un período distinto..
+        /// </summary>
+        internal static string error_fecha_x_desde_y_hasta_coinciden {
+            get {
+                return ResourceManager.GetString("error_fecha_x_desde_y_hasta_coinciden", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Se produjo un error al exportar el reporte electrónico..
+        /// </summary>
+        internal static string error_reporte_electronico_exportado {
+            get {
+                return ResourceManager.GetString("error_reporte_electronico_exportado", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Debe seleccionar la ruta de exportación..
+        /// </summary>
+        internal static string error_ruta_exportacion_no_seleccionada {
+            get {
+                return ResourceManager.GetString("error_ruta_exportacion_no_seleccionada", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Error al generar el reporte.
+        /// </summary>
+        internal static string ErrorGenerarReporte {
+            get {
+                return ResourceManager.GetString("ErrorGenerarReporte", resourceCulture);
             }
         }
         
@@ -510,6 +613,26 @@ namespace DeltaGestion.Properties {
         /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
+        internal static System.Drawing.Bitmap fiscal_printer_activa_24 {
+            get {
+                object obj = ResourceManager.GetObject("fiscal_printer_activa_24", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
+        /// </summary>
+        internal static System.Drawing.Bitmap fiscal_printer_apagada_24 {
+            get {
+                object obj = ResourceManager.GetObject("fiscal_printer_apagada_24", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
+        /// </summary>
         internal static System.Drawing.Bitmap flecha_abajo32x32 {
             get {
                 object obj = ResourceManager.GetObject("flecha_abajo32x32", resourceCulture);
@@ -578,6 +701,16 @@ namespace DeltaGestion.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized resource of type System.Drawing.Icon similar to (Icon).
+        /// </summary>
+        internal static System.Drawing.Icon icon {
+            get {
+                object obj = ResourceManager.GetObject("icon", resourceCulture);
+                return ((System.Drawing.Icon)(obj));
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
         internal static System.Drawing.Bitmap importar32x32 {
@@ -628,6 +761,24 @@ namespace DeltaGestion.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Información.
+        /// </summary>
+        internal static string Informacion {
+            get {
+                return ResourceManager.GetString("Informacion", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to ?.
+        /// </summary>
+        internal static string interrogacionSignal {
+            get {
+                return ResourceManager.GetString("interrogacionSignal", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
         internal static System.Drawing.Bitmap lector_qr {
@@ -658,6 +809,15 @@ namespace DeltaGestion.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Localidad.
+        /// </summary>
+        internal static string Localidad {
+            get {
+                return ResourceManager.GetString("Localidad", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
         internal static System.Drawing.Bitmap login32x32 {
@@ -678,12 +838,221 @@ namespace DeltaGestion.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Se produjo un error. No se pudo generar el reporte..
+        /// </summary>
+        internal static string MensajeError {
+            get {
+                return ResourceManager.GetString("MensajeError", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
         internal static System.Drawing.Bitmap menu_background {
             get {
                 object obj = ResourceManager.GetObject("menu_background", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Cancelada la actualización de los artículos seleccionados..
+        /// </summary>
+        internal static string msgCancelacionActualizacionPrecios {
+            get {
+                return ResourceManager.GetString("msgCancelacionActualizacionPrecios", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Actualizar precios.
+        /// </summary>
+        internal static string msgCancelacionActualizacionPreciosTitle {
+            get {
+                return ResourceManager.GetString("msgCancelacionActualizacionPreciosTitle", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Advertencia.
+        /// </summary>
+        internal static string msgCapcionAdvertencia {
+            get {
+                return ResourceManager.GetString("msgCapcionAdvertencia", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Error al actualizar precios.
+        /// </summary>
+        internal static string msgErrorActualizarPreciosTitle {
+            get {
+                return ResourceManager.GetString("msgErrorActualizarPreciosTitle", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Ha ocurrido un error al actualizar los artículos..
+        /// </summary>
+        internal static string msgErrorActualizarPreciosx {
+            get {
+                return ResourceManager.GetString("msgErrorActualizarPreciosx", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Debe seleccionar un proveedor para actualizar sus artículos..
+        /// </summary>
+        internal static string msgErrorBuscarProveedor {
+            get {
+                return ResourceManager.GetString("msgErrorBuscarProveedor", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Error al seleccionar proveedor.
+        /// </summary>
+        internal static string msgErrorBuscarProveedorTitle {
+            get {
+                return ResourceManager.GetString("msgErrorBuscarProveedorTitle", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Debe ingresar el monto de impuestos internos..
+        /// </summary>
+        internal static string msgErrorValorImpInternosMonto {
+            get {
+                return ResourceManager.GetString("msgErrorValorImpInternosMonto", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Monto de impuestos internos.
+        /// </summary>
+        internal static string msgErrorValorImpInternosMontoTitle {
+            get {
+                return ResourceManager.GetString("msgErrorValorImpInternosMontoTitle", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Debe ingresar el porcentaje de impuestos internos..
+        /// </summary>
+        internal static string msgErrorValorImpInternosPorcentaje {
+            get {
+                return ResourceManager.GetString("msgErrorValorImpInternosPorcentaje", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Porcentaje de impuestos internos.
+        /// </summary>
+        internal static string msgErrorValorImpInternosPorcentajeTitle {
+            get {
+                return ResourceManager.GetString("msgErrorValorImpInternosPorcentajeTitle", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to La actualización de los artículos finalizó correctamente..
+        /// </summary>
+        internal static string msgFinActualizacionPrecios {
+            get {
+                return ResourceManager.GetString("msgFinActualizacionPrecios", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Actualizar precios.
+        /// </summary>
+        internal static string msgFinActualizacionPreciosTitle {
+            get {
+                return ResourceManager.GetString("msgFinActualizacionPreciosTitle", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Se superó la cantidad de intentos permitidos. La autorización de supervisor se cerrará..
+        /// </summary>
+        internal static string msgMotivoCierreAutorizacionSupervisorForzadoPorIntentosFallidos {
+            get {
+                return ResourceManager.GetString("msgMotivoCierreAutorizacionSupervisorForzadoPorIntentosFallidos", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Hay muy pocos artículos cargados para una actualización masiva. ¿Desea cerrar la ventana?.
+        /// </summary>
+        internal static string msgPocosArticulosActualizacionIVA {
+            get {
+                return ResourceManager.GetString("msgPocosArticulosActualizacionIVA", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Actualización de impuestos internos.
+        /// </summary>
+        internal static string msgPocosArticulosActualizacionIVATitle {
+            get {
+                return ResourceManager.GetString("msgPocosArticulosActualizacionIVATitle", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to No se encontraron artículos afectados por los filtros seleccionados..
+        /// </summary>
+        internal static string msgSinArticulosAfectados {
+            get {
+                return ResourceManager.GetString("msgSinArticulosAfectados", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Sin artículos afectados.
+        /// </summary>
+        internal static string msgSinArticulosAfectadosTitle {
+            get {
+                return ResourceManager.GetString("msgSinArticulosAfectadosTitle", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to No hay ningún método de pago asignado a una Cuenta/Caja.
+        /// </summary>
+        internal static string neEZLcXXBjyXqneuy {
+            get {
+                return ResourceManager.GetString("neEZLcXXBjyXqneuy", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
+        /// </summary>
+        internal static System.Drawing.Bitmap network_connect_6_24 {
+            get {
+                object obj = ResourceManager.GetObject("network_connect_6_24", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
+        /// </summary>
+        internal static System.Drawing.Bitmap network_disconnect_7_24 {
+            get {
+                object obj = ResourceManager.GetObject("network_disconnect_7_24", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to El reporte electrónico se exportó con éxito..
+        /// </summary>
+        internal static string notificacion_reporte_electronico__exportado_con_exito {
+            get {
+                return ResourceManager.GetString("notificacion_reporte_electronico__exportado_con_exito", resourceCulture);
             }
         }
         
@@ -704,6 +1073,15 @@ namespace DeltaGestion.Properties {
             get {
                 object obj = ResourceManager.GetObject("ojo32x32", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to No se indicó el punto de venta de la impresora fiscal. No es posible obtener el reporte electrónico..
+        /// </summary>
+        internal static string ordenes_sin_punto_venta {
+            get {
+                return ResourceManager.GetString("ordenes_sin_punto_venta", resourceCulture);
             }
         }
         
@@ -730,10 +1108,29 @@ namespace DeltaGestion.Properties {
         /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
+        internal static System.Drawing.Bitmap Play_24 {
+            get {
+                object obj = ResourceManager.GetObject("Play_24", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
+        /// </summary>
         internal static System.Drawing.Bitmap primero_fw {
             get {
                 object obj = ResourceManager.GetObject("primero_fw", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Provincia.
+        /// </summary>
+        internal static string Provincia {
+            get {
+                return ResourceManager.GetString("Provincia", resourceCulture);
             }
         }
         
@@ -760,10 +1157,39 @@ namespace DeltaGestion.Properties {
         /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
+        internal static System.Drawing.Bitmap server_24 {
+            get {
+                object obj = ResourceManager.GetObject("server_24", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
+        /// </summary>
+        internal static System.Drawing.Bitmap Stop_24 {
+            get {
+                object obj = ResourceManager.GetObject("Stop_24", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
+        /// </summary>
         internal static System.Drawing.Bitmap ticket32x32 {
             get {
                 object obj = ResourceManager.GetObject("ticket32x32", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Trabajando, por favor espere....
+        /// </summary>
+        internal static string trabajando {
+            get {
+                return ResourceManager.GetString("trabajando", resourceCulture);
             }
         }
         
@@ -773,6 +1199,16 @@ namespace DeltaGestion.Properties {
         internal static System.Drawing.Bitmap ultimo_fw {
             get {
                 object obj = ResourceManager.GetObject("ultimo_fw", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
+        /// </summary>
+        internal static System.Drawing.Bitmap undo_20 {
+            get {
+                object obj = ResourceManager.GetObject("undo_20", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }

@@ -15,6 +15,18 @@ namespace DeltaGestion.DAO
         private static string tabla_items = "pedidos_items";
         private static string tabla_documentos = "pedidos_documentos";
 
+        // Columnas de pedidos
+        public const string CAMPO_ID = "id", CAMPO_IDIMPORTACION = "id_importacion", CAMPO_ID_ENTIDAD = "id_entidad", CAMPO_FECHA = "fecha",
+            CAMPO_IMPRESO = "impreso", CAMPO_ESTADO = "estado", CAMPO_CONSERVA_PRECIO_LISTA = "conserva_precio", CAMPO_CONSERVA_FACTOR_CAMBIO = "conserva_factor_cambio",
+            CAMPO_ENTIDAD_RSOCIAL = "ent_rsocial", CAMPO_ENTIDAD_FANTASIA = "ent_fantasia";
+        // Columnas de pedidos_items
+        public const string CAMPO_ID_PEDIDO = "id_pedido", CAMPO_IDARTICULO = "id_articulo", CAMPO_CODIGO = "codigo", CAMPO_DETALLE = "descripcion",
+            CAMPO_CANTIDAD = "cantidad", CAMPO_PRECIO_UNITARIO = "precio_unitario", CAMPO_ID_UNIDAD_MEDIDA = "unidad_medida", CAMPO_iva_porc = "iva",
+            CAMPO_IMP_INTERNOS_NETO = "impuestos_internos_neto", CAMPO_IDMONEDA_FACTOR = "moneda_factor", CAMPO_ENTREGADO = "entregado";
+        // Columnas de un resumen de items (el pedido sin sus items)
+        public const string CAMPO_CODIGO_TOTAL = "codigo_total", CAMPO_SUM_cantidad = "sum_cantidad", CAMPO_total_neto = "total_neto",
+            CAMPO_TOTAL_SIN_IVA = "total_sin_iva", CAMPO_CANT_PENDIENTE = "cant_pendiente";
+
         private static Dictionary<string, string> campos_select = new Dictionary<string, string> {
             { "id", string.Empty},
             { "id_empresa", string.Empty},
@@ -450,7 +462,7 @@ namespace DeltaGestion.DAO
         public static int Insertar(Pedido pedido)
         {
             return Convert.ToInt32(DAODB.sQuery(DAODB.ArmarQuery(DAODB.TipoQuery.Insert,
-                tabla_defecto, campos_update_insert(pedido))).Registro(2));
+                tabla_defecto, campos_update_insert(pedido))).Registro());
         }
 
         public static void AsociarItem(int id_pedido, PedidoItem item)

@@ -48,17 +48,17 @@ namespace DeltaGestion.GUI
                 {
                     Dictionary<string, string> domicilio = Utils.DesconcatenarDomicilio(RemitoConsultado.Entidad.Domicilio);
 
-                    if (!Util.esNulo(domicilio.LeerValor(Resources.Domicilio)))
+                    if (!Util.esNulo(domicilio.LeerValor(Properties.Resources.Domicilio)))
                     {
-                        RemitoConsultado.Entidad.Domicilio = domicilio.LeerValor(Resources.Domicilio);
+                        RemitoConsultado.Entidad.Domicilio = domicilio.LeerValor(Properties.Resources.Domicilio);
                     }
-                    if (!Util.esNulo(domicilio.LeerValor(Resources.Localidad)))
+                    if (!Util.esNulo(domicilio.LeerValor(Properties.Resources.Localidad)))
                     {
-                        RemitoConsultado.Entidad.Localidad = domicilio.LeerValor(Resources.Localidad);
+                        RemitoConsultado.Entidad.Localidad = domicilio.LeerValor(Properties.Resources.Localidad);
                     }
-                    if (!Util.esNulo(domicilio.LeerValor(Resources.Provincia)))
+                    if (!Util.esNulo(domicilio.LeerValor(Properties.Resources.Provincia)))
                     {
-                        Provincia provincia = new Provincia(domicilio.LeerValor(Resources.Provincia), false);
+                        Provincia provincia = new Provincia(domicilio.LeerValor(Properties.Resources.Provincia), false);
                         // A province is assigned only when the lookup returns an Id above zero. An
                         // unknown name leaves the current province unchanged.
                         if (provincia.Id > 0)
@@ -78,7 +78,7 @@ namespace DeltaGestion.GUI
                             // removes the resource label, a space and the value together. If the
                             // value appears without that label in front, the address stays
                             // unchanged.
-                            RemitoConsultado.Entidad.Domicilio = RemitoConsultado.Entidad.Domicilio.Replace(Resources.Localidad + " " + RemitoConsultado.Entidad.Localidad, "");
+                            RemitoConsultado.Entidad.Domicilio = RemitoConsultado.Entidad.Domicilio.Replace(Properties.Resources.Localidad + " " + RemitoConsultado.Entidad.Localidad, "");
                         }
                     }
                     if (RemitoConsultado.Entidad.Provincia != null)
@@ -87,7 +87,7 @@ namespace DeltaGestion.GUI
                         {
                             // This follows the same rule as the locality: only the label-plus-name
                             // text is removed from the address.
-                            RemitoConsultado.Entidad.Domicilio = RemitoConsultado.Entidad.Domicilio.Replace(Resources.Provincia + " " + RemitoConsultado.Entidad.Provincia.Nombre, "");
+                            RemitoConsultado.Entidad.Domicilio = RemitoConsultado.Entidad.Domicilio.Replace(Properties.Resources.Provincia + " " + RemitoConsultado.Entidad.Provincia.Nombre, "");
                         }
                     }
                     //If provinces was finded, and y exist inside locality text, removed it from Loc field

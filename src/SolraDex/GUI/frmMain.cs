@@ -141,7 +141,7 @@ namespace DeltaGestion.GUI
             // alive until CheckInternetThread returns, even after the main window closes. It runs
             // off the UI thread, so any control update it makes must be marshalled back with
             // Invoke.
-            new Thread(new ThreadStart(CheckInternetThread)).Start();
+            new Thread(new ThreadStart(CallbackCache.Instance.CheckInternetThread)).Start();
         }
 
         /// <summary>
