@@ -79,7 +79,7 @@ namespace Microsoft.Reporting.WinForms
         public Margins Margins { get; private set; }
     }
 
-    public class LocalReport
+    public partial class LocalReport
     {
         private string definicion;
         private readonly Dictionary<string, string> subreportes = new Dictionary<string, string>();

@@ -8,6 +8,7 @@ using System.Windows.Forms;
 
 using DeltaGestion.Negocio;
 using DeltaGestion.Objetos;
+using Tipo_Composicion_Cuenta = DeltaGestion.Objetos.Cuenta.TipoComposicion;
 
 namespace DeltaGestion.GUI
 {

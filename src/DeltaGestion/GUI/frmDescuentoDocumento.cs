@@ -3,7 +3,7 @@ using System.Windows.Forms;
 
 namespace DeltaGestion.GUI
 {
-    public partial class frmDescuentoDocumento : Form
+    public partial class frmDescuentoDocumento : FormEx
     {
 
         /// <summary>

@@ -15,7 +15,7 @@ namespace DeltaGestion.GUI
 	{
 		private void PrepararFormulario()
 		{
-			base.desuscribirEventosCombo();
+			this.desuscribirEventosCombo();
 			this.tablaComprobantesImportados = EntidadManager.CrearTablaComprobantesCompra();
 			DataColumn column = new DataColumn(Translations.PuntoVenta, typeof(string));
 			DataColumn column2 = new DataColumn(Translations.number, typeof(string));
@@ -143,7 +143,7 @@ namespace DeltaGestion.GUI
 					this.cmbCondicionVentaDefecto.SelectedIndex = 0;
 				}
 			}
-			base.suscribirEventosCombo();
+			this.suscribirEventosCombo();
 		}
 
 		private void frmImportarComprobantesCompra_Shown(object sender, EventArgs e)

@@ -30,7 +30,7 @@ namespace DeltaGestion.GUI
                         // A null list is replaced with an empty one, so the article is counted as
                         // having no barcodes rather than throwing on Count.
                         if (articulo.Codigos_barra == null)
-                            articulo.Codigos_barra = new List<CodigoBarrasArticulo>();
+                            articulo.Codigos_barra = new System.ComponentModel.BindingList<CodigoBarrasArticulo>();
                         // Articles that already have any barcode are only counted; codes are
                         // generated only for articles with none.
                         if (articulo.Codigos_barra.Count > 0)

@@ -83,7 +83,7 @@ namespace DeltaGestion.GUI
 					Owner.ValidarTokenWebService();
 					// The response is not inspected; only sending the activity matters, so any
 					// failure, including token validation, is swallowed.
-					dsDeltaRespuesta resp = DeltaWebService.RegistrarActividad(actividad, valor, respuesta, Owner.token, IntConstants.Get(314984));
+					dsDeltaRespuesta resp = DeltaWebService.RegistrarActividad(actividad, valor, respuesta, Owner.token, IntConstants.Get(314984) != 0);
 				}
 				catch//no hace nada, solo importa el envio.
 				{ }

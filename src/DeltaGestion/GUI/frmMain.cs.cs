@@ -231,8 +231,8 @@ namespace DeltaGestion.GUI
             /// </summary>
             internal bool IsPrintableSalePoint(PuntoVenta p)
             {
-                if (p.Tipo_emision != PuntoVenta.TipoEmision.Fiscal
-                    && p.Tipo_emision != PuntoVenta.TipoEmision.Electronica)
+                if (p.Tipo_emision != (short)PuntoVenta.TipoEmision.Fiscal
+                    && p.Tipo_emision != (short)PuntoVenta.TipoEmision.Electronica)
                 {
                     return !string.IsNullOrEmpty(p.Impresora_local);
                 }

@@ -156,9 +156,9 @@ namespace DeltaGestion.GUI
                     {
                         if (!string.IsNullOrEmpty(teclas_acumuladas))
                         {
-                            if (DeltaGestion.Capa_Datos.DatosGenerales.puntos_venta != null)
+                            if (global::DatosGenerales.puntos_venta != null)
                             {
-                                if (DeltaGestion.Capa_Datos.DatosGenerales.puntos_venta.Count > 0)
+                                if (global::DatosGenerales.puntos_venta.Count > 0)
                                 {
                                     // The typed code is looked up as a barcode, and only an
                                     // article with Id above zero starts an invoice. An unknown

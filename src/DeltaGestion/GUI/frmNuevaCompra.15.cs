@@ -322,8 +322,8 @@ namespace DeltaGestion.GUI
 			// Needs NuevoDocumento.Entidad to be set. VAT splitting is reset before totals are
 			// recalculated, so the totals use the new VAT mode.
 			this.NuevoDocumento.Entidad.SetearDiscriminacionIVA(this.documento_incluye_impuestos, 0 != 0);
-			base.ComprobarIVADiscriminado();
-			base.calcularTotales();
+			this.ComprobarIVADiscriminado();
+			this.calcularTotales();
 			Configuracion.GuardarConfiguracion(0, string.Empty);
 		}
 

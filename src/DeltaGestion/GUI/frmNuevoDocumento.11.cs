@@ -162,9 +162,9 @@ namespace DeltaGestion.GUI
                             NuevoDocumento.No_gravado = Decimales.Sumar(NuevoDocumento.No_gravado, valor_item);
                         }
 
-                        if (modoDescuentoRecargo == ModoDescuentoRecargo.DESCUENTO)
+                        if (modoDescuentoRecargo == ModoDescuentoRecargo.Descuento)
                         {
-                            if (tipoDescuento == TipoDescuento.PORCENTUAL && descuento_porcentual > 0 && (!omitir_individuales || descuento_item == 0))
+                            if (tipoDescuento == frmDescuentoDocumento.TipoDescuento.porcentual && descuento_porcentual > 0 && (!omitir_individuales || descuento_item == 0))
                             {
                                 // The document-wide percentage discount is taken from the line
                                 // amount after the line's own discount. For example, 5% on 180 is
@@ -178,9 +178,9 @@ namespace DeltaGestion.GUI
                                 NuevoDocumento.Descuento = Decimales.Sumar(NuevoDocumento.Descuento, descuento_item);
                             }
                         }
-                        else if (modoDescuentoRecargo == ModoDescuentoRecargo.RECARGO)
+                        else if (modoDescuentoRecargo == ModoDescuentoRecargo.Recargo)
                         {
-                            if (tipoRecargo == TipoRecargo.PORCENTUAL)
+                            if (tipoRecargo == frmRecargoDocumento.TipoRecargo.porcentual)
                             {
                                 if (recargo_porcentual > 0)
                                 {
@@ -293,9 +293,9 @@ namespace DeltaGestion.GUI
                     NuevoDocumento.Percepciones = Decimales.Sumar(total_percepciones_iibb, ObtenerTotalPerpcionesIVA());
                 }
 
-                if (modoDescuentoRecargo == ModoDescuentoRecargo.DESCUENTO)
+                if (modoDescuentoRecargo == ModoDescuentoRecargo.Descuento)
                 {
-                    if (tipoDescuento == TipoDescuento.FIJO)
+                    if (tipoDescuento == frmDescuentoDocumento.TipoDescuento.valor)
                     {
                         if (descuento_fijo > 0)
                         {
@@ -430,9 +430,9 @@ namespace DeltaGestion.GUI
                         }
                     }
                 }
-                else if (modoDescuentoRecargo == ModoDescuentoRecargo.RECARGO)
+                else if (modoDescuentoRecargo == ModoDescuentoRecargo.Recargo)
                 {
-                    if (tipoRecargo == TipoRecargo.FIJO)
+                    if (tipoRecargo == frmRecargoDocumento.TipoRecargo.valor)
                     {
                         if (recargo_fijo > 0)
                         {
@@ -566,14 +566,14 @@ namespace DeltaGestion.GUI
                 NuevoDocumento.Iva = Utils.redondear(NuevoDocumento.Iva, Configuracion.Parametros.Decimales_n, true);
 
                 // Calcular el total.
-                if (modoDescuentoRecargo == ModoDescuentoRecargo.DESCUENTO)
+                if (modoDescuentoRecargo == ModoDescuentoRecargo.Descuento)
                 {
                     // At this point the total is the subtotal minus the discount plus VAT.
                     // Perceptions and internal taxes are added only after the minimum thresholds
                     // have been applied.
                     NuevoDocumento.Total = Utils.redondear(Decimales.Sumar(Decimales.Restar(NuevoDocumento.Subtotal, NuevoDocumento.Descuento), NuevoDocumento.Iva), Configuracion.Parametros.Decimales_n, true);
                 }
-                else if (modoDescuentoRecargo == ModoDescuentoRecargo.RECARGO)
+                else if (modoDescuentoRecargo == ModoDescuentoRecargo.Recargo)
                 {
                     NuevoDocumento.Total = Utils.redondear(Decimales.Sumar(Decimales.Sumar(NuevoDocumento.Subtotal, NuevoDocumento.Recargo), NuevoDocumento.Iva), Configuracion.Parametros.Decimales_n, true);
                 }
@@ -660,7 +660,7 @@ namespace DeltaGestion.GUI
                     txtSubtotal.Text = string.Empty;
                 }
 
-                if (modoDescuentoRecargo == ModoDescuentoRecargo.DESCUENTO)
+                if (modoDescuentoRecargo == ModoDescuentoRecargo.Descuento)
                 {
                     if (NuevoDocumento.Descuento > 0)
                     {
@@ -671,7 +671,7 @@ namespace DeltaGestion.GUI
                         txtDescuento.Text = string.Empty;
                     }
                 }
-                else if (modoDescuentoRecargo == ModoDescuentoRecargo.RECARGO)
+                else if (modoDescuentoRecargo == ModoDescuentoRecargo.Recargo)
                 {
                     if (NuevoDocumento.Recargo > 0)
                     {

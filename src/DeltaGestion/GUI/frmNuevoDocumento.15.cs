@@ -194,16 +194,16 @@ namespace DeltaGestion.GUI
         /// </summary>
         private void btnDsctoRecargo_Click(object sender, EventArgs e) {
             switch (modoDescuentoRecargo) {
-                case ModoDescuentoRecargo.ModoDescuento:
-                    modoDescuentoRecargo = ModoDescuentoRecargo.ModoRecargo;
+                case ModoDescuentoRecargo.Descuento:
+                    modoDescuentoRecargo = ModoDescuentoRecargo.Recargo;
                     lblDescuento.Text = ConstantesSistema.STRING_RECARGO;
                     btnDescuento.Text = ConstantesSistema.STRING_RECARGO;
                     if (recargo_porcentual != 0) {
                         btnDescuento.Text = string.Concat(ConstantesSistema.PREFIJO_RECARGO, recargo_porcentual.ToString(ConstantesSistema.FORMATO_PORCENTAJE), ConstantesSistema.STRING_PORCENTAJE);
                     }
                     break;
-                case ModoDescuentoRecargo.ModoRecargo:
-                    modoDescuentoRecargo = ModoDescuentoRecargo.ModoDescuento;
+                case ModoDescuentoRecargo.Recargo:
+                    modoDescuentoRecargo = ModoDescuentoRecargo.Descuento;
                     lblDescuento.Text = ConstantesSistema.STRING_DESCUENTO;
                     btnDescuento.Text = ConstantesSistema.STRING_DESCUENTO;
                     if (descuento_porcentual != 0) {
@@ -224,12 +224,12 @@ namespace DeltaGestion.GUI
         private void VerificarPaddingBtnDescuento() {
             btnDescuento.Padding = _btnDescuentoPadding;
             switch (modoDescuentoRecargo) {
-                case ModoDescuentoRecargo.ModoDescuento:
+                case ModoDescuentoRecargo.Descuento:
                     if (descuento_porcentual != 0) {
                         btnDescuento.Padding = new Padding(15);
                     }
                     break;
-                case ModoDescuentoRecargo.ModoRecargo:
+                case ModoDescuentoRecargo.Recargo:
                     if (recargo_porcentual != 0) {
                         btnDescuento.Padding = new Padding(15);
                     }
@@ -239,10 +239,10 @@ namespace DeltaGestion.GUI
 
         private void btnDescuento_Click(object sender, EventArgs e) {
             switch (modoDescuentoRecargo) {
-                case ModoDescuentoRecargo.ModoDescuento:
+                case ModoDescuentoRecargo.Descuento:
                     mostrarDescuento();
                     break;
-                case ModoDescuentoRecargo.ModoRecargo:
+                case ModoDescuentoRecargo.Recargo:
                     mostrarRecargo();
                     break;
             }

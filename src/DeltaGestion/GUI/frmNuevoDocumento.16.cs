@@ -333,7 +333,7 @@ namespace DeltaGestion.GUI
                     cmbListaPrecio.SelectedValue = NuevoDocumento.Entidad.Lista_precio.Id;
 
                 if (NuevoDocumento.Entidad.Descuento != decimal.Zero)
-                    actualizarDescuento(frmDescuentoDocumento.TipoDescuento.Total, NuevoDocumento.Entidad.Descuento, decimal.Zero, omitir_individuales, IntConstants.Get(223692) != 0);
+                    actualizarDescuento(frmDescuentoDocumento.TipoDescuento.porcentual, NuevoDocumento.Entidad.Descuento, decimal.Zero, omitir_individuales, IntConstants.Get(223692) != 0);
             }
             catch
             {

@@ -170,8 +170,8 @@ namespace DeltaGestion.GUI
             ComprobarIVADiscriminado();
             CleanForm(this, false);
 
-            actualizarDescuento(frmDescuentoDocumento.TipoDescuento.Porcentaje_item, 0, 0, false, false);
-            actualizarRecargo(frmRecargoDocumento.TipoRecargo.Porcentaje_item, 0, 0, false);
+            actualizarDescuento(frmDescuentoDocumento.TipoDescuento.porcentual, 0, 0, false, false);
+            actualizarRecargo(frmRecargoDocumento.TipoRecargo.porcentual, 0, 0, false);
 
             precios_items = new Dictionary<int, decimal>();
             totales_items = new Dictionary<int, decimal>();

@@ -6,7 +6,7 @@ using System.Linq;
 using System.Windows.Forms;
 
 namespace DeltaGestion.GUI {
-    public class frmRecargoDocumento : Form {
+    public class frmRecargoDocumento : FormEx {
         public enum TipoRecargo { porcentual, valor }
         #region Atributos
 

@@ -40,7 +40,7 @@ namespace DeltaGestion.GUI
 				this.btnEliminar.BackColor = global::Configuracion.Colores.BackColorPrincipalGrillasGenerales;
 			}
 			// Users above Operador level cannot add, edit or delete branches.
-			if (Configuracion.UsuarioActivo.Nivel > ENivelUsuario.Operador)
+			if (Configuracion.UsuarioActivo.Nivel > (short)UsuarioSistema.NivelUsuario.Operador_con_informes)
 			{
 				this.btnAgregar.Visible = false;
 				this.btnEditar.Visible = false;

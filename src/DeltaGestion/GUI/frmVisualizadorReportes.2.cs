@@ -88,6 +88,7 @@ namespace DeltaGestion.GUI
                 if (DocumentoVisualizado.Tipo_docum == (int)Documento.TipoDocumento.Presupuesto)
                 {
                     reportViewer1.LocalReport.LoadSubreportDefinition("DeltaGestion.Objetos.Reportes.ItemsPresupuesto.rdlc", streamSubReporte2);
+                    reportViewer1.LocalReport.SubreportProcessing += PresupuestoDuplicado_SubreportProcessing;
                 }
             }
 

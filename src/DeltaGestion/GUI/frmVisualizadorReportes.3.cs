@@ -167,6 +167,30 @@ namespace DeltaGestion.GUI
         }
 
 
+        //Dibuja en la hoja la pagina renderizada que sigue
+        private void PrintPage(object sender, PrintPageEventArgs ev)
+        {
+            using (Image pagina = Image.FromStream(m_streams[m_currentPageIndex]))
+            {
+                int ancho = ev.PageBounds.Width;
+                ev.Graphics.DrawImage(pagina, new Rectangle(0, 0, ancho, pagina.Height * ancho / pagina.Width));
+            }
+            m_currentPageIndex++;
+            ev.HasMorePages = m_currentPageIndex < m_streams.Count;
+        }
+
+        //Guarda el reporte cargado como PDF en la ruta indicada
+        public void GenerarPDF(string ruta_pdf)
+        {
+            File.WriteAllBytes(ruta_pdf, ImpresionReporte.Render("PDF"));
+        }
+
+        //Muestra el reporte ya cargado
+        public void CargarReporteGrafico()
+        {
+            Show();
+        }
+
         public void ImprimirReporte(PuntoVenta.TamanosImpresionElectronica tamano, 
                                     string impresora = null, 
                                     short copias = 1, 

@@ -22,6 +22,12 @@ namespace DeltaGestion.GUI
         //Para evitar el problema de que el codigo se ejecute antes de terminado de cargar la pagina, que se producia en un equipo en particular, se crea un evento este mismo form el cual se lanza al internal ReportViewControl_load,
         //que es la ultima instruccion que se dispara al cargar el form, de esa manera se asegura que el reporte ya se cargo totalmente, y cualquier codigo puesto en ese evento se disparara cuando el reporte 
         //ya este cargado en pantalla, y de esta manera se evitara el problema ya mencionado
+        public delegate void _reporteCargado();
+        public delegate void _reporteImpreso();
+
+        //Reportes de listado cuyo nombre de archivo se toma del nombre del valor
+        public enum ReportesDefault { ListadoPresupuestos, ListadoPresupuestosComandera80mm, ListadoPresupuestosComandera58mm }
+
         private _reporteCargado ReporteCargadoHandlers;
         public event _reporteCargado reporteCargado
             {
@@ -537,6 +543,12 @@ namespace DeltaGestion.GUI
 
         //Metodos
         #region "Metodos"
+
+        //Al terminar de cargar el reporte queda registrado si tiene filas para mostrar
+        private void frmVisualizadorReportes_reporteCargado()
+            {
+            ContieneRegistros = DataSource != null && DataSource.GetEnumerator().MoveNext();
+            }
 
         private void MainPrincipal_estadoSesionUsuario(bool sesion_abierta)
             {
