@@ -306,7 +306,7 @@ public class DatosGenerales
             // returned value.
             if (_punto_venta_blanco == null || (_punto_venta_blanco != null && _punto_venta_blanco.Id == 0))
             {
-                PuntoVenta pv = PuntoVentaNegocio.ObtenerPuntosVentas(Configuracion.SucursalActiva, PuntoVentaNegocio.ObtenerPuntoVentaPor.CodigoBlanco, PuntoVenta.TipoEmision.NoDefinido).FirstOrDefault();
+                PuntoVenta pv = PuntoVentaNegocio.ObtenerPuntosVentas(Configuracion.SucursalActiva, PuntoVentaNegocio.ObtenerPuntoVentaPor.CodigoBlanco, PuntoVenta.TipoEmision.SinEspecificar).FirstOrDefault();
 
                 if (pv != null && pv.Id > 0)
                 {

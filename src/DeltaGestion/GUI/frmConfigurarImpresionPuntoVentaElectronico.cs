@@ -148,7 +148,7 @@ namespace DeltaGestion.GUI
 
             _pventa.Imprimir_duplicado = chkCopiasExtras.Checked;
             // ToInt32 drops any fraction, so 2.7 becomes 2.
-            _pventa.Copias_extras = decimal.ToInt32(numCopiasExtras.Value);
+            _pventa.Copias_extras = (short)decimal.ToInt32(numCopiasExtras.Value);
 
             _pventa.Imprime_logo = chkImprimirLogo.Checked;
 

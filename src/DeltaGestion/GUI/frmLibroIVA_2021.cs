@@ -37,7 +37,7 @@ namespace DeltaGestion.GUI
 
 			// Consultar los comprobantes en segundo plano.
 			Thread hilo = new Thread (new ThreadStart (() => {
-				reporte.LibroIVA_2021 (dtpFechaDesde.Value, dtpFechaHasta.Value);
+				reporte.LibroIVA_2021 (dtpDesde.Value, dtpHasta.Value);
 				reporte.AsignarDatosReporte ();
 			}));
 			hilo.Start ();

@@ -94,7 +94,7 @@ namespace DeltaGestion.GUI
             }
         }
 
-        private void ingresar()
+        internal void ingresar()
         {
             if (string.IsNullOrWhiteSpace(txtUsuario.Text))
             {

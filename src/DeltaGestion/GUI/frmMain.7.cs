@@ -409,8 +409,7 @@ namespace DeltaGestion.GUI
                 "¿Desea continuar? ", "Generar Faltantes", MessageBoxButtons.OKCancel, MessageBoxIcon.Warning) != DialogResult.OK)
                 return;
 
-            // These counters are never passed to the worker; the counts of generated codes come
-            // from frmTrabajando.
+            // The counters start the job that generates the codes and reports them at the end.
             int analizados = 0;
             int con_barras = 0;
             int sin_barras = 0;
@@ -418,12 +417,13 @@ namespace DeltaGestion.GUI
 
             // The main menu is disabled so no other operation starts while codes are generated.
             menuGeneral.Enabled = false;
-            frmTrabajando frmTrabajando = new frmTrabajando("grabando", positivo: false);
+            frmTrabajando frmTrabajando = new frmTrabajando("grabando");
             Utils.MDIForm(this, frmTrabajando);
+            BarcodeGenerationJob trabajo = new BarcodeGenerationJob { analizados = analizados, con_barras = con_barras, sin_barras = sin_barras, generados = generados, frmTrabajando = frmTrabajando, Owner = this };
             
-            // Generation runs on a worker thread started from the working form, which is then
-            // responsible for the remaining steps.
-            Thread thrGenerarCodigosFaltantes = new Thread(new ThreadStart(frmTrabajando.GenerarCodigosBarraFaltantes));
+            // Generation runs on a worker thread; at the end the job closes the working form and
+            // shows the totals on the UI thread.
+            Thread thrGenerarCodigosFaltantes = new Thread(new ThreadStart(trabajo.RunBarcodeGeneration));
             thrGenerarCodigosFaltantes.Start();
         }
 

@@ -43,7 +43,7 @@ namespace DeltaGestion.GUI
                     // mode.
                     EstadoABM(false);
                     Configuracion.Parametros.Cuit = cuit;
-                    Configuracion.Parametros.Inscripcion = Convert.ToInt16(cmbInscripcion.SelectedValue);
+                    Configuracion.Parametros.Inscripcion = Convert.ToSByte(cmbInscripcion.SelectedValue);
                     Configuracion.Parametros.Rsocial = txtRSocial.Text.Trim();
                     Configuracion.Parametros.Fantasia = txtNombreFantasia.Text.Trim();
                     Configuracion.Parametros.Ingresos_brutos = txtIngresosBrutos.Text;
@@ -52,9 +52,9 @@ namespace DeltaGestion.GUI
                     // The province is stored as its display text, not as SelectedValue, unlike
                     // Inscripcion and Pais.
                     Configuracion.Parametros.Provincia = cmbProvincia.Text;
-                    Configuracion.Parametros.Pais = Convert.ToInt16(cmbPais.SelectedValue);
-                    Configuracion.Parametros.Decimales_n = Convert.ToInt32(numDecimalesN.Value);
-                    Configuracion.Parametros.Decimales_p = Convert.ToInt32(numDecimalesP.Value);
+                    Configuracion.Parametros.Pais = Convert.ToSByte(cmbPais.SelectedValue);
+                    Configuracion.Parametros.Decimales_n = Convert.ToInt16(numDecimalesN.Value);
+                    Configuracion.Parametros.Decimales_p = Convert.ToInt16(numDecimalesP.Value);
                     Configuracion.Parametros.Rg_5003 = chkRG5003.Checked;
                     Configuracion.Parametros.Rg_5614 = chkRG5614.Checked;
                     Configuracion.Parametros.VerificarDomicilioCUIT = chkVerificarDomicilioCUIT.Checked;
@@ -70,8 +70,8 @@ namespace DeltaGestion.GUI
                     {
                         Configuracion.Parametros.Uif_monto = monto;
                     }
-                    Configuracion.Parametros.Uif_cant_ventas = Convert.ToInt32(numUIFCantidadVentas.Value);
-                    Configuracion.Parametros.Uif_cant_dias = Convert.ToInt32(numUIFCantidadDias.Value);
+                    Configuracion.Parametros.Uif_cant_ventas = Convert.ToInt16(numUIFCantidadVentas.Value);
+                    Configuracion.Parametros.Uif_cant_dias = Convert.ToInt16(numUIFCantidadDias.Value);
                     
                     // DateTimePicker.Value is a DateTime struct, so the null check is always true.
                     // Only the MinValue comparison can skip the assignment.

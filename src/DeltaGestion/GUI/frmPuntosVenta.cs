@@ -268,7 +268,7 @@ namespace DeltaGestion.GUI
                     DateTime? fecha_desde = null;
                     DateTime? fecha_hasta = null;
 
-                    List<Documento.TipoDocumento> ignoraTipo = null;
+                    List<Documento.TipoDocum> ignoraTipo = null;
                     // Documents are loaded for this Id across all emission types and regimes; any
                     // document found blocks the deletion.
                     List<Objetos.Documento> docs = DocumentoNegocio.CargarDocumentos((DocumentoNegocio.Cargar)criterio_rango_fecha, tipo_emision, fecha_desde, fecha_hasta, ignoraTipo, 0, false, pv, Objetos.PuntoVenta.TipoEmision.Todos, false, false, false, false, null, false, Documento.RegimenDocumento.Todos, false, 0, string.Empty);

@@ -298,6 +298,15 @@ namespace DeltaGestion.GUI
         }
 
         /// <summary>
+        /// Closes the form at once, without the end-of-task log; call it on the UI thread.
+        /// </summary>
+        public void abortarFrmTrabajando()
+        {
+            _cierre_solicitado = true;
+            this.acl();
+        }
+
+        /// <summary>
         /// (DeltaGestion).< br />
         /// Recibe el evento shown del form.< br />
         /// Si la finalizacion de la tarea que invocaba este form ocurrió antes
