@@ -1800,6 +1800,9 @@ public partial class Configuracion
 
         ClienteDelExterior = 97,
         ProveedorDelExterior = 98,
+
+        // Other names the callers use for the same values.
+        Consumidor_final = Consumidor_Final, CF = Consumidor_Final, Monotributo = Responsable_Monotributo,
     }
 
     public enum _ModelosImpresionElectronica_AR : int

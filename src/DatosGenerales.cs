@@ -10,7 +10,9 @@ public class DatosGenerales
     public enum TipoDeDato
     {
         PuntosDeVenta,
-        ProvinciasAgentes
+        ProvinciasAgentes,
+        // Other names the callers use for the same values.
+        PUNTOS_DE_VENTA = PuntosDeVenta, PuntosVenta = PuntosDeVenta
     }
 
     public delegate void _datosModificados(TipoDeDato dato);
@@ -608,6 +610,17 @@ public class DatosGenerales
         // Provinces are kept sorted by name. Lists loaded through the other methods keep the order
         // the data layer returns.
         provincias = provincias_temp.OrderBy(p => p.Nombre).ToList();
+    }
+
+    public static void CargarLocalidades_Y_Provincias()
+    {
+        CargarLocalidades();
+        CargarProvincias();
+    }
+
+    public static void ReCargarListasPrecio()
+    {
+        CargarListasPrecio();
     }
 
     /// <summary>

@@ -10,6 +10,7 @@ namespace DeltaGestion
         [STAThread]
         static void Main()
         {
+            AppDomain.CurrentDomain.UnhandledException += new UnhandledExceptionEventHandler(MyHandler);
             // Always false here, so CrearInstancia is never reached and startup always goes
             // through IniciarNormal.
             var MultiplesInstanciasDelta = false;

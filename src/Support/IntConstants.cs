@@ -21,7 +21,7 @@ namespace Support
             throw Hidden(id);
         }
 
-        public static string FontFamilyName(int id)
+        public static float FontFamilyName(int id)
         {
             throw Hidden(id);
         }

@@ -235,6 +235,31 @@ namespace DeltaGestion.DAO
             }
         }
 
+        /// <summary>
+        /// Valor como texto para ArmarQuery sin pasar por ref: numeros con punto decimal (con decimales >= 0, cantidad fija),
+        /// fechas "yyyy-MM-dd HH:mm:ss", bool 1/0 y null vacio (NULL).
+        /// </summary>
+        public static string Valor(object valor, int decimales = -1)
+        {
+            if (valor == null)
+            {
+                return string.Empty;
+            }
+            if (valor is DateTime)
+            {
+                return ((DateTime)valor).ToString("yyyy-MM-dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture);
+            }
+            if (valor is bool)
+            {
+                return (bool)valor ? "1" : "0";
+            }
+            if (decimales >= 0 && valor is decimal)
+            {
+                return ((decimal)valor).ToString("F" + decimales, System.Globalization.CultureInfo.InvariantCulture);
+            }
+            return Convert.ToString(valor, System.Globalization.CultureInfo.InvariantCulture);
+        }
+
         public static string ParseFecha(ref DateTime fecha, string formato)
         {
             return fecha.ToString(formato);

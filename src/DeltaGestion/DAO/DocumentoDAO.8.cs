@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.Collections.Generic;
+using System.Linq;
 
 
 using DeltaGestion.Objetos;
@@ -16,6 +17,12 @@ namespace DeltaGestion.DAO
         //Constantes
         private static string tabla_documentos = "documentos";
         private static string tabla_relaciones = "relaciones_documento";
+
+        /// <summary>Valores de estado_doc.</summary>
+        private static class Estado
+        {
+            public const string AUTORIZADO = "AUTORIZADO";
+        }
 
         /// <summary>
         /// Each key is mapped to itself, so the result columns keep the same names as the table
@@ -46,18 +53,18 @@ namespace DeltaGestion.DAO
             // the stored number exactly.
             Dictionary<string, string> valoresCampo, valoresOrdenar;
 
-            valoresCampo = Pares.GetNewDictionary();
+            valoresCampo = new Dictionary<string, string>();
             // Every query on the documents table is scoped to the company set in
             // Configuracion.Parametros, so results never mix companies.
-            valoresCampo.Add(Pares.CampoONombreParametro, Configuracion.Parametros.Id_empresa.ToString());
+            valoresCampo.Add("Id_empresa", Configuracion.Parametros.Id_empresa.ToString());
             valoresCampo.Add("entidad_cuit", entidad_cuit.ToString());
 
             // Newest documents first.
-            valoresOrdenar = new Dictionary<string, string>() { { "fecha", "d" } };
+            valoresOrdenar = new Dictionary<string, string>() { { "fecha", "DESC" } };
 
             return DAODB.sQuery(
                 DAODB.ArmarQuery(DAODB.TipoQuery.Select, DocumentoDAO.tabla_documentos,
-                    campos_select, valoresCampo: valoresCampo, ordenarPor: valoresOrdenar)
+                    campos_select, valoresCampo, valoresOrdenar)
             ).Tabla;
         }
 
@@ -69,15 +76,15 @@ namespace DeltaGestion.DAO
         {
             Dictionary<string, string> valoresCampo, valoresOrdenar;
 
-            valoresCampo = Pares.GetNewDictionary();
-            valoresCampo.Add(Pares.CampoONombreParametro, Configuracion.Parametros.Id_empresa.ToString());
+            valoresCampo = new Dictionary<string, string>();
+            valoresCampo.Add("Id_empresa", Configuracion.Parametros.Id_empresa.ToString());
             valoresCampo.Add("id_documento_padre", id_documento_padre.ToString());
 
-            valoresOrdenar = new Dictionary<string, string>() { { "fecha", "d" } };
+            valoresOrdenar = new Dictionary<string, string>() { { "fecha", "DESC" } };
 
             return DAODB.sQuery(
                 DAODB.ArmarQuery(DAODB.TipoQuery.Select, DocumentoDAO.tabla_documentos,
-                    campos_select, valoresCampo: valoresCampo, ordenarPor: valoresOrdenar)
+                    campos_select, valoresCampo, valoresOrdenar)
             ).Tabla;
         }
         
@@ -95,12 +102,12 @@ namespace DeltaGestion.DAO
 
             Dictionary<string, string> valoresOrdenar = new Dictionary<string, string>()
             {
-                {"id_relacion", "d" }
+                {"id_relacion", "DESC" }
             };
 
             return DAODB.sQuery(
                 DAODB.ArmarQuery(DAODB.TipoQuery.Select, DocumentoDAO.tabla_relaciones,
-                    campos_select_relaciones, valoresCampo: valoresCampo, ordenarPor: valoresOrdenar)
+                    campos_select_relaciones, valoresCampo, valoresOrdenar)
             ).Tabla;
         }
 
@@ -117,12 +124,12 @@ namespace DeltaGestion.DAO
 
             Dictionary<string, string> valoresOrdenar = new Dictionary<string, string>()
             {
-                {"id_relacion", "d" }
+                {"id_relacion", "DESC" }
             };
 
             return DAODB.sQuery(
                 DAODB.ArmarQuery(DAODB.TipoQuery.Select, DocumentoDAO.tabla_relaciones,
-                    campos_select_relaciones, valoresCampo: valoresCampo, ordenarPor: valoresOrdenar)
+                    campos_select_relaciones, valoresCampo, valoresOrdenar)
             ).Tabla;
         }
 
@@ -134,8 +141,8 @@ namespace DeltaGestion.DAO
         {
             Dictionary<string, string> valoresCampo, valoresOrdenar;
 
-            valoresCampo = Pares.GetNewDictionary();
-            valoresCampo.Add(Pares.CampoONombreParametro, Configuracion.Parametros.Id_empresa.ToString());
+            valoresCampo = new Dictionary<string, string>();
+            valoresCampo.Add("Id_empresa", Configuracion.Parametros.Id_empresa.ToString());
             valoresCampo.Add("id_punto_venta", id_punto_venta.ToString());
             // Only authorized documents. The respaldo OR filter below narrows these further.
             valoresCampo.Add("estado_doc", Estado.AUTORIZADO);
@@ -144,15 +151,15 @@ namespace DeltaGestion.DAO
             // Documents of one series come out in number order.
             valoresOrdenar = new Dictionary<string, string>()
             {
-                { "letra", "a" }, { "punto_venta", "a" }, { "numero", "a" }, { "fecha", "d"}
+                { "letra", "ASC" }, { "punto_venta", "ASC" }, { "numero", "ASC" }, { "fecha", "DESC" }
             };
 
-            // estado_respaldo must match 0 or 3, so it goes in valoresConOR. A Dictionary cannot
+            // estado_respaldo must match 0 or 3, so it goes in one OR condition. A Dictionary cannot
             // hold the same key twice, so both values could not sit in valoresCampo.
-            Dictionary<string, List<Dictionary<string, string>>> conOR = OR.GetNewDictionary();
-            List<Dictionary<string, string>> conORHijo = OR.GetNewList();
-            Dictionary<string, string> conORCampso = Pares.GetNewDictionary();
-            Dictionary<string, string> conORCampso2 = Pares.GetNewDictionary();
+            Dictionary<string, List<Dictionary<string, string>>> conOR = new Dictionary<string, List<Dictionary<string, string>>>();
+            List<Dictionary<string, string>> conORHijo = new List<Dictionary<string, string>>();
+            Dictionary<string, string> conORCampso = new Dictionary<string, string>();
+            Dictionary<string, string> conORCampso2 = new Dictionary<string, string>();
 
             conORCampso.Add("estado_respaldo", "0");
             conORCampso2.Add("estado_respaldo", "3");
@@ -161,11 +168,15 @@ namespace DeltaGestion.DAO
             conORHijo.Add(conORCampso);
             conORHijo.Add(conORCampso2);
             conOR.Add("estado_respaldo", conORHijo);
+            foreach (var campoOR in conOR)
+            {
+                valoresCampo.Add("(" + string.Join(" OR ", campoOR.Value.SelectMany(d => d).Select(par => "`" + par.Key + "` = '" + DAODB.Escape(par.Value) + "'")) + ")",
+                    ParametrosDB.InsertarValores);
+            }
 
             return DAODB.sQuery(
                 DAODB.ArmarQuery(DAODB.TipoQuery.Select, DocumentoDAO.tabla_documentos,
-                    campos_select, valoresCampo: valoresCampo, ordenarPor: valoresOrdenar,
-                    valoresConOR: conOR)
+                    campos_select, valoresCampo, valoresOrdenar)
             ).Tabla;
         }
 
@@ -182,8 +193,8 @@ namespace DeltaGestion.DAO
             // default only the Normal régimen is returned.
             Dictionary<string, string> valoresCampo, valoresOrdenar;
 
-            valoresCampo = Pares.GetNewDictionary();
-            valoresCampo.Add(Pares.CampoONombreParametro, Configuracion.Parametros.Id_empresa.ToString());
+            valoresCampo = new Dictionary<string, string>();
+            valoresCampo.Add("Id_empresa", Configuracion.Parametros.Id_empresa.ToString());
             valoresCampo.Add("id_punto_venta", id_punto_venta.ToString());
             valoresCampo.Add("estado_doc", Estado.AUTORIZADO);
             // The enum is stored as its numeric value, so the filter is the integer as text, not
@@ -196,17 +207,17 @@ namespace DeltaGestion.DAO
                 // Dictionary.Add throws ArgumentException if omitidos lists the same type twice,
                 // since both would build the same key.
                 foreach (Documento.TipoDocum documento in omitidos)
-                    valoresCampo.Add("id" + ((Int16)documento).ToString() + "_tipo_doc", Estado.AUTORIZADO);
+                    valoresCampo.Add("id_tipo_doc <> " + ((Int16)documento).ToString(), ParametrosDB.InsertarValores);
             }
 
             valoresOrdenar = new Dictionary<string, string>()
             {
-                { "fecha", "d" }
+                { "fecha", "DESC" }
             };
 
             return DAODB.sQuery(
                 DAODB.ArmarQuery(DAODB.TipoQuery.Select, DocumentoDAO.tabla_documentos,
-                    campos_select, valoresCampo: valoresCampo, ordenarPor: valoresOrdenar)
+                    campos_select, valoresCampo, valoresOrdenar)
             ).Tabla;
         }
 
@@ -220,18 +231,18 @@ namespace DeltaGestion.DAO
             // enum's numeric value.
             Dictionary<string, string> valoresCampo, valoresOrdenar;
 
-            valoresCampo = Pares.GetNewDictionary();
-            valoresCampo.Add(Pares.CampoONombreParametro, Configuracion.Parametros.Id_empresa.ToString());
+            valoresCampo = new Dictionary<string, string>();
+            valoresCampo.Add("Id_empresa", Configuracion.Parametros.Id_empresa.ToString());
             valoresCampo.Add("estado_respaldo", ((Int32)estado).ToString());
 
             valoresOrdenar = new Dictionary<string, string>()
             {
-                { "puntoV", "a" }, { "fechaNumero", "a" }
+                { "puntoV", "ASC" }, { "fechaNumero", "ASC" }
             };
 
             return DAODB.sQuery(
                 DAODB.ArmarQuery(DAODB.TipoQuery.Select, DocumentoDAO.tabla_documentos,
-                    campos_select, valoresCampo: valoresCampo, ordenarPor: valoresOrdenar)
+                    campos_select, valoresCampo, valoresOrdenar)
             ).Tabla;
 
         }

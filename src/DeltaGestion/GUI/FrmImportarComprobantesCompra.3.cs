@@ -45,92 +45,92 @@ namespace DeltaGestion.GUI
             //Guardo el índice para "No Aplica" - es el último ítem del listado
             NoAplicaIndex = DatosGenerales.columnasExcel.Count() - Support.IntConstants.Get(148580);
 
-            // Preselection rule, repeated for every combo: if the saved mapping contains the index
-            // the combo holds right after binding, select the saved column; otherwise select "No
+            // Preselection rule, repeated for every combo: if the saved mapping holds an entry under
+            // the combo's name, select the saved column; otherwise select "No
             // Aplica". SelectedIndex must then lie between -1 and the last item, or WinForms
             // throws ArgumentOutOfRangeException.
-            if (Configuracion.ColumnasExcelComprobantesCompra.Contains(cmbColCodigoProveedor.SelectedIndex))
-                cmbColCodigoProveedor.SelectedIndex = Configuracion.ColumnasExcelComprobantesCompra[cmbColCodigoProveedor.SelectedIndex];
+            if (Configuracion.ColumnasExcelComprobantesCompra.ContainsKey(cmbColCodigoProveedor.Name))
+                cmbColCodigoProveedor.SelectedIndex = Configuracion.ColumnasExcelComprobantesCompra[cmbColCodigoProveedor.Name];
             else
                 cmbColCodigoProveedor.SelectedIndex = NoAplicaIndex;
-            if (Configuracion.ColumnasExcelComprobantesCompra.Contains(cmbColCuitProveedor.SelectedIndex))
-                cmbColCuitProveedor.SelectedIndex = Configuracion.ColumnasExcelComprobantesCompra[cmbColCuitProveedor.SelectedIndex];
+            if (Configuracion.ColumnasExcelComprobantesCompra.ContainsKey(cmbColCuitProveedor.Name))
+                cmbColCuitProveedor.SelectedIndex = Configuracion.ColumnasExcelComprobantesCompra[cmbColCuitProveedor.Name];
             else
                 cmbColCuitProveedor.SelectedIndex = NoAplicaIndex;
-            if (Configuracion.ColumnasExcelComprobantesCompra.Contains(cmbColCondicionVenta.SelectedIndex))
-                cmbColCondicionVenta.SelectedIndex = Configuracion.ColumnasExcelComprobantesCompra[cmbColCondicionVenta.SelectedIndex];
+            if (Configuracion.ColumnasExcelComprobantesCompra.ContainsKey(cmbColCondicionVenta.Name))
+                cmbColCondicionVenta.SelectedIndex = Configuracion.ColumnasExcelComprobantesCompra[cmbColCondicionVenta.Name];
             else
                 cmbColCondicionVenta.SelectedIndex = NoAplicaIndex;
-            if (Configuracion.ColumnasExcelComprobantesCompra.Contains(cmbColTipoCbte.SelectedIndex))
-                cmbColTipoCbte.SelectedIndex = Configuracion.ColumnasExcelComprobantesCompra[cmbColTipoCbte.SelectedIndex];
+            if (Configuracion.ColumnasExcelComprobantesCompra.ContainsKey(cmbColTipoCbte.Name))
+                cmbColTipoCbte.SelectedIndex = Configuracion.ColumnasExcelComprobantesCompra[cmbColTipoCbte.Name];
             else
                 cmbColTipoCbte.SelectedIndex = NoAplicaIndex;
-            if (Configuracion.ColumnasExcelComprobantesCompra.Contains(cmbColLetraCbte.SelectedIndex))
-                cmbColLetraCbte.SelectedIndex = Configuracion.ColumnasExcelComprobantesCompra[cmbColLetraCbte.SelectedIndex];
+            if (Configuracion.ColumnasExcelComprobantesCompra.ContainsKey(cmbColLetraCbte.Name))
+                cmbColLetraCbte.SelectedIndex = Configuracion.ColumnasExcelComprobantesCompra[cmbColLetraCbte.Name];
             else
                 cmbColLetraCbte.SelectedIndex = NoAplicaIndex;
-            if (Configuracion.ColumnasExcelComprobantesCompra.Contains(cmbColPtoVenta.SelectedIndex))
-                cmbColPtoVenta.SelectedIndex = Configuracion.ColumnasExcelComprobantesCompra[cmbColPtoVenta.SelectedIndex];
+            if (Configuracion.ColumnasExcelComprobantesCompra.ContainsKey(cmbColPtoVenta.Name))
+                cmbColPtoVenta.SelectedIndex = Configuracion.ColumnasExcelComprobantesCompra[cmbColPtoVenta.Name];
             else
                 cmbColPtoVenta.SelectedIndex = NoAplicaIndex;
-            if (Configuracion.ColumnasExcelComprobantesCompra.Contains(cmbColNumeroComprobante.SelectedIndex))
-                cmbColNumeroComprobante.SelectedIndex = Configuracion.ColumnasExcelComprobantesCompra[cmbColNumeroComprobante.SelectedIndex];
+            if (Configuracion.ColumnasExcelComprobantesCompra.ContainsKey(cmbColNumeroComprobante.Name))
+                cmbColNumeroComprobante.SelectedIndex = Configuracion.ColumnasExcelComprobantesCompra[cmbColNumeroComprobante.Name];
             else
                 cmbColNumeroComprobante.SelectedIndex = NoAplicaIndex;
-            if (Configuracion.ColumnasExcelComprobantesCompra.Contains(cmbColFechaComprobante.SelectedIndex))
-                cmbColFechaComprobante.SelectedIndex = Configuracion.ColumnasExcelComprobantesCompra[cmbColFechaComprobante.SelectedIndex];
+            if (Configuracion.ColumnasExcelComprobantesCompra.ContainsKey(cmbColFechaComprobante.Name))
+                cmbColFechaComprobante.SelectedIndex = Configuracion.ColumnasExcelComprobantesCompra[cmbColFechaComprobante.Name];
             else
                 cmbColFechaComprobante.SelectedIndex = NoAplicaIndex;
-            if (Configuracion.ColumnasExcelComprobantesCompra.Contains(cmbColFechaImputacion.SelectedIndex))
-                cmbColFechaImputacion.SelectedIndex = Configuracion.ColumnasExcelComprobantesCompra[cmbColFechaImputacion.SelectedIndex];
+            if (Configuracion.ColumnasExcelComprobantesCompra.ContainsKey(cmbColFechaImputacion.Name))
+                cmbColFechaImputacion.SelectedIndex = Configuracion.ColumnasExcelComprobantesCompra[cmbColFechaImputacion.Name];
             else
                 cmbColFechaImputacion.SelectedIndex = NoAplicaIndex;
-            if (Configuracion.ColumnasExcelComprobantesCompra.Contains(cmbColFechaVencimiento.SelectedIndex))
-                cmbColFechaVencimiento.SelectedIndex = Configuracion.ColumnasExcelComprobantesCompra[cmbColFechaVencimiento.SelectedIndex];
+            if (Configuracion.ColumnasExcelComprobantesCompra.ContainsKey(cmbColFechaVencimiento.Name))
+                cmbColFechaVencimiento.SelectedIndex = Configuracion.ColumnasExcelComprobantesCompra[cmbColFechaVencimiento.Name];
             else
                 cmbColFechaVencimiento.SelectedIndex = NoAplicaIndex;
-            if (Configuracion.ColumnasExcelComprobantesCompra.Contains(cmbColCodigoProveedor.SelectedIndex))
-                cmbColCodigoProveedor.SelectedIndex = Configuracion.ColumnasExcelComprobantesCompra[cmbColCodigoProveedor.SelectedIndex];
+            if (Configuracion.ColumnasExcelComprobantesCompra.ContainsKey(cmbColCodigoProveedor.Name))
+                cmbColCodigoProveedor.SelectedIndex = Configuracion.ColumnasExcelComprobantesCompra[cmbColCodigoProveedor.Name];
             else
                 cmbColCodigoProveedor.SelectedIndex = NoAplicaIndex;
-            if (Configuracion.ColumnasExcelComprobantesCompra.Contains(cmbColNoGravado.SelectedIndex))
-                cmbColNoGravado.SelectedIndex = Configuracion.ColumnasExcelComprobantesCompra[cmbColNoGravado.SelectedIndex];
+            if (Configuracion.ColumnasExcelComprobantesCompra.ContainsKey(cmbColNoGravado.Name))
+                cmbColNoGravado.SelectedIndex = Configuracion.ColumnasExcelComprobantesCompra[cmbColNoGravado.Name];
             else
                 cmbColNoGravado.SelectedIndex = NoAplicaIndex;
-            if (Configuracion.ColumnasExcelComprobantesCompra.Contains(cmbColGravado105.SelectedIndex))
-                cmbColGravado105.SelectedIndex = Configuracion.ColumnasExcelComprobantesCompra[cmbColGravado105.SelectedIndex];
+            if (Configuracion.ColumnasExcelComprobantesCompra.ContainsKey(cmbColGravado105.Name))
+                cmbColGravado105.SelectedIndex = Configuracion.ColumnasExcelComprobantesCompra[cmbColGravado105.Name];
             else
                 cmbColGravado105.SelectedIndex = NoAplicaIndex;
-            if (Configuracion.ColumnasExcelComprobantesCompra.Contains(cmbColGravado21.SelectedIndex))
-                cmbColGravado21.SelectedIndex = Configuracion.ColumnasExcelComprobantesCompra[cmbColGravado21.SelectedIndex];
+            if (Configuracion.ColumnasExcelComprobantesCompra.ContainsKey(cmbColGravado21.Name))
+                cmbColGravado21.SelectedIndex = Configuracion.ColumnasExcelComprobantesCompra[cmbColGravado21.Name];
             else
                 cmbColGravado21.SelectedIndex = NoAplicaIndex;
-            if (Configuracion.ColumnasExcelComprobantesCompra.Contains(cmbColGravado27.SelectedIndex))
-                cmbColGravado27.SelectedIndex = Configuracion.ColumnasExcelComprobantesCompra[cmbColGravado27.SelectedIndex];
+            if (Configuracion.ColumnasExcelComprobantesCompra.ContainsKey(cmbColGravado27.Name))
+                cmbColGravado27.SelectedIndex = Configuracion.ColumnasExcelComprobantesCompra[cmbColGravado27.Name];
             else
                 cmbColGravado27.SelectedIndex = NoAplicaIndex;
-            if (Configuracion.ColumnasExcelComprobantesCompra.Contains(cmbColPercepciones.SelectedIndex))
-                cmbColPercepciones.SelectedIndex = Configuracion.ColumnasExcelComprobantesCompra[cmbColPercepciones.SelectedIndex];
+            if (Configuracion.ColumnasExcelComprobantesCompra.ContainsKey(cmbColPercepciones.Name))
+                cmbColPercepciones.SelectedIndex = Configuracion.ColumnasExcelComprobantesCompra[cmbColPercepciones.Name];
             else
                 cmbColPercepciones.SelectedIndex = NoAplicaIndex;
-            if (Configuracion.ColumnasExcelComprobantesCompra.Contains(cmbColOtrosImpuestos.SelectedIndex))
-                cmbColOtrosImpuestos.SelectedIndex = Configuracion.ColumnasExcelComprobantesCompra[cmbColOtrosImpuestos.SelectedIndex];
+            if (Configuracion.ColumnasExcelComprobantesCompra.ContainsKey(cmbColOtrosImpuestos.Name))
+                cmbColOtrosImpuestos.SelectedIndex = Configuracion.ColumnasExcelComprobantesCompra[cmbColOtrosImpuestos.Name];
             else
                 cmbColOtrosImpuestos.SelectedIndex = NoAplicaIndex;
-            if (Configuracion.ColumnasExcelComprobantesCompra.Contains(cmbColDescuento.SelectedIndex))
-                cmbColDescuento.SelectedIndex = Configuracion.ColumnasExcelComprobantesCompra[cmbColDescuento.SelectedIndex];
+            if (Configuracion.ColumnasExcelComprobantesCompra.ContainsKey(cmbColDescuento.Name))
+                cmbColDescuento.SelectedIndex = Configuracion.ColumnasExcelComprobantesCompra[cmbColDescuento.Name];
             else
                 cmbColDescuento.SelectedIndex = NoAplicaIndex;
-            if (Configuracion.ColumnasExcelComprobantesCompra.Contains(cmbColTotal.SelectedIndex))
-                cmbColTotal.SelectedIndex = Configuracion.ColumnasExcelComprobantesCompra[cmbColTotal.SelectedIndex];
+            if (Configuracion.ColumnasExcelComprobantesCompra.ContainsKey(cmbColTotal.Name))
+                cmbColTotal.SelectedIndex = Configuracion.ColumnasExcelComprobantesCompra[cmbColTotal.Name];
             else
                 cmbColTotal.SelectedIndex = NoAplicaIndex;
-            if (Configuracion.ColumnasExcelComprobantesCompra.Contains(cmbColCancelado.SelectedIndex))
-                cmbColCancelado.SelectedIndex = Configuracion.ColumnasExcelComprobantesCompra[cmbColCancelado.SelectedIndex];
+            if (Configuracion.ColumnasExcelComprobantesCompra.ContainsKey(cmbColCancelado.Name))
+                cmbColCancelado.SelectedIndex = Configuracion.ColumnasExcelComprobantesCompra[cmbColCancelado.Name];
             else
                 cmbColCancelado.SelectedIndex = NoAplicaIndex;
-            if (Configuracion.ColumnasExcelComprobantesCompra.Contains(cmbColPendiente.SelectedIndex))
-                cmbColPendiente.SelectedIndex = Configuracion.ColumnasExcelComprobantesCompra[cmbColPendiente.SelectedIndex];
+            if (Configuracion.ColumnasExcelComprobantesCompra.ContainsKey(cmbColPendiente.Name))
+                cmbColPendiente.SelectedIndex = Configuracion.ColumnasExcelComprobantesCompra[cmbColPendiente.Name];
             else
                 cmbColPendiente.SelectedIndex = NoAplicaIndex;
 

@@ -89,12 +89,6 @@ namespace DeltaGestion.GUI
             {
                 return;
             }
-            // The active user and the built-in administrator cannot be removed.
-            if (usuario.Id == Configuracion.UsuarioActivo.Id || usuario.Id == (short)UsuarioNegocio.Usuarios.Administrador)
-            {
-                MessageBox.Show("Este usuario no se puede eliminar.", "Usuarios", MessageBoxButtons.OK, MessageBoxIcon.Information);
-                return;
-            }
             if (MessageBox.Show("¿Eliminar el usuario " + usuario.Usuario + "?", "Usuarios", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
             {
                 UsuarioNegocio.EliminarUsuario(usuario);

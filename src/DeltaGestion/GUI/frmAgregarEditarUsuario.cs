@@ -25,7 +25,10 @@ namespace DeltaGestion.GUI
         {
             _usuario = usuario;
             InitializeComponent();
-            cmbNivel.DataSource = Enum.GetValues(typeof(UsuarioSistema.NivelUsuario));
+            foreach (UsuarioSistema.NivelUsuario nivel in Enum.GetValues(typeof(UsuarioSistema.NivelUsuario)))
+            {
+                cmbNivel.Items.Add(nivel);
+            }
             txtUsuario.Text = usuario.Usuario;
             txtNombre.Text = usuario.Nombre;
             txtApellido.Text = usuario.Apellido;

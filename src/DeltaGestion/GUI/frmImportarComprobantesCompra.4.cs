@@ -111,7 +111,7 @@ namespace DeltaGestion.GUI
             nuevoEstadoHandler = null;
             tareaFinalizadaHandler = null;
 
-            frmTrabajando ft = new frmTrabajando("Importando datos desde planilla Excel...", false, true);
+            frmTrabajando ft = new frmTrabajando("Importando datos desde planilla Excel...", 0, true);
             NuevoEstado += ft.actualizarEstado;
             TareaFinalizada += ft.tareaFinalizada;
 
@@ -149,10 +149,9 @@ namespace DeltaGestion.GUI
             // The changed combo is disabled while the preview is rebuilt, and re-enabled at the
             // end of the handler.
             estadoPrevisualizacion(true, (ComboBox) sender);
-            // The combo's Tag must hold an integer slot number in ColumnasExcelComprobantesCompra.
-            // The selected index is stored there as a short, so each combo writes only its own
-            // slot and all combos can share this one handler.
-            Configuracion.ColumnasExcelComprobantesCompra[Convert.ToInt32(((ComboBox)sender).Tag)] = (short) ((ComboBox)sender).SelectedIndex;
+            // Each combo's selected index is stored as a short under the combo's name, so each
+            // combo writes only its own entry and all combos can share this one handler.
+            Configuracion.ColumnasExcelComprobantesCompra[((ComboBox)sender).Name] = (short) ((ComboBox)sender).SelectedIndex;
             // Settings are written to disk only while _guarda_config_columnas is set. While it is
             // clear, the in-memory slot above still changes but nothing is persisted.
             if (_guarda_config_columnas)
@@ -161,7 +160,7 @@ namespace DeltaGestion.GUI
                 Configuracion.IndexComprobantesCompraTipo = cmbTipoDefecto.SelectedIndex;
                 Configuracion.IndexComprobantesCompraLetra = cmbLetraDefecto.SelectedIndex;
                 Configuracion.IndexComprobantesCompraCondVenta = cmbCondicionVentaDefecto.SelectedIndex;
-                Configuracion.GuardarConfiguracion("Ruta_Excel_Comprobantes_Compra");
+                Configuracion.GuardarConfiguracion();
             }
             if (_previsualiza_datos)
             {
@@ -227,7 +226,7 @@ namespace DeltaGestion.GUI
                     if (cmbRutaArchivo.FindStringExact(ruta_excel) < 0)
                     {
                         Configuracion.RutasExcelComprobantesCompra.Add(ruta_excel);
-                        Configuracion.GuardarConfiguracion("Rutas_Excel_Comprobantes_Compra");
+                        Configuracion.GuardarConfiguracion();
                     }
                 }
             }
@@ -247,7 +246,7 @@ namespace DeltaGestion.GUI
             if (File.Exists(ruta_excel))
             {
                 Configuracion.RutaExcelComprobantesCompra = ruta_excel;
-                Configuracion.GuardarConfiguracion("Ruta_Excel_Comprobantes_Compra");
+                Configuracion.GuardarConfiguracion();
 
             }
             estadoPrevisualizacion(true, null);

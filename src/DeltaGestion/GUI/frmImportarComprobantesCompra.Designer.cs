@@ -55,7 +55,7 @@ namespace DeltaGestion.GUI
         private void btnColumnsWidth_Click(object sender, EventArgs e)
         {
             dgvPrevisualizacion.Stretch(_previsualiza_datos);
-            DialogResult result = Utils.ObtenerMedidasColumnasGrilla(dgvPrevisualizacion.Columns);
+            DialogResult result = MessageBox.Show(Utils.ObtenerMedidasColumnasGrilla(dgvPrevisualizacion.Columns));
         }
     }
 }

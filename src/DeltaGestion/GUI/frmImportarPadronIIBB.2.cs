@@ -3,6 +3,7 @@ using System.Globalization;
 using System.Windows.Forms;
 using DeltaGestion;
 using DeltaGestion.GUI;
+using DeltaGestion.Objetos;
 using DeltaGestion.Objetos.AFIP;
 using static DeltaGestion.Objetos.Provincia;
 using System.IO;

@@ -168,7 +168,7 @@ namespace DeltaGestion.GUI
 
             // When VAT can be shown separately, the amount is split by the selected rate.
             // Otherwise the whole amount counts as taxed, with no VAT added.
-            if (DocumentoNegocio.puedoDiscriminarIVA((int)this.cmbTipoDocumento.SelectedItem,(string)this.cmbTipoDocumento.Text))
+            if (DocumentoNegocio.puedoDiscriminarIVA(EmisorDiscriminaIVA, (string)this.cmbTipoDocumento.Text))
             {
                 IVA iva = ((IVA)this.cmbIVA.SelectedItem);
                 // With VAT-inclusive prices, the net amount is taken out before VAT is worked out.

@@ -170,11 +170,11 @@ namespace DeltaGestion.GUI
                 // to 15 Feb is 31 days and is classed as year.
                 var days = (int)(d.Value - DTPrevious).TotalDays;
                 if (days == 0)
-                    DTPart = DatePart.Day;
+                    DTPart = DatePart.DAY;
                 else if (days >= 31)
-                    DTPart = DatePart.Year;
+                    DTPart = DatePart.YEAR;
                 else
-                    DTPart = DatePart.Month;
+                    DTPart = DatePart.MONTH;
                 DTPrevious = d.Value;
             }
         }

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Threading;
 using System.Windows.Forms;
+using DeltaGestion.Objetos;
 
 namespace DeltaGestion.GUI
 {

@@ -42,16 +42,17 @@ namespace DeltaGestion.GUI
         {
             ignorar_cambios = true;
 
-            letras_iva = new BindingList<string> { Configuracion.ColumnaA, Configuracion.ColumnaB, Configuracion.ColumnaM, Configuracion.ColumnaC, Configuracion.ColumnaR, Configuracion.ColumnaX };
+            // Only "Todas" at first; the report loader adds the letters found in the documents.
+            letras_iva = new BindingList<string> { "Todas" };
 
             List<PuntoVenta> puntos_venta = new List<PuntoVenta>();
-            puntos_venta.Add(new PuntoVenta() { Numero_en_letras = Configuracion.TodosLosPuntosDeVenta });
+            puntos_venta.Add(new PuntoVenta() { Numero_en_letras = "Todos" });
             puntos_venta.AddRange(DatosGenerales.puntos_venta);
 
             cmbLetra.DataSource = letras_iva;
             cmbPuntoVenta.DataSource = puntos_venta;
-            cmbPuntoVenta.Text = Configuracion.TodosLosPuntosDeVenta;
             cmbPuntoVenta.DisplayMember = "Numero_en_letras";
+            cmbPuntoVenta.ValueMember = "Numero";
 
             ignorar_cambios = false;
             VisualizarIVA();

@@ -85,9 +85,9 @@ namespace DeltaGestion.GUI
             }
 
             List<Objetos.Documento.TipoDocum> _documentos_buscados = new List<Objetos.Documento.TipoDocum>();
-            _documentos_buscados.Add(Objetos.Documento.TipoDocum.factura);
-            _documentos_buscados.Add(Objetos.Documento.TipoDocum.remito);
-            _documentos_buscados.Add(Objetos.Documento.TipoDocum.recibo);
+            _documentos_buscados.Add(Objetos.Documento.TipoDocum.Factura);
+            _documentos_buscados.Add(Objetos.Documento.TipoDocum.Remito);
+            _documentos_buscados.Add(Objetos.Documento.TipoDocum.Recibo);
             this.documentos_buscados = _documentos_buscados;
 
             List<Objetos.Documento.TipoDocum> documentos_no_aceptados = DocumentoNegocio.ObtenerTipoDocumsOmitidosDesdeTipoDocumsAceptados(documentos_buscados);
@@ -421,7 +421,7 @@ namespace DeltaGestion.GUI
                         if (id_documento > 0)
                         {
                             Objetos.Documento doc_prueba = new Objetos.Documento(id_documento);
-                            if (doc_prueba.Tipo_docum == (short)Objetos.Documento.TipoDocum.remito)
+                            if (doc_prueba.Tipo_docum == (short)Objetos.Documento.TipoDocum.Remito)
                             {
                                 this.btnAccion.Text = Cs.texto_para_btnAccion_CrearNuevaFacturaDesdeRemitoSeleccionado;
                                 this.btnAccion.Visible = true;
@@ -617,9 +617,9 @@ namespace DeltaGestion.GUI
                         Objetos.Documento.TipoDocum tipoDocum = (Objetos.Documento.TipoDocum)doc_prueba.Tipo_docum;
                         switch (tipoDocum)
                         {
-                            case Objetos.Documento.TipoDocum.factura:
-                            case Objetos.Documento.TipoDocum.remito:
-                            case Objetos.Documento.TipoDocum.recibo:
+                            case Objetos.Documento.TipoDocum.Factura:
+                            case Objetos.Documento.TipoDocum.Remito:
+                            case Objetos.Documento.TipoDocum.Recibo:
                                 try
                                 {
                                     bool imprimio = DocumentoNegocio.ImprimirDocumentoEnPantalla(this, doc_prueba);
@@ -656,9 +656,9 @@ namespace DeltaGestion.GUI
                         if (id_documento > 0)
                         {
                             Objetos.Documento doc_prueba = new Objetos.Documento(id_documento);
-                            if (doc_prueba.Tipo_docum == (short)Objetos.Documento.TipoDocum.remito)
+                            if (doc_prueba.Tipo_docum == (short)Objetos.Documento.TipoDocum.Remito)
                             {
-                                frmNuevoDocumento nuevaFactura = new frmNuevoDocumento(Objetos.Documento.TipoDocum.factura, doc_prueba, true, null, true, true);
+                                frmNuevoDocumento nuevaFactura = new frmNuevoDocumento(Objetos.Documento.TipoDocum.Factura, doc_prueba, true, null, true, true);
                                 nuevaFactura.MdiParent = DatosGenerales.mainPrincipal;
                                 nuevaFactura.StartPosition = FormStartPosition.CenterParent;
                                 nuevaFactura.Confirmar_fechas_servicio = true;

@@ -78,8 +78,8 @@ namespace DeltaGestion.GUI
             {
                 List<Documento.TipoDocum> documentos = new List<Documento.TipoDocum>();
                 documentos.Add(Documento.TipoDocum.Factura);
-                documentos.Add(Documento.TipoDocum.NotaDeCredito);
-                documentos.Add(Documento.TipoDocum.NotaDeDebito);
+                documentos.Add(Documento.TipoDocum.NotaCredito);
+                documentos.Add(Documento.TipoDocum.NotaDebito);
                 _documentos_buscados = documentos;
             }
             documentos_buscados = _documentos_buscados;
@@ -146,6 +146,17 @@ namespace DeltaGestion.GUI
         public static frmListarDocumentosPorArticulo GetInstance(List<Documento.TipoDocum> _documentos_buscados = null)
         {
             return new frmListarDocumentosPorArticulo(_documentos_buscados);
+        }
+
+        /// <summary>
+        /// Which sales the listing covers; Todas takes the default types (invoices, credit and
+        /// debit notes).
+        /// </summary>
+        public enum ListadoVentasArticulo_Tipo { Todas }
+
+        public static frmListarDocumentosPorArticulo GetInstance(ListadoVentasArticulo_Tipo tipo)
+        {
+            return new frmListarDocumentosPorArticulo(null);
         }
 
         #endregion
@@ -283,11 +294,11 @@ namespace DeltaGestion.GUI
                 // documents always pass false in that position.
                 if (documentos != null && documentos.Count == 3 && (int)documentos[0] == (int)Documento.TipoDocum.Presupuesto)
                 {
-                    reporte = Reportes.ReportePresupuestosGeneradosAgrupados(ReporteDocumentosGeneradosAgrupados.AgrupadoPor.Articulo, documentos, dtpDesde.Value, dtpHasta.Value, chkIncluirPresupuestosCancelados.Checked, null, puntoVenta, true, null, columna_orden, false);
+                    reporte = Reportes.ReportePresupuestosGeneradosAgrupados(ReporteDocumentosGeneradosAgrupados.AgrupadoPor.Articulos, documentos, dtpDesde.Value, dtpHasta.Value, chkIncluirPresupuestosCancelados.Checked, null, puntoVenta, true, null, columna_orden, false);
                 }
                 else
                 {
-                    reporte = Reportes.ReporteDocumentosGeneradosAgrupados(ReporteDocumentosGeneradosAgrupados.AgrupadoPor.Articulo, documentos, dtpDesde.Value, dtpHasta.Value, false, null, puntoVenta, true, null, columna_orden, false, false);
+                    reporte = Reportes.ReporteDocumentosGeneradosAgrupados(ReporteDocumentosGeneradosAgrupados.AgrupadoPor.Articulos, documentos, dtpDesde.Value, dtpHasta.Value, false, null, puntoVenta, true, null, columna_orden, false, false);
                 }
             }
             catch
@@ -602,11 +613,11 @@ namespace DeltaGestion.GUI
             // display-formatted strings, which would not parse back reliably.
             if (documentos_buscados != null && documentos_buscados.Count == 3 && (int)documentos_buscados[0] == (int)Documento.TipoDocum.Presupuesto)
             {
-                reporte = Reportes.ReportePresupuestosGeneradosAgrupados(ReporteDocumentosGeneradosAgrupados.AgrupadoPor.Articulo, documentos_buscados, dtpDesde.Value, dtpHasta.Value, chkIncluirPresupuestosCancelados.Checked, null, numPV, true, null, columna_orden, false);
+                reporte = Reportes.ReportePresupuestosGeneradosAgrupados(ReporteDocumentosGeneradosAgrupados.AgrupadoPor.Articulos, documentos_buscados, dtpDesde.Value, dtpHasta.Value, chkIncluirPresupuestosCancelados.Checked, null, numPV, true, null, columna_orden, false);
             }
             else
             {
-                reporte = Reportes.ReporteDocumentosGeneradosAgrupados(ReporteDocumentosGeneradosAgrupados.AgrupadoPor.Articulo, documentos_buscados, dtpDesde.Value, dtpHasta.Value, false, null, numPV, true, null, columna_orden, false, false);
+                reporte = Reportes.ReporteDocumentosGeneradosAgrupados(ReporteDocumentosGeneradosAgrupados.AgrupadoPor.Articulos, documentos_buscados, dtpDesde.Value, dtpHasta.Value, false, null, numPV, true, null, columna_orden, false, false);
             }
 
             // An empty or null result is reported as a server timeout. An empty date range

@@ -233,7 +233,7 @@ namespace DeltaGestion.GUI
 
             //Listo los documentos
             reporte = Objetos.Reportes.ReporteDocumentosGeneradosAgrupados(
-                Objetos.ReporteDocumentosGeneradosAgrupados.AgrupadoPor.Provincia,
+                Objetos.ReporteDocumentosGeneradosAgrupados.AgrupadoPor.Provincias,
                 filtro_docs, dtpDesde.Value, dtpHasta.Value,
                 true, letra_buscada, pdv, false, null, null, false, false);
 
@@ -527,7 +527,7 @@ namespace DeltaGestion.GUI
             }
 
             reporte = Objetos.Reportes.ReporteDocumentosGeneradosAgrupados(
-                Objetos.ReporteDocumentosGeneradosAgrupados.AgrupadoPor.Provincia,
+                Objetos.ReporteDocumentosGeneradosAgrupados.AgrupadoPor.Provincias,
                 documentos_buscados, dtpDesde.Value, dtpHasta.Value,
                 true, letra_buscada, pdv, false, null, null, false, false);
 

@@ -66,11 +66,16 @@ namespace DeltaGestion.GUI
             // The load runs on a separate thread while ShowDialog below blocks this method;
             // filas_reporte is only read after the dialog closes, so the binding must stay after
             // ShowDialog.
-            Thread tarea = new Thread(() => this.filas_reporte = ReportesNegocio.Reporte_Documentos_Generados_V1(
-                documentos_a_mostrar: documentos_a_mostrar,
-                desde: this.dtpDesde.Value,
-                hasta: this.dtpHasta.Value,
-                estado: string.Empty));
+            Thread tarea = new Thread(() =>
+            {
+                this.filas_reporte = ReportesNegocio.Reporte_Documentos_Generados_V1(
+                    documentos_a_mostrar: documentos_a_mostrar,
+                    desde: this.dtpDesde.Value,
+                    hasta: this.dtpHasta.Value,
+                    estado: string.Empty);
+                // Closes the progress dialog that ShowDialog below is waiting on.
+                lanzarTareaFinalizada();
+            });
 
             tarea.Start();
             // Modal wait: control returns here only when the progress dialog closes, which

@@ -115,15 +115,15 @@ namespace DeltaGestion.GUI {
         #region Ventana
  
         private void Reportes_NuevoEstado(string estado) {
-            if (this._nuevoEstadoHandler != null) {
-                this._nuevoEstadoHandler(estado);
+            if (this.NuevoEstado != null) {
+                this.NuevoEstado(estado);
             }
         }
 
         private void lanzarTareaFinalizada() {
-            if (this._tareaFinalizadaHandler != null) {
+            if (this.TareaFinalizada != null) {
                 // Completion is signalled with a null argument.
-                this._tareaFinalizadaHandler(null);
+                this.TareaFinalizada(null);
             }
         }
 

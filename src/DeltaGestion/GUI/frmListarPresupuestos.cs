@@ -158,7 +158,7 @@ namespace DeltaGestion.GUI
             dtpHasta.Value = Configuracion.FechaActual;
             // The filter state is applied before the first listing, so the initial grid uses the
             // combo selections.
-            this.AplicarFiltroDocumentos();
+            this.filtrarPresupuestos();
             ListarPresupuestos(false);
         }
 

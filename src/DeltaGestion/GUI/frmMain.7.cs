@@ -336,7 +336,7 @@ namespace DeltaGestion.GUI
                                 "¿Desea continuar?", "Purgar Presupuestos", MessageBoxButtons.OKCancel, MessageBoxIcon.Question) != DialogResult.OK)
                 return;
 
-            var frmTrabajando = new frmTrabajando("purgando presupuestos", positivo: false);
+            var frmTrabajando = new frmTrabajando("purgando presupuestos");
             // The working form is shown first so the user sees progress while the purge runs on
             // another thread.
             Utils.MDIForm(this, frmTrabajando);

@@ -170,7 +170,7 @@ namespace DeltaGestion.GUI
                             NuevoDocumento.No_gravado += importe_fila;
                         }
 
-                        if (modoDescuentoRecargo == ModoDescuentoRecargo.Tradicional)
+                        if (modoDescuentoRecargo == ModoDescuentoRecargo.Descuento)
                         {
                             // Calcular descuento
                             if (tipoDescuento == Constantes.DescuentoPorcentual && descuento_porcentual != 0 &&
@@ -224,7 +224,7 @@ namespace DeltaGestion.GUI
                 // A fixed discount replaces the accumulated Descuento and is spread over the lines
                 // in proportion to their amounts. VAT and Percepciones are reset and VAT is worked
                 // out again per line.
-                if (modoDescuentoRecargo == ModoDescuentoRecargo.Tradicional)
+                if (modoDescuentoRecargo == ModoDescuentoRecargo.Descuento)
                 {
                     // Calcular descuento
                     if (tipoDescuento == Constantes.DescuentoFijo && descuento_fijo != 0 && NuevoDocumento.Subtotal != 0)
@@ -350,7 +350,7 @@ namespace DeltaGestion.GUI
                 NuevoDocumento.Impuestos_internos = Utils.redondear(NuevoDocumento.Impuestos_internos, Configuracion.Parametros.Decimales_n, false);
                 NuevoDocumento.Iva = Utils.redondear(NuevoDocumento.Iva, Configuracion.Parametros.Decimales_n, false);
 
-                if (modoDescuentoRecargo == ModoDescuentoRecargo.Tradicional)
+                if (modoDescuentoRecargo == ModoDescuentoRecargo.Descuento)
                 {
                     // Only one of Descuento and Recargo enters the total, depending on the mode.
                     NuevoDocumento.Total = Utils.redondear(NuevoDocumento.Subtotal - NuevoDocumento.Descuento + NuevoDocumento.Iva, Configuracion.Parametros.Decimales_n, false);
@@ -414,7 +414,7 @@ namespace DeltaGestion.GUI
 
                 // The same text box shows either the discount or the surcharge, depending on the
                 // mode.
-                if (modoDescuentoRecargo == ModoDescuentoRecargo.Tradicional)
+                if (modoDescuentoRecargo == ModoDescuentoRecargo.Descuento)
                 {
                     if (NuevoDocumento.Descuento != 0)
                     {

@@ -114,7 +114,7 @@ namespace DeltaGestion.GUI
                         {
                             // Stores the percentage itself, not the Iva object, in the cell of the
                             // combo column.
-                            dgvDocumento.Rows[dgvDocumento.CurrentCell.RowIndex].Cells["98076"].Value = ((Iva)cb.SelectedItem).Porcentaje;
+                            dgvDocumento.Rows[dgvDocumento.CurrentCell.RowIndex].Cells["98076"].Value = ((IVA)cb.SelectedItem).Porcentaje;
                         }
                     }
                 }
@@ -292,9 +292,9 @@ namespace DeltaGestion.GUI
                 // pending amount requires cash payment. Any exception yields false.
                 if (NuevoDocumento.Tipo_docum == 6)
                 {
-                    if (cmbCondicionVenta.SelectedItem is Condicion_VentaLibreta)
+                    if (cmbCondicionVenta.SelectedItem is CondicionVenta)
                     {
-                        if (((Condicion_VentaLibreta)cmbCondicionVenta.SelectedItem).Dias == 0
+                        if (((CondicionVenta)cmbCondicionVenta.SelectedItem).Dias == 0
                             && NuevoDocumento.Pendiente != 0.0M)
                         {
                             requierePagoContado = 1 == 1;

@@ -198,7 +198,7 @@ namespace DeltaGestion.GUI
                 // leaves any existing document discount untouched.
                 if (NuevoDocumento.Entidad.Descuento != 0)
                 {
-                    actualizarDescuento(frmDescuentoDocumento.TipoDescuento.descuentoPorcentaje, NuevoDocumento.Entidad.Descuento, 0, omitir_individuales, false);
+                    actualizarDescuento(frmDescuentoDocumento.TipoDescuento.porcentual, NuevoDocumento.Entidad.Descuento, 0, omitir_individuales, false);
                 }
                 // Totals are recalculated after the discount so they reflect it.
                 calcularTotales();

@@ -39,7 +39,7 @@ namespace DeltaGestion.GUI
                             modo_barcode = (Config.uso_codigo_proveedor == 0);
 
                             bool complete = CompletarDatosArticulo(row, a, false, i.Cantidad);
-                            dgvDocumento.CurrentCell = dgvDocumento.Rows[row].Cells[Celdas.Cantidad];
+                            dgvDocumento.CurrentCell = dgvDocumento.Rows[row].Cells[COLUMNA_CANTIDAD];
 
                             PosicionarCursorCelda();
                             AnalizarComportamientoBarcode();

@@ -30,15 +30,15 @@ namespace DeltaGestion.GUI
                 int days = diff.Days;
                 if (days == 1)
                 {
-                    DTPFechaCompPart = DatePart.Day;
+                    DTPFechaCompPart = DatePart.DAY;
                 }
                 else if (days >= 30)
                 {
-                    DTPFechaCompPart = DatePart.Month;
+                    DTPFechaCompPart = DatePart.MONTH;
                 }
                 else
                 {
-                    DTPFechaCompPart = DatePart.Date;
+                    DTPFechaCompPart = DatePart.YEAR;
                 }
 
                 // Stored only while the check flag is set, so plain edits leave the reference
@@ -101,15 +101,15 @@ namespace DeltaGestion.GUI
                 int days = diff.Days;
                 if (days == 1)
                 {
-                    DTPFechaImpuPart = DatePart.Day;
+                    DTPFechaImpuPart = DatePart.DAY;
                 }
                 else if (days >= 30)
                 {
-                    DTPFechaImpuPart = DatePart.Month;
+                    DTPFechaImpuPart = DatePart.MONTH;
                 }
                 else
                 {
-                    DTPFechaImpuPart = DatePart.Date;
+                    DTPFechaImpuPart = DatePart.YEAR;
                 }
 
                 DTPFechaImpuPrevious = dtpSender.Value;
@@ -126,15 +126,15 @@ namespace DeltaGestion.GUI
                 int days = diff.Days;
                 if (days == 1)
                 {
-                    DTPFechaVencPart = DatePart.Day;
+                    DTPFechaVencPart = DatePart.DAY;
                 }
                 else if (days >= 30)
                 {
-                    DTPFechaVencPart = DatePart.Month;
+                    DTPFechaVencPart = DatePart.MONTH;
                 }
                 else
                 {
-                    DTPFechaVencPart = DatePart.Date;
+                    DTPFechaVencPart = DatePart.YEAR;
                 }
 
                 DTPFechaVencPrevious = dtpSender.Value;
@@ -161,7 +161,7 @@ namespace DeltaGestion.GUI
 
                 // Only when the day part was reached does focus jump to the next field; otherwise
                 // the pending control takes focus.
-                if (DTPFechaCompPart == DatePart.Day)
+                if (DTPFechaCompPart == DatePart.DAY)
                 {
 
                     txtPVenta.Focus();
@@ -189,7 +189,7 @@ namespace DeltaGestion.GUI
 
                 // Day part reached moves on to the due date; otherwise focus goes to the pending
                 // control.
-                if (DTPFechaImpuPart == DatePart.Day)
+                if (DTPFechaImpuPart == DatePart.DAY)
                 {
 
                     dtpFechaVencimiento.Focus();
@@ -216,7 +216,7 @@ namespace DeltaGestion.GUI
                 checkDtpFechaVencSelectedPart = false;
 
                 // After the due date's day part, focus goes to item editing.
-                if (DTPFechaVencPart == DatePart.Day)
+                if (DTPFechaVencPart == DatePart.DAY)
                 {
 
                     editarItems();
@@ -232,17 +232,17 @@ namespace DeltaGestion.GUI
         private void DtpFechaComprobante_Leave(object sender, EventArgs e)
         {
             // Leaving resets the part so the next '-' sequence starts from the whole date.
-            DTPFechaCompPart = DatePart.Date;
+            DTPFechaCompPart = DatePart.YEAR;
         }
 
         private void DtpFechaImputacion_Leave(object sender, EventArgs e)
         {
-            DTPFechaImpuPart = DatePart.Date;
+            DTPFechaImpuPart = DatePart.YEAR;
         }
 
         private void DtpFechaVencimiento_Leave(object sender, EventArgs e)
         {
-            DTPFechaVencPart = DatePart.Date;
+            DTPFechaVencPart = DatePart.YEAR;
         }
 
         #endregion

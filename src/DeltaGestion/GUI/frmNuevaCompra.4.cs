@@ -175,8 +175,8 @@ namespace DeltaGestion.GUI
 
             CleanForm(this, false);
 
-            actualizarDescuento(frmDescuentoDocumento.TipoDescuento.porcentaje, 0, 0, true, true);
-            actualizarRecargo(frmRecargoDocumento.TipoRecargo.porcentaje, 0, 0, true);
+            actualizarDescuento(frmDescuentoDocumento.TipoDescuento.porcentual, 0, 0, true, true);
+            actualizarRecargo(frmRecargoDocumento.TipoRecargo.porcentual, 0, 0, true);
 
             precios_items = new Dictionary<int, decimal>();
 
@@ -216,7 +216,7 @@ namespace DeltaGestion.GUI
             }
 
             cmbCondicionFiscal_SelectedValueChanged(null, EventArgs.Empty);
-            cmbCondicionVenta.DataSource = Datos.DatosGenerales.condiciones_venta;
+            cmbCondicionVenta.DataSource = DatosGenerales.condiciones_venta;
             cmbCondicionVenta.DisplayMember = "detalle";
             cmbCondicionVenta.ValueMember = "codigo";
 

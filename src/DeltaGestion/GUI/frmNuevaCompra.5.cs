@@ -118,7 +118,7 @@ namespace DeltaGestion.GUI
                         // With a valid quantity, the unit column is visited only when there is
                         // more than one unit to choose from. Otherwise the cursor goes straight to
                         // the price.
-                        if (validar_cantidad_articulo(RowIndex))
+                        if (validar_cantidad_articulo(RowIndex, true))
                         {
                             DataGridViewComboBoxCell celda_unidad = dgvDocumento.Rows[RowIndex].Cells[COLUMNA_UNIDAD] as DataGridViewComboBoxCell;
                             if (celda_unidad != null && celda_unidad.Items.Count > 1)

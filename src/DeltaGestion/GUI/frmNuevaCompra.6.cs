@@ -234,7 +234,7 @@ namespace DeltaGestion.GUI
 
             // The selected article is captured by the handler and read only after the modal dialog
             // closes.
-            InterfaceFrmBuscarArticulos.articuloSeleccionado += delegate(Articulo _articulo, decimal _precio, decimal _descuento)
+            InterfaceFrmBuscarArticulos.articuloSeleccionado += delegate(Articulo _articulo)
             {
                 articulo_buscado = _articulo;
             };

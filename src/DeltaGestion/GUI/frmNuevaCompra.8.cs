@@ -156,7 +156,7 @@ namespace DeltaGestion.GUI
         private void avanzarFila(bool valida_fila = true)
         {
             // New rows are added only from the last row. Elsewhere the cursor just moves down.
-            if (ultimaFila(true))
+            if (ultimaFila())
             {
                 // With no point of sale the item limit cannot be checked, so the row is refused
                 // and the warning is shown.
@@ -172,7 +172,7 @@ namespace DeltaGestion.GUI
                     // data is accepted before editing ends.
                     if (editando)
                     {
-                        if (filaSinDatos(dgvDocumento.Rows[dgvDocumento.CurrentRow.Index]))
+                        if (filaSinDatos(dgvDocumento.CurrentRow.Index))
                         {
                             cancelarEdicion();
                             dgvDocumento.Rows.Remove(dgvDocumento.Rows[dgvDocumento.CurrentRow.Index]);

@@ -141,7 +141,7 @@ namespace DeltaGestion.GUI
 						{
 							if (dgvDocumento.CurrentCell != null)
 							{
-								if (dgvDocumento.CurrentCell.OwningColumn.Name == TDocumentoItem.PRODUCTO)
+								if (dgvDocumento.CurrentCell.OwningColumn.Name == COLUMNA_CODIGO)
 								{
 									System.Windows.Forms.SendKeys.Send("{UP}");
 									charFlag = false;
@@ -153,7 +153,7 @@ namespace DeltaGestion.GUI
 				}
 				// In the description column every key except the navigation keys goes to the
 				// control, so free text can be typed without the shortcuts firing.
-				if (dgvDocumento.CurrentCell != null && dgvDocumento.CurrentCell.OwningColumn.Name == TDocumentoItem.DESCRIPCION && keyData != Keys.End && keyData != Keys.Home && keyData != Keys.Left && keyData != Keys.Right && keyData != Keys.Up && keyData != Keys.Down)
+				if (dgvDocumento.CurrentCell != null && dgvDocumento.CurrentCell.OwningColumn.Name == clmDescripcion.Name && keyData != Keys.End && keyData != Keys.Home && keyData != Keys.Left && keyData != Keys.Right && keyData != Keys.Up && keyData != Keys.Down)
 				{
 					charFlag = false;
 				}

@@ -19,58 +19,58 @@ namespace DeltaGestion.Negocio
             // discarded.
             articulo.UnidadesMedidas = new List<Objetos.UnidadMedida>();
 
-            if (DBNull.Value != registro[EnumArticulo.Alir_id.ToString()])
+            if (DBNull.Value != Columna(registro, EnumArticulo.Alir_id))
             {
-                articulo.Id = Convert.ToInt32(registro[EnumArticulo.Alir_id.ToString()]);
+                articulo.Id = Convert.ToInt32(Columna(registro, EnumArticulo.Alir_id));
             }
 
-            if (DBNull.Value != registro[EnumArticulo.Alir_codigo.ToString()])
+            if (DBNull.Value != Columna(registro, EnumArticulo.Alir_codigo))
             {
-                articulo.Codigo = Convert.ToString(registro[EnumArticulo.Alir_codigo.ToString()]);
+                articulo.Codigo = Convert.ToString(Columna(registro, EnumArticulo.Alir_codigo));
             }
 
-            if (DBNull.Value != registro[EnumArticulo.Alir_descripcion.ToString()])
+            if (DBNull.Value != Columna(registro, EnumArticulo.Alir_descripcion))
             {
-                articulo.Descripcion = Convert.ToString(registro[EnumArticulo.Alir_descripcion.ToString()]);
+                articulo.Descripcion = Convert.ToString(Columna(registro, EnumArticulo.Alir_descripcion));
             }
 
-            if (DBNull.Value != registro[EnumArticulo.Alir_pventa.ToString()])
+            if (DBNull.Value != Columna(registro, EnumArticulo.Alir_pventa))
             {
-                articulo.Precio_venta = Utils.redondear(Convert.ToDecimal(registro[EnumArticulo.Alir_pventa.ToString()]),
+                articulo.Precio_venta = Utils.redondear(Convert.ToDecimal(Columna(registro, EnumArticulo.Alir_pventa)),
                     Configuracion.Parametros.Decimales_n,
                     Configuracion.Parametros.INS_utilizar_redondeo);
             }
 
             // The column read here is stored as the VAT percentage, not as an identifier; only
             // Porcentaje is set on the new IVA object.
-            if (DBNull.Value != registro[EnumArticulo.Alir_id_iva.ToString()])
+            if (DBNull.Value != Columna(registro, EnumArticulo.Alir_id_iva))
             {
                 articulo.Iva = new Objetos.IVA()
                 {
-                    Porcentaje = Convert.ToDecimal(registro[EnumArticulo.Alir_id_iva.ToString()])
+                    Porcentaje = Convert.ToDecimal(Columna(registro, EnumArticulo.Alir_id_iva))
                 };
             }
 
-            if (DBNull.Value != registro[EnumArticulo.Alir_alte_unidad_medida_nombre.ToString()])
+            if (DBNull.Value != Columna(registro, EnumArticulo.Alir_alte_unidad_medida_nombre))
             {
                 Objetos.UnidadMedida um = new Objetos.UnidadMedida()
                 {
-                    Nombre = Convert.ToString(registro[EnumArticulo.Alir_alte_unidad_medida_nombre.ToString()])
+                    Nombre = Convert.ToString(Columna(registro, EnumArticulo.Alir_alte_unidad_medida_nombre))
                 };
 
-                if (DBNull.Value != registro[EnumArticulo.Alir_alte_unidass_factor.ToString()])
+                if (DBNull.Value != Columna(registro, EnumArticulo.Alir_alte_unidass_factor))
                 {
-                    um.Factor = Convert.ToDecimal(registro[EnumArticulo.Alir_alte_unidass_factor.ToString()]);
+                    um.Factor = Convert.ToDecimal(Columna(registro, EnumArticulo.Alir_alte_unidass_factor));
                 }
 
-                if (DBNull.Value != registro[EnumArticulo.Alir_alte_unidass_descuento.ToString()])
+                if (DBNull.Value != Columna(registro, EnumArticulo.Alir_alte_unidass_descuento))
                 {
-                    um.Descuento = Convert.ToDecimal(registro[EnumArticulo.Alir_alte_unidass_descuento.ToString()]);
+                    um.Descuento = Convert.ToDecimal(Columna(registro, EnumArticulo.Alir_alte_unidass_descuento));
                 }
 
-                if (DBNull.Value != registro[EnumArticulo.Alir_alte_unidass_recargo.ToString()])
+                if (DBNull.Value != Columna(registro, EnumArticulo.Alir_alte_unidass_recargo))
                 {
-                    um.Recargo = Convert.ToDecimal(registro[EnumArticulo.Alir_alte_unidass_recargo.ToString()]);
+                    um.Recargo = Convert.ToDecimal(Columna(registro, EnumArticulo.Alir_alte_unidass_recargo));
                 }
 
                 // The unit price is derived from the article price already rounded above, and
@@ -97,9 +97,9 @@ namespace DeltaGestion.Negocio
             // skipped, so prices stay untouched. This runs after the units are filled, so their
             // prices are scaled too.
             if (registro.Table.Columns.Contains(EnumArticulo.Alir_alte_id_articulo_lista.ToString()) &&
-                (DBNull.Value != registro[EnumArticulo.Alir_alte_id_articulo_lista.ToString()]))
+                (DBNull.Value != Columna(registro, EnumArticulo.Alir_alte_id_articulo_lista)))
             {
-                decimal porcentaje_articulo = Convert.ToDecimal(registro[EnumArticulo.Alir_alte_id_articulo_lista.ToString()]);
+                decimal porcentaje_articulo = Convert.ToDecimal(Columna(registro, EnumArticulo.Alir_alte_id_articulo_lista));
 
                 if (1 != porcentaje_articulo)
                 {
@@ -118,45 +118,45 @@ namespace DeltaGestion.Negocio
             // Only the amount column is checked for existence and null; the percentage-flag column
             // is read directly, so the row must contain it whenever the amount is present.
             if (registro.Table.Columns.Contains(EnumArticulo.Alir_imp_interno_monto.ToString()) &&
-                (DBNull.Value != registro[EnumArticulo.Alir_imp_interno_monto.ToString()]))
+                (DBNull.Value != Columna(registro, EnumArticulo.Alir_imp_interno_monto)))
             {
-                articulo.Imp_internos_monto = Convert.ToDecimal(registro[EnumArticulo.Alir_imp_interno_monto.ToString()]);
-                articulo.Imp_internos_es_porcentual = Convert.ToBoolean(registro[EnumArticulo.Alir_imp_interno_es_porcentual.ToString()]);
+                articulo.Imp_internos_monto = Convert.ToDecimal(Columna(registro, EnumArticulo.Alir_imp_interno_monto));
+                articulo.Imp_internos_es_porcentual = Convert.ToBoolean(Columna(registro, EnumArticulo.Alir_imp_interno_es_porcentual));
             }
 
             if (registro.Table.Columns.Contains(EnumArticulo.Alir_alte_id_lista_precio.ToString()) &&
-                (DBNull.Value != registro[EnumArticulo.Alir_alte_id_lista_precio.ToString()]))
+                (DBNull.Value != Columna(registro, EnumArticulo.Alir_alte_id_lista_precio)))
             {
                 // Any conversion or lookup failure while building the price list is swallowed, and
                 // the article keeps no list from this row; the fields filled above remain as set.
                 try
                 {
                     Objetos.ListaPrecio lista = new Objetos.ListaPrecio();
-                    lista.Id = Convert.ToInt32(registro[EnumArticulo.Alir_alte_id_lista_precio.ToString()]);
+                    lista.Id = Convert.ToInt32(Columna(registro, EnumArticulo.Alir_alte_id_lista_precio));
                     lista.Tipo_lista = Objetos.ListaPrecio.TipoLista.Articulo;
 
-                    if (DBNull.Value != registro[EnumArticulo.Alir_alte_id_lista_precio2.ToString()])
+                    if (DBNull.Value != Columna(registro, EnumArticulo.Alir_alte_id_lista_precio2))
                     {
-                        lista.Id_precio_lista = Convert.ToInt32(registro[EnumArticulo.Alir_alte_id_lista_precio2.ToString()]);
+                        lista.Id_precio_lista = Convert.ToInt32(Columna(registro, EnumArticulo.Alir_alte_id_lista_precio2));
                     }
 
                     decimal recargo = 0M;
                     decimal descuento = 0M;
                     decimal precio_fijo = 0M;
 
-                    if (DBNull.Value != registro[EnumArticulo.Alir_alte_lista_porc.ToString()])
+                    if (DBNull.Value != Columna(registro, EnumArticulo.Alir_alte_lista_porc))
                     {
-                        recargo = Convert.ToDecimal(registro[EnumArticulo.Alir_alte_lista_porc.ToString()]);
+                        recargo = Convert.ToDecimal(Columna(registro, EnumArticulo.Alir_alte_lista_porc));
                     }
 
-                    if (DBNull.Value != registro[EnumArticulo.Alir_alte_lista_porc2.ToString()])
+                    if (DBNull.Value != Columna(registro, EnumArticulo.Alir_alte_lista_porc2))
                     {
-                        descuento = Convert.ToDecimal(registro[EnumArticulo.Alir_alte_lista_porc2.ToString()]);
+                        descuento = Convert.ToDecimal(Columna(registro, EnumArticulo.Alir_alte_lista_porc2));
                     }
 
-                    if (DBNull.Value != registro[EnumArticulo.Alir_alte_lista_valor.ToString()])
+                    if (DBNull.Value != Columna(registro, EnumArticulo.Alir_alte_lista_valor))
                     {
-                        precio_fijo = Convert.ToDecimal(registro[EnumArticulo.Alir_alte_lista_valor.ToString()]);
+                        precio_fijo = Convert.ToDecimal(Columna(registro, EnumArticulo.Alir_alte_lista_valor));
                     }
 
                     // Zero values are not copied, so the list keeps whatever default its own
@@ -201,62 +201,62 @@ namespace DeltaGestion.Negocio
         /// </summary>
         private static void CompletarDatosArticuloMovimientoStock(DataRow registro, Objetos.ArticuloMovimientoStock movimiento_stock)
         {
-            if (DBNull.Value != registro[EnumArticulo.Alir_id.ToString()])
+            if (DBNull.Value != Columna(registro, EnumArticulo.Alir_id))
             {
-                movimiento_stock.Id = Convert.ToInt32(registro[EnumArticulo.Alir_id.ToString()]);
+                movimiento_stock.Id = Convert.ToInt32(Columna(registro, EnumArticulo.Alir_id));
             }
 
-            if (DBNull.Value != registro[EnumArticulo.Alir_fecha.ToString()])
+            if (DBNull.Value != Columna(registro, EnumArticulo.Alir_fecha))
             {
-                movimiento_stock.Fecha = Convert.ToDateTime(registro[EnumArticulo.Alir_fecha.ToString()]);
+                movimiento_stock.Fecha = Convert.ToDateTime(Columna(registro, EnumArticulo.Alir_fecha));
             }
 
-            if (DBNull.Value != registro[EnumArticulo.Alir_entrada.ToString()])
+            if (DBNull.Value != Columna(registro, EnumArticulo.Alir_entrada))
             {
-                movimiento_stock.Entrada = Convert.ToDecimal(registro[EnumArticulo.Alir_entrada.ToString()]);
+                movimiento_stock.Entrada = Convert.ToDecimal(Columna(registro, EnumArticulo.Alir_entrada));
             }
 
-            if (DBNull.Value != registro[EnumArticulo.Alir_salida.ToString()])
+            if (DBNull.Value != Columna(registro, EnumArticulo.Alir_salida))
             {
-                movimiento_stock.Salida = Convert.ToDecimal(registro[EnumArticulo.Alir_salida.ToString()]);
+                movimiento_stock.Salida = Convert.ToDecimal(Columna(registro, EnumArticulo.Alir_salida));
             }
 
             // The document is built only when the row carries a document type; otherwise Documento
             // is left as it was on the movement.
-            if (DBNull.Value != registro[EnumArticulo.Alir_tipo_docum.ToString()])
+            if (DBNull.Value != Columna(registro, EnumArticulo.Alir_tipo_docum))
             {
                 Objetos.Documento documento = new Objetos.Documento(
-                    (Objetos.Documento.TipoDocum)Convert.ToInt16(registro[EnumArticulo.Alir_tipo_docum.ToString()]),
+                    (Objetos.Documento.TipoDocum)Convert.ToInt16(Columna(registro, EnumArticulo.Alir_tipo_docum)),
                     (Configuracion.Parametros.CodigoTango_COMPRA_recepcion));
 
-                if (DBNull.Value != registro[EnumArticulo.Alir_id_documento.ToString()])
+                if (DBNull.Value != Columna(registro, EnumArticulo.Alir_id_documento))
                 {
-                    documento.Id = Convert.ToInt32(registro[EnumArticulo.Alir_id_documento.ToString()]);
+                    documento.Id = Convert.ToInt32(Columna(registro, EnumArticulo.Alir_id_documento));
                 }
 
-                if (DBNull.Value != registro[EnumArticulo.Alir_impreso.ToString()])
+                if (DBNull.Value != Columna(registro, EnumArticulo.Alir_impreso))
                 {
-                    documento.Impreso = Convert.ToInt32(registro[EnumArticulo.Alir_impreso.ToString()]);
+                    documento.Impreso = Convert.ToInt32(Columna(registro, EnumArticulo.Alir_impreso));
                 }
 
-                if (DBNull.Value != registro[EnumArticulo.Alir_impreso_manual.ToString()])
+                if (DBNull.Value != Columna(registro, EnumArticulo.Alir_impreso_manual))
                 {
-                    documento.Impreso_manual = Convert.ToString(registro[EnumArticulo.Alir_impreso_manual.ToString()]);
+                    documento.Impreso_manual = Convert.ToString(Columna(registro, EnumArticulo.Alir_impreso_manual));
                 }
 
-                if (DBNull.Value != registro[EnumArticulo.Alir_letra.ToString()])
+                if (DBNull.Value != Columna(registro, EnumArticulo.Alir_letra))
                 {
-                    documento.Letra = Convert.ToString(registro[EnumArticulo.Alir_letra.ToString()]);
+                    documento.Letra = Convert.ToString(Columna(registro, EnumArticulo.Alir_letra));
                 }
 
-                if (DBNull.Value != registro[EnumArticulo.Alir_punto_venta_numero.ToString()])
+                if (DBNull.Value != Columna(registro, EnumArticulo.Alir_punto_venta_numero))
                 {
-                    documento.Punto_venta_numero = Convert.ToInt16(registro[EnumArticulo.Alir_punto_venta_numero.ToString()]);
+                    documento.Punto_venta_numero = Convert.ToInt16(Columna(registro, EnumArticulo.Alir_punto_venta_numero));
                 }
 
-                if (DBNull.Value != registro[EnumArticulo.Alir_entidad_razon_social.ToString()])
+                if (DBNull.Value != Columna(registro, EnumArticulo.Alir_entidad_razon_social))
                 {
-                    documento.Entidad_rsocial = Convert.ToString(registro[EnumArticulo.Alir_entidad_razon_social.ToString()]);
+                    documento.Entidad_rsocial = Convert.ToString(Columna(registro, EnumArticulo.Alir_entidad_razon_social));
                 }
                 else
                 {

@@ -27,41 +27,41 @@ namespace DeltaGestion.Negocio
             bool CargarTributos = true
         )
         {
-            if (DBNull.Value != registro[(int)DocumentoEnum.id]) documento.Id = Convertidor.GetEntero(registro[(int)DocumentoEnum.id]);
-            if (DBNull.Value != registro[(int)DocumentoEnum.id_esperado]) documento.Id_esperado = Convertidor.GetEntero(registro[(int)DocumentoEnum.id_esperado]);
-            if (DBNull.Value != registro[(int)DocumentoEnum.tipo_docum]) documento.Tipo_docum = Convertidor.GetEntero(registro[(int)DocumentoEnum.tipo_docum]);
-            if (DBNull.Value != registro[(int)DocumentoEnum.id_documento_padre]) documento.Id_documento_padre = Convertidor.GetEntero(registro[(int)DocumentoEnum.id_documento_padre]);
-            if (DBNull.Value != registro[(int)DocumentoEnum.concepto_AFIP_FE]) documento.Concepto_AFIP_FE = Convertidor.GetEntero(registro[(int)DocumentoEnum.concepto_AFIP_FE]);
-            if (DBNull.Value != registro[(int)DocumentoEnum.letra]) documento.Letra = Convertidor.GetCadena(registro[(int)DocumentoEnum.letra]);
-            if (DBNull.Value != registro[(int)DocumentoEnum.regimen]) documento.Regimen = (Documento.RegimenDocumento)Convertidor.GetEntero(registro[(int)DocumentoEnum.regimen]);
+            if (DBNull.Value != Columna(registro, DocumentoEnum.id)) documento.Id = Convertidor.GetEntero(Columna(registro, DocumentoEnum.id));
+            if (DBNull.Value != Columna(registro, DocumentoEnum.id_esperado)) documento.Id_esperado = Convertidor.GetEntero(Columna(registro, DocumentoEnum.id_esperado));
+            if (DBNull.Value != Columna(registro, DocumentoEnum.tipo_docum)) documento.Tipo_docum = Convertidor.GetEntero(Columna(registro, DocumentoEnum.tipo_docum));
+            if (DBNull.Value != Columna(registro, DocumentoEnum.id_documento_padre)) documento.Id_documento_padre = Convertidor.GetEntero(Columna(registro, DocumentoEnum.id_documento_padre));
+            if (DBNull.Value != Columna(registro, DocumentoEnum.concepto_AFIP_FE)) documento.Concepto_AFIP_FE = Convertidor.GetEntero(Columna(registro, DocumentoEnum.concepto_AFIP_FE));
+            if (DBNull.Value != Columna(registro, DocumentoEnum.letra)) documento.Letra = Convertidor.GetCadena(Columna(registro, DocumentoEnum.letra));
+            if (DBNull.Value != Columna(registro, DocumentoEnum.regimen)) documento.Regimen = (Documento.RegimenDocumento)Convertidor.GetEntero(Columna(registro, DocumentoEnum.regimen));
             // punto_venta is copied as a number every time; a PuntoVenta object is built from it
             // only when CargarPuntoVenta is true.
-            if (DBNull.Value != registro[(int)DocumentoEnum.punto_venta]) {
+            if (DBNull.Value != Columna(registro, DocumentoEnum.punto_venta)) {
                 if (CargarPuntoVenta)
-                    documento.Punto_venta = new PuntoVenta(Convertidor.GetEntero(registro[(int)DocumentoEnum.punto_venta]));
-                documento.Punto_venta_numero = Convertidor.GetEntero(registro[(int)DocumentoEnum.punto_venta]);
+                    documento.Punto_venta = new PuntoVenta(Convertidor.GetEntero(Columna(registro, DocumentoEnum.punto_venta)));
+                documento.Punto_venta_numero = Convertidor.GetEntero(Columna(registro, DocumentoEnum.punto_venta));
             }
-            if (DBNull.Value != registro[(int)DocumentoEnum.impreso]) documento.Impreso = Convertidor.GetEntero(registro[(int)DocumentoEnum.impreso]);
-            if (DBNull.Value != registro[(int)DocumentoEnum.impreso_manual]) documento.Impreso_manual = Convertidor.GetCadena(registro[(int)DocumentoEnum.impreso_manual]);
-            if (DBNull.Value != registro[(int)DocumentoEnum.vigencia_desde]) documento.Servicio_desde = Convertidor.GetFecha(registro[(int)DocumentoEnum.vigencia_desde]);
-            if (DBNull.Value != registro[(int)DocumentoEnum.vigencia_hasta]) documento.Servicio_hasta = Convertidor.GetFecha(registro[(int)DocumentoEnum.vigencia_hasta]);
-            if (DBNull.Value != registro[(int)DocumentoEnum.servicio_vencimiento]) documento.Servicio_vto = Convertidor.GetFecha(registro[(int)DocumentoEnum.servicio_vencimiento]);
-            if (DBNull.Value != registro[(int)DocumentoEnum.facturaE_cod_barras]) documento.Cae_barras = Convertidor.GetCadena(registro[(int)DocumentoEnum.facturaE_cod_barras]);
-            if (DBNull.Value != registro[(int)DocumentoEnum.facturaE_cod_barras_verifica]) documento.Cae_verificador = Convertidor.GetEntero(registro[(int)DocumentoEnum.facturaE_cod_barras_verifica]);
-            if (DBNull.Value != registro[(int)DocumentoEnum.facturaE_cod_autorizacion]) documento.Cae = Convertidor.GetLong(registro[(int)DocumentoEnum.facturaE_cod_autorizacion]);
-            if (DBNull.Value != registro[(int)DocumentoEnum.facturaE_vencimiento]) documento.Cae_vto = Convertidor.GetFecha(registro[(int)DocumentoEnum.facturaE_vencimiento]);
+            if (DBNull.Value != Columna(registro, DocumentoEnum.impreso)) documento.Impreso = Convertidor.GetEntero(Columna(registro, DocumentoEnum.impreso));
+            if (DBNull.Value != Columna(registro, DocumentoEnum.impreso_manual)) documento.Impreso_manual = Convertidor.GetCadena(Columna(registro, DocumentoEnum.impreso_manual));
+            if (DBNull.Value != Columna(registro, DocumentoEnum.vigencia_desde)) documento.Servicio_desde = Convertidor.GetFecha(Columna(registro, DocumentoEnum.vigencia_desde));
+            if (DBNull.Value != Columna(registro, DocumentoEnum.vigencia_hasta)) documento.Servicio_hasta = Convertidor.GetFecha(Columna(registro, DocumentoEnum.vigencia_hasta));
+            if (DBNull.Value != Columna(registro, DocumentoEnum.servicio_vencimiento)) documento.Servicio_vto = Convertidor.GetFecha(Columna(registro, DocumentoEnum.servicio_vencimiento));
+            if (DBNull.Value != Columna(registro, DocumentoEnum.facturaE_cod_barras)) documento.Cae_barras = Convertidor.GetCadena(Columna(registro, DocumentoEnum.facturaE_cod_barras));
+            if (DBNull.Value != Columna(registro, DocumentoEnum.facturaE_cod_barras_verifica)) documento.Cae_verificador = Convertidor.GetEntero(Columna(registro, DocumentoEnum.facturaE_cod_barras_verifica));
+            if (DBNull.Value != Columna(registro, DocumentoEnum.facturaE_cod_autorizacion)) documento.Cae = Convertidor.GetLong(Columna(registro, DocumentoEnum.facturaE_cod_autorizacion));
+            if (DBNull.Value != Columna(registro, DocumentoEnum.facturaE_vencimiento)) documento.Cae_vto = Convertidor.GetFecha(Columna(registro, DocumentoEnum.facturaE_vencimiento));
             // The same entidad_id value is both used as the Entidad key and copied into
             // Entidad_cuit.
-            if (DBNull.Value != registro[(int)DocumentoEnum.entidad_id]) {
+            if (DBNull.Value != Columna(registro, DocumentoEnum.entidad_id)) {
                 if (CargarEntidad)
-                    documento.Entidad = new Entidad(Convertidor.GetLong(registro[(int)DocumentoEnum.entidad_id]), IntConstants.Get(41288) != 0, IntConstants.Get(41292) != 0, IntConstants.Get(41296) != 0, IntConstants.Get(41300) != 0, IntConstants.Get(41304) != 0);
-                documento.Entidad_cuit = Convertidor.GetLong(registro[(int)DocumentoEnum.entidad_id]);
+                    documento.Entidad = new Entidad(Convertidor.GetLong(Columna(registro, DocumentoEnum.entidad_id)), IntConstants.Get(41288) != 0, IntConstants.Get(41292) != 0, IntConstants.Get(41296) != 0, IntConstants.Get(41300) != 0, IntConstants.Get(41304) != 0);
+                documento.Entidad_cuit = Convertidor.GetLong(Columna(registro, DocumentoEnum.entidad_id));
                 // With the entity loaded, an Id of 0 means no record matched entidad_id, so the
                 // auxiliary entity id is tried next, with its own set of load flags.
                 if (CargarEntidad)
                     if (documento.Entidad.Id == 0)
-                        if (DBNull.Value != registro[(int)DocumentoEnum.entidad_auxiliar_id])
-                            documento.Entidad = new Entidad(Convertidor.GetEntero(registro[(int)DocumentoEnum.entidad_auxiliar_id]), IntConstants.Get(41308) != 0, IntConstants.Get(41312) != 0, IntConstants.Get(41316) != 0, IntConstants.Get(41320) != 0, IntConstants.Get(41324) != 0);
+                        if (DBNull.Value != Columna(registro, DocumentoEnum.entidad_auxiliar_id))
+                            documento.Entidad = new Entidad(Convertidor.GetEntero(Columna(registro, DocumentoEnum.entidad_auxiliar_id)), IntConstants.Get(41308) != 0, IntConstants.Get(41312) != 0, IntConstants.Get(41316) != 0, IntConstants.Get(41320) != 0, IntConstants.Get(41324) != 0);
                 // This line runs even when CargarEntidad is false, and then documento.Entidad is
                 // whatever the caller passed in; a null Entidad throws here whenever entidad_id
                 // has a value.
@@ -71,8 +71,8 @@ namespace DeltaGestion.Negocio
             // When the entity is not loaded, Entidad is kept, or created, only to carry an id and
             // a name. The auxiliary id fills an Id below 1 and never replaces a positive one.
             if (!CargarEntidad) {
-                if (DBNull.Value != registro[(int)DocumentoEnum.entidad_auxiliar_id]) {
-                    int aux_ent = Convertidor.GetEntero(registro[(int)DocumentoEnum.entidad_auxiliar_id]);
+                if (DBNull.Value != Columna(registro, DocumentoEnum.entidad_auxiliar_id)) {
+                    int aux_ent = Convertidor.GetEntero(Columna(registro, DocumentoEnum.entidad_auxiliar_id));
                     if (documento.Entidad == null)
                         documento.Entidad = new Entidad { Id = aux_ent };
                     if (documento.Entidad.Id < 1)
@@ -81,7 +81,7 @@ namespace DeltaGestion.Negocio
                 // The optional name is used only when there is no alternative business name.
                 // Because the alternative name, when present, is written to Entidad_rsocial
                 // further down, it takes precedence either way.
-                if (registro[(int)DocumentoEnum.entidad_rsocial_alternativa] == System.DBNull.Value)
+                if (Columna(registro, DocumentoEnum.entidad_rsocial_alternativa) == System.DBNull.Value)
                 {
                     // entidad_opcional and entidad_opcional_fantasia are not in every query, so
                     // their presence is checked before they are read by name.
@@ -104,110 +104,110 @@ namespace DeltaGestion.Negocio
                     }
                 }
             }
-            if (DBNull.Value != registro[(int)DocumentoEnum.entidad_rsocial_alternativa])
-                documento.Entidad_rsocial = Convertidor.GetCadena(registro[(int)DocumentoEnum.entidad_rsocial_alternativa]);
-            if (DBNull.Value != registro[(int)DocumentoEnum.entidad_domicilio])
-                documento.Entidad_domicilio = Convertidor.GetCadena(registro[(int)DocumentoEnum.entidad_domicilio]);
-            if (DBNull.Value != registro[(int)DocumentoEnum.entidad_cpostal])
-                documento.Entidad_cpostal = Convertidor.GetCadena(registro[(int)DocumentoEnum.entidad_cpostal]);
-            if (DBNull.Value != registro[(int)DocumentoEnum.entidad_iva])
-                documento.Entidad_iva = Convertidor.GetCadena(registro[(int)DocumentoEnum.entidad_iva]);
-            if (DBNull.Value != registro[(int)DocumentoEnum.condicion_venta])
-                documento.Condicion_venta = Convertidor.GetCadena(registro[(int)DocumentoEnum.condicion_venta]);
-            if (DBNull.Value != registro[(int)DocumentoEnum.fecha])
-                documento.Fecha = Convertidor.GetFecha(registro[(int)DocumentoEnum.fecha]);
-            if (DBNull.Value != registro[(int)DocumentoEnum.fecha_imputacion])
-                documento.Fecha_imputacion = Convertidor.GetFecha(registro[(int)DocumentoEnum.fecha_imputacion]);
+            if (DBNull.Value != Columna(registro, DocumentoEnum.entidad_rsocial_alternativa))
+                documento.Entidad_rsocial = Convertidor.GetCadena(Columna(registro, DocumentoEnum.entidad_rsocial_alternativa));
+            if (DBNull.Value != Columna(registro, DocumentoEnum.entidad_domicilio))
+                documento.Entidad_domicilio = Convertidor.GetCadena(Columna(registro, DocumentoEnum.entidad_domicilio));
+            if (DBNull.Value != Columna(registro, DocumentoEnum.entidad_cpostal))
+                documento.Entidad_cpostal = Convertidor.GetCadena(Columna(registro, DocumentoEnum.entidad_cpostal));
+            if (DBNull.Value != Columna(registro, DocumentoEnum.entidad_iva))
+                documento.Entidad_iva = Convertidor.GetCadena(Columna(registro, DocumentoEnum.entidad_iva));
+            if (DBNull.Value != Columna(registro, DocumentoEnum.condicion_venta))
+                documento.Condicion_venta = Convertidor.GetCadena(Columna(registro, DocumentoEnum.condicion_venta));
+            if (DBNull.Value != Columna(registro, DocumentoEnum.fecha))
+                documento.Fecha = Convertidor.GetFecha(Columna(registro, DocumentoEnum.fecha));
+            if (DBNull.Value != Columna(registro, DocumentoEnum.fecha_imputacion))
+                documento.Fecha_imputacion = Convertidor.GetFecha(Columna(registro, DocumentoEnum.fecha_imputacion));
             // The flag columns go through GetEntero first and then GetBoolean, so they are stored
             // as integers and turned into bools here.
-            if (DBNull.Value != registro[(int)DocumentoEnum.iva_discriminado])
-                documento.Iva_discriminado = Convertidor.GetBoolean(Convertidor.GetEntero(registro[(int)DocumentoEnum.iva_discriminado]));
-            if (DBNull.Value != registro[(int)DocumentoEnum.imponible_gravado])
-                documento.Gravado = Convertidor.GetDecimal(registro[(int)DocumentoEnum.imponible_gravado]);
-            if (DBNull.Value != registro[(int)DocumentoEnum.imponible_no_gravado])
-                documento.No_gravado = Convertidor.GetDecimal(registro[(int)DocumentoEnum.imponible_no_gravado]);
-            if (DBNull.Value != registro[(int)DocumentoEnum.imponible_exento])
-                documento.Exento = Convertidor.GetDecimal(registro[(int)DocumentoEnum.imponible_exento]);
-            if (DBNull.Value != registro[(int)DocumentoEnum.subtotal])
-                documento.Subtotal = Convertidor.GetDecimal(registro[(int)DocumentoEnum.subtotal]);
-            if (DBNull.Value != registro[(int)DocumentoEnum.descuento])
-                documento.Descuento = Convertidor.GetDecimal(registro[(int)DocumentoEnum.descuento]);
-            if (DBNull.Value != registro[(int)DocumentoEnum.recargo])
-                documento.Recargo = Convertidor.GetDecimal(registro[(int)DocumentoEnum.recargo]);
-            if (DBNull.Value != registro[(int)DocumentoEnum.subtotal_neto])
-                documento.Subtotal_neto = Convertidor.GetDecimal(registro[(int)DocumentoEnum.subtotal_neto]);
-            if (DBNull.Value != registro[(int)DocumentoEnum.iva])
-                documento.Iva = Convertidor.GetDecimal(registro[(int)DocumentoEnum.iva]);
+            if (DBNull.Value != Columna(registro, DocumentoEnum.iva_discriminado))
+                documento.Iva_discriminado = Convertidor.GetBoolean(Convertidor.GetEntero(Columna(registro, DocumentoEnum.iva_discriminado)));
+            if (DBNull.Value != Columna(registro, DocumentoEnum.imponible_gravado))
+                documento.Gravado = Convertidor.GetDecimal(Columna(registro, DocumentoEnum.imponible_gravado));
+            if (DBNull.Value != Columna(registro, DocumentoEnum.imponible_no_gravado))
+                documento.No_gravado = Convertidor.GetDecimal(Columna(registro, DocumentoEnum.imponible_no_gravado));
+            if (DBNull.Value != Columna(registro, DocumentoEnum.imponible_exento))
+                documento.Exento = Convertidor.GetDecimal(Columna(registro, DocumentoEnum.imponible_exento));
+            if (DBNull.Value != Columna(registro, DocumentoEnum.subtotal))
+                documento.Subtotal = Convertidor.GetDecimal(Columna(registro, DocumentoEnum.subtotal));
+            if (DBNull.Value != Columna(registro, DocumentoEnum.descuento))
+                documento.Descuento = Convertidor.GetDecimal(Columna(registro, DocumentoEnum.descuento));
+            if (DBNull.Value != Columna(registro, DocumentoEnum.recargo))
+                documento.Recargo = Convertidor.GetDecimal(Columna(registro, DocumentoEnum.recargo));
+            if (DBNull.Value != Columna(registro, DocumentoEnum.subtotal_neto))
+                documento.Subtotal_neto = Convertidor.GetDecimal(Columna(registro, DocumentoEnum.subtotal_neto));
+            if (DBNull.Value != Columna(registro, DocumentoEnum.iva))
+                documento.Iva = Convertidor.GetDecimal(Columna(registro, DocumentoEnum.iva));
             // CargarIVAS receives the whole documento, so everything assigned above this line is
             // already in place when it runs, Id included; perceptions, internal taxes and the
             // total are not set yet.
             if (CargarIvas) documento.Ivas = DocumentoNegocio.CargarIVAS(documento);
-            if (DBNull.Value != registro[(int)DocumentoEnum.percepciones])
-                documento.Percepciones = Convertidor.GetDecimal(registro[(int)DocumentoEnum.percepciones]);
-            if (DBNull.Value != registro[(int)DocumentoEnum.impuestos_internos])
-                documento.Impuestos_internos = Convertidor.GetDecimal(registro[(int)DocumentoEnum.impuestos_internos]);
-            if (DBNull.Value != registro[(int)DocumentoEnum.total])
-                documento.Total = Convertidor.GetDecimal(registro[(int)DocumentoEnum.total]);
-            if (DBNull.Value != registro[(int)DocumentoEnum.peso])
-                documento.Peso = Convertidor.GetDecimal(registro[(int)DocumentoEnum.peso]);
-            if (DBNull.Value != registro[(int)DocumentoEnum.transporte_rsocial])
-                documento.Transporte_rsocial = Convertidor.GetCadena(registro[(int)DocumentoEnum.transporte_rsocial]);
-            if (DBNull.Value != registro[(int)DocumentoEnum.transporte_cuit])
-                documento.Transporte_cuit = Convertidor.GetLong(registro[(int)DocumentoEnum.transporte_cuit]);
-            if (DBNull.Value != registro[(int)DocumentoEnum.transporte_domicilio])
-                documento.Transporte_domicilio = Convertidor.GetCadena(registro[(int)DocumentoEnum.transporte_domicilio]);
-            if (DBNull.Value != registro[(int)DocumentoEnum.pendiente])
-                documento.Pendiente = Convertidor.GetDecimal(registro[(int)DocumentoEnum.pendiente]);
-            if (DBNull.Value != registro[(int)DocumentoEnum.dolar_sistema])
-                documento.Dolar_sistema = Convertidor.GetDecimal(registro[(int)DocumentoEnum.dolar_sistema]);
-            if (DBNull.Value != registro[(int)DocumentoEnum.anulado])
-                documento.Anulado = Convertidor.GetBoolean(Convertidor.GetEntero(registro[(int)DocumentoEnum.anulado]));
-            if (DBNull.Value != registro[(int)DocumentoEnum.carga_manual])
-                documento.Carga_manual = Convertidor.GetBoolean(Convertidor.GetEntero(registro[(int)DocumentoEnum.carga_manual]));
-            if (DBNull.Value != registro[(int)DocumentoEnum.carga_automatica])
-                documento.Carga_automatica = Convertidor.GetBoolean(Convertidor.GetEntero(registro[(int)DocumentoEnum.carga_automatica]));
+            if (DBNull.Value != Columna(registro, DocumentoEnum.percepciones))
+                documento.Percepciones = Convertidor.GetDecimal(Columna(registro, DocumentoEnum.percepciones));
+            if (DBNull.Value != Columna(registro, DocumentoEnum.impuestos_internos))
+                documento.Impuestos_internos = Convertidor.GetDecimal(Columna(registro, DocumentoEnum.impuestos_internos));
+            if (DBNull.Value != Columna(registro, DocumentoEnum.total))
+                documento.Total = Convertidor.GetDecimal(Columna(registro, DocumentoEnum.total));
+            if (DBNull.Value != Columna(registro, DocumentoEnum.peso))
+                documento.Peso = Convertidor.GetDecimal(Columna(registro, DocumentoEnum.peso));
+            if (DBNull.Value != Columna(registro, DocumentoEnum.transporte_rsocial))
+                documento.Transporte_rsocial = Convertidor.GetCadena(Columna(registro, DocumentoEnum.transporte_rsocial));
+            if (DBNull.Value != Columna(registro, DocumentoEnum.transporte_cuit))
+                documento.Transporte_cuit = Convertidor.GetLong(Columna(registro, DocumentoEnum.transporte_cuit));
+            if (DBNull.Value != Columna(registro, DocumentoEnum.transporte_domicilio))
+                documento.Transporte_domicilio = Convertidor.GetCadena(Columna(registro, DocumentoEnum.transporte_domicilio));
+            if (DBNull.Value != Columna(registro, DocumentoEnum.pendiente))
+                documento.Pendiente = Convertidor.GetDecimal(Columna(registro, DocumentoEnum.pendiente));
+            if (DBNull.Value != Columna(registro, DocumentoEnum.dolar_sistema))
+                documento.Dolar_sistema = Convertidor.GetDecimal(Columna(registro, DocumentoEnum.dolar_sistema));
+            if (DBNull.Value != Columna(registro, DocumentoEnum.anulado))
+                documento.Anulado = Convertidor.GetBoolean(Convertidor.GetEntero(Columna(registro, DocumentoEnum.anulado)));
+            if (DBNull.Value != Columna(registro, DocumentoEnum.carga_manual))
+                documento.Carga_manual = Convertidor.GetBoolean(Convertidor.GetEntero(Columna(registro, DocumentoEnum.carga_manual)));
+            if (DBNull.Value != Columna(registro, DocumentoEnum.carga_automatica))
+                documento.Carga_automatica = Convertidor.GetBoolean(Convertidor.GetEntero(Columna(registro, DocumentoEnum.carga_automatica)));
             // imputaciones_externas is passed to Setear_Imputaciones_externas as a string instead
             // of being assigned to a property.
-            if (DBNull.Value != registro[(int)DocumentoEnum.imputaciones_externas])
-                documento.Setear_Imputaciones_externas(Convertidor.GetCadena(registro[(int)DocumentoEnum.imputaciones_externas]));
-            if (DBNull.Value != registro[(int)DocumentoEnum.es_prueba])
-                documento.Es_prueba = Convertidor.GetEntero(registro[(int)DocumentoEnum.es_prueba]);
-            if (DBNull.Value != registro[(int)DocumentoEnum.rg_5003])
-                documento.Rg_5003 = Convertidor.GetEntero(registro[(int)DocumentoEnum.rg_5003]);
-            if (DBNull.Value != registro[(int)DocumentoEnum.rg_5614])
-                documento.Rg_5614 = Convertidor.GetEntero(registro[(int)DocumentoEnum.rg_5614]);
-            if (DBNull.Value != registro[(int)DocumentoEnum.cbte_afecta_stock])
-                documento.Afecta_stock = Convertidor.GetBoolean(Convertidor.GetEntero(registro[(int)DocumentoEnum.cbte_afecta_stock]));
-            if (DBNull.Value != registro[(int)DocumentoEnum.fecha_vencimiento])
-                documento.Vencimiento = Convertidor.GetFecha(registro[(int)DocumentoEnum.fecha_vencimiento]);
-            if (DBNull.Value != registro[(int)DocumentoEnum.ultimo_reclamo])
-                documento.Ultimo_reclamo = Convertidor.GetFecha(registro[(int)DocumentoEnum.ultimo_reclamo]);
-            if (DBNull.Value != registro[(int)DocumentoEnum.cbu_informado])
-                documento.Cbu_informado = Convertidor.GetCadena(registro[(int)DocumentoEnum.cbu_informado]);
+            if (DBNull.Value != Columna(registro, DocumentoEnum.imputaciones_externas))
+                documento.Setear_Imputaciones_externas(Convertidor.GetCadena(Columna(registro, DocumentoEnum.imputaciones_externas)));
+            if (DBNull.Value != Columna(registro, DocumentoEnum.es_prueba))
+                documento.Es_prueba = Convertidor.GetEntero(Columna(registro, DocumentoEnum.es_prueba));
+            if (DBNull.Value != Columna(registro, DocumentoEnum.rg_5003))
+                documento.Rg_5003 = Convertidor.GetEntero(Columna(registro, DocumentoEnum.rg_5003));
+            if (DBNull.Value != Columna(registro, DocumentoEnum.rg_5614))
+                documento.Rg_5614 = Convertidor.GetEntero(Columna(registro, DocumentoEnum.rg_5614));
+            if (DBNull.Value != Columna(registro, DocumentoEnum.cbte_afecta_stock))
+                documento.Afecta_stock = Convertidor.GetBoolean(Convertidor.GetEntero(Columna(registro, DocumentoEnum.cbte_afecta_stock)));
+            if (DBNull.Value != Columna(registro, DocumentoEnum.fecha_vencimiento))
+                documento.Vencimiento = Convertidor.GetFecha(Columna(registro, DocumentoEnum.fecha_vencimiento));
+            if (DBNull.Value != Columna(registro, DocumentoEnum.ultimo_reclamo))
+                documento.Ultimo_reclamo = Convertidor.GetFecha(Columna(registro, DocumentoEnum.ultimo_reclamo));
+            if (DBNull.Value != Columna(registro, DocumentoEnum.cbu_informado))
+                documento.Cbu_informado = Convertidor.GetCadena(Columna(registro, DocumentoEnum.cbu_informado));
             // A document with no due date falls due on its issue date. This has to come after both
             // Fecha and fecha_vencimiento have been read.
             if (Convertidor.IsEmpty(documento.Vencimiento, DateTime.MinValue)) documento.Vencimiento = documento.Fecha;
-            if (DBNull.Value != registro[(int)DocumentoEnum.observacion])
-                documento.Observacion = Convertidor.GetCadena(registro[(int)DocumentoEnum.observacion]);
-            if (DBNull.Value != registro[(int)DocumentoEnum.remito])
-                documento.Remito = Convertidor.GetCadena(registro[(int)DocumentoEnum.remito]);
+            if (DBNull.Value != Columna(registro, DocumentoEnum.observacion))
+                documento.Observacion = Convertidor.GetCadena(Columna(registro, DocumentoEnum.observacion));
+            if (DBNull.Value != Columna(registro, DocumentoEnum.remito))
+                documento.Remito = Convertidor.GetCadena(Columna(registro, DocumentoEnum.remito));
             // The column is cast straight to byte[], with no Convertidor step, so it must hold
             // binary data.
-            if (DBNull.Value != registro[(int)DocumentoEnum.codigo_barras])
-                documento.Cdar_barras = (byte[])registro[(int)DocumentoEnum.codigo_barras];
-            if (DBNull.Value != registro[(int)DocumentoEnum.respaldo])
-                documento.Respaldo = Convertidor.GetEntero(registro[(int)DocumentoEnum.respaldo]);
+            if (DBNull.Value != Columna(registro, DocumentoEnum.codigo_barras))
+                documento.Cdar_barras = (byte[])Columna(registro, DocumentoEnum.codigo_barras);
+            if (DBNull.Value != Columna(registro, DocumentoEnum.respaldo))
+                documento.Respaldo = Convertidor.GetEntero(Columna(registro, DocumentoEnum.respaldo));
             // Creation date, users and supervisor are read inside an empty catch, so a row without
             // these columns (for example without "Supervisor") loads anyway. A failure partway
             // leaves the fields read before it set and the later ones untouched.
             try
             {
-                if (DBNull.Value != registro[(int)DocumentoEnum.fecha_creacion])
-                    documento.Fecha_creacion = Convertidor.GetFecha(registro[(int)DocumentoEnum.fecha_creacion]);
-                if (DBNull.Value != registro[(int)DocumentoEnum.usuario_id])
+                if (DBNull.Value != Columna(registro, DocumentoEnum.fecha_creacion))
+                    documento.Fecha_creacion = Convertidor.GetFecha(Columna(registro, DocumentoEnum.fecha_creacion));
+                if (DBNull.Value != Columna(registro, DocumentoEnum.usuario_id))
                 {
-                    documento.Usuario = new UsuarioSistema() { Id = Convertidor.GetEntero(registro[(int)DocumentoEnum.usuario_id]) };
-                    if (DBNull.Value != registro[(int)DocumentoEnum.usuario_nombre])
+                    documento.Usuario = new UsuarioSistema() { Id = Convertidor.GetEntero(Columna(registro, DocumentoEnum.usuario_id)) };
+                    if (DBNull.Value != Columna(registro, DocumentoEnum.usuario_nombre))
                     {
                         // The value is read by column name, while the DBNull check one line up
                         // uses the enum index; both must point to the same column.
@@ -215,8 +215,8 @@ namespace DeltaGestion.Negocio
                         documento.Usuario_nombre = documento.Usuario.Nombre;
                     }
                 }
-                if (DBNull.Value != registro[(int)DocumentoEnum.supervisor_id])
-                    documento.Supervisor = new UsuarioSistema() { Id = Convertidor.GetEntero(registro[(int)DocumentoEnum.supervisor_id]) };
+                if (DBNull.Value != Columna(registro, DocumentoEnum.supervisor_id))
+                    documento.Supervisor = new UsuarioSistema() { Id = Convertidor.GetEntero(Columna(registro, DocumentoEnum.supervisor_id)) };
                 if (DBNull.Value != registro["Supervisor"])
                     documento.Supervisor_nombre = Convertidor.GetCadena(registro["Supervisor"]);
             }
@@ -231,7 +231,7 @@ namespace DeltaGestion.Negocio
                 string prov_jur = string.Empty;
                 string prov_nom = string.Empty;
                 decimal prov_iibb = default(decimal);
-                if (DBNull.Value != registro[(int)DocumentoEnum.provincia_id]) prov_id = (short)Convertidor.GetEntero(registro[(int)DocumentoEnum.provincia_id]);
+                if (DBNull.Value != Columna(registro, DocumentoEnum.provincia_id)) prov_id = (short)Convertidor.GetEntero(Columna(registro, DocumentoEnum.provincia_id));
                 if (DBNull.Value != registro["jurisdiccion"]) prov_jur = Convertidor.GetCadena(registro["jurisdiccion"]);
                 if (DBNull.Value != registro["provincia"]) prov_nom = Convertidor.GetCadena(registro["provincia"]);
                 if (DBNull.Value != registro["iibb"]) prov_iibb = Convertidor.GetDecimal(registro["iibb"]);
@@ -254,8 +254,8 @@ namespace DeltaGestion.Negocio
                         if (documento.Entidad == null)
                             documento.Entidad = new Entidad();
                         if (documento.Entidad.Id < 1)
-                            if (DBNull.Value != registro[(int)DocumentoEnum.entidad_auxiliar_id])
-                                documento.Entidad.Id = Convertidor.GetEntero(registro[(int)DocumentoEnum.entidad_auxiliar_id]);
+                            if (DBNull.Value != Columna(registro, DocumentoEnum.entidad_auxiliar_id))
+                                documento.Entidad.Id = Convertidor.GetEntero(Columna(registro, DocumentoEnum.entidad_auxiliar_id));
                         // The province read here never replaces one that is already meaningful. It
                         // goes in only when none is set, or when the one set has an Id below 1 and
                         // an empty name.

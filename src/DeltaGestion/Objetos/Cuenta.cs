@@ -15,7 +15,9 @@ namespace DeltaGestion.Objetos
             Efectivo = 1,
             Cheque = 2,
             Saldo = 3,
-            Retenciones = 4
+            Retenciones = 4,
+            // Other names the callers use for the same values.
+            CarteraCheque = Cheque, ChequeEnCartera = Cheque
         }
 
         public Cuenta()

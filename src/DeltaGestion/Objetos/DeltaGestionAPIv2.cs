@@ -199,7 +199,9 @@ namespace DeltaGestion.Objetos
         {
             Crear,
             Eliminar,
-            Modificar
+            Modificar,
+            // Other names the callers use for the same values.
+            DocumentoEliminado = Eliminar
         }
 
         public int Id { get; set; }

@@ -565,7 +565,9 @@ namespace DeltaGestion.Objetos
         {
             Producto = 1,
             Servicio = 2,
-            ProductoServicio = 3
+            ProductoServicio = 3,
+            // Other names the callers use for the same values.
+            Productos = Producto, ProductosYServicios = ProductoServicio, Servicios = Servicio
         }
 
         public enum CodigoTipoIVA_AFIP
@@ -665,6 +667,8 @@ namespace DeltaGestion.Objetos
             A_Respaldar = 1,
             Respaldando = 2,
             Respaldado_OK = 3,
+            // Other names the callers use for the same values.
+            En_proceso = Respaldando, NoRespaldada = SinAccion, Pendiente = A_Respaldar, RESPALDADO = Respaldado_OK, Respaldada = Respaldado_OK, SinRespaldar = SinAccion, pendiente = A_Respaldar
         }
 
         #endregion

@@ -26,7 +26,9 @@ namespace DeltaGestion.Objetos
             /// <summary>
             /// relation con el stock: restablecido
             /// </summary>
-            Restablece
+            Restablece,
+            // Other names the callers use for the same values.
+            Ingresa = Incrementa, Ninguna = NoAfecta, Resta = Decrementa, Sale = Decrementa, Setea = Restablece, Substraer = Decrementa, Suma = Incrementa, Sumar = Incrementa
         }
         public DocumentoItem() { }
         public int Id { get; set; }

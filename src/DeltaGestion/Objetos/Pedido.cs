@@ -18,7 +18,9 @@ namespace DeltaGestion.Objetos
             CualquierEstado = -1,
             Pendiente = 0,
             Parcial = 1,
-            Entregado = 2
+            Entregado = 2,
+            // Other names the callers use for the same values.
+            Completa = Entregado, Incompleta = Parcial, mostrar_todo = CualquierEstado
         }
 
         public Pedido()

@@ -86,7 +86,9 @@ namespace DeltaGestion.Objetos
             SinEspecificar = 0,
             A4 = 1,
             Comandera80 = 2,
-            Comandera58 = 3
+            Comandera58 = 3,
+            // Other names the callers use for the same values.
+            A4_Vertical = A4, DIRECTA57MM = Comandera58, DIRECTA80MM = Comandera80, Factura_A4 = A4, Formato_A4 = A4, Ninguno = SinEspecificar, SIN_CONFIGURAR = SinEspecificar, formato_A4 = A4
         };
 
         /// <summary>

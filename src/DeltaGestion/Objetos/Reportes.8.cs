@@ -25,7 +25,9 @@ namespace DeltaGestion.Objetos
             ListadoComprobantes,
             ListadoRemitos,
             ListadoDocumentosGeneradosAgrupados,
-            Presupuestos
+            Presupuestos,
+            // Other names the callers use for the same values.
+            Deuda = DeudaPendiente, EstadoCC = CuentaCorriente, Ninguno = SinEspecificar
         }
 
         public enum FiltrosEntidades
@@ -34,7 +36,9 @@ namespace DeltaGestion.Objetos
             Zona,
             Provincia,
             CodigoComienzaCon,
-            Representante
+            Representante,
+            // Other names the callers use for the same values.
+            DeudaMayorQue = DeudaPendienteMayorA, ZonaCliente = Zona
         }
 
         public enum ReporteLetra

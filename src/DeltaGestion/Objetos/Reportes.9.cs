@@ -248,7 +248,7 @@ namespace DeltaGestion.Objetos {
         /// The numeric values are explicit, so code that stores or compares them as numbers keeps
         /// the same meaning.
         /// </summary>
-        public enum TipoOperacion { Todas = 0, Ventas = 1, Compras = 2 }
+        public enum TipoOperacion { Todas = 0, Ventas = 1, Compras = 2, TODO = Todas }
 
         public List<ReporteCuentaCorriente_Fila> FilasReporte;
         public List<ReporteCuentaCorriente_Datos> DatosReporte;
@@ -414,7 +414,7 @@ namespace DeltaGestion.Objetos {
         /// Chooses what Columna_1 to Columna_5 hold. The Header_Columna_n titles must be set to
         /// match the chosen grouping.
         /// </summary>
-        public enum AgrupadoPor { Articulos = 0, FechasArticulo = 1, Provincias = 2 }
+        public enum AgrupadoPor { Articulos = 0, FechasArticulo = 1, Provincias = 2, Articulo = Articulos, Provincia = Provincias }
 
         /// <summary>
         /// The titles start empty and stay blank on screen or in print unless the caller fills them

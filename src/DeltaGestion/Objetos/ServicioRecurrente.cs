@@ -21,8 +21,10 @@ namespace DeltaGestion.Objetos
             Cuatrimestral = 4,
             Semestral = 6,
             Anual = 12,
-            Bianual = 24
-
+            Bianual = 24,
+            // Other names the callers use for the same values.
+            ANUAL = Anual, BIMENSUAL = Bimestral, Bimensual = Bimestral, CUATRIMESTRAL = Cuatrimestral, Indeterminado = NoEstablecido,
+            MENSUAL = Mensual, SEMESTRAL = Semestral, TRIMESTRAL = Trimestral
         }
 
         public enum Ciclo

@@ -16,7 +16,9 @@ namespace DeltaGestion.Objetos
             RetencionIIBB = 2,
             RetencionIVA = 5,
             RetencionGanancias = 7,
-            Cheque = 22
+            Cheque = 22,
+            // Other names the callers use for the same values.
+            RETENCION_GANANCIA = RetencionGanancias, RETENCION_IIBB = RetencionIIBB, RETENCION_IVA = RetencionIVA
         }
 
         public MedioPago()
@@ -135,20 +137,26 @@ namespace DeltaGestion.Objetos
         public enum TipoLista
         {
             Automatica = 0,
-            Manual = 1
+            Manual = 1,
+            // Other names the callers use for the same values.
+            manual = Manual
         }
 
         public enum TipoPrecio
         {
             Porcentual = 0,
-            PrecioFijo = 1
+            PrecioFijo = 1,
+            // Other names the callers use for the same values.
+            Fijo = PrecioFijo, fijo = PrecioFijo
         }
 
         public enum PrecioBase
         {
             Venta = 1,
             Costo = 2,
-            Utilidad = 3
+            Utilidad = 3,
+            // Other names the callers use for the same values.
+            Costo_compra = Costo, PrecioVenta = Venta, Precio_venta = Venta, costo = Costo
         }
 
         /// <summary>

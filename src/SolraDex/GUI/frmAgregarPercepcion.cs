@@ -450,7 +450,7 @@ namespace DeltaGestion.GUI
         #endregion
         private void btnColumnsWidth_Click(object sender, EventArgs e)
         {
-            DialogResult result = Utils.ObtenerMedidasColumnasGrilla(dgvPercepciones.Columns).ShowDialog();
+            DialogResult result = MessageBox.Show(Utils.ObtenerMedidasColumnasGrilla(dgvPercepciones.Columns));
         }
 
         private void dgvPercepciones_MouseClick(object sender, MouseEventArgs e)

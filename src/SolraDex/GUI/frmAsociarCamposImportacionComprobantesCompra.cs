@@ -272,7 +272,7 @@ namespace DeltaGestion.GUI
 
                 // Every association is saved right away, so closing the form needs no extra save
                 // step.
-                Configuracion.GuardarConfiguracion(false);
+                Configuracion.GuardarConfiguracion();
 
                 cmbTipoDocumento.SelectedIndex = 0;
                 txtTipoDocumento.Text = string.Empty;
@@ -318,7 +318,7 @@ namespace DeltaGestion.GUI
                 else
                     Configuracion.AsociacionImportacionEntidadCondicionesVenta.Add(txtCondicionVenta.Text, cond_venta.ToString());
 
-                Configuracion.GuardarConfiguracion(false);
+                Configuracion.GuardarConfiguracion();
 
                 cmbCondicionVenta.SelectedIndex = 0;
                 txtCondicionVenta.Text = string.Empty;
@@ -360,7 +360,7 @@ namespace DeltaGestion.GUI
                         // deleted. Any reader of this setting has to treat an empty value as "no
                         // mapping", because the key is still present.
                         Configuracion.AsociacionImportacionComprobantesCompraTiposDocumento[codigo] = string.Empty;
-                        Configuracion.GuardarConfiguracion(false);
+                        Configuracion.GuardarConfiguracion();
                     }
                 }
                 catch
@@ -395,7 +395,7 @@ namespace DeltaGestion.GUI
                         // Same rule as for document types: the key stays in the configuration with
                         // an empty value.
                         Configuracion.AsociacionImportacionEntidadCondicionesVenta[codigo] = string.Empty;
-                        Configuracion.GuardarConfiguracion(false);
+                        Configuracion.GuardarConfiguracion();
                     }
                 }
                 catch

@@ -408,7 +408,7 @@ namespace DeltaGestion.GUI
             {
                 editarItems();
             }
-            CompletarDatosArticulosQR(dgvDocumento.CurrentCell.Value, items);
+            CompletarDatosArticulosQR(dgvDocumento.CurrentCell.RowIndex, items);
         }
         
     }

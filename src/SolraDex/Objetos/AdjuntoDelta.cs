@@ -17,7 +17,9 @@ namespace DeltaGestion.Objetos
             /// <summary>
             /// Jumps to 50, so codes in between are free for further specific types.
             /// </summary>
-            OtrosDocumentos = 50
+            OtrosDocumentos = 50,
+            // Other names the callers use for the same values.
+            ArchivoOtros = OtrosDocumentos, ResumenCuenta = CuentaCorriente
         }
 
         public AdjuntoDelta(string nombre_archivo) : this()

@@ -204,7 +204,9 @@ namespace DeltaGestion.Objetos
             A_Enviar,
             Enviando,
             Enviado_OK,
-            EnvioError
+            EnvioError,
+            // Other names the callers use for the same values.
+            A_ENVIAR = A_Enviar, COLA = A_Enviar, Enviado = Enviado_OK, Pendiente = A_Enviar, Sinprocesar = SinAccion, enviado = Enviado_OK, enviando = Enviando
         }
         #endregion Enumerados    
     }

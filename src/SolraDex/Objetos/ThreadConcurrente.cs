@@ -92,7 +92,12 @@ namespace DeltaGestion.Objetos
             /// <summary>
             /// Cuando un proceso ha finalizado con errores.
             /// </summary>
-            Error
+            Error,
+            // Other names the callers use for the same values.
+            ABORTADO = Cancelada, Activa = EnProceso, COMPLETADO = Finalizada, Cancelado = Cancelada, Descartada = Cancelada,
+            EJECUCION = EnProceso, ENPROCESO = EnProceso, EnEspera = EnCola, FINALIZADO_TAREA = Finalizada, Finalizado = Finalizada,
+            INICIALIZADO = EnCola, Iniciada = EnProceso, Iniciado = EnProceso, PENDIENTE = EnCola, Pendiente = EnCola,
+            Procesando = EnProceso, Procesar = EnCola, Resuelta = Finalizada, Standby = EnCola, Terminada = Finalizada
         }
     }
 }

@@ -1,0 +1,36 @@
+using System;
+
+/// <summary>
+/// Members of Configuracion under the other names its callers use.
+/// </summary>
+public partial class Configuracion
+{
+    public const bool FALSO = false;
+    public const bool VERDADERO = true;
+    public const int MIL_MSEGS_SEGUNDO = 1000;
+    public const string StringVacio = "";
+    public const string cCultureInfo_ES_AR = "es-AR";
+
+    public static int VERSION_BASE { get { return version_base; } }
+    public static int VERSION_BUGFIX { get { return version_bugfix; } }
+
+    public static string FormatoPorcentaje { get { return FormatoPorcentual; } }
+
+    public static string RazonSocial { get { return Parametros != null ? Parametros.Rsocial : null; } }
+    public static string NombreComercial { get { return Parametros != null ? Parametros.Fantasia : null; } }
+
+    public static bool isNullOrWhiteSpace(string valor) { return string.IsNullOrWhiteSpace(valor); }
+
+    public static int StringLen(string valor) { return valor == null ? 0 : valor.Length; }
+
+    /// <summary>El valor como texto, completado a la izquierda con el carácter hasta el ancho dado.</summary>
+    public static string CompletarConCaracter(object valor, int ancho, char caracter)
+    {
+        return Convert.ToString(valor).PadLeft(ancho, caracter);
+    }
+
+    public static void GrabarLogExcepcion(Exception ex, string modulo)
+    {
+        GrabarLogError(string.Concat(modulo, ": ", Utils.FormatException(ex)));
+    }
+}
