@@ -31,16 +31,63 @@ public static class MyExtensions2
     }
 
     public static string UrlEncode(this string value) { return System.Web.HttpUtility.UrlEncode(value); }
+
+    public static bool isEqualIgnoringCaseTo(this string value, string otro) { return string.Equals(value, otro, StringComparison.OrdinalIgnoreCase); }
+    public static bool EqualsIgnoringCase(this string value, string otro) { return string.Equals(value, otro, StringComparison.OrdinalIgnoreCase); }
+    public static string FirstUpper(this string value) { return value.primeraLetraMayus(); }
     #endregion
 
     #region NUMEROS
     public static decimal redondear(this decimal valor, short decimales = 2) { return Utils.redondear(valor, decimales); }
     public static decimal Redondear(this decimal valor, short decimales = 2) { return Utils.redondear(valor, decimales); }
+
+    public static decimal Sumar(this decimal valor, decimal otro) { return valor + otro; }
+    public static decimal Restar(this decimal valor, decimal otro) { return valor - otro; }
+    public static int safeCompareTo(this decimal valor, decimal otro) { return valor.CompareTo(otro); }
+    public static int CInt(this decimal valor) { return Convert.ToInt32(valor); }
+    public static int ToInt(this bool valor) { return valor ? 1 : 0; }
+
+    public static string Formatear(this decimal valor, string formato) { return valor.ToString(formato); }
+    public static string Formatear(this int valor, string formato) { return valor.ToString(formato); }
+    public static string MostrarFormatoNumerico(this decimal valor, string formato) { return valor.ToString(formato); }
+
+    public static DateTime AddVariacionFechaDias(this DateTime fecha, int dias) { return fecha.AddDays(dias); }
     #endregion
 
     #region OBJETOS Y COLECCIONES
     /// <summary>El texto del valor; vacío si es nulo o DBNull.</summary>
     public static string AsString(this object value) { return Convert.ToString(value); }
+    public static string CStr(this object value) { return Convert.ToString(value); }
+
+    /// <summary>Valores nulos o DBNull dan el valor por defecto del tipo.</summary>
+    public static string safeString(this object value) { return Convert.ToString(value); }
+    public static decimal safeConvertToDecimal(this object value) { return value == null || value == DBNull.Value ? 0m : Convert.ToDecimal(value); }
+    public static int safeConvertToInt(this object value) { return value == null || value == DBNull.Value ? 0 : Convert.ToInt32(value); }
+
+    /// <summary>El valor convertido al tipo dado; para enumeraciones, el miembro con ese número.</summary>
+    public static T ToEnum<T>(this object value)
+    {
+        if (typeof(T).IsEnum)
+            return (T)Enum.ToObject(typeof(T), Convert.ToInt64(value));
+        return (T)Convert.ChangeType(value, typeof(T));
+    }
+
+    public static string ToStringIntentandoSiempreDevolverUnResultado(this Exception ex)
+    {
+        if (ex == null) return string.Empty;
+        try { return ex.ToString(); }
+        catch { return ex.Message; }
+    }
+
+    /// <summary>La descripción de la clave, o null si no está.</summary>
+    public static string GetDescripcion(this Dictionary<sbyte, string> dic, sbyte clave)
+    {
+        string valor;
+        return dic.TryGetValue(clave, out valor) ? valor : null;
+    }
+    public static string GetInscripcion_Descripcion(this Dictionary<sbyte, string> dic, sbyte clave) { return dic.GetDescripcion(clave); }
+
+    public static void Insert(this Dictionary<int, decimal> dic, int clave, decimal valor) { dic[clave] = valor; }
 
     /// <summary>Agrega la clave con el texto del valor, o lo reemplaza si ya estaba.</summary>
     public static void Agregar(this Dictionary<string, string> dic, string clave, object valor)

@@ -141,7 +141,7 @@ namespace DeltaGestion.GUI
                     // empty result the document keeps whatever Pagos it was built with.
                     if (documentosParaDiptico != null && documentosParaDiptico.Count > 0)
                     {
-                        documento.Pagos = new List<DocumentoPago>();
+                        documento.Pagos = new System.ComponentModel.BindingList<DocumentoPago>();
                         // Only related documents with Tipo_docum 7 contribute their payments; all
                         // their receipts are gathered into the printed document's Pagos list.
                         foreach (Documento doc in documentosParaDiptico)
@@ -159,7 +159,7 @@ namespace DeltaGestion.GUI
                     // size is used.
                     if (frmImpresora.seleccionar_tamano)
                     {
-                        DocumentoNegocio.ImprimirDocumento(documento, frmImpresora.impresora_seleccionada, frmImpresora.copias, frmImpresora.tamano_impresion);
+                        DocumentoNegocio.ImprimirDocumento(documento, frmImpresora.impresora_seleccionada, (short)frmImpresora.copias, frmImpresora.tamano_impresion);
                     }
                     else
                     {

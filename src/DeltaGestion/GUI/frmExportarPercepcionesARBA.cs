@@ -20,6 +20,17 @@ namespace DeltaGestion.GUI
         #region --> Atributos
 
         private static frmExportarPercepcionesARBA _instance;
+
+        /// <summary>
+        /// Batch defaults and the member names of the KeyValuePair items bound to the batch-type
+        /// and period combos.
+        /// </summary>
+        private static class Lote
+        {
+            public const string NumeroDefecto = "1";
+            public const string Texto = "Value";
+            public const string Key = "Key";
+        }
         private List<string> meses = Utils.ObtenerMesesDelAño();
         private List<int> anos = Utils.ObtenerAnosCercanos();
 
@@ -135,7 +146,7 @@ namespace DeltaGestion.GUI
             ARBA.TipoLoteImportacion tipoLote = (ARBA.TipoLoteImportacion)cmbTipoLote.SelectedValue;
             cmbPeriodo.DisplayMember = Lote.Texto;
             cmbPeriodo.ValueMember = Lote.Key;
-            if (tipoLote == ARBA.TipoLoteImportacion.Rubro)
+            if (tipoLote == ARBA.TipoLoteImportacion.PercepcionesQuincenal)
             {
                 List<ARBA.Periodo> excluidos = new List<ARBA.Periodo>();
                 excluidos.Add(ARBA.Periodo.Mensual);
@@ -164,7 +175,7 @@ namespace DeltaGestion.GUI
                 _antesEraQuincenal = true;
                 _antesEraMensual = false;
             }
-            else if (tipoLote == ARBA.TipoLoteImportacion.CondicionDeVenta)
+            else if (tipoLote == ARBA.TipoLoteImportacion.Percepciones)
             {
                 List<ARBA.Periodo> excluidos = new List<ARBA.Periodo>();
                 excluidos.Add(ARBA.Periodo.PrimeraQuincena);
@@ -278,7 +289,7 @@ namespace DeltaGestion.GUI
             // the export.
             String tipo_lote_nombre = "%";
             String percep_decade = String.Empty;
-            if (inf.tipo_lote == ARBA.TipoLoteImportacion.Rubro)
+            if (inf.tipo_lote == ARBA.TipoLoteImportacion.PercepcionesQuincenal)
             {
                 tipo_lote_nombre = "%RBR%";
                 if (inf.periodo == ARBA.Periodo.PrimeraQuincena)

@@ -42,7 +42,7 @@ namespace DeltaGestion.GUI
                 catch (Exception ex)
                 {
                     hubo_errores = true;
-                    Configuracion.GrabarLogError("Ocurrió un ERROR importando el archivo de padrón IIBB. " + ex.Message, !autoconfirma);
+                    Configuracion.GrabarLogError("Ocurrió un ERROR importando el archivo de padrón IIBB. " + ex.Message, false);
                     frmTrabajando.tareaFinalizada();
                 }
             }

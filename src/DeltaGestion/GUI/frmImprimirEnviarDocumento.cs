@@ -267,7 +267,7 @@ namespace DeltaGestion.GUI
                                     }
                                     frm_impresoras.ShowDialog(this);
                                     impresora_seleccionada = frm_impresoras.impresora_seleccionada;
-                                    copias = frm_impresoras.copias;
+                                    copias = (short)frm_impresoras.copias;
                                     pedir_tamano_impresion = frm_impresoras.seleccionar_tamano;
                                     tamano_impresion = frm_impresoras.tamano_impresion;
                                 } finally {

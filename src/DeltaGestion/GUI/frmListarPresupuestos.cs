@@ -66,7 +66,7 @@ namespace DeltaGestion.GUI
             impresora_propuesta = string.Empty;
             InitializeComponent();
 
-            dgvDocumentos.DoubleBuffered(true);
+            typeof(DataGridView).InvokeMember("DoubleBuffered", BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.SetProperty, null, dgvDocumentos, new object[] { true });
             dgvDocumentos.RowHeadersWidthSizeMode = DataGridViewRowHeadersWidthSizeMode.DisableResizing;
 
             try

@@ -382,7 +382,7 @@ namespace DeltaGestion.GUI
                                                 }
                                                 DialogResult res = frm.ShowDialog(this, false);
                                                 impresora_impresion_aut = frm.impresora_seleccionada;
-                                                copias_impresion_aut = frm.copias;
+                                                copias_impresion_aut = (short)frm.copias;
                                                 seleccionar_tamano = frm.seleccionar_tamano;
                                                 tamano_documento = frm.tamano_impresion;
                                             }

@@ -20,7 +20,7 @@ namespace DeltaGestion.Negocio
                 {
                     //Eliminar items y pagos para luego
                     //volver a cargarlos.
-                    switch (documento.Tipo_docum)
+                    switch ((Documento.TipoDocum)documento.Tipo_docum)
                     {
                         case Documento.TipoDocum.Presupuesto:
                             DocumentoDAO.EliminarDetallesDocumento(documento);
@@ -91,7 +91,7 @@ namespace DeltaGestion.Negocio
                     if (documento.Entidad != null)
                     {
                         bool actualizarEntidad = true;
-                        switch (documento.Tipo_docum)
+                        switch ((Documento.TipoDocum)documento.Tipo_docum)
                         {
                             case Documento.TipoDocum.Presupuesto:
                             case Documento.TipoDocum.Pedido:
@@ -129,7 +129,7 @@ namespace DeltaGestion.Negocio
                         // Types without a case here end up using the document itself as the
                         // payment document in the next switch.
                         Documento docPagoPadre = new Documento();
-                        switch (documento.Tipo_docum)
+                        switch ((Documento.TipoDocum)documento.Tipo_docum)
                         {
                             case Documento.TipoDocum.Facturaventa:
                             case Documento.TipoDocum.Notacredito:
@@ -141,7 +141,7 @@ namespace DeltaGestion.Negocio
                                 break;
                         }
 
-                        switch (documento.Tipo_docum)
+                        switch ((Documento.TipoDocum)documento.Tipo_docum)
                         {
                             case Documento.TipoDocum.Facturaventa:
                             case Documento.TipoDocum.Notacredito:

@@ -29,17 +29,17 @@ namespace DeltaGestion.Negocio
         {
             if (DBNull.Value != Columna(registro, DocumentoEnum.id)) documento.Id = Convertidor.GetEntero(Columna(registro, DocumentoEnum.id));
             if (DBNull.Value != Columna(registro, DocumentoEnum.id_esperado)) documento.Id_esperado = Convertidor.GetEntero(Columna(registro, DocumentoEnum.id_esperado));
-            if (DBNull.Value != Columna(registro, DocumentoEnum.tipo_docum)) documento.Tipo_docum = Convertidor.GetEntero(Columna(registro, DocumentoEnum.tipo_docum));
+            if (DBNull.Value != Columna(registro, DocumentoEnum.tipo_docum)) documento.Tipo_docum = (short)Convertidor.GetEntero(Columna(registro, DocumentoEnum.tipo_docum));
             if (DBNull.Value != Columna(registro, DocumentoEnum.id_documento_padre)) documento.Id_documento_padre = Convertidor.GetEntero(Columna(registro, DocumentoEnum.id_documento_padre));
-            if (DBNull.Value != Columna(registro, DocumentoEnum.concepto_AFIP_FE)) documento.Concepto_AFIP_FE = Convertidor.GetEntero(Columna(registro, DocumentoEnum.concepto_AFIP_FE));
+            if (DBNull.Value != Columna(registro, DocumentoEnum.concepto_AFIP_FE)) documento.Concepto_AFIP_FE = (short)Convertidor.GetEntero(Columna(registro, DocumentoEnum.concepto_AFIP_FE));
             if (DBNull.Value != Columna(registro, DocumentoEnum.letra)) documento.Letra = Convertidor.GetCadena(Columna(registro, DocumentoEnum.letra));
             if (DBNull.Value != Columna(registro, DocumentoEnum.regimen)) documento.Regimen = (Documento.RegimenDocumento)Convertidor.GetEntero(Columna(registro, DocumentoEnum.regimen));
             // punto_venta is copied as a number every time; a PuntoVenta object is built from it
             // only when CargarPuntoVenta is true.
             if (DBNull.Value != Columna(registro, DocumentoEnum.punto_venta)) {
                 if (CargarPuntoVenta)
-                    documento.Punto_venta = new PuntoVenta(Convertidor.GetEntero(Columna(registro, DocumentoEnum.punto_venta)));
-                documento.Punto_venta_numero = Convertidor.GetEntero(Columna(registro, DocumentoEnum.punto_venta));
+                    documento.Punto_venta = new PuntoVenta((short)Convertidor.GetEntero(Columna(registro, DocumentoEnum.punto_venta)));
+                documento.Punto_venta_numero = (short)Convertidor.GetEntero(Columna(registro, DocumentoEnum.punto_venta));
             }
             if (DBNull.Value != Columna(registro, DocumentoEnum.impreso)) documento.Impreso = Convertidor.GetEntero(Columna(registro, DocumentoEnum.impreso));
             if (DBNull.Value != Columna(registro, DocumentoEnum.impreso_manual)) documento.Impreso_manual = Convertidor.GetCadena(Columna(registro, DocumentoEnum.impreso_manual));
@@ -47,7 +47,7 @@ namespace DeltaGestion.Negocio
             if (DBNull.Value != Columna(registro, DocumentoEnum.vigencia_hasta)) documento.Servicio_hasta = Convertidor.GetFecha(Columna(registro, DocumentoEnum.vigencia_hasta));
             if (DBNull.Value != Columna(registro, DocumentoEnum.servicio_vencimiento)) documento.Servicio_vto = Convertidor.GetFecha(Columna(registro, DocumentoEnum.servicio_vencimiento));
             if (DBNull.Value != Columna(registro, DocumentoEnum.facturaE_cod_barras)) documento.Cae_barras = Convertidor.GetCadena(Columna(registro, DocumentoEnum.facturaE_cod_barras));
-            if (DBNull.Value != Columna(registro, DocumentoEnum.facturaE_cod_barras_verifica)) documento.Cae_verificador = Convertidor.GetEntero(Columna(registro, DocumentoEnum.facturaE_cod_barras_verifica));
+            if (DBNull.Value != Columna(registro, DocumentoEnum.facturaE_cod_barras_verifica)) documento.Cae_verificador = (short)Convertidor.GetEntero(Columna(registro, DocumentoEnum.facturaE_cod_barras_verifica));
             if (DBNull.Value != Columna(registro, DocumentoEnum.facturaE_cod_autorizacion)) documento.Cae = Convertidor.GetLong(Columna(registro, DocumentoEnum.facturaE_cod_autorizacion));
             if (DBNull.Value != Columna(registro, DocumentoEnum.facturaE_vencimiento)) documento.Cae_vto = Convertidor.GetFecha(Columna(registro, DocumentoEnum.facturaE_vencimiento));
             // The same entidad_id value is both used as the Entidad key and copied into
@@ -171,11 +171,11 @@ namespace DeltaGestion.Negocio
             if (DBNull.Value != Columna(registro, DocumentoEnum.imputaciones_externas))
                 documento.Setear_Imputaciones_externas(Convertidor.GetCadena(Columna(registro, DocumentoEnum.imputaciones_externas)));
             if (DBNull.Value != Columna(registro, DocumentoEnum.es_prueba))
-                documento.Es_prueba = Convertidor.GetEntero(Columna(registro, DocumentoEnum.es_prueba));
+                documento.Es_prueba = Convertidor.GetBoolean(Convertidor.GetEntero(Columna(registro, DocumentoEnum.es_prueba)));
             if (DBNull.Value != Columna(registro, DocumentoEnum.rg_5003))
-                documento.Rg_5003 = Convertidor.GetEntero(Columna(registro, DocumentoEnum.rg_5003));
+                documento.Rg_5003 = Convertidor.GetBoolean(Convertidor.GetEntero(Columna(registro, DocumentoEnum.rg_5003)));
             if (DBNull.Value != Columna(registro, DocumentoEnum.rg_5614))
-                documento.Rg_5614 = Convertidor.GetEntero(Columna(registro, DocumentoEnum.rg_5614));
+                documento.Rg_5614 = Convertidor.GetBoolean(Convertidor.GetEntero(Columna(registro, DocumentoEnum.rg_5614)));
             if (DBNull.Value != Columna(registro, DocumentoEnum.cbte_afecta_stock))
                 documento.Afecta_stock = Convertidor.GetBoolean(Convertidor.GetEntero(Columna(registro, DocumentoEnum.cbte_afecta_stock)));
             if (DBNull.Value != Columna(registro, DocumentoEnum.fecha_vencimiento))
@@ -196,7 +196,7 @@ namespace DeltaGestion.Negocio
             if (DBNull.Value != Columna(registro, DocumentoEnum.codigo_barras))
                 documento.Cdar_barras = (byte[])Columna(registro, DocumentoEnum.codigo_barras);
             if (DBNull.Value != Columna(registro, DocumentoEnum.respaldo))
-                documento.Respaldo = Convertidor.GetEntero(Columna(registro, DocumentoEnum.respaldo));
+                documento.Respaldo = (short)Convertidor.GetEntero(Columna(registro, DocumentoEnum.respaldo));
             // Creation date, users and supervisor are read inside an empty catch, so a row without
             // these columns (for example without "Supervisor") loads anyway. A failure partway
             // leaves the fields read before it set and the later ones untouched.
@@ -206,7 +206,7 @@ namespace DeltaGestion.Negocio
                     documento.Fecha_creacion = Convertidor.GetFecha(Columna(registro, DocumentoEnum.fecha_creacion));
                 if (DBNull.Value != Columna(registro, DocumentoEnum.usuario_id))
                 {
-                    documento.Usuario = new UsuarioSistema() { Id = Convertidor.GetEntero(Columna(registro, DocumentoEnum.usuario_id)) };
+                    documento.Usuario = new UsuarioSistema() { Id = (short)Convertidor.GetEntero(Columna(registro, DocumentoEnum.usuario_id)) };
                     if (DBNull.Value != Columna(registro, DocumentoEnum.usuario_nombre))
                     {
                         // The value is read by column name, while the DBNull check one line up
@@ -216,7 +216,7 @@ namespace DeltaGestion.Negocio
                     }
                 }
                 if (DBNull.Value != Columna(registro, DocumentoEnum.supervisor_id))
-                    documento.Supervisor = new UsuarioSistema() { Id = Convertidor.GetEntero(Columna(registro, DocumentoEnum.supervisor_id)) };
+                    documento.Supervisor = new UsuarioSistema() { Id = (short)Convertidor.GetEntero(Columna(registro, DocumentoEnum.supervisor_id)) };
                 if (DBNull.Value != registro["Supervisor"])
                     documento.Supervisor_nombre = Convertidor.GetCadena(registro["Supervisor"]);
             }
@@ -239,7 +239,7 @@ namespace DeltaGestion.Negocio
                 // Otherwise no Provincia is created and Entidad is left as it is.
                 if (prov_id > 0)
                 {
-                    if (!Validar.IsEmpty(prov_nom))
+                    if (!string.IsNullOrEmpty(prov_nom))
                     {
                         Provincia prov = new Provincia()
                         {
@@ -259,7 +259,7 @@ namespace DeltaGestion.Negocio
                         // The province read here never replaces one that is already meaningful. It
                         // goes in only when none is set, or when the one set has an Id below 1 and
                         // an empty name.
-                        if (documento.Entidad.Provincia == null || (documento.Entidad.Provincia.Id < 1 && Validar.IsEmpty(documento.Entidad.Provincia.Nombre)))
+                        if (documento.Entidad.Provincia == null || (documento.Entidad.Provincia.Id < 1 && string.IsNullOrEmpty(documento.Entidad.Provincia.Nombre)))
                             documento.Entidad.Provincia = prov;
                     }
                 }

@@ -136,20 +136,19 @@ namespace DeltaGestion.Negocio
             {
                 tributo.Id_provincia = Convert.ToInt16(Columna(registro, ResConsulta.ID_PROVINCIA));
             }
-            // Tax charges reuse the VAT percentage, base and value columns; the nullable fields
-            // stay null when the column is DBNull, unlike IVA, whose fields keep their prior
-            // values.
+            // Tax charges reuse the VAT percentage, base and value columns; a DBNull column leaves
+            // the field as it was.
             if (DBNull.Value != Columna(registro, ResConsulta.PORCENTAJE_IVA))
             {
-                tributo.Porcentaje = new decimal?(Convert.ToDecimal(Columna(registro, ResConsulta.PORCENTAJE_IVA)));
+                tributo.Porcentaje = Convert.ToDecimal(Columna(registro, ResConsulta.PORCENTAJE_IVA));
             }
             if (DBNull.Value != Columna(registro, ResConsulta.BASE_IVA))
             {
-                tributo.Base = new decimal?(Convert.ToDecimal(Columna(registro, ResConsulta.BASE_IVA)));
+                tributo.Base = Convert.ToDecimal(Columna(registro, ResConsulta.BASE_IVA));
             }
             if (DBNull.Value != Columna(registro, ResConsulta.VALOR_IVA))
             {
-                tributo.Valor = new decimal?(Convert.ToDecimal(Columna(registro, ResConsulta.VALOR_IVA)));
+                tributo.Valor = Convert.ToDecimal(Columna(registro, ResConsulta.VALOR_IVA));
             }
         }
         /// <summary>

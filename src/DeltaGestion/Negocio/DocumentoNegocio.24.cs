@@ -33,7 +33,7 @@ namespace DeltaGestion.Negocio
             //Cargo los totales
             _nuevoDoc.Ivas = new List<IVA>();
             _nuevoDoc.Tributos = new List<DocumentoTributo>();
-            _nuevoDoc.Pagos = new List<DocumentoPago>();
+            _nuevoDoc.Pagos = new System.ComponentModel.BindingList<DocumentoPago>();
             _nuevoDoc.Gravado = 0;
             _nuevoDoc.No_gravado = 0;
             _nuevoDoc.Exento = 0;

@@ -363,7 +363,7 @@ namespace DeltaGestion.Negocio
                             string txtItem = Configuracion.Traducciones[1104];
                             // Only Sexo_documento 1 switches the item texts. Every other value
                             // keeps 11083 and 1104.
-                            if (NuevoDocumento.Sexo_documento == 1)
+                            if ((int)NuevoDocumento.Sexo_documento == 1)
                             {
                                 txtItems = Configuracion.Traducciones[11084];
                                 txtItem = Configuracion.Traducciones[1105];

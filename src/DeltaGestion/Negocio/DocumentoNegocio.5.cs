@@ -198,7 +198,7 @@ namespace DeltaGestion.Negocio
 
             // The document receives a copy of the list, so changes to the returned list do not
             // affect the document's payments.
-            documento.Pagos = asociados.ToList();
+            documento.Pagos = new System.ComponentModel.BindingList<DocumentoPago>(asociados.ToList());
 
             return asociados;
         }

@@ -134,12 +134,12 @@ namespace DeltaGestion.Negocio
                                     switch (documento.Tipo_docum)
                                     {
                                         case Documento.TipoDocumento.TicketFactura:
-                                            if (documento.Concepto_AFIP_FE == Documento.ConceptoAFIP.Productos)
+                                            if (documento.Concepto_AFIP_FE == (short)Documento.ConceptoAFIP.Productos)
                                             {
                                                 if (!String.IsNullOrEmpty(Configuracion.Parametros.Template_email_factura))
                                                     template = Configuracion.Parametros.Template_email_factura;
                                             }
-                                            else if (documento.Concepto_AFIP_FE == Documento.ConceptoAFIP.Servicios || documento.Concepto_AFIP_FE == Documento.ConceptoAFIP.ProductosYServicios)
+                                            else if (documento.Concepto_AFIP_FE == (short)Documento.ConceptoAFIP.Servicios || documento.Concepto_AFIP_FE == (short)Documento.ConceptoAFIP.ProductosYServicios)
                                             {
                                                 if (!String.IsNullOrEmpty(Configuracion.Parametros.Template_email_factura_servicio))
                                                     template = Configuracion.Parametros.Template_email_factura_servicio;

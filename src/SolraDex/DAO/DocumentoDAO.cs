@@ -14,9 +14,9 @@ namespace DeltaGestion.DAO
         {
             Dictionary<string, string> campos = new Dictionary<string, string>();
 
-            // The due date goes through ToDbDateTime so it reaches the query as text in the
+            // The due date goes through DAODB.Valor so it reaches the query as text in the
             // database's date format.
-            campos["vencimiento"] = documento.Vencimiento.ToDbDateTime();
+            campos["vencimiento"] = DAODB.Valor(documento.Vencimiento);
 
             Dictionary<string, string> filtro = new Dictionary<string, string>();
             // Every update on the documents table filters by the current company as well as the
@@ -163,7 +163,7 @@ namespace DeltaGestion.DAO
             // deleted whatever its balance; any other value must match the stored saldo as
             // formatted with two decimals.
             if (saldo != 0)
-                filtro["saldo"] = saldo.ToDbString(2, false);
+                filtro["saldo"] = DAODB.Valor(saldo, 2);
 
             DAODB.sQuery(
                 DAODB.ArmarQuery(DAODB.TipoQuery.DELETE, tabla_relaciones, null, filtro, null)

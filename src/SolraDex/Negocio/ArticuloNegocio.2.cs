@@ -159,7 +159,7 @@ namespace DeltaGestion.Negocio
                     // same article adds one barcode per row.
                     if (articulo.Codigos_barra == null)
                     {
-                        articulo.Codigos_barra = new List<CodigoBarrasArticulo>();
+                        articulo.Codigos_barra = new System.ComponentModel.BindingList<CodigoBarrasArticulo>();
                     }
 
                     articulo.Codigos_barra.Add(codigo_barras);

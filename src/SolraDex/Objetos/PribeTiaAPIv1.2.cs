@@ -18,10 +18,10 @@ namespace DeltaGestion.Objetos
             // the second pass always reaches the final break.
             do
             {
-                WebClient cliente = NuevoClienteAPI(reintentar, false);
+                WebClient cliente = NuevoClienteAPI(reintentar);
                 switch (obtener_por)
                 {
-                    case APIEstadoServicio.ObtenerPor.NOMBRE:
+                    case APIEstadoServicio.ObtenerPor.Nombre:
                         try
                         {
                             string direccion = "Servicios/obtener_estado_servicio.p?nombre=" + servicio.Nombre;
