@@ -19,6 +19,11 @@ public partial class Configuracion
     public static string RazonSocial { get { return Parametros != null ? Parametros.Rsocial : null; } }
     public static string NombreComercial { get { return Parametros != null ? Parametros.Fantasia : null; } }
 
+    /// <summary>Formato de números para los valores que van en las consultas SQL.</summary>
+    public static readonly IFormatProvider PROVIDER = System.Globalization.CultureInfo.InvariantCulture;
+
+    public static short GetInt16(object valor) { return Convert.ToInt16(valor); }
+
     public static bool isNullOrWhiteSpace(string valor) { return string.IsNullOrWhiteSpace(valor); }
 
     public static int StringLen(string valor) { return valor == null ? 0 : valor.Length; }
@@ -27,6 +32,27 @@ public partial class Configuracion
     public static string CompletarConCaracter(object valor, int ancho, char caracter)
     {
         return Convert.ToString(valor).PadLeft(ancho, caracter);
+    }
+
+    /// <summary>
+    /// Valor numérico guardado con ese nombre en la rama del registro de la configuración actual;
+    /// el valor por defecto si no está o no es un número.
+    /// </summary>
+    public static int Valor_Configuracion(string clave, int defecto)
+    {
+        try
+        {
+            using (Microsoft.Win32.RegistryKey rk = leerRegistro())
+            {
+                int valor;
+                object guardado = rk == null ? null : rk.GetValue(clave);
+                return guardado != null && int.TryParse(guardado.ToString(), out valor) ? valor : defecto;
+            }
+        }
+        catch
+        {
+            return defecto;
+        }
     }
 
     public static void GrabarLogExcepcion(Exception ex, string modulo)

@@ -59,7 +59,7 @@ public static class MyExtensions2
     public static string AsString(this object value) { return Convert.ToString(value); }
     public static string CStr(this object value) { return Convert.ToString(value); }
 
-    /// <summary>Valores nulos o DBNull dan el valor por defecto del tipo.</summary>
+    /// <summary>Los valores nulos o DBNull dan texto vacío o cero.</summary>
     public static string safeString(this object value) { return Convert.ToString(value); }
     public static decimal safeConvertToDecimal(this object value) { return value == null || value == DBNull.Value ? 0m : Convert.ToDecimal(value); }
     public static int safeConvertToInt(this object value) { return value == null || value == DBNull.Value ? 0 : Convert.ToInt32(value); }

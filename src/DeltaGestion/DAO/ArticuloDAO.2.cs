@@ -102,8 +102,7 @@ namespace DeltaGestion.DAO
                                              where,
                                              where_in,
                                              new Point(0, 0),
-                                             distinct: true,
-                                             quitar_null: true);
+                                             select_distinct: true);
             // Ejecutar Query
             return DAODB.sQuery(strSQL).Tabla;
         }

@@ -9,6 +9,14 @@ namespace DeltaGestion.DAO
 	internal sealed partial class ArticuloDAO
 	{
 		/// <summary>
+		/// Columna de la tabla de articulos con el nombre de la tabla delante.
+		/// </summary>
+		private static string DbPrefijo(string columna)
+		{
+			return tabla_defecto + "." + columna;
+		}
+
+		/// <summary>
 		/// Builds the article catalogue query for price list id_lista and returns the resulting
 		/// table. The caller's where_campos_valores dictionary is filled in place, so it must not
 		/// already hold id_empresa, id_sucursal or the desea_stock key, or Add throws.
@@ -141,21 +149,8 @@ namespace DeltaGestion.DAO
 				, tabla_defecto
 				, select
 				, where_campos_valores
-				, orderby: order_by
-				, joins: joins
-				, esFiltro: Configuracion.esFiltro);
-			// A limit of zero means no row limit.
-			if(Configuracion.Parametros.Mostrar_cantidad_articulos != 0)
-				query.Limite = Configuracion.Parametros.Mostrar_cantidad_articulos;
-
-			query.Distinto = Configuracion.Parametros.Distinto != 0;
-			query.DesdeIzquierda = Configuracion.Parametros.Desde_izquierda != 0;
-			query.Negado = Configuracion.Parametros.Negado != 0;
-			query.SensibleMayusMinus = Configuracion.Parametros.Sensible_mayus_minus != 0;
-			query.ComienzaDiscrimina = Configuracion.Parametros.Comienza_discrimina != 0;
-
-            query.MostrarMensajes = Configuracion.Parametros.Mostrar_mensajes != 0;
-            query.logCodigosParaActualizar = Configuracion.Parametros.LogCodigosParaActualizar != 0;
+				, order_by
+				, left_tables: joins);
 
 			return DAODB.sQuery(query).Tabla;
 		}

@@ -195,7 +195,7 @@ namespace DeltaGestion.DAO
         // query
         Point Pd = new Point();
         // An empty Point is passed to ArmarQuery, and only the Tabla of the result is returned.
-        return DAODB.sQuery(DAODB.ArmarQuery(DAODB.TipoQuery.SELECT, tabla_defecto, campos, condiciones, condiciones_and, Pd, joins, campo_group_by: Id_campo_group_by)).Tabla;
+        return DAODB.sQuery(DAODB.ArmarQuery(DAODB.TipoQuery.SELECT, tabla_defecto, campos, condiciones, condiciones_and, Pd, joins, group_by: Id_campo_group_by)).Tabla;
         }
     }
 }

@@ -81,13 +81,9 @@ namespace DeltaGestion.DAO {
             return DAODB.sQuery(DAODB.ArmarQuery(
                     DAODB.TipoQuery.SELECT,
                     ArticuloDAO.tabla_proveedores,
-                    parametros_select,
+                    campos_select,
                     csCondiciones,
-                    condiciones_like: csCondicionesLike,
-                    orden: arrayOrden,
-                    joins: csJoins,
-                    no_condiciones: csCondicionesNot,
-                    alias_tablas: !true
+                    arrayOrden
                     )
                 ).Tabla;
         }

@@ -9,6 +9,9 @@ namespace DeltaGestion.DAO
 {
     sealed class CuentasDAO
     {
+        /// <summary>Valores con que se guardan las marcas si/no.</summary>
+        private enum SiNo : short { No = 0, Si = 1 }
+
         static string cuentas_tabla = "bancos_v2";
         static string cuentas_composicion_tabla = "bancos_operacion_v2";       
 
@@ -83,12 +86,12 @@ namespace DeltaGestion.DAO
             // The company id comes from the global configuration, not from the account, so a saved
             // account is always tagged with the company currently configured.
             campos["id_emp"] = Configuracion.Parametros.Id_empresa.ToString(); ;
-            // Free text goes through DAODB.Escape before being placed in the query; numeric fields
+            // Free text is escaped by ArmarQuery when placed in the query; numeric fields
             // are sent as formatted strings.
-            campos["nom_banco"] = DAODB.Escape(cuenta.Nombre);
+            campos["nom_banco"] = cuenta.Nombre;
             campos["id_moneda"] = moneda;
             campos["tipo_composicion"] = cuenta.Tipo_composicion.ToString();
-            campos["cbu"] = DAODB.Escape(cuenta.Cbu);
+            campos["cbu"] = cuenta.Cbu;
             // Invariant culture with two decimals keeps a dot as separator whatever the Windows
             // locale, e.g. 1234.5 becomes "1234.50", not "1234,50".
             campos["saldo"] = cuenta.Saldo.ToString("0.00", CultureInfo.InvariantCulture);
@@ -118,8 +121,8 @@ namespace DeltaGestion.DAO
             // Fecha_pago is stored in the fecha_vencimiento column.
             campos["fecha_vencimiento"] = composicion.Fecha_pago.ToString("yyyy-MM-dd");
             campos["nro_documento"] = composicion.Numero.ToString();
-            campos["librador"] = DAODB.Escape(composicion.Librador);
-            campos["punterobanco"] = DAODB.Escape(composicion.Banco);
+            campos["librador"] = composicion.Librador;
+            campos["punterobanco"] = composicion.Banco;
             campos["estado"] = composicion.Estado.ToString();
 
             return campos;
@@ -358,12 +361,12 @@ namespace DeltaGestion.DAO
         }
 
         /// <summary>
-        /// Writes only cbu, escaped like the other text fields.
+        /// Writes only cbu; ArmarQuery escapes it like the other text fields.
         /// </summary>
         public static void ActualizarCBU(Cuenta cuenta)
         {
             Dictionary<string, string> campos = new Dictionary<string, string>();
-            campos["cbu"] = DAODB.Escape(cuenta.Cbu);
+            campos["cbu"] = cuenta.Cbu;
 
             Dictionary<string, string> where = new Dictionary<string, string>();
             where["id"] = cuenta.Id.ToString();

@@ -158,13 +158,13 @@ namespace DeltaGestion.DAO
         /// <summary>
         /// Clears only the detail rows and leaves the document row and its payments in place, for
         /// example so new details can be saved under the same Id. Only two document types are
-        /// handled: a presupuesto_items clears items, VAT rows and tax rows, while a remito clears
+        /// handled: a presupuesto clears items, VAT rows and tax rows, while a remito clears
         /// only items. Any other type returns without running a query.
         /// </summary>
         public static void EliminarDetallesDocumento(Documento documento)
         {
             // Si el documento incluye items
-            if (documento.Tipo_docum == (short)TipoDocumento.presupuesto_items)
+            if (documento.Tipo_docum == (short)Documento.TipoDocum.Presupuesto)
             {
                 // For a quote with items, the items, VAT rows and tax rows all depend on the
                 // document, so all three are removed together.
@@ -241,7 +241,7 @@ namespace DeltaGestion.DAO
                     IntConstants.Get(292600) != 0,
                     IntConstants.Get(292604) != 0);
             }
-            else if (documento.Tipo_docum == (short)TipoDocumento.remito)
+            else if (documento.Tipo_docum == (short)Documento.TipoDocum.Remito)
             {
                 // For a remito only the items are deleted. Any VAT or tax rows stored for it under
                 // the same Id remain in place.

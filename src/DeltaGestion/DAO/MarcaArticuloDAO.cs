@@ -22,7 +22,7 @@ namespace DeltaGestion.DAO
             parametros.Add("id_empresa", Configuracion.Parametros.Id_empresa.ToString());
             parametros.Add("Codigo", marca_articulo.Codigo);
             parametros.Add("Nombre", marca_articulo.Nombre);
-            parametros.Add("Factor_cambio", marca_articulo.Factor_cambio.ToString("0.00000000", Configuracion.Parametros.Culture_invariant));
+            parametros.Add("Factor_cambio", marca_articulo.Factor_cambio.ToString("0.00000000", Configuracion.CInfo));
             return parametros;
         }
 

@@ -34,7 +34,7 @@ namespace DeltaGestion.DAO
             filtros.Add("id_empresa", Configuracion.Parametros.Id_empresa.ToString());
             filtros.Add("codigo", representante.Codigo);
             filtros.Add("nombre", representante.Nombre);
-            filtros.Add("comision", representante.Comision.ToString(Configuracion.PROVIDER));
+            filtros.Add("comision", representante.Comision.ToString(Configuracion.CInfo));
             return filtros;
         }
 
@@ -89,7 +89,7 @@ namespace DeltaGestion.DAO
 
         public static short Insertar(Representante representante)
         {
-            return Configuracion.GetInt16(DAODB.sQuery(DAODB.ArmarQuery(DAODB.TipoQuery.INSERT, tabla_defecto, campos_update_insert(representante))).Registro(DAODB.Registro_lastID));
+            return System.Convert.ToInt16(DAODB.sQuery(DAODB.ArmarQuery(DAODB.TipoQuery.INSERT, tabla_defecto, campos_update_insert(representante))).Registro(DAODB.Registro_lastID));
         }
 
         public static void Actualizar(Representante representante)

@@ -197,15 +197,19 @@ namespace DeltaGestion.DAO
             );
 
             //Elimino lo que obtuve
-            DAODB res2 = DAODB.sQuery
-            (
-                Session.CadenaConcatenarString
+            foreach (DataRow fila in res.Tabla.Rows)
+            {
+                DAODB res2 = DAODB.pQuery
                 (
-                    "delete from ",
-                    tabla_defecto,
-                    " where id = "
-                )
-            );
+                    Session.CadenaConcatenarString
+                    (
+                        "delete from ",
+                        tabla_defecto,
+                        " where id = @id"
+                    ),
+                    new MySql.Data.MySqlClient.MySqlParameter("@id", fila["id"])
+                );
+            }
         }
 
         //Selecciona los threads en estado consultado para la tarea, o el iniciador

@@ -312,6 +312,54 @@ namespace DeltaGestion.GUI
             GenerarBarrasAutomatico();
         }
 
+        private void agregarCodigoBarras()
+        {
+            frmInputText input = new frmInputText("Código de barras", "Ingrese el código de barras", string.Empty);
+            if (input.ShowDialog(this) != System.Windows.Forms.DialogResult.OK || !input.dato_confirmado || string.IsNullOrWhiteSpace(input.dato))
+                return;
+            input.dato = input.dato.Trim();
+            AgregarCodigoBarras(input.dato);
+        }
+
+        /// <summary>
+        /// Adds the EAN-13 the business layer builds for the article; it needs a stored article.
+        /// </summary>
+        private void GenerarBarrasAutomatico()
+        {
+            string barras = ArticuloNegocio.GenerarCodigoBarras(ArticuloActual);
+            if (string.IsNullOrEmpty(barras))
+            {
+                MessageBox.Show("No se pudo generar el código de barras. El artículo debe estar guardado.", "Generar código", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return;
+            }
+            AgregarCodigoBarras(barras);
+        }
+
+        /// <summary>
+        /// New codes stay in memory with Id 0 until Guardar stores them.
+        /// </summary>
+        private void AgregarCodigoBarras(string codigo)
+        {
+            if (ArticuloActual.Codigos_barra.Any(c => c.Codigo == codigo))
+            {
+                MessageBox.Show(string.Format("El código '{0}' ya está asociado al artículo.", codigo), "Código de barras", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                return;
+            }
+            CodigoBarrasArticulo existente = new CodigoBarrasArticulo(codigo, true);
+            if (existente.Id > 0)
+            {
+                MessageBox.Show(string.Format("El código '{0}' ya pertenece al artículo '{1}'.", codigo, existente.Articulo_asociado.Descripcion), "Código de barras", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return;
+            }
+            ArticuloActual.Codigos_barra.Add(new CodigoBarrasArticulo { Codigo = codigo });
+            if (lstCodigosBarra.DataSource != ArticuloActual.Codigos_barra)
+            {
+                lstCodigosBarra.DataSource = ArticuloActual.Codigos_barra;
+                lstCodigosBarra.ValueMember = "Id";
+                lstCodigosBarra.DisplayMember = "Codigo";
+            }
+        }
+
         #endregion
 
         #region "Eventos"

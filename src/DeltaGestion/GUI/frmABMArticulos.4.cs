@@ -75,10 +75,10 @@ namespace DeltaGestion.GUI
                                     col.Visible = false;
                                     break;
                                 case "Nombre":
-                                    col.DefaultCellStyle.FormatProvider = Configuracion.FormatoNumericoEmpresa;
+                                    col.DefaultCellStyle.Format = Configuracion.FormatoNumericoEmpresa;
                                     break;
                                 default:
-                                    col.DefaultCellStyle.FormatProvider = Configuracion.FormatoPorcentual;
+                                    col.DefaultCellStyle.Format = Configuracion.FormatoPorcentual;
                                     break;
                             }
                         }
@@ -113,7 +113,7 @@ namespace DeltaGestion.GUI
                     // trigger the reload.
                     if (this.ArticuloActual.Id > 0)
                     {
-                        this.ArticuloActual.Codigos_barra = CodigoBarrasArticuloNegocio.CargarCodigosBarraArticulo(CodigoBarrasArticuloNegocio.Cargar.ConArticulo, this.ArticuloActual.Id).ToList();
+                        this.ArticuloActual.Codigos_barra = new System.ComponentModel.BindingList<CodigoBarrasArticulo>(CodigoBarrasArticuloNegocio.CargarCodigosBarraArticulo(CodigoBarrasArticuloNegocio.Cargar.ConArticulo, this.ArticuloActual.Id));
                     }
 
                     lstCodigosBarra.DataSource = this.ArticuloActual.Codigos_barra;

@@ -75,14 +75,14 @@ namespace DeltaGestion.GUI
 				}
 				// Editing mode ends before the reload, so the reloaded data is shown outside edit
 				// mode.
-				EstadoABM(val: false);
+				EstadoABM(false);
 				if (id_actual > 0)
 				{
 					// A fresh Articulo is built from id_actual, so edits held in memory are
 					// discarded.
-					ArticuloActual = new Articulo(id_actual, null, ocultarCodigoArticulo: false, ocultarFotoArticulo: false, soloLectura: false);
+					ArticuloActual = new Articulo(id_actual, null, false, false, false);
 					LeerDatosArticulo();
-					botonesEdicionBusqueda(val: true);
+					botonesEdicionBusqueda(true);
 				}
 				else
 				{

@@ -62,19 +62,20 @@ namespace DeltaGestion.GUI
         }
 
         /// <summary>
-        /// Colours the grid while a cell is being edited, and back when editing ends.
+        /// Yellow selection marks edit mode, as on the inventory delivery note grid; leaving edit
+        /// mode restores the system highlight colours.
         /// </summary>
         private void coloresEdicion(bool estado)
         {
             if (estado)
             {
-                dgvServicio.DefaultCellStyle.BackColor = Configuracion.cEdicion;
-                dgvServicio.DefaultCellStyle.SelectionBackColor = Configuracion.cEdicionSelected;
+                dgvServicio.DefaultCellStyle.SelectionBackColor = System.Drawing.Color.Yellow;
+                dgvServicio.DefaultCellStyle.SelectionForeColor = System.Drawing.Color.Black;
             }
             else
             {
-                dgvServicio.DefaultCellStyle.BackColor = Configuracion.cEditableRO;
-                dgvServicio.DefaultCellStyle.SelectionBackColor = Configuracion.cEditableROSelected;
+                dgvServicio.DefaultCellStyle.SelectionBackColor = System.Drawing.SystemColors.Highlight;
+                dgvServicio.DefaultCellStyle.SelectionForeColor = System.Drawing.SystemColors.HighlightText;
             }
         }
 

@@ -22,7 +22,9 @@ namespace DeltaGestion.GUI
         public enum TipoDescuento
         {
             porcentual = 0,
-            valor = 1
+            valor = 1,
+            // Names the order entry screen uses for the same two modes.
+            Porcentaje = porcentual, Pesos = valor, Impte = valor
         }
 
         public frmDescuentoDocumento(TipoDescuento tipoDescuento = TipoDescuento.porcentual, decimal descuento_porcentual = 0, decimal descuento_fijo = 0, bool omitir_individuales = false, bool recalcularTotal = true)

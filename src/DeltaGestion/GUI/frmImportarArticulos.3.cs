@@ -99,14 +99,14 @@ namespace DeltaGestion.GUI
             // but moving it or adding entries after it means this offset must change too. It is
             // computed after the llenarItems calls and before the first selection, so every
             // fallback below uses the same index.
-            NoAplicaIndex = DatosGenerales.columnasExcel.Length - IntConstants.Get(143644);
+            NoAplicaIndex = DatosGenerales.columnasExcel.Count - IntConstants.Get(143644);
 
             // The saved mapping is keyed by each dropdown's Tag, so every Tag must be set and
             // unique. A null Tag throws NullReferenceException at ToString, and two dropdowns with
             // the same Tag would read the same saved column. The same check, load and fallback
             // pattern repeats for every field below. A new field needs its own dropdown filled
             // above and its own block here, or it keeps no selection when the form opens.
-            if (Configuracion.ColumnasExcelArticulos.Contains(cmbColCodigo.Tag.ToString()))
+            if (Configuracion.ColumnasExcelArticulos.ContainsKey(cmbColCodigo.Tag.ToString()))
             {
                 // The stored value is passed straight through as an item index. A mapping saved
                 // while the column list had a different length or order can point to another
@@ -120,7 +120,7 @@ namespace DeltaGestion.GUI
                 cmbColCodigo.cargarComboBoxConIndex(NoAplicaIndex);
             }
 
-            if (Configuracion.ColumnasExcelArticulos.Contains(cmbColDescripcion.Tag.ToString()))
+            if (Configuracion.ColumnasExcelArticulos.ContainsKey(cmbColDescripcion.Tag.ToString()))
             {
                 cmbColDescripcion.cargarComboBoxConIndex(Configuracion.ColumnasExcelArticulos[cmbColDescripcion.Tag.ToString()]);
             }
@@ -129,7 +129,7 @@ namespace DeltaGestion.GUI
                 cmbColDescripcion.cargarComboBoxConIndex(NoAplicaIndex);
             }
 
-            if (Configuracion.ColumnasExcelArticulos.Contains(cmbColCosto.Tag.ToString()))
+            if (Configuracion.ColumnasExcelArticulos.ContainsKey(cmbColCosto.Tag.ToString()))
             {
                 cmbColCosto.cargarComboBoxConIndex(Configuracion.ColumnasExcelArticulos[cmbColCosto.Tag.ToString()]);
             }
@@ -138,7 +138,7 @@ namespace DeltaGestion.GUI
                 cmbColCosto.cargarComboBoxConIndex(NoAplicaIndex);
             }
 
-            if (Configuracion.ColumnasExcelArticulos.Contains(cmbColPrecioVenta.Tag.ToString()))
+            if (Configuracion.ColumnasExcelArticulos.ContainsKey(cmbColPrecioVenta.Tag.ToString()))
             {
                 cmbColPrecioVenta.cargarComboBoxConIndex(Configuracion.ColumnasExcelArticulos[cmbColPrecioVenta.Tag.ToString()]);
             }
@@ -147,7 +147,7 @@ namespace DeltaGestion.GUI
                 cmbColPrecioVenta.cargarComboBoxConIndex(NoAplicaIndex);
             }
 
-            if (Configuracion.ColumnasExcelArticulos.Contains(cmbColPorcentajeIVA.Tag.ToString()))
+            if (Configuracion.ColumnasExcelArticulos.ContainsKey(cmbColPorcentajeIVA.Tag.ToString()))
             {
                 cmbColPorcentajeIVA.cargarComboBoxConIndex(Configuracion.ColumnasExcelArticulos[cmbColPorcentajeIVA.Tag.ToString()]);
             }
@@ -156,7 +156,7 @@ namespace DeltaGestion.GUI
                 cmbColPorcentajeIVA.cargarComboBoxConIndex(NoAplicaIndex);
             }
 
-            if (Configuracion.ColumnasExcelArticulos.Contains(cmbColPorcentajeGanancia.Tag.ToString()))
+            if (Configuracion.ColumnasExcelArticulos.ContainsKey(cmbColPorcentajeGanancia.Tag.ToString()))
             {
                 cmbColPorcentajeGanancia.cargarComboBoxConIndex(Configuracion.ColumnasExcelArticulos[cmbColPorcentajeGanancia.Tag.ToString()]);
             }
@@ -165,7 +165,7 @@ namespace DeltaGestion.GUI
                 cmbColPorcentajeGanancia.cargarComboBoxConIndex(NoAplicaIndex);
             }
 
-            if (Configuracion.ColumnasExcelArticulos.Contains(cmbColMoneda.Tag.ToString()))
+            if (Configuracion.ColumnasExcelArticulos.ContainsKey(cmbColMoneda.Tag.ToString()))
             {
                 cmbColMoneda.cargarComboBoxConIndex(Configuracion.ColumnasExcelArticulos[cmbColMoneda.Tag.ToString()]);
             }
@@ -174,7 +174,7 @@ namespace DeltaGestion.GUI
                 cmbColMoneda.cargarComboBoxConIndex(NoAplicaIndex);
             }
 
-            if (Configuracion.ColumnasExcelArticulos.Contains(cmbColCodigoUnidadMedida.Tag.ToString()))
+            if (Configuracion.ColumnasExcelArticulos.ContainsKey(cmbColCodigoUnidadMedida.Tag.ToString()))
             {
                 cmbColCodigoUnidadMedida.cargarComboBoxConIndex(Configuracion.ColumnasExcelArticulos[cmbColCodigoUnidadMedida.Tag.ToString()]);
             }
@@ -183,7 +183,7 @@ namespace DeltaGestion.GUI
                 cmbColCodigoUnidadMedida.cargarComboBoxConIndex(NoAplicaIndex);
             }
 
-            if (Configuracion.ColumnasExcelArticulos.Contains(cmbColNombreUnidadMedida.Tag.ToString()))
+            if (Configuracion.ColumnasExcelArticulos.ContainsKey(cmbColNombreUnidadMedida.Tag.ToString()))
             {
                 cmbColNombreUnidadMedida.cargarComboBoxConIndex(Configuracion.ColumnasExcelArticulos[cmbColNombreUnidadMedida.Tag.ToString()]);
             }
@@ -192,7 +192,7 @@ namespace DeltaGestion.GUI
                 cmbColNombreUnidadMedida.cargarComboBoxConIndex(NoAplicaIndex);
             }
 
-            if (Configuracion.ColumnasExcelArticulos.Contains(cmbColFactorUnidadMedida.Tag.ToString()))
+            if (Configuracion.ColumnasExcelArticulos.ContainsKey(cmbColFactorUnidadMedida.Tag.ToString()))
             {
                 cmbColFactorUnidadMedida.cargarComboBoxConIndex(Configuracion.ColumnasExcelArticulos[cmbColFactorUnidadMedida.Tag.ToString()]);
             }
@@ -201,7 +201,7 @@ namespace DeltaGestion.GUI
                 cmbColFactorUnidadMedida.cargarComboBoxConIndex(NoAplicaIndex);
             }
 
-            if (Configuracion.ColumnasExcelArticulos.Contains(cmbColCodigoRubro.Tag.ToString()))
+            if (Configuracion.ColumnasExcelArticulos.ContainsKey(cmbColCodigoRubro.Tag.ToString()))
             {
                 cmbColCodigoRubro.cargarComboBoxConIndex(Configuracion.ColumnasExcelArticulos[cmbColCodigoRubro.Tag.ToString()]);
             }
@@ -210,7 +210,7 @@ namespace DeltaGestion.GUI
                 cmbColCodigoRubro.cargarComboBoxConIndex(NoAplicaIndex);
             }
 
-            if (Configuracion.ColumnasExcelArticulos.Contains(cmbColNombreRubro.Tag.ToString()))
+            if (Configuracion.ColumnasExcelArticulos.ContainsKey(cmbColNombreRubro.Tag.ToString()))
             {
                 cmbColNombreRubro.cargarComboBoxConIndex(Configuracion.ColumnasExcelArticulos[cmbColNombreRubro.Tag.ToString()]);
             }
@@ -219,7 +219,7 @@ namespace DeltaGestion.GUI
                 cmbColNombreRubro.cargarComboBoxConIndex(NoAplicaIndex);
             }
 
-            if (Configuracion.ColumnasExcelArticulos.Contains(cmbColCodigoMarca.Tag.ToString()))
+            if (Configuracion.ColumnasExcelArticulos.ContainsKey(cmbColCodigoMarca.Tag.ToString()))
             {
                 cmbColCodigoMarca.cargarComboBoxConIndex(Configuracion.ColumnasExcelArticulos[cmbColCodigoMarca.Tag.ToString()]);
             }
@@ -228,7 +228,7 @@ namespace DeltaGestion.GUI
                 cmbColCodigoMarca.cargarComboBoxConIndex(NoAplicaIndex);
             }
 
-            if (Configuracion.ColumnasExcelArticulos.Contains(cmbColMarca.Tag.ToString()))
+            if (Configuracion.ColumnasExcelArticulos.ContainsKey(cmbColMarca.Tag.ToString()))
             {
                 cmbColMarca.cargarComboBoxConIndex(Configuracion.ColumnasExcelArticulos[cmbColMarca.Tag.ToString()]);
             }
@@ -237,7 +237,7 @@ namespace DeltaGestion.GUI
                 cmbColMarca.cargarComboBoxConIndex(NoAplicaIndex);
             }
 
-            if (Configuracion.ColumnasExcelArticulos.Contains(cmbColProvCodigo.Tag.ToString()))
+            if (Configuracion.ColumnasExcelArticulos.ContainsKey(cmbColProvCodigo.Tag.ToString()))
             {
                 cmbColProvCodigo.cargarComboBoxConIndex(Configuracion.ColumnasExcelArticulos[cmbColProvCodigo.Tag.ToString()]);
             }
@@ -246,7 +246,7 @@ namespace DeltaGestion.GUI
                 cmbColProvCodigo.cargarComboBoxConIndex(NoAplicaIndex);
             }
 
-            if (Configuracion.ColumnasExcelArticulos.Contains(cmbColProvCUIT.Tag.ToString()))
+            if (Configuracion.ColumnasExcelArticulos.ContainsKey(cmbColProvCUIT.Tag.ToString()))
             {
                 cmbColProvCUIT.cargarComboBoxConIndex(Configuracion.ColumnasExcelArticulos[cmbColProvCUIT.Tag.ToString()]);
             }
@@ -255,7 +255,7 @@ namespace DeltaGestion.GUI
                 cmbColProvCUIT.cargarComboBoxConIndex(NoAplicaIndex);
             }
 
-            if (Configuracion.ColumnasExcelArticulos.Contains(cmbColProvArtCodigo.Tag.ToString()))
+            if (Configuracion.ColumnasExcelArticulos.ContainsKey(cmbColProvArtCodigo.Tag.ToString()))
             {
                 cmbColProvArtCodigo.cargarComboBoxConIndex(Configuracion.ColumnasExcelArticulos[cmbColProvArtCodigo.Tag.ToString()]);
             }
@@ -264,7 +264,7 @@ namespace DeltaGestion.GUI
                 cmbColProvArtCodigo.cargarComboBoxConIndex(NoAplicaIndex);
             }
 
-            if (Configuracion.ColumnasExcelArticulos.Contains(cmbColProvArtPrecio.Tag.ToString()))
+            if (Configuracion.ColumnasExcelArticulos.ContainsKey(cmbColProvArtPrecio.Tag.ToString()))
             {
                 cmbColProvArtPrecio.cargarComboBoxConIndex(Configuracion.ColumnasExcelArticulos[cmbColProvArtPrecio.Tag.ToString()]);
             }
@@ -273,7 +273,7 @@ namespace DeltaGestion.GUI
                 cmbColProvArtPrecio.cargarComboBoxConIndex(NoAplicaIndex);
             }
 
-            if (Configuracion.ColumnasExcelArticulos.Contains(cmbColProvBonificacion.Tag.ToString()))
+            if (Configuracion.ColumnasExcelArticulos.ContainsKey(cmbColProvBonificacion.Tag.ToString()))
             {
                 cmbColProvBonificacion.cargarComboBoxConIndex(Configuracion.ColumnasExcelArticulos[cmbColProvBonificacion.Tag.ToString()]);
             }
@@ -282,7 +282,7 @@ namespace DeltaGestion.GUI
                 cmbColProvBonificacion.cargarComboBoxConIndex(NoAplicaIndex);
             }
 
-            if (Configuracion.ColumnasExcelArticulos.Contains(cmbColProvFechaPrecio.Tag.ToString()))
+            if (Configuracion.ColumnasExcelArticulos.ContainsKey(cmbColProvFechaPrecio.Tag.ToString()))
             {
                 cmbColProvFechaPrecio.cargarComboBoxConIndex(Configuracion.ColumnasExcelArticulos[cmbColProvFechaPrecio.Tag.ToString()]);
             }
@@ -291,7 +291,7 @@ namespace DeltaGestion.GUI
                 cmbColProvFechaPrecio.cargarComboBoxConIndex(NoAplicaIndex);
             }
 
-            if (Configuracion.ColumnasExcelArticulos.Contains(cmbColPrecioListaManual.Tag.ToString()))
+            if (Configuracion.ColumnasExcelArticulos.ContainsKey(cmbColPrecioListaManual.Tag.ToString()))
             {
                 cmbColPrecioListaManual.cargarComboBoxConIndex(Configuracion.ColumnasExcelArticulos[cmbColPrecioListaManual.Tag.ToString()]);
             }
@@ -300,7 +300,7 @@ namespace DeltaGestion.GUI
                 cmbColPrecioListaManual.cargarComboBoxConIndex(NoAplicaIndex);
             }
 
-            if (Configuracion.ColumnasExcelArticulos.Contains(cmbColCodigoPLU.Tag.ToString()))
+            if (Configuracion.ColumnasExcelArticulos.ContainsKey(cmbColCodigoPLU.Tag.ToString()))
             {
                 cmbColCodigoPLU.cargarComboBoxConIndex(Configuracion.ColumnasExcelArticulos[cmbColCodigoPLU.Tag.ToString()]);
             }
@@ -309,7 +309,7 @@ namespace DeltaGestion.GUI
                 cmbColCodigoPLU.cargarComboBoxConIndex(NoAplicaIndex);
             }
 
-            if (Configuracion.ColumnasExcelArticulos.Contains(cmbColPesable.Tag.ToString()))
+            if (Configuracion.ColumnasExcelArticulos.ContainsKey(cmbColPesable.Tag.ToString()))
             {
                 cmbColPesable.cargarComboBoxConIndex(Configuracion.ColumnasExcelArticulos[cmbColPesable.Tag.ToString()]);
             }
@@ -318,7 +318,7 @@ namespace DeltaGestion.GUI
                 cmbColPesable.cargarComboBoxConIndex(NoAplicaIndex);
             }
 
-            if (Configuracion.ColumnasExcelArticulos.Contains(cmbColPesoUnitario.Tag.ToString()))
+            if (Configuracion.ColumnasExcelArticulos.ContainsKey(cmbColPesoUnitario.Tag.ToString()))
             {
                 cmbColPesoUnitario.cargarComboBoxConIndex(Configuracion.ColumnasExcelArticulos[cmbColPesoUnitario.Tag.ToString()]);
             }
@@ -327,7 +327,7 @@ namespace DeltaGestion.GUI
                 cmbColPesoUnitario.cargarComboBoxConIndex(NoAplicaIndex);
             }
 
-            if (Configuracion.ColumnasExcelArticulos.Contains(cmbColCodBarras.Tag.ToString()))
+            if (Configuracion.ColumnasExcelArticulos.ContainsKey(cmbColCodBarras.Tag.ToString()))
             {
                 cmbColCodBarras.cargarComboBoxConIndex(Configuracion.ColumnasExcelArticulos[cmbColCodBarras.Tag.ToString()]);
             }
@@ -336,7 +336,7 @@ namespace DeltaGestion.GUI
                 cmbColCodBarras.cargarComboBoxConIndex(NoAplicaIndex);
             }
 
-            if (Configuracion.ColumnasExcelArticulos.Contains(cmbColControlaStock.Tag.ToString()))
+            if (Configuracion.ColumnasExcelArticulos.ContainsKey(cmbColControlaStock.Tag.ToString()))
             {
                 cmbColControlaStock.cargarComboBoxConIndex(Configuracion.ColumnasExcelArticulos[cmbColControlaStock.Tag.ToString()]);
             }
@@ -345,7 +345,7 @@ namespace DeltaGestion.GUI
                 cmbColControlaStock.cargarComboBoxConIndex(NoAplicaIndex);
             }
 
-            if (Configuracion.ColumnasExcelArticulos.Contains(cmbColStockMinimo.Tag.ToString()))
+            if (Configuracion.ColumnasExcelArticulos.ContainsKey(cmbColStockMinimo.Tag.ToString()))
             {
                 cmbColStockMinimo.cargarComboBoxConIndex(Configuracion.ColumnasExcelArticulos[cmbColStockMinimo.Tag.ToString()]);
             }
@@ -354,7 +354,7 @@ namespace DeltaGestion.GUI
                 cmbColStockMinimo.cargarComboBoxConIndex(NoAplicaIndex);
             }
 
-            if (Configuracion.ColumnasExcelArticulos.Contains(cmbColStockActual.Tag.ToString()))
+            if (Configuracion.ColumnasExcelArticulos.ContainsKey(cmbColStockActual.Tag.ToString()))
             {
                 cmbColStockActual.cargarComboBoxConIndex(Configuracion.ColumnasExcelArticulos[cmbColStockActual.Tag.ToString()]);
             }
@@ -363,7 +363,7 @@ namespace DeltaGestion.GUI
                 cmbColStockActual.cargarComboBoxConIndex(NoAplicaIndex);
             }
 
-            if (Configuracion.ColumnasExcelArticulos.Contains(cmbColImpInternos.Tag.ToString()))
+            if (Configuracion.ColumnasExcelArticulos.ContainsKey(cmbColImpInternos.Tag.ToString()))
             {
                 cmbColImpInternos.cargarComboBoxConIndex(Configuracion.ColumnasExcelArticulos[cmbColImpInternos.Tag.ToString()]);
             }
@@ -372,7 +372,7 @@ namespace DeltaGestion.GUI
                 cmbColImpInternos.cargarComboBoxConIndex(NoAplicaIndex);
             }
 
-            if (Configuracion.ColumnasExcelArticulos.Contains(cmbColImpInternosTipo.Tag.ToString()))
+            if (Configuracion.ColumnasExcelArticulos.ContainsKey(cmbColImpInternosTipo.Tag.ToString()))
             {
                 cmbColImpInternosTipo.cargarComboBoxConIndex(Configuracion.ColumnasExcelArticulos[cmbColImpInternosTipo.Tag.ToString()]);
             }

@@ -169,7 +169,7 @@ namespace DeltaGestion.GUI
 			cmbColCodigoRubroPadre.DataSource = DatosGenerales.columnasExcel.ToList();
 			// The last entry of the column list marks a column as not used; every index below it
 			// is read as a zero-based column of the sheet.
-			NoAplicaIndex = DatosGenerales.columnasExcel.Length - 1;
+			NoAplicaIndex = DatosGenerales.columnasExcel.Count - 1;
 			if(Configuracion.ColumnasExcelRubros.ContainsKey(cmbColCodigo.Name))
 			{
 				cmbColCodigo.SelectedIndex = Configuracion.ColumnasExcelRubros[cmbColCodigo.Name];

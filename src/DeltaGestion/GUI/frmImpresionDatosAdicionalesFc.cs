@@ -79,6 +79,7 @@ namespace DeltaGestion.GUI
 
             // Values are written to Configuracion.Parametros first so the save call persists the
             // new choices.
+            Configuracion.GuardarParametros();
             Configuracion.GuardarParametros(IntConstants.Get(163656) != 0);
 
             // Closing here also runs FormClosing, which releases the single instance.

@@ -15,7 +15,7 @@ namespace DeltaGestion.GUI
             DialogResult = DialogResult.None;
             DialogResult resultado;
             List<DeltaGestion.Objetos.PedidoItem> items_entregados = null;
-            if (VerificarCampos(this))
+            if (ValidarCampos())
             {
                 if (dgvDocumento.Rows.Count < 1)
                 {

@@ -52,7 +52,7 @@ namespace DeltaGestion.GUI
             List<DeltaGestion.Objetos.PuntoVenta> punto_ventas = new List<Objetos.PuntoVenta>();
             // The entries are copied into a list owned by the form, so changes to puntos_de_venta
             // do not alter the list in DatosGenerales.
-            punto_ventas.AddRange(DatosGenerales.punto_venta_blanco);
+            punto_ventas.Add(DatosGenerales.punto_venta_blanco);
             this.puntos_de_venta = punto_ventas;
 
             Configuracion.parametrosCargados += new Configuracion._parametrosCargados(Configuracion_parametrosCargados);

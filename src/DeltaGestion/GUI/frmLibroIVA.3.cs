@@ -6,7 +6,6 @@ using ExcelLibrary.SpreadSheet;
 using DeltaGestion;
 using DeltaGestion.Objetos;
 using System.Windows.Forms;
-using Configuracion = DeltaGestion.Articulos.Configuracion;
 using Microsoft.Reporting.WinForms;
 using Support;
 

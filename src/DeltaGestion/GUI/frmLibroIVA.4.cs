@@ -10,6 +10,9 @@ namespace DeltaGestion.GUI
     {
         #region Eventos y funciones generales
 
+        // Position of the grid columns generated from the report rows; Id is the first property.
+        private enum Celdas { ID = 0 }
+
         private void btnColumnsWidth_Click(object sender, EventArgs e)
         {
             DialogResult resultado;

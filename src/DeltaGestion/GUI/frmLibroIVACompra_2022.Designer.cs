@@ -152,7 +152,7 @@ namespace DeltaGestion.GUI
             // 
             this.lblTotal.Anchor = ((System.Windows.Forms.AnchorStyles)(System.Windows.Forms.AnchorStyles.Bottom|System.Windows.Forms.AnchorStyles.Left));
             this.lblTotal.AutoSize = true;
-            this.lblTotal.Location = new System.Drawing.Point(500, 458);
+            this.lblTotal.Location = new System.Drawing.Point(12, 458);
             this.lblTotal.Text = "Total";
             this.lblTotal.Name = "lblTotal";
             this.lblTotal.TabIndex = 12;
@@ -160,7 +160,7 @@ namespace DeltaGestion.GUI
             // txtTotal
             // 
             this.txtTotal.Anchor = ((System.Windows.Forms.AnchorStyles)(System.Windows.Forms.AnchorStyles.Bottom|System.Windows.Forms.AnchorStyles.Left));
-            this.txtTotal.Location = new System.Drawing.Point(540, 455);
+            this.txtTotal.Location = new System.Drawing.Point(50, 455);
             this.txtTotal.ReadOnly = true;
             this.txtTotal.Size = new System.Drawing.Size(100, 20);
             this.txtTotal.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
@@ -171,7 +171,7 @@ namespace DeltaGestion.GUI
             // 
             this.lblGravado.Anchor = ((System.Windows.Forms.AnchorStyles)(System.Windows.Forms.AnchorStyles.Bottom|System.Windows.Forms.AnchorStyles.Left));
             this.lblGravado.AutoSize = true;
-            this.lblGravado.Location = new System.Drawing.Point(12, 458);
+            this.lblGravado.Location = new System.Drawing.Point(160, 458);
             this.lblGravado.Text = "Gravado";
             this.lblGravado.Name = "lblGravado";
             this.lblGravado.TabIndex = 14;
@@ -179,7 +179,7 @@ namespace DeltaGestion.GUI
             // txtGravado
             // 
             this.txtGravado.Anchor = ((System.Windows.Forms.AnchorStyles)(System.Windows.Forms.AnchorStyles.Bottom|System.Windows.Forms.AnchorStyles.Left));
-            this.txtGravado.Location = new System.Drawing.Point(70, 455);
+            this.txtGravado.Location = new System.Drawing.Point(215, 455);
             this.txtGravado.ReadOnly = true;
             this.txtGravado.Size = new System.Drawing.Size(100, 20);
             this.txtGravado.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
@@ -190,7 +190,7 @@ namespace DeltaGestion.GUI
             // 
             this.lblNoGravado.Anchor = ((System.Windows.Forms.AnchorStyles)(System.Windows.Forms.AnchorStyles.Bottom|System.Windows.Forms.AnchorStyles.Left));
             this.lblNoGravado.AutoSize = true;
-            this.lblNoGravado.Location = new System.Drawing.Point(180, 458);
+            this.lblNoGravado.Location = new System.Drawing.Point(325, 458);
             this.lblNoGravado.Text = "No gravado";
             this.lblNoGravado.Name = "lblNoGravado";
             this.lblNoGravado.TabIndex = 16;
@@ -198,7 +198,7 @@ namespace DeltaGestion.GUI
             // txtNoGravado
             // 
             this.txtNoGravado.Anchor = ((System.Windows.Forms.AnchorStyles)(System.Windows.Forms.AnchorStyles.Bottom|System.Windows.Forms.AnchorStyles.Left));
-            this.txtNoGravado.Location = new System.Drawing.Point(250, 455);
+            this.txtNoGravado.Location = new System.Drawing.Point(395, 455);
             this.txtNoGravado.ReadOnly = true;
             this.txtNoGravado.Size = new System.Drawing.Size(100, 20);
             this.txtNoGravado.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
@@ -209,7 +209,7 @@ namespace DeltaGestion.GUI
             // 
             this.lblIVA.Anchor = ((System.Windows.Forms.AnchorStyles)(System.Windows.Forms.AnchorStyles.Bottom|System.Windows.Forms.AnchorStyles.Left));
             this.lblIVA.AutoSize = true;
-            this.lblIVA.Location = new System.Drawing.Point(360, 458);
+            this.lblIVA.Location = new System.Drawing.Point(505, 458);
             this.lblIVA.Text = "IVA";
             this.lblIVA.Name = "lblIVA";
             this.lblIVA.TabIndex = 18;
@@ -217,7 +217,7 @@ namespace DeltaGestion.GUI
             // txtIVA
             // 
             this.txtIVA.Anchor = ((System.Windows.Forms.AnchorStyles)(System.Windows.Forms.AnchorStyles.Bottom|System.Windows.Forms.AnchorStyles.Left));
-            this.txtIVA.Location = new System.Drawing.Point(390, 455);
+            this.txtIVA.Location = new System.Drawing.Point(535, 455);
             this.txtIVA.ReadOnly = true;
             this.txtIVA.Size = new System.Drawing.Size(100, 20);
             this.txtIVA.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;

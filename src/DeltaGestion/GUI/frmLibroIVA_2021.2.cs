@@ -146,7 +146,7 @@ namespace DeltaGestion.GUI
                     }
 
                     frmVisualizadorReportes VisorReportes = new frmVisualizadorReportes(TitulosVentasVentasConstantes.TITULO_IVA, reporte.DatosReporte, null, datos_cliente) { NombreReporte = Delta.REPORTE_IVA };
-                    VisorReportes.CargarReporte(Reportes.TipoReporte.REPORTE_COMPLETO, false);
+                    VisorReportes.CargarReporte(Reportes.TipoReporte.REPORTE_COMPLETO, 0);
 
                     frmImprimirLibroIVA2021 ticket = new frmImprimirLibroIVA2021();
                     // Status messages from the print form are passed on through EmitirEstado.
@@ -328,7 +328,7 @@ namespace DeltaGestion.GUI
             }
 
             frmVisualizadorReportes VisorReportes = new frmVisualizadorReportes(TitulosVentasVentasConstantes.TITULO_IVA, reporte.DatosReporte, null, datos_cliente) { NombreReporte = Delta.REPORTE_IVA };
-            VisorReportes.CargarReporte(Reportes.TipoReporte.REPORTE_COMPLETO, false);
+            VisorReportes.CargarReporte(Reportes.TipoReporte.REPORTE_COMPLETO, 0);
             return VisorReportes;
         }
 

@@ -70,9 +70,9 @@ namespace DeltaGestion.GUI
             }
 
             documentos_buscados = new List<Documento.TipoDocum>();
-            documentos_buscados.Add(Documento.TipoDocum.FACTURA_COMPRA);
-            documentos_buscados.Add(Documento.TipoDocum.NOTA_DEBITO_COMPRA);
-            documentos_buscados.Add(Documento.TipoDocum.NOTA_CREDITO_COMPRA);
+            documentos_buscados.Add(Documento.TipoDocum.FacturaCompra);
+            documentos_buscados.Add(Documento.TipoDocum.NotaDebitoCompra);
+            documentos_buscados.Add(Documento.TipoDocum.NotaCreditoCompra);
             List<Documento.TipoDocum> documentos_omitidos = DocumentoNegocio.ObtenerTipoDocumsOmitidosDesdeTipoDocumsAceptados(documentos_buscados);
 
             CargarLetras();
@@ -459,9 +459,9 @@ namespace DeltaGestion.GUI
                         {
                             case (short)Documento.TipoDocum.FACTURA_A:
                             case (short)Documento.TipoDocum.FACTURA_ANULADA:
-                            case (short)Documento.TipoDocum.RECIBO:
-                            case (short)Documento.TipoDocum.NOTA_CREDITO:
-                            case (short)Documento.TipoDocum.NOTA_DEBITO:
+                            case (short)Documento.TipoDocum.Recibo:
+                            case (short)Documento.TipoDocum.NotaCredito:
+                            case (short)Documento.TipoDocum.NotaDebito:
                                 try
                                 {
                                     bool impreso = DocumentoNegocio.ImprimirDocumentoEnPantalla(this, doc, false);

@@ -414,7 +414,7 @@ namespace DeltaGestion.GUI
         private void btnColumnsWidth_Click(object sender, EventArgs e)
         {
             dgvDocumentos.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
-            DialogResult dr = Utils.ObtenerMedidasColumnasGrilla(dgvDocumentos);
+            DialogResult dr = Utils.FormatColumnasGrilla(Utils.ObtenerMedidasColumnasGrilla(dgvDocumentos.Columns));
         }
 
         private void dgvDocumentos_Leave(object sender, EventArgs e)
@@ -520,7 +520,7 @@ namespace DeltaGestion.GUI
                     frmReportes.NombreReporte = "Listado Presupuestos Generados Por Artículo";
                 }
 
-            frmReportes.CargarReporte(Reportes.TipoReporte.ElectronicoConFiscales, false);
+            frmReportes.CargarReporte(Reportes.TipoReporte.ElectronicoConFiscales, 0);
 
             return frmReportes;
         }

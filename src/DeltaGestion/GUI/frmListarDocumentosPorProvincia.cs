@@ -74,9 +74,7 @@ namespace DeltaGestion.GUI
             }
 
             List<Objetos.Documento.TipoDocum> docs = new List<Objetos.Documento.TipoDocum>();
-            docs.Add(Objetos.Documento.TipoDocum.FacturaA);
-            docs.Add(Objetos.Documento.TipoDocum.FacturaB);
-            docs.Add(Objetos.Documento.TipoDocum.FacturaC);
+            docs.Add(Objetos.Documento.TipoDocum.Factura);
             documentos_buscados = docs;
             List<Objetos.Documento.TipoDocum> tdocsomit =
                 Negocio.DocumentoNegocio.ObtenerTipoDocumsOmitidosDesdeTipoDocumsAceptados(documentos_buscados);

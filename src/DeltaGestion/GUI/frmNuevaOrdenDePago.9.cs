@@ -125,9 +125,9 @@ namespace DeltaGestion.GUI
 
         public enum DatePart
         {
-            YEAR = 0,
-            MONTH = 1,
-            DAY = 2
+            Year = 0,
+            Month = 1,
+            Day = 2
         }
     }
 }

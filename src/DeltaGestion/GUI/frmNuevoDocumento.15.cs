@@ -115,9 +115,9 @@ namespace DeltaGestion.GUI
             if (condicion_venta_cliente_factura != null) {
                 cliente_factura.Condicion_venta = condicion_venta_cliente_factura;
             }
-            // The cast assumes the combo has a selected int value. A null SelectedValue would
-            // throw here.
-            cliente_factura.Tipo_inscripcion = (int)cmbCondicionFiscal.SelectedValue;
+            // The cast assumes the combo has a selected value (an sbyte key of
+            // InscripcionesTributarias). A null SelectedValue would throw here.
+            cliente_factura.Tipo_inscripcion = (sbyte)cmbCondicionFiscal.SelectedValue;
             cliente_factura.Domicilio = txtDomicilio.Text;
             cliente_factura.Cod_post = txtCodPost.Text;
             cliente_factura.Localidad = cmbLocalidad.Text;

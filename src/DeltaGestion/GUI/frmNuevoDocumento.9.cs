@@ -320,7 +320,7 @@ namespace DeltaGestion.GUI
                     {
                         foreach (UnidadMedida um in articulo.UnidadesMedidas)
                         {
-                            um.Precio_venta = CalcularPromoRecargoPrecio(um.Precio_venta, promo_recargo_aplicada);
+                            um.Precio_venta = CalcularPromoRecargoPrecio(um.Precio_venta, promo_recargo_aplicada, false);
                         }
                     }
                 }

@@ -11,9 +11,9 @@ namespace DeltaGestion.GUI
         /// </summary>
         public enum DatePart
         {
-            YEAR,
-            MONTH,
-            DAY
+            Year,
+            Month,
+            Day
         }
     }
 }

@@ -20,7 +20,7 @@ namespace DeltaGestion.GUI
             // DialogResult is reset so the form does not close on the early returns. It is set to
             // OK only when a new note is saved.
             DialogResult = DialogResult.None;
-            if (VerificarCampos(this))
+            if (ValidarCampos())
             {
                 DialogResult resultado;
 

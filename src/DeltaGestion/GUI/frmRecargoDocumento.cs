@@ -7,7 +7,7 @@ using System.Windows.Forms;
 
 namespace DeltaGestion.GUI {
     public class frmRecargoDocumento : FormEx {
-        public enum TipoRecargo { porcentual, valor }
+        public enum TipoRecargo { porcentual, valor, /* names the order entry screen uses */ Porcentaje = porcentual, Pesos = valor }
         #region Atributos
 
         private decimal valor_porcentual = 0m;

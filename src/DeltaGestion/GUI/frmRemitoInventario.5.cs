@@ -20,17 +20,17 @@ namespace DeltaGestion.GUI
 		/// </summary>
 		private void GuardarDocumento(bool solicita_confirmacion = true)
 		{
-			Utiles.establecerCursorWait(this, Cursors.WaitCursor);
+			Utils.SetCursor(Cursors.WaitCursor);
 			// The wait cursor set above is only put back to Default in the branch that runs
 			// documentoEditadoHandler, so every other exit leaves it as it is.
-			if (!VerificarCampos(this))
+			if (!ValidarCampos())
 			{
 				return;
 			}
 			if (dgvDocumento.RowCount <= 0)
 			{
 				string text = "No se puede guardar el ";
-				if (NuevoDocumento.Sexo_documento == 'F')
+				if (NuevoDocumento.Sexo_documento == Documento.SexoDocumento.Femenino)
 				{
 					text = "No se puede guardar la ";
 				}
@@ -39,14 +39,14 @@ namespace DeltaGestion.GUI
 			else
 			{
 				string text = "guardar el ";
-				if (NuevoDocumento.Sexo_documento == 'R')
+				if (NuevoDocumento.Sexo_documento == Documento.SexoDocumento.Femenino)
 				{
 					text = "guardar la ";
 				}
 				if (NuevoDocumento.Id > 0)
 				{
 					text = "modificar el ";
-					if (NuevoDocumento.Sexo_documento == 'R')
+					if (NuevoDocumento.Sexo_documento == Documento.SexoDocumento.Femenino)
 					{
 						text = "modificar la ";
 					}
@@ -97,7 +97,7 @@ namespace DeltaGestion.GUI
 					{
 						List<DocumentoItem> list = new List<DocumentoItem>();
 						int num = 0;
-						IEnumerator enumerator = dgvDocumento.Rows.GetEnumerator();
+						IEnumerator enumerator = ((IEnumerable)dgvDocumento.Rows).GetEnumerator();
 						try
 						{
 							while (enumerator.MoveNext())
@@ -287,10 +287,10 @@ namespace DeltaGestion.GUI
 								}
 								else
 								{
-									Utiles.establecerCursorWait(this, Cursors.Default);
-									if (this.documentoEditadoHandler != null)
+									Utils.SetCursor(Cursors.Default);
+									if (this.DocumentoEditado != null)
 									{
-										this.documentoEditadoHandler();
+										this.DocumentoEditado(NuevoDocumento);
 									}
 								}
 							}

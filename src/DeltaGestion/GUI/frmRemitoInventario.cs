@@ -16,11 +16,12 @@ namespace DeltaGestion.GUI
         bool editando = false;
         bool modo_barcode = false;
 
-        private static string columna_id_articulo;
-        private static string columna_codigo;
-        private static string columna_descripcion;
-        private static string columna_cantidad;
-        private static string columna_unidad_medida;
+        // Column names; the grid code reads "id", "cant1" and "unidad" directly.
+        private static string columna_id_articulo = "id";
+        private static string columna_codigo = "codigo";
+        private static string columna_descripcion = "descripcion";
+        private static string columna_cantidad = "cant1";
+        private static string columna_unidad_medida = "unidad";
 
         private bool cerrar_confirmado = false;
 
@@ -210,7 +211,7 @@ namespace DeltaGestion.GUI
             // Quantity is typed as decimal and formatted with the company's numeric format, so
             // parsing and display follow that format rather than the thread culture.
             dgvDocumento.Columns[columna_cantidad].ValueType = typeof(decimal);
-            dgvDocumento.Columns[columna_cantidad].DefaultCellStyle.FormatProvider = Configuracion.FormatoNumericoEmpresa;
+            dgvDocumento.Columns[columna_cantidad].DefaultCellStyle.Format = Configuracion.FormatoNumericoEmpresa;
 
             // Unit and description are read-only; only code and quantity are meant to be typed in
             // the grid.

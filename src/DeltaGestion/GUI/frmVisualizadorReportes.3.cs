@@ -21,6 +21,20 @@ namespace DeltaGestion.GUI
             e.DataSources.Add(item: new ReportDataSource("DataSet1", dataSourceValue: DocumentoVisualizado.Items));
         }
 
+        /// <summary>
+        /// Finds the pseudo payment that carries the pending balance of a ticket: the one whose
+        /// payment method is named with the balance title.
+        /// </summary>
+        private sealed class BalanceFilter
+        {
+            public string titulo_saldo;
+
+            internal bool MatchesBalanceTitle(DocumentoPago pago)
+            {
+                return pago.Mediopago != null && pago.Mediopago.Nombre == titulo_saldo;
+            }
+        }
+
         //este metodo devuelve el stream a utilizar
         private Stream CreateStream(string name, string fileNameExtension, Encoding encoding, string mimeType, bool willSeek)
         {
@@ -154,8 +168,8 @@ namespace DeltaGestion.GUI
             }
             catch (Exception r)
             {
-                Configuracion.GrabarLogError(Descripcion: "Reporte : " + r.Message, 
-                                             mostrarmensaje: true);
+                Configuracion.GrabarLogError("Reporte : " + r.Message, 
+                                             true);
                 throw r;
             }
 
@@ -191,9 +205,26 @@ namespace DeltaGestion.GUI
             Show();
         }
 
+        //Impresora pedida por el que llama a Imprimir
+        public string NombreImpresora;
+
+        //Imprime el reporte cargado en la impresora indicada en NombreImpresora
+        public void Imprimir()
+        {
+            ImprimirReporte(PuntoVenta.TamanosImpresionElectronica.A4, NombreImpresora);
+        }
+
+        //Muestra el reporte cargado; el formulario de espera se cierra cuando el visor aparece
+        public void Visualizar(frmCargando cargando)
+        {
+            if (cargando != null)
+                Shown += (sender, e) => cargando.Close();
+            ShowDialog();
+        }
+
         public void ImprimirReporte(PuntoVenta.TamanosImpresionElectronica tamano, 
                                     string impresora = null, 
-                                    short copias = 1, 
+                                    int copias = 1, 
                                     bool horizontal = false)
         {
             // With no printer passed in, the local printer of the document's point of sale is used
@@ -246,7 +277,7 @@ namespace DeltaGestion.GUI
 
             this.RenderizarReporte(report: ImpresionReporte, tamano: tamano, Horizontal: horizontal, medidas_reporte: medidas);
 
-            ddd.PrinterSettings.Copies = copias;
+            ddd.PrinterSettings.Copies = (short)copias;
             
             // Landscape is only switched on, never off, for this new PrintDocument.
             if(horizontal)
@@ -264,8 +295,8 @@ namespace DeltaGestion.GUI
                     // A first 315-wide paper is set so that PrintableArea, read below with zero
                     // margins, reflects the 80 mm ticket width.
                     ddd.DefaultPageSettings.PaperSize = new PaperSize(name: "Custom", width: 315, height: 1169);
-                    Configuracion.GrabarLogSistema(Detalle: "[PuntoVenta.TamanosImpresionElectronica.Comandera80] Reseteando tamaño impresión........",
-                                                   mostrar: false);
+                    Configuracion.GrabarLogSistema("[PuntoVenta.TamanosImpresionElectronica.Comandera80] Reseteando tamaño impresión........",
+                                                   false);
                     ddd.OriginAtMargins = (1 == 0);
                     ddd.DefaultPageSettings.Margins = new Margins(left: 0, right: 0, top: 0, bottom: 0);
                     // The final paper width is the printable width the driver reports; height 0
@@ -276,8 +307,8 @@ namespace DeltaGestion.GUI
                     break;
 
                 case PuntoVenta.TamanosImpresionElectronica.Comandera58:
-                    Configuracion.GrabarLogSistema(Detalle: "[PuntoVenta.TamanosImpresionElectronica.Comandera58] Reseteando tamaño impresión........", 
-                                                   mostrar: false);
+                    Configuracion.GrabarLogSistema("[PuntoVenta.TamanosImpresionElectronica.Comandera58] Reseteando tamaño impresión........", 
+                                                   false);
                     ddd.OriginAtMargins = (1 == 0);
                     ddd.DefaultPageSettings.Margins = new Margins(left: 0, right: 0, top: 0, bottom: 0);
                     // Same as for 80 mm, but there is no preset paper, so the width comes from the

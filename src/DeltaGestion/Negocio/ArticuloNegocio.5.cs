@@ -169,7 +169,7 @@ namespace DeltaGestion.Negocio
             DataTable table = ArticuloDAO.ObtenerUnidadesDeMedida(articulo);
             if (table.Rows.Count > 0)
             {
-                articulo.UnidadesMedidas = new UnidadMedidaCollection();
+                articulo.UnidadesMedidas = new List<UnidadMedida>();
                 decimal precioaUsar = articulo.Precio_venta;
 
                 if (precio_especial != 0)
@@ -241,7 +241,7 @@ namespace DeltaGestion.Negocio
             Articulo articulo = null;
             try
             {
-                var articulos = CargarArticulos(Cargar.codigo_proveedor, codigo_proveedor: codigo_proveedor, cargar_precios: true);
+                var articulos = CargarArticulos(Cargar.codigo_proveedor, 0, codigo_proveedor);
                 if (articulos != null)
                 {
                     if (articulos.safeCount() == 1)

@@ -42,6 +42,16 @@ namespace DeltaGestion.Negocio
             public const string Alir_entidad_razon_social = "entidad_razon_social";
         }
 
+        /// <summary>
+        /// Marks a unit of measure carries in _marcaDB: the form marks a unit to unlink with 2;
+        /// an unmarked unit is saved (linked when new, updated when already linked).
+        /// </summary>
+        private static class MarcaDB
+        {
+            public const short Agregado = 0;
+            public const short Borrado = 2;
+        }
+
         /// <summary>The row's value for the column, or DBNull when the select did not return it.</summary>
         private static object Columna(DataRow registro, string columna)
         {

@@ -65,7 +65,7 @@ namespace DeltaGestion.Negocio
             System.Data.DataTable dtResultado = null;
 
             // Mensajes.ERROR is passed to the DAO when no price list is given.
-            int lista_precio = (int)Listas.ValoresUnicos.Mensajes.ERROR;
+            int lista_precio = (int)Mensajes.ERROR;
             if (lista != null)
             {
                 lista_precio = lista.Id;
@@ -83,7 +83,7 @@ namespace DeltaGestion.Negocio
                     // The barcode comes from codigo_barra, not from articulo. When the barcode is
                     // unknown or has no linked article, dtResultado stays null and articulo is
                     // returned unchanged.
-                    CodigoBarrasArticulo codigo = CodigoBarrasArticuloNegocio.CargarCodigoBarraArticulo(CodigoBarrasArticuloNegocio.Cargar.Por_Codigo, new CodigoBarrasArticulo(), (int)Listas.ValoresUnicos.Mensajes.ERROR, codigo_barra, false);
+                    CodigoBarrasArticulo codigo = CodigoBarrasArticuloNegocio.CargarCodigoBarraArticulo(CodigoBarrasArticuloNegocio.Cargar.Por_Codigo, new CodigoBarrasArticulo(), (int)Mensajes.ERROR, codigo_barra, false);
 
                     if(codigo != null)
                     {
@@ -101,7 +101,7 @@ namespace DeltaGestion.Negocio
                     dtResultado = ArticuloDAO.CargarPorIDSiguiente(articulo.Id);
                     // Only a non-null table is expected from CargarPorIDSiguiente here; a null
                     // result would throw, because this path has no try/catch.
-                    if (dtResultado.Rows.Count == (int)Listas.ValoresUnicos.Mensajes.FALSO)
+                    if (dtResultado.Rows.Count == (int)Mensajes.FALSO)
                     {
                         dtResultado = ArticuloDAO.CargarPrimeroInsertado();
                     }
@@ -109,7 +109,7 @@ namespace DeltaGestion.Negocio
                 // Stepping back before the first id wraps around to the last inserted article.
                 case Cargar.Por_IDAnterior:
                     dtResultado = ArticuloDAO.CargarPorIDAnterior(articulo.Id);
-                    if (dtResultado.Rows.Count == (int)Listas.ValoresUnicos.Mensajes.FALSO)
+                    if (dtResultado.Rows.Count == (int)Mensajes.FALSO)
                     {
                         dtResultado = ArticuloDAO.CargarUltimoInsertado();
                     }
@@ -127,8 +127,8 @@ namespace DeltaGestion.Negocio
                 // Only the first row is used, with every related-data flag set to true.
                 // Proveedores and precios especiales are loaded only when the caller asks for
                 // them.
-                if (dtResultado.Rows.Count > (int)Listas.ValoresUnicos.Mensajes.FALSO)
-                    CompletarDatosArticulo(dtResultado.Rows[(int)Listas.ValoresUnicos.Mensajes.FALSO], articulo,lista, ConvertirMoneda, true, true, true, true, true, CargaProveedores, CargarPreciosEspeciales);
+                if (dtResultado.Rows.Count > (int)Mensajes.FALSO)
+                    CompletarDatosArticulo(dtResultado.Rows[(int)Mensajes.FALSO], articulo,lista, ConvertirMoneda, true, true, true, true, true, CargaProveedores, CargarPreciosEspeciales);
             }
 
             return articulo;
@@ -142,7 +142,7 @@ namespace DeltaGestion.Negocio
         {
             System.Data.DataTable dtResultado = null;
 
-            int lista_precio = (int)Listas.ValoresUnicos.Mensajes.ERROR;
+            int lista_precio = (int)Mensajes.ERROR;
             if (lista != null)
             {
                 lista_precio = lista.Id;
@@ -156,7 +156,7 @@ namespace DeltaGestion.Negocio
 
                     if (dtResultado != null)
                     {
-                        if (dtResultado.Rows.Count > (int)Listas.ValoresUnicos.Mensajes.FALSO)
+                        if (dtResultado.Rows.Count > (int)Mensajes.FALSO)
                         {
                             foreach (DataRow row in dtResultado.Rows)
                             {
@@ -176,7 +176,7 @@ namespace DeltaGestion.Negocio
                     
                     if (dtResultado != null)
                     {
-                        if (dtResultado.Rows.Count > (int)Listas.ValoresUnicos.Mensajes.FALSO)
+                        if (dtResultado.Rows.Count > (int)Mensajes.FALSO)
                         {
                             foreach (DataRow row in dtResultado.Rows)
                             {
@@ -192,10 +192,10 @@ namespace DeltaGestion.Negocio
                 case Cargar.Por_ListaPrecio:
                     // This query takes the price list id, but the rows are filled without the
                     // ListaPrecio object.
-                    dtResultado = ArticuloDAO.CargarTodosListaPrecios(null, (int)Listas.ValoresUnicos.Mensajes.VERDADERO, lista_precio);
+                    dtResultado = ArticuloDAO.CargarTodosListaPrecios(null, (int)Mensajes.VERDADERO, lista_precio);
                     if (dtResultado != null)
                     {
-                        if (dtResultado.Rows.Count > (int)Listas.ValoresUnicos.Mensajes.FALSO)
+                        if (dtResultado.Rows.Count > (int)Mensajes.FALSO)
                         {
                             foreach (DataRow row in dtResultado.Rows)
                             {
@@ -212,13 +212,13 @@ namespace DeltaGestion.Negocio
                     dtResultado = ArticuloDAO.CargarPorDescripcionExacta(descripcion);
                     break;
                 case Cargar.Todos_Def:
-                    dtResultado = ArticuloDAO.CargarTodos((int)Listas.ValoresUnicos.Mensajes.VERDADERO, null, false, ControlanStockUnicamente);
+                    dtResultado = ArticuloDAO.CargarTodos((int)Mensajes.VERDADERO, null, false, ControlanStockUnicamente);
                     break;
             }
 
             if(dtResultado != null)
             {
-                if (dtResultado.Rows.Count > (int)Listas.ValoresUnicos.Mensajes.FALSO)
+                if (dtResultado.Rows.Count > (int)Mensajes.FALSO)
                 {
                     foreach(DataRow row in dtResultado.Rows)
                     {

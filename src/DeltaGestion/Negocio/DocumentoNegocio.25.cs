@@ -86,7 +86,7 @@ namespace DeltaGestion.Negocio
                             List<Documento> listaFacturacion = new List<Documento>();
                             listaFacturacion.Add(NuevoDocumento);
 
-                            frmObtenerCAE frmAutorizarCAE = new frmObtenerCAE(listaFacturacion);
+                            frmObtenerCAE frmAutorizarCAE = new frmObtenerCAE(listaFacturacion, true);
                             DialogResult dr;
                             if (parent == null)
                             {

@@ -104,7 +104,12 @@ namespace DeltaGestion.Negocio
             Por_Respaldo_EnProceso,
             Todos,
             // Names the callers use for the same loads.
-            PorId = Por_ID, Id = Por_ID, por_id = Por_ID, PorCAE = Por_CAE, PorEntidadCUITPVentaImpreso = Por_Entidad_CUIT_PVenta_Impreso, PorPventaTipoDocLetraImpreso = Por_Datos_Tipo_PVenta_Letra_Numero_Regimen, PrimeroInsertado = Primero_Ingresado, UltimoInsertado = Ultimo_Ingresado, ultimo_procesado_por_pvta = Ultimo_PorPuntoVenta, TIPO_LETRA_PV_NUMERO = Ultimo_PorPuntoVenta, TODOS = Todos, SoloPorFechas = Entre_Fechas, PendientesAutorizacionElectronica = Por_Autorizacion_Pendiente, TODOS_PENDIENTES_POR_PUNTO_VENTA = Por_Autorizacion_Pendiente, POR_ENTIDAD = Por_Entidad_ID, DocumentosPorDeudaPendientePorFechaEmision = Saldo_Pendiente, DocumentosPorDeudaPendientePorVencimiento = Saldo_Pendiente_FechaVenc, PorIdReciboNoAnulado = Por_Relacion_Hijos_Del_Documento, SoloIdDocum = Por_ID, Basico = Ultimo_Ingresado
+            PorId = Por_ID, Id = Por_ID, por_id = Por_ID, PorCAE = Por_CAE, PorEntidadCUITPVentaImpreso = Por_Entidad_CUIT_PVenta_Impreso, PorPventaTipoDocLetraImpreso = Por_Datos_Tipo_PVenta_Letra_Numero_Regimen, PrimeroInsertado = Primero_Ingresado, UltimoInsertado = Ultimo_Ingresado, ultimo_procesado_por_pvta = Ultimo_PorPuntoVenta, TIPO_LETRA_PV_NUMERO = Ultimo_PorPuntoVenta, TODOS = Todos, SoloPorFechas = Entre_Fechas, PendientesAutorizacionElectronica = Por_Autorizacion_Pendiente, TODOS_PENDIENTES_POR_PUNTO_VENTA = Por_Autorizacion_Pendiente, POR_ENTIDAD = Por_Entidad_ID, DocumentosPorDeudaPendientePorFechaEmision = Saldo_Pendiente, DocumentosPorDeudaPendientePorVencimiento = Saldo_Pendiente_FechaVenc, PorIdReciboNoAnulado = Por_Relacion_Hijos_Del_Documento, SoloIdDocum = Por_ID, Basico = Ultimo_Ingresado,
+            POR_CODIGO_AFIP = Por_CAE, JustCabecera = Por_ID, SoloTotales = Por_ID, Minimo = Por_ID, CARGAR_ITEMS = Por_ID, POR_LETRA = Ultimo_PorPuntoVenta, POR_FECHA = Ultimo_PorPuntoVenta, DatosComprobante = Por_Entidad_CUIT_PVenta_Impreso,
+            TipoDocumYLetra = Entre_Fechas, Cabecera = Entre_Fechas, SoloEncabezado = Entre_Fechas, SoloUsuario = Entre_Fechas, TodosConPermisos = Entre_Fechas, Clientes = Entre_Fechas, Proveedores = Entre_Fechas,
+            Reportes = Por_Entidad_ID, NUMEROS = Por_Entidad_ID, Entidad = Por_Entidad_ID, Por_EntidadYFechaYTipo = Por_Entidad_ID,
+            JustDocumentosPadresDeId = Por_Relacion_Padres_Del_Documento, JustDocumentosHijosDeId = Por_Relacion_Hijos_Del_Documento, Padre = Por_ID_Documento_Padre,
+            CargaSoloDocumentosNoPagados = Saldo_Pendiente, DOCUMENTOS_PENDIENTES = Saldo_Pendiente, DocumentosPendientesImputarCompletasEntreFechas = Saldo_Pendiente
         }
 
         /// <summary>

@@ -37,9 +37,9 @@ namespace DeltaGestion.Negocio
             omitidos.Add(Documento.TipoDocum.ListaPrecio);
             omitidos.Add(Documento.TipoDocum.Cotizacion);
 
-            string letra_buscada = Archivo.StringVacio;
+            string letra_buscada = string.Empty;
             // Only A, B and R map to a letter. Any other value, including the default Todas,
-            // leaves letra_buscada as Archivo.StringVacio.
+            // leaves letra_buscada as string.Empty.
             switch (LetraReporte)
             {
                 case Reportes.ReporteLetra.A:
@@ -100,9 +100,9 @@ namespace DeltaGestion.Negocio
             omitidos.Add(Documento.TipoDocum.ListaPrecio);
             omitidos.Add(Documento.TipoDocum.Cotizacion);
 
-            string letra_buscada = Archivo.StringVacio;
+            string letra_buscada = string.Empty;
             // Only A, B and R map to a letter. Any other value, including the default Todas,
-            // leaves letra_buscada as Archivo.StringVacio.
+            // leaves letra_buscada as string.Empty.
             switch (LetraReporte)
             {
                 case Reportes.ReporteLetra.A:
@@ -160,7 +160,7 @@ namespace DeltaGestion.Negocio
                 // The receipt number is read from the document passed in and set through
                 // SetPunto_venta_numero_fixed after the point of sale is replaced.
                 int num_rec = ReciboConsultado.Punto_venta_numero;
-                documento.SetPunto_venta_numero_fixed(num_rec);
+                documento.SetPunto_venta_numero_fixed((short)num_rec);
             }
             return documento;
         }
@@ -180,7 +180,7 @@ namespace DeltaGestion.Negocio
                 documento.Punto_venta.Tipo_emision = orden_pago_consultada.Punto_venta.Tipo_emision;
                 documento.Punto_venta.TamanoImpresion = orden_pago_consultada.Punto_venta.TamanoImpresion;
                 int num_rec = orden_pago_consultada.Punto_venta_numero;
-                documento.SetPunto_venta_numero_fixed(num_rec);
+                documento.SetPunto_venta_numero_fixed((short)num_rec);
             }
             return documento;
         }

@@ -106,7 +106,7 @@ namespace DeltaGestion.Negocio
                                 var ex2 = new Exception("Validación regimen MiPyme AFIP:\n\n No se encontraron cuentas en PESOS configuradas en su sistema Delta para informar CBU.\n\n Ingrese una cuenta en $ para emitir" + 
                                     "\n\n Ingrese al menú General y seleccione la opción Datos Generales, en la solapa Cuentas" +
                                     "\n\nPara generar facturas MiPyme es necesario informar un CVU / CBU de cuenta Ahorro o Banco a donde recibirá los pagos");
-                                Configuracion.GrabarLog(ex2);
+                                Configuracion.GrabarLog(ex2.ToString());
                                 throw ex2;
                                 }
                             }

@@ -205,7 +205,7 @@ namespace DeltaGestion.Negocio
                                         // stored.
                                         docu.Carga_automatica = true;
 
-                                        int retval = GuardarDocumento(docu, incluye_items: true);
+                                        int retval = GuardarDocumento(docu);
 
                                         contador += retval;
 

@@ -15,7 +15,7 @@ namespace DeltaGestion.Negocio
         {
             Por_ID, Por_Codigo, Por_NombreMarca, Por_EmpresaID,
             // Names the callers use for the same loads.
-            PorID = Por_ID, PorCodigo = Por_Codigo, PorNombre = Por_NombreMarca, Todos = Por_EmpresaID
+            PorID = Por_ID, PorCodigo = Por_Codigo, PorNombre = Por_NombreMarca, NO = Por_NombreMarca, Todos = Por_EmpresaID
         };
 
         /// <summary>

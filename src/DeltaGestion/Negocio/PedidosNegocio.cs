@@ -58,7 +58,7 @@ namespace DeltaGestion.Negocio
         /// </summary>
         private static List<PedidoItem> CargarItems(Pedido pedido)
         {
-            Objetos.PedidoItemCollection items_pedido = new PedidoItemCollection();
+            List<PedidoItem> items_pedido = new List<PedidoItem>();
 
             DataTable tabla_items = DAO.PedidosDAO.CargarItemsPedido(pedido);
             if (tabla_items.Rows.Count > 0)
@@ -79,7 +79,7 @@ namespace DeltaGestion.Negocio
             DateTime? FDesde = null, DateTime? FHasta = null)
         {
             DataTable tabla_pedidos = new DataTable();
-            List<Pedido> lista_pedidos = new Objetos.PedidoCollection();
+            List<Pedido> lista_pedidos = new List<Pedido>();
 
             switch (por)
             {
@@ -484,7 +484,7 @@ namespace DeltaGestion.Negocio
                 {
                     if (pedido.Items == null)
                     {
-                        pedido.Items = new PedidoItemCollection();
+                        pedido.Items = new List<PedidoItem>();
                     }
 
                     Articulo articulo_envio = new Articulo

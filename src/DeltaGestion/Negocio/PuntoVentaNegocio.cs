@@ -127,6 +127,14 @@ namespace DeltaGestion.Negocio
         }
 
         /// <summary>
+        /// Every active point of sale, ordered by Numero.
+        /// </summary>
+        public static List<PuntoVenta> Listar()
+        {
+            return ObtenerPuntosVentas(Configuracion.SucursalActiva, ObtenerPuntoVentaPor.Todos);
+        }
+
+        /// <summary>
         /// Creates an active fiscal point with every other field left at its default. Its Id is the
         /// one InsertarPuntoVenta writes back onto the object.
         /// </summary>

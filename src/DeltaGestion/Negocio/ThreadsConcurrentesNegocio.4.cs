@@ -219,7 +219,7 @@ namespace DeltaGestion.Negocio
                 {
                     // Any failure outside the per-email send ends the whole pass. The remaining
                     // emails stay in their current state until the next pass.
-                    Configuracion.GrabarLogError(String.Concat("Error en revisarEmailsThread: ", ExceptionSM.obtenerMensajeErrorCompleto(ex)), ThreadsConcurrentesNegocio.Sis_debug);
+                    Configuracion.GrabarLogError(String.Concat("Error en revisarEmailsThread: ", ex.ToStringIntentandoSiempreDevolverUnResultado()), ThreadsConcurrentesNegocio.Sis_debug);
                 }
                 finally
                 {

@@ -56,8 +56,7 @@ namespace DeltaGestion.Objetos
                 tipoDocums = Documento.TiposRemitos;
 
             int registro = 0;
-            // subcondicionNCyND is fixed to false for this report whatever the caller passes.
-            foreach (Documento doc in DeltaGestion.Negocio.DocumentoNegocio.CargarReporteDocumentos(inicial_id, FDesde, FHasta, tipoDocums, omitir_anulados, letra_buscada, id_punto_venta, cond_venta, subcondicionNCyND: false))
+            foreach (Documento doc in DeltaGestion.Negocio.DocumentoNegocio.CargarReporteDocumentos(inicial_id, FDesde, FHasta, tipoDocums, omitir_anulados, letra_buscada, id_punto_venta, cond_venta))
             {
                 String estado = string.Empty;
 

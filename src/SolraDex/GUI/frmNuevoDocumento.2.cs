@@ -31,11 +31,11 @@ namespace DeltaGestion.GUI {
                 // so both must exist before any branch touches them.
                 if (precios_items == null)
                 {
-                    precios_items = new List<decimal>();
+                    precios_items = new Dictionary<int, decimal>();
                 }
                 if (totales_items == null)
                 {
-                    totales_items = new List<decimal>();
+                    totales_items = new Dictionary<int, decimal>();
                 }
 
                 bool seguir= true;

@@ -156,7 +156,7 @@ namespace DeltaGestion.GUI
             // happens only once.
             if (se_genero_pago_automatico) // Se resetean los pagos de la ventana en caso de que se haya generado uno automatico
             {
-                NuevoDocumento.Pagos = new List<DocumentoPago>();
+                NuevoDocumento.Pagos = new System.ComponentModel.BindingList<DocumentoPago>();
                 se_genero_pago_automatico = false;
             }
 

@@ -168,7 +168,7 @@ namespace DeltaGestion.Negocio {
                         bool autorizar = true;
 
                         facturador.cuit = docs_por_cuit.First().Cuit_emisor;
-                        facturador.clave_fe = Utiles.Utils.HashMD5(Utiles.Utils.dText(docs_por_cuit.First().Punto_venta.Clave_electronica));
+                        facturador.clave_fe = Utils.HashMD5(Utils.dText(docs_por_cuit.First().Punto_venta.Clave_electronica));
                         facturador.es_prueba = docs_por_cuit.First().Punto_venta.Modo_prueba;
 
                         // Only the first four lists check the issuer with the tax service; from

@@ -54,7 +54,7 @@ namespace DeltaGestion.Negocio
                             // The first argument is an MD5 of the CUIT text joined to a fixed
                             // suffix, and the CUIT is sent again in clear. A CUIT of 0 is used
                             // when no parameters are loaded.
-                            fechaSistemaObtenida = delta.DWSds_ObtenerFecha(Cryptografia.ObtenerMD5String(cuit.ToString() + "SERVICE_KEY_PLACEHOLDER"), cuit);
+                            fechaSistemaObtenida = delta.DWSds_ObtenerFecha(Utils.HashMD5(cuit.ToString() + "SERVICE_KEY_PLACEHOLDER"), cuit);
                             // The general system log is written on direct calls only, so the
                             // repeating thread does not fill it.
                             if (!verificarFechaDesdeThread)

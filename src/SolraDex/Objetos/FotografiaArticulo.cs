@@ -30,7 +30,7 @@ namespace DeltaGestion.Objetos
                 // Passes this instance to be filled by checksum; the returned reference is not
                 // used afterwards.
                 FotografiaArticulo fotografiaArticulo = FotografiaArticuloNegocio.CargarFotografiaArticulo(
-                    FotografiaArticuloNegocio.Cargar.ChecksumFotografia, this, FotografiaArticuloNegocio.ConOAmbos.Ambos, Checksum);
+                    FotografiaArticuloNegocio.Cargar.ChecksumFotografia, this, checksum: Checksum);
             }
         }
 

@@ -66,8 +66,8 @@ namespace DeltaGestion.Objetos
             List<Documento> documentos = new List<Documento>(); 
             if(agrupacionAlternativa)
             {
-                documentos = DocumentoNegocio.CargarReporteDocumentos(tipo_documento_omitir: 0, FDesde: FDesde, FHasta: FHasta, tipos_docum_omitidos: tipos_documentos_omitidos, omitir_anulados: omitir_anulados,
-                    letra_buscada: letra_buscada, punto_venta: id_punto_venta, solo_autorizados: solo_autorizados);
+                documentos = DocumentoNegocio.CargarReporteDocumentos(id_entidad: 0, FDesde: FDesde, FHasta: FHasta, omitidos: tipos_documentos_omitidos, omitir_anulados: omitir_anulados,
+                    letra_buscada: letra_buscada, id_punto_venta: id_punto_venta, solo_autorizados: solo_autorizados);
 
             }
             else { 

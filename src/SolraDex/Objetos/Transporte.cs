@@ -57,8 +57,7 @@ namespace DeltaGestion.Objetos
                     CargaProvincia: Configuracion.Parametros.Carga_datos_facturacion_provincia,
                     CargaPais: Configuracion.Parametros.Carga_datos_facturacion_pais,
                     CargaCondicionVenta: Configuracion.Parametros.Carga_datos_facturacion_condicion_venta,
-                    CargaListaPrecio: Configuracion.Parametros.Carga_datos_facturacion_lista_precio,
-                    CargaZonaVenta: Configuracion.Parametros.Carga_datos_facturacion_zona_venta);
+                    CargaListaPrecio: Configuracion.Parametros.Carga_datos_facturacion_lista_precio);
             }
         }
 
@@ -81,7 +80,7 @@ namespace DeltaGestion.Objetos
                     CargaProvincia,
                     CargaPais,
                     CargaCondicionVenta,
-                    CargaListaPrecio, CargaZonaVenta: true);
+                    CargaListaPrecio);
             }
         }
 
@@ -102,7 +101,7 @@ namespace DeltaGestion.Objetos
                     CargaProvincia,
                     CargaPais,
                     CargaCondicionVenta,
-                    CargaListaPrecio, CargaZonaVenta: true);
+                    CargaListaPrecio);
         }
     }
 }
