@@ -14,6 +14,7 @@ public static class MyExtensions2
     public static bool isNullOrEmpty(this string value) { return value.IsEmpty(); }
     public static bool EsNuloOVacio(this string value) { return value.IsEmpty(); }
     public static bool VacioONulo(this string value) { return value.IsEmpty(); }
+    public static bool isNotNullNorEmpty(this string value) { return !value.IsEmpty(); }
     public static bool IsNullOrEmptyOrWhitespace(this string value) { return string.IsNullOrWhiteSpace(value); }
 
     public static string ConcatenarCon(this string value, string otro) { return string.Concat(value, otro); }
@@ -46,6 +47,9 @@ public static class MyExtensions2
     public static int safeCompareTo(this decimal valor, decimal otro) { return valor.CompareTo(otro); }
     public static int CInt(this decimal valor) { return Convert.ToInt32(valor); }
     public static int ToInt(this bool valor) { return valor ? 1 : 0; }
+
+    /// <summary>El número como texto, completado a la izquierda con el carácter hasta el ancho dado.</summary>
+    public static string Fill(this short valor, char caracter, int ancho) { return valor.ToString().PadLeft(ancho, caracter); }
 
     public static string Formatear(this decimal valor, string formato) { return valor.ToString(formato); }
     public static string Formatear(this int valor, string formato) { return valor.ToString(formato); }
@@ -98,6 +102,9 @@ public static class MyExtensions2
     public static void set(this Dictionary<string, string> dic, string clave, string valor) { dic[clave] = valor; }
 
     public static void add<T>(this List<T> lista, T item) { lista.Add(item); }
+
+    /// <summary>Cantidad de elementos; 0 si la lista es nula.</summary>
+    public static int safeCount<T>(this List<T> lista) { return lista == null ? 0 : lista.Count; }
 
     /// <summary>El valor de la clave, o null si no está.</summary>
     public static string LeerValor(this Dictionary<string, string> dic, string clave)

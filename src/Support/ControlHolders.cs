@@ -182,6 +182,11 @@ namespace Support
     internal sealed class StringHolder
     {
         internal static readonly string Blank = string.Empty;
+        /// <summary>
+        /// No text: every caller passes it where the parameter's default is null (the group-by of
+        /// ArmarQuery, the user name of GuardarConfiguracion).
+        /// </summary>
+        internal static readonly string Text = null;
     }
 
     internal sealed class DecimalResetter

@@ -107,7 +107,7 @@ namespace DeltaGestion.GUI
                 // the image as it will be displayed.
                 Image bmp = Utils.FixImageOrientation(Image.FromFile(ruta));
 
-                Image bmp2 = Utils.GetCompressedBitmap(bmp, Utils.achicharImagenProporcionalmente(picFotografia, bmp), 80);
+                Image bmp2 = Utils.GetCompressedBitmap(new Bitmap(bmp, Utils.achicharImagenProporcionalmente(picFotografia.Size, bmp.Size)), 80);
                 // Copying into a new Bitmap lets both intermediate images be disposed right after
                 // without invalidating what the picture box shows.
                 picFotografia.Image = new Bitmap(bmp2);
@@ -132,7 +132,7 @@ namespace DeltaGestion.GUI
                 // previous image in place rather than raising.
                 Image bmp = Image.FromStream(new MemoryStream(foto));
 
-                Image bmp2 = Utils.GetCompressedBitmap(bmp, Utils.achicharImagenProporcionalmente(picFotografia, bmp), 80);
+                Image bmp2 = Utils.GetCompressedBitmap(new Bitmap(bmp, Utils.achicharImagenProporcionalmente(picFotografia.Size, bmp.Size)), 80);
                 picFotografia.Image = new Bitmap(bmp2);
 
                 bmp.Dispose();
@@ -442,7 +442,7 @@ namespace DeltaGestion.GUI
 
             if (this.ArticuloActual != null)
             {
-                CalcularValores(ValorCambiado.Calcular);
+                CalcularValores(ValorCambiado.Imp_internos_tipo);
             }
         }
 
@@ -451,7 +451,7 @@ namespace DeltaGestion.GUI
             // A column is selected before measuring so the grid has a current column for the width
             // dialog.
             dgvMovStock.Columns[Utils.FIRST_ITEM_INDEX].Selected = true;
-            DialogResult result = Utils.ObtenerMedidasColumnasGrilla(dgvMovStock.Columns);
+            DialogResult result = MessageBox.Show(Utils.ObtenerMedidasColumnasGrilla(dgvMovStock.Columns));
         }
 
         private void dgvMovStock_Paint(object sender, PaintEventArgs e)

@@ -8,6 +8,13 @@ namespace DeltaGestion.GUI
 {
     public partial class frmAsociarCamposImportacionProductos : FormEx
     {
+        /// <summary>
+        /// Values stored in the import associations for stock handling, internal tax type and the
+        /// weighable flag.
+        /// </summary>
+        public enum Manejo_stock : short { no_controlar, por_cantidad, por_serie }
+        public enum Tipo_impuesto_interno : short { no_controlar, porcentaje, por_monto }
+        public enum Indicador_Pesable : short { no_controlar, pesable, no_pesable }
 
         public frmAsociarCamposImportacionProductos(Dictionary<string,Moneda> Monedas_asociadas, Dictionary<string,short> Manejos_asociados, Dictionary<string,short> Tipos_Imp_Internos_asociados, Dictionary<string,short> Indi_Pesables_asociados)
         {

@@ -14,6 +14,15 @@ namespace DeltaGestion.GUI
 		/// </summary>
 		public DeltaGestion.Objetos.DocumentoPago retencion;
 
+		public frmDatosRetencion(DeltaGestion.Objetos.DocumentoPago retencion, DateTime fecha)
+		{
+			InitializeComponent();
+			this.retencion = retencion;
+			dtpEmision.Value = fecha;
+			txtImpuesto.Text = retencion.Entidad;
+			txtRegimen.Text = retencion.Rsocial;
+		}
+
 		#region Eventos de la ventana
 		private void frmDatosRetencion_Shown(object sender, EventArgs e)
 		{
@@ -42,7 +51,7 @@ namespace DeltaGestion.GUI
 		private void Aceptar()
 		{
 			// Impuesto is stored in Entidad and Regimen in Rsocial.
-			retencion.Emision = dtpEmision.Text;
+			retencion.Emision = dtpEmision.Value;
 			retencion.Entidad = txtImpuesto.Text;
 			retencion.Rsocial = txtRegimen.Text;
 			Close();

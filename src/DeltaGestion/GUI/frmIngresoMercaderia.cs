@@ -194,7 +194,7 @@ namespace DeltaGestion.GUI
 
                 if (NuevoDocumento.Punto_venta.Numero < Convert.ToInt16(1))
                 {
-                    System.Windows.Forms.DialogResult resultado_salir = MessageBox.Show(this, Comun.Funciones.traducirTexto(330027), Comun.Funciones.traducirTexto(152323), MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    System.Windows.Forms.DialogResult resultado_salir = MessageBox.Show(this, Support.ResourceStrings.GetString(330027), Support.ResourceStrings.GetString(152323), MessageBoxButtons.OK, MessageBoxIcon.Warning);
 
                     // The flag is set before Close so FormClosing does not ask the discard
                     // question again after the warning.
@@ -305,7 +305,7 @@ namespace DeltaGestion.GUI
             // With no rows and no forced question, the form closes without asking.
             if (dgvDocumento.Rows.Count > 0 || preguntarSiempre)
             {
-                if (MessageBox.Show(this, Comun.Funciones.traducirTexto(330132), Comun.Funciones.traducirTexto(163887), MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+                if (MessageBox.Show(this, Support.ResourceStrings.GetString(330132), Support.ResourceStrings.GetString(163887), MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                 {
                     cerrar_confirmado = true;
 

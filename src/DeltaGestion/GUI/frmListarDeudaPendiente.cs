@@ -56,8 +56,8 @@ namespace DeltaGestion.GUI
         {
             InitializeComponent();
 
-            // PermitirMinimizar is handed Frm.Inicio, unlike any other setting made here.
-            base.PermitirMinimizar(Frm.Inicio);
+            // PermitirMinimizar is handed the main window, unlike any other setting made here.
+            base.PermitirMinimizar(DatosGenerales.mainPrincipal);
 
             if (Configuracion.UsaColoresDefecto == false)
             {

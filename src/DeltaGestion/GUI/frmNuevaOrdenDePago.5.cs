@@ -13,10 +13,10 @@ namespace DeltaGestion.GUI
     {
         private void remover_pago_modificado_por_retencion(DocumentoPago doc_pago, DocumentoPagoModificadoPorRetencion pago_modificado)
         {
-            // Matches by the payment document's Id only; the pago_modificado argument is not used
-            // for the lookup. At most one entry is removed, the first match.
+            // Matches by the withholding's payment method only; the pago_modificado argument is not
+            // used for the lookup. At most one entry is removed, the first match.
             DocumentoPagoModificadoPorRetencion pago_para_eliminar =
-                pagos_modificados_por_retenciones.Where(d => d.doc_pago.Id == doc_pago.Id).FirstOrDefault();
+                pagos_modificados_por_retenciones.Where(d => d.id_mp_retencion == doc_pago.Mediopago.Id).FirstOrDefault();
 
             if (pago_para_eliminar != null)
             {
@@ -61,7 +61,7 @@ namespace DeltaGestion.GUI
             // Cheque and card payments clear aceptarPago so the typed amount is not checked: the
             // cheque's own amount or the card dialog decide it. Only the default branch goes
             // through the zero-amount check.
-            switch (cuenta.Tipo_composicion)
+            switch ((Cuenta.TipoComposicion)cuenta.Tipo_composicion)
             {
                 case Cuenta.TipoComposicion.ChequeEnCartera:
                     aceptarPago = false;
@@ -136,7 +136,7 @@ namespace DeltaGestion.GUI
 
             string detalles = txtComentario.Text;
 
-            switch (cuenta.Tipo_composicion)
+            switch ((Cuenta.TipoComposicion)cuenta.Tipo_composicion)
             {
                 case Cuenta.TipoComposicion.TarjetaCredito:
                     if (!pagoValido)

@@ -112,15 +112,22 @@ namespace DeltaGestion.GUI
 
         private class DocumentoPagoModificadoPorRetencion
         {
-            public short id_retencion { get; set; }
-            public short id_documento_pago { get; set; }
+            public short id_mp_retencion { get; set; }
+            public short id_mp_efectivo { get; set; }
             public decimal monto_pago_original { get; set; }
             public DocumentoPagoModificadoPorRetencion(short id_retencion, short id_documento_pago, decimal monto_pago_original)
             {
-                this.id_retencion = id_retencion;
-                this.id_documento_pago = id_documento_pago;
+                this.id_mp_retencion = id_retencion;
+                this.id_mp_efectivo = id_documento_pago;
                 this.monto_pago_original = monto_pago_original;
             }
+        }
+
+        private static class ConstTablaPendientes
+        {
+            public const string ID = "Id";
+            public const string SALDO = "Saldo";
+            public const string IMPUTADO = "Importe";
         }
 
         public enum DatePart

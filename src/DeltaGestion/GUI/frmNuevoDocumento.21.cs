@@ -168,6 +168,14 @@ namespace DeltaGestion.GUI
         }
 
         /// <summary>
+        /// Message box owned by this form.
+        /// </summary>
+        private DialogResult ShowMessage(string texto, string titulo, MessageBoxButtons botones, MessageBoxIcon icono)
+        {
+            return MessageBox.Show(this, texto, titulo, botones, icono);
+        }
+
+        /// <summary>
         /// Loads an earlier document into the form: its customer and its lines. With imputar the
         /// document is kept in Documentos_imputados, so the new one is saved against it. With
         /// nulleaDetalleCero lines with zero quantity are left out.

@@ -686,6 +686,9 @@ namespace DeltaGestion.GUI
             this.promosYRecargosToolStripMenuItem.Name = "promosYRecargosToolStripMenuItem";
             this.promosYRecargosToolStripMenuItem.Text = "Promos y recargos";
             this.promosYRecargosToolStripMenuItem.Visible = false;
+            // AgregarPromoMenu copies height and font from the first drop-down item, so the menu
+            // starts with one hidden entry; its tag -1 means "no promo" to the click handler.
+            this.promosYRecargosToolStripMenuItem.DropDownItems.Add(new System.Windows.Forms.ToolStripMenuItem { Name = "prmo_recargo_item_plantilla", Tag = "-1", Visible = false });
             // 
             // datosAdicionalesToolStripMenuItem
             // 

@@ -206,6 +206,11 @@ namespace DeltaGestion.GUI
             // the current selected list and payment method.
             _instance = null;
         }
+
+        private void CerrarForm()
+        {
+            this.Close();
+        }
         
         private void btnColumnsWidth_Click(object sender, EventArgs e)
         {

@@ -70,7 +70,7 @@ namespace DeltaGestion.Negocio
 		/// The format is resolved in this order: the manual size if given, then the point of sale
 		/// setting, then ticket for quotes and type 10. The point of sale must be set.
 		/// </summary>
-		public static void ImprimirDocumento(Documento documento, string impresora = null, short copias = 1, TamanosImpresionElectronica tamano_impresion_manual = TamanosImpresionElectronica.SinEspecificar, DocumentoPago pago = null)
+		public static void ImprimirDocumento(Documento documento, string impresora = null, int copias = 1, TamanosImpresionElectronica tamano_impresion_manual = TamanosImpresionElectronica.SinEspecificar, DocumentoPago pago = null)
 		{
 			if (documento.Punto_venta == null) throw new System.Exception("Debe tener un punto de venta para imprimir el documento");
 			TamanosImpresionElectronica tamanoimpresionelec = documento.Punto_venta.TamanoImpresion;

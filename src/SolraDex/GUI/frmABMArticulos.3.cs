@@ -173,7 +173,7 @@ namespace DeltaGestion.GUI
             // dependent values from it.
             if ((cmbIVA.SelectedItem as Objetos.IVA) != null)
             {
-                CalcularValores(ValorCambiado.PrecioVenta);
+                CalcularValores(ValorCambiado.Precio_venta);
             }
         }
 

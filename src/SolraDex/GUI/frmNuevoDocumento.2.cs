@@ -363,9 +363,9 @@ namespace DeltaGestion.GUI {
                     decimal precioAnterior = 0;
                     // A row with no stored price yet gets 0 recorded, so the first real price is
                     // always converted.
-                    if (RowIndex >= precios_items.Count)
+                    if (!precios_items.ContainsKey(RowIndex))
                     {
-                        precios_items.Insert(RowIndex, precioAnterior);
+                        precios_items[RowIndex] = precioAnterior;
                     }
                     else
                     {
@@ -499,9 +499,9 @@ namespace DeltaGestion.GUI {
                             if (Decimal.Compare(currentValIva, decimal.Zero) > 0 && RowIndex >= 0)
                             {
                                 decimal totalAnterior = 0;
-                                if (RowIndex >= totales_items.Count)
+                                if (!totales_items.ContainsKey(RowIndex))
                                 {
-                                    totales_items.Insert(RowIndex, totalAnterior);
+                                    totales_items[RowIndex] = totalAnterior;
                                 }
                                 else
                                 {
