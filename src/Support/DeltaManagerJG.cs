@@ -32,6 +32,8 @@ namespace Support
     {
         internal static RuntimeTypeHandle GetTypeHandle() => 
             typeof(int).TypeHandle;
+
+        internal static RuntimeTypeHandle GetItemsList() => GetTypeHandle();
     }
 
     internal sealed class FrmRestaurarRespaldoHandle
@@ -232,6 +234,8 @@ namespace Support
     {
         internal static RuntimeTypeHandle GetTypeHandle() => 
             typeof(DeltaGestion.Objetos.PedidoItem).TypeHandle;
+
+        internal static RuntimeTypeHandle GetListItems() => GetTypeHandle();
     }
 
     internal sealed class FEParamGetActividadesCast

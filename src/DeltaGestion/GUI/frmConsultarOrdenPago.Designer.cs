@@ -239,6 +239,8 @@ namespace DeltaGestion.GUI
             this.dgvDocumentosImputados.Name = "dgvDocumentosImputados";
             this.dgvDocumentosImputados.Size = new System.Drawing.Size(876, 200);
             this.dgvDocumentosImputados.TabIndex = 4;
+            this.dgvDocumentosImputados.Leave += new System.EventHandler(this.dgvPendientesImputar_Leave);
+            this.dgvDocumentosImputados.MouseClick += new System.Windows.Forms.MouseEventHandler(this.dgvPendientesImputar_MouseClick);
             // 
             // label4
             // 

@@ -145,6 +145,8 @@ namespace DeltaGestion.GUI
             this.dgvPagos.Name = "dgvPagos";
             this.dgvPagos.Size = new System.Drawing.Size(540, 200);
             this.dgvPagos.TabIndex = 0;
+            this.dgvPagos.Leave += new System.EventHandler(this.dgvPagos_Leave);
+            this.dgvPagos.MouseClick += new System.Windows.Forms.MouseEventHandler(this.dgvPagos_MouseClick);
             // 
             // groupBox3
             // 
@@ -237,6 +239,8 @@ namespace DeltaGestion.GUI
             this.dgvDocumentosImputados.Name = "dgvDocumentosImputados";
             this.dgvDocumentosImputados.Size = new System.Drawing.Size(876, 200);
             this.dgvDocumentosImputados.TabIndex = 4;
+            this.dgvDocumentosImputados.Leave += new System.EventHandler(this.dgvPendientesImputar_Leave);
+            this.dgvDocumentosImputados.MouseClick += new System.Windows.Forms.MouseEventHandler(this.dgvPendientesImputar_MouseClick);
             // 
             // label4
             // 
@@ -254,6 +258,7 @@ namespace DeltaGestion.GUI
             this.btnColumnsWidth.Size = new System.Drawing.Size(120, 35);
             this.btnColumnsWidth.TabIndex = 6;
             this.btnColumnsWidth.Text = "Ajustar columnas";
+            this.btnColumnsWidth.Click += new System.EventHandler(this.btnColumnsWidth_Click);
             // 
             // btnImputar
             // 
@@ -262,6 +267,7 @@ namespace DeltaGestion.GUI
             this.btnImputar.Size = new System.Drawing.Size(100, 35);
             this.btnImputar.TabIndex = 7;
             this.btnImputar.Text = "Imputar";
+            this.btnImputar.Click += new System.EventHandler(this.btnImputar_Click);
             // 
             // btnDesimputar
             // 

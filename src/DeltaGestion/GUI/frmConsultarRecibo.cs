@@ -224,5 +224,15 @@ namespace DeltaGestion.GUI
             }
         }
         #endregion
+
+        // Column names of the bound payments and the tag of the read-only inputs.
+        private static class Program_Strings
+        {
+            public const string txtIn = "txtIn";
+            public const string Descripcion = "Descripcion";
+            public const string DescripcionTodoMayuscula = "DESCRIPCION";
+            public const string Monto = "Monto";
+            public const string Importe = "Importe";
+        }
     }
 }

@@ -196,5 +196,11 @@ namespace DeltaGestion.GUI
     {
       this.imputar();
     }
+
+    // F2 adds an imputation, as the Imputar button does.
+    private void btnAdd_Click(object sender, EventArgs e)
+    {
+      this.imputar();
+    }
   }
 }

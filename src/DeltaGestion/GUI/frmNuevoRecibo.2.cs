@@ -122,9 +122,9 @@ namespace DeltaGestion.GUI
 
 
             long cuit = NuevoRecibo.Entidad.Cuit;
-            // The CUIT is passed by reference, so cuitUtil.ejecutar may change the local copy;
-            // only the text it returns is shown.
-            txtCUIT.Text = cuitUtil.ejecutar(ref cuit);
+            // The CUIT is passed by reference, so FormatCuit may change the local copy; only the
+            // text it returns is shown.
+            txtCUIT.Text = Support.LongFormatter.FormatCuit(ref cuit);
            
 
             txtRSocial.Text=NuevoRecibo.Entidad.Rsocial;

@@ -11,7 +11,7 @@ namespace DeltaGestion.GUI
         private void AgregarPago()
         {
             decimal Monto;
-            MiConversion.ConvertirStringADecimalPesos(txtMontoPagado.Text, out Monto);
+            Utils.parseStrToDecimal(txtMontoPagado.Text, out Monto);
             DocumentoPago nuevoPago = new DocumentoPago();
             nuevoPago.Pendiente = Monto;
             // Zero, negative or unparsable amounts add no payment and only show an error.
@@ -51,7 +51,7 @@ namespace DeltaGestion.GUI
 
                     // Convert.ToInt32 throws OverflowException if the cheque number does not fit
                     // in an int.
-                    nuevoPago.Numero = Convert.ToInt32(info_cheque.Numero);
+                    nuevoPago.Numero = Convert.ToInt32(info_cheque.Numero).ToString();
                     nuevoPago.Entidad = info_cheque.Banco;
                     nuevoPago.Emision = info_cheque.Fecha_emision;
                     nuevoPago.Vencimiento = info_cheque.Fecha_pago;

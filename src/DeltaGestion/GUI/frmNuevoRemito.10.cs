@@ -153,7 +153,7 @@ namespace DeltaGestion.GUI
                             if (ent.Id > 0)
                             {
                                 NuevoRemito.Entidad = ent;
-                                NuevoRemito.Entidad.Tipo_inscripcion = Convert.ToInt32(cmbCondicionFiscal.SelectedValue);
+                                NuevoRemito.Entidad.Tipo_inscripcion = Convert.ToSByte(cmbCondicionFiscal.SelectedValue);
                             }
                         }
                         // A client record with no business name is given the name typed on the
@@ -172,7 +172,7 @@ namespace DeltaGestion.GUI
                         {
                             // The selected fiscal condition value is used as the index into
                             // InscripcionTributaria_AR for the message text.
-                            MessageBox.Show(String.Format(Constantes.DocumentoConIVAInscriptoYCUIT0, Configuracion.InscripcionTributaria_AR[Convert.ToInt32(cmbCondicionFiscal.SelectedValue)]), Constantes.ErrorVariable, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                            MessageBox.Show(String.Format(Constantes.DocumentoConIVAInscriptoYCUIT0, Configuracion.InscripcionTributaria_AR[Convert.ToSByte(cmbCondicionFiscal.SelectedValue)]), Constantes.ErrorVariable, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                             return;
                         }
                     }
@@ -181,7 +181,7 @@ namespace DeltaGestion.GUI
 
                     #endregion
 
-                    if (Configuracion.Pais == Enumeradores.Paises.Argentina)
+                    if (Configuracion.Pais == (sbyte)Configuracion.Paises_SistemaID.Argentina)
                     {
                         NuevoRemito.Letra = DocumentoNegocio.ObtenerLetraRemito(NuevoRemito);
                         //recorro los items

@@ -288,7 +288,7 @@ namespace DeltaGestion.GUI
                 // The province is looked up by the typed code within the country currently
                 // selected in the country combo, so the same code can resolve differently per
                 // country.
-                Provincia prov = TablasGeneralesNegocio.ObtenerProvincia(new Provincia { Codigo = txtCodProv.Text, Pais = new Pais(cmbPais.Sel<int>()) }, TablasGeneralesNegocio.ObtenerProvinciasPor.Codigo);
+                Provincia prov = TablasGeneralesNegocio.ObtenerProvincia(new Provincia { Codigo = txtCodProv.Text, Pais = new Pais(cmbPais.Sel<sbyte>()) }, TablasGeneralesNegocio.ObtenerProvinciasPor.Codigo);
                 // An Id of 0 or less means no match; focus stays on the code box so it can be
                 // retyped.
                 if (prov.Id > 0)

@@ -18,7 +18,7 @@ namespace DeltaGestion.GUI {
                 if (pais.Id > 0) {
                     // The typed code is normalised before the combo is set; changing the combo
                     // then rewrites the text from the country's own code through SetearCodigoPais.
-                    txtCodPais.Text = Funciones.StringToCodigoPais(txtCodPais.Text);
+                    txtCodPais.Text = txtCodPais.Text.ToUpper();
                     cmbPais.SelectedValue = pais.Id;
                     System.Media.SystemSounds.Asterisk.Play();
                 } else {
@@ -118,13 +118,13 @@ namespace DeltaGestion.GUI {
                                     // The unit price is divided by the order's currency factor and
                                     // rounded up to 2 decimals, e.g. 1000 / 350 = 2.857… becomes
                                     // 2.86. A zero factor would fail here.
-                                    articulo.Precio_venta = Funciones.RoundUp((item_pedido.Precio_unitario / item_pedido.Moneda_factor), 2);
+                                    articulo.Precio_venta = Utils.redondear((item_pedido.Precio_unitario / item_pedido.Moneda_factor), 2, true);
                                     if (articulo.UnidadesMedidas != null) {
                                         if (articulo.UnidadesMedidas.Count > 0) {
                                             // The single unit left by the narrowing above gets the
                                             // same price, so the article price and the unit price
                                             // agree.
-                                            articulo.UnidadesMedidas.First().Precio_venta = Funciones.RoundUp((item_pedido.Precio_unitario / item_pedido.Moneda_factor), 2);
+                                            articulo.UnidadesMedidas.First().Precio_venta = Utils.redondear((item_pedido.Precio_unitario / item_pedido.Moneda_factor), 2, true);
                                         }
                                     }
                                     if (pedido.Conserva_factor_cambio) {

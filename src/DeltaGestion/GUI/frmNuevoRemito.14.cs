@@ -250,7 +250,7 @@ namespace DeltaGestion.GUI
                     }
                     // Totals are recalculated once after all rows are in, then the selection is
                     // cleared and focus moves to the save button.
-                    calcularTotales(true);
+                    calcularTotales(string.Empty);
                     deseleccionarItems();
                     bool focus = btnGrabarDocumento.Focus();
                 }

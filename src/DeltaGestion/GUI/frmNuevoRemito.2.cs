@@ -67,7 +67,7 @@ namespace DeltaGestion.GUI
             }
             // A fresh Documento replaces the previous one, keeping only document type, point of
             // sale and stock effect.
-            NuevoRemito = new Documento(NuevoRemito.Tipo_docum, new PuntoVenta(punto_venta_id), NuevoRemito.Afecta_stock);
+            NuevoRemito = new Documento((Documento.TipoDocum)NuevoRemito.Tipo_docum, new PuntoVenta(punto_venta_id), NuevoRemito.Afecta_stock);
             NuevoRemito.Documentos_imputados = new List<Documento>();
             NuevoRemito.Entidad.SetearDiscriminacionIVA(DatosGenerales.globales.CumpleRG3685, DatosGenerales.globales.DiscriminarIVAEnRemitos);
             // Runs after the entity's VAT setting is applied, so the note follows the new entity.
@@ -128,7 +128,7 @@ namespace DeltaGestion.GUI
 
             // New entries start as final consumer; prepararFormulario then overrides this with the
             // entity's status.
-            cmbCondicionFiscal.SelectedValue = (sbyte)TipoInscripcion.ConsFinal;
+            cmbCondicionFiscal.SelectedValue = (sbyte)Configuracion._InscripcionTributariaID_AR.Consumidor_Final;
         }
 
         private void DeshabilitarComboCondicionFiscal(sbyte tipo_inscripcion)

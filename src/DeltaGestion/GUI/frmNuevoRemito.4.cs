@@ -217,7 +217,7 @@ namespace DeltaGestion.GUI
                     // A valid quantity either merges the line into an earlier one or moves on. An
                     // invalid quantity leads to removal: forced for scanned lines, asked of the
                     // user otherwise.
-                    if (validar_cantidad_articulo(RowIndex))
+                    if (validar_cantidad_articulo(RowIndex, true))
                     {
                         bool articulo_agrupado = false;
 
@@ -333,7 +333,7 @@ namespace DeltaGestion.GUI
 
                         dgvDocumento.Rows[RowIndex].DefaultCellStyle.BackColor = System.Drawing.Color.Firebrick;
 
-                        DialogResult dr = Utiles.FuncionesC.GlobalMensajePorPantalla("No es posible editar la cantidad de un código de barra que agrupa items, le sugerimos desagrupar items e intentar nuevamente", "Agrupacion de items por código de barra detectada", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                        DialogResult dr = Utils.ShowMessage(this, "No es posible editar la cantidad de un código de barra que agrupa items, le sugerimos desagrupar items e intentar nuevamente", "Agrupacion de items por código de barra detectada", MessageBoxButtons.OK, MessageBoxIcon.Information);
 
                         dgvDocumento.Rows.RemoveAt(RowIndex);
                         dgvDocumento.Refresh();
@@ -344,7 +344,7 @@ namespace DeltaGestion.GUI
 
                         comenzarEdicion(true);
                     }
-                    else if (Utiles.FuncionesC.GlobalMensajePorPantalla("Confirma la eliminacion del articulo seleccionado", "Confirmación", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1) == DialogResult.Yes)
+                    else if (Utils.ShowMessage(this, "Confirma la eliminacion del articulo seleccionado", "Confirmación", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1) == DialogResult.Yes)
                     {
                         dgvDocumento.Rows.RemoveAt(RowIndex);
                         if (dgvDocumento.Rows.Count == 0)
@@ -383,7 +383,7 @@ namespace DeltaGestion.GUI
             }
             catch (Exception eee)
             {
-                DialogResult dr = Utiles.FuncionesC.GlobalMensajePorPantalla(eee.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                DialogResult dr = Utils.ShowMessage(this, eee.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
 
 

@@ -175,7 +175,7 @@ namespace DeltaGestion.GUI
                         return;
                     }
                 }
-                Log.write("avanzarFila: No existe el punto de venta");
+                Configuracion.GrabarLogFacturador("avanzarFila: No existe el punto de venta");
 
                 if (modo_barcode)
                     modo_barcode = false;
@@ -183,7 +183,7 @@ namespace DeltaGestion.GUI
                 if (editando)
                 {
                     // A row left without data is removed instead of being committed.
-                    if (filaSinDatos(dgvDocumento.CurrentRow))
+                    if (filaSinDatos(dgvDocumento.CurrentRow.Index))
                     {
                         this.cancelarEdicion();
                         dgvDocumento.Rows.Remove(dgvDocumento.CurrentRow);

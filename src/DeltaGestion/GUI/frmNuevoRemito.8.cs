@@ -109,7 +109,7 @@ namespace DeltaGestion.GUI {
                 NuevoRemito.Iva = Utils.redondear(NuevoRemito.Iva, Configuracion.Parametros.Decimales_n);
                 // Total is rounded with the default precision of Utils.redondear. The other totals
                 // use Decimales_n.
-                NuevoRemito.Total = Utils.redondear(NuevoRemito.Total);
+                NuevoRemito.Total = Utils.redondear(NuevoRemito.Total, 2);
                 NuevoRemito.Peso = Utils.redondear(peso, Configuracion.Parametros.Decimales_n);
 
                 txtTotalItems.Text = a.ToString(Configuracion.FormatoNumericoEntero);

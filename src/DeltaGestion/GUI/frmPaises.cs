@@ -13,9 +13,9 @@ namespace DeltaGestion.GUI
     /// Single-instance window listing brands, filterable by name, with add, edit and delete actions
     /// that each reload the list.
     /// </summary>
-    public class frmPaises : Form
+    public class frmMarcasArticulos : Form
     {
-        static frmPaises _instance;
+        static frmMarcasArticulos _instance;
         private IContainer components;
         private GroupBox groupBox1;
         private Button btnEditar;
@@ -30,7 +30,7 @@ namespace DeltaGestion.GUI
         /// Custom colours replace the designer defaults only when the configuration turns defaults
         /// off.
         /// </summary>
-        public frmPaises()
+        public frmMarcasArticulos()
         {
             InitializeComponent();
 
@@ -45,12 +45,12 @@ namespace DeltaGestion.GUI
 
 
         //                                  'Devuelve una nueva instancia del formulario, solo la primera vez, sino      
-        public static frmPaises GetInstance()
+        public static frmMarcasArticulos GetInstance()
         {
             // FormClosing clears this field, so a call after closing builds a fresh form.
             if (_instance == null)
             {                                   //Sino hay ningua instancia, crea una nueva
-                _instance = new frmPaises();
+                _instance = new frmMarcasArticulos();
             }                                   //Retorna la unica instancia del formulario
             return _instance;
         }
@@ -304,7 +304,7 @@ namespace DeltaGestion.GUI
 
         private void InitializeComponent()
         {
-            ComponentResourceManager resources = new ComponentResourceManager(typeof(frmPaises));
+            ComponentResourceManager resources = new ComponentResourceManager(typeof(frmMarcasArticulos));
             this.groupBox1 = new GroupBox();
             this.btnAgregar = new Button();
             this.btnEditar = new Button();
@@ -415,7 +415,7 @@ namespace DeltaGestion.GUI
             this.lblFiltro.TabIndex = 5;
             this.lblFiltro.Text = "";
             // 
-            // frmPaises
+            // frmMarcasArticulos
             // 
             this.AutoScaleDimensions = new SizeF(6F, 13F);
             this.AutoScaleMode = AutoScaleMode.Font;
@@ -427,7 +427,7 @@ namespace DeltaGestion.GUI
             this.Padding = new Padding(3, 4, 3, 4);
             this.MaximizeBox = false;
             this.MinimizeBox = false;
-            this.Name = "frmPaises";
+            this.Name = "frmMarcasArticulos";
             this.StartPosition = FormStartPosition.CenterScreen;
             this.Text = "";
             this.FormClosing += new FormClosingEventHandler(this.frmPaises_FormClosing);

@@ -214,7 +214,7 @@ namespace DeltaGestion.Negocio
                     {
                         // Each supplier is loaded through its own entity call, so this runs one
                         // extra load per row.
-                        proveedor.Proveedor = ((Proveedor)(EntidadNegocio.CargarEntidades(new Proveedor(item["id_proveedor"].safeConvertToInt()))));
+                        proveedor.Proveedor = ((Proveedor)(EntidadNegocio.CargarEntidades(new Proveedor(item["id_proveedor"].safeConvertToInt()), EntidadNegocio.Cargar.PorId)));
                     }
                     if (DBNull.Value != item["codigo_proveedor"])
                     {

@@ -19,6 +19,18 @@ namespace DeltaGestion.Negocio
         }
 
         /// <summary>
+        /// Tipo_docum codes ImprimirDocumento and ImprimirDocumentoEnPantalla compare with.
+        /// </summary>
+        private static class TiposDocumentos
+        {
+            public const short Recibo = (short)Documento.TipoDocum.Recibo;
+            public const short Remito = (short)Documento.TipoDocum.Remito;
+            public const short Presupuesto = (short)Documento.TipoDocum.Presupuesto;
+            public const short Pedido = (short)Documento.TipoDocum.Pedido;
+            public const short OrdenPago = (short)Documento.TipoDocum.OrdenPago;
+        }
+
+        /// <summary>
         /// Prints a payment order prepared with PrepararOrdenPagoParaImprimir, in the same way
         /// ImprimirDocumento prints one: one copy plus copias_extras, on the given printer and size.
         /// </summary>

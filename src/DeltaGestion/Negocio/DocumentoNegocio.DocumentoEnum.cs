@@ -28,8 +28,8 @@ namespace DeltaGestion.Negocio
             public const string facturaE_cod_barras_verifica = "Cae_verificador";
             public const string facturaE_cod_autorizacion = "cae";
             public const string facturaE_vencimiento = "vencimiento_cae";
-            public const string entidad_id = "id_entidad";
-            public const string entidad_auxiliar_id = "entidad_auxiliar_id";
+            public const string entidad_id = "cuit";
+            public const string entidad_auxiliar_id = "id_entidad";
             public const string entidad_rsocial_alternativa = "razon_social";
             public const string entidad_domicilio = "domicilio";
             public const string entidad_cpostal = "cod_postal";

@@ -255,7 +255,7 @@ namespace DeltaGestion.GUI
         private void btnMedidasGrilla_Click(object sender, EventArgs e)
         {
             dgvProveedoresAsociados.EndEdit();
-            DialogResult result = Utils.ObtenerMedidasColumnasGrilla(dgvProveedoresAsociados.Columns);
+            DialogResult result = MessageBox.Show(Utils.ObtenerMedidasColumnasGrilla(dgvProveedoresAsociados.Columns));
         }
 
         private void txtBonificacionProvedor_KeyPress(object sender, KeyPressEventArgs e)
