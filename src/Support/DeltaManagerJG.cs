@@ -675,7 +675,7 @@ namespace Support
     internal sealed class FrmBuscarDocumentosHandle
     {
         internal static RuntimeTypeHandle GetTypeHandle() => 
-            typeof(frmBuscarDocumentos).TypeHandle;
+            typeof(frmBuscarDocumento).TypeHandle;
     }
 
     internal sealed class FrmSplashHandle

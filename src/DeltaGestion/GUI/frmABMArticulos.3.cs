@@ -62,7 +62,7 @@ namespace DeltaGestion.GUI
 
                 foreach (ListaPrecio lista in DatosGenerales.listas_precio)
                 {                    
-                    int precios = ArticuloActual.Listas_precio.Where(x => x.Id_lista_precio == lista.Id).Count();
+                    int precios = ArticuloActual.Listas_precio.Where(x => x.Id_precio_lista == lista.Id).Count();
 
                     // A general list gets a row when the article holds no price for it, or when
                     // its Id is zero or negative. Such lists are always added here and may also

@@ -167,7 +167,7 @@ namespace DeltaGestion.GUI
                 {
                     // Unsaved lists are matched by TempID, so TempID values must be unique within
                     // Listas_precio. Otherwise only the first match is removed.
-                    var lp = ArticuloActual.Listas_precio.Where(l => l.TempID == temp_id).FirstOrDefault();
+                    var lp = ArticuloActual.Listas_precio.Where(l => l.Temp_id == temp_id).FirstOrDefault();
 
                     if (lp != null)
                     {

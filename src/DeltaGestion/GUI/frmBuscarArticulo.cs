@@ -597,7 +597,7 @@ namespace DeltaGestion.GUI
         {
             dgvArticulos.AllowUserToResizeColumns = true;
             dgvArticulos.AllowUserToResizeRows = true;
-            DialogResult respuesta = Utils.ObtenerMedidasColumnasGrilla(dgvArticulos.Columns).ShowDialog();
+            DialogResult respuesta = MessageBox.Show(Utils.ObtenerMedidasColumnasGrilla(dgvArticulos.Columns));
         }
 
         #region Dispose and Designer

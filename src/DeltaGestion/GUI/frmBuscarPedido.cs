@@ -88,7 +88,7 @@ namespace DeltaGestion.GUI
             // Row selection events fired while the grid is being bound are ignored until loading
             // ends, and then the button state is set once by VerificarSeleccion.
             cargaCompleta = false;
-            dgvPedidos.DataSource = PedidosNegocio.TablaPedidos(PedidosNegocio.Cargar.Todos, estado_pedido, 4, ids_pedidos_omitidos);
+            dgvPedidos.DataSource = PedidosNegocio.TablaPedidos(PedidosNegocio.Cargar.Todos, (int)estado_pedido, 4, ids_pedidos_omitidos);
             // Visible columns get display indexes counted down from the last position, so their
             // on-screen order is the reverse of the order the data source returns them.
             int col = dgvPedidos.Columns.Count - 1;

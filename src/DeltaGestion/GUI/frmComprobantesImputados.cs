@@ -53,6 +53,12 @@ namespace DeltaGestion.GUI {
             FormatearGrillaDocumentos();
         }
 
+        // Lets the user resize the window or keeps it fixed.
+        private void Sizable(bool permitir) {
+            this.FormBorderStyle = permitir ? System.Windows.Forms.FormBorderStyle.Sizable : System.Windows.Forms.FormBorderStyle.FixedSingle;
+            this.MaximizeBox = permitir;
+        }
+
         private void FormatearGrillaDocumentos() {
             // A single font instance is shared by the grid default style and every column style
             // set below.

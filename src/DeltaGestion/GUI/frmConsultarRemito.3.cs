@@ -50,16 +50,16 @@ namespace DeltaGestion.GUI
             btnImprimir.Enabled = RemitoConsultado.Punto_venta.Impresora_fiscal;
             // The progress window is created before the thread starts, so the print call gets the
             // same instance that is shown below.
-            frmImpresora.frmTrabajando = new frmTrabajando(Mensajes.Mensaje(BASE_DE_DATOS.Mensajes.IMPRIMIENDO_REMITO), 20, true);
+            frmTrabajando frmTrabajando = new frmTrabajando(Mensajes.Mensaje(BASE_DE_DATOS.Mensajes.IMPRIMIENDO_REMITO), 20, true);
             // Printing runs on a background thread so the modal progress window can be shown on
             // the UI thread. Because it is a background thread, it does not keep the process alive
             // on exit.
             new Thread(() =>
             {
-                RemitoConsultado.Imprimir(true, frmImpresora.impresora_seleccionada, RemitoConsultado.pagado, true, RemitoConsultado.WS_PDF, frmImpresora.frmTrabajando, Documento.TipoLayaout.LayaoutRemito);
+                RemitoConsultado.Imprimir(true, frmImpresora.impresora_seleccionada, RemitoConsultado.pagado, true, RemitoConsultado.WS_PDF, frmTrabajando, Documento.TipoLayaout.LayaoutRemito);
             })
             { IsBackground = true }.Start();
-            frmInstanceHelper.ShowSubFormDialog(frmImpresora.frmTrabajando, this);
+            frmTrabajando.ShowDialog(this);
         }
         #endregion
 

@@ -4,8 +4,6 @@ using System.Windows.Forms;
 
 
 using Objetos = DeltaGestion.Objetos;
-using LibDatos = DeltaGestion.AccesoDatos;
-using LibPrint = DeltaGestion.Impresion;
 
 
 namespace DeltaGestion.GUI
@@ -142,7 +140,7 @@ namespace DeltaGestion.GUI
             string[] datosFormulario = { "Documento", RemitoConsultado.Tipo_docum_desc, "Letra", RemitoConsultado.Letra, "Nro.", RemitoConsultado.Impreso_formateado, "Fecha", Utils.DateTime2ArgDate(RemitoConsultado.Fecha) };
 
             this.Text = Utils.GetDatosFormulario(datosFormulario);
-            this.gbxDetalles.Text = LeerGlobalesDB.Lenguaje.ETM("Detalles de @1", RemitoConsultado.Tipo_docum_desc);
+            this.gbxDetalles.Text = string.Format(Mensajes.gbxDetalles_text, RemitoConsultado.Tipo_docum_desc);
 
             // The button is shown as soon as one linked document has type 1; null or empty lists
             // leave it in its designer state.

@@ -239,6 +239,19 @@ namespace DeltaGestion.GUI
 				TareaFinalizada((object) null);
 			});
 		}
+
+		/// <summary>
+		/// Builds the account statement of the entity with the chosen filters and loads it into a
+		/// viewer; ContieneRegistros tells the caller whether it has rows.
+		/// </summary>
+		private frmVisualizadorReportes PrepararReporteCuentaCorriente(Entidad entidad, bool exportar_todos, bool cualquier_fecha, DateTime fecha_desde, DateTime fecha_hasta)
+		{
+			ReporteCuentaCorriente reporte = Objetos.Reportes.ReporteCuentaCorriente(entidad, exportar_todos, cualquier_fecha, fecha_desde, fecha_hasta, true, true);
+			frmVisualizadorReportes frm = new frmVisualizadorReportes("RptCuentaCorriente.rdlc", reporte);
+			frm.NombreReporte = "Cuenta corriente";
+			frm.CargarReporte(Objetos.Reportes.TipoReporte.EstadoCC);
+			return frm;
+		}
 		
 		private void btnImpresora_Click(object sender, EventArgs e)
 		{

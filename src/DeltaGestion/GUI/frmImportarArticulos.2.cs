@@ -147,7 +147,7 @@ namespace DeltaGestion.GUI
                     }
                     catch
                     {
-                        this.cmbIVADefecto.SelectedValue = ((Iva)DatosGenerales.ivas[IntConstants.Get(143540)]).Id;
+                        this.cmbIVADefecto.SelectedValue = ((DeltaGestion.Objetos.IVA)DatosGenerales.ivas[IntConstants.Get(143540)]).Id;
                     }
                 }
             }

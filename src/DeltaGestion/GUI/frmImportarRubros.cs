@@ -694,7 +694,7 @@ namespace DeltaGestion.GUI
 		private void btnColumnsWidth_Click(object sender,EventArgs e)
 		{
 			dgvPrevisualizacion.AllowUserToAddRows = (Configuracion.MostrarFilaNueva != 0);
-			DialogResult msg = Utils.Mensaje(Utils.ObtenerMedidasColumnasGrilla(dgvPrevisualizacion));
+			DialogResult msg = Utils.Mensaje(Utils.ObtenerMedidasColumnasGrilla(dgvPrevisualizacion.Columns));
 		}
 		#endregion
 		#endregion

@@ -228,8 +228,8 @@ namespace DeltaGestion.GUI {
             dgvDebitos.AllowUserToResizeColumns = true;
             dgvCreditos.AllowUserToResizeColumns = true;
 
-            DialogResult dr = Utils.ObtenerMedidasColumnasGrilla(dgvDebitos.Columns).ShowDialog();
-            DialogResult dr2 = Utils.ObtenerMedidasColumnasGrilla(dgvCreditos.Columns).ShowDialog();
+            DialogResult dr = MessageBox.Show(Utils.ObtenerMedidasColumnasGrilla(dgvDebitos.Columns));
+            DialogResult dr2 = MessageBox.Show(Utils.ObtenerMedidasColumnasGrilla(dgvCreditos.Columns));
         }
 
         private void dgvDebitos_MouseClick(object sender, MouseEventArgs e) {

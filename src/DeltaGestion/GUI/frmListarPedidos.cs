@@ -231,7 +231,7 @@ namespace DeltaGestion.GUI {
                         // string throws; the empty catch swallows it and the rows filtered so far
                         // by printed number and client are kept as they are.
                         if (!string.IsNullOrEmpty((string)cmbEstado.SelectedValue)) {
-                            filtro = new BindingList<ReportePedidosGenerados.ReportePedidosGenerados_Fila>(filtro.Where(p => p.Estado == (Pedido.EstadoPedido)cmbEstado.SelectedValue).ToList());
+                            filtro = new BindingList<ReportePedidosGenerados.ReportePedidosGenerados_Fila>(filtro.Where(p => p.Estado == (short)(Pedido.EstadoPedido)cmbEstado.SelectedValue).ToList());
                         }
                     } catch {
                     }
@@ -379,7 +379,7 @@ namespace DeltaGestion.GUI {
                     // unchanged.
                     if (id_seleccionado > 0) {
                         Documento doc = new Documento(id_seleccionado, false, false, false, false, false);
-                        if (doc.Tipo_docum == (int)Documento.TiposDeDocumentos.PEDIDO) {
+                        if (doc.Tipo_docum == (int)Documento.TipoDocum.Pedido) {
                             if (!doc.Anulado) {
                                 DialogResult dresult;
                                 dresult = MessageBox.Show("¿ Desea eliminar el pedido " + doc.Impreso_formateado + "?", "Consulta", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
@@ -411,7 +411,7 @@ namespace DeltaGestion.GUI {
                     int id_seleccionado = Convert.ToInt32(this.dgvPedidos.Rows[this.dgvPedidos.SelectedRows[0].Index].Cells["id"].Value);
                     if (id_seleccionado > 0) {
                         Documento doc = new Documento(id_seleccionado, false, false, false, false, false);
-                        if (doc.Tipo_docum == (int)Documento.TiposDeDocumentos.PEDIDO) {
+                        if (doc.Tipo_docum == (int)Documento.TipoDocum.Pedido) {
                             try {
                                 bool mostrado = DocumentoNegocio.ImprimirDocumentoEnPantalla(this, doc, false);
                             } catch(Exception ex) {

@@ -464,7 +464,7 @@ namespace DeltaGestion.GUI
                         // event cannot be missed.
                         frmvis.reporteImpreso += frmListado_reporteDocumentos;
                         frmvis.ImprimirReporte(frmImpresora.tamano_impresion, frmImpresora.impresora_seleccionada,
-                                               frmImpresora.copias, false);
+                                               (short)frmImpresora.copias, false);
                     });
 
                     // The report viewer hosts Windows Forms controls, which need a single-threaded
@@ -621,7 +621,7 @@ namespace DeltaGestion.GUI
                                                            documento.Id.ToString() + " - " + ex.Message, true);
                                 DialogResult ret =
                                     MessageBox.Show("Error al intentar imprimir documento.",
-                                                    Configuracion.MensajeErrorCaption,
+                                                    Mensajes.msgTituloError,
                                                     MessageBoxButtons.OK,
                                                     MessageBoxIcon.Error);
                             }

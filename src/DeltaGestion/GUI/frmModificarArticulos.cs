@@ -701,7 +701,7 @@ namespace DeltaGestion.GUI
             this.rdbCodigoContiene = new System.Windows.Forms.RadioButton();
             this.rdbCodigoEmpieza = new System.Windows.Forms.RadioButton();
             this.rdbDescripcionContiene = new System.Windows.Forms.RadioButton();
-            this.txtBusqueda = new DeltaGestion.Controles.TextBoxEx();
+            this.txtBusqueda = new DeltaGestion.TextBoxEx();
             this.groupBox1.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.dgvArticulos)).BeginInit();
             this.groupBox2.SuspendLayout();

@@ -123,6 +123,29 @@ namespace DeltaGestion.GUI
             }
         }
 
+        private static class Mensaje
+        {
+            public static DialogResult Advertir(IWin32Window owner, string titulo, string texto, MessageBoxButtons botones, MessageBoxIcon icono)
+            {
+                return MessageBox.Show(owner, texto, titulo, botones, icono);
+            }
+        }
+
+        private static class Conversiones
+        {
+            // The decimal separator of the current culture for a typed ',' or '.'.
+            public static char CapturaDecimal(char tecla)
+            {
+                return (tecla == ',' || tecla == '.') ? System.Globalization.NumberFormatInfo.CurrentInfo.NumberDecimalSeparator[0] : tecla;
+            }
+
+            // A grid cell value as decimal; empty cells count as zero.
+            public static decimal VectoraDecimal(object valor)
+            {
+                return (valor == null || valor == System.DBNull.Value) ? 0m : System.Convert.ToDecimal(valor);
+            }
+        }
+
         private static class ConstTablaPendientes
         {
             public const string ID = "Id";

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using DeltaGestion.Objetos;
 
 namespace DeltaGestion.GUI
 {
@@ -51,6 +52,29 @@ namespace DeltaGestion.GUI
             {
                 return string.Format(textos[clave], valores);
             }
+        }
+
+        /// <summary>
+        /// Emission types of the points of sale: a fiscal printer, or the blank-paper point of
+        /// sale (DatosGenerales.punto_venta_blanco) the note falls back to.
+        /// </summary>
+        private static class EMISION
+        {
+            public const short FISCALIZADA = (short)PuntoVenta.TipoEmision.Fiscal;
+            public const short NO_FISCALIZADA = (short)PuntoVenta.TipoEmision.PapelBlanco;
+        }
+
+        /// <summary>
+        /// Values written to a line when the source document has none.
+        /// </summary>
+        private static class DefaultDatabaseValue
+        {
+            public const string StringValue = "";
+        }
+
+        private static class DefaultNumericValueAllDB
+        {
+            public const double doubleValue = 0;
         }
 
         // A document found to be attached to the note is loaded with what CargarDocumento reads

@@ -210,7 +210,7 @@ namespace DeltaGestion.Negocio
                     if (DBNull.Value != Columna(registro, DocumentoEnum.usuario_nombre))
                     {
                         // The value is read by column name, while the DBNull check one line up
-                        // uses the enum index; both must point to the same column.
+                        // goes through DocumentoEnum; both must name the same column.
                         documento.Usuario.Nombre = Convertidor.GetCadena(registro["usuario_nombre"]);
                         documento.Usuario_nombre = documento.Usuario.Nombre;
                     }

@@ -47,7 +47,7 @@ namespace DeltaGestion.Negocio
             public const string ENTIDAD = "entidad";
             public const string RSOCIAL = "razon_social";
             public const string NUMERO = "numero_movimiento";
-            public const string EMISION = "fecha";
+            public const string EMISION = "emision";
             public const string VENCIMIENTO = "vencimiento";
             public const string PENDIENTE = "pendiente";
             public const string EMISION_LOCAL = "emision_local";

@@ -39,7 +39,7 @@ namespace DeltaGestion.GUI
             RemitoConsultado.Entidad.Domicilio = RemitoConsultado.Entidad_domicilio;
 
             //Se trata de seprarar el domicilio, por si en vez de venir el campo domicilio separados en 3 se concerto todo en uno 
-            if (!Util.esNulo(RemitoConsultado.Entidad.Domicilio))
+            if (!ConfiguracionExtensiones.es_Nulo(RemitoConsultado.Entidad.Domicilio))
             {
                 // Any exception while splitting the address is swallowed by the empty catch below.
                 // Fields already assigned before the failure keep their new values, and the postal
@@ -48,15 +48,15 @@ namespace DeltaGestion.GUI
                 {
                     Dictionary<string, string> domicilio = Utils.DesconcatenarDomicilio(RemitoConsultado.Entidad.Domicilio);
 
-                    if (!Util.esNulo(domicilio.LeerValor(Properties.Resources.Domicilio)))
+                    if (!ConfiguracionExtensiones.es_Nulo(domicilio.LeerValor(Properties.Resources.Domicilio)))
                     {
                         RemitoConsultado.Entidad.Domicilio = domicilio.LeerValor(Properties.Resources.Domicilio);
                     }
-                    if (!Util.esNulo(domicilio.LeerValor(Properties.Resources.Localidad)))
+                    if (!ConfiguracionExtensiones.es_Nulo(domicilio.LeerValor(Properties.Resources.Localidad)))
                     {
                         RemitoConsultado.Entidad.Localidad = domicilio.LeerValor(Properties.Resources.Localidad);
                     }
-                    if (!Util.esNulo(domicilio.LeerValor(Properties.Resources.Provincia)))
+                    if (!ConfiguracionExtensiones.es_Nulo(domicilio.LeerValor(Properties.Resources.Provincia)))
                     {
                         Provincia provincia = new Provincia(domicilio.LeerValor(Properties.Resources.Provincia), false);
                         // A province is assigned only when the lookup returns an Id above zero. An
@@ -93,7 +93,7 @@ namespace DeltaGestion.GUI
                     //If provinces was finded, and y exist inside locality text, removed it from Loc field
                     if (RemitoConsultado.Entidad.Provincia != null)
                     {
-                        if (!Util.esNulo(RemitoConsultado.Entidad.Localidad))
+                        if (!ConfiguracionExtensiones.es_Nulo(RemitoConsultado.Entidad.Localidad))
                         {
                             if (RemitoConsultado.Entidad.Localidad.ToUpper().Contains(RemitoConsultado.Entidad.Provincia.Nombre.ToUpper()))
                             {
@@ -119,7 +119,7 @@ namespace DeltaGestion.GUI
                     }
 
                     //Also, if provice is not finded, and there is a provincie text in dom field, use it
-                    if (!Util.esNulo(RemitoConsultado.Entidad.Domicilio))
+                    if (!ConfiguracionExtensiones.es_Nulo(RemitoConsultado.Entidad.Domicilio))
                     {
                         // This is the fallback for an address that is nothing but a province name
                         // in any letter case. It matches against the province list, moves the
@@ -136,7 +136,7 @@ namespace DeltaGestion.GUI
                 catch { }
 
                 //Si el documento trae codigo postal se asigna ese, sino se asigna el codigo postal de la entidad
-                if (!Util.esNulo(RemitoConsultado.Entidad_cpostal))
+                if (!ConfiguracionExtensiones.es_Nulo(RemitoConsultado.Entidad_cpostal))
                 {
                     txtCodPost.Text = RemitoConsultado.Entidad_cpostal;
                 }
@@ -144,14 +144,14 @@ namespace DeltaGestion.GUI
                 {
                     if (RemitoConsultado.Entidad_cuit != 0)
                     {
-                        if (!Util.esNulo(RemitoConsultado.Entidad_domicilio))
+                        if (!ConfiguracionExtensiones.es_Nulo(RemitoConsultado.Entidad_domicilio))
                         {
                             // The entity is looked up by CUIT. This only happens when the document
                             // has no postal code of its own but does have a CUIT and an address.
                             Entidad entidad_cpostal = new Entidad(RemitoConsultado.Entidad_cuit, true, true, false, false, false);
                             if (entidad_cpostal.Id != 0)
                             {
-                                if (!Util.esNulo(entidad_cpostal.Cod_post))
+                                if (!ConfiguracionExtensiones.es_Nulo(entidad_cpostal.Cod_post))
                                 {
                                     // The entity's stored postal code is used only if the entity
                                     // has no locality, or if its locality does not appear in the
@@ -169,7 +169,7 @@ namespace DeltaGestion.GUI
                 
                 // Whatever postal code ended up in the box is written back to both the document
                 // and its entity. Later steps then see the same value.
-                if (!Util.esNulo(txtCodPost.Text))
+                if (!ConfiguracionExtensiones.es_Nulo(txtCodPost.Text))
                 {
                     RemitoConsultado.Entidad_cpostal = txtCodPost.Text;
                     if (RemitoConsultado.Entidad != null)
@@ -277,7 +277,7 @@ namespace DeltaGestion.GUI
                 }
             }
 
-            if (!Util.esNulo(RemitoConsultado.Transporte_rsocial))
+            if (!ConfiguracionExtensiones.es_Nulo(RemitoConsultado.Transporte_rsocial))
             {
                 txtTransporte.Text = RemitoConsultado.Transporte_rsocial;
             }

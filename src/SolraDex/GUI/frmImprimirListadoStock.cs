@@ -871,5 +871,23 @@ namespace DeltaGestion.GUI {
         private System.Windows.Forms.Button btnExportalExcel;
         private System.Windows.Forms.GroupBox gbxMarca;
         private ComboBoxEx cmbMarcas;
+
+        /// <summary>
+        /// Fixed values of the listing: file names and filters, report parameter names and the
+        /// progress text of the Excel export.
+        /// </summary>
+        private static class Valores
+        {
+            public const string ARCHIVO_EXTENSION_PDF = ".pdf";
+            public const string EXTENSION_RCP_EXCEL_FILTER = "Excel 97-2003 (*.xls)|*.xls";
+            public const string FORMATO_FECHA_yyyyMMdd_GUIONES_BAJOS = "yyyy_MM_dd";
+            public const string NOMBRE_REPORTES_CODIGO_listado_de_stock = "_LS";
+            public const string MONEY_FORMAT_2_DECIMALES = Constantes.FORMATO_MONEDA_DECIMALES;
+            public const string MSG_PROCESO_AVANCE_IMPUESTOS = "Exportando el listado de stock... ";
+            public const string SIMBOLO_PORCENTAJE = "%";
+            public const string NOMBRE_FECHAS = "Fechas";
+            public const string NOMBRE_LEYENDA = "Leyenda";
+            public const int VALOR_ZOOM_REPORTE_DEFECTO = 100;
+        }
     }
 }
