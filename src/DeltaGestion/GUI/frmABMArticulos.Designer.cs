@@ -295,6 +295,7 @@ namespace DeltaGestion.GUI
             this.btnCancelar.Image = Properties.Resources.escape32x32;
             this.KeyPreview = true;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
+            this.txtStockActual.ReadOnly = true; this.txtStockPrometido.ReadOnly = true; this.txtStockDisponible.ReadOnly = true; this.txtProveedorAsociado.ReadOnly = true;
             this.Shown += new System.EventHandler(this.ABMArticulos_Shown);
             this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.ParametrosEmpresa_FormClosed);
             this.btnAgregarCodigoBarra.Click += new System.EventHandler(this.btnAgregarCodigoBarra_Click);
@@ -370,6 +371,9 @@ namespace DeltaGestion.GUI
             this.txtCodigoPLU.ReadOnlyChanged += new System.EventHandler(this.txtReadOnlyChanged);
             this.txtReferenciaDeposito.ReadOnlyChanged += new System.EventHandler(this.txtReadOnlyChanged);
             this.txtObservaciones.ReadOnlyChanged += new System.EventHandler(this.txtReadOnlyChanged);
+            // The controls EstadoABM makes editable while an article is being edited.
+            foreach (Control editable in new Control[] { this.txtCodigo, this.txtDescripcion, this.cmbRubro, this.cmbMarca, this.cmbIVA, this.cmbMoneda, this.txtCostoNeto, this.txtUtilidad, this.numUtilidad, this.txtPrecioVenta, this.txtPrecioVentaIVA, this.txtPrecioFinal, this.rdbImpInternosFijo, this.rdbImpInternosPorcentual, this.txtImpInternosMonto, this.txtPesoUnit, this.chkEsPesable, this.txtCodigoPLU, this.txtReferenciaDeposito, this.chkControladoPorStock, this.txtStockMinimo, this.txtStockReposicion, this.btnAsociarMedida, this.btnRemoverMedida, this.btnAgregarPrecio, this.btnBuscarProveedor, this.txtCodigoProveedor, this.txtPrecioProveedor, this.txtBonificacionProvedor, this.btnAsociarProveedor, this.btnDesasociarProveedor, this.btnModificarDatosProveedor, this.btnAgregarFoto, this.btnEliminarFoto, this.btnAgregarCodigoBarra, this.btnEliminarCodigoBarra, this.btnGenerarBarrasAutomatico, this.txtObservaciones })
+                editable.Tag = Configuracion.Colores.ControlesNuevo;
             this.ClientSize = new System.Drawing.Size(882, 590);
             this.Name = "frmABMArticulos";
             this.Text = "Artículos";

@@ -67,7 +67,7 @@ namespace DeltaGestion.GUI
             // 
             // txtCUIT
             // 
-            this.txtCUIT.ReadOnly = true;
+            this.txtCUIT.Tag = "txtIn";
             this.txtCUIT.Location = new System.Drawing.Point(80, 22);
             this.txtCUIT.Name = "txtCUIT";
             this.txtCUIT.Size = new System.Drawing.Size(130, 20);
@@ -84,7 +84,7 @@ namespace DeltaGestion.GUI
             // 
             // txtRSocial
             // 
-            this.txtRSocial.ReadOnly = true;
+            this.txtRSocial.Tag = "txtIn";
             this.txtRSocial.Location = new System.Drawing.Point(310, 22);
             this.txtRSocial.Name = "txtRSocial";
             this.txtRSocial.Size = new System.Drawing.Size(556, 20);
@@ -102,7 +102,7 @@ namespace DeltaGestion.GUI
             // dtpFecha
             // 
             this.dtpFecha.Format = System.Windows.Forms.DateTimePickerFormat.Short;
-            this.dtpFecha.Enabled = false;
+            this.dtpFecha.Tag = "txtIn";
             this.dtpFecha.Location = new System.Drawing.Point(80, 55);
             this.dtpFecha.Name = "dtpFecha";
             this.dtpFecha.Size = new System.Drawing.Size(130, 20);
@@ -119,7 +119,7 @@ namespace DeltaGestion.GUI
             // 
             // txtImpresoManual
             // 
-            this.txtImpresoManual.ReadOnly = true;
+            this.txtImpresoManual.Tag = "txtIn";
             this.txtImpresoManual.Location = new System.Drawing.Point(310, 55);
             this.txtImpresoManual.Name = "txtImpresoManual";
             this.txtImpresoManual.Size = new System.Drawing.Size(130, 20);
@@ -176,6 +176,7 @@ namespace DeltaGestion.GUI
             this.txtTotalRecibo.ReadOnly = true;
             this.txtTotalRecibo.TabStop = false;
             this.txtTotalRecibo.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
+            this.txtTotalRecibo.Tag = "txtIn";
             this.txtTotalRecibo.Location = new System.Drawing.Point(150, 22);
             this.txtTotalRecibo.Name = "txtTotalRecibo";
             this.txtTotalRecibo.Size = new System.Drawing.Size(148, 20);
@@ -195,6 +196,7 @@ namespace DeltaGestion.GUI
             this.txtImputado.ReadOnly = true;
             this.txtImputado.TabStop = false;
             this.txtImputado.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
+            this.txtImputado.Tag = "txtIn";
             this.txtImputado.Location = new System.Drawing.Point(150, 52);
             this.txtImputado.Name = "txtImputado";
             this.txtImputado.Size = new System.Drawing.Size(148, 20);
@@ -214,6 +216,7 @@ namespace DeltaGestion.GUI
             this.txtSinImputar.ReadOnly = true;
             this.txtSinImputar.TabStop = false;
             this.txtSinImputar.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
+            this.txtSinImputar.Tag = "txtIn";
             this.txtSinImputar.Location = new System.Drawing.Point(150, 82);
             this.txtSinImputar.Name = "txtSinImputar";
             this.txtSinImputar.Size = new System.Drawing.Size(148, 20);

@@ -22,77 +22,76 @@ namespace DeltaGestion.GUI
 
             // The last entry of columnasExcel is the "not applicable" choice, so any column not
             // found in the saved settings falls back to it.
-            NoAplicaIndex = DatosGenerales.columnasExcel.Length - 1;
-            // The position found in the saved ColumnasExcelPedidos list becomes the combo's
-            // SelectedIndex, so that list must keep the same order as columnasExcel or the wrong
-            // column will be selected.
-            if (Configuracion.ColumnasExcelPedidos.Contains(cmbColFecha.Text))
+            NoAplicaIndex = DatosGenerales.columnasExcel.Count - 1;
+            // ColumnasExcelPedidos keeps, under each combo's name, the index saved by
+            // cmbCol_SelectedChanged; it becomes the combo's SelectedIndex again.
+            if (Configuracion.ColumnasExcelPedidos.ContainsKey(cmbColFecha.Name))
             {
-                cmbColFecha.SelectedIndex = Configuracion.ColumnasExcelPedidos.IndexOf(cmbColFecha.Text);
+                cmbColFecha.SelectedIndex = Configuracion.ColumnasExcelPedidos[cmbColFecha.Name];
             }
             else
             {
                 cmbColFecha.SelectedIndex = NoAplicaIndex;
             }
-            if (Configuracion.ColumnasExcelPedidos.Contains(cmbColCodCliente.Text))
+            if (Configuracion.ColumnasExcelPedidos.ContainsKey(cmbColCodCliente.Name))
             {
-                cmbColCodCliente.SelectedIndex = Configuracion.ColumnasExcelPedidos.IndexOf(cmbColCodCliente.Text);
+                cmbColCodCliente.SelectedIndex = Configuracion.ColumnasExcelPedidos[cmbColCodCliente.Name];
             }
             else
             {
                 cmbColCodCliente.SelectedIndex = NoAplicaIndex;
             }
-            if (Configuracion.ColumnasExcelPedidos.Contains(cmbColCUITCliente.Text))
+            if (Configuracion.ColumnasExcelPedidos.ContainsKey(cmbColCUITCliente.Name))
             {
-                cmbColCUITCliente.SelectedIndex = Configuracion.ColumnasExcelPedidos.IndexOf(cmbColCUITCliente.Text);
+                cmbColCUITCliente.SelectedIndex = Configuracion.ColumnasExcelPedidos[cmbColCUITCliente.Name];
             }
             else
             {
                 cmbColCUITCliente.SelectedIndex = NoAplicaIndex;
             }
-            if (Configuracion.ColumnasExcelPedidos.Contains(cmbColNPedido.Text))
+            if (Configuracion.ColumnasExcelPedidos.ContainsKey(cmbColNPedido.Name))
             {
-                cmbColNPedido.SelectedIndex = Configuracion.ColumnasExcelPedidos.IndexOf(cmbColNPedido.Text);
+                cmbColNPedido.SelectedIndex = Configuracion.ColumnasExcelPedidos[cmbColNPedido.Name];
             }
             else
             {
                 cmbColNPedido.SelectedIndex = NoAplicaIndex;
             }
-            if (Configuracion.ColumnasExcelPedidos.Contains(cmbColCodigoArt.Text))
+            if (Configuracion.ColumnasExcelPedidos.ContainsKey(cmbColCodigoArt.Name))
             {
-                cmbColCodigoArt.SelectedIndex = Configuracion.ColumnasExcelPedidos.IndexOf(cmbColCodigoArt.Text);
+                cmbColCodigoArt.SelectedIndex = Configuracion.ColumnasExcelPedidos[cmbColCodigoArt.Name];
             }
             else
             {
                 cmbColCodigoArt.SelectedIndex = NoAplicaIndex;
             }
-            if (Configuracion.ColumnasExcelPedidos.Contains(cmbColDescArticulo.Text))
+            if (Configuracion.ColumnasExcelPedidos.ContainsKey(cmbColDescArticulo.Name))
             {
-                cmbColDescArticulo.SelectedIndex = Configuracion.ColumnasExcelPedidos.IndexOf(cmbColDescArticulo.Text);
+                cmbColDescArticulo.SelectedIndex = Configuracion.ColumnasExcelPedidos[cmbColDescArticulo.Name];
             }
             else
             {
                 cmbColDescArticulo.SelectedIndex = NoAplicaIndex;
             }
-            if (Configuracion.ColumnasExcelPedidos.Contains(cmbColCantidad.Text))
+            if (Configuracion.ColumnasExcelPedidos.ContainsKey(cmbColCantidad.Name))
             {
-                cmbColCantidad.SelectedIndex = Configuracion.ColumnasExcelPedidos.IndexOf(cmbColCantidad.Text);
+                cmbColCantidad.SelectedIndex = Configuracion.ColumnasExcelPedidos[cmbColCantidad.Name];
             }
             else
             {
                 cmbColCantidad.SelectedIndex = NoAplicaIndex;
             }
-            if (Configuracion.ColumnasExcelPedidos.Contains(cmbColPrecioUnitario.Text))
+            if (Configuracion.ColumnasExcelPedidos.ContainsKey(cmbColPrecioUnitario.Name))
             {
-                cmbColPrecioUnitario.SelectedIndex = Configuracion.ColumnasExcelPedidos.IndexOf(cmbColPrecioUnitario.Text);
+                cmbColPrecioUnitario.SelectedIndex = Configuracion.ColumnasExcelPedidos[cmbColPrecioUnitario.Name];
             }
             else
             {
                 cmbColPrecioUnitario.SelectedIndex = NoAplicaIndex;
             }
-            if (Configuracion.ColumnasExcelPedidos.Contains(cmbColPorcentajeIVA.Text))
+            if (Configuracion.ColumnasExcelPedidos.ContainsKey(cmbColPorcentajeIVA.Name))
             {
-                cmbColPorcentajeIVA.SelectedIndex = Configuracion.ColumnasExcelPedidos.IndexOf(cmbColPorcentajeIVA.Text);
+                cmbColPorcentajeIVA.SelectedIndex = Configuracion.ColumnasExcelPedidos[cmbColPorcentajeIVA.Name];
             }
             else
             {

@@ -675,7 +675,7 @@ namespace DeltaGestion.GUI
                         {
                             // Row errors are shown before saving. Saving then continues with the
                             // rows that were accepted.
-                            frmInformeMensaje frm = new frmInformeMensaje(mensajeExcepcion, "Mensajes de Error", (int)InformeMensaje.Cerrar);
+                            frmInformeMensaje frm = new frmInformeMensaje(mensajeExcepcion, "Mensajes de Error", frmInformeMensaje.UNIDAD_ALTURA_GRANDE);
                             frm.ShowDialog(this, true);
 
                         }
@@ -705,7 +705,7 @@ namespace DeltaGestion.GUI
                                     Pedido pedidoABorrar = new Pedido();
                                     pedidoABorrar.Id_importacion = pedidoGuardar.Id_importacion;
 
-                                    PedidosNegocio.CargarPedidos(pedidoABorrar, PedidosNegocio.Cargar.items, (short)Enumeradores.TipoExportacionPDF.Default, false);
+                                    PedidosNegocio.CargarPedidos(pedidoABorrar, PedidosNegocio.Cargar.items, -1, false);
 
                                     if (pedidoABorrar.Id > 0)
                                     {

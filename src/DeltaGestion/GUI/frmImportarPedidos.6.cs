@@ -57,7 +57,7 @@ namespace DeltaGestion.GUI
             estadoPrevisualizacion(true, (ComboBox)sender);
             // The mapping is keyed by the combo's control name, so renaming a combo loses its
             // saved column.
-            if (Configuracion.ColumnasExcelPedidos.Contains(((ComboBox)sender).Name))
+            if (Configuracion.ColumnasExcelPedidos.ContainsKey(((ComboBox)sender).Name))
             {
                 Configuracion.ColumnasExcelPedidos[((ComboBox)sender).Name] = (short)((ComboBox)sender).SelectedIndex;
             }
@@ -68,7 +68,7 @@ namespace DeltaGestion.GUI
             // The first item row is saved with every column change, since both feed the same
             // preview.
             Configuracion.IndexFilaExcelPedidos = (short)cmbFilaPrimerItem.SelectedIndex;
-            Configuracion.GuardarConfiguracion(true, usuario_actual);
+            Configuracion.GuardarConfiguracion();
             // Settings are saved before the preview, so the mapping persists even if the preview
             // fails.
             PrevisualizarDatos();
@@ -131,7 +131,7 @@ namespace DeltaGestion.GUI
                     if (cmbRutaArchivo.FindStringExact(ruta_excel) < 0)
                     {
                         Configuracion.RutasExcelPedidos.Add(ruta_excel);
-                        Configuracion.GuardarConfiguracion(false, usuario_actual);
+                        Configuracion.GuardarConfiguracion();
                     }
                 }
             }

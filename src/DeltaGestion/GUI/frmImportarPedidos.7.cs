@@ -10,7 +10,13 @@ namespace DeltaGestion.GUI
     {
         public delegate void DelegadoNuevoEstado(string estado);
         public delegate void DelegadoTareaFinalizada(Object sender);
-        private enum IdentificadorPedido { NoIdentificable, PorIDPedido, PorCodCliente, PorCUITCliente, PorIDCliente }
+        private enum IdentificadorPedido
+        {
+            NoIdentificable, PorIDPedido, PorCodCliente, PorCUITCliente, PorIDCliente,
+            // Names the import code uses for the same values.
+            ninguno = NoIdentificable, numero_pedido = PorIDPedido, codigo_cliente = PorCodCliente, cuit_cliente = PorCUITCliente,
+            nombre_cliente = PorIDCliente, NUEVO = PorIDPedido, ID = PorCodCliente, CUIT = PorCUITCliente
+        }
 
         private void StartImport()
         {

@@ -14,7 +14,8 @@ namespace DeltaGestion.GUI
             QR_FacturaElectronicaAFIP,
             QR_TicketFiscalAFIP,
             QR_MercadoEnvios,
-            Barcode3D_DNI_Argentina
+            Barcode3D_DNI_Argentina,
+            Auto
         }
 
         System.Timers.Timer aTimer;

@@ -167,6 +167,23 @@ namespace DeltaGestion.GUI {
             }
         }
         #endregion
+        /// <summary>
+        /// Gives every text box inside the container whose Tag equals the tag the text shown
+        /// while it waits for input (its cue banner); like EstadoControles, at any depth.
+        /// </summary>
+        private void SetearTextoEspera(Control contenedor, string tag, string texto) {
+            foreach (Control ctl in contenedor.Controls) {
+                if (ctl is TextBoxEx && (string) ctl.Tag == tag && Environment.OSVersion.Platform == PlatformID.Win32NT) {
+                    SendMessage(ctl.Handle, EM_SETCUEBANNER, IntPtr.Zero, texto);
+                }
+                if (ctl.HasChildren) {
+                    SetearTextoEspera(ctl, tag, texto);
+                }
+            }
+        }
+        private const int EM_SETCUEBANNER = 0x1501;
+        [System.Runtime.InteropServices.DllImport("user32.dll", CharSet = System.Runtime.InteropServices.CharSet.Unicode)]
+        private static extern IntPtr SendMessage(IntPtr hWnd, int msg, IntPtr wParam, string lParam);
         #region Override
         protected override void Dispose(bool disposing) {
             if (disposing) {

@@ -404,7 +404,7 @@ namespace DeltaGestion.GUI
 					TareaFinalizada += new DelegadoTareaFinalizada(trabajando.tareaFinalizada);
 					// The thread is started before ShowDialog, because ShowDialog blocks until the
 					// progress form closes.
-					new Thread(new ThreadStart(CheckPointsOfSale)).Start();
+					new Thread(new ThreadStart(ComprobarPuntosVenta)).Start();
 					trabajando.ShowDialog(this, DatosGenerales.EstaCentradoUnidadesPermanente);
 					break;
 
@@ -416,7 +416,7 @@ namespace DeltaGestion.GUI
 						frmTrabajando trabajandoCuentas = new frmTrabajando("Recalculando cuentas...", 0, false);
 						NuevoEstado += new DelegadoNuevoEstado(trabajandoCuentas.actualizarEstado);
 						TareaFinalizada += new DelegadoTareaFinalizada(trabajandoCuentas.tareaFinalizada);
-						new Thread(new ThreadStart(RecalculateAccounts)).Start();
+						new Thread(new ThreadStart(RecalcularCuentasCorrientes)).Start();
 						trabajandoCuentas.ShowDialog(this, DatosGenerales.EstaCentradoUnidadesPermanente);
 					}
 					else

@@ -21,10 +21,10 @@ namespace DeltaGestion.GUI
     public partial class frmSoporte : FormEx
     {
         private static frmSoporte _instance;
-        public delegate void DelegadoNuevoEstado();
+        public delegate void DelegadoNuevoEstado(string estado);
         public event DelegadoNuevoEstado NuevoEstado;
         
-        public delegate void DelegadoTareaFinalizada();
+        public delegate void DelegadoTareaFinalizada(object sender);
         public event DelegadoTareaFinalizada TareaFinalizada;
 
         private string accion_respaldo_remoto_auto = "Ejecutar Respaldo";

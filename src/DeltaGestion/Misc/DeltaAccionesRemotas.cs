@@ -1,5 +1,7 @@
+using System.Threading;
 using System.Windows.Forms;
 
+using DeltaGestion.Negocio;
 using DeltaGestion.Objetos;
 
 namespace DeltaGestion.Misc
@@ -8,6 +10,24 @@ namespace DeltaGestion.Misc
     {
         public DeltaAccionesRemotas()
         {
+        }
+
+        /// <summary>
+        /// Runs the remote actions pending for this computer. The only kind known here is the
+        /// message for the user (AccionesRemotasNegocio.TipoMapa.mensaje); it is shown by the main
+        /// window and reported back as done. Other actions are left pending.
+        /// </summary>
+        public void RevisarTareas(bool multipuesto)
+        {
+            foreach (PribeTiaAPIv1.APIAccion accion_pendiente in PribeTiaAPIv1.ObtenerAccionesPendientes(multipuesto))
+            {
+                if (accion_pendiente.Accion == AccionesRemotasNegocio.TipoMapa.mensaje.ToString())
+                {
+                    DatosGenerales.mainPrincipal.Alertar(accion_pendiente.Parametros, Mensajes.msgTitAviso, MessageBoxIcon.Information);
+                    accion_pendiente.Estado = 1;
+                    ActualizarAccion(accion_pendiente);
+                }
+            }
         }
 
         /// <summary>
@@ -34,6 +54,14 @@ namespace DeltaGestion.Misc
                 MiThread.SleepApp(1000);
             }
             return ret;
+        }
+
+        private static class MiThread
+        {
+            public static void SleepApp(int milisegundos)
+            {
+                Thread.Sleep(milisegundos);
+            }
         }
     }
 }

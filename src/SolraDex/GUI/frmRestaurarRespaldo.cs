@@ -88,16 +88,16 @@ namespace DeltaGestion.GUI
         {
             InitializeComponent();
 
-            this.rdbRespaldoLocal.Checked = Configuracion.Configuracion.RespaldoLocal;
-            this.rdbRespaldoRemoto.Checked = Configuracion.Configuracion.RespaldoRemoto;
+            this.rdbRespaldoLocal.Checked = Configuracion.RespaldoLocal;
+            this.rdbRespaldoRemoto.Checked = Configuracion.RespaldoRemoto;
 
             ActivarTipoRespaldoSeleccionado();
 
             // Focus goes to the restore button when a default manual path is set, otherwise to the
             // path box so one can be entered.
-            if (Configuracion.Configuracion.RespaldoLocal)
+            if (Configuracion.RespaldoLocal)
             {
-                if (!string.IsNullOrEmpty(Configuracion.Configuracion.RespaldoManualRutaDefecto))
+                if (!string.IsNullOrEmpty(Configuracion.RespaldoManualRutaDefecto))
                     this.btnRestaurar.Focus();
                 else
                     this.txtRutaRespaldo.Focus();
@@ -136,8 +136,8 @@ namespace DeltaGestion.GUI
             this.rdbRespaldoLocal.CheckedChanged += new EventHandler(tipoRespaldo_CheckedChanged);
             this.rdbRespaldoRemoto.CheckedChanged += new EventHandler(tipoRespaldo_CheckedChanged);
 
-            this.rdbRespaldoLocal.Checked = (Configuracion.Configuracion.RespaldoLocal && true);
-            this.rdbRespaldoRemoto.Checked = (Configuracion.Configuracion.RespaldoRemoto && true);
+            this.rdbRespaldoLocal.Checked = (Configuracion.RespaldoLocal && true);
+            this.rdbRespaldoRemoto.Checked = (Configuracion.RespaldoRemoto && true);
         }
 
         /// <summary>
@@ -264,10 +264,10 @@ namespace DeltaGestion.GUI
 
             string error = string.Empty;
 
-            long cuit = Configuracion.Configuracion.Parametros.Cuit;
+            long cuit = Configuracion.Parametros.Cuit;
             // Background work is stopped before the database is overwritten. The returned flag is
             // not consulted here.
-            bool abort = DeltaGestion.Negocio.ThreadsConcurrentesNegocio.DetenerThreads(Configuracion.Configuracion.AbortarThreadsFinalizados, Configuracion.Configuracion.AbortarThreadsFinalizados, "Respaldo");
+            bool abort = DeltaGestion.Negocio.ThreadsConcurrentesNegocio.DetenerThreads(Configuracion.AbortarThreadsFinalizados, Configuracion.AbortarThreadsFinalizados, "Respaldo");
 
             error = string.Empty;
             // Runs the restore off the UI thread so the progress dialog can stay modal. The lambda
@@ -298,7 +298,7 @@ namespace DeltaGestion.GUI
 
                 // Runs only after the finished event has fired, so the aborting thread has already
                 // handed back its result.
-                if (Configuracion.Configuracion.AbortarThreadsFinalizados)
+                if (Configuracion.AbortarThreadsFinalizados)
                 {
                     Thread.CurrentThread.Abort();
                 }
@@ -354,10 +354,10 @@ namespace DeltaGestion.GUI
             // Both flags are stored from the controls and saved on every toggle, so the choice
             // survives a restart. A toggle between the two buttons fires this handler twice, once
             // per button.
-            Configuracion.Configuracion.RespaldoLocal = this.rdbRespaldoLocal.Checked;
-            Configuracion.Configuracion.RespaldoRemoto = this.rdbRespaldoRemoto.Checked;
+            Configuracion.RespaldoLocal = this.rdbRespaldoLocal.Checked;
+            Configuracion.RespaldoRemoto = this.rdbRespaldoRemoto.Checked;
 
-            Configuracion.Configuracion.GuardarConfiguracion(Constantes.SOLRADEX_CONFIG_XML,
+            Configuracion.GuardarConfiguracion(Constantes.SOLRADEX_CONFIG_XML,
                                                              Constantes.SOLRADEX_CONFIG_XML_FOLDER);
 
             ActivarTipoRespaldoSeleccionado();
