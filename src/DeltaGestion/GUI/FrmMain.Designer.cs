@@ -171,7 +171,7 @@ namespace DeltaGestion.GUI
             ci = "00000000000";
             string df = Configuracion.FechaActual.ToString("yyyyMMdd");
             string i = "F";
-            int x = DeltaGestion.Negocio.DocumentoNegocio.ContarDocumentos(Documento.TipoDocum.FACTURA);
+            int x = DeltaGestion.Negocio.DocumentoNegocio.ContarDocumentos(Documento.TipoDocum.Factura);
             return (ci + df + i + x);
         }
 

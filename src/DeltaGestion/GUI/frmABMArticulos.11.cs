@@ -371,7 +371,7 @@ namespace DeltaGestion.GUI
                 // Marking the key as handled stops Enter from reaching the numeric control once
                 // focus has moved to the sale price.
                 e.Handled = true;
-                ucPrecioIva.txtPrecioVenta.Focus();
+                txtPrecioVenta.Focus();
             }
         }
 

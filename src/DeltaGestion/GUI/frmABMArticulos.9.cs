@@ -9,7 +9,6 @@ using System.Windows.Forms;
 using DeltaGestion.Negocio;
 using DeltaGestion.Objetos;
 using Support;
-using Article = DeltaGestion.Objetos.Etiquetas.Article;
 using Timer = System.Timers.Timer;
 
 namespace DeltaGestion.GUI

@@ -254,7 +254,7 @@ namespace DeltaGestion.GUI
             catch (Exception ex)
             {
                 Configuracion.GrabarLogError("Error al Guardar (frmABMEntidades): " + ex, Configuracion.LogDebug);
-                DialogResult result = MessageBox.Show(Mensajes.msgExceptionToUser + "\r\n" + Error.BuscarExcepcion(ex), Mensajes.msgTituloError,
+                DialogResult result = MessageBox.Show(Mensajes.msgExceptionToUser + "\r\n" + Utils.ArmarTextoDeExcepcion(ex), Mensajes.msgTituloError,
                                     MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
@@ -273,7 +273,7 @@ namespace DeltaGestion.GUI
             if (EntidadActual != null)
             {
                 EntidadActual.Telefonos = new List<EntidadTelefono>();
-                EntidadActual.Emails = new List<EntidadEmail>();
+                EntidadActual.Emails = new System.ComponentModel.BindingList<EntidadEmail>();
             }
 
             txtCUIT.Enabled = true;

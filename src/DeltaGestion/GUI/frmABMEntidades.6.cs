@@ -58,7 +58,7 @@ namespace DeltaGestion.GUI
                     EntidadTelefono otel = null;
                     if (dgvTelefonos.Rows.Count > 0)
                     {
-                        otel = ObtenerTelSeleccionado();
+                        otel = ObtenerTelSeleccionado(dgvTelefonos.CurrentRow != null ? dgvTelefonos.CurrentRow.Index : 0);
                     }
                     AgregarModificalTel(otel);
                     return;
@@ -98,7 +98,7 @@ namespace DeltaGestion.GUI
             // otherwise nothing opens.
             if (dgvCuentaCorriente.Rows.Count > 0)
             {
-                int id_doc = Convertir.ToInt32(dgvCuentaCorriente.Get_CurrentRowCell("Id"));
+                int id_doc = Convert.ToInt32(dgvCuentaCorriente.Get_CurrentRowCell("Id"));
                 if (id_doc > 0)
                 {
                     Documento doc = new Documento(id_doc);
@@ -127,7 +127,7 @@ namespace DeltaGestion.GUI
                                 {
                                     // Failures are logged with the document Id and shown as a
                                     // warning, so the grid stays usable.
-                                    Configuracion.GrabarLogError("frmABMEntidades.CargarCaja.OpenFormAbiertoCerrado[" + doc.Id + "]", ex);
+                                    Configuracion.GrabarLogError("frmABMEntidades.CargarCaja.OpenFormAbiertoCerrado[" + doc.Id + "] " + ex);
                                     DialogResult dr = MessageBox.Show("Ocurrio un error al imprimir el Presupuesto\nDESCRIPCION DEL ERROR:\n" + ex.Message,
                                         "Error imprimiendo Presupuesto", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                                 }
@@ -148,7 +148,7 @@ namespace DeltaGestion.GUI
         {
             if (dgvDeudaPendiente.Rows.Count > 0)
             {
-                int id_doc = Convertir.ToInt32(dgvDeudaPendiente.Get_CurrentRowCell("Id"));
+                int id_doc = Convert.ToInt32(dgvDeudaPendiente.Get_CurrentRowCell("Id"));
                 if (id_doc > 0)
                 {
                     Documento doc = new Documento(id_doc);
@@ -169,7 +169,7 @@ namespace DeltaGestion.GUI
                                 }
                                 catch (Exception ex)
                                 {
-                                    Configuracion.GrabarLogError("frmABMEntidades.CargarCaja.OpenFormAbiertoCerrado[" + doc.Id + "]", ex);
+                                    Configuracion.GrabarLogError("frmABMEntidades.CargarCaja.OpenFormAbiertoCerrado[" + doc.Id + "] " + ex);
                                     DialogResult dr = MessageBox.Show("Ocurrio un error al imprimir el Presupuesto\nDESCRIPCION DEL ERROR:\n" + ex.Message,
                                         "Error imprimiendo Presupuesto", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                                 }
@@ -190,7 +190,7 @@ namespace DeltaGestion.GUI
         {
             if (dgvPresupuestos.Rows.Count > 0)
             {
-                int id_doc = Convertir.ToInt32(dgvPresupuestos.Get_CurrentRowCell("Id"));
+                int id_doc = Convert.ToInt32(dgvPresupuestos.Get_CurrentRowCell("Id"));
                 if (id_doc > 0)
                 {
                     // The result is not checked, so nothing on this form is reloaded after a quote
@@ -207,7 +207,7 @@ namespace DeltaGestion.GUI
             {
                 if (dgvServicios.Rows.Count > 0)
                 {
-                    int id_serv = Convertir.ToInt32(dgvServicios.Get_CurrentRowCell("Id"));
+                    int id_serv = Convert.ToInt32(dgvServicios.Get_CurrentRowCell("Id"));
                     if (id_serv > 0)
                     {
                         ServicioRecurrente serv = new ServicioRecurrente(id_serv);
@@ -230,7 +230,7 @@ namespace DeltaGestion.GUI
                     // The province is looked up by its code together with the selected country's
                     // Id, so the same province code under another country does not match.
                     Provincia provincia = TablasGeneralesNegocio.ObtenerProvincia(
-                        new Provincia { Codigo = txtCodProv.Text, Pais = new Pais(Convertir.ToInt32(cmbPais.SelectedValue)) },
+                        new Provincia { Codigo = txtCodProv.Text, Pais = new Pais(Convert.ToInt32(cmbPais.SelectedValue)) },
                         TablasGeneralesNegocio.ObtenerProvinciasPor.CodigoProvincia_CodigoPais);
                     if (provincia.Id > 0)
                     {
@@ -248,7 +248,7 @@ namespace DeltaGestion.GUI
                             {
                                 // A selected value of -1 or below is treated as no selection and
                                 // clears the code.
-                                if (Convertir.ToInt32(cmbProvincia.SelectedValue) > -1)
+                                if (Convert.ToInt32(cmbProvincia.SelectedValue) > -1)
                                 {
                                     // The province is fetched again by Id because the combo value
                                     // alone does not carry the code. Convert.ToInt16 throws if the
@@ -295,7 +295,7 @@ namespace DeltaGestion.GUI
                         // already selected in the list, or is cleared when there is none.
                         if (cmbRepresentante.SelectedValue != null)
                         {
-                            if (Convertir.ToInt32(cmbRepresentante.SelectedValue) > -1)
+                            if (Convert.ToInt32(cmbRepresentante.SelectedValue) > -1)
                             {
                                 // The cast assumes the selected item is a Representante; any other
                                 // item type would throw here.
@@ -325,10 +325,9 @@ namespace DeltaGestion.GUI
             bool limpiar_textos = true;
             if (!string.IsNullOrWhiteSpace(txtCodCliente.Text))
             {
-                // Takes element [0] without a count check, so the lookup is expected to return at
-                // least one entry, with Id 0 meaning no match.
-                Entidad entidad = EntidadNegocio.CargarEntidades(new Entidad { Codigo = txtCodCliente.Text },
-                   EntidadNegocio.Cargar.EntidadCodigo,false,false,false,false,false,false)[0];
+                // The lookup returns one entity, with Id 0 meaning no match.
+                Entidad entidad = (Entidad)EntidadNegocio.CargarEntidades(new Entidad { Codigo = txtCodCliente.Text },
+                   EntidadNegocio.Cargar.EntidadCodigo,false,false,false,false,false,false);
                 if (entidad.Id > 0)
                 {
                     // Comparing against id_entidad_visualizada lets a customer keep its own code

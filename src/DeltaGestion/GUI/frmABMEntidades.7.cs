@@ -34,7 +34,7 @@ namespace DeltaGestion.GUI
             }
 
             frmAjusteCuenta dlg = new frmAjusteCuenta(EntidadActual, punto_venta);
-            DialogResult res = dlg.ShowDialog(show_cursor: true);
+            DialogResult res = dlg.ShowDialog();
 
             // The grid is reloaded and the notice shown only when the dialog reports an
             // adjustment, whatever the dialog result.
@@ -108,7 +108,7 @@ namespace DeltaGestion.GUI
         private void ImputarComprobantes()
         {
             frmImputarDocumentos dlg = new frmImputarDocumentos(EntidadActual, ce_ImputarDocPorFechaVto.Checked);
-            var res = dlg.ShowDialog(this, show_cursor: true);
+            var res = dlg.ShowDialog(this);
 
             if (dlg.hubo_cambios)
             {
@@ -116,11 +116,11 @@ namespace DeltaGestion.GUI
                 // null, and the operation type is the combo's selected index cast to the enum.
                 var reporte = Objetos.Reportes.ReporteCuentaCorriente(EntidadActual, chkMostrarMonedaOriginal.Checked, chk_multi_moneda.Checked, dtpDesde.Checked ? (DateTime?)dtpDesde.Value : null, dtpHasta.Checked ? (DateTime?)dtpHasta.Value : null, tieneEntidadesRelacionadas, DatosGenerales.presupuestos_en_ccte, (ReporteCuentaCorriente.TipoOperacion)cbTipoOperacion.SelectedIndex);
 
-                // The debt subreport is disposed when there is no pending debt, yet the same
-                // reference still goes to CargarDeudaPendiente below.
+                // The debt subreport is emptied when there is no pending debt, so
+                // CargarDeudaPendiente below shows an empty grid.
                 if((reporte.SubreporteDeuda != null) && (!reporte.DeudaPendientePorVentas) && (!reporte.DeudaPendientePorCompras))
                 {
-                    reporte.SubreporteDeuda.Dispose();
+                    reporte.SubreporteDeuda.Clear();
                 }
 
                 CargarDeudaPendiente(reporte.SubreporteDeuda, EntidadActual.Saldo);
@@ -234,13 +234,12 @@ namespace DeltaGestion.GUI
                     int id_comprobante = Convert.ToInt32(dgvCuentaCorriente.Rows[dgvCuentaCorriente.CurrentRow.Index].Cells["id_comprobante"].Value);
                     if (id_comprobante > 0)
                     {
-                        // The document is loaded without rates, categories, transports or
-                        // associated entity; operador:false is passed, yet Operador.Id is read
-                        // next.
-                        var documento = new Documento(id_comprobante, alicuotas:false, rubros:false, transportes:false, operador:false, entidad_asociada:false);
+                        // The document is loaded with its point of sale only, which is read
+                        // below together with the user who issued it.
+                        var documento = new Documento(id_comprobante, true, false, false, false, false);
                         // Deleting is allowed only for a supervisor or for the operator recorded
                         // on the document; everyone else reaches the void path.
-                        if (Configuracion.UsuarioActivo.Es_supervisor || Configuracion.UsuarioActivo.Id == documento.Operador.Id)
+                        if (Configuracion.UsuarioActivo.Es_supervisor || Configuracion.UsuarioActivo.Id == documento.Usuario.Id)
                         {
                             // Only emission type 1 is deleted; every other type goes to the void
                             // path, even for supervisors and owners.

@@ -198,7 +198,7 @@ namespace DeltaGestion.GUI
             // Cargar deuda pendiente.
             if (reporte.SubreporteDeuda != null && !reporte.DeudaPendientePorVentas && !reporte.DeudaPendientePorCompras)
             {
-                reporte.SubreporteDeuda.Hide();
+                reporte.SubreporteDeuda.Clear();
             }
             CargarDeudaPendiente(reporte.SubreporteDeuda, reporte.DatosReporte[0].deuda_actual);
 

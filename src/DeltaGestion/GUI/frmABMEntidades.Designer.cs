@@ -108,7 +108,7 @@ namespace DeltaGestion.GUI
                     break;
                 case 11: //pago a proveedor
                         if (docu.Punto_venta != null && docu.Punto_venta.Tipo_emision == 1 &&
-                        MessageBox.Show("¿Desea eliminar el pago a proveedor nro " + docu.Numero + " ?" +
+                        MessageBox.Show("¿Desea eliminar el pago a proveedor nro " + docu.Impreso_formateado + " ?" +
                                         "\n Al eliminarlo se borrará. Los números de comprobante no permitirán espacios en blanco.",
                                         "Atención", MessageBoxButtons.OKCancel, MessageBoxIcon.Question) == DialogResult.OK)
                     {
@@ -189,7 +189,7 @@ namespace DeltaGestion.GUI
             {
                 if (dgvPresupuestos.SelectedRows.Count > 0)
                 {
-                    int iddocum = Convert.ToInt32(dgvPresupuestos.SelectedRows[0].Cells[__.ID].Value);
+                    int iddocum = Convert.ToInt32(dgvPresupuestos.SelectedRows[0].Cells["Id"].Value);
                     if (iddocum > 0)
                     {
                         bloquear = true;
@@ -232,7 +232,7 @@ namespace DeltaGestion.GUI
             {
                 if (dgvPresupuestos.SelectedRows.Count > 0)
                 {
-                    int iddocum = Convert.ToInt32(dgvPresupuestos.SelectedRows[0].Cells[__.ID].Value);
+                    int iddocum = Convert.ToInt32(dgvPresupuestos.SelectedRows[0].Cells["Id"].Value);
                     if (iddocum > 0)
                     {
                         bloquear = true;

@@ -197,5 +197,22 @@ namespace DeltaGestion.GUI {
 
             return false;
         }
+
+        /// <summary>
+        /// Designer flags of the window's transparency; this dialog is always drawn opaque.
+        /// </summary>
+        public bool RenderTransparent { get; set; }
+        public bool ShowTransparencia { get; set; }
+
+        /// <summary>
+        /// Prepares the window to open: as a dialog it stays out of the taskbar and cannot be
+        /// minimised.
+        /// </summary>
+        private void AperaturarFormulario(bool esDialogo) {
+            if (esDialogo) {
+                ShowInTaskbar = false;
+                MinimizeBox = false;
+            }
+        }
     }
 }

@@ -77,7 +77,7 @@ namespace DeltaGestion.GUI
             }
             else if (rdbCicloPrimerDia.Checked)
             {
-                servicio.Ciclo_servicio = ServicioRecurrente.Ciclo.PrimerDia;
+                servicio.Ciclo_servicio = ServicioRecurrente.Ciclo.PrimerDiaHabil;
             }
 
             servicio.Mes_vencido = chkMesVencido.Checked;

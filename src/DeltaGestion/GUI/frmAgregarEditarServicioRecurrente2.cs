@@ -197,13 +197,13 @@ namespace DeltaGestion.GUI
             rdbCicloPrimerDia.Checked = false;
             switch (this.servicio.Ciclo_servicio)
             {
-                case ServicioRecurrente.Ciclo.Inmediato_Siempre: 
+                case ServicioRecurrente.Ciclo.Inmediato: 
                     rdbCicloInmediato.Checked = true;
                     break;
                 case ServicioRecurrente.Ciclo.Inmediato_Proporcional:
                     rdbCicloInmediatoProporcional.Checked = true;
                     break;
-                case ServicioRecurrente.Ciclo.Primer_dia:
+                case ServicioRecurrente.Ciclo.PrimerDiaHabil:
                     rdbCicloPrimerDia.Checked = true;
                     break;
             }

@@ -62,6 +62,14 @@ namespace DeltaGestion.GUI
             return base.ProcessCmdKey(ref msg, keyData);
         }
 
+        /// <summary>
+        /// Closes the dialog; the phone passed in keeps whatever GuardarTelefono wrote into it.
+        /// </summary>
+        private void SoloCerrar()
+        {
+            Close();
+        }
+
         private void frmAgregarEditarTelefono_Shown(object sender, EventArgs e)
         {
 

@@ -18,9 +18,9 @@ namespace DeltaGestion.GUI
         public frmBajaDocumento(PuntoVenta pventa, List<Documento.TipoDocum> omitidos_personalizados = null, List<string> letras_documentos = null)
         {
             List<Documento.TipoDocum> aceptados = new List<Documento.TipoDocum>();
-            aceptados.Add(Documento.TipoDocum.TiqueNCredito);
+            aceptados.Add(Documento.TipoDocum.NotaCredito);
             aceptados.Add(Documento.TipoDocum.TiqueNCreditoNominativa);
-            aceptados.Add(Documento.TipoDocum.TiqueNDebito);
+            aceptados.Add(Documento.TipoDocum.NotaDebito);
             aceptados.Add(Documento.TipoDocum.Factura);
             aceptados.Add(Documento.TipoDocum.NotaDebito);
             aceptados.Add(Documento.TipoDocum.NotaCredito);

@@ -249,7 +249,7 @@ namespace DeltaGestion.GUI
                     // Only preprinted forms get the internal order document. The list is copied
                     // with ToList first, so dsImpresos itself keeps its three entries for the
                     // other modes.
-                    dImpresos.Add(new KeyValuePair<Documento.TipoDocum, string>(Documento.TipoDocum.PedidoInterno, "ARIALRemitoPedidos.ath"));
+                    dImpresos.Add(new KeyValuePair<Documento.TipoDocum, string>(Documento.TipoDocum.Pedido, "ARIALRemitoPedidos.ath"));
                     cmbImpresos.DataSource = dImpresos;
                     //Lectura de impresoras
                     foreach (string impresora in PrinterSettings.InstalledPrinters)

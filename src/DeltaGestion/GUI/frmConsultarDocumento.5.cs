@@ -13,7 +13,7 @@ namespace DeltaGestion.GUI
         {
             Documento doc = new Documento(DocumentoConsultado.Id, false, false, true, true, false);
 
-            if (doc.Tipo_docum == (Int16)Documento.TipoDocum.PRESUPUESTO || doc.Tipo_docum == (Int16)Documento.TipoDocum.ORDEN_VENTA)
+            if (doc.Tipo_docum == (Int16)Documento.TipoDocum.Presupuesto || doc.Tipo_docum == (Int16)Documento.TipoDocum.Pedido)
             {
                 // A quote or order can be deleted only while its open balance still equals its
                 // total. Any difference means another document already applied against it.
@@ -31,7 +31,7 @@ namespace DeltaGestion.GUI
                         Int32 id_padre = doc.Id;
                         DateTime? desde = new DateTime?();
                         DateTime? hasta = new DateTime?();
-                        foreach (Documento dh in DocumentoNegocio.CargarDocumentos(DocumentoNegocio.Cargar.JustDocumentosHijosDeId, id_padre, desde, hasta, null, 0, true, 0, PuntoVenta.TipoEmision.MANUAL, false, false, false, false, null, false, Documento.RegimenDocumento.NULO, false, 0, User.LeeUsuario(Configuracion.UsuarioActivo.Operador).Compañia))
+                        foreach (Documento dh in DocumentoNegocio.CargarDocumentos(DocumentoNegocio.Cargar.JustDocumentosHijosDeId, id_padre, desde, hasta, null, 0, true, 0, PuntoVenta.TipoEmision.Preimpresa, false, false, false, false, null, false, Documento.RegimenDocumento.NULO, false, 0, User.LeeUsuario(Configuracion.UsuarioActivo.Operador).Compañia))
                         {
                             // The child's balance is re-read as a header-only load. Updating from
                             // the list entry would write back whatever balance the list query
@@ -129,10 +129,10 @@ namespace DeltaGestion.GUI
             }
             else
             {
-                if (DocumentoConsultado.Tipo_docum == (Int16)Documento.TipoDocum.PRESUPUESTO)
+                if (DocumentoConsultado.Tipo_docum == (Int16)Documento.TipoDocum.Presupuesto)
                 {
                     frmNuevoDocumento frm = new frmNuevoDocumento(
-                        Documento.TipoDocum.PRESUPUESTO,
+                        Documento.TipoDocum.Presupuesto,
                         DocumentoConsultado, true);
                     try
                     {
@@ -192,8 +192,8 @@ namespace DeltaGestion.GUI
             List<Documento> docs;
             switch (DocumentoConsultado.Tipo_docum)
             {
-                case (short)Documento.TipoDocum.ORDEN_VENTA:
-                case (short)Documento.TipoDocum.FACTURA:
+                case (short)Documento.TipoDocum.Pedido:
+                case (short)Documento.TipoDocum.Factura:
                     // An open balance equal to the total means nothing has been applied yet, so
                     // there is nothing to list.
                     if (DocumentoConsultado.Pendiente == DocumentoConsultado.Total)
@@ -209,8 +209,8 @@ namespace DeltaGestion.GUI
                     DialogResult r = frm.ShowDialog(this, true);
                     break;
 
-                case (short)Documento.TipoDocum.NOTA_CREDITO:
-                case (short)Documento.TipoDocum.NOTA_DEBITO:
+                case (short)Documento.TipoDocum.NotaCredito:
+                case (short)Documento.TipoDocum.NotaDebito:
                     if (DocumentoConsultado.Pendiente == DocumentoConsultado.Total)
                     {
                         DialogResult rr = MessageBox.Show("Este documento no imputó a " + DocumentoConsultado.Tipo_docum_desc + "s, ya que guarda el saldo total"

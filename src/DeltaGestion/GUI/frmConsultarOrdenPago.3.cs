@@ -61,7 +61,7 @@ namespace DeltaGestion.GUI
 
             Boolean es_acuenta = false;
             int id_documento = OrdenPagoConsultada.Id;
-            List<Documento> documentos_imputados = DocumentoNegocio.CargarDocumentos(DocumentoNegocio.Cargar.ImputacionesOrdenDePago, id_documento, null, null, null, 0, false, 0, PuntoVenta.TipoEmision.No_Definido, false, false, false, false);
+            List<Documento> documentos_imputados = DocumentoNegocio.CargarDocumentos(DocumentoNegocio.Cargar.ImputacionesOrdenDePago, id_documento, null, null, null, 0, false, 0, PuntoVenta.TipoEmision.SinEspecificar, false, false, false, false);
 
             //Agrego la factura padre
             if (OrdenPagoConsultada.Id_documento_padre > 0)

@@ -16,5 +16,18 @@ namespace DeltaGestion.GUI
         {
             return documento.Id == OrdenPagoConsultada.Id_documento_padre;
         }
+
+        // Tag of the inputs that stay read-only while an order is consulted.
+        private static class ControlEstados
+        {
+            public const string Listening = "Listening";
+        }
+
+        // Imputing and un-imputing the order need the imputation permission.
+        private void CargarPermisosEspeciales(Control formulario, bool permite_imputar)
+        {
+            btnImputar.Enabled = permite_imputar;
+            btnDesimputar.Enabled = permite_imputar;
+        }
     }
 }

@@ -32,7 +32,7 @@ namespace DeltaGestion.GUI
             {
                 case PuntoVenta.TamanosImpresionElectronica.T_62_53_mm:
                 case PuntoVenta.TamanosImpresionElectronica.T_72_65_mm:
-                case PuntoVenta.TamanosImpresionElectronica.T_80_65_mm:
+                case PuntoVenta.TamanosImpresionElectronica.Comandera80:
                     frmImpresora.seleccionar_tamano = true;
                     frmImpresora.tamano_impresion_propuesto = RemitoConsultado.Punto_venta.TamanoImpresion;
                     break;
@@ -77,7 +77,7 @@ namespace DeltaGestion.GUI
             // Recupero el documento
             Documento doc = new Documento(RemitoConsultado.Id, false, false, false, false, false);
             // Me fijo si es un recibo
-            if (doc.Tipo_docum == Documento.TipoDocum.RECIBO)
+            if (doc.Tipo_docum == Documento.TipoDocum.Recibo)
             {
                 // Me fijo si el documento está anulado
                 if (doc.Anulado)
@@ -107,7 +107,7 @@ namespace DeltaGestion.GUI
                 }
 
                 //Cargo el documento a copiar en el formulario nuevo y dejo que haga el resto
-                frmNuevoDocumento frmND = new frmNuevoDocumento(Documento.TipoDocum.RECIBO, doc);
+                frmNuevoDocumento frmND = new frmNuevoDocumento(Documento.TipoDocum.Recibo, doc);
                 frmND.StartPosition = FormStartPosition.CenterParent;
                 DialogResult dr = frmND.ShowDialog();
 

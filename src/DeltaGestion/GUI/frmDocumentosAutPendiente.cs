@@ -39,7 +39,7 @@ namespace DeltaGestion.GUI
         private System.Windows.Forms.Button btnCancelar;
         public frmDocumentosAutPendiente()
         {
-            tipo_emision = PuntoVenta.TipoEmision.ELECTRONICO;
+            tipo_emision = PuntoVenta.TipoEmision.Electronica;
             sin_documentos_titulo = "Sin documentos";
             sin_documentos_msg = "No hay documentos pendientes que autorizar";
             InitializeComponent();
@@ -76,7 +76,7 @@ namespace DeltaGestion.GUI
         {
             id_punto_venta = pventa_id;
             PuntoVenta pvObj = new PuntoVenta(id_punto_venta);
-            if (pvObj.Tipo_emision == PuntoVenta.TipoEmision.ELECTRONICO)
+            if (pvObj.Tipo_emision == PuntoVenta.TipoEmision.Electronica)
             {
                 this.Text = "Documentos electrónicos a autorizar";
                 btnSeleccionarTodos.Text = "Autorizar todos";
@@ -130,11 +130,11 @@ namespace DeltaGestion.GUI
             // filtered by tipo_emision, which is ELECTRONICO unless a constructor sets it.
             if (id_punto_venta > 0)
             {
-                documentos_pendientes = DocumentoNegocio.CargarDocumentos(DocumentoNegocio.Cargar.TODOS_PENDIENTES_POR_PUNTO_VENTA, 0, null, null, null, 0m, false, id_punto_venta, PuntoVenta.TipoEmision.TODOS, false, false, false, false, null, false, Documento.RegimenDocumento.TODOS, false, 0, null);
+                documentos_pendientes = DocumentoNegocio.CargarDocumentos(DocumentoNegocio.Cargar.TODOS_PENDIENTES_POR_PUNTO_VENTA, 0, null, null, null, 0m, false, id_punto_venta, PuntoVenta.TipoEmision.Todos, false, false, false, false, null, false, Documento.RegimenDocumento.Todos, false, 0, null);
             }
             else
             {
-                documentos_pendientes = DocumentoNegocio.CargarDocumentos(DocumentoNegocio.Cargar.TODOS_PENDIENTES_POR_PUNTO_VENTA, 0, null, null, null, 0m, false, 0, tipo_emision, false, false, false, false, null, false, Documento.RegimenDocumento.TODOS, false, 0, null);
+                documentos_pendientes = DocumentoNegocio.CargarDocumentos(DocumentoNegocio.Cargar.TODOS_PENDIENTES_POR_PUNTO_VENTA, 0, null, null, null, 0m, false, 0, tipo_emision, false, false, false, false, null, false, Documento.RegimenDocumento.Todos, false, 0, null);
             }
             dgvDocumentosPendientes.DataSource = documentos_pendientes;
             // Columns come from the bound Documento properties; only those matched by name stay

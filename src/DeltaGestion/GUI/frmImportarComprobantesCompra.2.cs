@@ -69,7 +69,7 @@ namespace DeltaGestion.GUI
 			this.cmbTipoDefecto.EvitarSeleccionar(new object[]
 			{
 				Documento.TipoDocum.Otro,
-				Documento.TipoDocum.Cobro
+				Documento.TipoDocum.Recibo
 			});
 			List<string> list2 = new List<string>();
 			list2.Add("A");

@@ -195,7 +195,7 @@ namespace DeltaGestion.GUI
                                         marcador_impresion_automatica = true;
                                     }
                                     break;
-                                case (short)PuntoVenta.TipoEmision.ELECTRONICA:
+                                case (short)PuntoVenta.TipoEmision.Electronica:
                                     if (documento.Tipo_docum == (short)Negocio.DocumentoNegocio._tipo_documento.PRESUPUESTO)
                                     {
                                         marcador_mostrar_dialogos_previos = true;
@@ -294,7 +294,7 @@ namespace DeltaGestion.GUI
                                 if (documento.Entidad != null) {
                                     switch (documento.Punto_venta.Tipo_emision)
                                     {
-                                        case (short)PuntoVenta.TipoEmision.ELECTRONICA:
+                                        case (short)PuntoVenta.TipoEmision.Electronica:
                                             // Chequeo de FACTURA_E y AUTORIZACIONES
                                             if (documento.Punto_venta.EmailAut)
                                             {

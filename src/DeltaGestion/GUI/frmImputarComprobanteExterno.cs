@@ -31,11 +31,11 @@ namespace DeltaGestion.GUI {
             L.Add(Documento.TipoDocum.Devolucion_D);
             L.Add(Documento.TipoDocum.Nota_de_Credito_N);
             L.Add(Documento.TipoDocum.Ticket);
-            L.Add(Documento.TipoDocum.CobranzaCliente);
-            L.Add(Documento.TipoDocum.PagoProveedor);
+            L.Add(Documento.TipoDocum.Recibo);
+            L.Add(Documento.TipoDocum.OrdenPago);
             L.Add(Documento.TipoDocum.TransferenciaInterna);
             L.Add(Documento.TipoDocum.Tarjeta);
-            L.Add(Documento.TipoDocum.Compra);
+            L.Add(Documento.TipoDocum.FacturaCompra);
             L.Add(Documento.TipoDocum.UsoInterno);
             L.Add(Documento.TipoDocum.Pedido);
             L.Add(Documento.TipoDocum.Orden_produccion);

@@ -77,11 +77,11 @@ namespace DeltaGestion.GUI
                 )
         {
             List<Documento.TipoDocum> omitidos = new List<Documento.TipoDocum>();
-            omitidos.Add(Documento.TipoDocum.TICKET);
+            omitidos.Add(Documento.TipoDocum.Factura);
             omitidos.Add(Documento.TipoDocum.TIQUE_FACTURA_A);
             omitidos.Add(Documento.TipoDocum.TIQUE_FACTURA_B);
             omitidos.Add(Documento.TipoDocum.TIQUE_FACTURA_C);
-            omitidos.Add(Documento.TipoDocum.TIQUE_NOTA_DE_CREDITO);
+            omitidos.Add(Documento.TipoDocum.NotaCredito);
 
 
             // The exclusion list must be set before CargarLetras runs, because the document types

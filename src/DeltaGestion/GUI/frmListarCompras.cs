@@ -458,7 +458,7 @@ namespace DeltaGestion.GUI
                         switch (doc.Tipo_docum)
                         {
                             case (short)Documento.TipoDocum.FACTURA_A:
-                            case (short)Documento.TipoDocum.FACTURA_ANULADA:
+                            case (short)Documento.TipoDocum.Factura:
                             case (short)Documento.TipoDocum.Recibo:
                             case (short)Documento.TipoDocum.NotaCredito:
                             case (short)Documento.TipoDocum.NotaDebito:

@@ -95,16 +95,16 @@ namespace DeltaGestion.GUI
 
         private void facturaToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            nuevaCompra(this, TipoDocum.FACTURA_COMPRA);
+            nuevaCompra(this, TipoDocum.FacturaCompra);
         }
         private void notaCréditoToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            nuevaCompra(this, TipoDocum.NC_COMPRA);
+            nuevaCompra(this, TipoDocum.NotaCreditoCompra);
         }
 
         private void notaDébitoToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            nuevaCompra(this, TipoDocum.ND_COMPRA);
+            nuevaCompra(this, TipoDocum.NotaDebitoCompra);
         }
 
         /// <summary>
@@ -292,9 +292,9 @@ namespace DeltaGestion.GUI
 
             // Remove takes out only the first match and does nothing if the type is absent, so
             // only purchase types and any non-sales types from the API list reach the export.
-            lTipoDocum.Remove(TipoDocum.FACTURA_VENTA);
-            lTipoDocum.Remove(TipoDocum.NC_VENTA);
-            lTipoDocum.Remove(TipoDocum.RECIBO_VENTA);
+            lTipoDocum.Remove(TipoDocum.Factura);
+            lTipoDocum.Remove(TipoDocum.NotaCredito);
+            lTipoDocum.Remove(TipoDocum.Recibo);
 
             DateTime	fDesde = DateTime.MinValue;
             // The out call always overwrites the MinValue placeholder, so the export never runs
@@ -371,9 +371,9 @@ namespace DeltaGestion.GUI
 
             // Mirror of the purchase export: purchase types are removed so the sales book keeps
             // the remaining types. Types missing from the list are ignored without error.
-            lTipoDocum.Remove(TipoDocum.FACTURA_COMPRA);
-            lTipoDocum.Remove(TipoDocum.NC_COMPRA);
-            lTipoDocum.Remove(TipoDocum.ND_COMPRA);
+            lTipoDocum.Remove(TipoDocum.FacturaCompra);
+            lTipoDocum.Remove(TipoDocum.NotaCreditoCompra);
+            lTipoDocum.Remove(TipoDocum.NotaDebitoCompra);
 
             DateTime fDesde = DateTime.MinValue;
             Utils.setHoraInicio(out fDesde);

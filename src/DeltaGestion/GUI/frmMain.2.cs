@@ -273,7 +273,7 @@ namespace DeltaGestion.GUI
                 //límite de ventas vencido
                 if (Configuracion.MFact > 0)
                 {
-                    int cant_docs = DeltaGestion.Negocio.DocumentoNegocio.ContarDocumentos(DeltaGestion.Objetos.Documento.TipoDocum.VENTA);
+                    int cant_docs = DeltaGestion.Negocio.DocumentoNegocio.ContarDocumentos(DeltaGestion.Objetos.Documento.TipoDocum.Factura);
                     // Reaching the limit already counts as expired. With MFact 500, the 500th sale
                     // is enough. An MFact of 0 or less turns this check off.
                     if (cant_docs >= Configuracion.MFact)

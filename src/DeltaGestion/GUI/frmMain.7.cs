@@ -62,12 +62,12 @@ namespace DeltaGestion.GUI
 
         private void saldosPorVentaToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            listarSaldos(DeltaGestion.Objetos.Reportes.ReporteDeudaPor.venta);
+            listarSaldos(DeltaGestion.Objetos.Reportes.ReporteDeudaPor.Ventas);
         }
 
         private void saldosPorCompraToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            listarSaldos(DeltaGestion.Objetos.Reportes.ReporteDeudaPor.compra);
+            listarSaldos(DeltaGestion.Objetos.Reportes.ReporteDeudaPor.Compras);
         }
         private void todosLosSaldosToolStripMenuItem_Click(object sender, EventArgs e)
         {
@@ -171,7 +171,7 @@ namespace DeltaGestion.GUI
         private void buscarPresupuestoToolStripMenuItem_Click(object sender, EventArgs e)
         {
             List<TipoDocum> tipoDocumPermitidos = new List<TipoDocum>();
-            tipoDocumPermitidos.Add(TipoDocum.VentaPresupuesto);
+            tipoDocumPermitidos.Add(TipoDocum.Presupuesto);
             // The search form takes the types to hide, so the allowed list holding only quotes is
             // turned into its complement.
             List<TipoDocum> tipoDocumOmitidos = DocumentoNegocio.ObtenerTipoDocumsOmitidosDesdeTipoDocumsAceptados(tipoDocumPermitidos);
@@ -200,7 +200,7 @@ namespace DeltaGestion.GUI
         private void porArtículoToolStripMenuItem1_Click(object sender, EventArgs e)
         {
             List<TipoDocum> tipoDocumPermitidos = new List<TipoDocum>();
-            tipoDocumPermitidos.Add(TipoDocum.VentaPresupuesto);
+            tipoDocumPermitidos.Add(TipoDocum.Presupuesto);
             Utils.MDIForm(this, frmListarDocumentosPorArticulo.GetInstance(tipoDocumPermitidos), "Artículos en los Documentos", espacioVertical);
         }
         #endregion

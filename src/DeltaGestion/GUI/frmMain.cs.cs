@@ -341,7 +341,7 @@ namespace DeltaGestion.GUI
                 {
                     var i = 0;
                     var tipos_docum = new List<Documento.TipoDocum>();
-                    tipos_docum.Add(Documento.TipoDocum.Remito_o_Acta_de_stock_de_aperturaFisico);
+                    tipos_docum.Add(Documento.TipoDocum.RemitoInventario);
                     DateTime? fecha_desde = null;
                     DateTime? fecha_hasta = null;
                     // No date range and only the opening stock type, so every stored opening stock
@@ -356,7 +356,7 @@ namespace DeltaGestion.GUI
                             // Reloads each row by Id and deletes it only if it still exists and is
                             // still an opening stock document, so a row whose document is gone or
                             // has a different type is skipped and not counted.
-                            if (d.Id > 0 && d.Tipo_docum == Documento.TipoDocum.Remito_o_Acta_de_stock_de_aperturaFisico)
+                            if (d.Id > 0 && d.Tipo_docum == Documento.TipoDocum.RemitoInventario)
                             {
                                 DocumentoNegocio.EliminarDocumento_versionNueva(d, "", false);
                                 i += 1;

@@ -129,9 +129,9 @@ namespace DeltaGestion.GUI
 
             // DOCS PENDIENTES: Cargo documentos pendientes segun los pendientes del recibo
             List<Documento.TipoDocum> tiposDocumIncluir = new List<Documento.TipoDocum>();
-            tiposDocumIncluir.Add(Documento.TipoDocum.FAC);
-            tiposDocumIncluir.Add(Documento.TipoDocum.FACCRED);
-            tiposDocumIncluir.Add(Documento.TipoDocum.ND);
+            tiposDocumIncluir.Add(Documento.TipoDocum.Factura);
+            tiposDocumIncluir.Add(Documento.TipoDocum.Factura);
+            tiposDocumIncluir.Add(Documento.TipoDocum.NotaDebito);
             tiposDocumIncluir.Add(Documento.TipoDocum.RNC);
             tiposDocumIncluir.Add(Documento.TipoDocum.RNCCRED);
             tiposDocumIncluir.Add(Documento.TipoDocum.NDCRED);

@@ -71,7 +71,7 @@ namespace DeltaGestion.GUI
             this.groupBox1.Name = "groupBox1";
             this.groupBox1.Size = new System.Drawing.Size(600, 90);
             this.groupBox1.TabIndex = 0;
-            this.groupBox1.Text = "Entidad";
+            this.groupBox1.Text = "Cliente";
             // 
             // label10
             // 

@@ -160,7 +160,7 @@ namespace DeltaGestion.GUI
                 total_complementario += complementarioReal;
 
                 // Sumar las retenciones ya aplicadas a este documento en pagos anteriores
-                List<Documento> documentos = DocumentoNegocio.CargarDocumentos(DocumentoNegocio.Cargar.PorDocumentoImputado, doc_a_pagar_id, null, null, null, decimal.Zero, false, 0, PuntoVenta.TipoEmision.TODAS, false, false, false, false, null, false, Documento.RegimenDocumento.TODOS, false, 0, "");
+                List<Documento> documentos = DocumentoNegocio.CargarDocumentos(DocumentoNegocio.Cargar.PorDocumentoImputado, doc_a_pagar_id, null, null, null, decimal.Zero, false, 0, PuntoVenta.TipoEmision.Todos, false, false, false, false, null, false, Documento.RegimenDocumento.Todos, false, 0, "");
                 foreach (Documento documento in documentos)
                 {
                     DocumentoNegocio.CargarPagosAsociados(documento, true, false);

@@ -62,7 +62,7 @@ namespace DeltaGestion.GUI
             this.gbxCliente.Name = "gbxCliente";
             this.gbxCliente.Size = new System.Drawing.Size(600, 90);
             this.gbxCliente.TabIndex = 0;
-            this.gbxCliente.Text = "Entidad";
+            this.gbxCliente.Text = "Proveedor";
             // 
             // label10
             // 

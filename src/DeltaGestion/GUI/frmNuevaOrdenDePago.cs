@@ -292,7 +292,7 @@ namespace DeltaGestion.GUI
             // A fresh document replaces the previous one, so every reset starts a new payment
             // order. The payments grid is bound to its Pagos afterwards, so the grid must be
             // rebound after this line.
-            NuevaOrdenPago = new Documento(Documento.TipoDocum.Opago, true);
+            NuevaOrdenPago = new Documento(Documento.TipoDocum.OrdenPago, true);
             NuevaOrdenPago.Carga_manual = false;
             // All four balances are reset to zero before actualizarTextoSaldos shows them, so
             // nothing from an earlier order is displayed.

@@ -218,8 +218,8 @@ namespace DeltaGestion.GUI
         private void facturaToolStripMenuItem_Click(object sender, EventArgs e)
         {
             List<Documento.TipoDocum> tiposdeDocumentos = new List<Documento.TipoDocum>();
-            tiposdeDocumentos.Add(DeltaGestion.Objetos.Documento.TipoDocum.FacturasDeVenta);
-            tiposdeDocumentos.Add(DeltaGestion.Objetos.Documento.TipoDocum.NotasdeCredito);
+            tiposdeDocumentos.Add(DeltaGestion.Objetos.Documento.TipoDocum.Factura);
+            tiposdeDocumentos.Add(DeltaGestion.Objetos.Documento.TipoDocum.NotaCredito);
             BuscarDocumentos(tiposdeDocumentos);
         }
 

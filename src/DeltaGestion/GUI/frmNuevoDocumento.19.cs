@@ -54,7 +54,7 @@ namespace DeltaGestion.GUI
 
             // Presupuestos and all other document types keep separate "manual prices include IVA"
             // settings; anything that isn't a PRESUPUESTO writes the invoice setting.
-            if (NuevoDocumento.Tipo_docum == (short)Documento.TipoDocum.PRESUPUESTO)
+            if (NuevoDocumento.Tipo_docum == (short)Documento.TipoDocum.Presupuesto)
                 Configuracion.FacturadorPresupuestoPreciosManualIncluyenIVA = chkPreciosIVAIncluido.Checked;
             else
                 Configuracion.FacturadorPreciosManualIncluyenIVA = chkPreciosIVAIncluido.Checked;
@@ -67,7 +67,7 @@ namespace DeltaGestion.GUI
         {
             documento_incluye_impuestos = chkPresupuestoIncluyeImpuestos.Checked;
             // The second argument is true only for FACTURA documents.
-            NuevoDocumento.Entidad.SetearDiscriminacionIVA(documento_incluye_impuestos, (NuevoDocumento.Tipo_docum == (short)Documento.TipoDocum.FACTURA));
+            NuevoDocumento.Entidad.SetearDiscriminacionIVA(documento_incluye_impuestos, (NuevoDocumento.Tipo_docum == (short)Documento.TipoDocum.Factura));
             ComprobarIVADiscriminado();
 
             // Totals are recalculated after the IVA discrimination is updated, so they use the new
@@ -91,7 +91,7 @@ namespace DeltaGestion.GUI
         }
         private void ConsultarVencimiento()
         {
-            if (NuevoDocumento.Tipo_docum == (short)Documento.TipoDocum.PRESUPUESTO)
+            if (NuevoDocumento.Tipo_docum == (short)Documento.TipoDocum.Presupuesto)
             {
                 // A presupuesto without a due date (MinValue) gets today plus the configured
                 // Presupuesto_dias, so the dialog opens with a value. For example, 15 days from
@@ -189,7 +189,7 @@ namespace DeltaGestion.GUI
 
         private void impresiónDeDatosAdicionalesToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            if (NuevoDocumento.Tipo_docum == (short)Documento.TipoDocum.PRESUPUESTO)
+            if (NuevoDocumento.Tipo_docum == (short)Documento.TipoDocum.Presupuesto)
             {
                 frmImpresionDatosAdicionalesPr frm; DialogResult r;
                 frm = new frmImpresionDatosAdicionalesPr();
@@ -271,7 +271,7 @@ namespace DeltaGestion.GUI
         {
             // Only PRESUPUESTO documents with letter A or B are offered for the search.
             List<Documento.TipoDocum> tipos = new List<Documento.TipoDocum>();
-            tipos.Add(Documento.TipoDocum.PRESUPUESTO);
+            tipos.Add(Documento.TipoDocum.Presupuesto);
 
             List<string> letras = new List<string>();
             letras.Add("A");

@@ -178,9 +178,9 @@ namespace DeltaGestion.GUI
 
             switch (NuevoDocumento.Tipo_docum)
             {
-                case (short)Documento.TipoDocum.NOTA_CREDITO:
+                case (short)Documento.TipoDocum.NotaCredito:
                 case (short)Documento.TipoDocum.NOTA_CREDITO_CANCELACION:
-                case (short)Documento.TipoDocum.NOTA_DEBITO:
+                case (short)Documento.TipoDocum.NotaDebito:
                     NuevoDocumento.Documentos_imputados = new List<Imputacion>();
                     saldo_pendiente_imputados = 0;
                     break;
@@ -192,7 +192,7 @@ namespace DeltaGestion.GUI
             if (DocumentoNegocio.puedoDiscriminarIVA(Careta, _nombreModulo))
             {
 
-                if (NuevoDocumento.Tipo_docum == (short)Documento.TipoDocum.PRESUPUESTO)
+                if (NuevoDocumento.Tipo_docum == (short)Documento.TipoDocum.Presupuesto)
                 {
                     chkPreciosIVAIncluido.Checked = Configuracion.FacturadorPresupuestoPreciosManualIncluyenIVA;
                 }

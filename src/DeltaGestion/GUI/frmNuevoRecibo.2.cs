@@ -142,7 +142,7 @@ namespace DeltaGestion.GUI
             // Sales document types listed in the customer's current account: the debit note,
             // invoices of each letter, and payment receipts of each letter.
             List<Documento.TipoDocum> Lista_tipos_docs_ventas = new List<Documento.TipoDocum>();
-            Lista_tipos_docs_ventas.Add(Documento.TipoDocum.NOTA_DEBITO);
+            Lista_tipos_docs_ventas.Add(Documento.TipoDocum.NotaDebito);
             Lista_tipos_docs_ventas.Add(Documento.TipoDocum.FACTURA_A);
             Lista_tipos_docs_ventas.Add(Documento.TipoDocum.FACTURA_B);
             Lista_tipos_docs_ventas.Add(Documento.TipoDocum.FACTURA_C);
@@ -160,7 +160,7 @@ namespace DeltaGestion.GUI
             Lista_tipos_docs_ventas.Add(Documento.TipoDocum.RECIBO_PAGO_EC);
 
             // The zero point-of-sale argument means documents are not filtered by point of sale.
-            List<Documento> documentos = DocumentoNegocio.CargarDocumentos(DocumentoNegocio.Cargar.CUENTA_CORRIENTE_CLIENTE, NuevoRecibo.Entidad.Id, null, null, Lista_tipos_docs_ventas, 0.0M, true, 0 /* no filtra por puntoventa */, PuntoVenta.TipoEmision.SIN_ESPECIFICAR, false, false, false, false, null, false, Documento.RegimenDocumento.FACTURA_PARTICULAR, false, 0, String.Empty);
+            List<Documento> documentos = DocumentoNegocio.CargarDocumentos(DocumentoNegocio.Cargar.CUENTA_CORRIENTE_CLIENTE, NuevoRecibo.Entidad.Id, null, null, Lista_tipos_docs_ventas, 0.0M, true, 0 /* no filtra por puntoventa */, PuntoVenta.TipoEmision.SinEspecificar, false, false, false, false, null, false, Documento.RegimenDocumento.FACTURA_PARTICULAR, false, 0, String.Empty);
 
             // With no documents, the grid keeps only its headers and the row deselection is
             // skipped.

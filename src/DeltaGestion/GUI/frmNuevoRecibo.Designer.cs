@@ -7,6 +7,8 @@ namespace DeltaGestion.GUI
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();
+            this.COL_SALDO = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.COL_SALDO.Name = "Saldo";
             this.gbxCliente = new System.Windows.Forms.GroupBox();
             this.label10 = new System.Windows.Forms.Label();
             this.txtCodCliente = new TextBoxEx();
@@ -65,7 +67,7 @@ namespace DeltaGestion.GUI
             this.gbxCliente.Name = "gbxCliente";
             this.gbxCliente.Size = new System.Drawing.Size(600, 90);
             this.gbxCliente.TabIndex = 0;
-            this.gbxCliente.Text = "Entidad";
+            this.gbxCliente.Text = "Cliente";
             // 
             // label10
             // 

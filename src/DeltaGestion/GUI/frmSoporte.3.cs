@@ -35,12 +35,12 @@ namespace DeltaGestion.GUI
         private void ComprobarPuntosVenta()
         {
             List<PuntoVenta> puntos_venta = PuntoVentaNegocio.ObtenerPuntosVentas(Configuracion.SucursalActiva,
-                PuntoVentaNegocio.ObtenerPuntoVentaPor.Predeterminado, PuntoVenta.TipoEmision.Electronico, false);
+                PuntoVentaNegocio.ObtenerPuntoVentaPor.Predeterminado, PuntoVenta.TipoEmision.Electronica, false);
             short cantidad = 500;
             int cargar = (int)DocumentoNegocio.Cargar.PendientesAutorizacionElectronica;
             int sucursal = -1;
             List<Documento> documentos = DocumentoNegocio.CargarDocumentos(cargar, sucursal, null, null, null, 0, false,
-                cantidad, PuntoVenta.TipoEmision.Electronico, false, false, false, false, null, false,
+                cantidad, PuntoVenta.TipoEmision.Electronica, false, false, false, false, null, false,
                 Documento.RegimenDocumento.Todos, false, Modulos.Clientes);
 
             // Without a default electronic point of sale there is nothing to move documents to, so
@@ -84,12 +84,12 @@ namespace DeltaGestion.GUI
                     // code are moved; anything else is left untouched and not counted.
                     if (doc.Impreso > 0 && doc.Cae > 0)
                     {
-                        if (doc.Punto_venta.Tipo_emision != PuntoVenta.TipoEmision.Electronico)
+                        if (doc.Punto_venta.Tipo_emision != PuntoVenta.TipoEmision.Electronica)
                         {
                             // Only points of sale already loaded as electronic are in the list, so
                             // the filter keeps the first one; the list is known to be non-empty
                             // here.
-                            doc.Punto_venta = puntos_venta.Where(p => p.Tipo_emision == PuntoVenta.TipoEmision.Electronico).First();
+                            doc.Punto_venta = puntos_venta.Where(p => p.Tipo_emision == PuntoVenta.TipoEmision.Electronica).First();
 
                             // The save result is not checked, so a document is counted and listed
                             // even if saving fails.

@@ -60,7 +60,7 @@ namespace DeltaGestion.Negocio
             // date.
             fecha = fecha.AddSeconds(1);
             List<Articulo> lstArticulo = CargarArticulos(Cargar.Stock, null);
-            Documento doc = new Documento(Documento.TipoDocum.NotaPedido, DatosGenerales.punto_venta_blanco, false);
+            Documento doc = new Documento(Documento.TipoDocum.Pedido, DatosGenerales.punto_venta_blanco, false);
             doc.Fecha = fecha;
             doc.Entidad_rsocial = "Alta de stock en movimientos";
             List<DocumentoItem> lstDocumentoItem = new List<DocumentoItem>();

@@ -118,8 +118,8 @@ namespace DeltaGestion.Negocio
                 foreach (Documento.TipoDocum tipoDocum in tiposDoc)
                 {
                     if (tipoDocum == Documento.TipoDocum.COMPROBANTE_X ||
-                        tipoDocum == Documento.TipoDocum.ORDEN_COMPRA ||
-                        tipoDocum == Documento.TipoDocum.PEDIDO)
+                        tipoDocum == Documento.TipoDocum.OrdenCompra ||
+                        tipoDocum == Documento.TipoDocum.Pedido)
                     {
                         foreach (string letra in letras)
                         {
@@ -182,7 +182,7 @@ namespace DeltaGestion.Negocio
             switch (documento.Punto_venta.Tipo_emision)
             {
                 case (short)DataConfig.Preferencias.Emision.WebService:
-                    if (documento.Tipo_docum == (short)Documento.TipoDocum.ORDEN_COMPRA)
+                    if (documento.Tipo_docum == (short)Documento.TipoDocum.OrdenCompra)
                     {
                         // Orders are not checked for a CAE, only for a printed number.
                         if (documento.Impreso > 0)
@@ -197,7 +197,7 @@ namespace DeltaGestion.Negocio
                         ActualizarAutorizado(documento);
                     break;
                 case (short)DataConfig.Preferencias.Emision.GenericaUSB:
-                    if (documento.Tipo_docum == (short)Documento.TipoDocum.FACTURA)
+                    if (documento.Tipo_docum == (short)Documento.TipoDocum.Factura)
                     {
                         if (documento.Impreso > 0)
                             ActualizarAutorizado(documento);

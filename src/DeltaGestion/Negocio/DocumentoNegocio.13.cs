@@ -197,7 +197,7 @@ namespace DeltaGestion.Negocio
 
             if (agrega_todos)
             {
-                RegimenesDocumento.Add(Documento.RegimenDocumento.TODOS, "Todos");
+                RegimenesDocumento.Add(Documento.RegimenDocumento.Todos, "Todos");
             }
 
             foreach (Documento.RegimenDocumento regimen in Enum.GetValues(typeof(Documento.RegimenDocumento)))

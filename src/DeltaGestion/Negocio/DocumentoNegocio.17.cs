@@ -53,7 +53,7 @@ namespace DeltaGestion.Negocio
             // accepted list is turned into its complement before the call.
             List<Documento.TipoDocum> tipos_docums_FP = new List<Documento.TipoDocum>();
 
-            tipos_docums_FP.Add(Documento.TipoDocum.RecibosTodos);
+            tipos_docums_FP.Add(Documento.TipoDocum.Recibo);
 
             documentos = CargarDocumentos(soloPorFechas, formaPago, fecha_Desde, fecha_hasta, ObtenerTipoDocumsOmitidosDesdeTipoDocumsAceptados(tipos_docums_FP), decimal.Zero,
                 false, 0, 0, false, false, false, false, null, false, 0, false, 0, string.Empty);

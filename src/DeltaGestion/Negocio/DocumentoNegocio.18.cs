@@ -49,12 +49,12 @@ namespace DeltaGestion.Negocio
             }
 
             List<Objetos.Documento.TipoDocum> docs_venta = new List<Objetos.Documento.TipoDocum>();
-            docs_venta.Add(Objetos.Documento.TipoDocum.FacturaCred);
-            docs_venta.Add(Objetos.Documento.TipoDocum.FacturaCont);
-            docs_venta.Add(Objetos.Documento.TipoDocum.NotaCred);
+            docs_venta.Add(Objetos.Documento.TipoDocum.Factura);
+            docs_venta.Add(Objetos.Documento.TipoDocum.Factura);
+            docs_venta.Add(Objetos.Documento.TipoDocum.NotaCredito);
             List<Objetos.Documento.TipoDocum> docs_venta_recibos = new List<Objetos.Documento.TipoDocum>();
             docs_venta_recibos.Add(Objetos.Documento.TipoDocum.ReciboTemporal);
-            docs_venta_recibos.Add(Objetos.Documento.TipoDocum.ReciboPago);
+            docs_venta_recibos.Add(Objetos.Documento.TipoDocum.Recibo);
             docs_venta_recibos.Add(Objetos.Documento.TipoDocum.ReciboPagoCambioDoc);
 
             List<string> headers = new List<string>();

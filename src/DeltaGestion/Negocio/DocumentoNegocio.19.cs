@@ -26,7 +26,7 @@ namespace DeltaGestion.Negocio
                             DocumentoDAO.EliminarDetallesDocumento(documento);
                             AsociarItemsImpuestosTributos(documento);
                             break;
-                        case Documento.TipoDocum.Facturadecompra:
+                        case Documento.TipoDocum.FacturaCompra:
                             if (documento.Punto_venta.Tipo_emision == (short)Documento.TipoEmision.Manual || documento.Punto_venta.Tipo_emision == (short)Documento.TipoEmision.Referencia)
                             {
                                 DocumentoDAO.EliminarDetallesDocumento(documento);
@@ -39,7 +39,7 @@ namespace DeltaGestion.Negocio
             else
             {
                 //Actualizo impreso en insert
-                if (documento.Tipo_docum == Documento.TipoDocum.Facturaventa || documento.Tipo_docum == Documento.TipoDocum.Remitoventa || documento.Tipo_docum == Documento.TipoDocum.Notacredito)
+                if (documento.Tipo_docum == Documento.TipoDocum.Factura || documento.Tipo_docum == Documento.TipoDocum.Remito || documento.Tipo_docum == Documento.TipoDocum.NotaCredito)
                 {
                     if(documento.Punto_venta != null)
                         if (documento.Punto_venta.Id > 0)
@@ -95,12 +95,12 @@ namespace DeltaGestion.Negocio
                         {
                             case Documento.TipoDocum.Presupuesto:
                             case Documento.TipoDocum.Pedido:
-                            case Documento.TipoDocum.Remitoventa:
-                            case Documento.TipoDocum.Notacredito:
+                            case Documento.TipoDocum.Remito:
+                            case Documento.TipoDocum.NotaCredito:
                             case Documento.TipoDocum.Nodefinido:
                                 documento.Entidad.Saldo -= documento.Total;
                                 break;
-                            case Documento.TipoDocum.Facturaventa:
+                            case Documento.TipoDocum.Factura:
                             case Documento.TipoDocum.Recibo:
                                 documento.Entidad.Saldo += documento.Total;
                                 break;
@@ -131,22 +131,22 @@ namespace DeltaGestion.Negocio
                         Documento docPagoPadre = new Documento();
                         switch ((Documento.TipoDocum)documento.Tipo_docum)
                         {
-                            case Documento.TipoDocum.Facturaventa:
-                            case Documento.TipoDocum.Notacredito:
+                            case Documento.TipoDocum.Factura:
+                            case Documento.TipoDocum.NotaCredito:
                                 docPagoPadre = new Documento(Documento.TipoDocum.Recibo, documento.Punto_venta, false);
                                 break;
-                            case Documento.TipoDocum.Facturadecompra:
-                            case Documento.TipoDocum.Notadecredito:
-                                docPagoPadre = new Documento(Documento.TipoDocum.Pagodecompra, documento.Punto_venta, false);
+                            case Documento.TipoDocum.FacturaCompra:
+                            case Documento.TipoDocum.NotaCreditoCompra:
+                                docPagoPadre = new Documento(Documento.TipoDocum.OrdenPago, documento.Punto_venta, false);
                                 break;
                         }
 
                         switch ((Documento.TipoDocum)documento.Tipo_docum)
                         {
-                            case Documento.TipoDocum.Facturaventa:
-                            case Documento.TipoDocum.Notacredito:
-                            case Documento.TipoDocum.Facturadecompra:
-                            case Documento.TipoDocum.Notadecredito:
+                            case Documento.TipoDocum.Factura:
+                            case Documento.TipoDocum.NotaCredito:
+                            case Documento.TipoDocum.FacturaCompra:
+                            case Documento.TipoDocum.NotaCreditoCompra:
                                 if (documento.Entidad != null)
                                     docPagoPadre.Entidad = documento.Entidad;
                                 docPagoPadre.Entidad_cuit = documento.Entidad_cuit;
@@ -172,7 +172,7 @@ namespace DeltaGestion.Negocio
 
                         foreach (DocumentoPago doc_pago in documento.Pagos)
                         {
-                            if (docPagoPadre.Tipo_docum == Documento.TipoDocum.Pagodecompra)
+                            if (docPagoPadre.Tipo_docum == Documento.TipoDocum.OrdenPago)
                             {
                                 // For purchase payments the pending amount drops by the paid
                                 // amount, with a floor of zero.

@@ -22,11 +22,11 @@ namespace DeltaGestion.Negocio
             // CargarDocumentosLibroIVA_Venta, so a change here likely belongs there too.
             List<Documento.TipoDocum> omitidos = new List<Documento.TipoDocum>();
 
-            omitidos.Add(Documento.TipoDocum.RemitoCliente);
-            omitidos.Add(Documento.TipoDocum.PresupuestoProveedor);
+            omitidos.Add(Documento.TipoDocum.Remito);
+            omitidos.Add(Documento.TipoDocum.PresupuestoCompra);
             omitidos.Add(Documento.TipoDocum.OrdenPago);
-            omitidos.Add(Documento.TipoDocum.ReciboPago);
-            omitidos.Add(Documento.TipoDocum.RemitoPropio);
+            omitidos.Add(Documento.TipoDocum.Recibo);
+            omitidos.Add(Documento.TipoDocum.Remito);
             omitidos.Add(Documento.TipoDocum.Pedido);
             omitidos.Add(Documento.TipoDocum.DevolucionMercaderia);
             omitidos.Add(Documento.TipoDocum.Presupuesto);
@@ -35,7 +35,7 @@ namespace DeltaGestion.Negocio
             omitidos.Add(Documento.TipoDocum.Caja);
             omitidos.Add(Documento.TipoDocum.OrdenCompra);
             omitidos.Add(Documento.TipoDocum.ListaPrecio);
-            omitidos.Add(Documento.TipoDocum.Cotizacion);
+            omitidos.Add(Documento.TipoDocum.Presupuesto);
 
             string letra_buscada = string.Empty;
             // Only A, B and R map to a letter. Any other value, including the default Todas,
@@ -62,7 +62,7 @@ namespace DeltaGestion.Negocio
                     0,
                     false,
                     id_punto_venta,
-                    PuntoVenta.TipoEmision.SinDefinir,
+                    PuntoVenta.TipoEmision.SinEspecificar,
                     false,
                     false,
                     false,
@@ -85,11 +85,11 @@ namespace DeltaGestion.Negocio
             // CargarDocumentosLibroIVA_Compra, so a change here likely belongs there too.
             List<Documento.TipoDocum> omitidos = new List<Documento.TipoDocum>();
 
-            omitidos.Add(Documento.TipoDocum.RemitoCliente);
-            omitidos.Add(Documento.TipoDocum.PresupuestoProveedor);
+            omitidos.Add(Documento.TipoDocum.Remito);
+            omitidos.Add(Documento.TipoDocum.PresupuestoCompra);
             omitidos.Add(Documento.TipoDocum.OrdenPago);
-            omitidos.Add(Documento.TipoDocum.ReciboPago);
-            omitidos.Add(Documento.TipoDocum.RemitoPropio);
+            omitidos.Add(Documento.TipoDocum.Recibo);
+            omitidos.Add(Documento.TipoDocum.Remito);
             omitidos.Add(Documento.TipoDocum.Pedido);
             omitidos.Add(Documento.TipoDocum.DevolucionMercaderia);
             omitidos.Add(Documento.TipoDocum.Presupuesto);
@@ -98,7 +98,7 @@ namespace DeltaGestion.Negocio
             omitidos.Add(Documento.TipoDocum.Caja);
             omitidos.Add(Documento.TipoDocum.OrdenCompra);
             omitidos.Add(Documento.TipoDocum.ListaPrecio);
-            omitidos.Add(Documento.TipoDocum.Cotizacion);
+            omitidos.Add(Documento.TipoDocum.Presupuesto);
 
             string letra_buscada = string.Empty;
             // Only A, B and R map to a letter. Any other value, including the default Todas,
@@ -125,7 +125,7 @@ namespace DeltaGestion.Negocio
                     0,
                     false,
                     id_punto_venta,
-                    PuntoVenta.TipoEmision.SinDefinir,
+                    PuntoVenta.TipoEmision.SinEspecificar,
                     false,
                     false,
                     false,
@@ -147,7 +147,7 @@ namespace DeltaGestion.Negocio
             // Only documents whose point of sale is of the Blanco emission type are rebuilt with
             // DatosGenerales.punto_venta_blanco; any other type keeps the point of sale loaded
             // with the document.
-            if (documento.Punto_venta.Tipo_emision == DeltaGestion.Objetos.PuntoVenta.TipoEmision.Blanco)
+            if (documento.Punto_venta.Tipo_emision == DeltaGestion.Objetos.PuntoVenta.TipoEmision.PapelBlanco)
             {
                 documento.Punto_venta = DatosGenerales.punto_venta_blanco;
                 // Id, number, emission type and print size come from the document passed in, not
@@ -172,7 +172,7 @@ namespace DeltaGestion.Negocio
 
             // This follows the same Blanco rule as PrepararReciboParaImprimir; only the parameter
             // name differs.
-            if (documento.Punto_venta.Tipo_emision == DeltaGestion.Objetos.PuntoVenta.TipoEmision.Blanco)
+            if (documento.Punto_venta.Tipo_emision == DeltaGestion.Objetos.PuntoVenta.TipoEmision.PapelBlanco)
             {
                 documento.Punto_venta = DatosGenerales.punto_venta_blanco;
                 documento.Punto_venta.Id = orden_pago_consultada.Punto_venta.Id;
@@ -209,7 +209,7 @@ namespace DeltaGestion.Negocio
                                     0, 
                                     solo_autorizados, 
                                     id_punto_venta,
-                                    PuntoVenta.TipoEmision.SinDefinir,
+                                    PuntoVenta.TipoEmision.SinEspecificar,
                                     false,
                                     false,
                                     false,

@@ -18,7 +18,7 @@ namespace DeltaGestion.Negocio
         {
             // Only the relation and the document id filter the query; every other argument is a
             // neutral default.
-            List<Documento> documentos = CargarDocumentos(relacion_imputacion, id_documento, null, null, null, 0, false,0, PuntoVenta.TipoEmision.Todos, false, false, false, false, null, false,Documento.RegimenDocumento.OpcionPredeterminada,false,0, string.Empty);
+            List<Documento> documentos = CargarDocumentos(relacion_imputacion, id_documento, null, null, null, 0, false,0, PuntoVenta.TipoEmision.Todos, false, false, false, false, null, false,Documento.RegimenDocumento.Normal,false,0, string.Empty);
             if (cargar_documentos_externos_imputados)
             {
                 // The external imputations are appended after the internally linked documents.
@@ -51,7 +51,7 @@ namespace DeltaGestion.Negocio
                     {
                         // Only documents still on the default regime are checked, so an explicit
                         // regime choice is never overridden.
-                        if (documento.Regimen == Documento.RegimenDocumento.OpcionPredeterminada) {
+                        if (documento.Regimen == Documento.RegimenDocumento.Normal) {
                             bool esmipyme = false;
                             try
                             {
@@ -64,7 +64,7 @@ namespace DeltaGestion.Negocio
                                 Configuracion.GrabarLogError("Verificacion factura MiPyme - %s" + ex.ToString() , true);
                             }
                             if (esmipyme) {
-                                documento.Regimen = Documento.RegimenDocumento.MiPyme;
+                                documento.Regimen = Documento.RegimenDocumento.MiPyME_FCE;
                                 ActualizarRegimen(documento);
 
                                 DateTime fppagomipyme = documento.Fecha.AddDays(AFIPMiPyme.plazo_fw_pago);
@@ -83,7 +83,7 @@ namespace DeltaGestion.Negocio
             }
             // This runs for any document already marked under the regime, including one set by the
             // check above or one set earlier, whatever the point of sale type.
-            if (documento.Regimen == Documento.RegimenDocumento.MiPyme) {
+            if (documento.Regimen == Documento.RegimenDocumento.MiPyME_FCE) {
                 if (string.IsNullOrEmpty(documento.Cbu_informado)) {
                     if (DatosGenerales.cuentas != null) {
                         // The account is only picked when more than one account is configured;

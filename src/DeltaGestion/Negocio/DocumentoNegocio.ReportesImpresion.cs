@@ -97,7 +97,7 @@ namespace DeltaGestion.Negocio
                 {
                     switch (tamano_impresion)
                     {
-                        case Objetos.PuntoVenta.TamanosImpresionElectronica.Z_80mm:
+                        case Objetos.PuntoVenta.TamanosImpresionElectronica.Comandera80:
                             if (docu.Iva_discriminado)
                             {
                                 if (docu.Iva != 0)
@@ -155,7 +155,7 @@ namespace DeltaGestion.Negocio
                     // Both print sizes choose the same legend. Only itemised VAT changes the text.
                     switch (tamano_impresion)
                     {
-                        case Objetos.PuntoVenta.TamanosImpresionElectronica.Z_80mm:
+                        case Objetos.PuntoVenta.TamanosImpresionElectronica.Comandera80:
                             if (docu.Iva_discriminado)
                             {
                                 text_leyenda_no_valido_como_factura = DeltaGestion.Negocio.MensajesNegocio.Texto(596); // PRESUPÚESTO - DOCUMENTO SIN VALIDEZ FISCAL

@@ -185,7 +185,7 @@ namespace DeltaGestion.Negocio
                 case (short)PuntoVenta.TipoEmision.Fiscal_Electronica:
                     Descripcion = "Fiscal - Electrónica".ToUpper();
                     break;
-                case (short)PuntoVenta.TipoEmision.Manual:
+                case (short)PuntoVenta.TipoEmision.Preimpresa:
                     Descripcion = "Manual".ToUpper();
                     if (sexo_documento == Documento.SexoDocumento.Masculino)
                     {

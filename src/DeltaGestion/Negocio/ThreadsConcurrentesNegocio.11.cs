@@ -97,7 +97,7 @@ namespace DeltaGestion.Negocio
                                 {
                                     //Auto autorizar
                                     List<Documento> facturas_no_auto = new List<Documento>();
-                                    foreach (Documento fac_no_aut in DocumentoNegocio.CargarDocumentos(DocumentoNegocio.Cargar.Por_Autorizacion_Pendiente, 0, null, null, null, 0, false, DocumentoVenta.x_corresponder_tipo_cbte, PuntoVenta.TipoEmision.W, false, false, false, false, null, false, Documento.RegimenDocumento.TODOS, false, 0, ""))
+                                    foreach (Documento fac_no_aut in DocumentoNegocio.CargarDocumentos(DocumentoNegocio.Cargar.Por_Autorizacion_Pendiente, 0, null, null, null, 0, false, DocumentoVenta.x_corresponder_tipo_cbte, PuntoVenta.TipoEmision.W, false, false, false, false, null, false, Documento.RegimenDocumento.Todos, false, 0, ""))
                                     {
                                         if (fac_no_aut.Carga_automatica)
                                         {

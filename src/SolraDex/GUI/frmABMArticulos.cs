@@ -39,7 +39,7 @@ namespace DeltaGestion.GUI
                 // With no VAT on the article, the combo must hold a rate above EXENTO. An exempt
                 // or empty selection ends the method with no row for this list.
                 if (cmbIVA.GetIdSelectedItem() > (int)IVA.EXENTO)
-                    iva = new IVA(cmbIVA.GetIdSelectedItem());
+                    iva = new IVA((short)cmbIVA.GetIdSelectedItem());
                 else
                     return;
             }

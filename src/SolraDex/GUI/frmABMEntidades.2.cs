@@ -108,7 +108,7 @@ namespace DeltaGestion.GUI
             List<DeltaGestion.Objetos.Documento.TipoDocum> listaTiposDocumsAceptados = new List<DeltaGestion.Objetos.Documento.TipoDocum>();
             listaTiposDocumsAceptados.Add(DeltaGestion.Objetos.Documento.TipoDocum.ResumenCuenta);
             listaTiposDocumsAceptados.Add(DeltaGestion.Objetos.Documento.TipoDocum.NotaCredito);
-            listaTiposDocumsAceptados.Add(DeltaGestion.Objetos.Documento.TipoDocum.NotaCreditoAfectaCuenta);
+            listaTiposDocumsAceptados.Add(DeltaGestion.Objetos.Documento.TipoDocum.NotaCredito);
             listaTiposDocumsAceptados.Add(DeltaGestion.Objetos.Documento.TipoDocum.FacturaNC);
             listaTiposDocumsAceptados.Add(DeltaGestion.Objetos.Documento.TipoDocum.FacturaMiPymes_NC);
             listaTiposDocumsAceptados.Add(DeltaGestion.Objetos.Documento.TipoDocum.NotaCreditoA);
@@ -231,17 +231,17 @@ namespace DeltaGestion.GUI
                                         // focus moves forward and then on to the save button.
                                         cmbRepresentante.SelectedIndex = 0;
                                         EnterHaciaDelante(cmbRepresentante.GetNextControl(cmbRepresentante, !(ModifierKeys == Keys.Shift)));
-                                        btnGuardarCliente.Focus();
+                                        btnNuevo.Focus();
                                         return;
                                     }
                                 }
                             }
                         }
-                        btnGuardarCliente.Focus();
+                        btnNuevo.Focus();
                     }
                     else
                     {
-                        btnGuardarCliente.Focus();
+                        btnNuevo.Focus();
                     }
                 }
                 else

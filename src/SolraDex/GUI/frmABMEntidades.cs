@@ -8,10 +8,7 @@ using System.Data.SqlClient;
 using System.Security.Policy;
 using Microsoft.Reporting.WinForms;
 
-using Data = DeltaGestion.Data;
 using MySql.Data.MySqlClient;
-using _ = DeltaGestion.Presentacion.Vistas.ABM.ucABMEntidad.Tabs._;
-using ucABMEntidad = DeltaGestion.Presentacion.Vistas.ABM.ucABMEntidad;
 
 namespace DeltaGestion.GUI
 {
@@ -212,8 +209,8 @@ namespace DeltaGestion.GUI
             // with Id 0.
             int Id = Convert.ToInt32(dgvTelefonos.Rows[rowIndex].Cells["id"].Value);
             short IdTipo = Convert.ToInt16(dgvTelefonos.Rows[rowIndex].Cells["idTipo"].Value);
-            string Contacto = Convert.ToString(dgvTelefonos.Rows[rowIndex].Cells["telContacto"].Value);
-            string Numero = Convert.ToString(dgvTelefonos.Rows[rowIndex].Cells["telNumero"].Value);
+            string Contacto = Convert.ToString(dgvTelefonos.Rows[rowIndex].Cells["Contacto"].Value);
+            string Numero = Convert.ToString(dgvTelefonos.Rows[rowIndex].Cells["Telefono"].Value);
             String _tempID = Convert.ToString(dgvTelefonos.Rows[rowIndex].Cells["_tempId"].Value);
             return new EntidadTelefono()
             {

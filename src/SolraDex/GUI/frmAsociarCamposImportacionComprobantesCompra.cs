@@ -78,7 +78,7 @@ namespace DeltaGestion.GUI
             condicion_ventas.AddRange(DatosGenerales.condiciones_venta);
 
             List<TipoDocum> tipo_docums = new List<TipoDocum>();
-            tipo_docums.Add(TipoDocum.COMPRA_FACTURA);
+            tipo_docums.Add(TipoDocum.FacturaCompra);
             tipo_docums.Add(TipoDocum.COMPRA_FACTURA_CREDITO);
             tipo_docums.Add(TipoDocum.COMPRA_FACTURA_DEBITO);
             // Only the three purchase-invoice types are offered. The combo box is filled with

@@ -46,12 +46,12 @@ namespace DeltaGestion.GUI
         /// </summary>
         private List<Documento.TipoDocum> tipos_doc_omitidos = new List<Documento.TipoDocum>()
         {
-            Documento.TipoDocum.NotaPedido,
+            Documento.TipoDocum.Pedido,
             Documento.TipoDocum.Remito,
             Documento.TipoDocum.RemitoElectronico,
             Documento.TipoDocum.RecepcionFacturaElectronica,
             Documento.TipoDocum.Presupuesto,
-            Documento.TipoDocum.PresupuestoWeb,
+            Documento.TipoDocum.Presupuesto,
             Documento.TipoDocum.ReciboSeñasUsoInterno,
             Documento.TipoDocum.ReciboRecibidoPorDocumentoA,
             Documento.TipoDocum.SolicitudDevolución,

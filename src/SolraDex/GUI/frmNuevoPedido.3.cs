@@ -182,7 +182,7 @@ namespace DeltaGestion.GUI
 
             //tipos de docums a buscar
             List<TipoDocum> tipos = new List<TipoDocum>();
-            tipos.Add(TipoDocum.DocumentoComprobantePresupuesto);
+            tipos.Add(TipoDocum.Presupuesto);
 
             //letras de los docs a buscar
             List<string> letras = new List<string>();
@@ -444,7 +444,7 @@ namespace DeltaGestion.GUI
 
             // Orders open the order-specific additional-data print settings; every other type
             // opens the invoice ones.
-            if (this.NuevoPedido.Tipo_docum == (int)TipoDocum.DocumentoComprobantePedido)
+            if (this.NuevoPedido.Tipo_docum == (int)TipoDocum.Pedido)
             {
                 frmImpresionDatosAdicionalesPr frm = new frmImpresionDatosAdicionalesPr();
                 DialogResult d = frm.ShowDialog(this);
@@ -465,7 +465,7 @@ namespace DeltaGestion.GUI
             bool f = true;
 
 
-            if (this.NuevoPedido.Tipo_docum == (int)TipoDocum.DocumentoComprobanteFacturaFiscal)
+            if (this.NuevoPedido.Tipo_docum == (int)TipoDocum.Factura)
             {
                 f = true;
             }
@@ -475,10 +475,10 @@ namespace DeltaGestion.GUI
 
             // A fiscal invoice links against orders; any other document type links against
             // delivery notes.
-            TipoDocum codigoTipoDocum = TipoDocum.DocumentoComprobanteRemito;
-            if (this.NuevoPedido.Tipo_docum == (int)TipoDocum.DocumentoComprobanteFacturaFiscal)
+            TipoDocum codigoTipoDocum = TipoDocum.Remito;
+            if (this.NuevoPedido.Tipo_docum == (int)TipoDocum.Factura)
             {
-                codigoTipoDocum = TipoDocum.DocumentoComprobantePedido;
+                codigoTipoDocum = TipoDocum.Pedido;
             }
 
 

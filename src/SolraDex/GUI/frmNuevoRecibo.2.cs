@@ -162,7 +162,7 @@ namespace DeltaGestion.GUI
                     // wait, a continuous copy from the lower tray.
                     printer.PrintDocContinuo(ReciboAImprimir, ImpressionEngine.PaperSourceNames.LowerPaper, false, ReciboAImprimir.Punto_venta.Tiempo_espera);
                 }
-                else if (tamano == Objetos.PuntoVenta.TamanosImpresionElectronica.Factura_80grf)
+                else if (tamano == Objetos.PuntoVenta.TamanosImpresionElectronica.Comandera80)
                 {
                     // The 80 mm format passes true as the third argument; every other non-A4
                     // format passes false. Both use the point of sale's paper source.

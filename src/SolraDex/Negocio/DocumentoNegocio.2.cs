@@ -85,12 +85,12 @@ namespace DeltaGestion.Negocio {
                 List<Documento> docs = documentos.Where(d => d.Punto_venta.Numero == n_pv).ToList();
 
                 switch (este_pv.Tipo_emision) {
-                    case (short)PuntoVenta.TipoEmision.FISCAL:
+                    case (short)PuntoVenta.TipoEmision.Fiscal:
                         DeltaGestion.GUI.frmImprimirEnFiscal frm = new frmImprimirEnFiscal(docs);
                         DialogResult resp = frm.ShowDialog(null, true);
                         documentosResultados.AddRange(docs.ToList());
                         break;
-                    case (short)PuntoVenta.TipoEmision.FE_WS:
+                    case (short)PuntoVenta.TipoEmision.Electronica:
                         // notificaCAE is passed in two argument positions, so both options of the
                         // form always get the same value.
                         DeltaGestion.GUI.frmObtenerCAE frmCAE = new frmObtenerCAE(docs, notificaCAE, n_lote, notificaCAE, generaPDF, imprimeAut, enviaEmail, ignorarConfigEmailPuntoVenta);
@@ -119,7 +119,7 @@ namespace DeltaGestion.Negocio {
         public static void AutorizarDocumentos_Silenciosamente(List<Documento> facturas_creadas, PuntoVenta.TipoEmision tipo_emision,bool imprime=false){
 
             switch(tipo_emision){
-                case PuntoVenta.TipoEmision.FE_WS:
+                case PuntoVenta.TipoEmision.Electronica:
                      AutorizarDocumentosElectronicos_Silenciosamente(facturas_creadas,imprime);
                     break;
             }
@@ -241,7 +241,7 @@ namespace DeltaGestion.Negocio {
                                         // web service emission with automatic e-mail, the document
                                         // has an entity, and the address is valid.
                                         if (doc.Punto_venta != null)
-                                            if (doc.Punto_venta.Tipo_emision == (short)PuntoVenta.TipoEmision.FE_WS)
+                                            if (doc.Punto_venta.Tipo_emision == (short)PuntoVenta.TipoEmision.Electronica)
                                                 if (doc.Punto_venta.EmailAut)
                                                     if (doc.Entidad != null)
                                                         if (email_receptor.ValidarEmail()) {

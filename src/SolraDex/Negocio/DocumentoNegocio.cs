@@ -225,9 +225,9 @@ namespace DeltaGestion.Negocio
                             documentos.AddRange(DocumentoNegocio.ObtenerDocumentosFaltantes(puntoVenta, Documento.TipoDocum.tipo_DOC_FACTURA_B, "4", desde.Value));
                             documentos.AddRange(DocumentoNegocio.ObtenerDocumentosFaltantes(puntoVenta, Documento.TipoDocum.tipo_NOTA_CREDITO_B, "4", desde.Value));
                             documentos.AddRange(DocumentoNegocio.ObtenerDocumentosFaltantes(puntoVenta, Documento.TipoDocum.tipo_NOTA_DEBITO_B, "4", desde.Value));
-                            documentos.AddRange(DocumentoNegocio.ObtenerDocumentosFaltantes(puntoVenta, Documento.TipoDocum.tipo_DOC_FACTURA, "2", desde.Value));
-                            documentos.AddRange(DocumentoNegocio.ObtenerDocumentosFaltantes(puntoVenta, Documento.TipoDocum.tipo_NOTA_CREDITO, "2", desde.Value));
-                            documentos.AddRange(DocumentoNegocio.ObtenerDocumentosFaltantes(puntoVenta, Documento.TipoDocum.tipo_NOTA_DEBITO, "2", desde.Value));
+                            documentos.AddRange(DocumentoNegocio.ObtenerDocumentosFaltantes(puntoVenta, Documento.TipoDocum.Factura, "2", desde.Value));
+                            documentos.AddRange(DocumentoNegocio.ObtenerDocumentosFaltantes(puntoVenta, Documento.TipoDocum.NotaCredito, "2", desde.Value));
+                            documentos.AddRange(DocumentoNegocio.ObtenerDocumentosFaltantes(puntoVenta, Documento.TipoDocum.NotaDebito, "2", desde.Value));
                         }
                     }
                 }

@@ -71,8 +71,8 @@ namespace DeltaGestion.Objetos.AFIP
             List<Documento.TipoDocum> tipos_documentos_percepciones = new List<Documento.TipoDocum>();
             tipos_documentos_percepciones.Add(Documento.TipoDocum.FactA);
             tipos_documentos_percepciones.Add(Documento.TipoDocum.FactB);
-            tipos_documentos_percepciones.Add(Documento.TipoDocum.NotCred);
-            tipos_documentos_percepciones.Add(Documento.TipoDocum.NotDeb);
+            tipos_documentos_percepciones.Add(Documento.TipoDocum.NotaCredito);
+            tipos_documentos_percepciones.Add(Documento.TipoDocum.NotaDebito);
             tipos_documentos_percepciones.Add(Documento.TipoDocum.FactC);
             tipos_documentos_percepciones.Add(Documento.TipoDocum.FactM);
             tipos_documentos_percepciones.Add(Documento.TipoDocum.NotCredC);
@@ -80,8 +80,8 @@ namespace DeltaGestion.Objetos.AFIP
             tipos_documentos_percepciones.Add(Documento.TipoDocum.FactE);
             tipos_documentos_percepciones.Add(Documento.TipoDocum.NotCredE);
             tipos_documentos_percepciones.Add(Documento.TipoDocum.NotDebE);
-            tipos_documentos_percepciones.Add(Documento.TipoDocum.TicketFact);
-            tipos_documentos_percepciones.Add(Documento.TipoDocum.TicketNotCred);
+            tipos_documentos_percepciones.Add(Documento.TipoDocum.Factura);
+            tipos_documentos_percepciones.Add(Documento.TipoDocum.NotaCredito);
             List<Documento.TipoDocum> tipos_documentos_percepciones1 = tipos_documentos_percepciones;
             List<Documento> documentos = DocumentoNegocio.CargarDocumentos(DocumentoNegocio.Cargar.SoloEncabezado,
                                                                            0,
@@ -146,7 +146,7 @@ namespace DeltaGestion.Objetos.AFIP
                             string tipo_comprobante = string.Empty;
                             switch (d.Tipo_docum)
                             {
-                                case (short)Documento.TipoDocum.NotCred:
+                                case (short)Documento.TipoDocum.NotaCredito:
                                     switch (d.Regimen)
                                     {
                                         case Documento.RegimenDocumento.RI:
@@ -163,7 +163,7 @@ namespace DeltaGestion.Objetos.AFIP
 
                                     break;
 
-                                case (short)Documento.TipoDocum.NotDeb:
+                                case (short)Documento.TipoDocum.NotaDebito:
                                     // Debit notes have their taxable base and perception amount
                                     // negated before formatting. If the stored values are
                                     // negative, this makes them positive in the file, as the
@@ -437,7 +437,7 @@ namespace DeltaGestion.Objetos.AFIP
                         decimal monto_retencion = p.Documentos_imputados[documento_id];
                         // The indexer throws KeyNotFoundException if an applied document ID was
                         // not returned by the loader.
-                        if (documentos_retencion[documento_id].Tipo_docum == (short)Documento.TipoDocum.NotCred)
+                        if (documentos_retencion[documento_id].Tipo_docum == (short)Documento.TipoDocum.NotaCredito)
                         {
                             // Only the retention amount applied to a credit note is negated. Every
                             // other document type keeps the applied amount's sign.

@@ -163,7 +163,7 @@ namespace DeltaGestion.Objetos.AFIP
 
                     try
                     {
-                        List<Documento.TipoDocum> tipo_docums_remitos = new List<Documento.TipoDocum> {Documento.TipoDocum.REMITO,
+                        List<Documento.TipoDocum> tipo_docums_remitos = new List<Documento.TipoDocum> {Documento.TipoDocum.Remito,
                                                                                                         Documento.TipoDocum.REMITO_VARIOS_a4};
                         Documento remito = DocumentoNegocio.CargarUltimoDocumento(tipo_docums_remitos);
 

@@ -28,12 +28,12 @@ namespace DeltaGestion.Objetos.AFIP
             // OPERACION PARA CONSULTAR EL IMPRESO PARA ESTE TIPO DE OPERACION
             switch (tipoDocum)
             {
-                case Documento.TipoDocum.NC:
+                case Documento.TipoDocum.NotaCredito:
                     if (letra == "A") comprobante_impreso = impresora_hasar.ConsultarImpreso((TiposComprobante)35);
                     if (letra == "B") comprobante_impreso = impresora_hasar.ConsultarImpreso((TiposComprobante)37);
                     if (letra == "C") comprobante_impreso = impresora_hasar.ConsultarImpreso((TiposComprobante)39);
                     break;
-                case Documento.TipoDocum.ND:
+                case Documento.TipoDocum.NotaDebito:
                     if (letra == "A") comprobante_impreso = impresora_hasar.ConsultarImpreso((TiposComprobante)36);
                     if (letra == "B") comprobante_impreso = impresora_hasar.ConsultarImpreso((TiposComprobante)38);
                     if (letra == "C") comprobante_impreso = impresora_hasar.ConsultarImpreso((TiposComprobante)40);
@@ -43,7 +43,7 @@ namespace DeltaGestion.Objetos.AFIP
                     if (letra == "B") comprobante_impreso = impresora_hasar.ConsultarImpreso((TiposComprobante)34);
                     if (letra == "C") comprobante_impreso = impresora_hasar.ConsultarImpreso((TiposComprobante)35);
                     break;
-                case Documento.TipoDocum.OP:
+                case Documento.TipoDocum.OrdenPago:
                     // OP uses a single printer document type, so the letter is ignored here.
                     comprobante_impreso = impresora_hasar.ConsultarImpreso((TiposComprobante)5);
                     break;

@@ -39,7 +39,7 @@ namespace DeltaGestion.Objetos.AFIP
             punto_de_venta = pventa;
             // Both checks run before any printer call. An invalid configuration throws without
             // connecting.
-            if (punto_de_venta.Tipo_emision != (sbyte)PuntoVenta.TipoEmision.IMPRESORA_FISCAL)
+            if (punto_de_venta.Tipo_emision != (sbyte)PuntoVenta.TipoEmision.Fiscal)
             {
                 throw new Exception("El punto de venta no está configurado para emitir con impresora fiscal");
             }

@@ -11,21 +11,21 @@ namespace DeltaGestion.Objetos.AFIP
         public static void ExportarVentas(DateTime desde, DateTime hasta, string ruta_ventas, string ruta_alicuotas)
         {
             List<Documento.TipoDocum> tipos = new List<Documento.TipoDocum>();
-            tipos.Add(Documento.TipoDocum.Recibos);
+            tipos.Add(Documento.TipoDocum.Recibo);
             tipos.Add(Documento.TipoDocum.Pagares);
-            tipos.Add(Documento.TipoDocum.Orden_pago);
+            tipos.Add(Documento.TipoDocum.OrdenPago);
 
             tipos.Add(Documento.TipoDocum.Factura);
-            tipos.Add(Documento.TipoDocum.Nota_crédito);
-            tipos.Add(Documento.TipoDocum.Nota_débito);
+            tipos.Add(Documento.TipoDocum.NotaCredito);
+            tipos.Add(Documento.TipoDocum.NotaDebito);
             tipos.Add(Documento.TipoDocum.Factura_de_crédito);
-            tipos.Add(Documento.TipoDocum.Nota_de_crédito_anulación);
-            tipos.Add(Documento.TipoDocum.Nota_de_débito_interés);
-            tipos.Add(Documento.TipoDocum.Nota_de_crédito_interés);
-            tipos.Add(Documento.TipoDocum.Nota_de_débito_descuento);
-            tipos.Add(Documento.TipoDocum.Nota_de_crédito_descuento);
-            tipos.Add(Documento.TipoDocum.Nota_de_débito_pre_print);
-            tipos.Add(Documento.TipoDocum.Nota_de_crédito_pre_print);
+            tipos.Add(Documento.TipoDocum.NotaCredito);
+            tipos.Add(Documento.TipoDocum.NotaDebito);
+            tipos.Add(Documento.TipoDocum.NotaCredito);
+            tipos.Add(Documento.TipoDocum.NotaDebito);
+            tipos.Add(Documento.TipoDocum.NotaCredito);
+            tipos.Add(Documento.TipoDocum.NotaDebito);
+            tipos.Add(Documento.TipoDocum.NotaCredito);
 
 
             List<SIAPVenta> lineas_ventas = new List<SIAPVenta>();
