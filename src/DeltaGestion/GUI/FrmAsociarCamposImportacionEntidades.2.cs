@@ -294,20 +294,20 @@ namespace DeltaGestion.GUI
 
             //row posee los valores de la grilla, que tambien se agregan al diccionario de asociados
             var row = tablaCondicionesAsociadas.Rows.Add(new object[] { txtCondicionVenta.Text.Trim(),
-                                                                        ((CondicionVenta)cmbCondicionVenta.SelectedValue).Id,
-                                                                        ((CondicionVenta)cmbCondicionVenta.SelectedValue).Nombre });
+                                                                        (CondicionVenta)cmbCondicionVenta.SelectedItem,
+                                                                        ((CondicionVenta)cmbCondicionVenta.SelectedItem).Nombre });
 
             // The whole CondicionVenta object is kept in memory, while the settings below store
             // only its Id.
-            Condiciones_asociadas.Add(txtCondicionVenta.Text.Trim(), (CondicionVenta)cmbCondicionVenta.SelectedValue);
+            Condiciones_asociadas.Add(txtCondicionVenta.Text.Trim(), (CondicionVenta)cmbCondicionVenta.SelectedItem);
 
             if (Configuracion.AsociacionImportacionEntidadCondicionesVenta.ContainsKey(txtCondicionVenta.Text.Trim()))
             {
-                Configuracion.AsociacionImportacionEntidadCondicionesVenta[txtCondicionVenta.Text.Trim()] = ((CondicionVenta)cmbCondicionVenta.SelectedValue).Id.ToString();
+                Configuracion.AsociacionImportacionEntidadCondicionesVenta[txtCondicionVenta.Text.Trim()] = ((CondicionVenta)cmbCondicionVenta.SelectedItem).Id.ToString();
             }
             else
             {
-                Configuracion.AsociacionImportacionEntidadCondicionesVenta.Add(txtCondicionVenta.Text.Trim(), ((CondicionVenta)cmbCondicionVenta.SelectedValue).Id.ToString());
+                Configuracion.AsociacionImportacionEntidadCondicionesVenta.Add(txtCondicionVenta.Text.Trim(), ((CondicionVenta)cmbCondicionVenta.SelectedItem).Id.ToString());
             }
 
             // Written to the settings right away, like the tax-registration links but under a

@@ -725,7 +725,6 @@ namespace DeltaGestion.GUI
             //
             this.paísesToolStripMenuItem.Name = "paísesToolStripMenuItem";
             this.paísesToolStripMenuItem.Text = "Países";
-            this.paísesToolStripMenuItem.Click += new EventHandler(this.paísesToolStripMenuItem_Click);
             //
             // provinciasToolStripMenuItem
             //
@@ -1712,11 +1711,6 @@ namespace DeltaGestion.GUI
             this.barraEstado.PerformLayout();
             this.ResumeLayout(false);
             this.PerformLayout();
-        }
-
-        private void paísesToolStripMenuItem_Click(object sender, EventArgs e)
-        {
-            Utils.MDIForm(this, frmPaises.GetInstance(), 0, espacioVertical, true);
         }
 
         private void modificarPreciosToolStripMenuItem_Click(object sender, EventArgs e)

@@ -235,7 +235,7 @@ namespace DeltaGestion.GUI
 
         #region Eventos "Cuentas Corrientes" y "Deuda Pendiente"
 
-        private DeltaGestion.Objetos.ReporteCuentaCorriente.TipoOperacion tipo_operacion_cc = DeltaGestion.Objetos.ReporteCuentaCorriente.TipoOperacion.TODO;
+        private DeltaGestion.Objetos.ReporteCuentaCorriente.TipoOperacion tipo_operacion_cc = DeltaGestion.Objetos.ReporteCuentaCorriente.TipoOperacion.Todas;
 
         #endregion
 

@@ -73,7 +73,7 @@ namespace DeltaGestion.GUI
             }
             else if (rdbCicloInmediatoProporcional.Checked)
             {
-                servicio.Ciclo_servicio = ServicioRecurrente.Ciclo.InmediatoProporcional;
+                servicio.Ciclo_servicio = ServicioRecurrente.Ciclo.Proporcional;
             }
             else if (rdbCicloPrimerDia.Checked)
             {

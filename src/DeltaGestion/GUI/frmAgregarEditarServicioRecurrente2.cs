@@ -161,7 +161,7 @@ namespace DeltaGestion.GUI
             var periodicidades = new Dictionary<short, String>()
             {
                 { (short)ServicioRecurrente.Periodicidad.Mensual, StringUtil.snp("P8D1") },
-                { (short)ServicioRecurrente.Periodicidad.Bimensual, StringUtil.snp("P8D2") },
+                { (short)ServicioRecurrente.Periodicidad.Bimestral, StringUtil.snp("P8D2") },
                 { (short)ServicioRecurrente.Periodicidad.Trimestral, StringUtil.snp("P8D3") },
                 { (short)ServicioRecurrente.Periodicidad.Cuatrimestral, StringUtil.snp("P8D4") },
                 { (short)ServicioRecurrente.Periodicidad.Semestral, StringUtil.snp("P8D5") },
@@ -176,7 +176,7 @@ namespace DeltaGestion.GUI
             cmbPeriodicidad.ValueMember = StringUtil.snp("P8D9");
 
             if (!String.IsNullOrEmpty(this.servicio.Nombre)) txtNombre.Text = this.servicio.Nombre;
-            if (this.servicio.Periodicidad_servicio != ServicioRecurrente.Periodicidad.Indeterminado) //Se fija esto incuso si es edición sin importar si tiene o no una factura
+            if (this.servicio.Periodicidad_servicio != ServicioRecurrente.Periodicidad.NoEstablecido) //Se fija esto incuso si es edición sin importar si tiene o no una factura
                 cmbPeriodicidad.SelectedValue = (short)this.servicio.Periodicidad_servicio;
             // Both "never" boxes are cleared first, so only a missing date (DateTime.MinValue)
             // leaves its box checked.
@@ -200,7 +200,7 @@ namespace DeltaGestion.GUI
                 case ServicioRecurrente.Ciclo.Inmediato: 
                     rdbCicloInmediato.Checked = true;
                     break;
-                case ServicioRecurrente.Ciclo.Inmediato_Proporcional:
+                case ServicioRecurrente.Ciclo.Proporcional:
                     rdbCicloInmediatoProporcional.Checked = true;
                     break;
                 case ServicioRecurrente.Ciclo.PrimerDiaHabil:

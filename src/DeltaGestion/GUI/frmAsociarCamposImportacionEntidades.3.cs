@@ -17,7 +17,7 @@ namespace DeltaGestion.GUI
         /// </summary>
         private void AsociarProvincia()
         {
-            if (Util.IsNullOrEmpty(txtProvincia.Text))
+            if (string.IsNullOrEmpty(txtProvincia.Text))
             {
                 DialogResult res = MessageBoxEx.Show("Debe cargar el valor de provincia que desea insertar.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 txtProvincia.Focus();
@@ -41,7 +41,7 @@ namespace DeltaGestion.GUI
 
             // The name is title-cased before it is used anywhere else. This way the grid row, the
             // dictionary key and the settings key all hold the same text.
-            txtProvincia.Text = Util.ToTitle(txtProvincia.Text);
+            txtProvincia.Text = System.Globalization.CultureInfo.CurrentCulture.TextInfo.ToTitleCase(txtProvincia.Text);
             DataRowCollection lista = tablaProvinciasAsociadas.Rows;
             object[] fila = new object[3];
             fila[0] = txtProvincia.Text;
@@ -68,7 +68,7 @@ namespace DeltaGestion.GUI
             }
             // Saving runs only after the in-memory settings are updated, so the saved data
             // includes the new entry.
-            Configuracion.GuardarConfiguracion(Configuracion.CLAVE_ASOCIAR_IMPORTACION_ENTIDADES_PROVINCIAS, String.Empty);
+            Configuracion.GuardarConfiguracion(Constantes.TAG_ASOCIACION_IMPORTACION_ENTIDAD_PROVINCIAS, String.Empty);
             // The inputs are cleared only after the save, so a failed save is not hidden by an
             // already blank form.
             cmbProvincia.SelectedIndex = 0;
@@ -84,7 +84,7 @@ namespace DeltaGestion.GUI
         /// </summary>
         private void AsociarPais()
         {
-            if (Util.IsNullOrEmpty(txtPais.Text))
+            if (string.IsNullOrEmpty(txtPais.Text))
             {
                 DialogResult res = MessageBoxEx.Show("Debe cargar el valor de provincia que desea insertar.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 txtPais.Focus();
@@ -106,7 +106,7 @@ namespace DeltaGestion.GUI
 
             // Title-casing happens here too, before the row, the dictionary and the settings
             // receive the name.
-            txtPais.Text = Util.ToTitle(txtPais.Text);
+            txtPais.Text = System.Globalization.CultureInfo.CurrentCulture.TextInfo.ToTitleCase(txtPais.Text);
             DataRowCollection lista = tablaPaisesAsociadas.Rows;
             object[] fila = new object[3];
             fila[0] = txtPais.Text;
@@ -127,7 +127,7 @@ namespace DeltaGestion.GUI
                 sbyte valor = ((Pais)cmbPais.SelectedItem).Id;
                 Configuracion.AsociacionImportacionEntidadPaises.Add(txtPais.Text, valor.ToString());
             }
-            Configuracion.GuardarConfiguracion(Configuracion.CLAVE_ASOCIAR_IMPORTACION_ENTIDADES_PAISES, String.Empty);
+            Configuracion.GuardarConfiguracion(Constantes.TAG_ASOCIACION_IMPORTACION_ENTIDAD_PAISES, String.Empty);
             cmbPais.SelectedIndex = 0;
             txtPais.Text = String.Empty;
             txtPais.Focus();
@@ -140,7 +140,7 @@ namespace DeltaGestion.GUI
         /// </summary>
         private void AsociarListaPrecio()
         {
-            if (Util.IsNullOrEmpty(txtLista.Text))
+            if (string.IsNullOrEmpty(txtLista.Text))
             {
                 DialogResult res = MessageBoxEx.Show("Debe cargar el valor de provincia que desea insertar.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 txtLista.Focus();
@@ -162,7 +162,7 @@ namespace DeltaGestion.GUI
 
             // The title-cased text becomes the single key shared by the grid, the dictionary and
             // the settings.
-            txtLista.Text = Util.ToTitle(txtLista.Text);
+            txtLista.Text = System.Globalization.CultureInfo.CurrentCulture.TextInfo.ToTitleCase(txtLista.Text);
             DataRowCollection lista = tablaListasPrecioAsociadas.Rows;
             object[] fila = new object[3];
             fila[0] = txtLista.Text;
@@ -183,7 +183,7 @@ namespace DeltaGestion.GUI
                 int valor = ((ListaPrecio)cmbListas.SelectedItem).Id;
                 Configuracion.AsociacionImportacionEntidadListasPrecio.Add(txtLista.Text, valor.ToString());
             }
-            Configuracion.GuardarConfiguracion(Configuracion.CLAVE_ASOCIAR_IMPORTACION_ENTIDADES_LISTAS_PRECIO, String.Empty);
+            Configuracion.GuardarConfiguracion(Constantes.TAG_ASOCIACION_IMPORTACION_ENTIDAD_LISTAS_PRECIO, String.Empty);
             cmbListas.SelectedIndex = 0;
             txtLista.Text = String.Empty;
             txtLista.Focus();

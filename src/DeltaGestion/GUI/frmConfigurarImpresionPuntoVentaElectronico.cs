@@ -45,7 +45,7 @@ namespace DeltaGestion.GUI
 
             // P.V.E. Cargar en la interfaz grafica todo lo aferente a la impresion electronica
             // ENH:ImprimirElectronicoEnPV
-            if (_pventa.TamanoImpresion != PuntoVenta.TamanosImpresionElectronica.SIN_CONFIGURAR)
+            if (_pventa.TamanoImpresion != PuntoVenta.TamanosImpresionElectronica.SinEspecificar)
             {
                 // The change handler is not attached yet, so the logo option is set up here by
                 // calling RevisarOpcionQR directly.
@@ -110,8 +110,8 @@ namespace DeltaGestion.GUI
                     chkImprimirLogo.Enabled = true;
                     break;
                 case PuntoVenta.TamanosImpresionElectronica.TICKETTOTALPLUS:
-                case PuntoVenta.TamanosImpresionElectronica.DIRECTA80MM:
-                case PuntoVenta.TamanosImpresionElectronica.DIRECTA57MM:
+                case PuntoVenta.TamanosImpresionElectronica.Comandera80:
+                case PuntoVenta.TamanosImpresionElectronica.Comandera58:
                     chkImprimirLogo.Enabled = false;
                     break;
             }

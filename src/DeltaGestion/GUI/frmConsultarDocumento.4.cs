@@ -224,7 +224,7 @@ namespace DeltaGestion.GUI
             {
                 case PuntoVenta.TamanosImpresionElectronica.A4:
                 case PuntoVenta.TamanosImpresionElectronica.A5:
-                case PuntoVenta.TamanosImpresionElectronica.Ninguno:
+                case PuntoVenta.TamanosImpresionElectronica.SinEspecificar:
                     frmImpresora.seleccionar_tamano = true;
                     frmImpresora.tamano_impresion_propuesto = DocumentoConsultado.Punto_venta.TamanoImpresion;
                     break;

@@ -45,7 +45,7 @@ namespace DeltaGestion.GUI
                 envio_email.Id_documento = documento_a_enviar.Id;
                 envio_email.Destino = destino_email;
                 envio_email.Envia_destinos_entidad = incluye_destinatarios_entidad;
-                envio_email.Estado = Email.EstadoEmail.Pendiente; // Para WinService...
+                envio_email.Estado = Email.EstadoEmail.A_Enviar; // Para WinService...
                 callback.envio_email = envio_email;
                 if (!Configuracion.isNullOrWhiteSpace(asunto_email))
                 {
@@ -70,7 +70,7 @@ namespace DeltaGestion.GUI
                     Configuracion.GrabarLogSistema("Verificando el envío - INTENTO #" + intentos.ToString() + " del documento " + documento_a_enviar.Descripcion_completa_corta, false);
                     // Re-reads the stored row by id on every pass instead of trusting the local
                     // object, since only another party changes its state to Enviado.
-                    if (EmailNegocio.CargarEmail(new Email(envio_email.Id), EmailNegocio.Cargar.Por_id_email, Email.EstadoEmail.Enviado).Estado == Email.EstadoEmail.Enviado) // En teoria lo envio y se cambio el estado
+                    if (EmailNegocio.CargarEmail(new Email(envio_email.Id), EmailNegocio.Cargar.Por_id_email, Email.EstadoEmail.Enviado_OK).Estado == Email.EstadoEmail.Enviado_OK) // En teoria lo envio y se cambio el estado
                     {
                         se_envio = true;
                         Configuracion.GrabarLogSistema("Se envio el documento " + documento_a_enviar.Descripcion_completa_corta + " - INTENTO #" + intentos.ToString(), true);
@@ -112,7 +112,7 @@ namespace DeltaGestion.GUI
                     return;
                 }
                 // Grabo para enviar en WINSERVICE
-                envio_email.Estado = Email.EstadoEmail.Pendiente; // Para WinService...
+                envio_email.Estado = Email.EstadoEmail.A_Enviar; // Para WinService...
                 int i = EmailNegocio.Guardar(envio_email);
                 Configuracion.GrabarLogSistema("Se configuro para enviar el documento " + sendContext.documento_a_enviar.Descripcion_completa_corta + " por WinService (intentos: " + intentos.ToString() + ")", true);
                 DialogResult res = MessageBox.Show(sendContext.ownerForm, "Gracias por aguardar tus comprobantes se enviarán posteriormente por este medio. Normalmente esto suele ocurrir cuando notamos alguna demora con el servicio de envíos.",

@@ -227,7 +227,7 @@ namespace DeltaGestion.GUI
         {
             // Passing true restores the standard grid format before the column widths are read.
             PlanesStyles.formatLikeAllConsultaDataGridView(dgvDocumentosImputados, true);
-            DialogResult res = Utils.ObtenerMedidasColumnasGrilla(dgvDocumentosImputados);
+            DialogResult res = MessageBox.Show(Utils.ObtenerMedidasColumnasGrilla(dgvDocumentosImputados.Columns));
         }
 
         /// <summary>

@@ -169,7 +169,7 @@ namespace DeltaGestion.GUI
                     partes[5] = DateTime.Now.ToString("HH:mm:ss");
                     partes[6] = "\nAtte.\n";
                     string descripcion = string.Concat(partes);
-                    DeltaRespuesta respuesta_adjunto = null; AdjuntoDelta adjunto = new AdjuntoDelta(descripcion); adjunto.Tipo = AdjuntoDelta.TipoAdjunto.ResumenCuenta;
+                    DeltaRespuesta respuesta_adjunto = null; AdjuntoDelta adjunto = new AdjuntoDelta(descripcion); adjunto.Tipo = AdjuntoDelta.TipoAdjunto.CuentaCorriente;
                     
 					try { 
                         NuevoEstado.Invoke("Adjuntando el archivo a D@TqBox...");
@@ -282,7 +282,7 @@ namespace DeltaGestion.GUI
                             // attached before printing starts so the completion notice is not
                             // missed.
                             reporte.reporteImpreso += new frmVisualizadorReportes._reporteImpreso(frmListado_reporteCuentaCorrienteImpreso);
-                            reporte.ImprimirReporte(PuntoVenta.TamanosImpresionElectronica.A4_Vertical, frmImpresora.impresora_seleccionada, frmImpresora.copias, false);
+                            reporte.ImprimirReporte(PuntoVenta.TamanosImpresionElectronica.A4, frmImpresora.impresora_seleccionada, frmImpresora.copias, false);
                       });
                       thr.SetApartmentState(ApartmentState.STA); thr.Start();                        
                 }

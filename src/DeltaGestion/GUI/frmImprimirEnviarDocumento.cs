@@ -490,7 +490,7 @@ namespace DeltaGestion.GUI
                                                     }
                                                 }
                                                 frmImprimirEnviarDocumento_nuevoEstado("Poniendo en cola el SMTP ...");
-                                                int mailID = EmailNegocio.Guardar(new Email(email, documento.Id, Email.EstadoEmail.COLA, emailAsunto, emailDesc));
+                                                int mailID = EmailNegocio.Guardar(new Email(email, documento.Id, Email.EstadoEmail.A_Enviar, emailAsunto, emailDesc));
                                                 frmImprimirEnviarDocumento_nuevoEstado("Enviado");
                                             }
                                         }

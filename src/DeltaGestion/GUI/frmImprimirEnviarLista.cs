@@ -319,7 +319,7 @@ namespace DeltaGestion.GUI
 
                     DeltaRespuesta resultado_adjuntar = null;
                     Objetos.AdjuntoDelta dato_adjunto = new Objetos.AdjuntoDelta(obsAdjuntostr);
-                    dato_adjunto.Tipo = AdjuntoDelta.TipoAdjunto.ArchivoOtros;
+                    dato_adjunto.Tipo = AdjuntoDelta.TipoAdjunto.OtrosDocumentos;
 
                     try
                     {

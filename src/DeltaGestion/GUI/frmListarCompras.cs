@@ -416,7 +416,7 @@ namespace DeltaGestion.GUI
                 case TamanosImpresionElectronica.A4_Horizontal:
                     formVistaPrevia = new frmVisualizadorReportes(Constant_GUI.TITULO_LISTADO_DOCUMENTOS_BUSCAR, reporte, null, filtros);
                     break;
-                case TamanosImpresionElectronica.A4_Vertical:
+                case TamanosImpresionElectronica.A4:
                     formVistaPrevia = new frmVisualizadorReportes(Constant_GUI.TITULO_LISTADO_DOCUMENTOS_LISTA, reporte, null, filtros);
                     break;
                 default:

@@ -226,8 +226,8 @@ namespace DeltaGestion.GUI
                 id_representante = (Int16)cmbRepresentante.SelectedValue;
 
                 filtros_entidades = new Dictionary<Reportes.FiltrosEntidades, String> { 
-                    { Reportes.FiltrosEntidades.DeudaMayorQue, saldoMayorQue.ToString() },
-                    { Reportes.FiltrosEntidades.ZonaCliente, this.txtZonaEntidad.Text },
+                    { Reportes.FiltrosEntidades.DeudaPendienteMayorA, saldoMayorQue.ToString() },
+                    { Reportes.FiltrosEntidades.Zona, this.txtZonaEntidad.Text },
                     { Reportes.FiltrosEntidades.CodigoComienzaCon, this.txtCodigoComienzaCon.Text },
                     { Reportes.FiltrosEntidades.Representante, id_representante.ToString() }
                 };

@@ -586,7 +586,7 @@ namespace DeltaGestion.GUI
                 case Objetos.PuntoVenta.TamanosImpresionElectronica.formato_3:
                     frmReporte = new frmVisualizadorReportes(cRptListadoDocumentos.FILENAME_RDLC_3, total_documentos_calc, null, opciones);
                     break;
-                case Objetos.PuntoVenta.TamanosImpresionElectronica.formato_A4:
+                case Objetos.PuntoVenta.TamanosImpresionElectronica.A4:
                     frmReporte = new frmVisualizadorReportes(cRptListadoDocumentos.FILENAME_RDLC_4, total_documentos_calc, null, opciones);
                     break;
                 default:

@@ -25,7 +25,7 @@ namespace DeltaGestion.GUI {
             DatosGenerales.documentoEmitido += DatosGenerales_documentoEmitido;
             #region asignar valores del combo estado
             Dictionary<Pedido.EstadoPedido, string> dictionary = new Dictionary<Pedido.EstadoPedido, string>();
-            dictionary.Add(Pedido.EstadoPedido.mostrar_todo, "MOSTRAR TODO");
+            dictionary.Add(Pedido.EstadoPedido.CualquierEstado, "MOSTRAR TODO");
             dictionary.Add(Pedido.EstadoPedido.pendiente_facturacion, "PENDIENTE FACTURACION");
             dictionary.Add(Pedido.EstadoPedido.facturado, "FACTURADO");
             List<KeyValuePair<Pedido.EstadoPedido, string>> list = dictionary.ToList();
@@ -165,7 +165,7 @@ namespace DeltaGestion.GUI {
                 txtFiltroCliente.Text = string.Empty;
                 // The combo change handler is attached after DataSource is set in the constructor,
                 // so loading the combo values does not trigger a filter before any rows exist.
-                cmbEstado.SelectedValue = Pedido.EstadoPedido.mostrar_todo;
+                cmbEstado.SelectedValue = Pedido.EstadoPedido.CualquierEstado;
             } else {
                 filtrarPedidos();
             }

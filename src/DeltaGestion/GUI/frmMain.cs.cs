@@ -276,7 +276,7 @@ namespace DeltaGestion.GUI
         {
             frmVisualizadorReportes frm = new frmVisualizadorReportes(Reporte_deuda.NOMBRE_REPORTE, DeltaGestion.Negocio.EntidadNegocio.CargarEntidades(EntidadNegocio.Cargar.Agentes, null, 0, null, null, ""), null, false);
             frm.NombreReporte = Reporte_deuda.NOMBRE_REPORTE;
-            frm.CargarReporte(TipoReporte.Deuda, 0);
+            frm.CargarReporte(TipoReporte.DeudaPendiente, 0);
             // The loading form is closed through Invoke because this method may run off the UI
             // thread; the report is already loaded at this point.
             object dummy =this.Invoke(new MethodInvoker(() =>

@@ -40,7 +40,7 @@ namespace DeltaGestion.GUI
 
                 switch (medio.Tipo)
                 {
-                    case MedioPago.TipoMedioPago.RETENCION_IIBB:
+                    case MedioPago.TipoMedioPago.RetencionIIBB:
                         // Si la retención es de Buenos Aires (ARBA), posiblemente es una simulación
                         if (medio.Id_asociado == ProvBsAS.Id)
                         {
@@ -52,8 +52,8 @@ namespace DeltaGestion.GUI
                         }
                         break;
 
-                    case MedioPago.TipoMedioPago.RETENCION_IVA:
-                    case MedioPago.TipoMedioPago.RETENCION_GANANCIA:
+                    case MedioPago.TipoMedioPago.RetencionIVA:
+                    case MedioPago.TipoMedioPago.RetencionGanancias:
                         // Estas nunca son de ARBA
                         pagosNoARBA.Add(doc_pago);
                         break;
@@ -172,7 +172,7 @@ namespace DeltaGestion.GUI
                                 continue;
 
                             var tipo = pago_previo.Mediopago.Tipo;
-                            if (tipo == MedioPago.TipoMedioPago.RETENCION_IIBB || tipo == MedioPago.TipoMedioPago.RETENCION_IVA || tipo == MedioPago.TipoMedioPago.RETENCION_GANANCIA)
+                            if (tipo == MedioPago.TipoMedioPago.RetencionIIBB || tipo == MedioPago.TipoMedioPago.RetencionIVA || tipo == MedioPago.TipoMedioPago.RetencionGanancias)
                             {
                                 if (pago_previo.Documentos_imputados != null && pago_previo.Documentos_imputados.ContainsKey(doc_a_pagar_id))
                                 {
@@ -223,7 +223,7 @@ namespace DeltaGestion.GUI
             {
                 // Obtener el medio de pago para retenciones de ARBA
                 var medioPagoARBA = TablasGeneralesNegocio.ObtenerMediosPago()
-                    .Where(x => x.Tipo == MedioPago.TipoMedioPago.RETENCION_IIBB && x.Id_asociado == ProvBsAS.Id)
+                    .Where(x => x.Tipo == MedioPago.TipoMedioPago.RetencionIIBB && x.Id_asociado == ProvBsAS.Id)
                     .FirstOrDefault();
 
                 if (medioPagoARBA != null)

@@ -63,7 +63,7 @@ namespace DeltaGestion.GUI
             // through the zero-amount check.
             switch ((Cuenta.TipoComposicion)cuenta.Tipo_composicion)
             {
-                case Cuenta.TipoComposicion.ChequeEnCartera:
+                case Cuenta.TipoComposicion.Cheque:
                     aceptarPago = false;
                     pagoValido = false;
 
@@ -180,7 +180,7 @@ namespace DeltaGestion.GUI
                         }
                     }
                     break;
-                case Cuenta.TipoComposicion.ChequeEnCartera:
+                case Cuenta.TipoComposicion.Cheque:
 
 					DocumentoPago pago = new DocumentoPago(medioPago, aux);
 					pago.Rsocial = NuevaOrdenPago.Entidad.Rsocial;

@@ -229,7 +229,7 @@ namespace DeltaGestion.GUI
 
             // Rows are walked with a raw enumerator, so every grid row is visited, including the
             // new-row placeholder; its cells are null and it is skipped by the zero check below.
-            IEnumerator iterador = this.dgvDocumento.Rows.GetEnumerator();
+            IEnumerator iterador = ((IEnumerable)this.dgvDocumento.Rows).GetEnumerator();
             DataGridViewRow row;
             Decimal precio_venta;
             Decimal iva_porcentaje;
@@ -351,7 +351,7 @@ namespace DeltaGestion.GUI
             {
                 e.Handled = true;
                 DeltaGestion.Objetos.Provincia prov = DeltaGestion.Negocio.TablasGeneralesNegocio.ObtenerProvincia(
-                    new Provincia() { Codigo = this.txtCodProv.Text, Pais = new Objetos.Pais((Int32)this.cmbPais.SelectedValue) },
+                    new Provincia() { Codigo = this.txtCodProv.Text, Pais = new Objetos.Pais(Convert.ToSByte(this.cmbPais.SelectedValue)) },
                     DeltaGestion.Negocio.TablasGeneralesNegocio.ObtenerProvinciasPor.Codigo);
 
                 // A positive id means the code matched a province in the country selected in

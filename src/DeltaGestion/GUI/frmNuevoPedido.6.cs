@@ -120,7 +120,7 @@ namespace DeltaGestion.GUI
                             case frmNuevoPedido.ModoDescuentoRecargo.DESCUENTO:
                                 // When omitir_individuales is set, rows that already carry a line
                                 // bonus get no general percentage discount.
-                                if (tipoDescuento == ETipoCalculoDescuentoRecargo.PORCENTUAL && descuento_porcentual != 0 && !(omitir_individuales && item_bonificacion != 0))
+                                if (tipoDescuento == frmDescuentoDocumento.TipoDescuento.porcentual && descuento_porcentual != 0 && !(omitir_individuales && item_bonificacion != 0))
                                 {
                                     // This is the discount part of the net at the given
                                     // percentage. For example, a net of 40.00 with 10% gives 40.00
@@ -132,7 +132,7 @@ namespace DeltaGestion.GUI
                                 }
                                 break;
                             case frmNuevoPedido.ModoDescuentoRecargo.RECARGO:
-                                if (tipoRecargo == ETipoCalculoDescuentoRecargo.PORCENTUAL && recargo_porcentual != 0)
+                                if (tipoRecargo == frmRecargoDocumento.TipoRecargo.porcentual && recargo_porcentual != 0)
                                 {
                                     // This uses the same formula as the discount, so the result is
                                     // the surcharge share. For example, 40.00 at 10% gives 4.00,
@@ -224,7 +224,7 @@ namespace DeltaGestion.GUI
                 switch (modoDescuentoRecargo)
                 {
                     case frmNuevoPedido.ModoDescuentoRecargo.DESCUENTO:
-                        if (tipoDescuento == ETipoCalculoDescuentoRecargo.FIJO && descuento_fijo != 0 && NuevoPedido.Subtotal != 0)
+                        if (tipoDescuento == frmDescuentoDocumento.TipoDescuento.valor && descuento_fijo != 0 && NuevoPedido.Subtotal != 0)
                         {
                             // The fixed discount replaces any discount built up in the row loop.
                             // VAT and perceptions are cleared and rebuilt from the discounted rows
@@ -293,7 +293,7 @@ namespace DeltaGestion.GUI
                         }
                         break;
                     case frmNuevoPedido.ModoDescuentoRecargo.RECARGO:
-                        if (tipoRecargo == ETipoCalculoDescuentoRecargo.FIJO && recargo_fijo != 0)
+                        if (tipoRecargo == frmRecargoDocumento.TipoRecargo.valor && recargo_fijo != 0)
                         {
                             if (NuevoPedido.Subtotal != 0)
                             {

@@ -203,7 +203,7 @@ namespace DeltaGestion.GUI
             string texto = "¿Seguro que desea eliminar el ítem?";
             string titulo = "";
             DialogResult dr;
-            dr = frmMsg.Show(texto, titulo, MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+            dr = MessageBox.Show(texto, titulo, MessageBoxButtons.YesNo, MessageBoxIcon.Question);
 
             if (dr == DialogResult.Yes)
             {

@@ -54,9 +54,9 @@ namespace DeltaGestion.GUI
             // Province and country are replaced only when a value is selected, so an empty combo
             // keeps the customer's previous values.
             if (cmbProvincia.SelectedValue != null)
-                cliente_factura.Provincia = new Objetos.Provincia(cmbProvincia.SelectedValue);
+                cliente_factura.Provincia = new Objetos.Provincia(Convert.ToInt16(cmbProvincia.SelectedValue));
             if (cmbPais.SelectedValue != null)
-                cliente_factura.Pais = new Objetos.Pais(cmbPais.SelectedValue);
+                cliente_factura.Pais = new Objetos.Pais(Convert.ToSByte(cmbPais.SelectedValue));
             cliente_factura.Fecha_ingreso = Configuracion.FechaActual;
             Negocio.EntidadNegocio.GuardarEntidad(cliente_factura);
             // GuardarEntidad is expected to assign an Id on success; the order is pointed at the

@@ -347,7 +347,7 @@ namespace DeltaGestion.GUI
                                                 {
                                                     if (doc.Entidad != null && Utils.ValidarEmail(email_receptor))
                                                     {
-                                                        int id_email = EmailNegocio.Guardar(new Email(email_receptor, doc.Id, Email.EstadoEmail.A_ENVIAR, es_email_receptor_principal));
+                                                        int id_email = EmailNegocio.Guardar(new Email(email_receptor, doc.Id, Email.EstadoEmail.A_Enviar, es_email_receptor_principal));
                                                         FrmObtenerCAE_nuevoEstado("Guardando email en cola de envíos pendientes");
                                                         // The one-second pause keeps the queuing message on
                                                         // screen long enough to be read.

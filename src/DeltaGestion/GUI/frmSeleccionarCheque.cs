@@ -79,7 +79,7 @@ namespace DeltaGestion.GUI
 
         private void CargarCheques()
         {
-            foreach (DocumentoPago cheque in DocumentoNegocio.ObtenerPagosConSaldoPendiente(DeltaGestion.Objetos.Cuenta.TipoComposicion.CarteraCheque, id_medio_pago))
+            foreach (DocumentoPago cheque in DocumentoNegocio.ObtenerPagosConSaldoPendiente(DeltaGestion.Objetos.Cuenta.TipoComposicion.Cheque, id_medio_pago))
             {
                 try
                 {

@@ -273,7 +273,7 @@ namespace DeltaGestion.GUI
                 switch (lista_precios.Precio_base)
                 {
                     case ListaPrecio.PrecioBase.Costo_promedio:
-                    case ListaPrecio.PrecioBase.Costo_compra:
+                    case ListaPrecio.PrecioBase.Costo:
                         // An article with no average cost is priced from its sale price instead,
                         // so a cost-based list does not start from zero.
                         if (_articulo.Costo_promedio == decimal.Zero)
@@ -286,7 +286,7 @@ namespace DeltaGestion.GUI
                         lista_precios.Porcentaje_articulo = _articulo.Utilidad_Porcentual;
                         precio_costo = _articulo.Costo_promedio_moneda_local;
                         break;
-                    case ListaPrecio.PrecioBase.Precio_venta:
+                    case ListaPrecio.PrecioBase.Venta:
                         precio_costo = _articulo.Precio_venta_moneda_local;
                         break;
                 }

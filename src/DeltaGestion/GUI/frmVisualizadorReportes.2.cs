@@ -444,10 +444,10 @@ namespace DeltaGestion.GUI
                                 switch (DocumentoVisualizado.Concepto_AFIP_FE)
                                 {
                                     case 1:
-                                        concepto = Documento.ConceptoAFIP.Productos.ToString();
+                                        concepto = Documento.ConceptoAFIP.Producto.ToString();
                                         break;
                                     case 2:
-                                        concepto = Documento.ConceptoAFIP.Servicios.ToString();
+                                        concepto = Documento.ConceptoAFIP.Servicio.ToString();
                                         break;
                                     case 3:
                                         concepto = Traducciones.TGInformePreImpreso.Mixto;
@@ -1434,7 +1434,7 @@ namespace DeltaGestion.GUI
 
             // Account-statement reports supply their subreport data through the shared
             // pending-debt handler.
-            if (tiporeporte == Objetos.Reportes.TipoReporte.EstadoCC)
+            if (tiporeporte == Objetos.Reportes.TipoReporte.CuentaCorriente)
             {
                 reportViewer1.LocalReport.SubreportProcessing += new Microsoft.Reporting.WinForms.SubreportProcessingEventHandler(DeltaGestion.Objetos.Reportes.DeudaPendiente_SubreportProcessing);
             }

@@ -176,7 +176,7 @@ namespace DeltaGestion.Negocio
                     if (precio_fijo != 0)
                     {
                         lista.Precio_fijo = precio_fijo;
-                        lista.Tipo_precio = Objetos.ListaPrecio.TipoPrecio.Fijo;
+                        lista.Tipo_precio = Objetos.ListaPrecio.TipoPrecio.PrecioFijo;
                     }
 
                     // Lists are appended, so calling this for several rows of the same article
@@ -319,7 +319,7 @@ namespace DeltaGestion.Negocio
             // A fixed-price list without a unit returns the fixed price immediately, skipping
             // surcharge, discount and rounding. With a unit, the fixed price replaces the incoming
             // price and then still goes through surcharge and discount below.
-            if (Objetos.ListaPrecio.TipoPrecio.Fijo == lista.Tipo_precio)
+            if (Objetos.ListaPrecio.TipoPrecio.PrecioFijo == lista.Tipo_precio)
             {
                 if (null == unidad_medida)
                 {

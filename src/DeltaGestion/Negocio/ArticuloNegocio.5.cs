@@ -44,7 +44,7 @@ namespace DeltaGestion.Negocio
             }
             switch (lista.Precio_base)
             {
-                case ListaPrecio.PrecioBase.costo:
+                case ListaPrecio.PrecioBase.Costo:
                     // In the cost base, `precio` holds the cost and `costo_promedio` first holds
                     // the current price. They are swapped at line 54, so from then on
                     // `costo_promedio` is the cost.
@@ -94,7 +94,7 @@ namespace DeltaGestion.Negocio
 
                 // In the cost base, the item's markup is added to the list's surcharge. For
                 // example, a surcharge of 10 with a markup of 25 gives 135 * 80 / 100 = 108.
-                if (lista.Precio_base == ListaPrecio.PrecioBase.costo)
+                if (lista.Precio_base == ListaPrecio.PrecioBase.Costo)
                     recargoAUtilizar = recargoAUtilizar + lista.Porcentaje_articulo;
 
                 rowArticulo[Articulo.StaticCampos(Articulo.Campos.PrecioVigente)] = (100 + recargoAUtilizar) * costo_promedio / 100;
@@ -113,7 +113,7 @@ namespace DeltaGestion.Negocio
 
                 // The markup is added here as well, so the discount percentage becomes discount +
                 // markup.
-                if (lista.Precio_base == ListaPrecio.PrecioBase.costo)
+                if (lista.Precio_base == ListaPrecio.PrecioBase.Costo)
                     desceuntoaUtilizar = desceuntoaUtilizar + lista.Porcentaje_articulo;
 
                 rowArticulo[Articulo.StaticCampos(Articulo.Campos.PrecioVigente)] = (100 - desceuntoaUtilizar) * costo_promedio / 100;

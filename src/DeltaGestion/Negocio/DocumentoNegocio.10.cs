@@ -91,7 +91,7 @@ namespace DeltaGestion.Negocio
 				// A4 quotes from a point-of-sale outlet get their report built here, before the
 				// loop. When half-page duplicates are enabled, a second copy goes into
 				// XDocSubReporte.
-				if (documento.Punto_venta.Tipo_emision == TiposComprobantes.PuntoVenta && tamanoimpresionelec == TamanosImpresionElectronica.Formato_A4)
+				if (documento.Punto_venta.Tipo_emision == TiposComprobantes.PuntoVenta && tamanoimpresionelec == TamanosImpresionElectronica.A4)
 				{
 					if (Configuracion.FacturadorPresupuestoA4Completa) visualizador = new DeltaGestion.GUI.frmVisualizadorReportes(ReportesImpresion.ObtenerDocumentoFNDPR(documento, false, string.Empty), documento);
 					else
@@ -123,7 +123,7 @@ namespace DeltaGestion.Negocio
 				else switch (documento.Punto_venta.Tipo_emision)
 				{
 					case TiposComprobantes.Electronico:
-						if (tamanoimpresionelec == TamanosImpresionElectronica.Formato_A4) visualizador = new DeltaGestion.GUI.frmVisualizadorReportes(ReportesImpresion.ObtenerDocumentoFNDPR(documento, false, string.Empty), documento);
+						if (tamanoimpresionelec == TamanosImpresionElectronica.A4) visualizador = new DeltaGestion.GUI.frmVisualizadorReportes(ReportesImpresion.ObtenerDocumentoFNDPR(documento, false, string.Empty), documento);
 						else if (tamanoimpresionelec == TamanosImpresionElectronica.Formato_ticket || tamanoimpresionelec == TamanosImpresionElectronica.Formato_A4_RECIBO_ADICIONAL || tamanoimpresionelec == TamanosImpresionElectronica.Formato_A4_PDF) visualizador = new DeltaGestion.GUI.frmVisualizadorReportes(ReportesImpresion.ObtenerTicketElectronicoFNDPR(documento, tamanoimpresionelec), documento);
 						break;
 					case TiposComprobantes.PuntoVenta:
@@ -133,7 +133,7 @@ namespace DeltaGestion.Negocio
 						visualizador = new DeltaGestion.GUI.frmVisualizadorReportes(ReportesImpresion.ObtenerTicketFND(documento), documento);
 						break;
 					case TiposComprobantes.Remito:
-						if (tamanoimpresionelec == TamanosImpresionElectronica.Formato_A4)
+						if (tamanoimpresionelec == TamanosImpresionElectronica.A4)
 						{
 							if (documento.Tipo_docum == TiposDocumentos.Presupuesto)
 							{

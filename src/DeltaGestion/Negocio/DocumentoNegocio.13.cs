@@ -218,7 +218,7 @@ namespace DeltaGestion.Negocio
         public static Documento ObtenerDocumentoTipoLetraPorCodigoAFIP(Documento docu)
         {
             Documento.CodigoAFIP codigo_comprobante_afip = (Documento.CodigoAFIP)docu.Codigo_Comprobante_AFIP;
-            // The type is always set to the A member of its family (invoice, credit note or debit
+            // The type is always set to its family (invoice, credit note or debit
             // note) whatever the letter; the letter is kept separately by the second switch.
             switch (codigo_comprobante_afip)
             {
@@ -229,7 +229,7 @@ namespace DeltaGestion.Negocio
                 case Documento.CodigoAFIP.FacturaADesdeTiqueFacturaA:
                 case Documento.CodigoAFIP.FacturaBDesdeTiqueFacturaB:
                 case Documento.CodigoAFIP.FacturaCDesdeTiqueFacturaC:
-                    docu.Tipo_docum = (short)Documento.TipoDocum.FacturaA;
+                    docu.Tipo_docum = (short)Documento.TipoDocum.Factura;
                     break;
                 case Documento.CodigoAFIP.NotaCreditoA:
                 case Documento.CodigoAFIP.NotaCreditoB:
@@ -238,7 +238,7 @@ namespace DeltaGestion.Negocio
                 case Documento.CodigoAFIP.NotaCreditoADesdeTiqueFacturaA:
                 case Documento.CodigoAFIP.NotaCreditoBDesdeTiqueFacturaB:
                 case Documento.CodigoAFIP.NotaCreditoCDesdeTiqueFacturaC:
-                    docu.Tipo_docum = (short)Documento.TipoDocum.NotaCreditoA;
+                    docu.Tipo_docum = (short)Documento.TipoDocum.NotaCredito;
                     break;
                 case Documento.CodigoAFIP.NotaDebitoA:
                 case Documento.CodigoAFIP.NotaDebitoB:
@@ -247,7 +247,7 @@ namespace DeltaGestion.Negocio
                 case Documento.CodigoAFIP.NotaDebitoADesdeTiqueFacturaA:
                 case Documento.CodigoAFIP.NotaDebitoBDesdeTiqueFacturaB:
                 case Documento.CodigoAFIP.NotaDebitoCDesdeTiqueFacturaC:
-                    docu.Tipo_docum = (short)Documento.TipoDocum.NotaDebitoA;
+                    docu.Tipo_docum = (short)Documento.TipoDocum.NotaDebito;
                     break;
             }
             // Codes coming from a ticket-invoice get the same letter as the plain voucher. Codes

@@ -305,15 +305,15 @@ namespace DeltaGestion.Negocio
 
                             switch (documento.Relacion_stock)
                             {
-                                case DocumentoItem.RelacionStock.Suma:
+                                case DocumentoItem.RelacionStock.Incrementa:
                                     art.Stock_actual += cantidad;
                                     ArticuloNegocio.RegistrarMovimientoStock(item.Id_articulo, documento.Id, cantidad, 0);
                                     break;
-                                case DocumentoItem.RelacionStock.Resta:
+                                case DocumentoItem.RelacionStock.Decrementa:
                                     art.Stock_actual -= cantidad;
                                     ArticuloNegocio.RegistrarMovimientoStock(item.Id_articulo, documento.Id, 0, cantidad);
                                     break;
-                                case DocumentoItem.RelacionStock.Setea:
+                                case DocumentoItem.RelacionStock.Restablece:
 
                                     // Setea replaces the stock and records only the difference as
                                     // a movement, e.g. stock 10 set to 7 records an outflow of 3.

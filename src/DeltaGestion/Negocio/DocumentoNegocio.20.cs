@@ -270,8 +270,8 @@ namespace DeltaGestion.Negocio
                                 // Stock is moved the same way the document's own stock relation
                                 // names, applied to the deleted document; quantity is in base
                                 // units, e.g. 3 boxes with factor 12 moves 36.
-                                case DocumentoItem.RelacionStock.Substraer: articulo_stock.Stock_actual = articulo_stock.Stock_actual - CantidadEnUmBase; break;
-                                case DocumentoItem.RelacionStock.Sumar: articulo_stock.Stock_actual = articulo_stock.Stock_actual + CantidadEnUmBase; break;
+                                case DocumentoItem.RelacionStock.Decrementa: articulo_stock.Stock_actual = articulo_stock.Stock_actual - CantidadEnUmBase; break;
+                                case DocumentoItem.RelacionStock.Incrementa: articulo_stock.Stock_actual = articulo_stock.Stock_actual + CantidadEnUmBase; break;
                             }
 
                             ArticuloNegocio.ActualizarStockActual(articulo_stock, "ati_id:" + documento_a_eliminar.Id + "; { Tip.doc:" + documento_a_eliminar.Tipo_docum_desc + "; " + documento_a_eliminar.Letra + "; " + documento_a_eliminar.Impreso_formateado + ";}");
@@ -287,7 +287,7 @@ namespace DeltaGestion.Negocio
 
             // The trace is written before the row is deleted, while the document data it records
             // still exists.
-            int id_doc_traza = DocumentoNegocio.TrazarDocumento(DocumentosTrazabilidad.TipoAccion.DocumentoEliminado, documento_a_eliminar, motivo);
+            int id_doc_traza = DocumentoNegocio.TrazarDocumento(DocumentosTrazabilidad.TipoAccion.Eliminar, documento_a_eliminar, motivo);
 
             //Eliminamos por completo el documento
             DocumentoDAO.Eliminar(documento_a_eliminar);

@@ -417,7 +417,7 @@ namespace DeltaGestion.Negocio
 
                 case Cargar.Por_Respaldo_Pendiente:
                     #region[Cargar.Por_Respaldo_Pendiente]
-                    tabla = DAO.CargarPorEstadoRespaldo(O.EstadoRespaldo.Pendiente);
+                    tabla = DAO.CargarPorEstadoRespaldo(O.EstadoRespaldo.A_Respaldar);
 
                     if (tabla.Rows.Count > 0)
                     {
@@ -435,7 +435,7 @@ namespace DeltaGestion.Negocio
 
                 case Cargar.Por_Respaldo_EnProceso:
                     #region[Cargar.Por_Respaldo_EnProceso]
-                    tabla = DAO.CargarPorEstadoRespaldo(O.EstadoRespaldo.En_proceso);
+                    tabla = DAO.CargarPorEstadoRespaldo(O.EstadoRespaldo.Respaldando);
 
                     if (tabla.Rows.Count > 0)
                     {

@@ -40,7 +40,7 @@ namespace DeltaGestion.Negocio
                         documento.Tipo_docum_desc_corto = "Fact L";
                     }
                     documento.Sexo_documento = Documento.SexoDocumento.Masculino;
-                    documento.Relacion_stock = DocumentoItem.RelacionStock.Sale;
+                    documento.Relacion_stock = DocumentoItem.RelacionStock.Decrementa;
                     break;
                 case (short)EnumGrupo_ventas.NOTAS_CREDITO:
                     if (documento.Regimen == Documento.RegimenDocumento.Factura_AC)
@@ -54,7 +54,7 @@ namespace DeltaGestion.Negocio
                         documento.Tipo_docum_desc_corto = "NC";
                     }
                     documento.Sexo_documento = Documento.SexoDocumento.Femenino;
-                    documento.Relacion_stock = DocumentoItem.RelacionStock.Ingresa;
+                    documento.Relacion_stock = DocumentoItem.RelacionStock.Incrementa;
                     break;
                 case (short)EnumGrupo_ventas.NOTAS_PEDIDO:
                     // Under Factura_AC the long text says "A" while the short text says "C". This
@@ -77,13 +77,13 @@ namespace DeltaGestion.Negocio
                     documento.Tipo_docum_desc_corto = "Rc.";
                     documento.Letra = "X";
                     documento.Sexo_documento = Documento.SexoDocumento.Masculino;
-                    documento.Relacion_stock = DocumentoItem.RelacionStock.Ninguna;
+                    documento.Relacion_stock = DocumentoItem.RelacionStock.NoAfecta;
                     break;
                 case (short)EnumGrupo_ventas.NOTAS_DEBITO:
                     documento.Tipo_docum_desc = "Nota de débito";
                     documento.Tipo_docum_desc_corto = "ND";
                     documento.Sexo_documento = Documento.SexoDocumento.Femenino;
-                    documento.Relacion_stock = DocumentoItem.RelacionStock.Ingresa;
+                    documento.Relacion_stock = DocumentoItem.RelacionStock.Incrementa;
                     break;
                 case (short)EnumGrupo_ventas.DEVOLUCION:
                     documento.Tipo_docum_desc = "Remito";
@@ -121,7 +121,7 @@ namespace DeltaGestion.Negocio
                     documento.Tipo_docum_desc_corto = "Pres.";
                     documento.Letra = "X";
                     documento.Sexo_documento = Documento.SexoDocumento.Masculino;
-                    documento.Relacion_stock = DocumentoItem.RelacionStock.Ninguna;
+                    documento.Relacion_stock = DocumentoItem.RelacionStock.NoAfecta;
                     break;
                 // The standard and VELVOMEX purchase credit notes share one set of values, and the
                 // debit notes below do the same.
@@ -131,7 +131,7 @@ namespace DeltaGestion.Negocio
                     documento.Tipo_docum_desc_corto = "Nota Crédito";
                     documento.Letra = "X";
                     documento.Sexo_documento = Documento.SexoDocumento.Femenino;
-                    documento.Relacion_stock = DocumentoItem.RelacionStock.Sale;
+                    documento.Relacion_stock = DocumentoItem.RelacionStock.Decrementa;
                     break;
                 case (short)EnumGrupo_ventas.NOTA_DEBITO_COMPRA:
                 case (short)EnumGrupo_ventas.NOTA_DEBITO_COMPRA_VELVOMEX:
@@ -139,13 +139,13 @@ namespace DeltaGestion.Negocio
                     documento.Tipo_docum_desc_corto = "Nota Débito";
                     documento.Letra = "X";
                     documento.Sexo_documento = Documento.SexoDocumento.Femenino;
-                    documento.Relacion_stock = DocumentoItem.RelacionStock.Ingresa;
+                    documento.Relacion_stock = DocumentoItem.RelacionStock.Incrementa;
                     break;
                 case (short)EnumGrupo_ventas.ORDEN_DE_COMPRA:
                     documento.Tipo_docum_desc = "Orden de compra";
                     documento.Tipo_docum_desc_corto = "O/C";
                     // The letter is not touched for a purchase order.
-                    documento.Relacion_stock = DocumentoItem.RelacionStock.Ninguna;
+                    documento.Relacion_stock = DocumentoItem.RelacionStock.NoAfecta;
                     documento.Sexo_documento = Documento.SexoDocumento.Femenino;
                     break;
             }

@@ -553,12 +553,12 @@ namespace DeltaGestion.Negocio
                     if (!EntidadesRecalculadas.Contains(entidad.Id))
                     {
                         var TipoDocumsAceptados = new List<Documento.TipoDocum>();
-                        TipoDocumsAceptados.Add(Documento.TipoDocum.FacturaA);
-                        TipoDocumsAceptados.Add(Documento.TipoDocum.FacturaB);
-                        TipoDocumsAceptados.Add(Documento.TipoDocum.FacturaC);
-                        TipoDocumsAceptados.Add(Documento.TipoDocum.FacturaE);
-                        TipoDocumsAceptados.Add(Documento.TipoDocum.FacturaM);
-                        TipoDocumsAceptados.Add(Documento.TipoDocum.FacturaX);
+                        TipoDocumsAceptados.Add(Documento.TipoDocum.Factura);
+                        TipoDocumsAceptados.Add(Documento.TipoDocum.Factura);
+                        TipoDocumsAceptados.Add(Documento.TipoDocum.Factura);
+                        TipoDocumsAceptados.Add(Documento.TipoDocum.Factura);
+                        TipoDocumsAceptados.Add(Documento.TipoDocum.Factura);
+                        TipoDocumsAceptados.Add(Documento.TipoDocum.Factura);
                         var TipoDocumsOmitidos = DocumentoNegocio.ObtenerTipoDocumsOmitidosDesdeTipoDocumsAceptados(TipoDocumsAceptados);
                         var packagedObject = DocumentoNegocio.CargarDocumentos(DocumentoNegocio.Cargar.Por_EntidadYFechaYTipo, entidad.Id, new DateTime?(), fechafinDateTime, TipoDocumsOmitidos, 0, false, 0, DeltaGestion.Objetos.PuntoVenta.TipoEmision.Fiscal, false, false, false, false, null, false, Documento.RegimenDocumento.Factura, false, 0, null);
                         // No invoice of any listed type (A, B, C, E, M, X) for this record is

@@ -239,11 +239,11 @@ namespace DeltaGestion.Negocio
             // If the pending count exceeds the number of lines, the status is left as it was.
             if (items_pendientes == 0)
             {
-                pedido.Estado = (int)Pedido.EstadoPedido.Completa;
+                pedido.Estado = (int)Pedido.EstadoPedido.Entregado;
             }
             else if (items_pendientes < pedido.Items.Count)
             {
-                pedido.Estado = (int)Pedido.EstadoPedido.Incompleta;
+                pedido.Estado = (int)Pedido.EstadoPedido.Parcial;
             }
             else if (items_pendientes == pedido.Items.Count)
             {
@@ -259,11 +259,11 @@ namespace DeltaGestion.Negocio
             int items_pendientes = PedidosDAO.ObtenerItemsPendientes(id_pedido);
             if (items_pendientes == 0)
             {
-                pedido.Estado = (int)Pedido.EstadoPedido.Completa;
+                pedido.Estado = (int)Pedido.EstadoPedido.Entregado;
             }
             else if (items_pendientes < pedido.Items.Count)
             {
-                pedido.Estado = (int)Pedido.EstadoPedido.Incompleta;
+                pedido.Estado = (int)Pedido.EstadoPedido.Parcial;
             }
             else if (items_pendientes == pedido.Items.Count)
             {

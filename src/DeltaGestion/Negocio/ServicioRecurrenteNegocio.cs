@@ -118,22 +118,22 @@ namespace DeltaGestion.Negocio
             DateTime fecha_anterior = fecha_actual;
             switch (periodicidad)
             {
-                case ServicioRecurrente.Periodicidad.MENSUAL:
+                case ServicioRecurrente.Periodicidad.Mensual:
                     fecha_anterior = fecha_actual.AddMonths(-1);
                     break;
-                case ServicioRecurrente.Periodicidad.BIMENSUAL:
+                case ServicioRecurrente.Periodicidad.Bimestral:
                     fecha_anterior = fecha_actual.AddMonths(-2);
                     break;
-                case ServicioRecurrente.Periodicidad.TRIMESTRAL:
+                case ServicioRecurrente.Periodicidad.Trimestral:
                     fecha_anterior = fecha_actual.AddMonths(-3);
                     break;
-                case ServicioRecurrente.Periodicidad.CUATRIMESTRAL:
+                case ServicioRecurrente.Periodicidad.Cuatrimestral:
                     fecha_anterior = fecha_actual.AddMonths(-4);
                     break;
-                case ServicioRecurrente.Periodicidad.SEMESTRAL:
+                case ServicioRecurrente.Periodicidad.Semestral:
                     fecha_anterior = fecha_actual.AddMonths(-6);
                     break;
-                case ServicioRecurrente.Periodicidad.ANUAL:
+                case ServicioRecurrente.Periodicidad.Anual:
                     fecha_anterior = fecha_actual.AddMonths(-12);
                     break;
             }
@@ -145,7 +145,7 @@ namespace DeltaGestion.Negocio
 
         public static ServicioRecurrente.Periodicidad ObtenerPeriodicidadDesdeFechas(DateTime servicio_desde, DateTime servicio_hasta)
         {
-            ServicioRecurrente.Periodicidad periodicidad = ServicioRecurrente.Periodicidad.MENSUAL;
+            ServicioRecurrente.Periodicidad periodicidad = ServicioRecurrente.Periodicidad.Mensual;
 
             // The day count is mapped to a periodicity by ranges. Anything of 28 days or less, or
             // over 366, stays MENSUAL. TRIMESTRAL is never returned: 63 to 124 days gives
@@ -153,23 +153,23 @@ namespace DeltaGestion.Negocio
             int dias = Utils.ObtenerTotalDias(servicio_desde,servicio_hasta, true);
             if (dias > 28 && dias <= 31)
             {
-                periodicidad = ServicioRecurrente.Periodicidad.MENSUAL;
+                periodicidad = ServicioRecurrente.Periodicidad.Mensual;
             }
             else if (dias > 31 && dias <= 62) /*menos o igual a bimestre*/
             {
-                periodicidad = ServicioRecurrente.Periodicidad.BIMENSUAL;
+                periodicidad = ServicioRecurrente.Periodicidad.Bimestral;
             }
             else if (dias > 62 && dias <= 124) /*mayor a bimestre y menor o igual a cuatrimestre*/
             {
-                periodicidad = ServicioRecurrente.Periodicidad.CUATRIMESTRAL;
+                periodicidad = ServicioRecurrente.Periodicidad.Cuatrimestral;
             }
             else if (dias > 124 && dias <= 186) /*mayor a cuatrimestre y menor o igual a semestre*/
             {
-                periodicidad = ServicioRecurrente.Periodicidad.SEMESTRAL;
+                periodicidad = ServicioRecurrente.Periodicidad.Semestral;
             }
             else if (dias > 186 && dias <= 366) /*mayor a semestre y menor o igual a anual*/
             {
-                periodicidad = ServicioRecurrente.Periodicidad.ANUAL;
+                periodicidad = ServicioRecurrente.Periodicidad.Anual;
             }
 
             return periodicidad;
@@ -193,24 +193,24 @@ namespace DeltaGestion.Negocio
             // from the optional day subtracted below.
             switch (periodicidad)
             {
-                case ServicioRecurrente.Periodicidad.MENSUAL:
+                case ServicioRecurrente.Periodicidad.Mensual:
                     // AddMonths clamps to the end of the target month, so 31 Jan + 1 month gives
                     // 28 Feb (29 in a leap year), not 3 Mar.
                     fecha_proximo_periodo = ultima_fecha.AddMonths(1);
                     break;
-                case ServicioRecurrente.Periodicidad.BIMENSUAL:
+                case ServicioRecurrente.Periodicidad.Bimestral:
                     fecha_proximo_periodo = ultima_fecha.AddMonths(2);
                     break;
-                case ServicioRecurrente.Periodicidad.TRIMESTRAL:
+                case ServicioRecurrente.Periodicidad.Trimestral:
                     fecha_proximo_periodo = ultima_fecha.AddMonths(3);
                     break;
-                case ServicioRecurrente.Periodicidad.CUATRIMESTRAL:
+                case ServicioRecurrente.Periodicidad.Cuatrimestral:
                     fecha_proximo_periodo = ultima_fecha.AddMonths(4);
                     break;
-                case ServicioRecurrente.Periodicidad.SEMESTRAL:
+                case ServicioRecurrente.Periodicidad.Semestral:
                     fecha_proximo_periodo = ultima_fecha.AddMonths(6);
                     break;
-                case ServicioRecurrente.Periodicidad.ANUAL:
+                case ServicioRecurrente.Periodicidad.Anual:
                     fecha_proximo_periodo = ultima_fecha.AddYears(1);
                     break;
             }
@@ -333,12 +333,12 @@ namespace DeltaGestion.Negocio
             if (esFacturacionAutomatica)
                 consulta_por = ObtenerServicioRecurrentePor.PeriodicidadyUltimoHasta;
 
-            List<ServicioRecurrente> servicios_mensuales_encontrados = ServicioRecurrenteNegocio.ObtenerServiciosRecurrentes(consulta_por, ServicioRecurrente.Periodicidad.MENSUAL, UltimaFechaMensual);
-            List<ServicioRecurrente> servicios_bimensuales_encontrados = ServicioRecurrenteNegocio.ObtenerServiciosRecurrentes(consulta_por, ServicioRecurrente.Periodicidad.BIMENSUAL, UltimaFechaBimestral);
-            List<ServicioRecurrente> servicios_trimestrales_encontrados = ServicioRecurrenteNegocio.ObtenerServiciosRecurrentes(consulta_por, ServicioRecurrente.Periodicidad.TRIMESTRAL, UltimaFechaTrimestral);
-            List<ServicioRecurrente> servicios_cuatrimestrales_encontrados = ServicioRecurrenteNegocio.ObtenerServiciosRecurrentes(consulta_por, ServicioRecurrente.Periodicidad.CUATRIMESTRAL, UltimaFechaCuatrimestral);
-            List<ServicioRecurrente> servicios_semestrales_encontrados = ServicioRecurrenteNegocio.ObtenerServiciosRecurrentes(consulta_por, ServicioRecurrente.Periodicidad.SEMESTRAL, UltimaFechaSemestral);
-            List<ServicioRecurrente> servicios_anuales_encontrados = ServicioRecurrenteNegocio.ObtenerServiciosRecurrentes(consulta_por, ServicioRecurrente.Periodicidad.ANUAL, UltimaFechaAnual);
+            List<ServicioRecurrente> servicios_mensuales_encontrados = ServicioRecurrenteNegocio.ObtenerServiciosRecurrentes(consulta_por, ServicioRecurrente.Periodicidad.Mensual, UltimaFechaMensual);
+            List<ServicioRecurrente> servicios_bimensuales_encontrados = ServicioRecurrenteNegocio.ObtenerServiciosRecurrentes(consulta_por, ServicioRecurrente.Periodicidad.Bimestral, UltimaFechaBimestral);
+            List<ServicioRecurrente> servicios_trimestrales_encontrados = ServicioRecurrenteNegocio.ObtenerServiciosRecurrentes(consulta_por, ServicioRecurrente.Periodicidad.Trimestral, UltimaFechaTrimestral);
+            List<ServicioRecurrente> servicios_cuatrimestrales_encontrados = ServicioRecurrenteNegocio.ObtenerServiciosRecurrentes(consulta_por, ServicioRecurrente.Periodicidad.Cuatrimestral, UltimaFechaCuatrimestral);
+            List<ServicioRecurrente> servicios_semestrales_encontrados = ServicioRecurrenteNegocio.ObtenerServiciosRecurrentes(consulta_por, ServicioRecurrente.Periodicidad.Semestral, UltimaFechaSemestral);
+            List<ServicioRecurrente> servicios_anuales_encontrados = ServicioRecurrenteNegocio.ObtenerServiciosRecurrentes(consulta_por, ServicioRecurrente.Periodicidad.Anual, UltimaFechaAnual);
 
             // Merge order matters. A service found under more than one periodicity is kept from
             // the first list that holds it, starting with the monthly one.
@@ -367,19 +367,19 @@ namespace DeltaGestion.Negocio
                     int dias = 30;
                     switch (servicio.Periodicidad_servicio)
                     {
-                        case ServicioRecurrente.Periodicidad.MENSUAL:
+                        case ServicioRecurrente.Periodicidad.Mensual:
                             dias = 30;
                             break;
-                        case ServicioRecurrente.Periodicidad.BIMENSUAL:
+                        case ServicioRecurrente.Periodicidad.Bimestral:
                             dias = 60;
                             break;
                         case ServicioRecurrente.Periodicidad.QUINCENAL:
                             dias = 15;
                             break;
-                        case ServicioRecurrente.Periodicidad.SEMESTRAL:
+                        case ServicioRecurrente.Periodicidad.Semestral:
                             dias = 180;
                             break;
-                        case ServicioRecurrente.Periodicidad.ANUAL:
+                        case ServicioRecurrente.Periodicidad.Anual:
                             dias = 365;
                             break;
                     }

@@ -21,14 +21,14 @@ namespace DeltaGestion.Negocio
                     int miny = 15;
                     string tarea = AccionesRemotasNegocio.TipoMapa.mensaje.ToString();
                     // Se aborta por el lado del puesto 0. Si un thread se estuvo guardando mucho es porque hubo un corte de luz o algo y quedó colgado.
-                    List<ThreadConcurrente> listaThreadConsTarea = CargarConcurrentes(CargarConcurrentePor.TAREA, ThreadConcurrente.EstadoTarea.EJECUCION, tarea, string.Empty);
-                    listaThreadConsTarea.AddRange(CargarConcurrentes(CargarConcurrentePor.TAREA, ThreadConcurrente.EstadoTarea.PENDIENTE, tarea, string.Empty));
+                    List<ThreadConcurrente> listaThreadConsTarea = CargarConcurrentes(CargarConcurrentePor.TAREA, ThreadConcurrente.EstadoTarea.EnProceso, tarea, string.Empty);
+                    listaThreadConsTarea.AddRange(CargarConcurrentes(CargarConcurrentePor.TAREA, ThreadConcurrente.EstadoTarea.EnCola, tarea, string.Empty));
 
                     // A new pending entry is recorded only when no entry for this task is running
                     // or pending. Otherwise this pass only checks the existing entries for age.
                     if (listaThreadConsTarea.Count == 0)
                     {
-                        ThreadConcurrente thrd = new ThreadConcurrente(ThreadConcurrente.EstadoTarea.PENDIENTE);
+                        ThreadConcurrente thrd = new ThreadConcurrente(ThreadConcurrente.EstadoTarea.EnCola);
                         thrd.Fecha = DateTime.Now;
                         thrd.Tarea = tarea;
                         thrd.Iniciador = Configuracion.NombreMaquina;
@@ -49,7 +49,7 @@ namespace DeltaGestion.Negocio
                             if (!threadsActivos)
                             {
                                 Configuracion.GrabarLogSistema("Entra a control MONO: ", false);
-                                thrd.Estado = ThreadConcurrente.EstadoTarea.EJECUCION;
+                                thrd.Estado = ThreadConcurrente.EstadoTarea.EnProceso;
                                 int cantidadModificados = GuardarThreadConcurrente(thrd);
                                 no_interrumpir_inclusive_en_modo_sleep = false;
                                 // The entry is saved as EJECUCION before the abort, so the thread
@@ -66,7 +66,7 @@ namespace DeltaGestion.Negocio
                                     // Only PENDIENTE entries are counted, so if another
                                     // workstation also saved a pending entry during the wait, this
                                     // one is closed as cancelled instead of running the tasks.
-                                    if (CargarConcurrentes(CargarConcurrentePor.TAREA, ThreadConcurrente.EstadoTarea.PENDIENTE, tarea, string.Empty).Count > 0)
+                                    if (CargarConcurrentes(CargarConcurrentePor.TAREA, ThreadConcurrente.EstadoTarea.EnCola, tarea, string.Empty).Count > 0)
                                     {
                                         Configuracion.GrabarLogSistema("Ya hay un control mono en ejecución, corta, " + " id=" + thrd.Id, true);
                                         thrd.Estado = ThreadConcurrente.EstadoTarea.FINALIZADO_TAREA_POST_CANCELACION;
@@ -79,7 +79,7 @@ namespace DeltaGestion.Negocio
                                         // FINALIZADO_TAREA_POST_PROCESO after it, so an entry left
                                         // in the first state shows the task processing did not
                                         // finish.
-                                        thrd.Estado = ThreadConcurrente.EstadoTarea.FINALIZADO_TAREA;
+                                        thrd.Estado = ThreadConcurrente.EstadoTarea.Finalizada;
                                         int cantidadModificados = GuardarThreadConcurrente(thrd);
                                         DeltaAccionesRemotas deltaAccionesRemotas = new DeltaAccionesRemotas();
                                         // Exceptions from the remote tasks are discarded, so the

@@ -27,12 +27,12 @@ namespace DeltaGestion.Negocio
                     Configuracion.GrabarLogSistema("Obtengo últimos 5 hilos creados", true);
                     // Rows with this task name that are either running or completed. When any
                     // exist, no new run starts here; they are only checked for age below.
-                    List<ThreadConcurrente> ltcs = CargarConcurrentes(CargarConcurrentePor.TareaEstado, ThreadConcurrente.EstadoTarea.ENPROCESO, tarea, "");
-                    ltcs.AddRange(CargarConcurrentes(CargarConcurrentePor.TareaEstado, ThreadConcurrente.EstadoTarea.COMPLETADO, tarea, ""));
+                    List<ThreadConcurrente> ltcs = CargarConcurrentes(CargarConcurrentePor.TareaEstado, ThreadConcurrente.EstadoTarea.EnProceso, tarea, "");
+                    ltcs.AddRange(CargarConcurrentes(CargarConcurrentePor.TareaEstado, ThreadConcurrente.EstadoTarea.Finalizada, tarea, ""));
                     if (ltcs.Count == 0)
                     {
                         Configuracion.GrabarLogSistema("Hilo nuevo porque no hay", true);
-                        ThreadConcurrente tc = new ThreadConcurrente(ThreadConcurrente.EstadoTarea.ENPROCESO);
+                        ThreadConcurrente tc = new ThreadConcurrente(ThreadConcurrente.EstadoTarea.EnProceso);
                         tc.Fecha = DateTime.Now;
                         tc.Tarea = tarea;
                         tc.Iniciador = Configuracion.NombreMaquina;
@@ -61,7 +61,7 @@ namespace DeltaGestion.Negocio
                             if (!threadsActivos)
                             {
                                 Configuracion.GrabarLogSistema("Fin simulación múltiple", true);
-                                tc.Estado = ThreadConcurrente.EstadoTarea.INICIALIZADO;
+                                tc.Estado = ThreadConcurrente.EstadoTarea.EnCola;
                                 int r = GuardarThreadConcurrente(tc);
                                 no_interrumpir_inclusive_en_modo_sleep = false;
                                 Thread.CurrentThread.Abort();
@@ -75,18 +75,18 @@ namespace DeltaGestion.Negocio
                             // backs off as INICIALIZADO and invoices nothing. The random delay
                             // makes it unlikely that two machines wake up and recount at the same
                             // moment.
-                            if (CargarConcurrentes(CargarConcurrentePor.TareaEstado, ThreadConcurrente.EstadoTarea.ENPROCESO, tarea, "").Count > 1)
+                            if (CargarConcurrentes(CargarConcurrentePor.TareaEstado, ThreadConcurrente.EstadoTarea.EnProceso, tarea, "").Count > 1)
                             {
                                 Configuracion.GrabarLogSistema("Es múltiple el hilo: " + tc.Id, true);
-                                tc.Estado = ThreadConcurrente.EstadoTarea.INICIALIZADO;
+                                tc.Estado = ThreadConcurrente.EstadoTarea.EnCola;
                                 int r = GuardarThreadConcurrente(tc);
                                 Configuracion.GrabarLogSistema("Hilo "+tc.Id+" guardado como INICIALIZADO, termino proceso", true);
                             }
                             else
                             {
                                 Configuracion.GrabarLogSistema("Es único, cambio estado", true);
-                                tc.Estado = ThreadConcurrente.EstadoTarea.ENPROCESO;
-                                string[] regParams = {"ENTRA CREATE ", tc.Id.ToString(), " Anterior: ", ThreadConcurrente.EstadoTarea.COMPLETADO.ToString(), " Nuevo: ", tc.Estado.ToString(), ""};
+                                tc.Estado = ThreadConcurrente.EstadoTarea.EnProceso;
+                                string[] regParams = {"ENTRA CREATE ", tc.Id.ToString(), " Anterior: ", ThreadConcurrente.EstadoTarea.Finalizada.ToString(), " Nuevo: ", tc.Estado.ToString(), ""};
                                 Configuracion.GrabarLogSistema(string.Concat(regParams), true);
                                 int rThread = GuardarThreadConcurrente(tc);
                                 Configuracion.GrabarLogSistema("Hilo "+tc.Id+" guardado, registro actividad", true);
@@ -126,7 +126,7 @@ namespace DeltaGestion.Negocio
                                 }
                                 Configuracion.GrabarLogSistema("FIN facturación", true);
                                 Configuracion.GrabarLogSistema("Fin proceso", true);
-                                tc.Estado = ThreadConcurrente.EstadoTarea.COMPLETADO;
+                                tc.Estado = ThreadConcurrente.EstadoTarea.Finalizada;
                                 int rr = GuardarThreadConcurrente(tc);
                             }
                         }else{
@@ -150,7 +150,7 @@ namespace DeltaGestion.Negocio
                             if (minutosUltimoThread >= 5)
                             {
                                 Configuracion.GrabarLogSistema("El hilo "+ t_c.Id+ " es muy antiguo", true);
-                                t_c.Estado = ThreadConcurrente.EstadoTarea.ABORTADO;
+                                t_c.Estado = ThreadConcurrente.EstadoTarea.Cancelada;
                                 int rThread = GuardarThreadConcurrente(t_c);
                                 Configuracion.GrabarLogSistema("Hilo "+t_c.Id+" Terminado forzadamente debido a su antigüedad", true);
                                 tiempoEspera = 0;

@@ -61,7 +61,7 @@ namespace DeltaGestion.Negocio
                         // The record is first inserted as Descartada, so other workstations see it
                         // as neither queued nor in progress while this one waits out its random
                         // delay.
-                        negocio = new ThreadConcurrente(ThreadConcurrente.EstadoTarea.Descartada);
+                        negocio = new ThreadConcurrente(ThreadConcurrente.EstadoTarea.Cancelada);
                         negocio.Fecha = DateTime.Now;
                         negocio.Tarea = tarea;
                         negocio.Iniciador = Configuracion.NombreMaquina;
@@ -127,7 +127,7 @@ namespace DeltaGestion.Negocio
 
                                 Configuracion.GrabarLogSistema(str3 + negocio.Id.ToString(), Boolean.Parse("False"));
 
-                                negocio.Estado = ThreadConcurrente.EstadoTarea.Descartada;
+                                negocio.Estado = ThreadConcurrente.EstadoTarea.Cancelada;
                                 Int32 intReturn1 = GuardarThreadConcurrente(negocio);
 
                                 String str4 = "Thread ID " + negocio.Id.ToString() + "";
@@ -176,7 +176,7 @@ namespace DeltaGestion.Negocio
                                 // The record is marked Terminada whether or not RegistrarActividad
                                 // succeeded. If that call throws, the empty catch is reached first
                                 // and the record stays EnProceso.
-                                negocio.Estado = ThreadConcurrente.EstadoTarea.Terminada;
+                                negocio.Estado = ThreadConcurrente.EstadoTarea.Finalizada;
                                 Int32 intReturn3 = GuardarThreadConcurrente(negocio);
                             }
                         }
@@ -216,7 +216,7 @@ namespace DeltaGestion.Negocio
                             {
                                 Configuracion.GrabarLogSistema("Tarea ID " + tc.Id + " Consumio 10 minutos, habria que abrirla de vuelta!", Boolean.Parse("False"));
 
-                                tc.Estado = ThreadConcurrente.EstadoTarea.Descartada;
+                                tc.Estado = ThreadConcurrente.EstadoTarea.Cancelada;
                                 Int32 intReturn5 = GuardarThreadConcurrente(tc);
 
                                 Configuracion.GrabarLogSistema("Tarea ID " + tc.Id + " DESCARTADA", Boolean.Parse("False"));

@@ -289,11 +289,11 @@ namespace DeltaGestion.Negocio
                 DocumentoNegocio.SetearEstadoRespaldo(doc, Documento.EstadoRespaldo.NoExportado);
             }
 
-            List<Email> emails = EmailNegocio.CargarEmails(EmailNegocio.Cargar.UltimaIteracion, 0, Email.EstadoEmail.Pendiente, false);
+            List<Email> emails = EmailNegocio.CargarEmails(EmailNegocio.Cargar.UltimaIteracion, 0, Email.EstadoEmail.A_Enviar, false);
 
             foreach (Email email in emails)
             {
-                email.Estado = Email.EstadoEmail.Sinprocesar;
+                email.Estado = Email.EstadoEmail.SinAccion;
                 // The result of Guardar is not checked, so a failed save leaves that e-mail as
                 // Pendiente without any report.
                 int res = EmailNegocio.Guardar(email);

@@ -31,7 +31,7 @@ namespace DeltaGestion.Negocio
                 DeltaGestion.ws_delta_fe.DeltaFacturador delta_fe = new DeltaGestion.ws_delta_fe.DeltaFacturador();
 
                 const int max_documentos = 5;
-                int si_no_respaldada = (int)Documento.EstadoRespaldo.NoRespaldada;
+                int si_no_respaldada = (int)Documento.EstadoRespaldo.SinAccion;
                 DateTime? fecha_desde = null;
                 DateTime? fecha_hasta = null;
                 List<Documento> listado_documentos = DocumentoNegocio.CargarDocumentos(DocumentoNegocio.Cargar.Por_Respaldo_Pendiente, si_no_respaldada
@@ -63,13 +63,13 @@ namespace DeltaGestion.Negocio
                         if (documento.Impreso < PuntoVenta.MinImpreso)
                         {
                             Configuracion.GrabarLogSistema($"No se procesa el documento: {documento.Descripcion_completa_corta}, se encuentra en la impresora por imprimir.");
-                            DocumentoNegocio.SetearEstadoRespaldo(documento, Documento.EstadoRespaldo.SinRespaldar);
+                            DocumentoNegocio.SetearEstadoRespaldo(documento, Documento.EstadoRespaldo.SinAccion);
                             continue;
                         }
 
                         Configuracion.GrabarLogSistema($"Procesando el documento: {documento.Descripcion_completa_corta}");
 
-                        DocumentoNegocio.SetearEstadoRespaldo(documento, Documento.EstadoRespaldo.NoRespaldada);
+                        DocumentoNegocio.SetearEstadoRespaldo(documento, Documento.EstadoRespaldo.SinAccion);
 
 
                         bool resp_ok = false;
@@ -104,11 +104,11 @@ namespace DeltaGestion.Negocio
 
                         if (resp_ok)
                         {
-                            DocumentoNegocio.SetearEstadoRespaldo(documento, Documento.EstadoRespaldo.Respaldada);
+                            DocumentoNegocio.SetearEstadoRespaldo(documento, Documento.EstadoRespaldo.Respaldado_OK);
                         }
                         else
                         {
-                            DocumentoNegocio.SetearEstadoRespaldo(documento, Documento.EstadoRespaldo.NoRespaldada);
+                            DocumentoNegocio.SetearEstadoRespaldo(documento, Documento.EstadoRespaldo.SinAccion);
                         }
 
                     }

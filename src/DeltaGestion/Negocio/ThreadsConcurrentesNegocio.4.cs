@@ -62,7 +62,7 @@ namespace DeltaGestion.Negocio
                                 if (documento.Respaldo == 0)
                                 {
                                     Configuracion.GrabarLogSistema("email (revision) error en respaldo, el documento es PTI", ThreadsConcurrentesNegocio.Sis_debug);
-                                    DocumentoNegocio.SetearEstadoRespaldo(documento, Documento.EstadoRespaldo.ok);
+                                    DocumentoNegocio.SetearEstadoRespaldo(documento, Documento.EstadoRespaldo.Respaldado_OK);
                                     continue;
                                 }
                             }
@@ -70,7 +70,7 @@ namespace DeltaGestion.Negocio
                             // While the backup is not ok the email is left prearmado and retried
                             // on a later pass. Only an error state is moved back to pending so the
                             // backup can be redone.
-                            if (documento.Respaldo != (int)Documento.EstadoRespaldo.ok)
+                            if (documento.Respaldo != (int)Documento.EstadoRespaldo.Respaldado_OK)
                             {
                                 Configuracion.GrabarLogSistema("email (revision) estado de respaldo es distinto a ok", ThreadsConcurrentesNegocio.Sis_debug);
 
@@ -78,7 +78,7 @@ namespace DeltaGestion.Negocio
                                 {
                                     Configuracion.GrabarLogSistema("email (revision) estado de respaldo es error", ThreadsConcurrentesNegocio.Sis_debug);
 
-                                    DocumentoNegocio.SetearEstadoRespaldo(documento, Documento.EstadoRespaldo.pendiente);
+                                    DocumentoNegocio.SetearEstadoRespaldo(documento, Documento.EstadoRespaldo.A_Respaldar);
                                 }
                             }
                             else if (!System.IO.File.Exists(DocumentoNegocio.ObtenerRutaPDF(documento)))
@@ -87,7 +87,7 @@ namespace DeltaGestion.Negocio
                                 Configuracion.GrabarLogSistema("email (revision) no existe archivo PDF", ThreadsConcurrentesNegocio.Sis_debug);
 
                                 // si se borra el archivo PDF, tiene que intentar luego volver a enviarse
-                                DocumentoNegocio.SetearEstadoRespaldo(documento, Documento.EstadoRespaldo.pendiente);
+                                DocumentoNegocio.SetearEstadoRespaldo(documento, Documento.EstadoRespaldo.A_Respaldar);
                             }
                             else
                             {
@@ -95,7 +95,7 @@ namespace DeltaGestion.Negocio
                                 // sending, so another reader does not pick it up as prearmado
                                 // again.
                                 var email = EmailNegocio.CargarEmail(new Email() { Id_documento = documento.Id }, EmailNegocio.Cargar.IdFormatoImagenIdTemplate, Email.EstadoEmail.prearmado);
-                                email.Estado = Email.EstadoEmail.enviando;
+                                email.Estado = Email.EstadoEmail.Enviando;
                                 int resultado = EmailNegocio.Guardar(email);
                                 bool motivoNoExiste = false;
                                 bool forzarEstadoEmail = false;
@@ -134,12 +134,12 @@ namespace DeltaGestion.Negocio
                                     switch (documento.Tipo_docum)
                                     {
                                         case Documento.TipoDocumento.TicketFactura:
-                                            if (documento.Concepto_AFIP_FE == (short)Documento.ConceptoAFIP.Productos)
+                                            if (documento.Concepto_AFIP_FE == (short)Documento.ConceptoAFIP.Producto)
                                             {
                                                 if (!String.IsNullOrEmpty(Configuracion.Parametros.Template_email_factura))
                                                     template = Configuracion.Parametros.Template_email_factura;
                                             }
-                                            else if (documento.Concepto_AFIP_FE == (short)Documento.ConceptoAFIP.Servicios || documento.Concepto_AFIP_FE == (short)Documento.ConceptoAFIP.ProductosYServicios)
+                                            else if (documento.Concepto_AFIP_FE == (short)Documento.ConceptoAFIP.Servicio || documento.Concepto_AFIP_FE == (short)Documento.ConceptoAFIP.ProductoServicio)
                                             {
                                                 if (!String.IsNullOrEmpty(Configuracion.Parametros.Template_email_factura_servicio))
                                                     template = Configuracion.Parametros.Template_email_factura_servicio;
@@ -205,7 +205,7 @@ namespace DeltaGestion.Negocio
                                 else
                                 {
                                     if (forzarEstadoEmail && destinatarios.Count > 0)
-                                        email.Estado = Email.EstadoEmail.enviado;
+                                        email.Estado = Email.EstadoEmail.Enviado_OK;
                                     else
                                         email.Estado = Email.EstadoEmail.enviado_sin_email;
                                 }

@@ -45,11 +45,11 @@ namespace DeltaGestion.Negocio
                     string carpeta_temporal_respaldos = "respaldo_automatico_sistema";
 
                     // verifica si hay backups que son fechados y no todavía guardados en la base de datos
-                    List<ThreadConcurrente> lst = CargarConcurrentes(CargarConcurrentePor.Tarea, ThreadConcurrente.EstadoTarea.Procesar, carpeta_temporal_respaldos, string.Empty);
+                    List<ThreadConcurrente> lst = CargarConcurrentes(CargarConcurrentePor.Tarea, ThreadConcurrente.EstadoTarea.EnCola, carpeta_temporal_respaldos, string.Empty);
                     // Tasks still waiting (Procesar) and tasks already running (Procesando) both
                     // count as pending. Any pending task means no new task is created in this
                     // pass; the stale-task cleanup runs instead.
-                    lst.AddRange(CargarConcurrentes(CargarConcurrentePor.Tarea, ThreadConcurrente.EstadoTarea.Procesando, carpeta_temporal_respaldos, string.Empty));
+                    lst.AddRange(CargarConcurrentes(CargarConcurrentePor.Tarea, ThreadConcurrente.EstadoTarea.EnProceso, carpeta_temporal_respaldos, string.Empty));
 
                     if (lst.Count == 0)
                     {
@@ -57,7 +57,7 @@ namespace DeltaGestion.Negocio
 
                         // grabar nueva tarea a ejecutar
 
-                        ThreadConcurrente tc = new ThreadConcurrente(ThreadConcurrente.EstadoTarea.Standby);
+                        ThreadConcurrente tc = new ThreadConcurrente(ThreadConcurrente.EstadoTarea.EnCola);
                         tc.Fecha = DateTime.Now;
                         tc.Tarea = carpeta_temporal_respaldos;
                         tc.Iniciador = Configuracion.NombreMaquina;
@@ -119,10 +119,10 @@ namespace DeltaGestion.Negocio
                                 // Any task in Procesar found after the wait means this run does
                                 // not make its own backup. Its task is moved to Procesar instead
                                 // of Procesando.
-                                if (CargarConcurrentes(CargarConcurrentePor.Tarea, ThreadConcurrente.EstadoTarea.Procesar, carpeta_temporal_respaldos, string.Empty).Count > 0)
+                                if (CargarConcurrentes(CargarConcurrentePor.Tarea, ThreadConcurrente.EstadoTarea.EnCola, carpeta_temporal_respaldos, string.Empty).Count > 0)
                                 {
                                     Configuracion.GrabarLogSistema(string.Format("no se encontró la tarea '{0}' en la BD. se hace respaldo manua", tc.Id), Configuracion.LogLowLevel);
-                                    tc.Estado = ThreadConcurrente.EstadoTarea.Procesar;
+                                    tc.Estado = ThreadConcurrente.EstadoTarea.EnCola;
                                     int x = GuardarThreadConcurrente(tc);
                                     Configuracion.GrabarLogSistema(string.Format("tarea {0} actualizada correctamente", tc.Id), Configuracion.LogLowLevel);
                                 }
@@ -143,11 +143,11 @@ namespace DeltaGestion.Negocio
                                     // Procesando is saved together with the folder and file paths
                                     // before any files are created. If the process stops here, the
                                     // stale-task cleanup can find and delete them later.
-                                    tc.Estado = ThreadConcurrente.EstadoTarea.Procesando;
+                                    tc.Estado = ThreadConcurrente.EstadoTarea.EnProceso;
                                     tc.Parametro_1 = carpeta;
                                     tc.Parametro_2 = fechado;
 
-                                    Configuracion.GrabarLogSistema(string.Format("tarea: {0} estado anterior: {1} estado: {2} parametro_1: {3} parametro_2: {4}", tc.Id, ThreadConcurrente.EstadoTarea.Standby.ToString(), tc.Estado.ToString(), tc.Parametro_1, tc.Parametro_2), Configuracion.LogLowLevel);
+                                    Configuracion.GrabarLogSistema(string.Format("tarea: {0} estado anterior: {1} estado: {2} parametro_1: {3} parametro_2: {4}", tc.Id, ThreadConcurrente.EstadoTarea.EnCola.ToString(), tc.Estado.ToString(), tc.Parametro_1, tc.Parametro_2), Configuracion.LogLowLevel);
 
                                     int x = GuardarThreadConcurrente(tc);
                                     Configuracion.GrabarLogSistema(string.Format("actualizando estado de la tarea {0}", tc.Id), Configuracion.LogLowLevel);
@@ -228,7 +228,7 @@ namespace DeltaGestion.Negocio
                                                 Configuracion.GuardarParametros();
                                                 Configuracion.GrabarLogSistema("parametros actualizados", Configuracion.LogLowLevel);
 
-                                                tc.Estado = ThreadConcurrente.EstadoTarea.Resuelta;
+                                                tc.Estado = ThreadConcurrente.EstadoTarea.Finalizada;
                                                 int x1 = GuardarThreadConcurrente(tc);
                                             }
                                             else

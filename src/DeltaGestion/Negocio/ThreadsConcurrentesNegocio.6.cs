@@ -33,7 +33,7 @@ namespace DeltaGestion.Negocio
                     // whether the accelerated-mode message is logged below.
                     List<ThreadConcurrente> result = CargarConcurrentes(
                         CargarConcurrentePor.Maquina,
-                        ThreadConcurrente.EstadoTarea.EnEspera,
+                        ThreadConcurrente.EstadoTarea.EnCola,
                         TERMINAL_DEFECTO,
                         Configuracion.NombreMaquina);
 
@@ -47,7 +47,7 @@ namespace DeltaGestion.Negocio
                     result.AddRange(
                         CargarConcurrentes(
                         CargarConcurrentePor.MaquinaTodos,
-                        ThreadConcurrente.EstadoTarea.EnEspera,
+                        ThreadConcurrente.EstadoTarea.EnCola,
                         TERMINAL_DEFECTO,
                         Configuracion.NombreMaquina));
 
@@ -55,7 +55,7 @@ namespace DeltaGestion.Negocio
                     {
                         foreach (ThreadConcurrente concurrente in result)
                         {
-                            if (concurrente.Estado == ThreadConcurrente.EstadoTarea.EnEspera)
+                            if (concurrente.Estado == ThreadConcurrente.EstadoTarea.EnCola)
                             {
                                 // Age is measured from the task's Fecha against local time;
                                 // TotalHours is truncated, so 59 minutes gives 0 and 61 minutes
@@ -92,7 +92,7 @@ namespace DeltaGestion.Negocio
                                     // Marked finished and saved before the send, so a failure
                                     // during the send does not leave the task to be picked up
                                     // again.
-                                    concurrente.Estado = ThreadConcurrente.EstadoTarea.Finalizado;
+                                    concurrente.Estado = ThreadConcurrente.EstadoTarea.Finalizada;
                                     GuardarThreadConcurrente(concurrente);
 
                                     RespaldoDelta respaldo = new RespaldoDelta(concurrente.Parametro_1);
@@ -126,7 +126,7 @@ namespace DeltaGestion.Negocio
                                         {
                                             Configuracion.GrabarLogSistema("Programador de tareas - Error respuesta Delta - Codigo: " + respuesta.respuestaCodigo.ToString(), true);
                                             Configuracion.GrabarLogSistema("Programador de tareas - ID: " + concurrente.Id.ToString() + " - Informe no pudo enviarse " + concurrente.Parametro_1, true);
-                                            concurrente.Estado = ThreadConcurrente.EstadoTarea.Finalizado;
+                                            concurrente.Estado = ThreadConcurrente.EstadoTarea.Finalizada;
                                             GuardarThreadConcurrente(concurrente);
                                             Configuracion.GrabarLogSistema("Programador de tareas - Finalizacion CITI " + concurrente.Parametro_1, true);
                                             if (Utils.BorrarArchivo(concurrente.Parametro_1))
@@ -149,7 +149,7 @@ namespace DeltaGestion.Negocio
 
                                     // Saved a second time with the same state; reaching here
                                     // covers both a null response and a code of zero or less.
-                                    concurrente.Estado = ThreadConcurrente.EstadoTarea.Finalizado;
+                                    concurrente.Estado = ThreadConcurrente.EstadoTarea.Finalizada;
                                     GuardarThreadConcurrente(concurrente);
 
                                     Configuracion.GrabarLogSistema("Programador de tareas - ", true);

@@ -37,15 +37,15 @@ namespace DeltaGestion.Negocio
                     Configuracion.GrabarLogSistema("Cancelando threads anteriores", Sistema.LogDebug);
                     // Both Iniciado and Finalizado tasks for this machine count as existing work.
                     // A new task is only added when neither state has rows.
-                    List<ThreadConcurrente> tareas_cargadas = ThreadsConcurrentesNegocio.CargarConcurrentes(CargarConcurrentePor.Cancelar_Maquina, ThreadConcurrente.EstadoTarea.Iniciado, maquina, Sistema.ActiveDataAccessGetter);
-                    tareas_cargadas.AddRange(ThreadsConcurrentesNegocio.CargarConcurrentes(CargarConcurrentePor.Cancelar_Maquina, ThreadConcurrente.EstadoTarea.Finalizado, maquina, Sistema.ActiveDataAccessGetter));
+                    List<ThreadConcurrente> tareas_cargadas = ThreadsConcurrentesNegocio.CargarConcurrentes(CargarConcurrentePor.Cancelar_Maquina, ThreadConcurrente.EstadoTarea.EnProceso, maquina, Sistema.ActiveDataAccessGetter);
+                    tareas_cargadas.AddRange(ThreadsConcurrentesNegocio.CargarConcurrentes(CargarConcurrentePor.Cancelar_Maquina, ThreadConcurrente.EstadoTarea.Finalizada, maquina, Sistema.ActiveDataAccessGetter));
 
                     // Empty list means no task is registered for this machine, so one is created.
                     // Otherwise the existing tasks are only checked for expiry.
                     if (tareas_cargadas.Count == 0)
                     {
                         Configuracion.GrabarLogSistema("Agregando una tarea a la lista", Sistema.LogDebug);
-                        ThreadConcurrente tarea_curr = new ThreadConcurrente(ThreadConcurrente.EstadoTarea.Iniciado);
+                        ThreadConcurrente tarea_curr = new ThreadConcurrente(ThreadConcurrente.EstadoTarea.EnProceso);
                         tarea_curr.Fecha = DateTime.Now;
                         tarea_curr.Tarea = maquina;
                         tarea_curr.Iniciador = Configuracion.NombreMaquina;
@@ -86,7 +86,7 @@ namespace DeltaGestion.Negocio
                             if (!threadsActivos)
                             {
                                 Configuracion.GrabarLogSistema("Se canceló poder realizar la tarea en de concurrencia! ", Sistema.LogDebug);
-                                tarea_curr.Estado = ThreadConcurrente.EstadoTarea.Cancelado;
+                                tarea_curr.Estado = ThreadConcurrente.EstadoTarea.Cancelada;
                                 int guardado_concurrente = ThreadsConcurrentesNegocio.GuardarThreadConcurrente(tarea_curr);
                                 // aclaro que no se debe interrumpir.
                                 no_interrumpir_inclusive_en_modo_sleep = false;
@@ -99,13 +99,13 @@ namespace DeltaGestion.Negocio
                                 // verifico si la tarea ya esta en otro proceso
                                 Configuracion.GrabarLogSistema("confirmando que no se haya realizado ya la transacción !", Sistema.LogDebug);
                                 // verifico que no haya maquinas en la actualidad iniciadas.
-                                if (ThreadsConcurrentesNegocio.CargarConcurrentes(CargarConcurrentePor.Cancelar_Maquina, ThreadConcurrente.EstadoTarea.Iniciado, maquina, Sistema.ActiveDataAccessGetter).Count > 0)
+                                if (ThreadsConcurrentesNegocio.CargarConcurrentes(CargarConcurrentePor.Cancelar_Maquina, ThreadConcurrente.EstadoTarea.EnProceso, maquina, Sistema.ActiveDataAccessGetter).Count > 0)
                                 {                                   
                                     // Another Iniciado task appeared for this machine during the
                                     // wait. This task yields and is marked Cancelado so that only
                                     // one runs.
                                     Configuracion.GrabarLogSistema("La transacción concurrente ya se esta realizando, se cancela de esta forma. Id: " + tarea_curr.Id.ToString(), Sistema.LogDebug);
-                                    tarea_curr.Estado = ThreadConcurrente.EstadoTarea.Cancelado;
+                                    tarea_curr.Estado = ThreadConcurrente.EstadoTarea.Cancelada;
                                     int guardado_concurrente = ThreadsConcurrentesNegocio.GuardarThreadConcurrente(tarea_curr);
                                     Configuracion.GrabarLogSistema("La tarea fue guardada con éxito. Id: " + tarea_curr.Id.ToString(), Sistema.LogDebug);
                                 }
@@ -116,8 +116,8 @@ namespace DeltaGestion.Negocio
                                     // The state is set to Iniciado and saved before the file
                                     // check, so other workstations reading the table see this task
                                     // as running.
-                                    tarea_curr.Estado = ThreadConcurrente.EstadoTarea.Iniciado;
-                                    Configuracion.GrabarLogSistema(string.Concat(new string[] { "Inversión de Hilo ID: ", tarea_curr.Id.ToString(), " Estado anterior:", ThreadConcurrente.EstadoTarea.Pendiente.ToString(), " Estado ID:", tarea_curr.Estado.ToString(), "." }), Sistema.LogDebug);
+                                    tarea_curr.Estado = ThreadConcurrente.EstadoTarea.EnProceso;
+                                    Configuracion.GrabarLogSistema(string.Concat(new string[] { "Inversión de Hilo ID: ", tarea_curr.Id.ToString(), " Estado anterior:", ThreadConcurrente.EstadoTarea.EnCola.ToString(), " Estado ID:", tarea_curr.Estado.ToString(), "." }), Sistema.LogDebug);
                                     int guardado_inicio = ThreadsConcurrentesNegocio.GuardarThreadConcurrente(tarea_curr);
                                     Configuracion.GrabarLogSistema("La tarea de concurrencia quedó iniciada. Id: " + tarea_curr.Id.ToString(), Sistema.LogDebug);
                                     string carpetaSistema = Path.Combine(Configuracion.CarpetaSistema, "APIMELI.dll");
@@ -132,7 +132,7 @@ namespace DeltaGestion.Negocio
                                         // Pendiente marks the task as ready for the concurrent
                                         // work. minutos is set to 0 so the closing wait is
                                         // skipped.
-                                        tarea_curr.Estado = ThreadConcurrente.EstadoTarea.Pendiente;
+                                        tarea_curr.Estado = ThreadConcurrente.EstadoTarea.EnCola;
                                         int guardado_concurrente = ThreadsConcurrentesNegocio.GuardarThreadConcurrente(tarea_curr);
                                         minutos = 0;
                                     }
@@ -156,7 +156,7 @@ namespace DeltaGestion.Negocio
                                         Configuracion.GrabarLogSistema("Se llama al actualizador automático", Sistema.LogDebug);
 
                                         Configuracion.GrabarLogSistema("Se guarda el nuevo estado de las tareas por concurrencia", Sistema.LogDebug);
-                                        tarea_curr.Estado = ThreadConcurrente.EstadoTarea.Cancelado;
+                                        tarea_curr.Estado = ThreadConcurrente.EstadoTarea.Cancelada;
                                         int guardado_concurrente = ThreadsConcurrentesNegocio.GuardarThreadConcurrente(tarea_curr);
 
                                         // verificamos si se actualizó la librería de la WebService
@@ -229,7 +229,7 @@ namespace DeltaGestion.Negocio
                                 // machine's list can be empty again and a new task can be created.
                                 Configuracion.GrabarLogSistema("Intervalo alcanzado. Se cancela esta tarea por concurrencia, ID: " + item.Id, Sistema.LogDebug);
 
-                                item.Estado = ThreadConcurrente.EstadoTarea.Cancelado;
+                                item.Estado = ThreadConcurrente.EstadoTarea.Cancelada;
                                 int guardado_concurrente = ThreadsConcurrentesNegocio.GuardarThreadConcurrente(item);
                                 Configuracion.GrabarLogSistema("Cancelado! La tarea por concurrencia, ID: " + item.Id + " Continua con las otras!", Sistema.LogDebug);
                                 // After any expiry the closing wait is zero, so the loop does not

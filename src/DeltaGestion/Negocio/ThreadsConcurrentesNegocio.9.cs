@@ -37,7 +37,7 @@ namespace DeltaGestion.Negocio
                         Configuracion.GrabarLogSistema("Tarea [" + tarea + "]", Configuracion.modoDesarrollo);
 
                         // Obtener tareas antiguas o finalizadas
-                        List<ThreadConcurrente> concurrentes = CargarConcurrentes(CargarConcurrentePor.Tarea, ThreadConcurrente.EstadoTarea.Activa, tarea, DatosGenerales.SqlLogConnectionStringBuilder);
+                        List<ThreadConcurrente> concurrentes = CargarConcurrentes(CargarConcurrentePor.Tarea, ThreadConcurrente.EstadoTarea.EnProceso, tarea, DatosGenerales.SqlLogConnectionStringBuilder);
                         // Both Activa and Finalizada rows count as taken. Any existing row for
                         // this task sends execution to the expiry check instead of starting a new
                         // run.
@@ -83,7 +83,7 @@ namespace DeltaGestion.Negocio
                                 if (!threadsActivos)
                                 {
                                     Configuracion.GrabarLogSistema("Tarea [" + tarea + "]: " + "Acceso concedido no existe Activa. Se procede a la ejecucion de la tarea", Configuracion.modoDesarrollo);
-                                    concurrente.Estado = ThreadConcurrente.EstadoTarea.Activa;
+                                    concurrente.Estado = ThreadConcurrente.EstadoTarea.EnProceso;
                                     int x = GuardarThreadConcurrente(concurrente);
 
                                     verificarPadronesIIBBThread();
@@ -93,10 +93,10 @@ namespace DeltaGestion.Negocio
                                     Configuracion.GrabarLogSistema("Tarea [" + tarea + "]: " + "Acceso concedido existe una concurrente Activa", Configuracion.modoDesarrollo);
                                     // The Activa rows are read again after the wait. A row created
                                     // by another machine during the sleep then shows up here.
-                                    if (CargarConcurrentes(CargarConcurrentePor.Tarea, ThreadConcurrente.EstadoTarea.Activa, tarea, DatosGenerales.SqlLogConnectionStringBuilder).Count > 0)
+                                    if (CargarConcurrentes(CargarConcurrentePor.Tarea, ThreadConcurrente.EstadoTarea.EnProceso, tarea, DatosGenerales.SqlLogConnectionStringBuilder).Count > 0)
                                     {
                                         Configuracion.GrabarLogSistema("Tarea [" + tarea + "]: concurrente [" + concurrente.Id + "]. " + "Nadie actualmente la ejecuta. La inicia", Configuracion.modoDesarrollo);
-                                        concurrente.Estado = ThreadConcurrente.EstadoTarea.Activa;
+                                        concurrente.Estado = ThreadConcurrente.EstadoTarea.EnProceso;
                                         int x = GuardarThreadConcurrente(concurrente);
                                         string[] textos = { "Tarea [", tarea, "]: concurrente [", concurrente.Id.ToString(), "] lo inicia" };
                                         Configuracion.GrabarLogSistema(string.Concat(textos), Configuracion.modoDesarrollo);
@@ -111,8 +111,8 @@ namespace DeltaGestion.Negocio
                                         // pruning and counting.
                                         Configuracion.GrabarLogSistema("Tarea: [" + tarea + "]. Verifica la activa es antigua y fue cerrada. Pongo la actual en espera para commit", Configuracion.modoDesarrollo);
 
-                                        concurrente.Estado = ThreadConcurrente.EstadoTarea.Iniciada;
-                                        string[] esperaCommit = { "Tarea [", tarea, "]: Estado de la tarea Concurrente Id[", concurrente.Id.ToString(), "]= ", ThreadConcurrente.EstadoTarea.Iniciada.ToString(), " Actualizando...", concurrente.Estado.ToString(), " Id:", concurrente.Id.ToString() };
+                                        concurrente.Estado = ThreadConcurrente.EstadoTarea.EnProceso;
+                                        string[] esperaCommit = { "Tarea [", tarea, "]: Estado de la tarea Concurrente Id[", concurrente.Id.ToString(), "]= ", ThreadConcurrente.EstadoTarea.EnProceso.ToString(), " Actualizando...", concurrente.Estado.ToString(), " Id:", concurrente.Id.ToString() };
                                         Configuracion.GrabarLogSistema(string.Concat(esperaCommit), Configuracion.modoDesarrollo);
                                         int x = GuardarThreadConcurrente(concurrente);
 
@@ -133,7 +133,7 @@ namespace DeltaGestion.Negocio
                                         // Procesando is saved before the counting starts, so other
                                         // machines reading the table see the run as in progress
                                         // during the long part.
-                                        concurrente.Estado = ThreadConcurrente.EstadoTarea.Procesando;
+                                        concurrente.Estado = ThreadConcurrente.EstadoTarea.EnProceso;
                                         int id = GuardarThreadConcurrente(concurrente);
 
                                         if (padrones_revisados)

@@ -204,7 +204,7 @@ namespace DeltaGestion.GUI
                 precio_sin_iva = 0;
                 switch (lista_precio.Precio_base)
                 {
-                    case ListaPrecio.PrecioBase.PrecioVenta:
+                    case ListaPrecio.PrecioBase.Venta:
                         precio_sin_iva = _articulo.Precio_venta_moneda_local;
                         break;
                     case ListaPrecio.PrecioBase.UltPrecio:

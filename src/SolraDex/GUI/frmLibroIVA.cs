@@ -222,7 +222,7 @@ namespace DeltaGestion.GUI
             frmVisualizadorReportes visualizador = new frmVisualizadorReportes(Texto.CondicionImpositivaIVA,
                 reporte, null, diccionario) { NombreReporte = Texto.LibroIVA };
 
-            visualizador.CargarReporte(TipoReporte.Ninguno, 0);
+            visualizador.CargarReporte(TipoReporte.SinEspecificar, 0);
             return visualizador;
         }
 

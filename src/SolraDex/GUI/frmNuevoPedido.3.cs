@@ -23,7 +23,7 @@ namespace DeltaGestion.GUI
         private void txtCodProv_GotFocus(object sender, EventArgs e)
         {
 
-            Tools.Buscar_TextoCompletoEnControl(txtCodProv);
+            txtCodProv.SelectAll();
 
 
 
@@ -116,7 +116,7 @@ namespace DeltaGestion.GUI
         private void txtCodPais_GotFocus(object sender, EventArgs e)
         {
 
-            Tools.Buscar_TextoCompletoEnControl(txtCodPais);
+            txtCodPais.SelectAll();
 
 
 
@@ -230,11 +230,11 @@ namespace DeltaGestion.GUI
                 Configuracion.GrabarLogFacturador("Enter en razón social", false, false);
 
                 //Si tiene CUIT y razón social pero falta el domicilio, paso al siguiente control
-                if (!std.EsNuloOVacio(txtCUIT.Text))
+                if (!txtCUIT.Text.EsNuloOVacio())
                 {
-                    if (!std.EsNuloOVacio(txtRSocial.Text))
+                    if (!txtRSocial.Text.EsNuloOVacio())
                     {
-                        if (std.EsNuloOVacio(txtDomicilio.Text))
+                        if (txtDomicilio.Text.EsNuloOVacio())
                         {
                             SendKeys.Send("{TAB}");
                             return;
@@ -268,7 +268,7 @@ namespace DeltaGestion.GUI
 
 
                     //Recalcular Valores Generales .....                
-                    CalcularValoresGenerales();
+                    calcularTotales();
 
 
                     //Deselecciono Items ...                
@@ -360,7 +360,7 @@ namespace DeltaGestion.GUI
             // persists without a separate save step.
             Configuracion.FacturadorPedidoPreciosManualIncluyenIVA = chkPreciosIVAIncluido.Checked;
 
-            Configuracion.GuardarConfiguracion(true);
+            Configuracion.GuardarConfiguracion();
 
         }
 
@@ -371,7 +371,7 @@ namespace DeltaGestion.GUI
         {
             Configuracion.FacturadorPedidoA4Completa = chkA4Completa.Checked;
 
-            Configuracion.GuardarConfiguracion(true);
+            Configuracion.GuardarConfiguracion();
         }
         #endregion
 
@@ -388,7 +388,7 @@ namespace DeltaGestion.GUI
 
             string observ = string.Empty;
 
-            if (!std.EsNuloOVacio(NuevoPedido.Observacion))
+            if (!NuevoPedido.Observacion.EsNuloOVacio())
             {
                 observ = NuevoPedido.Observacion;
             }
@@ -540,7 +540,7 @@ namespace DeltaGestion.GUI
         {
             string id_importdion = string.Empty;
 
-            if (!std.EsNuloOVacio(NuevoPedido.Id_importacion))
+            if (!NuevoPedido.Id_importacion.EsNuloOVacio())
             {
                 id_importdion = NuevoPedido.Id_importacion;
             }
@@ -554,7 +554,7 @@ namespace DeltaGestion.GUI
             if (ingreso_texto.dato_confirmado)
             {
 
-                if (!std.EsNuloOVacio(ingreso_texto.dato))
+                if (!ingreso_texto.dato.EsNuloOVacio())
                 {
                     NuevoPedido.Id_importacion = ingreso_texto.dato;
 

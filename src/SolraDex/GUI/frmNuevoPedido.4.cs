@@ -98,7 +98,9 @@ namespace DeltaGestion.GUI
         public enum ModoDescuentoRecargo
         {
             Descuento,
-            Recargo
+            Recargo,
+            // Names the order code uses for the same modes.
+            DESCUENTO = Descuento, RECARGO = Recargo, A = Descuento
 
         }
 

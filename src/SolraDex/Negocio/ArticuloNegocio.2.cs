@@ -74,7 +74,7 @@ namespace DeltaGestion.Negocio
                             Id = Int32.Parse(registro[Configuracion.Parametros.ARTICULO_ID].ToString()),
                             Id_precio_lista = Int32.Parse(registro[Configuracion.Parametros.LISTAP_2_MANUAL_KEY].ToString()),
                             Nombre = display_name_lp1,
-                            Precio_base = ListaPrecio.PrecioBase.costo,
+                            Precio_base = ListaPrecio.PrecioBase.Costo,
                             Recargo = 0,
                             Descuento = 0,
                             Precio_fijo = Decimal.Parse(registro[Configuracion.Parametros.LISTAREF_PRECIO2].ToString()),

@@ -210,7 +210,7 @@ namespace DeltaGestion.Negocio {
                                         { }
                                         #endregion
 
-                                        SetearEstadoRespaldo(doc, Documento.EstadoRespaldo.RESPALDADO);
+                                        SetearEstadoRespaldo(doc, Documento.EstadoRespaldo.Respaldado_OK);
 
                                         #region Envio e-mail
 
@@ -245,7 +245,7 @@ namespace DeltaGestion.Negocio {
                                                 if (doc.Punto_venta.EmailAut)
                                                     if (doc.Entidad != null)
                                                         if (email_receptor.ValidarEmail()) {
-                                                            int n_email = EmailNegocio.Guardar(new Email(email_receptor, doc.Id, Email.EstadoEmail.Pendiente, ignorar_config_email_punto_venta));
+                                                            int n_email = EmailNegocio.Guardar(new Email(email_receptor, doc.Id, Email.EstadoEmail.A_Enviar, ignorar_config_email_punto_venta));
                                                         }
 
                                         #endregion

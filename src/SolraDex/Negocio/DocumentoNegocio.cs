@@ -215,16 +215,16 @@ namespace DeltaGestion.Negocio
                         foreach (PuntoVenta puntoVenta in list)
                         {
                             // Each point of sale is checked for every type and letter-code pair
-                            // below. Types B appear twice, once with "1" and once with "4".
-                            documentos.AddRange(DocumentoNegocio.ObtenerDocumentosFaltantes(puntoVenta, Documento.TipoDocum.tipo_DOC_FACTURA_A, "0", desde.Value));
-                            documentos.AddRange(DocumentoNegocio.ObtenerDocumentosFaltantes(puntoVenta, Documento.TipoDocum.tipo_NOTA_CREDITO_A, "0", desde.Value));
-                            documentos.AddRange(DocumentoNegocio.ObtenerDocumentosFaltantes(puntoVenta, Documento.TipoDocum.tipo_NOTA_DEBITO_A, "0", desde.Value));
-                            documentos.AddRange(DocumentoNegocio.ObtenerDocumentosFaltantes(puntoVenta, Documento.TipoDocum.tipo_DOC_FACTURA_B, "1", desde.Value));
-                            documentos.AddRange(DocumentoNegocio.ObtenerDocumentosFaltantes(puntoVenta, Documento.TipoDocum.tipo_NOTA_CREDITO_B, "1", desde.Value));
-                            documentos.AddRange(DocumentoNegocio.ObtenerDocumentosFaltantes(puntoVenta, Documento.TipoDocum.tipo_NOTA_DEBITO_B, "1", desde.Value));
-                            documentos.AddRange(DocumentoNegocio.ObtenerDocumentosFaltantes(puntoVenta, Documento.TipoDocum.tipo_DOC_FACTURA_B, "4", desde.Value));
-                            documentos.AddRange(DocumentoNegocio.ObtenerDocumentosFaltantes(puntoVenta, Documento.TipoDocum.tipo_NOTA_CREDITO_B, "4", desde.Value));
-                            documentos.AddRange(DocumentoNegocio.ObtenerDocumentosFaltantes(puntoVenta, Documento.TipoDocum.tipo_NOTA_DEBITO_B, "4", desde.Value));
+                            // below. Letter B is checked twice, once with "1" and once with "4".
+                            documentos.AddRange(DocumentoNegocio.ObtenerDocumentosFaltantes(puntoVenta, Documento.TipoDocum.Factura, "0", desde.Value));
+                            documentos.AddRange(DocumentoNegocio.ObtenerDocumentosFaltantes(puntoVenta, Documento.TipoDocum.NotaCredito, "0", desde.Value));
+                            documentos.AddRange(DocumentoNegocio.ObtenerDocumentosFaltantes(puntoVenta, Documento.TipoDocum.NotaDebito, "0", desde.Value));
+                            documentos.AddRange(DocumentoNegocio.ObtenerDocumentosFaltantes(puntoVenta, Documento.TipoDocum.Factura, "1", desde.Value));
+                            documentos.AddRange(DocumentoNegocio.ObtenerDocumentosFaltantes(puntoVenta, Documento.TipoDocum.NotaCredito, "1", desde.Value));
+                            documentos.AddRange(DocumentoNegocio.ObtenerDocumentosFaltantes(puntoVenta, Documento.TipoDocum.NotaDebito, "1", desde.Value));
+                            documentos.AddRange(DocumentoNegocio.ObtenerDocumentosFaltantes(puntoVenta, Documento.TipoDocum.Factura, "4", desde.Value));
+                            documentos.AddRange(DocumentoNegocio.ObtenerDocumentosFaltantes(puntoVenta, Documento.TipoDocum.NotaCredito, "4", desde.Value));
+                            documentos.AddRange(DocumentoNegocio.ObtenerDocumentosFaltantes(puntoVenta, Documento.TipoDocum.NotaDebito, "4", desde.Value));
                             documentos.AddRange(DocumentoNegocio.ObtenerDocumentosFaltantes(puntoVenta, Documento.TipoDocum.Factura, "2", desde.Value));
                             documentos.AddRange(DocumentoNegocio.ObtenerDocumentosFaltantes(puntoVenta, Documento.TipoDocum.NotaCredito, "2", desde.Value));
                             documentos.AddRange(DocumentoNegocio.ObtenerDocumentosFaltantes(puntoVenta, Documento.TipoDocum.NotaDebito, "2", desde.Value));

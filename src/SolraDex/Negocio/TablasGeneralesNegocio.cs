@@ -848,7 +848,7 @@ namespace DeltaGestion.Negocio
                     tabla = TablasGeneralesDAO.ObtenerListaPrecioManualPorArticulo(lista_precio.Id_precio_lista, id_articulo);
                     // Tipo_lista is set to manual before the lookup result is checked, so it stays
                     // manual even when no row comes back.
-                    lista_precio.Tipo_lista = ListaPrecio.TipoLista.manual;
+                    lista_precio.Tipo_lista = ListaPrecio.TipoLista.Manual;
                     break;
             }
 
@@ -922,7 +922,7 @@ namespace DeltaGestion.Negocio
             }
 
             if (id_articulo > 0) {
-                lista_precio.Tipo_lista = ListaPrecio.TipoLista.manual;
+                lista_precio.Tipo_lista = ListaPrecio.TipoLista.Manual;
 
                 if ((DBNull.Value != registro["precio_fijo"])) {
                     lista_precio.Precio_fijo = Convert.ToDecimal(registro["precio_fijo"]);
@@ -931,7 +931,7 @@ namespace DeltaGestion.Negocio
                 // A nonzero fixed price marks the list as fixed-price. A zero price leaves
                 // Tipo_precio at whatever value it already had.
                 if (lista_precio.Precio_fijo != decimal.Zero) {
-                    lista_precio.Tipo_precio = ListaPrecio.TipoPrecio.fijo;
+                    lista_precio.Tipo_precio = ListaPrecio.TipoPrecio.PrecioFijo;
                 }
 
                 // The id_precio_lista column only exists in some result sets, so it is checked

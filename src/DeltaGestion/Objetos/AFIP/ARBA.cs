@@ -69,17 +69,17 @@ namespace DeltaGestion.Objetos.AFIP
         public static void ExportarPercepciones(DateTime desde, DateTime hasta, Periodo periodo, TipoLoteImportacion tipo_lote, string ruta_percepciones)
         {
             List<Documento.TipoDocum> tipos_documentos_percepciones = new List<Documento.TipoDocum>();
-            tipos_documentos_percepciones.Add(Documento.TipoDocum.FactA);
-            tipos_documentos_percepciones.Add(Documento.TipoDocum.FactB);
+            tipos_documentos_percepciones.Add(Documento.TipoDocum.Factura);
+            tipos_documentos_percepciones.Add(Documento.TipoDocum.Factura);
             tipos_documentos_percepciones.Add(Documento.TipoDocum.NotaCredito);
             tipos_documentos_percepciones.Add(Documento.TipoDocum.NotaDebito);
-            tipos_documentos_percepciones.Add(Documento.TipoDocum.FactC);
-            tipos_documentos_percepciones.Add(Documento.TipoDocum.FactM);
-            tipos_documentos_percepciones.Add(Documento.TipoDocum.NotCredC);
-            tipos_documentos_percepciones.Add(Documento.TipoDocum.NotDebC);
-            tipos_documentos_percepciones.Add(Documento.TipoDocum.FactE);
-            tipos_documentos_percepciones.Add(Documento.TipoDocum.NotCredE);
-            tipos_documentos_percepciones.Add(Documento.TipoDocum.NotDebE);
+            tipos_documentos_percepciones.Add(Documento.TipoDocum.Factura);
+            tipos_documentos_percepciones.Add(Documento.TipoDocum.Factura);
+            tipos_documentos_percepciones.Add(Documento.TipoDocum.NotaCredito);
+            tipos_documentos_percepciones.Add(Documento.TipoDocum.NotaDebito);
+            tipos_documentos_percepciones.Add(Documento.TipoDocum.Factura);
+            tipos_documentos_percepciones.Add(Documento.TipoDocum.NotaCredito);
+            tipos_documentos_percepciones.Add(Documento.TipoDocum.NotaDebito);
             tipos_documentos_percepciones.Add(Documento.TipoDocum.Factura);
             tipos_documentos_percepciones.Add(Documento.TipoDocum.NotaCredito);
             List<Documento.TipoDocum> tipos_documentos_percepciones1 = tipos_documentos_percepciones;

@@ -168,7 +168,7 @@ namespace DeltaGestion.Objetos.AFIP
             {
                 // The follow-up task receives the temporary ZIP path, not the extracted folder.
                 // Insert failures are ignored, so the method still ends with "Terminado OK".
-                Int32 retorno = Negocio.ThreadsConcurrentesNegocio.GuardarThreadConcurrente(new ThreadConcurrente(ThreadConcurrente.EstadoTarea.PENDIENTE)
+                Int32 retorno = Negocio.ThreadsConcurrentesNegocio.GuardarThreadConcurrente(new ThreadConcurrente(ThreadConcurrente.EstadoTarea.EnCola)
                 {
                     Fecha = Configuracion.FechaActual,
                     Tarea = "Reporte Z Reglamentario",
