@@ -230,7 +230,7 @@ namespace DeltaGestion.GUI
                     // The province is looked up by its code together with the selected country's
                     // Id, so the same province code under another country does not match.
                     Provincia provincia = TablasGeneralesNegocio.ObtenerProvincia(
-                        new Provincia { Codigo = txtCodProv.Text, Pais = new Pais(Convert.ToInt32(cmbPais.SelectedValue)) },
+                        new Provincia { Codigo = txtCodProv.Text, Pais = new Pais(Convert.ToSByte(cmbPais.SelectedValue)) },
                         TablasGeneralesNegocio.ObtenerProvinciasPor.CodigoProvincia_CodigoPais);
                     if (provincia.Id > 0)
                     {

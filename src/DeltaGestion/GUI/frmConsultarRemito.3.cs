@@ -77,7 +77,7 @@ namespace DeltaGestion.GUI
             // Recupero el documento
             Documento doc = new Documento(RemitoConsultado.Id, false, false, false, false, false);
             // Me fijo si es un recibo
-            if (doc.Tipo_docum == Documento.TipoDocum.Recibo)
+            if (doc.Tipo_docum == (short)Documento.TipoDocum.Recibo)
             {
                 // Me fijo si el documento está anulado
                 if (doc.Anulado)

@@ -76,7 +76,7 @@ namespace DeltaGestion.GUI
         {
             id_punto_venta = pventa_id;
             PuntoVenta pvObj = new PuntoVenta(id_punto_venta);
-            if (pvObj.Tipo_emision == PuntoVenta.TipoEmision.Electronica)
+            if (pvObj.Tipo_emision == (short)PuntoVenta.TipoEmision.Electronica)
             {
                 this.Text = "Documentos electrónicos a autorizar";
                 btnSeleccionarTodos.Text = "Autorizar todos";

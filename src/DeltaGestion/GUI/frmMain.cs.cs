@@ -356,7 +356,7 @@ namespace DeltaGestion.GUI
                             // Reloads each row by Id and deletes it only if it still exists and is
                             // still an opening stock document, so a row whose document is gone or
                             // has a different type is skipped and not counted.
-                            if (d.Id > 0 && d.Tipo_docum == Documento.TipoDocum.RemitoInventario)
+                            if (d.Id > 0 && d.Tipo_docum == (short)Documento.TipoDocum.RemitoInventario)
                             {
                                 DocumentoNegocio.EliminarDocumento_versionNueva(d, "", false);
                                 i += 1;

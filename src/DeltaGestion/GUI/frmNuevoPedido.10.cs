@@ -24,7 +24,7 @@ namespace DeltaGestion.GUI {
                             provincia = (DeltaGestion.Objetos.Provincia)cmbProvincia.SelectedItem;
                         }
                         Configuracion.GrabarLogFacturador(string.Concat(new string[] { "Seteando ",
-                            "TRIBUTACION: ",Configuracion.InscripcionTributaria_AR.ToString( inscripcion_tributaria_original),"/",
+                            "TRIBUTACION: ",Configuracion.InscripcionTributaria_AR[inscripcion_tributaria_original],"/",
                             "PROVINCIA: "
                             ,provincia.Nombre, "/"}),
                             Configuracion.BusquedaLogFacturador, Configuracion.MostrarTodaBusquedaLogFacturador);

@@ -112,9 +112,8 @@ namespace DeltaGestion.GUI
                 // are.
                 if (!Decimal.Equals(NuevoPedido.Entidad.Descuento, Decimal.Zero))
                 {
-                    this.actualizarDescuento(tipo: frmDescuentoDocumento.TipoDescuento.Impte,
-                                             descuentoGeneral: NuevoPedido.Entidad.Descuento, descuentoIndividual: Decimal.Zero,
-                                             omitir_individuales: this.omitir_individuales, omitir_revision_alicuota: true);
+                    this.actualizarDescuento(frmDescuentoDocumento.TipoDescuento.Impte, Decimal.Zero,
+                                             NuevoPedido.Entidad.Descuento, this.omitir_individuales);
                 }
             }
             catch
@@ -169,9 +168,9 @@ namespace DeltaGestion.GUI
 
         private void cmbCondicionFiscal_SelectedValueChanged(object sender, EventArgs e)
         {
-            // The event also fires while the combo is being bound or cleared; only a real CondIva
+            // The event also fires while the combo is being bound or cleared; only a real tax status
             // selection on a loaded order is processed.
-            if (!(this.cmbCondicionFiscal.SelectedItem is DeltaGestion.Objetos.CondIva))
+            if (!(this.cmbCondicionFiscal.SelectedItem is KeyValuePair<sbyte, string>))
             {
                 return;
             }
@@ -186,9 +185,9 @@ namespace DeltaGestion.GUI
             if (DocumentoNegocio.puedoDiscriminarIVA(omitir_permiso_entidad: false, nombre_modulo: this._nombreModulo))
             {
                 Configuracion.GrabarLogFacturador("Puedo DiscriminarIVA", false, true);
-                Configuracion.GrabarLogFacturador("CIA3161: " + Configuracion.InscripcionTributaria_AR[(CondIva)cmbCondicionFiscal.SelectedItem], false, true);
+                Configuracion.GrabarLogFacturador("CIA3161: " + Configuracion.InscripcionTributaria_AR[((KeyValuePair<sbyte, string>)cmbCondicionFiscal.SelectedItem).Key], false, true);
 
-                NuevoPedido.Entidad.Tipo_inscripcion = ((DeltaGestion.Objetos.CondIva)this.cmbCondicionFiscal.SelectedItem);
+                NuevoPedido.Entidad.Tipo_inscripcion = ((KeyValuePair<sbyte, string>)this.cmbCondicionFiscal.SelectedItem).Key;
                 NuevoPedido.Entidad.SetearDiscriminacionIVA(documento_incluye_impuestos, omitir_utilidades: true);
 
                 // Prices are rebuilt only when the itemization mode actually flips, so choosing

@@ -216,6 +216,59 @@ namespace DeltaGestion.GUI
             prepararFormulario();
         }
 
+        /// <summary>
+        /// F6 while editing: a menu at the cursor to remove the current line.
+        /// </summary>
+        private ContextMenuStrip _cmsEliminar;
+        private ContextMenuStrip cmsEliminar
+        {
+            get
+            {
+                if (_cmsEliminar == null)
+                {
+                    _cmsEliminar = new ContextMenuStrip();
+                    _cmsEliminar.Items.Add("Eliminar ítem", null, (s, e) => confirmar_y_borrar());
+                }
+                return _cmsEliminar;
+            }
+        }
+
+        /// <summary>
+        /// F12 on the code column: shows the stock of the article with that code.
+        /// </summary>
+        private void verStock(string codigo)
+        {
+            Articulo articulo = new Articulo(codigo);
+            if (articulo.Id < 1)
+                return;
+            MessageBox.Show(this, articulo.Codigo + " - " + articulo.Descripcion + Environment.NewLine + Environment.NewLine
+                + "Stock actual: " + articulo.Stock_actual.ToString(Configuracion.FormatoNumericoEmpresa) + Environment.NewLine
+                + "Comprometido en pedidos: " + articulo.Stock_prometido.ToString(Configuracion.FormatoNumericoEmpresa) + Environment.NewLine
+                + "Disponible: " + articulo.Stock_disponible.ToString(Configuracion.FormatoNumericoEmpresa), "Stock", MessageBoxButtons.OK, MessageBoxIcon.Information);
+        }
+
+        private static bool valueIsOneOf<T>(T valor, params T[] opciones)
+        {
+            return opciones.Contains(valor);
+        }
+
+        /// <summary>
+        /// True while the totals label shows perceptions (its text starts with "Percep").
+        /// </summary>
+        private bool LabelEsPercepcion()
+        {
+            return lblPercepciones.Text.Contains(utilsReceptoraFiscal.getDescripcionTagPercepcionEnPantalla());
+        }
+
+        /// <summary>
+        /// The captions the totals label takes for perceptions and internal taxes.
+        /// </summary>
+        private static class utilsReceptoraFiscal
+        {
+            public static string getDescripcionTagPercepcionEnPantalla() { return "Percep"; }
+            public static string getTagImpuestoInterno() { return "Impuestos Internos"; }
+        }
+
         private static decimal Valor(DataGridViewRow row, int columna)
         {
             decimal valor = 0;

@@ -47,7 +47,7 @@ namespace DeltaGestion.GUI
                                 dgvDocumento.Rows[RowIndex].Cells[dgvDocumento.Columns.IndexOf(campoCodigoID)].Value = 0;
                                 // ACTIVAR EL MODO CODIGO DE BARRAS
                                 modo_barcode = true;
-                                string busMS = Helper.getString(dgvDocumento.CurrentCell.Value);
+                                string busMS = Convert.ToString(dgvDocumento.CurrentCell.Value);
                                 DeltaGestion.Objetos.Articulo articulo = new DeltaGestion.Objetos.Articulo(busMS, NuevoPedido.Entidad.Lista_precio, false, false);
                                 // SI NO SE ENCONTRO EL ARTICULO, LO BUSCAMOS POR CODIGO DE BARRAS
                                 if (articulo.Id < 1)

@@ -18,14 +18,9 @@ namespace DeltaGestion.GUI
         private bool CompletarDatosArticulo(int RowIndex, DeltaGestion.Objetos.Articulo articulo, DeltaGestion.Objetos.PedidoItem item_pedido = null, bool chequearID = true, bool chequearIVA = true, bool calcularPrecio = true, bool ConfirmaLista = false, decimal descuentoItem = 0)
         {
             DeltaGestion.Objetos.Articulo articulo2 = articulo;
-            // new decimal(1, 0, 0, false, 28) is 1E-28, the smallest positive decimal. When
-            // chequearID is false, an Id below it is raised to it so the Id > 0 test below passes
-            // and an article with no stored Id still fills the row.
-            if (!chequearID && articulo2.Id < new decimal(1, 0, 0, false, 28))
-            {
-                articulo2.Id = new decimal(1, 0, 0, false, 28);
-            }
-            if (articulo2.Id > new decimal(0))
+            // When chequearID is false, an article with no stored Id still fills the row.
+            bool sin_id_aceptado = !chequearID && articulo2.Id < 1;
+            if (articulo2.Id > 0 || sin_id_aceptado)
             {
                 Configuracion.GrabarLogFacturador("Agregando artículo ", false, false);
                 decimal precio_venta_moneda_local = articulo2.Precio_venta_moneda_local;
@@ -33,7 +28,7 @@ namespace DeltaGestion.GUI
                 {
                     if (articulo2.Precio_venta != decimal.Zero && Configuracion.FacturadorArticulos_ConfirmarListaPrecio && DatosGenerales.listas_precio.Count<DeltaGestion.Objetos.ListaPrecio>() > 1)
                     {
-                        frmConfirmarListaPrecio frmConfirmarListaPrecio = new frmConfirmarListaPrecio(articulo2.Id, false);
+                        frmConfirmarListaPrecio frmConfirmarListaPrecio = new frmConfirmarListaPrecio(articulo2.Id, 0);
                         frmConfirmarListaPrecio.ShowDialog(this, true);
                         precio_venta_moneda_local = frmConfirmarListaPrecio.precio_seleccionado;
                         // The price list dialog returns -1 when no price is chosen. The method
@@ -97,7 +92,7 @@ namespace DeltaGestion.GUI
                 {
                     if (Configuracion.Parametros.DocumentosImprimirMarca && articulo2.Marca != null && articulo2.Marca.Id > new decimal(0) && !string.IsNullOrWhiteSpace(articulo2.Marca.Nombre))
                     {
-                        articulo2.Descripcion = Utils.ConcatenarMarca(articulo2.Descripcion, articulo2.Marca.Nombre, true);
+                        articulo2.Descripcion = Utils.ConcatenarMarca(articulo2.Descripcion, articulo2.Marca.Nombre, Configuracion.Parametros.DocumentosImprimirMarcaModo);
                     }
                 }
                 catch
@@ -106,7 +101,7 @@ namespace DeltaGestion.GUI
                 this.dgvDocumento.Rows[RowIndex].Cells["id"].Value = articulo2.Id;
                 this.dgvDocumento.Rows[RowIndex].Cells["codigo"].Value = articulo2.Codigo;
                 this.dgvDocumento.Rows[RowIndex].Cells["descripcion"].Value = articulo2.Descripcion;
-                this.dgvDocumento.Rows[RowIndex].Cells["precio"].Value = Utils.redondear(articulo2.Precio_venta);
+                this.dgvDocumento.Rows[RowIndex].Cells["precio"].Value = Utils.redondear(articulo2.Precio_venta, Configuracion.Parametros.Decimales_n);
                 if (descuentoItem != decimal.Zero)
                 {
                     this.dgvDocumento.Rows[RowIndex].Cells["descuento_item"].Value = descuentoItem;
@@ -136,16 +131,16 @@ namespace DeltaGestion.GUI
                     DataGridViewTextBoxCell dataGridViewTextBoxCell = new DataGridViewTextBoxCell();
                     dataGridViewTextBoxCell.ValueType = typeof(decimal);
                     dataGridViewTextBoxCell.Style.Format = Configuracion.FormatoPorcentual;
-                    dataGridViewTextBoxCell.Value = Utils.redondear(articulo2.Iva.Porcentaje);
+                    dataGridViewTextBoxCell.Value = Utils.redondear(articulo2.Iva.Porcentaje, Configuracion.Parametros.Decimales_p);
                     // A new cell object replaces the old one here, so ReadOnly and the format must
                     // be set on the replacement, not earlier.
                     this.dgvDocumento.Rows[RowIndex].Cells["alicuota"] = dataGridViewTextBoxCell;
                     this.dgvDocumento.Rows[RowIndex].Cells["alicuota"].ReadOnly = true;
                 }
-                this.dgvDocumento.Rows[RowIndex].Cells["valor_imp_internos"].Value = Utils.redondear(articulo2.Imp_internos_valor_neto);
+                this.dgvDocumento.Rows[RowIndex].Cells["valor_imp_internos"].Value = Utils.redondear(articulo2.Imp_internos_valor_neto, Configuracion.Parametros.Decimales_n);
                 this.dgvDocumento.Rows[RowIndex].Cells["porcentual_imp_internos"].Value = articulo2.Imp_internos_es_porcentual;
-                this.dgvDocumento.Rows[RowIndex].Cells["monto_imp_internos"].Value = Utils.redondear(articulo2.Imp_internos_monto);
-                // If the article has no units, a single unit named after CommonData.Item is
+                this.dgvDocumento.Rows[RowIndex].Cells["monto_imp_internos"].Value = Utils.redondear(articulo2.Imp_internos_monto, Configuracion.Parametros.Decimales_n);
+                // If the article has no units, a single "Unidad" is
                 // created at the rounded price. This keeps the FirstOrDefault calls below from
                 // returning null.
                 if (articulo2.UnidadesMedidas == null)
@@ -154,8 +149,8 @@ namespace DeltaGestion.GUI
                     System.Collections.Generic.List<DeltaGestion.Objetos.UnidadMedida> list = new System.Collections.Generic.List<DeltaGestion.Objetos.UnidadMedida>();
                     list.Add(new DeltaGestion.Objetos.UnidadMedida
                     {
-                        Nombre = CommonData.Item,
-                        Precio_venta = Utils.redondear(articulo2.Precio_venta)
+                        Nombre = "Unidad",
+                        Precio_venta = Utils.redondear(articulo2.Precio_venta, Configuracion.Parametros.Decimales_n)
                     });
                     articuloDestino.UnidadesMedidas = list;
                 }
@@ -173,8 +168,8 @@ namespace DeltaGestion.GUI
                 {
                     DataGridViewComboBoxCell dataGridViewComboBoxCell = new DataGridViewComboBoxCell();
                     dataGridViewComboBoxCell.DataSource = articulo2.UnidadesMedidas;
-                    dataGridViewComboBoxCell.ValueMember = Fields.id;
-                    dataGridViewComboBoxCell.DisplayMember = Fields.nombre;
+                    dataGridViewComboBoxCell.ValueMember = "Id";
+                    dataGridViewComboBoxCell.DisplayMember = "Nombre";
                     dataGridViewComboBoxCell.Value = articulo2.UnidadesMedidas.FirstOrDefault<DeltaGestion.Objetos.UnidadMedida>().Id;
                     dataGridViewComboBoxCell.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
                     this.dgvDocumento.Rows[RowIndex].Cells["unidad_medida"] = dataGridViewComboBoxCell;
@@ -183,7 +178,7 @@ namespace DeltaGestion.GUI
                 // first unit's price.
                 if (calcularPrecio)
                 {
-                    this.dgvDocumento.Rows[RowIndex].Cells["precio"].Value = Utils.redondear(articulo2.UnidadesMedidas.FirstOrDefault<DeltaGestion.Objetos.UnidadMedida>().Precio_venta);
+                    this.dgvDocumento.Rows[RowIndex].Cells["precio"].Value = Utils.redondear(articulo2.UnidadesMedidas.FirstOrDefault<DeltaGestion.Objetos.UnidadMedida>().Precio_venta, Configuracion.Parametros.Decimales_n);
                 }
             }
             return true;

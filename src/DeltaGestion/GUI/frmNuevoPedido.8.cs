@@ -121,7 +121,7 @@ namespace DeltaGestion.GUI
                     {
                         // Stores the rate's percentage in the cell instead of the selected Iva
                         // object.
-                        dgvDocumento.Rows[dgvDocumento.CurrentCell.RowIndex].Cells[ResourceStrings.GetString(98076)].Value = ((Iva)cmb.SelectedItem).Porcentaje;
+                        dgvDocumento.Rows[dgvDocumento.CurrentCell.RowIndex].Cells[ResourceStrings.GetString(98076)].Value = ((IVA)cmb.SelectedItem).Porcentaje;
                     }
                 }
             }

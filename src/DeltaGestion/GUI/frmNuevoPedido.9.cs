@@ -229,10 +229,10 @@ namespace DeltaGestion.GUI
 
         private void dgDocumento_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
         {
-            // Only the two percentage columns named in Menu are formatted here; all other cells
+            // Only the two percentage columns (line discount and VAT) are formatted here; all other cells
             // use the grid's default formatting.
-            if (dgvDocumento.Columns[e.ColumnIndex].Name == Menu.ModoPresupuestoVisV3
-                || dgvDocumento.Columns[e.ColumnIndex].Name == Menu.ModoPresupuestoVisV2)
+            if (dgvDocumento.Columns[e.ColumnIndex].Name == campoDescuento.Name
+                || dgvDocumento.Columns[e.ColumnIndex].Name == campoTasaIVA.Name)
             {
                 DataGridViewCell celda = dgvDocumento.Rows[e.RowIndex].Cells[e.ColumnIndex];
                 if (celda.Value != null)

@@ -84,12 +84,12 @@ namespace DeltaGestion.GUI
                     // code are moved; anything else is left untouched and not counted.
                     if (doc.Impreso > 0 && doc.Cae > 0)
                     {
-                        if (doc.Punto_venta.Tipo_emision != PuntoVenta.TipoEmision.Electronica)
+                        if (doc.Punto_venta.Tipo_emision != (short)PuntoVenta.TipoEmision.Electronica)
                         {
                             // Only points of sale already loaded as electronic are in the list, so
                             // the filter keeps the first one; the list is known to be non-empty
                             // here.
-                            doc.Punto_venta = puntos_venta.Where(p => p.Tipo_emision == PuntoVenta.TipoEmision.Electronica).First();
+                            doc.Punto_venta = puntos_venta.Where(p => p.Tipo_emision == (short)PuntoVenta.TipoEmision.Electronica).First();
 
                             // The save result is not checked, so a document is counted and listed
                             // even if saving fails.

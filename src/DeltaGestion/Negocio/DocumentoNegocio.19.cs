@@ -39,7 +39,7 @@ namespace DeltaGestion.Negocio
             else
             {
                 //Actualizo impreso en insert
-                if (documento.Tipo_docum == Documento.TipoDocum.Factura || documento.Tipo_docum == Documento.TipoDocum.Remito || documento.Tipo_docum == Documento.TipoDocum.NotaCredito)
+                if (documento.Tipo_docum == (short)Documento.TipoDocum.Factura || documento.Tipo_docum == (short)Documento.TipoDocum.Remito || documento.Tipo_docum == (short)Documento.TipoDocum.NotaCredito)
                 {
                     if(documento.Punto_venta != null)
                         if (documento.Punto_venta.Id > 0)
@@ -172,7 +172,7 @@ namespace DeltaGestion.Negocio
 
                         foreach (DocumentoPago doc_pago in documento.Pagos)
                         {
-                            if (docPagoPadre.Tipo_docum == Documento.TipoDocum.OrdenPago)
+                            if (docPagoPadre.Tipo_docum == (short)Documento.TipoDocum.OrdenPago)
                             {
                                 // For purchase payments the pending amount drops by the paid
                                 // amount, with a floor of zero.

@@ -147,7 +147,7 @@ namespace DeltaGestion.Negocio
             // Only documents whose point of sale is of the Blanco emission type are rebuilt with
             // DatosGenerales.punto_venta_blanco; any other type keeps the point of sale loaded
             // with the document.
-            if (documento.Punto_venta.Tipo_emision == DeltaGestion.Objetos.PuntoVenta.TipoEmision.PapelBlanco)
+            if (documento.Punto_venta.Tipo_emision == (short)DeltaGestion.Objetos.PuntoVenta.TipoEmision.PapelBlanco)
             {
                 documento.Punto_venta = DatosGenerales.punto_venta_blanco;
                 // Id, number, emission type and print size come from the document passed in, not
@@ -172,7 +172,7 @@ namespace DeltaGestion.Negocio
 
             // This follows the same Blanco rule as PrepararReciboParaImprimir; only the parameter
             // name differs.
-            if (documento.Punto_venta.Tipo_emision == DeltaGestion.Objetos.PuntoVenta.TipoEmision.PapelBlanco)
+            if (documento.Punto_venta.Tipo_emision == (short)DeltaGestion.Objetos.PuntoVenta.TipoEmision.PapelBlanco)
             {
                 documento.Punto_venta = DatosGenerales.punto_venta_blanco;
                 documento.Punto_venta.Id = orden_pago_consultada.Punto_venta.Id;
