@@ -11,8 +11,13 @@ public class DatosGenerales
     {
         PuntosDeVenta,
         ProvinciasAgentes,
+        ListasPrecioPromoRecargo,
+        Encargados,
+        PadronAgenteSIRCAR,
         // Other names the callers use for the same values.
-        PUNTOS_DE_VENTA = PuntosDeVenta, PuntosVenta = PuntosDeVenta
+        PUNTOS_DE_VENTA = PuntosDeVenta, PuntosVenta = PuntosDeVenta,
+        Provincia = ProvinciasAgentes, PROVINCIAS = ProvinciasAgentes,
+        LISTAS_DE_PRECIO_PROMO_RECARGO = ListasPrecioPromoRecargo, encargados = Encargados
     }
 
     public delegate void _datosModificados(TipoDeDato dato);

@@ -103,6 +103,16 @@ public static partial class Utils
        return CUITValido(cuit.ToString());
     }
 
+    /// <summary>
+    /// Valida el CUIT y, si es válido, lo deja como número en cuit_numero (0 si no lo es).
+    /// </summary>
+    public static bool CUITValido(string cuit, ref long cuit_numero)
+    {
+        bool valido = CUITValido(cuit);
+        cuit_numero = valido ? long.Parse(cuit) : 0;
+        return valido;
+    }
+
      /// <summary>
     /// Valida si un CUIT es valido o no
     /// </summary>

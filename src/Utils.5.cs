@@ -5,7 +5,7 @@ using System.Linq;
 
 public static partial class Utils
 {
-    public static decimal redondear(decimal cifra_a_redondear, short cantidad_de_decimales, bool redondear_hacia_arriba = false)
+    public static decimal redondear(decimal cifra_a_redondear, short cantidad_de_decimales = 2, bool redondear_hacia_arriba = false)
     {
         MidpointRounding midpoint = MidpointRounding.AwayFromZero;
         if (!redondear_hacia_arriba)

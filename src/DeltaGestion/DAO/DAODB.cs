@@ -643,16 +643,16 @@ namespace DeltaGestion.DAO
                                 default:
                                     break;
                             }
-                            Dictionary<string, string> columnas_join = left_tables[tabla_left].ElementAtOrDefault(0);
+                            Dictionary<string, string> columnas_join = left_tables[tabla_left].ElementAtOrDefault(1);
                             count_campos = columnas_join.Keys.Count;
                             contando_campos = 0;
                             foreach (string campo in columnas_join.Keys)
                             {
-                                if (left_tables[tabla_left].Count == 2)
+                                if (left_tables[tabla_left].Count == 3)
                                 {
-                                    if (left_tables[tabla_left].ElementAtOrDefault(1).Keys.Count <= contando_campos + 1)
+                                    if (left_tables[tabla_left].ElementAtOrDefault(2).Keys.Count <= contando_campos + 1)
                                     {
-                                        KeyValuePair<string, string> alias_tabla = left_tables[tabla_left].ElementAtOrDefault(1).ElementAt(contando_campos);
+                                        KeyValuePair<string, string> alias_tabla = left_tables[tabla_left].ElementAtOrDefault(2).ElementAt(contando_campos);
                                         if (alias_tabla.Value == ParametrosDB.InsertarValores)
                                         {
                                             tablaAUsar = alias_tabla.Value;

@@ -174,6 +174,8 @@ namespace DeltaGestion.GUI
         {
             if (EntidadActual == null)
                 return;
+            if (EntidadActual.Emails == null)
+                EntidadActual.Emails = new System.ComponentModel.BindingList<EntidadEmail>();
             frmEmailsEntidad frm = new frmEmailsEntidad(EntidadActual, modificandoABM);
             frm.ShowDialog(this);
         }
@@ -228,29 +230,6 @@ namespace DeltaGestion.GUI
             {
                 foreach (DataGridViewColumn columna in grilla.Columns)
                     columna.DisplayIndex = columna.Index;
-            }
-        }
-
-        /// <summary>
-        /// Messages of the account buttons (adjustment, export, deletion of documents).
-        /// </summary>
-        private static class Traductor
-        {
-            public static class frmABM_Entidades
-            {
-                public const string Mensaje4 = "Punto de venta";
-                public const string Mensaje17 = "Ajuste de cuenta";
-                public const string Mensaje18 = "Atención";
-                public const string Mensaje28 = "No hay puntos de venta configurados.";
-                public const string Mensaje31 = "La entidad necesita al menos 3 movimientos para elegir entre los ";
-                public const string Mensaje32 = " puntos de venta configurados.";
-                public const string Mensaje33 = "El ajuste de cuenta se realizó correctamente.";
-                public const string Mensaje34 = "La entidad no tiene comprobantes para elegir el punto de venta.";
-                public const string Mensaje35 = "La entidad no tiene movimientos para exportar.";
-                public const string Mensaje36 = "Debe seleccionar una entidad guardada.";
-                public const string Mensaje37 = "¿Desea eliminar también los recibos asociados al comprobante?";
-                public const string Mensaje38 = "Eliminar comprobante";
-                public const string Mensaje39 = "El comprobante se eliminó correctamente.";
             }
         }
 

@@ -357,8 +357,8 @@ namespace DeltaGestion.GUI
 
             // Clears any stored handlers before subscribing, so only the popup created below
             // receives progress and completion events from this run.
-            nuevoEstadoHandler = null;
-            tareaFinalizadaHandler = null;
+            NuevoEstado = null;
+            TareaFinalizada = null;
 
             var frmPopup = new frmTrabajando("Actualizando precios ...", 3, true);
             NuevoEstado += frmPopup.actualizarEstado;
@@ -575,15 +575,15 @@ namespace DeltaGestion.GUI
                     Globales.Principal.ztools.Visible = false;
                     // The handler may have been cleared, so it is only called when set. This is
                     // the step that lets the modal popup close.
-                    if (tareaFinalizadaHandler != null)
-                        tareaFinalizadaHandler();
+                    if (TareaFinalizada != null)
+                        TareaFinalizada(null);
                 }
             ));
 
             thread.Start();
 
             // The popup opens as a modal dialog, which keeps this screen blocked until the worker
-            // signals completion through tareaFinalizadaHandler.
+            // signals completion through TareaFinalizada.
             DialogResult resultado2 = frmPopup.ShowDialog(null, true);
         }
     }

@@ -216,20 +216,20 @@ namespace DeltaGestion.GUI
         private void EmitirEstado(string estado)
         {
             // Hace una llamada al procedimiento dedicado para informar el estado
-            if (nuevoEstadoHandler != null)
+            if (NuevoEstado != null)
             {
                 // The handler is optional. Without one, progress is simply not reported.
-                nuevoEstadoHandler(estado);
+                NuevoEstado(estado);
             }
         }
 
         private void lanzarTareaFinalizada()
         {
             // Hace una llamada al procedimiento dedicado a que se finalice la tarea
-            if (tareaFinalizadaHandler != null)
+            if (TareaFinalizada != null)
             {
                 // Always sent with null as its argument.
-                tareaFinalizadaHandler(null);
+                TareaFinalizada(null);
             }
         }
 

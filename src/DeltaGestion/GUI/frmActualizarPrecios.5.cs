@@ -1,3 +1,4 @@
+using System;
 using System.Windows.Forms;
 using DeltaGestion.DAO;
 using DeltaGestion.Objetos;
@@ -21,6 +22,16 @@ namespace DeltaGestion.GUI
         public delegate void DelegadoNuevoEstado(string estado);
 
         #endregion
+
+    /// <summary>
+    /// Called when the form is shown, with whether the cost variation already holds a value. The
+    /// designer leaves the four inputs visible; this leaves only the checked way's input (cost by
+    /// default), as a click on its radio button does.
+    /// </summary>
+    private void SetStateNumVarCosto(bool conValor)
+    {
+        rdbActualizar_CheckedChanged(rdbActualizarCosto, EventArgs.Empty);
+    }
 
     private void CargarRubros(){
 cmbRubros.Text = this.formatearNombreConSubrubros(cmbRubros.SelectedIndex);

@@ -26,10 +26,10 @@ namespace DeltaGestion.GUI
         {
             InitializeComponent();
             this._promo_recargo = lista;
-            if (!DatosGenerales.Configuracion.UsaColoresDefecto)
+            if (!Configuracion.UsaColoresDefecto)
             {
-                this.BackColor = DatosGenerales.Configuracion.Colores.BackColorPrincipalControles;
-                btnAgregar.BackColor = DatosGenerales.Configuracion.Colores.BackColorPrincipalGrillasGenerales;
+                this.BackColor = Configuracion.Colores.BackColorPrincipalControles;
+                btnAgregar.BackColor = Configuracion.Colores.BackColorPrincipalGrillasGenerales;
             }
         }
 

@@ -257,7 +257,7 @@ namespace DeltaGestion.GUI
                 if (((RadioButton)(sender)).Checked) {
                     // The chosen filter is saved as the default in the configuration before the
                     // grid is filtered again.
-                    Configuracion.filtroDefectoModificarArticulos = ((RadioButton)(sender)).Tag;
+                    Configuracion.filtroDefectoModificarArticulos = (string)((RadioButton)(sender)).Tag;
                     Configuracion.GuardarConfiguracion();
                     filtrarGrilla();
                 }

@@ -97,12 +97,12 @@ namespace DeltaGestion.GUI
 
             foreach (DataGridViewRow row in dgvArticulos.SelectedRows)
             {
-                Articulo a = ParsearArticulo(row.Cells["Art_Id"].Value);
-                // Rows whose Art_Id parses to an Id of zero or less are left out, so the count
+                Articulo a = ParsearArticulo(row.Index);
+                // Rows whose article id parses to an Id of zero or less are left out, so the count
                 // shown in the confirmation can be lower than the number of selected rows.
                 if (a.Id > 0)
                 {
-                    ParsearProveedorArticulo(a, row.Cells["CP_Id"].Value);
+                    ParsearProveedorArticulo(a, row.Index);
                     outArticulo.Add(a);
                 }
             }

@@ -20,6 +20,17 @@ namespace DeltaGestion.GUI
         /// <summary>
         /// Tells which of the three cost values was edited.
         /// </summary>
-        private enum CostoModificado { CostoNetoArticulo, BonificacionProveedor, PrecioProveedor }
+        private enum CostoModificado
+        {
+            CostoNetoArticulo, BonificacionProveedor, PrecioProveedor,
+            // Other names the callers use for the same values.
+            COSTONETO = CostoNetoArticulo, DESCUENTOLISTA = BonificacionProveedor, COSTOLISTA = PrecioProveedor
+        }
+
+        /// <summary>
+        /// Fields of the articles grid; FormatearGrillaArticulos compares their names with each
+        /// column's DataPropertyName.
+        /// </summary>
+        private enum CampoProducto { codigo, descripcion, codProv, codBarra, coef_iva, pcio_neto, pcio_lista }
     }
 }

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using MySql.Data.MySqlClient;
 using System.Reflection;
 
-using Logica = DeltaGestion.Objetos.Logica;
 using DeltaGestion.Objetos;
 using DeltaGestion.Negocio;
  

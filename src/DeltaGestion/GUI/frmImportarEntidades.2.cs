@@ -16,7 +16,7 @@ namespace DeltaGestion.GUI
         {
             desuscribirEventosCombo();
 
-            tablaEntidadesImportadas = Entidades.crearTablaExcel();
+            tablaEntidadesImportadas = new System.Data.DataTable();
             tablaEntidadesImportadas.Columns.Add("Código Entidad", typeof(string));
             tablaEntidadesImportadas.Columns.Add("Razon Social", typeof(string));
             tablaEntidadesImportadas.Columns.Add("Dirección", typeof(string));

@@ -46,7 +46,7 @@ namespace DeltaGestion.GUI
             // Saved choices are keyed by the name each combo reports through darElementoNombre.
             // Renaming a combo orphans its saved column, and the field falls back to "not
             // applicable".
-            if (Configuracion.ColumnasExcelEntidades.Contains(cmbColCodigo.darElementoNombre()))
+            if (Configuracion.ColumnasExcelEntidades.ContainsKey(cmbColCodigo.darElementoNombre()))
             {
                 // The stored value is passed straight to colocarItemCombo, so it is read as a
                 // position in the loaded column list, not as a column title.
@@ -54,31 +54,31 @@ namespace DeltaGestion.GUI
             }
             else { cmbColCodigo.colocarItemCombo(NoAplicaIndex); }
 
-            if (Configuracion.ColumnasExcelEntidades.Contains(cmbColCUIT.darElementoNombre()))
+            if (Configuracion.ColumnasExcelEntidades.ContainsKey(cmbColCUIT.darElementoNombre()))
             {
                 cmbColCUIT.colocarItemCombo(Configuracion.ColumnasExcelEntidades[cmbColCUIT.darElementoNombre()]);
             }
             else { cmbColCUIT.colocarItemCombo(NoAplicaIndex); }
 
-            if (Configuracion.ColumnasExcelEntidades.Contains(cmbColTipoInscripcion.darElementoNombre()))
+            if (Configuracion.ColumnasExcelEntidades.ContainsKey(cmbColTipoInscripcion.darElementoNombre()))
             {
                 cmbColTipoInscripcion.colocarItemCombo(Configuracion.ColumnasExcelEntidades[cmbColTipoInscripcion.darElementoNombre()]);
             }
             else { cmbColTipoInscripcion.colocarItemCombo(NoAplicaIndex); }
 
-            if (Configuracion.ColumnasExcelEntidades.Contains(cmbColRSocial.darElementoNombre()))
+            if (Configuracion.ColumnasExcelEntidades.ContainsKey(cmbColRSocial.darElementoNombre()))
             {
                 cmbColRSocial.colocarItemCombo(Configuracion.ColumnasExcelEntidades[cmbColRSocial.darElementoNombre()]);
             }
             else { cmbColRSocial.colocarItemCombo(NoAplicaIndex); }
 
-            if (Configuracion.ColumnasExcelEntidades.Contains(cmbColFantasia.darElementoNombre()))
+            if (Configuracion.ColumnasExcelEntidades.ContainsKey(cmbColFantasia.darElementoNombre()))
             {
                 cmbColFantasia.colocarItemCombo(Configuracion.ColumnasExcelEntidades[cmbColFantasia.darElementoNombre()]);
             }
             else { cmbColFantasia.colocarItemCombo(NoAplicaIndex); }
 
-            if (Configuracion.ColumnasExcelEntidades.Contains(cmbColCondicionVenta.darElementoNombre()))
+            if (Configuracion.ColumnasExcelEntidades.ContainsKey(cmbColCondicionVenta.darElementoNombre()))
             {
                 cmbColCondicionVenta.colocarItemCombo(Configuracion.ColumnasExcelEntidades[cmbColCondicionVenta.darElementoNombre()]);
             }
@@ -87,86 +87,86 @@ namespace DeltaGestion.GUI
 
             // The remaining fields repeat the same rule. A field added to the screen needs its own
             // load call above and its own lookup here, or its combo stays empty or unselected.
-            if (Configuracion.ColumnasExcelEntidades.Contains(cmbColDireccion.darElementoNombre()))
+            if (Configuracion.ColumnasExcelEntidades.ContainsKey(cmbColDireccion.darElementoNombre()))
             {
                 cmbColDireccion.colocarItemCombo(Configuracion.ColumnasExcelEntidades[cmbColDireccion.darElementoNombre()]);
             }
             else { cmbColDireccion.colocarItemCombo(NoAplicaIndex); }
 
-            if (Configuracion.ColumnasExcelEntidades.Contains(cmbColCodPostal.darElementoNombre()))
+            if (Configuracion.ColumnasExcelEntidades.ContainsKey(cmbColCodPostal.darElementoNombre()))
             {
                 cmbColCodPostal.colocarItemCombo(Configuracion.ColumnasExcelEntidades[cmbColCodPostal.darElementoNombre()]);
             }
             else { cmbColCodPostal.colocarItemCombo(NoAplicaIndex); }
 
-            if (Configuracion.ColumnasExcelEntidades.Contains(cmbColLocalidad.darElementoNombre()))
+            if (Configuracion.ColumnasExcelEntidades.ContainsKey(cmbColLocalidad.darElementoNombre()))
             {
                 cmbColLocalidad.colocarItemCombo(Configuracion.ColumnasExcelEntidades[cmbColLocalidad.darElementoNombre()]);
             }
             else { cmbColLocalidad.colocarItemCombo(NoAplicaIndex); }
 
-            if (Configuracion.ColumnasExcelEntidades.Contains(cmbColZona.darElementoNombre()))
+            if (Configuracion.ColumnasExcelEntidades.ContainsKey(cmbColZona.darElementoNombre()))
             {
                 cmbColZona.colocarItemCombo(Configuracion.ColumnasExcelEntidades[cmbColZona.darElementoNombre()]);
             }
             else { cmbColZona.colocarItemCombo(NoAplicaIndex); }
 
-            if (Configuracion.ColumnasExcelEntidades.Contains(cmbColProvincia.darElementoNombre()))
+            if (Configuracion.ColumnasExcelEntidades.ContainsKey(cmbColProvincia.darElementoNombre()))
             {
                 cmbColProvincia.colocarItemCombo(Configuracion.ColumnasExcelEntidades[cmbColProvincia.darElementoNombre()]);
             }
             else { cmbColProvincia.colocarItemCombo(NoAplicaIndex); }
 
-            if (Configuracion.ColumnasExcelEntidades.Contains(cmbColPais.darElementoNombre()))
+            if (Configuracion.ColumnasExcelEntidades.ContainsKey(cmbColPais.darElementoNombre()))
             {
                 cmbColPais.colocarItemCombo(Configuracion.ColumnasExcelEntidades[cmbColPais.darElementoNombre()]);
             }
             else { cmbColPais.colocarItemCombo(NoAplicaIndex); }
 
-            if (Configuracion.ColumnasExcelEntidades.Contains(cmbColEmail.darElementoNombre()))
+            if (Configuracion.ColumnasExcelEntidades.ContainsKey(cmbColEmail.darElementoNombre()))
             {
                 cmbColEmail.colocarItemCombo(Configuracion.ColumnasExcelEntidades[cmbColEmail.darElementoNombre()]);
             }
             else { cmbColEmail.colocarItemCombo(NoAplicaIndex); }
 
 
-            if (Configuracion.ColumnasExcelEntidades.Contains(cmbColTelefono.darElementoNombre()))
+            if (Configuracion.ColumnasExcelEntidades.ContainsKey(cmbColTelefono.darElementoNombre()))
             {
                 cmbColTelefono.colocarItemCombo(Configuracion.ColumnasExcelEntidades[cmbColTelefono.darElementoNombre()]);
             }
             else { cmbColTelefono.colocarItemCombo(NoAplicaIndex); }
 
-            if (Configuracion.ColumnasExcelEntidades.Contains(cmbColContacto.darElementoNombre()))
+            if (Configuracion.ColumnasExcelEntidades.ContainsKey(cmbColContacto.darElementoNombre()))
             {
                 cmbColContacto.colocarItemCombo(Configuracion.ColumnasExcelEntidades[cmbColContacto.darElementoNombre()]);
             }
             else { cmbColContacto.colocarItemCombo(NoAplicaIndex); }
 
-            if (Configuracion.ColumnasExcelEntidades.Contains(cmbColRepresentante.darElementoNombre()))
+            if (Configuracion.ColumnasExcelEntidades.ContainsKey(cmbColRepresentante.darElementoNombre()))
             {
                 cmbColRepresentante.colocarItemCombo(Configuracion.ColumnasExcelEntidades[cmbColRepresentante.darElementoNombre()]);
             }
             else { cmbColRepresentante.colocarItemCombo(NoAplicaIndex); }
 
-            if (Configuracion.ColumnasExcelEntidades.Contains(cmbColListaPrecio.darElementoNombre()))
+            if (Configuracion.ColumnasExcelEntidades.ContainsKey(cmbColListaPrecio.darElementoNombre()))
             {
                 cmbColListaPrecio.colocarItemCombo(Configuracion.ColumnasExcelEntidades[cmbColListaPrecio.darElementoNombre()]);
             }
             else { cmbColListaPrecio.colocarItemCombo(NoAplicaIndex); }
 
-            if (Configuracion.ColumnasExcelEntidades.Contains(cmbColBonificacion.darElementoNombre()))
+            if (Configuracion.ColumnasExcelEntidades.ContainsKey(cmbColBonificacion.darElementoNombre()))
             {
                 cmbColBonificacion.colocarItemCombo(Configuracion.ColumnasExcelEntidades[cmbColBonificacion.darElementoNombre()]);
             }
             else { cmbColBonificacion.colocarItemCombo(NoAplicaIndex); }
 
-            if (Configuracion.ColumnasExcelEntidades.Contains(cmbColSaldoInicial.darElementoNombre()))
+            if (Configuracion.ColumnasExcelEntidades.ContainsKey(cmbColSaldoInicial.darElementoNombre()))
             {
                 cmbColSaldoInicial.colocarItemCombo(Configuracion.ColumnasExcelEntidades[cmbColSaldoInicial.darElementoNombre()]);
             }
             else { cmbColSaldoInicial.colocarItemCombo(NoAplicaIndex); }
 
-            if (Configuracion.ColumnasExcelEntidades.Contains(cmbColObservaciones.darElementoNombre()))
+            if (Configuracion.ColumnasExcelEntidades.ContainsKey(cmbColObservaciones.darElementoNombre()))
             {
                 cmbColObservaciones.colocarItemCombo(Configuracion.ColumnasExcelEntidades[cmbColObservaciones.darElementoNombre()]);
             }

@@ -130,7 +130,7 @@ namespace DeltaGestion.GUI {
 
         private void btnMedidas_Click(object sender, EventArgs e) {
             this.dgvPrevisualizacion.Enabled = false;
-            DialogResult dr = Utils.ObtenerMedidasColumnasGrilla(this.dgvPrevisualizacion.Columns);
+            DialogResult dr = MessageBox.Show(Utils.ObtenerMedidasColumnasGrilla(this.dgvPrevisualizacion.Columns));
         }
 
         private void dgvPrevisualizacion_MouseClick(object sender, MouseEventArgs e) {
@@ -151,7 +151,7 @@ namespace DeltaGestion.GUI {
             frmAsociarCamposImportacionEntidades m = frmAsociarCamposImportacionEntidades.GetInstance(this.Inscripciones_asociadas, this.Condiciones_asociadas, this.Provincias_asociadas, this.Paises_asociados, this.ListasPrecio_asociadas);
             // The linked values are copied back whatever the dialog result, so closing it still
             // keeps its current state.
-            DialogResult dr = m.ShowDialog(owner: null, modal: true);
+            DialogResult dr = m.ShowDialog();
             this.Inscripciones_asociadas = m.Inscripciones_asociadas;
             this.Condiciones_asociadas = m.Condiciones_asociadas;
             this.Provincias_asociadas = m.Provincias_asociadas;
@@ -163,7 +163,7 @@ namespace DeltaGestion.GUI {
 
         private void concatenarColumnasToolStripMenuItem_Click(object sender, EventArgs e) {
             frmImportarEntidadesConcatenar m = new frmImportarEntidadesConcatenar(this.Columnas_concatenadas);
-            DialogResult dr = m.ShowDialog(owner: null, modal: true);
+            DialogResult dr = m.ShowDialog();
             this.Columnas_concatenadas = m.Columnas_concatenadas;
 
             this.PrevisualizarDatos();
@@ -210,7 +210,7 @@ namespace DeltaGestion.GUI {
 
         private void parámetrosEspecialesToolStripMenuItem_Click(object sender, EventArgs e) {
             frmImportarEntidadesConfigAdicional m = new frmImportarEntidadesConfigAdicional();
-            DialogResult dr = m.ShowDialog(owner: null, modal: true);
+            DialogResult dr = m.ShowDialog();
         }
 
         /// <summary>

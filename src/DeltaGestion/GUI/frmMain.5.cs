@@ -21,7 +21,7 @@ namespace DeltaGestion.GUI
        /// </summary>
         private void actualizarTextosEmpresa()
         {
-            if (!Configuracion.Parametros.Rsocial.IsNullOrEmpty())
+            if (!string.IsNullOrEmpty(Configuracion.Parametros.Rsocial))
             {
                 // Both the title and the banner start from the legal name; a trade name below
                 // replaces the title and is put in front of the banner name.
@@ -29,7 +29,7 @@ namespace DeltaGestion.GUI
                 background.NombreEmpresa = Configuracion.Parametros.Rsocial;
             }
 
-            if (!Configuracion.Parametros.Fantasia.IsNullOrEmpty())
+            if (!string.IsNullOrEmpty(Configuracion.Parametros.Fantasia))
             { 
                 // The trade name wins over the legal name in the title. For example, with both set
                 // the title becomes "titulo_org - trade name", not both.
@@ -45,7 +45,7 @@ namespace DeltaGestion.GUI
                 {
                     if (Configuracion.SucursalActiva.Id > 0)
                     {
-                        if (!Configuracion.SucursalActiva.Nombre.IsNullOrEmpty())
+                        if (!string.IsNullOrEmpty(Configuracion.SucursalActiva.Nombre))
                         {
                             //Si hay mas de una sucursal la muestro
                             if (DatosGenerales.sucursales != null
@@ -63,12 +63,12 @@ namespace DeltaGestion.GUI
             // Mostrar usuario activo
             if (Configuracion.UsuarioActivo != null)
             {
-                if (!Configuracion.UsuarioActivo.Nombre.IsNullOrEmpty())
+                if (!string.IsNullOrEmpty(Configuracion.UsuarioActivo.Nombre))
                 {
                     // Only the first name goes in the menu item, and its parenthesis is left open.
                     cerrarSesiónToolStripMenuItem.Text = ("Iniciar-cerrar sesión (" + Utils.primerasLetrasMayus(Configuracion.UsuarioActivo.Nombre));
                     this.Text = String.Format("{0} - {1}", this.Text, Utils.primerasLetrasMayus(Configuracion.UsuarioActivo.Nombre));
-                    if (!Configuracion.UsuarioActivo.Apellido.IsNullOrEmpty())
+                    if (!string.IsNullOrEmpty(Configuracion.UsuarioActivo.Apellido))
                         this.Text = String.Format("{0} {1}", this.Text, Utils.primerasLetrasMayus(Configuracion.UsuarioActivo.Apellido));
                     this.Text = this.Text + " · Iniciar-cerrar sesión";
                 }
@@ -198,7 +198,7 @@ namespace DeltaGestion.GUI
                     {
                         if (Configuracion.SucursalActiva != null)
                         {
-                            if (!Configuracion.SucursalActiva.Nombre.IsNullOrEmpty())
+                            if (!string.IsNullOrEmpty(Configuracion.SucursalActiva.Nombre))
                             {
                                 // Si hay mas de una sucursal la muestro.
                                 if (DatosGenerales.sucursales.Count > 1)
@@ -389,12 +389,12 @@ namespace DeltaGestion.GUI
 
         private void parámetrosDeLaEmpresaToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            Utils.MDIForm(this, frmParametrosEmpresa.GetInstance(), "Parámetros de la Empresa", espacioVertical, false);
+            Utils.MDIForm(this, frmParametrosEmpresa.GetInstance(), 0, espacioVertical);
         }
 
         private void administrarEmpresasToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            Utils.MDIForm(this, frmAdministrarEmpresas.GetInstance(), "Administrar Empresas", espacioVertical, false);
+            Utils.MDIForm(this, frmAdministrarEmpresas.GetInstance(), 0, espacioVertical);
         }
 
         private void frmMain_Resize(object sender, EventArgs e)
@@ -433,12 +433,12 @@ namespace DeltaGestion.GUI
         /// </summary>
         public static void nuevaFactura(Form parent, string codigo_primer_articulo = null)
         {
-            Utils.MDIForm(parent, new frmNuevoDocumento(Documento.TipoDocum.Factura_Presupuesto, null, true, codigo_primer_articulo), "Nueva Factura", espacioVertical, false);
+            Utils.MDIForm(parent, new frmNuevoDocumento(Documento.TipoDocum.Factura_Presupuesto, null, true, codigo_primer_articulo), 0, espacioVertical);
         }
 
         private void nuevoRecibo()
         {
-            Utils.MDIForm(this, new frmNuevoRecibo(), "Nuevo Recibo", espacioVertical, false);
+            Utils.MDIForm(this, new frmNuevoRecibo(), 0, espacioVertical);
         }
 
         

@@ -1,5 +1,6 @@
 using DeltaGestion.Misc;
 using DeltaGestion.Misc.BarcodeLib;
+using BarcodeLib;
 using DeltaGestion.Negocio;
 using DeltaGestion.Objetos;
 using static DeltaGestion.Objetos.Documento;
@@ -345,8 +346,8 @@ namespace DeltaGestion.GUI
 						Barcode barcode = new Barcode();
 						int num = 400;
 						int num2 = 300;
-						barcode.Alignment = BarcodeAlignmentPositions.Center;
-						BarcodeType type = BarcodeType.CODE128;
+						barcode.Alignment = AlignmentPositions.CENTER;
+						TYPE type = TYPE.CODE128;
 						// Encodes the barcode as a 400 x 300 image in black on white, centered.
 						// Encoding errors surface in the catch below, but printing errors do not,
 						// because printing runs on another thread.

@@ -19,22 +19,22 @@ namespace DeltaGestion.GUI
         
         private void restaurarRespaldoToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            Utils.MDIForm(this, frmRestaurarRespaldo.GetInstance(), "Restaurar Respaldos", espacioVertical);
+            Utils.MDIForm(this, frmRestaurarRespaldo.GetInstance(), 0, espacioVertical);
         }
 
         private void configurarProxyToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            Utils.MDIForm(this, frmConfigurarProxy.GetInstance(), "Configurar Proxy", 250, 110);
+            Utils.MDIForm(this, frmConfigurarProxy.GetInstance(), 250, 110);
         }
 
         private void servidorToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            Utils.MDIForm(this, frmParametrosTecnicos.GetInstance(), "Servidor", 300, 250);
+            Utils.MDIForm(this, frmParametrosTecnicos.GetInstance(), 300, 250);
         }
 
         private void pruebasToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            Utils.MDIForm(this, frmTerminalesActivas.GetInstance(), "Pruebas", espacioVertical);
+            Utils.MDIForm(this, frmTerminalesActivas.GetInstance(), 0, espacioVertical);
         }
 
         #region Artículos
@@ -48,7 +48,7 @@ namespace DeltaGestion.GUI
 
         private void buscarDocumentoToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            Utils.MDIForm(this, frmBuscarDocumento.GetInstance(), "Documentos", espacioVertical);
+            Utils.MDIForm(this, frmBuscarDocumento.GetInstance(), 0, espacioVertical);
         }
 
         #endregion
@@ -57,7 +57,7 @@ namespace DeltaGestion.GUI
 
         private void listarDeudaPendienteToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            Utils.MDIForm(this, frmListarDeudaPendiente.GetInstance(), "Listado de Deudas Pendientes", espacioVertical);
+            Utils.MDIForm(this, frmListarDeudaPendiente.GetInstance(), 0, espacioVertical);
         }
 
         private void saldosPorVentaToolStripMenuItem_Click(object sender, EventArgs e)
@@ -150,7 +150,7 @@ namespace DeltaGestion.GUI
 
         public static void NuevoPedido(Form parent)
         {
-            Utils.MDIForm(parent, new frmNuevoPedido(), "Nuevo Pedido", espacioVertical);
+            Utils.MDIForm(parent, new frmNuevoPedido(), 0, espacioVertical);
         }
         #endregion
 
@@ -177,7 +177,7 @@ namespace DeltaGestion.GUI
             List<TipoDocum> tipoDocumOmitidos = DocumentoNegocio.ObtenerTipoDocumsOmitidosDesdeTipoDocumsAceptados(tipoDocumPermitidos);
             // Also asks the search form to show the CAE number tag for each listed document.
             List<string> xml_tags_a_mostrar = new List<string> { frmBuscarDocumento.XMLTagMostrarNroCAE };
-            Utils.MDIForm(this, frmBuscarDocumento.GetInstance(tipoDocumOmitidos, true, xml_tags_a_mostrar), "Presupuestos", espacioVertical);
+            Utils.MDIForm(this, frmBuscarDocumento.GetInstance(tipoDocumOmitidos, true, xml_tags_a_mostrar), 0, espacioVertical);
         }
 
         #endregion
@@ -194,14 +194,14 @@ namespace DeltaGestion.GUI
 
         private void porFechaToolStripMenuItem4_Click(object sender, EventArgs e)
         {
-            Utils.MDIForm(this, frmListarPresupuestos.GetInstance(), "Listado de Presupuestos", espacioVertical);
+            Utils.MDIForm(this, frmListarPresupuestos.GetInstance(), 0, espacioVertical);
         }
 
         private void porArtículoToolStripMenuItem1_Click(object sender, EventArgs e)
         {
             List<TipoDocum> tipoDocumPermitidos = new List<TipoDocum>();
             tipoDocumPermitidos.Add(TipoDocum.Presupuesto);
-            Utils.MDIForm(this, frmListarDocumentosPorArticulo.GetInstance(tipoDocumPermitidos), "Artículos en los Documentos", espacioVertical);
+            Utils.MDIForm(this, frmListarDocumentosPorArticulo.GetInstance(tipoDocumPermitidos), 0, espacioVertical);
         }
         #endregion
 
@@ -222,7 +222,7 @@ namespace DeltaGestion.GUI
 
         private void listarPedidos()
         {
-            Utils.MDIForm(this, frmListarPedidos.GetInstance(), "Pedidos de Clientes", espacioVertical);
+            Utils.MDIForm(this, frmListarPedidos.GetInstance(), 0, espacioVertical);
         }
 
         #endregion
@@ -235,7 +235,7 @@ namespace DeltaGestion.GUI
 
         private void listarRemitos()
         {
-            Utils.MDIForm(this, frmListarRemitos.GetInstance(), "Remitos", espacioVertical);
+            Utils.MDIForm(this, frmListarRemitos.GetInstance(), 0, espacioVertical);
         }
         #endregion
 
@@ -361,7 +361,7 @@ namespace DeltaGestion.GUI
         #region Lista de precios
         private void imprimirOEnviarListaDePrecioToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            Utils.MDIForm(this, new frmImprimirEnviarLista(), "Imprimir o Enviar Lista de Precios", espacioVertical);
+            Utils.MDIForm(this, new frmImprimirEnviarLista(), 0, espacioVertical);
         }
         #endregion
 
@@ -373,13 +373,13 @@ namespace DeltaGestion.GUI
 
         public static void ImportarPadron(Form parent)
         {
-            Utils.MDIForm(parent, frmImportarPadronIIBB.GetInstance(), "Padrón de Ingresos Brutos de ARBA / AGIP", espacioVertical);
+            Utils.MDIForm(parent, frmImportarPadronIIBB.GetInstance(), 0, espacioVertical);
         }
         #endregion
 
         private void percepcionesARBAToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            Utils.MDIForm(this, frmExportarPercepcionesARBA.GetInstance(), "Exportar Percepciones ARBA", espacioVertical);
+            Utils.MDIForm(this, frmExportarPercepcionesARBA.GetInstance(), 0, espacioVertical);
         }
 
         #region Códigos de barra de artículos

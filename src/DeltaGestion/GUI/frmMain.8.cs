@@ -55,7 +55,7 @@ namespace DeltaGestion.GUI
         {
             // These report windows are each fetched through GetInstance and opened as MDI
             // children, placed using the shared espacioVertical offset.
-            Utils.MDIForm(this, frmListarDocumentos.GetInstance(), true, espacioVertical, false);
+            Utils.MDIForm(this, frmListarDocumentos.GetInstance(), 0, espacioVertical);
         }
 
 
@@ -66,7 +66,7 @@ namespace DeltaGestion.GUI
 
         private void listarFacturacionPorProvincia()
         {
-            Utils.MDIForm(this, frmListarDocumentosPorProvincia.GetInstance(), true, espacioVertical, false);
+            Utils.MDIForm(this, frmListarDocumentosPorProvincia.GetInstance(), 0, espacioVertical);
         }
 
         private void todosLosArtículosToolStripMenuItem_Click(object sender, EventArgs e)
@@ -80,12 +80,12 @@ namespace DeltaGestion.GUI
 
         private void listarFacturacionPorArticulo()
         {
-            Utils.MDIForm(this, frmListarDocumentosPorArticulo.GetInstance(frmListarDocumentosPorArticulo.ListadoVentasArticulo_Tipo.Todas), true, espacioVertical, false);
+            Utils.MDIForm(this, frmListarDocumentosPorArticulo.GetInstance(frmListarDocumentosPorArticulo.ListadoVentasArticulo_Tipo.Todas), 0, espacioVertical);
         }
 
         private void listarFacturacionPorArticuloFechas()
         {
-            Utils.MDIForm(this, frmListarDocumentosPorArticuloFechas.GetInstance(), true, espacioVertical, false);
+            Utils.MDIForm(this, frmListarDocumentosPorArticuloFechas.GetInstance(), 0, espacioVertical);
         }
 
 

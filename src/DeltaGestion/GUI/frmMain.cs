@@ -113,8 +113,8 @@ namespace DeltaGestion.GUI
                 }
                 catch (Exception exp)
                 {
-                    Configuracion.GrabarLogSistema(new String[] { caller, "Exception " + exp.Message, "", "Main.cs", "" }, true);
-                    Configuracion.GrabarLogError(new String[] { caller, "Exception " + exp.Message, "", "Main.cs", "" }, true);
+                    Configuracion.GrabarLogSistema(String.Join(" ", new String[] { caller, "Exception " + exp.Message, "", "Main.cs", "" }), true);
+                    Configuracion.GrabarLogError(String.Join(" ", new String[] { caller, "Exception " + exp.Message, "", "Main.cs", "" }), true);
 
                     DialogResult DR = CrearCartelReconectando("DAODB_estadoConexionChanged() #excp");
                 }
@@ -160,8 +160,8 @@ namespace DeltaGestion.GUI
             }
             catch (Exception exp)
             {
-                Configuracion.GrabarLogSistema(new String[] { caller, "Exception " + exp.Message, "", "Main.cs", "" }, true);
-                Configuracion.GrabarLogError(new String[] { caller, "Exception " + exp.Message, "", "Main.cs", "" }, true);
+                Configuracion.GrabarLogSistema(String.Join(" ", new String[] { caller, "Exception " + exp.Message, "", "Main.cs", "" }), true);
+                Configuracion.GrabarLogError(String.Join(" ", new String[] { caller, "Exception " + exp.Message, "", "Main.cs", "" }), true);
 
                 throw exp;
             }
@@ -299,8 +299,8 @@ namespace DeltaGestion.GUI
         }
         private void AjustarGUI()
         {
-            HasarGestion.Modulo.Configuracion.MainWidth = this.Width;
-            HasarGestion.Modulo.Configuracion.MainHeight = this.Height;
+            Configuracion.MainWidth = this.Width;
+            Configuracion.MainHeight = this.Height;
 
             Rectangle workingArea = Screen.PrimaryScreen.WorkingArea;
             if (workingArea.Height <= 768 || this.Height <= 768)

@@ -65,6 +65,7 @@ namespace DeltaGestion.GUI
         private void CargarDocumento(Documento documento, bool imputar, bool nulleaDetalleCero)
         {
             List<PedidoItem> lineas = new List<PedidoItem>();
+            Documento origen = documento;
             if (documento.Tipo_docum == (short)Documento.TipoDocum.Pedido)
             {
                 Pedido pedido = PedidosNegocio.CargarPedidos(new Pedido { Id = documento.Id }, PedidosNegocio.Cargar.Por_ID);
@@ -72,6 +73,7 @@ namespace DeltaGestion.GUI
                     return;
                 pedido.Punto_venta = NuevoPedido.Punto_venta;
                 NuevoPedido = pedido;
+                origen = pedido;
                 lineas = pedido.Items;
             }
             else
@@ -79,6 +81,7 @@ namespace DeltaGestion.GUI
                 Documento doc = DocumentoNegocio.CargarDocumento(documento, DocumentoNegocio.Cargar.Por_ID);
                 if (doc == null || doc.Id < 1)
                     return;
+                origen = doc;
                 if (doc.Entidad != null && doc.Entidad.Id > 0)
                     NuevoPedido.Entidad = doc.Entidad;
                 if (imputar)
@@ -86,7 +89,16 @@ namespace DeltaGestion.GUI
                 foreach (DocumentoItem item in doc.Items)
                     lineas.Add(new PedidoItem { Id_articulo = item.Id_articulo, Codigo = item.Codigo, Descripcion = item.Descripcion, Cantidad = item.Cantidad, Precio_unitario = item.Precio_unitario, Descuento = item.Descuento, IVA = item.IVA, Moneda_factor = item.Moneda_factor });
             }
-            LeerDatosEntidad();
+            if (NuevoPedido.Entidad != null && NuevoPedido.Entidad.Id > 0)
+                LeerDatosEntidad();
+            else
+            {
+                // A customer that is not registered is shown as the document carries it.
+                txtCUIT.Text = origen.Entidad_cuit > 0 ? origen.Entidad_cuit.ToString() : string.Empty;
+                txtRSocial.Text = origen.Entidad_rsocial;
+                txtDomicilio.Text = origen.Entidad_domicilio;
+                txtCodPost.Text = origen.Entidad_cpostal;
+            }
 
             dgvDocumento.Rows.Clear();
             foreach (PedidoItem item in lineas)

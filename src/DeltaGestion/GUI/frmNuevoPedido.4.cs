@@ -92,7 +92,7 @@ namespace DeltaGestion.GUI
                 {
                     if (Configuracion.Parametros.DocumentosImprimirMarca && articulo2.Marca != null && articulo2.Marca.Id > new decimal(0) && !string.IsNullOrWhiteSpace(articulo2.Marca.Nombre))
                     {
-                        articulo2.Descripcion = Utils.ConcatenarMarca(articulo2.Descripcion, articulo2.Marca.Nombre, Configuracion.Parametros.DocumentosImprimirMarcaModo);
+                        articulo2.Descripcion = Utils.ConcatenarMarca(articulo2.Descripcion, articulo2.Marca.Nombre, 0);
                     }
                 }
                 catch

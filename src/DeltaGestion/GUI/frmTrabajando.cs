@@ -46,6 +46,20 @@ namespace DeltaGestion.GUI
         public bool CierreSolicitado = false;
 
         /// <summary>
+        /// Indica que el usuario cerró el formulario antes de que la tarea terminara.
+        /// </summary>
+        public bool Cancelado = false;
+
+        /// <summary>
+        /// La tarea que trabaja bajo este formulario lo pone en true al terminar, y el formulario se cierra.
+        /// </summary>
+        public bool IsToCloseForm
+        {
+            get { return _cierre_solicitado; }
+            set { if (value) { this.tareaFinalizada(); } }
+        }
+
+        /// <summary>
         /// private.< br />
         /// Contiene el estado actual de proceso, posiblemente mostrado en lblEstado.< br />
         /// </summary>
@@ -300,6 +314,16 @@ namespace DeltaGestion.GUI
         /// <summary>
         /// Closes the form at once, without the end-of-task log; call it on the UI thread.
         /// </summary>
+        public void Parar()
+        {
+            this.tareaFinalizada();
+        }
+
+        public void Cerrar(bool cerrar)
+        {
+            if (cerrar) { this.tareaFinalizada(); }
+        }
+
         public void abortarFrmTrabajando()
         {
             _cierre_solicitado = true;
@@ -346,6 +370,7 @@ namespace DeltaGestion.GUI
 
             // Permitir que efectivamente se cierre el form.
             CierreSolicitado = !Convert.ToBoolean(!Convert.ToBoolean(0));
+            Cancelado = !_cierre_solicitado;
 
             //
             //- Detener timer.

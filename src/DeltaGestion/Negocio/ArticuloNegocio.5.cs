@@ -187,7 +187,7 @@ namespace DeltaGestion.Negocio
                     // cost, so cost and price stay consistent for each unit.
                     unidad_medida.Costo_promedio = CalcularPrecioUnidadMedida(unidad_medida, articulo.Costo_promedio);
 
-                    articulo.UnidadesMedidas.safeAdd(unidad_medida);
+                    articulo.UnidadesMedidas.Add(unidad_medida);
                 }
             }
         }
@@ -228,7 +228,7 @@ namespace DeltaGestion.Negocio
                     {
                         proveedor.Bonificacion = item["bonificacion_proveedor"].safeConvertToDecimal();
                     }
-                    articulo.Proveedores.safeAdd(proveedor);
+                    articulo.Proveedores.Add(proveedor);
                 }
             }
         }

@@ -202,6 +202,8 @@ namespace DeltaGestion.Negocio
 
             foreach (Documento.RegimenDocumento regimen in Enum.GetValues(typeof(Documento.RegimenDocumento)))
             {
+                if (regimen == Documento.RegimenDocumento.Todos)
+                    continue;
                 if (omitidos == null || omitidos.Count <= 0 || !omitidos.Contains(regimen))
                 {
                     RegimenesDocumento.Add(regimen, regimen.ToString());

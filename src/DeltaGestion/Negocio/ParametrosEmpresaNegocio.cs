@@ -223,8 +223,8 @@ namespace DeltaGestion.Negocio
             if (DBNull.Value != registro["ultimo_respaldo_manual"])
                 parametros.Ultimo_respaldo_manual = Convert.ToDateTime(registro["ultimo_respaldo_manual"]);
 
-            if (DBNull.Value != registro["ultimo_respaldo_correlatividad"])
-                parametros.Ultima_fecha_correlatividad = Convert.ToDateTime(registro["ultimo_respaldo_correlatividad"]);
+            if (DBNull.Value != registro["ultima_fecha_correlatividad"])
+                parametros.Ultima_fecha_correlatividad = Convert.ToDateTime(registro["ultima_fecha_correlatividad"]);
 
             if (DBNull.Value != registro["reescribir_mysqldump"])
                 parametros.ReescribirMySQLDump = Convert.ToBoolean(registro["reescribir_mysqldump"]);

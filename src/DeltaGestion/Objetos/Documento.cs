@@ -633,6 +633,15 @@ namespace DeltaGestion.Objetos
         /// </summary>
         public static List<TipoDocum> TiposRemitos = new List<TipoDocum> { TipoDocum.Remito, TipoDocum.RemitoInventario };
 
+        // Column names of document lists built as tables; the grid shows them as headers.
+        public const string NRODOCUM = "Id";
+        public const string FECHA = "Fecha";
+        public const string TIPO_DOCUM_DESC = "Documento";
+        public const string LETRA = "Letra";
+        public const string IMPRESO_FORMATEADO = "Impreso";
+        public const string TOTAL = "Total";
+        public const string PENDIENTE = "Pendiente";
+
         public enum SexoDocumento
         {
             Femenino = 0,

@@ -6,6 +6,12 @@ namespace DeltaGestion.Objetos
 {
     public partial class Reportes
     {
+        /// <summary>True when the document has the given type and letter.</summary>
+        private static bool EsTipoLetra(Documento documento, Documento.TipoDocum tipo, string letra)
+        {
+            return documento.Tipo_docum == (short)tipo && documento.Letra == letra;
+        }
+
         /// <summary>
         /// Builds the statement from every document of the entity, oldest to newest as the loader
         /// returns them, with a running balance. It then optionally trims the rows to the last
@@ -65,8 +71,8 @@ namespace DeltaGestion.Objetos
             {
                 // The incluye flags are set before the operation filter is checked, so they
                 // reflect what exists for the entity, not what is shown.
-                if (facturas.Tipo_docum == (int)Documento.TipoDocum.td_FACTURA_X || facturas.Tipo_docum == (int)Documento.TipoDocum.td_FACTURA_A ||
-                    facturas.Tipo_docum == (int)Documento.TipoDocum.td_FACTURA_B || facturas.Tipo_docum == (int)Documento.TipoDocum.td_FACTURA_C)
+                if (EsTipoLetra(facturas, Documento.TipoDocum.Factura, "X") || EsTipoLetra(facturas, Documento.TipoDocum.Factura, "A") ||
+                    EsTipoLetra(facturas, Documento.TipoDocum.Factura, "B") || EsTipoLetra(facturas, Documento.TipoDocum.Factura, "C"))
                 {
                     incluye_ventas = true;
                     if (tipo_operacion == DeltaGestion.Objetos.ReporteCuentaCorriente.TipoOperacion.Compras)
@@ -82,7 +88,7 @@ namespace DeltaGestion.Objetos
                 // receipt applied solely to A/B/C/X invoices is skipped. Under Compras, one
                 // applied solely to ND documents is skipped. Receipts with mixed or no references
                 // stay.
-                if ((facturas.Tipo_docum == (int)Documento.TipoDocum.td_RECIBO_X || facturas.Tipo_docum == (int)Documento.TipoDocum.td_RECIBO_R ||
+                if ((EsTipoLetra(facturas, Documento.TipoDocum.Recibo, "X") || EsTipoLetra(facturas, Documento.TipoDocum.Recibo, "R") ||
                      facturas.Tipo_docum == (int)Documento.TipoDocum.td_RECIBO_CREDITO || facturas.Tipo_docum == (int)Documento.TipoDocum.td_RECIBO_DEBITO) &&
                     (tipo_operacion == DeltaGestion.Objetos.ReporteCuentaCorriente.TipoOperacion.Ventas || tipo_operacion == DeltaGestion.Objetos.ReporteCuentaCorriente.TipoOperacion.Compras))
                 {
@@ -95,10 +101,10 @@ namespace DeltaGestion.Objetos
                         {
                             foreach (var item in docums_referencia)
                             {
-                                if (item.Tipo_docum == (int)Documento.TipoDocum.td_FACTURA_X ||
-                                    item.Tipo_docum == (int)Documento.TipoDocum.td_FACTURA_A ||
-                                    item.Tipo_docum == (int)Documento.TipoDocum.td_FACTURA_B ||
-                                    item.Tipo_docum == (int)Documento.TipoDocum.td_FACTURA_C)
+                                if (EsTipoLetra(item, Documento.TipoDocum.Factura, "X") ||
+                                    EsTipoLetra(item, Documento.TipoDocum.Factura, "A") ||
+                                    EsTipoLetra(item, Documento.TipoDocum.Factura, "B") ||
+                                    EsTipoLetra(item, Documento.TipoDocum.Factura, "C"))
                                 {
                                     debe_ventas = true;
                                     continue;
@@ -122,13 +128,10 @@ namespace DeltaGestion.Objetos
                 }
                 // Reset for each document so that a row shows only its own debit or credit.
                 tdebe = 0; thaber = 0;
-                switch (facturas.Tipo_docum)
+                if (EsTipoLetra(facturas, Documento.TipoDocum.Factura, "A") || EsTipoLetra(facturas, Documento.TipoDocum.Factura, "B") ||
+                    EsTipoLetra(facturas, Documento.TipoDocum.Factura, "C") || EsTipoLetra(facturas, Documento.TipoDocum.NotaDebito, "A") ||
+                    EsTipoLetra(facturas, Documento.TipoDocum.NotaDebito, "B"))
                 {
-                    case (short)(Documento.TipoDocum.td_FACTURA_A):
-                    case (short)(Documento.TipoDocum.td_FACTURA_B):
-                    case (short)(Documento.TipoDocum.td_FACTURA_C):
-                    case (short)(Documento.TipoDocum.td_NOTA_DEBITO_A):
-                    case (short)(Documento.TipoDocum.td_NOTA_DEBITO_B):
                         // Debits raise the balance. Only documents with something pending count
                         // toward the original and current debt.
                         saldo = saldo + facturas.Total;
@@ -138,19 +141,18 @@ namespace DeltaGestion.Objetos
                             deuda_original = deuda_original + facturas.Total;
                             deuda_actual = deuda_actual + facturas.Pendiente;
                         }
-                        break;
-                    case (short)(Documento.TipoDocum.td_NOTA_CREDITO_A):
-                    case (short)(Documento.TipoDocum.td_NOTA_CREDITO_B):
-                    case (short)(Documento.TipoDocum.td_NOTA_CREDITO_C):
-                    case (short)(Documento.TipoDocum.td_RECIBO_X):
-                    case (short)(Documento.TipoDocum.td_RECIBO_CREDITO):
+                }
+                else if (EsTipoLetra(facturas, Documento.TipoDocum.NotaCredito, "A") || EsTipoLetra(facturas, Documento.TipoDocum.NotaCredito, "B") ||
+                         EsTipoLetra(facturas, Documento.TipoDocum.NotaCredito, "C") || EsTipoLetra(facturas, Documento.TipoDocum.Recibo, "X") ||
+                         facturas.Tipo_docum == (short)(Documento.TipoDocum.td_RECIBO_CREDITO))
+                {
                         saldo = saldo - facturas.Total;
                         thaber = facturas.Total;
                         // Credits normally reduce the current debt by their pending amount. Credit
                         // notes A and B under a sales filter add it instead. Only A and B notes
                         // change deuda_original.
                         cuota_imp = 0 - facturas.Pendiente;
-                        if (facturas.Tipo_docum == (int)Documento.TipoDocum.td_NOTA_CREDITO_A || facturas.Tipo_docum == (int)Documento.TipoDocum.td_NOTA_CREDITO_B)
+                        if (EsTipoLetra(facturas, Documento.TipoDocum.NotaCredito, "A") || EsTipoLetra(facturas, Documento.TipoDocum.NotaCredito, "B"))
                         {
                             if (tipo_operacion == DeltaGestion.Objetos.ReporteCuentaCorriente.TipoOperacion.Ventas)
                                 cuota_imp = facturas.Pendiente;
@@ -160,21 +162,22 @@ namespace DeltaGestion.Objetos
                         {
                             deuda_actual = deuda_actual + cuota_imp;
                         }
-                        break;
-                    default:
+                }
+                else
+                {
                         // Document types not listed here, such as pedidos or presupuestos, add no
                         // row and do not affect the balance or the point-of-sale counts.
                         continue;
                 }
                 // Type A notes mark sales debt and type B notes mark purchase debt, and only while
                 // something on them is pending.
-                if (facturas.Tipo_docum == (int)Documento.TipoDocum.td_NOTA_DEBITO_A || facturas.Tipo_docum == (int)Documento.TipoDocum.td_NOTA_CREDITO_A)
+                if (EsTipoLetra(facturas, Documento.TipoDocum.NotaDebito, "A") || EsTipoLetra(facturas, Documento.TipoDocum.NotaCredito, "A"))
                 {
                     if (facturas.Pendiente > 0) deuda_pendiente_por_ventas = true;
                 }
                 else
                 {
-                    if (facturas.Tipo_docum == (int)Documento.TipoDocum.td_NOTA_CREDITO_B || facturas.Tipo_docum == (int)Documento.TipoDocum.td_NOTA_DEBITO_B)
+                    if (EsTipoLetra(facturas, Documento.TipoDocum.NotaCredito, "B") || EsTipoLetra(facturas, Documento.TipoDocum.NotaDebito, "B"))
                     {
                         if (facturas.Pendiente > 0) deuda_pendiente_por_compras = true;
                     }
@@ -208,7 +211,7 @@ namespace DeltaGestion.Objetos
                 {
                     if (facturas.Pendiente > 0)
                     {
-                        if (facturas.Tipo_docum == (int)Documento.TipoDocum.td_NOTA_CREDITO_A || facturas.Tipo_docum == (int)Documento.TipoDocum.td_NOTA_CREDITO_B || facturas.Tipo_docum == (int)Documento.TipoDocum.td_NOTA_CREDITO_C)
+                        if (EsTipoLetra(facturas, Documento.TipoDocum.NotaCredito, "A") || EsTipoLetra(facturas, Documento.TipoDocum.NotaCredito, "B") || EsTipoLetra(facturas, Documento.TipoDocum.NotaCredito, "C"))
                         {
                             // This negates Pendiente and Total on the loaded document object
                             // itself. It runs after the main row and the debt totals have been

@@ -7,6 +7,10 @@ namespace DeltaGestion.Objetos
 {
     public partial class Reportes
     {
+        // Date and date-time formats of the texts shown in the report headers.
+        private const string cFORMATO_FECHA = "dd/MM/yyyy";
+        private const string cFORMATO_FECHA_HORA = "dd/MM/yyyy HH:mm:ss";
+
         public static ReportePedidosGenerados ReportePedidosGenerados (
             Pedido.EstadoPedido estado = Pedido.EstadoPedido.CualquierEstado, Entidad entidad = null,
             DateTime? FDesde = null, DateTime? FHasta = null, bool parcialesComoPendientes = true)

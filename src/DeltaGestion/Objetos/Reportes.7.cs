@@ -140,8 +140,8 @@ namespace DeltaGestion.Objetos
             catch { }
 
             bool incluir_excluidos = Configuracion.ReportesExternos.Delta.DeudaPendiente.IncluirExcluidos;
-            List<ReporteDeudaPendiente_FilasDocumentos> filas_documentos =
-                new List<ReporteDeudaPendiente_FilasDocumentos>();
+            List<ReporteDeudaPendiente.ReporteDeudaPendiente_FilasDocumentos> filas_documentos =
+                new List<ReporteDeudaPendiente.ReporteDeudaPendiente_FilasDocumentos>();
 
             ReporteDeudaPor deuda_por;
             try
@@ -221,7 +221,7 @@ namespace DeltaGestion.Objetos
                             break;
                     }
 
-                    ReporteDeudaPendiente_FilasDocumentos fila = new ReporteDeudaPendiente_FilasDocumentos()
+                    ReporteDeudaPendiente.ReporteDeudaPendiente_FilasDocumentos fila = new ReporteDeudaPendiente.ReporteDeudaPendiente_FilasDocumentos()
                     {
                         fecha = docum.Fecha.ToStringForTextBox(),
                         vencimiento = docum.Vencimiento.ToStringForTextBox(),

@@ -44,6 +44,8 @@ namespace DeltaGestion.Objetos {
         /// </summary>
         public List<ReporteIVA2021_Fila> FilasReporte;
         public List<ReporteIVA2021_Datos> DatosReporte;
+        /// <summary>Index in DatosReporte of the single totals record.</summary>
+        public readonly int RPT_MEGA = 0;
 
         public class ReporteIVA2021_Fila {
             public int Id { get; set; }

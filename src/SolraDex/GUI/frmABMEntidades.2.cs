@@ -213,11 +213,11 @@ namespace DeltaGestion.GUI
                     {
                         if (cmbRepresentante.SelectedItem != null)
                         {
-                            if (((ListItem)cmbRepresentante.SelectedItem).Id > 0)
+                            if (((Representante)cmbRepresentante.SelectedItem).Id > 0)
                             {
                                 // A selected representative that differs from the entity's
                                 // collector needs confirmation before focus moves on.
-                                if (((ListItem)cmbRepresentante.SelectedItem).Id != EntidadActual.Cobrador.Id)
+                                if (((Representante)cmbRepresentante.SelectedItem).Id != EntidadActual.Cobrador.Id)
                                 {
                                     System.Windows.Forms.DialogResult dlgResult = MessageBox.Show(@"El representante indicado difiere del cobrador de la entidad y" +
                                         " se cambiará al cambiar el representante, ¿Desea continuar igualmente?", mensajeBoxCaptionAviso, MessageBoxButtons.YesNo, MessageBoxIcon.Question);

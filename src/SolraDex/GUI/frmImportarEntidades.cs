@@ -223,7 +223,7 @@ namespace DeltaGestion.GUI
                                                     // returned no taxpayer.
                                                     if (contribuyente.Cuit > 0)
                                                     {
-                                                        if (Configuracion.InscripcionTributaria_AR.Contains(contribuyente.Tipo_inscripcion))
+                                                        if (Configuracion.InscripcionTributaria_AR.ContainsKey(contribuyente.Tipo_inscripcion))
                                                         {
                                                             // Reverse lookup: finds the spreadsheet key whose
                                                             // mapped value equals the registry's type.
@@ -388,8 +388,8 @@ namespace DeltaGestion.GUI
                                     if (!String.IsNullOrEmpty(tipo_inscrip) && Inscripciones_asociadas.ContainsKey(tipo_inscrip))
                                         entidad.Tipo_inscripcion = Inscripciones_asociadas[tipo_inscrip];
                                     else if (cmbTipoInscripDefecto.SelectedValue != null)
-                                        if (cmbTipoInscripDefecto.SelectedValue is TipoInscripcion)
-                                            entidad.Tipo_inscripcion = (sbyte)(TipoInscripcion)cmbTipoInscripDefecto.SelectedValue;
+                                        if (cmbTipoInscripDefecto.SelectedValue is sbyte)
+                                            entidad.Tipo_inscripcion = (sbyte)cmbTipoInscripDefecto.SelectedValue;
 
                                     // Free-text fields overwrite stored values only when the sheet
                                     // cell is non-empty. Blanks never clear existing data.

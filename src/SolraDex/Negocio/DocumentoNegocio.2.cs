@@ -244,7 +244,7 @@ namespace DeltaGestion.Negocio {
                                             if (doc.Punto_venta.Tipo_emision == (short)PuntoVenta.TipoEmision.Electronica)
                                                 if (doc.Punto_venta.EmailAut)
                                                     if (doc.Entidad != null)
-                                                        if (email_receptor.ValidarEmail()) {
+                                                        if (Utils.ValidarEmail(email_receptor)) {
                                                             int n_email = EmailNegocio.Guardar(new Email(email_receptor, doc.Id, Email.EstadoEmail.A_Enviar, ignorar_config_email_punto_venta));
                                                         }
 

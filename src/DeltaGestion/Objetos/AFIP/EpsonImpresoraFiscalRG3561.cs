@@ -209,6 +209,7 @@ namespace DeltaGestion.Objetos.AFIP {
             TIQUE_NOTA_DEBITO_B = 116,
             TIQUE_NOTA_DEBITO_C = 117,
             TIQUE_FACTURA_M = 118,
+            REMITO_R = 91,
             TIQUE_NOTA_CREDITO_M = 119,
             TIQUE_NOTA_DEBITO_M = 120,
             NO_FISCAL_GENERICO = 910,
@@ -216,6 +217,7 @@ namespace DeltaGestion.Objetos.AFIP {
         }
 
         public enum TiposComprobanteAgrupados {
+            NO_DEFINIDO = 0,
             TIQUE = 1,
             TIQUE_FACTURA_ABCM = 2,
             TIQUE_NOTA_CREDITO_ABCM = 3,

@@ -67,7 +67,7 @@ namespace DeltaGestion.Objetos.AFIP
             punto_de_venta = pventa;
             // These checks run before any connection attempt, so a misconfigured point of sale
             // fails fast with a readable message.
-            if (punto_de_venta.Tipo_emision != ((int)PuntoVenta.TiposEmision.factura_electronica))
+            if (punto_de_venta.Tipo_emision != ((int)PuntoVenta.TipoEmision.Fiscal))
                 throw new Exception("El punto de venta no es del tipo electronico, no se puede operar.");
             if (String.IsNullOrEmpty(punto_de_venta.Host_ip))
                 throw new Exception("No se ha configurado la dirección de ip del host, con ella se forma la uri de conexion.");
@@ -195,33 +195,33 @@ namespace DeltaGestion.Objetos.AFIP
             int intResul = 0;
             switch (tipoDocum)
             {
-                case Documento.TipoDocum.factura_consumidor_final:
+                case Documento.TipoDocum.Factura:
                     if (letra == "A")
-                        intResul = impresora_epson.ConsultarNumeroComprobanteUltimo(EpsonImpresoraFiscalRG3561.TiposComprobante.FacturaA);
+                        intResul = impresora_epson.ConsultarNumeroComprobanteUltimo(EpsonImpresoraFiscalRG3561.TiposComprobante.TIQUE_FACTURA_A);
                     else if (letra == "B")
-                        intResul = impresora_epson.ConsultarNumeroComprobanteUltimo(EpsonImpresoraFiscalRG3561.TiposComprobante.FacturaB);
+                        intResul = impresora_epson.ConsultarNumeroComprobanteUltimo(EpsonImpresoraFiscalRG3561.TiposComprobante.TIQUE_FACTURA_B);
                     else if (letra == "C")
-                        intResul = impresora_epson.ConsultarNumeroComprobanteUltimo(EpsonImpresoraFiscalRG3561.TiposComprobante.FacturaC);
+                        intResul = impresora_epson.ConsultarNumeroComprobanteUltimo(EpsonImpresoraFiscalRG3561.TiposComprobante.TIQUE_FACTURA_C);
                     break;
-                case Documento.TipoDocum.factura_NC:
+                case Documento.TipoDocum.NotaCredito:
                     if (letra == "A")
-                        intResul = impresora_epson.ConsultarNumeroComprobanteUltimo(EpsonImpresoraFiscalRG3561.TiposComprobante.NotaDeCreditoA);
+                        intResul = impresora_epson.ConsultarNumeroComprobanteUltimo(EpsonImpresoraFiscalRG3561.TiposComprobante.TIQUE_NOTA_CREDITO_A);
                     else if (letra == "B")
-                        intResul = impresora_epson.ConsultarNumeroComprobanteUltimo(EpsonImpresoraFiscalRG3561.TiposComprobante.NotaDeCreditoB);
+                        intResul = impresora_epson.ConsultarNumeroComprobanteUltimo(EpsonImpresoraFiscalRG3561.TiposComprobante.TIQUE_NOTA_CREDITO_B);
                     else if (letra == "C")
-                        intResul = impresora_epson.ConsultarNumeroComprobanteUltimo(EpsonImpresoraFiscalRG3561.TiposComprobante.NotaDeCreditoC);
+                        intResul = impresora_epson.ConsultarNumeroComprobanteUltimo(EpsonImpresoraFiscalRG3561.TiposComprobante.TIQUE_NOTA_CREDITO_C);
                     break;
-                case Documento.TipoDocum.factura_ND:
+                case Documento.TipoDocum.NotaDebito:
                     if (letra == "A")
-                        intResul = impresora_epson.ConsultarNumeroComprobanteUltimo(EpsonImpresoraFiscalRG3561.TiposComprobante.NotaDeDebitoA);
+                        intResul = impresora_epson.ConsultarNumeroComprobanteUltimo(EpsonImpresoraFiscalRG3561.TiposComprobante.TIQUE_NOTA_DEBITO_A);
                     else if (letra == "B")
-                        intResul = impresora_epson.ConsultarNumeroComprobanteUltimo(EpsonImpresoraFiscalRG3561.TiposComprobante.NotaDeDebitoB);
+                        intResul = impresora_epson.ConsultarNumeroComprobanteUltimo(EpsonImpresoraFiscalRG3561.TiposComprobante.TIQUE_NOTA_DEBITO_B);
                     else if (letra == "C")
-                        intResul = impresora_epson.ConsultarNumeroComprobanteUltimo(EpsonImpresoraFiscalRG3561.TiposComprobante.NotaDeDebitoC);
+                        intResul = impresora_epson.ConsultarNumeroComprobanteUltimo(EpsonImpresoraFiscalRG3561.TiposComprobante.TIQUE_NOTA_DEBITO_C);
                     break;
                 // Delivery notes have a single numbering on the printer, so the letter is ignored.
-                case Documento.TipoDocum.factura_REMI:
-                    intResul = impresora_epson.ConsultarNumeroComprobanteUltimo(EpsonImpresoraFiscalRG3561.TiposComprobante.Remito);
+                case Documento.TipoDocum.Remito:
+                    intResul = impresora_epson.ConsultarNumeroComprobanteUltimo(EpsonImpresoraFiscalRG3561.TiposComprobante.REMITO_R);
                     break;
             }
 
@@ -240,7 +240,7 @@ namespace DeltaGestion.Objetos.AFIP
                 GrabarLogImpresora("Intentando conectar al Controlador Fiscal con los siguientes parámetros: \n" +
                     $"IP {punto_de_venta.Host_ip} \n" +
                     $"Puerto {punto_de_venta.Host_puerto} \n");
-                impresora_epson.conectar(punto_de_venta.Host_puerto, punto_de_venta.Host_ip, (int)EpsonImpresoraFiscalRG3561.TiposLicencia.Keyser);
+                impresora_epson.conectar(punto_de_venta.Host_puerto, punto_de_venta.Host_ip);
                 conexion_establecida = true;
                 GrabarLogImpresora("Conectado al controlador fiscal.");
                 EventoEstado("Controlador fiscal ha sido conectado.");
@@ -292,8 +292,8 @@ namespace DeltaGestion.Objetos.AFIP
             EventoEstado("Abriendo comprobante fiscal...");
             EpsonImpresoraFiscalRG3561.TiposComprobanteAgrupados tipo_comprobante = ObtenerTipoComprobantePorDeltaTipoDocumLetra((Documento.TipoDocum)documento.Tipo_docum, documento.Letra);
 
-            EpsonImpresoraFiscalRG3561.TiposDeDocumentoCliente td = EpsonImpresoraFiscalRG3561.TiposDeDocumentoCliente.Otros;
-            EpsonImpresoraFiscalRG3561.TiposDeResponsabilidadesCliente tr = EpsonImpresoraFiscalRG3561.TiposDeResponsabilidadesCliente.ConsumidorFinal;
+            EpsonImpresoraFiscalRG3561.TiposDeDocumentoCliente td = EpsonImpresoraFiscalRG3561.TiposDeDocumentoCliente.CUIT;
+            EpsonImpresoraFiscalRG3561.TiposDeResponsabilidadesCliente tr = EpsonImpresoraFiscalRG3561.TiposDeResponsabilidadesCliente.IVA_CONSUMIDOR_FINAL;
             // Consumer or tax type 8 customers without a document CUIT need a CUIT only at or
             // above the configured electronic limit. Below it they are sent without a qualifier.
             if (documento.Entidad_cuit <= 0 && (documento.Entidad.Tipo_inscripcion == 1 || documento.Entidad.Tipo_inscripcion == 8))//si es de tipo consumidor final o monotributista
@@ -309,36 +309,36 @@ namespace DeltaGestion.Objetos.AFIP
                     td = EpsonImpresoraFiscalRG3561.TiposDeDocumentoCliente.CUIT;
                 }
                 else
-                    td = EpsonImpresoraFiscalRG3561.TiposDeDocumentoCliente.SinCalificador;
+                    td = EpsonImpresoraFiscalRG3561.TiposDeDocumentoCliente.NINGUN_DOCUMENTO;
             }
             else
             {
                 if (documento.Entidad.Tipo_inscripcion == 1) //consumidor final
-                    td = EpsonImpresoraFiscalRG3561.TiposDeDocumentoCliente.SinCalificador;
+                    td = EpsonImpresoraFiscalRG3561.TiposDeDocumentoCliente.NINGUN_DOCUMENTO;
                 else
-                    td = EpsonImpresoraFiscalRG3561.TiposDeDocumentoCliente.Otros;
+                    td = EpsonImpresoraFiscalRG3561.TiposDeDocumentoCliente.CUIT;
             }
 
             // Inscription codes other than 1 to 6 keep the ConsumidorFinal default.
             switch (documento.Entidad.Tipo_inscripcion)
             {
                 case 1: //consumidor final
-                    tr = EpsonImpresoraFiscalRG3561.TiposDeResponsabilidadesCliente.ConsumidorFinal;
+                    tr = EpsonImpresoraFiscalRG3561.TiposDeResponsabilidadesCliente.IVA_CONSUMIDOR_FINAL;
                     break;
                 case 2: //responbable inscripto
-                    tr = EpsonImpresoraFiscalRG3561.TiposDeResponsabilidadesCliente.ResponsableInscripto;
+                    tr = EpsonImpresoraFiscalRG3561.TiposDeResponsabilidadesCliente.IVA_RESPONSABLE_INSCRIPTO;
                     break;
                 case 3: //no inscrito
-                    tr = EpsonImpresoraFiscalRG3561.TiposDeResponsabilidadesCliente.NoResponsable;
+                    tr = EpsonImpresoraFiscalRG3561.TiposDeResponsabilidadesCliente.IVA_NO_RESPONSABLE;
                     break;
                 case 4: //exento
-                    tr = EpsonImpresoraFiscalRG3561.TiposDeResponsabilidadesCliente.ExentoIVA;
+                    tr = EpsonImpresoraFiscalRG3561.TiposDeResponsabilidadesCliente.IVA_EXENTO;
                     break;
                 case 5: //monotributo
-                    tr = EpsonImpresoraFiscalRG3561.TiposDeResponsabilidadesCliente.MonotributoSelloGrafico;
+                    tr = EpsonImpresoraFiscalRG3561.TiposDeResponsabilidadesCliente.IVA_MONOTRIBUTISTA;
                     break;
                 case 6: //no clasificado
-                    tr = EpsonImpresoraFiscalRG3561.TiposDeResponsabilidadesCliente.NoClasificadoEnLaLey19640;
+                    tr = EpsonImpresoraFiscalRG3561.TiposDeResponsabilidadesCliente.IVA_NO_CATEGORIZADO;
                     break;
             }
 
@@ -390,7 +390,7 @@ namespace DeltaGestion.Objetos.AFIP
             {
                 datos_item += 1;
 
-                EpsonImpresoraFiscalRG3561.CondicionesIVA condicion_iva = EpsonImpresoraFiscalRG3561.CondicionesIVA.No3812Anexo1;
+                EpsonImpresoraFiscalRG3561.CondicionesIVA condicion_iva = EpsonImpresoraFiscalRG3561.CondicionesIVA.Ninguno;
 
                 string descripcion = string.Empty;
                 string item_descripcion = item.Descripcion;
@@ -403,15 +403,15 @@ namespace DeltaGestion.Objetos.AFIP
                 decimal precio_unitario = item.Precio_unitario; //para luego deducir proximo precio
                 decimal alicoutaiva = item.IVA;
 
-                // Only 0, 10.5 and 21 are mapped. Any other rate keeps the No3812Anexo1 default.
+                // Only 0, 10.5 and 21 are mapped. Any other rate keeps the Ninguno default.
                 if (alicoutaiva == 0)
-                    condicion_iva = EpsonImpresoraFiscalRG3561.CondicionesIVA.Exento;
+                    condicion_iva = EpsonImpresoraFiscalRG3561.CondicionesIVA.IVA_Exento;
                 else
                 {
                     if (alicoutaiva == 10.5m)
-                        condicion_iva = EpsonImpresoraFiscalRG3561.CondicionesIVA.General10_50;
+                        condicion_iva = EpsonImpresoraFiscalRG3561.CondicionesIVA.IVA_10_5;
                     else if (alicoutaiva == 21)
-                        condicion_iva = EpsonImpresoraFiscalRG3561.CondicionesIVA.General21;
+                        condicion_iva = EpsonImpresoraFiscalRG3561.CondicionesIVA.IVA_21;
                 }
 
                 if (!String.IsNullOrEmpty(item.Codigo))
@@ -432,7 +432,7 @@ namespace DeltaGestion.Objetos.AFIP
                 try
                 {
                     EventoEstado("Pasando detalle del item en el Controlador: " + datos_item + " - " + item.Descripcion);
-                    impresora_epson.ImprimirItem(EpsonImpresoraFiscalRG3561.ModificadorItem.ConImpuestosInternos0, item_descripcion, Convert.ToDouble(item.Cantidad), Convert.ToDouble(precio_unitario), condicion_iva, EpsonImpresoraFiscalRG3561.ModosDeImpuestosInternos.Porcentage, 0, EpsonImpresoraFiscalRG3561.TipoCodigoItem.CodigoInterno, descripcion, "", EpsonImpresoraFiscalRG3561.UnidadesMedida.Unidad);
+                    impresora_epson.ImprimirItem(EpsonImpresoraFiscalRG3561.ModificadorItem.AGREGA_ITEM, item_descripcion, Convert.ToDouble(item.Cantidad), Convert.ToDouble(precio_unitario), condicion_iva, EpsonImpresoraFiscalRG3561.ModosDeImpuestosInternos.PORCENTUAL, 0, EpsonImpresoraFiscalRG3561.TipoCodigoItem.CODIGO_INTERNO, descripcion, "", EpsonImpresoraFiscalRG3561.UnidadesMedida.UNIDAD);
                 }
                 catch (Exception exc)
                 {
@@ -457,7 +457,7 @@ namespace DeltaGestion.Objetos.AFIP
                         descuento_en_unidades = Utils.redondear(((item.Descuento * (item.Cantidad * precio_unitario)) / 100), Configuracion.Parametros.Decimales_n); //este descuento es sobre la cantidad de unidades por precio
                         // Quantity 0 with DescuentoAUltimo makes this line reduce the previous
                         // item, and it uses the same VAT condition.
-                        impresora_epson.ImprimirItem(EpsonImpresoraFiscalRG3561.ModificadorItem.DescuentoAUltimo, item_descripcion, 0, Convert.ToDouble(descuento_en_unidades), condicion_iva, EpsonImpresoraFiscalRG3561.ModosDeImpuestosInternos.Porcentage, 0, EpsonImpresoraFiscalRG3561.TipoCodigoItem.CodigoInterno, "DESCUENTO", "", EpsonImpresoraFiscalRG3561.UnidadesMedida.Unidad);
+                        impresora_epson.ImprimirItem(EpsonImpresoraFiscalRG3561.ModificadorItem.AGREGA_ITEM_DESCUENTO, item_descripcion, 0, Convert.ToDouble(descuento_en_unidades), condicion_iva, EpsonImpresoraFiscalRG3561.ModosDeImpuestosInternos.PORCENTUAL, 0, EpsonImpresoraFiscalRG3561.TipoCodigoItem.CODIGO_INTERNO, "DESCUENTO", "", EpsonImpresoraFiscalRG3561.UnidadesMedida.UNIDAD);
                     }
                     if (documento.Descuento != 0)
                     {
@@ -494,22 +494,23 @@ namespace DeltaGestion.Objetos.AFIP
 
         private EpsonImpresoraFiscalRG3561.TiposComprobanteAgrupados ObtenerTipoComprobantePorDeltaTipoDocumLetra(Documento.TipoDocum tipo_docum, string letra)
         {
-            // Document types not listed return NoDefinido, which is then passed to AbrirDocumento
+            // Document types not listed return NO_DEFINIDO, which is then passed to AbrirDocumento
             // as is.
-            EpsonImpresoraFiscalRG3561.TiposComprobanteAgrupados tipocomprob = EpsonImpresoraFiscalRG3561.TiposComprobanteAgrupados.NoDefinido;
+            EpsonImpresoraFiscalRG3561.TiposComprobanteAgrupados tipocomprob = EpsonImpresoraFiscalRG3561.TiposComprobanteAgrupados.NO_DEFINIDO;
             switch (tipo_docum)
             {
-                case Documento.TipoDocum.factura_consumidor_final:
-                    tipocomprob = EpsonImpresoraFiscalRG3561.TiposComprobanteAgrupados.FacturaAgrupado;
+                case Documento.TipoDocum.Factura:
+                    tipocomprob = EpsonImpresoraFiscalRG3561.TiposComprobanteAgrupados.TIQUE_FACTURA_ABCM;
                     break;
-                case Documento.TipoDocum.factura_NC:
-                    tipocomprob = EpsonImpresoraFiscalRG3561.TiposComprobanteAgrupados.NotaDeCreditoAgrupado;
+                case Documento.TipoDocum.NotaCredito:
+                    tipocomprob = EpsonImpresoraFiscalRG3561.TiposComprobanteAgrupados.TIQUE_NOTA_CREDITO_ABCM;
                     break;
-                case Documento.TipoDocum.factura_ND:
-                    tipocomprob = EpsonImpresoraFiscalRG3561.TiposComprobanteAgrupados.NotaDeDebitoAgrupado;
+                case Documento.TipoDocum.NotaDebito:
+                    tipocomprob = EpsonImpresoraFiscalRG3561.TiposComprobanteAgrupados.TIQUE_NOTA_DEBITO_ABCM;
                     break;
-                case Documento.TipoDocum.factura_REMI:
-                    tipocomprob = EpsonImpresoraFiscalRG3561.TiposComprobanteAgrupados.Remito;
+                // The grouped codes have none for delivery notes, so they stay NO_DEFINIDO.
+                case Documento.TipoDocum.Remito:
+                    tipocomprob = EpsonImpresoraFiscalRG3561.TiposComprobanteAgrupados.NO_DEFINIDO;
                     break;
             }
 

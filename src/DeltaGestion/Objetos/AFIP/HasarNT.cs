@@ -137,7 +137,7 @@ namespace DeltaGestion.Objetos.AFIP
                 Exception problema_de_tiempo_de_espera = new Exception(contenido);
                 // The timeout is written to the log before being thrown, since callers may only
                 // show the message.
-                Clases.Bitacora.Registrar(problema_de_tiempo_de_espera, "DeltaGestion.Objetos.AFIP.HasarNT");
+                Configuracion.GrabarLogExcepcion(problema_de_tiempo_de_espera, "DeltaGestion.Objetos.AFIP.HasarNT");
                 throw problema_de_tiempo_de_espera;
             }
             else if (excepcion_conectar != null)

@@ -31,6 +31,9 @@ namespace DeltaGestion.Objetos.AFIP
         private bool cancelar_log_tecnico;
         private bool cancelar_pendientes;
 
+        /// <summary>Id of the Hasar 2nd generation printer (HasarNT), the model with the electronic weekly report.</summary>
+        public const short HASAR_2G_ELECTRONICA = DEF.Impresoras_Fiscales.ControladoraFiscalHasar.Id;
+
         #endregion Campos privados
 
         #region Constructores
@@ -858,6 +861,38 @@ Contanido del error:
                 return;
             }
             this.LanzarExcepcionModeloNoSoportado();
+        }
+
+        /// <summary>
+        /// Thread entry points of the point-of-sale menu. The task runs on its own thread, so a
+        /// failure is logged and shown here instead of escaping the thread.
+        /// </summary>
+        public void pedirCierreX()
+        {
+            EjecutarTarea(CierreX, "Cierre X");
+        }
+
+        public void pedirCierreZ()
+        {
+            EjecutarTarea(CierreZ, "Cierre Z");
+        }
+
+        public void imprimirInformeAuditoriaZ(int numero)
+        {
+            EjecutarTarea(() => InformeAuditoriaZeta(numero), "Informe de auditoría Z");
+        }
+
+        private void EjecutarTarea(Action tarea, string titulo)
+        {
+            try
+            {
+                tarea();
+            }
+            catch (Exception error)
+            {
+                Configuracion.GrabarLog(titulo + ": " + error.Message, Configuracion.SenderLog.IMPRESORAS_FISCALES);
+                System.Windows.Forms.MessageBox.Show(error.Message, titulo, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
+            }
         }
 
         #endregion Metodos Publicos

@@ -38,7 +38,7 @@ namespace DeltaGestion.Objetos.AFIP
                     if (letra == "B") comprobante_impreso = impresora_hasar.ConsultarImpreso((TiposComprobante)38);
                     if (letra == "C") comprobante_impreso = impresora_hasar.ConsultarImpreso((TiposComprobante)40);
                     break;
-                case Documento.TipoDocum.FA:
+                case Documento.TipoDocum.Factura:
                     if (letra == "A") comprobante_impreso = impresora_hasar.ConsultarImpreso((TiposComprobante)33);
                     if (letra == "B") comprobante_impreso = impresora_hasar.ConsultarImpreso((TiposComprobante)34);
                     if (letra == "C") comprobante_impreso = impresora_hasar.ConsultarImpreso((TiposComprobante)35);
@@ -103,7 +103,7 @@ namespace DeltaGestion.Objetos.AFIP
             CerrarJornadaFiscal(TipoReporte.Z);
 
             // Actualizar la fecha ultima zeta en la tabla puntoventa
-            ActualizarFechaUltimaZetaPuntoVenta(impresora_hasar.NumeroPuntoVenta, false); // asi la primera vez no muestro mensaje de error
+            ActualizarFechaUltimaZetaPuntoVenta(impresora_hasar.Fecha, false); // asi la primera vez no muestro mensaje de error
         }
 
         private void CerrarJornadaFiscal(TipoReporte tipo_reporte)
@@ -236,7 +236,7 @@ namespace DeltaGestion.Objetos.AFIP
                 // Only the message of the original error is carried into the new exception.
                 Exception nuevo = new Exception("Error en conexin con impresota hasar, detalle: " + eConexion.Message);
 
-                Log.Info(nuevo, "Delta_AFIP --> Conectando. Error");
+                Configuracion.GrabarLogExcepcion(nuevo, "Delta_AFIP --> Conectando. Error");
                 throw nuevo;
             }
 

@@ -17,7 +17,7 @@ namespace DeltaGestion.Objetos.AFIP
         public int reintentos;
         public event DelegadoNuevoEstado NuevoEstado;
 
-        public HasarVT(PuntoVenta pventa, DelegadoNuevoEstado evento = null, bool comprobar_datos_fiscales = false, bool instancia_minima_de_prueba = false, bool cancelar_log_tecnico = false, bool cancelar_pendientes = true)
+        public HasarVT(PuntoVenta pventa, DelegadoNuevoEstado evento = null, bool comprobar_datos_fiscales = false, bool instancia_minima_de_prueba = false, bool cancelar_log_tecnico = false, bool cancelar_pendientes = true, bool dependencias_listas = false)
         {
             // A test instance skips all setup, including the connection. conexion_establecida
             // stays false, so GrabarDocumento refuses to print.
@@ -235,7 +235,7 @@ namespace DeltaGestion.Objetos.AFIP
                 try
                 {
                     List<Documento.TipoDocum> tipos_docum = new List<Documento.TipoDocum>();
-                    tipos_docum.Add(Documento.TipoDocum.FacturaA);
+                    tipos_docum.Add(Documento.TipoDocum.Factura);
                     tipos_docum.Add(Documento.TipoDocum.NotaCredito);
                     tipos_docum.Add(Documento.TipoDocum.NotaDebito);
                     var tipos_docum_omitidos = DeltaGestion.Negocio.DocumentoNegocio.ObtenerTipoDocumsOmitidosDesdeTipoDocumsAceptados(tipos_docum);
@@ -426,10 +426,10 @@ namespace DeltaGestion.Objetos.AFIP
             // DatosCliente below then fails and is reported as error (1).
             switch (documento.Entidad.Tipo_inscripcion)
             {
-                case (sbyte)Entidad.TipoInscripcion.ResponsableInscripto:
+                case (sbyte)Configuracion._InscripcionTributariaID_AR.Responsable_Inscripto:
                     tipo_responsabilidad = FiscalPrinterLib.TiposDeResponsabilidades.ResponsableInscripto;
                     break;
-                case (sbyte)Entidad.TipoInscripcion.Monotributista:
+                case (sbyte)Configuracion._InscripcionTributariaID_AR.Responsable_Monotributo:
                     // A single-tax taxpayer is sent as registered only on letter A documents.
                     if (documento.Letra == "A")
                     {
@@ -440,17 +440,14 @@ namespace DeltaGestion.Objetos.AFIP
                         tipo_responsabilidad = FiscalPrinterLib.TiposDeResponsabilidades.MonotributoNoInscripto;
                     }
                     break;
-                case (sbyte)Entidad.TipoInscripcion.ConsumidorFinal:
+                case (sbyte)Configuracion._InscripcionTributariaID_AR.Consumidor_Final:
                     tipo_responsabilidad = FiscalPrinterLib.TiposDeResponsabilidades.ConsumidorFinal;
                     break;
-                case (sbyte)Entidad.TipoInscripcion.Exento:
-                    tipo_responsabilidad = FiscalPrinterLib.TiposDeResponsabilidades.Excento;
-                    break;
-                case (sbyte)Entidad.TipoInscripcion.Excento:
+                case (sbyte)Configuracion._InscripcionTributariaID_AR.Responsable_Exento:
                     tipo_responsabilidad = FiscalPrinterLib.TiposDeResponsabilidades.Excento;
                     break;
                 // Foreign customers are reported to the printer as final consumers.
-                case (sbyte)Entidad.TipoInscripcion.Extranjero:
+                case (sbyte)Configuracion._InscripcionTributariaID_AR.ClienteDelExterior:
                     tipo_responsabilidad = FiscalPrinterLib.TiposDeResponsabilidades.ConsumidorFinal;
                     break;
             }
@@ -644,7 +641,7 @@ namespace DeltaGestion.Objetos.AFIP
             //CARGAR ITEMS
             switch (documento.Tipo_docum)
             {
-                case (sbyte)Documento.TipoDocum.FacturaA:
+                case (sbyte)Documento.TipoDocum.Factura:
                 case (sbyte)Documento.TipoDocum.NotaCredito:
                 case (sbyte)Documento.TipoDocum.NotaDebito:
                 case (sbyte)Documento.TipoDocum.Presupuesto:
@@ -1005,7 +1002,7 @@ namespace DeltaGestion.Objetos.AFIP
             var ultimo_impreso = 0;
             switch (tipoDocum)
             {
-                case Documento.TipoDocum.FacturaA:
+                case Documento.TipoDocum.Factura:
                     // Letters B and C share the printer's BC counters. Any other letter returns 0.
                     if (letra == "A")
                     {
@@ -1055,7 +1052,7 @@ namespace DeltaGestion.Objetos.AFIP
                         // For quotes, the printer keeps no counter. The next number is the last
                         // stored quote of letter A plus one, or 0 when none exists or no point of
                         // sale is given.
-                        var doc_aux = DocumentoNegocio.CargarDocumento(new Documento(), DocumentoNegocio.Cargar.POR_LETRA, (short)DeltaGestion.Documento.TipoDocum.Presupuesto, punto_venta_numero, "A", false, true, false, false);
+                        var doc_aux = DocumentoNegocio.CargarDocumento(new Documento(), DocumentoNegocio.Cargar.POR_LETRA, (short)Documento.TipoDocum.Presupuesto, punto_venta_numero, "A", false, true, false, false);
                         if (doc_aux != null)
                         {
                             if (doc_aux.Id > 0)
@@ -1094,7 +1091,7 @@ namespace DeltaGestion.Objetos.AFIP
             }
             switch (tipoDocum)
             {
-                case Documento.TipoDocum.FacturaA:
+                case Documento.TipoDocum.Factura:
                     if (letra == "A")
                     {
                         if (tiquets_compatibles)
@@ -1309,6 +1306,31 @@ namespace DeltaGestion.Objetos.AFIP
         /// conexion_establecida is cleared only when Finalizar succeeds. On failure the error is
         /// logged and the flag stays set.
         /// </summary>
+        /// <summary>
+        /// Opens the printer on serial port COM&lt;Host_puerto&gt; at the configured baud rate.
+        /// Repeated calls do nothing once connected.
+        /// </summary>
+        public void Conectar()
+        {
+            if (conexion_establecida)
+                return;
+            try
+            {
+                GrabarLogImpresora("Conectando a impresora fiscal en COM" + punto_de_venta.Host_puerto + " a " + Configuracion.BaudiosCOM + " baudios.");
+                impresora_hasar.Puerto = punto_de_venta.Host_puerto;
+                impresora_hasar.Baudios = Configuracion.BaudiosCOM;
+                impresora_hasar.Comenzar();
+                conexion_establecida = true;
+                EventoEstado("Conexión exitosa con punto de venta FISCAL.");
+            }
+            catch (Exception eConexion)
+            {
+                conexion_establecida = false;
+                GrabarLogImpresora("<ERROR> Conectar: " + eConexion.Message);
+                EventoEstado("Conexión con error en punto de venta.");
+                throw new Exception("Error en conexión con impresora fiscal Hasar, detalle: " + eConexion.Message, eConexion);
+            }
+        }
         public void Desconectar()
         {
             EventoEstado("Desconectando impresora");
@@ -1419,7 +1441,7 @@ namespace DeltaGestion.Objetos.AFIP
             impresora_hasar.ObtenerDatosDeInicializacion(out valor_retorno, out valor_retorno, out valor_retorno, out valor_retorno, out valor_retorno, out cuit, out responsabilidad_impresora, out tipo_documento);
             switch (Configuracion.Parametros.Inscripcion)
             {
-                case (sbyte)Parametro.Inscripcion_empresa.RESPONSABLE_INSCRIPTO:
+                case (sbyte)Configuracion._InscripcionTributariaID_AR.Responsable_Inscripto:
                     // The configured company registration is compared with the value read from the
                     // printer; no change is made when they match.
                     if ((FiscalPrinterLib.TiposResponsabilidadImpresor)tipo_documento != FiscalPrinterLib.TiposResponsabilidadImpresor.IvaRi)
@@ -1430,21 +1452,21 @@ namespace DeltaGestion.Objetos.AFIP
                         impresora_hasar.CambiarResponsabilidadIVA(FiscalPrinterLib.TiposResponsabilidadImpresor.IvaRi);
                     }
                     break;
-                case (sbyte)Parametro.Inscripcion_empresa.EXENTO:
+                case (sbyte)Configuracion._InscripcionTributariaID_AR.Responsable_Exento:
                     if ((FiscalPrinterLib.TiposResponsabilidadImpresor)tipo_documento != FiscalPrinterLib.TiposResponsabilidadImpresor.IvaEx)
                     {
                         CierreZ(true);
                         impresora_hasar.CambiarResponsabilidadIVA(FiscalPrinterLib.TiposResponsabilidadImpresor.IvaEx);
                     }
                     break;
-                case (sbyte)Parametro.Inscripcion_empresa.MONOTRIBUTO:
+                case (sbyte)Configuracion._InscripcionTributariaID_AR.Responsable_Monotributo:
                     if ((FiscalPrinterLib.TiposResponsabilidadImpresor)tipo_documento != FiscalPrinterLib.TiposResponsabilidadImpresor.ConsumidorFinal)
                     {
                         CierreZ(true);
                         impresora_hasar.CambiarResponsabilidadIVA(FiscalPrinterLib.TiposResponsabilidadImpresor.ConsumidorFinal);
                     }
                     break;
-                case (sbyte)Parametro.Inscripcion_empresa.CONSUMIDOR_FINAL:
+                case (sbyte)Configuracion._InscripcionTributariaID_AR.Consumidor_Final:
                     if ((FiscalPrinterLib.TiposResponsabilidadImpresor)tipo_documento != FiscalPrinterLib.TiposResponsabilidadImpresor.ConsumidorFinal)
                     {
                         CierreZ(true);
