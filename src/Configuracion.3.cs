@@ -47,6 +47,16 @@ public partial class Configuracion
     /// <summary>Start of the tooltips of the price columns (" actual" / " nuevo" follow).</summary>
     public const string dgvProductosCambiarPrecio_tooltipColumnaPrecio = "Precio";
 
+    // Last choices of the pending-debt list, kept in _VariablesClave. Defaults: debt of sales
+    // (ReporteDeudaPor.Ventas), a 0-day date filter, entities ordered by business name and no
+    // minimum debt.
+    public static int DeudaPor = (int)DeltaGestion.Objetos.Reportes.ReporteDeudaPor.Ventas;
+    public static int UltimoFiltroDias = 0;
+    public static int ReporteDeudaOrdenEntidades1 = (int)DeltaGestion.Objetos.Reportes.ReporteDeudaOrdenEntidades.PorRazonSocial;
+    public static int ReporteDeudaOrdenEntidades2 = (int)DeltaGestion.Objetos.Reportes.ReporteDeudaOrdenEntidades.PorRazonSocial;
+    public static int ReporteDeudaOrdenEntidades3 = (int)DeltaGestion.Objetos.Reportes.ReporteDeudaOrdenEntidades.PorRazonSocial;
+    public static string ReporteFiltrosDeudaDesde = string.Empty;
+
     /// <summary>ValorRespaldoRemotoAutomatico when the automatic remote backup is on.</summary>
     public const int RemotoAutoOn = (int)ValoresRespaldoRemotoAutomatico.Activado;
 

@@ -12,6 +12,7 @@ public static class Mensajes
     /// </summary>
     public const int ERROR = -1;
     public const int FALSO = 0;
+    public const int VERDADERO = 1;
 
     public static string NOMBRE_APLICACION { get { return Configuracion.nombre_producto; } }
     public const string Error = "Ocurrió un error.";

@@ -10,6 +10,15 @@ namespace DeltaGestion.GUI {
 		Objetos.PuntoVenta punto_venta;
 		private static frmReporteElectronicoNTHasar _instance;
 
+		/// <summary>
+		/// Options passed to the printer task: the program has no manual lock of the fiscal
+		/// printers and no printer emulation, so both are off.
+		/// </summary>
+		private static class VariablesGlobales {
+			public static readonly bool BloqueoManualImpresorasFiscales = false;
+			public static readonly bool EmularImpresora = false;
+		}
+
 		public frmReporteElectronicoNTHasar() {
 			InitializeComponent();
 
@@ -17,7 +26,7 @@ namespace DeltaGestion.GUI {
 			// Monday the 8th, so Desde is Monday the 1st and Hasta is Sunday the 7th.
 			dtpDesde.Value = Configuracion.FechaActual.StartOfWeek(DayOfWeek.Monday).AddDays(-7);
 			dtpHasta.Value = dtpDesde.Value.AddDays(6);
-			txtInfo.Text = System.Text.Encoding.UTF8.GetString(Utils.obtenerRecursoInterno(Properties.Resources.ayuda_general, typeof(Program).Assembly)).Trim();
+			txtInfo.Text = System.Text.Encoding.UTF8.GetString(Properties.Resources.ayuda_general).Trim();
 
             txtRutaExportacion.Text = Configuracion.RutaReporteElectronicoFiscal;
 

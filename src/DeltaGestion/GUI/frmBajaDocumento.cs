@@ -165,7 +165,7 @@ namespace DeltaGestion.GUI
                 string clientesMayusc = "Clientes";
                 string edicion2Mayusc = "Edición 2";
 
-                if (doc.Sexo_documento == Documento.EnumDocumPK.M)
+                if (doc.Sexo_documento == Documento.SexoDocumento.Masculino)
                 {
                     clienteMayusc = "Cliente";
                     masculino = "Masculino";

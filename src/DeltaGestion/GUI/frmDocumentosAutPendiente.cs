@@ -13,6 +13,12 @@ namespace DeltaGestion.GUI
     public class frmDocumentosAutPendiente : FormEx
     {
         private static frmDocumentosAutPendiente _instance;
+        /// <summary>Date format of the grid and the zero count of the authorization run.</summary>
+        private static class ModGlobal
+        {
+            public const string FORMATO_FECHA_ARGENTINA = "dd/MM/yyyy";
+            public const int ZERO = 0;
+        }
         public delegate void DelegadoNuevoEstado(string estado);
         public event DelegadoNuevoEstado NuevoEstado;
         public delegate void DelegadoTareaFinalizada(object sender);

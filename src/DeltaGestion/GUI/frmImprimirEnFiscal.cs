@@ -53,10 +53,12 @@ namespace DeltaGestion.GUI
                 _intentoFinalizado intentoFinalizado_In_Thread;
                 _intentoFinalizado newDel;
 
+                _intentoFinalizado expected;
+
                 intentoFinalizado_In_Thread = intentoFinalizadoHandler;
                 do
                 {
-                    _intentoFinalizado expected = intentoFinalizado_In_Thread;
+                    expected = intentoFinalizado_In_Thread;
                     newDel = (_intentoFinalizado)Delegate.Combine(expected, value);
                     intentoFinalizado_In_Thread = System.Threading.Interlocked.CompareExchange(ref intentoFinalizadoHandler, newDel, expected);
                 } while (intentoFinalizado_In_Thread != expected);
@@ -66,10 +68,12 @@ namespace DeltaGestion.GUI
                 _intentoFinalizado intentoFinalizado_In_Thread;
                 _intentoFinalizado newDel;
 
+                _intentoFinalizado expected;
+
                 intentoFinalizado_In_Thread = intentoFinalizadoHandler;
                 do
                 {
-                    _intentoFinalizado expected = intentoFinalizado_In_Thread;
+                    expected = intentoFinalizado_In_Thread;
                     newDel = (_intentoFinalizado)Delegate.Remove(expected, value);
                     intentoFinalizado_In_Thread = System.Threading.Interlocked.CompareExchange(ref intentoFinalizadoHandler, newDel, expected);
                 } while (intentoFinalizado_In_Thread != expected);
@@ -79,6 +83,32 @@ namespace DeltaGestion.GUI
 
         #endregion
         #endregion
+
+        /// <summary>Lets the form scale with the system font when permitir is true.</summary>
+        private void PermitirReescalar(bool permitir)
+        {
+            AutoScaleMode = permitir ? AutoScaleMode.Font : AutoScaleMode.None;
+        }
+
+        /// <summary>Shows the label with the system tooltip colours.</summary>
+        private void SetColorToolTipDelta(Label etiqueta)
+        {
+            etiqueta.BackColor = System.Drawing.SystemColors.Info;
+            etiqueta.ForeColor = System.Drawing.SystemColors.InfoText;
+        }
+
+        /// <summary>Gives the group box the configured control colours.</summary>
+        private void SetColorGroupBoxDelta(GroupBox grupo)
+        {
+            grupo.BackColor = Configuracion.Colores.BackColorPrincipalControles;
+            grupo.ForeColor = Configuracion.Colores.ForeColorPrincipalControles;
+        }
+
+        /// <summary>Gives the form the background colour of the control, so they show as one panel.</summary>
+        private void SetColorFormDelta(Control control)
+        {
+            BackColor = control.BackColor;
+        }
 
         #region<<Eventos>>
 

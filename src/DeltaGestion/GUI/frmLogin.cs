@@ -133,7 +133,7 @@ namespace DeltaGestion.GUI
             {
                 if (Utils.HashSha256(u.Usuario.ToLower()) == Utils.HashSha256(txtPassword.Text))
                 {
-                    u.Nivel = UsuarioSistema.NIVEL_ADMINISTRADOR_SISTEMA;
+                    u.Nivel = (short)UsuarioSistema.NivelUsuario.Administrador;
                     u.Nombre = "Administrador";
                     u.Apellido = "";
                     u.Id = 1;

@@ -168,9 +168,7 @@ namespace DeltaGestion.GUI
             }
             catch (Exception ex1)
             {
-                DialogResult dialogResult = Framework.MessageBox.Error(this,
-                    new SoporteTecnico("No se pudo aplicar Opción: ",
-                    ex1.Message));
+                DialogResult dialogResult = this.ShowMessage("No se pudo aplicar Opción: " + ex1.Message, "", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
@@ -361,7 +359,7 @@ namespace DeltaGestion.GUI
 
             // Reached only if the export calls return without throwing. This handler has no
             // try/catch, so a failure skips the message.
-            DialogResult dialogResult = Framework.MessageBox.Warning(this, "Proceso finalizado.");
+            DialogResult dialogResult = this.ShowMessage("Proceso finalizado.", "", MessageBoxButtons.OK, MessageBoxIcon.Warning);
 
         }
 
@@ -420,7 +418,7 @@ namespace DeltaGestion.GUI
             Utils.ExportarCSV(String.Concat(args), lFilteredData, Utils.VentasLogFilesPath("Ventas_CSV/"));
 
 
-            DialogResult dialogResult = Framework.MessageBox.Warning(this, "Proceso finalizado.");
+            DialogResult dialogResult = this.ShowMessage("Proceso finalizado.", "", MessageBoxButtons.OK, MessageBoxIcon.Warning);
 
         }
     }

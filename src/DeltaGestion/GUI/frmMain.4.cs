@@ -39,7 +39,7 @@ namespace DeltaGestion.GUI
                 // below starts.
                 Application.DoEvents();
                 Utils.SetCursor(Cursors.WaitCursor);
-                Configuracion.GrabarLog("Solicita emision cierre " + Documento.TipoDocum.CierreX, Configuracion.SenderLog.SistemaGestion, Logs.TipoLog.Normal, true);
+                Configuracion.GrabarLog("Solicita emision cierre " + Documento.TipoDocum.CierreX, Configuracion.SenderLog.SistemaGestion, GravedadLog.INFO);
 
                 ImpresoraFiscal impresora = new ImpresoraFiscal(pventa, sender);
                 frmTrabajando tr = new frmTrabajando("Según el modelo de la máquina fiscal esto puede tomar varios minutos");
@@ -71,7 +71,7 @@ namespace DeltaGestion.GUI
                 ((ToolStripMenuItem)sender).Enabled = false;
                 Application.DoEvents();
                 Utils.SetCursor(Cursors.WaitCursor);
-                Configuracion.GrabarLog("Solicita emision cierre " + Documento.TipoDocum.CierreZ, Configuracion.SenderLog.SistemaGestion, Logs.TipoLog.Normal, true);
+                Configuracion.GrabarLog("Solicita emision cierre " + Documento.TipoDocum.CierreZ, Configuracion.SenderLog.SistemaGestion, GravedadLog.INFO);
                 ImpresoraFiscal impresora = new ImpresoraFiscal(pventa, sender);
                 frmTrabajando tr = new frmTrabajando("Según el modelo de la máquina fiscal esto puede tomar varios minutos");
                 impresora.NuevoEstado += new ImpresoraFiscal.DelegadoNuevoEstado(tr.actualizarEstado);
@@ -157,7 +157,7 @@ namespace DeltaGestion.GUI
                     }
                     catch (Exception ex)
                     {
-                        Logs.Log.instance.Package.LogThis(QAssembly.Dortelio.Compatibility.QLogLevel.LOG_ERROR, "Excepción al rehabilitar menu:" + ex.Message, this.GetType().FullName, this.Name);
+                        Configuracion.GrabarLogError("Excepción al rehabilitar menu:" + ex.Message + " " + this.GetType().FullName + " " + this.Name);
                     };
                 }));
 
@@ -202,7 +202,7 @@ namespace DeltaGestion.GUI
             {
 
                 PuntoVenta pv = new PuntoVenta(workstation);
-                frmAltaDocumento frmAlta = frmAltaDocumento.GetInstance(pv, null, DocumentosFiscales.Venta);
+                frmAltaDocumento frmAlta = frmAltaDocumento.GetInstance(pv, null);
                 Utils.MDIForm(this, frmAlta, 0, frmMain.espacioVertical, true);
             }
             else
@@ -217,7 +217,7 @@ namespace DeltaGestion.GUI
             if (workstation > (short)0)
             {
                 PuntoVenta pv = new PuntoVenta(workstation);
-                frmBajaDocumento frmBaja = frmBajaDocumento.GetInstance(pv, null, DocumentosFiscales.Venta);
+                frmBajaDocumento frmBaja = frmBajaDocumento.GetInstance(pv, null);
                 Utils.MDIForm(this, frmBaja, 0, frmMain.espacioVertical, true);
             }
             else

@@ -206,6 +206,9 @@ namespace DeltaGestion.GUI
 
 		private void buscarPedidoToolStripMenuItem_Click(object sender, EventArgs e)
 		{
+			frmBuscarPedido frmBuscar = new frmBuscarPedido();
+			frmBuscar.pedidoSeleccionado += pedido => Utils.MDIForm(this, new frmNuevoPedido(pedido, true), 0, espacioVertical, true);
+			frmBuscar.ShowDialog(this);
 		}
 
 		private void aFIPSIAPVentasToolStripMenuItem_Click(object sender, EventArgs e)

@@ -274,7 +274,7 @@ namespace DeltaGestion.GUI
 
         void ShowReportViewer()
         {
-            frmVisualizadorReportes frm = new frmVisualizadorReportes(Reporte_deuda.NOMBRE_REPORTE, DeltaGestion.Negocio.EntidadNegocio.CargarEntidades(EntidadNegocio.Cargar.Agentes, null, 0, null, null, ""), null, false);
+            frmVisualizadorReportes frm = new frmVisualizadorReportes(Reporte_deuda.NOMBRE_REPORTE, DeltaGestion.Negocio.EntidadNegocio.CargarEntidades(EntidadNegocio.Cargar.Agentes, null, 0, null, null, ""), null, null);
             frm.NombreReporte = Reporte_deuda.NOMBRE_REPORTE;
             frm.CargarReporte(TipoReporte.DeudaPendiente, 0);
             // The loading form is closed through Invoke because this method may run off the UI
@@ -346,7 +346,7 @@ namespace DeltaGestion.GUI
                     DateTime? fecha_hasta = null;
                     // No date range and only the opening stock type, so every stored opening stock
                     // document is examined.
-                    var r = new ReporteDocumentosGenerados(null, tipos_docum, fecha_desde, fecha_hasta, false, null, 0, false, "");
+                    var r = Reportes.ReporteDocumentosGenerados(null, tipos_docum, fecha_desde, fecha_hasta, false, null, 0, false, "");
                     if (r != null && r.FilasReporte != null
                         && r.FilasReporte.Count > 0)
                     {

@@ -74,7 +74,7 @@ namespace DeltaGestion.GUI
                 Nombre = txtNombre.Text.Trim(),
                 Apellido = txtApellido.Text.Trim(),
                 Password = Utils.HashSha256(txtPassword.Text),
-                Nivel = UsuarioSistema.NIVEL_ADMINISTRADOR_SISTEMA,
+                Nivel = (short)UsuarioSistema.NivelUsuario.Administrador,
                 Es_supervisor = true
             };
             UsuarioNegocio.GuardarUsuario(usuario);

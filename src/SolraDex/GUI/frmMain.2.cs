@@ -137,9 +137,9 @@ namespace DeltaGestion.GUI
 
                             // Audit and weekly report entries, and the overdue check, apply only
                             // when the point's printer is the Controladora model.
-                            if (punto.Id_impresora_fiscal > (int)Impresoras.Modelo.Manuall_fiscal)
+                            if (punto.Id_impresora_fiscal > (int)Configuracion._ImpresorasFiscales_AR.Sin_Especificar)
                             {
-                                if (punto.Id_impresora_fiscal == (int)Impresoras.Modelo.Controladora)
+                                if (punto.Id_impresora_fiscal == DEF.Impresoras_Fiscales.ControladoraFiscalHasar.Id)
                                 {
                                     puntoFiscal.DropDownItems.Add(separator2);
 
