@@ -57,6 +57,30 @@ public partial class Configuracion
     public static int ReporteDeudaOrdenEntidades3 = (int)DeltaGestion.Objetos.Reportes.ReporteDeudaOrdenEntidades.PorRazonSocial;
     public static string ReporteFiltrosDeudaDesde = string.Empty;
 
+    /// <summary>Fixed characters, separators and formats used when printing documents.</summary>
+    public static class Constantes
+    {
+        public static class Caracteres
+        {
+            public const string Porcentaje = "%";
+        }
+
+        public static class Separadores
+        {
+            public const string Espacio = " ";
+            public const string Guion = " - ";
+        }
+
+        public static class Formatos
+        {
+            /// <summary>Image formats handed to Utils.ImageToByteArray for report images.</summary>
+            public static class ReporteImagenes
+            {
+                public static readonly System.Drawing.Imaging.ImageFormat Png = System.Drawing.Imaging.ImageFormat.Png;
+            }
+        }
+    }
+
     /// <summary>ValorRespaldoRemotoAutomatico when the automatic remote backup is on.</summary>
     public const int RemotoAutoOn = (int)ValoresRespaldoRemotoAutomatico.Activado;
 

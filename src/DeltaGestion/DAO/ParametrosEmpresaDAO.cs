@@ -61,6 +61,9 @@ namespace DeltaGestion.DAO
             campos_select.Add("parametros_empresa.que_imprime_afip", string.Empty);
             campos_select.Add("parametros_empresa.detalle_que_imprime", string.Empty);
             campos_select.Add("parametros_empresa.presupuesto_dias", string.Empty);
+            campos_select.Add("parametros_empresa.presupuestos_imprimir_vencimiento", string.Empty);
+            campos_select.Add("parametros_empresa.monto_maximo_sin_cuit_fiscal", string.Empty);
+            campos_select.Add("parametros_empresa.monto_maximo_sin_cuit_electronica", string.Empty);
             campos_select.Add("parametros_empresa.presupuesto_reserva_stock", string.Empty);
             campos_select.Add("parametros_empresa.presup_imprime_reserv_stock", string.Empty);
             campos_select.Add("parametros_empresa.presup_imprime_codigo_cliente", string.Empty);

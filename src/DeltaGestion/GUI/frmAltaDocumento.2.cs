@@ -67,7 +67,7 @@ namespace DeltaGestion.GUI
                 {
                     // Unidentified buyers are always recorded as final consumers without separate
                     // VAT.
-                    NuevoDocumento.Entidad_iva = Configuracion.InscripcionTributaria_AR.GetDescripcion((sbyte)TipoInscripcion.CONSUMIDOR_FINAL);
+                    NuevoDocumento.Entidad_iva = Configuracion.InscripcionTributaria_AR.GetDescripcion((sbyte)Configuracion._InscripcionTributariaID_AR.Consumidor_Final);
                     NuevoDocumento.Iva_discriminado = false;
                 }
 
@@ -285,13 +285,13 @@ namespace DeltaGestion.GUI
                 {
                     switch (NuevoDocumento.Concepto_AFIP_FE)
                     {
-                        case (short)ConceptoTributarioAFIP.PRODUCTOS:
+                        case (short)Documento.ConceptoAFIP.Productos:
                             NuevoDocumento.Items.Add(new DocumentoItem { Cantidad = 1, Descripcion = "Varios productos" });
                             break;
-                        case (short)ConceptoTributarioAFIP.SERVICIOS:
+                        case (short)Documento.ConceptoAFIP.Servicios:
                             NuevoDocumento.Items.Add(new DocumentoItem { Cantidad = 1, Descripcion = "Varios servicios" });
                             break;
-                        case (short)ConceptoTributarioAFIP.PRODUCTOS_SERVICIOS:
+                        case (short)Documento.ConceptoAFIP.ProductosYServicios:
                             NuevoDocumento.Items.Add(new DocumentoItem { Cantidad = 1, Descripcion = "Productos y/o servicios" });
                             break;
                     }

@@ -52,7 +52,7 @@ namespace DeltaGestion.GUI
                 
                 // The CAE, due date and concept boxes are shown only when the point of sale issues
                 // invoices.
-                if (pventa.Tipo_emision != PuntoVenta.TipoEmisionXXX.SinFactura)
+                if (pventa.Tipo_emision != (short)PuntoVenta.TipoEmision.SinEspecificar)
                 {
                     gbxNumeroCAE.Visible = true;
                     gbxVencimientoCAE.Visible = true;
@@ -267,7 +267,7 @@ namespace DeltaGestion.GUI
             }
 
             // Datos para SERVICIOS, precargados
-            if (pventa.Tipo_emision == PuntoVenta.TipoEmisionXXX.Fiscal)
+            if (pventa.Tipo_emision == (short)PuntoVenta.TipoEmision.Fiscal)
             {
                 if (this.NuevoDocumento.Concepto_AFIP_FE != 0)
                 {

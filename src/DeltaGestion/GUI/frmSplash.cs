@@ -32,6 +32,7 @@ namespace DeltaGestion.GUI
         {
             InitializeComponent();
             instanciaDisponible = instancia_disponible;
+            frmMain.FrmInicio = this;
         }
 
         //Metodos de instancias

@@ -176,23 +176,23 @@ namespace DeltaGestion.Negocio
         /// </summary>
         private static void CompletarDatosParametros(DataRow registro, DeltaGestion.Objetos.ParametrosEmpresa parametros)
         {
-            if (DBNull.Value != registro["id"])
-                parametros.Id_empresa = Convert.ToInt32(registro["id"]);
+            if (DBNull.Value != registro["id_empresa"])
+                parametros.Id_empresa = Convert.ToInt32(registro["id_empresa"]);
 
             if (DBNull.Value != registro["cuit"])
                 parametros.Cuit = Convert.ToInt64(registro["cuit"]);
 
-            if (DBNull.Value != registro["razon_social"])
-                parametros.Rsocial = registro["razon_social"].ToString();
+            if (DBNull.Value != registro["rsocial"])
+                parametros.Rsocial = registro["rsocial"].ToString();
 
-            if (DBNull.Value != registro["closed_at"])
-                parametros.Inscripcion = Convert.ToSByte(registro["closed_at"]);
+            if (DBNull.Value != registro["inscripcion"])
+                parametros.Inscripcion = Convert.ToSByte(registro["inscripcion"]);
 
-            if (DBNull.Value != registro["opened_at"])
-                parametros.Inicio_actividades = Convert.ToDateTime(registro["opened_at"]);
+            if (DBNull.Value != registro["inicio_actividades"])
+                parametros.Inicio_actividades = Convert.ToDateTime(registro["inicio_actividades"]);
 
-            if (DBNull.Value != registro["ingBrutos"])
-                parametros.Ingresos_brutos = registro["ingBrutos"].ToString();
+            if (DBNull.Value != registro["ingresos_brutos"])
+                parametros.Ingresos_brutos = registro["ingresos_brutos"].ToString();
 
             if (DBNull.Value != registro["fantasia"])
                 parametros.Fantasia = registro["fantasia"].ToString();
@@ -208,14 +208,14 @@ namespace DeltaGestion.Negocio
             if (DBNull.Value != registro["pais"])
                 parametros.Pais = Convert.ToSByte(registro["pais"]);
 
-            if (DBNull.Value != registro["dectPreUn"])
-                parametros.Decimales_p = Convert.ToInt16(registro["dectPreUn"]);
+            if (DBNull.Value != registro["decimales_p"])
+                parametros.Decimales_p = Convert.ToInt16(registro["decimales_p"]);
 
-            if (DBNull.Value != registro["dectCant"])
-                parametros.Decimales_n = Convert.ToInt16(registro["dectCant"]);
+            if (DBNull.Value != registro["decimales_n"])
+                parametros.Decimales_n = Convert.ToInt16(registro["decimales_n"]);
 
-            if (DBNull.Value != registro["pVentaDefecto"])
-                parametros.Id_pventa_defecto = Convert.ToInt16(registro["pVentaDefecto"]);
+            if (DBNull.Value != registro["id_pventa_defecto"])
+                parametros.Id_pventa_defecto = Convert.ToInt16(registro["id_pventa_defecto"]);
 
             if (DBNull.Value != registro["ultimo_respaldo_automatico"])
                 parametros.Ultimo_respaldo_automatico = Convert.ToDateTime(registro["ultimo_respaldo_automatico"]);
@@ -226,8 +226,8 @@ namespace DeltaGestion.Negocio
             if (DBNull.Value != registro["ultima_fecha_correlatividad"])
                 parametros.Ultima_fecha_correlatividad = Convert.ToDateTime(registro["ultima_fecha_correlatividad"]);
 
-            if (DBNull.Value != registro["reescribir_mysqldump"])
-                parametros.ReescribirMySQLDump = Convert.ToBoolean(registro["reescribir_mysqldump"]);
+            if (DBNull.Value != registro["reescribir_mysql_dump"])
+                parametros.ReescribirMySQLDump = Convert.ToBoolean(registro["reescribir_mysql_dump"]);
 
             if (DBNull.Value != registro["no_confirmar_recibo_automatico"])
             {
@@ -248,8 +248,8 @@ namespace DeltaGestion.Negocio
             if (DBNull.Value != registro["ultima_fecha_sistema"]) 
                 parametros.Ultima_fecha_sistema = Convert.ToDateTime(registro["ultima_fecha_sistema"]);
 
-            if (DBNull.Value != registro["codigo_pais"])
-                parametros.Pais_ean = Convert.ToInt16(registro["codigo_pais"]);
+            if (DBNull.Value != registro["pais_ean"])
+                parametros.Pais_ean = Convert.ToInt16(registro["pais_ean"]);
 
             if (DBNull.Value != registro["prefijo_ean"])
                 parametros.Prefijo_ean = Convert.ToInt16(registro["prefijo_ean"]);
@@ -266,20 +266,20 @@ namespace DeltaGestion.Negocio
             if (DBNull.Value != registro["presupuesto_dias"]) 
                 parametros.Presupuesto_dias = Convert.ToInt16(registro["presupuesto_dias"]);
 
-            if (DBNull.Value != registro["usa_reservas_de_stock"])
-                parametros.PresupuestoReservaStock = Convert.ToBoolean(registro["usa_reservas_de_stock"]);
+            if (DBNull.Value != registro["presupuesto_reserva_stock"])
+                parametros.PresupuestoReservaStock = Convert.ToBoolean(registro["presupuesto_reserva_stock"]);
 
-            if (DBNull.Value != registro["imprime_reservas_de_stock"]) 
-                parametros.PresupuestoImprimeReservaStock = Convert.ToBoolean(registro["imprime_reservas_de_stock"]);
+            if (DBNull.Value != registro["presup_imprime_reserv_stock"]) 
+                parametros.PresupuestoImprimeReservaStock = Convert.ToBoolean(registro["presup_imprime_reserv_stock"]);
 
-            if (DBNull.Value != registro["presupuestos_imprimir_codigo_cliente"])
-                parametros.PresupuestosImprimirCodigoCliente = Convert.ToBoolean(registro["presupuestos_imprimir_codigo_cliente"]);
+            if (DBNull.Value != registro["presup_imprime_codigo_cliente"])
+                parametros.PresupuestosImprimirCodigoCliente = Convert.ToBoolean(registro["presup_imprime_codigo_cliente"]);
 
-            if (DBNull.Value != registro["presupuestos_imprimir_telefono_cliente"])
-                parametros.PresupuestosImprimirTelefonoCliente = Convert.ToBoolean(registro["presupuestos_imprimir_telefono_cliente"]);
+            if (DBNull.Value != registro["presup_imprime_telefono_cliente"])
+                parametros.PresupuestosImprimirTelefonoCliente = Convert.ToBoolean(registro["presup_imprime_telefono_cliente"]);
 
-            if (DBNull.Value != registro["presupuestos_imprimir_unidades"])
-                parametros.PresupuestosImprimirUnidades = Convert.ToBoolean(registro["presupuestos_imprimir_unidades"]);
+            if (DBNull.Value != registro["presup_imprime_unidades"])
+                parametros.PresupuestosImprimirUnidades = Convert.ToBoolean(registro["presup_imprime_unidades"]);
 
             if (DBNull.Value != registro["presupuestos_imprimir_vencimiento"])
                 parametros.PresupuestosImprimirVencimiento = Convert.ToBoolean(registro["presupuestos_imprimir_vencimiento"]);
@@ -290,26 +290,26 @@ namespace DeltaGestion.Negocio
             if (DBNull.Value != registro["imprimir_triplicado_pr"])
                 parametros.Imprimir_TriplicadoPR = Convert.ToBoolean(registro["imprimir_triplicado_pr"]);
 
-            if (DBNull.Value != registro["imprimir_cuadriplicado_pr"])
-                parametros.Imprimir_CuadriplicadoPR = Convert.ToBoolean(registro["imprimir_cuadriplicado_pr"]);
+            if (DBNull.Value != registro["imprimir_cuadruplicado_pr"])
+                parametros.Imprimir_CuadriplicadoPR = Convert.ToBoolean(registro["imprimir_cuadruplicado_pr"]);
 
-            if (DBNull.Value != registro["presupuestos_imprimir_duplicado_mita_a4"])
-                parametros.PresupuestosImprimirDuplicadoMitadA4 = Convert.ToBoolean(registro["presupuestos_imprimir_duplicado_mita_a4"]);
+            if (DBNull.Value != registro["presup_imprime_duplicado_mitad_A4"])
+                parametros.PresupuestosImprimirDuplicadoMitadA4 = Convert.ToBoolean(registro["presup_imprime_duplicado_mitad_A4"]);
 
-            if (DBNull.Value != registro["facturas_imprimir_codigo_cliente"])
-                parametros.FacturasImprimirCodigoCliente = Convert.ToBoolean(registro["facturas_imprimir_codigo_cliente"]);
+            if (DBNull.Value != registro["factura_imprime_codigo_cliente"])
+                parametros.FacturasImprimirCodigoCliente = Convert.ToBoolean(registro["factura_imprime_codigo_cliente"]);
 
-            if (DBNull.Value != registro["facturas_imprimir_telefono_cliente"])
-                parametros.FacturasImprimirTelefonoCliente = Convert.ToBoolean(registro["facturas_imprimir_telefono_cliente"]);
+            if (DBNull.Value != registro["factura_imprime_telefono_cliente"])
+                parametros.FacturasImprimirTelefonoCliente = Convert.ToBoolean(registro["factura_imprime_telefono_cliente"]);
 
-            if (DBNull.Value != registro["facturas_imprimir_unidades"])
-                parametros.FacturasImprimirUnidades = Convert.ToBoolean(registro["facturas_imprimir_unidades"]);
+            if (DBNull.Value != registro["factura_imprime_unidades"])
+                parametros.FacturasImprimirUnidades = Convert.ToBoolean(registro["factura_imprime_unidades"]);
 
-            if (DBNull.Value != registro["remitos_imprimir_codigo_cliente"])
-                parametros.RemitosImprimirCodigoCliente = Convert.ToBoolean(registro["remitos_imprimir_codigo_cliente"]);
+            if (DBNull.Value != registro["remito_imprime_codigo_cliente"])
+                parametros.RemitosImprimirCodigoCliente = Convert.ToBoolean(registro["remito_imprime_codigo_cliente"]);
 
-            if (DBNull.Value != registro["remitos_imprimir_telefono_cliente"])
-                parametros.RemitosImprimirTelefonoCliente = Convert.ToBoolean(registro["remitos_imprimir_telefono_cliente"]);
+            if (DBNull.Value != registro["remito_imprime_telefono_cliente"])
+                parametros.RemitosImprimirTelefonoCliente = Convert.ToBoolean(registro["remito_imprime_telefono_cliente"]);
 
             if (DBNull.Value != registro["remito_elimina_pr_imputado"])
                 parametros.RemitoEliminaPRImputado = Convert.ToBoolean(registro["remito_elimina_pr_imputado"]);
@@ -346,17 +346,17 @@ namespace DeltaGestion.Negocio
             if (DBNull.Value != registro["facturacion_recurrentes_automatica"])
                 parametros.Facturacion_recurrentes_automatica = Convert.ToBoolean(registro["facturacion_recurrentes_automatica"]);
             
-            if (DBNull.Value != registro["prn_copia1_titulo"])
-                parametros.PRNCopia1_Titulo = registro["prn_copia1_titulo"].ToString();
+            if (DBNull.Value != registro["PRNCopia1_Titulo"])
+                parametros.PRNCopia1_Titulo = registro["PRNCopia1_Titulo"].ToString();
 
-            if (DBNull.Value != registro["prn_copia2_titulo"])
-                parametros.PRNCopia2_Titulo = registro["prn_copia2_titulo"].ToString();
+            if (DBNull.Value != registro["PRNCopia2_Titulo"])
+                parametros.PRNCopia2_Titulo = registro["PRNCopia2_Titulo"].ToString();
 
-            if (DBNull.Value != registro["prn_copia3_titulo"])
-                parametros.PRNCopia3_Titulo = registro["prn_copia3_titulo"].ToString();
+            if (DBNull.Value != registro["PRNCopia3_Titulo"])
+                parametros.PRNCopia3_Titulo = registro["PRNCopia3_Titulo"].ToString();
 
-            if (DBNull.Value != registro["prn_copia4_titulo"])
-                parametros.PRNCopia4_Titulo = registro["prn_copia4_titulo"].ToString();
+            if (DBNull.Value != registro["PRNCopia4_Titulo"])
+                parametros.PRNCopia4_Titulo = registro["PRNCopia4_Titulo"].ToString();
                         
             if (DBNull.Value != registro["percibe_iva"])
                 parametros.Percibe_iva = Convert.ToBoolean(registro["percibe_iva"]);
