@@ -29,13 +29,13 @@ namespace DeltaGestion.GUI
             internal set { _frmInicio = value; }
         }
 
-        // Fields of the '@'-separated PDF417 code of the Argentine DNI:
-        // trámite@apellido@nombres@sexo@DNI@ejemplar@nacimiento@emisión...
-        private const int pos_Respuesta_Campo5 = 0;
-        private const int pos_NombresApellidos = 1;
-        private const int pos_Sexo = 3;
-        private const int pos_NumeroDocumento = 4;
-        private const int pos_FechaNacimiento = 6;
+        // Fields of the scanned ID: frmMain.9.cs takes the ID branch only for five '@'-separated
+        // fields, reads them in this order and calls the last one "campo 5".
+        private const int pos_Respuesta_Campo5 = 4;
+        private const int pos_NombresApellidos = 0;
+        private const int pos_Sexo = 1;
+        private const int pos_NumeroDocumento = 2;
+        private const int pos_FechaNacimiento = 3;
 
         private static class Helper
         {

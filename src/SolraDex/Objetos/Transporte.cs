@@ -28,7 +28,9 @@ namespace DeltaGestion.Objetos
         public enum TipoTransporte
         {
             Propio,
-            Tercerizado
+            Tercerizado,
+            /// <summary>The "A CONSUMIDOR FINAL" entry DatosGenerales puts first in the list.</summary>
+            AConsumidorFinal
         }
 
         /// <summary>

@@ -31,6 +31,18 @@ namespace DeltaGestion.Objetos.AFIP
         private bool cancelar_log_tecnico;
         private bool cancelar_pendientes;
 
+        /// <summary>Model name of the point of sale's printer, its host address and its port.</summary>
+        public string Nombre
+        {
+            get
+            {
+                string nombre;
+                return Configuracion.ImpresorasFiscales_AR.TryGetValue(punto_de_venta.Id_impresora_fiscal, out nombre) ? nombre : string.Empty;
+            }
+        }
+        public string Direccion { get { return punto_de_venta.Host_ip; } }
+        public int NumeroPuerto { get { return punto_de_venta.Host_puerto; } }
+
         /// <summary>Id of the Hasar 2nd generation printer (HasarNT), the model with the electronic weekly report.</summary>
         public const short HASAR_2G_ELECTRONICA = DEF.Impresoras_Fiscales.ControladoraFiscalHasar.Id;
 
@@ -232,8 +244,7 @@ Contanido del error:
                     {
                         Id = documento.Id
                     },
-                    DocumentoNegocio.Cargar.CARGAR_ITEMS,
-                    anio: 0000
+                    DocumentoNegocio.Cargar.CARGAR_ITEMS
                     );
             }
 
