@@ -1,6 +1,6 @@
 #!/usr/bin/env bash
 # Makes sure a MariaDB server answers on 127.0.0.1:${DB_PORT:-10232} with the program's user,
-# and that the base named in $1 (default delta_genesis) exists with src/Schema/schema.sql loaded.
+# and that the base named in $1 (default delta_genesis) exists with db/schema.sql loaded.
 # With --fresh the base is dropped and loaded again (the tests' scratch base).
 set -euo pipefail
 root=$(cd "$(dirname "$0")/.." && pwd)
@@ -26,7 +26,7 @@ sql -e "CREATE USER IF NOT EXISTS 'delta'@'127.0.0.1' IDENTIFIED BY 'delta';
 [ $fresh = 1 ] && sql -e "DROP DATABASE IF EXISTS \`$base\`"
 if ! sql -e "use \`$base\`" 2>/dev/null; then
   sql -e "CREATE DATABASE \`$base\` CHARACTER SET utf8mb4"
-  for f in "$root"/src/Schema/schema.sql "$root"/src/Schema/seed.sql; do
+  for f in "$root"/db/schema.sql "$root"/db/seed.sql; do
     [ -f "$f" ] && sql "$base" < "$f"
   done
 fi

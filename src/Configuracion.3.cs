@@ -81,6 +81,9 @@ public partial class Configuracion
         }
     }
 
+    /// <summary>Date column of the concurrent-task table (threads_concurrentes.fecha).</summary>
+    public const string CampoFechaLog = "fecha";
+
     /// <summary>ValorRespaldoRemotoAutomatico when the automatic remote backup is on.</summary>
     public const int RemotoAutoOn = (int)ValoresRespaldoRemotoAutomatico.Activado;
 

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Windows.Forms;
 using DeltaGestion.Objetos;
 
@@ -115,7 +116,7 @@ namespace DeltaGestion.GUI
             }
             if (NuevoDocumento.Items == null)
             {
-                NuevoDocumento.Items = new DocumentoItems();
+                NuevoDocumento.Items = new List<DocumentoItem>();
             }
             // The detail text always lives on the first item, so one item with quantity 1 is
             // created when there are none.
@@ -189,10 +190,10 @@ namespace DeltaGestion.GUI
 
         private void cmbIVA_SelectedIndexChanged(object sender, EventArgs e)
         {
-            if ((cmbIVA.SelectedItem as DocumentoConfiguracionIVA) != null)
+            if ((cmbIVA.SelectedItem as IVA) != null)
             {
                 // A 0% rate has no taxed amount, and only the group caption shows this.
-                if (((DocumentoConfiguracionIVA)cmbIVA.SelectedItem).Porcentaje != 0)
+                if (((IVA)cmbIVA.SelectedItem).Porcentaje != 0)
                     gbxMontoGravado.Text = "Monto Gravado";
                 else
                     gbxMontoGravado.Text = "Monto Gravado (No corresponde)";

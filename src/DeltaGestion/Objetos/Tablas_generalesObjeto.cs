@@ -134,6 +134,12 @@ namespace DeltaGestion.Objetos
 
     public class ListaPrecio
     {
+        // Columns of the article price-list rows (TablasGeneralesDAO.ObtenerListasPreciosArticulo:
+        // pm.* plus the general list name as nombre_lp).
+        public const string ColId = "id";
+        public const string ColIdListaPrecio = "id_precio_lista";
+        public const string ColNombreListaPrecio = "nombre_lp";
+
         public enum TipoLista
         {
             Automatica = 0,
