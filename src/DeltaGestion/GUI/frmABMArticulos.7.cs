@@ -5,7 +5,6 @@ using System.Linq;
 using System.Windows.Forms;
 using DeltaGestion.Negocio;
 using DeltaGestion.Objetos;
-using Core = DeltaGestion.Core;
 
 namespace DeltaGestion.GUI
 {
@@ -211,7 +210,7 @@ namespace DeltaGestion.GUI
             {
                 // Visibility follows the EstadoProveedor cell, so rows marked Eliminar stay in the
                 // bound list but are hidden from the user.
-                if ((ArticuloNegocio.EstadoProveedor)Convert.ToInt32(dgvProveedoresAsociados.Rows[row.Index].Cells[(Int32)Core.frmABMArticulos.DvgProveedoresAsociados.EstadoProveedor].Value) == ArticuloNegocio.EstadoProveedor.Eliminar)
+                if ((ArticuloNegocio.EstadoProveedor)Convert.ToInt32(dgvProveedoresAsociados.Rows[row.Index].Cells["EstadoProveedor"].Value) == ArticuloNegocio.EstadoProveedor.Eliminar)
                 {
                     dgvProveedoresAsociados.Rows[row.Index].Visible = false;
                 }

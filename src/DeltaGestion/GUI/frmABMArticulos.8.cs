@@ -22,7 +22,7 @@ namespace DeltaGestion.GUI
             {
                 foreach (ProveedorArticulo prov in ProveedoresArticulos)
                 {
-                    if (prov.EstadoProveedor != EstadosABMProveedores.Baja)
+                    if (prov.EstadoProveedor != ArticuloNegocio.EstadoProveedor.Eliminar)
                     {
                         precioAcumulado += prov.Precio_final;
 
@@ -152,12 +152,12 @@ namespace DeltaGestion.GUI
                 cmbMarca.SelectedIndex = 0;
 
                 ProveedorSeleccionado = ProveedorNegocio.ProveedorDefecto;
-                txtProveedorAsociado.Text = ProveedorSeleccionado.Nombre;
+                txtProveedorAsociado.Text = Negocio.EntidadNegocio.ObtenerMejorNombre(ProveedorSeleccionado);
 
                 numUtilidad.Text = Parametros.UtilidadDefecto.ToString();
                 // Categories load for the default supplier before the saved category is selected,
                 // so that value can match an item.
-                CargarRubros(true, ProveedorSeleccionado.IdProveedor);
+                CargarRubros(true, ProveedorSeleccionado.Id);
                 // Editing an existing article: restore its saved category, VAT, currency and brand
                 // over the defaults; a null reference keeps the default.
                 if (!_esNuevo)
@@ -196,7 +196,7 @@ namespace DeltaGestion.GUI
                 btnNuevo.Image = Properties.Resources.agregar32x32;
                 btnCancelar.Text = _txtCancelar;
                 btnCancelar.Image = Properties.Resources.escape32x32;
-                txtProveedorAsociado.Text = ProveedorSeleccionado.Nombre;
+                txtProveedorAsociado.Text = Negocio.EntidadNegocio.ObtenerMejorNombre(ProveedorSeleccionado);
                 // Plain DropDown lets Text be cleared to empty, which a DropDownList would not
                 // allow.
                 cmbRubro.DropDownStyle = ComboBoxStyle.DropDown;

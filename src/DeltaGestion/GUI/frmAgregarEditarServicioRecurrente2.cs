@@ -89,7 +89,7 @@ namespace DeltaGestion.GUI
 
             // A positive return means the window had to shrink; the grid, the details box, the
             // save button and the form are reduced by the same amount so the layout stays aligned.
-            int altura_barra_tareas = Utils.AjustarMDIChildMDIParent(Configuracion.MainHeight, this, WindowState == FormWindowState.Maximized);
+            int altura_barra_tareas = Utils.AjustarMDIChildMDIParent(Configuracion.MainHeight, Height);
             if (altura_barra_tareas > 0)
             {
                 dgvServicio.Height -= altura_barra_tareas;
@@ -97,7 +97,7 @@ namespace DeltaGestion.GUI
                 
                 List<Control> controles = new List<Control>();
                 controles.Add(btnGuardar);
-                Utils.MoverControles(controles, "top", btnGuardar.Top - altura_barra_tareas);
+                Utils.MoverControles(controles, 0, -altura_barra_tareas);
 
                 Height -= altura_barra_tareas;
             }

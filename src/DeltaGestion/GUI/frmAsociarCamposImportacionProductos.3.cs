@@ -31,7 +31,7 @@ namespace DeltaGestion.GUI
             grilla.DataSource = tabla;
 
             grilla.Enabled = true;
-            grilla.FormatearGrilla();
+            Utils.FormatearGrilla(grilla, DataGridViewSelectionMode.FullRowSelect);
 
             foreach (DataGridViewColumn col in grilla.Columns)
             {
@@ -75,7 +75,7 @@ namespace DeltaGestion.GUI
         private void btnMedidasMonedas_Click(object sender, EventArgs e)
         {
             this.dgvMonedas.AllowUserToResizeColumns = true;
-            DialogResult res = Comunes.MessageBoxEx(Utils.ObtenerMedidasColumnasGrilla(this.dgvMonedas.Columns));
+            DialogResult res = MessageBox.Show(Utils.ObtenerMedidasColumnasGrilla(this.dgvMonedas.Columns));
         }
 
         private void btnAsociarMoneda_Click(object sender, EventArgs e)
@@ -96,19 +96,19 @@ namespace DeltaGestion.GUI
         {
             if (String.IsNullOrEmpty(this.txtMoneda.Text))
             {
-                DialogResult res = Comunes.MessageBoxExShowInformacion("Debe seleccionar la moneda interna a asociar.",
+                DialogResult res = MessageBox.Show("Debe seleccionar la moneda interna a asociar.",
                   DeltaGestion.Strings.Message_caption, MessageBoxButtons.OK, MessageBoxIcon.Information);
                 bool x = this.txtMoneda.Focus();
             }
             else if (cmbMoneda.SelectedIndex == 0)
             {
-                DialogResult res = Comunes.MessageBoxExShowInformacion("Debe seleccionar una moneda del Sifen a asociar.",
+                DialogResult res = MessageBox.Show("Debe seleccionar una moneda del Sifen a asociar.",
                     DeltaGestion.Strings.Message_caption, MessageBoxButtons.OK, MessageBoxIcon.Information);
                 bool x = this.cmbMoneda.Focus();
             }
             else if (Monedas_asociadas.ContainsKey(this.txtMoneda.Text.Trim()))
             {
-                DialogResult res = Comunes.MessageBoxExShowInformacion("La moneda interna: " + this.txtMoneda.Text +
+                DialogResult res = MessageBox.Show("La moneda interna: " + this.txtMoneda.Text +
                     " ya ha sido asociada anteriormente.", DeltaGestion.Strings.Message_caption, MessageBoxButtons.OK, MessageBoxIcon.Information);
                 bool x = this.txtMoneda.Focus();
             }
@@ -126,7 +126,7 @@ namespace DeltaGestion.GUI
                     Configuracion.AsociacionImportacionProductosMonedas[this.txtMoneda.Text] = ((Moneda)(this.cmbMoneda.SelectedItem)).Id.ToString();
                 else
                     Configuracion.AsociacionImportacionProductosMonedas.Add(this.txtMoneda.Text, ((Moneda)(this.cmbMoneda.SelectedItem)).Id.ToString());
-                Configuracion.GuardarConfiguracion(Strings.K_AsociacionImportacionProductosMonedas, String.Empty);
+                Configuracion.GuardarConfiguracion();
                 this.cmbMoneda.SelectedIndex = 0;
                 this.txtMoneda.Text = String.Empty;
                 bool x = this.txtMoneda.Focus();
@@ -146,12 +146,12 @@ namespace DeltaGestion.GUI
             // The two checks give separate messages for an empty grid and for no selected row.
             if (this.tablaMonedasAsociadas.Rows.Count == 0)
             {
-                DialogResult res = Comunes.MessageBoxExShowInformacion("No hay monedas asociadas para remover.",
+                DialogResult res = MessageBox.Show("No hay monedas asociadas para remover.",
                     DeltaGestion.Strings.Message_caption, MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
             else if (this.dgvMonedas.SelectedRows.Count == 0)
             {
-                DialogResult res = Comunes.MessageBoxExShowInformacion("Debe seleccionar una fila de la grilla para remover la asociación.",
+                DialogResult res = MessageBox.Show("Debe seleccionar una fila de la grilla para remover la asociación.",
                     DeltaGestion.Strings.Message_caption, MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
             else
@@ -162,7 +162,7 @@ namespace DeltaGestion.GUI
                     // in each row), so this value is the key used in Monedas_asociadas and the
                     // configuration map.
                     String monedaDesasociada = (this.dgvMonedas.SelectedRows[0].Cells[InfoTabla.Columnas.Moneda.Id].Value as String);
-                    DialogResult resp = Comunes.MessageBoxExShowInformacion(Strings.Message_Desasociacion_Moneda + monedaDesasociada + Strings.Message_Desasociacion_Pregunta,
+                    DialogResult resp = MessageBox.Show(Strings.Message_Desasociacion_Moneda + monedaDesasociada + Strings.Message_Desasociacion_Pregunta,
                         Strings.Message_caption, MessageBoxButtons.YesNo, MessageBoxIcon.Question);
                     if (resp != System.Windows.Forms.DialogResult.Yes) return;
 
@@ -179,7 +179,7 @@ namespace DeltaGestion.GUI
                         // configuration with an empty currency id; AsociarMoneda overwrites it if
                         // the same name is linked again.
                         Configuracion.AsociacionImportacionProductosMonedas[monedaDesasociada] = string.Empty;
-                        Configuracion.GuardarConfiguracion(Strings.K_AsociacionImportacionProductosMonedas, String.Empty);
+                        Configuracion.GuardarConfiguracion();
                     }
                 }
                 catch
@@ -198,7 +198,7 @@ namespace DeltaGestion.GUI
             {
                 // Each change of price list is saved at once, without waiting for Aceptar.
                 Configuracion.AsociacionImportacionProductosListaManualID = ((ListaPrecio)(this.cmbListas.SelectedItem)).Id;
-                Configuracion.GuardarConfiguracion(Strings.K_AsociacionImportacionProductosListaManualID, String.Empty);
+                Configuracion.GuardarConfiguracion();
             }
         }
 
@@ -231,7 +231,7 @@ namespace DeltaGestion.GUI
         private void btnMedidasManejoStock_Click(object sender, EventArgs e)
         {
             this.dgvManejoStock.AllowUserToResizeColumns = true;
-            DialogResult res = Comunes.MessageBoxEx(Utils.ObtenerMedidasColumnasGrilla(this.dgvManejoStock.Columns));
+            DialogResult res = MessageBox.Show(Utils.ObtenerMedidasColumnasGrilla(this.dgvManejoStock.Columns));
         }
 
         private void btnAsociarManejoStock_Click(object sender, EventArgs e)

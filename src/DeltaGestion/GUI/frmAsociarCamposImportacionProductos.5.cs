@@ -58,7 +58,7 @@ namespace DeltaGestion.GUI
                     Configuracion.AsociacionImportacionProductosTipoImpInterno[descripcion] = string.Empty;
                     // Only saved when the configuration held the key; a mapping that exists only
                     // in memory is dropped without writing anything.
-                    Configuracion.GuardarConfiguracion(((long)17), true);
+                    Configuracion.GuardarConfiguracion();
                 }
             }
             catch 
@@ -133,9 +133,8 @@ namespace DeltaGestion.GUI
             {
                 Configuracion.AsociacionImportacionProductosIndPesables.Add(txtIndicadorPesable.Text, cmbIndicadorPesable.SelectedValue.ToString());
             }
-            // The whole configuration is saved after every single mapping, with 21 used for
-            // weighing indicators and 17 for internal taxes.
-            Configuracion.GuardarConfiguracion(((long)21), true);
+            // The whole configuration is saved after every single mapping.
+            Configuracion.GuardarConfiguracion();
             // The inputs are cleared only after a successful save, so a failed save leaves the
             // typed values in place for another try.
             cmbIndicadorPesable.SelectedIndex = -1;
@@ -187,7 +186,7 @@ namespace DeltaGestion.GUI
                 if (Configuracion.AsociacionImportacionProductosIndPesables.ContainsKey(ind_pesable))
                 {
                     Configuracion.AsociacionImportacionProductosIndPesables[ind_pesable] = string.Empty;
-                    Configuracion.GuardarConfiguracion(((long)21), true);
+                    Configuracion.GuardarConfiguracion();
                 }
             }
             catch 

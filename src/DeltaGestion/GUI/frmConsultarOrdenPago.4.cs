@@ -24,7 +24,7 @@ namespace DeltaGestion.GUI
         {
             // Only the id is copied from the order on screen; everything sent is reloaded from the
             // data layer by PrepararOrdenPagoParaImprimir.
-            Documento documento_a_enviar = new Documento(true, false, false, false, false);
+            Documento documento_a_enviar = new Documento(OrdenPagoConsultada.Id, true, false, false, false, false);
             documento_a_enviar.Id = OrdenPagoConsultada.Id;
             documento_a_enviar = DocumentoNegocio.PrepararOrdenPagoParaImprimir(documento_a_enviar);
             // If the loaded order has no point of sale object, it is looked up by its number; a
@@ -134,7 +134,7 @@ namespace DeltaGestion.GUI
                 MailNegocio.DocMail resultado_envio = MailNegocio.EnviarMail_Documento(
                     documento_a_enviar, destino_email, asunto_email, mensaje_email
                 );
-                Operaciones.Logs.Log.Escribir(string.Concat("Resultado del envío: ", resultado_envio.Resultado.ToString()), this.GetType().Name);
+                Configuracion.GrabarLogSistema(string.Concat(this.GetType().Name, ": Resultado del envío: ", resultado_envio.Resultado.ToString()));
                 switch (resultado_envio.Resultado)
                 {
                     case MailNegocio.DocMail.DocMailResult_e.OK:

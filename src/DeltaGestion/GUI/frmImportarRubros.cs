@@ -536,7 +536,7 @@ namespace DeltaGestion.GUI
 										// The parent is only linked when found; an unknown parent
 										// code leaves the category without a new parent and does
 										// not stop the row.
-										if(rubropadre.Id > (int)Objetos.Comunes.Constantes.Cantidad.Cero)
+										if(rubropadre.Id > 0)
 										{
 											rubro.Rubro_Padre = rubropadre;
 										}
@@ -546,7 +546,7 @@ namespace DeltaGestion.GUI
 									// Counting happens before saving, so a row whose save throws
 									// is still counted, and the exception ends the whole import
 									// through the outer catch.
-									if(rubro.Id > (int)Objetos.Comunes.Constantes.Cantidad.Cero)
+									if(rubro.Id > 0)
 									{
 										cont_filasYaImportadas++;
 									}
@@ -560,14 +560,14 @@ namespace DeltaGestion.GUI
 
 							#region Mensaje final de festividad
 							string msgError = string.Empty;
-							if(cont_filasProcesadas_Correctamente > (int)Objetos.Comunes.Constantes.Cantidad.Cero)
+							if(cont_filasProcesadas_Correctamente > 0)
 							{
 								// cont_filasLeidas_main is the index of the last row, so the total
 								// shown is one less than the number of rows in the sheet. Example:
 								// 10 rows give "de 9".
 								msgError = msgError + Utils.InsertarMensajeLineaSaltoLinea("Columnas importadas correctamente: " + cont_filasProcesadas_Correctamente.ToString("N2") + " de " + cont_filasLeidas_main.ToString("N2") + ".");
 							}
-							if(cont_filasYaImportadas > (int)Objetos.Comunes.Constantes.Cantidad.Cero)
+							if(cont_filasYaImportadas > 0)
 							{
 								msgError = msgError + Utils.InsertarMensajeLineaSaltoLinea("Columnas ya importadas: " + cont_filasYaImportadas.ToString("N2") + " de " + cont_filasLeidas_main.ToString("N2") + ".");
 							}
@@ -649,7 +649,7 @@ namespace DeltaGestion.GUI
 					cmbRutaArchivo.Text = ruta_excel;
 					// A path is added to the saved list only if the combo has no item starting
 					// with it, so picking the same file again does not add it twice.
-					if(cmbRutaArchivo.FindString(ruta_excel) < (int)Objetos.Comunes.Constantes.Cantidad.Cero)
+					if(cmbRutaArchivo.FindString(ruta_excel) < 0)
 					{
 						Configuracion.RutasExcelRubros.Add(ruta_excel);
 						Configuracion.GuardarConfiguracion();

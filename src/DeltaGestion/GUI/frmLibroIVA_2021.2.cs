@@ -66,99 +66,95 @@ namespace DeltaGestion.GUI
                     datos_cliente.Add(TicketTemplate.TITULO_TICKET, TitulosVentasVentasConstantes.TITULO_IVA.ToUpper());
                     datos_cliente.Add(TicketTemplate.DESDE, desde.ToString(FORMATO_FECHA));
                     datos_cliente.Add(TicketTemplate.HASTA, hasta.ToString(FORMATO_FECHA));
-                    // The totals are read from the first row of DatosReporte, so the report must
-                    // return at least one row. With no rows, Rows[0] throws on the worker thread.
-                    datos_cliente.Add(TicketTemplate.TOTAL_FACTURADO, reporte.DatosReporte.Rows[0].Field<decimal>(ReporteIVA2021.TOTAL_DOCUMENTOS).ToString(Configuracion.FormatoNumericoSistema));
-                    datos_cliente.Add(TicketTemplate.TOTAL_GRAVADO, reporte.DatosReporte.Rows[0].Field<decimal>(ReporteIVA2021.TOTAL_GRAVADO).ToString(Configuracion.FormatoNumericoSistema));
-                    datos_cliente.Add(TicketTemplate.TOTAL_IVA_21, reporte.DatosReporte.Rows[0].Field<decimal>(ReporteIVA2021.TOTAL_IVA_21).ToString(Configuracion.FormatoNumericoSistema));
+                    // The totals are read from the RPT_MEGA record of DatosReporte, which the
+                    // report always fills.
+                    datos_cliente.Add(TicketTemplate.TOTAL_FACTURADO, reporte.DatosReporte[reporte.RPT_MEGA].total_documentos.ToString(Configuracion.FormatoNumericoSistema));
+                    datos_cliente.Add(TicketTemplate.TOTAL_GRAVADO, reporte.DatosReporte[reporte.RPT_MEGA].total_gravado.ToString(Configuracion.FormatoNumericoSistema));
+                    datos_cliente.Add(TicketTemplate.TOTAL_IVA_21, reporte.DatosReporte[reporte.RPT_MEGA].total_iva_21.ToString(Configuracion.FormatoNumericoSistema));
 
                     // The invoiced, taxed and 21% totals are always sent. The other totals are
                     // added only when they are not zero, so their keys are missing from
                     // datos_cliente otherwise. For example, TOTAL_EXENTO = 0 means no TOTAL_EXENTO
                     // entry.
-                    if (reporte.DatosReporte.Rows[0].Field<decimal>(ReporteIVA2021.TOTAL_NO_GRAVADO) != (0M))
+                    if (reporte.DatosReporte[reporte.RPT_MEGA].total_no_gravado != (0M))
                     {
-                        datos_cliente.Add(TicketTemplate.TOTAL_NO_GRAVADO, reporte.DatosReporte.Rows[0].Field<decimal>(ReporteIVA2021.TOTAL_NO_GRAVADO).ToString(Configuracion.FormatoNumericoSistema));
+                        datos_cliente.Add(TicketTemplate.TOTAL_NO_GRAVADO, reporte.DatosReporte[reporte.RPT_MEGA].total_no_gravado.ToString(Configuracion.FormatoNumericoSistema));
                     }
-                    if (reporte.DatosReporte.Rows[0].Field<decimal>(ReporteIVA2021.TOTAL_EXENTO) != (0M))
+                    if (reporte.DatosReporte[reporte.RPT_MEGA].total_exento != (0M))
                     {
-                        datos_cliente.Add(TicketTemplate.TOTAL_EXENTO, reporte.DatosReporte.Rows[0].Field<decimal>(ReporteIVA2021.TOTAL_EXENTO).ToString(Configuracion.FormatoNumericoSistema));
+                        datos_cliente.Add(TicketTemplate.TOTAL_EXENTO, reporte.DatosReporte[reporte.RPT_MEGA].total_exento.ToString(Configuracion.FormatoNumericoSistema));
                     }
-                    if (reporte.DatosReporte.Rows[0].Field<decimal>(ReporteIVA2021.TOTAL_IMP_INTERNOS) != (0M))
+                    if (reporte.DatosReporte[reporte.RPT_MEGA].total_imp_internos != (0M))
                     {
-                        datos_cliente.Add(TicketTemplate.TOTAL_IMP_INTERNOS, reporte.DatosReporte.Rows[0].Field<decimal>(ReporteIVA2021.TOTAL_IMP_INTERNOS).ToString(Configuracion.FormatoNumericoSistema));
+                        datos_cliente.Add(TicketTemplate.TOTAL_IMP_INTERNOS, reporte.DatosReporte[reporte.RPT_MEGA].total_imp_internos.ToString(Configuracion.FormatoNumericoSistema));
                     }
-                    if (reporte.DatosReporte.Rows[0].Field<decimal>(ReporteIVA2021.TOTAL_IVA_10_5) != (0M))
+                    if (reporte.DatosReporte[reporte.RPT_MEGA].total_iva_10_5 != (0M))
                     {
-                        datos_cliente.Add(TicketTemplate.TOTAL_IVA_10_5, reporte.DatosReporte.Rows[0].Field<decimal>(ReporteIVA2021.TOTAL_IVA_10_5).ToString(Configuracion.FormatoNumericoSistema));
+                        datos_cliente.Add(TicketTemplate.TOTAL_IVA_10_5, reporte.DatosReporte[reporte.RPT_MEGA].total_iva_10_5.ToString(Configuracion.FormatoNumericoSistema));
                     }
-                    if (reporte.DatosReporte.Rows[0].Field<decimal>(ReporteIVA2021.TOTAL_IVA_27) != (0M))
+                    if (reporte.DatosReporte[reporte.RPT_MEGA].total_iva_27 != (0M))
                     {
-                        datos_cliente.Add(TicketTemplate.TOTAL_IVA_27, reporte.DatosReporte.Rows[0].Field<decimal>(ReporteIVA2021.TOTAL_IVA_27).ToString(Configuracion.FormatoNumericoSistema));
+                        datos_cliente.Add(TicketTemplate.TOTAL_IVA_27, reporte.DatosReporte[reporte.RPT_MEGA].total_iva_27.ToString(Configuracion.FormatoNumericoSistema));
                     }
-                    if (reporte.DatosReporte.Rows[0].Field<decimal>(ReporteIVA2021.TOTAL_IVA_5) != (0M))
+                    if (reporte.DatosReporte[reporte.RPT_MEGA].total_iva_5 != (0M))
                     {
-                        datos_cliente.Add(TicketTemplate.TOTAL_IVA_5, reporte.DatosReporte.Rows[0].Field<decimal>(ReporteIVA2021.TOTAL_IVA_5).ToString(Configuracion.FormatoNumericoSistema));
+                        datos_cliente.Add(TicketTemplate.TOTAL_IVA_5, reporte.DatosReporte[reporte.RPT_MEGA].total_iva_5.ToString(Configuracion.FormatoNumericoSistema));
                     }
-                    if (reporte.DatosReporte.Rows[0].Field<decimal>(ReporteIVA2021.TOTAL_PERCEPCIONES) != (0M))
+                    if (reporte.DatosReporte[reporte.RPT_MEGA].total_percepciones != (0M))
                     {
-                        datos_cliente.Add(TicketTemplate.TOTAL_PERCEPCIONES, reporte.DatosReporte.Rows[0].Field<decimal>(ReporteIVA2021.TOTAL_PERCEPCIONES).ToString(Configuracion.FormatoNumericoSistema));
+                        datos_cliente.Add(TicketTemplate.TOTAL_PERCEPCIONES, reporte.DatosReporte[reporte.RPT_MEGA].total_percepciones.ToString(Configuracion.FormatoNumericoSistema));
                     }
 
                     //Muestro checks si existieron movimientos con gravado, no gravado, exento, impuestos internos, los 4 ivas y percepciones                                                                         
-                    if (reporte.DatosReporte.Rows[0].Field<bool>(ReporteIVA2021.EXISTEN_MOVIMIENTOS_GRAVADO))
+                    if (reporte.DatosReporte[reporte.RPT_MEGA].existen_movimientos_con_gravado)
                     {
                         // A check key is present only when its flag is true. A false flag adds
                         // nothing rather than an empty value.
                         datos_cliente.Add(TicketTemplate.MOVIMIENTOS_GRAVADO, Delta.SIMBOLO_CHECK);
                     }
-                    if (reporte.DatosReporte.Rows[0].Field<bool>(ReporteIVA2021.EXISTEN_MOVIMIENTOS_NO_GRAVADO))
+                    if (reporte.DatosReporte[reporte.RPT_MEGA].existen_movimientos_con_no_gravado)
                     {
                         datos_cliente.Add(TicketTemplate.MOVIMIENTOS_NO_GRAVADO, Delta.SIMBOLO_CHECK);
                     }
-                    if (reporte.DatosReporte.Rows[0].Field<bool>(ReporteIVA2021.EXISTEN_MOVIMIENTOS_EXENTO))
+                    if (reporte.DatosReporte[reporte.RPT_MEGA].existen_movimientos_con_exento)
                     {
                         datos_cliente.Add(TicketTemplate.MOVIMIENTOS_EXENTO, Delta.SIMBOLO_CHECK);
                     }
-                    if (reporte.DatosReporte.Rows[0].Field<bool>(ReporteIVA2021.EXISTEN_MOVIMIENTOS_IMP_INTERNOS))
+                    if (reporte.DatosReporte[reporte.RPT_MEGA].existen_movimientos_con_imp_internos)
                     {
                         datos_cliente.Add(TicketTemplate.MOVIMIENTOS_IMP_INTERNOS, Delta.SIMBOLO_CHECK);
                     }
-                    if (reporte.DatosReporte.Rows[0].Field<bool>(ReporteIVA2021.EXISTEN_MOVIMIENTOS_IVA_21))
+                    if (reporte.DatosReporte[reporte.RPT_MEGA].existen_movimientos_con_iva_21)
                     {
                         datos_cliente.Add(TicketTemplate.MOVIMIENTOS_IVA_21, Delta.SIMBOLO_CHECK);
                     }
-                    if (reporte.DatosReporte.Rows[0].Field<bool>(ReporteIVA2021.EXISTEN_MOVIMIENTOS_IVA_10_5))
+                    if (reporte.DatosReporte[reporte.RPT_MEGA].existen_movimientos_con_iva_10_5)
                     {
                         datos_cliente.Add(TicketTemplate.MOVIMIENTOS_IVA_10_5, Delta.SIMBOLO_CHECK);
                     }
-                    if (reporte.DatosReporte.Rows[0].Field<bool>(ReporteIVA2021.EXISTEN_MOVIMIENTOS_IVA_27))
+                    if (reporte.DatosReporte[reporte.RPT_MEGA].existen_movimientos_con_iva_27)
                     {
                         datos_cliente.Add(TicketTemplate.MOVIMIENTOS_IVA_27, Delta.SIMBOLO_CHECK);
                     }
-                    if (reporte.DatosReporte.Rows[0].Field<bool>(ReporteIVA2021.EXISTEN_MOVIMIENTOS_IVA_5))
+                    if (reporte.DatosReporte[reporte.RPT_MEGA].existen_movimientos_con_iva_5)
                     {
                         datos_cliente.Add(TicketTemplate.MOVIMIENTOS_IVA_5, Delta.SIMBOLO_CHECK);
                     }
-                    if (reporte.DatosReporte.Rows[0].Field<bool>(ReporteIVA2021.EXISTEN_MOVIMIENTOS_PERCEPCIONES))
+                    if (reporte.DatosReporte[reporte.RPT_MEGA].existen_movimientos_con_percepciones)
                     {
                         datos_cliente.Add(TicketTemplate.MOVIMIENTOS_PERCEPCIONES, Delta.SIMBOLO_CHECK);
                     }
 
-                    frmVisualizadorReportes VisorReportes = new frmVisualizadorReportes(TitulosVentasVentasConstantes.TITULO_IVA, reporte.DatosReporte, null, datos_cliente) { NombreReporte = Delta.REPORTE_IVA };
-                    VisorReportes.CargarReporte(Reportes.TipoReporte.REPORTE_COMPLETO, 0);
+                    frmVisualizadorReportes VisorReportes = new frmVisualizadorReportes(TitulosVentasVentasConstantes.TITULO_IVA, reporte, null, datos_cliente) { NombreReporte = Delta.REPORTE_IVA };
+                    VisorReportes.CargarReporte(Reportes.TipoReporte.LibroIVA, 0);
 
-                    frmImprimirLibroIVA2021 ticket = new frmImprimirLibroIVA2021();
-                    // Status messages from the print form are passed on through EmitirEstado.
-                    ticket.NuevoEstado += Reportes_NuevoEstado;
-                    ticket.AltoLogo = 92;
                     // This runs before ImprimirReporte, so the button is restored as soon as the
                     // report is loaded, not when printing ends. It only queues the restore on the
                     // UI thread and does not wait.
                     this.frmListado_reporteImpreso();
                     // The printer name is read inside the worker, after the dialog has been
                     // disposed in the finally block below.
-                    ticket.ImprimirReporte(reporte.ListaReportes, frmImpresora.impresora_seleccionada);
+                    VisorReportes.ImprimirReporte(PuntoVenta.TamanosImpresionElectronica.A4, frmImpresora.impresora_seleccionada, frmImpresora.copias);
 
                 });
                 // The worker creates Windows Forms objects (report viewer, print form), and those
@@ -242,7 +238,7 @@ namespace DeltaGestion.GUI
 
         /// <summary>
         /// Builds the viewer for on-screen display from the same totals and flags as the print
-        /// path, and loads REPORTE_COMPLETO. The viewer is returned unshown, and the caller decides
+        /// path, and loads LibroIVA. The viewer is returned unshown, and the caller decides
         /// how to display it.
         /// </summary>
         private frmVisualizadorReportes PrepararReporteIVA(DateTime desde, DateTime hasta, string letra, short id_punto_venta)
@@ -254,81 +250,81 @@ namespace DeltaGestion.GUI
             datos_cliente.Add(TicketTemplate.TITULO_TICKET, TitulosVentasVentasConstantes.TITULO_IVA.ToUpper());
             datos_cliente.Add(TicketTemplate.DESDE, desde.ToString(FORMATO_FECHA));
             datos_cliente.Add(TicketTemplate.HASTA, hasta.ToString(FORMATO_FECHA));
-            datos_cliente.Add(TicketTemplate.TOTAL_FACTURADO, reporte.DatosReporte.Rows[0].Field<decimal>(ReporteIVA2021.TOTAL_DOCUMENTOS).ToString(Configuracion.FormatoNumericoSistema));
-            datos_cliente.Add(TicketTemplate.TOTAL_GRAVADO, reporte.DatosReporte.Rows[0].Field<decimal>(ReporteIVA2021.TOTAL_GRAVADO).ToString(Configuracion.FormatoNumericoSistema));
-            datos_cliente.Add(TicketTemplate.TOTAL_IVA_21, reporte.DatosReporte.Rows[0].Field<decimal>(ReporteIVA2021.TOTAL_IVA_21).ToString(Configuracion.FormatoNumericoSistema));
+            datos_cliente.Add(TicketTemplate.TOTAL_FACTURADO, reporte.DatosReporte[reporte.RPT_MEGA].total_documentos.ToString(Configuracion.FormatoNumericoSistema));
+            datos_cliente.Add(TicketTemplate.TOTAL_GRAVADO, reporte.DatosReporte[reporte.RPT_MEGA].total_gravado.ToString(Configuracion.FormatoNumericoSistema));
+            datos_cliente.Add(TicketTemplate.TOTAL_IVA_21, reporte.DatosReporte[reporte.RPT_MEGA].total_iva_21.ToString(Configuracion.FormatoNumericoSistema));
 
             // Optional totals are included only when they are not zero, the same rule as in the
             // print path.
-            if (reporte.DatosReporte.Rows[0].Field<decimal>(ReporteIVA2021.TOTAL_NO_GRAVADO) != (0M))
+            if (reporte.DatosReporte[reporte.RPT_MEGA].total_no_gravado != (0M))
             {
-                datos_cliente.Add(TicketTemplate.TOTAL_NO_GRAVADO, reporte.DatosReporte.Rows[0].Field<decimal>(ReporteIVA2021.TOTAL_NO_GRAVADO).ToString(Configuracion.FormatoNumericoSistema));
+                datos_cliente.Add(TicketTemplate.TOTAL_NO_GRAVADO, reporte.DatosReporte[reporte.RPT_MEGA].total_no_gravado.ToString(Configuracion.FormatoNumericoSistema));
             }
-            if (reporte.DatosReporte.Rows[0].Field<decimal>(ReporteIVA2021.TOTAL_EXENTO) != (0M))
+            if (reporte.DatosReporte[reporte.RPT_MEGA].total_exento != (0M))
             {
-                datos_cliente.Add(TicketTemplate.TOTAL_EXENTO, reporte.DatosReporte.Rows[0].Field<decimal>(ReporteIVA2021.TOTAL_EXENTO).ToString(Configuracion.FormatoNumericoSistema));
+                datos_cliente.Add(TicketTemplate.TOTAL_EXENTO, reporte.DatosReporte[reporte.RPT_MEGA].total_exento.ToString(Configuracion.FormatoNumericoSistema));
             }
-            if (reporte.DatosReporte.Rows[0].Field<decimal>(ReporteIVA2021.TOTAL_IMP_INTERNOS) != (0M))
+            if (reporte.DatosReporte[reporte.RPT_MEGA].total_imp_internos != (0M))
             {
-                datos_cliente.Add(TicketTemplate.TOTAL_IMP_INTERNOS, reporte.DatosReporte.Rows[0].Field<decimal>(ReporteIVA2021.TOTAL_IMP_INTERNOS).ToString(Configuracion.FormatoNumericoSistema));
+                datos_cliente.Add(TicketTemplate.TOTAL_IMP_INTERNOS, reporte.DatosReporte[reporte.RPT_MEGA].total_imp_internos.ToString(Configuracion.FormatoNumericoSistema));
             }
-            if (reporte.DatosReporte.Rows[0].Field<decimal>(ReporteIVA2021.TOTAL_IVA_10_5) != (0M))
+            if (reporte.DatosReporte[reporte.RPT_MEGA].total_iva_10_5 != (0M))
             {
-                datos_cliente.Add(TicketTemplate.TOTAL_IVA_10_5, reporte.DatosReporte.Rows[0].Field<decimal>(ReporteIVA2021.TOTAL_IVA_10_5).ToString(Configuracion.FormatoNumericoSistema));
+                datos_cliente.Add(TicketTemplate.TOTAL_IVA_10_5, reporte.DatosReporte[reporte.RPT_MEGA].total_iva_10_5.ToString(Configuracion.FormatoNumericoSistema));
             }
-            if (reporte.DatosReporte.Rows[0].Field<decimal>(ReporteIVA2021.TOTAL_IVA_27) != (0M))
+            if (reporte.DatosReporte[reporte.RPT_MEGA].total_iva_27 != (0M))
             {
-                datos_cliente.Add(TicketTemplate.TOTAL_IVA_27, reporte.DatosReporte.Rows[0].Field<decimal>(ReporteIVA2021.TOTAL_IVA_27).ToString(Configuracion.FormatoNumericoSistema));
+                datos_cliente.Add(TicketTemplate.TOTAL_IVA_27, reporte.DatosReporte[reporte.RPT_MEGA].total_iva_27.ToString(Configuracion.FormatoNumericoSistema));
             }
-            if (reporte.DatosReporte.Rows[0].Field<decimal>(ReporteIVA2021.TOTAL_IVA_5) != (0M))
+            if (reporte.DatosReporte[reporte.RPT_MEGA].total_iva_5 != (0M))
             {
-                datos_cliente.Add(TicketTemplate.TOTAL_IVA_5, reporte.DatosReporte.Rows[0].Field<decimal>(ReporteIVA2021.TOTAL_IVA_5).ToString(Configuracion.FormatoNumericoSistema));
+                datos_cliente.Add(TicketTemplate.TOTAL_IVA_5, reporte.DatosReporte[reporte.RPT_MEGA].total_iva_5.ToString(Configuracion.FormatoNumericoSistema));
             }
-            if (reporte.DatosReporte.Rows[0].Field<decimal>(ReporteIVA2021.TOTAL_PERCEPCIONES) != (0M))
+            if (reporte.DatosReporte[reporte.RPT_MEGA].total_percepciones != (0M))
             {
-                datos_cliente.Add(TicketTemplate.TOTAL_PERCEPCIONES, reporte.DatosReporte.Rows[0].Field<decimal>(ReporteIVA2021.TOTAL_PERCEPCIONES).ToString(Configuracion.FormatoNumericoSistema));
+                datos_cliente.Add(TicketTemplate.TOTAL_PERCEPCIONES, reporte.DatosReporte[reporte.RPT_MEGA].total_percepciones.ToString(Configuracion.FormatoNumericoSistema));
             }
 
             //Muestro checks si existieron movimientos con gravado, no gravado, exento, impuestos internos, los 4 ivas y percepciones                                                                         
-            if (reporte.DatosReporte.Rows[0].Field<bool>(ReporteIVA2021.EXISTEN_MOVIMIENTOS_GRAVADO))
+            if (reporte.DatosReporte[reporte.RPT_MEGA].existen_movimientos_con_gravado)
             {
                 datos_cliente.Add(TicketTemplate.MOVIMIENTOS_GRAVADO, Delta.SIMBOLO_CHECK);
             }
-            if (reporte.DatosReporte.Rows[0].Field<bool>(ReporteIVA2021.EXISTEN_MOVIMIENTOS_NO_GRAVADO))
+            if (reporte.DatosReporte[reporte.RPT_MEGA].existen_movimientos_con_no_gravado)
             {
                 datos_cliente.Add(TicketTemplate.MOVIMIENTOS_NO_GRAVADO, Delta.SIMBOLO_CHECK);
             }
-            if (reporte.DatosReporte.Rows[0].Field<bool>(ReporteIVA2021.EXISTEN_MOVIMIENTOS_EXENTO))
+            if (reporte.DatosReporte[reporte.RPT_MEGA].existen_movimientos_con_exento)
             {
                 datos_cliente.Add(TicketTemplate.MOVIMIENTOS_EXENTO, Delta.SIMBOLO_CHECK);
             }
-            if (reporte.DatosReporte.Rows[0].Field<bool>(ReporteIVA2021.EXISTEN_MOVIMIENTOS_IMP_INTERNOS))
+            if (reporte.DatosReporte[reporte.RPT_MEGA].existen_movimientos_con_imp_internos)
             {
                 datos_cliente.Add(TicketTemplate.MOVIMIENTOS_IMP_INTERNOS, Delta.SIMBOLO_CHECK);
             }
-            if (reporte.DatosReporte.Rows[0].Field<bool>(ReporteIVA2021.EXISTEN_MOVIMIENTOS_IVA_21))
+            if (reporte.DatosReporte[reporte.RPT_MEGA].existen_movimientos_con_iva_21)
             {
                 datos_cliente.Add(TicketTemplate.MOVIMIENTOS_IVA_21, Delta.SIMBOLO_CHECK);
             }
-            if (reporte.DatosReporte.Rows[0].Field<bool>(ReporteIVA2021.EXISTEN_MOVIMIENTOS_IVA_10_5))
+            if (reporte.DatosReporte[reporte.RPT_MEGA].existen_movimientos_con_iva_10_5)
             {
                 datos_cliente.Add(TicketTemplate.MOVIMIENTOS_IVA_10_5, Delta.SIMBOLO_CHECK);
             }
-            if (reporte.DatosReporte.Rows[0].Field<bool>(ReporteIVA2021.EXISTEN_MOVIMIENTOS_IVA_27))
+            if (reporte.DatosReporte[reporte.RPT_MEGA].existen_movimientos_con_iva_27)
             {
                 datos_cliente.Add(TicketTemplate.MOVIMIENTOS_IVA_27, Delta.SIMBOLO_CHECK);
             }
-            if (reporte.DatosReporte.Rows[0].Field<bool>(ReporteIVA2021.EXISTEN_MOVIMIENTOS_IVA_5))
+            if (reporte.DatosReporte[reporte.RPT_MEGA].existen_movimientos_con_iva_5)
             {
                 datos_cliente.Add(TicketTemplate.MOVIMIENTOS_IVA_5, Delta.SIMBOLO_CHECK);
             }
-            if (reporte.DatosReporte.Rows[0].Field<bool>(ReporteIVA2021.EXISTEN_MOVIMIENTOS_PERCEPCIONES))
+            if (reporte.DatosReporte[reporte.RPT_MEGA].existen_movimientos_con_percepciones)
             {
                 datos_cliente.Add(TicketTemplate.MOVIMIENTOS_PERCEPCIONES, Delta.SIMBOLO_CHECK);
             }
 
-            frmVisualizadorReportes VisorReportes = new frmVisualizadorReportes(TitulosVentasVentasConstantes.TITULO_IVA, reporte.DatosReporte, null, datos_cliente) { NombreReporte = Delta.REPORTE_IVA };
-            VisorReportes.CargarReporte(Reportes.TipoReporte.REPORTE_COMPLETO, 0);
+            frmVisualizadorReportes VisorReportes = new frmVisualizadorReportes(TitulosVentasVentasConstantes.TITULO_IVA, reporte, null, datos_cliente) { NombreReporte = Delta.REPORTE_IVA };
+            VisorReportes.CargarReporte(Reportes.TipoReporte.LibroIVA, 0);
             return VisorReportes;
         }
 

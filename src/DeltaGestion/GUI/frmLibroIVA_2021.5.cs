@@ -64,10 +64,10 @@ namespace DeltaGestion.GUI
 
             if (dgvLibroIVA.SelectedRows.Count > 0)
             {
-                // The id is read from the "columnTipoDoc" cell of the first selected row, and the
+                // The id is read from the RNI_IVA_Col.ID cell of the first selected row, and the
                 // cast assumes that cell holds a boxed int; a null or other type throws here.
                 int id_documento =
-                    (int)dgvLibroIVA["columnTipoDoc", dgvLibroIVA.SelectedRows[0].Index].Value;
+                    (int)dgvLibroIVA[RNI_IVA_Col.ID, dgvLibroIVA.SelectedRows[0].Index].Value;
 
                 // Zero or negative ids are skipped, so rows without a linked document do nothing
                 // on double-click.

@@ -95,7 +95,7 @@ namespace DeltaGestion.GUI
                 // event.
                 visor.reporteImpreso += new frmVisualizadorReportes._reporteImpreso(Owner.frmListado_reporteImpreso);
 
-                visor.ImprimirReporte(TamanosImpresionElectronica.A4_CONTINUO, frmImpresora.impresora_seleccionada, frmImpresora.copias, IntConstants.Get(313740) != 0);
+                visor.ImprimirReporte(TamanosImpresionElectronica.A4, frmImpresora.impresora_seleccionada, frmImpresora.copias, IntConstants.Get(313740) != 0);
             }
         }
 

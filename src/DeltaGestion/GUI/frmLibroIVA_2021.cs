@@ -1,3 +1,4 @@
+using System;
 using System.Drawing;
 using System.Linq;
 using System.Threading;
@@ -9,7 +10,7 @@ namespace DeltaGestion.GUI
     public partial class frmLibroIVA_2021 : FormEx
     {
 		void VisualizarIVA() {
-			Reportes reporte = new Reportes();
+			ReporteIVA2021 reporte = null;
 
 			// Limpiar la grilla antes de cargar los datos.
 			dgvLibroIVA.DataSource = null;
@@ -23,22 +24,22 @@ namespace DeltaGestion.GUI
 
 			// Mostrar label de información.
 			lblConsultandoComprobantes.Visible = true;
-			// Cleared before the new query so results from a previous search don't carry over.
-			Busquedas.LimpiarRecursos();
-
 			// The handler goes onto a static event before the thread starts so no status update is
 			// missed. It is removed after the dialog closes so repeated queries don't stack
 			// handlers.
 			Reportes.NuevoEstado += new Reportes.DelegadoNuevoEstado (Reportes_NuevoEstado);
 
-			frmTrabajando estado = new frmTrabajando (Archivos.ObtenerLenguajeArchivo ("mensajes_operativos", 67), Defines.TEXTO_BOTON_CANCELAR, true);
+			frmTrabajando estado = new frmTrabajando (lblConsultandoComprobantes.Text, 0, true);
 			NuevoEstado += new DelegadoNuevoEstado (estado.actualizarEstado);
 			TareaFinalizada += new DelegadoTareaFinalizada (estado.tareaFinalizada);
 
 			// Consultar los comprobantes en segundo plano.
+			DateTime desde = dtpDesde.Value, hasta = dtpHasta.Value;
+			string letra = cmbLetra.Text;
+			short id_punto_venta = Convert.ToInt16 (cmbPuntoVenta.SelectedValue);
 			Thread hilo = new Thread (new ThreadStart (() => {
-				reporte.LibroIVA_2021 (dtpDesde.Value, dtpHasta.Value);
-				reporte.AsignarDatosReporte ();
+				reporte = Reportes.ReporteIVA2021 (desde, hasta, letra, id_punto_venta);
+				lanzarTareaFinalizada ();
 			}));
 			hilo.Start ();
 			// The modal dialog keeps this method waiting while the worker thread queries, so the
@@ -68,17 +69,17 @@ namespace DeltaGestion.GUI
 			// Five columns are always counted; each tax column that has entries adds one more.
 			int cantidad_columnas_flexibles = 5;
 
-			if (reporte.DatosReporte [(int) Reportes.COLUMNAS_LIBRO_IVA.RNI_IVA].existen_movimientos_con_no_gravado) {
+			if (reporte.DatosReporte [reporte.RPT_MEGA].existen_movimientos_con_no_gravado) {
 				cantidad_columnas_flexibles++;
-			} if (reporte.DatosReporte [(int) Reportes.COLUMNAS_LIBRO_IVA.RNI_IVA].existen_movimientos_con_imp_internos) {
+			} if (reporte.DatosReporte [reporte.RPT_MEGA].existen_movimientos_con_imp_internos) {
 				cantidad_columnas_flexibles++;
-			} if (reporte.DatosReporte [(int) Reportes.COLUMNAS_LIBRO_IVA.RNI_IVA].existen_movimientos_con_iva_10_5) {
+			} if (reporte.DatosReporte [reporte.RPT_MEGA].existen_movimientos_con_iva_10_5) {
 				cantidad_columnas_flexibles++;
-			} if (reporte.DatosReporte [(int) Reportes.COLUMNAS_LIBRO_IVA.RNI_IVA].existen_movimientos_con_iva_27) {
+			} if (reporte.DatosReporte [reporte.RPT_MEGA].existen_movimientos_con_iva_27) {
 				cantidad_columnas_flexibles++;
-			} if (reporte.DatosReporte [(int) Reportes.COLUMNAS_LIBRO_IVA.RNI_IVA].existen_movimientos_con_iva_5) {
+			} if (reporte.DatosReporte [reporte.RPT_MEGA].existen_movimientos_con_iva_5) {
 				cantidad_columnas_flexibles++;
-			} if (reporte.DatosReporte [(int) Reportes.COLUMNAS_LIBRO_IVA.RNI_IVA].existen_movimientos_con_percepciones) {
+			} if (reporte.DatosReporte [reporte.RPT_MEGA].existen_movimientos_con_percepciones) {
 				cantidad_columnas_flexibles++;
 			}
 
@@ -166,7 +167,7 @@ namespace DeltaGestion.GUI
 				case RNI_IVA_Col.NO_GRAVADO:
 					// The column is hidden but still gets its header, order and width, so showing
 					// it later needs no further layout.
-					if (!reporte.DatosReporte [(int) Reportes.COLUMNAS_LIBRO_IVA.RNI_IVA].existen_movimientos_con_no_gravado) {
+					if (!reporte.DatosReporte [reporte.RPT_MEGA].existen_movimientos_con_no_gravado) {
 						dgvLibroIVA.Columns [RNI_IVA_Col.NO_GRAVADO].Visible = false;
 					}
 
@@ -183,7 +184,7 @@ namespace DeltaGestion.GUI
 					break;
 
 				case RNI_IVA_Col.IMP_INTERNOS:
-					if (!reporte.DatosReporte [(int) Reportes.COLUMNAS_LIBRO_IVA.RNI_IVA].existen_movimientos_con_imp_internos) {
+					if (!reporte.DatosReporte [reporte.RPT_MEGA].existen_movimientos_con_imp_internos) {
 						dgvLibroIVA.Columns [RNI_IVA_Col.IMP_INTERNOS].Visible = false;
 					}
 
@@ -200,7 +201,7 @@ namespace DeltaGestion.GUI
 					// IVA 21 is hidden only when there are rows but none of them carries 21% VAT.
 					// With no rows at all it stays visible with an explanatory header, so the
 					// empty grid still shows a tax column.
-					if (!reporte.DatosReporte [(int) Reportes.COLUMNAS_LIBRO_IVA.RNI_IVA].existen_movimientos_con_iva_21) {
+					if (!reporte.DatosReporte [reporte.RPT_MEGA].existen_movimientos_con_iva_21) {
 						if (reporte.FilasReporte.Count > 0) {
 							dgvLibroIVA.Columns [RNI_IVA_Col.IVA_21].Visible = false;
 						} else {
@@ -215,7 +216,7 @@ namespace DeltaGestion.GUI
 					break;
 
 				case RNI_IVA_Col.IVA_10_5:
-					if (!reporte.DatosReporte [(int) Reportes.COLUMNAS_LIBRO_IVA.RNI_IVA].existen_movimientos_con_iva_10_5) {
+					if (!reporte.DatosReporte [reporte.RPT_MEGA].existen_movimientos_con_iva_10_5) {
 						dgvLibroIVA.Columns [RNI_IVA_Col.IVA_10_5].Visible = false;
 					}
 
@@ -227,7 +228,7 @@ namespace DeltaGestion.GUI
 					break;
 
 				case RNI_IVA_Col.IVA_27:
-					if (!reporte.DatosReporte [(int) Reportes.COLUMNAS_LIBRO_IVA.RNI_IVA].existen_movimientos_con_iva_27) {
+					if (!reporte.DatosReporte [reporte.RPT_MEGA].existen_movimientos_con_iva_27) {
 						dgvLibroIVA.Columns [RNI_IVA_Col.IVA_27].Visible = false;
 					}
 
@@ -239,7 +240,7 @@ namespace DeltaGestion.GUI
 					break;
 
 				case RNI_IVA_Col.IVA_5:
-					if (!reporte.DatosReporte [(int) Reportes.COLUMNAS_LIBRO_IVA.RNI_IVA].existen_movimientos_con_iva_5) {
+					if (!reporte.DatosReporte [reporte.RPT_MEGA].existen_movimientos_con_iva_5) {
 						dgvLibroIVA.Columns [RNI_IVA_Col.IVA_5].Visible = false;
 					}
 
@@ -251,7 +252,7 @@ namespace DeltaGestion.GUI
 					break;
 
 				case RNI_IVA_Col.PERCEP:
-					if (!reporte.DatosReporte [(int) Reportes.COLUMNAS_LIBRO_IVA.RNI_IVA].existen_movimientos_con_percepciones) {
+					if (!reporte.DatosReporte [reporte.RPT_MEGA].existen_movimientos_con_percepciones) {
 						dgvLibroIVA.Columns [RNI_IVA_Col.PERCEP].Visible = false;
 					}
 
@@ -291,17 +292,17 @@ namespace DeltaGestion.GUI
 
 			// Totals come from the report's aggregates, not from the grid rows, and are rounded
 			// before formatting.
-			txtTotal.Text = Utils.redondear (reporte.DatosReporte [(int) Reportes.COLUMNAS_LIBRO_IVA.RNI_IVA].total_documentos, Defines.DECIMAL_BASE_1000, true).ToString (Configuracion.FormatoNumericoSistema);
-			txtGravado.Text = Utils.redondear (reporte.DatosReporte [(int) Reportes.COLUMNAS_LIBRO_IVA.RNI_IVA].total_gravado, Defines.DECIMAL_BASE_1000, true).ToString (Configuracion.FormatoNumericoSistema);
+			txtTotal.Text = Utils.redondear (reporte.DatosReporte [reporte.RPT_MEGA].total_documentos, Defines.DECIMAL_BASE_1000, true).ToString (Configuracion.FormatoNumericoSistema);
+			txtGravado.Text = Utils.redondear (reporte.DatosReporte [reporte.RPT_MEGA].total_gravado, Defines.DECIMAL_BASE_1000, true).ToString (Configuracion.FormatoNumericoSistema);
 
 			// The untaxed box shows no-gravado + exento + imp. internos. For example, 100 + 50 + 0
 			// gives 150. It is shown only when at least one of them is nonzero.
-			if (!(reporte.DatosReporte [(int) Reportes.COLUMNAS_LIBRO_IVA.RNI_IVA].total_no_gravado == decimal.Zero
-				&& reporte.DatosReporte [(int) Reportes.COLUMNAS_LIBRO_IVA.RNI_IVA].total_exento == decimal.Zero
-				&& reporte.DatosReporte [(int) Reportes.COLUMNAS_LIBRO_IVA.RNI_IVA].total_imp_internos == decimal.Zero)) {
-				decimal no_gravado = reporte.DatosReporte [(int) Reportes.COLUMNAS_LIBRO_IVA.RNI_IVA].total_no_gravado
-				+ reporte.DatosReporte [(int) Reportes.COLUMNAS_LIBRO_IVA.RNI_IVA].total_exento
-				+ reporte.DatosReporte [(int) Reportes.COLUMNAS_LIBRO_IVA.RNI_IVA].total_imp_internos;
+			if (!(reporte.DatosReporte [reporte.RPT_MEGA].total_no_gravado == decimal.Zero
+				&& reporte.DatosReporte [reporte.RPT_MEGA].total_exento == decimal.Zero
+				&& reporte.DatosReporte [reporte.RPT_MEGA].total_imp_internos == decimal.Zero)) {
+				decimal no_gravado = reporte.DatosReporte [reporte.RPT_MEGA].total_no_gravado
+				+ reporte.DatosReporte [reporte.RPT_MEGA].total_exento
+				+ reporte.DatosReporte [reporte.RPT_MEGA].total_imp_internos;
 
 				lblNoGravado.Visible = true;
 				txtNoGravado.Visible = true;
@@ -326,7 +327,7 @@ namespace DeltaGestion.GUI
 				txtTotal.Location = txtGravado_pos;
 			}
 
-			txtIVA.Text = Utils.redondear (reporte.DatosReporte [(int) Reportes.COLUMNAS_LIBRO_IVA.RNI_IVA].total_iva_todos, Defines.DECIMAL_BASE_1000, true).ToString (Configuracion.FormatoNumericoSistema);
+			txtIVA.Text = Utils.redondear (reporte.DatosReporte [reporte.RPT_MEGA].total_iva_todos, Defines.DECIMAL_BASE_1000, true).ToString (Configuracion.FormatoNumericoSistema);
 
 			deseleccionarRows ();
 		}

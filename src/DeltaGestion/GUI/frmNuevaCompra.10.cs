@@ -418,7 +418,7 @@ namespace DeltaGestion.GUI
                 {
                     if (NuevoDocumento.Descuento != 0)
                     {
-                        this.txtDescuento.Text = NuevoDocumento.Descuento.Formatear(Foundation.Format.Money);
+                        this.txtDescuento.Text = NuevoDocumento.Descuento.Formatear(Configuracion.FormatoNumericoEmpresa);
                     }
                     else
                     {
@@ -429,7 +429,7 @@ namespace DeltaGestion.GUI
                 {
                     if (NuevoDocumento.Recargo != 0)
                     {
-                        this.txtDescuento.Text = NuevoDocumento.Recargo.Formatear(Foundation.Format.Money);
+                        this.txtDescuento.Text = NuevoDocumento.Recargo.Formatear(Configuracion.FormatoNumericoEmpresa);
                     }
                     else
                     {
@@ -461,7 +461,7 @@ namespace DeltaGestion.GUI
                 }
                 if (NuevoDocumento.Total != 0)
                 {
-                    this.txtTotal.Text = NuevoDocumento.Total.Formatear(Foundation.Format.Money);
+                    this.txtTotal.Text = NuevoDocumento.Total.Formatear(Configuracion.FormatoNumericoEmpresa);
                 }
                 else
                 {

@@ -89,7 +89,7 @@ namespace DeltaGestion.GUI
                 // screen has settled; removing the wait may capture a stale form.
                 ThreadSleeper.Sleep(IntConstants.Get(314032));
                 DeltaFE.ReportarScreenShotErrorDocumento(Owner.NuevoDocumento, resultado.resultado);
-                DeltaWebService.RegistrarActividad(ResourceStrings.GetString(107036), ResourceStrings.GetString(330933), resultado.resultado, IntConstants.Get(314036) != 0, IntConstants.Get(314040), ActivityContext.Default);
+                DeltaWebService.RegistrarActividad(ResourceStrings.GetString(107036), ResourceStrings.GetString(330933), resultado.resultado, IntConstants.Get(314036) != 0, IntConstants.Get(314040));
                 Configuracion.GrabarLogFacturador(PagerCache.FormatText(ResourceStrings.GetString(528001), resultado.resultado), IntConstants.Get(314044) != 0, IntConstants.Get(314048) != 0);
                 // The four log files are sent one after another with the same point of sale and
                 // authorization result, so support receives every log tagged with the same error

@@ -291,7 +291,7 @@ namespace DeltaGestion.GUI
             // empty grid closes the form straight away.
             if (dgvDocumento.Rows.Count > 0 || preguntarSiempre)
             {
-                if (Mensaje.msgDeltaLiviano("¿Seguro que quiere salir?", "Atención - Confirmación", MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation) == DialogResult.Yes)
+                if (MessageBox.Show("¿Seguro que quiere salir?", "Atención - Confirmación", MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation) == DialogResult.Yes)
                 {
                     cerrar_confirmado = true;
                     if (sinReset)

@@ -190,7 +190,7 @@ namespace DeltaGestion.GUI
                                                         if (intIdUM > 0)
                                                         {
                                                             decimal decFactorTmp = 0;
-                                                            decimal.TryParse(dgvDocumento[Constants.ColumnFactorUM, row.Index].Value.ToString(), out decFactorTmp);
+                                                            decFactorTmp = ObtenerUnidadMedidaRowItem(row.Index).Factor;
                                                             if (decFactorTmp > 0)
                                                             {
                                                                 factor = decFactorTmp;
@@ -235,7 +235,7 @@ namespace DeltaGestion.GUI
                                     if (intIdUM > 0)
                                     {
                                         decimal decFactorTmp = 0;
-                                        decimal.TryParse(dgvDocumento[Constants.ColumnFactorUM, rowIndex].Value.ToString(), out decFactorTmp);
+                                        decFactorTmp = ObtenerUnidadMedidaRowItem(rowIndex).Factor;
                                         if (decFactorTmp > 0)
                                         {
                                             factor_total = decFactorTmp;

@@ -15,9 +15,8 @@ namespace DeltaGestion.GUI
 	public partial class frmSoporte : FormEx
 	{
 		/// <summary>
-		/// These values, and the CMB_ constants, are compared directly with SelectedIndex, so each
-		/// must equal the position of its entry in the combo list. Reordering the list changes
-		/// which action runs.
+		/// Action numbers, like the CMB_ constants; accionesOpcion gives the one each option key of
+		/// the combo runs.
 		/// </summary>
 		private const int OPCION_SIN_ACCION = 9;
 		private const int OPCION_VERIFICAR_PUNTOS_VENTA = 12;
@@ -40,7 +39,7 @@ namespace DeltaGestion.GUI
 		/// </summary>
 		private void ejecutarOpcion()
 		{
-			switch (this.cmbOpciones.SelectedIndex)
+			switch (AccionSeleccionada())
 			{
 				case CMB_ELIMINAR_TODAS_ENTIDADES:
 					if (MessageBox.Show("Se borrarán los clientes y proveedores, sin posibilidad de revertir esta acción. ¿Desea continuar?", Mensajes.msgTitAviso, MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.Yes)

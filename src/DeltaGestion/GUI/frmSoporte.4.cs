@@ -35,8 +35,8 @@ namespace DeltaGestion.GUI
 
     public partial class frmSoporte : FormEx
     {
-        // Combo positions of the options that ejecutarOpcion compares with SelectedIndex; they
-        // fill, in the order of the switch, the positions the OPCION_ constants leave free.
+        // Action numbers of the cases of ejecutarOpcion; they fill, in the order of the switch,
+        // the numbers the OPCION_ constants leave free.
         private const int CMB_ELIMINAR_TODAS_ENTIDADES = 0;
         private const int CMB_ELIMINAR_TODOS_ARTICULOS = 1;
         private const int CMB_ELIMINAR_RUBROS_ARTICULOS = 2;
@@ -56,6 +56,25 @@ namespace DeltaGestion.GUI
 
         private const string CMB_NOMBRE_REGENERAR_XML_AFIP = "Se borrarán los PDF de los comprobantes electrónicos y se volverán a transferir";
         private const string CMB_NOMBRE_FIX_CAE_FCP_FEVAL_X2 = "comprobantes anteriores al 01/03/2021 con código de barras CAE corregido";
+
+        // Action run for each option key of the combo; a key with no action here gets the
+        // "not available" message of ejecutarOpcion.
+        private static readonly Dictionary<OpcionesSoporte, int> accionesOpcion = new Dictionary<OpcionesSoporte, int>
+        {
+            { OpcionesSoporte.RESPALDO_REMOTO_AUTO, CMB_AUTOMATIZAR_RESPALDO_REMOTO_AUTO },
+            { OpcionesSoporte.RESPALDO_REMOTO_AUTO_ON, CMB_AUTOMATIZAR_RESPALDO_REMOTO_AUTO }
+        };
+
+        private int AccionSeleccionada()
+        {
+            int accion;
+            return this.cmbOpciones.SelectedValue is OpcionesSoporte && accionesOpcion.TryGetValue((OpcionesSoporte)this.cmbOpciones.SelectedValue, out accion) ? accion : -1;
+        }
+
+        // Arguments the document loads of ejecutarOpcion pass as ID and id_usuario_sistema of
+        // DocumentoNegocio.CargarDocumentos: no specific record, every user.
+        private static class ModoConexion { public const int Desatendida = 0; }
+        private static class SaldoColumna { public const short DB = 0; }
 
         // The worker methods read the callbacks under these names; they are the form's events.
         private DelegadoNuevoEstado NewStateCallback { get { return NuevoEstado; } set { NuevoEstado = value; } }

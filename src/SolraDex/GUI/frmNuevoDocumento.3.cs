@@ -76,7 +76,7 @@ namespace DeltaGestion.GUI
         /// </summary>
         private void dgDocumento_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
         {
-            if (dgvDocumento.Columns[e.ColumnIndex].Name == Columnas.bonif_porc || dgvDocumento.Columns[e.ColumnIndex].Name == Columnas.aliq_iva)
+            if (e.ColumnIndex == COL_DESCUENTO_PORC || e.ColumnIndex == COL_ARTICULO_IVA_PORC)
             {
                 DataGridViewCell Celda = dgvDocumento.GetCell(e.ColumnIndex, e.RowIndex);
 
