@@ -119,4 +119,20 @@ public static class Mensajes
     }
 
     #endregion
+
+    #region Mensajes guardados
+
+    // The stored messages are hidden data that is not part of the sources.
+    public static string Mensaje(BASE_DE_DATOS.Mensajes mensaje)
+    {
+        throw new System.NotSupportedException("El mensaje " + mensaje + " es un dato oculto que no forma parte de las fuentes.");
+    }
+
+    /// <summary>The stored message split in its lines.</summary>
+    public static string[] MensajeFormateado(BASE_DE_DATOS.Mensajes mensaje)
+    {
+        return Mensaje(mensaje).Split('\n');
+    }
+
+    #endregion
 }

@@ -91,7 +91,7 @@ namespace DeltaGestion.GUI
                     }
                     catch (Exception ex)
                     {
-                        Configuracion.GrabarLogError("AgregarFoto -> " + ex.Message, Configuracion.LogErrorNivel1);
+                        Configuracion.GrabarLogError("AgregarFoto -> " + ex.Message);
                         DialogResult result = MessageBox.Show("Hubo un problema al grabar la imagen.", "Error al agregar imagen", MessageBoxButtons.OK, MessageBoxIcon.Error);
                         return;
                     }

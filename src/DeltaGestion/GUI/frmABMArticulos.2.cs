@@ -193,14 +193,14 @@ namespace DeltaGestion.GUI
 
                 // Zero stock is drawn in the focus color to make it stand out.
                 if (ArticuloActual.Stock_disponible == 0)
-                    txtStockDisponible.ForeColor = Colores.ControlFocus;
+                    txtStockDisponible.ForeColor = Configuracion.Colores.BackColorFocus;
                 else
-                    txtStockDisponible.ForeColor = Colores.TextoControlEditable;
+                    txtStockDisponible.ForeColor = Configuracion.Colores.ForeColorPrincipalControles;
 
                 if (ArticuloActual.Stock_actual == 0)
-                    txtStockActual.ForeColor = Colores.ControlFocus;
+                    txtStockActual.ForeColor = Configuracion.Colores.BackColorFocus;
                 else
-                    txtStockActual.ForeColor = Colores.TextoControlEditable;
+                    txtStockActual.ForeColor = Configuracion.Colores.ForeColorPrincipalControles;
             }
         }
         

@@ -57,19 +57,19 @@ namespace DeltaGestion.GUI
 
             if(!Configuracion.UsaColoresDefecto)
             {
-                DeltaGestion.Sistema.UserControls.Aplicar_ColorBackgroundControles(this, Configuracion.Colores.BackColorPrincipalControles);
+                Funciones.ControlesABM.AsignarColorFondoControlesADM(this, Configuracion.Colores.BackColorPrincipalControles);
 
-                DeltaGestion.Sistema.UserControls.Aplicar_ColorBackgroundControles(gbxCuentas, Configuracion.Colores.BackColorPrincipalControles);
-                DeltaGestion.Sistema.UserControls.Aplicar_ColorBackgroundControles(gbxMediosPagoAsociados, Configuracion.Colores.BackColorPrincipalControles);
-                DeltaGestion.Sistema.UserControls.Aplicar_ColorBackgroundControles(gbxAsociarMedioPago, Configuracion.Colores.BackColorPrincipalControles);
-                DeltaGestion.Sistema.UserControls.Aplicar_ColorBackgroundControles(gbxComposicionSaldo, Configuracion.Colores.BackColorPrincipalControles);
-                DeltaGestion.Sistema.UserControls.Aplicar_ColorBackgroundControles(btnNuevaCuenta, Configuracion.Colores.BackColorPrincipalControles);
-                DeltaGestion.Sistema.UserControls.Aplicar_ColorBackgroundControles(btnDatosCuenta, Configuracion.Colores.BackColorPrincipalControles);
-                DeltaGestion.Sistema.UserControls.Aplicar_ColorBackgroundControles(btnBorrarCuenta, Configuracion.Colores.BackColorPrincipalControles);
-                DeltaGestion.Sistema.UserControls.Aplicar_ColorBackgroundControles(btnDesasociar, Configuracion.Colores.BackColorPrincipalControles);
-                DeltaGestion.Sistema.UserControls.Aplicar_ColorBackgroundControles(btnAsociar, Configuracion.Colores.BackColorPrincipalControles);
-                DeltaGestion.Sistema.UserControls.Aplicar_ColorBackgroundControles(btnBorrarMedioPago, Configuracion.Colores.BackColorPrincipalControles);
-                DeltaGestion.Sistema.UserControls.Aplicar_ColorBackgroundControles(btnAgregarNuevoMedioPago, Configuracion.Colores.BackColorPrincipalControles);
+                Funciones.ControlesABM.AsignarColorFondoControlesADM(gbxCuentas, Configuracion.Colores.BackColorPrincipalControles);
+                Funciones.ControlesABM.AsignarColorFondoControlesADM(gbxMediosPagoAsociados, Configuracion.Colores.BackColorPrincipalControles);
+                Funciones.ControlesABM.AsignarColorFondoControlesADM(gbxAsociarMedioPago, Configuracion.Colores.BackColorPrincipalControles);
+                Funciones.ControlesABM.AsignarColorFondoControlesADM(gbxComposicionSaldo, Configuracion.Colores.BackColorPrincipalControles);
+                Funciones.ControlesABM.AsignarColorFondoControlesADM(btnNuevaCuenta, Configuracion.Colores.BackColorPrincipalControles);
+                Funciones.ControlesABM.AsignarColorFondoControlesADM(btnDatosCuenta, Configuracion.Colores.BackColorPrincipalControles);
+                Funciones.ControlesABM.AsignarColorFondoControlesADM(btnBorrarCuenta, Configuracion.Colores.BackColorPrincipalControles);
+                Funciones.ControlesABM.AsignarColorFondoControlesADM(btnDesasociar, Configuracion.Colores.BackColorPrincipalControles);
+                Funciones.ControlesABM.AsignarColorFondoControlesADM(btnAsociar, Configuracion.Colores.BackColorPrincipalControles);
+                Funciones.ControlesABM.AsignarColorFondoControlesADM(btnBorrarMedioPago, Configuracion.Colores.BackColorPrincipalControles);
+                Funciones.ControlesABM.AsignarColorFondoControlesADM(btnAgregarNuevoMedioPago, Configuracion.Colores.BackColorPrincipalControles);
             }
 
             // Loads the caches and selects the last account, because id 0 means "no specific
@@ -313,16 +313,16 @@ namespace DeltaGestion.GUI
                 {
                     DatosGenerales.CargarCuentas();
                     prepararFormulario((short)resultado_guardar);
-                    ret_DialogResult = DeltaGestion.Sistema.UserControls.MyMessageBox.Show("Cuenta agregada", "Nueva cuenta", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    ret_DialogResult = MessageBox.Show("Cuenta agregada", "Nueva cuenta", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 }
                 else
                 {
-                    ret_DialogResult = DeltaGestion.Sistema.UserControls.MyMessageBox.Show("¡ERROR! Grabando registro", "Nueva cuenta", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    ret_DialogResult = MessageBox.Show("¡ERROR! Grabando registro", "Nueva cuenta", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
             }
             else
             {
-                ret_DialogResult = DeltaGestion.Sistema.UserControls.MyMessageBox.Show("Debe ingresar un nombre para la cuenta", "Atención", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                ret_DialogResult = MessageBox.Show("Debe ingresar un nombre para la cuenta", "Atención", MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
         }
 
@@ -361,12 +361,12 @@ namespace DeltaGestion.GUI
                 }
                 else
                 {
-                    ret_DialogResult = DeltaGestion.Sistema.UserControls.MyMessageBox.Show("¡ERROR! Grabando registro", "Nuevo medio de pago", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    ret_DialogResult = MessageBox.Show("¡ERROR! Grabando registro", "Nuevo medio de pago", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
             }
             else
             {
-                ret_DialogResult = DeltaGestion.Sistema.UserControls.MyMessageBox.Show("Debe ingresar un nombre para el medio de pago", "Atención", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                ret_DialogResult = MessageBox.Show("Debe ingresar un nombre para el medio de pago", "Atención", MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
         }
 
@@ -405,7 +405,7 @@ namespace DeltaGestion.GUI
                     }
                     else
                     {
-                        DialogResult ret_DialogResult = DeltaGestion.Sistema.UserControls.MyMessageBox.Show("El medio de pago ya está asociado a la cuenta", "Asociar medio de pago", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                        DialogResult ret_DialogResult = MessageBox.Show("El medio de pago ya está asociado a la cuenta", "Asociar medio de pago", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     }
                 }
             }
@@ -423,7 +423,7 @@ namespace DeltaGestion.GUI
                 {
                     MedioPago medio_pago_seleccionado = (MedioPago)lstMediosAsociados.SelectedItem;
 
-                    if (DeltaGestion.Sistema.UserControls.MyMessageBox.Show("Está por quitar el medio de pago:" + Environment.NewLine + Environment.NewLine + medio_pago_seleccionado.Nombre + Environment.NewLine + Environment.NewLine + "¿Está seguro que desea continuar?", "Quitar medio de pago", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == System.Windows.Forms.DialogResult.Yes)
+                    if (MessageBox.Show("Está por quitar el medio de pago:" + Environment.NewLine + Environment.NewLine + medio_pago_seleccionado.Nombre + Environment.NewLine + Environment.NewLine + "¿Está seguro que desea continuar?", "Quitar medio de pago", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == System.Windows.Forms.DialogResult.Yes)
                     {
                         Cuenta cuenta = (Cuenta)lstCuentas.SelectedItem;
 
@@ -437,7 +437,7 @@ namespace DeltaGestion.GUI
                 }
             }
 
-            DeltaGestion.Sistema.UserControls.MyMessageBox.Show("Debe selecciona el medio de pago a quitar", "Atención", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            MessageBox.Show("Debe selecciona el medio de pago a quitar", "Atención", MessageBoxButtons.OK, MessageBoxIcon.Warning);
         }
 
         /// <summary>
@@ -485,7 +485,7 @@ namespace DeltaGestion.GUI
                 {
                     Cuenta cuenta = (Cuenta)lstCuentas.SelectedItem;
 
-                    if (DeltaGestion.Sistema.UserControls.MyMessageBox.Show("Está por borrar a la cuenta: " + Environment.NewLine + Environment.NewLine + cuenta.Nombre + Environment.NewLine + Environment.NewLine + "¿Está seguro que desea continuar?", "Borrar Cuenta", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == System.Windows.Forms.DialogResult.Yes)
+                    if (MessageBox.Show("Está por borrar a la cuenta: " + Environment.NewLine + Environment.NewLine + cuenta.Nombre + Environment.NewLine + Environment.NewLine + "¿Está seguro que desea continuar?", "Borrar Cuenta", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == System.Windows.Forms.DialogResult.Yes)
                     {
                         CuentasNegocio.EliminarCuenta(cuenta);
                         prepararFormulario(0, true);
@@ -494,7 +494,7 @@ namespace DeltaGestion.GUI
             }
             else
             {
-                DialogResult ret_DialogResult = DeltaGestion.Sistema.UserControls.MyMessageBox.Show("No hay registros que borrar", "Atención", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                DialogResult ret_DialogResult = MessageBox.Show("No hay registros que borrar", "Atención", MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
         }
 
@@ -524,7 +524,7 @@ namespace DeltaGestion.GUI
             }
             else
             {
-                DialogResult ret_DialogResult = DeltaGestion.Sistema.UserControls.MyMessageBox.Show("No hay registros que borrar", "Atención", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                DialogResult ret_DialogResult = MessageBox.Show("No hay registros que borrar", "Atención", MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
         }
 
@@ -599,12 +599,12 @@ namespace DeltaGestion.GUI
         {
             if ((cmbMediosPago.SelectedItem as MedioPago) == null)
             {
-                DeltaGestion.Sistema.UserControls.MyMessageBox.Show(this, "No hay medios de pago que borrar", "Borrar medio de pago", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                MessageBox.Show(this, "No hay medios de pago que borrar", "Borrar medio de pago", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 return;
             }
 
             MedioPago mpago = (MedioPago)cmbMediosPago.SelectedItem;
-            if (DeltaGestion.Sistema.UserControls.MyMessageBox.Show(this, "Está por borrar el medio de pago: " + Environment.NewLine + Environment.NewLine + mpago.Nombre + Environment.NewLine + Environment.NewLine + "¿Está seguro que desea continuar?", "Borrar medio de pago", MessageBoxButtons.YesNo, MessageBoxIcon.Question) != System.Windows.Forms.DialogResult.Yes)
+            if (MessageBox.Show(this, "Está por borrar el medio de pago: " + Environment.NewLine + Environment.NewLine + mpago.Nombre + Environment.NewLine + Environment.NewLine + "¿Está seguro que desea continuar?", "Borrar medio de pago", MessageBoxButtons.YesNo, MessageBoxIcon.Question) != System.Windows.Forms.DialogResult.Yes)
                 return;
 
             // The caches are reloaded just before the check, so the association test uses the
@@ -613,7 +613,7 @@ namespace DeltaGestion.GUI
             DatosGenerales.CargarMediosPagosAsociados();
             if (DatosGenerales.medios_pagos_asociados.Where(p => p.Id == mpago.Id).FirstOrDefault() != null)
             {
-                DeltaGestion.Sistema.UserControls.MyMessageBox.Show(this, "El medio de pago no se puede borrar" + Environment.NewLine + "¡EXISTEN CUENTAS CON ESTE MEDIO DE PAGO!", "Borrar medio de pago", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                MessageBox.Show(this, "El medio de pago no se puede borrar" + Environment.NewLine + "¡EXISTEN CUENTAS CON ESTE MEDIO DE PAGO!", "Borrar medio de pago", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
             }
             
@@ -623,7 +623,7 @@ namespace DeltaGestion.GUI
             DatosGenerales.CargarMediosPagos();
             DatosGenerales.CargarMediosPagosAsociados();
             refrescarMediosPago();
-            DeltaGestion.Sistema.UserControls.MyMessageBox.Show(this, "Se borró el medio de pago", "Borrar medio de pago", MessageBoxButtons.OK, MessageBoxIcon.Information);
+            MessageBox.Show(this, "Se borró el medio de pago", "Borrar medio de pago", MessageBoxButtons.OK, MessageBoxIcon.Information);
         }
 
         protected override void Dispose(bool disposing)

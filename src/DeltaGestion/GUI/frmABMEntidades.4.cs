@@ -253,7 +253,7 @@ namespace DeltaGestion.GUI
             }
             catch (Exception ex)
             {
-                Configuracion.GrabarLogError("Error al Guardar (frmABMEntidades): " + ex, Configuracion.LogDebug);
+                Configuracion.GrabarLogError("Error al Guardar (frmABMEntidades): " + ex);
                 DialogResult result = MessageBox.Show(Mensajes.msgExceptionToUser + "\r\n" + Utils.ArmarTextoDeExcepcion(ex), Mensajes.msgTituloError,
                                     MessageBoxButtons.OK, MessageBoxIcon.Error);
             }

@@ -269,5 +269,14 @@ namespace DeltaGestion.GUI
 
         public bool autorizado => 
             this._autorizado;
+
+        // Messages of the authorization dialog.
+        private static class General
+        {
+            public const string msgCancelarAutorizacionSupervisor = "¿Desea cancelar la autorización del supervisor?";
+            public const string msgAdvertenciaUsuarioVacio = "Debe ingresar el usuario.";
+            public const string msgAdvertenciaPasswordVacio = "Debe ingresar la contraseña.";
+            public const string msgAdvertenciaUsuarioIncorrecto = "Usuario o contraseña incorrectos.";
+        }
     }
 }

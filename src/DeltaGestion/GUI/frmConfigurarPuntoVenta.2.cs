@@ -17,11 +17,11 @@ namespace DeltaGestion.GUI
         /// </summary>
         private void cmbImpresoraFiscal_SelectedValueChanged(object sender, EventArgs e)
         {
-            if (cmbImpresoraFiscal.SelectedItem as DeltaGestion.Objetos.ImpresoraFiscal != null)
+            if (cmbImpresoraFiscal.SelectedItem is KeyValuePair<short, string>)
             {
                 // Ids 1 and 3 share one branch and so use the same HASAR_* flags; any new model id
                 // that is not listed here leaves the controls as the previous selection left them.
-                switch (((DeltaGestion.Objetos.ImpresoraFiscal)cmbImpresoraFiscal.SelectedItem).Id)
+                switch (((KeyValuePair<short, string>)cmbImpresoraFiscal.SelectedItem).Key)
                 {
                     case 0: //System.Const.eImpresoraFiscal.impresoraNinguna
                         // Any flag value other than exactly "1", including an empty value, hides
@@ -72,9 +72,9 @@ namespace DeltaGestion.GUI
                 // Id 0 is the "no fiscal printer" entry and is never saved here, so choosing it
                 // leaves the previous printer id in the database.
                 if (cmbImpresoraFiscal.SelectedItem != null)
-                    if ((((DeltaGestion.Objetos.ImpresoraFiscal)cmbImpresoraFiscal.SelectedItem).Id) > 0)
+                    if ((((KeyValuePair<short, string>)cmbImpresoraFiscal.SelectedItem).Key) > 0)
                     {
-                        pventa.Id_impresora_fiscal = (((DeltaGestion.Objetos.ImpresoraFiscal)cmbImpresoraFiscal.SelectedItem).Id);
+                        pventa.Id_impresora_fiscal = (((KeyValuePair<short, string>)cmbImpresoraFiscal.SelectedItem).Key);
                         // The second argument is false here, while the text field handlers pass
                         // true.
                         PuntoVentaNegocio.ActualizarPuntoVenta(pventa, false); //actualizo el id de impresora fiscal en la base de datos de información local 

@@ -82,7 +82,7 @@ namespace DeltaGestion.GUI
 
                 // The test address is asked for only when the point of sale issues electronic
                 // invoices with CAE. Other emission types leave it unchanged.
-                if (pventa.Tipo_emision == Variables.EmisionFiscal.CAE_Electronico)
+                if (pventa.Tipo_emision == (short)PuntoVenta.TipoEmision.Electronica)
                 {
                     string suggestedEmail = string.Empty;
                     if (!String.IsNullOrEmpty(pventa.Email_modo_prueba))
@@ -149,11 +149,10 @@ namespace DeltaGestion.GUI
             {
                 if (cmbFiscal_PuertoCOM.Selection() != null)
                 {
-                    // A port value of 0 or less is ignored. It is stored as text, for example
-                    // selection 3 becomes "3".
+                    // A port value of 0 or less is ignored.
                     if (Convert.ToInt32(cmbFiscal_PuertoCOM.Selection()) > 0)
                     {
-                        pventa.Host_puerto = cmbFiscal_PuertoCOM.Selection().CStr();
+                        pventa.Host_puerto = Convert.ToInt32(cmbFiscal_PuertoCOM.Selection());
                         PuntoVentaNegocio.ActualizarPuntoVenta(pventa, true);
                     }
                 }
@@ -291,7 +290,7 @@ namespace DeltaGestion.GUI
         private void numCopiasExtras_ValueChanged(object sender, EventArgs e)
         {
             // The decimal value of the numeric box is converted to an int before it is saved.
-            pventa.Copias_extras = numCopiasExtras.Value.CInt();
+            pventa.Copias_extras = (short)numCopiasExtras.Value.CInt();
             PuntoVentaNegocio.ActualizarPuntoVenta(pventa, true);
         }
 

@@ -10,15 +10,10 @@ namespace DeltaGestion.GUI
     {
         private void EnviarPorEmail()
         {
-            // The document is reloaded by Id so the send uses current data, with the user and
-            // company aliases, entity and payment method included.
+            // The document is reloaded by Id so the send uses current data, with its entity.
             var documento_a_enviar = new Documento(
-                Id: DocumentoConsultado.Id,
-                ConAliasUsuario: true,
-                ConIdEmpresa: false,
-                ConAliasEmpresa: true,
-                ConEntidad: true,
-                ConFormaPago: true
+                DocumentoConsultado.Id,
+                CargarEntidad: true
             );
 
             // The loaded document may lack its sales point, so it is looked up by number; a number
@@ -143,30 +138,16 @@ namespace DeltaGestion.GUI
                 string mensaje_error = String.Empty;
                 string mensaje_resultado = String.Empty;
 
-                Funciones.EnviarEmails.ConfigurarEmails config;
-                Funciones.EnviarEmails enviarEmails;
-
                 try
                 {
-                    config = new Funciones.EnviarEmails.ConfigurarEmails
+                    // The e-mail is queued through the existing sending path; the background
+                    // e-mail thread sends it.
+                    MailNegocio.DocMail resultado_envio = MailNegocio.EnviarMail_Documento(documento_a_enviar, destino_email, asunto_email, mensaje_email);
+                    if (resultado_envio.Resultado != MailNegocio.DocMail.DocMailResult_e.OK)
                     {
-                        email_host = documento_a_enviar.Punto_venta.Email_host,
-                        email_puerto = documento_a_enviar.Punto_venta.Email_puerto,
-                        email_ssl = documento_a_enviar.Punto_venta.Email_ssl,
-                        email_de_direccion = documento_a_enviar.Punto_venta.Email_de_direccion,
-                        email_de_nombre = documento_a_enviar.Punto_venta.Email_de_nombre,
-                        email_usuario = documento_a_enviar.Punto_venta.Email_usuario,
-                        email_clave = documento_a_enviar.Punto_venta.Email_clave,
-                        email_copia_a = documento_a_enviar.Punto_venta.Email_copia_a,
-
-                        empresa_cuit = documento_a_enviar.Empresa_cuit,
-                        alias_empresa = documento_a_enviar.Empresa_alias,
-                        clave_electronica_puesto = documento_a_enviar.Punto_venta.Clave_electronica,
-                        formato_impresion_preferido = documento_a_enviar.Punto_venta.TamanoImpresion,
-                    };
-
-                    enviarEmails = new Funciones.EnviarEmails(config);
-                    enviarEmails.EnviarDocumento(documento_a_enviar, destino_email, asunto_email, mensaje_email, MyUsuario.Alias, incluye_destinatarios_entidad);
+                        hubo_error = true;
+                        mensaje_error = "No se pudo enviar el mensaje de correo electrónico.";
+                    }
                 }
                 catch (ThreadInterruptedException)
                 {
@@ -245,16 +226,9 @@ namespace DeltaGestion.GUI
             frmTrabajando frmTrabajando = new frmTrabajando("Imprimiendo...");
             ThreadStart delegado = new ThreadStart(() =>
             {
-                // If the system has not finished starting after 5 tries of 500 ms each (about 2.5
-                // seconds), the print is skipped with no message and the progress window is left
-                // as it is.
-                if (Administrador.Sistema.Funciones.UpdateStatus.EsperarInicioSistema(Properties.Settings.Default.PathData, intentos: 5, milisegundosPorIntento: 500) == false)
-                {
-                    return;
-                }
-
-                // Always prints the original only, recorded as a user reprint.
-                DocumentoConsultado.ImprimirEnImpresora(frmImpresora.impresora_seleccionada, imprimir_original: true, imprimir_duplicado: false, motivo_reimpresion: GeneradorPDF.MotivoReimpresion.ValorReimpresionPredefinido.ReimpresionUsuario);
+                // Always prints the original only, through the document printing path; the size
+                // chosen in the dialog is used when the dialog let the user choose one.
+                DocumentoNegocio.ImprimirDocumento(DocumentoConsultado, frmImpresora.impresora_seleccionada, 1, frmImpresora.seleccionar_tamano ? frmImpresora.tamano_impresion : PuntoVenta.TamanosImpresionElectronica.SinEspecificar);
 
                 if (frmTrabajando != null)
                 {

@@ -16,7 +16,7 @@ namespace DeltaGestion.GUI
             // Loads a separate Documento by the consulted document's Id rather than passing
             // DocumentoConsultado itself, so the edit form works on its own instance.
             Documento newDoc = new Documento(DocumentoConsultado.Id, false, false, false);
-            frmNuevoDocumento Nuevo = new frmNuevoDocumento((Documento.TipoDocum)DocumentoConsultado.TipoAdmitido, newDoc, false, null, false, false) { StartPosition = FormStartPosition.CenterParent, Confirmar_fechas_servicio = false };
+            frmNuevoDocumento Nuevo = new frmNuevoDocumento((Documento.TipoDocum)DocumentoConsultado.Tipo_docum, newDoc, false, null, false, false) { StartPosition = FormStartPosition.CenterParent, Confirmar_fechas_servicio = false };
             // Called on the copy before the dialog is shown, so the copy is prepared before the
             // user can edit it.
             Nuevo.DesimputadorDocumentoAsociado(newDoc);

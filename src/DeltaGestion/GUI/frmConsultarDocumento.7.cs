@@ -16,7 +16,7 @@ namespace DeltaGestion.GUI
         /// </summary>
         private bool MatchesDomicileProvince(Provincia p)
         {
-            return p.Nombre.ToUpper() == DocumentoConsultado.Entidad.Domicilio.Provincia.ToUpper();
+            return p.Nombre.ToUpper() == DocumentoConsultado.Entidad.Provincia.Nombre.ToUpper();
         }
 
         /// <summary>
@@ -101,7 +101,7 @@ namespace DeltaGestion.GUI
                 string texto_detalles = "Estimado,";
                 // Only documents marked F switch the greeting to the feminine form; every other
                 // value keeps "Estimado,".
-                if (sendContext.documento_a_enviar.Sexo_documento == Objetos.DocumentoExterno.SexoDocumento.F)
+                if (sendContext.documento_a_enviar.Sexo_documento == Objetos.Documento.SexoDocumento.Femenino)
                     texto_detalles = "Estimada,";
 
                 if (se_envio)
@@ -155,15 +155,15 @@ namespace DeltaGestion.GUI
                             }
                         }
                     }
-                    // When the printer dialog does not ask for a size, the normal_auto electronic
-                    // size is used.
+                    // When the printer dialog does not ask for a size, the size is left unspecified so
+                    // the point of sale's setting applies.
                     if (frmImpresora.seleccionar_tamano)
                     {
                         DocumentoNegocio.ImprimirDocumento(documento, frmImpresora.impresora_seleccionada, (short)frmImpresora.copias, frmImpresora.tamano_impresion);
                     }
                     else
                     {
-                        DocumentoNegocio.ImprimirDocumento(documento, frmImpresora.impresora_seleccionada, frmImpresora.copias, PuntoVenta.TamanosImpresionElectronica.normal_auto);
+                        DocumentoNegocio.ImprimirDocumento(documento, frmImpresora.impresora_seleccionada, frmImpresora.copias, PuntoVenta.TamanosImpresionElectronica.SinEspecificar);
                     }
                 }
                 catch (Exception ex)

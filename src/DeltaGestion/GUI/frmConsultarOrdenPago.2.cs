@@ -110,7 +110,7 @@ namespace DeltaGestion.GUI
             txtRSocial.Text = Utils.FormatearRSocial(OrdenPagoConsultada.Entidad.Rsocial, 20);
             dtpFecha.Value = OrdenPagoConsultada.Fecha;
             txtImpresoManual.Text = OrdenPagoConsultada.Impreso_formateado;
-            this.Text = NLib.Utiles.Cadena.concat(new string[]
+            this.Text = String.Concat(new string[]
                 {
                      OrdenPagoConsultada.Tipo_docum_desc,
                      " ",

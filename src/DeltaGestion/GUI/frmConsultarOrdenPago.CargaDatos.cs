@@ -23,6 +23,16 @@ namespace DeltaGestion.GUI
             public const string Listening = "Listening";
         }
 
+        // Text helpers of the PDF export message (ExportarOrdenPagoPDF).
+        private static class DeltaHelpers
+        {
+            public static class DeltaString
+            {
+                // The exported file's path as it is placed in the message, after "exportado a".
+                public static string IdentificarRutaHTML(string ruta) { return " " + ruta; }
+            }
+        }
+
         // Imputing and un-imputing the order need the imputation permission.
         private void CargarPermisosEspeciales(Control formulario, bool permite_imputar)
         {

@@ -176,7 +176,7 @@ namespace DeltaGestion.GUI
                     if (!Utils.Vacio(examinar.SelectedPath))
                     {
                         Configuracion.ARBAExportacionRetenciones = examinar.SelectedPath;
-                        Configuracion.GuardarConfiguracion(BuscarParametro.ARBA.ExportacionRetenciones, null);
+                        Configuracion.GuardarConfiguracion();
                         txtRutaExportacion.Text = Configuracion.ARBAExportacionRetenciones;
                     }
                 }
@@ -280,7 +280,7 @@ namespace DeltaGestion.GUI
                     }
                     catch (Exception ex)
                     {
-                        string mensaje = ex.ObtenerDescripcionError();
+                        string mensaje = ex.ToString();
                         // Messages from these two services are shown as they are; any other
                         // failure gets a generic prefix.
                         if (mensaje.Contains("CON EL SERVICIO DE FECHAS") || mensaje.Contains("CON EL SERVICIO GETPADRONDEFECHA"))
@@ -318,7 +318,7 @@ namespace DeltaGestion.GUI
                     // The folder is stored in the configuration only after a successful export, so
                     // a failed run does not overwrite the remembered path.
                     Configuracion.ARBAExportacionRetenciones = txtRutaExportacion.Text;
-                    Configuracion.GuardarConfiguracion(BuscarParametro.ARBA.ExportacionRetenciones, null);
+                    Configuracion.GuardarConfiguracion();
 
                     DialogResult abrir_carpeta = MessageBox.Show("¿Desea abrir la carpeta de exportación?", "", MessageBoxButtons.OKCancel, MessageBoxIcon.Question);
                     if (abrir_carpeta == DialogResult.OK && Directory.Exists(Configuracion.ARBAExportacionRetenciones))

@@ -16,7 +16,7 @@ namespace DeltaGestion.GUI
 		private void PrepararFormulario()
 		{
 			this.desuscribirEventosCombo();
-			this.tablaComprobantesImportados = EntidadManager.CrearTablaComprobantesCompra();
+			this.tablaComprobantesImportados = new DataTable();
 			DataColumn column = new DataColumn(Translations.PuntoVenta, typeof(string));
 			DataColumn column2 = new DataColumn(Translations.number, typeof(string));
 			DataColumn column3 = new DataColumn(Translations.Type, typeof(string));
@@ -102,7 +102,7 @@ namespace DeltaGestion.GUI
 			}
 			this.chkIVAIncluido.Checked = Configuracion.ExcelComprobantesCompraIncluyeIVA;
 			this.chkComprobantesSinDeuda.Checked = Configuracion.ExcelComprobantesCompraSinDeuda;
-			if (!ValidacionDatos.textoEstaVacio(Configuracion.RutaExcelComprobantesCompra))
+			if (!string.IsNullOrEmpty(Configuracion.RutaExcelComprobantesCompra))
 			{
 				this.cmbRutaArchivo.SelectedItem = Configuracion.RutaExcelComprobantesCompra;
 			}

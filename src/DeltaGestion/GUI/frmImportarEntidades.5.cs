@@ -40,7 +40,7 @@ namespace DeltaGestion.GUI {
                 Configuracion.IndexFilaExcelEntidadesPaisDefecto = this.cmbPaisDefecto.SelectedIndex;
                 Configuracion.IndexFilaExcelEntidadesListaDefecto = this.cmbListaPrecioDefecto.SelectedIndex;
 
-                Configuracion.GuardarConfiguracion(AlleMexTransitoData.Enums.Configfile_requests.importar_entidades, string.Empty);
+                Configuracion.GuardarConfiguracion();
             }
 
             // The preview only runs from here while the flag is set; callers that change many
@@ -94,7 +94,7 @@ namespace DeltaGestion.GUI {
                     // keeps the list free of duplicates.
                     if (this.cmbRutaArchivo.FindStringExact(ruta_excel) < 0) {
                         Configuracion.RutasExcelEntidades.Add(this.ruta_excel);
-                        Configuracion.GuardarConfiguracion(AlleMexTransitoData.Enums.Configfile_requests.recibos, string.Empty);
+                        Configuracion.GuardarConfiguracion();
                     }
 
 
@@ -110,7 +110,7 @@ namespace DeltaGestion.GUI {
             // are not remembered.
             if (Utils.SoloAscii(this.ruta_excel)) {
                 Configuracion.RutaExcelEntidadesSeleccionada = this.ruta_excel;
-                Configuracion.GuardarConfiguracion(AlleMexTransitoData.Enums.Configfile_requests.importar_entidades, string.Empty);
+                Configuracion.GuardarConfiguracion();
             }
 
             this.exDS = null;

@@ -348,7 +348,7 @@ namespace DeltaGestion.GUI
                         if (envio_email)
                         {
                             frmImprimirEnviarDocumento_nuevoEstado("Generando PDF ...");
-                            if (DocumentoNegocio.GenerarPDF(documento))
+                            if (!string.IsNullOrEmpty(DocumentoNegocio.GenerarPDF(documento)))
                                             {
                                 // Chequeo de lo basico: Que la factura electrónica tengo en su punto de venta
                                 // la CLAVE para poder enviar en forma electronica

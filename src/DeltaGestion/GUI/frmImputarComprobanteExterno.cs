@@ -19,6 +19,15 @@ namespace DeltaGestion.GUI {
         private List<Documento.TipoDocum> omitidos;
         private List<string> letras_documentos;
 
+        // Texts of the messages this dialog shows.
+        private static class Textos {
+            public const string Error = "Error";
+            public const string ERROR001 = "Ingrese un punto de venta válido.";
+            public const string ERROR007 = "Ingrese un número de comprobante válido.";
+            public const string MSGConfirmarImputarTipoComprobanteExterno = "¿Confirma imputar el comprobante externo?";
+            public const string InformeConsultaGUI = "Consulta";
+        }
+
         /// <summary>
         /// The listed types are internal documents that cannot be referenced. The optional
         /// doc_omitido is also hidden, and is added only if it is not listed already.

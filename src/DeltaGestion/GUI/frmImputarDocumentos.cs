@@ -120,7 +120,7 @@ namespace DeltaGestion.GUI {
 
             bool detener_carga = false;
             lblCargandoDebitos.Visible = true;
-            debitos_imputables = DocumentoNegocio.CargarDocumentos(DocumentoNegocio.Cargar.DocumentosPendientesImputarCompletasEntreFechas, _entidadActual.Id, null, null, dtis_omitidos, 0, chk_filtrar_comprobante: true, tipo_emision: Configuracion.TipoEmisionPorDefecto, cargar_docum_aplica: true, cargar_pagos_asociados: true, cargar_imagenes: false, detener_carga: detener_carga, incluir_pendiente_cero: false, usr: string.Empty);
+            debitos_imputables = DocumentoNegocio.CargarDocumentos(DocumentoNegocio.Cargar.DocumentosPendientesImputarCompletasEntreFechas, _entidadActual.Id, null, null, dtis_omitidos, 0, tipo_emision: Configuracion.TipoEmisionPorDefecto);
             lblCargandoDebitos.Visible = false;
             // With no pending debits the form closes; when reloading after an imputation no
             // warning is shown.
@@ -150,7 +150,7 @@ namespace DeltaGestion.GUI {
             lblCargandoCreditos.Visible = true;
             // A list passed to the constructor is used instead of querying the database.
             if(_creditosImputables == null) { 
-                creditos_imputables = DocumentoNegocio.CargarDocumentos(DocumentoNegocio.Cargar.DocumentosPendientesImputarCompletasEntreFechas, _entidadActual.Id, null, null, dtis_omitidos, 0, chk_filtrar_comprobante: true, tipo_emision: Configuracion.TipoEmisionPorDefecto, cargar_docum_aplica: true, cargar_pagos_asociados: true, cargar_imagenes: false, detener_carga: detener_carga, incluir_pendiente_cero: false, usr: string.Empty);
+                creditos_imputables = DocumentoNegocio.CargarDocumentos(DocumentoNegocio.Cargar.DocumentosPendientesImputarCompletasEntreFechas, _entidadActual.Id, null, null, dtis_omitidos, 0, tipo_emision: Configuracion.TipoEmisionPorDefecto);
             } else {
                 creditos_imputables = _creditosImputables;
             }
@@ -339,9 +339,9 @@ namespace DeltaGestion.GUI {
             // Both documents are reloaded by the id in the "Codigo" column, so balances come from
             // the stored data rather than from the grid rows.
             documento_imputado = new Documento((int)dgvDebitos["Codigo", dgvDebitos.SelectedRows[0].Index].Value,
-                    establecer_documentos_aplicados: false, cargar_pagos_asociados: true, cargar_docum_aplica: true, cargar_imagenes: false);
+                    CargarPagosRecibo: true);
             documento_credito = new Documento((int)dgvCreditos["Codigo", dgvCreditos.SelectedRows[0].Index].Value,
-                    establecer_documentos_aplicados: false, cargar_pagos_asociados: true, cargar_docum_aplica: true, cargar_imagenes: false);
+                    CargarPagosRecibo: true);
 
             documento_imputado.Entidad = _entidadActual;
             documento_credito.Entidad = _entidadActual;
@@ -413,11 +413,11 @@ namespace DeltaGestion.GUI {
             // later save fails, the debit already holds the reduced balance, so keep this order in
             // mind when changing it.
             documento_imputado.Pendiente = documento_imputado.Pendiente - imputacion_confirmada;
-            int doc1 = DocumentoNegocio.GuardarDocumento(documento_imputado, cta_cte: false);
+            int doc1 = DocumentoNegocio.GuardarDocumento(documento_imputado);
 
             DocumentoNegocio.RelacionarDocumentos(documento_credito, documento_imputado, imputacion_confirmada);
             documento_credito.Pendiente = documento_credito.Pendiente - imputacion_confirmada;
-            int doc2 = DocumentoNegocio.GuardarDocumento(documento_credito, cta_cte: false);
+            int doc2 = DocumentoNegocio.GuardarDocumento(documento_credito);
 
             hubo_cambios = true;
 

@@ -31,9 +31,9 @@ namespace DeltaGestion.GUI
 
                     // Prefers Rsocial and falls back to Fantasia. If both are empty,
                     // Entidad_rsocial keeps whatever value it already had.
-                    if (!NuevoDocumento.Entidad.Rsocial.IsNullOrEmpty())
+                    if (!string.IsNullOrEmpty(NuevoDocumento.Entidad.Rsocial))
                         NuevoDocumento.Entidad_rsocial = Utils.FormatearRSocial(NuevoDocumento.Entidad.Rsocial);
-                    else if (!NuevoDocumento.Entidad.Fantasia.IsNullOrEmpty())
+                    else if (!string.IsNullOrEmpty(NuevoDocumento.Entidad.Fantasia))
                         NuevoDocumento.Entidad_rsocial = Utils.FormatearRSocial(NuevoDocumento.Entidad.Fantasia, null,false);
 
                     string provinciaNombre = string.Empty;
@@ -53,7 +53,7 @@ namespace DeltaGestion.GUI
                     NuevoDocumento.Iva_discriminado = false;
                 }
 
-                NuevoDocumento.Condicion_venta = (DeltaGestion.Objetos.Documento.eCondicionVenta)cmbCondicionVenta.GetItemSelectedValue();
+                NuevoDocumento.Condicion_venta = (cmbCondicionVenta.SelectedItem as CondicionVenta)?.Nombre;
 
                 // Runs after Iva_discriminado is set, because the item prices depend on it.
                 agregarItemsGravadosIVA();
@@ -244,21 +244,21 @@ namespace DeltaGestion.GUI
                 {
                     switch (NuevoDocumento.Concepto_AFIP_FE)
                     {
-                        case (short)DeltaGestion.VariablesGlobales.eConceptoAfipFe.Productos:
+                        case (short)Documento.ConceptoAFIP.Productos:
                             NuevoDocumento.Items.Add(new DocumentoItem()
                             {
                                 Cantidad = 1,
                                 Descripcion = "Productos"
                             });
                             break;
-                        case (short)DeltaGestion.VariablesGlobales.eConceptoAfipFe.Servicios:
+                        case (short)Documento.ConceptoAFIP.Servicios:
                             NuevoDocumento.Items.Add(new DocumentoItem()
                             {
                                 Cantidad = 1,
                                 Descripcion = "Productos y Servicios"
                             });
                             break;
-                        case (short)DeltaGestion.VariablesGlobales.eConceptoAfipFe.Ambos:
+                        case (short)Documento.ConceptoAFIP.ProductoServicio:
                             NuevoDocumento.Items.Add(new DocumentoItem()
                             {
                                 Cantidad = 1,

@@ -250,9 +250,9 @@ namespace DeltaGestion.GUI
             this.cmbTipoDocumento.SelectedText = nameof(Documento.TipoDocum.FACTURA_A);
 
             if (EmisorDiscriminaIVA)
-                this.letras_documentos = new List<string> { Documento.Letra.A.ToString(), Documento.Letra.B.ToString() };
+                this.letras_documentos = new List<string> { "A", "B" };
             else
-                this.letras_documentos = new List<string> { Documento.Letra.B.ToString() };
+                this.letras_documentos = new List<string> { "B" };
 
         }
 

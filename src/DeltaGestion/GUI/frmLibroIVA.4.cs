@@ -54,7 +54,7 @@ namespace DeltaGestion.GUI
             {
                 // The ID is read from the current row, not from SelectedRows; the Count check only
                 // guarantees that some row is selected. Non-positive IDs fall through silently.
-                Int32 id = Conversiones.ToInt32(dgvLibroIVA[(Int32)Celdas.ID, dgvLibroIVA.CurrentRow.Index].Value);
+                Int32 id = Convert.ToInt32(dgvLibroIVA[(Int32)Celdas.ID, dgvLibroIVA.CurrentRow.Index].Value);
                 if (id > 0)
                 {
                     Documento documento = new Documento(id, true, false, false, false, false);

@@ -82,7 +82,6 @@ namespace DeltaGestion.GUI
 
             btnExportalExcel.Enabled = true;
 
-            DeltaGestion.Objetos.Reportes.ResetError();
             // Subscribed before the thread starts so no status from the report is missed, and
             // removed after the modal window closes to avoid piling up handlers on repeated
             // exports.
@@ -99,25 +98,15 @@ namespace DeltaGestion.GUI
             Thread thread_exportar = new Thread(new ThreadStart(() =>
                     {
                         this.MostrarInformacion("Aguarde un instante por favor ...");
-                        // letraV is compared as typed, while the other options are compared
-                        // upper-cased.
-                        if (letra == Configuracion.letraV)
+                        try
                         {
-                            Reportes.Reporte_DiarioVentas_IVA_2021(desde, hasta, id_punto_venta, archivo_excel, true, false);
+                            exporto_ok = this.ExportarIVAExcel(archivo_excel, desde, hasta, nombre_mes, letra, id_punto_venta, true);
                         }
-                        else if (letra.ToUpper() == Configuracion.letraC)
+                        catch (Exception ex)
                         {
-                            Reportes.Reporte_DiarioCompras_IVA_2021(desde, hasta, id_punto_venta, archivo_excel, true, false);
+                            error_exportacion = ex.Message;
                         }
-                        else if (letra.ToUpper() == "TODOS")
-                        {
-                            Reportes.Reporte_DiarioVentas_IVA_2021(desde, hasta, id_punto_venta, archivo_excel, true, false);
-                            Reportes.Reporte_DiarioCompras_IVA_2021(desde, hasta, id_punto_venta, archivo_excel, true, true);
-                        }
-
-                        // Set even when no letter matched, so success only means no exception
-                        // escaped the branch.
-                        exporto_ok = true;
+                        this.lanzarTareaFinalizada();
                     }));
 
             thread_exportar.Start();

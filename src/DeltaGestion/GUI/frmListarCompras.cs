@@ -512,7 +512,7 @@ namespace DeltaGestion.GUI
                                     frm.StartPosition = FormStartPosition.CenterScreen;
                                     frm.Confirmar_fechas_servicio = false;
                                     frm.DesimputadorDocumentoAsociado(doc);
-                                    Utils.MDIForm(DatosGenerales.mainPrincipal, frm, FormWindowState.Normal, frmMain.espacioVertical, false);
+                                    Utils.MDIForm(DatosGenerales.mainPrincipal, frm, 0, frmMain.espacioVertical, false);
                                     frm.Show();
                                     break;
                                 default:

@@ -11,7 +11,7 @@ namespace DeltaGestion.GUI
     using DeltaGestion.Objetos;
     using System.Threading;
 
-    public class frmListarDocumentos : FormEx
+    public partial class frmListarDocumentos : FormEx
     {
         private string gbxDocumentosDescripcion = string.Empty;
         private static frmListarDocumentos _instance;
@@ -631,7 +631,7 @@ namespace DeltaGestion.GUI
                                 }
                                 break;
                             default:
-                                DialogResult will_show_frmImpresora_ = MessageBox.Show("No se puede imprimir el tipo de documento: " + doc_prueba.Tipo_docum_desc, Cs.nombre_sistema_largo, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                                DialogResult will_show_frmImpresora_ = MessageBox.Show("No se puede imprimir el tipo de documento: " + doc_prueba.Tipo_docum_desc, DatosGenerales.nombre_sistema_largo, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                                 return;
                         }
                     }

@@ -520,7 +520,7 @@ namespace DeltaGestion.GUI
                     frmReportes.NombreReporte = "Listado Presupuestos Generados Por Artículo";
                 }
 
-            frmReportes.CargarReporte(Reportes.TipoReporte.ElectronicoConFiscales, 0);
+            frmReportes.CargarReporte(Reportes.TipoReporte.ListadoDocumentosGeneradosAgrupados, 0);
 
             return frmReportes;
         }
@@ -600,7 +600,7 @@ namespace DeltaGestion.GUI
             // be open in Excel and the export stops.
             if (File.Exists(ubicacion))
             {
-                bool respuesta = Utils.BorrarArchivo(ubicacion, true, new List<string>(), false);
+                bool respuesta = Utils.BorrarArchivo(ubicacion, true, false, false);
                 if (File.Exists(ubicacion))
                 {
                     DialogResult dr = MessageBox.Show("No se puede exportar la tabla si el Excel donde se desea plasmar está abierto", "Aviso", MessageBoxButtons.OK, MessageBoxIcon.Warning);
@@ -712,7 +712,7 @@ namespace DeltaGestion.GUI
                 // A partially written file is deleted after a failed save.
                 if (File.Exists(ubicacion))
                 {
-                    bool respuesta = Utils.BorrarArchivo(ubicacion, true, new List<string>(), false);
+                    bool respuesta = Utils.BorrarArchivo(ubicacion, true, false, false);
                 }
 
             }

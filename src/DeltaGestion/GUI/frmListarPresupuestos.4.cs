@@ -74,7 +74,7 @@ namespace DeltaGestion.GUI
             btnExcel.Enabled = true;
             Utils.ApplicationDoEvents();
 
-            frmTrabajando frm = new frmTrabajando("Espere un momento...", "Exportando a Excel", true);
+            frmTrabajando frm = new frmTrabajando("Espere un momento...", 0, true) { Text = "Exportando a Excel" };
             NuevoEstado += new DelegadoNuevoEstado(frm.actualizarEstado);
             TareaFinalizada += new DelegadoTareaFinalizada(frm.tareaFinalizada);
             dato.exporto_ok = false;

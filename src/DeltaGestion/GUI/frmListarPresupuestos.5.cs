@@ -103,7 +103,7 @@ namespace DeltaGestion.GUI {
                 // If saving fails, the file may be partly written, so it is deleted before the
                 // exception is rethrown to the caller.
                 if (!string.IsNullOrEmpty(archivo_excel)) {
-                    bool borro = Utils.BorrarArchivo(archivo_excel, true, "Error al guardar el archivo: " + archivo_excel, "Error");
+                    bool borro = Utils.BorrarArchivo(archivo_excel, Utils.EliminarSilencioso, Utils.NO_EXISTE_BACKUP_OBLIGATORIO, Utils.NO_GRABA_LOG);
                 }
 
                 throw ex;

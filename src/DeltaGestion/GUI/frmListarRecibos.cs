@@ -123,7 +123,7 @@ namespace DeltaGestion.GUI
             var nivel_acceso = Configuracion.UsuarioActivo.Nivel;
             // Level 0 and the administrator level count as supervisor even when Es_supervisor is
             // false.
-            if (nivel_acceso == 0 || nivel_acceso == (Int16)Punto_de_venta.Administrador)
+            if (nivel_acceso == 0 || nivel_acceso == (Int16)UsuarioSistema.NivelUsuario.Administrador)
                 supervisor = true;
             // Supervisors choose from two synthetic entries (administrator and "all") plus the
             // loaded users. Everyone else sees only themselves, which limits the listing to their

@@ -128,7 +128,7 @@ namespace DeltaGestion.GUI
                     {
                         if (row.Cells[Constantes.PORCENTAJE_IVA_DOCUMENTO].Value == null)
                         {
-                            row.Cells[Constantes.PORCENTAJE_IVA_DOCUMENTO].Value = Utils.redondear(DatosGenerales.ivas.TraerPorId(IntConstants.Get(209448)).Porcentaje, Configuracion.Parametros.Decimales_p, false);
+                            row.Cells[Constantes.PORCENTAJE_IVA_DOCUMENTO].Value = Utils.redondear(DatosGenerales.ivas.Find(i => i.Id == IntConstants.Get(209448)).Porcentaje, Configuracion.Parametros.Decimales_p, false);
                         }
                     }
 

@@ -144,7 +144,7 @@ namespace DeltaGestion.GUI
 
             // Purchases outside Argentina are refused: a warning is shown and the form is closed.
             // Close does not return, so the checks below still run.
-            if (Configuracion.Pais != (int)Pais.Argentina)
+            if (Configuracion.Pais != (int)Configuracion.Paises_SistemaID.Argentina)
             {
                 string[] parametros = new string[6];
                 parametros[0] = "COMPRA";

@@ -93,7 +93,7 @@ namespace DeltaGestion.GUI
                                     // If the cell text does not parse, TryParse leaves precio at
                                     // 0. An empty or invalid price is then treated like a zero
                                     // price and is not confirmed.
-                                    Decimal.TryParse(DeltaConvert.ToString(dgvDocumento.CurrentRow.Cells[dgvDocumento.Columns["PrecioLista"].Name].Value), out precio);
+                                    Decimal.TryParse(Convert.ToString(dgvDocumento.CurrentRow.Cells[dgvDocumento.Columns["PrecioLista"].Name].Value), out precio);
                                     // A zero price is never confirmed automatically, so the user
                                     // has to type a price before the row can move on.
                                     if (precio != 0)

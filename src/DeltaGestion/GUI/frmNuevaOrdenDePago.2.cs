@@ -134,10 +134,9 @@ namespace DeltaGestion.GUI
             List<Documento> _documentosEmitidosPendientes = DocumentoNegocio.CargarDocumentos(
                                         DocumentoNegocio.Cargar.POR_ENTIDAD,
                                         NuevaOrdenPago.Entidad.Id,
-                                        idSucursal: null, noAgruparPendientes: null,
-                                        tiposDocumOmitidos: DocumentoNegocio.ObtenerTipoDocumsOmitidosDesdeTipoDocumsAceptados(_tiposDocumAceptadosPagos),
-                                        solo_importe: 0,
-                                        soloEntidadesConPendientes: true, noAlterarAConsolidado: true);
+                                        null, null,
+                                        DocumentoNegocio.ObtenerTipoDocumsOmitidosDesdeTipoDocumsAceptados(_tiposDocumAceptadosPagos),
+                                        0);
 
             if (_documentosEmitidosPendientes.Count > 0)
             {

@@ -280,7 +280,7 @@ namespace DeltaGestion.GUI
                     // For the VAT column the cell gets the rate's percentage rather than the
                     // selected object.
                     if (dgvDocumento.CurrentCell.ColumnIndex == (int)dgvDocumentoIndice.Iva)
-                        dgvDocumento.Rows[dgvDocumento.CurrentRow.Index].Cells[(int)dgvDocumentoIndice.Iva].Value = ((Iva)ControlActual.SelectedItem).Porcentaje;
+                        dgvDocumento.Rows[dgvDocumento.CurrentRow.Index].Cells[(int)dgvDocumentoIndice.Iva].Value = ((IVA)ControlActual.SelectedItem).Porcentaje;
                 }
             }
         }

@@ -8,7 +8,6 @@ using System.Linq;
 using DeltaGestion.GUI;
 using DeltaGestion.Objetos;
 using DeltaGestion;
-using ie = DeltaGestion.Integraciones.IntegracionEcommerce;
 
 namespace DeltaGestion.GUI
 {

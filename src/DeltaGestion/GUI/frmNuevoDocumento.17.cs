@@ -14,7 +14,7 @@ namespace DeltaGestion.GUI
     {
         private void cmbCondicionFiscal_SelectedValueChanged(object sender, EventArgs e)
         {
-            if (cmbCondicionFiscal.SelectedValue is TipoInscripcion)
+            if (cmbCondicionFiscal.SelectedValue is sbyte)
             {
                 if (NuevoDocumento != null)
                 {
@@ -24,9 +24,9 @@ namespace DeltaGestion.GUI
                     {
                         Configuracion.GrabarLogFacturador("cmbCondicionFiscal_SelectedValueChanged", true, false);
 
-                        Configuracion.GrabarLogFacturador("cmbCondicionFiscal_SelectedValueChanged - Configuracion.InscripcionTributaria_AR.ContainsKey(cmbCondicionFiscal.SelectedValue.ToString()) = " + Configuracion.InscripcionTributaria_AR.ContainsKey((TipoInscripcion)cmbCondicionFiscal.SelectedValue), true, false);
+                        Configuracion.GrabarLogFacturador("cmbCondicionFiscal_SelectedValueChanged - Configuracion.InscripcionTributaria_AR.ContainsKey(cmbCondicionFiscal.SelectedValue.ToString()) = " + Configuracion.InscripcionTributaria_AR.ContainsKey((sbyte)cmbCondicionFiscal.SelectedValue), true, false);
 
-                        NuevoDocumento.Entidad.Tipo_inscripcion = (TipoInscripcion)cmbCondicionFiscal.SelectedValue;
+                        NuevoDocumento.Entidad.Tipo_inscripcion = (sbyte)cmbCondicionFiscal.SelectedValue;
 
                         NuevoDocumento.Entidad.SetearDiscriminacionIVA(documento_incluye_impuestos, true);
 
@@ -73,7 +73,7 @@ namespace DeltaGestion.GUI
 
             // The enumerator is walked manually and disposed in the finally block, which is the
             // same cleanup a foreach over the rows would perform.
-            System.Collections.IEnumerator enumerator = dgvDocumento.Rows.GetEnumerator();
+            System.Collections.IEnumerator enumerator = ((System.Collections.IEnumerable)dgvDocumento.Rows).GetEnumerator();
 
             try
             {

@@ -38,7 +38,7 @@ namespace DeltaGestion.GUI
 
         private void chkPreciosIVAIncluido_Click(object sender, EventArgs e)
         {
-            if (Configuracion.UsuarioActivo.Nivel != (short)RolesDeltaGestion.AdministradorSistema)
+            if (Configuracion.UsuarioActivo.Nivel != (short)UsuarioSistema.NivelUsuario.Administrador)
             {
                 // Reverts the click for non-administrators. The CheckedChanged handler still fires
                 // on the revert but returns early for the same role, so nothing is saved.
@@ -50,7 +50,7 @@ namespace DeltaGestion.GUI
         {
             // Only the administrator's changes reach the configuration. For other users the
             // checkbox can flip without being persisted.
-            if (Configuracion.UsuarioActivo.Nivel != (short)RolesDeltaGestion.AdministradorSistema) return;
+            if (Configuracion.UsuarioActivo.Nivel != (short)UsuarioSistema.NivelUsuario.Administrador) return;
 
             // Presupuestos and all other document types keep separate "manual prices include IVA"
             // settings; anything that isn't a PRESUPUESTO writes the invoice setting.
@@ -59,7 +59,7 @@ namespace DeltaGestion.GUI
             else
                 Configuracion.FacturadorPreciosManualIncluyenIVA = chkPreciosIVAIncluido.Checked;
             
-            Configuracion.GuardarConfiguracion(true, false);
+            Configuracion.GuardarConfiguracion();
         }
 
 
@@ -77,12 +77,12 @@ namespace DeltaGestion.GUI
             // The checkbox state is persisted as the default for later documents, not only for
             // this one.
             Configuracion.FacturadorPresupuestoIncluyeImpuestos = chkPresupuestoIncluyeImpuestos.Checked;
-            Configuracion.GuardarConfiguracion(true, false);
+            Configuracion.GuardarConfiguracion();
         }
         private void chkA4Completa_CheckedChanged(object sender, EventArgs e)
         {
             Configuracion.FacturadorPresupuestoA4Completa = chkA4Completa.Checked;
-            Configuracion.GuardarConfiguracion(true, false);
+            Configuracion.GuardarConfiguracion();
         }
 
         private void vencimientoToolStripMenuItem_Click(object sender, EventArgs e)
@@ -101,7 +101,7 @@ namespace DeltaGestion.GUI
             }
 
             string labelfecha = "Fecha de vencimiento:";
-            if (NuevoDocumento.Sexo_documento == (short)Sexos.FEMENINO)
+            if (NuevoDocumento.Sexo_documento == Documento.SexoDocumento.Femenino)
                 labelfecha = "Fecha de vencimiento:";
 
             // The dialog is recreated on each pass and reopened until the rule passes. The result
@@ -178,7 +178,7 @@ namespace DeltaGestion.GUI
             DialogResult r = frm.ShowDialog(this, false);
             // The confirmation settings may have changed, so the _desc column's editability is
             // refreshed from FacturadorTeclado_ConfirmarTotal.
-            cambiarLecturaColumna(_desc, Configuracion.FacturadorTeclado_ConfirmarTotal);
+            cambiarLecturaColumna(dgvDocumento.Columns[COL_TOTAL].Name, Configuracion.FacturadorTeclado_ConfirmarTotal);
         }
         private void txtCUIT_TextChanged(object sender, EventArgs e)
         {
@@ -263,7 +263,7 @@ namespace DeltaGestion.GUI
         {
             // Unchecking does not reset the concept; the radio button that becomes checked sets
             // its own value.
-            if (rdbProducto.Checked) NuevoDocumento.Concepto_AFIP_FE = (short)Concepto_AFIP_FE.PRODUCTOS;
+            if (rdbProducto.Checked) NuevoDocumento.Concepto_AFIP_FE = (short)Documento.ConceptoAFIP.Productos;
             actualizarTextoVentana(); 
         }
 

@@ -271,7 +271,7 @@ namespace DeltaGestion.GUI
                     vencimientoToolStripMenuItem.Visible = true;
                     // When no sale point issues this document type, the blank sale point is added
                     // to the list and assigned to the document, so the document always has one.
-                    if (puntos_de_venta.Where(p => p.Tipo_emision == Documento.TipoDocum.NotaPedidoACliente)
+                    if (puntos_de_venta.Where(p => p.Tipo_emision == (short)Documento.TipoDocum.NotaPedidoACliente)
                         .FirstOrDefault() == null)
                     {
                         puntos_de_venta.Add(DatosGenerales.punto_venta_blanco);

@@ -1,4 +1,5 @@
 using DeltaGestion.Objetos;
+using Support;
 
 namespace DeltaGestion.GUI
 {
@@ -68,6 +69,7 @@ namespace DeltaGestion.GUI
         private static class Constants
         {
             public const int ColumnIdArticulo = COL_ARTICULO_ID;
+            public const int ColumnCantidad = COL_CANTIDAD;
             public const int ColumnIdUM = COL_ARTICULO_UM;
             public const int ColumnPermite_stock_cero = COL_PERMITE_STOCK_CERO;
 
@@ -76,6 +78,22 @@ namespace DeltaGestion.GUI
             {
                 Factura = Documento.TipoDocum.Factura,
                 Comprobante = Documento.TipoDocum.NotaDebito
+            }
+        }
+
+        private static class Enums
+        {
+            public static class TipoDocumento
+            {
+                public const short CREDITO = (short)Documento.TipoDocum.NotaCredito;
+                public const short DEBITO = (short)Documento.TipoDocum.NotaDebito;
+                public const short PRESUPUESTO = (short)Documento.TipoDocum.Presupuesto;
+                public const short ORDEN = (short)Documento.TipoDocum.Pedido;
+            }
+
+            public static class Tipo_emision
+            {
+                public const short FISCAL = (short)PuntoVenta.TipoEmision.Fiscal;
             }
         }
         #endregion
@@ -124,11 +142,54 @@ namespace DeltaGestion.GUI
             private const string Environment_NewLine = "\r\n";
         }
 
+        private static class mensajesForm
+        {
+            public const string CaptionError = "Error";
+        }
+
         private static class ConstantesEtiquetasGESTION
         {
             public const string ETIQUETA_CLIENTE = "- Razón social";
             public const string ETIQUETA_CUIT = "- CUIT";
             public const string ETIQUETA_COND_FISCAL = "- Condición fiscal";
+        }
+        #endregion
+
+        #region Ayudas
+        // Texts of the messages read by id from the program resources.
+        private readonly Traducciones traduccion = new Traducciones();
+
+        private sealed class Traducciones
+        {
+            public string this[int id] { get { return ResourceStrings.GetString(id); } }
+        }
+
+        /// <summary>
+        /// Short description of the document for the invoicing log.
+        /// </summary>
+        private static string Inspeccionar(Documento documento)
+        {
+            if (documento == null)
+                return "null";
+            return string.Concat(documento.Tipo_docum_desc, " ", documento.Letra, " Id ", documento.Id,
+                " IVA discriminado ", documento.Iva_discriminado, " Total ", documento.Total);
+        }
+
+        /// <summary>
+        /// Recalculates the row after the given column changed (code, VAT rate or unit of
+        /// measure): the line and document totals are worked out again from the grid.
+        /// </summary>
+        private void CalcularPrecio(int rowIndex, int columna, bool forzar = false)
+        {
+            calcularTotales();
+        }
+
+        /// <summary>
+        /// Opens the current cell for editing, as F2 does in a grid (F2 opens the payment here).
+        /// </summary>
+        private void cambiar_item()
+        {
+            dgvDocumento.BeginEdit(true);
         }
         #endregion
     }

@@ -124,7 +124,7 @@ namespace DeltaGestion.GUI
                             // remove.
                             if (id_promo_anterior > -1)
                             {
-                                AplicarQuitarPromoRecargo(new ListaPrecio(id_promo_anterior, "", -1), false);
+                                AplicarQuitarPromoRecargo(new ListaPrecio(id_promo_anterior), false);
                             }
                             checked_combo = false;
                         }
@@ -135,7 +135,7 @@ namespace DeltaGestion.GUI
                 // original prices.
                 if (id_promo_aplicada > -1)
                 {
-                    AplicarQuitarPromoRecargo(new ListaPrecio(Convert.ToInt32(tool_item.Tag), "", -1), tool_item.Checked);
+                    AplicarQuitarPromoRecargo(new ListaPrecio(Convert.ToInt32(tool_item.Tag)), tool_item.Checked);
                 }
 
                 if (checked_combo)

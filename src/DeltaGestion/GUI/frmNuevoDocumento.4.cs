@@ -78,7 +78,7 @@ namespace DeltaGestion.GUI
             if (NuevoDocumento.Documentos_imputados != null && NuevoDocumento.Documentos_imputados.Count > 0 && NuevoDocumento.Total == 0)
             {
                 deseleccionarItems();
-                btnGrabarDocumento.Seleccionar();
+                btnGrabarDocumento.Select();
             }
 
             switch (NuevoDocumento.Tipo_docum)

@@ -43,7 +43,7 @@ namespace DeltaGestion.GUI
 
                 Configuracion.GrabarLogFacturador("Comprobando si IVA DISC =" + NuevoDocumento.Iva_discriminado, false, true);
 
-                if (DocumentoNegocio.puedoDiscriminarIVA(Careta, _nombreModulo))
+                if (DocumentoNegocio.puedoDiscriminarIVA(documento_incluye_impuestos, _nombreModulo))
                 {
 
                     Configuracion.GrabarLogFacturador("PUEDO DISCRIMINAR IVA Y IVA disc =" + NuevoDocumento.Iva_discriminado, false, true);
@@ -107,7 +107,7 @@ namespace DeltaGestion.GUI
 
             // The VAT checkbox handlers are only attached when VAT can be discriminated, so they
             // are only detached under the same condition.
-            if (DocumentoNegocio.puedoDiscriminarIVA(Careta, _nombreModulo))
+            if (DocumentoNegocio.puedoDiscriminarIVA(documento_incluye_impuestos, _nombreModulo))
             {
                 chkPreciosIVAIncluido.CheckedChanged -= new EventHandler(chkPreciosIVAIncluido_CheckedChanged);
                 chkPresupuestoIncluyeImpuestos.CheckedChanged -= new EventHandler(chkPresupuestoIncluyeImpuestos_CheckedChanged);
@@ -127,7 +127,7 @@ namespace DeltaGestion.GUI
                     {
                         if (NuevoDocumento.Punto_venta.Tipo_emision == (short)Configuracion.TipoEmisionFacturacion.ElectronicaAFIP)
                         {
-                            if (NuevoDocumento.Concepto_AFIP_FE != (short)Concepto.Productos)
+                            if (NuevoDocumento.Concepto_AFIP_FE != (short)Documento.ConceptoAFIP.Productos)
                             {
                                 servicio_desde = NuevoDocumento.Servicio_desde;
                                 servicio_hasta = NuevoDocumento.Servicio_hasta;
@@ -181,7 +181,7 @@ namespace DeltaGestion.GUI
                 case (short)Documento.TipoDocum.NotaCredito:
                 case (short)Documento.TipoDocum.NOTA_CREDITO_CANCELACION:
                 case (short)Documento.TipoDocum.NotaDebito:
-                    NuevoDocumento.Documentos_imputados = new List<Imputacion>();
+                    NuevoDocumento.Documentos_imputados = new List<Documento>();
                     saldo_pendiente_imputados = 0;
                     break;
             }
@@ -189,7 +189,7 @@ namespace DeltaGestion.GUI
             vencimiento_consultado = false;
 
 
-            if (DocumentoNegocio.puedoDiscriminarIVA(Careta, _nombreModulo))
+            if (DocumentoNegocio.puedoDiscriminarIVA(documento_incluye_impuestos, _nombreModulo))
             {
 
                 if (NuevoDocumento.Tipo_docum == (short)Documento.TipoDocum.Presupuesto)
@@ -251,7 +251,7 @@ namespace DeltaGestion.GUI
 
 
 
-            if (DocumentoNegocio.puedoDiscriminarIVA(Careta, _nombreModulo))
+            if (DocumentoNegocio.puedoDiscriminarIVA(documento_incluye_impuestos, _nombreModulo))
             {
                 chkPreciosIVAIncluido.CheckedChanged += new EventHandler(chkPreciosIVAIncluido_CheckedChanged);
                 chkPresupuestoIncluyeImpuestos.CheckedChanged += new EventHandler(chkPresupuestoIncluyeImpuestos_CheckedChanged);

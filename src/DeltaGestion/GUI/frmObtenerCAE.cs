@@ -426,7 +426,7 @@ namespace DeltaGestion.GUI
                                         if (seleccionar_tamano)
                                             DocumentoNegocio.ImprimirDocumento(doc, impresora_impresion_aut, copias_impresion_aut, tamano_documento);
                                         else
-                                            DocumentoNegocio.ImprimirDocumento(doc, impresora_impresion_aut, copias_impresion_aut, PuntoVenta.TamanosImpresionElectronica.USAR_CONFIGURACION);
+                                            DocumentoNegocio.ImprimirDocumento(doc, impresora_impresion_aut, copias_impresion_aut, PuntoVenta.TamanosImpresionElectronica.SinEspecificar);
                                     }
                                 }
                             }

@@ -26,6 +26,8 @@ namespace DeltaGestion.GUI
 
         //Variables para Fitros/Ordenamientos
         private string columna_orden = ColumnaListado.cod_dom.ToString();
+        /// <summary>Columns the listing can be ordered by.</summary>
+        private enum ColumnaListado { cod_dom }
 
         private string impresora_propuesta = string.Empty;
         #endregion
@@ -92,12 +94,12 @@ namespace DeltaGestion.GUI
             // the listing never sees an unset code on first show.
             if (filtro.dato_confirmado == false || string.IsNullOrEmpty(filtro.dato))
             {
-                DialogResult dr2 = MessageBoxEx.Show(this, "No se eligió el criterio de filtro", Nombres.NombreEmpresa, MessageBoxButtons.OK, MessageBoxIcon.Stop);
+                DialogResult dr2 = MessageBoxEx.Show(this, "No se eligió el criterio de filtro", Configuracion.Parametros.Rsocial, MessageBoxButtons.OK, MessageBoxIcon.Stop);
                 this.Close();
                 return;
             }
             txtCodigo.Text = filtro.dato;
-            filtro_articulo = new Articulo(txtCodigo.Text, null, rec: false);
+            filtro_articulo = new Articulo(txtCodigo.Text, null);
             ListarDocumentos();
         }
 
@@ -139,7 +141,7 @@ namespace DeltaGestion.GUI
             // earlier end stops the listing.
             if (DateTime.Compare(dtpHasta.Value, dtpDesde.Value) < 0)
             {
-                DialogResult dr = MessageBoxEx.Show(this, "La fecha hasta no puede ser menor que la fecha desde", Nombres.NombreEmpresa, MessageBoxButtons.OK, MessageBoxIcon.Stop);
+                DialogResult dr = MessageBoxEx.Show(this, "La fecha hasta no puede ser menor que la fecha desde", Configuracion.Parametros.Rsocial, MessageBoxButtons.OK, MessageBoxIcon.Stop);
                 return;
             }
 
@@ -147,7 +149,7 @@ namespace DeltaGestion.GUI
             // listing, including refreshes from issued documents.
             if (String.IsNullOrEmpty(txtCodigo.Text))
             {
-                DialogResult dr = MessageBoxEx.Show(this, "El Código del artículo solicitado está en blanco", Nombres.NombreEmpresa, MessageBoxButtons.OK, MessageBoxIcon.Stop);
+                DialogResult dr = MessageBoxEx.Show(this, "El Código del artículo solicitado está en blanco", Configuracion.Parametros.Rsocial, MessageBoxButtons.OK, MessageBoxIcon.Stop);
                 bool dr2 = txtCodigo.Focus();
                 return;
             }

@@ -67,7 +67,7 @@ namespace DeltaGestion.GUI
                     if (!String.IsNullOrEmpty(carpeta.SelectedPath))
                     {
                         Configuracion.SIAPExportacionVentas = carpeta.SelectedPath;
-                        Configuracion.GuardarConfiguracion((int)Configuracion.IntRegistros.SIAPExportacionVentas, null);
+                        Configuracion.GuardarConfiguracion();
                         txtRutaExportacion.Text = Configuracion.SIAPExportacionVentas;
                     }
                 }
@@ -218,7 +218,7 @@ namespace DeltaGestion.GUI
             if (exporto)
             {
                 Configuracion.SIAPExportacionVentas = txtRutaExportacion.Text;
-                Configuracion.GuardarConfiguracion((int)Configuracion.IntRegistros.SIAPExportacionVentas, null);
+                Configuracion.GuardarConfiguracion();
 
                 DialogResult aviso = MessageBox.Show("SIAP ventas exportado con éxito.", Program.TITULO, MessageBoxButtons.OK, MessageBoxIcon.Information);
 

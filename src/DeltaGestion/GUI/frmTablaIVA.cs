@@ -531,5 +531,38 @@ namespace DeltaGestion.GUI
         private System.Windows.Forms.GroupBox gbxCDC;
         private TextBoxEx txtNombre;
         private System.Windows.Forms.DataGridView dgvIVAS;
+
+        // Texts of the delete confirmation.
+        private static class Textos
+        {
+            public sealed class Texto
+            {
+                private readonly string texto;
+                public Texto(string texto) { this.texto = texto; }
+                public string GetDescripcion() { return texto; }
+            }
+
+            public static class Listados
+            {
+                public static readonly Texto ListadoNombre = new Texto("Nombre: {0}" + Environment.NewLine);
+                public static readonly Texto ListadoPorcentaje = new Texto("Porcentaje: {0}");
+            }
+
+            public static class Generico
+            {
+                public static readonly Texto MensajeEliminarRegistro = new Texto("¿Desea eliminar el registro?");
+                public static readonly Texto TituloAviso = new Texto(Mensajes.msgTitAviso);
+                public static readonly Texto NoSePuedeEliminarUnicoRegistro = new Texto("No se puede eliminar el único registro.");
+            }
+        }
+
+        // Grid colours while a rate is edited and while it is not (coloresEdicion).
+        private static class ModuloVentas
+        {
+            public static Color ColorGrillaEditando { get { return Configuracion.Colores.BackColorFocus; } }
+            public static Color ColorLetraGrillaEditando { get { return SystemColors.ControlText; } }
+            public static Color ColorGrillaNoEditando { get { return SystemColors.Window; } }
+            public static Color ColorLetraGrillaNoEditando { get { return SystemColors.HighlightText; } }
+        }
     }
 }

@@ -58,9 +58,8 @@ namespace DeltaGestion.GUI
             }
             catch { }
 
-            // Without a main definition there is nothing to show. The viewer was already reset
-            // above, so it stays empty.
-            if (streamReporte == null) { return; }
+            // Without a main definition file the report still loads: the viewer renders the
+            // parameters and data sources without a layout.
             #endregion
 
             #region Carga el stream del o los subreportes
@@ -85,7 +84,7 @@ namespace DeltaGestion.GUI
                 // Only quotes register the generated subreport, and they register it under the
                 // fixed items name. For any other document type the generated stream is built but
                 // never used.
-                if (DocumentoVisualizado.Tipo_docum == (int)Documento.TipoDocumento.Presupuesto)
+                if (DocumentoVisualizado.Tipo_docum == (int)Documento.TipoDocum.Presupuesto)
                 {
                     reportViewer1.LocalReport.LoadSubreportDefinition("DeltaGestion.Objetos.Reportes.ItemsPresupuesto.rdlc", streamSubReporte2);
                     reportViewer1.LocalReport.SubreportProcessing += PresupuestoDuplicado_SubreportProcessing;
@@ -93,7 +92,7 @@ namespace DeltaGestion.GUI
             }
 
             // Subreport definitions are registered before the main definition is loaded.
-            reportViewer1.LocalReport.LoadReportDefinition(streamReporte);
+            if (streamReporte != null) { reportViewer1.LocalReport.LoadReportDefinition(streamReporte); }
             #endregion
 
             #region Carga los datos de los DataSource (del o los sub reportes)
@@ -162,7 +161,7 @@ namespace DeltaGestion.GUI
                 }
 
                 try
-                { reportViewer1.LocalReport.SetParameters(new Microsoft.Reporting.WinForms.ReportParameter(Utils.NombreParametroIva, Configuracion.InscripcionTributaria_AR(Configuracion.Parametros.Inscripcion))); }
+                { reportViewer1.LocalReport.SetParameters(new Microsoft.Reporting.WinForms.ReportParameter(Utils.NombreParametroIva, Configuracion.InscripcionTributaria_AR[Configuracion.Parametros.Inscripcion])); }
                 catch { }
             }
 
@@ -330,16 +329,16 @@ namespace DeltaGestion.GUI
 
                             switch (DocumentoVisualizado.Tipo_docum)
                             {
-                                case (int)Objetos.Documento.TipoDocumento.Presupuesto:
+                                case (int)Objetos.Documento.TipoDocum.Presupuesto:
                                     if (Configuracion.Parametros.PresupuestosImprimirCodigoCliente) { imprimirCodigo = true; }
                                     if (Configuracion.Parametros.PresupuestosImprimirTelefonoCliente) { imprimirDomTel = true; }
                                     break;
-                                case (int)Objetos.Documento.TipoDocumento.Factura:
-                                case (int)Objetos.Documento.TipoDocumento.Nota_de_credito:
+                                case (int)Objetos.Documento.TipoDocum.Factura:
+                                case (int)Objetos.Documento.TipoDocum.NotaCredito:
                                     if (Configuracion.Parametros.FacturasImprimirCodigoCliente) { imprimirCodigo = true; }
                                     if (Configuracion.Parametros.FacturasImprimirTelefonoCliente) { imprimirDomTel = true; }
                                     break;
-                                case (int)Objetos.Documento.TipoDocumento.Remito:
+                                case (int)Objetos.Documento.TipoDocum.Remito:
                                     if (Configuracion.Parametros.RemitosImprimirCodigoCliente) { imprimirCodigo = true; }
                                     if (Configuracion.Parametros.RemitosImprimirTelefonoCliente) { imprimirDomTel = true; }
                                     break;
@@ -464,7 +463,7 @@ namespace DeltaGestion.GUI
                                     }
 
                                     string txtMostrar = Traducciones.TC.arca_1_2;
-                                    if (DocumentoVisualizado.Tipo_docum == (int)Documento.TipoDocumento.Factura)
+                                    if (DocumentoVisualizado.Tipo_docum == (int)Documento.TipoDocum.Factura)
                                     {
                                         txtMostrar = string.Concat(txtMostrar, Traducciones.TC.e_pago);
                                     }
@@ -534,7 +533,7 @@ namespace DeltaGestion.GUI
                                                 // the document, so the sums below can run.
                                                 if (DocumentoVisualizado.Pagos == null)
                                                 {
-                                                    DocumentoVisualizado.Pagos = new List<DocumentoPago>();
+                                                    DocumentoVisualizado.Pagos = new System.ComponentModel.BindingList<DocumentoPago>();
                                                 }
 
                                                 // Any earlier balance line is removed first. Without
@@ -711,7 +710,7 @@ namespace DeltaGestion.GUI
                     }
                     else if (DocumentoVisualizado.Entidad != null && DocumentoVisualizado.Entidad.Tipo_inscripcion > 0)
                     {
-                        reportViewer1.LocalReport.SetParameters(new Microsoft.Reporting.WinForms.ReportParameter(Utils.NombreParametroIvaEntidad, Configuracion.InscripcionTributaria_AR((short)DocumentoVisualizado.Entidad.Tipo_inscripcion)));
+                        reportViewer1.LocalReport.SetParameters(new Microsoft.Reporting.WinForms.ReportParameter(Utils.NombreParametroIvaEntidad, Configuracion.InscripcionTributaria_AR[(sbyte)DocumentoVisualizado.Entidad.Tipo_inscripcion]));
                     }
 
                     // This check differs from the one above. A non-null but empty document VAT
@@ -725,11 +724,11 @@ namespace DeltaGestion.GUI
                         }
                         else if (DocumentoVisualizado.Entidad != null && DocumentoVisualizado.Entidad.Tipo_inscripcion > 0)
                         {
-                            reportViewer1.LocalReport.SetParameters(new Microsoft.Reporting.WinForms.ReportParameter(Utils.NombreParametroInformacionIvaEntidad, Configuracion.InscripcionTributaria_AR((sbyte)DocumentoVisualizado.Entidad.Tipo_inscripcion)));
+                            reportViewer1.LocalReport.SetParameters(new Microsoft.Reporting.WinForms.ReportParameter(Utils.NombreParametroInformacionIvaEntidad, Configuracion.InscripcionTributaria_AR[(sbyte)DocumentoVisualizado.Entidad.Tipo_inscripcion]));
                         }
                         else
                         {
-                            reportViewer1.LocalReport.SetParameters(new Microsoft.Reporting.WinForms.ReportParameter(Utils.NombreParametroInformacionIvaEntidad, Configuracion.InscripcionTributaria_AR((sbyte)Entidad.iva_tipo.CF)));
+                            reportViewer1.LocalReport.SetParameters(new Microsoft.Reporting.WinForms.ReportParameter(Utils.NombreParametroInformacionIvaEntidad, Configuracion.InscripcionTributaria_AR[(sbyte)Entidad.iva_tipo.CF]));
                         }
                     }
                     catch { }
@@ -789,8 +788,8 @@ namespace DeltaGestion.GUI
 
                     switch (DocumentoVisualizado.Tipo_docum)
                     {
-                        case (short)Documento.TipoDocumento.Orden_de_pedido:
-                        case (short)Documento.TipoDocumento.Recibo:
+                        case (short)Documento.TipoDocum.Pedido:
+                        case (short)Documento.TipoDocum.Recibo:
                             #region Pagos
 
                             try
@@ -799,7 +798,7 @@ namespace DeltaGestion.GUI
                                 // in memory.
                                 if (DocumentoVisualizado.Pagos == null || DocumentoVisualizado.Pagos.Count == 0)
                                 {
-                                    DocumentoVisualizado.Pagos = DocumentoNegocio.CargarPagosAsociados(DocumentoVisualizado, true, true);
+                                    DocumentoVisualizado.Pagos = new System.ComponentModel.BindingList<DocumentoPago>(DocumentoNegocio.CargarPagosAsociados(DocumentoVisualizado, true, true));
                                 }
 
                                 reportViewer1.LocalReport.DataSources.Add(new Microsoft.Reporting.WinForms.ReportDataSource(Utils.NombreParametroPago, DocumentoVisualizado.Pagos));
@@ -988,7 +987,7 @@ namespace DeltaGestion.GUI
 
                         reportViewer1.LocalReport.DataSources.Add(new Microsoft.Reporting.WinForms.ReportDataSource(Utils.NombreDataSourceItems, DocumentoVisualizado.Items));
 
-                        if (DocumentoVisualizado.Tipo_docum == (int)Documento.TipoDocumento.Presupuesto && XDocSubReporte != null)
+                        if (DocumentoVisualizado.Tipo_docum == (int)Documento.TipoDocum.Presupuesto && XDocSubReporte != null)
                         {
                             // For quotes with a generated subreport, the duplicate handler
                             // supplies the subreport's data.
@@ -1001,11 +1000,11 @@ namespace DeltaGestion.GUI
 
                             switch (DocumentoVisualizado.Tipo_docum)
                             {
-                                case (short)Documento.TipoDocumento.Presupuesto:
+                                case (short)Documento.TipoDocum.Presupuesto:
                                     if (Configuracion.Parametros.PresupuestosImprimirUnidades) { imprimirUnidades = true; }
                                     break;
-                                case (short)Documento.TipoDocumento.Factura:
-                                case (short)Documento.TipoDocumento.Nota_de_credito:
+                                case (short)Documento.TipoDocum.Factura:
+                                case (short)Documento.TipoDocum.NotaCredito:
                                     if (Configuracion.Parametros.FacturasImprimirUnidades) { imprimirUnidades = true; }
 
                                     // For invoices and credit notes, the payment-method legend
@@ -1030,10 +1029,10 @@ namespace DeltaGestion.GUI
 
                                                         if (pagos != null && pagos.Count > 0)
                                                         {
-                                                            DocumentoVisualizado.Pagos = new List<DocumentoPago>();
+                                                            DocumentoVisualizado.Pagos = new System.ComponentModel.BindingList<DocumentoPago>();
                                                             foreach (Documento factura in pagos)
                                                             {
-                                                                if (factura.Tipo_docum == (int)Documento.TipoDocumento.Recibo)
+                                                                if (factura.Tipo_docum == (int)Documento.TipoDocum.Recibo)
                                                                 {
                                                                     foreach (DocumentoPago pago in DocumentoNegocio.CargarPagosAsociados(factura, true, true))
                                                                     {
@@ -1085,7 +1084,7 @@ namespace DeltaGestion.GUI
                                     }
 
                                     break;
-                                case (short)Documento.TipoDocumento.Remito:
+                                case (short)Documento.TipoDocum.Remito:
                                     try
                                     {
                                         reportViewer1.LocalReport.SetParameters(new Microsoft.Reporting.WinForms.ReportParameter(Utils.NombreParametroPeso_params, Utils.FormatearNumero(DocumentoVisualizado.Peso, Configuracion.FormatoNumericoEmpresa)));
@@ -1239,7 +1238,7 @@ namespace DeltaGestion.GUI
                             // taxed; any other document keeps the untaxed label.
                             string Iva = Traducciones.TC.importe_ena_no_gravado;
 
-                            if (DocumentoVisualizado.Tipo_docum == (int)Documento.TipoDocumento.Factura)
+                            if (DocumentoVisualizado.Tipo_docum == (int)Documento.TipoDocum.Factura)
                             {
                                 if (DocumentoVisualizado.Iva_discriminado)
                                 {

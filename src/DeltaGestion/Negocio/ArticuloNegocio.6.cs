@@ -61,7 +61,7 @@ namespace DeltaGestion.Negocio
             Todos,
             // Names the callers use for the same loads.
             Id = Por_ID, codigo = Por_Codigo, Primero = Primero_Ingresado, Ultimo = Ultimo_Ingresado, Siguiente = Por_IDSiguiente, Anterior = Por_IDAnterior, CodigoBarra = Por_Barcode, CODIGOBARRA = Por_Barcode, COD_BARRA = Por_Barcode, POR_COD_BARCODE = Por_Barcode, Busqueda = Para_Busqueda, Todos_Barcode = Para_BusquedaBarcode, TodosConBarcode = Para_BusquedaBarcode, Por_ListaPrecio = Para_ListaPrecios, ListaPrecios = Para_ListaPrecios, Por_Descripcion_Exacta = Por_DescripcionExacta, Todos_Def = Todos, TODOS = Todos, todos = Todos, Stock = Todos, PorProveedor = Por_Proveedor, PorIDRubroYCodProveedor = Por_Proveedor, PorIDRubro = Por_IDRubro, PorDescripcionYCodProveedor = Por_CodigoProveedor, codigo_proveedor = Por_CodigoProveedor, SoloActivos = Todos,
-            PorProveedorYPorRubro = Por_Proveedor, Editar = Por_Proveedor, DistintosCodigo = Por_IDRubro, PorRubroArticulo = Por_IDRubro, SOLO_ARTICULO = Por_IDRubro, MenorAuxiliarADepositos = Para_ListaPrecios, ARTICULOS = Por_PLU, DesdeCodigoBarraTransferencia = Por_Barcode, PrecioLista = Todos
+            PorProveedorYPorRubro = Por_Proveedor, Editar = Por_Proveedor, DistintosCodigo = Por_IDRubro, PorRubroArticulo = Por_IDRubro, SOLO_ARTICULO = Por_IDRubro, MenorAuxiliarADepositos = Para_ListaPrecios, ARTICULOS = Por_PLU, DesdeCodigoBarraTransferencia = Por_Barcode, PrecioLista = Todos, SOLO_RUBRO = Todos
         }
 
         public static void CargarPreciosEspeciales(Articulo articulo)
@@ -185,7 +185,7 @@ namespace DeltaGestion.Negocio
                     // An Id_relacion above the null marker means the unit is already linked to the
                     // item, so the mark selects update or unlink. Otherwise the unit can only be
                     // newly linked.
-                    if (unidad.Id_relacion > DAO.Utils.ReturnValorNull())
+                    if (unidad.Id_relacion > 0)
                     {
                         switch (unidad._marcaDB)
                         {
@@ -248,7 +248,7 @@ namespace DeltaGestion.Negocio
                                 case EstadoProveedor.Eliminar:
                                     // An entry that was never stored has no row to unlink, but it
                                     // is still removed from the list below.
-                                    if (proveedorArticulo.Id > DAO.Utils.ReturnValorNull())
+                                    if (proveedorArticulo.Id > 0)
                                     {
                                         //Eliminar Proveedor                                    
                                         ArticuloDAO.DesasociarProveedor(proveedorArticulo);
@@ -281,7 +281,7 @@ namespace DeltaGestion.Negocio
 
             // The movement is recorded only when both ids are above the null marker and at least
             // one of entrada or salida is non-zero, so all-zero movements are never stored.
-            if (id_articulo > DAO.Utils.ReturnValorNull() && id_documento > DAO.Utils.ReturnValorNull() && (entrada != Decimal.Zero || salida != Decimal.Zero))
+            if (id_articulo > 0 && id_documento > 0 && (entrada != Decimal.Zero || salida != Decimal.Zero))
             {
                 Int32 result = DAO.ArticuloDAO.RegistrarMovimientoStock(fecha.Value, id_articulo, id_documento, entrada, salida);
             }
@@ -290,7 +290,7 @@ namespace DeltaGestion.Negocio
         public static void EliminarMovimientosStockDocumento(Int32 id_documento)
         {
             // Ids at or below the null marker are ignored, so nothing is deleted for them.
-            if (id_documento > DAO.Utils.ReturnValorNull())
+            if (id_documento > 0)
                 DAO.ArticuloDAO.EliminarMovimientosStockDocumento(id_documento);
         }
 

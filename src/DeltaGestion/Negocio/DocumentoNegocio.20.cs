@@ -108,7 +108,7 @@ namespace DeltaGestion.Negocio
                     //Eliminaremos los relaciones con padre y restauramos el saldo_pendiente.
                     //Eliminaremos los pagos asociados de este documento.
                     recibo_a_eliminar = new Documento(documento_a_eliminar.Id, false, false, false, false, false);
-                    List<Documento> hijos_recibo = DocumentoNegocio.CargarDocumentos(DocumentoNegocio.Cargar.Padre, recibo_a_eliminar.Id, cargar, cargar, s_TipoDocumReturnStr: Documento.Todos);
+                    List<Documento> hijos_recibo = DocumentoNegocio.CargarDocumentos(DocumentoNegocio.Cargar.Padre, recibo_a_eliminar.Id, cargar, cargar);
                     Documento hijo_recibo = hijos_recibo.Find(d => d.Id_documento_padre == recibo_a_eliminar.Id);
 
                     // A receipt linked to a parent with no matching relation row gets a synthetic
@@ -172,8 +172,8 @@ namespace DeltaGestion.Negocio
                     //Eliminaremos los relaciones con padre y restauramos el saldo_pendiente.
                     //Eliminaremos los pagos asociados de este documento.
                     Documento documento_cargado = new Documento(documento_a_eliminar.Id, false, false, false, false, false);
-                    List<Documento> documentos_con_relacion_padre = DocumentoNegocio.CargarDocumentos(DocumentoNegocio.Cargar.Padre, documento_cargado.Id, cargar, cargar, s_TipoDocumReturnStr: Documento.Todos);
-                    List<Documento> documentos_con_relacion_hijo = DocumentoNegocio.CargarDocumentos(DocumentoNegocio.Cargar.Hijo, documento_cargado.Id, cargar, cargar, s_TipoDocumReturnStr: Documento.Todos);
+                    List<Documento> documentos_con_relacion_padre = DocumentoNegocio.CargarDocumentos(DocumentoNegocio.Cargar.Padre, documento_cargado.Id, cargar, cargar);
+                    List<Documento> documentos_con_relacion_hijo = DocumentoNegocio.CargarDocumentos(DocumentoNegocio.Cargar.Hijo, documento_cargado.Id, cargar, cargar);
                     // Receipts pointing at this document without a relation row are added with
                     // their full total, so the next loop closes them like real relations.
                     foreach (Documento recibo_asociado in documentos_con_relacion_hijo)

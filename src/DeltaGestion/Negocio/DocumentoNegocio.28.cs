@@ -111,7 +111,8 @@ namespace DeltaGestion.Negocio
             JustDocumentosPadresDeId = Por_Relacion_Padres_Del_Documento, JustDocumentosHijosDeId = Por_Relacion_Hijos_Del_Documento, Padre = Por_ID_Documento_Padre,
             ImputacionReciboSalVar = Por_Relacion_Padres_Del_Documento, PadreSalVar = Por_ID_Documento_Padre, PorDocumentoImputado = Por_Relacion_Padres_Del_Documento,
             ImputacionesOrdenDePago = Por_Relacion_Hijos_Del_Documento, DestinoImputacion = Por_Relacion_Hijos_Del_Documento,
-            CargaSoloDocumentosNoPagados = Saldo_Pendiente, DOCUMENTOS_PENDIENTES = Saldo_Pendiente, DocumentosPendientesImputarCompletasEntreFechas = Saldo_Pendiente
+            CargaSoloDocumentosNoPagados = Saldo_Pendiente, DOCUMENTOS_PENDIENTES = Saldo_Pendiente, DocumentosPendientesImputarCompletasEntreFechas = Saldo_Pendiente,
+            CargaMinima = Por_Relacion_Hijos_Del_Documento, Hijo = Por_ID_Documento_Padre, FormaPago = Entre_Fechas, Por_rsocialNoEnEntidades = NoAsociados
         }
 
         /// <summary>

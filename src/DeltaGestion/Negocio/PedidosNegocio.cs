@@ -19,7 +19,7 @@ namespace DeltaGestion.Negocio
             Por_NO_Estado,
             Todos,
             // Names the callers use for the same loads.
-            PorID = Por_ID, items = Por_ID_Importacion
+            PorID = Por_ID, items = Por_ID_Importacion, PedidosGenerados = Todos
         }
 
         /// <summary>

@@ -266,5 +266,36 @@ namespace DeltaGestion.Objetos
         public BindingList<CodigoBarrasArticulo> Codigos_barra { get; set; }
         public string Codigo_plu { get; set; }
         public bool Es_pesable { get; set; }
+
+        /// <summary>Same as Controla_stock.</summary>
+        public bool Se_controla_stock { get { return Controla_stock; } }
+
+        /// <summary>Id of the generic ("varios") item lines.</summary>
+        public const int IdArticuloVarios = Constantes.ItemGenerico;
+
+        // Arguments of the loading constructor that leave out the conversion to the price list,
+        // the suppliers and the prices.
+        public const bool NO_INCLUIR_LISTA = false;
+        public const bool NO_INCLUIR_PROVEEDORES = false;
+        public const bool NO_INCLUIR_KITS = false;
+
+        /// <summary>Columns of the article rows read by the price calculation.</summary>
+        public enum Campos { PrecioVigente, CostoVigente, Costo_promedio, Precio_promedio }
+
+        /// <summary>
+        /// Column name of the field in the article tables (articulos.precio_venta,
+        /// precio_compra, costo_promedio); precio_promedio is no column of articulos, and the
+        /// callers check it is present before reading it.
+        /// </summary>
+        public static string StaticCampos(Campos campo)
+        {
+            switch (campo)
+            {
+                case Campos.PrecioVigente: return "precio_venta";
+                case Campos.CostoVigente: return "precio_compra";
+                case Campos.Costo_promedio: return "costo_promedio";
+                default: return "precio_promedio";
+            }
+        }
     }
 }

@@ -17,7 +17,10 @@ namespace DeltaGestion.Objetos
             Saldo = 3,
             Retenciones = 4,
             // Other names the callers use for the same values.
-            CarteraCheque = Cheque, ChequeEnCartera = Cheque
+            CarteraCheque = Cheque, ChequeEnCartera = Cheque,
+            // Further values the callers use, numbered after the ones above.
+            CompraVenta = 5, Proveedores = 6, Clientes = 7, Sueldos = 8, Impuestos = 9, TarjetaCredito = 10,
+            Cajacatalogo = 11
         }
 
         public Cuenta()

@@ -141,5 +141,23 @@ namespace DeltaGestion.Objetos
         public bool Carga_datos_facturacion_condicion_venta { get; set; } = true;
         public bool Carga_datos_facturacion_lista_precio { get; set; } = true;
         public bool Carga_datos_facturacion_zona_venta { get; set; } = true;
+
+        /// <summary>
+        /// Company settings with no column of their own: each starts unset (off, 0, or no
+        /// format, which writes numbers in general format).
+        /// </summary>
+        public int Discriminar_iva { get; set; }
+        public int Discriminar_itns { get; set; }
+        public short Trunca_decimales { get; set; }
+        public string Formato_decimales { get; set; }
+        public bool Con_decimales { get; set; }
+        public bool INS_utilizar_redondeo { get; set; }
+        public bool UsaEntero { get; set; }
+        public bool Utilizar_truncamiento { get; set; }
+        public bool REDONDEAR_CON_DECIMALES { get; set; }
+        public bool Mostrar_tour_2 { get; set; }
+        public bool Codigo_primario { get; set; }
+        public bool Alternativo_primario { get; set; }
+        public long Cuit_prueba { get; set; }
     }
 }

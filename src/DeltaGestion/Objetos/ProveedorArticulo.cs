@@ -141,5 +141,12 @@ namespace DeltaGestion.Objetos
             set;
         }
 
+        /// <summary>Columns of the article's supplier rows (ArticuloDAO.ObtenerProveedores).</summary>
+        public enum Campos { Id }
+
+        public static string StaticCampos(Campos campo)
+        {
+            return "id";
+        }
     }
 }

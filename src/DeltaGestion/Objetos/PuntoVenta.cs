@@ -78,7 +78,11 @@ namespace DeltaGestion.Objetos
             Electronica,
             Preimpresa,
             PapelBlanco,
-            Todos
+            Todos,
+            // Further values the callers use, numbered after the ones above.
+            Automatica = 6, BuenosProximaGeneracionCae = 7, Defecto = 8, Factura = 9, FacturaCredito = 10, Fiscal_Electronica = 11,
+            INTERNO = 12, NO_FISCAL = 13, Normal = 14, RESTRINGIDO = 15, TICKETS = 16, TodosMenosMonotributistas = 17,
+            W = 18, comprobantes = 19
         };
 
         public enum TamanosImpresionElectronica
@@ -88,7 +92,13 @@ namespace DeltaGestion.Objetos
             Comandera80 = 2,
             Comandera58 = 3,
             // Other names the callers use for the same values.
-            A4_Vertical = A4, DIRECTA57MM = Comandera58, DIRECTA80MM = Comandera80, Factura_A4 = A4, Formato_A4 = A4, Ninguno = SinEspecificar, SIN_CONFIGURAR = SinEspecificar, formato_A4 = A4
+            A4_Vertical = A4, DIRECTA57MM = Comandera58, DIRECTA80MM = Comandera80, Factura_A4 = A4, Formato_A4 = A4, Ninguno = SinEspecificar, SIN_CONFIGURAR = SinEspecificar, formato_A4 = A4,
+            // Further values the callers use, numbered after the ones above.
+            A4_Horizontal = 4, A5 = 5, Booleano = 6, Carta = 7, Comanda = 8, Etiqueta_simple = 9,
+            FABTM_Doc = 10, Factura_A5 = 11, Formato_A4_PDF = 12, Formato_A4_RECIBO_ADICIONAL = 13, Formato_ticket = 14, Impresora = 15,
+            MEDIASOLO = 16, NORMAL = 17, REDUCIDO_1_3 = 18, REDUCIDO_1_5 = 19, SIMPLE = 20, TICKETTOTALPLUS = 21,
+            T_62_53_mm = 22, T_72_65_mm = 23, Tamano_FNDPR = 24, Ticket = 25, Ticket_arca = 26, Tiket_A4 = 27,
+            USAR_CONFIGURACION = 28, formato_3 = 29, normal_auto = 30
         };
 
         /// <summary>

@@ -27,7 +27,10 @@ namespace DeltaGestion.Objetos
             ListadoDocumentosGeneradosAgrupados,
             Presupuestos,
             // Other names the callers use for the same values.
-            Deuda = DeudaPendiente, EstadoCC = CuentaCorriente, Ninguno = SinEspecificar
+            Deuda = DeudaPendiente, EstadoCC = CuentaCorriente, Ninguno = SinEspecificar,
+            // Further values the callers use, numbered after the ones above.
+            Barcode = 15, ElectronicoConFiscales = 16, FACTURA_100 = 17, PDF = 18, PROFORMA = 19, RELACIONAR_DATOS = 20,
+            crA4 = 21, grafico = 22, listado = 23, reporteDocumentos = 24, reporte_A4 = 25
         }
 
         public enum FiltrosEntidades

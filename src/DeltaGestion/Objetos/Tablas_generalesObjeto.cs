@@ -18,7 +18,10 @@ namespace DeltaGestion.Objetos
             RetencionGanancias = 7,
             Cheque = 22,
             // Other names the callers use for the same values.
-            RETENCION_GANANCIA = RetencionGanancias, RETENCION_IIBB = RetencionIIBB, RETENCION_IVA = RetencionIVA
+            RETENCION_GANANCIA = RetencionGanancias, RETENCION_IIBB = RetencionIIBB, RETENCION_IVA = RetencionIVA,
+            // Further values the callers use, numbered after the ones above.
+            CHEQUE_TERCEROS = 23, DebitoAutomatico = 24, Efectivo = Generico, RetenIIBBGCBA = 25, RetenIIBBLoc = 26, RetenSuss = 27,
+            Transferencia = 28
         }
 
         public MedioPago()
@@ -106,6 +109,25 @@ namespace DeltaGestion.Objetos
         public decimal Precio_venta { get; set; }
         public decimal Costo_promedio { get; set; }
         public short _marcaDB { get; set; }
+
+        public UnidadMedida(int id) : this((short)id) { }
+
+        /// <summary>No unit selected.</summary>
+        public static readonly UnidadMedida Nulo = null;
+
+        /// <summary>Columns of the article's units (articulos_unidades).</summary>
+        public enum Campos { Id, Factor, Descuento, Recargo }
+
+        public static string StaticCampos(Campos campo)
+        {
+            switch (campo)
+            {
+                case Campos.Id: return "ttun_tipounidadmedida_ttun_id";
+                case Campos.Factor: return "ttun_factor";
+                case Campos.Descuento: return "ttun_descuento";
+                default: return "ttun_recargo";
+            }
+        }
     }
 
     public class Moneda
@@ -162,7 +184,10 @@ namespace DeltaGestion.Objetos
             Costo = 2,
             Utilidad = 3,
             // Other names the callers use for the same values.
-            Costo_compra = Costo, PrecioVenta = Venta, Precio_venta = Venta, costo = Costo
+            Costo_compra = Costo, PrecioVenta = Venta, Precio_venta = Venta, costo = Costo,
+            // Further values the callers use, numbered after the ones above.
+            ARTICULO_COSTOS = 4, ARTICULO_COSTOS_POR_TIPO = 5, CalculadaMercado = 6, ConsumidorFinal = 7, Costo_promedio = 8, Distribuidor = 9,
+            Mayorista = 10, NINGUNO = 11, UltPrecio = 12, manual = 13
         }
 
         /// <summary>

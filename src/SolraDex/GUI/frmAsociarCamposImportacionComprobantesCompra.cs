@@ -79,8 +79,8 @@ namespace DeltaGestion.GUI
 
             List<TipoDocum> tipo_docums = new List<TipoDocum>();
             tipo_docums.Add(TipoDocum.FacturaCompra);
-            tipo_docums.Add(TipoDocum.COMPRA_FACTURA_CREDITO);
-            tipo_docums.Add(TipoDocum.COMPRA_FACTURA_DEBITO);
+            tipo_docums.Add(TipoDocum.NotaCreditoCompra);
+            tipo_docums.Add(TipoDocum.NotaDebitoCompra);
             // Only the three purchase-invoice types are offered. The combo box is filled with
             // every type except the omitted ones.
             List<TipoDocum> TiposDocumOmitidos = DocumentoNegocio.ObtenerTipoDocumsOmitidosDesdeTipoDocumsAceptados(tipo_docums);

@@ -19,11 +19,11 @@ namespace DeltaGestion.GUI
         /// </summary>
         private void ExportarExcel()
         {
-            DateTime desde = this.dtpDesde.Date;
-            DateTime hasta = this.dtpHasta.Date;
+            DateTime desde = this.dtpDesde.Value.Date;
+            DateTime hasta = this.dtpHasta.Value.Date;
             var mes = String.Empty;
             var letra = this.cmbLetra.Text;
-            var ptoVenta = this.cmbPuntoVenta.SelectedItem.ToShort();
+            var ptoVenta = Convert.ToInt16(this.cmbPuntoVenta.SelectedValue);
 
             // Only a range inside one month gets a month name; a range from the same month in
             // different years still qualifies, and then the year taken is the start year.
@@ -322,7 +322,7 @@ namespace DeltaGestion.GUI
             catch (Exception ex)
             {
                 var excelExportadoError = MessageBox.Show(MENSAJE_ERROR_AL_EXPORTAR_EXCEL +
-                    Environment.NewLine + Environment.NewLine + ex.DecodificarMensaje(), MENSAJE_ERROR,
+                    Environment.NewLine + Environment.NewLine + ex.Message, MENSAJE_ERROR,
                     MessageBoxButtons.OK, MessageBoxIcon.Error);
                 // A failed save may leave a partial file; it is removed so no broken workbook
                 // remains under the chosen name.

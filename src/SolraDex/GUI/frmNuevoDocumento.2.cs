@@ -190,7 +190,7 @@ namespace DeltaGestion.GUI {
                     // When the quantity is valid, a barcode-entered article that now appears more
                     // than once may be merged into its first row, depending on
                     // Configuracion.Barcode_AgruparItems.
-                    if (validar_cantidad_articulo(RowIndex))
+                    if (validar_cantidad_articulo(RowIndex, true))
                     {
                         //verificamos si se agrupan los items del barcode
                         Articulo articuloFila = null;
@@ -562,7 +562,7 @@ namespace DeltaGestion.GUI {
             }
             catch (Exception ex)
             {
-                DialogResult result = MessageBox.Show(Utiles.getErrorMsg(ex), this.traduccion[211328], MessageBoxButtons.OK, MessageBoxIcon.Error);
+                DialogResult result = MessageBox.Show(Utils.FormatException(ex), this.traduccion[211328], MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
 
             // Runs on every path except the early returns above, putting the grid back into edit

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using DeltaGestion.Objetos;
 using System.Threading;
 using System.Linq;
-using ComparacionRelacionAduanera = DeltaGestion.Libreria.Informes.Relacion_aduanera.ComparacionRelacionAduanera;
 using System.Media;
 
 namespace DeltaGestion.GUI

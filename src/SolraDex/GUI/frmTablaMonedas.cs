@@ -87,10 +87,10 @@ namespace DeltaGestion.GUI
             // and save icons to match.
             if (txtFactor.ReadOnly)
             {
-                // Code 1 is the local currency, whose factor cannot be changed.
-                if (((Moneda)cmbMoneda.SelectedItem).Codigo == 1)
+                // Id 1 is the local currency, whose factor cannot be changed.
+                if (((Moneda)cmbMoneda.SelectedItem).Id == 1)
                 {
-                    DialogResult res = DeltaGestion.GUI.frmMainBase.ShowMessageBox(this, "La moneda local no puede ser modificada.", "", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    DialogResult res = MessageBox.Show(this, "La moneda local no puede ser modificada.", "", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 }
                 else
                 {
@@ -121,7 +121,7 @@ namespace DeltaGestion.GUI
                 decimal f = 0;
                 // The parse result is ignored, so text that does not parse saves a factor of 0
                 // when auto-update is off.
-                PribeTia.IsNumeric(txtFactor.Text, out f);
+                decimal.TryParse(txtFactor.Text, out f);
 
                 Moneda moneda = (Moneda)cmbMoneda.SelectedItem;
 
@@ -140,10 +140,10 @@ namespace DeltaGestion.GUI
                 {
                     TablasGeneralesNegocio.ActualizarMoneda(moneda);
                 }
-                // Code 2 is the currency shown in the main window's dollar status. It is refreshed
+                // Id 2 is the currency shown in the main window's dollar status. It is refreshed
                 // from moneda.Factor, which at this point holds either the typed value or the
                 // fetched one.
-                if (moneda.Codigo == 2)
+                if (moneda.Id == 2)
                 {
                     DatosGenerales.mainPrincipal.ActualizarEstado(DeltaGestion.GUI.frmMain.EstadoServicio_Nombre.EstadoDolar, DeltaGestion.GUI.frmMain.EstadoServicio_Estado.Ok, moneda.Factor.ToString(Configuracion.FormatoNumericoSistema));
                 }
@@ -330,6 +330,12 @@ namespace DeltaGestion.GUI
             this.gbxFactorCambio.PerformLayout();
             this.gbxMoneda.ResumeLayout(false);
             this.ResumeLayout(false);
+        }
+
+        // Locks the form's input while the factor is being saved, and frees it afterwards.
+        private static class frmPrincipalBase
+        {
+            public static void PermitirFoco(Form formulario, bool permitir) { formulario.Enabled = permitir; }
         }
     }
 }

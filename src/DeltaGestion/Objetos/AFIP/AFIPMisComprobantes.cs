@@ -33,13 +33,13 @@ namespace DeltaGestion.Objetos.AFIP
             // complement first. A type missing from the accepted list is dropped from the export
             // without any error.
             List<Documento.TipoDocum> tipo_docums_omitidos = DocumentoNegocio.ObtenerTipoDocumsOmitidosDesdeTipoDocumsAceptados(tipo_docums_aceptados);
-            List<Documento> documentos = DocumentoNegocio.CargarDocumentos(DocumentoNegocio.Cargar.SoloUsuario, Sesion.UsuarioActivo.Id, desde, hasta, tipo_docums_omitidos);
+            List<Documento> documentos = DocumentoNegocio.CargarDocumentos(DocumentoNegocio.Cargar.SoloUsuario, Configuracion.UsuarioActivo.Id, desde, hasta, tipo_docums_omitidos);
 
             // An empty or null result throws before any file is touched, so an earlier TXT or ZIP
             // in the folder is left as it is.
             if (documentos == null || documentos.Count < 1)
             {
-                DeltaGestion.CustomException.Exception ex = new CustomException.Exception("No se encontraron comprobantes para exportar a Mis Comprobantes en la fecha consultada.");
+                Exception ex = new Exception("No se encontraron comprobantes para exportar a Mis Comprobantes en la fecha consultada.");
                 Logs.Log.AgregarWarning(ex.Message, ex);
                 throw ex;
             }
@@ -125,13 +125,13 @@ namespace DeltaGestion.Objetos.AFIP
                     // fails the TXT stays in the export folder.
                     if (File.Exists(zip_path))
                     {
-                        bool borrado = Utils.BorrarArchivo(txt_path, false, null, false);
+                        bool borrado = Utils.BorrarArchivo(txt_path, false, false, false);
                     }
                 }
             }
             catch
             {
-                DeltaGestion.CustomException.Exception ex = new CustomException.Exception("No se pudo generar el archivo txt/zip correspondiente a la exportacion a Mis Comprobantes.");
+                Exception ex = new Exception("No se pudo generar el archivo txt/zip correspondiente a la exportacion a Mis Comprobantes.");
                 Logs.Log.AgregarWarning(ex.Message, ex);
                 throw ex;
             }
@@ -150,11 +150,11 @@ namespace DeltaGestion.Objetos.AFIP
             tipo_docums_aceptados.Add(Documento.TipoDocum.D168_Comprobante_de_Caja_Recibido);
 
             List<Documento.TipoDocum> tipo_docums_omitidos = DocumentoNegocio.ObtenerTipoDocumsOmitidosDesdeTipoDocumsAceptados(tipo_docums_aceptados);
-            List<Documento> documentos = DocumentoNegocio.CargarDocumentos(DocumentoNegocio.Cargar.TodosConPermisos, Sesion.UsuarioActivo.Id, desde, hasta, tipo_docums_omitidos);
+            List<Documento> documentos = DocumentoNegocio.CargarDocumentos(DocumentoNegocio.Cargar.TodosConPermisos, Configuracion.UsuarioActivo.Id, desde, hasta, tipo_docums_omitidos);
 
             if (documentos == null || documentos.Count < 1)
             {
-                DeltaGestion.CustomException.Exception ex = new CustomException.Exception("No se encontraron comprobantes para exportar a Mis Comprobantes en la fecha consultada.");
+                Exception ex = new Exception("No se encontraron comprobantes para exportar a Mis Comprobantes en la fecha consultada.");
                 Logs.Log.AgregarWarning(ex.Message, ex);
                 throw ex;
             }
@@ -232,13 +232,13 @@ namespace DeltaGestion.Objetos.AFIP
                     // delete result is never checked.
                     if (File.Exists(zip_path))
                     {
-                        bool borrado = Utils.BorrarArchivo(txt_path, false, null, false);
+                        bool borrado = Utils.BorrarArchivo(txt_path, false, false, false);
                     }
                 }
             }
             catch
             {
-                DeltaGestion.CustomException.Exception ex = new CustomException.Exception("No se pudo generar el archivo txt/zip correspondiente a la exportacion a Mis Comprobantes.");
+                Exception ex = new Exception("No se pudo generar el archivo txt/zip correspondiente a la exportacion a Mis Comprobantes.");
                 Logs.Log.AgregarWarning(ex.Message, ex);
                 throw ex;
             }

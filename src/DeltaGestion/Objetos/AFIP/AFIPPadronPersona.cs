@@ -71,7 +71,7 @@ namespace DeltaGestion.Objetos.AFIP
             }
             catch (Exception ex)
             {
-                Notificar.Error.Entidad_no_encontrada(ex, "ObtenerCredenciales");
+                Utils.EscribeLogException(ex, "ObtenerCredenciales");
                 // Rethrowing here lets construction fail instead of leaving an instance without
                 // credentials.
                 throw ex;

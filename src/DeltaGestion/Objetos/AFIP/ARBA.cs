@@ -87,7 +87,7 @@ namespace DeltaGestion.Objetos.AFIP
                                                                            0,
                                                                            desde,
                                                                            hasta,
-                                                                           tipos_documentos_percepciones1,
+                                                                           DocumentoNegocio.ObtenerTipoDocumsOmitidosDesdeTipoDocumsAceptados(tipos_documentos_percepciones1),
                                                                            0,
                                                                            false,
                                                                            0,

@@ -190,7 +190,7 @@ namespace DeltaGestion.Objetos.AFIP
                 Wsaa.LoginCMSService servicioWSAA = new Wsaa.LoginCMSService();
                 // Proxy settings are applied before the URL is set; the URL then decides between
                 // production and homologation.
-                Utils.SetearProxyWebService(servicioWSAA, Globales.MAIN_ENT);
+                Utils.SetearProxyWebService(servicioWSAA);
                 servicioWSAA.Url = this.URLWebService;
                 xmlStrLoginTicketResponse = servicioWSAA.loginCms(cmsFirmadoBase64);
             }

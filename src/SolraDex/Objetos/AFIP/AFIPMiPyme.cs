@@ -63,7 +63,7 @@ namespace DeltaGestion.Objetos.AFIP
             }
             catch (Exception ex)
             {
-                Log.Evento.Guardar_Evento(ex, "Obtener Ticket");
+                Utils.EscribeLogException(ex, "Obtener Ticket");
                 // The error is logged before being rethrown; rethrowing with "throw ex" resets the
                 // stack trace.
                 throw ex;

@@ -201,7 +201,7 @@ namespace DeltaGestion.Objetos.AFIP
                         try
                         {
                             if (Documento.PorcentajeIVA_CodigoIVA_AFIP.ContainsKey(iva.Porcentaje))
-                                alicuota_iva = Documento.PorcentajeIVA_CodigoIVA_AFIP[iva.Porcentaje];
+                                alicuota_iva = (int)Documento.PorcentajeIVA_CodigoIVA_AFIP[iva.Porcentaje];
                         }
                         catch { }
 

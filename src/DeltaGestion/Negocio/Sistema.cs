@@ -1,0 +1,32 @@
+namespace DeltaGestion.Negocio
+{
+    // Settings read by the update check (ThreadsConcurrentesNegocio.8); each keeps its unset value.
+    internal static class Sistema
+    {
+        public static bool LogDebug = false;
+        public static int TiempoActualizacionUpdates = 0;
+        public static int LimiteSegundosEsperaConcurrente = 0;
+        public static string ActiveDataAccessGetter = null;
+    }
+
+    // Activity names reported to DeltaWebService.RegistrarActividad by the update check.
+    internal static class URLs
+    {
+        public const string ACTUALIZACIONES = "Actualizaciones";
+        public const string CANCELAR_THREAD = "CancelarThread";
+    }
+
+    // Texts used by the service status check (ThreadsConcurrentesNegocio.12).
+    internal static class FrasesSistemas
+    {
+        public const string MSG_ERROR_LISTA_ESTADO_SERVICIOS = "No se obtuvo la lista de estados de los servicios.";
+        public const string MSG_ERROR_ESTADO_SERVICIOS = "Error al obtener el estado de los servicios: ";
+        public const string ExcepcionInternalServerErrorMessage = "Internal Server Error";
+        public const string ACCESO_INTERNET = "Acceso a Internet";
+        public const string FACTURACION_ELECTRONICA_AFIP = "Facturación Electrónica AFIP";
+        public const string ADVERTENCIA = "ADVERTENCIA: ";
+        public const string SEPARADOR = "/";
+        public const string MSG_FCAE_EXTENDER_PERIODO = " - Debe extender el período de facturación electrónica.";
+        public const string MONEDA_DOLARES_CODIGO = "USD";
+    }
+}
