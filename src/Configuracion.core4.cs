@@ -81,4 +81,33 @@ public partial class Configuracion
     public static bool Barcode = false;
     public static bool Balanza = false;
     public static bool Logear_todo_debug = false;
+    public static bool PresentarErrores = false;
+    public static bool UsarTabEnterEnSistema = false;
+    public static bool UsarImpresoraFiscal = false;
+    public static bool ImprimirLogoEnImpresoraFiscal = false;
+
+    /// <summary>Rows from which the VAT book is exported as CSV: never, until configured.</summary>
+    public static int ExportarCsvConFilasMayor = int.MaxValue;
+    /// <summary>Article count under which the internal-tax update warns: no warning until configured.</summary>
+    public static int ArticulosMinimosHabilitarActInternos = 0;
+    /// <summary>MaxLength of a TextBox that was not given one (the Windows Forms default).</summary>
+    public const int LongitudPorDefectoEnTextbox = 32767;
+    /// <summary>Dates shown in grids (Utils.FormatoFecha).</summary>
+    public static string FormatoFechaSistema = Utils.FormatoFecha;
+    /// <summary>Start of fiscal operation: none configured.</summary>
+    public static DateTime FechaInicioFiscal = DateTime.MinValue;
+
+    /// <summary>Ids of the countries (paises.id) compared with Pais; Argentina is 1 in db/seed.sql.</summary>
+    public static class Paises
+    {
+        public const sbyte ARGENTINA = 1;
+        public const sbyte CHILE = 2;
+        public const sbyte CO = 3;
+    }
+
+    /// <summary>Emission types of a point of sale under the names the invoicing uses.</summary>
+    public static class TipoEmisionFacturacion
+    {
+        public const DeltaGestion.Objetos.PuntoVenta.TipoEmision ElectronicaAFIP = DeltaGestion.Objetos.PuntoVenta.TipoEmision.Electronica;
+    }
 }

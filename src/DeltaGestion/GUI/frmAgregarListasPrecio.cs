@@ -32,8 +32,8 @@ namespace DeltaGestion.GUI
 
             if (!Configuracion.UsaColoresDefecto)
             {
-                this.AplicarColorAControlPadre(Configuracion.Colores.BackColorPrincipalControles);
-                btnAgregar.AplicarColorAControlPadre(Configuracion.Colores.BackColorPrincipalGrillasGenerales);
+                Funciones.ControlesABM.AsignarColorFondoControlesADM(this, Configuracion.Colores.BackColorPrincipalControles);
+                Funciones.ControlesABM.AsignarColorFondoControlesADM(btnAgregar, Configuracion.Colores.BackColorPrincipalGrillasGenerales);
             }
         }
 

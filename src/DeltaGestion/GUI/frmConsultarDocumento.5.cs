@@ -53,7 +53,7 @@ namespace DeltaGestion.GUI
                         }
                         // The parent is saved once, after every child has been restored, so its
                         // balance includes all the amounts added back in the loop.
-                        DocumentoNegocio.ActualizarSaldoPendiente(doc, true);
+                        DocumentoNegocio.ActualizarSaldoPendiente(doc);
 
                         MessageBox.Show("Documento Eliminado.", "Delta", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     }

@@ -323,7 +323,7 @@ namespace DeltaGestion.GUI
                 {
                     if (lotes_a_autorizar.Count > 1)
                     {
-                        documentos = Negocio.DocumentoNegocio.AutorizarDocumentosPendientes(lotes_a_autorizar, reemitir: false, quiere_presupuestar: true);
+                        documentos = Negocio.DocumentoNegocio.AutorizarDocumentosPendientes(lotes_a_autorizar);
                     }
                     else
                     {

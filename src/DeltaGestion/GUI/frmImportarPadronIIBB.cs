@@ -275,7 +275,8 @@ namespace DeltaGestion.GUI
                             }
                             // This saves the dialog's InitialDirectory value under the
                             // last-read-directory key, not the folder of the chosen file.
-                            Configuracion.GuardarConfiguracion(nameof(Configuracion.ODFC_ULTIMO_DIRECTORIO_LEIDO), dialog.InitialDirectory);
+                            Configuracion.ODFC_ULTIMO_DIRECTORIO_LEIDO = dialog.InitialDirectory;
+                            Configuracion.GuardarConfiguracion();
                         }
                     }
                     finally

@@ -65,7 +65,7 @@ namespace DeltaGestion.GUI {
             
             // The issuer's VAT status must be known before CargarLetras, which builds the letter
             // choices from it.
-            this.EmisorDiscriminaIVA = DocumentoNegocio.puedoDiscriminarIVA(Configuracion.UsarImpresoraHasar, Configuracion.DefaultConnectionStrings);
+            this.EmisorDiscriminaIVA = DocumentoNegocio.puedoDiscriminarIVA(true, this.Name);
             this.CargarLetras();
 
             if (docu.Punto_venta != null) {

@@ -24,7 +24,7 @@ namespace DeltaGestion.GUI
                     }
                 }
 
-                this.Helper.Message.Information(BD.Multilenguaje.Traducir("No se pueden añadir mas registros."));
+                ShowMessage("No se pueden añadir mas registros.", NuevoDocumento.Tipo_docum_desc, MessageBoxButtons.OK, MessageBoxIcon.Information);
                 if (modo_barcode == true)
                 {
                     modo_barcode = false;
@@ -69,7 +69,7 @@ namespace DeltaGestion.GUI
                        if (dgvDocumento.CurrentRow.Index >= CantidadMaximaItems())
                        {
                            datosCorrectos = false;
-                           DialogResult respuesta = Helper.Message.Information("SeCancelaraLaEdicionDeLaFactura" + Environment.NewLine + "SeIngresoUnaFacturaConExcesoDeItems", MessageBoxButtons.OK);
+                           DialogResult respuesta = ShowMessage("SeCancelaraLaEdicionDeLaFactura" + Environment.NewLine + "SeIngresoUnaFacturaConExcesoDeItems", NuevoDocumento.Tipo_docum_desc, MessageBoxButtons.OK, MessageBoxIcon.Information);
                        }
                    }
                }
@@ -79,14 +79,14 @@ namespace DeltaGestion.GUI
         {
             short cantidad = 999;
             int tipoemision = NuevoDocumento.Punto_venta.Tipo_emision;
-            if (tipoemision == Punto_venta.TIPO_EMISION_FISCAL || tipoemision == Punto_venta.TIPO_EMISION_MANUAL)
+            if (tipoemision == (short)PuntoVenta.TipoEmision.Fiscal || tipoemision == (short)PuntoVenta.TipoEmision.Preimpresa)
             {
                 // Fiscal and manual emission allow 11 lines by default; every other emission type
                 // keeps 999.
                 cantidad = 11; 
-                if (NuevoDocumento.Tipo_docum == Hasar.COMANDOZF)
+                if (NuevoDocumento.Tipo_docum == (short)Documento.TipoDocum.Presupuesto)
                 {
-                    // With Hasar.COMANDOZF documents and no full-A4 layout the cap rises to 15, or
+                    // With quotes and no full-A4 layout the cap rises to 15, or
                     // to 25 when the half-A4 duplicate parameter is set.
                     if (!chkA4Completa.Checked)
                        {

@@ -691,7 +691,7 @@ namespace DeltaGestion.GUI
                 {
                     // When there are no perceptions and the label shows the perception name, the
                     // field shows a zero instead of staying blank.
-                    if (lblPercepciones.Text.EqualsIgnoringCase(PercepcionNombre))
+                    if (lblPercepciones.Text.EqualsIgnoringCase(Program.TIPO_PERCEPCION_IIBB))
                     {
                         txtPercepciones.Text = 0.ToString(Configuracion.FormatoNumericoSistema);
                     }

@@ -114,6 +114,14 @@ namespace DeltaGestion.GUI
             }
         }
 
+        // Settings of the promotions and surcharges menu, read from the configuration values.
+        private static class ValoresPropiedades
+        {
+            public static int PromosRecargosDesdeMenu { get { return Configuracion.Valor_Configuracion("FORM_NUEVODOCUMENTO_PROMOS_RECARGOS_DESDE_MENU", 0); } }
+            public static int CambiarEnSinPromoRecargoEnMenu { get { return Configuracion.Valor_Configuracion("FORM_NUEVODOCUMENTO_CAMBIAR_EN_SIN_PROMO_RECARGO", 0); } }
+            public static int CambioPromoRecargoEnAutomaticoCombo { get { return Configuracion.Valor_Configuracion("FORM_NUEVODOCUMENTO_CAMBIO_PROMO_RECARGO_AUTOMATICO", 0); } }
+        }
+
         private static class ConstantesGESTION
         {
             // Ids are positive; anything not above this has no record.
@@ -140,6 +148,20 @@ namespace DeltaGestion.GUI
             public const string MENSAJE_COMPLETE_DATOS_FALTANTES = "Complete los datos faltantes.";
             public const string MENSAJE_ERROR_SIGUE_CONFIRMANDO = "Si el error persiste, el documento no podrá confirmarse.";
             private const string Environment_NewLine = "\r\n";
+        }
+
+        private static class i18n
+        {
+            public static class strings
+            {
+                public const string facturador = "Facturador";
+                public const string hasta = "Hasta";
+                // {fecha} receives the proposed due date.
+                public const string facturadorMensajeCambioFechaFacturacionSegunActividadMensual = "Nuevo período de servicio, con vencimiento el {fecha}." + "\nDesde: ";
+                public const string facturadorMensajeCambioFechaFacturacionConfirmaMensual = "¿Desea pasar el documento al período de servicio siguiente?";
+                public const string facturadorMensajeCambioFechasYa = "Las fechas del servicio no se cambiaron. Revíselas antes de grabar.";
+                public const string sistema_agregar_letras = "Razón social: Enter";
+            }
         }
 
         private static class mensajesForm

@@ -52,7 +52,7 @@ namespace DeltaGestion.GUI
 
                 // The VAT itemization flag is recomputed here because the tax status was just
                 // assigned; it depends on whether the document includes taxes.
-                NuevoPedido.Entidad.SetearDiscriminacionIVA(documento_incluye_impuestos, omitir_utilidades: true);
+                NuevoPedido.Entidad.SetearDiscriminacionIVA(documento_incluye_impuestos);
 
                 if (!string.IsNullOrEmpty(NuevoPedido.Entidad.Localidad))
                 {
@@ -182,13 +182,13 @@ namespace DeltaGestion.GUI
 
             Configuracion.GrabarLogFacturador("Cambiando la cond iva", false, true);
 
-            if (DocumentoNegocio.puedoDiscriminarIVA(omitir_permiso_entidad: false, nombre_modulo: this._nombreModulo))
+            if (DocumentoNegocio.puedoDiscriminarIVA(true, this._nombreModulo))
             {
                 Configuracion.GrabarLogFacturador("Puedo DiscriminarIVA", false, true);
                 Configuracion.GrabarLogFacturador("CIA3161: " + Configuracion.InscripcionTributaria_AR[((KeyValuePair<sbyte, string>)cmbCondicionFiscal.SelectedItem).Key], false, true);
 
                 NuevoPedido.Entidad.Tipo_inscripcion = ((KeyValuePair<sbyte, string>)this.cmbCondicionFiscal.SelectedItem).Key;
-                NuevoPedido.Entidad.SetearDiscriminacionIVA(documento_incluye_impuestos, omitir_utilidades: true);
+                NuevoPedido.Entidad.SetearDiscriminacionIVA(documento_incluye_impuestos);
 
                 // Prices are rebuilt only when the itemization mode actually flips, so choosing
                 // another status with the same mode does not convert the prices twice.

@@ -99,7 +99,7 @@ public partial class frmNuevoRemito : FormEx
                 {
                     // The item is reloaded with its current stock so the check uses the stored
                     // level and not a cached value.
-                    Articulo articulo = new Articulo(result2, null, bCalcularPrecioVenta: false, bObtenerStockActual: true);
+                    Articulo articulo = new Articulo(result2, null);
                     if (articulo.Controla_stock)
                     {
                         decimal num2 = 0m;

@@ -175,7 +175,7 @@ namespace DeltaGestion.GUI
                 }
                 catch (Exception ex)
                 {
-                    string mensaje = ExcepcionControlada.ObtenerExcepcion(ex);
+                    string mensaje = ex.ToString();
 
                     // These two messages are shown as they come; any other error is wrapped in the
                     // general agency error text.

@@ -131,7 +131,7 @@ namespace DeltaGestion.GUI
             }
             else
             {
-                DialogResult resu = Dialogos.MostrarInformacion("No se ha actualizado ningun comprobante, ya se encuentran correctamente configurados los Puntos de Venta.", "Proceso Finalizado", false);
+                DialogResult resu = Dialogos.MostrarInformacion("No se ha actualizado ningun comprobante, ya se encuentran correctamente configurados los Puntos de Venta.", "Proceso Finalizado");
             }
         }
 

@@ -112,7 +112,7 @@ namespace DeltaGestion.Negocio
             ImputacionReciboSalVar = Por_Relacion_Padres_Del_Documento, PadreSalVar = Por_ID_Documento_Padre, PorDocumentoImputado = Por_Relacion_Padres_Del_Documento,
             ImputacionesOrdenDePago = Por_Relacion_Hijos_Del_Documento, DestinoImputacion = Por_Relacion_Hijos_Del_Documento,
             CargaSoloDocumentosNoPagados = Saldo_Pendiente, DOCUMENTOS_PENDIENTES = Saldo_Pendiente, DocumentosPendientesImputarCompletasEntreFechas = Saldo_Pendiente,
-            CargaMinima = Por_Relacion_Hijos_Del_Documento, Hijo = Por_ID_Documento_Padre, FormaPago = Entre_Fechas, Por_rsocialNoEnEntidades = NoAsociados
+            CargaMinima = Por_Relacion_Hijos_Del_Documento, Hijo = Por_ID_Documento_Padre, FormaPago = Entre_Fechas, Por_rsocialNoEnEntidades = NoAsociados, EN_BASE_LOCAL_PUNTO_DE_VENTA = Ultimo_PorPuntoVenta, Documentos = Por_Relacion_Padres_Del_Documento
         }
 
         /// <summary>

@@ -40,7 +40,7 @@ namespace DeltaGestion.Negocio
         /// </summary>
         private static void VerificarRegimenDocumento(Documento documento, PuntoVenta pventa)
         {
-            if (pventa.Tipo_emision == PuntoVenta.TipoEmision.Factura || pventa.Tipo_emision == PuntoVenta.TipoEmision.FacturaCredito)
+            if (pventa.Tipo_emision == (short)PuntoVenta.TipoEmision.Factura || pventa.Tipo_emision == (short)PuntoVenta.TipoEmision.FacturaCredito)
             {
                 // The regime check needs a tax id; a document with no entity tax id keeps its
                 // regime.

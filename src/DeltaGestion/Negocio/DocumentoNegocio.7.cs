@@ -31,7 +31,7 @@ namespace DeltaGestion.Negocio
 				// Delivery notes, exchange tickets and the ticket range up to
 				// TicketEventoPendiente need only a print number; everything else here also needs
 				// a CAE.
-				if (documento.Tipo_docum == TipoDocum.Remito || documento.Tipo_docum == TipoDocum.TicketCambio || ((GlobalUnitario.TiposTicket)documento.Tipo_docum >= GlobalUnitario.TiposTicket.Ticket && (GlobalUnitario.TiposTicket)documento.Tipo_docum <= GlobalUnitario.TiposTicket.TicketEventoPendiente))
+				if (documento.Tipo_docum == TiposDocumentos.Remito || documento.Tipo_docum == TipoDocum.TicketCambio || ((GlobalUnitario.TiposTicket)documento.Tipo_docum >= GlobalUnitario.TiposTicket.Ticket && (GlobalUnitario.TiposTicket)documento.Tipo_docum <= GlobalUnitario.TiposTicket.TicketEventoPendiente))
 				{
 					if (documento.Impreso > 0)
 						generar_pdf = true;
@@ -81,14 +81,14 @@ namespace DeltaGestion.Negocio
 							frmVisualizadorReportes visualizador = null;
 							switch (documento.Tipo_docum)
 							{
-								case TipoDocum.Recibo:
+								case TiposDocumentos.Recibo:
 									// Receipts and payment orders are rebuilt by their own
 									// preparation step before the report is built, so the reloaded
 									// document is replaced.
 									documento = DocumentoNegocio.PrepararReciboParaImprimir(documento);
 									visualizador = new frmVisualizadorReportes(ReportesImpresion.ObtenerDocumentoRecibo(documento, Objetos.PuntoVenta.TamanosImpresionElectronica.Tamano_FNDPR),documento);
 									break;
-								case TipoDocum.OrdenPago:
+								case TiposDocumentos.OrdenPago:
 									documento = DocumentoNegocio.PrepararOrdenPagoParaImprimir(documento);
 									visualizador = new frmVisualizadorReportes(ReportesImpresion.ObtenerDocumentoOrdenPago(documento, Objetos.PuntoVenta.TamanosImpresionElectronica.Tamano_FNDPR,pago),documento);
 									break;
@@ -159,11 +159,11 @@ namespace DeltaGestion.Negocio
 							frmVisualizadorReportes visualizador = null;
 							switch (documento.Tipo_docum)
 							{
-								case TipoDocum.Recibo:
+								case TiposDocumentos.Recibo:
 									documento = DocumentoNegocio.PrepararReciboParaImprimir(documento);
 									visualizador = new frmVisualizadorReportes(ReportesImpresion.ObtenerDocumentoRecibo(documento, Objetos.PuntoVenta.TamanosImpresionElectronica.Tamano_FNDPR),documento);
 									break;
-								case TipoDocum.OrdenPago:
+								case TiposDocumentos.OrdenPago:
 									documento = DocumentoNegocio.PrepararOrdenPagoParaImprimir(documento);
 									visualizador = new frmVisualizadorReportes(ReportesImpresion.ObtenerDocumentoOrdenPago(documento, Objetos.PuntoVenta.TamanosImpresionElectronica.Tamano_FNDPR,pago),documento);
 									break;

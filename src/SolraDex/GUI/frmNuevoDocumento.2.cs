@@ -148,7 +148,7 @@ namespace DeltaGestion.GUI {
                         // When CompletarDatosArticulo returns true, the row being edited is
                         // removed and seguir becomes false, so focus goes to descripcion. A
                         // failure while removing is swallowed.
-                        if (CompletarDatosArticulo(RowIndex, articulo, null, saltarCantidad: false, mostrarBuscador: true, forzar_lista_cero: false))
+                        if (CompletarDatosArticulo(RowIndex, articulo, null))
                         {
                             try
                             {

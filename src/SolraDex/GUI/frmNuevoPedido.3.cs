@@ -198,7 +198,7 @@ namespace DeltaGestion.GUI
 
             // The search form takes the types to omit, worked out from the accepted ones, and is
             // limited to the given letters; a null letter list is passed through unchanged.
-            frmBuscarDocumento buscarDoc = new frmBuscarDocumento(DocumentoNegocio.ObtenerTipoDocumsOmitidosDesdeTipoDocumsAceptados(documentos_buscados), false, letras_documentos: letras_documentos, consultaEsDeDBOrigen: true);
+            frmBuscarDocumento buscarDoc = new frmBuscarDocumento(DocumentoNegocio.ObtenerTipoDocumsOmitidosDesdeTipoDocumsAceptados(documentos_buscados), false, letras_documentos: letras_documentos);
 
             DialogResult resultado = buscarDoc.ShowDialog();
 

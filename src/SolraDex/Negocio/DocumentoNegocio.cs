@@ -205,7 +205,7 @@ namespace DeltaGestion.Negocio
             {
                 // Only points of sale that issue comprobantes are checked. Others are skipped.
                 List<PuntoVenta> list = (from p in DatosGenerales.puntos_venta
-                                         where p.Tipo_emision == PuntoVenta.TipoEmision.comprobantes
+                                         where p.Tipo_emision == (short)PuntoVenta.TipoEmision.comprobantes
                                          select p).ToList<PuntoVenta>();
                 // ToList never returns null, so only the Count check can skip the loop.
                 if (list != null)

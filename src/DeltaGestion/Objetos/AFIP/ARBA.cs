@@ -91,7 +91,7 @@ namespace DeltaGestion.Objetos.AFIP
                                                                            0,
                                                                            false,
                                                                            0,
-                                                                           PuntoVenta.TipoEmision.Defecto,
+                                                                           PuntoVenta.TipoEmision.Todos,
                                                                            false,
                                                                            false,
                                                                            false,
@@ -136,7 +136,7 @@ namespace DeltaGestion.Objetos.AFIP
                         if (t.Id_provincia != provincia_arba.Id)
                         {
                         }
-                        else if (t.Tipo_tributo != (int)Documento.TipoTributo.IIBB)
+                        else if (t.Tipo_tributo != (int)DocumentoTributo.TipoTributo.PercepcionIIBB)
                         {
                         }
                         else
@@ -391,7 +391,7 @@ namespace DeltaGestion.Objetos.AFIP
             {
                 // If the global payment-method list can't be read, this falls back to an empty
                 // list, which leads to an empty export and no error.
-                mediospago = DatosGenerales.mediospago.Where(m => m.Tipo == MedioPago.TipoMP.Ingresos_brutos && m.Id_asociado == provincia_arba.Id).ToList();
+                mediospago = DatosGenerales.mediospago.Where(m => m.Tipo == MedioPago.TipoMedioPago.RetencionIIBB && m.Id_asociado == provincia_arba.Id).ToList();
             }
             catch
             {

@@ -90,8 +90,8 @@ namespace DeltaGestion.Objetos.AFIP
                 if (docu.Entidad_cuit > 0)
                     cuit = docu.Entidad_cuit;
             }
-            if (docu.Entidad.Tipo_inscripcion == Constants.CUIENTE_CON_IVA_INSCRIPTO ||
-                docu.Entidad.Tipo_inscripcion == Constants.CLIENTE_CON_IVA_EXENTO)
+            if (docu.Entidad.Tipo_inscripcion == (sbyte)Configuracion._InscripcionTributariaID_AR.Responsable_Inscripto ||
+                docu.Entidad.Tipo_inscripcion == (sbyte)Configuracion._InscripcionTributariaID_AR.Responsable_Exento)
             {
                 if (cuit > 0)
                 {

@@ -71,7 +71,7 @@ namespace DeltaGestion.Objetos.AFIP
       // Stays "0" unless the point of sale is electronic and a positive CAE is recorded.
       comprobante_recibido.Cod_Autorizacion           = "0"; // En caso de que la compra sea en negro.
 
-      if (docu.Punto_venta.Tipo_emision == (int)ePuntoVenta.Electronico)
+      if (docu.Punto_venta.Tipo_emision == (int)PuntoVenta.TipoEmision.Electronica)
       {
         if (docu.Cae > 0)
         {
@@ -199,7 +199,7 @@ namespace DeltaGestion.Objetos.AFIP
       // Sum of VAT bases, only for letter A. For bases 1000 and 500 this gives 1500. Any other
       // letter reports "0".
       decimal importe_grav_u_op_exentas_sincargos_neto = 0;
-      if (docu.Letra.Equals(AFIP::Constantes.cCOMPROBRECIBIDO_LetraA)) //mostrar en comprobantes A.
+      if (docu.Letra.Equals("A")) //mostrar en comprobantes A.
       {
         if (docu.Ivas != null)
         {
@@ -210,7 +210,7 @@ namespace DeltaGestion.Objetos.AFIP
         }
       }
 
-      if (docu.Letra.Equals(AFIP::Constantes.cCOMPROBRECIBIDO_LetraA)) //mostrar en comprobantes A.
+      if (docu.Letra.Equals("A")) //mostrar en comprobantes A.
       {
         // A zero or negative sum is written as "0" instead of a formatted negative amount.
         if (importe_grav_u_op_exentas_sincargos_neto > 0)
