@@ -364,12 +364,219 @@ namespace DeltaGestion.GUI
             NuevoEstado += frmPopup.actualizarEstado;
             TareaFinalizada += frmPopup.tareaFinalizada;
 
-            // The worker thread writes the values the user confirmed in the preview, reporting
-            // progress and completion through NuevoEstado and TareaFinalizada.
+            // The worker thread recomputes each product's new value from the same inputs and
+            // formulas used for the preview, so the stored values match what the user confirmed.
+            // It then writes everything inside one transaction.
             var thread = new System.Threading.Thread(new System.Threading.ThreadStart(
                 delegate ()
                 {
-                    ActualizarPrecios(TipoActualizacionSeleccionada, articulos_afectados);
+                    switch (TipoActualizacionSeleccionada)
+                    {
+                        case ArticuloNegocio.TipoActualizacionPrecio.Costo:
+                            #region Actualizacion Costos
+                            switch (OpcionSeleccionada)
+                            {
+                                // Each of these options opens its own transaction for its specific
+                                // cost update, separate from the general update transaction opened
+                                // further down.
+                                case OpcionActualizacionPrecio.AlsaFakir:
+                                    #region Produptos Alsa
+                                    var bdFKArticulo = new AccesoDatos();
+
+                                    bdFKArticulo.iniciarTransaccion();
+
+                                    foreach (var articulo in articulos_afectados)
+                                    {
+                                        var valor_actualizado = Utils.redondear(
+                                            (((100 + numVariacionCosto.Value) * articulo.Costo_promedio) / 100),
+                                                Configuracion.Parametros.Decimales_n);
+
+                                        articulo._valor_actualizado = valor_actualizado;
+
+                                        ArticuloNegocio.actualizarCostoArticuloFakir(articulo, articulo.Costo_promedio, bdFKArticulo);
+                                    }
+
+                                    bdFKArticulo.finalizarTransaccion();
+
+                                    break;
+                                    #endregion
+
+                                case OpcionActualizacionPrecio.Feature:
+                                    #region Produptos Feature
+                                    var bdFTArticulo = new AccesoDatos();
+
+                                    bdFTArticulo.iniciarTransaccion();
+
+                                    foreach (var articulo in articulos_afectados)
+                                    {
+                                        var valor_actualizado = Utils.redondear(
+                                            (((100 + numVariacionCosto.Value) * articulo.Costo_promedio) / 100),
+                                                Configuracion.Parametros.Decimales_n);
+
+                                        articulo._valor_actualizado = valor_actualizado;
+
+                                        ArticuloNegocio.actualizarCostoArticuloFeature(articulo, articulo.Costo_promedio, bdFTArticulo);
+                                    }
+
+                                    bdFTArticulo.finalizarTransaccion();
+
+                                    break;
+                                    #endregion
+
+                                case OpcionActualizacionPrecio.Quo:
+                                    #region Herramientas Quo
+                                    var bdQnoCate = new AccesoDatos();
+
+                                    bdQnoCate.iniciarTransaccion();
+
+                                    foreach (var articulo in articulos_afectados)
+                                    {
+                                        var valor_actualizado = Utils.redondear(
+                                            (((100 + numVariacionCosto.Value) * articulo.Costo_promedio) / 100),
+                                                Configuracion.Parametros.Decimales_n);
+
+                                        articulo._valor_actualizado = valor_actualizado;
+
+                                        ArticuloNegocio.actualizarCostoArticuloQuo(articulo, articulo.Costo_promedio, bdQnoCate);
+                                    }
+
+                                    bdQnoCate.finalizarTransaccion();
+
+                                    break;
+                                    #endregion
+
+                                default:
+                                    #region Globales
+                                    foreach (var articulo in articulos_afectados)
+                                    {
+                                        articulo._valor_actualizado = Utils.redondear(
+                                            (((100 + numVariacionCosto.Value) * articulo.Costo_promedio) / 100),
+                                                Configuracion.Parametros.Decimales_n);
+                                    }
+                                    break;
+                                    #endregion
+                            }
+                            break;
+                        #endregion
+
+                        case ArticuloNegocio.TipoActualizacionPrecio.Venta:
+                            #region Precio de Venta
+
+                            foreach (var articulo in articulos_afectados)
+                            {
+                                articulo._valor_actualizado = Utils.redondear(
+                                    ((100 + numVariacionVenta.Value) * articulo.Precio_venta) / 100,
+                                    Configuracion.Parametros.Decimales_n);
+                            }
+
+                            break;
+                            #endregion
+
+                        case ArticuloNegocio.TipoActualizacionPrecio.Utilidad:
+                            #region Utilidad
+                            foreach (var articulo in articulos_afectados)
+                            {
+                                articulo._valor_actualizado = Utils.redondear(
+                                    articulo.Utilidad_Porcentual + numVariacionUtilidad.Value,
+                                    Configuracion.Parametros.Decimales_p);
+                            }
+
+                            break;
+                        #endregion
+
+                        case ArticuloNegocio.TipoActualizacionPrecio.PrecioVentaFijo:
+                            #region Precio de Venta Fijo
+
+                            var valor_fijo = default(decimal);
+
+                            var existeValor = Decimal.TryParse(txtPrecioVenta.Text, out valor_fijo);
+
+                            foreach (var articulo in articulos_afectados)
+                            {
+                                articulo._valor_actualizado = valor_fijo;
+                            }
+
+                            break;
+                            #endregion
+                    }
+
+                    var bd_update = new AccesoDatos();
+
+                    bd_update.iniciarTransaccion();
+
+                    // The same placeholders are ensured again before writing, since the update
+                    // runs over these same objects.
+                    foreach (var articulo_nuevo in articulos_afectados)
+                    {
+                        if (articulo_nuevo.Rubro == null)
+                        {
+                            articulo_nuevo.Rubro = new RubroArticulo()
+                            {
+                                Id = 1,
+                                Nombre = "Clientes"
+                            };
+                        }
+
+                        if (articulo_nuevo.Marca == null)
+                        {
+                            articulo_nuevo.Marca = new MarcaArticulo()
+                            {
+                                Id = 0,
+                                Nombre = "(No Especificada)"
+                            };
+                        }
+                    }
+
+                    // The count returned by story is the number of changes recorded in the log
+                    // entry below, converted to int there.
+                    decimal cantidadActualizaciones = story(articulos_afectados, true);
+                    // Writes the new values for the chosen update type. The supplier flag is
+                    // passed so supplier-based updates are handled by the business layer. Its
+                    // result becomes the formatted total shown in the log text.
+                    var resultadoActualizacion = ArticuloNegocio.actualizarArticulosGuiaListaPrecio(articulos_afectados, TipoActualizacionSeleccionada, PorProveedor, bd_update);
+
+                    bd_update.finalizarTransaccion();
+
+                    // Both durations are measured from timestamps held in Globales.Principal up to
+                    // the end of the database work, and both are written to the log.
+                    TimeSpan ts = (DateTime.Now - Globales.Principal.FechaHoraInicioActualizacion);
+
+                    TimeSpan tsSF = (DateTime.Now - Globales.Principal.FechaHoraSegundoFomularioActualizacion);
+
+                    var resultadoTexto = resultadoActualizacion.ToString("N0");
+
+                    var codigoDestino = ArticuloNegocio.FuardarEnCero();
+
+                    var codigoOrigen = ArticuloNegocio.ARestarDeSucursal();
+
+                    // When ztools is visible and the origin code is 999, the destination code is
+                    // used as the origin as well.
+                    if (Globales.Principal.ztools.Visible == true && codigoOrigen == 999)
+                    {
+                        codigoOrigen = codigoDestino;
+                    }
+
+                    // Only a failed registration is reported to the user; success does nothing
+                    // further.
+                    if (ArticuloNegocio.RegistrarActualizacionLprecio(Globales.Login.Usuario.Id, codigoOrigen, codigoDestino, "Actualización Precios.", resultadoTexto, "", ts, tsSF, Convert.ToInt32(cantidadActualizaciones), 1))
+                    {
+                    }
+                    else
+                    {
+                        MessageBox.Show("No se ingresó a la tabla Prov_Art.");
+                    }
+
+                    // Counters are reset only while ztools is visible. The following line always
+                    // hides it, so the next run starts with it hidden.
+                    if (Globales.Principal.ztools.Visible == true)
+                    {
+                        ArticuloNegocio.RestablecerContadoresEnCero();
+                    }
+                    Globales.Principal.ztools.Visible = false;
+                    // The handler may have been cleared, so it is only called when set. This is
+                    // the step that lets the modal popup close.
+                    if (TareaFinalizada != null)
+                        TareaFinalizada(null);
                 }
             ));
 

@@ -1,3 +1,5 @@
+using System;
+
 namespace DeltaGestion.Negocio
 {
     // Settings read by the update check (ThreadsConcurrentesNegocio.8); each keeps its unset value.
@@ -28,5 +30,21 @@ namespace DeltaGestion.Negocio
         public const string SEPARADOR = "/";
         public const string MSG_FCAE_EXTENDER_PERIODO = " - Debe extender el período de facturación electrónica.";
         public const string MONEDA_DOLARES_CODIGO = "USD";
+    }
+
+    // Time text for the logs of ThreadsConcurrentesNegocio.
+    internal static class Timespan
+    {
+        /// <summary>Milliseconds as hours:minutes:seconds.ticks, e.g. 5000 gives "00:00:05.0000000".</summary>
+        public static string FormatoHorasMinutosSegundosTicks(int milisegundos)
+        {
+            return TimeSpan.FromMilliseconds(milisegundos).ToString(@"hh\:mm\:ss\.fffffff");
+        }
+    }
+
+    // Error raised by the business checks (DocumentoNegocio.CalcularDigitoVerificador).
+    internal class DeltaGestionExcepcion : Exception
+    {
+        public DeltaGestionExcepcion(string mensaje) : base(mensaje) { }
     }
 }

@@ -253,6 +253,8 @@ namespace DeltaGestion.Objetos
         }
 
         private Int32 _impreso { get; set; }
+        /// <summary>The document number, same as Impreso.</summary>
+        public Int32 Numero { get { return Impreso; } }
         public Int32 Impreso
         {
             get

@@ -159,5 +159,19 @@ namespace DeltaGestion.Objetos
         public bool Codigo_primario { get; set; }
         public bool Alternativo_primario { get; set; }
         public long Cuit_prueba { get; set; }
+
+        // Columns of the article rows loaded by ArticuloDAO (articulos.*, articulos_barcodes.barcode).
+        public string ARTICULO_ID { get { return "id"; } }
+        public string ARTICULO_CODIGO { get { return "codigo"; } }
+        public string ARTICULO_DESCRIPCION { get { return "descripcion"; } }
+        public string ARTICULO_PRECIO_VENTA { get { return "precio_venta"; } }
+        public string ARTICULO_PESO { get { return "peso"; } }
+        public string ARTICULOCODIGOBARRAS_CODIGO { get { return "barcode"; } }
+
+        // Values of a manual price list, as text of the ListaPrecio enums.
+        public string LISTAP_TIPO_MANUAL_VAL { get { return ((int)ListaPrecio.TipoLista.Manual).ToString(); } }
+        public string LISTAP_TIPO_LISTA1 { get { return ((int)ListaPrecio.TipoLista.Manual).ToString(); } }
+        public string LISTAP_TIPO_PRECIO_FINAL { get { return ((int)ListaPrecio.TipoPrecio.Porcentual).ToString(); } }
+        public string LISTAP_TIPO_PRECIO_FIJO { get { return ((int)ListaPrecio.TipoPrecio.PrecioFijo).ToString(); } }
     }
 }

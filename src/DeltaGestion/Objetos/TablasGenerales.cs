@@ -169,6 +169,19 @@ namespace DeltaGestion.Objetos
             RetencionGanancias = 7
         }
 
+        // Other names of the stored tax types; the values not in TipoTributo follow its numbering.
+        public enum TiposTributo
+        {
+            impuestos_internos = TipoTributo.ImpuestosInternos,
+            bonificacion_sobre_total = 8, perc_tributos_provinciales = 9, imp_interno_u_otros_conceptos = 10
+        }
+
+        public enum tipo_tributo
+        {
+            percepcion_iibb = TipoTributo.PercepcionIIBB, percepcion_iva = TipoTributo.PercepcionIVA,
+            percepcion_imp_munic = 11
+        }
+
         public int Id { get; set; }
         public int Id_documento { get; set; }
         /// <summary>

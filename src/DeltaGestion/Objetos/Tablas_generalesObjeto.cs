@@ -170,6 +170,9 @@ namespace DeltaGestion.Objetos
             manual = Manual
         }
 
+        /// <summary>List types under the names the article form uses; ARBOL follows TipoLista's numbering.</summary>
+        public enum TIPOS_LISTA { MANUAL = TipoLista.Manual, ARBOL = 2 }
+
         public enum TipoPrecio
         {
             Porcentual = 0,
@@ -312,6 +315,12 @@ namespace DeltaGestion.Objetos
         public string Nombre { get; set; }
         public string Email { get; set; }
         public Email.TipoDestinatario Tipo_destinatario { get; set; }
+
+        /// <summary>
+        /// Kind of recipient chosen for the address; stored in the same column as
+        /// Email.TipoDestinatario (1-3), so it is numbered after it.
+        /// </summary>
+        public enum TipoDestinatario { Cliente = 4, Proveedor = 5, RepresentanteIngresosBrutos = 6, Otros = 7 }
         public bool Recibe_facturas { get; set; }
         public bool Recibe_reclamo_deuda { get; set; }
         public bool Recibe_ordenes_compra { get; set; }
