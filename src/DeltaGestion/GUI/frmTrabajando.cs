@@ -312,6 +312,16 @@ namespace DeltaGestion.GUI
         }
 
         /// <summary>
+        /// Runs on the worker thread: deletes the sales quotes older than 30 days that were not
+        /// converted, then closes this window.
+        /// </summary>
+        public void PurgarPresupuestos()
+        {
+            try { DocumentoNegocio.PurgarPresupuestos(); }
+            finally { tareaFinalizada(); }
+        }
+
+        /// <summary>
         /// Closes the form at once, without the end-of-task log; call it on the UI thread.
         /// </summary>
         public void Parar()

@@ -45,7 +45,7 @@ namespace DeltaGestion.GUI
                 {
                     streamReporte = Utils.LoadReportStream(Configuracion.RutaReportes, ArchivoReporte);
                 }
-                else { streamReporte = Utils.LoadReportStream(Reportes.ReportesPath(), XDocReporte); }
+                else { streamReporte = Utils.LoadReportStream(Configuracion.RutaReportes, XDocReporte); }
             }
             catch { }
             Stream streamSubReporte = null;
@@ -189,7 +189,7 @@ namespace DeltaGestion.GUI
                         }
                     }
                 }
-                catch (Exception ex) { Configuracion.GrabarLogError(string.Concat(Objetos.ErroresSistema.ErrorImpresionReportes, Utils.FormatException(ex)), Configuracion.Errores.Incluir); }
+                catch (Exception ex) { Configuracion.GrabarLogExcepcion(ex, nameof(CargarReporte)); }
 
                 #endregion
 
@@ -728,7 +728,7 @@ namespace DeltaGestion.GUI
                         }
                         else
                         {
-                            reportViewer1.LocalReport.SetParameters(new Microsoft.Reporting.WinForms.ReportParameter(Utils.NombreParametroInformacionIvaEntidad, Configuracion.InscripcionTributaria_AR[(sbyte)Entidad.iva_tipo.CF]));
+                            reportViewer1.LocalReport.SetParameters(new Microsoft.Reporting.WinForms.ReportParameter(Utils.NombreParametroInformacionIvaEntidad, Configuracion.InscripcionTributaria_AR[(sbyte)Configuracion._InscripcionTributariaID_AR.CF]));
                         }
                     }
                     catch { }
@@ -819,14 +819,14 @@ namespace DeltaGestion.GUI
                                         // for the rest.
                                         if (pago.Mediopago.Id_relacion >= Configuracion.CidUnivocoMinimo)
                                         {
-                                            if (CuentasNegocio.ObtenerCuenta(new Cuenta(), CuentasNegocio.ObtenerCuentaPor.Id, pago.Mediopago.Id_relacion).Tipo_composicion == (short)Cuenta.TiposComposiciones.Pagos_Ordenes_Pago_Asociado)
+                                            if (CuentasNegocio.ObtenerCuenta(new Cuenta(), CuentasNegocio.ObtenerCuentaPor.Id, pago.Mediopago.Id_relacion).Tipo_composicion == (short)Cuenta.TipoComposicion.Pagos_Ordenes_Pago_Asociado)
                                             {
                                                 int NroRC_4 = (int)Utils.convertirAIntParaCalculo(pago.Emision);
                                                 // The cheque number is the emission value converted
                                                 // to an integer, the number label, and the payment
                                                 // number passed through primerasXcaracteres with
                                                 // length 6 and '0'.
-                                                string NroCheque = Utils.concatenar(NroRC_4.ToString(), Traducciones.TGInformePreImpreso.condicion_nro, Configuracion.primerasXcaracteres(pago.Numero, 6, '0'));
+                                                string NroCheque = Utils.concatenar(NroRC_4.ToString(), Traducciones.TGInformePreImpreso.condicion_nro, Configuracion.CompletarConCaracter(pago.Numero, 6, '0'));
 
                                                 try
                                                 {
@@ -1127,7 +1127,7 @@ namespace DeltaGestion.GUI
                             {
                                 // These labels come from translations with built-in defaults.
                                 // Ticket sizes replace them with shorter ticket texts.
-                                string totales = Utils.FormatearConMascaraConFormatoPropio(NegocioTraducciones.ObtenerTraduccion(0, "TDocumentosTotales", "RESUMEN ITEMS: ", null, ref Configuracion.CadenasComunesPredet, true), total_sku, Configuracion.FormatoNumericoEmpresa, "N") + Utils.FormatearConMascaraConFormatoPropio(NegocioTraducciones.ObtenerTraduccion(0, "TDocumentosTotales", ", CANTIDADES: ", null, ref Configuracion.CadenasComunesPredet, true), total_cantidad, Configuracion.FormatoNumericoEmpresa, "N");
+                                string totales = Utils.FormatearConMascaraConFormatoPropio(Configuracion.idioma.Traducir("RESUMEN ITEMS: "), total_sku, Configuracion.FormatoNumericoEmpresa, "N") + Utils.FormatearConMascaraConFormatoPropio(Configuracion.idioma.Traducir(", CANTIDADES: "), total_cantidad, Configuracion.FormatoNumericoEmpresa, "N");
 
                                 switch (DocumentoVisualizado.Punto_venta.TamanoImpresion)
                                 {
@@ -1216,7 +1216,7 @@ namespace DeltaGestion.GUI
                             catch { }
                         }
                     }
-                    catch (Exception ex) { Configuracion.GrabarLogError(string.Concat(Objetos.ErroresSistema.ErrorEmisionFiscalAFIPv1, Utils.FormatException(ex)), Configuracion.Errores.Incluir); throw new Exception(Utils.concatenar(Traducciones.TC.condic_gene_err_qr_arca, Utils.FormatException(ex))); }
+                    catch (Exception ex) { Configuracion.GrabarLogExcepcion(ex, nameof(CargarReporte)); throw new Exception(Utils.concatenar(Traducciones.TC.condic_gene_err_qr_arca, Utils.FormatException(ex))); }
                     #endregion
 
                     #region Montos totales
@@ -1364,15 +1364,15 @@ namespace DeltaGestion.GUI
                                 // label.
                                 if (DocumentoVisualizado.Tributos.Select(t => t.Tipo_tributo).Distinct().Count() == 1)
                                 {
-                                    switch ((Objetos.DocumentoTributo.tipo_tributo)DocumentoVisualizado.Tributos.ElementAt(0).Tipo_tributo)
+                                    switch ((Objetos.DocumentoTributo.TipoTributo)DocumentoVisualizado.Tributos.ElementAt(0).Tipo_tributo)
                                     {
-                                        case Objetos.DocumentoTributo.tipo_tributo.percepcion_iva:
+                                        case Objetos.DocumentoTributo.TipoTributo.PercepcionIVA:
                                             percepcion_leyenda = Traducciones.TC.per_varios_iva;
                                             break;
-                                        case Objetos.DocumentoTributo.tipo_tributo.percepcion_iibb:
+                                        case Objetos.DocumentoTributo.TipoTributo.PercepcionIIBB:
                                             percepcion_leyenda = Traducciones.TC.per_ing_bruto;
                                             break;
-                                        case Objetos.DocumentoTributo.tipo_tributo.percepcion_imp_munic:
+                                        case Objetos.DocumentoTributo.TipoTributo.percepcion_imp_munic:
                                             // Only the municipal perception label carries the
                                             // computed percentage.
                                             percepcion_leyenda = Utils.concatenar(Traducciones.TC.imp_municipal, Utils.FormatearNumero(percepcion_porc, Configuracion.Parametros.Decimales_p.ToString()), Configuracion.Constantes.Caracteres.Porcentaje);

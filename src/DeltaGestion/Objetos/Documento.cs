@@ -135,6 +135,9 @@ namespace DeltaGestion.Objetos
         public int Id_documento_padre { get; set; }
 
         public Int16 Codigo_Comprobante_AFIP { get; set; }
+        /// <summary>The AFIP voucher code, same as Codigo_Comprobante_AFIP.</summary>
+        public Int16 Tipo_docum_codigo { get { return Codigo_Comprobante_AFIP; } }
+        public Int16 codigoAFIP { get { return Codigo_Comprobante_AFIP; } }
 
         //Conceptos para factura electrónica
         public Int16 Concepto_AFIP_FE { get; set; }
