@@ -94,6 +94,8 @@ public partial class Configuracion
     public const int LongitudPorDefectoEnTextbox = 32767;
     /// <summary>Dates shown in grids (Utils.FormatoFecha).</summary>
     public static string FormatoFechaSistema = Utils.FormatoFecha;
+    /// <summary>Folder of the report definitions; kept in _VariablesClave like RutaReporteElectronicoFiscal.</summary>
+    public static string RutaReportes = string.Empty;
     /// <summary>Start of fiscal operation: none configured.</summary>
     public static DateTime FechaInicioFiscal = DateTime.MinValue;
 

@@ -120,4 +120,21 @@ public static class MyExtensions2
         return dic.Where(p => string.Equals(p.Key, clave, StringComparison.OrdinalIgnoreCase)).Select(p => p.Value).FirstOrDefault();
     }
     #endregion
+
+    /// <summary>
+    /// The number in Spanish words ("treinta y uno"), between the given leading and trailing texts.
+    /// </summary>
+    public static string ConvertirNumeroALetras(this int numero, string texto_antes, string texto_despues)
+    {
+        string letras = Humanizer.NumberToWordsExtension.ToWords(numero, new System.Globalization.CultureInfo("es"));
+        return (texto_antes + " " + letras + " " + texto_despues).Trim();
+    }
+
+    /// <summary>
+    /// The amount with its currency symbol ("$" when none is given) in the system's number format.
+    /// </summary>
+    public static string FormatearComoMoneda(this decimal importe, string simbolo)
+    {
+        return (simbolo ?? "$") + " " + importe.ToString(Configuracion.FormatoNumericoSistema, Configuracion.CInfo);
+    }
 }

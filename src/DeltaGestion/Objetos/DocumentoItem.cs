@@ -28,7 +28,9 @@ namespace DeltaGestion.Objetos
             /// </summary>
             Restablece,
             // Other names the callers use for the same values.
-            Ingresa = Incrementa, Ninguna = NoAfecta, Resta = Decrementa, Sale = Decrementa, Setea = Restablece, Substraer = Decrementa, Suma = Incrementa, Sumar = Incrementa
+            Ingresa = Incrementa, Ninguna = NoAfecta, Resta = Decrementa, Sale = Decrementa, Setea = Restablece, Substraer = Decrementa, Suma = Incrementa, Sumar = Incrementa,
+            // Further values the callers use, numbered after the ones above.
+            IngresaPlanilla = 5
         }
         public DocumentoItem() { }
         public int Id { get; set; }

@@ -20,7 +20,9 @@ namespace DeltaGestion.Objetos
             Parcial = 1,
             Entregado = 2,
             // Other names the callers use for the same values.
-            Completa = Entregado, Incompleta = Parcial, mostrar_todo = CualquierEstado
+            Completa = Entregado, Incompleta = Parcial, mostrar_todo = CualquierEstado,
+            // Further values the callers use, numbered after the ones above.
+            Ingresado = 3, pendiente_facturacion = 4, facturado = 5
         }
 
         public Pedido()

@@ -71,7 +71,9 @@ namespace DeltaGestion.Objetos
             Ventas,
             Compras,
             VentasYCompras,
-            Remitos
+            Remitos,
+            // Further values the callers use, numbered after the ones above.
+            mayor = 4
         }
 
         public enum ReporteDeudaOrdenEntidades

@@ -24,7 +24,9 @@ namespace DeltaGestion.Objetos
             Bianual = 24,
             // Other names the callers use for the same values.
             ANUAL = Anual, BIMENSUAL = Bimestral, Bimensual = Bimestral, CUATRIMESTRAL = Cuatrimestral, Indeterminado = NoEstablecido,
-            MENSUAL = Mensual, SEMESTRAL = Semestral, TRIMESTRAL = Trimestral
+            MENSUAL = Mensual, SEMESTRAL = Semestral, TRIMESTRAL = Trimestral,
+            // Further values the callers use, numbered after the ones above.
+            Personalizado = 25
         }
 
         public enum Ciclo

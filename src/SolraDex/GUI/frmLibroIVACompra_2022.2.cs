@@ -91,17 +91,17 @@ namespace DeltaGestion.GUI
 
             Workbook libroExcel = Utils.ObtenerLibroExcel();
 
-            Worksheet hojaExcel = Constantes.Excel.HOJA_EXCEL_PREDETERMINADA;
+            Worksheet hojaExcel = null;
 
             if (String.IsNullOrEmpty(mes))
             {
                 hojaExcel =
-                    Constantes.Excel.CrearHojaExcelReporteIVA("LibroIVA Compra - " + Configuracion.Parametros.Rsocial);
+                    new Worksheet("LibroIVA Compra - " + Configuracion.Parametros.Rsocial);
             }
             else
             {
                 hojaExcel =
-                    Constantes.Excel.CrearHojaExcelReporteIVA("LibroIVA Compra - " + mes + " - " + desde.Year);
+                    new Worksheet("LibroIVA Compra - " + mes + " - " + desde.Year);
             }
 
             const ushort primerColumna = Constantes.Contadores.LUGAR_PRIMERA_COLUMNA;
@@ -164,7 +164,7 @@ namespace DeltaGestion.GUI
                 columnas.Add(reporteIVA.Columna_Percepciones, primerColumna);
             }
 
-            var contadorColumnas = Constantes.Excel.PUNTO_PARTIDA;
+            var contadorColumnas = Constantes.Contadores.LUGAR_PRIMERA_COLUMNA;
 
             foreach (var columna in columnas.Keys)
             {
@@ -307,7 +307,7 @@ namespace DeltaGestion.GUI
             while (hojaExcel.Cells.Rows.Count < minimoFilas)
             {
                 numeroFila += Constantes.Contadores.UNO;
-                hojaExcel.Cells[numeroFila, Constantes.Excel.PUNTO_PARTIDA] = new Cell(string.Empty);
+                hojaExcel.Cells[numeroFila, Constantes.Contadores.LUGAR_PRIMERA_COLUMNA] = new Cell(string.Empty);
             }
 
             libroExcel.Worksheets.Add(hojaExcel);

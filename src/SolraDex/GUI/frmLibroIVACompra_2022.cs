@@ -25,7 +25,7 @@ namespace DeltaGestion.GUI
             estado.frmImpresora = new frmSeleccionarImpresora();
             try
             {
-                DialogResult result = estado.frmImpresora.ShowDialog(this, accionSistemaRegistrarListado == (int)accionSistema.Registrar);
+                DialogResult result = estado.frmImpresora.ShowDialog(this, true);
 
                 // Closing the selector without choosing a printer leaves this null, and the button
                 // and fields stay as they were.
@@ -36,7 +36,7 @@ namespace DeltaGestion.GUI
                 this.txtImprimirListado = this.btnImprimirListado.Text;
                 this.paddingImprimirListado = (int)this.btnImprimirListado.Padding.Left;
 
-                this.btnImprimirListado.Text = mensajesGenericos.panel_de_control_imprimiendo;
+                this.btnImprimirListado.Text = Texto.ProgresoImpresion;
 
                 //definir nuevo padding
                 this.btnImprimirListado.Padding = new System.Windows.Forms.Padding((int)limObjeto.reporte_impresion_padding_panel_de_control,
@@ -67,9 +67,8 @@ namespace DeltaGestion.GUI
             }
             finally
             {
-                // The selector dialog is disposed here even when printing continues, so everything
-                // the print thread needs must already be copied into estado; the thread must not
-                // read estado.frmImpresora.
+                // The selector dialog is disposed here even when printing continues; the print
+                // thread reads only its plain fields (printer and copies), which stay readable.
                 if (estado.frmImpresora != null) estado.frmImpresora.Dispose();
             }
         }
@@ -125,9 +124,8 @@ namespace DeltaGestion.GUI
                 if (result == System.Windows.Forms.DialogResult.No) return;
             }
 
-            // The button stays enabled only when the registration action is active; otherwise it
-            // stays off for the rest of the session, since nothing here enables it again.
-            this.btnAbrirReporte.Enabled = accionSistemaRegistrarListado == (int)accionSistema.Registrar;
+            // The button stays enabled, so it stays clickable while the report loads.
+            this.btnAbrirReporte.Enabled = true;
 
             estado.frmCargando = new frmCargando();
             // The loading form is shown before the thread starts so the user gets feedback while
@@ -152,7 +150,7 @@ namespace DeltaGestion.GUI
         {
             // Totals and flags are all read from the first element of DatosReporte; if the list is
             // empty every read below throws.
-            var reporte_data_set = Objetos.Reportes.ReporteIVACompra2022(desde, hasta, letra, id_punto_venta, LimpiarBuffer);
+            var reporte_data_set = Objetos.Reportes.ReporteIVACompra2022(desde, hasta, letra, id_punto_venta, false);
 
             //los parámetros
             Dictionary<string, string> parametros_reporte_carga_manual = new Dictionary<string, string>();
@@ -163,82 +161,82 @@ namespace DeltaGestion.GUI
             // Documents, gravado and 21% IVA totals are always passed, even when zero, so those
             // fields always appear on the report.
             parametros_reporte_carga_manual.Add("@total_documentos",
-                reporte_data_set.DatosReporte[(int)limObjeto.posicion_lista_array_cero].total_documentos.ToString(Configuracion.FormatoNumericoSistema));
+                reporte_data_set.DatosReporte[reporte_data_set.RPT_MEGA].total_documentos.ToString(Configuracion.FormatoNumericoSistema));
 
             parametros_reporte_carga_manual.Add("@total_gravado",
-                reporte_data_set.DatosReporte[(int)limObjeto.posicion_lista_array_cero].total_gravado.ToString(Configuracion.FormatoNumericoSistema));
+                reporte_data_set.DatosReporte[reporte_data_set.RPT_MEGA].total_gravado.ToString(Configuracion.FormatoNumericoSistema));
 
             parametros_reporte_carga_manual.Add("@total_iva_21",
-                reporte_data_set.DatosReporte[(int)limObjeto.posicion_lista_array_cero].total_iva_21.ToString(Configuracion.FormatoNumericoSistema));
+                reporte_data_set.DatosReporte[reporte_data_set.RPT_MEGA].total_iva_21.ToString(Configuracion.FormatoNumericoSistema));
 
             // The remaining totals are added only when nonzero, so the report shows those fields
             // only for amounts present in the range. Each key is added once; Add throws on a
             // duplicate key.
-            if (!reporte_data_set.DatosReporte[(int)limObjeto.posicion_lista_array_cero].total_no_gravado.Equals(0)) parametros_reporte_carga_manual.Add("@total_no_gravado",
-                reporte_data_set.DatosReporte[(int)limObjeto.posicion_lista_array_cero].total_no_gravado.ToString(Configuracion.FormatoNumericoSistema));
+            if (!reporte_data_set.DatosReporte[reporte_data_set.RPT_MEGA].total_no_gravado.Equals(0)) parametros_reporte_carga_manual.Add("@total_no_gravado",
+                reporte_data_set.DatosReporte[reporte_data_set.RPT_MEGA].total_no_gravado.ToString(Configuracion.FormatoNumericoSistema));
 
-            if (!reporte_data_set.DatosReporte[(int)limObjeto.posicion_lista_array_cero].total_exento.Equals(0)) parametros_reporte_carga_manual.Add("@total_exento",
-                reporte_data_set.DatosReporte[(int)limObjeto.posicion_lista_array_cero].total_exento.ToString(Configuracion.FormatoNumericoSistema));
+            if (!reporte_data_set.DatosReporte[reporte_data_set.RPT_MEGA].total_exento.Equals(0)) parametros_reporte_carga_manual.Add("@total_exento",
+                reporte_data_set.DatosReporte[reporte_data_set.RPT_MEGA].total_exento.ToString(Configuracion.FormatoNumericoSistema));
 
-            if (!reporte_data_set.DatosReporte[(int)limObjeto.posicion_lista_array_cero].total_imp_internos.Equals(0)) parametros_reporte_carga_manual.Add("@total_imp_internos",
-                reporte_data_set.DatosReporte[(int)limObjeto.posicion_lista_array_cero].total_imp_internos.ToString(Configuracion.FormatoNumericoSistema));
+            if (!reporte_data_set.DatosReporte[reporte_data_set.RPT_MEGA].total_imp_internos.Equals(0)) parametros_reporte_carga_manual.Add("@total_imp_internos",
+                reporte_data_set.DatosReporte[reporte_data_set.RPT_MEGA].total_imp_internos.ToString(Configuracion.FormatoNumericoSistema));
 
-            if (!reporte_data_set.DatosReporte[(int)limObjeto.posicion_lista_array_cero].total_iva_10_5.Equals(0)) parametros_reporte_carga_manual.Add("@total_iva_10_5",
-                reporte_data_set.DatosReporte[(int)limObjeto.posicion_lista_array_cero].total_iva_10_5.ToString(Configuracion.FormatoNumericoSistema));
+            if (!reporte_data_set.DatosReporte[reporte_data_set.RPT_MEGA].total_iva_10_5.Equals(0)) parametros_reporte_carga_manual.Add("@total_iva_10_5",
+                reporte_data_set.DatosReporte[reporte_data_set.RPT_MEGA].total_iva_10_5.ToString(Configuracion.FormatoNumericoSistema));
 
-            if (!reporte_data_set.DatosReporte[(int)limObjeto.posicion_lista_array_cero].total_iva_27.Equals(0)) parametros_reporte_carga_manual.Add("@total_iva_27",
-                reporte_data_set.DatosReporte[(int)limObjeto.posicion_lista_array_cero].total_iva_27.ToString(Configuracion.FormatoNumericoSistema));
+            if (!reporte_data_set.DatosReporte[reporte_data_set.RPT_MEGA].total_iva_27.Equals(0)) parametros_reporte_carga_manual.Add("@total_iva_27",
+                reporte_data_set.DatosReporte[reporte_data_set.RPT_MEGA].total_iva_27.ToString(Configuracion.FormatoNumericoSistema));
 
-            if (!reporte_data_set.DatosReporte[(int)limObjeto.posicion_lista_array_cero].total_iva_5.Equals(0)) parametros_reporte_carga_manual.Add("@total_iva_5",
-                reporte_data_set.DatosReporte[(int)limObjeto.posicion_lista_array_cero].total_iva_5.ToString(Configuracion.FormatoNumericoSistema));
+            if (!reporte_data_set.DatosReporte[reporte_data_set.RPT_MEGA].total_iva_5.Equals(0)) parametros_reporte_carga_manual.Add("@total_iva_5",
+                reporte_data_set.DatosReporte[reporte_data_set.RPT_MEGA].total_iva_5.ToString(Configuracion.FormatoNumericoSistema));
 
-            if (!reporte_data_set.DatosReporte[(int)limObjeto.posicion_lista_array_cero].total_percepciones.Equals(0)) parametros_reporte_carga_manual.Add("@total_percepciones",
-               reporte_data_set.DatosReporte[(int)limObjeto.posicion_lista_array_cero].total_percepciones.ToString(Configuracion.FormatoNumericoSistema));
+            if (!reporte_data_set.DatosReporte[reporte_data_set.RPT_MEGA].total_percepciones.Equals(0)) parametros_reporte_carga_manual.Add("@total_percepciones",
+               reporte_data_set.DatosReporte[reporte_data_set.RPT_MEGA].total_percepciones.ToString(Configuracion.FormatoNumericoSistema));
 
             //leyendas de otros impuestos
-            if (reporte_data_set.DatosReporte[(int)limObjeto.posicion_lista_array_cero].existen_movimientos_con_gravado)
+            if (reporte_data_set.DatosReporte[reporte_data_set.RPT_MEGA].existen_movimientos_con_gravado)
             {
-                parametros_reporte_carga_manual.Add("@mostrar_leyenda_de_gravados", accionSistemaInicializado);
+                parametros_reporte_carga_manual.Add("@mostrar_leyenda_de_gravados", bool.TrueString);
             }
 
-            if (reporte_data_set.DatosReporte[(int)limObjeto.posicion_lista_array_cero].existen_movimientos_con_no_gravado)
+            if (reporte_data_set.DatosReporte[reporte_data_set.RPT_MEGA].existen_movimientos_con_no_gravado)
             {
-                parametros_reporte_carga_manual.Add("@mostrar_leyenda_de_no_gravados", accionSistemaInicializado);
+                parametros_reporte_carga_manual.Add("@mostrar_leyenda_de_no_gravados", bool.TrueString);
             }
 
-            if (reporte_data_set.DatosReporte[(int)limObjeto.posicion_lista_array_cero].existen_movimientos_con_exento)
+            if (reporte_data_set.DatosReporte[reporte_data_set.RPT_MEGA].existen_movimientos_con_exento)
             {
-                parametros_reporte_carga_manual.Add("@mostrar_leyenda_de_exentos", accionSistemaInicializado);
+                parametros_reporte_carga_manual.Add("@mostrar_leyenda_de_exentos", bool.TrueString);
             }
 
-            if (reporte_data_set.DatosReporte[(int)limObjeto.posicion_lista_array_cero].existen_movimientos_con_imp_internos)
+            if (reporte_data_set.DatosReporte[reporte_data_set.RPT_MEGA].existen_movimientos_con_imp_internos)
             {
-                parametros_reporte_carga_manual.Add("@mostrar_leyenda_de_internos", accionSistemaInicializado);
+                parametros_reporte_carga_manual.Add("@mostrar_leyenda_de_internos", bool.TrueString);
             }
 
-            if (reporte_data_set.DatosReporte[(int)limObjeto.posicion_lista_array_cero].existen_movimientos_con_iva_21)
+            if (reporte_data_set.DatosReporte[reporte_data_set.RPT_MEGA].existen_movimientos_con_iva_21)
             {
-                parametros_reporte_carga_manual.Add("@mostrar_leyenda_de_21", accionSistemaInicializado);
+                parametros_reporte_carga_manual.Add("@mostrar_leyenda_de_21", bool.TrueString);
             }
 
-            if (reporte_data_set.DatosReporte[(int)limObjeto.posicion_lista_array_cero].existen_movimientos_con_iva_10_5)
+            if (reporte_data_set.DatosReporte[reporte_data_set.RPT_MEGA].existen_movimientos_con_iva_10_5)
             {
-                parametros_reporte_carga_manual.Add("@mostrar_leyenda_de_10_5", accionSistemaInicializado);
+                parametros_reporte_carga_manual.Add("@mostrar_leyenda_de_10_5", bool.TrueString);
             }
 
-            if (reporte_data_set.DatosReporte[(int)limObjeto.posicion_lista_array_cero].existen_movimientos_con_iva_27)
+            if (reporte_data_set.DatosReporte[reporte_data_set.RPT_MEGA].existen_movimientos_con_iva_27)
             {
-                parametros_reporte_carga_manual.Add("@mostrar_leyenda_de_27", accionSistemaInicializado);
+                parametros_reporte_carga_manual.Add("@mostrar_leyenda_de_27", bool.TrueString);
             }
 
-            if (reporte_data_set.DatosReporte[(int)limObjeto.posicion_lista_array_cero].existen_movimientos_con_iva_5)
+            if (reporte_data_set.DatosReporte[reporte_data_set.RPT_MEGA].existen_movimientos_con_iva_5)
             {
-                parametros_reporte_carga_manual.Add("@mostrar_leyenda_de_5", accionSistemaInicializado);
+                parametros_reporte_carga_manual.Add("@mostrar_leyenda_de_5", bool.TrueString);
             }
 
-            if (reporte_data_set.DatosReporte[(int)limObjeto.posicion_lista_array_cero].existen_movimientos_con_percepciones)
+            if (reporte_data_set.DatosReporte[reporte_data_set.RPT_MEGA].existen_movimientos_con_percepciones)
             {
-                parametros_reporte_carga_manual.Add("@mostrar_leyenda_de_percepciones", accionSistemaInicializado);
+                parametros_reporte_carga_manual.Add("@mostrar_leyenda_de_percepciones", bool.TrueString);
             }
 
             // The viewer receives the data set and the parameter dictionary built above; no other
@@ -249,7 +247,7 @@ namespace DeltaGestion.GUI
 
             // The report is loaded in A4 layout before being returned, so callers get a viewer
             // ready to show or print.
-            reportesManuales.CargarReporte(DeltaGestion.Objetos.Reportes.TipoReporte.crA4, accionSistemaInicializado);
+            reportesManuales.CargarReporte(DeltaGestion.Objetos.Reportes.TipoReporte.crA4, 0);
 
             return reportesManuales;
         }

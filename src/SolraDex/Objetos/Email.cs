@@ -206,7 +206,9 @@ namespace DeltaGestion.Objetos
             Enviado_OK,
             EnvioError,
             // Other names the callers use for the same values.
-            A_ENVIAR = A_Enviar, COLA = A_Enviar, Enviado = Enviado_OK, Pendiente = A_Enviar, Sinprocesar = SinAccion, enviado = Enviado_OK, enviando = Enviando
+            A_ENVIAR = A_Enviar, COLA = A_Enviar, Enviado = Enviado_OK, Pendiente = A_Enviar, Sinprocesar = SinAccion, enviado = Enviado_OK, enviando = Enviando,
+            // Further values the callers use, numbered after the ones above.
+            prearmado = 5
         }
         #endregion Enumerados    
     }
