@@ -104,7 +104,8 @@ public partial class Configuracion
     {
         public const sbyte ARGENTINA = 1;
         public const sbyte CHILE = 2;
-        public const sbyte CO = 3;
+        /// <summary>Country of the Ley 27743 tax transparency block: an Argentine law, so Argentina.</summary>
+        public const sbyte CO = ARGENTINA;
     }
 
     /// <summary>Emission types of a point of sale under the names the invoicing uses.</summary>

@@ -14,7 +14,7 @@ namespace DeltaGestion.DAO
     /// <summary>
     /// Clase para manejo de DataBase
     /// </summary>
-    sealed class DAODB
+    sealed partial class DAODB
     {
 
         public MySqlDataAdapter MySQLAdapter;

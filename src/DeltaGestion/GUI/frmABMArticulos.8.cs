@@ -117,7 +117,7 @@ namespace DeltaGestion.GUI
                 // Starts with all VAT rates; narrowed below when VAT cannot be itemised.
                 List<Objetos.IVA> lstivas = DatosGenerales.ivas.ToList ();
                 //Si el cliente es extento de IVA o exportador, solo le dejo las opciones "Exento" y "No gravado" de IVA
-                if (!DocumentoNegocio.puedoDiscriminarIVA(Parametros.ClienteDefecto.EsExtento, Configuracion.IdOperador))
+                if (!DocumentoNegocio.puedoDiscriminarIVA(Configuracion.Parametros.ClienteDefecto.EsExtento, Configuracion.IdOperador))
                 {
                     Objetos.IVA ivaExentoONoGravado = DatosGenerales.ivas.Where(i => i.Porcentaje == 0).FirstOrDefault();
                     // The list is only narrowed to the first zero-percent rate when one exists and
@@ -154,7 +154,7 @@ namespace DeltaGestion.GUI
                 ProveedorSeleccionado = ProveedorNegocio.ProveedorDefecto;
                 txtProveedorAsociado.Text = Negocio.EntidadNegocio.ObtenerMejorNombre(ProveedorSeleccionado);
 
-                numUtilidad.Text = Parametros.UtilidadDefecto.ToString();
+                numUtilidad.Text = Configuracion.Parametros.UtilidadDefecto.ToString();
                 // Categories load for the default supplier before the saved category is selected,
                 // so that value can match an item.
                 CargarRubros(true, ProveedorSeleccionado.Id);

@@ -34,7 +34,7 @@ namespace DeltaGestion.GUI
 			CommonCache.Apply(IntConstants.Get(67476) != 0);
 
 			// Inicializo la grilla de cuentas corrientes, y a los objetos DataGridView los pongo en "DoubleBuffered" (los objetos que heredan de DataGridViewExt ya estan marcados como "DoubleBuffered = true" para evitar algun problema tipo que salga la ventana en negro).
-            dgvCuentaCorriente.DoubleBuffered(IntConstants.Get(67480) != 0);
+            GrillaDobleBuffer.DoubleBuffered(dgvCuentaCorriente, IntConstants.Get(67480) != 0);
             dgvCuentaCorriente.RowHeadersWidthSizeMode = DataGridViewRowHeadersWidthSizeMode.DisableResizing;
             // If reflection cannot find the member, the exception is swallowed and the form still
             // opens with the buffering set just above.
@@ -46,7 +46,7 @@ namespace DeltaGestion.GUI
             }
             catch { }
             // Inicializo la grilla de deuda pendiente, y a los objetos DataGridView los pongo en "DoubleBuffered" (los objetos que heredan de DataGridViewExt ya estan marcados como "DoubleBuffered = true" para evitar algun problema tipo que salga la ventana en negro).
-            dgvDeudaPendiente.DoubleBuffered(IntConstants.Get(67520) != 0);
+            GrillaDobleBuffer.DoubleBuffered(dgvDeudaPendiente, IntConstants.Get(67520) != 0);
             dgvDeudaPendiente.RowHeadersWidthSizeMode = DataGridViewRowHeadersWidthSizeMode.DisableResizing;
             // This is the same reflection step as for the current account grid, with the same
             // swallowed failure.

@@ -334,6 +334,7 @@ namespace DeltaGestion.GUI
 
             // The preview receives the list ordered by category name, then brand name. The user's
             // choice there decides whether anything is written.
+            Globales.Principal.FechaHoraSegundoFomularioActualizacion = DateTime.Now;
             var resultado = new frmArticulosAfectadosPrecios(
                 articulos_afectados.OrderBy(p => p.Rubro.Nombre).ThenBy(p => p.Marca.Nombre).ToList(),
                 TipoActualizacionSeleccionada

@@ -71,7 +71,8 @@ namespace DeltaGestion.GUI
         {
             // Any nonzero value of the parameter makes "with subrubros" the default choice
             // whenever a specific rubro is selected.
-            actualizarSubRubros = Parametros.actualizar_precios_potenciado != 0;
+            actualizarSubRubros = Configuracion.Parametros.actualizar_precios_potenciado != 0;
+            Globales.Principal.FechaHoraInicioActualizacion = DateTime.Now;
             InitializeComponent();
             this.rdbPrecioVentaFijo.Visible = (Configuracion.CompararVersion("16.4"));
             if (Configuracion.UsaColoresDefecto == false)

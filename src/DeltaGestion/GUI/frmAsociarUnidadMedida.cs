@@ -52,13 +52,13 @@ namespace DeltaGestion.GUI
             Func.AddOrUpdate(Acciones, App.StripTildes(CommonLan.Lang_msg_Aumentar).ToLower(), (Int16)Codigos.ModificarAccion.Aumentar);
             Func.AddOrUpdate(Acciones, App.StripTildes(CommonLan.Lang_msg_Reducir).ToLower(), (Int16)Codigos.ModificarAccion.Descontar);
             Func.AddOrUpdate(Acciones, App.StripTildes(CommonLan.Lang_msg_Igualar).ToLower(), (Int16)Codigos.ModificarAccion.Igualar);
-            cmbUnidad.ValueMember = "Key";
-            cmbUnidad.DisplayMember = "Value";
+            cmbUnidad.ValueMember = "Id";
+            cmbUnidad.DisplayMember = "Nombre";
             cmbUnidad.DataSource = new BindingSource(DatosGenerales.unidades_medida, null);
             cmbUnidad.Text = Lang.lang_cmb_unidad;
             cmbUnidad.ComboControlAdicional(cmbUnidad);
-            cmbAccionPrecio.ValueMember = "Key";
-            cmbAccionPrecio.DisplayMember = "Value";
+            cmbAccionPrecio.ValueMember = "Value";
+            cmbAccionPrecio.DisplayMember = "Key";
             cmbAccionPrecio.DataSource = new BindingSource(Acciones.ToList(), null);
             cmbAccionPrecio.Text = Lang.lang_cmb_Accion;
             cmbAccionPrecio.ComboControlAdicional(cmbAccionPrecio);

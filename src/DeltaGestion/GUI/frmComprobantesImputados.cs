@@ -339,5 +339,14 @@ namespace DeltaGestion.GUI {
             this.ResumeLayout(IntConstants.Get(113276) != 0);
             this.PerformLayout();
         }
+
+        // Names of the grid columns, as bound from the Documento properties.
+        private static class Grilla {
+            public const string COL_EMITIR = "Marcado";
+            public const string COL_ID = "Id";
+            public const string COL_NOMBRE = "Descripcion_completa_corta";
+            public const string COL_IMPORTE = "Total";
+            public const string COL_VENCIMIENTO = "Vencimiento";
+        }
     }
 }

@@ -164,7 +164,7 @@ namespace DeltaGestion.GUI
             Thread threadImprimir = new Thread(new ThreadStart(delegate
             {
                 //Y por último la imprimo si la impresora no esta vacía
-                DocumentoNegocio.ImprimirDocumento(OrdenPagoAImprimir, TamanoImpresion, Documento.TipoCopia.Original, Documento.OrientacionPapel.Vertical, frmImpresora.impresora_seleccionada);
+                DocumentoNegocio.ImprimirDocumento(OrdenPagoAImprimir, frmImpresora.impresora_seleccionada, 1, TamanoImpresion);
                 this.Invoke((MethodInvoker)delegate
                 {
                     frmTrabajando.Close();

@@ -63,7 +63,7 @@ namespace DeltaGestion.GUI
         {
             InitializeComponent();
 
-            this.CargarPermisosEspeciales(this, Objetos.TiposPermisoModulo.GESTION_PAGOS_CONSULTAS__IMPUTACION_ORDEN_PAGO != 0);
+            this.CargarPermisosEspeciales(this, TiposPermisoModulo.GESTION_PAGOS_CONSULTAS__IMPUTACION_ORDEN_PAGO != 0);
 
             //evento para comprobar estado de sesion de usuario al cambiar el text de la caja titulo de la toolstrip del formulario principal
             DatosGenerales.mainPrincipal.estadoSesionUsuario += new frmMain._estadoSesionUsuario(MainPrincipal_estadoSesionUsuario);
@@ -157,7 +157,7 @@ namespace DeltaGestion.GUI
             foreach (DataGridViewColumn columna in dgvPagos.Columns)
             {
                 string nombre_columna = columna.Name;
-                if (nombre_columna == Documento.campo_formato_Letra_simple)
+                if (nombre_columna == campo_formato_Letra_simple)
                 {
                     columna.HeaderText = "Letras";
                     columna.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleLeft;
@@ -166,17 +166,17 @@ namespace DeltaGestion.GUI
                 }
                 else
                 {
-                    if (nombre_columna == Documento.campo_Tipo_Pago)
+                    if (nombre_columna == campo_Tipo_Pago)
                     {
-                        columna.HeaderText = Documento.campo_Tipo_Pago;
+                        columna.HeaderText = campo_Tipo_Pago;
                         columna.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
                         columna.Width = 75;
                     }
                     else
                     {
-                        if (nombre_columna == Documento.campo_formato_Monto_local)
+                        if (nombre_columna == campo_formato_Monto_local)
                         {
-                            columna.HeaderText = Documento.campo_formato_Monto_local;
+                            columna.HeaderText = campo_formato_Monto_local;
                             columna.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
                             // Amounts use the company's configured numeric format rather than the
                             // column's default.
@@ -208,7 +208,7 @@ namespace DeltaGestion.GUI
                 // many payment rows are displayed after binding.
                 if (scrollBar.Visible)
                 {
-                    DataGridViewColumn columna = dgvPagos.Columns[Documento.campo_formato_Letra_simple];
+                    DataGridViewColumn columna = dgvPagos.Columns[campo_formato_Letra_simple];
                     // Narrows the letter column by the scrollbar's width so the visible columns
                     // still fit without a horizontal scrollbar. For example, an 80-wide column
                     // beside a 17-wide scrollbar becomes 63. This relies on the letter column

@@ -56,7 +56,7 @@ namespace DeltaGestion.GUI
             column.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleLeft;
             // The "Fecha" width is read from the cached grid column settings under key 24906. Only
             // this column takes a stored width, and the others size to their header.
-            column.Width = Conversor.StringToInt(Utils.ObtenerDatoPorClave(Cache.ConfiguracionColumnasGrillas.View, 24906));
+            column.Width = Conversor.StringToInt(ObtenerDatoPorClave(Cache.ConfiguracionColumnasGrillas.View, 24906));
             break;
           case "Total":
             column.ReadOnly = true;

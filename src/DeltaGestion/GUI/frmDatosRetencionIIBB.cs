@@ -16,7 +16,7 @@ namespace DeltaGestion.GUI
         public frmDatosRetencionIIBB(DocumentoPago retencion, List<Documento> documentos_pendientes, decimal alicuota = 0, decimal monto_sujeto = 0)
         {
             InitializeComponent();
-            Utils.InvertirColoresGrilla(this, Configuracion.Parametros.Grilla_Invertida);
+            InvertirColoresGrilla(this, Grilla_Invertida);
             if (!Configuracion.UsaColoresDefecto)
             {
                 this.BackColor = Configuracion.Colores.BackColorPrincipalControles;

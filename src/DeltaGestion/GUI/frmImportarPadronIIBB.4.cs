@@ -16,7 +16,9 @@ namespace DeltaGestion.GUI
 		public enum TipoPadron
 		{
 			Percepcion,
-			Retencion
+			Retencion,
+			SIRCAR_PBA,
+			SIRCAR_EXCLUSIONES
 		}
 	}
 }

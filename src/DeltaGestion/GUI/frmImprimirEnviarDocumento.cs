@@ -243,7 +243,7 @@ namespace DeltaGestion.GUI
                             PuntoVenta.TamanosImpresionElectronica tamano_impresion = PuntoVenta.TamanosImpresionElectronica.FABTM_Doc;
 
                             // Chequeo de impresion de ReceptoraE
-                            if (documento.Tipo_docum == (short)Negocio.DocumentoNegocio._tipo_documento.FACTURA_E && !documento.Punto_venta.ImprimirAut) {
+                            if (documento.Tipo_docum == (short)Documento.TipoDocum.FACTURA_E && !documento.Punto_venta.ImprimirAut) {
                                 impresora_seleccionada = string.Empty;
                             }
                             // The printer dialog appears when no printer is known or when a

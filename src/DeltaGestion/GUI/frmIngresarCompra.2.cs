@@ -43,13 +43,13 @@ namespace DeltaGestion.GUI
 
                     NuevoDocumento.Entidad_domicilio = Utils.ConcatenarDomicilio(NuevoDocumento.Entidad.Domicilio, NuevoDocumento.Entidad.Localidad, provinciaNombre);
                    
-                    NuevoDocumento.Entidad_iva = Configuracion.CompararTipoInscripcion(NuevoDocumento.Entidad.Tipo_inscripcion);
+                    NuevoDocumento.Entidad_iva = Configuracion.InscripcionTributaria_AR.GetDescripcion(NuevoDocumento.Entidad.Tipo_inscripcion);
                 }
                 else
                 {
                     // Without a supplier with Id above zero, the document is recorded as final
                     // consumer and IVA is never discriminated.
-                    NuevoDocumento.Entidad_iva = Configuracion.CompararTipoInscripcion((sbyte)(int)global::Configuracion.eTipoInscripcionTributaria.ConsumidorFinal);
+                    NuevoDocumento.Entidad_iva = Configuracion.InscripcionTributaria_AR.GetDescripcion((sbyte)(int)global::Configuracion._InscripcionTributariaID_AR.Consumidor_Final);
                     NuevoDocumento.Iva_discriminado = false;
                 }
 

@@ -18,5 +18,11 @@ namespace DeltaGestion.GUI
             btnImprimirListado.Focus();
         }
 
+        private static class Delta
+        {
+            /// <summary>Rows above which printing asks first: no limit configured, so it never asks.</summary>
+            public const int MaxCantidadFilasImpresion = int.MaxValue - 1;
+        }
+
     }
 }

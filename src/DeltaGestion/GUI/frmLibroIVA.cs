@@ -85,7 +85,7 @@ namespace DeltaGestion.GUI
 
             VisualizarIVA();
 
-            Funciones.FormSizeChecker(this);
+            Utils.EstaPosicionLaFormAdentroDeLaPantalla(this);
         }
 
         private void btnVisualizar_Click(object sender, EventArgs e)

@@ -253,11 +253,11 @@ namespace DeltaGestion.GUI
                                     if (!solo_impresion)
                                     {
                                         filtro = new BindingList<Objetos.ReporteDocumentosGenerados.ReporteDocumentosGenerados_Fila>(filtro
-                                            .Where(d => (d.Concepto_Servicio == false))
+                                            .Where(d => (d.Concepto_Servicio < 2))
                                             .ToList());
                                     }
                                     filtro_impresion = new List<Objetos.ReporteDocumentosGenerados.ReporteDocumentosGenerados_Fila>(
-                                            filtro_impresion.Where(d => (d.Concepto_Servicio == false))
+                                            filtro_impresion.Where(d => (d.Concepto_Servicio < 2))
                                             .ToList()
                                     );
                                 }
@@ -267,13 +267,13 @@ namespace DeltaGestion.GUI
                                     if (!solo_impresion)
                                     {
                                         filtro = new BindingList<Objetos.ReporteDocumentosGenerados.ReporteDocumentosGenerados_Fila>(filtro
-                                            .Where(d => (d.Concepto_Servicio == true))
+                                            .Where(d => (d.Concepto_Servicio >= 2))
                                                 .ToList()
                                         );
                                     }
 
                                     filtro_impresion = new List<Objetos.ReporteDocumentosGenerados.ReporteDocumentosGenerados_Fila>(filtro_impresion
-                                            .Where(d => (d.Concepto_Servicio == true))
+                                            .Where(d => (d.Concepto_Servicio >= 2))
                                                 .ToList()
                                     );
                                 }
@@ -480,7 +480,7 @@ namespace DeltaGestion.GUI
             int cantidad_documentos = this.dgvDocumentos.Rows.Count;
             if (cantidad_documentos < 1)
             {
-                DialogResult will_show_frmImpresora_ = MessageBox.Show("No existen documentos listados, por lo que no se imprimirá nada.", DatosGenerales.nombre_sistema_largo, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                DialogResult will_show_frmImpresora_ = MessageBox.Show("No existen documentos listados, por lo que no se imprimirá nada.", Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
             }
 
@@ -631,7 +631,7 @@ namespace DeltaGestion.GUI
                                 }
                                 break;
                             default:
-                                DialogResult will_show_frmImpresora_ = MessageBox.Show("No se puede imprimir el tipo de documento: " + doc_prueba.Tipo_docum_desc, DatosGenerales.nombre_sistema_largo, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                                DialogResult will_show_frmImpresora_ = MessageBox.Show("No se puede imprimir el tipo de documento: " + doc_prueba.Tipo_docum_desc, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                                 return;
                         }
                     }

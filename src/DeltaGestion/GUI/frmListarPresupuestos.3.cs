@@ -27,7 +27,7 @@ namespace DeltaGestion.GUI
                 {
                     if (!impreso.isEmpty())
                     {
-                        filas_temporales = new BindingList<Objetos.ReporteDocumentosGenerados.ReporteDocumentosGenerados_Fila>((from p in filas_temporales where p.Nombre.ToLower().Contains(impreso.ToLower()) select p).ToList());
+                        filas_temporales = new BindingList<Objetos.ReporteDocumentosGenerados.ReporteDocumentosGenerados_Fila>((from p in filas_temporales where p.Impreso.ToLower().Contains(impreso.ToLower()) select p).ToList());
                     }
                     if (!cliente.isEmpty())
                     {

@@ -620,13 +620,13 @@ namespace DeltaGestion.GUI
             if (dgvRecibos.SelectedCells.Count > 0)
                 if (e.KeyCode == Keys.Delete)
                 {
-                    var documento_id = (Int32)dgvRecibos[Configuracion.NombreCeldaId, dgvRecibos.SelectedCells[0].RowIndex].Value;
+                    var documento_id = (Int32)dgvRecibos[DeltaGestion.Objetos.ReporteRecibos.Columna_Id, dgvRecibos.SelectedCells[0].RowIndex].Value;
                     if (documento_id > 0)
                     {
                         var doc = new Documento(documento_id, false, false, false, false, false);
                         // Only documents of receipt type can be voided here. Other types are
                         // ignored without a message.
-                        if (doc.Tipo_docum == (short)Documento.Documento_tipos.Recibo)
+                        if (doc.Tipo_docum == (short)Documento.TipoDocum.Recibo)
                             if (MessageBox.Show(String.Concat("Desea anular el recibo Nro. ", doc.Impreso_formateado, " ?"), ResourceStrings.GetString(181434), MessageBoxButtons.YesNo, MessageBoxIcon.Information) == DialogResult.Yes)
                             {
                                 // After voiding, the list is reloaded so the row and totals
@@ -650,11 +650,11 @@ namespace DeltaGestion.GUI
             if (dgvRecibos.SelectedCells != null)
                 if (dgvRecibos.SelectedCells.Count > 0)
                 {
-                    var documento_id = (Int32)dgvRecibos[Configuracion.NombreCeldaId, dgvRecibos.SelectedCells[0].RowIndex].Value;
+                    var documento_id = (Int32)dgvRecibos[DeltaGestion.Objetos.ReporteRecibos.Columna_Id, dgvRecibos.SelectedCells[0].RowIndex].Value;
                     if (documento_id > 0)
                     {
                         var doc = new Documento(documento_id, false, false, false, false, false);
-                        if (doc.Tipo_docum == (short)Documento.Documento_tipos.Recibo)
+                        if (doc.Tipo_docum == (short)Documento.TipoDocum.Recibo)
                         {
                             try { var impreso = DocumentoNegocio.ImprimirDocumentoEnPantalla(this, doc, IntConstants.Get(197876) != 0); }
                             catch (Exception ex) { Configuracion.GrabarLogError(String.Concat(ResourceStrings.GetString(179061), doc.Id.ToString(), ResourceStrings.GetString(179176), ex.Message), IntConstants.Get(197880) != 0); MessageBox.Show("Hubo un error al intentar imprimir el comprobante. Comuníquese con el soporte técnico.", ResourceStrings.GetString(179270), MessageBoxButtons.OK, MessageBoxIcon.Warning); }

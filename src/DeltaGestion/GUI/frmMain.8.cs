@@ -98,7 +98,7 @@ namespace DeltaGestion.GUI
             {
                 DeltaGestion.GUI.frmImportarPadronDeAFIP dialog = DeltaGestion.GUI.frmImportarPadronDeAFIP.GetInstance();
                 dialog.TipoImportacion = tipo_padron;
-                dialog.txtProvincia.Text = provincia.Texto;
+                dialog.txtProvincia.Text = provincia.Nombre;
                 dialog.ProvinciaSeleccionada = provincia;
 
 
@@ -114,7 +114,7 @@ namespace DeltaGestion.GUI
                 {
                     // Only UPDATE and REWRITE import anything; any other action leaves the dialog
                     // closed by the user without touching the data.
-                    switch (accion_pendiente)
+                    switch (accion_pendiente.Accion)
                     {
                         case PribeTiaAPIv1.APIAccion.UPDATE:
                             //Actualizar

@@ -119,7 +119,7 @@ namespace DeltaGestion.GUI
         {
             // Entidad del recibo
             txtCodCliente.Text = NuevoRecibo.Entidad.Codigo;
-            txtCUIT.Text = NuevoRecibo.Entidad.Cuit.VerCuit();
+            txtCUIT.Text = Utils.FormatearCUIT(NuevoRecibo.Entidad.Cuit);
             txtRSocial.Text = NuevoRecibo.Entidad.Rsocial;
             // Precargo los datos del cliente en los datos del pago de cta cte
             SaldoAnterior = SaldoNuevo = NuevoRecibo.Entidad.Saldo;
@@ -147,8 +147,8 @@ namespace DeltaGestion.GUI
             tiposDocumIncluir.Add(Documento.TipoDocum.DEVOL_ACC);
 
             List<Documento> pendientes = DocumentoNegocio.CargarDocumentos(DocumentoNegocio.Cargar.DOCUMENTOS_PENDIENTES, NuevoRecibo.Entidad.Id, null, null, tiposDocumIncluir, 0,
-                                                          Configuracion.ModoDisco, Configuracion.PtoVtaPred, PuntoVenta.TipoEmision.INTERNO,
-                                                          false, false, false, false, null, false, Documento.RegimenDocumento.Normal, false,0, Configuracion.UsuarioLogueado);
+                                                          ModoDisco, PtoVtaPred, PuntoVenta.TipoEmision.INTERNO,
+                                                          false, false, false, false, null, false, Documento.RegimenDocumento.Normal, false,0, UsuarioLogueado);
 
             // With no pending documents the grid stays empty and the row deselection is skipped,
             // but payments are still applied below.

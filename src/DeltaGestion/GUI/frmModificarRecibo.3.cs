@@ -20,7 +20,7 @@ namespace DeltaGestion.GUI
             //Obtengo los datos para el pago y lo añado a la lista.
             if (Sentencias.EsMayor(monto_pagado, 0m))
             {
-                MedioPago mp = MedioPago.GetRow(Publico.NumCmb0Aint(cmbMedioPago));
+                MedioPago mp = new MedioPago((short)Publico.NumCmb0Aint(cmbMedioPago));
                 string Detalles = Publico.TrimOrEmpty(txtComentario);
                 Cuenta CuentaMedioPago;
                 CuentaMedioPago = CuentasNegocio.ObtenerCuenta(

@@ -82,7 +82,7 @@ namespace DeltaGestion.GUI
 
             // Cargar Valor de Configuración
             imputacion_automatica =
-                ( Configuracion.LeerConfiguracion( Convert.ToInt32(
+                ( LeerConfiguracion( Convert.ToInt32(
                 ConfigNombres.IMPUTACION_AUTOMATICA) ) != 0 );
 
             // InitializeComponent must run before PrepararFormulario, because PrepararFormulario
@@ -140,7 +140,7 @@ namespace DeltaGestion.GUI
             // This repeats the read done in the constructor, so the flag reflects the setting
             // whenever the form is reset, not only when it is created.
             imputacion_automatica = 
-               ( Configuracion.LeerConfiguracion( (int)ConfigNombres.IMPUTACION_AUTOMATICA ) != 0 );
+               ( LeerConfiguracion( (int)ConfigNombres.IMPUTACION_AUTOMATICA ) != 0 );
 
             cmbMedioPago.CargarCombo( DatosGenerales.medios_pagos_asociados );
             // The extra row is appended after the associated payment methods, so the indexes of
@@ -168,7 +168,7 @@ namespace DeltaGestion.GUI
             dgvPagos.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
             // The grid is read-only unless the setting is nonzero, which means a zero or absent
             // value keeps payment rows locked.
-            dgvPagos.ReadOnly = (Configuracion.LeerConfiguracion((int)
+            dgvPagos.ReadOnly = (LeerConfiguracion((int)
                 ConfigNombres.Opcion_permitirModificarFilasEnGrillaDePagos) == 0);
             // The DataSource is cleared and the columns removed first, so re-binding regenerates
             // the columns instead of stacking them on top of old ones.

@@ -182,7 +182,7 @@ namespace DeltaGestion.GUI
 
             // Credit and debit notes, of letter A, B, C or M, start with no imputed documents and
             // a pending balance of zero.
-            if (NuevoDocumento.Tipo_docum == DatosGenerales.nc_A || NuevoDocumento.Tipo_docum == DatosGenerales.nc_B || NuevoDocumento.Tipo_docum == DatosGenerales.nc_C || NuevoDocumento.Tipo_docum == DatosGenerales.nc_M || NuevoDocumento.Tipo_docum == DatosGenerales.nd_A || NuevoDocumento.Tipo_docum == DatosGenerales.nd_B || NuevoDocumento.Tipo_docum == DatosGenerales.nd_C || NuevoDocumento.Tipo_docum == DatosGenerales.nd_M)
+            if ((NuevoDocumento.Tipo_docum == (short)Documento.TipoDocum.NotaCreditoCompra && NuevoDocumento.Letra == "A") || (NuevoDocumento.Tipo_docum == (short)Documento.TipoDocum.NotaCreditoCompra && NuevoDocumento.Letra == "B") || (NuevoDocumento.Tipo_docum == (short)Documento.TipoDocum.NotaCreditoCompra && NuevoDocumento.Letra == "C") || (NuevoDocumento.Tipo_docum == (short)Documento.TipoDocum.NotaCreditoCompra && NuevoDocumento.Letra == "M") || (NuevoDocumento.Tipo_docum == (short)Documento.TipoDocum.NotaDebitoCompra && NuevoDocumento.Letra == "A") || (NuevoDocumento.Tipo_docum == (short)Documento.TipoDocum.NotaDebitoCompra && NuevoDocumento.Letra == "B") || (NuevoDocumento.Tipo_docum == (short)Documento.TipoDocum.NotaDebitoCompra && NuevoDocumento.Letra == "C") || (NuevoDocumento.Tipo_docum == (short)Documento.TipoDocum.NotaDebitoCompra && NuevoDocumento.Letra == "M"))
             {
                 NuevoDocumento.Documentos_imputados = new List<Objetos.Documento>();
                 saldo_pendiente_imputados = 0;

@@ -59,7 +59,7 @@ namespace DeltaGestion.GUI
             //para el artículo, pero se hizo la venta. Por lo tanto cuando se realice la devolución del producto, si o si se tiene que poder ingresar,
             //aún asumiendo que en el momento de la venta el artículo no tuviera categoría de control de stock
 
-            if (NuevoDocumento.Tipo_docum == TipoDocumento.Nota_Credito_Cliente_Devolucion_Mercaderia)
+            if (NuevoDocumento.Tipo_docum == (short)Documento.TipoDocum.DevolucionMercaderia)
                 return false;
 
             try

@@ -207,7 +207,7 @@ namespace DeltaGestion.GUI
                                 // the difference is added to totals. Any error here, such as a
                                 // payment with no province, leaves the amount at 0 and the new
                                 // document unchanged.
-                                DocumentoPago docPagoRetencionOriginal = NuevaOrdenPago.Pagos.Where(d => d.Mediopago.Tipo == medioPago.Tipo && d.provincia_ret.Id == auxProv.Id).FirstOrDefault();
+                                DocumentoPago docPagoRetencionOriginal = NuevaOrdenPago.Pagos.Where(d => d.Mediopago.Tipo == medioPago.Tipo && d.Mediopago.Id_asociado == auxProv.Id).FirstOrDefault();
                                 if (docPagoRetencionOriginal != null)
                                 {
                                     monto_original_retencion_total = docPagoRetencionOriginal.Monto;

@@ -20,11 +20,11 @@ namespace DeltaGestion.GUI
             // province that fails the check gets its own dialog.
             foreach (Provincia provincia in provincias_agentes)
             {
-                if (PadronIIBBNegocio.PadronVigente((int)CalculosComercial.RetIIBB, Configuracion.FechaActual, provincia) == false)
+                if (PadronIIBBNegocio.PadronVigente(CalculosComercial.RetIIBB, Configuracion.FechaActual, provincia) == false)
                 {
                     // Only reached when the list is not current for today's date; the most recent
                     // record decides which warning is shown.
-                    RegistroPadron registro_mas_reciente = PadronIIBBNegocio.PadronMasReciente((int)CalculosComercial.RetIIBB, provincia);
+                    RegistroPadron registro_mas_reciente = PadronIIBBNegocio.PadronMasReciente(CalculosComercial.RetIIBB, provincia);
 
                     frmCartelArba frmCartel = new frmCartelArba();
 
@@ -73,13 +73,13 @@ namespace DeltaGestion.GUI
                             {
                                 frmMain frm_main = (frmMain)Application.OpenForms["frmMain"];
                                 this.Close();
-                                DeltaGestion.Herramientas.Mensajes.CerrarMensajeEspera();
+                                CerrarMensajeEspera();
                                 frmMain.ImportarPadron(frm_main);
                             }
                             else
                             {
                                 this.Close();
-                                frmImportarPadronIIBB frm_padron = frmImportarPadronIIBB.GetInstance(true, null, frmImportarPadronIIBB.TipoPadron.RetSirtac);
+                                frmImportarPadronIIBB frm_padron = frmImportarPadronIIBB.GetInstance(true, null, frmImportarPadronIIBB.TipoPadron.Retencion);
                                 if (frmMain.IB_Main != null)
                                 {
                                     frmMain.IB_Main.BeginInvoke(new MethodInvoker(() =>
@@ -87,7 +87,7 @@ namespace DeltaGestion.GUI
                                         // The import dialog is shown on the main or start form's
                                         // message loop, since this screen has already closed. If
                                         // neither form exists, nothing opens.
-                                        DialogResult dr = frmImportarPadronIIBB.GetInstance(true, null, frmImportarPadronIIBB.TipoPadron.RetSirtac).ShowDialog(null, true);
+                                        DialogResult dr = frmImportarPadronIIBB.GetInstance(true, null, frmImportarPadronIIBB.TipoPadron.Retencion).ShowDialog(null, true);
                                     }));
                                 }
                                 else
@@ -96,7 +96,7 @@ namespace DeltaGestion.GUI
                                     {
                                         frmMain.FrmInicio.BeginInvoke(new MethodInvoker(() =>
                                         {
-                                            DialogResult dr = frmImportarPadronIIBB.GetInstance(true, null, frmImportarPadronIIBB.TipoPadron.RetSirtac).ShowDialog(null, true);
+                                            DialogResult dr = frmImportarPadronIIBB.GetInstance(true, null, frmImportarPadronIIBB.TipoPadron.Retencion).ShowDialog(null, true);
                                         }));
                                     }
                                 }

@@ -43,7 +43,7 @@ namespace DeltaGestion.GUI
                 promosYRecargosToolStripMenuItem.Visible = ValoresPropiedades.PromosRecargosDesdeMenu == 1;
                 promosYRecargosToolStripMenuItem.Enabled = promosYRecargosToolStripMenuItem.Visible;
                 // Documents of type "T" get only the top menu, with no promo or surcharge entries.
-                if (NuevoDocumento.Tipo_docum == "T") return;
+                if (NuevoDocumento.Tipo_docum == 'T') return;
 
                 if (DatosGenerales.promos_recargos != null)
                 {

@@ -62,7 +62,7 @@ namespace DeltaGestion.GUI
         {
             // Si el cliente no tiene email, puedo saltear el foco en el
             // codigo de barras
-            txtCodigoBarras.SaltearFocus(NuevoDocumento.Cliente != null && !Utils.datosOK(NuevoDocumento.Cliente.Email) && !Configuracion.Parametros.Mostrar_tour_2);
+            txtCodigoBarras.SaltearFocus(NuevoDocumento.Entidad != null && !Utils.datosOK(NuevoDocumento.Entidad.Email) && !Configuracion.Parametros.Mostrar_tour_2);
 
             // Aseguro que el txt del tab existe en el formulario
             EstablecerControlFoco();

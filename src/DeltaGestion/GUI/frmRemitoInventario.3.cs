@@ -18,7 +18,7 @@ namespace DeltaGestion.GUI
             busBuscarArticulo.articuloSeleccionado += articulo => articulo_buscado = articulo;
             // The second argument opens the dialog in barcode mode only when the form is already
             // in that mode and AbrirBuscadorEnBarcode is enabled.
-            var resultado = busBuscarArticulo.ShowDialog(this, modo_barcode && Configuracion.Process("AbrirBuscadorEnBarcode"));
+            var resultado = busBuscarArticulo.ShowDialog(this, modo_barcode && Process("AbrirBuscadorEnBarcode"));
             // The dialog may switch barcode mode on or off, so the form takes on the dialog's
             // state even when no item was picked.
             modo_barcode = busBuscarArticulo.modo_barcode;
@@ -51,7 +51,7 @@ namespace DeltaGestion.GUI
                     {
                         // On the code column, barcode mode stays on only while the BarcodeActivado
                         // process allows it.
-                        modo_barcode = Configuracion.Process("BarcodeActivado");
+                        modo_barcode = Process("BarcodeActivado");
                     }
                     else if (columna_actual == Grid.getCol(Grid.conColumna.Descripcion, dgvDocumento).Name)
                     {

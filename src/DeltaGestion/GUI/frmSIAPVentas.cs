@@ -92,14 +92,14 @@ namespace DeltaGestion.GUI
             // A result of 1 means Desde is later than Hasta.
             if (Utils.CompararFechas(dtpDesde.Value, dtpHasta.Value) == 1)
             {
-                DialogResult resultado = MessageBox.Show("La Fecha Hasta es menor a la Fecha Desde.", Program.TITULO, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                DialogResult resultado = MessageBox.Show("La Fecha Hasta es menor a la Fecha Desde.", Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 dtpHasta.Focus();
                 return;
             }
 
             if (String.IsNullOrEmpty(Utils.obtenerValorElemento(txtRutaExportacion)))
             {
-                DialogResult resultado = MessageBox.Show("Debe indicar la ruta de exportación.", Program.TITULO, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                DialogResult resultado = MessageBox.Show("Debe indicar la ruta de exportación.", Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 txtRutaExportacion.Focus();
                 return;
             }
@@ -181,11 +181,11 @@ namespace DeltaGestion.GUI
                     // general agency error text.
                     if(mensaje.Contains(Intercambio.MENSAJE_APP_CAIDA) || mensaje.Contains(Intercambio.MENSAJE_APP_NO_ENCONTRADA))
                     { 
-                        DialogResult aviso = MessageBox.Show(ex.Message, Program.TITULO, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                        DialogResult aviso = MessageBox.Show(ex.Message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Information);
                     } else
                     {
                         // The message box is raised from the worker thread, not the UI thread.
-                        DialogResult aviso = MessageBox.Show(String.Format(Cadenas.AVISO_ERROR_AFIP, Environment.NewLine, Environment.NewLine, ex.Message), Program.TITULO, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                        DialogResult aviso = MessageBox.Show(String.Format(Cadenas.AVISO_ERROR_AFIP, Environment.NewLine, Environment.NewLine, ex.Message), Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Information);
                     }
                 }
                 finally
@@ -220,7 +220,7 @@ namespace DeltaGestion.GUI
                 Configuracion.SIAPExportacionVentas = txtRutaExportacion.Text;
                 Configuracion.GuardarConfiguracion();
 
-                DialogResult aviso = MessageBox.Show("SIAP ventas exportado con éxito.", Program.TITULO, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                DialogResult aviso = MessageBox.Show("SIAP ventas exportado con éxito.", Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Information);
 
                 if (Directory.Exists(Configuracion.SIAPExportacionVentas))
                 {
@@ -318,5 +318,14 @@ namespace DeltaGestion.GUI
             }
         }
 
+        /// <summary>
+        /// Texts of the errors of the AFIP exchange that are shown to the user as they come: the
+        /// service application is down or was not found.
+        /// </summary>
+        private static class Intercambio
+        {
+            public const string MENSAJE_APP_CAIDA = "La aplicación de intercambio no responde";
+            public const string MENSAJE_APP_NO_ENCONTRADA = "No se encontró la aplicación de intercambio";
+        }
     }
 }

@@ -72,6 +72,12 @@ namespace DeltaGestion.GUI
         }
 
         /// <summary>
+        /// Set by the VAT book when its listing reaches Configuracion.ExportarCsvConFilasMayor rows;
+        /// Imprimir prints the same either way.
+        /// </summary>
+        public bool reporteEstandarCsv;
+
+        /// <summary>
         /// Ticket sizes: the ticket data the document layer built for this print
         /// (DocumentoNegocio.ReportesImpresion.ObtenerTicket*, handed in as the XDocument) goes to
         /// the report, each element of its root as the parameter of the same name. A report that

@@ -564,6 +564,20 @@ namespace DeltaGestion.Objetos
             NotaDebitoA_FCE = 202,
             NotaDebitoB_FCE = 207,
             NotaDebitoC_FCE = 212,
+            // Vouchers of a ticket-invoice issuer: AFIP's tique codes.
+            FacturaADesdeTiqueFacturaA = TiqueFacturaA,
+            FacturaBDesdeTiqueFacturaB = TiqueFacturaB,
+            FacturaCDesdeTiqueFacturaC = TiqueFacturaC,
+            NotaCreditoADesdeTiqueFacturaA = TiqueNotaCreditoA,
+            NotaCreditoBDesdeTiqueFacturaB = TiqueNotaCreditoB,
+            NotaCreditoCDesdeTiqueFacturaC = TiqueNotaCreditoC,
+            NotaDebitoADesdeTiqueFacturaA = TiqueNotaDebitoA,
+            NotaDebitoBDesdeTiqueFacturaB = TiqueNotaDebitoB,
+            NotaDebitoCDesdeTiqueFacturaC = TiqueNotaDebitoC,
+            // Letter X vouchers are not fiscal and have no AFIP code: values outside AFIP's table.
+            FacturaX = -1,
+            NotaCreditoX = -2,
+            NotaDebitoX = -3,
         }
 
         public enum ConceptoAFIP

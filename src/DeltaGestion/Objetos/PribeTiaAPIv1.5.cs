@@ -27,6 +27,10 @@ namespace DeltaGestion.Objetos
 
         public class APIAccion
         {
+            // Action kinds the service sends in tipo_accion (read into Accion).
+            public const string UPDATE = "UPDATE";
+            public const string REWRITE = "REWRITE";
+
             public enum EstadoAccion
             {
                 Cancelada,
@@ -81,6 +85,13 @@ namespace DeltaGestion.Objetos
             {
                 Id,
                 Nombre
+            }
+
+            // Values of Estado as the service sends them.
+            public enum EstadosServicios
+            {
+                Inactivo = 0,
+                Activo = 1
             }
 
             public int Id { get; set; }
@@ -151,6 +162,9 @@ namespace DeltaGestion.Objetos
             public decimal Compra { get; set; }
 
             public decimal Venta { get; set; }
+
+            // The service names each currency by its code (compared with Moneda.Codigo).
+            public string Moneda_Codigo { get { return Moneda; } }
 
             public APIMoneda()
             {

@@ -61,7 +61,7 @@ namespace DeltaGestion.GUI
             if (dr != DialogResult.Yes) { return; }
 
             //Obtengo los documentos que completa la busqueda con filtros
-            List<Documento> documentos = DocumentoNegocio.CargarDocumentos(DocumentoNegocio.Cargar.Documento, ReciboConsultado.Id, null, null, null, 0, false, Utiles.ReciboEmbededBehaviour.LoadAll, PuntoVenta.TipoEmision.SinEspecificar, false, false, false, false, null, false, Documento.RegimenDocumento.NoInformado, false, 0, string.Empty);
+            List<Documento> documentos = DocumentoNegocio.CargarDocumentos(DocumentoNegocio.Cargar.PorIdReciboNoAnulado, ReciboConsultado.Id, null, null, null, 0, false, Utiles.ReciboEmbededBehaviour.LoadAll, PuntoVenta.TipoEmision.SinEspecificar, false, false, false, false, null, false, Documento.RegimenDocumento.NoInformado, false, 0, string.Empty);
 
             // Si tiene padre cuando imputa se agrega un documento virtual de swap para poder desimputar el padre. 
             if (ReciboConsultado.Id_documento_padre > 0)
@@ -86,7 +86,7 @@ namespace DeltaGestion.GUI
                 Objetos.Documento documento_reducido = documento;
                 // Reload the stored document so the pending balance starts from the saved value,
                 // not from the copy returned by the search.
-                Documento documentoModificado = DocumentoNegocio.CargarDocumento(new Documento() { Id = documento.Id }, DocumentoNegocio.Cargar.Documento, Objetos.Documento.Relaciones_a_cargar.Ninguno, Objetos.Documento.Filtro_detalles.Todos, null, false, false, false, false, null, false, false);
+                Documento documentoModificado = DocumentoNegocio.CargarDocumento(new Documento() { Id = documento.Id }, DocumentoNegocio.Cargar.PorId, Relaciones_a_cargar.Ninguno, Filtro_detalles.Todos, null, false, false, false, false, null, false, false);
                 documento_reducido.Pendiente = documentoModificado.Pendiente;
 
 

@@ -207,7 +207,7 @@ namespace DeltaGestion.GUI
             // Dictionary.Add throws if two Texto keys have the same value, so every key here must
             // be distinct.
             Dictionary<string, string> diccionario = new Dictionary<string, string>();
-            diccionario.Add(Texto.Empresa, Configuracion.Empresa);
+            diccionario.Add(Texto.Empresa, Configuracion.Parametros.Rsocial);
             diccionario.Add(Texto.Desde, dtpDesde.Value.ToString(
                 Texto.FormatoFechaCorta));
             diccionario.Add(Texto.Hasta, dtpHasta.Value.ToString(

@@ -67,7 +67,7 @@ namespace DeltaGestion.GUI
             {
                 // Points with direct issuing get no menu entries; only active points of the other
                 // types do.
-                if (punto.Activo && punto.Tipo_emision != (int)PuntoVenta.tipoEmision.Directo)
+                if (punto.Activo && punto.Tipo_emision != (int)PuntoVenta.TipoEmision.PapelBlanco)
                 {
                     System.Windows.Forms.ToolStripSeparator separator = new System.Windows.Forms.ToolStripSeparator();
                     separator.Name = "punto_de_venta_preview_" + punto.Numero;
@@ -100,7 +100,7 @@ namespace DeltaGestion.GUI
 
                     switch (punto.Tipo_emision)
                     {
-                        case (int)PuntoVenta.tipoEmision.OnLine:
+                        case (int)PuntoVenta.TipoEmision.Fiscal:
 
                             //En el on line podemos ver la memoria de auditoría de la controladora
                             ToolStripMenuItem puntoFiscal = new ToolStripMenuItem();
@@ -201,7 +201,7 @@ namespace DeltaGestion.GUI
                             break;
                         // Electronic points get no X/Z closings. Their presence turns on the AFIP
                         // status display.
-                        case (int)PuntoVenta.tipoEmision.Electronica:
+                        case (int)PuntoVenta.TipoEmision.Electronica:
                             ToolStripMenuItem informeCierre = new ToolStripMenuItem();
                             informeCierre.Name = "punto_venta_informe__" + punto.Numero;
                             informeCierre.Text = "Punto de venta " + punto.Numero + " Cierre y Auditoría";

@@ -33,7 +33,7 @@ namespace DeltaGestion.GUI
 
         private void impresiónDeDatosAdicionalesToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            if (NuevoDocumento.Tipo_docum == Objetos.Documento.TC_REMITO_ELECTRONICO)
+            if (NuevoDocumento.Tipo_docum == (short)Objetos.Documento.TipoDocum.RemitoElectronico)
             {
                 var f = new frmImpresionDatosAdicionalesPr();
                 var r = f.ShowDialog(this, false);
@@ -50,7 +50,7 @@ namespace DeltaGestion.GUI
             bool acepta_imputacion_externa = false;
             // Only a receipt (TC_RECIBO) may take external vouchers; every other document type
             // leaves this handler without opening the dialog.
-            if (NuevoDocumento.Tipo_docum == Documento.TC_RECIBO)
+            if (NuevoDocumento.Tipo_docum == (short)Documento.TipoDocum.Recibo)
             {
                 acepta_imputacion_externa = true;
             }
@@ -63,7 +63,7 @@ namespace DeltaGestion.GUI
             // The dialog is filtered to purchase orders unless the current document is itself a
             // purchase order, in which case null passes no type filter.
             Documento.TipoDocum? tipo_doc = Documento.TipoDocum.OrdenCompra;
-            if (NuevoDocumento.Tipo_docum == Documento.TC_ORDEN_COMPRA)
+            if (NuevoDocumento.Tipo_docum == (short)Documento.TipoDocum.OrdenCompra)
             {
                 tipo_doc = null;
             }
@@ -231,7 +231,7 @@ namespace DeltaGestion.GUI
             }
 
             int id_entidad = NuevoDocumento.Entidad.Id;
-            if (!Util.IsNumericInt32(id_entidad, false))
+            if (!Util.IsNumericInt32(id_entidad.ToString(), out _))
             {
                 return true;
             }
