@@ -73,3 +73,15 @@ namespace DeltaGestion.GUI
         }
     }
 }
+
+namespace DeltaGestion.GUI
+{
+    internal static class GrillaProveedoresArticulo
+    {
+        /// <summary>Valor de la columna nombrada en la fila indicada de la grilla.</summary>
+        public static object ObtenerValorColumnaGrilla(this System.Windows.Forms.DataGridView grilla, string columna, int fila)
+        {
+            return grilla.Rows[fila].Cells[columna].Value;
+        }
+    }
+}

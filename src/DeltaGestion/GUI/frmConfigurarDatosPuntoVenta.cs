@@ -16,7 +16,7 @@ namespace DeltaGestion.GUI
     /// This form edits the receipt texts and logo of one PuntoVenta. It saves them with Aceptar and
     /// can write the logo to a fiscal printer on a background thread.
     /// </summary>
-    public class frmConfigurarDatosPuntoVenta : FormEx
+    public partial class frmConfigurarDatosPuntoVenta : FormEx
     {
         PuntoVenta punto_venta;
 

@@ -242,20 +242,20 @@ namespace DeltaGestion.GUI
                     puntoVenta = DocumentoConsultado.Punto_venta.Tipo_emision;
                     switch (puntoVenta)
                     {
-                        case Modelo.Punto_venta_tipo_emision_tipo_e:
-                        case Modelo.Punto_venta_tipo_emision_tipo_m:
+                        case (short)PuntoVenta.TipoEmision.Electronica:
+                        case (short)PuntoVenta.TipoEmision.Fiscal_Electronica:
                             this.btnFormato.Text = "Factura Electrónica";
                             this.btnFormato.Image = DeltaGestion.Properties.Resources.factura_electronica32x32;
                             this.btnFormato.Width += DiferenciaBotones;
                             this.btnEmail.Left += DiferenciaBotones;
                             this.btnImprimir.Left += DiferenciaBotones;
                             break;
-                        case Modelo.Punto_venta_tipo_emision_impresora_fiscal:
+                        case (short)PuntoVenta.TipoEmision.Fiscal:
                             this.btnFormato.Text = "Ticket Factura";
                             this.btnFormato.Image = DeltaGestion.Properties.Resources.ticket32x32;
                             this.btnImprimir.Visible = false;
                             break;
-                        case Modelo.Punto_venta_tipo_emision_proveedor_electronico:
+                        case (short)PuntoVenta.TipoEmision.W:
                             this.btnFormato.Visible = false;
                             this.btnEmail.Visible = false;
                             // The print button takes the place of the hidden format button so no

@@ -165,22 +165,22 @@ namespace DeltaGestion.GUI
 
             switch (DocumentoConsultado.Tipo_docum)
             {
-                case Utils.TIPO_FACTURA_OCULTA:
-                case Utils.TIPO_NOTA_CREDITO: case Utils.TIPO_NOTA_CREDITO_M:
-                case Utils.TIPO_FACTURA_CCOBRAR: case Utils.TIPO_FACTURA_MCOBRAR:
+                case (short)Documento.TipoDocum.FACSINF:
+                case (short)Documento.TipoDocum.NotaCredito: case (short)Documento.TipoDocum.NCM:
+                case (short)Documento.TipoDocum.Factura: case (short)Documento.TipoDocum.FACTURA_M:
                     btnAccionDocumento.Text = "Anular";
                     // Voiding is offered only while the document is not already voided.
                     btnAccionDocumento.Enabled = !DocumentoConsultado.Anulado;
                     // Imputations depend on the collection module and on the document type held by
                     // the main window's voucher control, not on the type of the document shown
                     // here.
-                    imputacionesToolStripMenuItem.Enabled = (MainPrincipal.cModCobranza && MainPrincipal.controlComprobante.ENTITY_Documento_Columns.Tipo_docum == Utils.TIPO_FACTURA_CCOBRAR);
+                    imputacionesToolStripMenuItem.Enabled = (MainPrincipal.cModCobranza && MainPrincipal.controlComprobante.ENTITY_Documento_Columns.Tipo_docum == (short)Documento.TipoDocum.Factura);
 
                     bool accionOculta = false;
                     switch (DocumentoConsultado.Punto_venta.Tipo_emision)
                     {
-                        case Utils.TIPO_EMISION_ELECTRONICO:
-                        case Utils.TIPO_EMISION_ELECTRONICO_BANDA:
+                        case (short)PuntoVenta.TipoEmision.Electronica:
+                        case (short)PuntoVenta.TipoEmision.Fiscal_Electronica:
                             // For electronic points of sale, a document that is not voided, viewed
                             // by a user below level 6, hides the action button and sets the flag
                             // below to rearrange the layout. A voided document or a level of 6 or
@@ -219,21 +219,21 @@ namespace DeltaGestion.GUI
                     break;
                 // Budgets never offer the main action, and cloning or converting into a recurring
                 // service is disabled along with the parent options menu.
-                case Utils.TIPO_PRESUPUESTO:
+                case (short)Documento.TipoDocum.Presupuesto:
                     btnAccionDocumento.Enabled = false;
                     otrasOpcionesToolStripMenuItem.Enabled
                         = clonarFacturaToolStripMenuItem.Enabled
                         = convertirEnServicioRecurrenteToolStripMenuItem.Enabled
                         = false;
                     break;
-                case Utils.TIPO_COMPROBANTE_ANTICIPO_PROVEEDOR:
+                case (short)Documento.TipoDocum.D067_Comprobante_a_Proveedor:
                     // The supplier advance action depends only on the cheques module being active.
                     btnAccionDocumento.Enabled = MainPrincipal.cModCheques;
                     break;
                 // Closing an order is allowed only while some quantity remains pending (greater
                 // than zero). The button is narrowed by 20 pixels and moved right by the same
                 // amount, so its right edge stays in place.
-                case Utils.TIPO_NOTA_PEDIDO:
+                case (short)Documento.TipoDocum.Pedido:
                     btnAccionDocumento.Text = "Cerrar Pedido";
                     btnAccionDocumento.Image = DeltaGestion.Properties.Resources.libro_tachado32x32;
                     btnAccionDocumento.Width -= 20;

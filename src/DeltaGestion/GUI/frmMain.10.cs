@@ -179,7 +179,7 @@ namespace DeltaGestion.GUI
         {
             if (np == 9002)
             {
-                DeltaGestion.Objetos.AFIP.ARBA.ExportarRetenciones(new DateTime(2018, 04, 01), new DateTime(2018, 04, 30), DeltaGestion.Objetos.AFIP.ARBA.Periodo.MENSUAL, "C:/Users/usuario/Desktop/test.csv");
+                DeltaGestion.Objetos.AFIP.ARBA.ExportarRetenciones(new DateTime(2018, 04, 01), new DateTime(2018, 04, 30), DeltaGestion.Objetos.AFIP.ARBA.Periodo.Mensual, "C:/Users/usuario/Desktop/test.csv");
             }
         }
         #region Brote

@@ -1,7 +1,9 @@
 using System;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using DeltaGestion.Objetos;
+using Support;
 
 namespace DeltaGestion.GUI
 {
@@ -43,9 +45,29 @@ namespace DeltaGestion.GUI
         }
 
         /// <summary>Taxpayer lookup of the CUIT typed in the form.</summary>
-        private class ConsultaContribuyenteTarea
+        private sealed class ConsultaContribuyenteTarea
         {
             public long cuit;
+            public PribeTiaAPIv1.APIContribuyentePadron contribuyente;
+            public frmTrabajando frmCerrando;
+
+            /// <summary>Runs on a worker thread: queries the taxpayer and always closes the waiting dialog.</summary>
+            internal void ConsultarContribuyente()
+            {
+                try
+                {
+                    contribuyente = PribeTiaAPIv1.ObtenerContribuyente(cuit);
+                }
+                catch
+                {
+                }
+                finally
+                {
+                    frmCerrando.tareaFinalizada(ObjectHolder.Empty2);
+                    if (Configuracion.AbortarThreadsFinalizados)
+                        Thread.CurrentThread.Abort();
+                }
+            }
         }
 
         /// <summary>Countries of the country combo.</summary>

@@ -72,7 +72,7 @@ namespace DeltaGestion.GUI {
                                             // cannot touch the form directly.
                                             Thread t = new Thread(delegate () {
                                                 HabilitarComboCondicionFiscal();
-                                                contribuyente = Configuracion.SDK.ObtenerEntidadAPI(cuit);
+                                                contribuyente = DeltaGestion.Objetos.PribeTiaAPIv1.ObtenerContribuyente(cuit);
                                                 this.BeginInvoke((MethodInvoker)delegate { frmCerrando.Close(); });
                                             });
                                             t.Start();
@@ -152,7 +152,7 @@ namespace DeltaGestion.GUI {
                     while (true) {
                         /*ARCHIVO PADRÓN*/
                         if (cuit > 0) {
-                            r = PadronIIBBNegocio.ObtenerAlicuota(Configuracion.strConnString, fecha, cuit, provincia_perc);
+                            r = PadronIIBBNegocio.ObtenerAlicuota(tipo_padron_percepcion, fecha, cuit, provincia_perc);
                         }
                         /*FIN: ARCHIVO PADRÓN*/
                         lblPercepciones.Text = "Percepciones: ";
@@ -171,11 +171,11 @@ namespace DeltaGestion.GUI {
                             break;
                         } else {
                             if (!percepcion_aplicada) {
-                                bool padron_vigente = PadronIIBBNegocio.PadronVigente(Configuracion.strConnString, Configuracion.FechaActual, provincia_perc);
+                                bool padron_vigente = PadronIIBBNegocio.PadronVigente(tipo_padron_percepcion, Configuracion.FechaActual, provincia_perc);
                                 if (padron_vigente) {
                                     break;
                                 } else {
-                                    RegistroPadron r2 = PadronIIBBNegocio.PadronMasReciente(Configuracion.strConnString, provincia_perc);
+                                    RegistroPadron r2 = PadronIIBBNegocio.PadronMasReciente(tipo_padron_percepcion, provincia_perc);
                                     if (r2.Id <= 0) {
                                         break;
                                     } else {
@@ -197,7 +197,7 @@ namespace DeltaGestion.GUI {
                         if (cmbCondicionFiscal.SelectedValue is Configuracion._InscripcionTributariaID_AR) {
                             Configuracion._InscripcionTributariaID_AR tributacion = (Configuracion._InscripcionTributariaID_AR)cmbCondicionFiscal.SelectedValue;
                             if (tributacion == Configuracion._InscripcionTributariaID_AR.CF 
-                                || tributacion == Configuracion._InscripcionTributariaID_AR.CFSTotalesInformales) {
+                                || tributacion == Configuracion._InscripcionTributariaID_AR.Consumidor_final) {
                                 if (cmbProvincia.SelectedItem is DeltaGestion.Objetos.Provincia) {
                                     DeltaGestion.Objetos.Provincia provincia_comprador = (DeltaGestion.Objetos.Provincia)cmbProvincia.SelectedItem;
                                     // Buyer in the agent's own province: the province rate applies

@@ -295,15 +295,15 @@ namespace DeltaGestion.GUI
         {
             if (estado)
             {
-                dgvDocumento.RowHeadersDefaultCellStyle.BackColor = Configuracion.ColorActivo;
+                dgvDocumento.RowHeadersDefaultCellStyle.BackColor = Configuracion.Colores.BackColorFocus;
                 // The selection fore colour is set to the same colour as the background, so text
                 // in a selected row header blends into it.
-                dgvDocumento.RowHeadersDefaultCellStyle.SelectionForeColor = Configuracion.ColorActivo;
+                dgvDocumento.RowHeadersDefaultCellStyle.SelectionForeColor = Configuracion.Colores.BackColorFocus;
             }
             else
             {
-                dgvDocumento.RowHeadersDefaultCellStyle.BackColor = Configuracion.ColorInactivoClaro;
-                dgvDocumento.RowHeadersDefaultCellStyle.SelectionForeColor = Configuracion.ColorInactivoClaro;
+                dgvDocumento.RowHeadersDefaultCellStyle.BackColor = Configuracion.Colores.BackColorControlSinFoco;
+                dgvDocumento.RowHeadersDefaultCellStyle.SelectionForeColor = Configuracion.Colores.BackColorControlSinFoco;
             }
         }
     }

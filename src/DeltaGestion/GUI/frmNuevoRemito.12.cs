@@ -48,7 +48,7 @@ namespace DeltaGestion.GUI
                 txtDomicilio.Text = NuevoRemito.Entidad.Domicilio;
                 // Discrimination of VAT is recomputed from the global settings on every load and
                 // copied to the note so both stay in step.
-                NuevoRemito.Entidad.SetearDiscriminacionIVA(Configuracion.IvaDiscriminado, Configuracion.IvaDiscriminadoPorProducto);
+                NuevoRemito.Entidad.SetearDiscriminacionIVA();
                 NuevoRemito.Iva_discriminado = NuevoRemito.Entidad.Iva_discriminado;
                 if (!Utils.IsNull(NuevoRemito.Entidad.Localidad))
                 {
@@ -87,7 +87,7 @@ namespace DeltaGestion.GUI
                 // "Contado".
                 if (!Utils.IsNull(cmbCondicionVenta.Sel<string>()))
                 {
-                    if (cmbCondicionVenta.Sel<int>().IntParseEx() > 0)
+                    if (cmbCondicionVenta.Sel<int>() > 0)
                     {
                         cmbCondicionVenta.Text = "Contado";
                     }

@@ -83,7 +83,7 @@ namespace DeltaGestion.GUI {
                         // The generic article and lines with no article id are rebuilt from the
                         // order's own description, price and VAT percentage instead of being
                         // loaded from the catalogue, and are flagged as not new.
-                        if (item_pedido.Id_articulo != (int)DatosGenerales.IdArticuloEspecial.GENERICO) {
+                        if (item_pedido.Id_articulo != (int)IdArticuloEspecial.GENERICO) {
                             if (NuevoRemito.Entidad != null) {
                                 if (NuevoRemito.Entidad.Id > 0) {
                                     if (NuevoRemito.Entidad.Lista_precio != null) {
@@ -178,7 +178,7 @@ namespace DeltaGestion.GUI {
                         // ordered, and it is set after CompletarDatosArticulo, so it wins over
                         // whatever quantity that call puts in the row.
                         dgvDocumento[Constants.COLUMNA_CANTIDAD, id_item].Value = item_pedido.Nueva_entrega;
-                        ((Documento.Item)dgvDocumento.Rows[id_item].DataBoundItem).Recalcular();
+                        calcularTotales(Constants.COLUMNA_CANTIDAD);
                     } else {
                         // A line with nothing to deliver now is dropped from the grid if it was
                         // loaded earlier, so reloading the same order keeps the note in step with
@@ -245,7 +245,7 @@ namespace DeltaGestion.GUI {
             documentos_buscados.Add(Documento.TipoDocum.Presupuesto);
             List<string> documentos_letra_buscados = new List<string>();
             // Quotes are limited to the letter held in DatosGenerales.factura_b.
-            documentos_letra_buscados.Add(DatosGenerales.factura_b);
+            documentos_letra_buscados.Add(factura_b);
             BuscarDocumentos(documentos_buscados, documentos_letra_buscados);
         }
 

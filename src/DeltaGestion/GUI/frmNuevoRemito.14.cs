@@ -28,9 +28,9 @@ namespace DeltaGestion.GUI
                 // mode, document type, seller and cash box edited, so later checks use those
                 // settings.
                 documento = new Documento(documento_encontrado.Id, CargarUltimoPuntoVentaEditado(), CargarUltimoModoBusquedaEditado(), CargarUltimoTipoDocumentoEditado(), CargarUltimoVendedorEditado(), CargarUltimaCajaEditada());
-                if (documento.Tipo_docum == (int)Documento.DocumentoTipoDocum.Factura)
+                if (documento.Tipo_docum == (int)Documento.TipoDocum.Factura)
                 {
-                    List<Documento> documentos = Negocio.DocumentoNegocio.CargarDocumentos(Negocio.DocumentoNegocio.Cargar.NumeroOrden, DatosGenerales.id_sucursal, null, null, null, Convert.ToInt64(documento.Numero), false, -1, PuntoVenta.TipoEmision.Automatica, false, false, false, false, null, false, Documento.RegimenDocumento.Normal, false, -1, Configuracion.usar_tiket_factura);
+                    List<Documento> documentos = Negocio.DocumentoNegocio.CargarDocumentos(Negocio.DocumentoNegocio.Cargar.NumeroOrden, id_sucursal, null, null, null, Convert.ToInt64(documento.Numero), false, -1, PuntoVenta.TipoEmision.Automatica, false, false, false, false, null, false, Documento.RegimenDocumento.Normal, false, -1, usar_tiket_factura);
                     if (documentos != null)
                     {
                         if (documentos.Count > 0)
@@ -38,7 +38,7 @@ namespace DeltaGestion.GUI
                             // A delivery note that shares the sale's order number means the sale
                             // was already issued as a note; the screen then shows the warning and
                             // stops without loading anything.
-                            Documento documentoExitente = documentos.Where(d => d.Tipo_docum == (int)Documento.DocumentoTipoDocum.Remito).FirstOrDefault();
+                            Documento documentoExitente = documentos.Where(d => d.Tipo_docum == (int)Documento.TipoDocum.Remito).FirstOrDefault();
                             if (documentoExitente != null)
                             {
                                 Documento documentoExitenteCargado = documentoExitente;

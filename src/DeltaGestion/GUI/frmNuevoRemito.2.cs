@@ -69,7 +69,7 @@ namespace DeltaGestion.GUI
             // sale and stock effect.
             NuevoRemito = new Documento((Documento.TipoDocum)NuevoRemito.Tipo_docum, new PuntoVenta(punto_venta_id), NuevoRemito.Afecta_stock);
             NuevoRemito.Documentos_imputados = new List<Documento>();
-            NuevoRemito.Entidad.SetearDiscriminacionIVA(DatosGenerales.globales.CumpleRG3685, DatosGenerales.globales.DiscriminarIVAEnRemitos);
+            NuevoRemito.Entidad.SetearDiscriminacionIVA();
             // Runs after the entity's VAT setting is applied, so the note follows the new entity.
             ComprobarIVADiscriminado();
 

@@ -46,16 +46,16 @@ namespace DeltaGestion.GUI {
                     var celdas = dgvDocumento.Rows[fila.Index].Cells;
                     subtotalFila = 0;
 
-                    if (celdas[Configuracion.CELDA_CANTIDAD_UNIDAD_DESC].Value != null) {
+                    if (celdas[CELDA_CANTIDAD_UNIDAD_DESC].Value != null) {
                         // If the text does not parse, TryParse sets cantidad to 0, so that row
                         // adds no item and no units.
-                        decimal.TryParse(celdas[Configuracion.CELDA_CANTIDAD_UNIDAD_DESC].Value.ToString(), out cantidad);
+                        decimal.TryParse(celdas[CELDA_CANTIDAD_UNIDAD_DESC].Value.ToString(), out cantidad);
                     } else {
                         cantidad = 0;
                         // A row with no quantity but with text in this cell counts as one unit, so
                         // a line holding only text still counts as one item.
-                        if (celdas[Configuracion.CELDA_DESCRIPCION_PRECIO_VTA_ARTICULO].Value != null) {
-                            texto = celdas[Configuracion.CELDA_DESCRIPCION_PRECIO_VTA_ARTICULO].Value.ToString();
+                        if (celdas[CELDA_DESCRIPCION_PRECIO_VTA_ARTICULO].Value != null) {
+                            texto = celdas[CELDA_DESCRIPCION_PRECIO_VTA_ARTICULO].Value.ToString();
                             if (!string.IsNullOrEmpty(texto)) {
                                 if (texto.Length > 0)
                                     cantidad = 1;
@@ -69,21 +69,21 @@ namespace DeltaGestion.GUI {
                     }
 
                     precioFila = 0;
-                    if (celdas[Configuracion.CELDA_PRECIO_DESC].Value != null) {
-                        decimal.TryParse(celdas[Configuracion.CELDA_PRECIO_DESC].Value.ToString(), out precioFila);
+                    if (celdas[CELDA_PRECIO_DESC].Value != null) {
+                        decimal.TryParse(celdas[CELDA_PRECIO_DESC].Value.ToString(), out precioFila);
                     }
 
                     // The subtotal is recomputed as price times quantity only when the quantity
                     // cell is the sender. A null or empty sender_name leaves the stored subtotal
                     // as it is.
                     if (!string.IsNullOrEmpty(sender_name)) {
-                        if (sender_name == Configuracion.CELDA_CANTIDAD_UNIDAD_DESC) {
-                            celdas[Configuracion.CELDA_SUBTOTAL].Value = precioFila * cantidad;
+                        if (sender_name == CELDA_CANTIDAD_UNIDAD_DESC) {
+                            celdas[CELDA_SUBTOTAL].Value = precioFila * cantidad;
                         }
                     }
 
-                    if (celdas[Configuracion.CELDA_SUBTOTAL].Value != null) {
-                        decimal.TryParse(celdas[Configuracion.CELDA_SUBTOTAL].Value.ToString(), out subtotalFila);
+                    if (celdas[CELDA_SUBTOTAL].Value != null) {
+                        decimal.TryParse(celdas[CELDA_SUBTOTAL].Value.ToString(), out subtotalFila);
                     }
 
                     if (cantidad != 0) {
@@ -91,7 +91,7 @@ namespace DeltaGestion.GUI {
                         // the row keeps. For example, a subtotal of 30 with quantity 4 gives a
                         // price of 7.5. This step is skipped when the quantity is zero, which
                         // avoids a division by zero.
-                        celdas[Configuracion.CELDA_PRECIO_DESC].Value = subtotalFila / cantidad;
+                        celdas[CELDA_PRECIO_DESC].Value = subtotalFila / cantidad;
                     }
 
                     // The weight total adds up each row's subtotal value, not a per-item weight,
@@ -258,7 +258,7 @@ namespace DeltaGestion.GUI {
 
                 this.dgvDocumento.CurrentCell =
                     this.dgvDocumento.Rows[this.dgvDocumento.Rows.Add()].Cells[
-                        Configuracion.CELDA_BUSCADOR_ARTICULOS];
+                        CELDA_BUSCADOR_ARTICULOS];
             }
         }
 
@@ -268,7 +268,7 @@ namespace DeltaGestion.GUI {
         private void siguienteFila() {
             // There is no bounds check here. Calling this on the last row throws, so callers
             // should check ultimaFila() first.
-            this.dgvDocumento.CurrentCell = this.dgvDocumento.Rows[this.dgvDocumento.CurrentRow.Index + 1].Cells[Configuracion.CELDA_BUSCADOR_ARTICULOS];
+            this.dgvDocumento.CurrentCell = this.dgvDocumento.Rows[this.dgvDocumento.CurrentRow.Index + 1].Cells[CELDA_BUSCADOR_ARTICULOS];
         }
         #endregion
     }

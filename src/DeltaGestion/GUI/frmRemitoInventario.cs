@@ -156,7 +156,7 @@ namespace DeltaGestion.GUI
             {
                 // Only a saved point of sale that is not a quote is reloaded; a reloaded number
                 // below 1 means it is no longer usable, so the window closes without asking.
-                if ((NuevoDocumento != null) && (NuevoDocumento.Punto_venta != null) && (NuevoDocumento.Punto_venta.Id != 0) && (NuevoDocumento.Punto_venta.Tipo_emision != PuntoVenta.TipoEmision.NO_FISCAL))
+                if ((NuevoDocumento != null) && (NuevoDocumento.Punto_venta != null) && (NuevoDocumento.Punto_venta.Id != 0) && (NuevoDocumento.Punto_venta.Tipo_emision != (short)PuntoVenta.TipoEmision.NO_FISCAL))
                 {
                     NuevoDocumento.Punto_venta = new PuntoVenta(NuevoDocumento.Punto_venta.Id);
                     if (NuevoDocumento.Punto_venta.Numero < 1)

@@ -223,6 +223,8 @@ namespace DeltaGestion.Objetos
         public bool Precio_venta_incluye_ImpInt { get; set; }
         public IVA Iva { get; set; }
         public List<UnidadMedida> UnidadesMedidas { get; set; }
+        /// <summary>Name of the unit of measure chosen for the article.</summary>
+        public string UnidadMedidaNombre { get; set; }
         public List<ProveedorArticulo> Proveedores { get; set; }
         public List<ListaPrecio> Listas_precio { get; set; }
         public bool Controla_stock { get; set; }

@@ -677,6 +677,9 @@ namespace DeltaGestion.Objetos
         public static List<TipoDocum> TiposRemitos = new List<TipoDocum> { TipoDocum.Remito, TipoDocum.RemitoInventario };
 
         // Column names of document lists built as tables; the grid shows them as headers.
+        /// <summary>Document type or point of sale number that loads every one (no filter).</summary>
+        public const short Todos = 0;
+
         public const string NRODOCUM = "Id";
         public const string FECHA = "Fecha";
         public const string TIPO_DOCUM_DESC = "Documento";

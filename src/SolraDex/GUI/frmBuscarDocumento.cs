@@ -10,7 +10,7 @@ using System.Windows.Forms;
 
 namespace DeltaGestion.GUI
 {
-    public class frmBuscarDocumento : FormEx
+    public partial class frmBuscarDocumento : FormEx
     {
         static frmBuscarDocumento _instance;
 

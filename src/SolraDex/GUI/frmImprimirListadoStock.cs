@@ -260,7 +260,7 @@ namespace DeltaGestion.GUI {
                     String nombre_archivo_completa = String.Concat(art);
                     DeltaRespuesta dr = null;
                     AdjuntoDelta ajunto = new AdjuntoDelta(nombre_archivo_completa);
-                    ajunto.Tipo = AdjuntoDelta.TipoAdjunto.FORMATO_TITULO;
+                    ajunto.Tipo = AdjuntoDelta.TipoAdjunto.OtrosDocumentos;
                     try {
                         this.NuevoEstado("Adjuntando archivo a enviar por email");
                         dr = DeltaFE.AdjuntarArchivo(pventa, ajunto, archivoPDFTemp);
@@ -532,7 +532,7 @@ namespace DeltaGestion.GUI {
                                 // Decimal. For example, row 1 of 3 gives 100 / 3 = 33, and row 3
                                 // of 3 gives 100. Rows are counted from 1, so the last row reports
                                 // exactly 100.
-                                Decimal avance = Utils.redondear((Decimal)((fila * 100) / reporte.FilasReporte.Count), Configuracion.CantidadDecimales, Configuracion.RedondearDecimales);
+                                Decimal avance = Utils.redondear((Decimal)((fila * 100) / reporte.FilasReporte.Count), Configuracion.Parametros.Decimales_n, RedondearDecimales);
                                 frmTrabajando.actualizarEstado(String.Concat(Valores.MSG_PROCESO_AVANCE_IMPUESTOS, avance.ToString(), Valores.SIMBOLO_PORCENTAJE));
                                 
                                 ws.Cells[fila, Array.IndexOf<String>(columnas, reporte.Columna_Rubro)] = new Cell(fila_reporte.Rubro ?? "");
@@ -889,5 +889,8 @@ namespace DeltaGestion.GUI {
             public const string NOMBRE_LEYENDA = "Leyenda";
             public const int VALOR_ZOOM_REPORTE_DEFECTO = 100;
         }
+
+        // Progress percentages are rounded without forcing up.
+        private const bool RedondearDecimales = false;
     }
 }

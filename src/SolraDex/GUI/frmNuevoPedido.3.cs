@@ -514,7 +514,7 @@ namespace DeltaGestion.GUI
                 if (doc_db != null && doc_db.Id > (long)0)
                 {
                     //Si no está antes agregado, lo busco en los documentos imputados del pedido y lo agrego
-                    if (NuevoPedido.Documentos_imputados.Where(doc => doc.Tipo_docum_desc == doc_db.Tipo_docum_desc && doc.Letra == doc_db.Letra && doc.Numero_registro == doc_db.Numero_registro && doc.Punto_venta.Numero == doc_db.Punto_venta.Numero).FirstOrDefault() == null)
+                    if (NuevoPedido.Documentos_imputados.Where(doc => doc.Tipo_docum_desc == doc_db.Tipo_docum_desc && doc.Letra == doc_db.Letra && doc.Numero == doc_db.Numero && doc.Punto_venta.Numero == doc_db.Punto_venta.Numero).FirstOrDefault() == null)
                     {
                         NuevoPedido.Documentos_imputados.Add(doc_db);
                     }

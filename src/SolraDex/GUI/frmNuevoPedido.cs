@@ -203,7 +203,7 @@ namespace DeltaGestion.GUI
             txtCodPais.GotFocus += new EventHandler(txtCodPais_GotFocus);
 
             // When the document may discriminate VAT, prices are handled without taxes included.
-            if (DocumentoNegocio.puedoDiscriminarIVA(DatosGenerales.discrimina_iva, _nombreModulo))
+            if (DocumentoNegocio.puedoDiscriminarIVA(discrimina_iva, _nombreModulo))
             {
                 documento_incluye_impuestos = false;
             }

@@ -357,8 +357,7 @@ namespace DeltaGestion.GUI
             Configuracion.RespaldoLocal = this.rdbRespaldoLocal.Checked;
             Configuracion.RespaldoRemoto = this.rdbRespaldoRemoto.Checked;
 
-            Configuracion.GuardarConfiguracion(Constantes.SOLRADEX_CONFIG_XML,
-                                                             Constantes.SOLRADEX_CONFIG_XML_FOLDER);
+            Configuracion.GuardarConfiguracion();
 
             ActivarTipoRespaldoSeleccionado();
         }

@@ -126,5 +126,20 @@ namespace DeltaGestion.Objetos.AFIP
             return resultado;            
         }
 
+        /// <summary>
+        /// Keeps the bytes of the point of sale's own certificate pinned in memory and gives
+        /// their address.
+        /// </summary>
+        private static class CertificateHandles
+        {
+            private static readonly System.Collections.Generic.List<System.Runtime.InteropServices.GCHandle> handles = new System.Collections.Generic.List<System.Runtime.InteropServices.GCHandle>();
+
+            public static UIntPtr Pin(byte[] datos)
+            {
+                System.Runtime.InteropServices.GCHandle handle = System.Runtime.InteropServices.GCHandle.Alloc(datos, System.Runtime.InteropServices.GCHandleType.Pinned);
+                handles.Add(handle);
+                return (UIntPtr)(ulong)handle.AddrOfPinnedObject().ToInt64();
+            }
+        }
     }
 }

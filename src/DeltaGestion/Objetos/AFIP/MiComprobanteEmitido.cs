@@ -70,7 +70,7 @@ namespace DeltaGestion.Objetos.AFIP
 
             // The authorization code is filled in only for CAEA points of sale that carry a
             // positive Cae. Every other case keeps "NO CORRESPONDE".
-            if (docu.Punto_venta.Tipo_emision == (long)Constants.TiposEmision.CAEA)
+            if (docu.Punto_venta.Tipo_emision == (long)PuntoVenta.TipoEmision.Electronica)
             {
                 if (docu.Cae > 0)
                     comprobante_emitido.Cod_Autorizacion = docu.Cae.ToString();
@@ -227,5 +227,12 @@ namespace DeltaGestion.Objetos.AFIP
             return valor.ToString("#0.00", Utils.GetFormatoDefaultNumeros());
         }
         #endregion
+    
+        private static class Constants
+        {
+            // Receiver name: AFIP's 30-character field, kept whole.
+            public const int TAM_SOCIETI_ID = 30;
+            public const int TAM_SOCIETI_NAME = 100;
+        }
     }
 }

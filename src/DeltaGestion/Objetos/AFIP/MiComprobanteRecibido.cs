@@ -244,5 +244,13 @@ namespace DeltaGestion.Objetos.AFIP
     {
       return valor.ToString("0.00", new CultureInfo(Configuracion.cCultureInfo_ES_AR));
     }
+  
+    // Registration of the issuer (Tipo_inscripcion); the adherent Monotributo is kept under
+    // the same value (Constantes.CondicionFiscal_MonotributistaSocial).
+    private enum eTipoContribuyente : byte
+    {
+      Monotributo = (byte)Configuracion._InscripcionTributariaID_AR.Responsable_Monotributo,
+      MonotributoAdherente = (byte)Configuracion._InscripcionTributariaID_AR.Responsable_Monotributo
+    }
   }
 }
