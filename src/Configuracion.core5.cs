@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 
 /// <summary>
 /// Keyed settings read from the same registry configuration as Valor_Configuracion; a setting
@@ -22,4 +23,21 @@ public partial class Configuracion
     {
         return Valor_Configuracion(clave.ToString(), 0);
     }
+
+    /// <summary>The local currency: the one whose exchange factor is 1.</summary>
+    public static DeltaGestion.Objetos.Moneda MonedaLocal
+    {
+        get { return DatosGenerales.monedas == null ? null : DatosGenerales.monedas.FirstOrDefault(m => m.Factor == 1); }
+    }
+
+    /// <summary>Entry of the point of sale combos that stands for every point of sale.</summary>
+    public const string TodosLosPuntosDeVenta = "Todos los puntos de venta";
+
+    /// <summary>Emission type of the document loads: every one until configured.</summary>
+    public static DeltaGestion.Objetos.PuntoVenta.TipoEmision TipoEmisionPorDefecto = DeltaGestion.Objetos.PuntoVenta.TipoEmision.Todos;
+
+    // Emission types of a point of sale (PuntoVenta.TipoEmision) under the names of its
+    // configuration screen; IMPRESION_FISCAL + 2 is Preimpresa.
+    public const short IMPRESION_FISCAL = (short)DeltaGestion.Objetos.PuntoVenta.TipoEmision.Fiscal;
+    public const short IMPRESION_ELECTRONICAXFISCAL = (short)DeltaGestion.Objetos.PuntoVenta.TipoEmision.Electronica;
 }

@@ -12,6 +12,19 @@ namespace DeltaGestion
         public const string GRILLA_COLUMN_LETRA = "Letra";
         public const string GRILLA_COLUMN_NUMERO_COMPROBANTE = "Impreso";
         public const string GRILLA_COLUMN_TOTAL = "Total";
+        /// <summary>Nombre de la columna de punto de venta de las grillas; las filas del listado no la traen.</summary>
+        public const string GRILLA_COLUMN_PUNTO_VENTA = "PuntoVenta";
+
+        /// <summary>Punto de venta del listado de compras: 0, todos.</summary>
+        public const short IMPUESTO_IVA = 0;
+
+        // Parámetros y definiciones del reporte del listado de documentos (los mismos que usa frmListarDocumentos).
+        public const string TITULO_FILTRO_DESDE = "fecha_desde";
+        public const string TITULO_FILTRO_HASTA = "fecha_hasta";
+        public const string TITULO_FILTRO_FANTASIA = "fantasia";
+        public const string TITULO_FILTRO_NOMBRE = "nombre_razon_social";
+        public const string TITULO_LISTADO_DOCUMENTOS_BUSCAR = "ListadoDocumentosGenerados_Comandera.rdlc";
+        public const string TITULO_LISTADO_DOCUMENTOS_LISTA = "ListadoDocumentosGenerados.rdlc";
 
         public const string TITULO_LETRA_TODOS = "TODAS";
         public const string ITEM_LETRA_A = "A";

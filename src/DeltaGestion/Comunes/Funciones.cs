@@ -1,4 +1,5 @@
 using System;
+using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 
@@ -25,6 +26,19 @@ namespace DeltaGestion
         public static DialogResult MostrarMensaje(IWin32Window owner, string texto, string titulo, MessageBoxButtons botones, MessageBoxIcon icono)
         {
             return MessageBox.Show(owner, texto, titulo, botones, icono);
+        }
+
+        /// <summary>Reglas de localización del formulario: el programa tiene un solo idioma, no hay ninguna que aplicar.</summary>
+        public static void ApplyLocalizationRules(Form formulario)
+        {
+        }
+
+        /// <summary>Letras del libro de IVA: la entrada en blanco (todas) y las letras que puede emitir la empresa.</summary>
+        public static BindingList<string> Letras_IVA()
+        {
+            BindingList<string> letras = new BindingList<string> { "" };
+            foreach (string letra in Negocio.DocumentoNegocio.ObtenerLetrasPosibles()) { letras.Add(letra); }
+            return letras;
         }
 
         /// <summary>Vuelve a cargar el combo con los elementos dados.</summary>

@@ -6,6 +6,11 @@ namespace DeltaGestion
     /// <summary>Palabras y mensajes de la interfaz.</summary>
     public static class Idioma
     {
+        /// <summary>Actualiza los textos al idioma elegido: el programa tiene uno solo, así que no hay nada que actualizar.</summary>
+        public static void ActualizarVersionIdioma()
+        {
+        }
+
         public static class Palabras
         {
             /// <summary>Sin tecla asignada.</summary>

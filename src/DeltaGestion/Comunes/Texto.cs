@@ -18,5 +18,19 @@ namespace DeltaGestion
         public const string MensajeImprimirExcesoFilas = "El listado tiene muchas filas y su impresión puede demorar. ¿Desea imprimirlo igualmente?";
         public const string ProgresoImpresion = "Imprimiendo...";
         public const string NoSePuedeImprimirReporteVacio = "No se puede imprimir un reporte vacío.";
+        /// <summary>Texto del botón de imprimir una vez terminada la impresión.</summary>
+        public const string ImprimirUtilHigenico = "Imprimir";
+
+        // Libro de IVA: definición y título del reporte, y nombres de sus parámetros.
+        public const string CondicionImpositivaIVA = "Libro IVA Ventas";
+        public const string LibroIVA = "Libro IVA Ventas";
+        public const string Empresa = "Empresa";
+        public const string Desde = "desde";
+        public const string Hasta = "hasta";
+        public const string TotalIva = "total_iva";
+        public const string Columna_No_gravado = "Columna_No_gravado";
+        public const string Columna_Gravado_1 = "Columna_Gravado_1";
+        public const string Columna_Gravado_2 = "Columna_Gravado_2";
+        public const string Columna_Percepciones = "Columna_Percepciones";
     }
 }

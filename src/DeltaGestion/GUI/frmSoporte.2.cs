@@ -150,20 +150,20 @@ namespace DeltaGestion.GUI
 						if (Configuracion.ValorRespaldoRemotoAutomatico == Configuracion.TipoRespaldoRemotoAutomatico.No)
 						{
 							Configuracion.ValorRespaldoRemotoAutomatico = Configuracion.TipoRespaldoRemotoAutomatico.Si;
-							Configuracion.GuardarConfiguracion(Configuracion.RESPALDO_REMOTO_AUTO, string.Empty);
+							Configuracion.GuardarConfiguracion(RESPALDO_REMOTO_AUTO, string.Empty);
 							MessageBox.Show("Habilitó la funcionalidad de respaldo remoto automático, recuerde que debe estar activa la opción 'rmt' en la combinación de teclas 'ctrl + shift + alt'.", Mensajes.msgTitPregunta, MessageBoxButtons.OK, MessageBoxIcon.Information);
 						}
 						else
 						{
 							Configuracion.ValorRespaldoRemotoAutomatico = Configuracion.TipoRespaldoRemotoAutomatico.No;
-							Configuracion.GuardarConfiguracion(Configuracion.RESPALDO_REMOTO_AUTO, string.Empty);
+							Configuracion.GuardarConfiguracion(RESPALDO_REMOTO_AUTO, string.Empty);
 							MessageBox.Show("Cortó la funcionalidad de respaldo remoto automático, los servicios ya no están disponibles.", Mensajes.msgTitPregunta, MessageBoxButtons.OK, MessageBoxIcon.Information);
 						}
 						// The combo is rebuilt at the same index so the entry reflects the new on
 						// or off state, and the parameters are reloaded from configuration. The
 						// return skips the cancel branch.
 						ArmarOpcionesCombo(this.cmbOpciones.SelectedIndex);
-						Configuracion.CargarParametros(Configuracion.getVariantesPantalla, Configuracion.getSistemaSolo, Configuracion.getSistemaRemoto);
+						Configuracion.CargarParametros(getVariantesPantalla, getSistemaSolo, getSistemaRemoto);
 						return;
 					}
 					else

@@ -39,7 +39,7 @@ namespace DeltaGestion.GUI
             short cantidad = 500;
             int cargar = (int)DocumentoNegocio.Cargar.PendientesAutorizacionElectronica;
             int sucursal = -1;
-            List<Documento> documentos = DocumentoNegocio.CargarDocumentos(cargar, sucursal, null, null, null, 0, false,
+            List<Documento> documentos = DocumentoNegocio.CargarDocumentos((DocumentoNegocio.Cargar)cargar, sucursal, null, null, null, 0, false,
                 cantidad, PuntoVenta.TipoEmision.Electronica, false, false, false, false, null, false,
                 Documento.RegimenDocumento.Todos, false, Modulos.Clientes);
 
@@ -78,7 +78,7 @@ namespace DeltaGestion.GUI
                 DelegadoNuevoEstado e = NewStateCallback;
                 e("Comprobantes: " + doc.Id);
 
-                if (doc.Tipo_docum == (int)Documento.MISTipoDocum.Fiscal)
+                if (doc.Tipo_docum == (int)MISTipoDocum.Fiscal)
                 {
                     // Only fiscal documents that carry both a printed number and an authorization
                     // code are moved; anything else is left untouched and not counted.
@@ -161,7 +161,7 @@ namespace DeltaGestion.GUI
                         decimal saldo_anterior = entidad.Saldo;
 
                         ReporteCuentaCorriente reporte = Objetos.Reportes.ReporteCuentaCorriente(entidad, true, true,
-                            null, null, false, false, ReporteCuentaCorriente.TipoOperacion.Modificar);
+                            null, null, false, false, ReporteCuentaCorriente.TipoOperacion.Todas);
 
                         // Only accounts whose saldo actually changed are counted and listed;
                         // unchanged accounts are just reported in the processed total.

@@ -10,6 +10,8 @@ namespace DeltaGestion.Objetos
         public enum CargarPor {Codigo, Nombre}
         public MarcaArticulo() {
         }
+        /// <summary>The generic brand (no brand set): Id 0 with its placeholder name.</summary>
+        public static MarcaArticulo VariosMarcas { get { return new MarcaArticulo(CONSTANTE.CeroInt); } }
         /// <summary>
         /// A positive id that finds nothing comes back with Id zero and is labelled not
         /// established; id zero is labelled without querying; negative ids are neither loaded nor

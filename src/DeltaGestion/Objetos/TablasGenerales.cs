@@ -284,6 +284,9 @@ namespace DeltaGestion.Objetos
 
     public class CondicionVenta
     {
+        /// <summary>Name of the cash sale term.</summary>
+        public const string EFECTIVO = "Efectivo";
+
         public CondicionVenta() { }
 
         /// <summary>

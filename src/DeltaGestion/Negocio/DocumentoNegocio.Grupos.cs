@@ -1,0 +1,64 @@
+using DeltaGestion.Objetos;
+
+namespace DeltaGestion.Negocio
+{
+    internal sealed partial class DocumentoNegocio
+    {
+        /// <summary>
+        /// Grupos de comprobantes de venta y compra, con el número de su tipo de documento.
+        /// (NOTAS_PEDIDO, DEVOLUCION, PREPARACION y las variantes _VELVOMEX no tienen tipo en Documento.TipoDocum.)
+        /// </summary>
+        private enum EnumGrupo_ventas : short
+        {
+            FACTURAS = (short)Documento.TipoDocum.Factura,
+            NOTAS_CREDITO = (short)Documento.TipoDocum.NotaCredito,
+            NOTAS_DEBITO = (short)Documento.TipoDocum.NotaDebito,
+            RECIBOS = (short)Documento.TipoDocum.Recibo,
+            REMITOS = (short)Documento.TipoDocum.Remito,
+            PRESUPUESTO = (short)Documento.TipoDocum.Presupuesto,
+            PEDIDO = (short)Documento.TipoDocum.Pedido,
+            NOTA_CREDITO_COMPRA = (short)Documento.TipoDocum.NotaCreditoCompra,
+            NOTA_DEBITO_COMPRA = (short)Documento.TipoDocum.NotaDebitoCompra,
+            ORDEN_DE_COMPRA = (short)Documento.TipoDocum.OrdenCompra
+        }
+
+        /// <summary>
+        /// Tipos de emisión del punto de venta por su forma de comprobante.
+        /// (PuntoVenta, FND y Remito no tienen un tipo de emisión que signifique lo mismo.)
+        /// </summary>
+        private static class TiposComprobantes
+        {
+            public const short Electronico = (short)Objetos.PuntoVenta.TipoEmision.Electronica;
+        }
+
+        private static class DataConfig
+        {
+            public static class Preferencias
+            {
+                /// <summary>
+                /// Canales de emisión por su tipo de emisión del punto de venta.
+                /// (OfflineHasar y GenericaUSB no tienen un tipo de emisión que signifique lo mismo.)
+                /// </summary>
+                public enum Emision : short
+                {
+                    WebService = (short)Objetos.PuntoVenta.TipoEmision.Electronica,
+                    FiscalHasar = (short)Objetos.PuntoVenta.TipoEmision.Fiscal
+                }
+            }
+        }
+
+        /// <summary>Opciones del archivo de configuración local; ninguna se guarda: leen sin marcar.</summary>
+        private static class ConfigFile
+        {
+            public static bool GrabarLogImpresoraFiscal = false;
+        }
+
+        private static class Resources
+        {
+            public static class Objetos
+            {
+                public const string String_ObsPuntoVenta = "Obs. punto de venta";
+            }
+        }
+    }
+}
