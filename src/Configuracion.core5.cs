@@ -40,4 +40,11 @@ public partial class Configuracion
     // configuration screen; IMPRESION_FISCAL + 2 is Preimpresa.
     public const short IMPRESION_FISCAL = (short)DeltaGestion.Objetos.PuntoVenta.TipoEmision.Fiscal;
     public const short IMPRESION_ELECTRONICAXFISCAL = (short)DeltaGestion.Objetos.PuntoVenta.TipoEmision.Electronica;
+
+    /// <summary>File dialog filter of the Excel workbooks.</summary>
+    public const string FILTRO_EXCEL_xlsX = "Archivos de Excel (*.xlsx)|*.xlsx";
+    /// <summary>Last folder read by the file dialogs: none until set.</summary>
+    public static string ODFC_ULTIMO_DIRECTORIO_LEIDO = string.Empty;
+    /// <summary>Database query errors are logged without a leading blank line until configured.</summary>
+    public static bool SHOW_BBDD_ERROR_CONN_ATTEMPT_DIALOG_BOX_ON_ERROR = false;
 }

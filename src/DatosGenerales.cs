@@ -155,6 +155,9 @@ public class DatosGenerales
         set { _unidades_medida = value; }
     }
 
+    /// <summary>New articles take a fixed (not percentage) internal tax: off until configured.</summary>
+    public static bool ImpInternoFijoPorDefecto = false;
+
     private static List<Moneda> _monedas { get; set; }
     public static List<Moneda> monedas
     {

@@ -1,11 +1,10 @@
 using System;
-using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 
 namespace DeltaGestion
 {
-    public static class Funciones
+    public static partial class Funciones
     {
         public static class ControlesABM
         {
@@ -31,14 +30,6 @@ namespace DeltaGestion
         /// <summary>Reglas de localización del formulario: el programa tiene un solo idioma, no hay ninguna que aplicar.</summary>
         public static void ApplyLocalizationRules(Form formulario)
         {
-        }
-
-        /// <summary>Letras del libro de IVA: la entrada en blanco (todas) y las letras que puede emitir la empresa.</summary>
-        public static BindingList<string> Letras_IVA()
-        {
-            BindingList<string> letras = new BindingList<string> { "" };
-            foreach (string letra in Negocio.DocumentoNegocio.ObtenerLetrasPosibles()) { letras.Add(letra); }
-            return letras;
         }
 
         /// <summary>Vuelve a cargar el combo con los elementos dados.</summary>

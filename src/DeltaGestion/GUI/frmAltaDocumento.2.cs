@@ -71,7 +71,7 @@ namespace DeltaGestion.GUI
                     NuevoDocumento.Iva_discriminado = false;
                 }
 
-                NuevoDocumento.Condicion_venta = (sbyte)cmbCondicionVenta.getValor();
+                NuevoDocumento.Condicion_venta = cmbCondicionVenta.Text;
 
                 // This must run after Iva_discriminado is set, because the item prices depend on
                 // it.
@@ -105,7 +105,7 @@ namespace DeltaGestion.GUI
             if (NuevoDocumento.Id > 0)
             {
                 var siguiente = "vuelto a la interfaz de integración.";
-                if (NuevoDocumento.Sexo_documento == (int)Sexo.CUENTA_CORRIENTE)
+                if ((int)NuevoDocumento.Sexo_documento == (int)Sexo.CUENTA_CORRIENTE)
                 {
                     siguiente = "pasado a la cuenta corriente de la entidad.";
                 }
@@ -136,7 +136,7 @@ namespace DeltaGestion.GUI
 
                 // When VAT can be discriminated, a VAT choice below 5 is raised to 5 as the
                 // default for the next document.
-                if (Negocio.DocumentoNegocio.puedoDiscriminarIVA(Configuracion.Administrador, NuevoDocumento.Entidad_iva))
+                if (Negocio.DocumentoNegocio.puedoDiscriminarIVA(Administrador, NuevoDocumento.Entidad_iva))
                 {
                     if (cmbIVA.getValor() < 5)
                     {
@@ -160,7 +160,7 @@ namespace DeltaGestion.GUI
         private void agregarItemsGravadosIVA()
         {
             bool movimientoGenerado = false;
-            string unidadMedida = DatosGenerales.UnidadMedidaAfip_StandarDefecto;
+            string unidadMedida = UnidadMedidaAfip_StandarDefecto;
 
             if (NuevoDocumento.Items == null)
             {

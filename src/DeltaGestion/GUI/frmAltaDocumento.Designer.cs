@@ -189,7 +189,7 @@ namespace DeltaGestion.GUI
             if (pventa != null)
             {
                 var nombre = string.Format("{0:0000}", pventa.Numero);
-                Text = Configuracion.FormatearMensaje(Text, "NumeroPuntoVenta", nombre);
+                Text = FormatearMensaje(Text, "NumeroPuntoVenta", nombre);
                 lblPuntoVenta.Text = string.Concat(nombre, ResourceStrings.GetString(227537));
             }
             else

@@ -94,9 +94,9 @@ namespace DeltaGestion.GUI
                 {
                     if ((NuevoDocumento.Entidad == null || NuevoDocumento.Entidad.Id < 1))
                     {
-                        MessageBox.Show("El " + Configuracion.Entidad.ToLower() + " ingresado no es correcto.\n" + 
-                        "Debe registrarse un " + Configuracion.Entidad_desc_normal_singular.ToLower() + " en la sección " + 
-                        Configuracion.Entidades.ToLower() + " para poder continuar.", "Documento no dado de alta.", MessageBoxButtons.OK,
+                        MessageBox.Show("El " + Textos.Entidad.ToLower() + " ingresado no es correcto.\n" + 
+                        "Debe registrarse un " + Textos.Entidad_desc_normal_singular.ToLower() + " en la sección " + 
+                        Textos.Entidades.ToLower() + " para poder continuar.", "Documento no dado de alta.", MessageBoxButtons.OK,
                         MessageBoxIcon.Error);
                         return;
                     }

@@ -35,11 +35,11 @@ namespace DeltaGestion.GUI
             // Total width of the visible columns, measured before the fixed widths are assigned.
             // The description column receives whatever width remains.
             int anchoColumnas = dgvDocumento.Columns.GetColumnsWidth(DataGridViewElementStates.Visible);
-            DataGridViewColumn columName_Copia = dgvDocumento.Columns[DatosGenerales.NameColDetPro_copia];
-            DataGridViewColumn columCodigo = dgvDocumento.Columns[DatosGenerales.NameColDetPro_codigo];
-            DataGridViewColumn columDescr = dgvDocumento.Columns[DatosGenerales.NameColDetPro_descripcion];
-            DataGridViewColumn columPeso = dgvDocumento.Columns[DatosGenerales.NameColPeso_Unitario];
-            DataGridViewColumn columBulto = dgvDocumento.Columns[DatosGenerales.NameColCodigoBarra_Bulto];
+            DataGridViewColumn columName_Copia = dgvDocumento.Columns[NameColDetPro_copia];
+            DataGridViewColumn columCodigo = dgvDocumento.Columns[NameColDetPro_codigo];
+            DataGridViewColumn columDescr = dgvDocumento.Columns[NameColDetPro_descripcion];
+            DataGridViewColumn columPeso = dgvDocumento.Columns[NameColPeso_Unitario];
+            DataGridViewColumn columBulto = dgvDocumento.Columns[NameColCodigoBarra_Bulto];
 
             // Sorting is turned off so the lines keep the document's order.
             foreach (DataGridViewColumn column in dgvDocumento.Columns)
@@ -59,7 +59,7 @@ namespace DeltaGestion.GUI
 
             // These formats apply only when columnasDbaFila equals 1. In every other setting the
             // cells show their raw value.
-            if (Configuracion.columnasDbaFila == 1)
+            if (columnasDbaFila == 1)
             {
                 columPeso.DefaultCellStyle.Format = Configuracion.FormatoNumericoEmpresa;
                 columDescr.DefaultCellStyle.Format = Configuracion.FormatoNumericoEmpresa;
@@ -87,26 +87,26 @@ namespace DeltaGestion.GUI
             ListaCondicionesFiscales.RemoveAt(0);
 
             cmbCondicionFiscal.addAccessKeyForItems(ListaCondicionesFiscales);
-            cmbCondicionFiscal.DisplayMember = DatosGenerales.NameValueMember;
-            cmbCondicionFiscal.ValueMember = DatosGenerales.NameKeyMember;
+            cmbCondicionFiscal.DisplayMember = NameValueMember;
+            cmbCondicionFiscal.ValueMember = NameKeyMember;
             // Needs RemitoConsultado.Entidad to be non-null here. LeerDatosEntidad tolerates a
             // null entity, but this line does not.
             cmbCondicionFiscal.SelectedValue = RemitoConsultado.Entidad.Tipo_inscripcion;
 
             cmbCondicionVenta.addAccessKeyForItems(DatosGenerales.condiciones_venta);
-            cmbCondicionVenta.DisplayMember = Configuracion.CondicionVenta_name;
-            cmbCondicionVenta.ValueMember = Configuracion.CondicionVenta_id;
+            cmbCondicionVenta.DisplayMember = CondicionVenta_name;
+            cmbCondicionVenta.ValueMember = CondicionVenta_id;
 
             cmbProvincia.addAccessKeyForItems(DatosGenerales.provincias);
-            cmbProvincia.DisplayMember = Configuracion.NameColProvincia_Razon_Social;
-            cmbProvincia.ValueMember = Configuracion.NameColProvincia_id;
+            cmbProvincia.DisplayMember = NameColProvincia_Razon_Social;
+            cmbProvincia.ValueMember = NameColProvincia_id;
             // Requires the province list to be non-empty. Otherwise SelectedItem is null and
             // reading Codigo throws. The same applies to the country list below.
             txtCodProv.Text = ((Provincia)cmbProvincia.SelectedItem).Codigo;
 
             cmbPais.addAccessKeyForItems(DatosGenerales.paises);
-            cmbPais.DisplayMember = Configuracion.NameColPais_Razon_Social;
-            cmbPais.ValueMember = Configuracion.NameColPais_id;
+            cmbPais.DisplayMember = NameColPais_Razon_Social;
+            cmbPais.ValueMember = NameColPais_id;
             txtCodPais.Text = ((Pais)cmbPais.SelectedItem).Codigo;
 
             // The grid is prepared last, after the combos are bound, because its column widths
@@ -120,7 +120,7 @@ namespace DeltaGestion.GUI
         {
             foreach (DataGridViewRow fila in dgvDocumento.Rows)
             {
-                ((DataGridViewCheckBoxCell)fila.Cells[DatosGenerales.NameColDetPro_copia]).Value = (0 != 1);
+                ((DataGridViewCheckBoxCell)fila.Cells[NameColDetPro_copia]).Value = (0 != 1);
             }
         }
         #endregion Función deseleccionarItems
@@ -150,9 +150,9 @@ namespace DeltaGestion.GUI
                 // the key is consumed and nothing else sees it.
                 if (dgvDocumento.CurrentRow != null)
                 {
-                    if (dgvDocumento[DatosGenerales.NameColDetPro_codigo, dgvDocumento.CurrentRow.Index].Value != null &&
+                    if (dgvDocumento[NameColDetPro_codigo, dgvDocumento.CurrentRow.Index].Value != null &&
                        (!asignar_cantFila ||
-                       (int)keyData != dgvDocumento.validar_cantidad_KeyData().KeyData &&
+                       (int)keyData != validar_cantidad_KeyData(dgvDocumento).KeyData &&
                         (int)keyData != KeyReconfigurables.Editar_CantProd.KeyData &&
                         (int)keyData != KeyReconfigurables.BonificacionProducto.KeyData &&
                         (int)keyData != KeyReconfigurables.Editar_PrecProd.KeyData &&
@@ -269,7 +269,7 @@ namespace DeltaGestion.GUI
             {
                 if (RemitoConsultado.Entidad.Tipo_inscripcion == 3) // consumidor final
                 {
-                    txtRSocial.Text = DatosGenerales.SinDenominacion;
+                    txtRSocial.Text = SinDenominacion;
                 }
             }
 

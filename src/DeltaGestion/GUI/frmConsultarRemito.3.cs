@@ -47,7 +47,7 @@ namespace DeltaGestion.GUI
             }
             // When the point of sale has a fiscal printer the button stays enabled. Otherwise it
             // stays off for the rest of this form's life, which blocks a second print.
-            btnImprimir.Enabled = RemitoConsultado.Punto_venta.Impresora_fiscal;
+            btnImprimir.Enabled = RemitoConsultado.Punto_venta.Tipo_emision == (short)PuntoVenta.TipoEmision.Fiscal;
             // The progress window is created before the thread starts, so the print call gets the
             // same instance that is shown below.
             frmTrabajando frmTrabajando = new frmTrabajando(Mensajes.Mensaje(BASE_DE_DATOS.Mensajes.IMPRIMIENDO_REMITO), 20, true);
@@ -56,7 +56,7 @@ namespace DeltaGestion.GUI
             // on exit.
             new Thread(() =>
             {
-                RemitoConsultado.Imprimir(true, frmImpresora.impresora_seleccionada, RemitoConsultado.pagado, true, RemitoConsultado.WS_PDF, frmTrabajando, Documento.TipoLayaout.LayaoutRemito);
+                try { Negocio.DocumentoNegocio.ImprimirDocumento(RemitoConsultado, frmImpresora.impresora_seleccionada, frmImpresora.copias, frmImpresora.tamano_impresion); } finally { frmTrabajando.tareaFinalizada(); }
             })
             { IsBackground = true }.Start();
             frmTrabajando.ShowDialog(this);

@@ -189,7 +189,7 @@ namespace DeltaGestion.GUI
             frmTrabajando frmTrabajando = new frmTrabajando(AppStrings.frmConsultarRecibo_7, 0, false);
 
             // The work runs on its own thread while the progress dialog blocks this form modally.
-            Thread thread = new Thread(new ThreadStart(frmTrabajando.IniciarImpresiones));
+            Thread thread = new Thread(new ThreadStart(delegate { try { DocumentoNegocio.ImprimirDocumento(ReciboAImprimir, frmImpresora.impresora_seleccionada, frmImpresora.copias, frmImpresora.tamano_impresion); } finally { frmTrabajando.tareaFinalizada(); } }));
             thread.Start();
 
             frmTrabajando.ShowDialog(this);
@@ -230,7 +230,7 @@ namespace DeltaGestion.GUI
             ruta_recibo_pdf = fd.FileName;
 
             frmTrabajando frmTrabajando = new frmTrabajando(AppStrings.frmConsultarRecibo_8, 0, false);
-            Thread thread = new Thread(new ThreadStart(frmTrabajando.IniciarExportacionPDF));
+            Thread thread = new Thread(new ThreadStart(delegate { try { DocumentoNegocio.GenerarPDF(ReciboConsultado, true, ruta_recibo_pdf); } finally { frmTrabajando.tareaFinalizada(); } }));
             thread.Start();
 
             DialogResult dr = frmTrabajando.ShowDialog(null, false);

@@ -19,7 +19,7 @@ namespace DeltaGestion.GUI
         {
             // Case-insensitive by upper-casing both sides; throws if the note has no entity,
             // address or province set.
-            return (p.Nombre.ToUpper().Equals(this.RemitoConsultado.Entidad.Domicilio.Provincia.ToUpper()));
+            return (p.Nombre.ToUpper().Equals(this.RemitoConsultado.Entidad.Provincia.Nombre.ToUpper()));
         }
 
         #endregion
@@ -50,9 +50,9 @@ namespace DeltaGestion.GUI
                     // When no size was chosen, the point of sale's electronic print size is cast
                     // to the size enum, so its stored value must be a valid member.
                     if(frmImpresora.seleccionar_tamano)
-                        Negocio.DocumentoNegocio.ImprimirDocumento(ImpRemito, frmImpresora.impresora_seleccionada, frmImpresora.copias, this.frmImpresora.tamano_impresion, Owner.Usuario.PuntoVenta);
+                        Negocio.DocumentoNegocio.ImprimirDocumento(ImpRemito, frmImpresora.impresora_seleccionada, frmImpresora.copias, this.frmImpresora.tamano_impresion);
                     else
-                        Negocio.DocumentoNegocio.ImprimirDocumento(ImpRemito, frmImpresora.impresora_seleccionada, frmImpresora.copias, (DeltaGestion.Objetos.PuntoVenta.TamanosImpresionElectronica)(Owner.Usuario.PuntoVenta.Configuracion.ParametrosImpresionElectronica.Tamano), Owner.Usuario.PuntoVenta);
+                        Negocio.DocumentoNegocio.ImprimirDocumento(ImpRemito, frmImpresora.impresora_seleccionada, frmImpresora.copias, (DeltaGestion.Objetos.PuntoVenta.TamanosImpresionElectronica)(Owner.RemitoConsultado.Punto_venta.TamanoImpresion));
                 }
                 catch (Exception exc)
                 {
@@ -62,7 +62,7 @@ namespace DeltaGestion.GUI
                     // Logged before ShowResult runs, so the entry is written even if the message
                     // box later fails; the log takes the same printer, copies and error text the
                     // user sees.
-                    Configuracion.GrabarLogError(ParametrosLog.PrefijoErrorImpresionDocumento(Owner.RemitoConsultado, frmImpresora.impresora_seleccionada, frmImpresora.copias, Owner.Usuario.PuntoVenta, resultado.error), Configuracion.LOG_ERRORES_IMPRESION_REMITO);
+                    Configuracion.GrabarLogError(ParametrosLog.PrefijoErrorImpresionDocumento(Owner.RemitoConsultado, frmImpresora.impresora_seleccionada, frmImpresora.copias, Owner.RemitoConsultado.Punto_venta, resultado.error), LOG_ERRORES_IMPRESION_REMITO);
                 }
                 finally { Owner.Invoke(new MethodInvoker(resultado.ShowResult)); }
             }

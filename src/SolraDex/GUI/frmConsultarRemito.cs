@@ -106,7 +106,7 @@ namespace DeltaGestion.GUI
                     }
 
                     //And cleared domicilio for trash
-                    RemitoConsultado.Entidad.Domicilio = RemitoConsultado.Entidad.Domicilio.CleanEnd();
+                    RemitoConsultado.Entidad.Domicilio = RemitoConsultado.Entidad.Domicilio.TrimEnd();
                     //If there is a province at the end of the domicilie, it is a trash too,, so remove it ( Trash more Trash!!)
                     if (RemitoConsultado.Entidad.Provincia != null)
                     {
@@ -125,7 +125,7 @@ namespace DeltaGestion.GUI
                         // in any letter case. It matches against the province list, moves the
                         // match into Provincia and empties Domicilio. It can replace a province
                         // found earlier.
-                        Provincia provincia = DatosGenerales.provincias.Where(p => p.Nombre.ToUpper().Equals(RemitoConsultado.Entidad.Domicilio.CleanEnd().ToUpper())).FirstOrDefault();
+                        Provincia provincia = DatosGenerales.provincias.Where(p => p.Nombre.ToUpper().Equals(RemitoConsultado.Entidad.Domicilio.TrimEnd().ToUpper())).FirstOrDefault();
                         if (provincia != null)
                         {
                             RemitoConsultado.Entidad.Domicilio = string.Empty;
@@ -322,8 +322,8 @@ namespace DeltaGestion.GUI
                     Int16 largo_boton_impresion;
                     switch (RemitoConsultado.Punto_venta.Tipo_emision)
                     {
-                        case Objetos.PuntoVenta.E_TipoEmisionPuntoVenta.ELECTRONICO:
-                        case Objetos.PuntoVenta.E_TipoEmisionPuntoVenta.CONTROLADOR_FISCAL:
+                        case (short)Objetos.PuntoVenta.TipoEmision.Electronica:
+                        case (short)Objetos.PuntoVenta.TipoEmision.Fiscal:
                             largo_boton_impresion = 130;
                             //Modificamos el boton impresión
                             btnFormato.Text = "Impresión Digital";
@@ -332,14 +332,14 @@ namespace DeltaGestion.GUI
                             btnFormato.Width = btnFormato.Width + largo_boton_impresion;
                             btnImprimir.Width = btnImprimir.Width + largo_boton_impresion;
                             break;
-                        case Objetos.PuntoVenta.E_TipoEmisionPuntoVenta.TICKET_FISCAL:
+                        case (short)Objetos.PuntoVenta.TipoEmision.TICKETS:
                             //Modificamos el boton impresión
                             btnFormato.Text = "Ticket fiscal";
                             btnFormato.Image = global::DeltaGestion.Properties.Resources.ticket32x32;
                             //Dejamos el boton de imprimir oculto
                             btnImprimir.Visible = false;
                             break;
-                        case Objetos.PuntoVenta.E_TipoEmisionPuntoVenta.FISICO:
+                        case (short)Objetos.PuntoVenta.TipoEmision.Preimpresa:
                             //Dejamos el boton de formato oculto
                             btnFormato.Visible = false;
                             //Y el boton de imprimir con el tamaño del boton de formato
