@@ -79,6 +79,13 @@ public partial class Configuracion
                 public static readonly System.Drawing.Imaging.ImageFormat Png = System.Drawing.Imaging.ImageFormat.Png;
             }
         }
+
+        /// <summary>Texts printed around the AFIP voucher code of a fiscal document ("COD. 011").</summary>
+        public static class Identificadores
+        {
+            public const string CodigoIzquierdaComprobanteFiscal = "COD. ";
+            public const string CodigoDerechaComprobanteFiscal = "";
+        }
     }
 
     /// <summary>Date column of the concurrent-task table (threads_concurrentes.fecha).</summary>

@@ -1738,6 +1738,8 @@ public partial class Configuracion
         public static System.Drawing.Color BackColorFocus = new System.Drawing.Color();
         public static System.Drawing.Color ForeColorPrincipalControles = new System.Drawing.Color();
         public static System.Drawing.Color HoverBackColorPrincipalBotones = new System.Drawing.Color();
+        /// <summary>Tag of the controls that become editable while a new record is edited.</summary>
+        public const string ControlesNuevo = "ControlesNuevo";
     }
 
     public static class Textos

@@ -133,7 +133,7 @@ namespace DeltaGestion.GUI
 				case CMB_REORGANIZAR_IMAGENES_PDF:
 					if (MessageBox.Show("La presente opción puede consumir tiempo. ¿Desea continuar?", Mensajes.msgTitPregunta, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
 					{
-						if (DocumentoNegocio.ReorganizarCarpetaPDF())
+						if (ReorganizarCarpetaPDF())
 							MessageBox.Show(this, "Se han ordenado las imagenes de los pdf. El proceso recuerda los archivos existentes y borra los que no corresponden a movimientos en la base de datos.", Mensajes.msgTitPregunta, MessageBoxButtons.OK, MessageBoxIcon.Information);
 						else
 							MessageBox.Show(this, Mensajes.msgSoporteReorganizarImagenPDFNoCambios, Mensajes.msgTitPregunta, MessageBoxButtons.OK, MessageBoxIcon.Information);

@@ -1,4 +1,8 @@
+using System;
 using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using DeltaGestion.Negocio;
 
 namespace DeltaGestion.GUI
 {
@@ -32,6 +36,23 @@ namespace DeltaGestion.GUI
         }
 
         // Texts of the account recalculation messages; other texts go through the language table.
+        // Keeps the PDF files of the documents stored in the database and deletes the others;
+        // true when a file was deleted.
+        private static bool ReorganizarCarpetaPDF()
+        {
+            if (!Directory.Exists(Configuracion.CarpetaPDF)) return false;
+            HashSet<string> existentes = new HashSet<string>(DocumentoNegocio.CargarDocumentos(DocumentoNegocio.Cargar.Todos)
+                .Select(d => DocumentoNegocio.ObtenerNombreArchivoPDF(d)), StringComparer.OrdinalIgnoreCase);
+            bool cambios = false;
+            foreach (string archivo in Directory.GetFiles(Configuracion.CarpetaPDF, "*" + Constantes.EXTENSION_DOCUMENTO_PDF, SearchOption.AllDirectories))
+            {
+                if (existentes.Contains(Path.GetFileName(archivo))) continue;
+                File.Delete(archivo);
+                cambios = true;
+            }
+            return cambios;
+        }
+
         private static class Traduccion
         {
             private static readonly Dictionary<string, string> textos = new Dictionary<string, string>

@@ -47,6 +47,12 @@ namespace DeltaGestion.Negocio
             }
         }
 
+        /// <summary>Claves de configuración que lee Configuracion.ObtenerConfiguracion por su nombre.</summary>
+        private enum ConfiguracionProgramacionIDs
+        {
+            ADICIONAL_GS1_AI_ALTERNATIVO
+        }
+
         /// <summary>Opciones del archivo de configuración local; ninguna se guarda: leen sin marcar.</summary>
         private static class ConfigFile
         {

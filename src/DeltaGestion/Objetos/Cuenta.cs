@@ -20,7 +20,7 @@ namespace DeltaGestion.Objetos
             CarteraCheque = Cheque, ChequeEnCartera = Cheque,
             // Further values the callers use, numbered after the ones above.
             CompraVenta = 5, Proveedores = 6, Clientes = 7, Sueldos = 8, Impuestos = 9, TarjetaCredito = 10,
-            Cajacatalogo = 11
+            Cajacatalogo = 11, Pagos_Ordenes_Pago_Asociado = 12
         }
 
         public Cuenta()

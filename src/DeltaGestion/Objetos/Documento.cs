@@ -521,6 +521,9 @@ namespace DeltaGestion.Objetos
             }
         }
 
+        /// <summary>Total in the system number format.</summary>
+        public String Total_formateado { get { return Total.ToString(Configuracion.FormatoNumericoSistema); } }
+
         public String Motivo_rechazo_autorizacion { get; set; }
 
         #endregion

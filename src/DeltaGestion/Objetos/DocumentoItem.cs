@@ -30,7 +30,7 @@ namespace DeltaGestion.Objetos
             // Other names the callers use for the same values.
             Ingresa = Incrementa, Ninguna = NoAfecta, Resta = Decrementa, Sale = Decrementa, Setea = Restablece, Substraer = Decrementa, Suma = Incrementa, Sumar = Incrementa,
             // Further values the callers use, numbered after the ones above.
-            IngresaPlanilla = 5
+            IngresaPlanilla = 5, Reserva = 6, ReservaPlanilla = 7
         }
         public DocumentoItem() { }
         public int Id { get; set; }

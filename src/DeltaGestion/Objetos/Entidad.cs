@@ -11,6 +11,9 @@ namespace DeltaGestion.Objetos
     /// </summary>
     public class Entidad : IEntidad
     {
+        // Load flags of the id constructor (Carga*) passed as "do not load".
+        public const bool NO_CARGAR_CONDICION_VENTA = false, NO_CARGAR_CONTACTOS = false, NO_CARGAR_DIRECCION_ENTREGA = false,
+            NO_CARGAR_PORCENTAJE_DESCUENTO = false, NO_CARGAR_TRANSPORTE = false;
 
         public Entidad()
         {

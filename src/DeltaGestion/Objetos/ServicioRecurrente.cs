@@ -26,7 +26,7 @@ namespace DeltaGestion.Objetos
             ANUAL = Anual, BIMENSUAL = Bimestral, Bimensual = Bimestral, CUATRIMESTRAL = Cuatrimestral, Indeterminado = NoEstablecido,
             MENSUAL = Mensual, SEMESTRAL = Semestral, TRIMESTRAL = Trimestral,
             // Further values the callers use, numbered after the ones above.
-            Personalizado = 25
+            Personalizado = 25, QUINCENAL = 26
         }
 
         public enum Ciclo

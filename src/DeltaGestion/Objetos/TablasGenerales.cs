@@ -109,6 +109,13 @@ namespace DeltaGestion.Objetos
 
     public class IVA
     {
+        /// <summary>General VAT rate (21 %).</summary>
+        public const decimal IVA_TASA_GENERAL = 21m;
+        /// <summary>Caption of the taxed amount.</summary>
+        public const string Gravado = "Gravado";
+        /// <summary>Sender name given to DocumentoNegocio.puedoDiscriminarIVA for a registered (RI) issuer.</summary>
+        public const string EmisorResponsableInscripto = "Emisor responsable inscripto";
+
         public IVA() { }
 
         public IVA(short id)

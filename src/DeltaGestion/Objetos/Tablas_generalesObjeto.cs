@@ -167,7 +167,9 @@ namespace DeltaGestion.Objetos
             Automatica = 0,
             Manual = 1,
             // Other names the callers use for the same values.
-            manual = Manual
+            manual = Manual,
+            // Further values the callers use, numbered after the ones above (2 is TIPOS_LISTA.ARBOL).
+            Articulo = 3
         }
 
         /// <summary>List types under the names the article form uses; ARBOL follows TipoLista's numbering.</summary>

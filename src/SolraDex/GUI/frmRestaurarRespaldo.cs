@@ -357,7 +357,8 @@ namespace DeltaGestion.GUI
             Configuracion.RespaldoLocal = this.rdbRespaldoLocal.Checked;
             Configuracion.RespaldoRemoto = this.rdbRespaldoRemoto.Checked;
 
-            Configuracion.GuardarConfiguracion();
+            Configuracion.GuardarConfiguracion(0,
+                                                             null);
 
             ActivarTipoRespaldoSeleccionado();
         }
