@@ -11,6 +11,15 @@ namespace DeltaGestion.GUI
 {
     public class frmBuscarArticulo: FormEx
     {
+        /// <summary>Names of the voucher types passed as sender to the VAT checks.</summary>
+        private static class Comprobante
+        {
+            public static class Tipos
+            {
+                public const string PRESUPUESTO = "Presupuesto";
+            }
+        }
+
         private bool cargaCompleta;
         private ListaPrecio _lista;
         private bool _convertirMoneda;

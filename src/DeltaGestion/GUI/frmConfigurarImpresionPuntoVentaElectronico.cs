@@ -13,6 +13,15 @@ namespace DeltaGestion.GUI
 {
     public class frmConfigurarImpresionPuntoVentaElectronico : FormEx
     {
+        /// <summary>The menu window of the program: the main window.</summary>
+        private static class frmMenu
+        {
+            public static frmMain DameInstancia()
+            {
+                return frmMain.DameInstancia();
+            }
+        }
+
         PuntoVenta _pventa;
 
         private IContainer components;

@@ -64,7 +64,7 @@ namespace DeltaGestion.GUI
 			CheckForIllegalCrossThreadCalls = false;
 			if(!DatosGenerales.configuraciones_cargadas)
 			{
-				Utils.Mensaje(Mensajes.Aplicacion.ConfiguracionNoEncontrada.GetHashCode(), Utils.msj, ContentAlignment.MiddleCenter);
+				Utils.Mensaje(Mensajes.Aplicacion.ConfiguracionNoEncontrada, Mensajes.msgTitAviso, MessageBoxButtons.OK, MessageBoxIcon.Warning);
 				return;
 			}
 			PrepararFormulario();

@@ -15,6 +15,12 @@ namespace DeltaGestion.GUI
     /// </summary>
     public class frmModificarArticulos : FormEx
     {
+        /// <summary>Kinds of item of the price list load.</summary>
+        private enum TipoArticulo
+        {
+            Articulo
+        }
+
         private static frmModificarArticulos _instance;
         /// <summary>
         /// Set when Enter is pressed while the price cell is being edited; CellEndEdit saves the

@@ -120,7 +120,7 @@ namespace DeltaGestion.Negocio
                                     // Only TIPO_ENTIDAD fills the entity-type column, with a CL-
                                     // or PR- prefix. For every other field that column is left
                                     // empty.
-                                    case DatosImpositivosCSV.TIPO_ENTIDAD:
+                                    case var _ when item == DatosImpositivosCSV.TIPO_ENTIDAD:
                                         switch (docPago.Cuenta.Tipo_composicion)
                                         {
                                             case TiposCuenta.CUENTAS_DEL_ACTIVO:
