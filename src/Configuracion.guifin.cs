@@ -25,8 +25,8 @@ public partial class Configuracion
     public static string MonedaPrecioVenta = string.Empty;
 
     /// <summary>Digits used when rounding exchange factors: integer digits plus the two of the cents.</summary>
-    public static int CantidadDigitosEnteros = 0;
-    public static int CantidadDigitosEnCentavosPredeterminados = 2;
+    public const short CantidadDigitosEnteros = 0;
+    public const short CantidadDigitosEnCentavosPredeterminados = 2;
 
     /// <summary>Size a point of sale logo is fitted into (the printer logo size of HasarNT).</summary>
     public static int LogoWidth = 208;

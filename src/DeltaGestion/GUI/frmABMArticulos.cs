@@ -330,7 +330,7 @@ namespace DeltaGestion.GUI
                 botonesEdicionBusqueda(true);
                 // A new empty Articulo is passed together with Cargar.Actual, so the business
                 // layer decides which article is the current one.
-                this.ArticuloActual = DeltaGestion.Negocio.ArticuloNegocio.CargarArticulos(new Articulo(), ArticuloNegocio.Cargar.Actual, null, true, false, false, false);
+                this.ArticuloActual = DeltaGestion.Negocio.ArticuloNegocio.CargarArticulos(new Articulo(), ArticuloNegocio.Cargar.Actual, null, true, false, false);
                 LeerDatosArticulo();
             }
             else

@@ -69,7 +69,7 @@ namespace DeltaGestion.GUI
                 // The letter shown is X for internal documents and A for all others.
                 string letra = "A";
 
-                if (NuevoDocumento.Sexo_documento == DeltaGestion.Objetos.VariosItem.eSexoTipoDocumento.Interno)
+                if (NuevoDocumento.Letra == "X")
                     letra = "X";
 
                 // The emitted-document event fires only for a stored supplier.

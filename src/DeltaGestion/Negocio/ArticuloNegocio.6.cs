@@ -59,6 +59,7 @@ namespace DeltaGestion.Negocio
             Para_BusquedaBarcode,
             Para_ListaPrecios,
             Todos,
+            Basico,
             // Names the callers use for the same loads.
             Id = Por_ID, codigo = Por_Codigo, Primero = Primero_Ingresado, Ultimo = Ultimo_Ingresado, Siguiente = Por_IDSiguiente, Anterior = Por_IDAnterior, CodigoBarra = Por_Barcode, CODIGOBARRA = Por_Barcode, COD_BARRA = Por_Barcode, POR_COD_BARCODE = Por_Barcode, Busqueda = Para_Busqueda, Todos_Barcode = Para_BusquedaBarcode, TodosConBarcode = Para_BusquedaBarcode, Por_ListaPrecio = Para_ListaPrecios, ListaPrecios = Para_ListaPrecios, Por_Descripcion_Exacta = Por_DescripcionExacta, Todos_Def = Todos, TODOS = Todos, todos = Todos, Stock = Todos, PorProveedor = Por_Proveedor, PorIDRubroYCodProveedor = Por_Proveedor, PorIDRubro = Por_IDRubro, PorDescripcionYCodProveedor = Por_CodigoProveedor, codigo_proveedor = Por_CodigoProveedor, SoloActivos = Todos,
             PorProveedorYPorRubro = Por_Proveedor, Editar = Por_Proveedor, DistintosCodigo = Por_IDRubro, PorRubroArticulo = Por_IDRubro, SOLO_ARTICULO = Por_IDRubro, MenorAuxiliarADepositos = Para_ListaPrecios, ARTICULOS = Por_PLU, DesdeCodigoBarraTransferencia = Por_Barcode, PrecioLista = Todos, SOLO_RUBRO = Todos, Actual = Ultimo_Ingresado

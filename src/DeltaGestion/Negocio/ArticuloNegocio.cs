@@ -214,6 +214,10 @@ namespace DeltaGestion.Negocio
                 case Cargar.Todos_Def:
                     dtResultado = ArticuloDAO.CargarTodos((int)Mensajes.VERDADERO, null, false, ControlanStockUnicamente);
                     break;
+                case Cargar.Basico:
+                    // Every article, filled by the common path below with the parts the flags ask for.
+                    dtResultado = ArticuloDAO.CargarTodos((int)Mensajes.VERDADERO, null, false, ControlanStockUnicamente);
+                    break;
             }
 
             if(dtResultado != null)

@@ -451,6 +451,56 @@ namespace DeltaGestion.Negocio
                     break;
                 #endregion
 
+                case Cargar.PorTipoDocumRangoFechaPreEmisionOrConCae:
+                case Cargar.NumeroOrden:
+                case Cargar.EN_BASE_LOCAL_SIN_PUNTO_DE_VENTA:
+                    #region[Cargar.PorTipoDocumRangoFechaPreEmisionOrConCae, NumeroOrden, EN_BASE_LOCAL_SIN_PUNTO_DE_VENTA]
+                    // Every point of sale of the local base, within the dates when both are given;
+                    // NumeroOrden keeps the documents whose number is SaldoMayorQue, the range load
+                    // keeps those not yet numbered or carrying a CAE.
+                    tabla = (FDesde.HasValue && FHasta.HasValue) ? DAO.CargarEntreFechas(FDesde.Value, FHasta.Value, Omitidos, letra, unicamente_autorizados, id_punto_venta, id_usuario_sistema) : DAO.CargarTodos();
+                    foreach (DataRow fila in tabla.Rows)
+                    {
+                        var doc = new O();
+                        CompletarDatosDocumento(fila, doc, CargarPuntoVenta, CargarEntidad, ReportaIVA, CargarItems, CargarTributos);
+                        if (Omitidos != null && Omitidos.Contains((P)doc.Tipo_docum)) continue;
+                        if (por == Cargar.NumeroOrden && doc.Numero != SaldoMayorQue) continue;
+                        if (por == Cargar.PorTipoDocumRangoFechaPreEmisionOrConCae && doc.Impreso > 0 && doc.Cae <= 0) continue;
+                        lista.Add(doc);
+                    }
+                    break;
+                #endregion
+
+                case Cargar.ParaReportes:
+                    #region[Cargar.ParaReportes]
+                    // The pending-balance load with every part of each document loaded.
+                    tabla = DAO.CargarPorSaldoPendiente(ID, SaldoMayorQue, Omitidos, FHasta, false);
+                    foreach (DataRow fila in tabla.Rows)
+                    {
+                        var doc = new O();
+                        CompletarDatosDocumento(fila, doc, true, true, true, true, true);
+                        lista.Add(doc);
+                    }
+                    break;
+                #endregion
+
+                case Cargar.PorNumero:
+                case Cargar.ConDomicilioCliente:
+                case Cargar.ConDomicilioClienteYOmitidos:
+                    #region[Cargar.PorNumero, ConDomicilioCliente, ConDomicilioClienteYOmitidos]
+                    // The documents of one point of sale and regime; type, letter and number are
+                    // matched by the caller. The ConDomicilioCliente loads bring the client with
+                    // its address, and only the YOmitidos one applies the omitted types.
+                    tabla = DAO.CargarPorPuntoVentaAutorizados(id_punto_venta, por == Cargar.ConDomicilioCliente ? null : Omitidos, regimen);
+                    foreach (DataRow fila in tabla.Rows)
+                    {
+                        var doc = new O();
+                        CompletarDatosDocumento(fila, doc, CargarPuntoVenta, CargarEntidad || por != Cargar.PorNumero, ReportaIVA, CargarItems, CargarTributos);
+                        lista.Add(doc);
+                    }
+                    break;
+                #endregion
+
                 case Cargar.Todos:
                     #region[Cargar.Todos]
                     tabla = DAO.CargarTodos();

@@ -33,6 +33,7 @@ namespace DeltaGestion.Negocio
             Primera_Ingresada,
             API_Sincronizables,
             Todas,
+            Agentes,
             // Names the callers use for the same loads.
             PorCodigo = Por_Codigo, EntidadCodigo = Por_Codigo, PorCuit = Por_Cuit, PorId = Por_ID, Primero = Primera_Ingresada, Ultimo = Ultima_Ingresada, Siguiente = Por_IDSiguiente, Anterior = Por_IDAnterior, Todo = Todas, ConMovimientos = Con_Movimientos, EntidadesPorDeudaPendiente = Por_SaldoMayorQue
         }
@@ -237,6 +238,24 @@ namespace DeltaGestion.Negocio
                         // on the DAO.
                         tabla = EntidadDAO.CargarPorAPI_Sincronizables(busqueda);
                         break;
+                    }
+                case Cargar.Agentes:
+                    {
+                        // The entities of the provinces marked as collection agents (Es_agente).
+                        tabla = EntidadDAO.CargarTodos();
+                        if (tabla != null)
+                        {
+                            foreach (DataRow fila in tabla.Rows)
+                            {
+                                if (DBNull.Value != fila["Id_provincia"] && DatosGenerales.provincias.Any(p => p.Es_agente && p.Id == Convert.ToInt16(fila["Id_provincia"])))
+                                {
+                                    Entidad entidad = new Entidad();
+                                    CompletarDatosEntidad(fila, entidad, CargaTelefonos, false, false, CargaListaPrecio, false, false);
+                                    entidades.Add(entidad);
+                                }
+                            }
+                        }
+                        return entidades;
                     }
             }
             if ((tabla != null) && (tabla.Rows.Count > 0))

@@ -126,6 +126,13 @@ namespace DeltaGestion.Negocio
                         dataTable = DocumentoDAO.CargarUltimoPorPuntoVenta(TipoDocum, PuntoVentaNumero, Letra, Omitidos);
                         break;
                     }
+                case Cargar.Sin_Detalle:
+                case Cargar.Sin_Detalle_y_Omitidos:
+                    // Header only: the last document of the point of sale, without items, VAT
+                    // lines or taxes; only the _y_Omitidos load applies the omitted types.
+                    dataTable = DocumentoDAO.CargarUltimoPorPuntoVenta(TipoDocum, PuntoVentaNumero, Letra, por == Cargar.Sin_Detalle_y_Omitidos ? Omitidos : null);
+                    CargarIvas = CargarItems = CargarTributos = false;
+                    break;
                 default:
                     // For any other Cargar value, nothing is queried and the document comes back
                     // unchanged, apart from the receipt check below.

@@ -86,7 +86,7 @@ namespace DeltaGestion.Objetos
             // The Authorization header carries the Cuit itself, and the derived key goes in x-b.
             client.Headers["Authorization"] = credenciales.Cuit;
             client.Headers["x-b"] = credenciales.Password;
-            client.Headers["x-u"] = Utils.tdx(Utils.get_ci(Utils.GetSerialNumberList(), Configuracion.Parametros.Cuit, "key"));
+            client.Headers["x-u"] = Utils.tdx(Utils.get_ci(Utils.GetSerialNumberList(), Configuracion.Parametros.Cuit), "key");
             client.Headers[HttpRequestHeader.ContentType] = "application/json";
 
             if (Configuracion.Proxy_Activo)

@@ -49,7 +49,7 @@ namespace DeltaGestion.Objetos.AFIP
         /// defaults, so the point of sale, logging and connection are never set up on that path.
         /// </summary>
         public EpsonNT(PuntoVenta pventa, DelegadoNuevoEstado evento = null, bool comprobar_datos_fiscales = false,  
-            bool instancia_minima_de_prueba = false, bool cancelar_log_tecnico = false, bool cancelar_pendientes = true)
+            bool instancia_minima_de_prueba = false, bool cancelar_log_tecnico = false, bool cancelar_pendientes = true, bool dependencias_listas = false)
         {
             impresora_epson = new EpsonImpresoraFiscalRG3561();
             segundos_time_out_conexion = 20;

@@ -66,6 +66,7 @@ namespace DeltaGestion.Objetos.AFIP
                     Documento doc = DocumentoNegocio.CargarDocumento(
                     new Documento(),
                     DocumentoNegocio.Cargar.EN_BASE_LOCAL_PUNTO_DE_VENTA,
+                    0,
                     punto_de_venta.Numero,
                     null,
                     true,
@@ -165,7 +166,7 @@ namespace DeltaGestion.Objetos.AFIP
                     {
                         List<Documento.TipoDocum> tipo_docums_remitos = new List<Documento.TipoDocum> {Documento.TipoDocum.Remito,
                                                                                                         Documento.TipoDocum.REMITO_VARIOS_a4};
-                        Documento remito = DocumentoNegocio.CargarUltimoDocumento(tipo_docums_remitos);
+                        Documento remito = DocumentoNegocio.CargarUltimoDocumento(tipo_docums_remitos, punto_de_venta.Numero);
 
                         if (remito != null)
                         {
@@ -181,10 +182,10 @@ namespace DeltaGestion.Objetos.AFIP
 
                             List<Documento> documentos_que_cuentan_para_comprobar_ultima_zeta =
                                 DocumentoNegocio.CargarDocumentos(
-                                    DocumentoNegocio.Cargar.EN_BASE_LOCAL_SIN_PUNTO_DE_VENTA,
-                                    true,
-                                    true,
-                                    true);
+                                    DocumentoNegocio.Cargar.Todos,
+                                    ReportaIVA: true,
+                                    CargarEntidad: true,
+                                    CargarItems: true);
 
                             GrabarLogImpresora(LogDetalles.Notificacion + " documentos_que_cuentan_para_comprobar_ultima_zeta.Count = " + documentos_que_cuentan_para_comprobar_ultima_zeta.Count.ToString(), Configuracion.LogImpresoraExtendido);
 

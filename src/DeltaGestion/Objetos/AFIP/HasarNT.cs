@@ -54,7 +54,7 @@ namespace DeltaGestion.Objetos.AFIP
         /// With instancia_minima_de_prueba the constructor returns before validation and
         /// connection, leaving punto_de_venta null and conexion_establecida false.
         /// </summary>
-        public HasarNT(PuntoVenta pventa, DelegadoNuevoEstado evento = null, bool comprobar_datos_fiscales = false, bool instancia_minima_de_prueba = false, bool cancelar_log_tecnico = false, bool cancelar_pendientes = true)
+        public HasarNT(PuntoVenta pventa, DelegadoNuevoEstado evento = null, bool comprobar_datos_fiscales = false, bool instancia_minima_de_prueba = false, bool cancelar_log_tecnico = false, bool cancelar_pendientes = true, bool dependencias_listas = false)
         {
             if (instancia_minima_de_prueba)
             {

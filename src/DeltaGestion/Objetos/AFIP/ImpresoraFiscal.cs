@@ -42,6 +42,8 @@ namespace DeltaGestion.Objetos.AFIP
         }
         public string Direccion { get { return punto_de_venta.Host_ip; } }
         public int NumeroPuerto { get { return punto_de_venta.Host_puerto; } }
+        /// <summary>Number of the point of sale the printer serves.</summary>
+        public short NroPventa { get { return punto_de_venta.Numero; } }
 
         /// <summary>Id of the Hasar 2nd generation printer (HasarNT), the model with the electronic weekly report.</summary>
         public const short HASAR_2G_ELECTRONICA = DEF.Impresoras_Fiscales.ControladoraFiscalHasar.Id;
@@ -254,7 +256,7 @@ Contanido del error:
                     // This driver gets our state callback at construction. It is unsubscribed only
                     // after a successful print. If GrabarDocumento throws, the unsubscribe and the
                     // DocumentoProcesado event are both skipped.
-                    HasarNT controladora = new HasarNT(punto_de_venta, this.Impresora_NuevoEstado, false, cancelar_log_tecnico, cancelar_pendientes, this.dependencias_listas);
+                    HasarNT controladora = new HasarNT(punto_de_venta, this.Impresora_NuevoEstado, false, false, cancelar_log_tecnico, cancelar_pendientes, this.dependencias_listas);
                     controladora.GrabarDocumento(documento);
                     controladora.NuevoEstado -= this.Impresora_NuevoEstado;
                     if (eventoDocumentoProcesado != null)
@@ -307,7 +309,7 @@ Contanido del error:
             switch (punto_de_venta.Id_impresora_fiscal)
             {
                 case DEF.Impresoras_Fiscales.ControladoraFiscalHasar.Id:
-                    var controladora = new HasarNT(punto_de_venta, null, false, cancelar_log_tecnico, cancelar_pendientes, this.dependencias_listas);
+                    var controladora = new HasarNT(punto_de_venta, null, false, false, cancelar_log_tecnico, cancelar_pendientes, this.dependencias_listas);
                     controladora.CancelarImpresion();
                     break;
 
@@ -315,7 +317,7 @@ Contanido del error:
                     HasarVT hasarVT = null;
                     try
                     {
-                        hasarVT = new HasarVT(punto_de_venta, null, false, cancelar_log_tecnico, cancelar_pendientes, this.dependencias_listas);
+                        hasarVT = new HasarVT(punto_de_venta, null, false, false, cancelar_log_tecnico, cancelar_pendientes, this.dependencias_listas);
                         hasarVT.CancelarImpresion();
                     }
                     catch (Exception error)
@@ -335,7 +337,7 @@ Contanido del error:
                     EpsonNT epson = null;
                     try
                     {
-                        epson = new EpsonNT(punto_de_venta, null, false, cancelar_log_tecnico, cancelar_pendientes, this.dependencias_listas);
+                        epson = new EpsonNT(punto_de_venta, null, false, false, cancelar_log_tecnico, cancelar_pendientes, this.dependencias_listas);
                         epson.CancelarImpresion();
                     }
                     catch (Exception error)
@@ -369,7 +371,7 @@ Contanido del error:
             switch (punto_de_venta.Id_impresora_fiscal)
             {
                 case DEF.Impresoras_Fiscales.ControladoraFiscalHasar.Id:
-                    var controladora = new HasarNT(punto_de_venta, null, false, cancelar_log_tecnico, cancelar_pendientes, this.dependencias_listas);
+                    var controladora = new HasarNT(punto_de_venta, null, false, false, cancelar_log_tecnico, cancelar_pendientes, this.dependencias_listas);
                     ultimo = controladora.ConsultarImpreso(tipoDocum, letra);
                     break;
 
@@ -377,7 +379,7 @@ Contanido del error:
                     HasarVT hasarVT = null;
                     try
                     {
-                        hasarVT = new HasarVT(punto_de_venta, null, false, cancelar_log_tecnico, cancelar_pendientes, this.dependencias_listas);
+                        hasarVT = new HasarVT(punto_de_venta, null, false, false, cancelar_log_tecnico, cancelar_pendientes, this.dependencias_listas);
                         ultimo = hasarVT.ConsultarImpreso(tipoDocum, letra, punto_venta_numero);
                     }
                     catch (Exception error)
@@ -397,7 +399,7 @@ Contanido del error:
                     EpsonNT epson = null;
                     try
                     {
-                        epson = new EpsonNT(punto_de_venta, null, false, cancelar_log_tecnico, cancelar_pendientes, this.dependencias_listas);
+                        epson = new EpsonNT(punto_de_venta, null, false, false, cancelar_log_tecnico, cancelar_pendientes, this.dependencias_listas);
                         ultimo = epson.ConsultarImpreso(tipoDocum, letra);
                     }
                     catch (Exception error)
@@ -531,7 +533,7 @@ Contanido del error:
             List<Documento> documentos = new List<Documento>();
             if (punto_de_venta.Id_impresora_fiscal == DEF.Impresoras_Fiscales.ControladoraFiscalHasar.Id)
             {
-                var controladora = new HasarNT(punto_de_venta, null, false, cancelar_log_tecnico, cancelar_pendientes, this.dependencias_listas);
+                var controladora = new HasarNT(punto_de_venta, null, false, false, cancelar_log_tecnico, cancelar_pendientes, this.dependencias_listas);
                 XmlDocument xmlDocumentosFiscales = controladora.ObtenerDocumentoFiscal(tipoDocum, letra, impreso_desde, impreso_hasta);
                 System.Windows.Forms.DialogResult resultOperation;
                 resultOperation = Exportar.CheckDocumentos(xmlDocumentosFiscales);
@@ -572,7 +574,7 @@ Contanido del error:
                 case DEF.Impresoras_Fiscales.ControladoraFiscalHasar.Id:
                     try
                     {
-                        var controladora = new HasarNT(punto_de_venta, this.Impresora_NuevoEstado, false, cancelar_log_tecnico, cancelar_pendientes, this.dependencias_listas);
+                        var controladora = new HasarNT(punto_de_venta, this.Impresora_NuevoEstado, false, false, cancelar_log_tecnico, cancelar_pendientes, this.dependencias_listas);
                         controladora.CierreX();
                     }
                     catch (Exception error)
@@ -592,7 +594,7 @@ Contanido del error:
                     HasarVT hasarVT = null;
                     try
                     {
-                        hasarVT = new HasarVT(punto_de_venta, Impresora_NuevoEstado, false, cancelar_log_tecnico, cancelar_pendientes, this.dependencias_listas);
+                        hasarVT = new HasarVT(punto_de_venta, Impresora_NuevoEstado, false, false, cancelar_log_tecnico, cancelar_pendientes, this.dependencias_listas);
                         hasarVT.CierreX();
                     }
                     catch (Exception error)
@@ -616,7 +618,7 @@ Contanido del error:
                     EpsonNT epson = null;
                     try
                     {
-                        epson = new EpsonNT(punto_de_venta, Impresora_NuevoEstado, false, cancelar_log_tecnico, cancelar_pendientes, this.dependencias_listas);
+                        epson = new EpsonNT(punto_de_venta, Impresora_NuevoEstado, false, false, cancelar_log_tecnico, cancelar_pendientes, this.dependencias_listas);
                         epson.CierreX();
                     }
                     catch (Exception error)
@@ -654,7 +656,7 @@ Contanido del error:
                 case DEF.Impresoras_Fiscales.ControladoraFiscalHasar.Id:
                     try
                     {
-                        var controladora = new HasarNT(punto_de_venta, this.Impresora_NuevoEstado, false, cancelar_log_tecnico, cancelar_pendientes, this.dependencias_listas);
+                        var controladora = new HasarNT(punto_de_venta, this.Impresora_NuevoEstado, false, false, cancelar_log_tecnico, cancelar_pendientes, this.dependencias_listas);
                         controladora.CierreZ(true);
                     }
                     catch (Exception error)
@@ -674,7 +676,7 @@ Contanido del error:
                     HasarVT hasarVT = null;
                     try
                     {
-                        hasarVT = new HasarVT(punto_de_venta, Impresora_NuevoEstado, false, cancelar_log_tecnico, cancelar_pendientes, this.dependencias_listas);
+                        hasarVT = new HasarVT(punto_de_venta, Impresora_NuevoEstado, false, false, cancelar_log_tecnico, cancelar_pendientes, this.dependencias_listas);
                         hasarVT.CierreZ(true);
                     }
                     catch (Exception error)
@@ -698,7 +700,7 @@ Contanido del error:
                     EpsonNT epson = null;
                     try
                     {
-                        epson = new EpsonNT(punto_de_venta, Impresora_NuevoEstado, false, cancelar_log_tecnico, cancelar_pendientes, this.dependencias_listas);
+                        epson = new EpsonNT(punto_de_venta, Impresora_NuevoEstado, false, false, cancelar_log_tecnico, cancelar_pendientes, this.dependencias_listas);
                         epson.CierreZ(true);
                     }
                     catch (Exception error)
@@ -736,7 +738,7 @@ Contanido del error:
             {
                 try
                 {
-                    var controladora = new HasarNT(punto_de_venta, this.Impresora_NuevoEstado, false, cancelar_log_tecnico, cancelar_pendientes, this.dependencias_listas);
+                    var controladora = new HasarNT(punto_de_venta, this.Impresora_NuevoEstado, false, false, cancelar_log_tecnico, cancelar_pendientes, this.dependencias_listas);
                     // The same number is passed as both start and end of the range, so the report
                     // always covers exactly one Z closing.
                     controladora.InformeAuditoriaZeta(numero, numero);
@@ -768,7 +770,7 @@ Contanido del error:
                 case DEF.Impresoras_Fiscales.ControladoraFiscalHasar.Id:
                     try
                     {
-                        var controladora = new HasarNT(punto_de_venta, this.Impresora_NuevoEstado, false, cancelar_log_tecnico, cancelar_pendientes, this.dependencias_listas);
+                        var controladora = new HasarNT(punto_de_venta, this.Impresora_NuevoEstado, false, false, cancelar_log_tecnico, cancelar_pendientes, this.dependencias_listas);
                         controladora.PedirReimpresion();
                     }
                     catch (Exception error)
@@ -788,7 +790,7 @@ Contanido del error:
                     HasarVT hasarVT = null;
                     try
                     {
-                        hasarVT = new HasarVT(punto_de_venta, Impresora_NuevoEstado, false, cancelar_log_tecnico, cancelar_pendientes, this.dependencias_listas);
+                        hasarVT = new HasarVT(punto_de_venta, Impresora_NuevoEstado, false, false, cancelar_log_tecnico, cancelar_pendientes, this.dependencias_listas);
                         hasarVT.PedirReimpresion();
                     }
                     catch (Exception error)
@@ -828,7 +830,7 @@ Contanido del error:
             {
                 try
                 {
-                    var controladora = new HasarNT(punto_de_venta, this.Impresora_NuevoEstado, false, cancelar_log_tecnico, cancelar_pendientes, this.dependencias_listas);
+                    var controladora = new HasarNT(punto_de_venta, this.Impresora_NuevoEstado, false, false, cancelar_log_tecnico, cancelar_pendientes, this.dependencias_listas);
 
                     controladora.ObtenerReporteSemanal(desde, hasta, ruta_exportacion);
 

@@ -96,7 +96,7 @@ namespace DeltaGestion.Objetos.AFIP
 
             //Registrar la actividad del servicio - Evento 100
             DeltaWebService.RegistrarActividad("100", texto, Configuracion.UsuarioActivo.Usuario,
-                 DeltaWebService.RegistroExitoso, 0, Configuracion.ModuloSistema);
+                 DeltaWebService.RegistroExitoso, 0, Configuracion.NameSpace);
 
             // Any error from the printer propagates from here, so the point of sale date below is
             // only updated after a successful closing.
