@@ -295,7 +295,7 @@ namespace DeltaGestion.GUI
                 {
                     // The first message reads "Eliminando0 de N", because cantidad is shown before
                     // it is incremented.
-                    String[] team = { "Eliminando", cantidad.ToString(), " de ", total.ToString(), ".\n", item.Codigo, " (idInt: " + item.IdInterno + ")" };
+                    String[] team = { "Eliminando", cantidad.ToString(), " de ", total.ToString(), ".\n", item.Codigo, " (idInt: " + item.Id + ")" };
                     EmitirEstado(String.Concat(team));
 
                     // Articles are deleted one by one with no rollback. If an exception occurs,

@@ -19,7 +19,10 @@ namespace DeltaGestion.Negocio
             PEDIDO = (short)Documento.TipoDocum.Pedido,
             NOTA_CREDITO_COMPRA = (short)Documento.TipoDocum.NotaCreditoCompra,
             NOTA_DEBITO_COMPRA = (short)Documento.TipoDocum.NotaDebitoCompra,
-            ORDEN_DE_COMPRA = (short)Documento.TipoDocum.OrdenCompra
+            ORDEN_DE_COMPRA = (short)Documento.TipoDocum.OrdenCompra,
+            NOTAS_PEDIDO = (short)Documento.TipoDocum.NotaPedidoACliente,
+            DEVOLUCION = (short)Documento.TipoDocum.DevolucionMercaderia,
+            PREPARACION = (short)Documento.TipoDocum.RemitoInterno
         }
 
         /// <summary>

@@ -17,6 +17,18 @@ namespace DeltaGestion.wsfev1 {
             object[] results = this.Invoke("FECompUltimoAutorizado", new object[] { Auth, PtoVta, CbteTipo });
             return ((FERecuperaLastCbteResponse)(results[0]));
         }
+
+        [SoapDocumentMethod("http://ar.gov.afip.dif.FEV1/FEParamGetCondicionIvaReceptor", RequestNamespace="http://ar.gov.afip.dif.FEV1/", ResponseNamespace="http://ar.gov.afip.dif.FEV1/", Use=SoapBindingUse.Literal, ParameterStyle=SoapParameterStyle.Wrapped)]
+        public CondicionIvaReceptorResponse FEParamGetCondicionIvaReceptor(FEAuthRequest Auth, string ClaseCmp) {
+            object[] results = this.Invoke("FEParamGetCondicionIvaReceptor", new object[] { Auth, ClaseCmp });
+            return ((CondicionIvaReceptorResponse)(results[0]));
+        }
+
+        [SoapDocumentMethod("http://ar.gov.afip.dif.FEV1/FECompConsultar", RequestNamespace="http://ar.gov.afip.dif.FEV1/", ResponseNamespace="http://ar.gov.afip.dif.FEV1/", Use=SoapBindingUse.Literal, ParameterStyle=SoapParameterStyle.Wrapped)]
+        public FECompConsultaResponse FECompConsultar(FEAuthRequest Auth, FECompConsultaReq FeCompConsReq) {
+            object[] results = this.Invoke("FECompConsultar", new object[] { Auth, FeCompConsReq });
+            return ((FECompConsultaResponse)(results[0]));
+        }
     }
 
     [GeneratedCode("System.Xml", "4.8.4084.0")] [Serializable] [DebuggerStepThrough] [DesignerCategory("code")]
@@ -41,6 +53,39 @@ namespace DeltaGestion.wsfev1 {
         public string Msg { get; set; }
     }
 
+    [GeneratedCode("System.Xml", "4.8.4084.0")] [Serializable] [DebuggerStepThrough] [DesignerCategory("code")]
+    [XmlType(Namespace="http://ar.gov.afip.dif.FEV1/")]
+    public partial class FECompConsultaReq {
+        public int CbteTipo { get; set; }
+        public long CbteNro { get; set; }
+        public int PtoVta { get; set; }
+    }
+
+    [GeneratedCode("System.Xml", "4.8.4084.0")] [Serializable] [DebuggerStepThrough] [DesignerCategory("code")]
+    [XmlType(Namespace="http://ar.gov.afip.dif.FEV1/")]
+    public partial class FECompConsultaResponse {
+        public FECompConsResponse ResultGet { get; set; }
+        public Err[] Errors { get; set; }
+    }
+
+    [GeneratedCode("System.Xml", "4.8.4084.0")] [Serializable] [DebuggerStepThrough] [DesignerCategory("code")]
+    [XmlType(Namespace="http://ar.gov.afip.dif.FEV1/")]
+    public partial class FECompConsResponse {
+        public int Concepto { get; set; }
+        public int DocTipo { get; set; }
+        public long DocNro { get; set; }
+        public string CbteFch { get; set; }
+        public double ImpTotal { get; set; }
+        public double ImpTotConc { get; set; }
+        public double ImpNeto { get; set; }
+        public double ImpOpEx { get; set; }
+        public double ImpTrib { get; set; }
+        public double ImpIVA { get; set; }
+        public string Resultado { get; set; }
+        public string CodAutorizacion { get; set; }
+        public string FchVto { get; set; }
+    }
+
     // Response types and event handlers that other code names (casts only).
     [GeneratedCode("System.Xml", "4.8.4084.0")] [Serializable] [XmlType(Namespace="http://ar.gov.afip.dif.FEV1/")]
     public partial class CbteTipoResponse { }
@@ -49,7 +94,17 @@ namespace DeltaGestion.wsfev1 {
     public partial class DocTipoResponse { }
 
     [GeneratedCode("System.Xml", "4.8.4084.0")] [Serializable] [XmlType(Namespace="http://ar.gov.afip.dif.FEV1/")]
-    public partial class CondicionIvaReceptorResponse { }
+    public partial class CondicionIvaReceptorResponse {
+        public CondicionIvaReceptor[] ResultGet { get; set; }
+        public Err[] Errors { get; set; }
+    }
+
+    [GeneratedCode("System.Xml", "4.8.4084.0")] [Serializable] [XmlType(Namespace="http://ar.gov.afip.dif.FEV1/")]
+    public partial class CondicionIvaReceptor {
+        public int Id { get; set; }
+        public string Desc { get; set; }
+        public string Cmp_Clase { get; set; }
+    }
 
     [GeneratedCode("System.Xml", "4.8.4084.0")] [Serializable] [XmlType(Namespace="http://ar.gov.afip.dif.FEV1/")]
     public partial class FECAEAGetResponse { }

@@ -217,7 +217,7 @@ namespace DeltaGestion.GUI
                             {
                                 // A selected representative that differs from the entity's
                                 // collector needs confirmation before focus moves on.
-                                if (((Representante)cmbRepresentante.SelectedItem).Id != EntidadActual.Cobrador.Id)
+                                if (((Representante)cmbRepresentante.SelectedItem).Id != EntidadActual.Representante.Id)
                                 {
                                     System.Windows.Forms.DialogResult dlgResult = MessageBox.Show(@"El representante indicado difiere del cobrador de la entidad y" +
                                         " se cambiará al cambiar el representante, ¿Desea continuar igualmente?", mensajeBoxCaptionAviso, MessageBoxButtons.YesNo, MessageBoxIcon.Question);

@@ -158,7 +158,7 @@ namespace DeltaGestion.Negocio
                             }
                             catch (Exception e)
                             {
-                                Configuracion.GrabarLogError("Error CalcularPrecio_articulo DT " + fila[(int)ColumnasSP.ArticuloCargarTodos.Articulo], e.Message);
+                                Configuracion.GrabarLogError("Error CalcularPrecio_articulo DT " + fila[(int)ColumnasSP.ArticuloCargarTodos.Articulo] + " " + e.Message);
                             }
                         }
 

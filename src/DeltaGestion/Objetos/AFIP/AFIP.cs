@@ -183,6 +183,60 @@ namespace DeltaGestion.Objetos.AFIP
             throw new Exception("No se está enviando un códigodel tipo de comprobante válido, ó no tiene puesto cargado un número de punto de venta");
         }
 
+        /// <summary>
+        /// VAT conditions of the receiver that AFIP accepts for the voucher class (empty: every
+        /// class), each as "Id - Descripción".
+        /// </summary>
+        public System.Collections.Generic.List<string> obtenerCondicionesIVAReceptor(string clase_comprobante)
+        {
+            CondicionIvaReceptorResponse Response = WebServiceAFIP.FEParamGetCondicionIvaReceptor(credenciales, clase_comprobante);
+            if (Response.Errors != null && Response.Errors[0].Msg != "")
+                throw new Exception(Response.Errors[0].Msg);
+
+            System.Collections.Generic.List<string> condiciones = new System.Collections.Generic.List<string>();
+            if (Response.ResultGet != null)
+                foreach (CondicionIvaReceptor condicion in Response.ResultGet)
+                    condiciones.Add(condicion.Id.ToString() + " - " + condicion.Desc);
+            return condiciones;
+        }
+
+        /// <summary>
+        /// Fills the document (type, letter, point of sale and number already set) with what AFIP
+        /// authorised for it: CAE and its due date, date, receiver and amounts. The PDF, when
+        /// asked for, is made by the caller once the document is saved.
+        /// </summary>
+        public void consultarDocumento(Documento docu, bool genera_pdf)
+        {
+            Emitir_NuevoEstado("Consultando comprobante en AFIP...");
+            FECompConsultaResponse Response = WebServiceAFIP.FECompConsultar(credenciales, new FECompConsultaReq()
+            {
+                CbteTipo = docu.Codigo_Comprobante_AFIP,
+                CbteNro = docu.Impreso,
+                PtoVta = docu.Punto_venta.Numero,
+            });
+            if (Response.Errors != null && Response.Errors[0].Msg != "")
+                throw new Exception(Response.Errors[0].Msg);
+
+            FECompConsResponse cbte = Response.ResultGet;
+            if (cbte == null || string.IsNullOrEmpty(cbte.CodAutorizacion))
+                return;
+
+            System.Globalization.CultureInfo ci = System.Globalization.CultureInfo.InvariantCulture;
+            docu.Fecha = DateTime.ParseExact(cbte.CbteFch, "yyyyMMdd", ci);
+            if (!string.IsNullOrEmpty(cbte.FchVto))
+                docu.Cae_vto = DateTime.ParseExact(cbte.FchVto, "yyyyMMdd", ci);
+            docu.Concepto_AFIP_FE = (short)cbte.Concepto;
+            docu.Entidad_cuit = cbte.DocNro;
+            docu.No_gravado = (decimal)cbte.ImpTotConc;
+            docu.Exento = (decimal)cbte.ImpOpEx;
+            docu.Gravado = (decimal)cbte.ImpNeto;
+            docu.Subtotal_neto = (decimal)cbte.ImpNeto;
+            docu.Iva = (decimal)cbte.ImpIVA;
+            docu.Percepciones = (decimal)cbte.ImpTrib;
+            docu.Total = (decimal)cbte.ImpTotal;
+            docu.Cae = Convert.ToInt64(cbte.CodAutorizacion);
+        }
+
         private void Emitir_NuevoEstado(string estado)
         {
             if (this.NuevoEstado != null)

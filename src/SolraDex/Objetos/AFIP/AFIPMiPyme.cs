@@ -13,6 +13,9 @@ namespace DeltaGestion.Objetos.AFIP
         long fe_cuit;
         string fcemp_ws_url;
 
+        /// <summary>Minimum payment term, in days from the issue date, of an FCE MiPyME invoice.</summary>
+        public const int plazo_fw_pago = 30;
+
         /// <summary>
         /// Test mode swaps both the represented CUIT and the endpoint to homologation. Both must be
         /// decided before the login ticket is requested below.
