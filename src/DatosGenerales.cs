@@ -5,7 +5,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 
-public class DatosGenerales
+public partial class DatosGenerales
 {
     public enum TipoDeDato
     {
@@ -531,6 +531,7 @@ public class DatosGenerales
         // The company data is loaded last and is not inside a try, but it catches its own errors
         // step by step.
         CargarDatosPorEmpresa();
+        configuraciones_cargadas = true;
     }
 
     /// <summary>

@@ -53,10 +53,10 @@ namespace DeltaGestion.DAO
 
             // Totals stock for the whole company; when a branch is active the query below replaces
             // this one and narrows the total to that branch.
-            query = "SELECT SUM(stock) AS cantidad FROM " + tabla_stock + " WHERE Id_empresa = " + Parametros.Id_empresa;
+            query = "SELECT SUM(stock) AS cantidad FROM " + tabla_stock + " WHERE Id_empresa = " + Configuracion.Parametros.Id_empresa;
 
             if (Configuracion.SucursalActiva != null)
-                query = "SELECT SUM(stock) AS cantidad FROM " + tabla_stock + " WHERE Id_empresa = " + Parametros.Id_empresa + " AND Id_sucursal = " + Configuracion.SucursalActiva.Id;
+                query = "SELECT SUM(stock) AS cantidad FROM " + tabla_stock + " WHERE Id_empresa = " + Configuracion.Parametros.Id_empresa + " AND Id_sucursal = " + Configuracion.SucursalActiva.Id;
 
             return DAODB.sQuery(query).Tabla;
         }
@@ -73,7 +73,7 @@ namespace DeltaGestion.DAO
             partes[0] = "SELECT CAST(codigo AS SIGNED) as codigo, dia FROM ";
             partes[1] = tabla_defecto;
             partes[2] = " WHERE codigo REGEXP '^[+-]?[0-9]+$' AND Id_empresa = ";
-            partes[3] = Parametros.Id_empresa.ToString();
+            partes[3] = Configuracion.Parametros.Id_empresa.ToString();
             partes[4] = " AND (codigo = '' OR ";
 
             // With an active branch the filter also accepts that branch's rows; without one, only
@@ -115,7 +115,7 @@ namespace DeltaGestion.DAO
         /// </summary>
         private static Dictionary<string, string> detalles_empresa_sucursal
         {
-            get { return new Dictionary<string, string> { { "Id_empresa", Parametros.Id_empresa.ToString() } }; }
+            get { return new Dictionary<string, string> { { "Id_empresa", Configuracion.Parametros.Id_empresa.ToString() } }; }
         }
 
         public static void EliminarTodosLosMovimientosStockDeTodosLosArticulos()

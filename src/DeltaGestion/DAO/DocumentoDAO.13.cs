@@ -73,7 +73,7 @@ namespace DeltaGestion.DAO
             // but SUM(total) gives NULL, so callers must handle DBNull in the second column.
             return DAODB.sQuery(
                 "SELECT COUNT(*), SUM(total) FROM " + tabla_documentos +
-                " WHERE id_empresa=" + Parametros.Id_empresa +
+                " WHERE id_empresa=" + Configuracion.Parametros.Id_empresa +
                 " AND tipo_docum=" + (int)tipo + ";").Tabla;
         }
 
@@ -87,7 +87,7 @@ namespace DeltaGestion.DAO
             campos.Add("fecha_fiscal", "");
 
             var where = new Dictionary<string, string>();
-            where.Add("id_empresa", Parametros.Id_empresa.ToString());
+            where.Add("id_empresa", Configuracion.Parametros.Id_empresa.ToString());
             where.Add("id_punto_venta", id_punto_venta.ToString());
             where.Add("tipo_docum", tipo_docum.ToString());
             where.Add("letra", letra);

@@ -55,7 +55,7 @@ namespace DeltaGestion.DAO
             Dictionary<string, string> campos = new Dictionary<string, string>();
             // The company comes from the global Parametros, not from the service, so saving always
             // stamps the current company.
-            campos.Add("id_empresa", DAODB.Valor(Parametros.Id_empresa));
+            campos.Add("id_empresa", DAODB.Valor(Configuracion.Parametros.Id_empresa));
             // Entidad must be set on the service. It is dereferenced without a null check.
             campos.Add("id_entidad", DAODB.Valor(servicio.Entidad.Id));
             campos.Add("id_lista_precios", id_lista_precios);
@@ -124,7 +124,7 @@ namespace DeltaGestion.DAO
         public static DataTable CargarPorPeriodicidadFechaUltimaFacturaMenorIgual(ServicioRecurrente.Periodicidad periodicidad_servicio, DateTime fecha_ultima_factura_menor_igual)
         {
             Dictionary<string, string> where = new Dictionary<string, string>();
-            where.Add("id_empresa", DAODB.Valor(Parametros.Id_empresa));
+            where.Add("id_empresa", DAODB.Valor(Configuracion.Parametros.Id_empresa));
             where.Add("id_periodicidad_servicio", DAODB.Valor((short)periodicidad_servicio));
 
             // The comparison goes into the same WHERE dictionary as the equality filters above,
@@ -147,7 +147,7 @@ namespace DeltaGestion.DAO
         public static DataTable CargarPorPeriodicidadFechaUltimoHasta(ServicioRecurrente.Periodicidad periodicidad_servicio, DateTime fecha_ultimo_hasta_menor_igual)
         {
             Dictionary<string, string> where = new Dictionary<string, string>();
-            where.Add("id_empresa", DAODB.Valor(Parametros.Id_empresa));
+            where.Add("id_empresa", DAODB.Valor(Configuracion.Parametros.Id_empresa));
             where.Add("id_periodicidad_servicio", DAODB.Valor((short)periodicidad_servicio));
 
             // The date is compared quoted with on-or-before. A service whose period ended exactly
@@ -183,7 +183,7 @@ namespace DeltaGestion.DAO
         public static DataTable ObtenerServiciosRecurrentes()
         {
             Dictionary<string, string> where = new Dictionary<string, string>();
-            where.Add("id_empresa", DAODB.Valor(Parametros.Id_empresa));
+            where.Add("id_empresa", DAODB.Valor(Configuracion.Parametros.Id_empresa));
             
             Dictionary<string, string> order_by = new Dictionary<string, string>();
             order_by.Add("nombre", "ASC");

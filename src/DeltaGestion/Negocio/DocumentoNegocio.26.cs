@@ -117,7 +117,7 @@ namespace DeltaGestion.Negocio
                             // removal matches regardless of the original casing.
                             docu.Tipo_docum_desc_titulo_listados = (docu.Tipo_docum_desc.ToUpper().Replace(ResourceStrings.GetString(101770), string.Empty).Replace(ResourceStrings.GetString(25035), string.Empty).Replace(ResourceStrings.GetString(21568), string.Empty).Trim());
 
-                            if (docu.Tipo_docum == (short)TiposDocumento.NotaCreditoElectronica)
+                            if (docu.Tipo_docum == (short)TiposDocumentos.NotaCreditoElectronica)
                             {
                                 docu.Tipo_docum_desc_titulo_listados += ResourceStrings.GetString(513871);
                             }

@@ -28,6 +28,13 @@ namespace DeltaGestion.Negocio
             public const short Presupuesto = (short)Documento.TipoDocum.Presupuesto;
             public const short Pedido = (short)Documento.TipoDocum.Pedido;
             public const short OrdenPago = (short)Documento.TipoDocum.OrdenPago;
+            public const short NotaCreditoElectronica = (short)Documento.TipoDocum.NotaCredito;
+            // No Documento.TipoDocum value means these; numbered after the last one.
+            public const short Cotizacion = (short)Documento.TipoDocum.td_RECIBO_DEBITO + 1;
+            public const short NotaDeCredSinteticaP3 = (short)Documento.TipoDocum.td_RECIBO_DEBITO + 2;
+            public const short NotaDeCredSinteticaP5 = (short)Documento.TipoDocum.td_RECIBO_DEBITO + 3;
+            public const short NotaDeDebSinteticaP5 = (short)Documento.TipoDocum.td_RECIBO_DEBITO + 4;
+            public const short TicketCambio = (short)Documento.TipoDocum.td_RECIBO_DEBITO + 5;
         }
 
         /// <summary>

@@ -31,7 +31,7 @@ namespace DeltaGestion.Negocio
 				// Delivery notes, exchange tickets and the ticket range up to
 				// TicketEventoPendiente need only a print number; everything else here also needs
 				// a CAE.
-				if (documento.Tipo_docum == TiposDocumentos.Remito || documento.Tipo_docum == TipoDocum.TicketCambio || ((GlobalUnitario.TiposTicket)documento.Tipo_docum >= GlobalUnitario.TiposTicket.Ticket && (GlobalUnitario.TiposTicket)documento.Tipo_docum <= GlobalUnitario.TiposTicket.TicketEventoPendiente))
+				if (documento.Tipo_docum == TiposDocumentos.Remito || documento.Tipo_docum == TiposDocumentos.TicketCambio || ((GlobalUnitario.TiposTicket)documento.Tipo_docum >= GlobalUnitario.TiposTicket.Ticket && (GlobalUnitario.TiposTicket)documento.Tipo_docum <= GlobalUnitario.TiposTicket.TicketEventoPendiente))
 				{
 					if (documento.Impreso > 0)
 						generar_pdf = true;

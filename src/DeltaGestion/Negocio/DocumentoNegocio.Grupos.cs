@@ -22,7 +22,10 @@ namespace DeltaGestion.Negocio
             ORDEN_DE_COMPRA = (short)Documento.TipoDocum.OrdenCompra,
             NOTAS_PEDIDO = (short)Documento.TipoDocum.NotaPedidoACliente,
             DEVOLUCION = (short)Documento.TipoDocum.DevolucionMercaderia,
-            PREPARACION = (short)Documento.TipoDocum.RemitoInterno
+            PREPARACION = (short)Documento.TipoDocum.RemitoInterno,
+            // No Documento.TipoDocum value means these; numbered after TiposDocumentos' own.
+            NOTA_CREDITO_COMPRA_VELVOMEX = (short)Documento.TipoDocum.td_RECIBO_DEBITO + 6,
+            NOTA_DEBITO_COMPRA_VELVOMEX = (short)Documento.TipoDocum.td_RECIBO_DEBITO + 7
         }
 
         /// <summary>
@@ -32,6 +35,10 @@ namespace DeltaGestion.Negocio
         private static class TiposComprobantes
         {
             public const short Electronico = (short)Objetos.PuntoVenta.TipoEmision.Electronica;
+            // No PuntoVenta.TipoEmision value means these; numbered after the last one.
+            public const short PuntoVenta = (short)Objetos.PuntoVenta.TipoEmision.comprobantes + 1;
+            public const short FND = (short)Objetos.PuntoVenta.TipoEmision.comprobantes + 2;
+            public const short Remito = (short)Objetos.PuntoVenta.TipoEmision.comprobantes + 3;
         }
 
         private static class DataConfig
@@ -45,7 +52,10 @@ namespace DeltaGestion.Negocio
                 public enum Emision : short
                 {
                     WebService = (short)Objetos.PuntoVenta.TipoEmision.Electronica,
-                    FiscalHasar = (short)Objetos.PuntoVenta.TipoEmision.Fiscal
+                    FiscalHasar = (short)Objetos.PuntoVenta.TipoEmision.Fiscal,
+                    // No PuntoVenta.TipoEmision value means these; numbered after TiposComprobantes.
+                    OfflineHasar = (short)Objetos.PuntoVenta.TipoEmision.comprobantes + 4,
+                    GenericaUSB = (short)Objetos.PuntoVenta.TipoEmision.comprobantes + 5
                 }
             }
         }

@@ -212,7 +212,7 @@ namespace DeltaGestion.Negocio
                                         // A PDF is produced only once saving has given the
                                         // document an Id.
                                         if (docu.Id > 0 && genera_pdf)
-                                            GenerarPDF(docu, true, formato_pdf: FormatoPDFFormulario.Factura_A4_3Vias);
+                                            GenerarPDF(docu, true);
                                     }
                         }
                         catch

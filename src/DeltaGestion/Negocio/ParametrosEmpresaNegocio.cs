@@ -6,7 +6,7 @@ using DeltaGestion.DAO;
 
 namespace DeltaGestion.Negocio
 {
-    internal sealed class ParametrosEmpresaNegocio
+    internal sealed partial class ParametrosEmpresaNegocio
     {
         public enum Cargar
         {

@@ -679,6 +679,24 @@ namespace DeltaGestion.Objetos
         /// </summary>
         public static List<TipoDocum> TiposRemitos = new List<TipoDocum> { TipoDocum.Remito, TipoDocum.RemitoInventario };
 
+        /// <summary>Document types read by the callers under these names (values of TipoDocum).</summary>
+        public static class TiposDeDocumentos
+        {
+            public const TipoDocum Presupuesto = TipoDocum.Presupuesto;
+            public const TipoDocum ND = TipoDocum.NotaDebito;
+        }
+
+        /// <summary>Document types compared with Tipo_docum in the e-mail template choice.</summary>
+        public static class TipoDocumento
+        {
+            public const short TicketFactura = (short)TipoDocum.Factura;
+            public const short TicketNotaCredito = (short)TipoDocum.NotaCredito;
+            public const short Recibo = (short)TipoDocum.Recibo;
+        }
+
+        /// <summary>Marks a document to be left out of the numbering checks; no load sets it.</summary>
+        public bool Omitir { get; set; }
+
         // Column names of document lists built as tables; the grid shows them as headers.
         /// <summary>Document type or point of sale number that loads every one (no filter).</summary>
         public const short Todos = 0;

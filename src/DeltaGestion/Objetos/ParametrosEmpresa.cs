@@ -159,6 +159,12 @@ namespace DeltaGestion.Objetos
         public bool Codigo_primario { get; set; }
         public bool Alternativo_primario { get; set; }
         public long Cuit_prueba { get; set; }
+        public decimal UtilidadDefecto { get; set; }
+        public int actualizar_precios_potenciado { get; set; }
+        /// <summary>Point of sale number of this computer; unset (0).</summary>
+        public short IDordenador { get; set; }
+        /// <summary>Length limit of a description with its brand appended (the default of Utils.ConcatenarMarca).</summary>
+        public int DocumentosImprimirMarcaModo { get; set; } = 60;
 
         // Columns of the article rows loaded by ArticuloDAO (articulos.*, articulos_barcodes.barcode).
         public string ARTICULO_ID { get { return "id"; } }

@@ -115,6 +115,8 @@ namespace DeltaGestion.Objetos
         public const string Gravado = "Gravado";
         /// <summary>Sender name given to DocumentoNegocio.puedoDiscriminarIVA for a registered (RI) issuer.</summary>
         public const string EmisorResponsableInscripto = "Emisor responsable inscripto";
+        /// <summary>Id of the exempt rate in ivas (the AFIP VAT code of "Exento"); the rates proper have higher ids.</summary>
+        public const short EXENTO = 2;
 
         public IVA() { }
 
@@ -173,7 +175,9 @@ namespace DeltaGestion.Objetos
             PercepcionIVA = 4,
             RetencionIVA = 5,
             PercepcionGanancias = 6,
-            RetencionGanancias = 7
+            RetencionGanancias = 7,
+            // Municipal perception: the stored value of tipo_tributo.percepcion_imp_munic.
+            percepcion_imp_munic = 11
         }
 
         // Other names of the stored tax types; the values not in TipoTributo follow its numbering.

@@ -29,6 +29,12 @@ namespace DeltaGestion.wsfev1 {
             object[] results = this.Invoke("FECompConsultar", new object[] { Auth, FeCompConsReq });
             return ((FECompConsultaResponse)(results[0]));
         }
+
+        [SoapDocumentMethod("http://ar.gov.afip.dif.FEV1/FECAESolicitar", RequestNamespace="http://ar.gov.afip.dif.FEV1/", ResponseNamespace="http://ar.gov.afip.dif.FEV1/", Use=SoapBindingUse.Literal, ParameterStyle=SoapParameterStyle.Wrapped)]
+        public FECAEResponse FECAESolicitar(FEAuthRequest Auth, FECAERequest FeCAEReq) {
+            object[] results = this.Invoke("FECAESolicitar", new object[] { Auth, FeCAEReq });
+            return ((FECAEResponse)(results[0]));
+        }
     }
 
     [GeneratedCode("System.Xml", "4.8.4084.0")] [Serializable] [DebuggerStepThrough] [DesignerCategory("code")]
@@ -84,6 +90,103 @@ namespace DeltaGestion.wsfev1 {
         public string Resultado { get; set; }
         public string CodAutorizacion { get; set; }
         public string FchVto { get; set; }
+    }
+
+    [GeneratedCode("System.Xml", "4.8.4084.0")] [Serializable] [DebuggerStepThrough] [DesignerCategory("code")]
+    [XmlType(Namespace="http://ar.gov.afip.dif.FEV1/")]
+    public partial class FECAERequest {
+        public FECAECabRequest FeCabReq { get; set; }
+        public FECAEDetRequest[] FeDetReq { get; set; }
+    }
+
+    [GeneratedCode("System.Xml", "4.8.4084.0")] [Serializable] [DebuggerStepThrough] [DesignerCategory("code")]
+    [XmlType(Namespace="http://ar.gov.afip.dif.FEV1/")]
+    public partial class FECAECabRequest {
+        public int CantReg { get; set; }
+        public int PtoVta { get; set; }
+        public int CbteTipo { get; set; }
+    }
+
+    [GeneratedCode("System.Xml", "4.8.4084.0")] [Serializable] [DebuggerStepThrough] [DesignerCategory("code")]
+    [XmlType(Namespace="http://ar.gov.afip.dif.FEV1/")]
+    public partial class FECAEDetRequest {
+        public int Concepto { get; set; }
+        public int DocTipo { get; set; }
+        public long DocNro { get; set; }
+        public long CbteDesde { get; set; }
+        public long CbteHasta { get; set; }
+        public string CbteFch { get; set; }
+        public double ImpTotal { get; set; }
+        public double ImpTotConc { get; set; }
+        public double ImpNeto { get; set; }
+        public double ImpOpEx { get; set; }
+        public double ImpTrib { get; set; }
+        public double ImpIVA { get; set; }
+        public string FchServDesde { get; set; }
+        public string FchServHasta { get; set; }
+        public string FchVtoPago { get; set; }
+        public string MonId { get; set; }
+        public double MonCotiz { get; set; }
+        public CbteAsoc[] CbtesAsoc { get; set; }
+        public Tributo[] Tributos { get; set; }
+        public AlicIva[] Iva { get; set; }
+        public Opcional[] Opcionales { get; set; }
+    }
+
+    [GeneratedCode("System.Xml", "4.8.4084.0")] [Serializable] [DebuggerStepThrough] [DesignerCategory("code")]
+    [XmlType(Namespace="http://ar.gov.afip.dif.FEV1/")]
+    public partial class CbteAsoc {
+        public int Tipo { get; set; }
+        public int PtoVta { get; set; }
+        public long Nro { get; set; }
+    }
+
+    [GeneratedCode("System.Xml", "4.8.4084.0")] [Serializable] [DebuggerStepThrough] [DesignerCategory("code")]
+    [XmlType(Namespace="http://ar.gov.afip.dif.FEV1/")]
+    public partial class Tributo {
+        public short Id { get; set; }
+        public string Desc { get; set; }
+        public double BaseImp { get; set; }
+        public double Alic { get; set; }
+        public double Importe { get; set; }
+    }
+
+    [GeneratedCode("System.Xml", "4.8.4084.0")] [Serializable] [DebuggerStepThrough] [DesignerCategory("code")]
+    [XmlType(Namespace="http://ar.gov.afip.dif.FEV1/")]
+    public partial class AlicIva {
+        public int Id { get; set; }
+        public double BaseImp { get; set; }
+        public double Importe { get; set; }
+    }
+
+    [GeneratedCode("System.Xml", "4.8.4084.0")] [Serializable] [DebuggerStepThrough] [DesignerCategory("code")]
+    [XmlType(Namespace="http://ar.gov.afip.dif.FEV1/")]
+    public partial class Opcional {
+        public string Id { get; set; }
+        public string Valor { get; set; }
+    }
+
+    [GeneratedCode("System.Xml", "4.8.4084.0")] [Serializable] [DebuggerStepThrough] [DesignerCategory("code")]
+    [XmlType(Namespace="http://ar.gov.afip.dif.FEV1/")]
+    public partial class FECAEResponse {
+        public FECAEDetResponse[] FeDetResp { get; set; }
+        public Err[] Errors { get; set; }
+    }
+
+    [GeneratedCode("System.Xml", "4.8.4084.0")] [Serializable] [DebuggerStepThrough] [DesignerCategory("code")]
+    [XmlType(Namespace="http://ar.gov.afip.dif.FEV1/")]
+    public partial class FECAEDetResponse {
+        public string Resultado { get; set; }
+        public Obs[] Observaciones { get; set; }
+        public string CAE { get; set; }
+        public string CAEFchVto { get; set; }
+    }
+
+    [GeneratedCode("System.Xml", "4.8.4084.0")] [Serializable] [DebuggerStepThrough] [DesignerCategory("code")]
+    [XmlType(Namespace="http://ar.gov.afip.dif.FEV1/")]
+    public partial class Obs {
+        public int Code { get; set; }
+        public string Msg { get; set; }
     }
 
     // Response types and event handlers that other code names (casts only).

@@ -204,7 +204,7 @@ namespace DeltaGestion.Negocio {
                                         // marked as backed up or from having its e-mail queued.
                                         try
                                         {
-                                            string pdf = GenerarPDF(doc, false, null, EtiquetaDefecto);
+                                            string pdf = GenerarPDF(doc, false, null);
                                         }
                                         catch
                                         { }

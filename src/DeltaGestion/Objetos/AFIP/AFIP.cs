@@ -201,6 +201,144 @@ namespace DeltaGestion.Objetos.AFIP
         }
 
         /// <summary>
+        /// Requests a CAE for each document, numbered after the last one AFIP authorised for its
+        /// type. An authorised document gets its number, CAE and CAE due date; a rejected one its
+        /// reasons in Motivo_rechazo_autorizacion. DocumentoProcesado is raised for every document;
+        /// a rejection throws when lanzarExcepcionRechazo.
+        /// </summary>
+        public void AutorizarDocumentos(System.Collections.Generic.List<Documento> documentos, bool lanzarExcepcionRechazo, bool notificaCAE)
+        {
+            foreach (Documento docu in documentos)
+            {
+                Emitir_NuevoEstado("Solicitando CAE en AFIP...");
+                int numero = obtenerUltimoImpreso((Documento.CodigoAFIP)docu.Codigo_Comprobante_AFIP) + 1;
+                FECAEResponse Response = WebServiceAFIP.FECAESolicitar(credenciales, new FECAERequest()
+                {
+                    FeCabReq = new FECAECabRequest() { CantReg = 1, PtoVta = punto_de_venta.Numero, CbteTipo = docu.Codigo_Comprobante_AFIP },
+                    FeDetReq = new FECAEDetRequest[] { ArmarDetalle(docu, numero) },
+                });
+
+                FECAEDetResponse det = (Response.FeDetResp != null && Response.FeDetResp.Length > 0) ? Response.FeDetResp[0] : null;
+                string motivo = string.Empty;
+                if (det != null && det.Resultado == "A" && !string.IsNullOrEmpty(det.CAE))
+                {
+                    docu.Impreso = numero;
+                    docu.Cae_vto = DateTime.ParseExact(det.CAEFchVto, "yyyyMMdd", System.Globalization.CultureInfo.InvariantCulture);
+                    docu.Cae = Convert.ToInt64(det.CAE);
+                    if (notificaCAE)
+                        Emitir_NuevoEstado("CAE obtenido: " + det.CAE);
+                }
+                else
+                {
+                    if (Response.Errors != null)
+                        foreach (Err err in Response.Errors)
+                            motivo += err.Code.ToString() + " - " + err.Msg + Environment.NewLine;
+                    if (det != null && det.Observaciones != null)
+                        foreach (Obs obs in det.Observaciones)
+                            motivo += obs.Code.ToString() + " - " + obs.Msg + Environment.NewLine;
+                    docu.Motivo_rechazo_autorizacion = motivo;
+                }
+
+                if (DocumentoProcesado != null)
+                    DocumentoProcesado(docu);
+
+                if (motivo != string.Empty && lanzarExcepcionRechazo)
+                    throw new Exception("AFIP rechazó el comprobante:" + Environment.NewLine + motivo);
+            }
+        }
+
+        /// <summary>Voucher detail of the CAE request: receiver, amounts, VAT rates, taxes and related voucher.</summary>
+        private FECAEDetRequest ArmarDetalle(Documento docu, int numero)
+        {
+            const string formato = "yyyyMMdd";
+            FECAEDetRequest det = new FECAEDetRequest()
+            {
+                Concepto = docu.Concepto_AFIP_FE > 0 ? docu.Concepto_AFIP_FE : (int)Documento.ConceptoAFIP.Producto,
+                DocTipo = docu.Entidad_cuit <= 0 ? 99 : (docu.Entidad_cuit > 9999999999L ? 80 : 96),
+                DocNro = docu.Entidad_cuit > 0 ? docu.Entidad_cuit : 0,
+                CbteDesde = numero,
+                CbteHasta = numero,
+                CbteFch = docu.Fecha.ToString(formato),
+                ImpTotal = (double)Utils.redondear(docu.Total, 2),
+                ImpTotConc = (double)Utils.redondear(docu.No_gravado, 2),
+                ImpOpEx = (double)Utils.redondear(docu.Exento, 2),
+                MonId = "PES",
+                MonCotiz = 1,
+            };
+            if (det.Concepto != (int)Documento.ConceptoAFIP.Producto)
+            {
+                det.FchServDesde = docu.Servicio_desde.ToString(formato);
+                det.FchServHasta = docu.Servicio_hasta.ToString(formato);
+                det.FchVtoPago = docu.Servicio_vto.ToString(formato);
+            }
+            if (docu.Regimen == Documento.RegimenDocumento.MiPyME_FCE)
+            {
+                det.FchVtoPago = docu.Vencimiento.ToString(formato);
+                if (!string.IsNullOrEmpty(docu.Cbu_informado))
+                    det.Opcionales = new Opcional[] { new Opcional() { Id = "2101", Valor = docu.Cbu_informado } };
+            }
+
+            // Taxes: the document's tax lines, or its perceptions as one other-perception line.
+            System.Collections.Generic.List<Tributo> tributos = new System.Collections.Generic.List<Tributo>();
+            if (docu.Tributos != null && docu.Tributos.Count > 0)
+            {
+                foreach (DocumentoTributo t in docu.Tributos)
+                    tributos.Add(new Tributo() { Id = CodigoTributoAFIP(t.Tipo_tributo), Desc = t.Nombre, BaseImp = (double)Utils.redondear(t.Base, 2), Alic = (double)t.Porcentaje, Importe = (double)Utils.redondear(t.Valor, 2) });
+            }
+            else if (docu.Percepciones != 0)
+            {
+                tributos.Add(new Tributo() { Id = 9, Desc = "Percepciones", BaseImp = (double)Utils.redondear(docu.Total - docu.Percepciones, 2), Importe = (double)Utils.redondear(docu.Percepciones, 2) });
+            }
+            double imp_trib = 0;
+            foreach (Tributo t in tributos) imp_trib += t.Importe;
+            det.ImpTrib = Math.Round(imp_trib, 2);
+            if (tributos.Count > 0) det.Tributos = tributos.ToArray();
+
+            // Letter C carries no VAT: everything not untaxed, exempt or tax is net.
+            if (docu.Letra == "C" || docu.Ivas == null || docu.Ivas.Count == 0)
+            {
+                det.ImpNeto = Math.Round(det.ImpTotal - det.ImpTotConc - det.ImpOpEx - det.ImpTrib, 2);
+            }
+            else
+            {
+                System.Collections.Generic.List<AlicIva> alicuotas = new System.Collections.Generic.List<AlicIva>();
+                foreach (IVA iva in docu.Ivas)
+                {
+                    alicuotas.Add(new AlicIva() { Id = (int)Documento.PorcentajeIVA_CodigoIVA_AFIP[iva.Porcentaje], BaseImp = (double)Utils.redondear(iva.Base, 2), Importe = (double)Utils.redondear(iva.Valor, 2) });
+                    det.ImpNeto += alicuotas[alicuotas.Count - 1].BaseImp;
+                    det.ImpIVA += alicuotas[alicuotas.Count - 1].Importe;
+                }
+                det.ImpNeto = Math.Round(det.ImpNeto, 2);
+                det.ImpIVA = Math.Round(det.ImpIVA, 2);
+                det.Iva = alicuotas.ToArray();
+            }
+
+            // Credit and debit notes name the voucher they adjust.
+            if (docu.Id_documento_padre > 0 &&
+                (docu.Tipo_docum == (short)Documento.TipoDocum.NotaCredito || docu.Tipo_docum == (short)Documento.TipoDocum.NotaDebito))
+            {
+                Documento padre = new Documento(docu.Id_documento_padre, true);
+                if (padre.Impreso > 0)
+                    det.CbtesAsoc = new CbteAsoc[] { new CbteAsoc() { Tipo = padre.Codigo_Comprobante_AFIP, PtoVta = padre.Punto_venta_numero, Nro = padre.Impreso } };
+            }
+            return det;
+        }
+
+        /// <summary>AFIP tax code of a document tax type.</summary>
+        private static short CodigoTributoAFIP(short tipo_tributo)
+        {
+            switch (tipo_tributo)
+            {
+                case (short)DocumentoTributo.TipoTributo.ImpuestosInternos: return 4;
+                case (short)DocumentoTributo.TipoTributo.PercepcionIVA: return 6;
+                case (short)DocumentoTributo.TipoTributo.PercepcionIIBB: return 7;
+                case (short)DocumentoTributo.tipo_tributo.percepcion_imp_munic: return 8;
+                case (short)DocumentoTributo.TipoTributo.PercepcionGanancias: return 9;
+                default: return 99;
+            }
+        }
+
+        /// <summary>
         /// Fills the document (type, letter, point of sale and number already set) with what AFIP
         /// authorised for it: CAE and its due date, date, receiver and amounts. The PDF, when
         /// asked for, is made by the caller once the document is saved.
