@@ -24,6 +24,15 @@ public partial class DatosGenerales
         return new List<DocumentoTributo>();
     }
 
+    /// <summary>Categories are loaded with their subcategories; unset.</summary>
+    public static bool rubros_y_subrubros = false;
+
+    /// <summary>Configuration identifier of this computer.</summary>
+    public static int id_equipo { get { return Configuracion.identificador_configuracion; } }
+
+    /// <summary>Folder of the external libraries; unset (null), so the configuration is saved in the current user's branch.</summary>
+    public static string dele_lib_path = null;
+
     /// <summary>Days ahead and weekday (0 = Sunday) of the base date of the monthly services.</summary>
     public static int DiaFechaBaseServiciosMensuales;
     public static int DiaSemanaFechaBaseServiciosMensuales;

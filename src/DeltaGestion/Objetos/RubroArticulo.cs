@@ -69,6 +69,15 @@ namespace DeltaGestion.Objetos
                         RubroArticulo Cargar_rubro = RubroArticuloNegocio.CargarRubroArticulo(this, RubroArticuloNegocio.Cargar.Codigo, cargarHijos);
                     }
                     break;
+                case CargarPor.eSubrubro:
+                    // The text is the id of a subcategory, itself a category row.
+                    short id_subrubro;
+                    if (short.TryParse(nombre, out id_subrubro) && id_subrubro > 0)
+                    {
+                        Id = id_subrubro;
+                        RubroArticulo Cargar_rubro = RubroArticuloNegocio.CargarRubroArticulo(this, RubroArticuloNegocio.Cargar.Id, cargarHijos);
+                    }
+                    break;
                 default:
                     break;
             }
@@ -87,7 +96,8 @@ namespace DeltaGestion.Objetos
         {
             NoCargar = 0,
             Nombre = 1,
-            Codigo = 2
+            Codigo = 2,
+            eSubrubro = 3
         }
 
         public short Id { get; set; }
