@@ -121,6 +121,7 @@ namespace DeltaGestion.GUI {
             bool detener_carga = false;
             lblCargandoDebitos.Visible = true;
             debitos_imputables = DocumentoNegocio.CargarDocumentos(DocumentoNegocio.Cargar.DocumentosPendientesImputarCompletasEntreFechas, _entidadActual.Id, null, null, dtis_omitidos, 0, tipo_emision: Configuracion.TipoEmisionPorDefecto);
+            if (_por_fecha_vto) debitos_imputables = debitos_imputables.OrderBy(d => d.Vencimiento).ToList();
             lblCargandoDebitos.Visible = false;
             // With no pending debits the form closes; when reloading after an imputation no
             // warning is shown.

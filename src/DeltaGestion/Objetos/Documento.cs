@@ -694,6 +694,19 @@ namespace DeltaGestion.Objetos
             public const short Recibo = (short)TipoDocum.Recibo;
         }
 
+        /// <summary>
+        /// Printed numbers: a document gets its number once it is printed or authorized (CAE), so
+        /// one below the first number has not been yet.
+        /// </summary>
+        public static class TipoImpresion
+        {
+            public const int IMPRIMIO_CAE = PuntoVenta.MinImpreso;
+        }
+
+        /// <summary>Printed presentation of a document and its adjustment: none (0) is the plain one.</summary>
+        public enum _presentacion_impresa { SIN_TIPO_AJUSTE = 0 }
+        public enum _tipo_ajuste_presentacion_impresa { SIN_AJUSTE = 0 }
+
         /// <summary>Marks a document to be left out of the numbering checks; no load sets it.</summary>
         public bool Omitir { get; set; }
 

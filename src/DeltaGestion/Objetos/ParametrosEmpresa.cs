@@ -165,6 +165,8 @@ namespace DeltaGestion.Objetos
         public short IDordenador { get; set; }
         /// <summary>Length limit of a description with its brand appended (the default of Utils.ConcatenarMarca).</summary>
         public int DocumentosImprimirMarcaModo { get; set; } = 60;
+        /// <summary>Stock flag of the documents rebuilt from stock movement rows; unset.</summary>
+        public bool CodigoTango_COMPRA_recepcion { get; set; }
 
         // Columns of the article rows loaded by ArticuloDAO (articulos.*, articulos_barcodes.barcode).
         public string ARTICULO_ID { get { return "id"; } }
@@ -173,6 +175,14 @@ namespace DeltaGestion.Objetos
         public string ARTICULO_PRECIO_VENTA { get { return "precio_venta"; } }
         public string ARTICULO_PESO { get { return "peso"; } }
         public string ARTICULOCODIGOBARRAS_CODIGO { get { return "barcode"; } }
+
+        // Columns of the manual price rows (articulos_precios_manuales), named after the
+        // ListaPrecio fields they fill.
+        public string LISTAP_ID { get { return "id_articulo"; } }
+        public string LISTAP_2_1_DETALLE { get { return "nombre"; } }
+        public string LISTAP_2_2_DETALLE { get { return "tecla"; } }
+        public string LISTAP_2_MANUAL_KEY { get { return "id_precio_lista"; } }
+        public string LISTAREF_PRECIO2 { get { return "precio_fijo"; } }
 
         // Values of a manual price list, as text of the ListaPrecio enums.
         public string LISTAP_TIPO_MANUAL_VAL { get { return ((int)ListaPrecio.TipoLista.Manual).ToString(); } }

@@ -31,7 +31,7 @@ namespace DeltaGestion.GUI
                 articulo = txtDescripcion.Text;
             if (String.IsNullOrEmpty(articulo))
                 articulo = "SIN DESCRIPCION";
-            IVA iva = IVA.EXENTO;
+            IVA iva = new IVA(IVA.EXENTO);
             if (ArticuloActual.Iva != null)
                 iva = ArticuloActual.Iva;
             else

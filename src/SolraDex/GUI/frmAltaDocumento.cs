@@ -37,9 +37,9 @@ namespace DeltaGestion.GUI
             Documento documentoMinimo = null;
 
             // omitidos selects the loader variant that also brings in omitted documents.
-            DocumentoNegocio.Cargar CargarDocumentos = omitidos ? DocumentoNegocio.Cargar.ConDomicilioClienteYOmitidos : DocumentoNegocio.Cargar.ConDomicilioCliente;
+            DocumentoNegocio.Cargar CargarDocumentos = omitidos != null && omitidos.Count > 0 ? DocumentoNegocio.Cargar.ConDomicilioClienteYOmitidos : DocumentoNegocio.Cargar.ConDomicilioCliente;
 
-            var docus = DocumentoNegocio.CargarDocumentos(CargarDocumentos, tipo_docum, null, pventa.Numero, letra, null, null, 0, omitidos, pventa.Id, pventa.Tipo_emision, macID: AppVar.MACAddress);
+            var docus = DocumentoNegocio.CargarDocumentos(CargarDocumentos, FDesde: null, FHasta: null, SaldoMayorQue: 0, Omitidos: omitidos, id_punto_venta: pventa.Id, tipo_emision: (PuntoVenta.TipoEmision)pventa.Tipo_emision, letra: letra);
 
             Documento documentoMaximo = null;
             if (docus != null)
@@ -55,7 +55,7 @@ namespace DeltaGestion.GUI
                     // This replaces the maximum from line 52 with a fresh load by Id of the last
                     // non-omitted document in load order, not by Impreso. If that load throws, the
                     // value from line 52 stays.
-                    try { documentoMaximo = new Documento(docus.Where(d => !d.Omitir).LastOrDefault().Id, omitidos, false, false, omitidos, false); }
+                    try { documentoMaximo = new Documento(docus.Where(d => !d.Omitir).LastOrDefault().Id, omitidos != null && omitidos.Count > 0, false, false, omitidos != null && omitidos.Count > 0, false); }
                     catch { }
 
                     if (documentoMaximo != null)
@@ -67,7 +67,7 @@ namespace DeltaGestion.GUI
                             string parSex = "Señor";
                             // A Sexo_documento of 1 selects "Señorita". Any other value keeps
                             // "Señor".
-                            if (documentoMaximo.Sexo_documento == 1)
+                            if (documentoMaximo.Sexo_documento == (Documento.SexoDocumento)1)
                                 parSex = "Señorita";
 
                             DialogResult respuesta = MessageBox.Show("Error en la numeracion!\n\n" +
@@ -97,14 +97,14 @@ namespace DeltaGestion.GUI
 
             if (advierte)
             {
-                DocumentoNegocio.Cargar cargar = omitidos ? DocumentoNegocio.Cargar.Sin_Detalle_y_Omitidos : DocumentoNegocio.Cargar.Sin_Detalle;
+                DocumentoNegocio.Cargar cargar = omitidos != null && omitidos.Count > 0 ? DocumentoNegocio.Cargar.Sin_Detalle_y_Omitidos : DocumentoNegocio.Cargar.Sin_Detalle;
 
                 // When Impreso is zero or negative, the comparison with the loaded document is
                 // skipped. The check against the minimum still runs.
                 if (NuevoDocumento.Impreso > 0)
                 {
 
-                    Documento documento = DocumentoNegocio.CargarDocumento(new Documento(), cargar, tipo_docum, pventa.Numero, letra, omitidos, false, false, false, macID: AppVar.MACAddress);
+                    Documento documento = DocumentoNegocio.CargarDocumento(new Documento(), cargar, TipoDocum: tipo_docum, PuntoVentaNumero: pventa.Numero, Letra: letra, Omitidos: omitidos, CargarPuntoVenta: false, CargarEntidad: false, CargarIvas: false);
 
                     if (documento != null)
                     {
