@@ -220,7 +220,7 @@ namespace DeltaGestion.GUI
             {
                 // Close only runs when the save returns without throwing. Any exception keeps the
                 // dialog open with the entered data.
-                int resultado = Negocio.TablasGeneralesNegocio.GuardarListaPrecio(_promo_recargo, DatosGenerales.Configuracion.CantidadPreciosDefecto, mostrarError: true);
+                int resultado = Negocio.TablasGeneralesNegocio.GuardarListaPrecio(_promo_recargo, Configuracion.CantidadPreciosDefecto, actualizaNombre: true);
                 this.Close();
             }
             catch (Exception ex)

@@ -45,7 +45,7 @@ namespace DeltaGestion.GUI
                         // count toward the amount the withholding applies to.
                         foreach (DocumentoPago dp in NuevaOrdenPago.Pagos)
                         {
-                            if (dp.Mediopago.Tipo == MedioPago.eTipo.CTACTE)
+                            if (dp.Mediopago.Tipo == MedioPago.TipoMedioPago.CTACTE)
                             {
                                 if (dp.Mediopago.Id_asociado == prov.Id)
                                     total_documentos_a_pagar += dp.Monto;

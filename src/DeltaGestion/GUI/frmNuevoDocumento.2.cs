@@ -326,9 +326,8 @@ namespace DeltaGestion.GUI
                             true);
                     break;
             }
-            // The sales condition is matched by Tipo and Tipo_docum, not by Id, so a prior
-            // document of another type finds its equivalent only if one exists for that document's
-            // own type.
+            // The sales condition is matched by name (the document stores the condition's name),
+            // not by Id.
             if (doc_imputado != null)
                 if (doc_imputado.Condicion_venta != null)
                 {
@@ -339,8 +338,8 @@ namespace DeltaGestion.GUI
                         var cond_doc_imputado =
                              DatosGenerales.condiciones_venta.Where(
                                   x =>
-                                  x.Tipo == doc_imputado.Condicion_venta.Tipo &&
-                                  x.Tipo_docum == doc_imputado.Tipo_docum).FirstOrDefault();
+                                  x.Nombre ==
+                                  doc_imputado.Condicion_venta).FirstOrDefault();
                         if (cond_doc_imputado != null)
                             if (cond_doc_imputado.Id > 0)
                             {
@@ -351,8 +350,8 @@ namespace DeltaGestion.GUI
                                         var new_cmbCondicionVenta_SelectedItem =
                                              ((List<CondicionVenta>)cmbCondicionVenta.DataSource).Where(
                                                   x =>
-                                                  x.Tipo == cond_doc_imputado.Tipo &&
-                                                  x.Tipo_docum == cond_doc_imputado.Tipo_docum).FirstOrDefault();
+                                                  x.Nombre ==
+                                                  cond_doc_imputado.Nombre).FirstOrDefault();
                                         if (new_cmbCondicionVenta_SelectedItem != null)
                                         {
                                             cmbCondicionVenta.SelectedItem = new_cmbCondicionVenta_SelectedItem;

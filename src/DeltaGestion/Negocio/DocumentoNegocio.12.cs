@@ -109,7 +109,7 @@ namespace DeltaGestion.Negocio
                                         {
                                             if (docuPendiente.Punto_venta.Impresos.Count > 0)
                                             {
-                                                Impreso impresos = docuPendiente.Punto_venta.Impresos.Where(impresoNumero => impresoNumero.Punto_venta == docuPendiente.Punto_venta.Numero).FirstOrDefault();
+                                                Impreso impresos = docuPendiente.Punto_venta.Impresos.Where(impresoNumero => impresoNumero.Id_punto_venta == docuPendiente.Punto_venta.Id).FirstOrDefault();
                                                 if (impresos != null)
                                                 {
                                                     ultimoImpreso = impresos.Numero;

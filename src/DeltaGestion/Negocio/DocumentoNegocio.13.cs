@@ -45,7 +45,7 @@ namespace DeltaGestion.Negocio
                         // this type and letter and the last number already issued, plus one.
                         // Example: reserved 120, last issued 125, so the document gets 126; with
                         // nothing reserved and nothing issued it gets 1.
-                        Impreso ImpresoReservado = docuPendiente.Punto_venta.Impresos.Where(pImpreso => pImpreso.Tipo_docum == docuPendiente.Tipo_docum && pImpreso.Letra == docuPendiente.Letra).FirstOrDefault();
+                        Impreso ImpresoReservado = docuPendiente.Punto_venta.Impresos.Where(pImpreso => pImpreso.Tipodocum == docuPendiente.Tipo_docum && pImpreso.Letra == docuPendiente.Letra).FirstOrDefault();
                         Int32 ImpresoEmitido = ObtenerUltimoImpreso(docuPendiente.Punto_venta.Id, docuPendiente.Tipo_docum, docuPendiente.Letra);
 
                         if (ImpresoReservado != null)
@@ -123,6 +123,17 @@ namespace DeltaGestion.Negocio
                 }
             }
 
+            return letras;
+        }
+
+        /// <summary>Letters with emission; a monotributo company issues no A or B letters (see ObtenerLetrasPosibles).</summary>
+        public static List<String> ObtenerLetrasConEmision(List<String> omitidas, bool es_monotributista)
+        {
+            List<String> letras = ObtenerLetrasConEmision(omitidas, (PuntoVenta)null);
+            if (es_monotributista)
+            {
+                letras.RemoveAll(l => l == "A" || l == "B");
+            }
             return letras;
         }
 

@@ -28,7 +28,9 @@ namespace DeltaGestion.Negocio
                             PuntoVenta.TipoEmision tipo_emision = PuntoVenta.TipoEmision.Todos,
                             B ReportaIVA = false, B CargarEntidad = false, B CargarItems = false, B CargarPuntoVenta = false,
                             S letra = null, B omitir_anulados = false, O.RegimenDocumento regimen = RD.Normal,
-                            B CargarTributos = false, Int16 id_usuario_sistema = 0, S cond_venta = null)
+                            B CargarTributos = false, Int16 id_usuario_sistema = 0, S cond_venta = null,
+                            // Regulation (RG) number the list is chosen for; no load case filters by it.
+                            Int16 krg_para_seleccionar = 0)
         {
             var tabla = new DataTable();
             var lista = new List<O>();

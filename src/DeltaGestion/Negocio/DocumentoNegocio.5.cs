@@ -212,8 +212,8 @@ namespace DeltaGestion.Negocio
                 // A receipt found through the parent relation is added only when no entry already
                 // has the same type, point of sale, number and letter. Once added, its whole total
                 // counts as imputed.
-                if (imputacion_recibos_salidas_varias.Find(doc => doc.Tipo.Id == recibo_asociado.Tipo.Id && doc.Punto_venta == recibo_asociado.Punto_venta
-                        && doc.Numero == recibo_asociado.Numero && doc.Sigla_letra == recibo_asociado.Sigla_letra) == null)
+                if (imputacion_recibos_salidas_varias.Find(doc => doc.Tipo_docum == recibo_asociado.Tipo_docum && doc.Punto_venta == recibo_asociado.Punto_venta
+                        && doc.Numero == recibo_asociado.Numero && doc.Letra == recibo_asociado.Letra) == null)
                 {
                     recibo_asociado.Monto_imputado_al_hijo = recibo_asociado.Total;
                     imputacion_recibos_salidas_varias.Add(recibo_asociado);

@@ -268,6 +268,8 @@ namespace DeltaGestion.Objetos
         public BindingList<CodigoBarrasArticulo> Codigos_barra { get; set; }
         public string Codigo_plu { get; set; }
         public bool Es_pesable { get; set; }
+        /// <summary>Voided article; no column holds it, so it stays false.</summary>
+        public bool Anulado { get; set; }
 
         /// <summary>Same as Controla_stock.</summary>
         public bool Se_controla_stock { get { return Controla_stock; } }

@@ -684,6 +684,8 @@ namespace DeltaGestion.Objetos
         {
             public const TipoDocum Presupuesto = TipoDocum.Presupuesto;
             public const TipoDocum ND = TipoDocum.NotaDebito;
+            // No TipoDocum value means it; numbered after the last one.
+            public const TipoDocum Consulta = (TipoDocum)((short)TipoDocum.td_RECIBO_DEBITO + 23);
         }
 
         /// <summary>Document types compared with Tipo_docum in the e-mail template choice.</summary>
@@ -721,6 +723,49 @@ namespace DeltaGestion.Objetos
         public const string IMPRESO_FORMATEADO = "Impreso";
         public const string TOTAL = "Total";
         public const string PENDIENTE = "Pendiente";
+
+        // Document types read as Tipo_docum values by the deletion switch; the ones no TipoDocum value
+        // means are numbered after the last one and match no stored document.
+        public const short Recibo = (short)TipoDocum.Recibo;
+        public const short Recibo_interno = (short)TipoDocum.td_RECIBO_DEBITO + 20;
+        public const short Recibo_presupuesto = (short)TipoDocum.td_RECIBO_DEBITO + 21;
+        public const short Recibo_paciente = (short)TipoDocum.td_RECIBO_DEBITO + 22;
+        public const short Factura_Presupuesto = (short)TipoDocum.Factura_Presupuesto;
+        public const short Cta_cte_debit = (short)TipoDocum.AjusteCuentaDebito;
+        public const short Cta_cte_credit = (short)TipoDocum.AjusteCuentaCredito;
+        // Stored credit/debit notes carry the type and the letter apart; every letter takes the same
+        // branch, so the A names stand for the stored type and the others for their own values.
+        public const short NCA = (short)TipoDocum.NotaCredito;
+        public const short NCB = (short)TipoDocum.NotaCreditoB;
+        public const short NCC = (short)TipoDocum.NotaCreditoC;
+        public const short NCM = (short)TipoDocum.NCM;
+        public const short NCE = (short)TipoDocum.NCE;
+        public const short NDA = (short)TipoDocum.NotaDebito;
+        public const short NDB = (short)TipoDocum.NotaDebitoB;
+        public const short NDM = (short)TipoDocum.NDM;
+        public const short NDE = (short)TipoDocum.NDE;
+
+        /// <summary>Emission types of the point of sale a purchase is loaded under (PuntoVenta.Tipo_emision values).</summary>
+        public static class TipoEmision
+        {
+            // Preimpresa is the one shown as "Manual".
+            public const short Manual = (short)PuntoVenta.TipoEmision.Preimpresa;
+            // No PuntoVenta.TipoEmision value means it; numbered after the last one.
+            public const short Referencia = (short)PuntoVenta.TipoEmision.comprobantes + 1;
+        }
+
+        /// <summary>Codes of the id_estado column of documents.</summary>
+        public enum Estados : short { Anulado = 1 }
+
+        /// <summary>Form a document list applies to; Factura (0) filters nothing.</summary>
+        public enum TipoAplicFormulario : short { Factura = 0 }
+
+        /// <summary>Number of the regulation (RG) a document list is selected for.</summary>
+        public enum NroRGDocumento : short { RG5067_2021 = 5067 }
+
+        /// <summary>Approval states of supplier delivery notes.</summary>
+        public const string PR_ESTADO_APROBADO_COMPLETO = "Aprobado completo";
+        public const string PR_ESTADO_APROBADO_PARCIALMENTE = "Aprobado parcialmente";
 
         public enum SexoDocumento
         {

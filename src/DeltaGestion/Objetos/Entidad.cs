@@ -11,6 +11,8 @@ namespace DeltaGestion.Objetos
     /// </summary>
     public class Entidad : IEntidad
     {
+        /// <summary>Customer id of unregistered buyers (final consumer).</summary>
+        public const int IdConsumidorFinal = 0;
         // Load flags of the id constructor (Carga*) passed as "do not load".
         public const bool NO_CARGAR_CONDICION_VENTA = false, NO_CARGAR_CONTACTOS = false, NO_CARGAR_DIRECCION_ENTREGA = false,
             NO_CARGAR_PORCENTAJE_DESCUENTO = false, NO_CARGAR_TRANSPORTE = false;

@@ -43,6 +43,16 @@ namespace DeltaGestion.Objetos
         }
 
         public int Id_empresa { get; set; }
+        /// <summary>Ticket footer width in characters (40-column ticket when never stored) and the
+        /// characters kept for the amount.</summary>
+        public int Ticket_pie_caracts_t { get; set; } = 40;
+        public int Ticket_pie_caracts_n { get; set; }
+        /// <summary>Settings of the default customer; never stored, so it reads as not exempt.</summary>
+        public ClienteDefectoParametros ClienteDefecto { get; } = new ClienteDefectoParametros();
+        public class ClienteDefectoParametros
+        {
+            public bool EsExtento { get; set; }
+        }
         public Int64 Cuit { get; set; }
         public sbyte Inscripcion { get; set; }
         public string Rsocial { get; set; }

@@ -71,6 +71,9 @@ namespace DeltaGestion.Objetos
             MODELO_P340
         };
 
+        /// <summary>Tipo_emision of TEG points of sale; no TipoEmision value means it, numbered after the last one.</summary>
+        public const short em_TEG = (short)TipoEmision.comprobantes + 2;
+
         public enum TipoEmision
         {
             SinEspecificar = 0,

@@ -119,8 +119,8 @@ namespace DeltaGestion.Objetos
             // omitted types the loader expects. Annulled, approved and reserved documents are all
             // included.
             List<Documento> docus = DocumentoNegocio.CargarDocumentos((DocumentoNegocio.Cargar)PagingPage, PagingSize, ar_fdesde, ar_fhasta, DocumentoNegocio.ObtenerTipoDocumsOmitidosDesdeTipoDocumsAceptados(tipoDocums), 0m,
-                cargaPagosAsociados: true, ar_idPuntoVenta: 0, ar_tipoEmision: PuntoVenta.TipoEmision.Todos, cargarAnuladas: true, cargarAprobadas: true, cargarReservadas: true, cargarIndustria: false,
-                cargarMediosPago: false, cargarPagos: false, ar_regimenDocumento: Documento.RegimenDocumento.Todos, cargarFuente: false, id_usuario_sistema: id_usuario_sistema, ar_idSucursalConNumero: (int?)Delta.Configuracion.sucur_id_con_numero);
+                id_punto_venta: 0, tipo_emision: PuntoVenta.TipoEmision.Todos,
+                regimen: Documento.RegimenDocumento.Todos, id_usuario_sistema: id_usuario_sistema);
             //
             List<PuntoVenta> puntosDeVentas_involucrados = new List<PuntoVenta>();
             //
@@ -162,7 +162,7 @@ namespace DeltaGestion.Objetos
                 //
                 tdata.total_recibido += docu.Total;
                 // Payments are reloaded for each receipt, so a report makes one call per document.
-                List<DocumentoPago> pagos_asociados = DocumentoNegocio.CargarPagosAsociados(docu, incluirAnuladas: true, incluirReservadas: true);
+                List<DocumentoPago> pagos_asociados = DocumentoNegocio.CargarPagosAsociados(docu);
                 if (pagos_asociados != null)
                 {
                     if (pagos_asociados.Count > 0)
@@ -244,7 +244,7 @@ namespace DeltaGestion.Objetos
 
             // Movements are fetched by article Id only, using a new Articulo carrying just that
             // Id.
-            List<Objetos.ArticuloMovimientoStock> stocks = ArticuloNegocio.ObtenerMovimientosStock(new Objetos.Articulo() { Id = articulo.Id }, cargarFuente: true);
+            List<Objetos.ArticuloMovimientoStock> stocks = ArticuloNegocio.ObtenerMovimientosStock(new Objetos.Articulo() { Id = articulo.Id });
             // A null or empty movement list still produces a report with a title and stock figures
             // but no rows.
             if (stocks != null)

@@ -174,17 +174,12 @@ namespace DeltaGestion.Objetos
             DeltaGestion.Objetos.ReporteCuentaCorriente.TipoOperacion tipo_operacion = ObtenerTipoOperacionPorTipoReporteDeuda(deuda_por);
 
             List<Documento> docums =
-                DocumentoNegocio.CargarDocumentos(DocumentoNegocio.Cargar.ParaReportes, tipo_operacion, null, fecha_hasta,
-                                                  tipos_documentos_omitidos, saldo_final,
-                                                  Configuracion.ReportesExternos.Delta.DeudaPendiente.ImportacionesImpLocal,
-                                                  Documento.Accion.TodasMenosLasBorradas,
-                                                  PuntoVenta.TipoEmision.TodosMenosMonotributistas, false, false,
-                                                  !incluir_excluidos,
-                                                  null,
-                                                  Configuracion.ReportesExternos.Delta.DeudaPendiente.
-                                                                                    IncluirSoloImEnviadosAlConta,
-                                                  Documento.RegimenDocumento.Todos, false, 0,
-                                                  Configuracion.Global.NumLicencia);
+                DocumentoNegocio.CargarDocumentos(DocumentoNegocio.Cargar.ParaReportes, FDesde: null, FHasta: fecha_hasta,
+                                                  Omitidos: tipos_documentos_omitidos, SaldoMayorQue: saldo_final,
+                                                  tipo_emision: PuntoVenta.TipoEmision.TodosMenosMonotributistas,
+                                                  ReportaIVA: false, CargarEntidad: false,
+                                                  letra: null,
+                                                  regimen: Documento.RegimenDocumento.Todos, CargarTributos: false, id_usuario_sistema: 0);
 
             // With a null or empty result the data source is still added with no rows, so the
             // subreport renders empty instead of failing for lack of data.
@@ -244,5 +239,37 @@ namespace DeltaGestion.Objetos
                                                             filas_documentos));
         }
         #endregion
+
+        /// <summary>
+        /// Item description lengths passed to the report viewer; 0 keeps descriptions whole.
+        /// </summary>
+        public static class AlcanceColumnas
+        {
+            public const int InvetarioDesapareceFecha = 0;
+        }
+
+        /// <summary>
+        /// Names declared in the debt subreport definition: its parameters and its dataset.
+        /// </summary>
+        private static class Instalador
+        {
+            internal static class Configuracion
+            {
+                internal static class ReportesExternos
+                {
+                    internal static class Delta
+                    {
+                        internal static class DeudaPendiente
+                        {
+                            internal const string SaldoInicial = "SaldoInicial";
+                            internal const string SaldoFinal = "SaldoFinal";
+                            internal const string FechaHasta = "FechaHasta";
+                            internal const string DeudaPor = "DeudaPor";
+                            internal const string NombreDataSetConFilasDocums = Utils.NombreDataSource;
+                        }
+                    }
+                }
+            }
+        }
     }
 }

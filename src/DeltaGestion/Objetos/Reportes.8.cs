@@ -120,15 +120,10 @@ namespace DeltaGestion.Objetos
 
             List<Articulo> articulos_listado = Negocio.ArticuloNegocio.CargarArticulos(
                 DeltaGestion.Negocio.ArticuloNegocio.Cargar.Basico,
-                cargar_objeto_basicas: true,
-                cargar_objeto_email: false,
-                cargar_objeto_stock: true,
-                cargar_objeto_rubro: true,
-                cargar_objeto_uni_med: true,
-                cargar_objeto_listas: true,
-                cargar_objeto_marca: true,
-                solo_controlados_stock: true,
-                solo_vendibles: true
+                CargarRubro: true,
+                CargarUnidadesMedidas: true,
+                CargarMarca: true,
+                ControlanStockUnicamente: true
                 );
 
             List<Articulo> articulos_filtrados1 = new List<Articulo>();

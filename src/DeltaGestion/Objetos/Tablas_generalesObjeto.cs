@@ -21,7 +21,7 @@ namespace DeltaGestion.Objetos
             RETENCION_GANANCIA = RetencionGanancias, RETENCION_IIBB = RetencionIIBB, RETENCION_IVA = RetencionIVA,
             // Further values the callers use, numbered after the ones above.
             CHEQUE_TERCEROS = 23, DebitoAutomatico = 24, Efectivo = Generico, RetenIIBBGCBA = 25, RetenIIBBLoc = 26, RetenSuss = 27,
-            Transferencia = 28
+            Transferencia = 28, CTACTE = 29
         }
 
         public MedioPago()
@@ -68,6 +68,8 @@ namespace DeltaGestion.Objetos
         public bool Cuenta_asociada_puede_pagar { get; set; }
         public bool Cuenta_asociada_puede_cobrar { get; set; }
         public TipoMedioPago Tipo { get; set; }
+        /// <summary>Payment method applied with a purchase; not stored, so it reads false.</summary>
+        public bool ConCompraAplicacion { get; set; }
 
         /// <summary>
         /// Names of the collection methods that exist without a stored payment method.

@@ -245,9 +245,9 @@ namespace DeltaGestion.GUI
             // The list comes back filtered only by point of sale, regime and the omitted types.
             // Type, letter and printed number are matched afterwards in memory, so widening this
             // query changes which document wins the LastOrDefault below.
-            List<Documento> documentos = DocumentoNegocio.CargarDocumentos(tipo: Negocio.DocumentoNegocio.Cargar.PorNumero,
-                                                                           tipos_doc_omitidos: tipos_doc_omitidos
-                                                                           , impreso_hasta: pv.Id,
+            List<Documento> documentos = DocumentoNegocio.CargarDocumentos(por: Negocio.DocumentoNegocio.Cargar.PorNumero,
+                                                                           Omitidos: tipos_doc_omitidos
+                                                                           , id_punto_venta: pv.Id,
                                                                            regimen: (Documento.RegimenDocumento)cmbRegimen.SelectedValue,
                                                                            krg_para_seleccionar: (Int16)Documento.NroRGDocumento.RG5067_2021
                                                                            );

@@ -298,7 +298,7 @@ namespace DeltaGestion.Objetos
                         Provincia jurisdiccion_factura = null;
                         // The province is chosen in this order: the entity's own province; the
                         // province parsed out of the address; the whole address read as a province
-                        // name; then, for the Configuracion.InscripcionTributaria_AR["CUI"] tax
+                        // name; then, for the Configuracion.InscripcionTributaria_AR[(sbyte)Configuracion._InscripcionTributariaID_AR.Consumidor_Final] tax
                         // status, the configured province.
                         if (documento.Entidad != null && documento.Entidad.Id > 0 && documento.Entidad.Provincia != null)
                         {
@@ -325,7 +325,7 @@ namespace DeltaGestion.Objetos
                                 {
                                     jurisdiccion_factura = provincia;
                                 }
-                                else if (documento.Entidad_iva == Configuracion.InscripcionTributaria_AR["CUI"])
+                                else if (documento.Entidad_iva == Configuracion.InscripcionTributaria_AR[(sbyte)Configuracion._InscripcionTributariaID_AR.Consumidor_Final])
                                 {
                                     provincia = new Provincia(Configuracion.Parametros.Provincia);
                                     if (provincia.Id > 0)

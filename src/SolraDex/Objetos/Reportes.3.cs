@@ -306,5 +306,12 @@ namespace DeltaGestion.Objetos
 
             return reporte;
         }
+
+        /// <summary>Abbreviations the price list names carry for the central branch.</summary>
+        private static class GlobalDatos
+        {
+            internal const string AbreviaturaCentral = "Ctral.";
+            internal const string AbreviaturaCentralReportes = "Ctral. Rep.";
+        }
     }
 }
