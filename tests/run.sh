@@ -3,7 +3,7 @@
 set -euo pipefail
 root=$(cd "$(dirname "$0")/.." && pwd)
 export MONO_IOMAP=all
-dotnet build "$root/tests/DeltaGestion.Tests/DeltaGestion.Tests.csproj" -nologo -v q
+dotnet build "$root/tests/DeltaGestion.Tests/DeltaGestion.Tests.csproj" -nologo -v q -clp:ErrorsOnly
 DB_TEST_BASE=delta_test "$root/scripts/db-start.sh" --fresh delta_test
 export DB_TEST_BASE=delta_test
 runner=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe)

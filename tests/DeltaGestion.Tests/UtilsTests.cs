@@ -11,5 +11,15 @@ namespace DeltaGestion.Tests
             Assert.Equal(@"O\'Brien \\ C:\\x\\\'", @"O'Brien \ C:\x\'".EscapeCharsMySQL());
             Assert.Null(((string)null).EscapeCharsMySQL());
         }
+
+        // Companies and customers are accepted only with a CUIT whose check digit is right.
+        [Fact]
+        public void CUITValido_checks_the_digit_and_rejects_short_or_formatted_numbers()
+        {
+            Assert.True(Utils.CUITValido("20111111112"));
+            Assert.False(Utils.CUITValido("20111111113"));
+            Assert.False(Utils.CUITValido("2011111111"));
+            Assert.False(Utils.CUITValido("20-11111111-2"));
+        }
     }
 }
