@@ -138,16 +138,30 @@ namespace DeltaGestion.GUI
                 string mensaje_error = String.Empty;
                 string mensaje_resultado = String.Empty;
 
+                Funciones.EnviarEmails.ConfigurarEmails config;
+                Funciones.EnviarEmails enviarEmails;
+
                 try
                 {
-                    // The e-mail is queued through the existing sending path; the background
-                    // e-mail thread sends it.
-                    MailNegocio.DocMail resultado_envio = MailNegocio.EnviarMail_Documento(documento_a_enviar, destino_email, asunto_email, mensaje_email);
-                    if (resultado_envio.Resultado != MailNegocio.DocMail.DocMailResult_e.OK)
+                    config = new Funciones.EnviarEmails.ConfigurarEmails
                     {
-                        hubo_error = true;
-                        mensaje_error = "No se pudo enviar el mensaje de correo electrónico.";
-                    }
+                        email_host = documento_a_enviar.Punto_venta.Email_host,
+                        email_puerto = documento_a_enviar.Punto_venta.Email_puerto,
+                        email_ssl = documento_a_enviar.Punto_venta.Email_ssl,
+                        email_de_direccion = documento_a_enviar.Punto_venta.Email_de_direccion,
+                        email_de_nombre = documento_a_enviar.Punto_venta.Email_de_nombre,
+                        email_usuario = documento_a_enviar.Punto_venta.Email_usuario,
+                        email_clave = documento_a_enviar.Punto_venta.Email_clave,
+                        email_copia_a = documento_a_enviar.Punto_venta.Email_copia_a,
+
+                        empresa_cuit = documento_a_enviar.Cuit_emisor,
+                        alias_empresa = documento_a_enviar.Empresa_alias,
+                        clave_electronica_puesto = documento_a_enviar.Punto_venta.Clave_electronica,
+                        formato_impresion_preferido = documento_a_enviar.Punto_venta.TamanoImpresion,
+                    };
+
+                    enviarEmails = new Funciones.EnviarEmails(config);
+                    enviarEmails.EnviarDocumento(documento_a_enviar, destino_email, asunto_email, mensaje_email, MyUsuario.Alias, incluye_destinatarios_entidad);
                 }
                 catch (ThreadInterruptedException)
                 {
@@ -226,9 +240,16 @@ namespace DeltaGestion.GUI
             frmTrabajando frmTrabajando = new frmTrabajando("Imprimiendo...");
             ThreadStart delegado = new ThreadStart(() =>
             {
-                // Always prints the original only, through the document printing path; the size
-                // chosen in the dialog is used when the dialog let the user choose one.
-                DocumentoNegocio.ImprimirDocumento(DocumentoConsultado, frmImpresora.impresora_seleccionada, 1, frmImpresora.seleccionar_tamano ? frmImpresora.tamano_impresion : PuntoVenta.TamanosImpresionElectronica.SinEspecificar);
+                // If the system has not finished starting after 5 tries of 500 ms each (about 2.5
+                // seconds), the print is skipped with no message and the progress window is left
+                // as it is.
+                if (Administrador.Sistema.Funciones.UpdateStatus.EsperarInicioSistema(Properties.Settings.Default.PathData, intentos: 5, milisegundosPorIntento: 500) == false)
+                {
+                    return;
+                }
+
+                // Always prints the original only, recorded as a user reprint.
+                DocumentoConsultado.ImprimirEnImpresora(frmImpresora.impresora_seleccionada, imprimir_original: true, imprimir_duplicado: false, motivo_reimpresion: GeneradorPDF.MotivoReimpresion.ValorReimpresionPredefinido.ReimpresionUsuario);
 
                 if (frmTrabajando != null)
                 {

@@ -113,21 +113,57 @@ namespace DeltaGestion.GUI {
           return;
         }
         //bloqueo controles
-        btnEmail.Enabled = false;
+        btnEmail.btnBloquearControl(true);
         //Definimos el formTrabajando, el textoTrabajando y el ThreadTrabajando
         frmTrabajando frmTrabajando = new frmTrabajando("Enviando...", 32, false);
         frmTrabajando.Owner = this;
-        // The worker queues the receipt email with the values fixed once the dialog closed, then
-        // reports the result and unlocks the button on the form's thread.
-        EmailSendWorker envio = new EmailSendWorker {
-          documento_a_enviar = documento_a_enviar,
-          destino_email = destino_email,
-          asunto_email = asunto_email,
-          mensaje_email = mensaje_email,
-          EmailOwner = this,
-          frmTrabajando = frmTrabajando
-        };
-        Thread ThreadTrabajando = new Thread(envio.SendEmail);
+        // The worker only uses values captured before it starts, so the address, subject and
+        // message are fixed once the dialog closes.
+        Thread ThreadTrabajando = new Thread(() => {
+          //generar archivo
+          string nombrearchivo = documento_a_enviar.Tipo_docum_desc + "_" + documento_a_enviar.Impreso_formateado + ".pdf";
+          // A type "Recibo" and number "0001-00000042" give "Recibo_0001-00000042.pdf" in the
+          // temporary directory; sending the same receipt again writes to the same path.
+          string archivo_a_enviar = Path.Combine(
+              AppConfig.Configuracion[AppConfig.CLAVE_directorio_temporal],
+              nombrearchivo
+              );
+
+          //Agregamos la imagen del logo a la hora de exportar el documento a PDF.
+          Bitmap logoPunto_venta = new Bitmap(documento_a_enviar.Punto_venta.LogoPath);
+          byte[] logoPuntoVenta = (byte[])ImageUtils.imageToByteArray(logoPunto_venta);
+          ArchivosNegocio.DocumentoReciboExportarPDF(
+              documento_a_enviar,
+              archivo_a_enviar,
+              logoPuntoVenta
+              );
+
+          //email
+          AppMail correo = new AppMail();
+          correo.AddTo(destino_email);
+
+          string extension = Path.GetExtension(archivo_a_enviar);
+          string nombre_documento = documento_a_enviar.Tipo_docum_desc;
+          nombre_documento = Cadena.String_a_FormatoURL(nombre_documento);
+          // The attachment name keeps only the URL-formatted type description plus the extension,
+          // so it does not include the receipt number.
+          string attach_name = nombre_documento + extension;
+          correo.AddAttachment(archivo_a_enviar, attach_name);
+
+          correo.Subject = asunto_email;
+          correo.Message = mensaje_email;
+          string error = correo.Send();
+          // Send returns an empty string on success; any other text is the error shown to the
+          // user.
+          if (error.Length > 0) {
+            MostrarMensajesEnPrimerPlano("No se ha podido enviar el correo:" + Environment.NewLine + error, Messages.CORREO);
+          } else {
+            MostrarMensajesEnPrimerPlano("Correo enviado", Messages.CORREO);
+          }
+          //fin email
+          //desbloqueamos los controles
+          btnEmail.btnBloquearControl(false);
+        });
         // Apartment state must be set before Start; it cannot be changed once the thread runs.
         ThreadTrabajando.SetApartmentState(ApartmentState.STA);
         ThreadTrabajando.Start();

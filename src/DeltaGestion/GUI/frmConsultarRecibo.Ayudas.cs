@@ -3,12 +3,12 @@ namespace DeltaGestion.GUI
     // Names the receipt e-mail piece (EnviarPorEmail) uses.
     public partial class frmConsultarRecibo
     {
-        private static class Messages
+        private static partial class Messages
         {
             public const string ERROR = Mensajes.msgTituloError;
         }
 
-        private static class Cadena
+        private static partial class Cadena
         {
             // True when the text is missing or empty.
             public static bool VerificarNulo(string texto) { return string.IsNullOrEmpty(texto); }
