@@ -486,7 +486,8 @@ namespace DeltaGestion
                         Decimal valorConMoneda = Decimal.Parse(value, NumberStyles.Currency);
                         // The format string is applied with the current culture. For example,
                         // "1234.5" with "N2" under en-US becomes "1,234.50".
-                        base.Text = valorConMoneda.ToString(this.CurrencyFormat);
+                        string conMoneda = valorConMoneda.ToString(this.CurrencyFormat);
+                        if (base.Text != conMoneda) base.Text = conMoneda;
                     }
                     else
                     {
@@ -519,7 +520,9 @@ namespace DeltaGestion
                         // kg". ObtenerCampoFormato removes exactly " kg", so the separator must
                         // stay a single space in both places.
                         string formateado = value + " " + CtrlFormat;
-                        base.Text = formateado;
+                        // Mono raises TextChanged even when the text does not change, which would
+                        // format again without end; the text is only written when it differs.
+                        if (base.Text != formateado) base.Text = formateado;
                     }
                     else
                     {
