@@ -3,7 +3,7 @@ using DeltaGestion.Negocio;
 
 namespace DeltaGestion.Objetos
 {
-    public class ParametrosEmpresa
+    public partial class ParametrosEmpresa
     {
         public ParametrosEmpresa()
         {
