@@ -67,44 +67,44 @@ namespace DeltaGestion.DAO
             if (entidad.Cuit > 0)
             {
                 long cuit = entidad.Cuit;
-                cod_barras = DAODB.ToSQLValue(ref cuit);
+                cod_barras = Gestion.Utiles.CodigoBarrasEAN128fnc1(ref cuit);
             }
 
             string id_prov = string.Empty;
             if (entidad.Provincia != null)
             {
                 short i = entidad.Provincia.Id;
-                id_prov = DAODB.ToSQLValue(ref i);
+                id_prov = Gestion.Conversiones.Numero.ToNString(ref i);
             }
             string id_pais = string.Empty;
             if (entidad.Pais != null)
             {
                 sbyte i = entidad.Pais.Id;
-                id_pais = DAODB.ToSQLValue(ref i);
+                id_pais = Gestion.Conversiones.Numero.ToNString(ref i);
             }
             string id_representante = string.Empty;
             if (entidad.Representante != null)
             {
                 short i = entidad.Representante.Id;
-                id_representante = DAODB.ToSQLValue(ref i);
+                id_representante = Gestion.Conversiones.Numero.ToNString(ref i);
             }
-            string fecha_ingreso = DAODB.ParseFecha(ref Configuracion.FechaActual, "s");
+            string fecha_ingreso = Gestion.Conversiones.Fecha.ToNString(ref Configuracion.FechaActual, "s");
             if (entidad.Fecha_ingreso > DateTime.MinValue)
             {
                 DateTime fi = entidad.Fecha_ingreso;
-                fecha_ingreso = DAODB.ParseFecha(ref fi, "s");
+                fecha_ingreso = Gestion.Conversiones.Fecha.ToNString(ref fi, "s");
             }
             string id_cond_venta = string.Empty;
             if (entidad.Condicion_venta != null)
             {
                 short i = entidad.Condicion_venta.Id;
-                id_cond_venta = DAODB.ToSQLValue(ref i);
+                id_cond_venta = Gestion.Conversiones.Numero.ToNString(ref i);
             }
             string id_lp = string.Empty;
             if (entidad.Lista_precio != null)
             {
                 int i = entidad.Lista_precio.Id;
-                id_lp = DAODB.ToSQLValue(ref i);
+                id_lp = Gestion.Conversiones.Numero.ToNString(ref i);
             }
             string facturacion_recurrentes_automatica = "0";
             if (entidad.Facturacion_recurrentes_automatica)
@@ -125,7 +125,7 @@ namespace DeltaGestion.DAO
             if (entidad.ExclusionRetGanancias_Hasta > DateTime.MinValue)
             {
                 DateTime hasta = entidad.ExclusionRetGanancias_Hasta;
-                erh = DAODB.ParseFecha(ref hasta, "s");
+                erh = Gestion.Conversiones.Fecha.ToNString(ref hasta, "s");
             }
             string epi = "0";
             if (entidad.ExclusionPercepIVA)
@@ -136,7 +136,7 @@ namespace DeltaGestion.DAO
             if (entidad.ExclusionPercepIVA_Hasta > DateTime.MinValue)
             {
                 DateTime hasta = entidad.ExclusionPercepIVA_Hasta;
-                epih = DAODB.ParseFecha(ref hasta, "s");
+                epih = Gestion.Conversiones.Fecha.ToNString(ref hasta, "s");
             }
             string elpd = "0";
             if (entidad.Excluir_listado_deuda_pendiente)
@@ -157,10 +157,10 @@ namespace DeltaGestion.DAO
             decimal factor_cambio = entidad.Factor_cambio;
 
             Dictionary<string, string> campos_u_i = new Dictionary<string, string>();
-            campos_u_i.Add("Id_empresa", DAODB.ToSQLValue(ref id_empresa));
+            campos_u_i.Add("Id_empresa", Gestion.Conversiones.Numero.ToNString(ref id_empresa));
             campos_u_i.Add("Codigo", entidad.Codigo);
             campos_u_i.Add("Cuit", cod_barras);
-            campos_u_i.Add("Tipo_inscripcion", DAODB.ToSQLValue(ref tipo_inscripcion));
+            campos_u_i.Add("Tipo_inscripcion", Gestion.Conversiones.Numero.ToNString(ref tipo_inscripcion));
             campos_u_i.Add("Rsocial", entidad.Rsocial);
             campos_u_i.Add("Fantasia", entidad.Fantasia);
             campos_u_i.Add("Domicilio", entidad.Domicilio);
@@ -174,8 +174,8 @@ namespace DeltaGestion.DAO
             campos_u_i.Add("Fecha_ingreso", fecha_ingreso);
             campos_u_i.Add("Id_condicion_venta", id_cond_venta);
             campos_u_i.Add("Id_lista_precio", id_lp);
-            campos_u_i.Add("Descuento", DAODB.ToSQLValue(ref descuento));
-            campos_u_i.Add("Saldo", DAODB.ToSQLValue(ref saldo));
+            campos_u_i.Add("Descuento", Gestion.Conversiones.Numero.ToNString(ref descuento, "n", Gestion.Utiles.Formatos_numericos_DB));
+            campos_u_i.Add("Saldo", Gestion.Conversiones.Numero.ToNString(ref saldo, "n", Gestion.Utiles.Formatos_numericos_DB));
             campos_u_i.Add("Facturacion_recurrentes_automatica", facturacion_recurrentes_automatica);
             campos_u_i.Add("Activo", activo);
             campos_u_i.Add("Excluir_retencion_ganancias", er);
@@ -188,14 +188,14 @@ namespace DeltaGestion.DAO
             {
                 campos_u_i.Add("Excluir_percepcion_iva_hasta", epih);
             }
-            campos_u_i.Add("Uif_ingresos_declarados", DAODB.ToSQLValue(ref uif_ingresos_declarados));
+            campos_u_i.Add("Uif_ingresos_declarados", Gestion.Conversiones.Numero.ToNString(ref uif_ingresos_declarados, "n", Gestion.Utiles.Formatos_numericos_DB));
             campos_u_i.Add("Uif_datos", entidad.Uif_datos);
             campos_u_i.Add("Uif_datos_recolectados", uif_dr);
             campos_u_i.Add("Observaciones", entidad.Observaciones);
             campos_u_i.Add("Excluir_listado_deuda_pendiente", elpd);
-            campos_u_i.Add("Factor_cambio", DAODB.ToSQLValue(ref factor_cambio));
+            campos_u_i.Add("Factor_cambio", Gestion.Conversiones.Numero.ToNString(ref factor_cambio, "n", Gestion.Utiles.Formatos_numericos_DB));
             campos_u_i.Add("eliminado", string.Empty);
-            campos_u_i.Add("Fecha_ultima_modificacion = NOW()", ParametrosDB.InsertarValores);
+            campos_u_i.Add("Fecha_ultima_modificacion = NOW()", Gestion.Utiles.NO_ENCONTRADO);
 
             return campos_u_i;
         }
@@ -205,7 +205,7 @@ namespace DeltaGestion.DAO
             int id_empresa = Configuracion.Parametros.Id_empresa;
             Dictionary<string, string> filtros = new Dictionary<string, string>()
             {
-                {"Id_empresa", DAODB.ToSQLValue(ref id_empresa)}
+                {"Id_empresa", Gestion.Conversiones.Numero.ToNString(ref id_empresa)}
             };
             DAODB db = DAODB.sQuery(DAODB.ArmarQuery(
                 DAODB.TipoQuery.SELECT, tabla_defecto, campos_select, filtros));
@@ -220,9 +220,9 @@ namespace DeltaGestion.DAO
             int id_empresa = Configuracion.Parametros.Id_empresa;
             Dictionary<string, string> filtros = new Dictionary<string, string>()
             {
-                {"Id_empresa", DAODB.ToSQLValue(ref id_empresa)}
+                {"Id_empresa", Gestion.Conversiones.Numero.ToNString(ref id_empresa)}
             };
-            filtros.Add(Entidad_saldos_por_periodoDAO.Campos.Id.Nombre(), ParametrosDB.InsertarValores);
+            filtros.Add(Entidad_saldos_por_periodoDAO.Campos.Id.Nombre(), Gestion.Utiles.NO_ENCONTRADO);
             orderBys.Add("Id", "ASC");
             DAODB db = DAODB.sQuery(DAODB.ArmarQuery(
                 DAODB.TipoQuery.INNER,
@@ -240,7 +240,7 @@ namespace DeltaGestion.DAO
                 "select * " +
                 "from entidades " +
                 "left join movimientos on entidades.Id = movimientos.Id_entidad and movimientos.eliminado = '0' " +
-                "where entidades.Id_empresa = '" + DAODB.ToSQLValue(ref id_empresa) + "' and " +
+                "where entidades.Id_empresa = '" + Gestion.Conversiones.Numero.ToNString(ref id_empresa) + "' and " +
                 "entidades.Saldo <> '0' and " +
                 "entidades.eliminado = '0' and " +
                 "movimientos.Id is null";
@@ -253,7 +253,7 @@ namespace DeltaGestion.DAO
             int id_empresa = Configuracion.Parametros.Id_empresa;
             Dictionary<string, string> filtros = new Dictionary<string, string>()
             {
-                {"Id_empresa", DAODB.ToSQLValue(ref id_empresa)}
+                {"Id_empresa", Gestion.Conversiones.Numero.ToNString(ref id_empresa)}
             };
             filtros.Add("Codigo", codigo);
             DAODB db = DAODB.sQuery(DAODB.ArmarQuery(
@@ -266,9 +266,9 @@ namespace DeltaGestion.DAO
             int id_empresa = Configuracion.Parametros.Id_empresa;
             Dictionary<string, string> filtros = new Dictionary<string, string>()
             {
-                {"Id_empresa", DAODB.ToSQLValue(ref id_empresa)}
+                {"Id_empresa", Gestion.Conversiones.Numero.ToNString(ref id_empresa)}
             };
-            filtros.Add("Cuit", DAODB.ToSQLValue(ref cuit));
+            filtros.Add("Cuit", Gestion.Utiles.CodigoBarrasEAN128fnc1(ref cuit));
             DAODB db = DAODB.sQuery(DAODB.ArmarQuery(
                 DAODB.TipoQuery.SELECT, tabla_defecto, campos_select, filtros));
             return db.Tabla;
@@ -279,9 +279,9 @@ namespace DeltaGestion.DAO
             int id_empresa = Configuracion.Parametros.Id_empresa;
             Dictionary<string, string> filtros = new Dictionary<string, string>()
             {
-                {"Id_empresa", DAODB.ToSQLValue(ref id_empresa)}
+                {"Id_empresa", Gestion.Conversiones.Numero.ToNString(ref id_empresa)}
             };
-            filtros.Add("Id", DAODB.ToSQLValue(ref id));
+            filtros.Add("Id", Gestion.Conversiones.Numero.ToNString(ref id));
             DAODB db = DAODB.sQuery(DAODB.ArmarQuery(
                 DAODB.TipoQuery.SELECT, tabla_defecto, campos_select, filtros));
             return db.Tabla;
@@ -292,9 +292,9 @@ namespace DeltaGestion.DAO
             int id_empresa = Configuracion.Parametros.Id_empresa;
             Dictionary<string, string> filtros = new Dictionary<string, string>()
             {
-                {"Id_empresa", DAODB.ToSQLValue(ref id_empresa)}
+                {"Id_empresa", Gestion.Conversiones.Numero.ToNString(ref id_empresa)}
             };
-            filtros.Add("Id > " + DAODB.ToSQLValue(ref id), ParametrosDB.InsertarValores);
+            filtros.Add("Id > " + Gestion.Conversiones.Numero.ToNString(ref id), Gestion.Utiles.NO_ENCONTRADO);
             Dictionary<string, string> orderBys = new Dictionary<string, string>();
             orderBys.Add("Id", "ASC");
             Point limit = new Point();
@@ -310,9 +310,9 @@ namespace DeltaGestion.DAO
             int id_empresa = Configuracion.Parametros.Id_empresa;
             Dictionary<string, string> filtros = new Dictionary<string, string>()
             {
-                {"Id_empresa", DAODB.ToSQLValue(ref id_empresa)}
+                {"Id_empresa", Gestion.Conversiones.Numero.ToNString(ref id_empresa)}
             };
-            filtros.Add("Id < " + DAODB.ToSQLValue(ref id), ParametrosDB.InsertarValores);
+            filtros.Add("Id < " + Gestion.Conversiones.Numero.ToNString(ref id), Gestion.Utiles.NO_ENCONTRADO);
             Dictionary<string, string> orderBys = new Dictionary<string, string>();
             orderBys.Add("Id", "DESC");
             Point limit = new Point();
@@ -328,7 +328,7 @@ namespace DeltaGestion.DAO
             int id_empresa = Configuracion.Parametros.Id_empresa;
             Dictionary<string, string> filtros = new Dictionary<string, string>() 
                 {
-                    {"Id_empresa", DAODB.ToSQLValue(ref id_empresa)}
+                    {"Id_empresa", Gestion.Conversiones.Numero.ToNString(ref id_empresa)}
                 };
             Dictionary<string, string> orderBys = new Dictionary<string, string>();
             orderBys.Add("Id", "ASC");
@@ -345,16 +345,16 @@ namespace DeltaGestion.DAO
             int id_empresa = Configuracion.Parametros.Id_empresa;
             Dictionary<string, string> filtros = new Dictionary<string, string>() 
                 {
-                    {"Id_empresa", DAODB.ToSQLValue(ref id_empresa)}
+                    {"Id_empresa", Gestion.Conversiones.Numero.ToNString(ref id_empresa)}
                 };
             filtros.Add("Activo", "1");
             if (string.IsNullOrEmpty(fecha_menor_a))
             {
-                filtros.Add("Eliminado = '0'", ParametrosDB.InsertarValores);
+                filtros.Add("Eliminado = '0'", Gestion.Utiles.NO_ENCONTRADO);
             }
             else
             {
-                filtros.Add("(Eliminado = '0' OR Fecha_ultima_sinc_API < '" + EscaparTexto(fecha_menor_a) + "')", ParametrosDB.InsertarValores);
+                filtros.Add("(Eliminado = '0' OR Fecha_ultima_sinc_API < '" + EscaparTexto(fecha_menor_a) + "')", Gestion.Utiles.NO_ENCONTRADO);
             }
 
             Dictionary<string, string> orderBys = new Dictionary<string, string>();
@@ -369,9 +369,9 @@ namespace DeltaGestion.DAO
             int id_empresa = Configuracion.Parametros.Id_empresa;
             Dictionary<string, string> filtros = new Dictionary<string, string>()
             {
-                {"Id_empresa", DAODB.ToSQLValue(ref id_empresa)}
+                {"Id_empresa", Gestion.Conversiones.Numero.ToNString(ref id_empresa)}
             };
-            filtros.Add("Rsocial like '" + EscaparTexto(rsocial) + "%'", ParametrosDB.InsertarValores);
+            filtros.Add("Rsocial like '" + EscaparTexto(rsocial) + "%'", Gestion.Utiles.NO_ENCONTRADO);
             DAODB db = DAODB.sQuery(DAODB.ArmarQuery(
                 DAODB.TipoQuery.SELECT, tabla_defecto, campos_select, filtros));
             return db.Tabla;
@@ -404,12 +404,12 @@ namespace DeltaGestion.DAO
             int id_empresa = Configuracion.Parametros.Id_empresa;
             Dictionary<string, string> filtros = new Dictionary<string, string>()
             {
-                {"Id_empresa", DAODB.ToSQLValue(ref id_empresa)},
-                {" " + tabla_defecto + ".Saldo IS NOT NULL AND " + tabla_defecto + ".Saldo > " + DAODB.ToSQLValue(ref saldo), ParametrosDB.InsertarValores}
+                {"Id_empresa", Gestion.Conversiones.Numero.ToNString(ref id_empresa)},
+                {" " + tabla_defecto + ".Saldo IS NOT NULL AND " + tabla_defecto + ".Saldo > " + Gestion.Conversiones.Numero.ToNString(ref saldo, "n", Gestion.Utiles.Formatos_numericos_DB), Gestion.Utiles.NO_ENCONTRADO}
             };
             if (excluir_excluidos_por_abm)
             {
-                filtros.Add("Excluir_listado_deuda_pendiente = '0'", ParametrosDB.InsertarValores);
+                filtros.Add("Excluir_listado_deuda_pendiente = '0'", Gestion.Utiles.NO_ENCONTRADO);
             }
             if (!string.IsNullOrEmpty(id_representante))
             {
@@ -424,7 +424,7 @@ namespace DeltaGestion.DAO
             }
             if (!string.IsNullOrEmpty(codigo_comienza))
             {
-                filtros.Add(" " + tabla_defecto + ".Codigo like '" + EscaparTexto(codigo_comienza) + "%'", ParametrosDB.InsertarValores);
+                filtros.Add(" " + tabla_defecto + ".Codigo like '" + EscaparTexto(codigo_comienza) + "%'", Gestion.Utiles.NO_ENCONTRADO);
             }
             DAODB db = DAODB.sQuery(DAODB.ArmarQuery(DAODB.TipoQuery.SELECT, tabla_defecto, campos_select, filtros, null, new Point(), joins));
             return db.Tabla;
@@ -435,10 +435,10 @@ namespace DeltaGestion.DAO
             int id_empresa = Configuracion.Parametros.Id_empresa;
             Dictionary<string, string> filtros = new Dictionary<string, string>()
             {
-                {"Id_empresa", DAODB.ToSQLValue(ref id_empresa)}
+                {"Id_empresa", Gestion.Conversiones.Numero.ToNString(ref id_empresa)}
             };
-            filtros.Add("Saldo <> " + DAODB.ToSQLValue(ref saldo),
-                ParametrosDB.InsertarValores);
+            filtros.Add("Saldo <> " + Gestion.Conversiones.Numero.ToNString(ref saldo, "n", Gestion.Utiles.Formatos_numericos_DB),
+                Gestion.Utiles.NO_ENCONTRADO);
             DAODB db = DAODB.sQuery(DAODB.ArmarQuery(
                 DAODB.TipoQuery.SELECT, tabla_defecto, campos_select, filtros));
             return db.Tabla;
@@ -449,7 +449,7 @@ namespace DeltaGestion.DAO
             int id_empresa = Configuracion.Parametros.Id_empresa;
             Dictionary<string, string> filtros = new Dictionary<string, string>() 
                 {
-                    {"Id_empresa", DAODB.ToSQLValue(ref id_empresa)}
+                    {"Id_empresa", Gestion.Conversiones.Numero.ToNString(ref id_empresa)}
                 };
             Dictionary<string, string> orderBys = new Dictionary<string, string>();
             orderBys.Add("Id", "DESC");
@@ -467,7 +467,7 @@ namespace DeltaGestion.DAO
 
             DAODB db = DAODB.sQuery(DAODB.ArmarQuery(
                 DAODB.TipoQuery.INSERT, tabla_defecto, campos_u_i, null));
-            return Convert.ToInt32(db.Registro(0, 0));
+            return Gestion.Conversiones.Numero.ToN(db.Registro(Gestion.Indice.A, Gestion.Indice.A));
         }
 
         public static void Actualizar(Entidad entidad)
@@ -475,17 +475,17 @@ namespace DeltaGestion.DAO
             int id_empresa = Configuracion.Parametros.Id_empresa;
             Dictionary<string, string> filtros = new Dictionary<string, string>()
             {
-                {"Id_empresa", DAODB.ToSQLValue(ref id_empresa)}
+                {"Id_empresa", Gestion.Conversiones.Numero.ToNString(ref id_empresa)}
             };
             int id = entidad.Id;
-            filtros.Add("Id", DAODB.ToSQLValue(ref id));
+            filtros.Add("Id", Gestion.Conversiones.Numero.ToNString(ref id));
             DAODB db = DAODB.sQuery(DAODB.ArmarQuery(
                 DAODB.TipoQuery.UPDATE, tabla_defecto, campos_update_insert(entidad), filtros));
         }
 
         public static void ActualizarUltimaSincAPI(Entidad entidad)
         {
-            if (entidad == null || entidad.Id < 1)
+            if (entidad == null || entidad.Id < Gestion.Indice.A)
             {
                 return;
             }
@@ -493,7 +493,7 @@ namespace DeltaGestion.DAO
             int id = entidad.Id;
             Dictionary<string, string> filtros = new Dictionary<string, string>()
             {
-                {"Id", DAODB.ToSQLValue(ref id)}
+                {"Id", Gestion.Conversiones.Numero.ToNString(ref id)}
             };
             DateTime ultima_sinc_API = entidad.Ultima_sinc_API;
             DAODB db = DAODB.sQuery(DAODB.ArmarQuery(
@@ -501,25 +501,25 @@ namespace DeltaGestion.DAO
                 tabla_defecto,
                 new Dictionary<string, string>()
                 {
-                    {"Fecha_ultima_sinc_API", DAODB.ParseFecha(ref ultima_sinc_API, "s")}
+                    {"Fecha_ultima_sinc_API", Gestion.Conversiones.Fecha.ToNString(ref ultima_sinc_API, "s")}
                 },
                 filtros));
         }
 
         public static void ActualizarUltimaSincAPI(List<Entidad> entidades, DateTime Ultima_sinc_API)
         {
-            if (entidades == null || entidades.Count() < 1)
+            if (entidades == null || entidades.Count() < Gestion.Indice.A)
             {
                 return;
             }
 
             List<int> ids = entidades.Select(e => e.Id).ToList();
 
-            string fecha = DAODB.ParseFecha(ref Ultima_sinc_API, "s");
+            string fecha = Gestion.Conversiones.Fecha.ToNString(ref Ultima_sinc_API, "s");
             DAODB db = DAODB.sQuery(
                 "UPDATE entidades " +
                 "SET Fecha_ultima_sinc_API = '" + fecha + "' " +
-                "WHERE Id IN (" + string.Join(",", ids.Select(id => id.ToString())) + ")");
+                "WHERE Id IN (" + string.Join(",", ids.Select(id => Gestion.Conversiones.Texto.ToNString("{0}", id))) + ")");
         }
 
         public static void ActualizarSaldo(Entidad entidad)
@@ -527,12 +527,13 @@ namespace DeltaGestion.DAO
             int id_empresa = Configuracion.Parametros.Id_empresa;
             int id = entidad.Id;
             Dictionary<string, string> campos_update = new Dictionary<string, string>();
-            campos_update.Add("Id_empresa", DAODB.ToSQLValue(ref id_empresa));
-            campos_update.Add("Id", DAODB.ToSQLValue(ref id));
+            campos_update.Add("Id_empresa", Gestion.Conversiones.Numero.ToNString(ref id_empresa));
+            campos_update.Add("Id", Gestion.Conversiones.Numero.ToNString(ref id));
             decimal saldo = entidad.Saldo;
             Dictionary<string, string> campos_change = new Dictionary<string, string>();
             campos_change.Add("Saldo",
-                DAODB.ToSQLValue(ref saldo));
+                Gestion.Conversiones.Numero.ToNString(ref saldo,
+                    "n", Gestion.Utiles.Formatos_numericos_DB));
             DAODB db = DAODB.sQuery(DAODB.ArmarQuery(
                 DAODB.TipoQuery.UPDATE, tabla_defecto, campos_change, campos_update));
         }
@@ -542,12 +543,13 @@ namespace DeltaGestion.DAO
             int id_empresa = Configuracion.Parametros.Id_empresa;
             int id = entidad.Id;
             Dictionary<string, string> campos_update = new Dictionary<string, string>();
-            campos_update.Add("Id_empresa", DAODB.ToSQLValue(ref id_empresa));
-            campos_update.Add("Id", DAODB.ToSQLValue(ref id));
+            campos_update.Add("Id_empresa", Gestion.Conversiones.Numero.ToNString(ref id_empresa));
+            campos_update.Add("Id", Gestion.Conversiones.Numero.ToNString(ref id));
             DateTime fecha_ingreso = entidad.Fecha_ingreso;
             Dictionary<string, string> campos_change = new Dictionary<string, string>();
             campos_change.Add("Fecha_ingreso",
-                DAODB.ParseFecha(ref fecha_ingreso, "s"));
+                Gestion.Conversiones.Fecha.ToNString(ref fecha_ingreso,
+                    "s"));
             DAODB db = DAODB.sQuery(DAODB.ArmarQuery(
                 DAODB.TipoQuery.UPDATE, tabla_defecto, campos_change, campos_update));
         }
@@ -557,10 +559,10 @@ namespace DeltaGestion.DAO
             int id_empresa = Configuracion.Parametros.Id_empresa;
             Dictionary<string, string> filtros = new Dictionary<string, string>()
             {
-                {"Id_empresa", DAODB.ToSQLValue(ref id_empresa)}
+                {"Id_empresa", Gestion.Conversiones.Numero.ToNString(ref id_empresa)}
             };
             int id = entidad.Id;
-            filtros.Add("Id", DAODB.ToSQLValue(ref id));
+            filtros.Add("Id", Gestion.Conversiones.Numero.ToNString(ref id));
             DAODB db = DAODB.sQuery(DAODB.ArmarQuery(
                 DAODB.TipoQuery.UPDATE, tabla_defecto, campos_update_insert(entidad), filtros));
         }
@@ -578,7 +580,7 @@ namespace DeltaGestion.DAO
             DAODB db = DAODB.sQuery(
                 "SELECT COUNT(*) AS cantidad " +
                 "FROM " + tabla_defecto + " " +
-                "WHERE Id_empresa = " + DAODB.ToSQLValue(ref id_empresa));
+                "WHERE Id_empresa = " + Gestion.Conversiones.Numero.ToNString(ref id_empresa));
             return db.Tabla;
         }
 
@@ -592,7 +594,7 @@ namespace DeltaGestion.DAO
                 "FROM " +
                 tabla_defecto +
                 " WHERE Id_empresa = '" +
-                DAODB.ToSQLValue(ref id_empresa) +
+                Gestion.Conversiones.Numero.ToNString(ref id_empresa) +
                 "' " +
                 // Deben ser numeros 
                 "and (codigo REGEXP '^[0-9]+$' or codigo REGEXP '^[0-9]+[.][0-9]+$') " +
