@@ -8,12 +8,12 @@ namespace DeltaGestion.DAO
 
 
         /// <summary>
-        /// Returns the id the INSERT generated, read through DAODB.Registro(); callers
+        /// Returns the id the INSERT generated, read through QueryProperties.INSERT_Id; callers
         /// need it because documento.Id is not set by this method.
         /// </summary>
         public static int Insertar(Documento documento)
         {
-            return DAODB.sQuery(DAODB.ArmarQuery(DAODB.TipoQuery.INSERT, tabla_documentos, campos_update_insert(documento))).Registro();
+            return DAODB.sQuery(DAODB.ArmarQuery(DAODB.TipoQuery.INSERT, tabla_documentos, campos_update_insert(documento))).Registro(DAODB.QueryProperties.INSERT_Id);
         }
 
         /// <summary>
@@ -25,8 +25,8 @@ namespace DeltaGestion.DAO
             var condiciones_update = new Dictionary<string, string>();
             // The row is matched on company and Id together; a document whose Id belongs to
             // another company is left untouched and no error is raised here.
-            condiciones_update["Id_empresa"] = DAODB.Valor(Configuracion.Parametros.Id_empresa);
-            condiciones_update["Id"] = DAODB.Valor(documento.Id);
+            condiciones_update[Entidades.Documento.Columnas.ID_empresa] = DAO.SQLUtils.GetAsSafeSQLParamString(Configuracion.Parametros.Id_empresa);
+            condiciones_update[Entidades.Documento.Columnas.Id_Unico] = DAO.SQLUtils.GetAsSafeSQLParamString(documento.Id);
 
             DAODB.sQuery(
                 DAODB.ArmarQuery(
@@ -44,11 +44,11 @@ namespace DeltaGestion.DAO
         public static void AsociarConEntidad(Documento documento, int entidad_id)
         {
             var valores_update = new Dictionary<string, string>();
-            valores_update["Id_entidad"] = DAODB.Valor(entidad_id);
+            valores_update[Entidades.Documento.Columnas.Id_entidad] = DAO.SQLUtils.GetAsSafeSQLParamString(entidad_id);
 
             var condiciones_update = new Dictionary<string, string>();
-            condiciones_update["Id_empresa"] = DAODB.Valor(Configuracion.Parametros.Id_empresa);
-            condiciones_update["Id"] = DAODB.Valor(documento.Id);
+            condiciones_update[Entidades.Documento.Columnas.ID_empresa] = DAO.SQLUtils.GetAsSafeSQLParamString(Configuracion.Parametros.Id_empresa);
+            condiciones_update[Entidades.Documento.Columnas.Id_Unico] = DAO.SQLUtils.GetAsSafeSQLParamString(documento.Id);
 
             DAODB.sQuery(
                 DAODB.ArmarQuery(
@@ -72,8 +72,8 @@ namespace DeltaGestion.DAO
                 DAODB.ArmarQuery(
                     DAODB.TipoQuery.UPDATE,
                     tabla_documentos,
-                    new Dictionary<string, string> { { "Id_esperado", ParametrosDB.InsertarValores } },
-                    new Dictionary<string, string> { { "Id_entidad = entidades.Id", ParametrosDB.InsertarValores } }
+                    Entidades.Documento.Columnas.Id_esperado,
+                    $"{Entidades.Documento.Columnas.Id_entidad} = {Entidades.Entidad.Columnas.Id_unico}"
                 )
             );
         }
@@ -87,11 +87,11 @@ namespace DeltaGestion.DAO
             var campos_update = new Dictionary<string, string>();
             // defaultValue null lets a missing balance be stored as NULL rather than as some
             // fallback value.
-            campos_update["Pendiente"] = DAODB.Valor(documento.Pendiente);
+            campos_update[Entidades.Documento.Columnas.Pendiente] = DAO.SQLUtils.GetAsSafeSQLParamString(documento.Pendiente, defaultValue: null);
 
             var condiciones_update = new Dictionary<string, string>();
-            condiciones_update["Id_empresa"] = DAODB.Valor(Configuracion.Parametros.Id_empresa);
-            condiciones_update["Id"] = DAODB.Valor(documento.Id);
+            condiciones_update[Entidades.Documento.Columnas.ID_empresa] = DAO.SQLUtils.GetAsSafeSQLParamString(Configuracion.Parametros.Id_empresa);
+            condiciones_update[Entidades.Documento.Columnas.Id_Unico] = DAO.SQLUtils.GetAsSafeSQLParamString(documento.Id);
 
             DAODB.sQuery(
                 DAODB.ArmarQuery(
@@ -110,11 +110,11 @@ namespace DeltaGestion.DAO
         public static void ActualizarValorNoGravado(Documento documento)
         {
             var campos_update = new Dictionary<string, string>();
-            campos_update["No_gravado"] = DAODB.Valor(documento.No_gravado);
+            campos_update[Entidades.Documento.Columnas.No_gravado] = DAO.SQLUtils.GetAsSafeSQLParamString(documento.No_gravado, defaultValue: null);
 
             var condiciones_update = new Dictionary<string, string>();
-            condiciones_update["Id_empresa"] = DAODB.Valor(Configuracion.Parametros.Id_empresa);
-            condiciones_update["Id"] = DAODB.Valor(documento.Id);
+            condiciones_update[Entidades.Documento.Columnas.ID_empresa] = DAO.SQLUtils.GetAsSafeSQLParamString(Configuracion.Parametros.Id_empresa);
+            condiciones_update[Entidades.Documento.Columnas.Id_Unico] = DAO.SQLUtils.GetAsSafeSQLParamString(documento.Id);
 
             DAODB.sQuery(
                 DAODB.ArmarQuery(
@@ -132,11 +132,11 @@ namespace DeltaGestion.DAO
         public static void ActualizarValorIVA(Documento documento)
         {
             var campos_update = new Dictionary<string, string>();
-            campos_update["Iva"] = DAODB.Valor(documento.Iva);
+            campos_update[Entidades.Documento.Columnas.Iva] = DAO.SQLUtils.GetAsSafeSQLParamString(documento.Iva, defaultValue: null);
 
             var condiciones_update = new Dictionary<string, string>();
-            condiciones_update["Id_empresa"] = DAODB.Valor(Configuracion.Parametros.Id_empresa);
-            condiciones_update["Id"] = DAODB.Valor(documento.Id);
+            condiciones_update[Entidades.Documento.Columnas.ID_empresa] = DAO.SQLUtils.GetAsSafeSQLParamString(Configuracion.Parametros.Id_empresa);
+            condiciones_update[Entidades.Documento.Columnas.Id_Unico] = DAO.SQLUtils.GetAsSafeSQLParamString(documento.Id);
 
             DAODB.sQuery(
                 DAODB.ArmarQuery(
@@ -155,11 +155,11 @@ namespace DeltaGestion.DAO
         public static void ActualizarIdDocumentoPadre(Documento documento)
         {
             var campos_update = new Dictionary<string, string>();
-            campos_update["Id_documento_padre"] = DAODB.Valor(documento.Id_documento_padre);
+            campos_update[Entidades.Documento.Columnas.Id_documento_padre] = DAO.SQLUtils.GetAsSafeSQLParamString(documento.Id_documento_padre, defaultValue: null);
 
             var condiciones_update = new Dictionary<string, string>();
-            condiciones_update["Id_empresa"] = DAODB.Valor(Configuracion.Parametros.Id_empresa);
-            condiciones_update["Id"] = DAODB.Valor(documento.Id);
+            condiciones_update[Entidades.Documento.Columnas.ID_empresa] = DAO.SQLUtils.GetAsSafeSQLParamString(Configuracion.Parametros.Id_empresa);
+            condiciones_update[Entidades.Documento.Columnas.Id_Unico] = DAO.SQLUtils.GetAsSafeSQLParamString(documento.Id);
 
             DAODB.sQuery(
                 DAODB.ArmarQuery(
@@ -178,11 +178,11 @@ namespace DeltaGestion.DAO
         public static void ActualizarRegimen(Documento documento)
         {
             var campos_update = new Dictionary<string, string>();
-            campos_update["Regimen"] = DAODB.Valor(documento.Regimen);
+            campos_update[Entidades.Documento.Columnas.Regimen] = DAO.SQLUtils.GetAsSafeSQLParamString(documento.Regimen, defaultValue: null);
 
             var condiciones_update = new Dictionary<string, string>();
-            condiciones_update["Id_empresa"] = DAODB.Valor(Configuracion.Parametros.Id_empresa);
-            condiciones_update["Id"] = DAODB.Valor(documento.Id);
+            condiciones_update[Entidades.Documento.Columnas.ID_empresa] = DAO.SQLUtils.GetAsSafeSQLParamString(Configuracion.Parametros.Id_empresa);
+            condiciones_update[Entidades.Documento.Columnas.Id_Unico] = DAO.SQLUtils.GetAsSafeSQLParamString(documento.Id);
 
             DAODB.sQuery(
                 DAODB.ArmarQuery(

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
+using DeltaGestion.Comandos;
 using DeltaGestion.Objetos;
 
 namespace DeltaGestion.DAO
@@ -24,44 +25,45 @@ namespace DeltaGestion.DAO
         /// </summary>
         public static void AsociarItem(int id_documento, DocumentoItem item)
         {
-            // Both flags start as 0 and switch to 1 only when the item's boolean is set.
-            short trazar_stock = 0;
-            short impuesto_interno_porcentual = 0;
+            // Both flags start as the "do not convert" value and switch to the yes/no form only
+            // when the item's boolean is set.
+            short trazar_stock = Indefinido.NoConvertir;
+            short impuesto_interno_porcentual = Indefinido.NoConvertir;
 
             if (item.Controla_stock)
             {
-                trazar_stock = 1;
+                trazar_stock = Convertir.ASiNoBoolean;
             }
 
             if (item.Impuesto_interno_es_porcentual)
             {
-                impuesto_interno_porcentual = 1;
+                impuesto_interno_porcentual = Convertir.ASiNoBoolean;
             }
 
             Dictionary<string, string> datos_insert = new Dictionary<string, string>();
-            datos_insert.Add("id_documento", DAODB.Valor(id_documento));
-            datos_insert.Add("id_articulo", DAODB.Valor(item.Id_articulo));
-            datos_insert.Add("codigo", DAODB.Valor(item.Codigo));
-            datos_insert.Add("descripcion", DAODB.Valor(item.Descripcion));
-            // Every numeric column is written with its full precision, so the stored values are not
-            // rounded to two places.
-            datos_insert.Add("cantidad", DAODB.Valor(item.Cantidad));
-            datos_insert.Add("id_unidad", DAODB.Valor(item.Id_unidad_medida));
-            datos_insert.Add("unidad", DAODB.Valor(item.Unidad_medida));
-            datos_insert.Add("unidad_factor", DAODB.Valor(item.Unidad_medida_factor));
-            datos_insert.Add("peso", DAODB.Valor(item.Peso));
-            datos_insert.Add("marca", DAODB.Valor(item.Marca));
-            datos_insert.Add("precio", DAODB.Valor(item.Precio_unitario));
-            datos_insert.Add("descuento", DAODB.Valor(item.Descuento));
-            datos_insert.Add("iva", DAODB.Valor(item.IVA));
+            datos_insert.Add("id_documento", ConvertirDB.A(id_documento));
+            datos_insert.Add("id_articulo", ConvertirDB.A(item.Id_articulo));
+            datos_insert.Add("codigo", ConvertirDB.A(item.Codigo));
+            datos_insert.Add("descripcion", ConvertirDB.A(item.Descripcion));
+            // Every numeric column uses Decimales.MAXIMO, so the stored values keep the item's
+            // full precision and are not rounded to two places.
+            datos_insert.Add("cantidad", ConvertirDB.A(item.Cantidad, EnumServer.Tipo.MySQL, Decimales.MAXIMO));
+            datos_insert.Add("id_unidad", ConvertirDB.A(item.Id_unidad_medida));
+            datos_insert.Add("unidad", ConvertirDB.A(item.Unidad_medida));
+            datos_insert.Add("unidad_factor", ConvertirDB.A(item.Unidad_medida_factor, EnumServer.Tipo.MySQL, Decimales.MAXIMO));
+            datos_insert.Add("peso", ConvertirDB.A(item.Peso, EnumServer.Tipo.MySQL, Decimales.MAXIMO));
+            datos_insert.Add("marca", ConvertirDB.A(item.Marca));
+            datos_insert.Add("precio", ConvertirDB.A(item.Precio_unitario, EnumServer.Tipo.MySQL, Decimales.MAXIMO));
+            datos_insert.Add("descuento", ConvertirDB.A(item.Descuento, EnumServer.Tipo.MySQL, Decimales.MAXIMO));
+            datos_insert.Add("iva", ConvertirDB.A(item.IVA, EnumServer.Tipo.MySQL, Decimales.MAXIMO));
             // This stores the flag saying the internal tax is a percentage. The amount itself goes
             // in impuesto_interno_neto.
-            datos_insert.Add("impuesto_interno", DAODB.Valor(impuesto_interno_porcentual));
-            datos_insert.Add("impuesto_interno_neto", DAODB.Valor(item.Impuestos_internos_neto));
-            datos_insert.Add("total", DAODB.Valor(item.Total));
-            datos_insert.Add("trazar_stock", DAODB.Valor(trazar_stock));
+            datos_insert.Add("impuesto_interno", ConvertirDB.A(impuesto_interno_porcentual));
+            datos_insert.Add("impuesto_interno_neto", ConvertirDB.A(item.Impuestos_internos_neto, EnumServer.Tipo.MySQL, Decimales.MAXIMO));
+            datos_insert.Add("total", ConvertirDB.A(item.Total, EnumServer.Tipo.MySQL, Decimales.MAXIMO));
+            datos_insert.Add("trazar_stock", ConvertirDB.A(trazar_stock));
             // Stored per line so totals can be converted from the document currency later.
-            datos_insert.Add("moneda_factor", DAODB.Valor(item.Moneda_factor));
+            datos_insert.Add("moneda_factor", ConvertirDB.A(item.Moneda_factor, EnumServer.Tipo.MySQL, Decimales.MAXIMO));
 
             DAODB.sQuery(DAODB.ArmarQuery(
                 DAODB.TipoQuery.INSERT,
@@ -83,12 +85,12 @@ namespace DeltaGestion.DAO
         public static void AsociarTributo(int id_documento, DocumentoTributo tributo)
         {
             Dictionary<string, string> datos_insert = new Dictionary<string, string>();
-            datos_insert.Add("id_documento", DAODB.Valor(id_documento));
-            datos_insert.Add("tipo_tributo", DAODB.Valor(tributo.Tipo_tributo));
-            datos_insert.Add("id_provincia", DAODB.Valor(tributo.Id_provincia));
-            datos_insert.Add("porcentaje", DAODB.Valor(tributo.Porcentaje));
-            datos_insert.Add("base_calculo", DAODB.Valor(tributo.Base));
-            datos_insert.Add("valor", DAODB.Valor(tributo.Valor));
+            datos_insert.Add("id_documento", ConvertirDB.A(id_documento));
+            datos_insert.Add("tipo_tributo", ConvertirDB.A(tributo.Tipo_tributo));
+            datos_insert.Add("id_provincia", ConvertirDB.A(tributo.Id_provincia));
+            datos_insert.Add("porcentaje", ConvertirDB.A(tributo.Porcentaje, EnumServer.Tipo.MySQL, Decimales.MAXIMO));
+            datos_insert.Add("base_calculo", ConvertirDB.A(tributo.Base, EnumServer.Tipo.MySQL, Decimales.MAXIMO));
+            datos_insert.Add("valor", ConvertirDB.A(tributo.Valor, EnumServer.Tipo.MySQL, Decimales.MAXIMO));
 
             DAODB.sQuery(DAODB.ArmarQuery(
                 DAODB.TipoQuery.INSERT,
@@ -142,7 +144,7 @@ namespace DeltaGestion.DAO
         public static void ActualizarPago(DocumentoPago pago)
         {
             Dictionary<string, string> datos_pago_where = new Dictionary<string, string>();
-            datos_pago_where.Add("id", DAODB.Valor(pago.Id));
+            datos_pago_where.Add("id", ConvertirDB.A(pago.Id));
             DAODB.sQuery(DAODB.ArmarQuery(
                 DAODB.TipoQuery.UPDATE,
                 tabla_pagos,
@@ -158,9 +160,9 @@ namespace DeltaGestion.DAO
         public static int InsertarTrazabilidad(DocumentosTrazabilidad trazabilidad)
         {
             // Reads the first cell of the insert result as the new record id. If that cell does
-            // not hold a number, the returned value comes from whatever Convert.ToInt32 makes of
+            // not hold a number, the returned value comes from whatever Convertir.AInt makes of
             // it.
-            return System.Convert.ToInt32(DAODB.sQuery(DAODB.ArmarQuery(
+            return Convertir.AInt(DAODB.sQuery(DAODB.ArmarQuery(
                 DAODB.TipoQuery.INSERT,
                 tabla_trazabilidad,
                 campos_update_insert_trazabilidad(trazabilidad),
@@ -181,26 +183,26 @@ namespace DeltaGestion.DAO
         public static DataTable ObtenerUltimoPagoPorMedioDePago(short id_medio_pago, int anio = 0, string tipo_emision = null)
         {
             Dictionary<string, string> datos_where = new Dictionary<string, string>();
-            datos_where.Add(tabla_pagos + ".id_medio_pago", DAODB.Valor(id_medio_pago));
+            datos_where.Add(tabla_pagos + ".id_medio_pago", ConvertirDB.A(id_medio_pago));
             if (anio > 0)
             {
                 // Raw condition used as the key with an empty value, so it must already be
                 // complete SQL. A payment matches the year if either its actual date or its
                 // planned date falls in it.
-                datos_where.Add("(YEAR(" + tabla_pagos + ".fecha) = " + DAODB.Valor(anio) +
-                    " OR YEAR(" + tabla_pagos + ".fecha_prevista) = " + DAODB.Valor(anio) + ")", "");
+                datos_where.Add("(YEAR(" + tabla_pagos + ".fecha) = " + ConvertirDB.A(anio) +
+                    " OR YEAR(" + tabla_pagos + ".fecha_prevista) = " + ConvertirDB.A(anio) + ")", "");
             }
-            if (!string.IsNullOrEmpty(tipo_emision))
+            if (!Validar.NuloVacio(tipo_emision))
             {
-                // Any tipo_emision other than Fiscal (fiscal controller), even an unrecognised one, selects
+                // Any tipo_emision other than Controlador, even an unrecognised one, selects
                 // payments whose type has controlador false.
-                if (string.Equals(tipo_emision, PuntoVenta.TipoEmision.Fiscal.ToString(), System.StringComparison.OrdinalIgnoreCase))
+                if (Calculo.EsIgualString(tipo_emision, EnumVenta.TipoEmision.Controlador))
                 {
-                    datos_where.Add("documentos_pagos_tipos.controlador", "1");
+                    datos_where.Add("documentos_pagos_tipos.controlador", EnumAPP.TRUE);
                 }
                 else
                 {
-                    datos_where.Add("documentos_pagos_tipos.controlador", "0");
+                    datos_where.Add("documentos_pagos_tipos.controlador", EnumAPP.FALSE);
                 }
             }
             Dictionary<string, string> datos_orderby = new Dictionary<string, string>();

@@ -1,4 +1,6 @@
+using DeltaGestion.Helpers;
 using DeltaGestion.Objetos;
+using DeltaGestion.Services;
 using MySql.Data.MySqlClient;
 using Newtonsoft.Json;
 using System.Collections.Generic;
@@ -42,8 +44,9 @@ namespace DeltaGestion.DAO
             campos.Add("emision", pago.Emision.ToString("yyyy-MM-dd"));
             campos.Add("vencimiento", pago.Vencimiento.ToString("yyyy-MM-dd"));
             campos.Add("pendiente", pago.Pendiente.ToString("F", Configuracion.CInfo));
-            // Whether the payment was issued locally, written as 1 or 0.
-            campos.Add("emision_local", pago.Emision_local.cDataBase());
+            // The local issue time keeps its time of day through ToMySQLString, while emision and
+            // vencimiento above keep only the date.
+            campos.Add("emision_local", pago.Emision_local.ToMySQLString());
             campos.Add("documentos_imputados", pago.Documentos_imputados_json);       
             return campos;
         }
@@ -82,7 +85,7 @@ namespace DeltaGestion.DAO
             var campos = new Dictionary<string, string>();
             campos.Add("id_empresa", Configuracion.Parametros.Id_empresa.ToString());
             // The log time is taken when the fields are built, not when the row is written.
-            campos.Add("fecha_log", DAODB.Valor(System.DateTime.Now));
+            campos.Add("fecha_log", System.DateTime.Now.ToMySQLString());
             campos.Add("id_docum_orig", trazabilidad.Id_docum.ToString());
             campos.Add("fecha_docum", trazabilidad.Fecha_docum.ToString("yyyy-MM-dd"));
             campos.Add("tipo_docum", trazabilidad.Tipo_docum.ToString());
@@ -102,8 +105,9 @@ namespace DeltaGestion.DAO
             Dictionary<string, string> camposWhere = new Dictionary<string, string>();
             camposWhere.Add("documento_id", documento.Id.ToString());
             Dictionary<string, string> campos = new Dictionary<string, string>();
-            // Every entry selects the column under its own name.
-            campos.Add("impuesto_id", "impuesto_id");
+            // impuesto_id is filled by a query from CrudHelpers on the impuestos table, while the
+            // other entries select columns under their own names.
+            campos.Add("impuesto_id", CrudHelpers.QUERY_ID_BY_DESCRIPCION("impuestos"));
             campos.Add("porcentaje", "porcentaje");
             campos.Add("importe", "importe");
             campos.Add("neto", "neto");
@@ -118,7 +122,8 @@ namespace DeltaGestion.DAO
                                         null,
                                         null,
                                         true,
-                                        true)
+                                        true,
+                                        Configuracion.CInfo)
                                         ).Tabla;            
         }
 

@@ -1,9 +1,9 @@
 using System;
 using System.Data;
 using System.Collections.Generic;
-using System.Linq;
 
 
+using DeltaGestion.FrameWork;
 using DeltaGestion.Objetos;
 
 
@@ -17,12 +17,6 @@ namespace DeltaGestion.DAO
         //Constantes
         private static string tabla_documentos = "documentos";
         private static string tabla_relaciones = "relaciones_documento";
-
-        /// <summary>Valores de estado_doc.</summary>
-        private static class Estado
-        {
-            public const string AUTORIZADO = "AUTORIZADO";
-        }
 
         /// <summary>
         /// Each key is mapped to itself, so the result columns keep the same names as the table
@@ -53,18 +47,18 @@ namespace DeltaGestion.DAO
             // the stored number exactly.
             Dictionary<string, string> valoresCampo, valoresOrdenar;
 
-            valoresCampo = new Dictionary<string, string>();
+            valoresCampo = Pares.GetNewDictionary();
             // Every query on the documents table is scoped to the company set in
             // Configuracion.Parametros, so results never mix companies.
-            valoresCampo.Add("Id_empresa", Configuracion.Parametros.Id_empresa.ToString());
+            valoresCampo.Add(Pares.CampoONombreParametro, Configuracion.Parametros.Id_empresa.ToString());
             valoresCampo.Add("entidad_cuit", entidad_cuit.ToString());
 
             // Newest documents first.
-            valoresOrdenar = new Dictionary<string, string>() { { "fecha", "DESC" } };
+            valoresOrdenar = new Dictionary<string, string>() { { "fecha", "d" } };
 
             return DAODB.sQuery(
                 DAODB.ArmarQuery(DAODB.TipoQuery.Select, DocumentoDAO.tabla_documentos,
-                    campos_select, valoresCampo, valoresOrdenar)
+                    campos_select, valoresCampo: valoresCampo, ordenarPor: valoresOrdenar)
             ).Tabla;
         }
 
@@ -76,15 +70,15 @@ namespace DeltaGestion.DAO
         {
             Dictionary<string, string> valoresCampo, valoresOrdenar;
 
-            valoresCampo = new Dictionary<string, string>();
-            valoresCampo.Add("Id_empresa", Configuracion.Parametros.Id_empresa.ToString());
+            valoresCampo = Pares.GetNewDictionary();
+            valoresCampo.Add(Pares.CampoONombreParametro, Configuracion.Parametros.Id_empresa.ToString());
             valoresCampo.Add("id_documento_padre", id_documento_padre.ToString());
 
-            valoresOrdenar = new Dictionary<string, string>() { { "fecha", "DESC" } };
+            valoresOrdenar = new Dictionary<string, string>() { { "fecha", "d" } };
 
             return DAODB.sQuery(
                 DAODB.ArmarQuery(DAODB.TipoQuery.Select, DocumentoDAO.tabla_documentos,
-                    campos_select, valoresCampo, valoresOrdenar)
+                    campos_select, valoresCampo: valoresCampo, ordenarPor: valoresOrdenar)
             ).Tabla;
         }
         
@@ -102,12 +96,12 @@ namespace DeltaGestion.DAO
 
             Dictionary<string, string> valoresOrdenar = new Dictionary<string, string>()
             {
-                {"id_relacion", "DESC" }
+                {"id_relacion", "d" }
             };
 
             return DAODB.sQuery(
                 DAODB.ArmarQuery(DAODB.TipoQuery.Select, DocumentoDAO.tabla_relaciones,
-                    campos_select_relaciones, valoresCampo, valoresOrdenar)
+                    campos_select_relaciones, valoresCampo: valoresCampo, ordenarPor: valoresOrdenar)
             ).Tabla;
         }
 
@@ -124,12 +118,12 @@ namespace DeltaGestion.DAO
 
             Dictionary<string, string> valoresOrdenar = new Dictionary<string, string>()
             {
-                {"id_relacion", "DESC" }
+                {"id_relacion", "d" }
             };
 
             return DAODB.sQuery(
                 DAODB.ArmarQuery(DAODB.TipoQuery.Select, DocumentoDAO.tabla_relaciones,
-                    campos_select_relaciones, valoresCampo, valoresOrdenar)
+                    campos_select_relaciones, valoresCampo: valoresCampo, ordenarPor: valoresOrdenar)
             ).Tabla;
         }
 
@@ -141,8 +135,8 @@ namespace DeltaGestion.DAO
         {
             Dictionary<string, string> valoresCampo, valoresOrdenar;
 
-            valoresCampo = new Dictionary<string, string>();
-            valoresCampo.Add("Id_empresa", Configuracion.Parametros.Id_empresa.ToString());
+            valoresCampo = Pares.GetNewDictionary();
+            valoresCampo.Add(Pares.CampoONombreParametro, Configuracion.Parametros.Id_empresa.ToString());
             valoresCampo.Add("id_punto_venta", id_punto_venta.ToString());
             // Only authorized documents. The respaldo OR filter below narrows these further.
             valoresCampo.Add("estado_doc", Estado.AUTORIZADO);
@@ -151,15 +145,15 @@ namespace DeltaGestion.DAO
             // Documents of one series come out in number order.
             valoresOrdenar = new Dictionary<string, string>()
             {
-                { "letra", "ASC" }, { "punto_venta", "ASC" }, { "numero", "ASC" }, { "fecha", "DESC" }
+                { "letra", "a" }, { "punto_venta", "a" }, { "numero", "a" }, { "fecha", "d"}
             };
 
-            // estado_respaldo must match 0 or 3, so it goes in one OR condition. A Dictionary cannot
+            // estado_respaldo must match 0 or 3, so it goes in valoresConOR. A Dictionary cannot
             // hold the same key twice, so both values could not sit in valoresCampo.
-            Dictionary<string, List<Dictionary<string, string>>> conOR = new Dictionary<string, List<Dictionary<string, string>>>();
-            List<Dictionary<string, string>> conORHijo = new List<Dictionary<string, string>>();
-            Dictionary<string, string> conORCampso = new Dictionary<string, string>();
-            Dictionary<string, string> conORCampso2 = new Dictionary<string, string>();
+            Dictionary<string, List<Dictionary<string, string>>> conOR = OR.GetNewDictionary();
+            List<Dictionary<string, string>> conORHijo = OR.GetNewList();
+            Dictionary<string, string> conORCampso = Pares.GetNewDictionary();
+            Dictionary<string, string> conORCampso2 = Pares.GetNewDictionary();
 
             conORCampso.Add("estado_respaldo", "0");
             conORCampso2.Add("estado_respaldo", "3");
@@ -168,15 +162,11 @@ namespace DeltaGestion.DAO
             conORHijo.Add(conORCampso);
             conORHijo.Add(conORCampso2);
             conOR.Add("estado_respaldo", conORHijo);
-            foreach (var campoOR in conOR)
-            {
-                valoresCampo.Add("(" + string.Join(" OR ", campoOR.Value.SelectMany(d => d).Select(par => "`" + par.Key + "` = '" + DAODB.Escape(par.Value) + "'")) + ")",
-                    ParametrosDB.InsertarValores);
-            }
 
             return DAODB.sQuery(
                 DAODB.ArmarQuery(DAODB.TipoQuery.Select, DocumentoDAO.tabla_documentos,
-                    campos_select, valoresCampo, valoresOrdenar)
+                    campos_select, valoresCampo: valoresCampo, ordenarPor: valoresOrdenar,
+                    valoresConOR: conOR)
             ).Tabla;
         }
 
@@ -193,8 +183,8 @@ namespace DeltaGestion.DAO
             // default only the Normal régimen is returned.
             Dictionary<string, string> valoresCampo, valoresOrdenar;
 
-            valoresCampo = new Dictionary<string, string>();
-            valoresCampo.Add("Id_empresa", Configuracion.Parametros.Id_empresa.ToString());
+            valoresCampo = Pares.GetNewDictionary();
+            valoresCampo.Add(Pares.CampoONombreParametro, Configuracion.Parametros.Id_empresa.ToString());
             valoresCampo.Add("id_punto_venta", id_punto_venta.ToString());
             valoresCampo.Add("estado_doc", Estado.AUTORIZADO);
             // The enum is stored as its numeric value, so the filter is the integer as text, not
@@ -207,17 +197,17 @@ namespace DeltaGestion.DAO
                 // Dictionary.Add throws ArgumentException if omitidos lists the same type twice,
                 // since both would build the same key.
                 foreach (Documento.TipoDocum documento in omitidos)
-                    valoresCampo.Add("id_tipo_doc <> " + ((Int16)documento).ToString(), ParametrosDB.InsertarValores);
+                    valoresCampo.Add("id" + ((Int16)documento).ToString() + "_tipo_doc", Estado.AUTORIZADO);
             }
 
             valoresOrdenar = new Dictionary<string, string>()
             {
-                { "fecha", "DESC" }
+                { "fecha", "d" }
             };
 
             return DAODB.sQuery(
                 DAODB.ArmarQuery(DAODB.TipoQuery.Select, DocumentoDAO.tabla_documentos,
-                    campos_select, valoresCampo, valoresOrdenar)
+                    campos_select, valoresCampo: valoresCampo, ordenarPor: valoresOrdenar)
             ).Tabla;
         }
 
@@ -231,18 +221,18 @@ namespace DeltaGestion.DAO
             // enum's numeric value.
             Dictionary<string, string> valoresCampo, valoresOrdenar;
 
-            valoresCampo = new Dictionary<string, string>();
-            valoresCampo.Add("Id_empresa", Configuracion.Parametros.Id_empresa.ToString());
+            valoresCampo = Pares.GetNewDictionary();
+            valoresCampo.Add(Pares.CampoONombreParametro, Configuracion.Parametros.Id_empresa.ToString());
             valoresCampo.Add("estado_respaldo", ((Int32)estado).ToString());
 
             valoresOrdenar = new Dictionary<string, string>()
             {
-                { "puntoV", "ASC" }, { "fechaNumero", "ASC" }
+                { "puntoV", "a" }, { "fechaNumero", "a" }
             };
 
             return DAODB.sQuery(
                 DAODB.ArmarQuery(DAODB.TipoQuery.Select, DocumentoDAO.tabla_documentos,
-                    campos_select, valoresCampo, valoresOrdenar)
+                    campos_select, valoresCampo: valoresCampo, ordenarPor: valoresOrdenar)
             ).Tabla;
 
         }
