@@ -81,9 +81,13 @@ namespace DeltaGestion.DAO {
             return DAODB.sQuery(DAODB.ArmarQuery(
                     DAODB.TipoQuery.SELECT,
                     ArticuloDAO.tabla_proveedores,
-                    campos_select,
+                    parametros_select,
                     csCondiciones,
-                    arrayOrden
+                    condiciones_like: csCondicionesLike,
+                    orden: arrayOrden,
+                    joins: csJoins,
+                    no_condiciones: csCondicionesNot,
+                    alias_tablas: !true
                     )
                 ).Tabla;
         }

@@ -118,8 +118,11 @@ namespace DeltaGestion.DAO
                 false, // __DEBUG
                 false, // __SHOW DEBUG
                 string.Empty // Tipo de Where AND o igualdad
-                ), false, false // No son resultados con variables
-                );
+                ), false, false, // No son resultados con variables
+            DAODB.TipoRetornoQuery.Registro, // Retornar el numero de fila y el Contador
+            false, // Retornar un DataTable
+            false // Retornar una lista de strings LDATA
+            );
             // The insert is expected to return the new row id in cell (0,0); Int32.Parse throws if
             // that cell is empty or not a number.
             return Int32.Parse(datosdb.Registro(0, 0));
@@ -177,7 +180,7 @@ namespace DeltaGestion.DAO
 
             // The whole batch goes out as one statement, so its length grows with the number of
             // rows and the call either inserts all rows or fails as one statement.
-            DAODB.sQuery(mysqlexe, false, false);
+            DAODB.sQuery(mysqlexe, false, false, DAODB.TipoRetornoQuery.Columna, false, false);
         }
 
         /// <summary>
@@ -207,7 +210,10 @@ namespace DeltaGestion.DAO
                 false, // __DEBUG
                 false, // __SHOW DEBUG
                 string.Empty // Tipo de Where AND o igualdad
-                ), false, false // No son resultados con variables
+                ), false, false, // No son resultados con variables
+                DAODB.TipoRetornoQuery.Indiviudual, // Retornar el numero de fila y el Contador
+                false, // Retornar un DataTable
+                false // Retornar una lista de strings LDATA
                 );
         }
 
@@ -234,7 +240,10 @@ namespace DeltaGestion.DAO
                 false, // __DEBUG
                 false, // __SHOW DEBUG
                 string.Empty // Tipo de Where AND o igualdad
-                ), false, false // No son resultados con variables
+                ), false, false, // No son resultados con variables
+                DAODB.TipoRetornoQuery.Indiviudual, // Retornar el numero de fila y el Contador
+                false, // Retornar un DataTable
+                false // Retornar una lista de strings LDATA
                 );
         }
         #region Selects /Cargar todos los Registros/ cargar grupo de registros concretos
@@ -261,7 +270,7 @@ namespace DeltaGestion.DAO
             return DAODB.sQuery(DAODB.ArmarQuery(DAODB.TipoQuery.Select,
                 tabla_defecto, campos_select_registros, dic, null, new Point(), null, null,
                 false, false, string.Empty),
-                false, false).Tabla;
+                false, false, DAODB.TipoRetornoQuery.Tabla).Tabla;
         }
         public static DataTable PadronVigenteFecha(string tipopadron, DateTime fecha, Provincia provincia)
         {
@@ -278,7 +287,7 @@ namespace DeltaGestion.DAO
             return DAODB.sQuery(DAODB.ArmarQuery(DAODB.TipoQuery.Select,
                 tabla_defecto, campos_select_registros, dic, null, limitereg, null, null,
                 false, false, string.Empty),
-                false, false).Tabla;
+                false, false, DAODB.TipoRetornoQuery.Tabla).Tabla;
         }
         public static DataTable PadronMasReciente(string tipopadron, Provincia provincia)
         {
@@ -295,7 +304,7 @@ namespace DeltaGestion.DAO
             return DAODB.sQuery(DAODB.ArmarQuery(DAODB.TipoQuery.Select,
                 tabla_defecto, campos_select_registros, dic, condicional, limitereg, null, null,
                 false, false, string.Empty),
-                false, false).Tabla;
+                false, false, DAODB.TipoRetornoQuery.Tabla).Tabla;
         }
         public static DataTable PadronMasViejo(string tipopadron, Provincia provincia)
         {
@@ -311,7 +320,7 @@ namespace DeltaGestion.DAO
             return DAODB.sQuery(DAODB.ArmarQuery(DAODB.TipoQuery.Select,
                 tabla_defecto, campos_select_registros, dic, condicional, limitereg, null, null,
                 false, false, string.Empty),
-                false, false).Tabla;
+                false, false, DAODB.TipoRetornoQuery.Tabla).Tabla;
         }
 
         public static DataTable ContarRegistrosPadron(string tipopadron, Provincia provincia)
@@ -323,7 +332,7 @@ namespace DeltaGestion.DAO
                 " WHERE tipo_padron = '", Escapar(tipopadron),// WHERE tipo_padron = tipopadron
                 "' AND id_provincia = ", provincia.Id.ToString() // AND id_provincia = id_provincia
             };
-            return DAODB.sQuery(string.Concat(_param), false, false).Tabla;
+            return DAODB.sQuery(string.Concat(_param), false, false, DAODB.TipoRetornoQuery.Tabla).Tabla;
         }
 
 
@@ -337,7 +346,7 @@ namespace DeltaGestion.DAO
                 " AND tipo_padron = '", Escapar(registro.Tipo_padron),
                 "'"
             };
-            return DAODB.sQuery(string.Concat(_param), false, false).Tabla;
+            return DAODB.sQuery(string.Concat(_param), false, false, DAODB.TipoRetornoQuery.Tabla).Tabla;
         }
 
         public static DataTable ExisteRegistroPadron(RegistroPadron registro)
@@ -350,7 +359,7 @@ namespace DeltaGestion.DAO
                 " AND tipo_padron = '", Escapar(registro.Tipo_padron),
                 "'"
             };
-            return DAODB.sQuery(string.Concat(_param), false, false).Tabla;
+            return DAODB.sQuery(string.Concat(_param), false, false, DAODB.TipoRetornoQuery.Tabla).Tabla;
         }
 
 
@@ -364,7 +373,7 @@ namespace DeltaGestion.DAO
             return DAODB.sQuery(DAODB.ArmarQuery(DAODB.TipoQuery.Select,
                 tabla_defecto, campos_select_registros, dic, null, new Point(), null, null,
                 false, false, string.Empty),
-                false, false).Tabla;
+                false, false, DAODB.TipoRetornoQuery.Tabla).Tabla;
         }
         #endregion
     }
