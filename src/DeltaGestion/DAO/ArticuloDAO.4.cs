@@ -149,8 +149,21 @@ namespace DeltaGestion.DAO
 				, tabla_defecto
 				, select
 				, where_campos_valores
-				, order_by
-				, left_tables: joins);
+				, orderby: order_by
+				, joins: joins
+				, esFiltro: Configuracion.esFiltro);
+			// A limit of zero means no row limit.
+			if(Configuracion.Parametros.Mostrar_cantidad_articulos != 0)
+				query.Limite = Configuracion.Parametros.Mostrar_cantidad_articulos;
+
+			query.Distinto = Configuracion.Parametros.Distinto != 0;
+			query.DesdeIzquierda = Configuracion.Parametros.Desde_izquierda != 0;
+			query.Negado = Configuracion.Parametros.Negado != 0;
+			query.SensibleMayusMinus = Configuracion.Parametros.Sensible_mayus_minus != 0;
+			query.ComienzaDiscrimina = Configuracion.Parametros.Comienza_discrimina != 0;
+
+            query.MostrarMensajes = Configuracion.Parametros.Mostrar_mensajes != 0;
+            query.logCodigosParaActualizar = Configuracion.Parametros.LogCodigosParaActualizar != 0;
 
 			return DAODB.sQuery(query).Tabla;
 		}
