@@ -47,28 +47,10 @@ namespace DeltaGestion.GUI
     }
 
     /// <summary>
-    /// Miembros de documento y punto de venta que usa el envío/impresión del documento consultado.
-    /// Los datos de email del punto de venta nunca se guardaron: se leen vacíos.
+    /// Impresión del documento consultado.
     /// </summary>
     internal static class frmConsultarDocumentoRestore
     {
-        extension(PuntoVenta punto_venta)
-        {
-            public string Email_host => String.Empty;
-            public int Email_puerto => 0;
-            public bool Email_ssl => false;
-            public string Email_de_direccion => String.Empty;
-            public string Email_de_nombre => String.Empty;
-            public string Email_usuario => String.Empty;
-            public string Email_clave => String.Empty;
-            public string Email_copia_a => String.Empty;
-        }
-
-        extension(Documento documento)
-        {
-            public string Empresa_alias => String.Empty;
-        }
-
         /// <summary>Imprime el original y/o el duplicado del documento en la impresora indicada.</summary>
         public static void ImprimirEnImpresora(this Documento documento, string impresora, bool imprimir_original, bool imprimir_duplicado, frmConsultarDocumento.GeneradorPDF.MotivoReimpresion.ValorReimpresionPredefinido motivo_reimpresion)
         {

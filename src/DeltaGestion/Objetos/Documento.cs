@@ -13,7 +13,7 @@ using QRCoder;
 
 namespace DeltaGestion.Objetos
 {
-    public class Documento : INotifyPropertyChanged
+    public partial class Documento : INotifyPropertyChanged
     {
 
         #region EVENTOS

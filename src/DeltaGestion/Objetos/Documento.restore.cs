@@ -1,0 +1,8 @@
+namespace DeltaGestion.Objetos
+{
+    public partial class Documento
+    {
+        /// <summary>Alias of the issuing company that the document e-mail carries; no load sets it, so empty.</summary>
+        public string Empresa_alias { get; set; } = string.Empty;
+    }
+}
