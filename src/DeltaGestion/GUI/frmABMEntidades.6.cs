@@ -157,8 +157,6 @@ namespace DeltaGestion.GUI
                     switch (doc.Tipo_docum)
                     {
                         case Delta.TiposComprobantes.Oficial.VENTA_MOSTRADOR:
-                        case Delta.TiposComprobantes.Oficial.VENTA_CONTADO:
-                        case Delta.TiposComprobantes.Oficial.VENTA_CTACTE:
                             {
                                 try
                                 {

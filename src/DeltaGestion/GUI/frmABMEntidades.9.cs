@@ -18,9 +18,8 @@ namespace DeltaGestion.GUI
                     public const short DEVOLUCION_PRESUPUESTO_VENTA = (short)Documento.TipoDocum.NotaCredito;
                     public const short VENTA_NO_FISCAL = (short)Documento.TipoDocum.DocumentoNoFiscal;
                     public const short DEVOLUCION_VENTA_NO_FISCAL = (short)Documento.TipoDocum.DevolucionMercaderia;
+                    // Counter, cash and current-account sales are all invoices (Factura).
                     public const short VENTA_MOSTRADOR = (short)Documento.TipoDocum.Factura;
-                    public const short VENTA_CONTADO = (short)Documento.TipoDocum.Caja;
-                    public const short VENTA_CTACTE = (short)Documento.TipoDocum.CtaCte;
                 }
             }
         }

@@ -19,7 +19,6 @@ namespace DeltaGestion.GUI
         {
             List<Documento.TipoDocum> aceptados = new List<Documento.TipoDocum>();
             aceptados.Add(Documento.TipoDocum.NotaCredito);
-            aceptados.Add(Documento.TipoDocum.TiqueNCreditoNominativa);
             aceptados.Add(Documento.TipoDocum.NotaDebito);
             aceptados.Add(Documento.TipoDocum.Factura);
             aceptados.Add(Documento.TipoDocum.NotaDebito);

@@ -31,7 +31,7 @@ namespace DeltaGestion.GUI
                         Int32 id_padre = doc.Id;
                         DateTime? desde = new DateTime?();
                         DateTime? hasta = new DateTime?();
-                        foreach (Documento dh in DocumentoNegocio.CargarDocumentos(DocumentoNegocio.Cargar.JustDocumentosHijosDeId, id_padre, desde, hasta, null, 0, true, 0, PuntoVenta.TipoEmision.Preimpresa, false, false, false, false, null, false, Documento.RegimenDocumento.NULO, false, 0, User.LeeUsuario(Configuracion.UsuarioActivo.Usuario).Compañia))
+                        foreach (Documento dh in DocumentoNegocio.CargarDocumentos(DocumentoNegocio.Cargar.JustDocumentosHijosDeId, id_padre, desde, hasta, null, 0, true, 0, PuntoVenta.TipoEmision.Preimpresa, false, false, false, false, null, false, Documento.RegimenDocumento.Normal, false, 0, User.LeeUsuario(Configuracion.UsuarioActivo.Usuario).Compañia))
                         {
                             // The child's balance is re-read as a header-only load. Updating from
                             // the list entry would write back whatever balance the list query
@@ -204,7 +204,7 @@ namespace DeltaGestion.GUI
                     }
                     // For orders and invoices, the documents shown are the parents of this
                     // document, meaning the ones that applied against it.
-                    docs = DocumentoNegocio.CargarDocumentos(DocumentoNegocio.Cargar.JustDocumentosPadresDeId, DocumentoConsultado.Id, null, null, null, 0, true, 0, PuntoVenta.TipoEmision.RESTRINGIDO, false, true, false, false, null, false, Documento.RegimenDocumento.NULO, false, 0, User.LeeUsuario(Configuracion.UsuarioActivo.Usuario).Compañia);
+                    docs = DocumentoNegocio.CargarDocumentos(DocumentoNegocio.Cargar.JustDocumentosPadresDeId, DocumentoConsultado.Id, null, null, null, 0, true, 0, PuntoVenta.TipoEmision.RESTRINGIDO, false, true, false, false, null, false, Documento.RegimenDocumento.Normal, false, 0, User.LeeUsuario(Configuracion.UsuarioActivo.Usuario).Compañia);
                     frmComprobantesImputados frm = new frmComprobantesImputados(DocumentoConsultado.Tipo_docum, docs, monto_imputado_por_padre, "Comprobantes que imputaron la Factura " + DocumentoConsultado.Letra + "-" + DocumentoConsultado.Impreso_formateado);
                     DialogResult r = frm.ShowDialog(this, true);
                     break;

@@ -165,9 +165,8 @@ namespace DeltaGestion.GUI
 
             switch (DocumentoConsultado.Tipo_docum)
             {
-                case (short)Documento.TipoDocum.FACSINF:
-                case (short)Documento.TipoDocum.NotaCredito: case (short)Documento.TipoDocum.NCM:
-                case (short)Documento.TipoDocum.Factura: case (short)Documento.TipoDocum.FACTURA_M:
+                case (short)Documento.TipoDocum.NotaCredito:
+                case (short)Documento.TipoDocum.Factura:
                     btnAccionDocumento.Text = "Anular";
                     // Voiding is offered only while the document is not already voided.
                     btnAccionDocumento.Enabled = !DocumentoConsultado.Anulado;

@@ -139,7 +139,7 @@ namespace DeltaGestion.GUI
             // Recupero el documento
             Documento doc = new Documento(RemitoConsultado.Id, false, false, false, false, false);
             // Owner is set so that CenterParent positions the clone over this form.
-            frmNuevoDocumento frmND = new frmNuevoDocumento(Documento.TipoDocum.CLONAR_FACTURA, doc);
+            frmNuevoDocumento frmND = new frmNuevoDocumento(Documento.TipoDocum.Factura, doc);
             frmND.Owner = this;
             frmND.StartPosition = FormStartPosition.CenterParent;
             frmND.Confirmar_fechas_servicio = false; // Esto no sirve en este caso, 

@@ -243,7 +243,7 @@ namespace DeltaGestion.GUI
                             PuntoVenta.TamanosImpresionElectronica tamano_impresion = PuntoVenta.TamanosImpresionElectronica.FABTM_Doc;
 
                             // Chequeo de impresion de ReceptoraE
-                            if (documento.Tipo_docum == (short)Documento.TipoDocum.FACTURA_E && !documento.Punto_venta.ImprimirAut) {
+                            if (documento.Tipo_docum == (short)Documento.TipoDocum.Factura && documento.Letra == "E" && !documento.Punto_venta.ImprimirAut) {
                                 impresora_seleccionada = string.Empty;
                             }
                             // The printer dialog appears when no printer is known or when a
@@ -439,17 +439,17 @@ namespace DeltaGestion.GUI
                                             {
                                                 frmImprimirEnviarDocumento_nuevoEstado("Buscando respaldo del comprobante ...");
                                                 int maximoIntentos = 3;
-                                                if (documento.Respaldo == (int)Documento.EstadoRespaldo.NO_SE_ENVIA_RESPALDO)
+                                                if (documento.Respaldo == (int)Documento.EstadoRespaldo.SinAccion)
                                                 {
                                                     DateTime fecInicio = DateTime.Now;
                                                     Configuracion.GrabarLogSistema("Se envia " + documento.Id, false);
-                                                    DocumentoNegocio.SetearEstadoRespaldo(documento, Documento.EstadoRespaldo.INICIALIZADO);
+                                                    DocumentoNegocio.SetearEstadoRespaldo(documento, Documento.EstadoRespaldo.A_Respaldar);
                                                     // This loop only starts when the document began as
-                                                    // NO_SE_ENVIA_RESPALDO. It is left set to
-                                                    // INICIALIZADO first, then the loop waits for
-                                                    // Respaldo to turn ENVIADO, reloading just that
+                                                    // SinAccion. It is left set to
+                                                    // A_Respaldar first, then the loop waits for
+                                                    // Respaldo to turn Respaldado_OK, reloading just that
                                                     // field from a minimal load of the same Id.
-                                                    while (documento.Respaldo != (int)Documento.EstadoRespaldo.ENVIADO)
+                                                    while (documento.Respaldo != (int)Documento.EstadoRespaldo.Respaldado_OK)
                                                     {
                                                         // Each pass waits 2 seconds and adds 1 to
                                                         // maximoIntentos, which starts at 3 and stops the
@@ -475,7 +475,7 @@ namespace DeltaGestion.GUI
                                                             )).Respaldo;
                                                         if (maximoIntentos >= 30) { break; }
                                                     }
-                                                    if (documento.Respaldo == (int)Documento.EstadoRespaldo.ENVIADO)
+                                                    if (documento.Respaldo == (int)Documento.EstadoRespaldo.Respaldado_OK)
                                                     {
                                                         TimeSpan ts = DateTime.Now - fecInicio;
                                                         // ts.Seconds is only the seconds part of the

@@ -34,10 +34,9 @@ namespace DeltaGestion.GUI {
         /// </summary>
         public frmImputarComprobanteExterno(Documento docu, Documento.TipoDocum? doc_omitido = null) {
             List<Documento.TipoDocum> L = new List<Documento.TipoDocum>();
-            L.Add(Documento.TipoDocum.Remito_R);
-            L.Add(Documento.TipoDocum.Recibo_X);
+            L.Add(Documento.TipoDocum.Remito);
             L.Add(Documento.TipoDocum.Presupuesto);
-            L.Add(Documento.TipoDocum.Devolucion_D);
+            L.Add(Documento.TipoDocum.DevolucionMercaderia);
             L.Add(Documento.TipoDocum.Nota_de_Credito_N);
             L.Add(Documento.TipoDocum.Ticket);
             L.Add(Documento.TipoDocum.Recibo);

@@ -143,7 +143,6 @@ namespace DeltaGestion.GUI {
             dtis.Remove(Documento.TipoDocum.Factura);
             dtis.Remove(Documento.TipoDocum.FacturaCompra);
             dtis.Remove(Documento.TipoDocum.NotaDebito);
-            dtis.Remove(Documento.TipoDocum.CtaCte);
             dtis.Remove(Documento.TipoDocum.Presupuesto);
             List<Documento.TipoDocum> dtis_omitidos = DocumentoNegocio.ObtenerTipoDocumsOmitidosDesdeTipoDocumsAceptados(dtis);
 

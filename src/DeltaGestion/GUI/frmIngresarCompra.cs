@@ -78,9 +78,6 @@ namespace DeltaGestion.GUI
         {
             List<Documento.TipoDocum> omitidos = new List<Documento.TipoDocum>();
             omitidos.Add(Documento.TipoDocum.Factura);
-            omitidos.Add(Documento.TipoDocum.TIQUE_FACTURA_A);
-            omitidos.Add(Documento.TipoDocum.TIQUE_FACTURA_B);
-            omitidos.Add(Documento.TipoDocum.TIQUE_FACTURA_C);
             omitidos.Add(Documento.TipoDocum.NotaCredito);
 
 
@@ -245,9 +242,9 @@ namespace DeltaGestion.GUI
                 .ToList());
 
 
-            // FACTURA_A is preselected by both value and text.
-            this.cmbTipoDocumento.SelectedValue = Documento.TipoDocum.FACTURA_A;
-            this.cmbTipoDocumento.SelectedText = nameof(Documento.TipoDocum.FACTURA_A);
+            // The purchase invoice is preselected by both value and text.
+            this.cmbTipoDocumento.SelectedValue = Documento.TipoDocum.FacturaCompra;
+            this.cmbTipoDocumento.SelectedText = nameof(Documento.TipoDocum.FacturaCompra);
 
             if (EmisorDiscriminaIVA)
                 this.letras_documentos = new List<string> { "A", "B" };

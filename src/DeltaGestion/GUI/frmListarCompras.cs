@@ -457,7 +457,6 @@ namespace DeltaGestion.GUI
                         Documento doc = new Documento(nro_documento_copiar, false, false, false, false, false);
                         switch (doc.Tipo_docum)
                         {
-                            case (short)Documento.TipoDocum.FACTURA_A:
                             case (short)Documento.TipoDocum.Factura:
                             case (short)Documento.TipoDocum.Recibo:
                             case (short)Documento.TipoDocum.NotaCredito:
@@ -498,7 +497,7 @@ namespace DeltaGestion.GUI
                 {
                     if (dgvDocumentos.SelectedRows.Count > Constant.VALOR_CERO_INT32)
                     {
-                        // Only FACTURA_A opens a new document form built from the selected one.
+                        // Only an A invoice opens a new document form built from the selected one.
                         // Other types do nothing, and all exceptions are swallowed.
                         int nro_documento_copiar = (int)dgvDocumentos[Constant_GUI.GRILLA_COLUMN_NRO_DOCUMENTO, dgvDocumentos.SelectedRows[Constant.VALOR_CERO_INT32].Index].Value;
                         if (nro_documento_copiar > Constant.VALOR_CERO_INT32)
@@ -506,8 +505,8 @@ namespace DeltaGestion.GUI
                             Documento doc = new Documento(nro_documento_copiar, false, false, false, false, false);
                             switch (doc.Tipo_docum)
                             {
-                                case (short)Documento.TipoDocum.FACTURA_A:
-                                    frmNuevoDocumento frm = new frmNuevoDocumento(Documento.TipoDocum.FACTURA_A, doc, false, null, false, false);
+                                case (short)Documento.TipoDocum.Factura when doc.Letra == "A":
+                                    frmNuevoDocumento frm = new frmNuevoDocumento(Documento.TipoDocum.Factura, doc, false, null, false, false);
                                     frm.MdiParent = DatosGenerales.mainPrincipal;
                                     frm.StartPosition = FormStartPosition.CenterScreen;
                                     frm.Confirmar_fechas_servicio = false;

@@ -134,7 +134,7 @@ namespace DeltaGestion.GUI
 
                 ImpresoraFiscal imp = new ImpresoraFiscal(pventa, this);
                 
-                List<Documento> x= imp.ObtenerDocumentosFiscales(Documento.TipoDocum.FacturaA, "0000", 1, 10);
+                List<Documento> x= imp.ObtenerDocumentosFiscales(Documento.TipoDocum.Factura, "0000", 1, 10);
             }
         }
 

@@ -433,7 +433,7 @@ namespace DeltaGestion.GUI
         /// </summary>
         public static void nuevaFactura(Form parent, string codigo_primer_articulo = null)
         {
-            Utils.MDIForm(parent, new frmNuevoDocumento(Documento.TipoDocum.Factura_Presupuesto, null, true, codigo_primer_articulo), 0, espacioVertical);
+            Utils.MDIForm(parent, new frmNuevoDocumento(Documento.TipoDocum.Factura, null, true, codigo_primer_articulo), 0, espacioVertical);
         }
 
         private void nuevoRecibo()

@@ -134,14 +134,9 @@ namespace DeltaGestion.GUI
             tiposDocumIncluir.Add(Documento.TipoDocum.NotaDebito);
             tiposDocumIncluir.Add(Documento.TipoDocum.RNC);
             tiposDocumIncluir.Add(Documento.TipoDocum.RNCCRED);
-            tiposDocumIncluir.Add(Documento.TipoDocum.NDCRED);
 
-            tiposDocumIncluir.Add(Documento.TipoDocum.FACSINF);
-            tiposDocumIncluir.Add(Documento.TipoDocum.FACSINFCRED);
-            tiposDocumIncluir.Add(Documento.TipoDocum.NDSINF);
             tiposDocumIncluir.Add(Documento.TipoDocum.RNCSINF);
             tiposDocumIncluir.Add(Documento.TipoDocum.RNCSINFCRED);
-            tiposDocumIncluir.Add(Documento.TipoDocum.NDSINFCRED);
 
             tiposDocumIncluir.Add(Documento.TipoDocum.COBRO_ACC); //CU-1763
             tiposDocumIncluir.Add(Documento.TipoDocum.DEVOL_ACC);

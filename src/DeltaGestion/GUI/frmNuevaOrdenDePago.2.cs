@@ -123,12 +123,11 @@ namespace DeltaGestion.GUI
             // tablaPendientes.
             prepararGrillaPendientes();
 
-            // Only A and B purchase invoices can receive payments; every other document type is
+            // Only purchase invoices can receive payments; every other document type is
             // turned into the omitted list passed to the query.
             List<Documento.TipoDocum> _tiposDocumAceptadosPagos = new List<Documento.TipoDocum>
             {
-                Documento.TipoDocum.FacturaCompraA,
-                Documento.TipoDocum.FacturaCompraB
+                Documento.TipoDocum.FacturaCompra
             };
 
             List<Documento> _documentosEmitidosPendientes = DocumentoNegocio.CargarDocumentos(

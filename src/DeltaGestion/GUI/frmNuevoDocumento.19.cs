@@ -205,15 +205,15 @@ namespace DeltaGestion.GUI
 
         private void imputarComprobanteExternoToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            // External vouchers can only be linked to FACTURAE and NOTA_CREDITOE documents; for
+            // External vouchers can only be linked to invoices and credit notes; for
             // any other type the handler does nothing.
             bool permitir_consulta = false;
             DeltaGestion.Objetos.Documento.TipoDocum tipo_doc_buscar;
             List<DocumentoExterno> imputaciones_externas_viejo;
             switch (NuevoDocumento.Tipo_docum)
             {
-                case (short)Documento.TipoDocum.FACTURAE:
-                case (short)Documento.TipoDocum.NOTA_CREDITOE:
+                case (short)Documento.TipoDocum.Factura:
+                case (short)Documento.TipoDocum.NotaCredito:
                     permitir_consulta = true;
                     break;
             }
@@ -221,9 +221,9 @@ namespace DeltaGestion.GUI
 
             // The search type matches the current document: a credit note searches credit notes,
             // otherwise invoices are searched.
-            tipo_doc_buscar = DeltaGestion.Objetos.Documento.TipoDocum.FACTURAE;
-            if (NuevoDocumento.Tipo_docum == (short)Documento.TipoDocum.NOTA_CREDITOE)
-                tipo_doc_buscar = DeltaGestion.Objetos.Documento.TipoDocum.NOTA_CREDITOE;
+            tipo_doc_buscar = DeltaGestion.Objetos.Documento.TipoDocum.Factura;
+            if (NuevoDocumento.Tipo_docum == (short)Documento.TipoDocum.NotaCredito)
+                tipo_doc_buscar = DeltaGestion.Objetos.Documento.TipoDocum.NotaCredito;
 
             frmImputarComprobanteExterno frm = new frmImputarComprobanteExterno(NuevoDocumento, tipo_doc_buscar);
             DialogResult r = frm.ShowDialog(this, false);

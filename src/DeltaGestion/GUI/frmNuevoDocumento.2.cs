@@ -15,7 +15,7 @@ namespace DeltaGestion.GUI
     {
         /// <summary>
         /// Builds the entry screen for one document type. documentoImputado is a prior document to
-        /// load from and take the sales condition from; for FacturaA it is loaded only when
+        /// load from and take the sales condition from; for Factura it is loaded only when
         /// esEdicion is true. codigo_primer_articulo is stored only at the very end, after any
         /// loading.
         /// </summary>
@@ -193,7 +193,7 @@ namespace DeltaGestion.GUI
             // Sets up menus and behaviour per type. Types without a case keep everything hidden.
             switch (NuevoDocumento.Tipo_docum)
             {
-                case (short)Documento.TipoDocum.FacturaA:
+                case (short)Documento.TipoDocum.Factura:
                     menuBuscarToolStripMenuItem.Visible = true;
                     pedidoToolStripMenuItem.Visible = true;
                     buscarPresupuestoToolStripMenuItem.Visible = true;
@@ -306,7 +306,7 @@ namespace DeltaGestion.GUI
             prepararFormulario();
             this.Imputar_con_nuevos_precios = imputar_nuevos_precios;
             // Loading runs after prepararFormulario so that it fills controls that are already set
-            // up. Only FacturaA ignores nulleaDetalleCero and always passes true.
+            // up. Only Factura ignores nulleaDetalleCero and always passes true.
             switch (NuevoDocumento.Tipo_docum)
             {
                 case (short)Documento.TipoDocum.Remito:
@@ -318,7 +318,7 @@ namespace DeltaGestion.GUI
                             true,
                             nulleaDetalleCero);
                     break;
-                case (short)Documento.TipoDocum.FacturaA:
+                case (short)Documento.TipoDocum.Factura:
                     if (esEdicion && doc_imputado != null)
                         CargarDocumento(
                             doc_imputado,

@@ -179,7 +179,6 @@ namespace DeltaGestion.GUI
             switch (NuevoDocumento.Tipo_docum)
             {
                 case (short)Documento.TipoDocum.NotaCredito:
-                case (short)Documento.TipoDocum.NOTA_CREDITO_CANCELACION:
                 case (short)Documento.TipoDocum.NotaDebito:
                     NuevoDocumento.Documentos_imputados = new List<Documento>();
                     saldo_pendiente_imputados = 0;

@@ -143,24 +143,11 @@ namespace DeltaGestion.GUI
             // invoices of each letter, and payment receipts of each letter.
             List<Documento.TipoDocum> Lista_tipos_docs_ventas = new List<Documento.TipoDocum>();
             Lista_tipos_docs_ventas.Add(Documento.TipoDocum.NotaDebito);
-            Lista_tipos_docs_ventas.Add(Documento.TipoDocum.FACTURA_A);
-            Lista_tipos_docs_ventas.Add(Documento.TipoDocum.FACTURA_B);
-            Lista_tipos_docs_ventas.Add(Documento.TipoDocum.FACTURA_C);
-            Lista_tipos_docs_ventas.Add(Documento.TipoDocum.FACTURA_M);
-            Lista_tipos_docs_ventas.Add(Documento.TipoDocum.FACTURA_E);
-            Lista_tipos_docs_ventas.Add(Documento.TipoDocum.RECIBO_PAGO_A);
-            Lista_tipos_docs_ventas.Add(Documento.TipoDocum.RECIBO_PAGO_AC);
-            Lista_tipos_docs_ventas.Add(Documento.TipoDocum.RECIBO_PAGO_B);
-            Lista_tipos_docs_ventas.Add(Documento.TipoDocum.RECIBO_PAGO_BC);
-            Lista_tipos_docs_ventas.Add(Documento.TipoDocum.RECIBO_PAGO_C);
-            Lista_tipos_docs_ventas.Add(Documento.TipoDocum.RECIBO_PAGO_CC);
-            Lista_tipos_docs_ventas.Add(Documento.TipoDocum.RECIBO_PAGO_M);
-            Lista_tipos_docs_ventas.Add(Documento.TipoDocum.RECIBO_PAGO_MC);
-            Lista_tipos_docs_ventas.Add(Documento.TipoDocum.RECIBO_PAGO_E);
-            Lista_tipos_docs_ventas.Add(Documento.TipoDocum.RECIBO_PAGO_EC);
+            Lista_tipos_docs_ventas.Add(Documento.TipoDocum.Factura);
+            Lista_tipos_docs_ventas.Add(Documento.TipoDocum.Recibo);
 
             // The zero point-of-sale argument means documents are not filtered by point of sale.
-            List<Documento> documentos = DocumentoNegocio.CargarDocumentos(DocumentoNegocio.Cargar.CUENTA_CORRIENTE_CLIENTE, NuevoRecibo.Entidad.Id, null, null, Lista_tipos_docs_ventas, 0.0M, true, 0 /* no filtra por puntoventa */, PuntoVenta.TipoEmision.SinEspecificar, false, false, false, false, null, false, Documento.RegimenDocumento.FACTURA_PARTICULAR, false, 0, String.Empty);
+            List<Documento> documentos = DocumentoNegocio.CargarDocumentos(DocumentoNegocio.Cargar.CUENTA_CORRIENTE_CLIENTE, NuevoRecibo.Entidad.Id, null, null, Lista_tipos_docs_ventas, 0.0M, true, 0 /* no filtra por puntoventa */, PuntoVenta.TipoEmision.SinEspecificar, false, false, false, false, null, false, Documento.RegimenDocumento.Normal, false, 0, String.Empty);
 
             // With no documents, the grid keeps only its headers and the row deselection is
             // skipped.

@@ -235,8 +235,7 @@ namespace DeltaGestion.GUI {
         }
         private void facturaToolStripMenuItem_Click(object sender, EventArgs e) {
             List<Documento.TipoDocum> documentos_buscados = new List<Documento.TipoDocum>();
-               documentos_buscados.Add(Documento.TipoDocum.Factura_B);
-               documentos_buscados.Add(Documento.TipoDocum.Factura_A);
+               documentos_buscados.Add(Documento.TipoDocum.Factura);
                BuscarDocumentos(documentos_buscados);
         }
 

@@ -311,10 +311,10 @@ namespace DeltaGestion.GUI
                                         catch { }
                                     }
 
-                                    // The backup state is set to accepted whether or not PDF
+                                    // The backup state is set to pending whether or not PDF
                                     // generation succeeded, because PDF errors are swallowed
                                     // above.
-                                    DocumentoNegocio.SetearEstadoRespaldo(doc, Documento.EstadoRespaldo.AFIP_ACEPTADO);
+                                    DocumentoNegocio.SetearEstadoRespaldo(doc, Documento.EstadoRespaldo.A_Respaldar);
 
                                     //Envío por email
                                     string email_receptor = string.Empty;

@@ -53,7 +53,7 @@ namespace DeltaGestion.GUI
             {
                 TipoDocum.Factura,
                 TipoDocum.Remito,
-                TipoDocum.CuponConsignacionMercaderia
+                TipoDocum.Consignacion
 
             };
             List<TipoDocum> documentos_omitidos = DocumentoNegocio.ObtenerTipoDocumsOmitidosDesdeTipoDocumsAceptados(documentos_buscados);

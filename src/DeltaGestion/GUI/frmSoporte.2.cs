@@ -180,18 +180,11 @@ namespace DeltaGestion.GUI
 							Documento.TipoDocum.NotaDebito,
 							Documento.TipoDocum.NotaCredito,
 							Documento.TipoDocum.Recibo,
-							Documento.TipoDocum.FCE,
-							Documento.TipoDocum.NDE,
-							Documento.TipoDocum.NCE,
-							Documento.TipoDocum.FCO,
-							Documento.TipoDocum.FMC,
-							Documento.TipoDocum.NDM,
-							Documento.TipoDocum.NCM,
 							Documento.TipoDocum.CPG
 						};
 						// Both dates are null, so the load is not limited to a date range.
 						DateTime? desde = null; DateTime? hasta = null;
-						List<Documento> docs = DocumentoNegocio.CargarDocumentos(DocumentoNegocio.Cargar.PorTipoDocumRangoFechaPreEmisionOrConCae, ModoConexion.Desatendida, desde, hasta, docsTiposABuscar, decimal.Zero, false, 0, PuntoVenta.TipoEmision.PapelBlanco, false, false, false, false, null, false, Documento.RegimenDocumento.Documento, true, SaldoColumna.DB, string.Empty);
+						List<Documento> docs = DocumentoNegocio.CargarDocumentos(DocumentoNegocio.Cargar.PorTipoDocumRangoFechaPreEmisionOrConCae, ModoConexion.Desatendida, desde, hasta, docsTiposABuscar, decimal.Zero, false, 0, PuntoVenta.TipoEmision.PapelBlanco, false, false, false, false, null, false, Documento.RegimenDocumento.Normal, true, SaldoColumna.DB, string.Empty);
 						if (docs.Count > 0)
 						{
 							int orden = 0, errores = 0, docsAModificar = docs.Count;
@@ -212,7 +205,7 @@ namespace DeltaGestion.GUI
 									string ruta = DocumentoNegocio.ObtenerRutaPDF(d);
 									if (File.Exists(ruta))
 										File.Delete(ruta);
-									DocumentoNegocio.SetearEstadoRespaldo(d, Documento.EstadoRespaldo.NoTranferido);
+									DocumentoNegocio.SetearEstadoRespaldo(d, Documento.EstadoRespaldo.A_Respaldar);
 									++orden;
 								}
 								catch
@@ -289,7 +282,7 @@ namespace DeltaGestion.GUI
 
 				case CMB_REVERIFICAR_CAE_PARA_FAC_NEG_SN_VALOR:
 					int tot_com = 0, a_revisar_com = 0, a_modificar_com = 0;
-					List<Documento> docsCom = DocumentoNegocio.CargarDocumentos(DocumentoNegocio.Cargar.Todos, ModoConexion.Desatendida, null, null, null, decimal.Zero, false, 0, PuntoVenta.TipoEmision.PapelBlanco, false, false, false, false, null, false, Documento.RegimenDocumento.Documento, false, SaldoColumna.DB, string.Empty);
+					List<Documento> docsCom = DocumentoNegocio.CargarDocumentos(DocumentoNegocio.Cargar.Todos, ModoConexion.Desatendida, null, null, null, decimal.Zero, false, 0, PuntoVenta.TipoEmision.PapelBlanco, false, false, false, false, null, false, Documento.RegimenDocumento.Normal, false, SaldoColumna.DB, string.Empty);
 					if (docsCom.Count > 0)
 					{
 						tot_com = docsCom.Count;
@@ -338,16 +331,9 @@ namespace DeltaGestion.GUI
 							Documento.TipoDocum.NotaDebito,
 							Documento.TipoDocum.NotaCredito,
 							Documento.TipoDocum.Recibo,
-							Documento.TipoDocum.FCE,
-							Documento.TipoDocum.NDE,
-							Documento.TipoDocum.NCE,
-							Documento.TipoDocum.FCO,
-							Documento.TipoDocum.FMC,
-							Documento.TipoDocum.NDM,
-							Documento.TipoDocum.NCM,
 							Documento.TipoDocum.CPG
 						};
-						List<Documento> docsFijar = DocumentoNegocio.CargarDocumentos(DocumentoNegocio.Cargar.PorTipoDocumRangoFechaPreEmisionOrConCae, ModoConexion.Desatendida, null, null, tiposFijar, decimal.Zero, false, 0, PuntoVenta.TipoEmision.PapelBlanco, false, false, false, false, null, false, Documento.RegimenDocumento.Documento, false, SaldoColumna.DB, string.Empty);
+						List<Documento> docsFijar = DocumentoNegocio.CargarDocumentos(DocumentoNegocio.Cargar.PorTipoDocumRangoFechaPreEmisionOrConCae, ModoConexion.Desatendida, null, null, tiposFijar, decimal.Zero, false, 0, PuntoVenta.TipoEmision.PapelBlanco, false, false, false, false, null, false, Documento.RegimenDocumento.Normal, false, SaldoColumna.DB, string.Empty);
 						if (docsFijar.Count == 0)
 						{
 							MessageBox.Show(Mensajes.msgSoporteGenerarXmlSinDocumentos, Mensajes.msgTitInfo, MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -489,7 +475,7 @@ namespace DeltaGestion.GUI
 					break;
 
 				case CMB_AGREGAR_ARTICULOS_FALTANTES:
-					List<Documento> docs2 = DocumentoNegocio.CargarDocumentos(DocumentoNegocio.Cargar.Todos, ModoConexion.Desatendida, null, null, null, decimal.Zero, false, 0, PuntoVenta.TipoEmision.PapelBlanco, false, false, false, false, null, false, Documento.RegimenDocumento.Documento, false, SaldoColumna.DB, string.Empty);
+					List<Documento> docs2 = DocumentoNegocio.CargarDocumentos(DocumentoNegocio.Cargar.Todos, ModoConexion.Desatendida, null, null, null, decimal.Zero, false, 0, PuntoVenta.TipoEmision.PapelBlanco, false, false, false, false, null, false, Documento.RegimenDocumento.Normal, false, SaldoColumna.DB, string.Empty);
 					string docNros = String.Empty;
 					// This assumes docs2 comes in ascending Id order and that Ids start at 1.
 					// turnoDoc tracks the expected Id, and every skipped Id is added to the list.
@@ -518,7 +504,7 @@ namespace DeltaGestion.GUI
 				case OPCION_ELIMINAR_DOCUMENTOS_OMITIDOS:
 					List<Documento.TipoDocum> tiposAceptados = new List<Documento.TipoDocum> { Documento.TipoDocum.Factura };
 					List<Documento.TipoDocum> tiposOmitidos = DocumentoNegocio.ObtenerTipoDocumsOmitidosDesdeTipoDocumsAceptados(tiposAceptados);
-					List<Documento> docsOmitidos = DocumentoNegocio.CargarDocumentos(DocumentoNegocio.Cargar.PorTipoDocumRangoFechaPreEmisionOrConCae, ModoConexion.Desatendida, null, null, tiposOmitidos, decimal.Zero, false, 0, PuntoVenta.TipoEmision.PapelBlanco, false, false, false, false, null, false, Documento.RegimenDocumento.Documento, false, SaldoColumna.DB, string.Empty);
+					List<Documento> docsOmitidos = DocumentoNegocio.CargarDocumentos(DocumentoNegocio.Cargar.PorTipoDocumRangoFechaPreEmisionOrConCae, ModoConexion.Desatendida, null, null, tiposOmitidos, decimal.Zero, false, 0, PuntoVenta.TipoEmision.PapelBlanco, false, false, false, false, null, false, Documento.RegimenDocumento.Normal, false, SaldoColumna.DB, string.Empty);
 					if (docsOmitidos != null && docsOmitidos.Count > 0)
 					{
 						int eliminados = 0;
@@ -539,7 +525,7 @@ namespace DeltaGestion.GUI
 					break;
 
 				case OPCION_ASOCIAR_ENTIDADES_DOCUMENTOS:
-					List<Documento> docsAsociar = DocumentoNegocio.CargarDocumentos(DocumentoNegocio.Cargar.Todos, ModoConexion.Desatendida, null, null, null, decimal.Zero, false, 0, PuntoVenta.TipoEmision.PapelBlanco, false, false, false, false, null, false, Documento.RegimenDocumento.Documento, false, SaldoColumna.DB, string.Empty);
+					List<Documento> docsAsociar = DocumentoNegocio.CargarDocumentos(DocumentoNegocio.Cargar.Todos, ModoConexion.Desatendida, null, null, null, decimal.Zero, false, 0, PuntoVenta.TipoEmision.PapelBlanco, false, false, false, false, null, false, Documento.RegimenDocumento.Normal, false, SaldoColumna.DB, string.Empty);
 					if (docsAsociar != null && docsAsociar.Count > 0)
 					{
 						foreach (Documento d in docsAsociar)
@@ -554,7 +540,7 @@ namespace DeltaGestion.GUI
 					List<string> entidades = new List<string>();
 					// Only documents of the blank-emission point of sale are read. Entities are
 					// de-duplicated by the combined CUIT and name text.
-					List<Documento> docsEntidades = DocumentoNegocio.CargarDocumentos(DocumentoNegocio.Cargar.Todos, ModoConexion.Desatendida, null, null, null, decimal.Zero, false, DatosGenerales.punto_venta_blanco.Id, PuntoVenta.TipoEmision.PapelBlanco, false, false, false, false, null, false, Documento.RegimenDocumento.Documento, false, SaldoColumna.DB, string.Empty);
+					List<Documento> docsEntidades = DocumentoNegocio.CargarDocumentos(DocumentoNegocio.Cargar.Todos, ModoConexion.Desatendida, null, null, null, decimal.Zero, false, DatosGenerales.punto_venta_blanco.Id, PuntoVenta.TipoEmision.PapelBlanco, false, false, false, false, null, false, Documento.RegimenDocumento.Normal, false, SaldoColumna.DB, string.Empty);
 					string listado = string.Empty;
 					if (docsEntidades.Count > 0)
 					{
@@ -579,7 +565,7 @@ namespace DeltaGestion.GUI
 					// deleted document.
 					if (MessageBox.Show("¿Desea eliminar también los movimientos asociados a los documentos?", Mensajes.msgTitPregunta, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
 						eliminarMovimientos = true;
-					List<Documento> docsEliminar = DocumentoNegocio.CargarDocumentos(DocumentoNegocio.Cargar.Todos, ModoConexion.Desatendida, null, null, null, decimal.Zero, false, DatosGenerales.punto_venta_blanco.Id, PuntoVenta.TipoEmision.PapelBlanco, false, false, false, false, null, false, Documento.RegimenDocumento.Documento, false, SaldoColumna.DB, string.Empty);
+					List<Documento> docsEliminar = DocumentoNegocio.CargarDocumentos(DocumentoNegocio.Cargar.Todos, ModoConexion.Desatendida, null, null, null, decimal.Zero, false, DatosGenerales.punto_venta_blanco.Id, PuntoVenta.TipoEmision.PapelBlanco, false, false, false, false, null, false, Documento.RegimenDocumento.Normal, false, SaldoColumna.DB, string.Empty);
 					if (docsEliminar.Count > 0)
 					{
 						foreach (Documento d in docsEliminar)

@@ -35,11 +35,9 @@ namespace DeltaGestion.Negocio
 
                 switch (docuPendiente.Tipo_docum)
                 {
-                    case (short)Documento.TipoDocum.TiqueFacturaA:
-                    case (short)Documento.TipoDocum.TiqueFacturaANC:
-                    case (short)Documento.TipoDocum.FacturaA:
-                    case (short)Documento.TipoDocum.NotaCreditoA:
-                    case (short)Documento.TipoDocum.NotaDebitoA:
+                    case (short)Documento.TipoDocum.Factura:
+                    case (short)Documento.TipoDocum.NotaCredito:
+                    case (short)Documento.TipoDocum.NotaDebito:
                         Int32 impreso = 0;
                         // The next number is the higher of the point of sale's reserved number for
                         // this type and letter and the last number already issued, plus one.
@@ -173,6 +171,8 @@ namespace DeltaGestion.Negocio
 
             foreach (Documento.TipoDocum tipo in Enum.GetValues(typeof(Documento.TipoDocum)))
             {
+                if (tipo == Documento.TipoDocum.TODOS || tipo == Documento.TipoDocum.SELECCIONAR)
+                    continue;
                 if (omitidos == null || omitidos.Count <= 0 || !omitidos.Contains(tipo))
                 {
                     Boolean factura_referenciada = false;
@@ -183,12 +183,9 @@ namespace DeltaGestion.Negocio
                     // that their description is the one for that variant.
                     switch ((int)tipo)
                     {
-                        case (short)Documento.TipoDocum.FacturaA:
-                        case (short)Documento.TipoDocum.FacturaB:
-                        case (short)Documento.TipoDocum.NotaCreditoA:
-                        case (short)Documento.TipoDocum.NotaCreditoB:
-                        case (short)Documento.TipoDocum.NotaDebitoA:
-                        case (short)Documento.TipoDocum.NotaDebitoB:
+                        case (short)Documento.TipoDocum.Factura:
+                        case (short)Documento.TipoDocum.NotaCredito:
+                        case (short)Documento.TipoDocum.NotaDebito:
                             factura_referenciada = true;
                             break;
                     }

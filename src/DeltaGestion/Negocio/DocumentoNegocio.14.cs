@@ -61,7 +61,7 @@ namespace DeltaGestion.Negocio
                             {
                                 switch (docu.Regimen)
                                 {
-                                    case (Documento.RegimenDocumento.ComprobanteA):
+                                    case (Documento.RegimenDocumento.Normal):
                                         cod = 1;
                                         break;
                                     case (Documento.RegimenDocumento.ReciboElectronico):
@@ -78,7 +78,7 @@ namespace DeltaGestion.Negocio
                             {
                                 switch (docu.Regimen)
                                 {
-                                    case (Documento.RegimenDocumento.ComprobanteA):
+                                    case (Documento.RegimenDocumento.Normal):
                                         cod = 6;
                                         break;
                                     case (Documento.RegimenDocumento.ReciboElectronico):
@@ -95,7 +95,7 @@ namespace DeltaGestion.Negocio
                             {
                                 switch (docu.Regimen)
                                 {
-                                    case (Documento.RegimenDocumento.ComprobanteA):
+                                    case (Documento.RegimenDocumento.Normal):
                                         cod = 11;
                                         break;
                                     case (Documento.RegimenDocumento.ReciboElectronico):
@@ -132,7 +132,7 @@ namespace DeltaGestion.Negocio
                             {
                                 switch (docu.Regimen)
                                 {
-                                    case (Documento.RegimenDocumento.ComprobanteA):
+                                    case (Documento.RegimenDocumento.Normal):
                                         cod = 2;
                                         break;
                                     case (Documento.RegimenDocumento.ReciboElectronico):
@@ -149,7 +149,7 @@ namespace DeltaGestion.Negocio
                             {
                                 switch (docu.Regimen)
                                 {
-                                    case (Documento.RegimenDocumento.ComprobanteA):
+                                    case (Documento.RegimenDocumento.Normal):
                                         cod = 7;
                                         break;
                                     case (Documento.RegimenDocumento.ReciboElectronico):
@@ -166,7 +166,7 @@ namespace DeltaGestion.Negocio
                             {
                                 switch (docu.Regimen)
                                 {
-                                    case (Documento.RegimenDocumento.ComprobanteA):
+                                    case (Documento.RegimenDocumento.Normal):
                                         cod = 12;
                                         break;
                                     case (Documento.RegimenDocumento.ReciboElectronico):
@@ -196,7 +196,7 @@ namespace DeltaGestion.Negocio
                             {
                                 switch (docu.Regimen)
                                 {
-                                    case (Documento.RegimenDocumento.ComprobanteA):
+                                    case (Documento.RegimenDocumento.Normal):
                                         cod = 3;
                                         break;
                                     case (Documento.RegimenDocumento.ReciboElectronico):
@@ -213,7 +213,7 @@ namespace DeltaGestion.Negocio
                             {
                                 switch (docu.Regimen)
                                 {
-                                    case (Documento.RegimenDocumento.ComprobanteA):
+                                    case (Documento.RegimenDocumento.Normal):
                                         cod = 8;
                                         break;
                                     case (Documento.RegimenDocumento.ReciboElectronico):
@@ -230,7 +230,7 @@ namespace DeltaGestion.Negocio
                             {
                                 switch (docu.Regimen)
                                 {
-                                    case (Documento.RegimenDocumento.ComprobanteA):
+                                    case (Documento.RegimenDocumento.Normal):
                                         cod = 13;
                                         break;
                                     case (Documento.RegimenDocumento.ReciboElectronico):

@@ -53,9 +53,7 @@ namespace DeltaGestion.Negocio
             docs_venta.Add(Objetos.Documento.TipoDocum.Factura);
             docs_venta.Add(Objetos.Documento.TipoDocum.NotaCredito);
             List<Objetos.Documento.TipoDocum> docs_venta_recibos = new List<Objetos.Documento.TipoDocum>();
-            docs_venta_recibos.Add(Objetos.Documento.TipoDocum.ReciboTemporal);
             docs_venta_recibos.Add(Objetos.Documento.TipoDocum.Recibo);
-            docs_venta_recibos.Add(Objetos.Documento.TipoDocum.ReciboPagoCambioDoc);
 
             List<string> headers = new List<string>();
             headers.Add(ResourceStrings.GetString(98076));

@@ -101,9 +101,6 @@ namespace DeltaGestion.Negocio
             switch (documento_a_eliminar.Tipo_docum)
             {
                 case Documento.Recibo:
-                case Documento.Recibo_interno:
-                case Documento.Recibo_presupuesto:
-                case Documento.Recibo_paciente:
 
                     //Eliminaremos los relaciones con padre y restauramos el saldo_pendiente.
                     //Eliminaremos los pagos asociados de este documento.
@@ -159,15 +156,7 @@ namespace DeltaGestion.Negocio
                 case Documento.Cta_cte_debit:
                 case Documento.Cta_cte_credit:
                 case Documento.NCA:
-                case Documento.NCB:
-
-                case Documento.NCM:
-                case Documento.NCC:
                 case Documento.NDA:
-                case Documento.NDB:
-                case Documento.NDM:
-                case Documento.NCE:
-                case Documento.NDE:
 
                     //Eliminaremos los relaciones con padre y restauramos el saldo_pendiente.
                     //Eliminaremos los pagos asociados de este documento.

@@ -69,7 +69,7 @@ namespace DeltaGestion.Negocio
                     false,
                     letra_buscada,
                     false,
-                    Documento.RegimenDocumento.SinDefinir
+                    Documento.RegimenDocumento.Normal
                     );
         }
         #endregion
@@ -132,7 +132,7 @@ namespace DeltaGestion.Negocio
                     false,
                     letra_buscada,
                     false,
-                    Documento.RegimenDocumento.SinDefinir
+                    Documento.RegimenDocumento.Normal
                     );
         }
         #endregion
@@ -216,7 +216,7 @@ namespace DeltaGestion.Negocio
                                     false,
                                     letra_buscada,
                                     omitir_anulados,
-                                    Documento.RegimenDocumento.SinDefinir,
+                                    Documento.RegimenDocumento.Normal,
                                     false,
                                     0,
                                     cond_venta);

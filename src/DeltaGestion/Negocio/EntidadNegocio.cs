@@ -282,11 +282,11 @@ namespace DeltaGestion.Negocio
             try
             {
                 List<Documento.TipoDocum> TipoDocumsAceptados = new List<Documento.TipoDocum>();
-                TipoDocumsAceptados.Add(Documento.TipoDocum.FacturaA);
+                TipoDocumsAceptados.Add(Documento.TipoDocum.Factura);
                 // The document loader takes the types to exclude, so the accepted list is turned
                 // into its complement.
                 List<Documento.TipoDocum> TipoDocumsOmitidos = DocumentoNegocio.ObtenerTipoDocumsOmitidosDesdeTipoDocumsAceptados(TipoDocumsAceptados);
-                var packagedObject = DocumentoNegocio.CargarDocumentos(DocumentoNegocio.Cargar.Por_EntidadYFechaYTipo, entidad.Id, new DateTime?(), new DateTime?(), TipoDocumsOmitidos, 0, false, 0, DeltaGestion.Objetos.PuntoVenta.TipoEmision.Fiscal, false, false, false, false, null, false, Documento.RegimenDocumento.Factura, false, 0, null);
+                var packagedObject = DocumentoNegocio.CargarDocumentos(DocumentoNegocio.Cargar.Por_EntidadYFechaYTipo, entidad.Id, new DateTime?(), new DateTime?(), TipoDocumsOmitidos, 0, false, 0, DeltaGestion.Objetos.PuntoVenta.TipoEmision.Fiscal, false, false, false, false, null, false, Documento.RegimenDocumento.Normal, false, 0, null);
                 var documentos = packagedObject.Where(f => f.Pendiente != 0).ToList();
                 if ((documentos != null) && (documentos.Count > 0))
                 {
@@ -579,7 +579,7 @@ namespace DeltaGestion.Negocio
                         TipoDocumsAceptados.Add(Documento.TipoDocum.Factura);
                         TipoDocumsAceptados.Add(Documento.TipoDocum.Factura);
                         var TipoDocumsOmitidos = DocumentoNegocio.ObtenerTipoDocumsOmitidosDesdeTipoDocumsAceptados(TipoDocumsAceptados);
-                        var packagedObject = DocumentoNegocio.CargarDocumentos(DocumentoNegocio.Cargar.Por_EntidadYFechaYTipo, entidad.Id, new DateTime?(), fechafinDateTime, TipoDocumsOmitidos, 0, false, 0, DeltaGestion.Objetos.PuntoVenta.TipoEmision.Fiscal, false, false, false, false, null, false, Documento.RegimenDocumento.Factura, false, 0, null);
+                        var packagedObject = DocumentoNegocio.CargarDocumentos(DocumentoNegocio.Cargar.Por_EntidadYFechaYTipo, entidad.Id, new DateTime?(), fechafinDateTime, TipoDocumsOmitidos, 0, false, 0, DeltaGestion.Objetos.PuntoVenta.TipoEmision.Fiscal, false, false, false, false, null, false, Documento.RegimenDocumento.Normal, false, 0, null);
                         // No invoice of any listed type (A, B, C, E, M, X) for this record is
                         // taken to mean its balance must be 0. The old balance is logged before it
                         // is overwritten.
@@ -639,7 +639,7 @@ namespace DeltaGestion.Negocio
 
             #region RECALCULO AUTOMÁTICO - PRIMERA DE LA LISTA DE CUENTAS CORRIENTES NO OPTIMIZADA
 
-            var documentos = DocumentoNegocio.CargarDocumentos(DocumentoNegocio.Cargar.Por_rsocialNoEnEntidades, 0, new DateTime?(), fechafinDateTime, null, 0, false, 0, DeltaGestion.Objetos.PuntoVenta.TipoEmision.Fiscal, false, false, false, false, null, false, Documento.RegimenDocumento.Factura, false, 0, null);
+            var documentos = DocumentoNegocio.CargarDocumentos(DocumentoNegocio.Cargar.Por_rsocialNoEnEntidades, 0, new DateTime?(), fechafinDateTime, null, 0, false, 0, DeltaGestion.Objetos.PuntoVenta.TipoEmision.Fiscal, false, false, false, false, null, false, Documento.RegimenDocumento.Normal, false, 0, null);
             if (documentos != null && documentos.Count() > 0)
             {
                 if (grabalog) Configuracion.GrabarLogSistema("Recálculo automático - Se procesaron: " + documentos.Count().ToString() + " documentos no asociados.", false);

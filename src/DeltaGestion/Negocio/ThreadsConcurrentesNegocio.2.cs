@@ -272,7 +272,7 @@ namespace DeltaGestion.Negocio
 
 
         /// <summary>
-        /// Marks active hybrid documents of the next-generation CAE emission type as not exported,
+        /// Marks active hybrid documents of the next-generation CAE emission type as pending backup,
         /// then returns pending e-mails from the last iteration to the unprocessed state so they
         /// are picked up again.
         /// </summary>
@@ -286,7 +286,7 @@ namespace DeltaGestion.Negocio
             {
                 // Each document is updated on its own, so an exception partway leaves the earlier
                 // documents already reset and stops the e-mail reset.
-                DocumentoNegocio.SetearEstadoRespaldo(doc, Documento.EstadoRespaldo.NoExportado);
+                DocumentoNegocio.SetearEstadoRespaldo(doc, Documento.EstadoRespaldo.A_Respaldar);
             }
 
             List<Email> emails = EmailNegocio.CargarEmails(EmailNegocio.Cargar.UltimaIteracion, 0, Email.EstadoEmail.A_Enviar, false);

@@ -649,29 +649,17 @@ namespace DeltaGestion.Objetos
             AjusteCuentaDebito = 99,
             // Fiscal printer closings, shown to the user as their letter.
             CierreX = 'X', CierreZ = 'Z',
-            // Further types the callers use, numbered after the ones above.
-            RemitoElectronico = 17, ANULACION = 18, CLONAR_FACTURA = 19, COBRO_ACC = 20, COMPRA_FACTURA_CREDITO = 21, COMPRA_FACTURA_DEBITO = 22,
-            COMPROBANTE_X = 23, CPG = 24, Caja = 25, Consignacion = 26, CtaCte = 27, CuentaCorriente = 28,
-            CuponConsignacionMercaderia = 29, D029_Factura_B = 30, D030_Nota_de_Credito_B = 31, D031_Nota_de_Debito_B = 32, D065_Cuenta = 33, D067_Comprobante_a_Proveedor = 34,
-            D168_Comprobante_de_Caja_Recibido = 35, DEVOL_ACC = 36, DevolucionMercaderia = 37, Devolucion_D = 38, Distribucion_gasto = 39, DocumentoNoFiscal = 40,
-            FACSINF = 41, FACSINFCRED = 42, FACTURAE = 43, FACTURA_A = 44, FACTURA_B = 45, FACTURA_C = 46,
-            FACTURA_E = 47, FACTURA_M = 48, FACTURA_N = 49, FACTURA_PRESUP_TkT = 50, FCE = 51, FCO = 52,
-            FMC = 53, FactA = 54, FacturaA = 55, FacturaB = 56, FacturaCompraA = 57, FacturaCompraB = 58,
-            FacturaExterna = 59, FacturaMiPymes_NC = 60, FacturaNC = 61, Factura_A = 62, Factura_B = 63, Factura_Presupuesto = 64,
-            Factura_de_crédito = 65, INT = 66, Kardex_regularizacion_Existencias = 67, ListaPrecio = 68, Monotributo_NC = 69, NCE = 70,
-            NCM = 71, NDCRED = 72, NDE = 73, NDM = 74, NDSINF = 75, NDSINFCRED = 76,
-            NOTA_CREDITOE = 77, NOTA_CREDITO_CANCELACION = 78, Nodefinido = 79, NotaCreditoA = 80, NotaCreditoA_SC = 81, NotaCreditoB = 82,
-            NotaCreditoB_SC = 83, NotaCreditoC = 84, NotaCreditoE = 85, NotaDebitoA = 86, NotaDebitoB = 87, NotaPedidoACliente = 89,
-            Nota_de_Credito_N = 91, Orden = 92, Orden_produccion = 93, Ordendetrabajo = 94, Otro = 95, Pagares = 96,
-            Pago_Parcial = 97, Produccion = 100, RECIBO_PAGO_A = 101, RECIBO_PAGO_AC = 102, RECIBO_PAGO_B = 103, RECIBO_PAGO_BC = 104,
-            RECIBO_PAGO_C = 105, RECIBO_PAGO_CC = 106, RECIBO_PAGO_E = 107, RECIBO_PAGO_EC = 108, RECIBO_PAGO_M = 109, RECIBO_PAGO_MC = 110,
-            REMITO_VARIOS_a4 = 111, RNC = 112, RNCCRED = 113, RNCSINF = 114, RNCSINFCRED = 115, RecepcionFacturaElectronica = 116,
-            ReciboPagoCambioDoc = 117, ReciboRecibidoPorDocumentoA = 118, ReciboSeñasUsoInterno = 119, ReciboTemporal = 120, ReciboXDocumento = 121, Recibo_X = 122,
-            RemitoInterno = 123, RemitoProveedorElectronico = 124, Remito_R = 125, ResumenCuenta = 126, Revaluo = 127, SELECCIONAR = 128,
-            Saldo = 129, SolicitudDevolución = 130, TIQUE_FACTURA_A = 131, TIQUE_FACTURA_B = 132, TIQUE_FACTURA_C = 133, TKT_FACTURA_A = 134,
-            TKT_FACTURA_B = 135, TKT_FACTURA_C = 136, TODOS = 137, Tarjeta = 138, Ticket = 139, TiqueFacturaA = 140,
-            TiqueFacturaANC = 141, TiqueNCreditoNominativa = 142, TransferenciaInterna = 143, UsoInterno = 144, td_FACTURA_ND = 145, td_RECIBO_CREDITO = 146,
-            td_RECIBO_DEBITO = 147
+            // Kinds of document the callers name that no type above means, so no stored document
+            // has them; TODOS and SELECCIONAR are the "every type" and "none chosen" list entries.
+            // Numbered apart from the types above.
+            ANULACION = 18, COBRO_ACC = 20, COMPROBANTE_X = 23, CPG = 24, Caja = 25, Consignacion = 26,
+            CuentaCorriente = 28, D065_Cuenta = 33, D067_Comprobante_a_Proveedor = 34, D168_Comprobante_de_Caja_Recibido = 35, DEVOL_ACC = 36, DevolucionMercaderia = 37,
+            Distribucion_gasto = 39, DocumentoNoFiscal = 40, FacturaExterna = 59, INT = 66, Kardex_regularizacion_Existencias = 67, ListaPrecio = 68,
+            Nodefinido = 79, NotaPedidoACliente = 89, Nota_de_Credito_N = 91, Orden = 92, Orden_produccion = 93, Ordendetrabajo = 94,
+            Otro = 95, Pagares = 96, Pago_Parcial = 97, Produccion = 100, RNC = 112, RNCCRED = 113,
+            RNCSINF = 114, RNCSINFCRED = 115, RecepcionFacturaElectronica = 116, RemitoInterno = 123, ResumenCuenta = 126, Revaluo = 127,
+            SELECCIONAR = 128, Saldo = 129, SolicitudDevolución = 130, TODOS = 137, Tarjeta = 138, Ticket = 139,
+            TransferenciaInterna = 143, UsoInterno = 144, td_FACTURA_ND = 145, td_RECIBO_CREDITO = 146, td_RECIBO_DEBITO = 147
         }
 
         /// <summary>
@@ -724,26 +712,15 @@ namespace DeltaGestion.Objetos
         public const string TOTAL = "Total";
         public const string PENDIENTE = "Pendiente";
 
-        // Document types read as Tipo_docum values by the deletion switch; the ones no TipoDocum value
-        // means are numbered after the last one and match no stored document.
+        // Document types read as Tipo_docum values by the deletion switch. Every receipt is a
+        // Recibo and the budget invoice a Factura; stored credit/debit notes carry the type and
+        // the letter apart, so one name per type covers every letter.
         public const short Recibo = (short)TipoDocum.Recibo;
-        public const short Recibo_interno = (short)TipoDocum.td_RECIBO_DEBITO + 20;
-        public const short Recibo_presupuesto = (short)TipoDocum.td_RECIBO_DEBITO + 21;
-        public const short Recibo_paciente = (short)TipoDocum.td_RECIBO_DEBITO + 22;
-        public const short Factura_Presupuesto = (short)TipoDocum.Factura_Presupuesto;
+        public const short Factura_Presupuesto = (short)TipoDocum.Factura;
         public const short Cta_cte_debit = (short)TipoDocum.AjusteCuentaDebito;
         public const short Cta_cte_credit = (short)TipoDocum.AjusteCuentaCredito;
-        // Stored credit/debit notes carry the type and the letter apart; every letter takes the same
-        // branch, so the A names stand for the stored type and the others for their own values.
         public const short NCA = (short)TipoDocum.NotaCredito;
-        public const short NCB = (short)TipoDocum.NotaCreditoB;
-        public const short NCC = (short)TipoDocum.NotaCreditoC;
-        public const short NCM = (short)TipoDocum.NCM;
-        public const short NCE = (short)TipoDocum.NCE;
         public const short NDA = (short)TipoDocum.NotaDebito;
-        public const short NDB = (short)TipoDocum.NotaDebitoB;
-        public const short NDM = (short)TipoDocum.NDM;
-        public const short NDE = (short)TipoDocum.NDE;
 
         /// <summary>Emission types of the point of sale a purchase is loaded under (PuntoVenta.Tipo_emision values).</summary>
         public static class TipoEmision
@@ -793,10 +770,10 @@ namespace DeltaGestion.Objetos
             /// Filter value for loaders and reports: any regime.
             /// </summary>
             Todos = -1,
-            // Further values the callers use, numbered after the ones above.
-            CF = 2, ComprobanteA = 3, Documento = 4, FACTURA_PARTICULAR = 5, Factura = 6, Factura_AC = 7,
-            Forma_libre = 8, Hibrido = 9, NULO = 10, NoInformado = 11, RI = 12, ReciboElectronico = 13,
-            SinDefinir = 14, reacajfa = 15, rg_5321_2023 = 16
+            // Values the callers name that neither regime above means; no stored document has them.
+            // RI and CF are read as the customer's VAT condition by the ARBA export.
+            CF = 2, Factura_AC = 7, Forma_libre = 8, Hibrido = 9, RI = 12, ReciboElectronico = 13,
+            reacajfa = 15, rg_5321_2023 = 16
         }
 
         public enum EstadoRespaldo
@@ -805,10 +782,7 @@ namespace DeltaGestion.Objetos
             A_Respaldar = 1,
             Respaldando = 2,
             Respaldado_OK = 3,
-            // Other names the callers use for the same values.
-            En_proceso = Respaldando, NoRespaldada = SinAccion, Pendiente = A_Respaldar, RESPALDADO = Respaldado_OK, Respaldada = Respaldado_OK, SinRespaldar = SinAccion, pendiente = A_Respaldar,
-            // Further values the callers use, numbered after the ones above.
-            AFIP_ACEPTADO = 4, ENVIADO = 5, INICIALIZADO = 6, NO_SE_ENVIA_RESPALDO = 7, NoExportado = 8, NoTranferido = 9,
+            // A failed upload (PDF not found); no state above means it, and a later pass moves it back to A_Respaldar.
             error = 10
         }
 

@@ -139,7 +139,7 @@ namespace DeltaGestion.Objetos
                             else if (doc.Pendiente == 0)
                                 estado = CUMPLIDO;
 
-                            if (doc.Tipo_docum == (Int16)Documento.TipoDocum.FACTURA_N)
+                            if (doc.Tipo_docum == (Int16)Documento.TipoDocum.Factura && doc.Letra == "N")
                                 valor = false;
                         }
                         break;

@@ -308,7 +308,6 @@ namespace DeltaGestion.Objetos
                                 // d.Pendiente on the loaded Documento.
                                 if (
                                      d.Tipo_docum == (short)Documento.TipoDocum.NotaCredito ||
-                                     d.Tipo_docum == (short)Documento.TipoDocum.Monotributo_NC ||
                                      d.Tipo_docum == (short)Documento.TipoDocum.Pago_Parcial
                                 )
                                 {
@@ -320,8 +319,7 @@ namespace DeltaGestion.Objetos
                                 // -100 for Ventas but +100 for VentasYCompras.
                                 if (deuda_por == ReporteDeudaPor.VentasYCompras)
                                 {
-                                    if (d.Tipo_docum == (short)Documento.TipoDocum.NotaCredito ||
-                                        d.Tipo_docum == (short)Documento.TipoDocum.Monotributo_NC)
+                                    if (d.Tipo_docum == (short)Documento.TipoDocum.NotaCredito)
                                     {
                                         d.Pendiente = 0 - d.Pendiente;
                                     }

@@ -108,15 +108,6 @@ namespace DeltaGestion.GUI
             List<DeltaGestion.Objetos.Documento.TipoDocum> listaTiposDocumsAceptados = new List<DeltaGestion.Objetos.Documento.TipoDocum>();
             listaTiposDocumsAceptados.Add(DeltaGestion.Objetos.Documento.TipoDocum.ResumenCuenta);
             listaTiposDocumsAceptados.Add(DeltaGestion.Objetos.Documento.TipoDocum.NotaCredito);
-            listaTiposDocumsAceptados.Add(DeltaGestion.Objetos.Documento.TipoDocum.NotaCredito);
-            listaTiposDocumsAceptados.Add(DeltaGestion.Objetos.Documento.TipoDocum.FacturaNC);
-            listaTiposDocumsAceptados.Add(DeltaGestion.Objetos.Documento.TipoDocum.FacturaMiPymes_NC);
-            listaTiposDocumsAceptados.Add(DeltaGestion.Objetos.Documento.TipoDocum.NotaCreditoA);
-            listaTiposDocumsAceptados.Add(DeltaGestion.Objetos.Documento.TipoDocum.NotaCreditoA_SC);
-            listaTiposDocumsAceptados.Add(DeltaGestion.Objetos.Documento.TipoDocum.NotaCreditoB);
-            listaTiposDocumsAceptados.Add(DeltaGestion.Objetos.Documento.TipoDocum.NotaCreditoB_SC);
-            listaTiposDocumsAceptados.Add(DeltaGestion.Objetos.Documento.TipoDocum.NotaCreditoC);
-            listaTiposDocumsAceptados.Add(DeltaGestion.Objetos.Documento.TipoDocum.NotaCreditoE);
             // CargarDocumentos filters by a list of types to leave out. The accepted types are
             // turned into their complement before the query.
             List<DeltaGestion.Objetos.Documento.TipoDocum> listaTiposDocumsColumnaConExclusion = DocumentoNegocio.ObtenerTipoDocumsOmitidosDesdeTipoDocumsAceptados(listaTiposDocumsAceptados);

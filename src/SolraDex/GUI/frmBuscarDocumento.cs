@@ -48,14 +48,11 @@ namespace DeltaGestion.GUI
         {
             Documento.TipoDocum.Pedido,
             Documento.TipoDocum.Remito,
-            Documento.TipoDocum.RemitoElectronico,
             Documento.TipoDocum.RecepcionFacturaElectronica,
             Documento.TipoDocum.Presupuesto,
             Documento.TipoDocum.Presupuesto,
-            Documento.TipoDocum.ReciboSeñasUsoInterno,
-            Documento.TipoDocum.ReciboRecibidoPorDocumentoA,
-            Documento.TipoDocum.SolicitudDevolución,
-            Documento.TipoDocum.ReciboXDocumento
+            Documento.TipoDocum.Recibo,
+            Documento.TipoDocum.SolicitudDevolución
         };
 
         private List<string> letras_documentos;
@@ -147,10 +144,8 @@ namespace DeltaGestion.GUI
                     if (cmbTipoDocumento.SelectedValue.ToEnum<Documento.TipoDocum>() == Documento.TipoDocum.Remito)
                     {
                         Int16 tipo_doc = (Int16)(Documento.TipoDocum)cmbTipoDocumento.SelectedValue;
-                        // Only reached when the type is Remito, so the range check from Remito to
-                        // RemitoElectronico passes by default. RemitoElectronico is omitted by
-                        // default, and then the blank point of sale is offered only for Remito.
-                        if (tipo_doc >= (Int16)Documento.TipoDocum.Remito && tipo_doc <= (Int16)Documento.TipoDocum.RemitoElectronico)
+                        // Only reached when the type is Remito, so this check passes.
+                        if (tipo_doc == (Int16)Documento.TipoDocum.Remito)
                         {
                             puntos_venta.Add(DatosGenerales.punto_venta_blanco);
                         }

@@ -61,7 +61,7 @@ namespace DeltaGestion.GUI
             if (dr != DialogResult.Yes) { return; }
 
             //Obtengo los documentos que completa la busqueda con filtros
-            List<Documento> documentos = DocumentoNegocio.CargarDocumentos(DocumentoNegocio.Cargar.PorIdReciboNoAnulado, ReciboConsultado.Id, null, null, null, 0, false, Utiles.ReciboEmbededBehaviour.LoadAll, PuntoVenta.TipoEmision.SinEspecificar, false, false, false, false, null, false, Documento.RegimenDocumento.NoInformado, false, 0, string.Empty);
+            List<Documento> documentos = DocumentoNegocio.CargarDocumentos(DocumentoNegocio.Cargar.PorIdReciboNoAnulado, ReciboConsultado.Id, null, null, null, 0, false, Utiles.ReciboEmbededBehaviour.LoadAll, PuntoVenta.TipoEmision.SinEspecificar, false, false, false, false, null, false, Documento.RegimenDocumento.Normal, false, 0, string.Empty);
 
             // Si tiene padre cuando imputa se agrega un documento virtual de swap para poder desimputar el padre. 
             if (ReciboConsultado.Id_documento_padre > 0)

@@ -33,7 +33,7 @@ namespace DeltaGestion.GUI
 
         private void impresiónDeDatosAdicionalesToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            if (NuevoDocumento.Tipo_docum == (short)Objetos.Documento.TipoDocum.RemitoElectronico)
+            if (NuevoDocumento.Tipo_docum == (short)Objetos.Documento.TipoDocum.Remito)
             {
                 var f = new frmImpresionDatosAdicionalesPr();
                 var r = f.ShowDialog(this, false);
@@ -118,7 +118,7 @@ namespace DeltaGestion.GUI
             List<Documento.TipoDocum> tipos_documentos = new List<Documento.TipoDocum>();
             // Only electronic supplier delivery notes that are fully or partly approved are
             // offered for search.
-            tipos_documentos.Add(Documento.TipoDocum.RemitoProveedorElectronico);
+            tipos_documentos.Add(Documento.TipoDocum.IngresoMercaderia);
             
             List<string> estados = new List<string>();           
             estados.Add(Documento.PR_ESTADO_APROBADO_COMPLETO);

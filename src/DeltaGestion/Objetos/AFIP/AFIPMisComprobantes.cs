@@ -22,12 +22,9 @@ namespace DeltaGestion.Objetos.AFIP
         {
             #region Documentos
 
-            // The list returned by the business layer is extended in place with the B invoice,
-            // credit note and debit note types. These are added only for the issued export.
+            // The B invoice, credit note and debit note are the Factura, NotaCredito and
+            // NotaDebito types the business layer's list already holds.
             List<Documento.TipoDocum> tipo_docums_aceptados = DocumentoNegocio.ObtenerTipoDocumsAceptadosParaAFIPMisCbtes();
-            tipo_docums_aceptados.Add(Documento.TipoDocum.D029_Factura_B);
-            tipo_docums_aceptados.Add(Documento.TipoDocum.D030_Nota_de_Credito_B);
-            tipo_docums_aceptados.Add(Documento.TipoDocum.D031_Nota_de_Debito_B);
 
             // Loading filters by the types to leave out, so the accepted list is turned into its
             // complement first. A type missing from the accepted list is dropped from the export

@@ -187,7 +187,7 @@ namespace DeltaGestion.Objetos.AFIP
 
                                     break;
 
-                                case (short)Documento.TipoDocum.FactA:
+                                case (short)Documento.TipoDocum.Factura when d.Letra == "A":
                                     switch (d.Regimen)
                                     {
                                         case Documento.RegimenDocumento.RI:

@@ -53,10 +53,7 @@ namespace DeltaGestion.Objetos.AFIP
                 try
                 {
                     List<Documento.TipoDocum> tipo_docums_aceptados = new List<Documento.TipoDocum> {
-                                                            Documento.TipoDocum.FACTURA_PRESUP_TkT,
-                                                            Documento.TipoDocum.TKT_FACTURA_A,
-                                                            Documento.TipoDocum.TKT_FACTURA_B,
-                                                            Documento.TipoDocum.TKT_FACTURA_C
+                                                            Documento.TipoDocum.Factura
                                                         };
 
                     // The loader takes the types to skip, so the accepted ticket types are turned
@@ -164,8 +161,7 @@ namespace DeltaGestion.Objetos.AFIP
 
                     try
                     {
-                        List<Documento.TipoDocum> tipo_docums_remitos = new List<Documento.TipoDocum> {Documento.TipoDocum.Remito,
-                                                                                                        Documento.TipoDocum.REMITO_VARIOS_a4};
+                        List<Documento.TipoDocum> tipo_docums_remitos = new List<Documento.TipoDocum> {Documento.TipoDocum.Remito};
                         Documento remito = DocumentoNegocio.CargarUltimoDocumento(tipo_docums_remitos, punto_de_venta.Numero);
 
                         if (remito != null)
@@ -308,7 +304,7 @@ namespace DeltaGestion.Objetos.AFIP
         }
 
         /// <summary>
-        /// Returns the issue date of the last FACTURA_PRESUP_TkT receipt downloaded from the
+        /// Returns the issue date of the last ticket invoice (Factura) downloaded from the
         /// printer, taken as the date of the last closure.
         /// </summary>
         private DateTime ObtenerFechaUltimaZeta()
@@ -318,9 +314,9 @@ namespace DeltaGestion.Objetos.AFIP
 
             GrabarLogImpresora("Obteniendo ultima fecha de zeta",Configuracion.LogImpresoraExtendido);
 
-            // Relies on the application's TipoDocum value for FACTURA_PRESUP_TkT having the same
+            // Relies on the application's TipoDocum value for Factura having the same
             // integer value as the printer library's receipt type.
-            var tipo_documento=(hfl.argentina.HasarImpresoraFiscalRG3561.TiposComprobante)(int)Documento.TipoDocum.FACTURA_PRESUP_TkT;
+            var tipo_documento=(hfl.argentina.HasarImpresoraFiscalRG3561.TiposComprobante)(int)Documento.TipoDocum.Factura;
 
             var numero_documento = ObtenerUltimoNumeroComprobante(tipo_documento);
 

@@ -18,7 +18,6 @@ namespace DeltaGestion.Objetos.AFIP
             tipos.Add(Documento.TipoDocum.Factura);
             tipos.Add(Documento.TipoDocum.NotaCredito);
             tipos.Add(Documento.TipoDocum.NotaDebito);
-            tipos.Add(Documento.TipoDocum.Factura_de_crédito);
             tipos.Add(Documento.TipoDocum.NotaCredito);
             tipos.Add(Documento.TipoDocum.NotaDebito);
             tipos.Add(Documento.TipoDocum.NotaCredito);
