@@ -113,13 +113,14 @@ namespace DeltaGestion.GUI
 
         private void btnAceptar_Click(object sender, EventArgs e)
         {
-            if (cmbImpresora.SelectedIndex < 0)
+            // A PDF needs no printer: with none installed it is the print's replacement.
+            if (cmbImpresora.SelectedIndex < 0 && !chkPDF.Checked)
             {
                 MessageBox.Show(this, "No hay ninguna impresora seleccionada.", Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
             }
 
-            impresora_seleccionada = cmbImpresora.SelectedItem.ToString();
+            impresora_seleccionada = cmbImpresora.SelectedIndex < 0 ? String.Empty : cmbImpresora.SelectedItem.ToString();
             copias = (int)numCopias.Value;
             tamano_impresion = (seleccionar_tamano && cmbTamano.SelectedValue != null)
                 ? (PuntoVenta.TamanosImpresionElectronica)cmbTamano.SelectedValue
