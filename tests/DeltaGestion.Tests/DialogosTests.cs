@@ -35,5 +35,25 @@ namespace DeltaGestion.Tests
                 Assert.Equal("propuesto", cancelado.dato);
             }
         }
+
+        // The print paths (quote list, documents) go on to a PDF when generaPDF is set; on a machine
+        // with no printer installed that is the only way out of the picker.
+        [Fact]
+        public void frmSeleccionarImpresora_accepts_a_pdf_with_the_copies_even_with_no_printer_chosen()
+        {
+            using (var selector = new frmSeleccionarImpresora("no existe"))
+            {
+                selector.Shown += (s, e) =>
+                {
+                    selector.Controls.OfType<NumericUpDown>().First().Value = 2;
+                    selector.Controls.OfType<CheckBox>().First().Checked = true;
+                    selector.Controls.OfType<Button>().First(b => b.Text == "Aceptar").PerformClick();
+                };
+                Assert.Equal(DialogResult.OK, selector.ShowDialog());
+                Assert.True(selector.generaPDF);
+                Assert.Equal(2, selector.copias);
+                Assert.NotNull(selector.impresora_seleccionada);
+            }
+        }
     }
 }
