@@ -2,8 +2,10 @@
 //  - the activation / installation registry behind SolsaTo: it ALWAYS refuses (codigo 1), gives no
 //    token and no update; it only answers the connectivity probe (Suma5) and the date (ObtenerFecha);
 //  - the electronic-invoicing service behind wsDeltaFE: ValidarFacturador answers "not paid" (1);
-//    files sent to it (backups, attachments, screenshots, logs) and e-mails are stored in a folder.
-// Usage: VendorServices [activation prefix] [invoicing prefix] [folder]; defaults on 127.0.0.1.
+//    files sent to it (backups, attachments, screenshots, logs) and e-mails are stored in a folder;
+//  - the vendor's REST data API (PribeTiaApi.cs), answering from a JSON data file.
+// Usage: VendorServices [activation prefix] [invoicing prefix] [folder] [data API prefix] [data file];
+// defaults on 127.0.0.1 (data API on 8084, data file <folder>/pribetia.json).
 using System;
 using System.IO;
 using System.Linq;
@@ -27,6 +29,7 @@ static class Program
         string facturacion = args.Length > 1 ? args[1] : "http://127.0.0.1:8082/ws/delta_fe/";
         carpeta = args.Length > 2 ? args[2] : Path.Combine(Path.GetTempPath(), "vendor_services");
         Directory.CreateDirectory(carpeta);
+        PribeTiaApi.Iniciar(args.Length > 3 ? args[3] : "http://127.0.0.1:8084/", args.Length > 4 ? args[4] : Path.Combine(carpeta, "pribetia.json"));
         HttpListener l = new HttpListener();
         l.Prefixes.Add(activacion);
         l.Prefixes.Add(facturacion);
