@@ -552,6 +552,16 @@ CREATE TABLE IF NOT EXISTS `listas_precios` (
   `tecla` VARCHAR(20) NULL,
   `precio_fijo` DECIMAL(20,6) NULL,
   `decimales` SMALLINT NULL,
+  -- ArticuloDAO.3 (CargarConListasPreciosManuales, aliases lp / jlp / llp)
+  `desde` DATETIME NULL,
+  `hasta` DATETIME NULL,
+  `principal` TINYINT(1) NULL,
+  `activa` TINYINT(1) NULL,
+  `combinable` TINYINT(1) NULL,
+  `id_lista_padre` INT NULL,
+  `id_alicuota` INT NULL,
+  `id_persona` INT NULL,
+  `id_articulo` INT NULL,
   PRIMARY KEY (`id`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
@@ -563,6 +573,35 @@ CREATE TABLE IF NOT EXISTS `listas_productos` (
   `Id_lista` INT NULL,
   `Estado` CHAR(1) NULL,
   PRIMARY KEY (`id`)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- Rates of a price list and of an article in a list (ArticuloDAO.3 joins them as al / aa;
+-- table names DAODB.tAlicuota / DAODB.tAlicuotaArticulo).
+CREATE TABLE IF NOT EXISTS `alicuotas_listas` (
+  `id` INT NOT NULL AUTO_INCREMENT,
+  `decimal_resultado` TINYINT(1) NULL,
+  `cantidad_decimales` SMALLINT NULL,
+  `cantidad_decimales_complementarios` SMALLINT NULL,
+  `activo` TINYINT(1) NULL,
+  `estado` SMALLINT NULL,
+  `id_cliente_final` INT NULL,
+  `id_formula_stock` INT NULL,
+  PRIMARY KEY (`id`)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+CREATE TABLE IF NOT EXISTS `alicuotas_articulos` (
+  `id` INT NOT NULL AUTO_INCREMENT,
+  `id_nivel` INT NULL,
+  `id_lista_precio` INT NULL,
+  `id_articulo` INT NULL,
+  `porcentaje` DECIMAL(10,4) NULL,
+  `piso` DECIMAL(20,6) NULL,
+  `decimal_resultado` TINYINT(1) NULL,
+  `cantidad_decimales` SMALLINT NULL,
+  `cantidad_decimales_complementarios` SMALLINT NULL,
+  `activo` TINYINT(1) NULL,
+  PRIMARY KEY (`id`),
+  KEY `ix_alicuotas_articulos_lista` (`id_lista_precio`, `id_articulo`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
 -- ---------------------------------------------------------------------------------------------
@@ -632,14 +671,9 @@ CREATE TABLE IF NOT EXISTS `articulos_stock` (
   `fecha` DATETIME NULL,
   `stock` DECIMAL(20,6) NULL,
   `Id_doc` INT NULL,
-  -- ArticuloDAO.2 stock-movement names
-  `ttusv_fechahora` DATETIME NULL,
-  `ttun_articulos_ttun_codigo` INT NULL,
-  `ttusv_documentos_ttusv_id` INT NULL,
+  -- ArticuloDAO.2 stock-movement quantities
   `ttusv_entrada` DECIMAL(20,6) NULL,
   `ttusv_salida` DECIMAL(20,6) NULL,
-  `ttusv_empresas_ttuv_id` INT NULL,
-  `ttusv_sucursales_ttuu_id` INT NULL,
   `id_articulo` INT AS (`articulo_id`) VIRTUAL,
   PRIMARY KEY (`id`),
   KEY `ix_articulos_stock_articulo` (`articulo_id`),
@@ -837,6 +871,8 @@ CREATE TABLE IF NOT EXISTS `proveedores` (
   `nombre` VARCHAR(255) NULL,
   `descripcion` VARCHAR(255) NULL,
   `rubro` VARCHAR(255) NULL,
+  -- ArticuloDAO.3 (alias fors)
+  `formula_stock` VARCHAR(255) NULL,
   PRIMARY KEY (`id`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
@@ -852,12 +888,6 @@ CREATE TABLE IF NOT EXISTS `ttun_articulo` (
   `ttun_descripcion` VARCHAR(255) NULL,
   `ttun_rubro` INT NULL,
   `ttun_impuesto` INT NULL,
-  `ttun_costo` DECIMAL(20,6) NULL,
-  `ttun_imp_interno` DECIMAL(20,6) NULL,
-  `ttun_precio_incluye_iva` TINYINT(1) NULL,
-  `ttun_precio_venta` DECIMAL(20,6) NULL,
-  `ttun_fecha_cambio_precio` DATETIME NULL,
-  `ttun_activo` TINYINT(1) NULL,
   PRIMARY KEY (`ttun_codigo`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
@@ -1178,6 +1208,9 @@ CREATE TABLE IF NOT EXISTS `stkt_documentos_pagos` (
   `recargo` DECIMAL(20,6) NULL,
   `indice_recargo` DECIMAL(20,6) NULL,
   `ajuste_redondeo` DECIMAL(20,6) NULL,
+  -- DocumentoDAO.14 ObtenerUltimoPagoPorMedioDePago selects the keys of campos_select_pagos
+  `ajuste` DECIMAL(20,6) AS (`ajuste_redondeo`) VIRTUAL,
+  `nombre` VARCHAR(100) NULL,
   PRIMARY KEY (`id`),
   KEY `ix_pagos_documento` (`documento_id`),
   KEY `ix_pagos_medio` (`mediopago_id`, `emision`)

@@ -21,12 +21,12 @@ namespace DeltaGestion.DAO
             Dictionary<string, string> set = new Dictionary<string, string>();
             // Invariant culture keeps a dot as the decimal separator whatever the machine's
             // locale, e.g. 1234.5 becomes "1234.50".
-            set.Add("ttun_costo", articulo.Costo_promedio.ToString("0.00", CultureInfo.InvariantCulture));
-            set.Add("ttun_imp_interno", articulo.Imp_internos_monto.ToString("0.00", CultureInfo.InvariantCulture));
-            set.Add("ttun_precio_incluye_iva", _precio_incluye_iva.ToString());
-            set.Add("ttun_precio_venta", articulo.Precio_venta.ToString("0.00", CultureInfo.InvariantCulture));
+            set.Add("costo_promedio", articulo.Costo_promedio.ToString("0.00", CultureInfo.InvariantCulture));
+            set.Add("imp_internos_monto", articulo.Imp_internos_monto.ToString("0.00", CultureInfo.InvariantCulture));
+            set.Add("imp_internos_es_porcentual", _precio_incluye_iva.ToString());
+            set.Add("precio_venta", articulo.Precio_venta.ToString("0.00", CultureInfo.InvariantCulture));
             // No culture is passed here, so the date separators follow the current culture.
-            set.Add("ttun_fecha_cambio_precio", articulo.Ultimo_precio.ToString("yyyy-MM-dd HH:mm:ss"));
+            set.Add("ultimo_precio", articulo.Ultimo_precio.ToString("yyyy-MM-dd HH:mm:ss"));
             return set;
         }
 
@@ -72,9 +72,9 @@ namespace DeltaGestion.DAO
                 strFecha = dtFecha.ToString("yyyy-MM-dd HH:mm:ss");
             }
             Dictionary<string, string> set = new Dictionary<string, string>();
-            set.Add("ttusv_fechahora", strFecha);
-            set.Add("ttun_articulos_ttun_codigo", id_articulo.ToString());
-            set.Add("ttusv_documentos_ttusv_id", id_documento.ToString());
+            set.Add("fecha", strFecha);
+            set.Add("articulo_id", id_articulo.ToString());
+            set.Add("Id_doc", id_documento.ToString());
             set.Add("ttusv_entrada", entrada.ToString("0.00", CultureInfo.InvariantCulture));
             set.Add("ttusv_salida", salida.ToString("0.00", CultureInfo.InvariantCulture));
             return set;

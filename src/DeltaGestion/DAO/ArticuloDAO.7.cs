@@ -47,7 +47,7 @@ namespace DeltaGestion.DAO
 
             Dictionary<string, string> campos_select = new Dictionary<string, string>()
             {
-                { "conc('- ', tipos_operacion.nombre)", "operacion" },
+                { "CONCAT('- ', tipos_operacion.nombre)", "operacion" },
                 { "operaciones_stock.fecha_hora", "fecha" },
                 { "operaciones.codigo", "codigo" },
                 { "drvClientes_valor", "cliente" },

@@ -22,42 +22,42 @@ namespace DeltaGestion.DAO
         /// </summary>
         private static Dictionary<string, string> campos_select = new Dictionary<string, string>
         {
-            { "id_empresa", "[{0}].id_empresa" },
-            { "id_sucursal", "[{0}].id_sucursal" },
-            { "id_documento", "[{0}].id_documento" },
-            { "id_punto_venta", "[{0}].id_punto_venta" },
-            { "tipo_documento", "[{0}].tipo_documento" },
-            { "letra", "[{0}].letra" },
-            { "numero_comprobante", "[{0}].numero_comprobante" },
-            { "fecha_emision", "[{0}].fecha_emision" },
-            { "id_entidad", "[{0}].id_entidad" },
-            { "razon_social", "[{0}].razon_social" },
-            { "nombre_fantasia", "[{0}].nombre_fantasia" },
-            { "cuit", "[{0}].cuit" },
-            { "domicilio", "[{0}].domicilio" },
-            { "condicion_iva", "[{0}].condicion_iva" },
-            { "id_localidad", "[{0}].id_localidad" },
-            { "localidad", "[{0}].localidad" },
-            { "cod_postal", "[{0}].cod_postal" },
-            { "id_provincia", "[{0}].id_provincia" },
-            { "provincia", "[{0}].provincia" },
-            { "id_pais", "[{0}].id_pais" },
-            { "id_usuario", "[{0}].id_usuario" },
-            { "usuario", "[{0}].usuario" },
-            { "id_usuario_sistema", "[{0}].id_usuario_sistema" },
-            { "usuario_sistema", "[{0}].usuario_sistema" },
-            { "total_costo", "[{0}].total_costo" },
-            { "total_final", "[{0}].total_final" },
-            { "saldo_pendiente", "[{0}].saldo_pendiente" },
-            { "nota_comentario", "[{0}].nota_comentario" },
-            { "id_estado", "[{0}].id_estado" },
-            { "estado", "[{0}].estado" },
-            { "es_nota_debito", "[{0}].es_nota_debito" },
-            { "es_nota_credito", "[{0}].es_nota_credito" },
-            { "cae", "[{0}].cae" },
-            { "vencimiento_cae", "[{0}].vencimiento_cae" },
-            { "id_entrega", "[{0}].id_entrega" },
-            { "id_plantilla", "[{0}].id_plantilla" }
+            { "id_empresa", "documentos.id_empresa" },
+            { "id_sucursal", "documentos.id_sucursal" },
+            { "id_documento", "documentos.id_documento" },
+            { "id_punto_venta", "documentos.id_punto_venta" },
+            { "tipo_documento", "documentos.tipo_documento" },
+            { "letra", "documentos.letra" },
+            { "numero_comprobante", "documentos.numero_comprobante" },
+            { "fecha_emision", "documentos.fecha_emision" },
+            { "id_entidad", "documentos.id_entidad" },
+            { "razon_social", "documentos.razon_social" },
+            { "nombre_fantasia", "documentos.nombre_fantasia" },
+            { "cuit", "documentos.cuit" },
+            { "domicilio", "documentos.domicilio" },
+            { "condicion_iva", "documentos.condicion_iva" },
+            { "id_localidad", "documentos.id_localidad" },
+            { "localidad", "documentos.localidad" },
+            { "cod_postal", "documentos.cod_postal" },
+            { "id_provincia", "documentos.id_provincia" },
+            { "provincia", "documentos.provincia" },
+            { "id_pais", "documentos.id_pais" },
+            { "id_usuario", "documentos.id_usuario" },
+            { "usuario", "documentos.usuario" },
+            { "id_usuario_sistema", "documentos.id_usuario_sistema" },
+            { "usuario_sistema", "documentos.usuario_sistema" },
+            { "total_costo", "documentos.total_costo" },
+            { "total_final", "documentos.total_final" },
+            { "saldo_pendiente", "documentos.saldo_pendiente" },
+            { "nota_comentario", "documentos.nota_comentario" },
+            { "id_estado", "documentos.id_estado" },
+            { "estado", "documentos.estado" },
+            { "es_nota_debito", "documentos.es_nota_debito" },
+            { "es_nota_credito", "documentos.es_nota_credito" },
+            { "cae", "documentos.cae" },
+            { "vencimiento_cae", "documentos.vencimiento_cae" },
+            { "id_entrega", "documentos.id_entrega" },
+            { "id_plantilla", "documentos.id_plantilla" }
         };
 
 
@@ -126,11 +126,11 @@ namespace DeltaGestion.DAO
                     // The limit is midnight at the start of the given day, so a document stamped
                     // later that same day does not match. The time part of fecha_hasta is dropped
                     // before formatting.
-                    filtro["[" + tabla_documentos + "].[fecha_emision]<='" + fecha_hasta.Value.Date.ToString("yyyy-MM-dd") + " 00:00:00'"] = "";
+                    filtro[tabla_documentos + ".fecha_emision<='" + fecha_hasta.Value.Date.ToString("yyyy-MM-dd") + " 00:00:00'"] = "";
                 }
                 else
                 {
-                    filtro["[" + tabla_documentos + "].[fecha_emision]<='" + fecha_hasta.Value.Date.ToString("yyyy-MM-dd") + " 00:00:00'"] = "";
+                    filtro[tabla_documentos + ".fecha_emision<='" + fecha_hasta.Value.Date.ToString("yyyy-MM-dd") + " 00:00:00'"] = "";
                 }
             }
 
@@ -145,8 +145,7 @@ namespace DeltaGestion.DAO
             campos_order_by_detallado[DocumentoDAO.campos_select["razon_social"]] = "DESC";
             campos_order_by_detallado[DocumentoDAO.campos_select["total_final"]] = "DESC";
 
-            // The "{0}" placeholders in campos_select are filled in when ArmarQuery builds the
-            // query. The empty Point is passed for the paging argument.
+            // The empty Point is passed for the paging argument.
             return(DAODB.sQuery(DAODB.ArmarQuery(DAODB.TipoQuery.select, tabla_documentos, DocumentoDAO.campos_select, filtro, campos_order_by_detallado,new Point(), null,null, true, false, string.Empty)).Tabla);
         }
 
@@ -178,7 +177,7 @@ namespace DeltaGestion.DAO
             // is stamped exactly at 00:00:00. For example, 2 to 5 yields ">='…-02 00:00:00' AND
             // <='…-05 00:00:00'". The two conditions share one key, so they stay together as a
             // single entry.
-            filtro["[" + tabla_documentos + "].[fecha_emision]>='" + FDesde.ToString("yyyy-MM-dd") + " 00:00:00' AND [" + tabla_documentos + "].[fecha_emision]<='" + FHasta.ToString("yyyy-MM-dd") + " 00:00:00'"] = "";
+            filtro[tabla_documentos + ".fecha_emision>='" + FDesde.ToString("yyyy-MM-dd") + " 00:00:00' AND " + tabla_documentos + ".fecha_emision<='" + FHasta.ToString("yyyy-MM-dd") + " 00:00:00'"] = "";
 
             // A null or empty letter means every letter is included.
             if (!string.IsNullOrEmpty(letra))

@@ -423,7 +423,7 @@ namespace DeltaGestion.DAO
 
         public static void SetearSistemaCero()
         {
-            DataTable table = DAODB.sQuery("SET encryption.default_algorithm='" + (Configuracion.DB_Base ?? string.Empty).Replace("'", "''") + "'", false, false, 0, false, false, false, false, false).Tabla;
+            DataTable table = DAODB.sQuery("SELECT CONCAT('TRUNCATE TABLE `', table_name, '`') AS id_empresa FROM information_schema.tables WHERE table_type = 'BASE TABLE' AND table_schema = '" + (Configuracion.DB_Base ?? string.Empty).Replace("'", "''") + "'", false, false, 0, false, false, false, false, false).Tabla;
             // Guards against a missing table or rows collection before iterating, so an empty or
             // failed result does nothing.
             if ((table != null) && (table.Rows != null))
