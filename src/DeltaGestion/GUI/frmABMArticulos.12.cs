@@ -72,7 +72,7 @@ namespace DeltaGestion.GUI
             // With no rows the report is not loaded and the viewer is only flagged as having no
             // records.
             if (Reporte.FilasReporte != null && Reporte.FilasReporte.Count > 0)
-                reportesListado.CargarReporte(Objetos.Reportes.TipoReporte.reporte_A4, 1);
+                reportesListado.CargarReporte(Objetos.Reportes.TipoReporte.MovimientoStockArticulo, 1);
             else
                 reportesListado.ContieneRegistros = false;
             return reportesListado;

@@ -44,8 +44,8 @@ namespace DeltaGestion.GUI
         /// <summary>Tipo de lista con que se arma cada fila de precios.</summary>
         private enum ColPrecios : short
         {
-            PrecioJunior = (short)ListaPrecio.TIPOS_LISTA.MANUAL,
-            Precio = (short)ListaPrecio.TIPOS_LISTA.ARBOL
+            PrecioJunior = (short)ListaPrecio.TipoLista.Manual,
+            Precio = (short)ListaPrecio.TipoLista.Automatica
         }
 
         private enum TipoListaPrecio : short

@@ -46,8 +46,8 @@ namespace DeltaGestion.GUI
                                 .SetValue(dgvPedidos, true, null);
             }
             catch { }
-            // Without a state argument the dialog lists orders in the Ingresado state.
-            estado_pedido = Pedido.EstadoPedido.Ingresado;
+            // Without a state argument the dialog lists orders in the Pendiente (just entered) state.
+            estado_pedido = Pedido.EstadoPedido.Pendiente;
         }
 
         /// <summary>

@@ -249,7 +249,7 @@ namespace DeltaGestion.GUI
 			ReporteCuentaCorriente reporte = Objetos.Reportes.ReporteCuentaCorriente(entidad, exportar_todos, cualquier_fecha, fecha_desde, fecha_hasta, true, true);
 			frmVisualizadorReportes frm = new frmVisualizadorReportes("RptCuentaCorriente.rdlc", reporte);
 			frm.NombreReporte = "Cuenta corriente";
-			frm.CargarReporte(Objetos.Reportes.TipoReporte.EstadoCC);
+			frm.CargarReporte(Objetos.Reportes.TipoReporte.CuentaCorriente);
 			return frm;
 		}
 		

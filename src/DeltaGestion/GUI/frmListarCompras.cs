@@ -425,7 +425,7 @@ namespace DeltaGestion.GUI
             }
 
             formVistaPrevia.NombreReporte = Constant_GUI.TITULO_FORM_VISTA_PREVIA_LISTADO_DOCUMENTOS;
-            formVistaPrevia.CargarReporte(Reportes.TipoReporte.PROFORMA, Constant.VALOR_CERO_INT32);
+            formVistaPrevia.CargarReporte(Reportes.TipoReporte.ListadoComprobantes, Constant.VALOR_CERO_INT32);
             return formVistaPrevia;
         }
 

@@ -520,7 +520,7 @@ namespace DeltaGestion.GUI
                     frmReportes.NombreReporte = "Listado Presupuestos Generados Por Artículo";
                 }
 
-            frmReportes.CargarReporte(Reportes.TipoReporte.ListadoDocumentosGeneradosAgrupados, 0);
+            frmReportes.CargarReporte(Reportes.TipoReporte.ListadoComprobantes, 0);
 
             return frmReportes;
         }

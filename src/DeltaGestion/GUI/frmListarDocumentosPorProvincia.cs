@@ -438,7 +438,7 @@ namespace DeltaGestion.GUI
                 ("ImprimirA5", reporte, null, param);
             }
             frm.NombreReporte = "Listado de Documentos";
-            frm.CargarReporte(Objetos.Reportes.TipoReporte.ListadoDocumentosGeneradosAgrupados, 1);
+            frm.CargarReporte(Objetos.Reportes.TipoReporte.ListadoComprobantes, 1);
             return frm;
         }
         private void frmListado_reporteDocumentos()

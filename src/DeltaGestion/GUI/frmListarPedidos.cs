@@ -26,8 +26,8 @@ namespace DeltaGestion.GUI {
             #region asignar valores del combo estado
             Dictionary<Pedido.EstadoPedido, string> dictionary = new Dictionary<Pedido.EstadoPedido, string>();
             dictionary.Add(Pedido.EstadoPedido.CualquierEstado, "MOSTRAR TODO");
-            dictionary.Add(Pedido.EstadoPedido.pendiente_facturacion, "PENDIENTE FACTURACION");
-            dictionary.Add(Pedido.EstadoPedido.facturado, "FACTURADO");
+            dictionary.Add(Pedido.EstadoPedido.Pendiente, "PENDIENTE FACTURACION");
+            dictionary.Add(Pedido.EstadoPedido.Entregado, "FACTURADO");
             List<KeyValuePair<Pedido.EstadoPedido, string>> list = dictionary.ToList();
             cmbEstado.DataSource = list;
             cmbEstado.ValueMember = "Key";
@@ -345,7 +345,7 @@ namespace DeltaGestion.GUI {
             frmVisualizadorReportes reporte_pedido = new frmVisualizadorReportes("ReportePedidosGenerados.rdlc", reporte, _dictionary_parametros_reporte) {
                 NombreReporte = "Listado de pedidos generados"
             };
-            reporte_pedido.CargarReporte(Reportes.TipoReporte.listado, 0);
+            reporte_pedido.CargarReporte(Reportes.TipoReporte.ListadoComprobantes, 0);
             return reporte_pedido;
         }
 

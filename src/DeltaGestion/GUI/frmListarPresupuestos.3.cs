@@ -218,7 +218,7 @@ namespace DeltaGestion.GUI
                     break;
             }
             frm.NombreReporte = "LISTADO DE PRESUPUESTOS";
-            frm.CargarReporte(Objetos.Reportes.TipoReporte.reporteDocumentos, Configuracion.CopiasImpresion.Presupuestos);
+            frm.CargarReporte(Objetos.Reportes.TipoReporte.ListadoComprobantes, Configuracion.CopiasImpresion.Presupuestos);
             return frm;
         }
 

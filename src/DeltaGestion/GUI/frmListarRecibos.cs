@@ -499,7 +499,7 @@ namespace DeltaGestion.GUI
                     break;
             }
             frmR.NombreReporte = "Informe de recibos generados";
-            frmR.CargarReporte(Reportes.TipoReporte.PDF, IntConstants.Get(197708));
+            frmR.CargarReporte(Reportes.TipoReporte.ListadoComprobantes, IntConstants.Get(197708));
             return frmR;
         }
 
@@ -593,7 +593,7 @@ namespace DeltaGestion.GUI
                     break;
             }
             frmR.NombreReporte = "Informe de totales de medios de pagos";
-            frmR.CargarReporte(Reportes.TipoReporte.PDF, IntConstants.Get(197772));
+            frmR.CargarReporte(Reportes.TipoReporte.ListadoComprobantes, IntConstants.Get(197772));
             return frmR;
         }
 

@@ -531,7 +531,7 @@ namespace DeltaGestion.GUI
                     break;
             }
             frmVR.NombreReporte = "Reporte Remitos Listado";
-            frmVR.CargarReporte(Reportes.TipoReporte.ListadoRemitos, 1);
+            frmVR.CargarReporte(Reportes.TipoReporte.ListadoComprobantes, 1);
             return frmVR;
         }
         void frmListado_reporteDocumentos()

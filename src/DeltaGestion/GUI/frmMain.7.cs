@@ -71,7 +71,7 @@ namespace DeltaGestion.GUI
         }
         private void todosLosSaldosToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            listarSaldos(DeltaGestion.Objetos.Reportes.ReporteDeudaPor.mayor);
+            listarSaldos(DeltaGestion.Objetos.Reportes.ReporteDeudaPor.VentasYCompras);
         }
 
         private void listarSaldos(DeltaGestion.Objetos.Reportes.ReporteDeudaPor deuda_por)
@@ -119,7 +119,7 @@ namespace DeltaGestion.GUI
             parametros.Add("@T_Total", saldoMayorQue.ToString());
 
             frmVisualizadorReportes frmReporte = new frmVisualizadorReportes("ListadoSaldos", null, rep, parametros) { NombreReporte = "Listado de Saldos" };
-            frmReporte.CargarReporte(DeltaGestion.Objetos.Reportes.TipoReporte.grafico, DeltaGestion.Objetos.Reportes.AlcanceColumnas.InvetarioDesapareceFecha);
+            frmReporte.CargarReporte(DeltaGestion.Objetos.Reportes.TipoReporte.ListadoSaldos, DeltaGestion.Objetos.Reportes.AlcanceColumnas.InvetarioDesapareceFecha);
             return frmReporte;
         }
 

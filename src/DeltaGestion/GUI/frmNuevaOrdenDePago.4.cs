@@ -58,7 +58,7 @@ namespace DeltaGestion.GUI
                         pagosNoARBA.Add(doc_pago);
                         break;
 
-                    case MedioPago.TipoMedioPago.CHEQUE_TERCEROS:
+                    case MedioPago.TipoMedioPago.Cheque:
                         total_no_arba += doc_pago.Monto;
                         break;
 

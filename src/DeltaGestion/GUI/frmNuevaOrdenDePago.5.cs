@@ -193,7 +193,7 @@ namespace DeltaGestion.GUI
                         // after a failed dialog.
                         docPago = null;
 
-						if (medioPago.Tipo == MedioPago.TipoMedioPago.RetenIIBBLoc)
+						if (medioPago.Tipo == MedioPago.TipoMedioPago.RetencionIIBB)
 						{
                             decimal monto_original_retencion_total = 0;
 
@@ -303,8 +303,7 @@ namespace DeltaGestion.GUI
             switch (medio_pago.Mediopago.Tipo)
             {
                 case DeltaGestion.Objetos.MedioPago.TipoMedioPago.RetenSuss:
-                case DeltaGestion.Objetos.MedioPago.TipoMedioPago.RetenIIBBLoc:
-                case DeltaGestion.Objetos.MedioPago.TipoMedioPago.RetenIIBBGCBA:
+                case DeltaGestion.Objetos.MedioPago.TipoMedioPago.RetencionIIBB:
 
 
 					// One withholding per payment method. An existing one is replaced in the local

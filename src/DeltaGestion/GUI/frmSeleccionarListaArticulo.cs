@@ -272,7 +272,6 @@ namespace DeltaGestion.GUI
                 // zero.
                 switch (lista_precios.Precio_base)
                 {
-                    case ListaPrecio.PrecioBase.Costo_promedio:
                     case ListaPrecio.PrecioBase.Costo:
                         // An article with no average cost is priced from its sale price instead,
                         // so a cost-based list does not start from zero.

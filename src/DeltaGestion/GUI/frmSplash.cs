@@ -573,7 +573,7 @@ namespace DeltaGestion.GUI
         private void cargarReportes()
         {
             frmVisualizadorReportes frv = new frmVisualizadorReportes("Archivos de Reportes",  (IEnumerable)null,  (Dictionary<string, string>)null, null);
-            frv.CargarReporte(DeltaGestion.Objetos.Reportes.TipoReporte.FACTURA_100 , -1);
+            frv.CargarReporte(DeltaGestion.Objetos.Reportes.TipoReporte.Documento , -1);
         }
         #endregion
         #region Ultimos Articulos

@@ -167,7 +167,7 @@ namespace DeltaGestion.GUI
 
             // Document data is filled only for unspecified reports and quotes. Other report types
             // get only the header, the wrapper parameters and the viewer setup.
-            if (tiporeporte == Objetos.Reportes.TipoReporte.SinEspecificar || tiporeporte == Objetos.Reportes.TipoReporte.Presupuestos)
+            if (tiporeporte == Objetos.Reportes.TipoReporte.SinEspecificar || tiporeporte == Objetos.Reportes.TipoReporte.PresupuestoDuplicado)
             {
                 #region Logotipo
 

@@ -133,7 +133,7 @@ namespace DeltaGestion.Negocio
                 {
                     Objetos.ListaPrecio lista = new Objetos.ListaPrecio();
                     lista.Id = Convert.ToInt32(Columna(registro, EnumArticulo.Alir_alte_id_lista_precio));
-                    lista.Tipo_lista = Objetos.ListaPrecio.TipoLista.Articulo;
+                    lista.Tipo_lista = Objetos.ListaPrecio.TipoLista.Manual;
 
                     if (DBNull.Value != Columna(registro, EnumArticulo.Alir_alte_id_lista_precio2))
                     {
@@ -340,9 +340,9 @@ namespace DeltaGestion.Negocio
                 decimal recargo = lista.Recargo;
 
                 // Si la Lista de Precios está basada en el precio de mercado, se suma el porcentaje del artículo.
-                if (Objetos.ListaPrecio.PrecioBase.CalculadaMercado == lista.Precio_base)
+                if (Objetos.ListaPrecio.PrecioBase.Costo == lista.Precio_base)
                 {
-                    // For market-based lists the article percentage is added to the list
+                    // For cost-based (market-calculated) lists the article percentage is added to the list
                     // surcharge. Example: list 5 plus article 3 gives 8, so 200 becomes 216.
                     recargo = recargo + lista.Porcentaje_articulo;
                 }
@@ -355,10 +355,10 @@ namespace DeltaGestion.Negocio
                 decimal descuento = lista.Descuento;
 
                 // Idem definición para el recargo.
-                if (Objetos.ListaPrecio.PrecioBase.CalculadaMercado == lista.Precio_base)
+                if (Objetos.ListaPrecio.PrecioBase.Costo == lista.Precio_base)
                 {
                     // The article percentage is added to the discount as well, so for a
-                    // market-based list that has both a surcharge and a discount it counts in both
+                    // cost-based list that has both a surcharge and a discount it counts in both
                     // steps.
                     descuento = descuento + lista.Porcentaje_articulo;
                 }

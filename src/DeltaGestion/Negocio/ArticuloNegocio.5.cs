@@ -75,8 +75,8 @@ namespace DeltaGestion.Negocio
                     }
                     break;
 
-                case ListaPrecio.PrecioBase.manual:
-                    // In the manual base, the current price itself is the base, and the average
+                case ListaPrecio.PrecioBase.Venta:
+                    // In the sale-price base, the current price itself is the base, and the average
                     // cost is taken as stored.
                     rowArticulo[Articulo.StaticCampos(Articulo.Campos.PrecioVigente)].tryParseDecimal(out costo_promedio);
                     if (rowArticulo.Table.Columns.Contains(Articulo.StaticCampos(Articulo.Campos.Costo_promedio)))

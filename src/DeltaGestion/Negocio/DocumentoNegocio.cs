@@ -114,7 +114,7 @@ namespace DeltaGestion.Negocio
                     documento.Tipo_docum_desc_corto = "Ped.";
                     documento.Letra = "X";
                     documento.Sexo_documento = Documento.SexoDocumento.Masculino;
-                    documento.Relacion_stock = DocumentoItem.RelacionStock.ReservaPlanilla;
+                    documento.Relacion_stock = DocumentoItem.RelacionStock.Reserva;
                     break;
                 case (short)EnumGrupo_ventas.PRESUPUESTO:
                     documento.Tipo_docum_desc = "Presupuesto";

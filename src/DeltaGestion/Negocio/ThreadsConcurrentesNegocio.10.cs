@@ -69,16 +69,14 @@ namespace DeltaGestion.Negocio
                                     if (CargarConcurrentes(CargarConcurrentePor.TAREA, ThreadConcurrente.EstadoTarea.EnCola, tarea, string.Empty).Count > 0)
                                     {
                                         Configuracion.GrabarLogSistema("Ya hay un control mono en ejecución, corta, " + " id=" + thrd.Id, true);
-                                        thrd.Estado = ThreadConcurrente.EstadoTarea.FINALIZADO_TAREA_POST_CANCELACION;
+                                        thrd.Estado = ThreadConcurrente.EstadoTarea.Cancelada;
                                         int cantidadModificados = GuardarThreadConcurrente(thrd);
                                         Configuracion.GrabarLogSistema("Se guardó el thread concurrente: " + " id=" + thrd.Id + " estado=Finalizado por cancelación post tarea.", true);
                                     }
                                     else
                                     {
-                                        // FINALIZADO_TAREA is saved before RevisarTareas and
-                                        // FINALIZADO_TAREA_POST_PROCESO after it, so an entry left
-                                        // in the first state shows the task processing did not
-                                        // finish.
+                                        // Finalizada is saved before RevisarTareas and again
+                                        // after it.
                                         thrd.Estado = ThreadConcurrente.EstadoTarea.Finalizada;
                                         int cantidadModificados = GuardarThreadConcurrente(thrd);
                                         DeltaAccionesRemotas deltaAccionesRemotas = new DeltaAccionesRemotas();
@@ -87,7 +85,7 @@ namespace DeltaGestion.Negocio
                                         // succeeded.
                                         try { deltaAccionesRemotas.RevisarTareas(false); }
                                         catch { }
-                                        thrd.Estado = ThreadConcurrente.EstadoTarea.FINALIZADO_TAREA_POST_PROCESO;
+                                        thrd.Estado = ThreadConcurrente.EstadoTarea.Finalizada;
                                         int cantidadModificados2 = GuardarThreadConcurrente(thrd);
                                     }
                                 }
@@ -108,7 +106,7 @@ namespace DeltaGestion.Negocio
                             if ((int)tiempoTranscurrido.TotalMinutes >= miny)
                             {
                                 Configuracion.GrabarLogSistema("Se abortó el acceso concurrente demasiado prolongado " + " id=" + thrd.Id + "(Puesto 0, se abortó por ser muy lento).", true);
-                                thrd.Estado = ThreadConcurrente.EstadoTarea.ABORTADO_LENTO;
+                                thrd.Estado = ThreadConcurrente.EstadoTarea.Cancelada;
                                 int cantidadModificados = GuardarThreadConcurrente(thrd);
                                 Configuracion.GrabarLogSistema("Se guardó el thread concurrente: " + " id=" + thrd.Id + " estado=" + " ABORTADO_LENTO" + ".", true);
                             }

@@ -99,12 +99,12 @@ namespace DeltaGestion.Negocio
                             Thread.Sleep(valor_random2);
 
                             // If threadsActivos is false after the sleep, the record is saved as
-                            // Abierta and the thread aborts without syncing.
+                            // EnCola (still open) and the thread aborts without syncing.
                             if (!ThreadsConcurrentesNegocio.threadsActivos)
                             {
                                 Configuracion.GrabarLogSistema("Thread ID " + negocio.Id.ToString() + " sigue vivo luego del sleep", Boolean.Parse("False"));
 
-                                negocio.Estado = ThreadConcurrente.EstadoTarea.Abierta;
+                                negocio.Estado = ThreadConcurrente.EstadoTarea.EnCola;
                                 Int32 intReturn = GuardarThreadConcurrente(negocio);
 
                                 ThreadsConcurrentesNegocio.no_interrumpir_inclusive_en_modo_sleep = Boolean.Parse("False");

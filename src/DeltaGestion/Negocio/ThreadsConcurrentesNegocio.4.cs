@@ -21,18 +21,18 @@ namespace DeltaGestion.Negocio
                     var webService = new ws_delta_fe.DeltaFacturador();
                     var documentos = new List<Documento>();
 
-                    // Only emails in prearmado state are loaded here. Each pass handles what is
+                    // Only emails in A_Enviar state are loaded here. Each pass handles what is
                     // pending at that moment.
-                    foreach (var email in EmailNegocio.CargarEmails(EmailNegocio.Cargar.IdFormatoImagenIdTemplate, 2, Email.EstadoEmail.prearmado, true))
+                    foreach (var email in EmailNegocio.CargarEmails(EmailNegocio.Cargar.IdFormatoImagenIdTemplate, 2, Email.EstadoEmail.A_Enviar, true))
                     {
                         var documento = new Documento(email.Id_documento, false, false, false, false, false);
 
                         // Documents that fail to load, or that have a negative print state, are
-                        // saved as mal_formado and dropped. This keeps them from being picked up
+                        // saved as EnvioError and dropped. This keeps them from being picked up
                         // again on every pass.
                         if (documento.Impreso < 0 || documento.Id < 1)
                         {
-                            email.Estado = Email.EstadoEmail.mal_formado;
+                            email.Estado = Email.EstadoEmail.EnvioError;
                             int resultado = EmailNegocio.Guardar(email);
                         }
                         else
@@ -57,7 +57,7 @@ namespace DeltaGestion.Negocio
                             if (documento.Punto_venta != null && documento.Punto_venta.Tipo_emision == PuntoVenta.em_TEG)
                             {
                                 // A TEG point of sale with backup state 0 is marked ok and skipped
-                                // for this pass. Its email stays prearmado, so a later pass sends
+                                // for this pass. Its email stays A_Enviar, so a later pass sends
                                 // it.
                                 if (documento.Respaldo == 0)
                                 {
@@ -67,7 +67,7 @@ namespace DeltaGestion.Negocio
                                 }
                             }
 
-                            // While the backup is not ok the email is left prearmado and retried
+                            // While the backup is not ok the email is left A_Enviar and retried
                             // on a later pass. Only an error state is moved back to pending so the
                             // backup can be redone.
                             if (documento.Respaldo != (int)Documento.EstadoRespaldo.Respaldado_OK)
@@ -91,10 +91,10 @@ namespace DeltaGestion.Negocio
                             }
                             else
                             {
-                                // The email is reloaded here, and saved as enviando before
-                                // sending, so another reader does not pick it up as prearmado
+                                // The email is reloaded here, and saved as Enviando before
+                                // sending, so another reader does not pick it up as A_Enviar
                                 // again.
-                                var email = EmailNegocio.CargarEmail(new Email() { Id_documento = documento.Id }, EmailNegocio.Cargar.IdFormatoImagenIdTemplate, Email.EstadoEmail.prearmado);
+                                var email = EmailNegocio.CargarEmail(new Email() { Id_documento = documento.Id }, EmailNegocio.Cargar.IdFormatoImagenIdTemplate, Email.EstadoEmail.A_Enviar);
                                 email.Estado = Email.EstadoEmail.Enviando;
                                 int resultado = EmailNegocio.Guardar(email);
                                 bool motivoNoExiste = false;
@@ -107,9 +107,9 @@ namespace DeltaGestion.Negocio
                                 // Recipients are the email's own destination plus, when requested,
                                 // every address stored for the document's entity. If the list is
                                 // empty, nothing is sent and the email is saved as
-                                // enviado_sin_email.
+                                // Enviado_OK.
                                 if (!String.IsNullOrEmpty(email.Destino))
-                                    destinatarios.Add(new EntidadEmail() { Email = email.Destino, Tipo_destinatario = Email.TipoDestinatario.email });
+                                    destinatarios.Add(new EntidadEmail() { Email = email.Destino, Tipo_destinatario = Email.TipoDestinatario.Para });
 
                                 if (email.Envia_destinos_entidad)
                                 {
@@ -168,7 +168,7 @@ namespace DeltaGestion.Negocio
 
                                         var respuesta = DeltaFE.EnviarDocumentoPorEmail2023(webService, documento, destinatarios, parametros, template, email.Asunto, email.Mensaje);
                                         // Any code above 200 counts as a delivery failure. The
-                                        // email is then saved as enviandoPendienteAviso instead of
+                                        // email is then saved as Enviando instead of
                                         // a sent state.
                                         if (respuesta != null && respuesta.respuestaCodigo > 200)
                                         {
@@ -201,13 +201,13 @@ namespace DeltaGestion.Negocio
                                 }
 
                                 if (motivoNoExiste)
-                                    email.Estado = Email.EstadoEmail.enviandoPendienteAviso;
+                                    email.Estado = Email.EstadoEmail.Enviando;
                                 else
                                 {
                                     if (forzarEstadoEmail && destinatarios.Count > 0)
                                         email.Estado = Email.EstadoEmail.Enviado_OK;
                                     else
-                                        email.Estado = Email.EstadoEmail.enviado_sin_email;
+                                        email.Estado = Email.EstadoEmail.Enviado_OK;
                                 }
 
                                 resultado = EmailNegocio.Guardar(email);

@@ -195,7 +195,7 @@ namespace DeltaGestion.Negocio
                                             RespaldoDelta respaldo = new RespaldoDelta(fechado);
                                             respaldo.Cuit = Configuracion.Parametros.Cuit;
                                             respaldo.Producto = "fe";
-                                            respaldo.Tipo = RespaldoDelta.TipoRespaldo.monitor_1;
+                                            respaldo.Tipo = RespaldoDelta.TipoRespaldo.RespaldoAutomaticoRemoto;
                                             respaldo.fecha = Configuracion.FechaActual;
 
                                             Configuracion.GrabarLogSistema("guardando respaldo en la BD", Configuracion.LogLowLevel);

@@ -69,7 +69,7 @@ namespace DeltaGestion.Negocio
                                     Configuracion.GrabarLogSistema("Programador de tareas - ID: " + concurrente.Id.ToString() + " - Vence tarea", true);
                                     Configuracion.GrabarLogSistema("Programador de tareas - ID: " + concurrente.Id.ToString() + " - Fin controles - Fecha: " + concurrente.Fecha.ToString("yyyyMMdd") + "  Horas: " + horas.ToString(), true);
                                     Configuracion.GrabarLogSistema("Programador de tareas - ID: " + concurrente.Id.ToString() + " - Cambiar estado a vencido", true);
-                                    concurrente.Estado = ThreadConcurrente.EstadoTarea.Vencido;
+                                    concurrente.Estado = ThreadConcurrente.EstadoTarea.Cancelada;
                                     GuardarThreadConcurrente(concurrente);
                                 }
                             }
@@ -83,7 +83,7 @@ namespace DeltaGestion.Negocio
                                 if (string.IsNullOrEmpty(concurrente.Parametro_1))
                                 {
                                     Configuracion.GrabarLogSistema("Programador de tareas - ID: " + concurrente.Id.ToString() + " - Cambiar estado a vencido", true);
-                                    concurrente.Estado = ThreadConcurrente.EstadoTarea.Vencido;
+                                    concurrente.Estado = ThreadConcurrente.EstadoTarea.Cancelada;
                                     GuardarThreadConcurrente(concurrente);
                                 }
                                 else
@@ -98,7 +98,7 @@ namespace DeltaGestion.Negocio
                                     RespaldoDelta respaldo = new RespaldoDelta(concurrente.Parametro_1);
                                     respaldo.Cuit = Configuracion.Parametros.Cuit;
                                     respaldo.Producto = "Delta";
-                                    respaldo.Tipo = RespaldoDelta.TipoRespaldo.CitiVentas;
+                                    respaldo.Tipo = RespaldoDelta.TipoRespaldo.InformeSemanal;
                                     respaldo.fecha = Configuracion.FechaActual;
 
                                     Configuracion.GrabarLogSistema("Programador de tareas - ID: " + concurrente.Id.ToString() + " - Enviar respaldo", true);

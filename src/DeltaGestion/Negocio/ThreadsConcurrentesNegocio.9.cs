@@ -48,9 +48,9 @@ namespace DeltaGestion.Negocio
                         {
                             Configuracion.GrabarLogSistema("Tarea [" + tarea + "] nadie actualmente la ejecuta. Se procede a iniciarla", Configuracion.modoDesarrollo);
 
-                            // The row starts as AccesoConcedido and moves to Activa, Iniciada or
-                            // Procesando below, depending on what is found after the random wait.
-                            ThreadConcurrente concurrente = new ThreadConcurrente(ThreadConcurrente.EstadoTarea.AccesoConcedido);
+                            // The row starts as EnCola while it asks for access and moves to
+                            // EnProceso below, whatever is found after the random wait.
+                            ThreadConcurrente concurrente = new ThreadConcurrente(ThreadConcurrente.EstadoTarea.EnCola);
                             concurrente.Fecha = DateTime.Now;
                             concurrente.Tarea = tarea;
                             concurrente.Iniciador = Configuracion.NombreMaquina;
@@ -218,9 +218,9 @@ namespace DeltaGestion.Negocio
                                 {
                                     string[] vencido = { "Tarea [", tarea, "]. Tiempo vencido de la concurrente actual [", concurrente_loop.Id.ToString(), "]. Tiempo transcurido ", tiempo.ToString(), " minutos" };
                                     Configuracion.GrabarLogSistema(string.Concat(vencido), Configuracion.modoDesarrollo);
-                                    // The stale row is marked Vencido and saved. The task is not
+                                    // The stale (expired) row is marked Cancelada and saved. The task is not
                                     // run in this pass.
-                                    concurrente_loop.Estado = ThreadConcurrente.EstadoTarea.Vencido;
+                                    concurrente_loop.Estado = ThreadConcurrente.EstadoTarea.Cancelada;
                                     int x = GuardarThreadConcurrente(concurrente_loop);
                                     string[] reiniciar = { "Tarea [", tarea, "]. Reinicio la rutina [", tarea, "] con los valores de la concurrente [", concurrente_loop.Id.ToString(), "]" };
                                     Configuracion.GrabarLogSistema(string.Concat(reiniciar), Configuracion.modoDesarrollo);

@@ -16,9 +16,9 @@ namespace DeltaGestion.Objetos
             Cheque = 2,
             Saldo = 3,
             Retenciones = 4,
-            // Other names the callers use for the same values.
-            CarteraCheque = Cheque, ChequeEnCartera = Cheque,
-            // Further values the callers use, numbered after the ones above.
+            // Kinds no composition above means: the purpose of the basic accounts made at start-up,
+            // credit cards, catalogue cash boxes (cheque series) and the account paying orders.
+            // Numbered after the ones above.
             CompraVenta = 5, Proveedores = 6, Clientes = 7, Sueldos = 8, Impuestos = 9, TarjetaCredito = 10,
             Cajacatalogo = 11, Pagos_Ordenes_Pago_Asociado = 12
         }

@@ -27,10 +27,10 @@ namespace DeltaGestion.Objetos
             /// relation con el stock: restablecido
             /// </summary>
             Restablece,
-            // Other names the callers use for the same values.
-            Ingresa = Incrementa, Ninguna = NoAfecta, Resta = Decrementa, Sale = Decrementa, Setea = Restablece, Substraer = Decrementa, Suma = Incrementa, Sumar = Incrementa,
-            // Further values the callers use, numbered after the ones above.
-            IngresaPlanilla = 5, Reserva = 6, ReservaPlanilla = 7
+            // Relations no value above means: stock taken in through the delivery-note sheet
+            // (sales, return and internal notes alike, so no one direction), and stock reserved
+            // by orders. Numbered after the ones above.
+            IngresaPlanilla = 5, Reserva = 6
         }
         public DocumentoItem() { }
         public int Id { get; set; }

@@ -18,11 +18,7 @@ namespace DeltaGestion.Objetos
             CualquierEstado = -1,
             Pendiente = 0,
             Parcial = 1,
-            Entregado = 2,
-            // Other names the callers use for the same values.
-            Completa = Entregado, Incompleta = Parcial, mostrar_todo = CualquierEstado,
-            // Further values the callers use, numbered after the ones above.
-            Ingresado = 3, pendiente_facturacion = 4, facturado = 5
+            Entregado = 2
         }
 
         public Pedido()

@@ -21,16 +21,9 @@ namespace DeltaGestion.Objetos
             MovimientoStockArticulo,
             ImpuestosInternos,
             SinEspecificar,
-            ListaPrecios,
-            ListadoComprobantes,
-            ListadoRemitos,
-            ListadoDocumentosGeneradosAgrupados,
-            Presupuestos,
-            // Other names the callers use for the same values.
-            Deuda = DeudaPendiente, EstadoCC = CuentaCorriente, Ninguno = SinEspecificar,
-            // Further values the callers use, numbered after the ones above.
-            Barcode = 15, ElectronicoConFiscales = 16, FACTURA_100 = 17, PDF = 18, PROFORMA = 19, RELACIONAR_DATOS = 20,
-            crA4 = 21, grafico = 22, listado = 23, reporteDocumentos = 24, reporte_A4 = 25
+            // Reports no kind above means: price lists, document listings, barcode labels and the
+            // stock listing. Numbered after the ones above.
+            ListaPrecios = 10, ListadoComprobantes = 11, Barcode = 15, RELACIONAR_DATOS = 20
         }
 
         public enum FiltrosEntidades
@@ -71,9 +64,8 @@ namespace DeltaGestion.Objetos
             Ventas,
             Compras,
             VentasYCompras,
-            Remitos,
-            // Further values the callers use, numbered after the ones above.
-            mayor = 4
+            // Debt from delivery notes, which no value above means.
+            Remitos
         }
 
         public enum ReporteDeudaOrdenEntidades

@@ -17,9 +17,7 @@ namespace DeltaGestion.Objetos
             RespaldoManualRemoto = 2,
             RespaldoAutomaticoLocal = 3,
             RespaldoAutomaticoRemoto = 4,
-            InformeSemanal = 5,
-            // Further values the callers use, numbered after the ones above.
-            monitor_1 = 6, CitiVentas = 7
+            InformeSemanal = 5
         }
 
         public RespaldoDelta() { }

@@ -18,15 +18,12 @@ namespace DeltaGestion.Objetos
             Mensual = 1,
             Bimestral = 2,
             Trimestral = 3,
-            Cuatrimestral = 4,
             Semestral = 6,
             Anual = 12,
             Bianual = 24,
-            // Other names the callers use for the same values.
-            ANUAL = Anual, BIMENSUAL = Bimestral, Bimensual = Bimestral, CUATRIMESTRAL = Cuatrimestral, Indeterminado = NoEstablecido,
-            MENSUAL = Mensual, SEMESTRAL = Semestral, TRIMESTRAL = Trimestral,
-            // Further values the callers use, numbered after the ones above.
-            Personalizado = 25, QUINCENAL = 26
+            // Periods no value above means: every four months (numbered by its months), a custom
+            // period chosen in the service form, and fortnightly (under a month, numbered apart).
+            Cuatrimestral = 4, Personalizado = 25, QUINCENAL = 26
         }
 
         public enum Ciclo

@@ -17,11 +17,9 @@ namespace DeltaGestion.Objetos
             RetencionIVA = 5,
             RetencionGanancias = 7,
             Cheque = 22,
-            // Other names the callers use for the same values.
-            RETENCION_GANANCIA = RetencionGanancias, RETENCION_IIBB = RetencionIIBB, RETENCION_IVA = RetencionIVA,
-            // Further values the callers use, numbered after the ones above.
-            CHEQUE_TERCEROS = 23, DebitoAutomatico = 24, Efectivo = Generico, RetenIIBBGCBA = 25, RetenIIBBLoc = 26, RetenSuss = 27,
-            Transferencia = 28, CTACTE = 29
+            // SUSS withholdings and current-account payments, which no kind above means; numbered
+            // apart from the codes above.
+            RetenSuss = 27, CTACTE = 29
         }
 
         public MedioPago()
@@ -167,15 +165,8 @@ namespace DeltaGestion.Objetos
         public enum TipoLista
         {
             Automatica = 0,
-            Manual = 1,
-            // Other names the callers use for the same values.
-            manual = Manual,
-            // Further values the callers use, numbered after the ones above (2 is TIPOS_LISTA.ARBOL).
-            Articulo = 3
+            Manual = 1
         }
-
-        /// <summary>List types under the names the article form uses; ARBOL follows TipoLista's numbering.</summary>
-        public enum TIPOS_LISTA { MANUAL = TipoLista.Manual, ARBOL = 2 }
 
         public enum TipoPrecio
         {
@@ -190,11 +181,9 @@ namespace DeltaGestion.Objetos
             Venta = 1,
             Costo = 2,
             Utilidad = 3,
-            // Other names the callers use for the same values.
-            Costo_compra = Costo, PrecioVenta = Venta, Precio_venta = Venta, costo = Costo,
-            // Further values the callers use, numbered after the ones above.
-            ARTICULO_COSTOS = 4, ARTICULO_COSTOS_POR_TIPO = 5, CalculadaMercado = 6, ConsumidorFinal = 7, Costo_promedio = 8, Distribuidor = 9,
-            Mayorista = 10, NINGUNO = 11, UltPrecio = 12, manual = 13
+            // Customer categories offered as a base by the price-list form; no base above means
+            // them. Numbered apart from the ones above.
+            ConsumidorFinal = 7, Distribuidor = 9, Mayorista = 10
         }
 
         /// <summary>
@@ -321,7 +310,8 @@ namespace DeltaGestion.Objetos
         public Email.TipoDestinatario Tipo_destinatario { get; set; }
 
         /// <summary>
-        /// Kind of recipient chosen for the address; stored in the same column as
+        /// Kind of recipient chosen for the address (customer, supplier, ...), which no
+        /// Email.TipoDestinatario value (to, cc, bcc) means; stored in the same column as
         /// Email.TipoDestinatario (1-3), so it is numbered after it.
         /// </summary>
         public enum TipoDestinatario { Cliente = 4, Proveedor = 5, RepresentanteIngresosBrutos = 6, Otros = 7 }

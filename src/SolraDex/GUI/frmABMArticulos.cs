@@ -19,11 +19,11 @@ namespace DeltaGestion.GUI
         {
             decimal costo = 0, preciomonlocal = 0;
             int id = lista.Id;
-            // For ARBOL lists the row carries Id_precio_lista instead of lista.Id, unless
+            // For automatic (ARBOL) lists the row carries Id_precio_lista instead of lista.Id, unless
             // fuerza_id_lista_padre keeps lista.Id.
             if (!fuerza_id_lista_padre)
             {
-                if (tipo_lista == (short)ListaPrecio.TIPOS_LISTA.ARBOL)
+                if (tipo_lista == (short)ListaPrecio.TipoLista.Automatica)
                     id = lista.Id_precio_lista;
             }
             string articulo = ArticuloActual.Descripcion;
@@ -62,11 +62,10 @@ namespace DeltaGestion.GUI
                     costo = 0;
                     switch (lista.Precio_base)
                     {
-                        case ListaPrecio.PrecioBase.NINGUNO:
+                        case ListaPrecio.PrecioBase.Venta:
                             costo = um.Precio_venta;
                             break;
-                        case ListaPrecio.PrecioBase.ARTICULO_COSTOS:
-                        case ListaPrecio.PrecioBase.ARTICULO_COSTOS_POR_TIPO:
+                        case ListaPrecio.PrecioBase.Costo:
                             // This writes the sale price back into the unit's Costo_promedio when
                             // it is zero or negative, so the article object changes as a side
                             // effect of building the table.
@@ -107,7 +106,7 @@ namespace DeltaGestion.GUI
             }
             switch (lista.Precio_base)
             {
-                case ListaPrecio.PrecioBase.NINGUNO:
+                case ListaPrecio.PrecioBase.Venta:
                     preciomonlocal = ArticuloActual.Precio_venta_moneda_local;
                     if (preciomonlocal == 0)
                         decimal.TryParse(txtPrecioVenta.Text, out preciomonlocal);
@@ -119,7 +118,7 @@ namespace DeltaGestion.GUI
                             preciomonlocal = (preciomonlocal * cmbMoneda.GetSelectedItem<Moneda>().Factor);
                         }
                     break;
-                case ListaPrecio.PrecioBase.ARTICULO_COSTOS:
+                case ListaPrecio.PrecioBase.Costo:
                     // Fallback order: average cost, then the net-cost box, then the sale price,
                     // then the sale-price box. The first non-zero value wins.
                     preciomonlocal = ArticuloActual.Costo_promedio_moneda_local; 
@@ -128,20 +127,6 @@ namespace DeltaGestion.GUI
                     if (preciomonlocal == 0)
                         preciomonlocal = ArticuloActual.Precio_venta_moneda_local;
                     if (preciomonlocal == 0) 
-                        decimal.TryParse(txtPrecioVenta.Text, out preciomonlocal);
-                    if (preciomonlocal == 0)
-                        if (cmbMoneda.GetSelectedItem<Moneda>() != null)
-                        {
-                            preciomonlocal = (preciomonlocal * cmbMoneda.GetSelectedItem<Moneda>().Factor);
-                        }
-                    break;
-                case ListaPrecio.PrecioBase.ARTICULO_COSTOS_POR_TIPO:
-                    preciomonlocal = ArticuloActual.Costo_promedio_moneda_local; 
-                    if (preciomonlocal == 0)
-                        decimal.TryParse(txtCostoNeto.Text, out preciomonlocal);
-                    if (preciomonlocal == 0)
-                        preciomonlocal = ArticuloActual.Precio_venta_moneda_local;
-                    if (preciomonlocal == 0)
                         decimal.TryParse(txtPrecioVenta.Text, out preciomonlocal);
                     if (preciomonlocal == 0)
                         if (cmbMoneda.GetSelectedItem<Moneda>() != null)
@@ -201,11 +186,11 @@ namespace DeltaGestion.GUI
                         {
                             switch (ObtenerTipoListaSeleccionada())
                             {
-                                case (short)ListaPrecio.TIPOS_LISTA.ARBOL:
+                                case (short)ListaPrecio.TipoLista.Automatica:
                                     btnEditarPrecio.Enabled = true;
                                     btnEliminarPrecio.Enabled = true;
                                     break;
-                                case (short)ListaPrecio.TIPOS_LISTA.MANUAL:                                    
+                                case (short)ListaPrecio.TipoLista.Manual:                                    
                                     btnEditarPrecio.Enabled = true;
                                     btnEliminarPrecio.Enabled = true;
                                     break;
@@ -271,12 +256,12 @@ namespace DeltaGestion.GUI
             {
                 switch (tipo_lista)
                 {
-                    case (short)ListaPrecio.TIPOS_LISTA.ARBOL:                        
-                        ListaPrecio lista = new ListaPrecio(id_lista, ArticuloActual.Id, (int)ListaPrecio.TIPOS_LISTA.ARBOL);
+                    case (short)ListaPrecio.TipoLista.Automatica:                        
+                        ListaPrecio lista = new ListaPrecio(id_lista, ArticuloActual.Id, (int)ListaPrecio.TipoLista.Automatica);
                         frmAgregarEditarPrecio f = new frmAgregarEditarPrecio(ArticuloActual, lista);
                         DialogResult dr = f.ShowDialog();
                         break;
-                    case (short)ListaPrecio.TIPOS_LISTA.MANUAL:
+                    case (short)ListaPrecio.TipoLista.Manual:
                         // The selected id goes in as the third constructor argument, and the first
                         // is zero.
                         ListaPrecio lista_manual = new ListaPrecio(0, ArticuloActual.Id, id_lista);

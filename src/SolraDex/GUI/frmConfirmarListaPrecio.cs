@@ -207,7 +207,7 @@ namespace DeltaGestion.GUI
                     case ListaPrecio.PrecioBase.Venta:
                         precio_sin_iva = _articulo.Precio_venta_moneda_local;
                         break;
-                    case ListaPrecio.PrecioBase.UltPrecio:
+                    case ListaPrecio.PrecioBase.Costo:
                         // With no average cost the sale price stands in for it, so cost-based
                         // lists still get a base instead of zero.
                         if (_articulo.Costo_promedio == 0)

@@ -247,7 +247,7 @@ namespace DeltaGestion.GUI
 
             // The report is loaded in A4 layout before being returned, so callers get a viewer
             // ready to show or print.
-            reportesManuales.CargarReporte(DeltaGestion.Objetos.Reportes.TipoReporte.crA4, 0);
+            reportesManuales.CargarReporte(DeltaGestion.Objetos.Reportes.TipoReporte.LibroIVA, 0);
 
             return reportesManuales;
         }

@@ -325,7 +325,7 @@ namespace DeltaGestion.Negocio
                 {
                     medio_pago.Puede_pagar = true;
                     medio_pago.Puede_cobrar = true;
-                    medio_pago.Tipo = MedioPago.TipoMedioPago.Efectivo;
+                    medio_pago.Tipo = MedioPago.TipoMedioPago.Generico;
                     medio_pago.Id_asociado = (short)0;
                 }
                 else if (nombre.Contains("efectivo"))
@@ -334,14 +334,14 @@ namespace DeltaGestion.Negocio
                     {
                         medio_pago.Puede_pagar = true;
                         medio_pago.Puede_cobrar = true;
-                        medio_pago.Tipo = MedioPago.TipoMedioPago.Efectivo;
+                        medio_pago.Tipo = MedioPago.TipoMedioPago.Generico;
                         medio_pago.Id_asociado = (short)0;
                     }
                     else
                     {
                         medio_pago.Puede_pagar = false;
                         medio_pago.Puede_cobrar = true;
-                        medio_pago.Tipo = MedioPago.TipoMedioPago.Efectivo;
+                        medio_pago.Tipo = MedioPago.TipoMedioPago.Generico;
                         medio_pago.Id_asociado = (short)0;
                     }
 
@@ -362,7 +362,7 @@ namespace DeltaGestion.Negocio
                     {
                         medio_pago.Puede_pagar = true;
                         medio_pago.Puede_cobrar = true;
-                        medio_pago.Tipo = MedioPago.TipoMedioPago.DebitoAutomatico;
+                        medio_pago.Tipo = MedioPago.TipoMedioPago.Generico;
                         medio_pago.Id_asociado = (short)0;
                     }
                 }
@@ -372,21 +372,21 @@ namespace DeltaGestion.Negocio
                     {
                         medio_pago.Puede_pagar = true;
                         medio_pago.Puede_cobrar = true;
-                        medio_pago.Tipo = MedioPago.TipoMedioPago.Transferencia;
+                        medio_pago.Tipo = MedioPago.TipoMedioPago.Generico;
                         medio_pago.Id_asociado = (short)0;
                     }
                     else if (nombre.Contains("interna"))
                     {
                         medio_pago.Puede_pagar = true;
                         medio_pago.Puede_cobrar = true;
-                        medio_pago.Tipo = MedioPago.TipoMedioPago.Transferencia;
+                        medio_pago.Tipo = MedioPago.TipoMedioPago.Generico;
                         medio_pago.Id_asociado = (short)0;
                     }
                     else if (nombre.Contains("interbanking"))
                     {
                         medio_pago.Puede_pagar = true;
                         medio_pago.Puede_cobrar = true;
-                        medio_pago.Tipo = MedioPago.TipoMedioPago.Transferencia;
+                        medio_pago.Tipo = MedioPago.TipoMedioPago.Generico;
                         
                         // Looks up the province named exactly "Interbanking" (case-sensitive); if
                         // none is found, Id_asociado keeps whatever value it already had.
@@ -400,7 +400,7 @@ namespace DeltaGestion.Negocio
                     {
                         medio_pago.Puede_pagar = true;
                         medio_pago.Puede_cobrar = true;
-                        medio_pago.Tipo = MedioPago.TipoMedioPago.Transferencia;
+                        medio_pago.Tipo = MedioPago.TipoMedioPago.Generico;
                         medio_pago.Id_asociado = (short)0;
                     }
                 }

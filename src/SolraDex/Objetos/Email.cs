@@ -192,8 +192,6 @@ namespace DeltaGestion.Objetos
             Para = 1,
             ConCopia = 2,
             CopiaOculta = 3,
-            // Other names the callers use for the same values.
-            email = Para,
         }
 
         /// <summary>
@@ -206,11 +204,7 @@ namespace DeltaGestion.Objetos
             A_Enviar,
             Enviando,
             Enviado_OK,
-            EnvioError,
-            // Other names the callers use for the same values.
-            A_ENVIAR = A_Enviar, COLA = A_Enviar, Enviado = Enviado_OK, Pendiente = A_Enviar, Sinprocesar = SinAccion, enviado = Enviado_OK, enviando = Enviando,
-            // Further values the callers use, numbered after the ones above.
-            prearmado = 5, mal_formado = 6, enviandoPendienteAviso = 7, enviado_sin_email = 8
+            EnvioError
         }
         #endregion Enumerados    
     }

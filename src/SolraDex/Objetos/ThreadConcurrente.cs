@@ -92,14 +92,7 @@ namespace DeltaGestion.Objetos
             /// <summary>
             /// Cuando un proceso ha finalizado con errores.
             /// </summary>
-            Error,
-            // Other names the callers use for the same values.
-            ABORTADO = Cancelada, Activa = EnProceso, COMPLETADO = Finalizada, Cancelado = Cancelada, Descartada = Cancelada,
-            EJECUCION = EnProceso, ENPROCESO = EnProceso, EnEspera = EnCola, FINALIZADO_TAREA = Finalizada, Finalizado = Finalizada,
-            INICIALIZADO = EnCola, Iniciada = EnProceso, Iniciado = EnProceso, PENDIENTE = EnCola, Pendiente = EnCola,
-            Procesando = EnProceso, Procesar = EnCola, Resuelta = Finalizada, Standby = EnCola, Terminada = Finalizada,
-            // Further values the callers use, numbered after the ones above.
-            ABORTADO_LENTO = 5, Abierta = 6, AccesoConcedido = 7, FINALIZADO_TAREA_POST_CANCELACION = 8, FINALIZADO_TAREA_POST_PROCESO = 9, Vencido = 10
+            Error
         }
     }
 }
