@@ -289,11 +289,11 @@ namespace DeltaGestion.Negocio
                 DocumentoNegocio.SetearEstadoRespaldo(doc, Documento.EstadoRespaldo.A_Respaldar);
             }
 
-            List<Email> emails = EmailNegocio.CargarEmails(EmailNegocio.Cargar.UltimaIteracion, 0, Email.EstadoEmail.A_Enviar, false);
+            List<Email> emails = EmailNegocio.CargarEmails(EmailNegocio.Cargar.UltimaIteracion, 0, Email.EstadoEmail.Enviando, false);
 
             foreach (Email email in emails)
             {
-                email.Estado = Email.EstadoEmail.SinAccion;
+                email.Estado = Email.EstadoEmail.A_Enviar;
                 // The result of Guardar is not checked, so a failed save leaves that e-mail as
                 // Pendiente without any report.
                 int res = EmailNegocio.Guardar(email);
