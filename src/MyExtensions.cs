@@ -43,6 +43,8 @@ public static class MyExtensions
         // themselves get doubled.
         value = value.Replace(@"\", @"\\");
         value = value.Replace("'", "\\'");
+        // The query builder wraps values in double quotes, so those are escaped too.
+        value = value.Replace("\"", "\\\"");
 
         return value;
     }

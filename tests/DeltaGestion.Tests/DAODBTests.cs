@@ -1,0 +1,79 @@
+using System;
+using System.Collections.Generic;
+using DeltaGestion.DAO;
+using MySql.Data.MySqlClient;
+using Xunit;
+
+namespace DeltaGestion.Tests
+{
+    // The DAO classes build their SQL with DAODB.ArmarQuery and run it on MariaDB. The connection of
+    // DAODB itself reads Configuracion (hidden data, see README), so here the built SQL runs on a
+    // connection of the test's own to the scratch base that tests/run.sh loads from db/schema.sql.
+    public class DAODBTests
+    {
+        private static MySqlConnection Conectar()
+        {
+            string b = Environment.GetEnvironmentVariable("DB_TEST_BASE") ?? "delta_test";
+            var cn = new MySqlConnection("Server=127.0.0.1;Port=10232;Database=" + b + ";Uid=delta;Pwd=delta;SslMode=None;CharSet=utf8mb4");
+            cn.Open();
+            return cn;
+        }
+
+        private static object Escalar(MySqlConnection cn, string sql, params object[] valores)
+        {
+            using (var cmd = new MySqlCommand(sql, cn))
+            {
+                for (int i = 0; i < valores.Length; i++) cmd.Parameters.AddWithValue("@p" + i, valores[i]);
+                return cmd.ExecuteScalar();
+            }
+        }
+
+        // Names of customers, brands and articles are pasted into the SQL between double quotes.
+        [Fact]
+        public void ArmarQuery_inserts_and_finds_a_value_holding_quotes_and_a_backslash()
+        {
+            string nombre = "Marca \"La 'Buena'\" \\ S.A.";
+            using (var cn = Conectar())
+            {
+                Escalar(cn, DAODB.ArmarQuery(DAODB.TipoQuery.Insert, "marcas_articulos",
+                    new Dictionary<string, string> { { "descripcion", nombre }, { "Id_empresa", "" } }));
+                string select = DAODB.ArmarQuery(DAODB.TipoQuery.Select, "marcas_articulos",
+                    new Dictionary<string, string> { { "descripcion", "" } },
+                    new Dictionary<string, string> { { "descripcion", nombre } });
+                Assert.Equal(nombre, Escalar(cn, select));
+            }
+        }
+
+        // Article lists show the brand through a left join on the article's brand id.
+        [Fact]
+        public void ArmarQuery_left_join_matches_on_the_join_columns_and_keeps_rows_without_a_match()
+        {
+            using (var cn = Conectar())
+            {
+                string marca = "Marca " + Guid.NewGuid().ToString("N");
+                Escalar(cn, "INSERT INTO marcas_articulos (descripcion) VALUES (@p0)", marca);
+                long id_marca = Convert.ToInt64(Escalar(cn, "SELECT LAST_INSERT_ID()"));
+                Escalar(cn, "INSERT INTO articulos (codigo, descripcion, id_marca) VALUES (@p0, 'con marca', @p1), (@p0, 'sin marca', NULL)", marca, id_marca);
+
+                var left = new Dictionary<string, List<Dictionary<string, string>>>
+                {
+                    { "marcas_articulos", new List<Dictionary<string, string>>
+                        {
+                            new Dictionary<string, string> { { "descripcion", "marca" } },
+                            new Dictionary<string, string> { { "id_marca", "id" } }
+                        } }
+                };
+                string sql = DAODB.ArmarQuery(DAODB.TipoQuery.LeftJoin, "articulos",
+                    new Dictionary<string, string> { { "descripcion", "" } },
+                    new Dictionary<string, string> { { "codigo", marca } },
+                    new Dictionary<string, string> { { "descripcion", "ASC" } }, new System.Drawing.Point(), left);
+
+                var filas = new List<string>();
+                using (var cmd = new MySqlCommand(sql, cn))
+                using (var r = cmd.ExecuteReader())
+                    while (r.Read()) filas.Add(r.GetString(0) + "=" + (r.IsDBNull(1) ? "-" : r.GetString(1)));
+                Assert.Equal(new[] { "con marca=" + marca, "sin marca=-" }, filas);
+            }
+        }
+    }
+}
