@@ -793,8 +793,8 @@ public partial class DatosGenerales
     public static void CargarPuntosVenta(bool disparaEvento = true)
     {
         // Only points of sale of the active branch are loaded, using the synchronization range and
-        // normal emission.
-        puntos_venta = PuntoVentaNegocio.ObtenerPuntosVentas(Configuracion.SucursalActiva, PuntoVentaNegocio.ObtenerPuntoVentaPor.RangoSincronizacion, PuntoVenta.TipoEmision.Normal);
+        // every emission type.
+        puntos_venta = PuntoVentaNegocio.ObtenerPuntosVentas(Configuracion.SucursalActiva, PuntoVentaNegocio.ObtenerPuntoVentaPor.RangoSincronizacion, PuntoVenta.TipoEmision.Todos);
 
         if (disparaEvento)
         {

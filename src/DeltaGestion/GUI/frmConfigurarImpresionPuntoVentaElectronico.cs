@@ -108,17 +108,16 @@ namespace DeltaGestion.GUI
         }
 
         /// <summary>
-        /// Enables the logo option for MEDIASOLO and disables it for the three ticket sizes. Any
+        /// Enables the logo option for A4 and disables it for the two ticket sizes. Any
         /// other size leaves it as it was.
         /// </summary>
         private void RevisarOpcionQR()
         {
             switch (_pventa.TamanoImpresion)
             {
-                case PuntoVenta.TamanosImpresionElectronica.MEDIASOLO:
+                case PuntoVenta.TamanosImpresionElectronica.A4:
                     chkImprimirLogo.Enabled = true;
                     break;
-                case PuntoVenta.TamanosImpresionElectronica.TICKETTOTALPLUS:
                 case PuntoVenta.TamanosImpresionElectronica.Comandera80:
                 case PuntoVenta.TamanosImpresionElectronica.Comandera58:
                     chkImprimirLogo.Enabled = false;

@@ -255,7 +255,7 @@ namespace DeltaGestion.GUI
                             this.btnFormato.Image = DeltaGestion.Properties.Resources.ticket32x32;
                             this.btnImprimir.Visible = false;
                             break;
-                        case (short)PuntoVenta.TipoEmision.W:
+                        case (short)PuntoVenta.TipoEmision.ProveedorElectronico:
                             this.btnFormato.Visible = false;
                             this.btnEmail.Visible = false;
                             // The print button takes the place of the hidden format button so no

@@ -213,12 +213,11 @@ namespace DeltaGestion.GUI
 
             frmSeleccionarImpresora frmImpresora = new frmSeleccionarImpresora(DocumentoConsultado.Punto_venta.Impresora_local);
 
-            // Only A4, A5 and Ninguno let the user choose a size, proposing the sales point's
+            // Only A4 and an unspecified size let the user choose a size, proposing the sales point's
             // current one; any other size is left to the printer form's defaults.
             switch (DocumentoConsultado.Punto_venta.TamanoImpresion)
             {
                 case PuntoVenta.TamanosImpresionElectronica.A4:
-                case PuntoVenta.TamanosImpresionElectronica.A5:
                 case PuntoVenta.TamanosImpresionElectronica.SinEspecificar:
                     frmImpresora.seleccionar_tamano = true;
                     frmImpresora.tamano_impresion_propuesto = DocumentoConsultado.Punto_venta.TamanoImpresion;

@@ -204,7 +204,7 @@ namespace DeltaGestion.GUI
                     }
                     // For orders and invoices, the documents shown are the parents of this
                     // document, meaning the ones that applied against it.
-                    docs = DocumentoNegocio.CargarDocumentos(DocumentoNegocio.Cargar.JustDocumentosPadresDeId, DocumentoConsultado.Id, null, null, null, 0, true, 0, PuntoVenta.TipoEmision.RESTRINGIDO, false, true, false, false, null, false, Documento.RegimenDocumento.Normal, false, 0, User.LeeUsuario(Configuracion.UsuarioActivo.Usuario).Compañia);
+                    docs = DocumentoNegocio.CargarDocumentos(DocumentoNegocio.Cargar.JustDocumentosPadresDeId, DocumentoConsultado.Id, null, null, null, 0, true, 0, PuntoVenta.TipoEmision.Todos, false, true, false, false, null, false, Documento.RegimenDocumento.Normal, false, 0, User.LeeUsuario(Configuracion.UsuarioActivo.Usuario).Compañia);
                     frmComprobantesImputados frm = new frmComprobantesImputados(DocumentoConsultado.Tipo_docum, docs, monto_imputado_por_padre, "Comprobantes que imputaron la Factura " + DocumentoConsultado.Letra + "-" + DocumentoConsultado.Impreso_formateado);
                     DialogResult r = frm.ShowDialog(this, true);
                     break;

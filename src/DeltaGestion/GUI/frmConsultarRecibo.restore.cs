@@ -34,7 +34,7 @@ namespace DeltaGestion.GUI
                 // The report viewer takes the logo from the point of sale of the document it shows.
                 recibo.Punto_venta.Logo = logo;
                 Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(ruta_pdf)));
-                frmVisualizadorReportes visualizador = new frmVisualizadorReportes(DocumentoNegocio.ReportesImpresion.ObtenerDocumentoRecibo(recibo, PuntoVenta.TamanosImpresionElectronica.Tamano_FNDPR), recibo);
+                frmVisualizadorReportes visualizador = new frmVisualizadorReportes(DocumentoNegocio.ReportesImpresion.ObtenerDocumentoRecibo(recibo, PuntoVenta.TamanosImpresionElectronica.A4), recibo);
                 visualizador.CargarReporte();
                 visualizador.GenerarPDF(ruta_pdf);
             }

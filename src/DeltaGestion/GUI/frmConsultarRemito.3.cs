@@ -26,12 +26,11 @@ namespace DeltaGestion.GUI
                 return;
             }
             frmSeleccionarImpresora frmImpresora = new frmSeleccionarImpresora(RemitoConsultado.Punto_venta.Impresora_local);
-            // Only these three roll sizes let the user choose a size, with the point of sale's
+            // Only the roll sizes let the user choose a size, with the point of sale's
             // size proposed. Any other size leaves the dialog's defaults.
             switch (RemitoConsultado.Punto_venta.TamanoImpresion)
             {
-                case PuntoVenta.TamanosImpresionElectronica.T_62_53_mm:
-                case PuntoVenta.TamanosImpresionElectronica.T_72_65_mm:
+                case PuntoVenta.TamanosImpresionElectronica.Comandera58:
                 case PuntoVenta.TamanosImpresionElectronica.Comandera80:
                     frmImpresora.seleccionar_tamano = true;
                     frmImpresora.tamano_impresion_propuesto = RemitoConsultado.Punto_venta.TamanoImpresion;

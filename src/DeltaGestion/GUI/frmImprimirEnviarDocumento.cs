@@ -185,7 +185,7 @@ namespace DeltaGestion.GUI
                             /// que lo emite.
                             switch (documento.Punto_venta.Tipo_emision)
                             {
-                                case (short)PuntoVenta.TipoEmision.TICKETS:
+                                case (short)PuntoVenta.TipoEmision.Fiscal:
                                     if (Configuracion.FacturadorArticulos_ConfirmarImpresion)
                                     {
                                         marcador_mostrar_dialogos_previos = true;
@@ -202,7 +202,7 @@ namespace DeltaGestion.GUI
                                         marcador_impresion_automatica = false;
                                     }
                                     break;
-                                case (short)PuntoVenta.TipoEmision.NO_FISCAL:
+                                case (short)PuntoVenta.TipoEmision.PapelBlanco:
                                     // Chequeo de Presupuestos y de Otros Documentos.
                                     switch (documento.Tipo_docum)
                                     {
@@ -240,7 +240,7 @@ namespace DeltaGestion.GUI
                                 copias += documento.Punto_venta.Copias_extras;
                             }
                             bool pedir_tamano_impresion = false;
-                            PuntoVenta.TamanosImpresionElectronica tamano_impresion = PuntoVenta.TamanosImpresionElectronica.FABTM_Doc;
+                            PuntoVenta.TamanosImpresionElectronica tamano_impresion = PuntoVenta.TamanosImpresionElectronica.SinEspecificar;
 
                             // Chequeo de impresion de ReceptoraE
                             if (documento.Tipo_docum == (short)Documento.TipoDocum.Factura && documento.Letra == "E" && !documento.Punto_venta.ImprimirAut) {
@@ -253,14 +253,12 @@ namespace DeltaGestion.GUI
                             if (String.IsNullOrEmpty(impresora_seleccionada) || marcador_mostrar_dialogos_previos) { 
                                 frmSeleccionarImpresora frm_impresoras = new frmSeleccionarImpresora(documento.Punto_venta.Impresora_local);
                                 try {
-                                    // A page size is offered in the dialog only for these three
-                                    // sizes. For any other size the dialog's seleccionar_tamano is
+                                    // A page size is offered in the dialog only for an A4
+                                    // sheet. For any other size the dialog's seleccionar_tamano is
                                     // left as it was, and that decides which ImprimirDocumento
                                     // overload is used.
                                     switch (documento.Punto_venta.TamanoImpresion) {
-                                        case PuntoVenta.TamanosImpresionElectronica.Carta:
-                                        case PuntoVenta.TamanosImpresionElectronica.Factura_A5:
-                                        case PuntoVenta.TamanosImpresionElectronica.Tiket_A4:
+                                        case PuntoVenta.TamanosImpresionElectronica.A4:
                                             frm_impresoras.seleccionar_tamano = true;
                                             frm_impresoras.tamano_impresion_propuesto = documento.Punto_venta.TamanoImpresion;
                                             break;
@@ -307,9 +305,9 @@ namespace DeltaGestion.GUI
                                             break;
 
                                         // The inner switch repeats the PRESUPUESTO check of the if
-                                        // above it, so other document types at a NO_FISCAL point
+                                        // above it, so other document types at a PapelBlanco point
                                         // of sale never send email.
-                                        case (short)PuntoVenta.TipoEmision.NO_FISCAL:
+                                        case (short)PuntoVenta.TipoEmision.PapelBlanco:
                                             // Chequeo de Presupuestos y de Otros Documentos.
                                             if (documento.Tipo_docum == (short)Negocio.DocumentoNegocio._tipo_documento.PRESUPUESTO)
                                             {

@@ -465,7 +465,7 @@ namespace DeltaGestion.GUI
                     // The button is restored only through this callback, which fires once the
                     // report has been sent to the printer.
                     frm.reporteImpreso += new frmVisualizadorReportes._reporteImpreso(this.frmListado_reporteListaPreciosImpreso);
-                    frm.ImprimirReporte(PuntoVenta.TamanosImpresionElectronica.Impresora, frmImpresora.impresora_seleccionada, frmImpresora.copias, true);
+                    frm.ImprimirReporte(PuntoVenta.TamanosImpresionElectronica.A4, frmImpresora.impresora_seleccionada, frmImpresora.copias, true);
 
                 });
 

@@ -409,13 +409,9 @@ namespace DeltaGestion.GUI
             filtros.Add(Constant_GUI.TITULO_FILTRO_NOMBRE, nombre);
             
             frmVisualizadorReportes formVistaPrevia;
-            // A4_Vertical uses the list layout. A4_Horizontal and any other size fall back to the
-            // search layout.
+            // A4 uses the list layout. Any other size falls back to the search layout.
             switch (tamano_impresion)
             {
-                case TamanosImpresionElectronica.A4_Horizontal:
-                    formVistaPrevia = new frmVisualizadorReportes(Constant_GUI.TITULO_LISTADO_DOCUMENTOS_BUSCAR, reporte, null, filtros);
-                    break;
                 case TamanosImpresionElectronica.A4:
                     formVistaPrevia = new frmVisualizadorReportes(Constant_GUI.TITULO_LISTADO_DOCUMENTOS_LISTA, reporte, null, filtros);
                     break;

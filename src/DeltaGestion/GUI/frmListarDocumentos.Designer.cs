@@ -583,9 +583,6 @@ namespace DeltaGestion.GUI
 
             switch (tamano_impresion)
             {
-                case Objetos.PuntoVenta.TamanosImpresionElectronica.formato_3:
-                    frmReporte = new frmVisualizadorReportes(cRptListadoDocumentos.FILENAME_RDLC_3, total_documentos_calc, null, opciones);
-                    break;
                 case Objetos.PuntoVenta.TamanosImpresionElectronica.A4:
                     frmReporte = new frmVisualizadorReportes(cRptListadoDocumentos.FILENAME_RDLC_4, total_documentos_calc, null, opciones);
                     break;

@@ -142,7 +142,7 @@ namespace DeltaGestion.GUI
             tiposDocumIncluir.Add(Documento.TipoDocum.DEVOL_ACC);
 
             List<Documento> pendientes = DocumentoNegocio.CargarDocumentos(DocumentoNegocio.Cargar.DOCUMENTOS_PENDIENTES, NuevoRecibo.Entidad.Id, null, null, tiposDocumIncluir, 0,
-                                                          ModoDisco, PtoVtaPred, PuntoVenta.TipoEmision.INTERNO,
+                                                          ModoDisco, PtoVtaPred, PuntoVenta.TipoEmision.Todos,
                                                           false, false, false, false, null, false, Documento.RegimenDocumento.Normal, false,0, UsuarioLogueado);
 
             // With no pending documents the grid stays empty and the row deselection is skipped,

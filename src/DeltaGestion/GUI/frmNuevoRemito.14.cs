@@ -30,7 +30,7 @@ namespace DeltaGestion.GUI
                 documento = new Documento(documento_encontrado.Id, CargarUltimoPuntoVentaEditado(), CargarUltimoModoBusquedaEditado(), CargarUltimoTipoDocumentoEditado(), CargarUltimoVendedorEditado(), CargarUltimaCajaEditada());
                 if (documento.Tipo_docum == (int)Documento.TipoDocum.Factura)
                 {
-                    List<Documento> documentos = Negocio.DocumentoNegocio.CargarDocumentos(Negocio.DocumentoNegocio.Cargar.NumeroOrden, id_sucursal, null, null, null, Convert.ToInt64(documento.Numero), false, -1, PuntoVenta.TipoEmision.Automatica, false, false, false, false, null, false, Documento.RegimenDocumento.Normal, false, -1, usar_tiket_factura);
+                    List<Documento> documentos = Negocio.DocumentoNegocio.CargarDocumentos(Negocio.DocumentoNegocio.Cargar.NumeroOrden, id_sucursal, null, null, null, Convert.ToInt64(documento.Numero), false, -1, PuntoVenta.TipoEmision.Todos, false, false, false, false, null, false, Documento.RegimenDocumento.Normal, false, -1, usar_tiket_factura);
                     if (documentos != null)
                     {
                         if (documentos.Count > 0)

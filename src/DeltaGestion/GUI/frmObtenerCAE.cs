@@ -362,7 +362,7 @@ namespace DeltaGestion.GUI
                                     string impresora_impresion_aut = string.Empty;
                                     short copias_impresion_aut = 0;
                                     bool seleccionar_tamano = false;
-                                    PuntoVenta.TamanosImpresionElectronica tamano_documento = PuntoVenta.TamanosImpresionElectronica.NORMAL;
+                                    PuntoVenta.TamanosImpresionElectronica tamano_documento = PuntoVenta.TamanosImpresionElectronica.SinEspecificar;
                                     if (_imprimeAut)
                                     {
                                         // With print confirmation on, the printer, copies and size
@@ -374,7 +374,7 @@ namespace DeltaGestion.GUI
                                             {
                                                 switch (doc.Punto_venta.TamanoImpresion)
                                                 {
-                                                    case PuntoVenta.TamanosImpresionElectronica.NORMAL:
+                                                    case PuntoVenta.TamanosImpresionElectronica.A4:
                                                     case PuntoVenta.TamanosImpresionElectronica.REDUCIDO_1_3:
                                                     case PuntoVenta.TamanosImpresionElectronica.REDUCIDO_1_5:
                                                         frm.seleccionar_tamano = false;frm.tamano_impresion_propuesto = doc.Punto_venta.TamanoImpresion;
@@ -408,9 +408,6 @@ namespace DeltaGestion.GUI
                                     {
                                         switch (doc.Punto_venta.TamanoImpresion)
                                         {
-                                            case PuntoVenta.TamanosImpresionElectronica.NORMAL:
-                                                FrmObtenerCAE_nuevoEstado("Imprimiendo por defecto");
-                                                break;
                                             case PuntoVenta.TamanosImpresionElectronica.REDUCIDO_1_3:
                                             case PuntoVenta.TamanosImpresionElectronica.REDUCIDO_1_5:
                                                 FrmObtenerCAE_nuevoEstado("Imprimiendo comprobante reducido");

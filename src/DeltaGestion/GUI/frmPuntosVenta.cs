@@ -25,6 +25,8 @@ namespace DeltaGestion.GUI
         private ComboBoxEx cmbTipoEmisión;
         private System.Windows.Forms.Button btnConfigurar;
         private TextBoxEx txtNumeroPuntoVenta;
+        // Emission type of each combo entry, in the combo's order.
+        private readonly List<short> tipos_emision_combo = new List<short>();
 
         public frmPuntosVenta()
         {
@@ -57,8 +59,7 @@ namespace DeltaGestion.GUI
             var items = new List<string>();
 
             // Fills the combo in enum order. Its positions map back to stored emission types in
-            // btnAgregar_Click as SelectedIndex + 1, so filtering or reordering here changes which
-            // type gets saved.
+            // btnAgregar_Click through tipos_emision_combo, filled alongside.
             foreach (Objetos.PuntoVenta.TipoEmision te in Enum.GetValues(typeof (Objetos.PuntoVenta.TipoEmision)))
             {
                 // Value 0 is left out of the list; a new point of sale can only get a type from 1
@@ -71,6 +72,7 @@ namespace DeltaGestion.GUI
                     if (!string.IsNullOrEmpty(descripcion))
                     {
                         items.Add(descripcion);
+                        tipos_emision_combo.Add((short) te);
                     }
                 }
             }
@@ -199,13 +201,11 @@ namespace DeltaGestion.GUI
                 return;
             }
 
-            // The emission type is taken from the combo position plus one, so the first entry is
-            // stored as 1. This holds only while the combo lists the enum values in order from 1
-            // with no gaps.
+            // The emission type is the one listed at the combo position (0 with none selected).
             Objetos.PuntoVenta punto_venta = new Objetos.PuntoVenta
             {
                 Numero = n_pventa,
-                Tipo_emision = (short) (cmbTipoEmisión.SelectedIndex + 1),
+                Tipo_emision = tipos_emision_combo.ElementAtOrDefault(cmbTipoEmisión.SelectedIndex),
                 Nombre_fantasia = Configuracion.Parametros.Fantasia,
                 Linea_domicilio = Utils.ConcatenarDomicilio(Configuracion.Parametros.Domicilio, Configuracion.Parametros.Localidad, Configuracion.Parametros.Provincia),
                 Linea_saldo_pendiente = "Consulte en la página web http://www.melreza.com.py/pago_online/ para ver el link de pago en línea. El usuario y contraseña es su cédula de identidad sin puntos.",

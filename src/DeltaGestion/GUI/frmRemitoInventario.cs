@@ -154,9 +154,10 @@ namespace DeltaGestion.GUI
         {
             if (dato == DatosGenerales.TipoDeDato.PuntosVenta)
             {
-                // Only a saved point of sale that is not a quote is reloaded; a reloaded number
-                // below 1 means it is no longer usable, so the window closes without asking.
-                if ((NuevoDocumento != null) && (NuevoDocumento.Punto_venta != null) && (NuevoDocumento.Punto_venta.Id != 0) && (NuevoDocumento.Punto_venta.Tipo_emision != (short)PuntoVenta.TipoEmision.NO_FISCAL))
+                // Only a saved point of sale that is not a white-paper (quote) one is reloaded; a
+                // reloaded number below 1 means it is no longer usable, so the window closes without
+                // asking.
+                if ((NuevoDocumento != null) && (NuevoDocumento.Punto_venta != null) && (NuevoDocumento.Punto_venta.Id != 0) && (NuevoDocumento.Punto_venta.Tipo_emision != (short)PuntoVenta.TipoEmision.PapelBlanco))
                 {
                     NuevoDocumento.Punto_venta = new PuntoVenta(NuevoDocumento.Punto_venta.Id);
                     if (NuevoDocumento.Punto_venta.Numero < 1)

@@ -319,10 +319,10 @@ namespace DeltaGestion.GUI
                     if (DocumentoVisualizado.Punto_venta != null)
                     {
                         #region Código del receptor
-                        // Receiver code and phone are added only on the plain Ticket size, not on
-                        // Ticket_arca. Only quotes, invoices, credit notes and delivery notes can
+                        // Receiver code and phone are added only on the ticket (roll) sizes. Only
+                        // quotes, invoices, credit notes and delivery notes can
                         // enable them.
-                        if ((int)DocumentoVisualizado.Punto_venta.TamanoImpresion == (int)Objetos.PuntoVenta.TamanosImpresionElectronica.Ticket)
+                        if (DocumentoVisualizado.Punto_venta.TamanoImpresion == Objetos.PuntoVenta.TamanosImpresionElectronica.Comandera80 || DocumentoVisualizado.Punto_venta.TamanoImpresion == Objetos.PuntoVenta.TamanosImpresionElectronica.Comandera58)
                         {
                             bool imprimirCodigo = false;
                             bool imprimirDomTel = false;
@@ -481,8 +481,8 @@ namespace DeltaGestion.GUI
                                 {
                                     switch (DocumentoVisualizado.Punto_venta.TamanoImpresion)
                                     {
-                                        case Objetos.PuntoVenta.TamanosImpresionElectronica.Ticket:
-                                        case Objetos.PuntoVenta.TamanosImpresionElectronica.Ticket_arca:
+                                        case Objetos.PuntoVenta.TamanosImpresionElectronica.Comandera80:
+                                        case Objetos.PuntoVenta.TamanosImpresionElectronica.Comandera58:
                                             // Ticket data is completed before the barcode and
                                             // balance, which are specific to electronic tickets.
                                             CompletarDatosFormatoTicket();
@@ -502,9 +502,9 @@ namespace DeltaGestion.GUI
                                                    Traducciones.TC.condic_nro_doc,
                                                    DocumentoVisualizado.Impreso_formateado);
 
-                                                // The plain Ticket size replaces the marker after
+                                                // The ticket sizes replace the marker after
                                                 // the type description with a single space.
-                                                if ((int)DocumentoVisualizado.Punto_venta.TamanoImpresion == (int)Objetos.PuntoVenta.TamanosImpresionElectronica.Ticket)
+                                                if (DocumentoVisualizado.Punto_venta.TamanoImpresion == Objetos.PuntoVenta.TamanosImpresionElectronica.Comandera80 || DocumentoVisualizado.Punto_venta.TamanoImpresion == Objetos.PuntoVenta.TamanosImpresionElectronica.Comandera58)
                                                 {
                                                     codigo_barras = string.Concat(
                                                        DocumentoVisualizado.Tipo_docum_desc,
@@ -617,8 +617,8 @@ namespace DeltaGestion.GUI
                             case (short)Objetos.PuntoVenta.TipoEmision.SinEspecificar:
                                 switch (DocumentoVisualizado.Punto_venta.TamanoImpresion)
                                 {
-                                    case Objetos.PuntoVenta.TamanosImpresionElectronica.Ticket:
-                                    case Objetos.PuntoVenta.TamanosImpresionElectronica.Ticket_arca:
+                                    case Objetos.PuntoVenta.TamanosImpresionElectronica.Comandera80:
+                                    case Objetos.PuntoVenta.TamanosImpresionElectronica.Comandera58:
                                         // Points of sale with an unspecified emission type show
                                         // VAT in the ticket header only when it is not zero.
                                         if (!decimal.Equals(DocumentoVisualizado.Iva, decimal.Zero))
@@ -1009,13 +1009,13 @@ namespace DeltaGestion.GUI
 
                                     // For invoices and credit notes, the payment-method legend
                                     // applies only to electronic or fiscal points of sale using
-                                    // the Ticket_arca size, and only when the setting to print
+                                    // a ticket size, and only when the setting to print
                                     // payment methods is on.
                                     switch (DocumentoVisualizado.Punto_venta.Tipo_emision)
                                     {
                                         case (short)Objetos.PuntoVenta.TipoEmision.Electronica:
                                         case (short)Objetos.PuntoVenta.TipoEmision.Fiscal:
-                                            if (DocumentoVisualizado.Punto_venta.TamanoImpresion == Objetos.PuntoVenta.TamanosImpresionElectronica.Ticket_arca)
+                                            if (DocumentoVisualizado.Punto_venta.TamanoImpresion == Objetos.PuntoVenta.TamanosImpresionElectronica.Comandera80 || DocumentoVisualizado.Punto_venta.TamanoImpresion == Objetos.PuntoVenta.TamanosImpresionElectronica.Comandera58)
                                             {
                                                 try
                                                 {
@@ -1131,8 +1131,8 @@ namespace DeltaGestion.GUI
 
                                 switch (DocumentoVisualizado.Punto_venta.TamanoImpresion)
                                 {
-                                    case Objetos.PuntoVenta.TamanosImpresionElectronica.Ticket:
-                                    case Objetos.PuntoVenta.TamanosImpresionElectronica.Ticket_arca:
+                                    case Objetos.PuntoVenta.TamanosImpresionElectronica.Comandera80:
+                                    case Objetos.PuntoVenta.TamanosImpresionElectronica.Comandera58:
                                         totales = Utils.FormatearConMascaraConFormatoPropio(Traducciones.TC.resumen_items_ticket, total_sku, Configuracion.FormatoNumericoEmpresa, "N") + Utils.FormatearConMascaraConFormatoPropio(Traducciones.TC.cantidades_ticket, total_cantidad, Configuracion.FormatoNumericoEmpresa, "N");
                                         break;
                                 }

@@ -79,8 +79,8 @@ namespace DeltaGestion.Negocio
 			// SinEspecificar, which matches none of the format branches below.
 			if (tamanoimpresionelec == TamanosImpresionElectronica.SinEspecificar)
 				{
-				if (documento.Tipo_docum == TiposDocumentos.Presupuesto) tamanoimpresionelec = TamanosImpresionElectronica.Formato_ticket;
-				else if (documento.Tipo_docum == 10) tamanoimpresionelec = TamanosImpresionElectronica.Formato_ticket;
+				if (documento.Tipo_docum == TiposDocumentos.Presupuesto) tamanoimpresionelec = TamanosImpresionElectronica.Comandera80;
+				else if (documento.Tipo_docum == 10) tamanoimpresionelec = TamanosImpresionElectronica.Comandera80;
 			}
 			DeltaGestion.GUI.frmVisualizadorReportes visualizador = null;
 			TipoReporte tiporeporte = TipoReporte.SinEspecificar;
@@ -124,7 +124,7 @@ namespace DeltaGestion.Negocio
 				{
 					case TiposComprobantes.Electronico:
 						if (tamanoimpresionelec == TamanosImpresionElectronica.A4) visualizador = new DeltaGestion.GUI.frmVisualizadorReportes(ReportesImpresion.ObtenerDocumentoFNDPR(documento, false, string.Empty), documento);
-						else if (tamanoimpresionelec == TamanosImpresionElectronica.Formato_ticket || tamanoimpresionelec == TamanosImpresionElectronica.Formato_A4_RECIBO_ADICIONAL || tamanoimpresionelec == TamanosImpresionElectronica.Formato_A4_PDF) visualizador = new DeltaGestion.GUI.frmVisualizadorReportes(ReportesImpresion.ObtenerTicketElectronicoFNDPR(documento, tamanoimpresionelec), documento);
+						else if (tamanoimpresionelec == TamanosImpresionElectronica.Comandera80 || tamanoimpresionelec == TamanosImpresionElectronica.Comandera58) visualizador = new DeltaGestion.GUI.frmVisualizadorReportes(ReportesImpresion.ObtenerTicketElectronicoFNDPR(documento, tamanoimpresionelec), documento);
 						break;
 					case TiposComprobantes.PuntoVenta:
 						visualizador = new DeltaGestion.GUI.frmVisualizadorReportes(ReportesImpresion.ObtenerDocumentoFNDPR(documento, false, string.Empty), documento);
@@ -209,7 +209,7 @@ namespace DeltaGestion.Negocio
 							if (visualizador != null) break;
 							visualizador = new DeltaGestion.GUI.frmVisualizadorReportes(ReportesImpresion.ObtenerDocumentoFNDPR(documento, false, string.Empty), documento);
 						}
-						else if (tamanoimpresionelec == TamanosImpresionElectronica.Formato_ticket || tamanoimpresionelec == TamanosImpresionElectronica.Formato_A4_RECIBO_ADICIONAL || tamanoimpresionelec == TamanosImpresionElectronica.Formato_A4_PDF)
+						else if (tamanoimpresionelec == TamanosImpresionElectronica.Comandera80 || tamanoimpresionelec == TamanosImpresionElectronica.Comandera58)
 						{
 							visualizador = new DeltaGestion.GUI.frmVisualizadorReportes(ReportesImpresion.ObtenerTicketElectronicoFNDPR(documento, tamanoimpresionelec), documento);
 						}
@@ -242,10 +242,8 @@ namespace DeltaGestion.Negocio
 			{
 				case TiposDocumentos.Presupuesto:
 				case TiposDocumentos.Pedido:
-				case (Int16)TiposDocumentos.Cotizacion:
-				case (Int16)TiposDocumentos.NotaDeCredSinteticaP3:
-				case (Int16)TiposDocumentos.NotaDeCredSinteticaP5:
-				case (Int16)TiposDocumentos.NotaDeDebSinteticaP5:
+				case (Int16)Documento.TipoDocum.NotaCredito:
+				case (Int16)Documento.TipoDocum.NotaDebito:
 					// The break inside try also leaves the outer case, so the report viewer below
 					// runs only when formato_especial is true.
 					if (formato_especial == false)

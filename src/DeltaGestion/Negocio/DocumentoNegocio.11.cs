@@ -192,7 +192,6 @@ namespace DeltaGestion.Negocio
                         ActualizarAutorizado(documento);
                     break;
                 case (short)DataConfig.Preferencias.Emision.FiscalHasar:
-                case (short)DataConfig.Preferencias.Emision.OfflineHasar:
                     if (documento.Impreso > 0)
                         ActualizarAutorizado(documento);
                     break;

@@ -29,11 +29,7 @@ namespace DeltaGestion.Negocio
             public const short Pedido = (short)Documento.TipoDocum.Pedido;
             public const short OrdenPago = (short)Documento.TipoDocum.OrdenPago;
             public const short NotaCreditoElectronica = (short)Documento.TipoDocum.NotaCredito;
-            // No Documento.TipoDocum value means these; numbered after the last one.
-            public const short Cotizacion = (short)Documento.TipoDocum.td_RECIBO_DEBITO + 1;
-            public const short NotaDeCredSinteticaP3 = (short)Documento.TipoDocum.td_RECIBO_DEBITO + 2;
-            public const short NotaDeCredSinteticaP5 = (short)Documento.TipoDocum.td_RECIBO_DEBITO + 3;
-            public const short NotaDeDebSinteticaP5 = (short)Documento.TipoDocum.td_RECIBO_DEBITO + 4;
+            // No Documento.TipoDocum value means an exchange ticket; numbered after the last one.
             public const short TicketCambio = (short)Documento.TipoDocum.td_RECIBO_DEBITO + 5;
         }
 
@@ -55,7 +51,7 @@ namespace DeltaGestion.Negocio
         public static LocalReport ObtenerOrdenPagoFormateadaRDLC(Documento orden_pago)
         {
             Documento documento = PrepararOrdenPagoParaImprimir(orden_pago);
-            frmVisualizadorReportes visualizador = new frmVisualizadorReportes(ReportesImpresion.ObtenerDocumentoOrdenPago(documento, TamanosImpresionElectronica.Tamano_FNDPR, null), documento);
+            frmVisualizadorReportes visualizador = new frmVisualizadorReportes(ReportesImpresion.ObtenerDocumentoOrdenPago(documento, TamanosImpresionElectronica.A4, null), documento);
             visualizador.NombreReporte = documento.Tipo_docum_desc + " " + documento.Letra + documento.Impreso_formateado;
             visualizador.CargarReporte();
             return visualizador.ImpresionReporte;

@@ -34,13 +34,13 @@ namespace DeltaGestion.Negocio
             }
         }
         /// <summary>
-        /// Applies the SME credit-invoice regime to invoices from eligible points of sale. It
+        /// Applies the SME credit-invoice regime to invoices from electronic points of sale. It
         /// updates the regime, the due date and the informed bank account, and saves each change as
         /// it is made.
         /// </summary>
         private static void VerificarRegimenDocumento(Documento documento, PuntoVenta pventa)
         {
-            if (pventa.Tipo_emision == (short)PuntoVenta.TipoEmision.Factura || pventa.Tipo_emision == (short)PuntoVenta.TipoEmision.FacturaCredito)
+            if (pventa.Tipo_emision == (short)PuntoVenta.TipoEmision.Electronica)
             {
                 // The regime check needs a tax id; a document with no entity tax id keeps its
                 // regime.

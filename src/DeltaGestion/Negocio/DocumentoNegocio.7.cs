@@ -86,11 +86,11 @@ namespace DeltaGestion.Negocio
 									// preparation step before the report is built, so the reloaded
 									// document is replaced.
 									documento = DocumentoNegocio.PrepararReciboParaImprimir(documento);
-									visualizador = new frmVisualizadorReportes(ReportesImpresion.ObtenerDocumentoRecibo(documento, Objetos.PuntoVenta.TamanosImpresionElectronica.Tamano_FNDPR),documento);
+									visualizador = new frmVisualizadorReportes(ReportesImpresion.ObtenerDocumentoRecibo(documento, Objetos.PuntoVenta.TamanosImpresionElectronica.A4),documento);
 									break;
 								case TiposDocumentos.OrdenPago:
 									documento = DocumentoNegocio.PrepararOrdenPagoParaImprimir(documento);
-									visualizador = new frmVisualizadorReportes(ReportesImpresion.ObtenerDocumentoOrdenPago(documento, Objetos.PuntoVenta.TamanosImpresionElectronica.Tamano_FNDPR,pago),documento);
+									visualizador = new frmVisualizadorReportes(ReportesImpresion.ObtenerDocumentoOrdenPago(documento, Objetos.PuntoVenta.TamanosImpresionElectronica.A4,pago),documento);
 									break;
 								default:
 									// Other documents in this branch use the electronic FNDPR
@@ -161,11 +161,11 @@ namespace DeltaGestion.Negocio
 							{
 								case TiposDocumentos.Recibo:
 									documento = DocumentoNegocio.PrepararReciboParaImprimir(documento);
-									visualizador = new frmVisualizadorReportes(ReportesImpresion.ObtenerDocumentoRecibo(documento, Objetos.PuntoVenta.TamanosImpresionElectronica.Tamano_FNDPR),documento);
+									visualizador = new frmVisualizadorReportes(ReportesImpresion.ObtenerDocumentoRecibo(documento, Objetos.PuntoVenta.TamanosImpresionElectronica.A4),documento);
 									break;
 								case TiposDocumentos.OrdenPago:
 									documento = DocumentoNegocio.PrepararOrdenPagoParaImprimir(documento);
-									visualizador = new frmVisualizadorReportes(ReportesImpresion.ObtenerDocumentoOrdenPago(documento, Objetos.PuntoVenta.TamanosImpresionElectronica.Tamano_FNDPR,pago),documento);
+									visualizador = new frmVisualizadorReportes(ReportesImpresion.ObtenerDocumentoOrdenPago(documento, Objetos.PuntoVenta.TamanosImpresionElectronica.A4,pago),documento);
 									break;
 								default:
 									// Documents other than receipts and payment orders use the

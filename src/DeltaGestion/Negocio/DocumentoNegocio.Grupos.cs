@@ -6,7 +6,8 @@ namespace DeltaGestion.Negocio
     {
         /// <summary>
         /// Grupos de comprobantes de venta y compra, con el número de su tipo de documento.
-        /// (NOTAS_PEDIDO, DEVOLUCION, PREPARACION y las variantes _VELVOMEX no tienen tipo en Documento.TipoDocum.)
+        /// (NOTAS_PEDIDO, DEVOLUCION y PREPARACION no tienen tipo en Documento.TipoDocum; las
+        /// variantes _VELVOMEX de las notas de compra son esas mismas notas.)
         /// </summary>
         private enum EnumGrupo_ventas : short
         {
@@ -22,10 +23,7 @@ namespace DeltaGestion.Negocio
             ORDEN_DE_COMPRA = (short)Documento.TipoDocum.OrdenCompra,
             NOTAS_PEDIDO = (short)Documento.TipoDocum.NotaPedidoACliente,
             DEVOLUCION = (short)Documento.TipoDocum.DevolucionMercaderia,
-            PREPARACION = (short)Documento.TipoDocum.RemitoInterno,
-            // No Documento.TipoDocum value means these; numbered after TiposDocumentos' own.
-            NOTA_CREDITO_COMPRA_VELVOMEX = (short)Documento.TipoDocum.td_RECIBO_DEBITO + 6,
-            NOTA_DEBITO_COMPRA_VELVOMEX = (short)Documento.TipoDocum.td_RECIBO_DEBITO + 7
+            PREPARACION = (short)Documento.TipoDocum.RemitoInterno
         }
 
         /// <summary>
@@ -35,10 +33,11 @@ namespace DeltaGestion.Negocio
         private static class TiposComprobantes
         {
             public const short Electronico = (short)Objetos.PuntoVenta.TipoEmision.Electronica;
-            // No PuntoVenta.TipoEmision value means these; numbered after the last one.
-            public const short PuntoVenta = (short)Objetos.PuntoVenta.TipoEmision.comprobantes + 1;
-            public const short FND = (short)Objetos.PuntoVenta.TipoEmision.comprobantes + 2;
-            public const short Remito = (short)Objetos.PuntoVenta.TipoEmision.comprobantes + 3;
+            // No PuntoVenta.TipoEmision value means these; numbered after the last one and after
+            // Documento.TipoEmision.Referencia and PuntoVenta.em_TEG.
+            public const short PuntoVenta = (short)Objetos.PuntoVenta.TipoEmision.ProveedorElectronico + 3;
+            public const short FND = (short)Objetos.PuntoVenta.TipoEmision.ProveedorElectronico + 4;
+            public const short Remito = (short)Objetos.PuntoVenta.TipoEmision.ProveedorElectronico + 5;
         }
 
         private static class DataConfig
@@ -47,15 +46,15 @@ namespace DeltaGestion.Negocio
             {
                 /// <summary>
                 /// Canales de emisión por su tipo de emisión del punto de venta.
-                /// (OfflineHasar y GenericaUSB no tienen un tipo de emisión que signifique lo mismo.)
+                /// (GenericaUSB no tiene un tipo de emisión que signifique lo mismo; una Hasar
+                /// offline es una impresora fiscal Hasar.)
                 /// </summary>
                 public enum Emision : short
                 {
                     WebService = (short)Objetos.PuntoVenta.TipoEmision.Electronica,
                     FiscalHasar = (short)Objetos.PuntoVenta.TipoEmision.Fiscal,
-                    // No PuntoVenta.TipoEmision value means these; numbered after TiposComprobantes.
-                    OfflineHasar = (short)Objetos.PuntoVenta.TipoEmision.comprobantes + 4,
-                    GenericaUSB = (short)Objetos.PuntoVenta.TipoEmision.comprobantes + 5
+                    // No PuntoVenta.TipoEmision value means it; numbered after TiposComprobantes.
+                    GenericaUSB = (short)Objetos.PuntoVenta.TipoEmision.ProveedorElectronico + 6
                 }
             }
         }

@@ -126,7 +126,6 @@ namespace DeltaGestion.Negocio
                 // The standard and VELVOMEX purchase credit notes share one set of values, and the
                 // debit notes below do the same.
                 case (short)EnumGrupo_ventas.NOTA_CREDITO_COMPRA :
-                case (short)EnumGrupo_ventas.NOTA_CREDITO_COMPRA_VELVOMEX:
                     documento.Tipo_docum_desc = "Nota de crédito";
                     documento.Tipo_docum_desc_corto = "Nota Crédito";
                     documento.Letra = "X";
@@ -134,7 +133,6 @@ namespace DeltaGestion.Negocio
                     documento.Relacion_stock = DocumentoItem.RelacionStock.Decrementa;
                     break;
                 case (short)EnumGrupo_ventas.NOTA_DEBITO_COMPRA:
-                case (short)EnumGrupo_ventas.NOTA_DEBITO_COMPRA_VELVOMEX:
                     documento.Tipo_docum_desc = "Nota de débito";
                     documento.Tipo_docum_desc_corto = "Nota Débito";
                     documento.Letra = "X";

@@ -497,7 +497,7 @@ namespace DeltaGestion.Negocio
         }
 
         /// <summary>
-        /// Only electronic points accept it, and only with the Booleano or Comanda print size.
+        /// Only electronic points accept it, and only with a comandera (80 or 58 mm) print size.
         /// </summary>
         public static bool AceptaComandera(PuntoVenta pventa_seleccionado)
         {
@@ -505,8 +505,8 @@ namespace DeltaGestion.Negocio
 
             if (pventa_seleccionado.Tipo_emision == (int)PuntoVenta.TipoEmision.Electronica)
             {
-                if(pventa_seleccionado.TamanoImpresion == PuntoVenta.TamanosImpresionElectronica.Booleano ||
-                  pventa_seleccionado.TamanoImpresion == PuntoVenta.TamanosImpresionElectronica.Comanda)
+                if(pventa_seleccionado.TamanoImpresion == PuntoVenta.TamanosImpresionElectronica.Comandera80 ||
+                  pventa_seleccionado.TamanoImpresion == PuntoVenta.TamanosImpresionElectronica.Comandera58)
                 {
                     Acepta = true;
                 }

@@ -97,7 +97,7 @@ namespace DeltaGestion.Negocio
                                 {
                                     //Auto autorizar
                                     List<Documento> facturas_no_auto = new List<Documento>();
-                                    foreach (Documento fac_no_aut in DocumentoNegocio.CargarDocumentos(DocumentoNegocio.Cargar.Por_Autorizacion_Pendiente, 0, null, null, null, 0, false, DocumentoVenta.x_corresponder_tipo_cbte, PuntoVenta.TipoEmision.W, false, false, false, false, null, false, Documento.RegimenDocumento.Todos, false, 0, ""))
+                                    foreach (Documento fac_no_aut in DocumentoNegocio.CargarDocumentos(DocumentoNegocio.Cargar.Por_Autorizacion_Pendiente, 0, null, null, null, 0, false, DocumentoVenta.x_corresponder_tipo_cbte, PuntoVenta.TipoEmision.Electronica, false, false, false, false, null, false, Documento.RegimenDocumento.Todos, false, 0, ""))
                                     {
                                         if (fac_no_aut.Carga_automatica)
                                         {
@@ -118,7 +118,7 @@ namespace DeltaGestion.Negocio
                                             // Exceptions are swallowed so that a failed online
                                             // authorization still lets the record reach COMPLETADO
                                             // below.
-                                            DocumentoNegocio.AutorizarDocumentos_Silenciosamente(facturas_no_auto, PuntoVenta.TipoEmision.W, true);
+                                            DocumentoNegocio.AutorizarDocumentos_Silenciosamente(facturas_no_auto, PuntoVenta.TipoEmision.Electronica, true);
                                         }
                                         catch { }
                                         finally { no_interrumpir_inclusive_en_modo_sleep = false; }

@@ -272,7 +272,7 @@ namespace DeltaGestion.Negocio
 
 
         /// <summary>
-        /// Marks active hybrid documents of the next-generation CAE emission type as pending backup,
+        /// Marks active hybrid documents of electronic points of sale as pending backup,
         /// then returns pending e-mails from the last iteration to the unprocessed state so they
         /// are picked up again.
         /// </summary>
@@ -280,7 +280,7 @@ namespace DeltaGestion.Negocio
         {
             // The positional arguments select the filter, so their order must match
             // CargarDocumentos. The loops assume the loaders return a list and not null.
-            List<Documento> docs = DocumentoNegocio.CargarDocumentos(DocumentoNegocio.Cargar.Por_Respaldo_EnProceso, 0, null, null, null, 0, false, 0, PuntoVenta.TipoEmision.BuenosProximaGeneracionCae, false, false, false, false, null, false, Documento.RegimenDocumento.Hibrido);
+            List<Documento> docs = DocumentoNegocio.CargarDocumentos(DocumentoNegocio.Cargar.Por_Respaldo_EnProceso, 0, null, null, null, 0, false, 0, PuntoVenta.TipoEmision.Electronica, false, false, false, false, null, false, Documento.RegimenDocumento.Hibrido);
             
             foreach (Documento doc in docs)
             {

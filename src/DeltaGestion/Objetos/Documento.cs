@@ -728,7 +728,7 @@ namespace DeltaGestion.Objetos
             // Preimpresa is the one shown as "Manual".
             public const short Manual = (short)PuntoVenta.TipoEmision.Preimpresa;
             // No PuntoVenta.TipoEmision value means it; numbered after the last one.
-            public const short Referencia = (short)PuntoVenta.TipoEmision.comprobantes + 1;
+            public const short Referencia = (short)PuntoVenta.TipoEmision.ProveedorElectronico + 1;
         }
 
         /// <summary>Codes of the id_estado column of documents.</summary>

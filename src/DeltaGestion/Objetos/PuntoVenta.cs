@@ -72,20 +72,21 @@ namespace DeltaGestion.Objetos
         };
 
         /// <summary>Tipo_emision of TEG points of sale; no TipoEmision value means it, numbered after the last one.</summary>
-        public const short em_TEG = (short)TipoEmision.comprobantes + 2;
+        public const short em_TEG = (short)TipoEmision.ProveedorElectronico + 2;
 
         public enum TipoEmision
         {
+            // A point with no type set; the types list leaves 0 out.
             SinEspecificar = 0,
             Fiscal = 1,
             Electronica,
             Preimpresa,
             PapelBlanco,
             Todos,
-            // Further values the callers use, numbered after the ones above.
-            Automatica = 6, BuenosProximaGeneracionCae = 7, Defecto = 8, Factura = 9, FacturaCredito = 10, Fiscal_Electronica = 11,
-            INTERNO = 12, NO_FISCAL = 13, Normal = 14, RESTRINGIDO = 15, TICKETS = 16, TodosMenosMonotributistas = 17,
-            W = 18, comprobantes = 19
+            // Kinds no value above means: a fiscal printer that also authorizes electronically, and
+            // a point whose documents come from an electronic supplier (printed only, no format or
+            // e-mail).
+            Fiscal_Electronica = 11, ProveedorElectronico = 18
         };
 
         public enum TamanosImpresionElectronica
@@ -94,14 +95,9 @@ namespace DeltaGestion.Objetos
             A4 = 1,
             Comandera80 = 2,
             Comandera58 = 3,
-            // Other names the callers use for the same values.
-            A4_Vertical = A4, DIRECTA57MM = Comandera58, DIRECTA80MM = Comandera80, Factura_A4 = A4, Formato_A4 = A4, Ninguno = SinEspecificar, SIN_CONFIGURAR = SinEspecificar, formato_A4 = A4,
-            // Further values the callers use, numbered after the ones above.
-            A4_Horizontal = 4, A5 = 5, Booleano = 6, Carta = 7, Comanda = 8, Etiqueta_simple = 9,
-            FABTM_Doc = 10, Factura_A5 = 11, Formato_A4_PDF = 12, Formato_A4_RECIBO_ADICIONAL = 13, Formato_ticket = 14, Impresora = 15,
-            MEDIASOLO = 16, NORMAL = 17, REDUCIDO_1_3 = 18, REDUCIDO_1_5 = 19, SIMPLE = 20, TICKETTOTALPLUS = 21,
-            T_62_53_mm = 22, T_72_65_mm = 23, Tamano_FNDPR = 24, Ticket = 25, Ticket_arca = 26, Tiket_A4 = 27,
-            USAR_CONFIGURACION = 28, formato_3 = 29, normal_auto = 30
+            // Sizes no value above means: a barcode label on the label printer's own paper, and
+            // vouchers reduced to a third or a fifth of a sheet.
+            Etiqueta_simple = 9, REDUCIDO_1_3 = 18, REDUCIDO_1_5 = 19
         };
 
         /// <summary>

@@ -64,7 +64,7 @@ namespace DeltaGestion.Objetos
 
             // No date range is passed, so every document of the entity is loaded. Date filtering
             // happens on the rows afterwards.
-            var documentos = DocumentoNegocio.CargarDocumentos(DocumentoNegocio.Cargar.Entidad, intEntidadId, dtFDesde, dtFHasta, tipo_docums_omitidos, ImpTotal_TMP, check_tipo_docums_omitidos, pv_cuenta_corriente_entidad, PuntoVenta.TipoEmision.Defecto, incluir_inactivos, false, incluir_numerador_duplicado, consultar_docums_electronicos,
+            var documentos = DocumentoNegocio.CargarDocumentos(DocumentoNegocio.Cargar.Entidad, intEntidadId, dtFDesde, dtFHasta, tipo_docums_omitidos, ImpTotal_TMP, check_tipo_docums_omitidos, pv_cuenta_corriente_entidad, PuntoVenta.TipoEmision.Todos, incluir_inactivos, false, incluir_numerador_duplicado, consultar_docums_electronicos,
                                                                null, excluir_doc_con_moneda_extranjera, regimen_doc, check_imp_neto_nogravado, moneda_extranjera, string.Empty);
             decimal cuota_imp = 0;
             foreach (var facturas in documentos)

@@ -176,7 +176,7 @@ namespace DeltaGestion.Objetos
             List<Documento> docums =
                 DocumentoNegocio.CargarDocumentos(DocumentoNegocio.Cargar.ParaReportes, FDesde: null, FHasta: fecha_hasta,
                                                   Omitidos: tipos_documentos_omitidos, SaldoMayorQue: saldo_final,
-                                                  tipo_emision: PuntoVenta.TipoEmision.TodosMenosMonotributistas,
+                                                  tipo_emision: PuntoVenta.TipoEmision.Todos,
                                                   ReportaIVA: false, CargarEntidad: false,
                                                   letra: null,
                                                   regimen: Documento.RegimenDocumento.Todos, CargarTributos: false, id_usuario_sistema: 0);

@@ -322,8 +322,9 @@ namespace DeltaGestion.GUI
                     Int16 largo_boton_impresion;
                     switch (RemitoConsultado.Punto_venta.Tipo_emision)
                     {
+                        // A fiscal point prints digitally on A4 and a fiscal ticket on a roll.
                         case (short)Objetos.PuntoVenta.TipoEmision.Electronica:
-                        case (short)Objetos.PuntoVenta.TipoEmision.Fiscal:
+                        case (short)Objetos.PuntoVenta.TipoEmision.Fiscal when RemitoConsultado.Punto_venta.TamanoImpresion == Objetos.PuntoVenta.TamanosImpresionElectronica.A4:
                             largo_boton_impresion = 130;
                             //Modificamos el boton impresión
                             btnFormato.Text = "Impresión Digital";
@@ -332,7 +333,7 @@ namespace DeltaGestion.GUI
                             btnFormato.Width = btnFormato.Width + largo_boton_impresion;
                             btnImprimir.Width = btnImprimir.Width + largo_boton_impresion;
                             break;
-                        case (short)Objetos.PuntoVenta.TipoEmision.TICKETS:
+                        case (short)Objetos.PuntoVenta.TipoEmision.Fiscal:
                             //Modificamos el boton impresión
                             btnFormato.Text = "Ticket fiscal";
                             btnFormato.Image = global::DeltaGestion.Properties.Resources.ticket32x32;

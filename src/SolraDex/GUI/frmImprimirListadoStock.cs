@@ -362,7 +362,7 @@ namespace DeltaGestion.GUI {
                     // The completion handler restores the button and confirms that the job was
                     // sent to the printer.
                     frm.reporteImpreso += new frmVisualizadorReportes._reporteImpreso(this.frmListado_reporteListadoStockImpreso);
-                    frm.ImprimirReporte(DeltaGestion.Objetos.PuntoVenta.TamanosImpresionElectronica.SIMPLE, frmImpresora.impresora_seleccionada, frmImpresora.copias, false);
+                    frm.ImprimirReporte(DeltaGestion.Objetos.PuntoVenta.TamanosImpresionElectronica.A4, frmImpresora.impresora_seleccionada, frmImpresora.copias, false);
                 });
                 thr.SetApartmentState(ApartmentState.STA);
                 thr.Start();

@@ -148,7 +148,7 @@ namespace DeltaGestion.GUI
 
                 DocumentPrinter printer = new DocumentPrinter();
 
-                if (tamano == Objetos.PuntoVenta.TamanosImpresionElectronica.Factura_A4)
+                if (tamano == Objetos.PuntoVenta.TamanosImpresionElectronica.A4)
                 {
                     printer.Print(ReciboAImprimir, ImpressionEngine.PaperSourceNames.UpperPaper, false);
 

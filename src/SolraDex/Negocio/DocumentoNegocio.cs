@@ -166,7 +166,7 @@ namespace DeltaGestion.Negocio
 
             // The same document can come back more than once for one receipt, one row per
             // imputation, so duplicates are merged by Id below.
-            foreach (Documento documento in DocumentoNegocio.CargarDocumentos(Cargar.PorIdReciboNoAnulado, ReciboConsultado.Id, null, null, null, new decimal(), false, (short)0, PuntoVenta.TipoEmision.comprobantes, false, false, false, false, null, false, Documento.RegimenDocumento.reacajfa, false, (short)0, string.Empty))
+            foreach (Documento documento in DocumentoNegocio.CargarDocumentos(Cargar.PorIdReciboNoAnulado, ReciboConsultado.Id, null, null, null, new decimal(), false, (short)0, PuntoVenta.TipoEmision.Todos, false, false, false, false, null, false, Documento.RegimenDocumento.reacajfa, false, (short)0, string.Empty))
             {
                 // This is a linear search per row, so merging is quadratic in the number of rows
                 // returned for the receipt.
@@ -210,9 +210,9 @@ namespace DeltaGestion.Negocio
             }
             try
             {
-                // Only points of sale that issue comprobantes are checked. Others are skipped.
+                // Only electronic points of sale are checked. Others are skipped.
                 List<PuntoVenta> list = (from p in DatosGenerales.puntos_venta
-                                         where p.Tipo_emision == (short)PuntoVenta.TipoEmision.comprobantes
+                                         where p.Tipo_emision == (short)PuntoVenta.TipoEmision.Electronica
                                          select p).ToList<PuntoVenta>();
                 // ToList never returns null, so only the Count check can skip the loop.
                 if (list != null)
