@@ -18,7 +18,7 @@ namespace DeltaGestion.Negocio
             Todos,
             SinSucursal,
             // Names the callers use for the same loads.
-            ID = Id, NUMERO = Numero, PorNumero = Numero, Sucursal_id_y_Numero = Numero, Jurisdiccion = TipoEmision, Predeterminado = TipoEmision, CodigoBlanco = TipoEmision, RangoSincronizacion = TipoEmision
+            ID = Id, NUMERO = Numero, PorNumero = Numero, Sucursal_id_y_Numero = Numero, Jurisdiccion = TipoEmision, Predeterminado = TipoEmision, CodigoBlanco = TipoEmision, RangoSincronizacion = Todos
         }
 
         #region "METODOS"
