@@ -141,7 +141,7 @@ namespace DeltaGestion.Negocio
             /* Sirve para saber, por ejemplo, en que posiciones está la P o la C en la máscara del barcode */
             List<int> coincidencias = new List<int>();
 
-            int posicion = 1;
+            int posicion = 0;
 
             string valor = mascara;
 
