@@ -622,10 +622,11 @@ namespace DeltaGestion {
                 case @"DeltaGestion.ComboBoxEx":
                     ComboBoxEx cbo = (ComboBoxEx) ctl;
                     cbo.Text = string.Empty;
-                    // SelectedValue is cleared only on a bound combo box; its data bindings are
+                    // The selection is cleared only on a bound combo box (set twice: Mono's
+                    // binding puts the first item back on the first -1); its data bindings are
                     // then removed, so later edits no longer update the bound source.
                     if (cbo.DataSource != null)
-                        cbo.SelectedValue = null;
+                        cbo.SelectedIndex = cbo.SelectedIndex = -1;
                     cbo.DataBindings.Clear();
                     break;
                 case @"DeltaGestion.NumericUpDownEx":

@@ -196,6 +196,20 @@ namespace DeltaGestion
             }
         }
 
+        /// <summary>
+        /// The symbol is taken off before the typed text is read back, so "35%" gives 35.
+        /// </summary>
+        protected override void ValidateEditText()
+        {
+            decimal valor;
+            if (_CustomSymbolAtEnd != '\0' && decimal.TryParse(this.Text.TrimEnd(_CustomSymbolAtEnd), out valor))
+            {
+                UserEdit = false;
+                this.Value = Math.Max(this.Minimum, Math.Min(this.Maximum, valor));
+            }
+            base.ValidateEditText();
+        }
+
         #endregion
 
         [Nvgt.DisplayName("LabelForNotNull")]
