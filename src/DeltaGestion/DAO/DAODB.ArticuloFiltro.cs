@@ -56,7 +56,20 @@ namespace DeltaGestion.DAO
                             where.Add(Like(c.Key.Contains(".") ? c.Key : campotabla(Tabla, c.Key, true), c.Value), ParametrosDB.InsertarValores);
                     }
                 }
-                return ArmarQuery(Tipo, Tabla, Campos, where, OrderBy, new Point(0, Limite), left_tables: Joins, select_distinct: Distinto);
+                // Campos: un valor no vacio es la expresion de la columna, con la clave (sin tabla) como alias.
+                Dictionary<string, string> campos = Campos.ToDictionary(c => string.IsNullOrEmpty(c.Value) ? c.Key : c.Value + " AS `" + c.Key.Split('.').Last() + "`",
+                    c => string.IsNullOrEmpty(c.Value) ? c.Value : ParametrosDB.InsertarValores);
+                // OrderBy: columnas tal cual; el valor solo cuenta si es una direccion (ASC/DESC).
+                Dictionary<string, string> orden = OrderBy == null ? null : OrderBy.ToDictionary(o => o.Key
+                    + (o.Value.Equals("ASC", StringComparison.OrdinalIgnoreCase) || o.Value.Equals("DESC", StringComparison.OrdinalIgnoreCase) ? " " + o.Value : string.Empty), o => ParametrosDB.InsertarValores);
+                string query = ArmarQuery(Tipo, Tabla, campos, where, orden, new Point(0, Limite), select_distinct: Distinto);
+                if (Joins == null || Joins.Count == 0)
+                    return query;
+                // Joins: tabla -> grupos de pares columna = columna de la otra tabla o valor; una columna sin tabla es de la tabla del join.
+                string joins = string.Concat(Joins.Select(j => "LEFT JOIN `" + j.Key + "` ON " + string.Join(" AND ", j.Value.SelectMany(d => d).Select(c =>
+                    (c.Key.Contains(".") ? c.Key : campotabla(j.Key, c.Key, true)) + " = " + (c.Value.Contains(".") ? c.Value : "\"" + Escape(c.Value) + "\""))) + Environment.NewLine));
+                string desde = "FROM" + Environment.NewLine + "`" + Tabla + "`" + Environment.NewLine;
+                return query.Insert(query.IndexOf(desde) + desde.Length, joins);
             }
 
             private string Like(string columna, string valor)
