@@ -623,6 +623,7 @@ CREATE TABLE IF NOT EXISTS `articulos` (
   `imp_internos_monto` DECIMAL(20,6) NULL,
   `imp_internos_es_porcentual` TINYINT(1) NULL,
   `precio_venta` DECIMAL(20,6) NULL,
+  `precio_final` DECIMAL(20,6) NULL,
   `peso` DECIMAL(20,6) NULL,
   `controla_stock` TINYINT(1) NULL,
   `stock_minimo` DECIMAL(20,6) NULL,
