@@ -654,7 +654,11 @@ CREATE TABLE IF NOT EXISTS `articulos` (
   `cod_rapido` TINYINT(1) NULL DEFAULT 0,
   `dia` DATETIME NULL,
   `cod_barras` VARCHAR(100) NULL,
+  -- ArticuloDAO.2 CargarTodosBusqueda: active flag, and company/branch under its names (alias of id_empresa / id_sucursal)
+  `ttun_activo` TINYINT(1) NULL DEFAULT 1,
   `idarticulo` INT AS (`id`) VIRTUAL,
+  `ttusv_empresas_ttuv_id` INT AS (`id_empresa`) VIRTUAL,
+  `ttusv_sucursales_ttuu_id` INT AS (`id_sucursal`) VIRTUAL,
   PRIMARY KEY (`id`),
   KEY `ix_articulos_empresa_codigo` (`id_empresa`, `codigo`),
   KEY `ix_articulos_plu` (`codigo_plu`)

@@ -92,15 +92,14 @@ namespace DeltaGestion.DAO
             {
                 where.Add("ttusv_sucursales_ttuu_id", Configuracion.SucursalActiva.Id.ToString());
             }
-            Dictionary<string, string> where_in = new Dictionary<string, string>();
-            // Goes into the IN list, so only rows with ttun_activo = 1 match.
-            where_in.Add("ttun_activo", "1");
+            // Only rows with ttun_activo = 1 match.
+            where.Add("ttun_activo", "1");
             // Generar Query SQL
             string strSQL = DAODB.ArmarQuery(DAODB.TipoQuery.S,
                                              tabla_defecto,
                                              campos_select,
                                              where,
-                                             where_in,
+                                             null,
                                              new Point(0, 0),
                                              select_distinct: true);
             // Ejecutar Query

@@ -92,7 +92,7 @@ namespace DeltaGestion.DAO
         {
             Dictionary<string, string> campos_and = new Dictionary<string, string>();
             campos_and.Add("id_empresa", Configuracion.Parametros.Id_empresa.ToString());
-            campos_and.Add("id >", id.ToString());
+            campos_and.Add("id > " + id.ToString(), ParametrosDB.InsertarValores);
             if (Configuracion.SucursalActiva != null)
                 campos_and.Add("id_sucursal", Configuracion.SucursalActiva.Id.ToString());
 
@@ -102,8 +102,8 @@ namespace DeltaGestion.DAO
             Point paginar = new Point();
 
 
-            paginar.X = Configuracion.LimiteQuerys;
-            paginar.Y = 0;
+            paginar.Y = Configuracion.LimiteQuerys;
+            paginar.X = 0;
 
 
             return DAODB.sQuery(
@@ -124,15 +124,15 @@ namespace DeltaGestion.DAO
             campos_and.Add("id_empresa", Configuracion.Parametros.Id_empresa.ToString());
             if (Configuracion.SucursalActiva != null)
                 campos_and.Add("id_sucursal", Configuracion.SucursalActiva.Id.ToString());
-            campos_and.Add("id <", id.ToString());
+            campos_and.Add("id < " + id.ToString(), ParametrosDB.InsertarValores);
 
             Dictionary<string, string> campos_orden = new Dictionary<string, string>();
             campos_orden.Add("id", "DESC");
 
             Point paginar = new Point();
 
-            paginar.X = Configuracion.LimiteQuerys;
-            paginar.Y = 0;
+            paginar.Y = Configuracion.LimiteQuerys;
+            paginar.X = 0;
 
             return DAODB.sQuery(
                     DAODB.ArmarQuery(
@@ -158,8 +158,8 @@ namespace DeltaGestion.DAO
 
             Point paginar = new Point();
 
-            paginar.X = Configuracion.LimiteQuerys;
-            paginar.Y = 0;
+            paginar.Y = Configuracion.LimiteQuerys;
+            paginar.X = 0;
 
             return DAODB.sQuery(
                     DAODB.ArmarQuery(
@@ -204,8 +204,8 @@ namespace DeltaGestion.DAO
             Point paginar = new Point();
 
 
-            paginar.X = Configuracion.LimiteQuerys;
-            paginar.Y = 0;
+            paginar.Y = Configuracion.LimiteQuerys;
+            paginar.X = 0;
 
             return DAODB.sQuery(
                             DAODB.ArmarQuery(

@@ -101,12 +101,12 @@ namespace DeltaGestion.DAO
             // With no active branch, the query covers every branch of the company.
             if (Configuracion.SucursalActiva != null) filtro[DocumentoDAO.campos_select["id_sucursal"]] = Convert.ToString(Configuracion.SucursalActiva.Id);
 
-            // The key is a complete condition and its value stays empty. Formatting with the
+            // The key is a complete condition, passed as is (InsertarValores). Formatting with the
             // invariant culture keeps a dot as the decimal separator whatever the regional
             // settings are, so 1234.5 becomes "saldo_pendiente>1234.50" and never "1234,50". Only
             // balances strictly above the limit match, so the default of zero leaves out fully
             // paid documents.
-            filtro[DocumentoDAO.campos_select["saldo_pendiente"] + ">" + mayor_que.ToString("0.00", CultureInfo.InvariantCulture)] = "";
+            filtro[DocumentoDAO.campos_select["saldo_pendiente"] + ">" + mayor_que.ToString("0.00", CultureInfo.InvariantCulture)] = ParametrosDB.InsertarValores;
 
             if (Omitidos != null)
             {
@@ -115,7 +115,7 @@ namespace DeltaGestion.DAO
                     // Each omitted type gets its own key, such as "tipo_documento<>3", so several
                     // exclusions can coexist. A type listed twice yields the same key and
                     // collapses into a single condition.
-                    filtro[DocumentoDAO.campos_select["tipo_documento"] + "<>" + Convert.ToString((short)TD)] = "";
+                    filtro[DocumentoDAO.campos_select["tipo_documento"] + "<>" + Convert.ToString((short)TD)] = ParametrosDB.InsertarValores;
                 }
             }
 
@@ -126,11 +126,11 @@ namespace DeltaGestion.DAO
                     // The limit is midnight at the start of the given day, so a document stamped
                     // later that same day does not match. The time part of fecha_hasta is dropped
                     // before formatting.
-                    filtro[tabla_documentos + ".fecha_emision<='" + fecha_hasta.Value.Date.ToString("yyyy-MM-dd") + " 00:00:00'"] = "";
+                    filtro[tabla_documentos + ".fecha_emision<='" + fecha_hasta.Value.Date.ToString("yyyy-MM-dd") + " 00:00:00'"] = ParametrosDB.InsertarValores;
                 }
                 else
                 {
-                    filtro[tabla_documentos + ".fecha_emision<='" + fecha_hasta.Value.Date.ToString("yyyy-MM-dd") + " 00:00:00'"] = "";
+                    filtro[tabla_documentos + ".fecha_emision<='" + fecha_hasta.Value.Date.ToString("yyyy-MM-dd") + " 00:00:00'"] = ParametrosDB.InsertarValores;
                 }
             }
 
@@ -169,7 +169,7 @@ namespace DeltaGestion.DAO
             {
                 foreach (Documento.TipoDocum TD in Omitidos)
                 {
-                    filtro[DocumentoDAO.campos_select["tipo_documento"] + "<>" + Convert.ToString((short)TD)] = "";
+                    filtro[DocumentoDAO.campos_select["tipo_documento"] + "<>" + Convert.ToString((short)TD)] = ParametrosDB.InsertarValores;
                 }
             }
 
@@ -177,7 +177,7 @@ namespace DeltaGestion.DAO
             // is stamped exactly at 00:00:00. For example, 2 to 5 yields ">='…-02 00:00:00' AND
             // <='…-05 00:00:00'". The two conditions share one key, so they stay together as a
             // single entry.
-            filtro[tabla_documentos + ".fecha_emision>='" + FDesde.ToString("yyyy-MM-dd") + " 00:00:00' AND " + tabla_documentos + ".fecha_emision<='" + FHasta.ToString("yyyy-MM-dd") + " 00:00:00'"] = "";
+            filtro[tabla_documentos + ".fecha_emision>='" + FDesde.ToString("yyyy-MM-dd") + " 00:00:00' AND " + tabla_documentos + ".fecha_emision<='" + FHasta.ToString("yyyy-MM-dd") + " 00:00:00'"] = ParametrosDB.InsertarValores;
 
             // A null or empty letter means every letter is included.
             if (!string.IsNullOrEmpty(letra))
@@ -188,7 +188,7 @@ namespace DeltaGestion.DAO
             if (unicamente_autorizados)
             {
                 // Only documents that carry a cae value count as authorized.
-                filtro[DocumentoDAO.campos_select["cae"] + " IS NOT NULL"] = "";
+                filtro[DocumentoDAO.campos_select["cae"] + " IS NOT NULL"] = ParametrosDB.InsertarValores;
             }
 
             if (id_punto_venta > 0)
@@ -205,7 +205,7 @@ namespace DeltaGestion.DAO
             // are kept.
             if (id_usuario_sistema == 0)
             {
-                filtro[DocumentoDAO.campos_select["es_nota_debito"] + "=0"] = "";
+                filtro[DocumentoDAO.campos_select["es_nota_debito"] + "=0"] = ParametrosDB.InsertarValores;
             }
 
             // This sets up an extra join under the alias "u2". Its first condition links
@@ -223,9 +223,9 @@ namespace DeltaGestion.DAO
             extra_join_cond.Add(extra_join_dato);
             extra_join["u2"] = extra_join_cond;
 
-            // Unlike the other queries, this one also passes the extra flags to sQuery and orders
-            // the result by the general sorting fields.
-            return (DAODB.sQuery(DAODB.ArmarQuery(DAODB.TipoQuery.select, tabla_documentos, DocumentoDAO.campos_select, filtro, DocumentoDAO.campos_order_by_general, new Point(), extra_join, null, true, false, string.Empty), true, false, 0, true, false, true, true, false)).Tabla;
+            // Unlike the other queries, this one also passes the extra flags to sQuery. The general
+            // sorting fields hold display titles, not directions, so no ORDER BY is passed.
+            return (DAODB.sQuery(DAODB.ArmarQuery(DAODB.TipoQuery.select, tabla_documentos, DocumentoDAO.campos_select, filtro, null, new Point(), extra_join, null, true, false, string.Empty), true, false, 0, true, false, true, true, false)).Tabla;
         }
 
         /// <summary>
@@ -246,7 +246,7 @@ namespace DeltaGestion.DAO
             {
                 foreach (Documento.TipoDocum TD in omitidos)
                 {
-                    filtro[DocumentoDAO.campos_select["tipo_documento"] + "<>" + Convert.ToString((short)TD)] = "";
+                    filtro[DocumentoDAO.campos_select["tipo_documento"] + "<>" + Convert.ToString((short)TD)] = ParametrosDB.InsertarValores;
                 }
             }
 
@@ -257,7 +257,7 @@ namespace DeltaGestion.DAO
 
             if (unicamente_autorizados)
             {
-                filtro[DocumentoDAO.campos_select["cae"] + " IS NOT NULL"] = "";
+                filtro[DocumentoDAO.campos_select["cae"] + " IS NOT NULL"] = ParametrosDB.InsertarValores;
             }
 
             if (id_punto_venta > 0)
