@@ -426,7 +426,7 @@ namespace DeltaGestion.DAO
             {
                 filtros.Add(" " + tabla_defecto + ".Codigo like '" + EscaparTexto(codigo_comienza) + "%'", Gestion.Utiles.NO_ENCONTRADO);
             }
-            DAODB db = DAODB.sQuery(DAODB.ArmarQuery(DAODB.TipoQuery.LeftJoin, tabla_defecto, campos_select, filtros, null, new Point(), joins));
+            DAODB db = DAODB.sQuery(DAODB.ArmarQuery(DAODB.TipoQuery.SELECT, tabla_defecto, campos_select, filtros, null, new Point(), joins));
             return db.Tabla;
         }
 
