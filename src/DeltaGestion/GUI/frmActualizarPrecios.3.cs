@@ -40,7 +40,7 @@ namespace DeltaGestion.GUI
             //  Cargo los artículos seleccionados.
             Cursor.Current = Cursors.WaitCursor;
 
-            var rubroSeleccionado = ((RubroArticulo)cmbRubros.SelectedValue);
+            var rubroSeleccionado = ((RubroArticulo)cmbRubros.SelectedItem);
 
             // An Id above zero means a specific category was chosen. Otherwise products from every
             // category are loaded, filtered only by supplier if one is set.
@@ -66,7 +66,7 @@ namespace DeltaGestion.GUI
                         articulos_afectados.AddRange(
                             ArticuloNegocio.CargarArticulos
                             (
-                                ArticuloNegocio.Cargar.Todos,
+                                ArticuloNegocio.Cargar.PorIDRubroYCodProveedor,
                                 proveedor.Id,
                                 idRubro.ToString(),
                                 false,
@@ -82,7 +82,7 @@ namespace DeltaGestion.GUI
                     {
                         articulos_afectados.AddRange(
                             ArticuloNegocio.CargarArticulos(
-                            ArticuloNegocio.Cargar.Todos,
+                            ArticuloNegocio.Cargar.PorIDRubro,
                             idRubro,
                             (string)null,
                             false,
@@ -102,7 +102,7 @@ namespace DeltaGestion.GUI
                 {
                     articulos_afectados = ArticuloNegocio.CargarArticulos
                     (
-                        ArticuloNegocio.Cargar.Todos,
+                        ArticuloNegocio.Cargar.PorIDRubroYCodProveedor,
                         proveedor.Id,
                         (string)null,
                         false,
@@ -340,9 +340,8 @@ namespace DeltaGestion.GUI
                 TipoActualizacionSeleccionada
             ).ShowDialog();
 
-            // Only No cancels the update; any other dialog result continues to the background
-            // update.
-            if (resultado == DialogResult.No)
+            // Only a confirmation (OK) continues to the background update.
+            if (resultado != DialogResult.OK)
             {
                 DialogResult respuesta = MessageBox.Show(
                     "Cancelada la Actualización del los artículos seleccionados.",

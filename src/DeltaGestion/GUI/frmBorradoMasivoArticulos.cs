@@ -138,11 +138,11 @@ namespace DeltaGestion.GUI
             bool chk_sin_precio = chkSinPrecio.Checked;
             bool chk_precio_viejo = chkPrecioViejo.Checked;
 
-            int condiciones_a_cumplir = 0;
+            int condiciones_a_cumplir = 1;
 
-            if (cmbCondiciones.Text == _al_menos_una)
+            if (cmbCondiciones.Text == _con_todas)
             {
-                condiciones_a_cumplir = 1;
+                condiciones_a_cumplir = 0;
                 if (chk_sin_rubro) { condiciones_a_cumplir += 1; }
                 if (chk_sin_marca) { condiciones_a_cumplir += 1; }
                 if (chk_sin_precio) { condiciones_a_cumplir += 1; }

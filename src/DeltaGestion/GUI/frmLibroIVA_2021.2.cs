@@ -57,9 +57,8 @@ namespace DeltaGestion.GUI
                 short id_punto_venta = (short)this.cmbPuntoVenta.SelectedValue;
                 Thread t = new Thread(delegate ()
                 {
-                    // This differs from the on-screen call in PrepararReporteIVA only in the last
-                    // argument (true here, false there).
-                    ReporteIVA2021 reporte = Reportes.ReporteIVA2021(desde, hasta, letra, id_punto_venta, false, true);
+                    // The same sales book as the on-screen call in PrepararReporteIVA.
+                    ReporteIVA2021 reporte = Reportes.ReporteIVA2021(desde, hasta, letra, id_punto_venta, false, false);
 
                     //Preparo los datos para enviar
                     Dictionary<string, string> datos_cliente = new Dictionary<string, string>();

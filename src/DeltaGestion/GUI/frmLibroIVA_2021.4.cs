@@ -20,7 +20,7 @@ namespace DeltaGestion.GUI
         {
             // The period, letter, point of sale and date format are passed through unchanged to
             // build the report. Every total used below comes from its RPT_MEGA entry.
-            Objetos.ReporteIVA2021 reporte = Objetos.Reportes.ReporteIVA2021(desde, hasta, letra, id_punto_venta, fecha_corta, true);
+            Objetos.ReporteIVA2021 reporte = Objetos.Reportes.ReporteIVA2021(desde, hasta, letra, id_punto_venta, fecha_corta, false);
             // A null row list is treated the same as an empty one.
             if (reporte.FilasReporte == null || reporte.FilasReporte.Count == 0)
             {

@@ -249,28 +249,28 @@ namespace DeltaGestion.GUI
                 c.AutoSizeMode = DataGridViewAutoSizeColumnMode.ColumnHeader;
                 String name = c.HeaderText;
 
-                if (name.Equals("Header_Columna_1"))
+                if (name.Equals("Columna_1"))
                 {
                     c.HeaderText = reporte.Header_Columna_1;
                     c.HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleRight;
                     c.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
                     continue;
                 }
-                if (name.Equals("Header_Columna_2"))
+                if (name.Equals("Columna_2"))
                 {
                     c.HeaderText = reporte.Header_Columna_2;
                     c.HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleRight;
                     c.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
                     continue;
                 }
-                if (name.Equals("Header_Columna_3"))
+                if (name.Equals("Columna_3"))
                 {
                     c.HeaderText = reporte.Header_Columna_3;
                     c.HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleRight;
                     c.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
                     continue;
                 }
-                if (name.Equals("Header_Columna_4"))
+                if (name.Equals("Columna_4"))
                 {
                     c.HeaderText = reporte.Header_Columna_4;
                     c.HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleRight;
@@ -280,7 +280,7 @@ namespace DeltaGestion.GUI
                     c.DefaultCellStyle.Format = "#,##0.00#";
                     continue;
                 }
-                if (name.Equals("Header_Columna_5"))
+                if (name.Equals("Columna_5"))
                 {
                     c.HeaderText = reporte.Header_Columna_5;
                     c.HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleRight;
@@ -296,7 +296,7 @@ namespace DeltaGestion.GUI
             {
                 if (vert.Visible)
                 {
-                    DataGridViewColumn oColumn = dgvDocumentos.Columns["Header_Columna_2"];
+                    DataGridViewColumn oColumn = dgvDocumentos.Columns["Columna_2"];
                     oColumn.Width = oColumn.Width - vert.Width;
                 }
             }

@@ -43,8 +43,11 @@ namespace DeltaGestion.Negocio
             foreach (Articulo articulo in articulos)
             {
                 if (tipo == TipoActualizacionPrecio.Costo) articulo.Costo_promedio = articulo._valor_actualizado;
-                else if (tipo == TipoActualizacionPrecio.Utilidad) articulo.Utilidad = articulo._valor_actualizado;
+                else if (tipo == TipoActualizacionPrecio.Utilidad) articulo.Utilidad_Porcentual = articulo._valor_actualizado;
                 else articulo.Precio_venta = articulo._valor_actualizado;
+                // A new cost or margin gives the sale price from both, as the screen's own update does.
+                if (tipo == TipoActualizacionPrecio.Costo || tipo == TipoActualizacionPrecio.Utilidad)
+                    articulo.Precio_venta = Utils.redondear((100 + articulo.Utilidad_Porcentual) * articulo.Costo_promedio / 100, Configuracion.Parametros.Decimales_n, true);
                 articulo.Ultimo_precio = Configuracion.FechaActual;
                 ActualizarCostosPrecios(articulo);
                 actualizados++;

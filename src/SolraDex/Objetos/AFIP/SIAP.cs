@@ -238,7 +238,7 @@ namespace DeltaGestion.Objetos.AFIP
             // column positions in the output line.
             foreach (SIAPVenta venta in lineas_ventas)
             {
-                lineas_ventas_strs.Add(String.Format("{0}{1}{2}{3}{4}{5}{6}{7}{8}{9}{10}{11}{12}{13}{14}{15}{16}{17}{18}{19}{20}{21}{22}",
+                lineas_ventas_strs.Add(String.Format("{0}{1}{2}{3}{4}{5}{6}{7}{8}{9}{10}{11}{12}{13}{14}{15}{16}{17}{18}{19}{20}{21}",
                     venta.fecha_comprobante,
                     venta.tipo_comprobante,
                     venta.punto_venta,
