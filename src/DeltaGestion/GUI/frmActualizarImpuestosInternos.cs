@@ -310,7 +310,7 @@ namespace DeltaGestion.GUI
                 if (PorProveedor)
                     articulos_afectados = ArticuloNegocio.CargarArticulos(ArticuloNegocio.Cargar.PorProveedorYPorRubro, proveedor.Id, null, true, true, true, true, true, true);
                 else
-                    articulos_afectados = ArticuloNegocio.CargarArticulos(ArticuloNegocio.Cargar.PorProveedorYPorRubro, (ListaPrecio)null, true, null, true, true, true, true, true, true, true);
+                    articulos_afectados = ArticuloNegocio.CargarArticulos(ArticuloNegocio.Cargar.Todos, (ListaPrecio)null, true, null, true, true, true, true, true, true, true);
             }
             // An empty result resets the button and stops before any value is checked.
             if (articulos_afectados.Count < 1)

@@ -124,14 +124,14 @@ namespace DeltaGestion.GUI
 
         private void AFIPMisComprobantesEmitidosAFIPToolStripMenuItem_Click(object sender, EventArgs e)
 		{
-            // The argument to GetInstance selects issued vouchers, while the received-vouchers
-            // entry passes "RECIBIDO".
-            Utils.MDIForm(this, frmExportarMisComprobantes.GetInstance("EMITIDO"), 0, espacioVertical, true);
+            // The argument to GetInstance selects issued vouchers ("0"), while the received-vouchers
+            // entry passes "1".
+            Utils.MDIForm(this, frmExportarMisComprobantes.GetInstance("0"), 0, espacioVertical, true);
         }
 
         private void AFIPMisComprobantesRecibidosToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            Utils.MDIForm(this, frmExportarMisComprobantes.GetInstance("RECIBIDO"), 0, espacioVertical, true);
+            Utils.MDIForm(this, frmExportarMisComprobantes.GetInstance("1"), 0, espacioVertical, true);
         }
 
         private void configuraciónBalanzaToolStripMenuItem_Click(object sender, EventArgs e)
