@@ -175,8 +175,8 @@ namespace DeltaGestion.GUI
             LeerDocumentoConsultado(true);
             if (documentoEditadoHandler != null)
                 documentoEditadoHandler();
-            // The flag is cleared here, right after the reload.
-            hubo_edicion = false;
+            // The flag tells the finally block of the caller that an edit was saved.
+            hubo_edicion = true;
         }
 
         private void consultarImputacionesToolStripMenuItem_Click(object sender, EventArgs e)

@@ -282,7 +282,7 @@ namespace DeltaGestion.GUI
 
                                         // The argument order must match the column order of
                                         // tablaArticulosImportados.
-                                        tablaArticulosImportados.Rows.Add(pedido, cuit, cod, descripcion, cant, cuPU);
+                                        tablaArticulosImportados.Rows.Add(pedido, cod, cuit, descripcion, cant, cuPU);
 
                                         contador++;
 

@@ -122,7 +122,7 @@ namespace DeltaGestion.GUI {
             dgvPedidos.Enabled = true;
             foreach (DataGridViewColumn column in dgvPedidos.Columns) {
                 column.AutoSizeMode = DataGridViewAutoSizeColumnMode.None;
-                var column_name = column.Name;
+                var column_name = column.Name.ToLower();
                 if (column_name == "fecha") {
                     column.DefaultCellStyle.Format = "yyyy/MM/dd";
                     column.DefaultCellStyle.Alignment = DataGridViewContentAlignment.BottomLeft;

@@ -31,7 +31,7 @@ namespace DeltaGestion.GUI
                 foreach (DataGridViewRow row in dgvPendientesImputar.Rows)
                 {
                     //Aplico el monto sobre los otros pendientes que venció y aún no se pagó
-                    row.Cells["monto_imputar"].Value = 0;
+                    row.Cells["Importe"].Value = 0;
                     // Once the payments are used up, the remaining rows stay at zero instead of
                     // being skipped, so earlier allocations are cleared.
                     if (SaldoPorImputar != 0)
@@ -39,7 +39,7 @@ namespace DeltaGestion.GUI
                         decimal saldoCell = Convert.ToDecimal(row.Cells["saldo"].Value);
                         // The cell was zeroed just above, so this is the whole remaining
                         // unallocated amount offered to this row.
-                        decimal saldoImpCell = Convert.ToDecimal(row.Cells["monto_imputar"].Value) + SaldoPorImputar;
+                        decimal saldoImpCell = Convert.ToDecimal(row.Cells["Importe"].Value) + SaldoPorImputar;
                         SaldoPorImputar = 0;
                         // A row never receives more than its own balance; what is over carries on
                         // to the next row. Example: 100 to allocate, row balance 60, the row gets
@@ -49,7 +49,7 @@ namespace DeltaGestion.GUI
                             SaldoPorImputar = SaldoPorImputar + (saldoImpCell - saldoCell);
                             saldoImpCell = saldoCell;
                         }
-                        row.Cells["monto_imputar"].Value = saldoImpCell;
+                        row.Cells["Importe"].Value = saldoImpCell;
                         SaldoImputado = SaldoImputado + saldoImpCell;
                     }
                 }
@@ -61,7 +61,7 @@ namespace DeltaGestion.GUI
                 Decimal totalImputar = 0;
                 foreach (DataGridViewRow row in dgvPendientesImputar.Rows)
                 {
-                    Decimal monto_imputar = Convert.ToDecimal(row.Cells["monto_imputar"].Value);
+                    Decimal monto_imputar = Convert.ToDecimal(row.Cells["Importe"].Value);
                     totalImputar = totalImputar + monto_imputar;
                 }
 
@@ -73,18 +73,18 @@ namespace DeltaGestion.GUI
                     // recently allocated documents and the earliest ones keep their amounts.
                     for (int i = dgvPendientesImputar.Rows.Count - 1; i >= 0; i -= 1)
                     {
-                        Decimal saldoRow = Convert.ToDecimal(dgvPendientesImputar.Rows[i].Cells["monto_imputar"].Value);
+                        Decimal saldoRow = Convert.ToDecimal(dgvPendientesImputar.Rows[i].Cells["Importe"].Value);
                         // Example: excess 30, row amounts 50 and 20 from the bottom up; the 20 row
                         // is zeroed (excess 10), then the 50 row drops to 40 and the loop stops.
                         if (saldoRow > 0 && difImputacion <= saldoRow)
                         {
-                            dgvPendientesImputar.Rows[i].Cells["monto_imputar"].Value = (saldoRow - difImputacion);
+                            dgvPendientesImputar.Rows[i].Cells["Importe"].Value = (saldoRow - difImputacion);
                             difImputacion = 0;
                             break;
                         }
                         else if (saldoRow > 0)
                         {
-                            dgvPendientesImputar.Rows[i].Cells["monto_imputar"].Value = 0;
+                            dgvPendientesImputar.Rows[i].Cells["Importe"].Value = 0;
                             difImputacion = difImputacion - saldoRow;
                         }
                     }
@@ -125,7 +125,7 @@ namespace DeltaGestion.GUI
             {
                 if (vscroll.Visible)
                 {
-                    DataGridViewColumn dgvColumn = dgvPendientesImputar.Columns["monto_imputar"];
+                    DataGridViewColumn dgvColumn = dgvPendientesImputar.Columns["Importe"];
                     // Each call while the bar is visible narrows the column again, so the width
                     // depends on how many times this runs.
                     dgvColumn.Width = dgvColumn.Width - vscroll.Width;

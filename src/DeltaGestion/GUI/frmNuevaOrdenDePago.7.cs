@@ -36,18 +36,18 @@ namespace DeltaGestion.GUI
         {
             if (dgvPendientesImputar.SelectedRows.Count > 0)
             {
-                decimal pagoMaximo = Conversiones.VectoraDecimal(dgvPendientesImputar.CurrentRow.Cells[2].Value);
+                decimal pagoMaximo = Conversiones.VectoraDecimal(dgvPendientesImputar.CurrentRow.Cells["Importe"].Value);
 
-                decimal vueltoMaximo = Conversiones.VectoraDecimal(dgvPendientesImputar.CurrentRow.Cells[1].Value);
+                decimal vueltoMaximo = Conversiones.VectoraDecimal(dgvPendientesImputar.CurrentRow.Cells["Saldo"].Value);
 
                 frmImputarSaldo imputarSaldo = new frmImputarSaldo(pagoMaximo);
                 imputarSaldo.StartPosition = FormStartPosition.CenterScreen;
 
                 DialogResult res = imputarSaldo.ShowDialog(this);
 
-                // The new imputation is applied only when the confirmed value equals the row's
-                // current applied amount; any other value leaves the balances untouched.
-                if (imputarSaldo.imputacion_confirmada == pagoMaximo)
+                // The new imputation is applied only when the confirmed value differs from the
+                // row's current applied amount.
+                if (imputarSaldo.imputacion_confirmada != pagoMaximo)
                 {
                     if (imputarSaldo.imputacion_confirmada > vueltoMaximo)
                     {
@@ -69,7 +69,7 @@ namespace DeltaGestion.GUI
                             imputacion_automatica = false;
                             SaldoImputado += imputarSaldo.imputacion_confirmada;
                             SaldoPorImputar -= imputarSaldo.imputacion_confirmada;
-                            dgvPendientesImputar.CurrentRow.Cells[2].Value = imputarSaldo.imputacion_confirmada;
+                            dgvPendientesImputar.CurrentRow.Cells["Importe"].Value = imputarSaldo.imputacion_confirmada;
                             actualizarTextoSaldos();
                         }
                         else

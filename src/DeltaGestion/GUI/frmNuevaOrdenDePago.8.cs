@@ -126,14 +126,14 @@ namespace DeltaGestion.GUI
                 foreach (DataGridViewRow r in this.dgvPendientesImputar.Rows)
                 {
                     // Rows with a settled amount of zero or less are skipped.
-                    decimal pendiente_imputacion = Convert.ToDecimal(r.Cells["colMontoImputado"].Value);
+                    decimal pendiente_imputacion = Convert.ToDecimal(r.Cells["Importe"].Value);
                     if (pendiente_imputacion > 0)
                     {
-                        int id_documento_imputado = Convert.ToInt32(r.Cells["colIdDocumento"].Value);
+                        int id_documento_imputado = Convert.ToInt32(r.Cells["Id"].Value);
 
                         //documento que se esta imputando es el que va a dejar de pendiente la cifra
                         //y la orden x el monto asociado!
-                        decimal cancelacionTotal = Convert.ToDecimal(r.Cells["colPendiente"].Value) - pendiente_imputacion;
+                        decimal cancelacionTotal = Convert.ToDecimal(r.Cells["Saldo"].Value) - pendiente_imputacion;
                         // The settled document is loaded again from its id before its pending
                         // amount is changed and saved.
                         Documento ordenPago_iban_imputada = new Documento(id_documento_imputado, true, true, true, true, true);

@@ -28,7 +28,7 @@ namespace DeltaGestion.GUI
         {
             this._nombreModulo = Mensajes.facturador_clave;
             tipo_documento_acepta_recibo = Configuracion.Facturador_muestra_recibo_en_nuevo;
-            documento_incluye_impuestos = Configuracion.Facturador_muestra_recibo_en_nuevo;
+            documento_incluye_impuestos = true;
             _btnDescuentoText = string.Empty;
             InscripcionesTributarias =
                     Configuracion.InscripcionTributaria_AR.ToList();

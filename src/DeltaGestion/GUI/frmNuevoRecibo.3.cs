@@ -114,9 +114,9 @@ namespace DeltaGestion.GUI
                 {
                     // Every row is zeroed before the remaining amount is placed, so rows past the
                     // point where the money runs out keep 0 instead of an earlier allocation.
-                    r.Cells["Pago del recibo"].Value = 0; //en la fila actual pongo como valor de imputacion 0, para calcular correctamente los saldos.
+                    r.Cells["Imputado"].Value = 0; //en la fila actual pongo como valor de imputacion 0, para calcular correctamente los saldos.
                     if (SaldoPorImputar == 0) continue;
-                    decimal SaldoPendienteCondicion = Convert.ToDecimal(r.Cells[COL_SALDO.Name].Value);
+                    decimal SaldoPendienteCondicion = Convert.ToDecimal(r.Cells[Documento.PENDIENTE].Value);
                     // Greedy allocation in grid order: each row takes as much as its balance
                     // allows and the rest carries on. Example: 1000 paid against balances 600 and
                     // 700 gives 600 to the first row and 400 to the second.
@@ -128,7 +128,7 @@ namespace DeltaGestion.GUI
                         SaldoPorImputar = ImputarValorCondicion - SaldoPendienteCondicion;
                         ImputarValorCondicion = SaldoPendienteCondicion;
                     }
-                    r.Cells["Pago del recibo"].Value = ImputarValorCondicion;
+                    r.Cells["Imputado"].Value = ImputarValorCondicion;
 
                     SaldoImputado += ImputarValorCondicion;
                 }
@@ -138,7 +138,7 @@ namespace DeltaGestion.GUI
                 decimal saldoTotalPagos = 0;
                 foreach (DataGridViewRow r in dgvPendientesImputar.Rows)
                 {
-                    saldoTotalPagos += Convert.ToDecimal(r.Cells["Pago del recibo"].Value);
+                    saldoTotalPagos += Convert.ToDecimal(r.Cells["Imputado"].Value);
                 }
                 // In manual mode only an excess over SaldoImputado is corrected; a shortfall is
                 // left as entered by the user.
@@ -150,17 +150,17 @@ namespace DeltaGestion.GUI
                     // of 250 become 250 and 0.
                     for (int i = dgvPendientesImputar.Rows.Count - 1; i >= 0; i--)
                     {
-                        decimal pendiente = Convert.ToDecimal(dgvPendientesImputar.Rows[i].Cells["Pago del recibo"].Value);
+                        decimal pendiente = Convert.ToDecimal(dgvPendientesImputar.Rows[i].Cells["Imputado"].Value);
                         if (pendiente > 0)
                         {
                             if (pendiente >= diferencia)
                             {
-                                dgvPendientesImputar.Rows[i].Cells["Pago del recibo"].Value = pendiente - diferencia;
+                                dgvPendientesImputar.Rows[i].Cells["Imputado"].Value = pendiente - diferencia;
                                 diferencia = 0;
                             }
                             else
                             {
-                                dgvPendientesImputar.Rows[i].Cells["Pago del recibo"].Value = 0;
+                                dgvPendientesImputar.Rows[i].Cells["Imputado"].Value = 0;
                                 diferencia = diferencia - pendiente;
                             }
 
@@ -193,7 +193,7 @@ namespace DeltaGestion.GUI
             if (vsb != null)
                 if (vsb.Visible)
                 {
-                    DataGridViewColumn c = dgvPendientesImputar.Columns["Saldo"];
+                    DataGridViewColumn c = dgvPendientesImputar.Columns[Documento.PENDIENTE];
                     // The balance column is narrowed by the scrollbar width so the grid fits
                     // without horizontal scrolling.
                     c.Width = c.Width - vsb.Width; //agrego el espacio que le falta

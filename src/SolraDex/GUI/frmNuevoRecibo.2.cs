@@ -38,7 +38,7 @@ namespace DeltaGestion.GUI
                     {
                         // The receipt takes its point of sale from the first pending document in
                         // the grid; with no rows it keeps whatever point of sale it already had.
-                        NuevoRecibo.Punto_venta = new Objetos.Documento(Convert.ToInt32(dgvPendientesImputar.Rows[0].Cells["CODIGO"].Value), false, false, false, false, false).Punto_venta;
+                        NuevoRecibo.Punto_venta = new Objetos.Documento(Convert.ToInt32(dgvPendientesImputar.Rows[0].Cells[DeltaGestion.Objetos.Documento.NRODOCUM].Value), false, false, false, false, false).Punto_venta;
                     }
                 }
 
@@ -60,13 +60,13 @@ namespace DeltaGestion.GUI
 
                     foreach (DataGridViewRow drw in dgvPendientesImputar.Rows)
                     {
-                        decimal aux = Convert.ToDecimal(drw.Cells["A_IMPUTAR"].Value);
+                        decimal aux = Convert.ToDecimal(drw.Cells["Imputado"].Value);
 
                         // Rows with zero to apply are skipped, so only documents that receive part
                         // of the payment are reloaded, saved and related to the receipt.
                         if (aux != 0)
                         {
-                            int id_rel = Convert.ToInt32(drw.Cells["CODIGO"].Value);
+                            int id_rel = Convert.ToInt32(drw.Cells[DeltaGestion.Objetos.Documento.NRODOCUM].Value);
                             decimal pendiente_actual = Convert.ToDecimal(drw.Cells["PENDIENTE"].Value);
                             DeltaGestion.Objetos.Documento recibo_actual = new DeltaGestion.Objetos.Documento(id_rel, false, false, false, false, false);
                             // The new balance comes from the grid's pending column, not from the

@@ -169,8 +169,8 @@ namespace DeltaGestion.GUI
             if (this.dgvPendientesImputar.SelectedRows.Count > 0)
             {
                 // Both cells are cast directly, so they must hold decimal values.
-                decimal d = (decimal) this.dgvPendientesImputar.SelectedRows[0].Cells["Valor"].Value;
-                decimal saldoImputar = (decimal) this.dgvPendientesImputar.SelectedRows[0].Cells["Saldo"].Value;
+                decimal d = (decimal) this.dgvPendientesImputar.SelectedRows[0].Cells["Imputado"].Value;
+                decimal saldoImputar = (decimal) this.dgvPendientesImputar.SelectedRows[0].Cells[Documento.PENDIENTE].Value;
                 frmImputarSaldo frm = new frmImputarSaldo(d) {
                     StartPosition = FormStartPosition.CenterParent
                 };
@@ -197,7 +197,7 @@ namespace DeltaGestion.GUI
                         this.imputacion_automatica = false;
                         this.SaldoImputado += frm.imputacion_confirmada;
                         this.SaldoPorImputar -= frm.imputacion_confirmada;
-                        this.dgvPendientesImputar.SelectedRows[0].Cells["Valor"].Value = frm.imputacion_confirmada;
+                        this.dgvPendientesImputar.SelectedRows[0].Cells["Imputado"].Value = frm.imputacion_confirmada;
                         this.actualizarTextoSaldos();
                         return;
                     }
