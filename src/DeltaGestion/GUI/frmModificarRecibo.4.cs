@@ -74,7 +74,7 @@ namespace DeltaGestion.GUI {
             } else {
                 if (dgvPagos.SelectedRows.Count > 0) {
                     if (MessageBox.Show(Traductor.EliminarIngresoRecibo, Traductor.EliminarPagoNoExisteCaption, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes) {
-                        decimal saldo_quitar = Convert.ToDecimal(dgvPagos.SelectedRows[0].Cells["PAD_IMPORTE"].Value);
+                        decimal saldo_quitar = Convert.ToDecimal(dgvPagos.SelectedRows[0].Cells["Monto"].Value);
                         dgvPagos.Rows.Remove(dgvPagos.SelectedRows[0]);
                         NuevoRecibo.Total -= saldo_quitar;
                         SaldoNuevo += saldo_quitar;

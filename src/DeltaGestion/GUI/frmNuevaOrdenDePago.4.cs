@@ -63,7 +63,7 @@ namespace DeltaGestion.GUI
                         break;
 
                     default:
-                        Cuenta cuenta = CuentasNegocio.ObtenerCuenta(new Cuenta(), CuentasNegocio.ObtenerCuentaPor.Id, medio.Id_relacion);
+                        Cuenta cuenta = CuentasNegocio.ObtenerCuenta(new Cuenta(), CuentasNegocio.ObtenerCuentaPor.Id_relacion_pago, medio.Id_relacion);
 
                         switch (cuenta.Tipo_composicion)
                         {
@@ -237,7 +237,7 @@ namespace DeltaGestion.GUI
                     {
                         // Crear un nuevo documento de pago para la retención ARBA
                         DocumentoPago doc_pago_arba = new DocumentoPago(medioPagoARBA, monto_act);
-                        Cuenta cuentaARBA = CuentasNegocio.ObtenerCuenta(new Cuenta(), CuentasNegocio.ObtenerCuentaPor.Id, medioPagoARBA.Id_relacion);
+                        Cuenta cuentaARBA = CuentasNegocio.ObtenerCuenta(new Cuenta(), CuentasNegocio.ObtenerCuentaPor.Id_relacion_pago, medioPagoARBA.Id_relacion);
 
                         doc_pago_arba.Emision = dtpFecha.Value;
                         doc_pago_arba.Entidad = "";

@@ -113,7 +113,7 @@ namespace DeltaGestion.GUI
 
                     if (res_eliminar == System.Windows.Forms.DialogResult.OK)
                     {
-                        decimal pago = Conversiones.VectoraDecimal(dgvPagos.CurrentRow.Cells[1].Value);
+                        decimal pago = Conversiones.VectoraDecimal(dgvPagos.CurrentRow.Cells["Monto"].Value);
 
                         dgvPagos.Rows.Remove(dgvPagos.CurrentRow);
 

@@ -232,7 +232,7 @@ namespace DeltaGestion.GUI
                 {
                     // The value is read before the row is removed, because the row's cells are not
                     // used after removal.
-                    decimal d = (decimal) this.dgvPagos.SelectedRows[0].Cells["Valor"].Value;
+                    decimal d = (decimal) this.dgvPagos.SelectedRows[0].Cells["Monto"].Value;
                     this.dgvPagos.Rows.Remove(this.dgvPagos.SelectedRows[0]);
                     this.NuevoRecibo.Total -= d;
                     this.SaldoNuevo += d;
