@@ -200,10 +200,8 @@ namespace DeltaGestion.GUI
             {
                 _timeout = true;
                 _thAutorizar.Abort();
-                // The finish event fires before excepcion is set, so a handler reacting to
-                // intentoFinalizado may still see excepcion unset after a timeout.
-                DispararIntentoFinalizado();
                 excepcion = new Exception("Se superó el período de espera de " + _timeout_conexion.ToString() + " segundos para conectar con el servidor remoto, esto ocurre cuando el servidor que presta el servicio está caido o saturado, o por problemas en la red del cliente. Intente nuevamente en unos minutos  o comuníquese con su proveedor.");
+                DispararIntentoFinalizado();
             }
             else
                 _controlarTimeOutConexion();
