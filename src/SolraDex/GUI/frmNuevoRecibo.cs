@@ -169,8 +169,8 @@ namespace DeltaGestion.GUI
             if (this.dgvPendientesImputar.SelectedRows.Count > 0)
             {
                 // Both cells are cast directly, so they must hold decimal values.
-                decimal d = (decimal) this.dgvPendientesImputar.SelectedRows[0].Cells["Valor"].Value;
-                decimal saldoImputar = (decimal) this.dgvPendientesImputar.SelectedRows[0].Cells["Saldo"].Value;
+                decimal d = (decimal) this.dgvPendientesImputar.SelectedRows[0].Cells["Imputado"].Value;
+                decimal saldoImputar = (decimal) this.dgvPendientesImputar.SelectedRows[0].Cells[Documento.PENDIENTE].Value;
                 frmImputarSaldo frm = new frmImputarSaldo(d) {
                     StartPosition = FormStartPosition.CenterParent
                 };
@@ -197,7 +197,7 @@ namespace DeltaGestion.GUI
                         this.imputacion_automatica = false;
                         this.SaldoImputado += frm.imputacion_confirmada;
                         this.SaldoPorImputar -= frm.imputacion_confirmada;
-                        this.dgvPendientesImputar.SelectedRows[0].Cells["Valor"].Value = frm.imputacion_confirmada;
+                        this.dgvPendientesImputar.SelectedRows[0].Cells["Imputado"].Value = frm.imputacion_confirmada;
                         this.actualizarTextoSaldos();
                         return;
                     }
@@ -232,7 +232,7 @@ namespace DeltaGestion.GUI
                 {
                     // The value is read before the row is removed, because the row's cells are not
                     // used after removal.
-                    decimal d = (decimal) this.dgvPagos.SelectedRows[0].Cells["Valor"].Value;
+                    decimal d = (decimal) this.dgvPagos.SelectedRows[0].Cells["Monto"].Value;
                     this.dgvPagos.Rows.Remove(this.dgvPagos.SelectedRows[0]);
                     this.NuevoRecibo.Total -= d;
                     this.SaldoNuevo += d;
