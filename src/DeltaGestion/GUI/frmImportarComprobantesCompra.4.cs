@@ -41,6 +41,7 @@ namespace DeltaGestion.GUI
             cmbColTotal.SelectedChanged += cmbCol_SelectedChanged;
             cmbColCancelado.SelectedChanged += cmbCol_SelectedChanged;
             cmbColPendiente.SelectedChanged += cmbCol_SelectedChanged;
+            cmbRutaArchivo.TextChanged += cmbRutaArchivo_TextChanged;
         }
 
         private void frmImportarComprobantesCompra_FormClosing(object sender, FormClosingEventArgs e)

@@ -196,18 +196,17 @@ namespace DeltaGestion.GUI
                                 // the Id check below.
                                 DeltaGestion.Objetos.DeltaWebService.RegistrarActividad("Factura", sesion_scs, e.ToString(), true);
                                 resultado = MessageBox.Show(this, "No se pudo registrar el documento en " + bd + ". Error reportado al Service." + Environment.NewLine + Environment.NewLine + e.ToString(), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                                btnGrabarDocumento.Enabled = false;
+                                btnGrabarDocumento.Enabled = true;
                             }
-                            // A negative Id ends the method without closing the form or notifying
+                            // An Id below 1 (not saved) ends the method without closing the form or notifying
                             // listeners.
-                            if (NuevoDocumento.Id < 0)
+                            if (NuevoDocumento.Id < 1)
                             {
                                 return;
                             }
-                            // Authorization runs only when stock was not moved, which is the
-                            // existing-document path. New documents go straight to the success
-                            // handling after this block.
-                            if (!Mover_fisico)
+                            // A new document is authorized here; an existing one goes straight
+                            // to the edit handling after this block.
+                            if (Mover_fisico)
                             {
                                 DeltaGestion.Negocio.DocumentoNegocio.ResultadoAutorizacion res = DeltaGestion.Negocio.DocumentoNegocio.AutorizarDocumentoNuevo(NuevoDocumento, this, true);
                                 // Error is the fallback icon if res.icono matches none of the
@@ -227,7 +226,7 @@ namespace DeltaGestion.GUI
                                     default:
                                         break;
                                 }
-                                btnGrabarDocumento.Enabled = false;
+                                btnGrabarDocumento.Enabled = true;
                                 // When res.persiste is true, order deliveries are updated and the
                                 // form is reset for a new entry. The method returns without
                                 // setting DialogResult or raising documentoEditadoHandlers.
@@ -267,8 +266,8 @@ namespace DeltaGestion.GUI
                                 btnGrabarDocumento.Focus();
                                 return;
                             }
-                            // This line is reached only after saving a new document. It closes a
-                            // modal form with OK and then notifies any subscribed listeners.
+                            // This line is reached only after saving an existing document. It
+                            // closes a modal form with OK and then notifies any subscribed listeners.
                             DialogResult = DialogResult.OK;
                             if (documentoEditadoHandlers != null)
                             {

@@ -532,9 +532,9 @@ namespace DeltaGestion.GUI
                         #region Imprimo documento
 
                         // guardar_documento_cliente was set before the save, from whether the note
-                        // already had an Id. Only edits go through authorisation and printing. A
-                        // new note takes the else branch and just closes with OK.
-                        if (guardar_documento_cliente == false)
+                        // already had an Id. Only new notes go through authorisation and printing. An
+                        // edited note takes the else branch and just closes with OK.
+                        if (guardar_documento_cliente)
                         {
                             // This is the number the note is expected to print with. If the note
                             // has none yet, it is the last printed number of the same type, letter
@@ -717,8 +717,8 @@ namespace DeltaGestion.GUI
 
                             // When the fiscal result is pending, a CBU is requested. If one of at
                             // least CBUSize characters is entered, the whole save runs again
-                            // without asking for confirmation, so every validation and the
-                            // authorisation are repeated.
+                            // without asking for confirmation; the note now has an Id, so it is
+                            // saved again with the CBU as an edit.
                             if (!string.IsNullOrEmpty(reporter.resultado.origen_resultado) && reporter.resultado.origen_resultado == "FISCAL_OK_PENDIENTE")
                             {
                                 IngresarCBU();

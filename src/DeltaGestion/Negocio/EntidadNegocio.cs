@@ -411,9 +411,9 @@ namespace DeltaGestion.Negocio
             {
                 foreach (EntidadTelefono telefono in entidad.Telefonos)
                 {
-                    // Only phones with _tempID 1 or 3 are saved; every other value deletes the
-                    // phone.
-                    if ((telefono._tempID == "1") || (telefono._tempID == "3"))
+                    // A phone whose _tempID was cleared (removed in the form) is deleted; every
+                    // other phone is saved.
+                    if (telefono._tempID != string.Empty)
                     {
                         int iretorno = TablasGeneralesNegocio.GuardarTelefono(telefono, entidad.Id);
                     }
