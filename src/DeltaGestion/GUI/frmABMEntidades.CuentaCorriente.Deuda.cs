@@ -21,7 +21,7 @@ namespace DeltaGestion.GUI
             // Every branch below reads DatosReporte[0], so the report must always return at least
             // one summary row, even for an entity with no movements.
             var reporte = Reportes.ReporteCuentaCorriente(EntidadActual, true, true,
-                null, null, false, false,
+                null, null, false, true,
                 tipo_operacion_cc);
 
             // Reset to the default colour before the text changes; the configured colour is
