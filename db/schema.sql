@@ -336,7 +336,8 @@ CREATE TABLE IF NOT EXISTS `ppp_temporal_tabla_asociar_xml` (
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
 CREATE TABLE IF NOT EXISTS `representantes` (
-  `id` INT NOT NULL AUTO_INCREMENT,
+  -- SMALLINT: RepresentanteNegocio reads the id as a boxed short.
+  `id` SMALLINT NOT NULL AUTO_INCREMENT,
   `id_empresa` INT NULL,
   `codigo` VARCHAR(50) NULL,
   `nombre` VARCHAR(255) NULL,
