@@ -204,15 +204,15 @@ namespace DeltaGestion.GUI
                 string colName = col.Name;
                 switch (colName)
                 {
-                    case "cuit":
+                    case "Cuit":
                         col.HeaderText = "CUIT";
                         col.AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
                         break;
-                    case "nombre":
+                    case "Fantasia":
                         col.HeaderText = "Nombre empresa";
                         col.AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
                         break;
-                    case "razon_social":
+                    case "Rsocial":
                         col.HeaderText = "Razón Social";
                         break;
                     default:

@@ -27,7 +27,7 @@ namespace DeltaGestion.GUI
         private PuntoVenta.TipoEmision tipo_emision;
         private Int16 id_punto_venta;
         private string txtBtnSeleccionar;
-        private const string columna_id_documento = "p_id";
+        private const string columna_id_documento = "Id";
         private const string columna_fecha = "Fecha";
         private const string columna_cliente = "Entidad_rsocial";
         private const string columna_documento = "Tipo_docum_desc";

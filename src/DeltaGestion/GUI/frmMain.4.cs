@@ -149,11 +149,11 @@ namespace DeltaGestion.GUI
             this.Invoke(new System.Windows.Forms.MethodInvoker(() =>
                 {
 
-                    // The cast assumes the event sender is a frmMain; any other sender throws here
-                    // and is only logged, so the UI thread is not brought down.
+                    // The sender is the menu item that the closing handlers disabled; any other
+                    // sender throws here and is only logged, so the UI thread is not brought down.
                     try
                     {
-                        ((frmMain)(sender)).Enabled = true;
+                        ((ToolStripMenuItem)(sender)).Enabled = true;
                     }
                     catch (Exception ex)
                     {

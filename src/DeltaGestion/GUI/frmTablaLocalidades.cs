@@ -260,7 +260,7 @@ namespace DeltaGestion.GUI
                 {
                     TablasGeneralesNegocio.EliminarLocalidad(new Objetos.Localidad
                     {
-                        Id = (short)dgvLocalidades.SelectedRows[0].Cells["Id"].Value
+                        Id = (int)dgvLocalidades.SelectedRows[0].Cells["Id"].Value
                     });
                     DatosGenerales.CargarLocalidades();
                     CargarLocalidades();

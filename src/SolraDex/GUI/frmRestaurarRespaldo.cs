@@ -150,8 +150,8 @@ namespace DeltaGestion.GUI
             try
             {
                 libroExcel.InitialDirectory = Constantes.APP_EXE_FOLDER;
-                // Only zip archives are offered, the same format the restore reads from.
-                libroExcel.Filter = "Archivo Comprimido ZIP (.zip)|*.zip";
+                // Zip archives are offered, including the encrypted ones the backup writes.
+                libroExcel.Filter = "Archivo Comprimido ZIP (.zip)|*.zip;*.zip.enc";
                 if (libroExcel.ShowDialog() == DialogResult.OK)
                 {
                     this.txtRutaRespaldo.Text = libroExcel.FileName;
