@@ -93,9 +93,9 @@ namespace DeltaGestion.Negocio
                                         if (verificarFechaDesdeThread && !threadsActivos)
                                             break;
 
-                                        // Only points of sale with emission type 4 have a fiscal
-                                        // printer to query. Other types are skipped.
-                                        if (pv.Tipo_emision == 4) //fiscal
+                                        // Only fiscal points of sale (emission type 1) have a
+                                        // fiscal printer to query. Other types are skipped.
+                                        if (pv.Tipo_emision == 1) //fiscal
                                         {
                                             #region Fiscal
                                             try
