@@ -16,14 +16,15 @@ namespace DeltaGestion.DAO
         {
             tabla_defecto = ConstantesGestion.nombreTablaEmail;
             Dictionary<string, string> temp = new Dictionary<string, string>();
-            temp.Add(db.Email.iID, "");
-            temp.Add(db.Email.iID_documento, "");
-            temp.Add(db.Email.iDestino, "");
-            temp.Add(db.Email.iAsunto, "");
-            temp.Add(db.Email.iMensaje, "");
-            temp.Add(db.Email.iRuta_adjunto, "");
-            temp.Add(db.Email.iEnvia_destinos_entidad, "");
-            temp.Add(db.Email.iEstado, "");
+            // Selected under the names EmailNegocio.CompletarDatosEmail reads.
+            temp.Add("CodEmail", "");
+            temp.Add("CodDocumento", "");
+            temp.Add("EmailDestino", "");
+            temp.Add("Email_Asunto", "");
+            temp.Add("Email_Mensaje", "");
+            temp.Add("Email_RutaAdjunto", "");
+            temp.Add("Email_EnviaDestinoEntidad", "");
+            temp.Add("Email_Estado", "");
 
             campos_select = (Dictionary<string, string>)temp;
         }

@@ -19,13 +19,14 @@ namespace DeltaGestion.DAO
 
         private static Dictionary<string, string> campos_select = new Dictionary<string, string>()
             {
-                { "id", string.Empty },
-                { "identificador_sistema", string.Empty },
-                { "id_usuario_sistema", string.Empty },
-                { "nombre_red", string.Empty },
-                { "usuario_windows", string.Empty },
-                { "ultima_vez", string.Empty },
-                { "sistema_activo", string.Empty },
+                // Selected under the names TerminalNegocio.CompletarDatosTerminal reads.
+                { "Te_ID", string.Empty },
+                { "Te_IdentificadorSistema", string.Empty },
+                { "Te_US_ID", string.Empty },
+                { "Te_NombreRed", string.Empty },
+                { "Te_UsuarioWindows", string.Empty },
+                { "Te_UltimaVez", string.Empty },
+                { "Te_SistemaActivo", string.Empty },
             };
 
         private static Dictionary<string, string> campos_update_insert(Terminal terminal)

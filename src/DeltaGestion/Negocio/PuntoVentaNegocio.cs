@@ -545,9 +545,9 @@ namespace DeltaGestion.Negocio
         /// </summary>
         private static void CompletarDatosImpreso(DataRow registro, Impreso impreso)
         {
-            if (DBNull.Value != registro["id_impreso"])
+            if (DBNull.Value != registro["id"])
             {
-                impreso.Id = Convert.ToInt16(registro["id_impreso"]);
+                impreso.Id = Convert.ToInt16(registro["id"]);
             }
 
             if (DBNull.Value != registro["id_punto_venta"])

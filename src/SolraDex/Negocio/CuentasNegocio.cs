@@ -427,19 +427,19 @@ namespace DeltaGestion.Negocio
                 cuenta.Id = Convert.ToInt16(registro["id"]);
             }
 
-            if (DBNull.Value != registro["id_empresa"])
+            if (DBNull.Value != registro["id_emp"])
             {
-                cuenta.Id_empresa = Convert.ToInt32(registro["id_empresa"]);
+                cuenta.Id_empresa = Convert.ToInt32(registro["id_emp"]);
             }
 
-            if (DBNull.Value != registro["nombre"])
+            if (DBNull.Value != registro["nom_banco"])
             {
-                cuenta.Nombre = registro["nombre"].ToString().ToLower();
+                cuenta.Nombre = registro["nom_banco"].ToString().ToLower();
             }
 
-            if (DBNull.Value != registro["moneda"])
+            if (DBNull.Value != registro["id_moneda"])
             {
-                cuenta.Moneda = new Moneda(Convert.ToInt16(registro["moneda"]));
+                cuenta.Moneda = new Moneda(Convert.ToInt16(registro["id_moneda"]));
             }
 
             if (DBNull.Value != registro["tipo_composicion"])
@@ -487,7 +487,7 @@ namespace DeltaGestion.Negocio
             {
                 foreach (DataRow registro in dt_medios_pago.Rows)
                 {
-                    MedioPago medio_pago = new MedioPago(Convert.ToInt16(registro["Id_MedioPago"]));
+                    MedioPago medio_pago = new MedioPago(Convert.ToInt16(registro["id_operacion"]));
                     medio_pago.Id_relacion = Convert.ToInt16(registro["id"]);
 
                     medios_pago.Add(medio_pago);
