@@ -230,7 +230,7 @@ namespace DeltaGestion.GUI
             ThreadCerrandoSistema__LiberarBD.IsBackground = true;
             ThreadCerrandoSistema__LiberarBD.Start();
 
-            this.cerrarSesion(true);
+            this.cerrarSesion(false);
 
             if (this.timer_anuncio != null) this.timer_anuncio.Enabled = false;
 
