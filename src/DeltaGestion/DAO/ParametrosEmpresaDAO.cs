@@ -122,22 +122,22 @@ namespace DeltaGestion.DAO
             // instead of a formatted date.
             if (parametros.Inicio_actividades != DateTime.MinValue)
             {
-                inicioActividades = parametros.Inicio_actividades.ToString("insert");
+                inicioActividades = parametros.Inicio_actividades.ToString("yyyy-MM-dd HH:mm:ss");
             }
             string ultimoRespaldoAutomatico = string.Empty;
             if (parametros.Ultimo_respaldo_automatico != DateTime.MinValue)
             {
-                ultimoRespaldoAutomatico = parametros.Ultimo_respaldo_automatico.ToString("insert");
+                ultimoRespaldoAutomatico = parametros.Ultimo_respaldo_automatico.ToString("yyyy-MM-dd HH:mm:ss");
             }
             string ultimoRespaldoManual = string.Empty;
             if (parametros.Ultimo_respaldo_manual != DateTime.MinValue)
             {
-                ultimoRespaldoManual = parametros.Ultimo_respaldo_manual.ToString("insert");
+                ultimoRespaldoManual = parametros.Ultimo_respaldo_manual.ToString("yyyy-MM-dd HH:mm:ss");
             }
             string ultimaFechaCorrelatividad = string.Empty;
             if (parametros.Ultima_fecha_correlatividad != DateTime.MinValue)
             {
-                ultimaFechaCorrelatividad = parametros.Ultima_fecha_correlatividad.ToString("insert");
+                ultimaFechaCorrelatividad = parametros.Ultima_fecha_correlatividad.ToString("yyyy-MM-dd HH:mm:ss");
             }
             // The flags below all follow the same rule: false maps to 0 and true maps to 1,
             // written as text.
@@ -164,7 +164,7 @@ namespace DeltaGestion.DAO
             string ultimaFechaSistema = string.Empty;
             if (parametros.Ultima_fecha_sistema != DateTime.MinValue)
             {
-                ultimaFechaSistema = parametros.Ultima_fecha_sistema.ToString("insert");
+                ultimaFechaSistema = parametros.Ultima_fecha_sistema.ToString("yyyy-MM-dd HH:mm:ss");
             }
             short presupuestoReservaStock = 0;
             if (parametros.PresupuestoReservaStock)
