@@ -39,7 +39,7 @@ namespace DeltaGestion.DAO
                 { "id_usuario_sistema", terminal.Id_usuario_sistema.ToString() },
                 { "nombre_red", terminal.Nombre_red },
                 { "usuario_windows", terminal.Usuario_windows },
-                { "ultima_vez", "NOW()" },
+                { "ultima_vez = NOW()", ParametrosDB.InsertarValores },
                 { "sistema_activo", sistema_activo },
             };
         }
