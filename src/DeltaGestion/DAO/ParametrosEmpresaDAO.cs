@@ -355,9 +355,9 @@ namespace DeltaGestion.DAO
             dictionary.Add("parametros_empresa.PRNCopia4_Titulo", parametros.PRNCopia4_Titulo);
             dictionary.Add("parametros_empresa.percibe_iva", percibeIva.ToString());
             dictionary.Add("parametros_empresa.uif_validar_monto", uifValidarMonto.ToString());
-            dictionary.Add("parametros_empresa.uif_monto", parametros.Uif_monto.ToString("decimal", CultureInfo.InvariantCulture));
-            dictionary.Add("parametros_empresa.uif_cant_ventas", parametros.Uif_cant_ventas.ToString("decimal", CultureInfo.InvariantCulture));
-            dictionary.Add("parametros_empresa.uif_cant_dias", parametros.Uif_cant_dias.ToString("decimal", CultureInfo.InvariantCulture));
+            dictionary.Add("parametros_empresa.uif_monto", parametros.Uif_monto.ToString(CultureInfo.InvariantCulture));
+            dictionary.Add("parametros_empresa.uif_cant_ventas", parametros.Uif_cant_ventas.ToString(CultureInfo.InvariantCulture));
+            dictionary.Add("parametros_empresa.uif_cant_dias", parametros.Uif_cant_dias.ToString(CultureInfo.InvariantCulture));
             dictionary.Add("parametros_empresa.template_email_factura", parametros.Template_email_factura);
             dictionary.Add("parametros_empresa.template_email_factura_servicio", parametros.Template_email_factura_servicio);
             dictionary.Add("parametros_empresa.template_email_notacredito", parametros.Template_email_notacredito);
@@ -368,9 +368,9 @@ namespace DeltaGestion.DAO
             // columns are always rewritten from the object.
             if (!valores_defecto)
             {
-                dictionary.Add("parametros_empresa.percepcion_iva_21", parametros.Percepcion_iva_21.ToString("decimal", CultureInfo.InvariantCulture));
-                dictionary.Add("parametros_empresa.percepcion_iva_105", parametros.Percepcion_iva_105.ToString("decimal", CultureInfo.InvariantCulture));
-                dictionary.Add("parametros_empresa.percepcion_iva_min", parametros.Percepcion_iva_min.ToString("decimal", CultureInfo.InvariantCulture));
+                dictionary.Add("parametros_empresa.percepcion_iva_21", parametros.Percepcion_iva_21.ToString(CultureInfo.InvariantCulture));
+                dictionary.Add("parametros_empresa.percepcion_iva_105", parametros.Percepcion_iva_105.ToString(CultureInfo.InvariantCulture));
+                dictionary.Add("parametros_empresa.percepcion_iva_min", parametros.Percepcion_iva_min.ToString(CultureInfo.InvariantCulture));
             }
             return dictionary;
         }
