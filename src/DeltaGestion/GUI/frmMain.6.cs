@@ -244,7 +244,7 @@ namespace DeltaGestion.GUI
 				this.handlerEstadoSesion(false);
 			}
 			this.cerrarChilds();
-			this.ocultarOpcionesPrincipalesMenu(false);
+			this.ocultarOpcionesPrincipalesMenu(true);
 			this.actualizarTextosEmpresa();
 			// The greeting is built only for names of 30 characters or fewer, and the result is
 			// not used afterwards in this method.
