@@ -221,7 +221,7 @@ namespace DeltaGestion.GUI
                     Configuracion.LowLevelLog("[Low] validar fecha mínima vs fecha del sistema > INCORRECTO!!", false);
                     if (!DeltaGestion.Negocio.ThreadsConcurrentesNegocio.verificarFechaDesdeThread)
                     {
-                        DeltaGestion.Negocio.ThreadsConcurrentesNegocio.verificarFechaDesdeThread = false;
+                        DeltaGestion.Negocio.ThreadsConcurrentesNegocio.verificarFechaDesdeThread = true;
                     }
 
                     // User login happens only after the license limits pass.

@@ -159,8 +159,8 @@ namespace DeltaGestion.Negocio
                                 thVerificarInternet.Start();
                             }
 
-                            // The system date check only runs when verificarFechaDesdeThread has
-                            // been set from outside.
+                            // The system date check runs here once the start-up check has handed
+                            // it over (verificarFechaDesdeThread, set by frmMain.IniciarSistema).
                             if (verificarFechaDesdeThread && !verificandoFechaSistema)
                             {
                                 abortarThread(ref thVerificarFechaSistema, 0, string.Empty);
