@@ -122,22 +122,22 @@ namespace DeltaGestion.DAO
             // instead of a formatted date.
             if (parametros.Inicio_actividades != DateTime.MinValue)
             {
-                inicioActividades = parametros.Inicio_actividades.ToString("insert");
+                inicioActividades = parametros.Inicio_actividades.ToString("yyyy-MM-dd HH:mm:ss");
             }
             string ultimoRespaldoAutomatico = string.Empty;
             if (parametros.Ultimo_respaldo_automatico != DateTime.MinValue)
             {
-                ultimoRespaldoAutomatico = parametros.Ultimo_respaldo_automatico.ToString("insert");
+                ultimoRespaldoAutomatico = parametros.Ultimo_respaldo_automatico.ToString("yyyy-MM-dd HH:mm:ss");
             }
             string ultimoRespaldoManual = string.Empty;
             if (parametros.Ultimo_respaldo_manual != DateTime.MinValue)
             {
-                ultimoRespaldoManual = parametros.Ultimo_respaldo_manual.ToString("insert");
+                ultimoRespaldoManual = parametros.Ultimo_respaldo_manual.ToString("yyyy-MM-dd HH:mm:ss");
             }
             string ultimaFechaCorrelatividad = string.Empty;
             if (parametros.Ultima_fecha_correlatividad != DateTime.MinValue)
             {
-                ultimaFechaCorrelatividad = parametros.Ultima_fecha_correlatividad.ToString("insert");
+                ultimaFechaCorrelatividad = parametros.Ultima_fecha_correlatividad.ToString("yyyy-MM-dd HH:mm:ss");
             }
             // The flags below all follow the same rule: false maps to 0 and true maps to 1,
             // written as text.
@@ -164,7 +164,7 @@ namespace DeltaGestion.DAO
             string ultimaFechaSistema = string.Empty;
             if (parametros.Ultima_fecha_sistema != DateTime.MinValue)
             {
-                ultimaFechaSistema = parametros.Ultima_fecha_sistema.ToString("insert");
+                ultimaFechaSistema = parametros.Ultima_fecha_sistema.ToString("yyyy-MM-dd HH:mm:ss");
             }
             short presupuestoReservaStock = 0;
             if (parametros.PresupuestoReservaStock)
@@ -355,9 +355,9 @@ namespace DeltaGestion.DAO
             dictionary.Add("parametros_empresa.PRNCopia4_Titulo", parametros.PRNCopia4_Titulo);
             dictionary.Add("parametros_empresa.percibe_iva", percibeIva.ToString());
             dictionary.Add("parametros_empresa.uif_validar_monto", uifValidarMonto.ToString());
-            dictionary.Add("parametros_empresa.uif_monto", parametros.Uif_monto.ToString("decimal", CultureInfo.InvariantCulture));
-            dictionary.Add("parametros_empresa.uif_cant_ventas", parametros.Uif_cant_ventas.ToString("decimal", CultureInfo.InvariantCulture));
-            dictionary.Add("parametros_empresa.uif_cant_dias", parametros.Uif_cant_dias.ToString("decimal", CultureInfo.InvariantCulture));
+            dictionary.Add("parametros_empresa.uif_monto", parametros.Uif_monto.ToString(CultureInfo.InvariantCulture));
+            dictionary.Add("parametros_empresa.uif_cant_ventas", parametros.Uif_cant_ventas.ToString(CultureInfo.InvariantCulture));
+            dictionary.Add("parametros_empresa.uif_cant_dias", parametros.Uif_cant_dias.ToString(CultureInfo.InvariantCulture));
             dictionary.Add("parametros_empresa.template_email_factura", parametros.Template_email_factura);
             dictionary.Add("parametros_empresa.template_email_factura_servicio", parametros.Template_email_factura_servicio);
             dictionary.Add("parametros_empresa.template_email_notacredito", parametros.Template_email_notacredito);
@@ -368,9 +368,9 @@ namespace DeltaGestion.DAO
             // columns are always rewritten from the object.
             if (!valores_defecto)
             {
-                dictionary.Add("parametros_empresa.percepcion_iva_21", parametros.Percepcion_iva_21.ToString("decimal", CultureInfo.InvariantCulture));
-                dictionary.Add("parametros_empresa.percepcion_iva_105", parametros.Percepcion_iva_105.ToString("decimal", CultureInfo.InvariantCulture));
-                dictionary.Add("parametros_empresa.percepcion_iva_min", parametros.Percepcion_iva_min.ToString("decimal", CultureInfo.InvariantCulture));
+                dictionary.Add("parametros_empresa.percepcion_iva_21", parametros.Percepcion_iva_21.ToString(CultureInfo.InvariantCulture));
+                dictionary.Add("parametros_empresa.percepcion_iva_105", parametros.Percepcion_iva_105.ToString(CultureInfo.InvariantCulture));
+                dictionary.Add("parametros_empresa.percepcion_iva_min", parametros.Percepcion_iva_min.ToString(CultureInfo.InvariantCulture));
             }
             return dictionary;
         }
