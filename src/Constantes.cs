@@ -260,17 +260,17 @@ public static partial class Constantes
         public static class Columna
         {
             public const string Fecha = "Fecha";
-            public const string Documento = "Documento";
+            public const string Documento = "Tipo_documento";
             public const string Impreso = "Impreso";
             public const string Relacionado = "Relacionado";
             public const string Gravado = "Gravado";
             public const string No_gravado = "No_gravado";
-            public const string Importe_Exento = "Importe_Exento";
-            public const string IVA_5 = "IVA_5";
-            public const string IVA_10_5 = "IVA_10_5";
-            public const string IVA_27 = "IVA_27";
-            public const string Imp_Internos = "Imp_Internos";
-            public const string Percepciones = "Percepciones";
+            public const string Importe_Exento = "Exento";
+            public const string IVA_5 = "Total_IVA_5";
+            public const string IVA_10_5 = "Total_IVA_10_5";
+            public const string IVA_27 = "Total_IVA_27";
+            public const string Imp_Internos = "Impuestos_internos";
+            public const string Percepciones = "Total_Percepciones";
             public const string Total = "Total";
         }
     }

@@ -53,14 +53,12 @@ namespace DeltaGestion.GUI {
         }
 
         private void RevisarScrollBarDeseleccionarScrollearGrillaServicios() {
-            const string columnaParaScroll = "NombreServicio";
-            // When the vertical scroll bar shows, NombreServicio is narrowed by its width so the
+            const string columnaParaScroll = "Nombre";
+            // When the vertical scroll bar shows, Nombre is narrowed by its width so the
             // columns fit without a horizontal bar.
             var vScrollBar = dgvServicios.Controls.OfType<VScrollBar>().FirstOrDefault();
             if (vScrollBar != null) {
                 if (vScrollBar.Visible) {
-                    // Assumes the bound data has a NombreServicio column; the indexer returns null
-                    // otherwise.
                     var columna = dgvServicios.Columns[columnaParaScroll];
                     columna.Width = columna.Width - vScrollBar.Width;
                 }

@@ -192,20 +192,20 @@ namespace DeltaGestion.GUI
                     if (vsb.Visible)
                     {
                         // ... Le achico la columna de la derecha
-                        DataGridViewColumn clm = dgvCuentaCorriente.Columns["SALDO"];
+                        DataGridViewColumn clm = dgvCuentaCorriente.Columns["Saldo"];
                         // Narrowing by the scrollbar width keeps the rightmost column from being
                         // hidden behind the scrollbar; for example a 120 wide column beside a 17
                         // wide scrollbar becomes 103.
                         clm.Width -= vsb.Width;
 
-                        DataGridViewCellStyle style = dgvCuentaCorriente.Columns["SALDO"].DefaultCellStyle;
-                        int indent = dgvCuentaCorriente.Columns["SALDO"].DefaultCellStyle.Padding.Left;
-                        int indent1 = dgvCuentaCorriente.Columns["SALDO"].DefaultCellStyle.Padding.Top;
+                        DataGridViewCellStyle style = dgvCuentaCorriente.Columns["Saldo"].DefaultCellStyle;
+                        int indent = dgvCuentaCorriente.Columns["Saldo"].DefaultCellStyle.Padding.Left;
+                        int indent1 = dgvCuentaCorriente.Columns["Saldo"].DefaultCellStyle.Padding.Top;
                         int indent2 = 0;
 
                         // Left, top and bottom padding are kept, and only the right padding is set
                         // to zero to give back space in the narrowed column.
-                        style.Padding = new Padding(indent, indent1, indent2, dgvCuentaCorriente.Columns["SALDO"].DefaultCellStyle.Padding.Bottom);
+                        style.Padding = new Padding(indent, indent1, indent2, dgvCuentaCorriente.Columns["Saldo"].DefaultCellStyle.Padding.Bottom);
 
                     }
                 }
@@ -230,7 +230,7 @@ namespace DeltaGestion.GUI
                     if (vsb.Visible)
                     {
                         // ... Le achico la columna de la derecha
-                        DataGridViewColumn clm = dgvDeudaPendiente.Columns["SALDO"];
+                        DataGridViewColumn clm = dgvDeudaPendiente.Columns["Pendiente"];
                         clm.Width -= vsb.Width;
                     }
                 }

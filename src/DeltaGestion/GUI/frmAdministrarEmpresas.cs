@@ -204,15 +204,15 @@ namespace DeltaGestion.GUI
                 string colName = col.Name;
                 switch (colName)
                 {
-                    case "cuit":
+                    case "Cuit":
                         col.HeaderText = "CUIT";
                         col.AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
                         break;
-                    case "nombre":
+                    case "Fantasia":
                         col.HeaderText = "Nombre empresa";
                         col.AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
                         break;
-                    case "razon_social":
+                    case "Rsocial":
                         col.HeaderText = "Razón Social";
                         break;
                     default:
@@ -417,7 +417,7 @@ namespace DeltaGestion.GUI
                 // The cast assumes the name cell holds a string; a null value simply leaves the
                 // name blank.
                 if (MessageBox.Show("Esta acción no es reversible !!\r\nDesea eliminar "
-                    + (string)dgvEmpresas.SelectedRows[0].Cells["nombre"].Value + "?",
+                    + (string)dgvEmpresas.SelectedRows[0].Cells["Fantasia"].Value + "?",
                     "Delta Gestión - Aviso",MessageBoxButtons.OKCancel, MessageBoxIcon.Exclamation) == DialogResult.OK)                    
                 {
                     ParametrosEmpresaNegocio.EliminarParametros(new ParametrosEmpresa(idSeleccion));

@@ -148,7 +148,7 @@ namespace DeltaGestion.GUI
                     dataGridViewColumn.DefaultCellStyle.Format = ResourceStrings.GetString(67760);
                     dataGridViewColumn.Width = IntConstants.Get(142272);
                 }
-                else if (name == "CC")
+                else if (name == "Marcado")
                 {
                     dataGridViewColumn.HeaderText = ResourceStrings.GetString(20995);
                     dataGridViewColumn.DefaultCellStyle.Alignment = (DataGridViewContentAlignment)IntConstants.Get(142276);
@@ -194,7 +194,7 @@ namespace DeltaGestion.GUI
 
         private void dgvServiciosFacturables_CellContentClick(object sender, DataGridViewCellEventArgs e)
         {
-            if (dgvServiciosFacturables.Columns[e.ColumnIndex].Name.Equals("CC"))
+            if (dgvServiciosFacturables.Columns[e.ColumnIndex].Name.Equals("Marcado"))
             {
                 dgvServiciosFacturables[e.ColumnIndex, e.RowIndex].Value = !Convert.ToBoolean(dgvServiciosFacturables[e.ColumnIndex, e.RowIndex].Value);
                 deseleccionarRows();
@@ -234,7 +234,7 @@ namespace DeltaGestion.GUI
         {
             foreach (DataGridViewRow dataGridViewRow in dgvServiciosFacturables.Rows)
             {
-                dgvServiciosFacturables.Rows[dataGridViewRow.Index].Cells["CC"].Value = true;
+                dgvServiciosFacturables.Rows[dataGridViewRow.Index].Cells["Marcado"].Value = true;
             }
         }
 
@@ -242,7 +242,7 @@ namespace DeltaGestion.GUI
         {
             foreach (DataGridViewRow dataGridViewRow in dgvServiciosFacturables.Rows)
             {
-                dgvServiciosFacturables.Rows[dataGridViewRow.Index].Cells["CC"].Value = false;
+                dgvServiciosFacturables.Rows[dataGridViewRow.Index].Cells["Marcado"].Value = false;
             }
         }
 
@@ -265,7 +265,7 @@ namespace DeltaGestion.GUI
             bool haySeleccionados = false;
             foreach (DataGridViewRow dataGridViewRow in dgvServiciosFacturables.Rows)
             {
-                if (Convert.ToBoolean(dgvServiciosFacturables.Rows[dataGridViewRow.Index].Cells["CC"].Value))
+                if (Convert.ToBoolean(dgvServiciosFacturables.Rows[dataGridViewRow.Index].Cells["Marcado"].Value))
                 {
                     haySeleccionados = true;
                     break;
@@ -286,7 +286,7 @@ namespace DeltaGestion.GUI
                 List<ServicioRecurrente> servicios = new List<ServicioRecurrente>();
                 foreach (DataGridViewRow fila in dgvServiciosFacturables.Rows)
                 {
-                    if (dgvServiciosFacturables.Rows[fila.Index].Cells["CC"].Value != null && Convert.ToBoolean(dgvServiciosFacturables.Rows[fila.Index].Cells["CC"].Value))
+                    if (dgvServiciosFacturables.Rows[fila.Index].Cells["Marcado"].Value != null && Convert.ToBoolean(dgvServiciosFacturables.Rows[fila.Index].Cells["Marcado"].Value))
                     {
                         ServicioRecurrente servicioRecurrente = (ServicioRecurrente)dgvServiciosFacturables.Rows[fila.Index].DataBoundItem;
                         servicios.Add(servicioRecurrente);

@@ -190,13 +190,13 @@ namespace DeltaGestion.GUI {
                 String nombre = col.Name;
                 if (nombre.Equals("Letra")) {
                     col.Width = 30;
-                } else if (nombre.Equals("Impreso_numero")) {
+                } else if (nombre.Equals("Impreso_formateado")) {
                     col.HeaderText = "N°";
                     col.Width = 85;
                 } else if (nombre.Equals("Fecha_comprobante")) {
                     col.Width = 95;
                     col.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
-                } else if (nombre.Equals("Codigo")) {
+                } else if (nombre.Equals("Id")) {
                     col.HeaderText = "Código";
                     col.Width = 80;
                 } else if (nombre.Equals("Fecha")) {
@@ -217,9 +217,9 @@ namespace DeltaGestion.GUI {
             // These five column names must exist on Documento, otherwise the indexer returns null
             // and this throws.
             grilla.Columns["Letra"].DisplayIndex = 0;
-            grilla.Columns["Impreso_numero"].DisplayIndex = 1;
+            grilla.Columns["Impreso_formateado"].DisplayIndex = 1;
             grilla.Columns["Fecha_comprobante"].DisplayIndex = 2;
-            grilla.Columns["Codigo"].DisplayIndex = 3;
+            grilla.Columns["Id"].DisplayIndex = 3;
             grilla.Columns["Fecha"].DisplayIndex = 4;
             RevisarScrollBarDeseleccionarScrollearGrillas(grilla);
         }
@@ -245,7 +245,7 @@ namespace DeltaGestion.GUI {
         }
 
         /// <summary>
-        /// When the vertical scroll bar shows, the "Codigo" column narrows by its width so no
+        /// When the vertical scroll bar shows, the "Id" column narrows by its width so no
         /// horizontal overflow appears. Each call narrows it again.
         /// </summary>
         private void RevisarScrollBarDeseleccionarScrollearGrillas(DataGridView dgvDocumentos) {
@@ -253,7 +253,7 @@ namespace DeltaGestion.GUI {
 
             if (scrollBar != null) {
                 if (scrollBar.Visible) {
-                    DataGridViewColumn col = dgvDocumentos.Columns["Codigo"];
+                    DataGridViewColumn col = dgvDocumentos.Columns["Id"];
                     col.Width = col.Width - scrollBar.Width;
                     col.DefaultCellStyle.Padding = new Padding(
                         col.DefaultCellStyle.Padding.Left,
@@ -336,11 +336,11 @@ namespace DeltaGestion.GUI {
             Documento documento_imputado;
             Documento documento_credito;
 
-            // Both documents are reloaded by the id in the "Codigo" column, so balances come from
+            // Both documents are reloaded by the id in the "Id" column, so balances come from
             // the stored data rather than from the grid rows.
-            documento_imputado = new Documento((int)dgvDebitos["Codigo", dgvDebitos.SelectedRows[0].Index].Value,
+            documento_imputado = new Documento((int)dgvDebitos["Id", dgvDebitos.SelectedRows[0].Index].Value,
                     CargarPagosRecibo: true);
-            documento_credito = new Documento((int)dgvCreditos["Codigo", dgvCreditos.SelectedRows[0].Index].Value,
+            documento_credito = new Documento((int)dgvCreditos["Id", dgvCreditos.SelectedRows[0].Index].Value,
                     CargarPagosRecibo: true);
 
             documento_imputado.Entidad = _entidadActual;

@@ -58,42 +58,42 @@ namespace DeltaGestion.GUI
                 col.AutoSizeMode = DataGridViewAutoSizeColumnMode.None;
                 switch (col.Name)
                 {
-                    case "TF1":
+                    case "Fecha":
                         col.HeaderText = R.Columna_Fecha;
                         col.DefaultCellStyle.Format = "d";
                         col.DisplayIndex = 0;
                         col.Width = 80;
                         break;
-                    case "TC2":
+                    case "Documento":
                         col.HeaderText = R.Columna_Documento;
                         col.DisplayIndex = 1;
                         col.Width = 110;
                         break;
-                    case "TL3":
+                    case "Letra":
                         col.HeaderText = R.Columna_Letra;
                         col.DisplayIndex = 2;
                         col.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
                         col.Width = 40;
                         break;
-                    case "TI4":
+                    case "Impreso":
                         col.HeaderText = R.Columna_Impreso;
                         col.DisplayIndex = 3;
                         col.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
                         col.Width = 60;
                         break;
-                    case "TD5":
+                    case "ClienteRSocial":
                         col.HeaderText = R.Columna_Cliente;
                         col.DisplayIndex = 4;
                         col.Width = 220;
                         col.Visible = true;
                         break;
-                    case "TD6":
+                    case "ClienteCUIT":
                         col.HeaderText = R.Columna_Cliente;
                         col.DisplayIndex = 5;
                         col.Width = 120;
                         col.Visible = true;
                         break;
-                    case "TT7":
+                    case "Total":
                         col.HeaderText = R.Columna_Total;
                         col.DisplayIndex = 6;
                         col.DefaultCellStyle.Format = Configuracion.FormatoNumericoSistema;
@@ -101,7 +101,7 @@ namespace DeltaGestion.GUI
                         col.Width = 110;
                         col.Visible = true;
                         break;
-                    case "TNG8":
+                    case "No_gravado":
                         // An empty title means this report has no untaxed column, so it is hidden
                         // and keeps its default format and position.
                         if (string.IsNullOrEmpty(R.Columna_No_gravado))
@@ -115,7 +115,7 @@ namespace DeltaGestion.GUI
                         col.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
                         col.Width = width_gravados;
                         break;
-                    case "TG91":
+                    case "Gravado_1":
                         // Taxed columns with no title are hidden but still get their display
                         // index, which keeps the order of later columns fixed.
                         if (string.IsNullOrEmpty(R.Columna_Gravado_1))
@@ -128,7 +128,7 @@ namespace DeltaGestion.GUI
                         }
                         col.DisplayIndex = 8;
                         break;
-                    case "TG102":
+                    case "Gravado_2":
                         if (string.IsNullOrEmpty(R.Columna_Gravado_2))
                         {
                             col.Visible = false;
@@ -139,7 +139,7 @@ namespace DeltaGestion.GUI
                         }
                         col.DisplayIndex = 9;
                         break;
-                    case "TG113":
+                    case "Gravado_3":
                         if (string.IsNullOrEmpty(R.Columna_Gravado_3))
                         {
                             col.Visible = false;
@@ -150,7 +150,7 @@ namespace DeltaGestion.GUI
                         }
                         col.DisplayIndex = 10;
                         break;
-                    case "TG124":
+                    case "Gravado_4":
                         if (string.IsNullOrEmpty(R.Columna_Gravado_4))
                         {
                             col.Visible = false;
@@ -161,7 +161,7 @@ namespace DeltaGestion.GUI
                         }
                         col.DisplayIndex = 11;
                         break;
-                    case "TG135":
+                    case "Gravado_5":
                         if (string.IsNullOrEmpty(R.Columna_Gravado_5))
                         {
                             col.Visible = false;
@@ -172,7 +172,7 @@ namespace DeltaGestion.GUI
                         }
                         col.DisplayIndex = 12;
                         break;
-                    case "TP14":
+                    case "Percepciones":
                         if (string.IsNullOrEmpty(R.Columna_Percepciones))
                         {
                             col.Visible = false;
@@ -186,14 +186,14 @@ namespace DeltaGestion.GUI
                         }
                         col.DisplayIndex = 13;
                         break;
-                    case "TIV15":
+                    case "Total_IVA":
                         col.HeaderText = R.Columna_IVA;
                         col.DisplayIndex = 14;
                         col.DefaultCellStyle.Format = Configuracion.FormatoNumericoSistema;
                         col.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
                         col.Width = 100;
                         break;
-                    case "TID16":
+                    case "Id":
                         col.Visible = false;
                         col.DisplayIndex = 15;
                         break;
@@ -218,23 +218,23 @@ namespace DeltaGestion.GUI
                     // still shows an amount column.
                     if (R.total_columnas_gravados == 0)
                     {
-                        dgvLibroIVA.Columns["TG91"].Visible = true;
-                        dgvLibroIVA.Columns["TG91"].HeaderText = "TND8";
+                        dgvLibroIVA.Columns["Gravado_1"].Visible = true;
+                        dgvLibroIVA.Columns["Gravado_1"].HeaderText = "TND8";
                     }
                     // This case also widens the first taxed and VAT columns, which the two-column
                     // case leaves unchanged.
-                    dgvLibroIVA.Columns["TF1"].Width = dgvLibroIVA.Columns["TF1"].Width + 50;
-                    dgvLibroIVA.Columns["TC2"].Width = dgvLibroIVA.Columns["TC2"].Width + 50;
-                    dgvLibroIVA.Columns["TL3"].Width = dgvLibroIVA.Columns["TL3"].Width + 50;
-                    dgvLibroIVA.Columns["TI4"].Width = dgvLibroIVA.Columns["TI4"].Width + 50;
-                    dgvLibroIVA.Columns["TG91"].Width = dgvLibroIVA.Columns["TG91"].Width + 50;
-                    dgvLibroIVA.Columns["TIV15"].Width = dgvLibroIVA.Columns["TIV15"].Width + 50;
+                    dgvLibroIVA.Columns["Fecha"].Width = dgvLibroIVA.Columns["Fecha"].Width + 50;
+                    dgvLibroIVA.Columns["Documento"].Width = dgvLibroIVA.Columns["Documento"].Width + 50;
+                    dgvLibroIVA.Columns["Letra"].Width = dgvLibroIVA.Columns["Letra"].Width + 50;
+                    dgvLibroIVA.Columns["Impreso"].Width = dgvLibroIVA.Columns["Impreso"].Width + 50;
+                    dgvLibroIVA.Columns["Gravado_1"].Width = dgvLibroIVA.Columns["Gravado_1"].Width + 50;
+                    dgvLibroIVA.Columns["Total_IVA"].Width = dgvLibroIVA.Columns["Total_IVA"].Width + 50;
                     break;
                 case 2:
-                    dgvLibroIVA.Columns["TF1"].Width = dgvLibroIVA.Columns["TF1"].Width + 50;
-                    dgvLibroIVA.Columns["TC2"].Width = dgvLibroIVA.Columns["TC2"].Width + 50;
-                    dgvLibroIVA.Columns["TL3"].Width = dgvLibroIVA.Columns["TL3"].Width + 50;
-                    dgvLibroIVA.Columns["TI4"].Width = dgvLibroIVA.Columns["TI4"].Width + 50;
+                    dgvLibroIVA.Columns["Fecha"].Width = dgvLibroIVA.Columns["Fecha"].Width + 50;
+                    dgvLibroIVA.Columns["Documento"].Width = dgvLibroIVA.Columns["Documento"].Width + 50;
+                    dgvLibroIVA.Columns["Letra"].Width = dgvLibroIVA.Columns["Letra"].Width + 50;
+                    dgvLibroIVA.Columns["Impreso"].Width = dgvLibroIVA.Columns["Impreso"].Width + 50;
                     break;
             }
 
@@ -270,7 +270,7 @@ namespace DeltaGestion.GUI
 
                 if (scrollbar.Visible)
                 {
-                    dgvLibroIVA.Columns["TIV15"].Width = dgvLibroIVA.Columns["TIV15"].Width - scrollbar.Width;
+                    dgvLibroIVA.Columns["Total_IVA"].Width = dgvLibroIVA.Columns["Total_IVA"].Width - scrollbar.Width;
                 }
             }
 

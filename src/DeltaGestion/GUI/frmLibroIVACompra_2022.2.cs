@@ -166,7 +166,7 @@ namespace DeltaGestion.GUI
                         break;
                     // IVA 21 is matched by a literal name rather than a constant. Without
                     // movements it stays visible only for short reports of ten rows or fewer.
-                    case "Columna_IVA_21":
+                    case "Total_IVA_21":
                         columna.HeaderText = reporte.Columna_IVA_21;
                         if (!reporte.DatosReporte[0].existen_movimientos_con_iva_21)
                         {

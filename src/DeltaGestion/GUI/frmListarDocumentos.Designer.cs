@@ -332,11 +332,11 @@ namespace DeltaGestion.GUI
                 col.AutoSizeMode = DataGridViewAutoSizeColumnMode.None;
                 switch (col.Name)
                 {
-                    case "fecha":
+                    case "Fecha":
                         col.DefaultCellStyle.Format = "dd/MM/yyyy HH:mm";
                         col.Width = 80;
                         break;
-                    case "id":
+                    case "Id":
                         col.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleLeft;
                         col.Width = 90;
                         break;
@@ -348,7 +348,7 @@ namespace DeltaGestion.GUI
                         col.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleLeft;
                         col.Width = 120;
                         break;
-                    case "nombre_razon_social":
+                    case "Cliente":
                         col.Width = 300;
                         break;
                     case "Unidades":
@@ -380,7 +380,7 @@ namespace DeltaGestion.GUI
             {
                 if (vScrollBar1.Visible)
                 {
-                    var ultima_columna_datos = this.dgvDocumentos.Columns["nombre_razon_social"];
+                    var ultima_columna_datos = this.dgvDocumentos.Columns["Cliente"];
                     ultima_columna_datos.Width -= vScrollBar1.Width;
                 }
             }
@@ -417,7 +417,7 @@ namespace DeltaGestion.GUI
                 {
                     if (this.dgvDocumentos.SelectedRows.Count > 0)
                     {
-                        Int32 id_documento = Convert.ToInt32(this.dgvDocumentos.SelectedRows[0].Cells["id_documento"].Value);
+                        Int32 id_documento = Convert.ToInt32(this.dgvDocumentos.SelectedRows[0].Cells["Id"].Value);
                         if (id_documento > 0)
                         {
                             Objetos.Documento doc_prueba = new Objetos.Documento(id_documento);
@@ -607,7 +607,7 @@ namespace DeltaGestion.GUI
             {
                 if (this.dgvDocumentos.SelectedRows.Count > 0)
                 {
-                    Int32 id_documento = Convert.ToInt32(this.dgvDocumentos.SelectedRows[0].Cells["id_documento"].Value);
+                    Int32 id_documento = Convert.ToInt32(this.dgvDocumentos.SelectedRows[0].Cells["Id"].Value);
                     if (id_documento > 0)
                     {
                         Objetos.Documento doc_prueba = new Objetos.Documento(id_documento);
@@ -649,7 +649,7 @@ namespace DeltaGestion.GUI
                 {
                     if (this.dgvDocumentos.SelectedRows.Count > 0)
                     {
-                        Int32 id_documento = Convert.ToInt32(this.dgvDocumentos.SelectedRows[0].Cells["id_documento"].Value);
+                        Int32 id_documento = Convert.ToInt32(this.dgvDocumentos.SelectedRows[0].Cells["Id"].Value);
                         if (id_documento > 0)
                         {
                             Objetos.Documento doc_prueba = new Objetos.Documento(id_documento);

@@ -108,7 +108,7 @@ namespace DeltaGestion.GUI
 
                 switch (col.HeaderText)
                 {
-                    case "FECHA EMISIÓN":
+                    case "Fecha":
                         col.DefaultCellStyle.Format = "dd/MM/yyyy";
                         col.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
                         col.Width = 50;
@@ -117,7 +117,7 @@ namespace DeltaGestion.GUI
                         col.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
                         col.Width = 75;
                         break;
-                    case "ESTADO":
+                    case "Estado":
                         col.Width = 135;
                         break;
                     case "FECHA DE ENTREGA":
@@ -125,7 +125,7 @@ namespace DeltaGestion.GUI
                         col.Width = 50;
                         col.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
                         break;
-                    case "RAZÓN SOCIAL":
+                    case "Cliente":
                         col.Width = 135;
                         col.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleLeft;
                         break;
@@ -146,15 +146,13 @@ namespace DeltaGestion.GUI
             }
 
 
-            // When the vertical scrollbar shows, ESTADO is narrowed by its width so the
+            // When the vertical scrollbar shows, Estado is narrowed by its width so the
             // fixed-width columns still fit horizontally.
             VScrollBar scrollBar = this.dgvDocumentos.Controls.OfType<VScrollBar>().FirstOrDefault();
             if (scrollBar != null)
                 if (scrollBar.Visible)
                 {
-                    // Assumes a column named ESTADO exists in the bound data; without it this
-                    // lookup yields null.
-                    DataGridViewColumn estado_col = this.dgvDocumentos.Columns["ESTADO"];
+                    DataGridViewColumn estado_col = this.dgvDocumentos.Columns["Estado"];
                     estado_col.Width -= scrollBar.Width;
                 }
 

@@ -220,7 +220,7 @@ namespace DeltaGestion.GUI
                             columna.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
                             break;
 
-                        case "total":
+                        case "Total":
                             columna.DefaultCellStyle.Format = Configuracion.FormatoNumericoEmpresa;
                             columna.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
                             columna.Width = 80;

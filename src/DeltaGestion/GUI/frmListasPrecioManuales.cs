@@ -63,9 +63,9 @@ namespace DeltaGestion.GUI
             dgvListasPrecio.DataSource = TablasGeneralesNegocio.ObtenerListasPrecios(false, false).Where(l => l.Es_manual).ToList();
             foreach (DataGridViewColumn columna in dgvListasPrecio.Columns)
             {
-                // Every column except "Coeficiente" is hidden, yet editing and deleting read the
+                // Every column except "Id" is hidden, yet editing and deleting read the
                 // list id from this column, so renaming or dropping it breaks both.
-                if (columna.Name == "Coeficiente")
+                if (columna.Name == "Id")
                 {
                     columna.Width = 50;
                     columna.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
@@ -135,9 +135,9 @@ namespace DeltaGestion.GUI
             {
                 if (dgvListasPrecio.SelectedRows.Count > 0)
                 {
-                    // Reads the "coeficiente" cell by name and passes that value as the first
+                    // Reads the "Id" cell by name and passes that value as the first
                     // constructor argument of the ListaPrecio handed to the edit dialog.
-                    frmAgregarListasPrecioManual frm_alp = new frmAgregarListasPrecioManual(new ListaPrecio(Convert.ToInt32(dgvListasPrecio.Rows[dgvListasPrecio.SelectedRows[0].Index].Cells["coeficiente"].Value), 0, 0));
+                    frmAgregarListasPrecioManual frm_alp = new frmAgregarListasPrecioManual(new ListaPrecio(Convert.ToInt32(dgvListasPrecio.Rows[dgvListasPrecio.SelectedRows[0].Index].Cells["Id"].Value), 0, 0));
                     var result = frm_alp.ShowDialog(null, true);
                     DatosGenerales.CargarListasPrecio(false, true);
                     CargarListas();
@@ -161,8 +161,8 @@ namespace DeltaGestion.GUI
                 if (MessageBox.Show("Esta seguro que desea eliminar la lista de precio seleccionado? " + usos + "\n", "ATENCION", MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.Yes)
                 {
                     // Only Id is set on the ListaPrecio sent for deletion, taken from the
-                    // "Coeficiente" cell of the selected row.
-                    TablasGeneralesNegocio.EliminarListaPrecio(new ListaPrecio() { Id = Convert.ToInt32(dgvListasPrecio.Rows[dgvListasPrecio.SelectedRows[0].Index].Cells["Coeficiente"].Value) }, 0);
+                    // "Id" cell of the selected row.
+                    TablasGeneralesNegocio.EliminarListaPrecio(new ListaPrecio() { Id = Convert.ToInt32(dgvListasPrecio.Rows[dgvListasPrecio.SelectedRows[0].Index].Cells["Id"].Value) }, 0);
                     // Reload shared data before rebuilding the grid, since the grid reads from it.
                     DatosGenerales.CargarListasPrecio(false, true);
                     CargarListas();

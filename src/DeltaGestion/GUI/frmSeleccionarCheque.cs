@@ -116,20 +116,20 @@ namespace DeltaGestion.GUI
             // must exist after this line or the width lookups below throw.
             dgvCheques.DataSource = cheques_disponibles;
             dgvCheques.RowHeadersVisible = false;
-            dgvCheques.Columns["BaseImponible"].Width = 100;
+            dgvCheques.Columns["Emision"].Width = 100;
             dgvCheques.Columns["PuntoVenta"].Width = 60;
             dgvCheques.Columns["Numero"].Width = 120;
-            dgvCheques.Columns["NombreBanco"].Width = 130;
-            dgvCheques.Columns["Descripcion"].Width = 190;
-            dgvCheques.Columns["Importe"].Width = 100;
+            dgvCheques.Columns["Entidad"].Width = 130;
+            dgvCheques.Columns["Detalles"].Width = 190;
+            dgvCheques.Columns["Monto"].Width = 100;
 
             foreach (DataGridViewColumn column in dgvCheques.Columns)
             {
                 string column_name = column.Name;
                 switch (column_name)
                 {
-                    // BaseImponible is shown under the "Fecha" header with a date format.
-                    case "BaseImponible":
+                    // Emision is shown under the "Fecha" header with a date format.
+                    case "Emision":
                         column.HeaderText = "Fecha";
                         column.DefaultCellStyle.Format = "dd/MM/yyyy";
                         column.Width = 100;
@@ -144,17 +144,17 @@ namespace DeltaGestion.GUI
                         column.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
                         column.Width = 100;
                         break;
-                    case "NombreBanco":
+                    case "Entidad":
                         column.HeaderText = "Banco";
                         column.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleLeft;
                         column.Width = 130;
                         break;
-                    case "Descripcion":
+                    case "Detalles":
                         column.HeaderText = "Descripcion";
                         column.DefaultCellStyle.Format = "dd/MM/yyyy";
                         column.Width = 190;
                         break;
-                    case "Importe":
+                    case "Monto":
                         column.HeaderText = "Importe";
                         column.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
                         column.DefaultCellStyle.Format = Configuracion.FormatoNumericoEmpresa;

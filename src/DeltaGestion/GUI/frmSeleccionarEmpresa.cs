@@ -38,10 +38,10 @@ namespace DeltaGestion.GUI
                         Columna.HeaderText = "ID";
                         Columna.AutoSizeMode = DataGridViewAutoSizeColumnMode.None;
                         break;
-                    case "Nombre_fantasia":
+                    case "Fantasia":
                         Columna.HeaderText = "Nombre de Fantasía";
                         break;
-                    case "Razon_social":
+                    case "Rsocial":
                         Columna.HeaderText = "Razón social";
                         break;
                     default:

@@ -84,7 +84,7 @@ namespace DeltaGestion.GUI
 			{
 				// TryParse leaves id at 0 when the cell text is not a number, so an unparsable row
 				// falls through to the "select a branch" message.
-				int.TryParse(this.dgvSucursales.SelectedRows[0].Cells["Column1"].Value.ToString(), out id);
+				int.TryParse(this.dgvSucursales.SelectedRows[0].Cells["Id"].Value.ToString(), out id);
 			}
 			if (id > 0)
 			{
@@ -224,7 +224,7 @@ namespace DeltaGestion.GUI
 				}
 				else
 				{
-					bool flag2 = name == "Column4";
+					bool flag2 = name == "Numero";
 					if (flag2)
 					{
 						dataGridViewColumn.HeaderText = "";
@@ -232,7 +232,7 @@ namespace DeltaGestion.GUI
 					}
 					else
 					{
-						bool flag3 = name == "Column2";
+						bool flag3 = name == "Nombre";
 						if (flag3)
 						{
 							dataGridViewColumn.HeaderText = "Column2";
@@ -255,9 +255,9 @@ namespace DeltaGestion.GUI
 				{
 					if (Configuracion.SucursalActiva != null)
 					{
-						// The active branch is matched by Numero in Column4, not by Id in Column1.
+						// The active branch is matched by Numero, not by Id.
 						// Its row is shown in bold.
-						bool flag5 = Convert.ToInt16(dataGridViewRow.Cells["Column4"].Value) == Configuracion.SucursalActiva.Numero;
+						bool flag5 = Convert.ToInt16(dataGridViewRow.Cells["Numero"].Value) == Configuracion.SucursalActiva.Numero;
 						if (flag5)
 						{
 							foreach (DataGridViewCell dataGridViewCell in this.dgvSucursales.Rows[dataGridViewRow.Index].Cells)
@@ -410,7 +410,7 @@ namespace DeltaGestion.GUI
 			bool flag = this.dgvSucursales.SelectedRows.Count > 0;
 			if (flag)
 			{
-				int num = Convert.ToInt32(this.dgvSucursales.SelectedRows[0].Cells["Column1"].Value.ToString());
+				int num = Convert.ToInt32(this.dgvSucursales.SelectedRows[0].Cells["Id"].Value.ToString());
 				this.btnEditar.Enabled = true;
 				this.btnEliminar.Enabled = true;
 				bool flag2 = num == global::Configuracion.SucursalActiva.Id;
@@ -469,7 +469,7 @@ namespace DeltaGestion.GUI
 			}
 			else
 			{
-				int num = Convert.ToInt32(this.dgvSucursales.SelectedRows[0].Cells["Column1"].Value.ToString());
+				int num = Convert.ToInt32(this.dgvSucursales.SelectedRows[0].Cells["Id"].Value.ToString());
 				// The active branch cannot be deleted. The comparison is by Id.
 				bool flag2 = num == Configuracion.SucursalActiva.Id;
 				if (flag2)
@@ -478,7 +478,7 @@ namespace DeltaGestion.GUI
 				}
 				else
 				{
-					bool flag3 = MessageBox.Show("Esta a punto de eliminar la sucursal " + this.dgvSucursales.SelectedRows[0].Cells["Column2"].Value.ToString() + " ¿Desea continuar?", "Confirmar", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes;
+					bool flag3 = MessageBox.Show("Esta a punto de eliminar la sucursal " + this.dgvSucursales.SelectedRows[0].Cells["Nombre"].Value.ToString() + " ¿Desea continuar?", "Confirmar", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes;
 					if (flag3)
 					{
 						SucursalNegocio.EliminarSucursal(new Sucursal(num));
@@ -495,7 +495,7 @@ namespace DeltaGestion.GUI
 				bool flag = this.dgvSucursales.SelectedRows.Count > 0;
 				if (flag)
 				{
-					Configuracion.IDSucursalDefecto = Convert.ToInt32(this.dgvSucursales.SelectedRows[0].Cells["Column1"].Value.ToString());
+					Configuracion.IDSucursalDefecto = Convert.ToInt32(this.dgvSucursales.SelectedRows[0].Cells["Id"].Value.ToString());
 				}
 			}
 			else
@@ -520,7 +520,7 @@ namespace DeltaGestion.GUI
 			}
 			else
 			{
-				Sucursal sucursal = new Sucursal(Convert.ToInt32(this.dgvSucursales.SelectedRows[0].Cells["Column1"].Value.ToString()));
+				Sucursal sucursal = new Sucursal(Convert.ToInt32(this.dgvSucursales.SelectedRows[0].Cells["Id"].Value.ToString()));
 				frmAgregarEditarSucursal frmAgregarEditarSucursal = new frmAgregarEditarSucursal(sucursal);
 				frmAgregarEditarSucursal.StartPosition = FormStartPosition.Manual;
 				bool flag2 = base.Width > frmAgregarEditarSucursal.Width;

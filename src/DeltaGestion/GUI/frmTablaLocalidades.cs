@@ -142,7 +142,7 @@ namespace DeltaGestion.GUI
                         columna.HeaderText = "Localidad";
                         columna.AutoSizeMode = DataGridViewAutoSizeColumnMode.DisplayedCells;
                         break;
-                    case "CodigoProvincia":
+                    case "Provincia":
                         columna.HeaderText = "Provincia";
                         columna.AutoSizeMode = DataGridViewAutoSizeColumnMode.DisplayedCells;
                         break;

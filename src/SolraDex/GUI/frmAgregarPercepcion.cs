@@ -127,7 +127,7 @@ namespace DeltaGestion.GUI
                 {
                     dgvc.Width = 40;
                 }
-                else if (c.Equals("Descripcion"))
+                else if (c.Equals("Percepcion"))
                 {
                     dgvc.HeaderText = "Percepción";
                     dgvc.Width = 220;
@@ -137,7 +137,7 @@ namespace DeltaGestion.GUI
                     dgvc.HeaderText = "Jurisdicción";
                     dgvc.Width = 140;
                 }
-                else if (c.Equals("Monto"))
+                else if (c.Equals("Valor"))
                 {
                     dgvc.HeaderText = "Monto";
                     dgvc.DefaultCellStyle.Format = Configuracion.FormatoNumericoSistema;
@@ -146,7 +146,7 @@ namespace DeltaGestion.GUI
                 }
                 else
                 {
-                    // Any column not named here is hidden, including IdTributoStringSql, which
+                    // Any column not named here is hidden, including Tributo, which
                     // btnQuitar_Click reads to find the entry to remove.
                     dgvc.Visible = false;
                 }
@@ -420,16 +420,16 @@ namespace DeltaGestion.GUI
 
             string s = "";
 
-            s = dgvPercepciones.Rows[dgvPercepciones.SelectedRows[0].Index].Cells["Descripcion"].Value?.ToString();
+            s = dgvPercepciones.Rows[dgvPercepciones.SelectedRows[0].Index].Cells["Percepcion"].Value?.ToString();
 
             if (MessageBox.Show(this, "Se eliminará la percepción con el siguiente detalle..."
                                                             + "\n..." + "\n..." + s
                                                             + "\n...\n" + "\n¿Confirma que éste valor sea eliminado de las percepciones aplicadas al comprobante luego?", "Percepción", MessageBoxButtons.OKCancel, MessageBoxIcon.Question) != DialogResult.OK) return;
 
 
-            // The hidden IdTributoStringSql cell is expected to hold the DocumentoTributo itself;
+            // The hidden Tributo cell is expected to hold the DocumentoTributo itself;
             // if it holds anything else, the as-cast returns null and nothing is removed.
-            DocumentoTributo tributo = dgvPercepciones.Rows[dgvPercepciones.SelectedRows[0].Index].Cells["IdTributoStringSql"].Value as DocumentoTributo;
+            DocumentoTributo tributo = dgvPercepciones.Rows[dgvPercepciones.SelectedRows[0].Index].Cells["Tributo"].Value as DocumentoTributo;
 
             if (tributo != null)
             {
