@@ -154,7 +154,7 @@ namespace DeltaGestion.DAO
         /// </summary>
         public static DataTable ObtenerLocalidadesTabla()
         {
-            return DAODB.pQuery("SELECT l.id AS Id, l.id_provincia AS IdProvincia, l.nombre AS Nombre, l.cp AS Cp, p.nombre AS Provincia, p.codigo AS CodigoProvincia FROM `" + tabla_localidades +
+            return DAODB.pQuery("SELECT l.id AS Id, l.id_provincia AS IdProvincia, l.nombre AS Nombre, l.cp AS Cp, p.nombre AS Provincia FROM `" + tabla_localidades +
                 "` l LEFT JOIN `" + tabla_provincias + "` p ON p.id = l.id_provincia ORDER BY l.nombre").Tabla;
         }
 

@@ -123,7 +123,7 @@ namespace DeltaGestion.GUI
             Focus();
         }
         /// <summary>
-        /// Rebinds the grid. Only Cp, Nombre and CodigoProvincia stay visible; every other column
+        /// Rebinds the grid. Only Cp, Nombre and Provincia stay visible; every other column
         /// is hidden, but it can still be read by name, for example Id and IdProvincia.
         /// </summary>
         private void CargarLocalidades()
