@@ -238,7 +238,7 @@ namespace DeltaGestion.GUI
 						}
 					}
 				}
-				else if (columna == "detalle")
+				else if (columna == "descripcion")
 				{
 					dgvDocumento.CurrentCell = dgvDocumento.Rows[RowIndex].Cells["cant1"];
 				}

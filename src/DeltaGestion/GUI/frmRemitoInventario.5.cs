@@ -107,21 +107,20 @@ namespace DeltaGestion.GUI
 								// it counts skipped empty rows too, so the third grid row is
 								// reported as nro. 3.
 								num++;
-								// A row is used when any of the three value cells is filled; rows
-								// with all three empty are skipped without a warning.
-								if (dataGridViewRow.Cells["dgvDocCantidadNVO"].Value != null || dataGridViewRow.Cells["dgvDocMontoNVO"].Value != null || dataGridViewRow.Cells["dgvDocMontoL"].Value != null)
+								// A row is used when its quantity cell is filled; rows with it
+								// empty are skipped without a warning.
+								if (dataGridViewRow.Cells[columna_cantidad].Value != null)
 								{
 									DocumentoItem documentoItem = new DocumentoItem();
 									int num2 = 0;
 									decimal num3;
-									// Quantity defaults to 0, and dgvDocMontoL becomes the
-									// quantity when it parses. dgvDocCantidadNVO and
-									// dgvDocMontoNVO only decide whether the row is used.
+									// Quantity defaults to 0 and takes the quantity cell when it
+									// parses.
 									decimal.TryParse("0", out num3);
 									string unidad_medida = "";
-									if (dataGridViewRow.Cells["dgvDocCodigo"].Value != null)
+									if (dataGridViewRow.Cells[columna_id_articulo].Value != null)
 									{
-										int.TryParse(Conversiones.FXClean(dataGridViewRow.Cells["dgvDocCodigo"].Value.ToString()), out num2);
+										int.TryParse(Conversiones.FXClean(dataGridViewRow.Cells[columna_id_articulo].Value.ToString()), out num2);
 									}
 									// A missing, non-numeric or non-positive code stops the whole
 									// save at the first bad row, with nothing saved.
@@ -130,9 +129,9 @@ namespace DeltaGestion.GUI
 										DialogResult dialogResult2 = MessageBox.Show("Codigo nro. " + num.ToString() + " no válido.", "Advertencia", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 										return;
 									}
-									if (dataGridViewRow.Cells["dgvDocMontoL"].Value != null)
+									if (dataGridViewRow.Cells[columna_cantidad].Value != null)
 									{
-										decimal.TryParse(dataGridViewRow.Cells["dgvDocMontoL"].Value.ToString(), out num3);
+										decimal.TryParse(dataGridViewRow.Cells[columna_cantidad].Value.ToString(), out num3);
 									}
 									Articulo articulo = new Articulo(num2, null, false, false, false);
 									// An article that does not control stock also stops the whole
@@ -142,18 +141,18 @@ namespace DeltaGestion.GUI
 										DialogResult dialogResult3 = MessageBox.Show("Codigo nro. " + num.ToString() + " no controla stock.", "Advertencia", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 										return;
 									}
-									if (dataGridViewRow.Cells["dgvArticuloUM"].Value != null)
+									if (dataGridViewRow.Cells[columna_unidad_medida].Value != null)
 									{
 										// The unit cell can hold a short unit id, which is looked
 										// up by name, or a ready name; any other type leaves the
 										// unit empty.
-										if (dataGridViewRow.Cells["dgvArticuloUM"].Value.GetType() == typeof(short))
+										if (dataGridViewRow.Cells[columna_unidad_medida].Value.GetType() == typeof(short))
 										{
-											unidad_medida = new UnidadMedida((short)dataGridViewRow.Cells["dgvArticuloUM"].Value).Nombre;
+											unidad_medida = new UnidadMedida((short)dataGridViewRow.Cells[columna_unidad_medida].Value).Nombre;
 										}
-										else if (dataGridViewRow.Cells["dgvArticuloUM"].Value.GetType() == typeof(string))
+										else if (dataGridViewRow.Cells[columna_unidad_medida].Value.GetType() == typeof(string))
 										{
-											unidad_medida = (string)dataGridViewRow.Cells["dgvArticuloUM"].Value;
+											unidad_medida = (string)dataGridViewRow.Cells[columna_unidad_medida].Value;
 										}
 									}
 									documentoItem.Id_articulo = num2;
