@@ -151,7 +151,7 @@ namespace DeltaGestion.DAO
                            campos_select,
                            new Dictionary<string, string>()
                            {
-                               { "ultima_vez >= DATE_SUB(NOW(), INTERVAL " + segundos + " SECOND) AND ", "NOW()" }
+                               { "ultima_vez >= DATE_SUB(NOW(), INTERVAL " + segundos + " SECOND)", ParametrosDB.InsertarValores }
                            }
                        )
                   ).Tabla;

@@ -28,17 +28,18 @@ namespace DeltaGestion.DAO
         static ThreadsConcurrentesDAO()
         {
             //Aqui se definen los campos a ser seleccionados de manera global en la clase
+            // Selected under the names ThreadsConcurrentesNegocio.CompletarDatosThreadConcurrente reads.
             Dictionary<string, string> campos = Session.ObtenerParametrosVaciosParaSelect();
 
             Session.AgregarParametroParaSelectEInsert(campos, "id", string.Empty);
             Session.AgregarParametroParaSelectEInsert(campos, "fecha", string.Empty);
             Session.AgregarParametroParaSelectEInsert(campos, "tarea", string.Empty);
             Session.AgregarParametroParaSelectEInsert(campos, "iniciador", string.Empty);
-            Session.AgregarParametroParaSelectEInsert(campos, "id_usuario", string.Empty);
-            Session.AgregarParametroParaSelectEInsert(campos, "parametro_1", string.Empty);
-            Session.AgregarParametroParaSelectEInsert(campos, "parametro_2", string.Empty);
+            Session.AgregarParametroParaSelectEInsert(campos, "usuario_windows", string.Empty);
+            Session.AgregarParametroParaSelectEInsert(campos, "parametro1", string.Empty);
+            Session.AgregarParametroParaSelectEInsert(campos, "parametro2", string.Empty);
             Session.AgregarParametroParaSelectEInsert(campos, "estado", string.Empty);
-            Session.AgregarParametroParaSelectEInsert(campos, "log", string.Empty);
+            Session.AgregarParametroParaSelectEInsert(campos, "resultado", string.Empty);
 
             campos_select = campos;
         }

@@ -63,10 +63,11 @@ namespace DeltaGestion.Negocio
                             {
                                 no_interrumpir_inclusive_en_modo_sleep = true; // para que no se corte y no llegue a resetear el estado a EJECUCION.
                                 {
-                                    // Only PENDIENTE entries are counted, so if another
-                                    // workstation also saved a pending entry during the wait, this
-                                    // one is closed as cancelled instead of running the tasks.
-                                    if (CargarConcurrentes(CargarConcurrentePor.TAREA, ThreadConcurrente.EstadoTarea.EnCola, tarea, string.Empty).Count > 0)
+                                    // Only EnCola entries are counted, this one's own included, so
+                                    // if another workstation also saved a pending entry during the
+                                    // wait, this one is closed as cancelled instead of running the
+                                    // tasks.
+                                    if (CargarConcurrentes(CargarConcurrentePor.TAREA, ThreadConcurrente.EstadoTarea.EnCola, tarea, string.Empty).Count > 1)
                                     {
                                         Configuracion.GrabarLogSistema("Ya hay un control mono en ejecución, corta, " + " id=" + thrd.Id, true);
                                         thrd.Estado = ThreadConcurrente.EstadoTarea.Cancelada;
@@ -132,7 +133,7 @@ namespace DeltaGestion.Negocio
                 {
                     int minuto = 0;
                     DeltaAccionesRemotas deltaAccionesRemotas = new DeltaAccionesRemotas();
-                    try { deltaAccionesRemotas.RevisarTareas(false); }
+                    try { deltaAccionesRemotas.RevisarTareas(true); }
                     catch { }  // por ejemplo si no puede abrir el pdf porque lo está rellenando.
                     Thread.Sleep(minuto);
                     return;

@@ -58,8 +58,8 @@ namespace DeltaGestion.Negocio
                     foreach (Documento documento in documentos_local)
                     {
                         // Documents still queued for printing are not sent. They are marked
-                        // SinRespaldar so they can be told apart from failed uploads, which stay
-                        // NoRespaldada.
+                        // SinAccion so they can be told apart from failed uploads, which stay
+                        // A_Respaldar.
                         if (documento.Impreso < PuntoVenta.MinImpreso)
                         {
                             Configuracion.GrabarLogSistema($"No se procesa el documento: {documento.Descripcion_completa_corta}, se encuentra en la impresora por imprimir.");
@@ -69,7 +69,7 @@ namespace DeltaGestion.Negocio
 
                         Configuracion.GrabarLogSistema($"Procesando el documento: {documento.Descripcion_completa_corta}");
 
-                        DocumentoNegocio.SetearEstadoRespaldo(documento, Documento.EstadoRespaldo.SinAccion);
+                        DocumentoNegocio.SetearEstadoRespaldo(documento, Documento.EstadoRespaldo.Respaldando);
 
 
                         bool resp_ok = false;
@@ -83,7 +83,7 @@ namespace DeltaGestion.Negocio
                             Configuracion.GrabarLogSistema(String.Concat(log_datos));
 
                             // Only a positive response code counts as a successful backup. Zero, a
-                            // negative code or an exception leaves the document as NoRespaldada.
+                            // negative code or an exception leaves the document as A_Respaldar.
                             if (respuesta.respuestaCodigo > 0)
                             {
                                 resp_ok = true;
@@ -108,7 +108,7 @@ namespace DeltaGestion.Negocio
                         }
                         else
                         {
-                            DocumentoNegocio.SetearEstadoRespaldo(documento, Documento.EstadoRespaldo.SinAccion);
+                            DocumentoNegocio.SetearEstadoRespaldo(documento, Documento.EstadoRespaldo.A_Respaldar);
                         }
 
                     }

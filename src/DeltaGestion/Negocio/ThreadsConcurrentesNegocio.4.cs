@@ -94,7 +94,7 @@ namespace DeltaGestion.Negocio
                                 // The email is reloaded here, and saved as Enviando before
                                 // sending, so another reader does not pick it up as A_Enviar
                                 // again.
-                                var email = EmailNegocio.CargarEmail(new Email() { Id_documento = documento.Id }, EmailNegocio.Cargar.IdFormatoImagenIdTemplate, Email.EstadoEmail.A_Enviar);
+                                var email = EmailNegocio.CargarEmail(new Email() { Id_documento = documento.Id }, EmailNegocio.Cargar.Por_IDDocumento, Email.EstadoEmail.A_Enviar);
                                 email.Estado = Email.EstadoEmail.Enviando;
                                 int resultado = EmailNegocio.Guardar(email);
                                 bool motivoNoExiste = false;

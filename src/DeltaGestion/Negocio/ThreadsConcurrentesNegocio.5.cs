@@ -116,10 +116,10 @@ namespace DeltaGestion.Negocio
 
                                 Configuracion.GrabarLogSistema("verificando tareas...", Configuracion.LogLowLevel);
 
-                                // Any task in Procesar found after the wait means this run does
-                                // not make its own backup. Its task is moved to Procesar instead
-                                // of Procesando.
-                                if (CargarConcurrentes(CargarConcurrentePor.Tarea, ThreadConcurrente.EstadoTarea.EnCola, carpeta_temporal_respaldos, string.Empty).Count > 0)
+                                // Any other task in EnCola found after the wait (the count
+                                // includes this run's own task) means this run does not make its
+                                // own backup. Its task stays EnCola instead of EnProceso.
+                                if (CargarConcurrentes(CargarConcurrentePor.Tarea, ThreadConcurrente.EstadoTarea.EnCola, carpeta_temporal_respaldos, string.Empty).Count > 1)
                                 {
                                     Configuracion.GrabarLogSistema(string.Format("no se encontró la tarea '{0}' en la BD. se hace respaldo manua", tc.Id), Configuracion.LogLowLevel);
                                     tc.Estado = ThreadConcurrente.EstadoTarea.EnCola;

@@ -123,7 +123,7 @@ namespace DeltaGestion.Negocio
                                         #region Ejecutar la tarea
 
 
-                                        bool padrones_revisados = false;
+                                        padrones_revisados = false;
 
                                         // Unused registries are pruned first. The per-province
                                         // counts below run only if pruning returned true.
