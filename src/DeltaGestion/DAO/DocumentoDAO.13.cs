@@ -82,9 +82,9 @@ namespace DeltaGestion.DAO
         )
         {
             var campos = new Dictionary<string, string>();
-            // Only fecha_fiscal is selected; the empty value is what the builder receives for this
+            // Only Impreso is selected; the empty value is what the builder receives for this
             // field.
-            campos.Add("fecha_fiscal", "");
+            campos.Add("Impreso", "");
 
             var where = new Dictionary<string, string>();
             where.Add("id_empresa", Configuracion.Parametros.Id_empresa.ToString());
@@ -93,10 +93,10 @@ namespace DeltaGestion.DAO
             where.Add("letra", letra);
 
             var orden = new Dictionary<string, string>();
-            orden.Add("fecha_fiscal", "DESC");
+            orden.Add("Impreso", "DESC");
 
-            // Passed with the DESC order on fecha_fiscal so that at most one row is returned, the
-            // one with the latest fiscal date; an empty table means nothing matches.
+            // Passed with the DESC order on Impreso so that at most one row is returned, the
+            // one with the highest number; an empty table means nothing matches.
             var point = new Point(0, 1);
 
             return DAODB.sQuery(

@@ -256,11 +256,11 @@ namespace DeltaGestion.Negocio
 
                             switch (documento_a_eliminar.Relacion_stock)
                             {
-                                // Stock is moved the same way the document's own stock relation
-                                // names, applied to the deleted document; quantity is in base
-                                // units, e.g. 3 boxes with factor 12 moves 36.
-                                case DocumentoItem.RelacionStock.Decrementa: articulo_stock.Stock_actual = articulo_stock.Stock_actual - CantidadEnUmBase; break;
-                                case DocumentoItem.RelacionStock.Incrementa: articulo_stock.Stock_actual = articulo_stock.Stock_actual + CantidadEnUmBase; break;
+                                // Stock is moved back against the document's own stock relation,
+                                // undoing what saving it did; quantity is in base units, e.g. 3
+                                // boxes with factor 12 moves 36.
+                                case DocumentoItem.RelacionStock.Decrementa: articulo_stock.Stock_actual = articulo_stock.Stock_actual + CantidadEnUmBase; break;
+                                case DocumentoItem.RelacionStock.Incrementa: articulo_stock.Stock_actual = articulo_stock.Stock_actual - CantidadEnUmBase; break;
                             }
 
                             ArticuloNegocio.ActualizarStockActual(articulo_stock, "ati_id:" + documento_a_eliminar.Id + "; { Tip.doc:" + documento_a_eliminar.Tipo_docum_desc + "; " + documento_a_eliminar.Letra + "; " + documento_a_eliminar.Impreso_formateado + ";}");
