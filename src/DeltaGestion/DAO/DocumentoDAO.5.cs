@@ -24,56 +24,25 @@ namespace DeltaGestion.DAO {
                     documento.Id.ToString()
                 }
             };
-            // Joins are keyed by join type. More joins of the same type go in that type's list,
-            // because a second "INNER" or "LEFT" key in this initializer would throw
-            // ArgumentException.
+            // Joins are keyed by the main table, in the builder's join form: each entry's first
+            // pair is the joined table and its join type, the next one the raw ON condition.
             Dictionary<string, List<Dictionary<string, string>>> joins = new Dictionary<string, List<Dictionary<string, string>>>() {
                 {
-                    "INNER",
+                    tabla_items,
                     new List<Dictionary<string, string>>() {
                         new Dictionary<string, string>() {
-                            {
-                                "tabla_izquierda",
-                                tabla_articulos
-                            },
-                            {
-                                "tabla_derecha",
-                                tabla_items
-                            }
-                        }
-                    }
-                },
-                {
-                    "LEFT",
-                    new List<Dictionary<string, string>>() {
+                            { tabla_articulos, "INNER JOIN" },
+                            { tabla_articulos + ".id = " + tabla_items + ".articulo", DAODB.NoSqlInjection }
+                        },
                         new Dictionary<string, string>() {
-                            {
-                                "tabla_izquierda",
-                                tabla_marcas_articulos
-                            },
-                            {
-                                "campos_igualdad_izquierda",
-                                tabla_marcas_articulos + ".id "
-                            },
-                            {
-                                "tabla_derecha",
-                                tabla_items
-                            },
-                            {
-                                "campos_igualdad_derecha",
-                                tabla_items + ".marca"
-                            },
-                            {
-                                "and",
-                                " AND " + tabla_marcas_articulos + ".activo=1"
-                            }
+                            { tabla_marcas_articulos, DAODB.DB.izquierdo },
+                            { tabla_marcas_articulos + ".id = " + tabla_items + ".marca AND " + tabla_marcas_articulos + ".activo=1", DAODB.NoSqlInjection }
                         }
                     }
                 }
             };
-            // Each key is a table-qualified column and its value is the column name in the
-            // returned DataTable. A column listed twice makes the initializer throw, and reusing
-            // an alias would give two result columns the same name.
+            // Each key is a table-qualified column; with no table aliases the builder returns it
+            // under its own column name. A column listed twice makes the initializer throw.
             Dictionary<string, string> parametros = new Dictionary<string, string>() {
                 {
                     tabla_articulos + ".cod_barras",
@@ -174,14 +143,25 @@ namespace DeltaGestion.DAO {
                 {
                     tabla_items + ".id",
                     "id"
-                }
+                },
+                // The columns AsociarItem writes, read back by CompletarDatosItem.
+                { tabla_items + ".codigo", "codigo" },
+                { tabla_items + ".id_unidad", "id_unidad" },
+                { tabla_items + ".unidad_factor", "unidad_factor" },
+                { tabla_items + ".peso", "peso" },
+                { tabla_items + ".descuento", "descuento" },
+                { tabla_items + ".iva", "iva" },
+                { tabla_items + ".impuesto_interno", "impuesto_interno" },
+                { tabla_items + ".impuesto_interno_neto", "impuesto_interno_neto" },
+                { tabla_items + ".trazar_stock", "trazar_stock" },
+                { tabla_items + ".moneda_factor", "moneda_factor" }
             };
             // The LEFT join keeps items whose brand is missing or not active, with "marca" left
             // null. Its brand is matched on the item's own marca column, not the article's.
             // Because the condition activo=1 sits in the join rather than the WHERE, inactive
             // brands blank the name instead of dropping the line. The INNER join drops any item
             // without a matching article row.
-            string mysql = DAODB.ArmarQuery(DAODB.TipoQuery.SELECT, tabla_items, parametros, condiciones_select, null, default(Point), joins);
+            string mysql = DAODB.ArmarQuery(DAODB.TipoQuery.SELECT, tabla_items, parametros, condiciones_select, null, default(Point), joins, null, false, false, false);
             DAODB resl = DAODB.sQuery(mysql, true);
             return resl.Tabla;
         }
@@ -224,7 +204,14 @@ namespace DeltaGestion.DAO {
                 {
                     tabla_tributos + ".id",
                     "id"
-                }
+                },
+                // The columns AsociarTributo writes, under the names CompletarDatosTributo reads.
+                { tabla_tributos + ".id_documento", "id_documento" },
+                { tabla_tributos + ".tipo_tributo", "tipo_tributo" },
+                { tabla_tributos + ".id_provincia", "id_provincia" },
+                { tabla_tributos + ".porcentaje", "porcentaje" },
+                { tabla_tributos + ".base_calculo AS neto", "neto" },
+                { tabla_tributos + ".valor AS importe", "importe" }
             };
             // This condition filters on tabla_tributos.documento alone, so the query needs no
             // join.
@@ -283,7 +270,14 @@ namespace DeltaGestion.DAO {
                 {
                     tabla_tributos + ".id",
                     "id"
-                }
+                },
+                // The columns AsociarTributo writes, under the names CompletarDatosTributo reads.
+                { tabla_tributos + ".id_documento", "id_documento" },
+                { tabla_tributos + ".tipo_tributo", "tipo_tributo" },
+                { tabla_tributos + ".id_provincia", "id_provincia" },
+                { tabla_tributos + ".porcentaje", "porcentaje" },
+                { tabla_tributos + ".base_calculo AS neto", "neto" },
+                { tabla_tributos + ".valor AS importe", "importe" }
             };
             string mysql = DAODB.ArmarQuery(DAODB.TipoQuery.SELECT, tabla_tributos, parametros, condiciones_select, null, default(Point));
             DAODB resl = DAODB.sQuery(mysql, false);

@@ -6,11 +6,10 @@ namespace DeltaGestion.DAO
     internal sealed partial class DocumentoDAO
     {
         /// <summary>
-        /// These static fields are shared by every DocumentoDAO instance, and nothing here assigns
-        /// them, so they stay null until set elsewhere.
+        /// These static fields are shared by every DocumentoDAO instance.
         /// </summary>
-        private static string tabla_articulos;
-        private static string tabla_marcas_articulos;
+        private static string tabla_articulos = TablasEnBase.HandlerTablas.ObtenerNombreTablaArticulos();
+        private static string tabla_marcas_articulos = TablasEnBase.HandlerTablas.ObtenerNombreTablaMarcasArticulos();
         
         /// <summary>
         /// The column maps start as null; code using them before assignment will throw.
