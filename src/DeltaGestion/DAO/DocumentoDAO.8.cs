@@ -32,7 +32,10 @@ namespace DeltaGestion.DAO
             {"id_relacion", "id_relacion" }, {"id_documento_padre", "id_documento_padre"}, {"id_tipo_doc_padre", "id_tipo_doc_padre"},
             {"letra_padre", "letra_padre"}, {"punto_venta_padre",  "punto_venta_padre"}, {"numero_padre",  "numero_padre"},
             {"id_documento_hijo",  "id_documento_hijo"}, {"id_tipo_doc_hijo", "id_tipo_doc_hijo"}, {"letra_hijo", "letra_hijo"},
-            {"punto_venta_hijo",  "punto_venta_hijo"}, {"numero_hijo",  "numero_hijo"}
+            {"punto_venta_hijo",  "punto_venta_hijo"}, {"numero_hijo",  "numero_hijo"},
+            // The names DocumentoNegocio.CargarDocumentos reads the link's ends and amount under.
+            {tabla_relaciones + ".relacion_id AS Id_Hijo", "Id_Hijo"}, {tabla_relaciones + ".documento_id AS Id_Padre", "Id_Padre"},
+            {tabla_relaciones + ".saldo AS Monto_imputado", "Monto_imputado"}
         };
 
         #endregion
