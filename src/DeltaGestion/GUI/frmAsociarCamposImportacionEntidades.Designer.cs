@@ -108,9 +108,9 @@ namespace DeltaGestion.GUI
             dgv.SetBounds(8, 22, 580, 190);
             dgv.AllowUserToAddRows = false; dgv.AllowUserToDeleteRows = false; dgv.ReadOnly = true; dgv.RowHeadersVisible = false;
             dgv.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
-            dgv.Columns.Add(new DataGridViewTextBoxColumn { Name = "codigo_importacion" + sufijo, DataPropertyName = "Item", HeaderText = "Valor en el archivo" });
-            dgv.Columns.Add(new DataGridViewTextBoxColumn { Name = "codigo_local" + sufijo, DataPropertyName = "Id", Visible = false });
-            dgv.Columns.Add(new DataGridViewTextBoxColumn { Name = "valor_local" + sufijo, DataPropertyName = "Nombre", HeaderText = "Valor del sistema" });
+            dgv.Columns.Add(new DataGridViewTextBoxColumn { Name = "codigo_importacion" + sufijo, DataPropertyName = "codigo_importacion_lista", HeaderText = "Valor en el archivo" });
+            dgv.Columns.Add(new DataGridViewTextBoxColumn { Name = "codigo_local" + sufijo, DataPropertyName = "codigo_local_lista", Visible = false });
+            dgv.Columns.Add(new DataGridViewTextBoxColumn { Name = "valor_local" + sufijo, DataPropertyName = "valor_local_lista", HeaderText = "Valor del sistema" });
             btnRemover.SetBounds(8, 218, 100, 30); btnRemover.Text = "Remover";
             gbxAsociados.SetBounds(4, 120, 600, 270); gbxAsociados.Text = "Valores asociados";
             gbxAsociados.Controls.AddRange(new Control[] { dgv, btnRemover });

@@ -313,10 +313,10 @@ namespace DeltaGestion.GUI
 
                 // A key may remain in the configuration with an empty value after a removal, so it
                 // is overwritten here. The Id is stored as text.
-                if (Configuracion.AsociacionImportacionEntidadCondicionesVenta.ContainsKey(txtCondicionVenta.Text))
-                    Configuracion.AsociacionImportacionEntidadCondicionesVenta[txtCondicionVenta.Text] = cond_venta.ToString();
+                if (Configuracion.AsociacionImportacionComprobantesCompraCondicionesVenta.ContainsKey(txtCondicionVenta.Text))
+                    Configuracion.AsociacionImportacionComprobantesCompraCondicionesVenta[txtCondicionVenta.Text] = cond_venta.ToString();
                 else
-                    Configuracion.AsociacionImportacionEntidadCondicionesVenta.Add(txtCondicionVenta.Text, cond_venta.ToString());
+                    Configuracion.AsociacionImportacionComprobantesCompraCondicionesVenta.Add(txtCondicionVenta.Text, cond_venta.ToString());
 
                 Configuracion.GuardarConfiguracion();
 
@@ -390,11 +390,11 @@ namespace DeltaGestion.GUI
 
                     bool eliminado = Condiciones_asociadas.Remove(codigo);
 
-                    if (Configuracion.AsociacionImportacionEntidadCondicionesVenta.ContainsKey(codigo))
+                    if (Configuracion.AsociacionImportacionComprobantesCompraCondicionesVenta.ContainsKey(codigo))
                     {
                         // Same rule as for document types: the key stays in the configuration with
                         // an empty value.
-                        Configuracion.AsociacionImportacionEntidadCondicionesVenta[codigo] = string.Empty;
+                        Configuracion.AsociacionImportacionComprobantesCompraCondicionesVenta[codigo] = string.Empty;
                         Configuracion.GuardarConfiguracion();
                     }
                 }

@@ -25,8 +25,10 @@ namespace DeltaGestion.Objetos
             tiposDocumsVentas.Add(Documento.TipoDocum.Factura);
             tiposDocumsVentas.Add(Documento.TipoDocum.NotaCredito);
             tiposDocumsVentas.Add(Documento.TipoDocum.NotaDebito);
+            tiposDocumsVentas.Add(Documento.TipoDocum.FacturaCompra);
+            tiposDocumsVentas.Add(Documento.TipoDocum.NotaCreditoCompra);
 
-            // The sales types are turned into the list of types to leave out, which is what
+            // The sales and purchase types read below are turned into the list of types to leave out, which is what
             // CargarDocumentos takes, so every other document type is excluded from the per-entity
             // load.
             List<Documento.TipoDocum> tiposDocumsOmitidos = DocumentoNegocio.ObtenerTipoDocumsOmitidosDesdeTipoDocumsAceptados(tiposDocumsVentas);
