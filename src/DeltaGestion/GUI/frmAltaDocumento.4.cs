@@ -37,7 +37,7 @@ namespace DeltaGestion.GUI
                 // makes the form 150 shorter.
                 this.Height = this.Height - (btnAltaTop - btnAlta.Location.Y);
 
-                estadoControlesTipoDocumento(true);
+                estadoControlesTipoDocumento(false);
             }
             else if (rdbDocumentoEmitido.Checked)
             {
@@ -48,7 +48,7 @@ namespace DeltaGestion.GUI
                 // Restablezco todavia mas los positions de los controles
                 btnAlta.Location = btnAlta_location;
 
-                estadoControlesTipoDocumento(false);
+                estadoControlesTipoDocumento(true);
                 
                 // The CAE, due date and concept boxes are shown only when the point of sale issues
                 // invoices.
@@ -74,7 +74,7 @@ namespace DeltaGestion.GUI
             gbxInformacionAdicional.Enabled = estado;
             btnDetalle.Visible = estado;
 
-            cmbLetra.Enabled = (estado == true);
+            cmbLetra.Enabled = (estado == false);
         }
 
         private void rdbClienteTipo_CheckedChanged(object sender, EventArgs e)
@@ -310,7 +310,7 @@ namespace DeltaGestion.GUI
         private void CrearNuevoDocumento()
         {
             NuevoDocumento = new DeltaGestion.Objetos.Documento(
-                        (DeltaGestion.Objetos.Documento.TipoDocum)cmbTipoDocumento.SelectedItem,
+                        (DeltaGestion.Objetos.Documento.TipoDocum)cmbTipoDocumento.SelectedValue,
                         false);
             NuevoDocumento.Punto_venta = pventa;
             // The per-rate bases are cleared together with the document, so they always match the

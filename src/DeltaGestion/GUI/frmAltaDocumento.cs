@@ -28,7 +28,7 @@ namespace DeltaGestion.GUI
 
             // These fields are set before the voided/issued branch because the voided copy below
             // reads them back from this instance.
-            NuevoDocumento.Tipo_docum = (short)(Documento.TipoDocum)cmbTipoDocumento.SelectedItem;
+            NuevoDocumento.Tipo_docum = (short)(Documento.TipoDocum)cmbTipoDocumento.SelectedValue;
             NuevoDocumento.Punto_venta = pventa;
             NuevoDocumento.Letra = StringEx.ToChar(cmbLetra.SelectedItem);
             NuevoDocumento.Fecha = dtpFecha.Value.Date;

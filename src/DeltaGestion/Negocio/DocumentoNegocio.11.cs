@@ -152,16 +152,14 @@ namespace DeltaGestion.Negocio
                         VerificarRegimenDocumento(docs, puntoVenta);
 
                         List<Documento.RegimenDocumento> regimenes = docs.Select(d => d.Regimen).ToList().Distinct().ToList();
-                        // The whole docs list is sent once per distinct regime, not a filtered
-                        // subset; with two regimes the same documents go to AutorizarDocumentos
-                        // twice.
+                        // Each distinct regime sends only the documents of that regime.
                         foreach (Documento.RegimenDocumento regimen in regimenes)
                         {
                             // The handler is attached just for this call and removed right after,
                             // so a document is saved once per call and handlers do not pile up
                             // across iterations.
                             afip.DocumentoProcesado += new AFIP.DelegadoDocumento(GuardarDocumentoProcesado);
-                            afip.AutorizarDocumentos(docs, lanzarExcepcionRechazo, notificaCAE);
+                            afip.AutorizarDocumentos(docs.Where(d => d.Regimen == regimen).ToList(), lanzarExcepcionRechazo, notificaCAE);
                             afip.DocumentoProcesado -= new AFIP.DelegadoDocumento(GuardarDocumentoProcesado);
                         }
                     }

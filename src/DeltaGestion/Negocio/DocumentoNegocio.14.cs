@@ -17,8 +17,8 @@ namespace DeltaGestion.Negocio
         /// </summary>
         public static short ObtenerCodigoComprobanteAFIP(Documento docu)
         {
-            // This starting value of 1 is returned for any document type other than 0, 1, 2, 5,
-            // 10, 11 or 12. It is also returned for any letter other than those listed, and for
+            // This starting value of 1 is returned for any document type other than 1, 2, 3, 5,
+            // 11, 12 or 13. It is also returned for any letter other than those listed, and for
             // any regime other than ComprobanteA or ReciboElectronico on a non-electronic A, B or
             // C document.
             short cod = 1;
@@ -46,12 +46,12 @@ namespace DeltaGestion.Negocio
                         imp_es_elec = true;
             }
 
-            // Each document type has two values that share one mapping, so 0 and 10, 1 and 11, and
+            // Each document type has two values that share one mapping, so 1 and 11, 3 and 13, and
             // 2 and 12 always yield the same code.
             switch (docu.Tipo_docum)
             {
-                case 0:     // comprobante de crdito
-                case 10:
+                case 1:     // factura
+                case 11:
                     switch (docu.Letra)
                     {
                         case "A":
@@ -123,8 +123,8 @@ namespace DeltaGestion.Negocio
                     }
                     break;
 
-                case 1:     // nota de dbito
-                case 11:
+                case 3:     // nota de dbito
+                case 13:
                     switch (docu.Letra)
                     {
                         case "A":

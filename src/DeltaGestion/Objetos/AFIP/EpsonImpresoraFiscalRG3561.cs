@@ -388,7 +388,7 @@ namespace DeltaGestion.Objetos.AFIP {
         public DateTime ConsultarFechaHora() {
 
             //Consulta de fecha y hora de la impresora fiscal
-            StringBuilder str_fecha = new StringBuilder();
+            StringBuilder str_fecha = new StringBuilder( 50 );
             // Reads up to 50 characters into the buffer.
             VerificarSiHuboError( DLLEpson.ConsultarFechaHora( str_fecha, 50 ) );
 

@@ -54,13 +54,13 @@ namespace DeltaGestion.Objetos.AFIP
 
         /// <summary>
         /// The pventa null check runs after the field is assigned, so a null point of sale still
-        /// throws before any printer is probed. The incoming cancelar_pendientes is cleared first
-        /// and then restored from the parameter a few lines below.
+        /// throws before any printer is probed. The field cancelar_pendientes is cleared first
+        /// and then set from the parameter a few lines below.
         /// </summary>
         public ImpresoraFiscal(PuntoVenta pventa, object sender = null, bool cancelar_log_tecnico = false, bool cancelar_pendientes = true)
         {
             dependencias_listas = false;
-            cancelar_pendientes = false;
+            this.cancelar_pendientes = false;
             punto_de_venta = pventa;
             if (sender != null) this.sender = sender;
             if (pventa == null) throw new Exception("El punto de venta que intenta utilizar es null!");
