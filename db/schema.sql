@@ -87,10 +87,10 @@ CREATE TABLE IF NOT EXISTS `parametros_empresa` (
   `template_email_notacredito` TEXT NULL,
   `template_email_recibo` TEXT NULL,
   `no_recuperar_documentos_electronicos_faltantes` TINYINT(1) NULL,
+  `presupuestos_imprimir_vencimiento` TINYINT(1) NULL,
   -- read only by ParametrosEmpresaNegocio, written by nothing
   `monto_maximo_sin_cuit_fiscal` DECIMAL(20,6) NULL,
   `monto_maximo_sin_cuit_electronica` DECIMAL(20,6) NULL,
-  `presupuestos_imprimir_vencimiento` TINYINT(1) NULL,
   -- names ParametrosEmpresaNegocio reads, aliases of the columns ParametrosEmpresaDAO writes
   `id` INT AS (`id_empresa`) VIRTUAL,
   `razon_social` VARCHAR(255) AS (`rsocial`) VIRTUAL,

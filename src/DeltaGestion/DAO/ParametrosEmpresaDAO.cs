@@ -330,6 +330,7 @@ namespace DeltaGestion.DAO
             dictionary.Add("parametros_empresa.presup_imprime_codigo_cliente", presupImprimeCodigoCliente.ToString());
             dictionary.Add("parametros_empresa.presup_imprime_telefono_cliente", presupImprimeTelefonoCliente.ToString());
             dictionary.Add("parametros_empresa.presup_imprime_unidades", presupImprimeUnidades.ToString());
+            dictionary.Add("parametros_empresa.presupuestos_imprimir_vencimiento", parametros.PresupuestosImprimirVencimiento ? "1" : "0");
             dictionary.Add("parametros_empresa.imprimir_duplicado_pr", imprimirDuplicado.ToString());
             dictionary.Add("parametros_empresa.imprimir_triplicado_pr", imprimirTriplicado.ToString());
             dictionary.Add("parametros_empresa.imprimir_cuadruplicado_pr", imprimirCuadruplicado.ToString());
@@ -482,7 +483,7 @@ namespace DeltaGestion.DAO
         {
             Dictionary<string, string> datosWhere = new Dictionary<string, string>();
             datosWhere.Add("parametros_empresa.id_empresa", parametros.Id_empresa.ToString());
-            DAODB.sQuery(DAODB.ArmarQuery(DAODB.TipoQuery.update, tabla_defecto, campos_update_insert(parametros, false), datosWhere, null, new Point(), null, null, false, false, string.Empty), false, false, 0, false, false, false, false, false);
+            DAODB.sQuery(DAODB.ArmarQuery(DAODB.TipoQuery.delete, tabla_defecto, null, datosWhere, null, new Point(), null, null, false, false, string.Empty), false, false, 0, false, false, false, false, false);
         }
 
         /// <summary>

@@ -244,7 +244,7 @@ namespace DeltaGestion.GUI
 
             // The settings are saved right after each link, so a link survives even if the form is
             // closed without any further action.
-            Configuracion.GuardarConfiguracion(18, string.Empty);
+            Configuracion.GuardarConfiguracion(Constantes.TAG_ASOCIACION_IMPORTACION_ENTIDAD_INSCRIPCIONES, string.Empty);
 
             // Resetting to index 0 returns the combo to its placeholder, so the next link needs a
             // fresh selection.
@@ -310,9 +310,8 @@ namespace DeltaGestion.GUI
                 Configuracion.AsociacionImportacionEntidadCondicionesVenta.Add(txtCondicionVenta.Text.Trim(), ((CondicionVenta)cmbCondicionVenta.SelectedItem).Id.ToString());
             }
 
-            // Written to the settings right away, like the tax-registration links but under a
-            // different section number.
-            Configuracion.GuardarConfiguracion(15, string.Empty);
+            // Written to the settings right away, like the tax-registration links.
+            Configuracion.GuardarConfiguracion(Constantes.TAG_ASOCIACION_IMPORTACION_ENTIDAD_COND_VENTA, string.Empty);
 
             cmbCondicionVenta.SelectedIndex = 0;
 

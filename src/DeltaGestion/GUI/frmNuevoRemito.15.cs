@@ -48,7 +48,7 @@ namespace DeltaGestion.GUI
             Configuracion.FacturadorPresupuestoA4Completa = chkA4Completa.Checked;
             // The option is saved at once, so the full A4 setting persists without an explicit
             // save.
-            Configuracion.GuardarConfiguracion(1, string.Empty);
+            Configuracion.GuardarConfiguracion(Configuracion.FacturadorPresupuestoA4Completaid, string.Empty);
         }
 
         #region opciones del facturador

@@ -171,8 +171,7 @@ namespace DeltaGestion.Negocio
         /// <summary>
         /// Copies one row into the given object, column by column. A null column leaves the
         /// property's current value untouched, so a reused object keeps stale values for those
-        /// fields. Each column name must exist in the row or the indexer throws, so a minimal
-        /// selection still has to return all of these columns.
+        /// fields. A minimal selection (id, tax ID and company name) fills only those three.
         /// </summary>
         private static void CompletarDatosParametros(DataRow registro, DeltaGestion.Objetos.ParametrosEmpresa parametros)
         {
@@ -184,6 +183,9 @@ namespace DeltaGestion.Negocio
 
             if (DBNull.Value != registro["rsocial"])
                 parametros.Rsocial = registro["rsocial"].ToString();
+
+            if (!registro.Table.Columns.Contains("inscripcion"))
+                return;
 
             if (DBNull.Value != registro["inscripcion"])
                 parametros.Inscripcion = Convert.ToSByte(registro["inscripcion"]);
@@ -325,6 +327,9 @@ namespace DeltaGestion.Negocio
 
             if (DBNull.Value != registro["rg_5003"])
                 parametros.Rg_5003 = Convert.ToBoolean(registro["rg_5003"]);
+
+            if (DBNull.Value != registro["rg_5614"])
+                parametros.Rg_5614 = Convert.ToBoolean(registro["rg_5614"]);
 
             if (DBNull.Value != registro["verificar_domicilio_cuit"])
                 parametros.VerificarDomicilioCUIT = Convert.ToBoolean(registro["verificar_domicilio_cuit"]);
