@@ -171,7 +171,8 @@ namespace DeltaGestion.Negocio
         /// <summary>
         /// Copies one row into the given object, column by column. A null column leaves the
         /// property's current value untouched, so a reused object keeps stale values for those
-        /// fields. A minimal selection (id, tax ID and company name) fills only those three.
+        /// fields. Each column name must exist in the row or the indexer throws, so a minimal
+        /// selection still has to return all of these columns.
         /// </summary>
         private static void CompletarDatosParametros(DataRow registro, DeltaGestion.Objetos.ParametrosEmpresa parametros)
         {
@@ -183,9 +184,6 @@ namespace DeltaGestion.Negocio
 
             if (DBNull.Value != registro["rsocial"])
                 parametros.Rsocial = registro["rsocial"].ToString();
-
-            if (!registro.Table.Columns.Contains("inscripcion"))
-                return;
 
             if (DBNull.Value != registro["inscripcion"])
                 parametros.Inscripcion = Convert.ToSByte(registro["inscripcion"]);
