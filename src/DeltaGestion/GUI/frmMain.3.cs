@@ -30,10 +30,10 @@ namespace DeltaGestion.GUI
             //Habilitar opciones del menú según el nivel del usuario activo
             ocultarOpcionesNivelUsuarioMenu(Configuracion.modoColacta);
 
-            // Levels above DEPOSITO see the company and article options only when
-            // mostrarOpcionesConApiAfip is set. At DEPOSITO or below these items are left as the
-            // earlier steps set them.
-            if (Configuracion.UsuarioActivo.Nivel > Usuario.NIVEL.DEPOSITO)
+            // Levels with DEPOSITO's rights or more (NivelUsuario: 0 = most rights) see the company
+            // and article options only when mostrarOpcionesConApiAfip is set. Lesser levels keep
+            // these items as the earlier steps set them.
+            if (Configuracion.UsuarioActivo.Nivel <= Usuario.NIVEL.DEPOSITO)
             {
 
                 parametrosDeLaEmpresaToolStripMenuItem.Visible = Configuracion.mostrarOpcionesConApiAfip;
@@ -49,8 +49,8 @@ namespace DeltaGestion.GUI
             }
 
 
-            // The VAT books need a level above VENDEDOR and follow the same setting.
-            if (Configuracion.UsuarioActivo.Nivel > Usuario.NIVEL.VENDEDOR)
+            // The VAT books need VENDEDOR's rights or more and follow the same setting.
+            if (Configuracion.UsuarioActivo.Nivel <= Usuario.NIVEL.VENDEDOR)
             {
                 libroDeIVAVentasToolStripMenuItem.Visible = Configuracion.mostrarOpcionesConApiAfip;
                 libroDeIVAComprasToolStripMenuItem.Visible = Configuracion.mostrarOpcionesConApiAfip;
