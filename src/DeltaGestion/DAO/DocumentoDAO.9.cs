@@ -173,8 +173,9 @@ namespace DeltaGestion.DAO
                 {
                     // The limit is midnight at the start of the given day, so a document stamped
                     // later that same day does not match. The time part of fecha_hasta is dropped
-                    // before formatting.
-                    filtro[tabla_documentos + ".fecha_emision<='" + fecha_hasta.Value.Date.ToString("yyyy-MM-dd") + " 00:00:00'"] = ParametrosDB.InsertarValores;
+                    // before formatting. A document without a due date is due on its emission
+                    // date, as the document reader takes it.
+                    filtro["IFNULL(" + tabla_documentos + ".Vencimiento, " + tabla_documentos + ".fecha_emision)<='" + fecha_hasta.Value.Date.ToString("yyyy-MM-dd") + " 00:00:00'"] = ParametrosDB.InsertarValores;
                 }
                 else
                 {

@@ -82,8 +82,8 @@ namespace DeltaGestion.Negocio
 
                 AsociarItemsImpuestosTributos(documento);
 
-                // Quotes, orders, delivery notes, credit notes, undefined documents and work
-                // orders lower the entity balance. Sale invoices and receipts raise it. Other
+                // Quotes, orders, delivery notes, credit notes, receipts, undefined documents and
+                // work orders lower the entity balance. Sale invoices raise it. Other
                 // types leave it unchanged. This runs only on insert, so an edit never changes the
                 // balance again.
                 if (documento.Entidad != null && (documento.Entidad.Id> 0))
@@ -97,11 +97,11 @@ namespace DeltaGestion.Negocio
                             case Documento.TipoDocum.Pedido:
                             case Documento.TipoDocum.Remito:
                             case Documento.TipoDocum.NotaCredito:
+                            case Documento.TipoDocum.Recibo:
                             case Documento.TipoDocum.Nodefinido:
                                 documento.Entidad.Saldo -= documento.Total;
                                 break;
                             case Documento.TipoDocum.Factura:
-                            case Documento.TipoDocum.Recibo:
                                 documento.Entidad.Saldo += documento.Total;
                                 break;
                             //A partir de ahora todas las Ordenes de trabajo tiene entidad se carga el

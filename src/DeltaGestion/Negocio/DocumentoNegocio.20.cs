@@ -110,7 +110,7 @@ namespace DeltaGestion.Negocio
 
                     // A receipt linked to a parent with no matching relation row gets a synthetic
                     // entry imputing the receipt's full total, so the parent's pending balance is
-                    // still reduced.
+                    // still given back.
                     if (recibo_a_eliminar.Id_documento_padre > 0)
                     {
                         if (hijo_recibo == null)
@@ -123,15 +123,15 @@ namespace DeltaGestion.Negocio
 
                     foreach (Documento documento_con_relacion_padre in hijos_recibo)
                     {
-                        decimal resto = documento_con_relacion_padre.Monto_imputado_por_padre;//resto es la cantidad de pesos que se restara al saldo pendiente
+                        decimal resto = documento_con_relacion_padre.Monto_imputado_por_padre;//resto es la cantidad de pesos que se devolvera al saldo pendiente
                         // Pending is reloaded from storage for each related document instead of
                         // trusting the list copy, since earlier iterations or the synthetic entry
                         // may hold stale values.
                         Documento documento_con_relacion_padre_actualizada = DocumentoNegocio.CargarDocumento(new Documento { Id = documento_con_relacion_padre.Id }, DocumentoNegocio.Cargar.Id, Documento.Todos, Documento.Todos);
                         documento_con_relacion_padre.Pendiente = documento_con_relacion_padre_actualizada.Pendiente;
-                        // Example: pending 500, imputed 200 gives 300 before the relation row is
+                        // Example: pending 300, imputed 200 gives 500 before the relation row is
                         // removed.
-                        documento_con_relacion_padre.Pendiente = (documento_con_relacion_padre.Pendiente - resto);
+                        documento_con_relacion_padre.Pendiente = (documento_con_relacion_padre.Pendiente + resto);
                         DocumentoNegocio.ActualizarSaldoPendiente(documento_con_relacion_padre);
                         DocumentoNegocio.BorrarRelacionPadreHijoSaldo(recibo_a_eliminar.Id, documento_con_relacion_padre.Id, resto);
 
@@ -144,9 +144,9 @@ namespace DeltaGestion.Negocio
                         if (recibo_a_eliminar.Entidad.Id > 0)
                         {
 
-                            // Deleting a receipt lowers the customer's balance by the receipt
-                            // total.
-                            recibo_a_eliminar.Entidad.Saldo = (recibo_a_eliminar.Entidad.Saldo - recibo_a_eliminar.Total);
+                            // Deleting a receipt raises the customer's balance by the receipt
+                            // total, undoing what saving it lowered.
+                            recibo_a_eliminar.Entidad.Saldo = (recibo_a_eliminar.Entidad.Saldo + recibo_a_eliminar.Total);
                             EntidadNegocio.ActualizarSaldo(recibo_a_eliminar.Entidad);
                         }
                     }
@@ -179,10 +179,10 @@ namespace DeltaGestion.Negocio
                     }
                     foreach (Documento documento_con_relacion_padre in documentos_con_relacion_padre)
                     {
-                        decimal resto = documento_con_relacion_padre.Monto_imputado_al_hijo;//resto es la cantidad de pesos que se restara al saldo pendiente
+                        decimal resto = documento_con_relacion_padre.Monto_imputado_al_hijo;//resto es la cantidad de pesos que se devolvera al saldo pendiente
                         Documento documento_con_relacion_padre_actualizada = DocumentoNegocio.CargarDocumento(new Documento() { Id = documento_con_relacion_padre.Id }, DocumentoNegocio.Cargar.Id, Documento.Todos, Documento.Todos);
                         documento_con_relacion_padre.Pendiente = documento_con_relacion_padre_actualizada.Pendiente;
-                        documento_con_relacion_padre.Pendiente = (documento_con_relacion_padre.Pendiente - resto);
+                        documento_con_relacion_padre.Pendiente = (documento_con_relacion_padre.Pendiente + resto);
 
                         DocumentoNegocio.ActualizarSaldoPendiente(documento_con_relacion_padre);
                         DocumentoNegocio.BorrarRelacionPadreHijoSaldo(documento_con_relacion_padre.Id, documento_cargado.Id, resto);
@@ -226,8 +226,10 @@ namespace DeltaGestion.Negocio
                         if (documento_cargado.Entidad.Id > 0)
                         {
                             //Eliminamos del saldo de la entidad los montos de tipo "debe".
-
-                            documento_cargado.Entidad.Saldo = (documento_cargado.Entidad.Saldo + documento_cargado.Total);
+                            // Invoices, debit notes and debit adjustments come off the balance; credit
+                            // notes and credit adjustments go back on it.
+                            bool es_debe = documento_cargado.Tipo_docum == Documento.Factura_Presupuesto || documento_cargado.Tipo_docum == Documento.NDA || documento_cargado.Tipo_docum == Documento.Cta_cte_debit;
+                            documento_cargado.Entidad.Saldo = (documento_cargado.Entidad.Saldo + (es_debe ? -documento_cargado.Total : documento_cargado.Total));
                             EntidadNegocio.ActualizarSaldo(documento_cargado.Entidad);
                         }
                     }
