@@ -95,8 +95,8 @@ namespace DeltaGestion.GUI
             }
 
             cmbAccionPrecio.DataSource = DiccionarioAccion.ToList<KeyValuePair<String, short>>();
-            cmbAccionPrecio.ValueMember = Idioma.Palabras.PALABRA_KEY;
-            cmbAccionPrecio.DisplayMember = Idioma.Palabras.PALABRA_VALUE;
+            cmbAccionPrecio.ValueMember = Idioma.Palabras.PALABRA_VALUE;
+            cmbAccionPrecio.DisplayMember = Idioma.Palabras.PALABRA_KEY;
 
             if (_promo_recargo != null)
             {

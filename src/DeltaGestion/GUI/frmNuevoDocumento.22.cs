@@ -56,7 +56,7 @@ namespace DeltaGestion.GUI
             Cantidad = COL_CANTIDAD,
             Precio_unitario = COL_PRECIO_NETO,
             Iva = COL_ARTICULO_IVA_PORC,
-            lista_precio = COL_LISTA_PRECIO,
+            lista_precio = COL_ARTICULO_UM,
             Descuento_x_promos = COL_LISTA_PRECIO
         }
 

@@ -161,7 +161,7 @@ namespace DeltaGestion.GUI
                     // The loop stops at the first row with no "tipo" value. Rows after it are not
                     // repriced.
                     if (dgvDocumento.Rows[row.Index].Cells["tipo"].Value == null) return;
-                    ActualizarPrecioPromoRecargo(row.Index, promo_recargo, true);
+                    ActualizarPrecioPromoRecargo(row.Index, promo_recargo, false);
 
                     try
                     {
@@ -176,7 +176,7 @@ namespace DeltaGestion.GUI
                                     // The unit list holds UnidadMedida objects, so their prices
                                     // are changed in place. Switching units after this keeps the
                                     // adjusted price.
-                                    unidad.Precio_venta = CalcularPromoRecargoPrecio(unidad.Precio_venta, promo_recargo, true);
+                                    unidad.Precio_venta = CalcularPromoRecargoPrecio(unidad.Precio_venta, promo_recargo, false);
                                 }
                             }
                         }
@@ -217,7 +217,7 @@ namespace DeltaGestion.GUI
                             // The price comes from reversing the adjustment held in the row's own
                             // cmb_promo_recargo tag, not the bare id built by the caller. Rows
                             // tagged with a different entry are left as they are.
-                            decimal precio_nuevo = CalcularPromoRecargoPrecio(precio, promo_recargo_item, false);
+                            decimal precio_nuevo = CalcularPromoRecargoPrecio(precio, promo_recargo_item, true);
                             
                             if (dgvDocumento.Rows[row.Index].Cells["precio"].OwningColumn != null)
                             {
@@ -241,7 +241,7 @@ namespace DeltaGestion.GUI
                                 {
                                     foreach (UnidadMedida unidad in cell_combo.Items)
                                     {
-                                        unidad.Precio_venta = CalcularPromoRecargoPrecio(unidad.Precio_venta, promo_recargo_item, false);
+                                        unidad.Precio_venta = CalcularPromoRecargoPrecio(unidad.Precio_venta, promo_recargo_item, true);
                                     }
                                 }
                             }

@@ -108,7 +108,7 @@ namespace DeltaGestion.GUI
                         int id_lista = 0;
                         if (cmbListaPrecio.SelectedItem != null)
                         {
-                            id_lista = ((ListaPrecio)cmbListaPrecio.SelectedItem).Id_precio_lista;
+                            id_lista = ((ListaPrecio)cmbListaPrecio.SelectedItem).Id;
                         }
                         frmConfirmarListaPrecio frm = new frmConfirmarListaPrecio(articulo.Id, id_lista);
                         DialogResult dr = frm.ShowDialog(this, true);
@@ -314,7 +314,7 @@ namespace DeltaGestion.GUI
                 {
                     // The promo or surcharge changes the row price and then each unit's price.
                     // Prices picked later from the units already include it.
-                    ActualizarPrecioPromoRecargo(RowIndex, promo_recargo_aplicada, true);
+                    ActualizarPrecioPromoRecargo(RowIndex, promo_recargo_aplicada, false);
 
                     if (articulo.UnidadesMedidas != null)
                     {

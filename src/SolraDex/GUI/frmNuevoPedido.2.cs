@@ -147,8 +147,8 @@ namespace DeltaGestion.GUI
             this.cmbPais.ValueMember = "Codigo";
             this.txtCodPais.Text = ((Pais)this.cmbPais.SelectedItem).Codigo;
             this.cmbListaPrecio.DataSource = DatosGenerales.listas_precio;
-            this.cmbListaPrecio.DisplayMember = "Descripcion";
-            this.cmbListaPrecio.ValueMember = "Codigo";
+            this.cmbListaPrecio.DisplayMember = "Nombre";
+            this.cmbListaPrecio.ValueMember = "Id";
             // Reattached only after every combo and checkbox has its final value, so the first
             // user change is the first event.
             cmbCondicionFiscal.SelectedValueChanged += cmbCondicionFiscal_SelectedValueChanged;
