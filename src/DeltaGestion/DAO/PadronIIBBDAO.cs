@@ -168,7 +168,7 @@ namespace DeltaGestion.DAO
                     Escapar(registro.Tipo_inscripcion),
                     Utils.Boolean2MySQL(registro.Alta),
                     Utils.Boolean2MySQL(registro.Hubo_cambio_alicuota),
-                    Utils.Number2MySQL(registro.Alicuota),
+                    registro.Alicuota.ToString(CultureInfo.InvariantCulture),
                     registro.Numero_grupo.ToString("0")));
             }
 

@@ -93,7 +93,7 @@ namespace DeltaGestion.GUI
                         switch (this.tipo_padron)
                         {
                             case TipoPadron.Retencion:
-                                if (descripcion_padron == "ai")
+                                if (descripcion_padron == "de PERCEPCIONES")
                                 {
                                     if (!importacion.autoconfirma)
                                     {
@@ -104,7 +104,7 @@ namespace DeltaGestion.GUI
                                 }
                                 break;
                             case TipoPadron.Percepcion:
-                                if (descripcion_padron == "aj")
+                                if (descripcion_padron == "de RETENCIONES")
                                 {
                                     if (!importacion.autoconfirma)
                                     {

@@ -43,7 +43,7 @@ namespace DeltaGestion.GUI
                 // Marking the key handled suppresses the default Enter handling, such as the beep
                 // in a single-line textbox.
                 e.Handled = true;
-                if (String.IsNullOrEmpty(txtRutaPadronPercepcion.Text)) BuscarArchivoPadron((TextBoxEx)sender);
+                if (String.IsNullOrEmpty(((TextBoxEx)sender).Text)) BuscarArchivoPadron((TextBoxEx)sender);
                 else MessageBox.Show("Ingrese la ruta del archivo a importar.");
             }
         }

@@ -196,7 +196,7 @@ namespace DeltaGestion.Objetos.AFIP {
             rows = PadronIIBBDAO.ExisteRegistroPadron(registro);
 
             if (rows != null) {
-                return Convert.ToInt32(rows.Rows.Count);
+                return Convert.ToInt32(rows.Rows[0]["CANTIDAD"]);
             }
             return 0;
         }
@@ -474,8 +474,8 @@ namespace DeltaGestion.Objetos.AFIP {
             if (DBNull.Value != registro["alta"]) {
                 registro_padron.Alta = Convert.ToBoolean(registro["alta"]);
             }
-            if (DBNull.Value != registro["hubo_cambio_alicuota"]) {
-                registro_padron.Hubo_cambio_alicuota = Convert.ToBoolean(registro["hubo_cambio_alicuota"]);
+            if (DBNull.Value != registro["cambio_alicuota"]) {
+                registro_padron.Hubo_cambio_alicuota = Convert.ToBoolean(registro["cambio_alicuota"]);
             }
             if (DBNull.Value != registro["alicuota"]) {
                 registro_padron.Alicuota = (decimal)registro["alicuota"];
