@@ -506,10 +506,10 @@ namespace DeltaGestion.Negocio
             {
                 servicio.Id = Convert.ToInt32(row["ID"]);
             }
-            if (row["ENTIDAD"] != DBNull.Value)
+            if (row["ID_ENTIDAD"] != DBNull.Value)
             {
                 // The entity gets only its Id plus the optional names, not a full load.
-                servicio.Entidad = new Entidad() { Id = Convert.ToInt32(row["ENTIDAD"]) };
+                servicio.Entidad = new Entidad() { Id = Convert.ToInt32(row["ID_ENTIDAD"]) };
                 if (row.Table.Columns.Contains("ENTIDAD_RSOCIAL"))
                 {
                     if (row["ENTIDAD_RSOCIAL"] != DBNull.Value)
@@ -530,15 +530,15 @@ namespace DeltaGestion.Negocio
                 servicio.Nombre = Convert.ToString(row["NOMBRE"]);
             }
 
-            if (row["PERIODICIDAD"] != DBNull.Value)
+            if (row["ID_PERIODICIDAD_SERVICIO"] != DBNull.Value)
             {
                 // The cast from Int16 does not validate the value, so an undefined number yields
                 // an enum value outside the declared members.
-                servicio.Periodicidad_servicio = (ServicioRecurrente.Periodicidad)Convert.ToInt16(row["PERIODICIDAD"]);
+                servicio.Periodicidad_servicio = (ServicioRecurrente.Periodicidad)Convert.ToInt16(row["ID_PERIODICIDAD_SERVICIO"]);
             }
-            if (row["CICLO_SERVICIO"] != DBNull.Value)
+            if (row["ID_CICLO_SERVICIO"] != DBNull.Value)
             {
-                servicio.Ciclo_servicio = (ServicioRecurrente.Ciclo)Convert.ToInt16(row["CICLO_SERVICIO"]);
+                servicio.Ciclo_servicio = (ServicioRecurrente.Ciclo)Convert.ToInt16(row["ID_CICLO_SERVICIO"]);
             }
 
             if (row["MES_VENCIDO"] != DBNull.Value)
@@ -556,9 +556,9 @@ namespace DeltaGestion.Negocio
                 servicio.Ultimo_periodo_hasta = Convert.ToDateTime(row["ULTIMO_PERIODO_HASTA"]);
             }
 
-            if (row["ULTIMA_FACTURA"] != DBNull.Value)
+            if (row["ID_ULTIMA_FACTURA"] != DBNull.Value)
             {
-                int doc_id = Convert.ToInt32(row["ULTIMA_FACTURA"]);
+                int doc_id = Convert.ToInt32(row["ID_ULTIMA_FACTURA"]);
                 // The full document is constructed only when CargarUltimaFactura is true.
                 // Otherwise a stub holding just the Id is stored.
                 if (CargarUltimaFactura)
@@ -607,29 +607,29 @@ namespace DeltaGestion.Negocio
                 item.Id_lista_precio = Convert.ToInt16(registro["ID_LISTA_PRECIO"]);
             }
 
-            if (registro["ITEM_TEXTO"] != DBNull.Value)
+            if (registro["TEXTO"] != DBNull.Value)
             {
-                item.Texto = Convert.ToString(registro["ITEM_TEXTO"]);
+                item.Texto = Convert.ToString(registro["TEXTO"]);
             }
 
-            if (registro["ITEM_DESDE"] != DBNull.Value)
+            if (registro["FECHA_DESDE"] != DBNull.Value)
             {
-                item.Fecha_desde = Convert.ToDateTime(registro["ITEM_DESDE"]);
+                item.Fecha_desde = Convert.ToDateTime(registro["FECHA_DESDE"]);
             }
 
-            if (registro["ITEM_HASTA"] != DBNull.Value)
+            if (registro["FECHA_HASTA"] != DBNull.Value)
             {
-                item.Fecha_hasta = Convert.ToDateTime(registro["ITEM_HASTA"]);
+                item.Fecha_hasta = Convert.ToDateTime(registro["FECHA_HASTA"]);
             }
 
-            if (registro["ITEM_POSICION"] != DBNull.Value)
+            if (registro["POSICION"] != DBNull.Value)
             {
-                item.Posicion = Convert.ToInt16(registro["ITEM_POSICION"]);
+                item.Posicion = Convert.ToInt16(registro["POSICION"]);
             }
 
-            if (registro["ITEM_NUNCA_FACTURADO"] != DBNull.Value)
+            if (registro["NUNCA_FACTURADO"] != DBNull.Value)
             {
-                item.Nunca_facturado = Convert.ToBoolean(registro["ITEM_NUNCA_FACTURADO"]);
+                item.Nunca_facturado = Convert.ToBoolean(registro["NUNCA_FACTURADO"]);
             }
 
         }
