@@ -18,10 +18,11 @@ namespace DeltaGestion
         /// <summary>Error log text; EXCEP is replaced by the exception message.</summary>
         public const string EXCEPCION = "Error al revisar el padrón de IIBB: EXCEP";
 
-        /// <summary>Registry type of the IIBB services registry; its name is hidden data.</summary>
-        public static string PadronIIBBServices
-        {
-            get { throw new NotSupportedException("El tipo de padrón es un dato oculto que no forma parte de las fuentes."); }
-        }
+        /// <summary>
+        /// Registry type the invoice looks its IIBB perception up in: the padron file's type code of a
+        /// perception registry ("aj"; "ai" is a withholding one, see frmImportarPadronIIBB), stored
+        /// as tipo_padron by the import.
+        /// </summary>
+        public const string PadronIIBBServices = "aj";
     }
 }
