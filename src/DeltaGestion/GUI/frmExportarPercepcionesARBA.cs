@@ -391,9 +391,9 @@ namespace DeltaGestion.GUI
         }
 
         /// <summary>
-        /// Builds the name without an extension. The date and period are joined without a
-        /// separator, and the batch text is used as typed. Example:
-        /// PERCEPCIONES_ARBA_&lt;cuit&gt;_20240316SegundaQuincena_Lote_&lt;lote&gt;_Exportación.
+        /// Builds the .txt name the export zips (".txt" becomes ".zip"). The date and period are
+        /// joined without a separator, and the batch text is used as typed. Example:
+        /// PERCEPCIONES_ARBA_&lt;cuit&gt;_20240316SegundaQuincena_Lote_&lt;lote&gt;_Exportación.txt.
         /// </summary>
         private String ObtenerNombreExportacion(DateTime desde, ARBA.Periodo periodo)
         {
@@ -414,7 +414,7 @@ namespace DeltaGestion.GUI
             String prefijo = "PERCEPCIONES_ARBA";
             String separador = "_";
             long cuit = Configuracion.Parametros.Cuit;
-            String nombre_archivo = prefijo + separador + cuit.ToString() + "_" + desde.ToString("yyyyMMdd", CultureInfo.InvariantCulture) + nombre_periodo + "_Lote" + "_" + txtLote.Text + "_Exportación";
+            String nombre_archivo = prefijo + separador + cuit.ToString() + "_" + desde.ToString("yyyyMMdd", CultureInfo.InvariantCulture) + nombre_periodo + "_Lote" + "_" + txtLote.Text + "_Exportación.txt";
             return nombre_archivo;
 
         }

@@ -96,6 +96,8 @@ namespace DeltaGestion.Objetos.AFIP
             // the same generic message. The original exception is not passed on.
             try
             {
+                // ruta_exportacion is the export's own folder (the form names one per run).
+                Directory.CreateDirectory(ruta_exportacion);
                 string txt_path = Path.Combine(ruta_exportacion, DocumentoNegocio.ExportacionMisComprobantesNombreArchivoTXT);
                 // Every row was built with a leading newline, so trimming the start drops only the
                 // blank first line and the file starts with the first row. TrimStart takes a set
@@ -210,6 +212,7 @@ namespace DeltaGestion.Objetos.AFIP
             {
                 // Both exports write to the same TXT and ZIP file names. Running one after the
                 // other in the same folder overwrites the earlier output.
+                Directory.CreateDirectory(ruta_exportacion);
                 string txt_path = Path.Combine(ruta_exportacion, DocumentoNegocio.ExportacionMisComprobantesNombreArchivoTXT);
                 File.WriteAllText(txt_path, datos.TrimStart(Environment.NewLine.ToCharArray()), System.Text.Encoding.GetEncoding("iso-8859-1"));
 

@@ -31,7 +31,7 @@ namespace DeltaGestion.Objetos.AFIP
             List<SIAPAlicuota> lineas_alicuotas = new List<SIAPAlicuota>();
 
             List<Documento> docus = DocumentoNegocio.CargarDocumentos(
-                DocumentoNegocio.Cargar.Cabecera, 0, desde, hasta, tipos, 0, false, 0,
+                DocumentoNegocio.Cargar.Cabecera, 0, desde, hasta, DocumentoNegocio.ObtenerTipoDocumsOmitidosDesdeTipoDocumsAceptados(tipos), 0, false, 0,
                 0, false, false, false, false, null, false, 0, false, 0, "");
 
 
