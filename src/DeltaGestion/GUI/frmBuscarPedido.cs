@@ -189,7 +189,7 @@ namespace DeltaGestion.GUI
             {
                 // The subscriber gets the order before the dialog closes; with no subscriber the
                 // dialog still closes.
-                Pedido p = new Pedido(id, false, false);
+                Pedido p = new Pedido(id, true);
                 if (pedidoSeleccionado != null)
                 {
                     pedidoSeleccionado(p);

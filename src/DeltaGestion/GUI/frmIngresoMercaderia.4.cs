@@ -50,7 +50,7 @@ namespace DeltaGestion.GUI
             if (anyadir_fila == true)
             {
                 // AGREGAMOS UNA NUEVA FILA AL GRID
-                dgvDocumento.CurrentCell = dgvDocumento.Rows[dgvDocumento.Rows.Add()].Cells["colArticulo"];
+                dgvDocumento.CurrentCell = dgvDocumento.Rows[dgvDocumento.Rows.Add()].Cells[Columnas.CodigoArticulo];
             }
 
             // Returns the index of the new row, or of the current row when none was added.
@@ -60,7 +60,7 @@ namespace DeltaGestion.GUI
         private void siguienteFila()
         {
             // Throws when the current row is already the last one.
-            dgvDocumento.CurrentCell = dgvDocumento.Rows[dgvDocumento.CurrentCell.RowIndex + 1].Cells["colArticulo"];
+            dgvDocumento.CurrentCell = dgvDocumento.Rows[dgvDocumento.CurrentCell.RowIndex + 1].Cells[Columnas.CodigoArticulo];
         }
 
         private Boolean filaSinDatos(Int32 rowIndex)
@@ -195,11 +195,11 @@ namespace DeltaGestion.GUI
             {
                 try
                 {
-                    if (dgvDocumento.Columns[e.ColumnIndex].Name == "colDescripcion")
+                    if (dgvDocumento.Columns[e.ColumnIndex].Name == Columnas.Articulo)
                     {
-                        // Entering the description cell moves the current cell to colArticulo of
+                        // Entering the description cell moves the current cell to the code cell of
                         // the same row.
-                        dgvDocumento.CurrentCell = dgvDocumento.Rows[e.RowIndex].Cells["colArticulo"];
+                        dgvDocumento.CurrentCell = dgvDocumento.Rows[e.RowIndex].Cells[Columnas.CodigoArticulo];
                     }
                 }
                 catch
@@ -246,7 +246,7 @@ namespace DeltaGestion.GUI
             // CON LA INFORMACION QUE HAY EN EL DATAGRIDVIEW
             if (editando == true)
             {
-                if (dgvDocumento.Columns[e.ColumnIndex].Name == "colArticulo")
+                if (dgvDocumento.Columns[e.ColumnIndex].Name == Columnas.CodigoArticulo)
                 {
                     BuscarArticulo(e.RowIndex);
                     return;

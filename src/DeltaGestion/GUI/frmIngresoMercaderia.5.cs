@@ -86,20 +86,20 @@ namespace DeltaGestion.GUI
                             {
                                 DataGridViewRow actual2 = (DataGridViewRow)actual;
                                 ++fila;
-                                // A row is skipped only when id_articulo, codigo_interno and
-                                // cantidad are all null, such as the empty new-row line.
-                                if (actual2.Cells["id_articulo"].Value != null || actual2.Cells["codigo_interno"].Value != null || actual2.Cells["cantidad"].Value != null)
+                                // A row is skipped only when the id, code and quantity cells
+                                // are all null, such as the empty new-row line.
+                                if (actual2.Cells[Columnas.IdArticulo].Value != null || actual2.Cells[Columnas.CodigoArticulo].Value != null || actual2.Cells[Columnas.Cantidad].Value != null)
                                 {
                                     DeltaGestion.Objetos.DocumentoItem item = new DeltaGestion.Objetos.DocumentoItem();
                                     int id_art = 0;
                                     decimal imp_cant = 0M;
                                     string unid = string.Empty;
 
-                                    if (dgvDocumento["id_articulo", actual2.Index].Value != null)
+                                    if (dgvDocumento[Columnas.IdArticulo, actual2.Index].Value != null)
                                     {
                                         // If parsing fails, id_art stays 0 and the row is rejected
                                         // below as an invalid article.
-                                        int.TryParse(dgvDocumento["id_articulo", actual2.Index].Value.ToString(), out id_art);
+                                        int.TryParse(dgvDocumento[Columnas.IdArticulo, actual2.Index].Value.ToString(), out id_art);
                                     }
                                     if (id_art < 1)
                                     {
@@ -107,11 +107,11 @@ namespace DeltaGestion.GUI
                                         return;
                                     }
 
-                                    if (dgvDocumento["cantidad", actual2.Index].Value != null)
+                                    if (dgvDocumento[Columnas.Cantidad, actual2.Index].Value != null)
                                     {
                                         // An unparseable quantity is left at 0 and then rejected
                                         // by the zero check.
-                                        decimal.TryParse(dgvDocumento["cantidad", actual2.Index].Value.ToString(), out imp_cant);
+                                        decimal.TryParse(dgvDocumento[Columnas.Cantidad, actual2.Index].Value.ToString(), out imp_cant);
                                     }
 
                                     // The article is loaded by id, and its Codigo and Descripcion
@@ -134,7 +134,7 @@ namespace DeltaGestion.GUI
                                     // The unit cell may hold a short unit id, which is resolved to
                                     // its name, or the name itself as a string. Any other type
                                     // leaves the unit empty.
-                                    var x_art = dgvDocumento["unidadMedida", actual2.Index];
+                                    var x_art = dgvDocumento[Columnas.UnidadMetrica, actual2.Index];
                                     if (x_art.Value != null)
                                     {
                                         if (x_art.ValueType == typeof(short))
@@ -246,7 +246,7 @@ namespace DeltaGestion.GUI
                                             // items belong to it.
                                             foreach (int id_ped in items_entregados.Select(i => i.Id_pedido).Distinct().ToList())
                                             {
-                                                DeltaGestion.Objetos.Pedido pedido = new DeltaGestion.Objetos.Pedido(id_ped, true, false);
+                                                DeltaGestion.Objetos.Pedido pedido = new DeltaGestion.Objetos.Pedido(id_ped, true);
                                                 DeltaGestion.Negocio.PedidosNegocio.AsociarDocumento(pedido, NuevoDocumento);
                                                 DeltaGestion.Negocio.PedidosNegocio.ComprobarEstadoPedido(pedido);
                                             }

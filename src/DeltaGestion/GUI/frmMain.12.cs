@@ -27,10 +27,8 @@ namespace DeltaGestion.GUI
                     foreach (Articulo articulo in articulos)
                     {
                         analizados++;
-                        // A null list is replaced with an empty one, so the article is counted as
-                        // having no barcodes rather than throwing on Count.
-                        if (articulo.Codigos_barra == null)
-                            articulo.Codigos_barra = new System.ComponentModel.BindingList<CodigoBarrasArticulo>();
+                        // The list load does not bring the barcodes: read the article's stored ones.
+                        articulo.Codigos_barra = new System.ComponentModel.BindingList<CodigoBarrasArticulo>(CodigoBarrasArticuloNegocio.CargarCodigosBarraArticulo(CodigoBarrasArticuloNegocio.Cargar.ConArticulo, articulo.Id));
                         // Articles that already have any barcode are only counted; codes are
                         // generated only for articles with none.
                         if (articulo.Codigos_barra.Count > 0)

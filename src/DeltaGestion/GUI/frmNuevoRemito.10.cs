@@ -617,7 +617,7 @@ namespace DeltaGestion.GUI
                                         // and has its state rechecked only once.
                                         foreach (int id_pedido in items_entregados.Select(item_pedido => item_pedido.Id_pedido).Distinct().ToList())
                                         {
-                                            Pedido pedido = new Pedido(id_pedido, false, false);
+                                            Pedido pedido = new Pedido(id_pedido, true);
                                             PedidosNegocio.AsociarDocumento(pedido, NuevoRemito);
                                             PedidosNegocio.ComprobarEstadoPedido(pedido);
                                         }

@@ -264,7 +264,7 @@ namespace DeltaGestion.GUI
 												while (enumerator3.MoveNext())
 												{
 													int id = enumerator3.Current;
-													Pedido p2 = new Pedido(id, false, true);
+													Pedido p2 = new Pedido(id, true);
 													PedidosNegocio.AsociarDocumento(p2, NuevoDocumento);
 													PedidosNegocio.ComprobarEstadoPedido(p2);
 												}

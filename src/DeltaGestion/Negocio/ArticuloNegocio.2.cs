@@ -96,7 +96,7 @@ namespace DeltaGestion.Negocio
                         }
                         if (articulo.Stock_actual >= 0)
                         {
-                            ArticuloNegocio.RegistrarMovimientoStock(articulo.Id, doc.Id, 0, articulo.Stock_actual, fecha);
+                            ArticuloNegocio.RegistrarMovimientoStock(articulo.Id, doc.Id, articulo.Stock_actual, 0, fecha);
                         }
                         else if (articulo.Stock_actual < 0)
                         {
@@ -126,7 +126,7 @@ namespace DeltaGestion.Negocio
 
                             if (faltante >= 0)
                             {
-                                ArticuloNegocio.RegistrarMovimientoStock(articulo.Id, doc.Id, 0, faltante, fecha);
+                                ArticuloNegocio.RegistrarMovimientoStock(articulo.Id, doc.Id, faltante, 0, fecha);
                             }
                             else if (faltante < 0)
                             {

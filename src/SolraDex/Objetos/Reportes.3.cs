@@ -286,7 +286,9 @@ namespace DeltaGestion.Objetos
                 fila.ArticuloDescripcion = art.Descripcion;
                 fila.Precio = art.Precio_venta;
 
-                // Only the first barcode is shown; articles with none keep the field unset.
+                // Only the first barcode is shown; articles with none keep the field unset. The
+                // list load does not bring the barcodes, so the article's stored ones are read.
+                art.Codigos_barra = new System.ComponentModel.BindingList<CodigoBarrasArticulo>(CodigoBarrasArticuloNegocio.CargarCodigosBarraArticulo(CodigoBarrasArticuloNegocio.Cargar.ConArticulo, art.Id));
                 if (art.Codigos_barra != null)
                 {
                     if (art.Codigos_barra.Count > 0)
