@@ -217,8 +217,8 @@ namespace DeltaGestion.GUI
 
             cmbCondicionFiscal_SelectedValueChanged(null, EventArgs.Empty);
             cmbCondicionVenta.DataSource = DatosGenerales.condiciones_venta;
-            cmbCondicionVenta.DisplayMember = "detalle";
-            cmbCondicionVenta.ValueMember = "codigo";
+            cmbCondicionVenta.DisplayMember = "Nombre";
+            cmbCondicionVenta.ValueMember = "Id";
 
             btnGrabarDocumento.GotFocus += btnGrabarDocumento_GotFocus;
             btnGrabarDocumento.LostFocus += btnGrabarDocumento_LostFocus;

@@ -9,7 +9,7 @@ namespace DeltaGestion.GUI
     {
         private bool PuedeAgregarMasItems()
         {
-            bool resultado = false;
+            bool resultado = true;
 
             if (dgvDocumento != null)
             {
@@ -19,11 +19,11 @@ namespace DeltaGestion.GUI
                     // trips once the tenth row exists.
                     if (dgvDocumento.Rows.Count >= CantidadMaximaItems())
                     {
-                        // The result is true only when the cap is reached, and the user is told
+                        // The result is false once the cap is reached, and the user is told
                         // before it returns.
-                        resultado = true;
+                        resultado = false;
 
-                        DialogResult rdo = MessageBox.Show(S.Get(INFORMACION), S.Get(SE_HA_ALCANZADO_LA_CANTIDAD_MAXIMA_ITEMS), MessageBoxButtons.OK, MessageBoxIcon.Information);
+                        DialogResult rdo = MessageBox.Show(S.Get(SE_HA_ALCANZADO_LA_CANTIDAD_MAXIMA_ITEMS), S.Get(INFORMACION), MessageBoxButtons.OK, MessageBoxIcon.Information);
                     }
                 }
             }

@@ -88,6 +88,7 @@ namespace DeltaGestion.GUI
 
             // Set before the SelectedIndexChanged handler is attached, so clearing the type here
             // does not trigger cargarJurisdicciones.
+            cmbTipo.Items.AddRange(new object[] { string.Empty, percepcion_provincial, percepcion_nacional });
             cmbTipo.SelectedIndex = -1;
 
             cmbPercepcion.Text = "";
