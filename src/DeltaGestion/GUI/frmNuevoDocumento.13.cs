@@ -165,9 +165,9 @@ namespace DeltaGestion.GUI
             bool result = true;
             foreach (System.Windows.Forms.DataGridViewCell d in this.dgvDocumento.Rows[rowIndex].Cells)
             {
-                // Skips every cell whose column name is neither "System.Int32" nor
+                // Skips every cell whose column type is neither "System.Int32" nor
                 // "System.Decimal"; only those columns decide whether the row counts as empty.
-                string pepe = d.OwningColumn.Name;
+                string pepe = Convert.ToString(d.OwningColumn.ValueType);
                 if (pepe != "System.Int32" && pepe != "System.Decimal")
                     continue;
                 if (d.Value != null)

@@ -237,7 +237,7 @@ namespace DeltaGestion.GUI
                     imputarComprobanteExternoToolStripMenuItem.Visible = true;
                     ArmarMenuPromosDescuentos();
                     break;
-                case (short)Documento.TipoDocum.NotaPedidoACliente:
+                case (short)Documento.TipoDocum.Presupuesto:
                     NuevoDocumento.Afecta_stock = false;
                     deshabilitarRecibo();
                     this.btnGrabarDocumento.Text = Mensajes.btnGrabarPresupuesto_text;
@@ -311,7 +311,7 @@ namespace DeltaGestion.GUI
             {
                 case (short)Documento.TipoDocum.Remito:
                 case (short)Documento.TipoDocum.Pedido:
-                case (short)Documento.TipoDocum.NotaPedidoACliente:
+                case (short)Documento.TipoDocum.Presupuesto:
                     if (doc_imputado != null)
                         CargarDocumento(
                             doc_imputado,

@@ -154,10 +154,7 @@ namespace DeltaGestion.GUI
                                 foreach (DataGridViewRow row in dgvDocumento.Rows)
                                 {
                                     filaActual = filaActual + 1;
-                                    // filaActual counts from 1 while rowIndex comes from the
-                                    // grid's 0-based index, so the row that gets skipped is the
-                                    // one whose position plus one equals rowIndex.
-                                    if (filaActual != rowIndex) //Si no se trata de la misma fila donde estoy parado
+                                    if (filaActual - 1 != rowIndex) //Si no se trata de la misma fila donde estoy parado
                                     {
                                         //Obtengo el id del articulo en la linea
                                         int intIdArtTmp = 0;
@@ -318,12 +315,10 @@ namespace DeltaGestion.GUI
                         if (intIdArticuloTmp > 0)
                         {
                             // Counts other lines with the same article. The result is true when
-                            // stock is short.
-                            return validar_cantidad_articulo(rowNum, true);
+                            // stock is enough.
+                            return !validar_cantidad_articulo(rowNum, true);
                         }
 
-                        // A row above with no article returns true, the same value as a stock
-                        // shortage.
                         return true;
                     }
                 }

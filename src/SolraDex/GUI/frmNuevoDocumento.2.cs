@@ -190,7 +190,7 @@ namespace DeltaGestion.GUI {
                     // When the quantity is valid, a barcode-entered article that now appears more
                     // than once may be merged into its first row, depending on
                     // Configuracion.Barcode_AgruparItems.
-                    if (validar_cantidad_articulo(RowIndex, true))
+                    if (!validar_cantidad_articulo(RowIndex, true))
                     {
                         //verificamos si se agrupan los items del barcode
                         Articulo articuloFila = null;
@@ -320,9 +320,9 @@ namespace DeltaGestion.GUI {
                         return;
                     }
                     // Entered prices are treated as VAT-inclusive only when the setting for this
-                    // document type allows it (Tipo_docum 2 has its own setting) and VAT is
+                    // document type allows it (quotes have their own setting) and VAT is
                     // itemised. In any other case the price is kept as typed.
-                    if (NuevoDocumento.Tipo_docum == 2)
+                    if (NuevoDocumento.Tipo_docum == (short)Documento.TipoDocum.Presupuesto)
                     {
                         if (!Configuracion.FacturadorPresupuestoPreciosManualIncluyenIVA)
                         {
@@ -459,7 +459,7 @@ namespace DeltaGestion.GUI {
                     {
                         if (dgvDocumento.Rows[RowIndex].Cells["total"].Value == null) return;
                         bool interrumpir = false;
-                        if (NuevoDocumento.Tipo_docum == 2)
+                        if (NuevoDocumento.Tipo_docum == (short)Documento.TipoDocum.Presupuesto)
                         {
                             if (!Configuracion.FacturadorPresupuestoPreciosManualIncluyenIVA)
                             {

@@ -61,7 +61,6 @@ namespace DeltaGestion.GUI
                 {
                     txtCodProv.Text = dePaises.Mostrar_codigo(txtCodProv.Text);
                     cmbProvincia.SelectedValue = prov.Id;
-                    MessageBox.Show("Disculpe, el c℡igo indicado no existe.");
                 }
                 else
                 {
@@ -109,7 +108,6 @@ namespace DeltaGestion.GUI
                 {
                     txtCodPais.Text = dePaises.Mostrar_codigo(txtCodPais.Text);
                     cmbPais.SelectedValue = pais.Id;
-                    MessageBox.Show("Disculpe pero el C㤩igo de Pais especificado no existe.");
                 }
                 else
                 {
