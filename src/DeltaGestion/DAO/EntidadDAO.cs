@@ -590,7 +590,7 @@ namespace DeltaGestion.DAO
             string sql =
                 "SELECT convert(" +
                 "SUBSTRING_INDEX(codigo, '.', -1)," + // Estamos ordenando por la parte despues del punto
-                "UNSIGNED INTEGER)+1 AS max " +
+                "UNSIGNED INTEGER) AS max " +
                 "FROM " +
                 tabla_defecto +
                 " WHERE Id_empresa = '" +

@@ -22,7 +22,7 @@ namespace DeltaGestion.GUI
             {
                 // Code and tax ID checks have their own outcome; when either fails the save stops
                 // here without the shared missing-data message below.
-                if ((!revisarCodCliente()) || (!revisarCUITCliente()))
+                if ((!revisarCodCliente()) || (revisarCUITCliente()))
                 {
                     return;
                 }
@@ -145,8 +145,8 @@ namespace DeltaGestion.GUI
                 }
                 else
                 {
-                    // A new record always gets a fresh Entidad, but phone numbers already on the
-                    // current one are carried over so they are not lost.
+                    // A new record always gets a fresh Entidad, but phone numbers and e-mails already
+                    // on the current one are carried over so they are not lost.
                     if (_esNuevo)
                     {
                         List<Objetos.EntidadTelefono> EntTelef = new List<Objetos.EntidadTelefono>();
@@ -161,8 +161,10 @@ namespace DeltaGestion.GUI
                         else
                             EntTelef = new List<Objetos.EntidadTelefono>();
 
+                        var EntEmails = EntidadActual != null ? EntidadActual.Emails : null;
                         EntidadActual = new Entidad();
                         EntidadActual.Telefonos = EntTelef;
+                        if (EntEmails != null) EntidadActual.Emails = EntEmails;
                     }
 
                     EntidadActual.Codigo = txtCodCliente.Text;

@@ -112,9 +112,8 @@ namespace DeltaGestion.GUI
 
             if (dlg.hubo_cambios)
             {
-                // The statement is rebuilt with the current filters: unchecked date pickers pass
-                // null, and the operation type is the combo's selected index cast to the enum.
-                var reporte = Objetos.Reportes.ReporteCuentaCorriente(EntidadActual, chkMostrarMonedaOriginal.Checked, chk_multi_moneda.Checked, dtpDesde.Checked ? (DateTime?)dtpDesde.Value : null, dtpHasta.Checked ? (DateTime?)dtpHasta.Value : null, tieneEntidadesRelacionadas, DatosGenerales.presupuestos_en_ccte, (ReporteCuentaCorriente.TipoOperacion)cbTipoOperacion.SelectedIndex);
+                // The statement is rebuilt as CargarCuentaCorriente builds it, with its debt subreport.
+                var reporte = Objetos.Reportes.ReporteCuentaCorriente(EntidadActual, true, true, null, null, false, true, tipo_operacion_cc);
 
                 // The debt subreport is emptied when there is no pending debt, so
                 // CargarDeudaPendiente below shows an empty grid.
@@ -229,9 +228,9 @@ namespace DeltaGestion.GUI
                 //DELETE
                 if (e.KeyData == Keys.Delete)
                 {
-                    // The id is read from the "id_comprobante" cell of the current row; a
+                    // The id is read from the "Id" cell of the current row; a
                     // non-positive id does nothing.
-                    int id_comprobante = Convert.ToInt32(dgvCuentaCorriente.Rows[dgvCuentaCorriente.CurrentRow.Index].Cells["id_comprobante"].Value);
+                    int id_comprobante = Convert.ToInt32(dgvCuentaCorriente.Rows[dgvCuentaCorriente.CurrentRow.Index].Cells["Id"].Value);
                     if (id_comprobante > 0)
                     {
                         // The document is loaded with its point of sale only, which is read

@@ -8,15 +8,8 @@ namespace DeltaGestion.GUI
 {
     public partial class frmABMEntidades : FormEx
     {
-        // Filters of the current account statement read when the account is rebuilt after an
-        // imputation.
+        // Imputation by due date, passed to the imputation dialog.
         private CheckBox ce_ImputarDocPorFechaVto;
-        private CheckBox chkMostrarMonedaOriginal;
-        private CheckBox chk_multi_moneda;
-        private DateTimePicker dtpDesde;
-        private DateTimePicker dtpHasta;
-        private ComboBox cbTipoOperacion;
-        private bool tieneEntidadesRelacionadas;
         private bool scanearGrillaVentas;
 
         public enum DatePart

@@ -24,9 +24,10 @@ namespace DeltaGestion.GUI
                 null, null, false, true,
                 tipo_operacion_cc);
 
-            // Reset to the default colour before the text changes; the configured colour is
-            // applied further down.
+            // Reset to the default colour and an empty text before the text changes; the
+            // configured colour is applied further down.
             txtSaldoActual.BackColor = SystemColors.Window;
+            txtSaldoActual.Text = "";
 
             // Reset before reading the report so flags left from the previously shown entity never
             // carry over.
@@ -110,7 +111,9 @@ namespace DeltaGestion.GUI
                 lblEntidadSinMovimientos.Show();
             }
 
-            // With no pending debt on either side, dashes stand in for the debt amounts.
+            // With no pending debt on either side, dashes stand in for the debt amounts; the
+            // boxes are emptied first, as AddText appends to what the previous entity left.
+            txtDeudaOriginal.Text = txtDeudaActual.Text = "";
             if (!reporte.DeudaPendientePorVentas && !reporte.DeudaPendientePorCompras)
             {
                 lblEntidadSinDeuda.Show();

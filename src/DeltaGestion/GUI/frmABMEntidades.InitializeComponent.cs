@@ -46,8 +46,7 @@ namespace DeltaGestion.GUI
             this.dgvCuentaCorriente = new DataGridViewExt(); this.lblEntidadSinMovimientos = new Label();
             this.btnCambiarVistaCC = new Button(); this.lblTipoOperacionCC = new Label();
             this.btnAjusteCuenta = new Button(); this.btnImputacion = new Button(); this.btnExportar = new Button(); this.btnDesimputarCuenta = new Button();
-            this.ce_ImputarDocPorFechaVto = new CheckBox(); this.chkMostrarMonedaOriginal = new CheckBox(); this.chk_multi_moneda = new CheckBox();
-            this.dtpDesde = new DateTimePicker(); this.dtpHasta = new DateTimePicker(); this.cbTipoOperacion = new ComboBox();
+            this.ce_ImputarDocPorFechaVto = new CheckBox();
             this.groupBox22 = new GroupBox(); this.label3 = new Label(); this.txtDeudaOriginal = new TextBoxEx();
             this.groupBox21 = new GroupBox(); this.label4 = new Label(); this.txtDeudaActual = new TextBoxEx();
             this.dgvDeudaPendiente = new DataGridViewExt(); this.lblEntidadSinDeuda = new Label();
@@ -198,12 +197,6 @@ namespace DeltaGestion.GUI
             this.btnCambiarVistaCC.Click += new EventHandler(this.btnCambiarVistaCC_Click);
             this.lblTipoOperacionCC.Name = "lblTipoOperacionCC"; this.lblTipoOperacionCC.SetBounds(548, 24, 294, 20); this.lblTipoOperacionCC.Visible = false;
             this.ce_ImputarDocPorFechaVto.Name = "ce_ImputarDocPorFechaVto"; this.ce_ImputarDocPorFechaVto.SetBounds(6, 60, 260, 22); this.ce_ImputarDocPorFechaVto.Text = "Imputar por fecha de vencimiento";
-            this.chkMostrarMonedaOriginal.Name = "chkMostrarMonedaOriginal"; this.chkMostrarMonedaOriginal.SetBounds(270, 60, 180, 22); this.chkMostrarMonedaOriginal.Text = "Moneda original"; this.chkMostrarMonedaOriginal.Checked = true;
-            this.chk_multi_moneda.Name = "chk_multi_moneda"; this.chk_multi_moneda.SetBounds(454, 60, 130, 22); this.chk_multi_moneda.Text = "Multimoneda"; this.chk_multi_moneda.Checked = true;
-            this.dtpDesde.Name = "dtpDesde"; this.dtpDesde.SetBounds(588, 60, 125, 23); this.dtpDesde.Format = DateTimePickerFormat.Short; this.dtpDesde.ShowCheckBox = true; this.dtpDesde.Checked = false;
-            this.dtpHasta.Name = "dtpHasta"; this.dtpHasta.SetBounds(717, 60, 125, 23); this.dtpHasta.Format = DateTimePickerFormat.Short; this.dtpHasta.ShowCheckBox = true; this.dtpHasta.Checked = false;
-            this.cbTipoOperacion.Name = "cbTipoOperacion"; this.cbTipoOperacion.SetBounds(6, 86, 180, 23); this.cbTipoOperacion.DropDownStyle = ComboBoxStyle.DropDownList;
-            this.cbTipoOperacion.Items.AddRange(new object[] { "Todas", "Ventas", "Compras" }); this.cbTipoOperacion.SelectedIndex = 0;
             this.dgvCuentaCorriente.Name = "dgvCuentaCorriente"; this.dgvCuentaCorriente.SetBounds(6, 114, 836, 300);
             this.dgvCuentaCorriente.AllowUserToAddRows = false; this.dgvCuentaCorriente.ReadOnly = true; this.dgvCuentaCorriente.RowHeadersVisible = false;
             this.dgvCuentaCorriente.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
@@ -223,7 +216,7 @@ namespace DeltaGestion.GUI
             this.btnExportar.Click += new EventHandler(this.btnExportar_Click);
             this.tabCuentaCorriente.Name = "tabCuentaCorriente"; this.tabCuentaCorriente.Text = "Cuenta corriente";
             this.tabCuentaCorriente.Controls.AddRange(new Control[] { this.lblEntidadSinMovimientos, this.gbxSaldoActual, this.btnCambiarVistaCC, this.lblTipoOperacionCC,
-                this.ce_ImputarDocPorFechaVto, this.chkMostrarMonedaOriginal, this.chk_multi_moneda, this.dtpDesde, this.dtpHasta, this.cbTipoOperacion,
+                this.ce_ImputarDocPorFechaVto,
                 this.dgvCuentaCorriente, this.btnAjusteCuenta, this.btnImputacion, this.btnDesimputarCuenta, this.btnExportar });
 
             // Solapa Deuda pendiente

@@ -31,11 +31,11 @@ namespace DeltaGestion.GUI
                 // and text that fails to parse (nroCUIT stays 0), skip the duplicate check.
                 if (nroCUIT > 9999999)
                 {
-                    IEntidad entidadExistente = EntidadNegocio.CargarEntidades(new Entidad() { Cuit = nroCUIT }, EntidadNegocio.Cargar.Todo, true, true, true, true, true, true);
+                    IEntidad entidadExistente = EntidadNegocio.CargarEntidades(new Entidad() { Cuit = nroCUIT }, EntidadNegocio.Cargar.Por_Cuit, true, true, true, true, true, true);
                     Entidad entidadTemporal = (Entidad)entidadExistente;
 
-                    // An Id of -1 means the lookup found no entity with this tax ID.
-                    if (entidadTemporal.Id != -1)
+                    // An Id of 0 means the lookup found no entity with this tax ID.
+                    if (entidadTemporal.Id > 0)
                     {
                         // Finding the record currently on screen is not a duplicate, so only
                         // another entity's Id triggers the warning.
