@@ -46,7 +46,7 @@ namespace DeltaGestion.DAO
             //
             if (fotografia_articulo.Fotografia != null)
             {
-                campos_update_insert.Add(String.Format("{0}{1}{0}", '\'', Utils.ByteArray2HexString(fotografia_articulo.Fotografia)), "fotografia");
+                campos_update_insert.Add("fotografia = 0x" + Utils.ByteArray2HexString(fotografia_articulo.Fotografia), ParametrosDB.InsertarValores);
             }
 
             return campos_update_insert;

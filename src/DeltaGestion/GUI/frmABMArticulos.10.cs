@@ -300,8 +300,8 @@ namespace DeltaGestion.GUI
                 if (id_relacion > 0)
                 {
                     // The unit is marked with 2 instead of being taken off the list, so the row is
-                    // kept and only flagged. Find returns null when no unit has this Id.
-                    ArticuloActual.UnidadesMedidas.Find(un => un.Id == id_relacion)._marcaDB = 2;
+                    // kept and only flagged. Find returns null when no unit has this relation id.
+                    ArticuloActual.UnidadesMedidas.Find(un => un.Id_relacion == id_relacion)._marcaDB = 2;
                     dgvUnidadesMedida.CurrentRow.Cells["_marcaDB"].Value = (short)2;
                     LeerUnidadesMedidaArticulo();
                 }

@@ -287,24 +287,21 @@ namespace DeltaGestion.GUI
                 return;
             }
 
-            if(MessageBox.Show(string.Format("Se va a eliminar el código '{0}'. Esta seguro que desea continuar?", lstCodigosBarra.SelectedItem.ToString()), "Eliminar código", MessageBoxButtons.OKCancel) == System.Windows.Forms.DialogResult.Cancel)
+            if(MessageBox.Show(string.Format("Se va a eliminar el código '{0}'. Esta seguro que desea continuar?", lstCodigosBarra.Text), "Eliminar código", MessageBoxButtons.OKCancel) == System.Windows.Forms.DialogResult.Cancel)
             {
                 return;
             }
 
             // The barcode object is built from the selected text alone, so its Id decides whether
             // a database delete is attempted.
-            CodigoBarrasArticulo _cod = new CodigoBarrasArticulo(lstCodigosBarra.SelectedItem.ToString(), false);
+            CodigoBarrasArticulo _cod = new CodigoBarrasArticulo(lstCodigosBarra.Text, false);
             if (_cod.Id > 0)
             {
                 CodigoBarrasArticuloNegocio.EliminarCodigoBarra(_cod);
             }
-            // Removal matches by code text and takes the first match; if none matches, Remove is
-            // passed null and the list is unchanged.
-            ArticuloActual.Codigos_barra.Remove(ArticuloActual.Codigos_barra.Where(c => c.Codigo == lstCodigosBarra.SelectedItem.ToString()).FirstOrDefault());
-
-            // The list box item is removed last because the lines above still read SelectedItem.
-            lstCodigosBarra.Items.Remove(lstCodigosBarra.SelectedItem);
+            // Removal matches by code text and takes the first match; the bound list box drops the
+            // item with it. If none matches, Remove is passed null and the list is unchanged.
+            ArticuloActual.Codigos_barra.Remove(ArticuloActual.Codigos_barra.Where(c => c.Codigo == lstCodigosBarra.Text).FirstOrDefault());
         }
 
         private void btnGenerarBarrasAutomatico_Click(object sender, EventArgs e)

@@ -169,10 +169,10 @@ namespace DeltaGestion.GUI
                 }
                 else if (dgvProveedoresAsociados.SelectedRows.Count == 1)
                 {
-                    // Column 0 is expected to hold the supplier Id as an int and column 1 its
-                    // name, matching the lookup in ProveedoresArticulos.
-                    int id_proveedor = (int)dgvProveedoresAsociados.SelectedRows[0].Cells[0].Value;
-                    String nombreProv = (string)dgvProveedoresAsociados.SelectedRows[0].Cells[1].Value;
+                    // The supplier Id and name are read from the columns bound to Id_proveedor and
+                    // Nombre_proveedor, matching the lookup in ProveedoresArticulos.
+                    int id_proveedor = (int)dgvProveedoresAsociados.SelectedRows[0].Cells["Id_proveedor"].Value;
+                    String nombreProv = (string)dgvProveedoresAsociados.SelectedRows[0].Cells["Nombre_proveedor"].Value;
                     if (MessageBox.Show(MELEstaSeguroDe.Text + Environment.NewLine + nombreProv + " ?", MELConfirmar.Text, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == System.Windows.Forms.DialogResult.Yes)
                     {
                         // Links added in this session (Agregar) were never stored, so they are

@@ -345,6 +345,7 @@ namespace DeltaGestion.GUI
             this.rdbImpInternosPorcentual.CheckedChanged += new System.EventHandler(this.rdbImpInternosTipoValor_CheckedChanged);
             this.txtBonificacionProvedor.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtBonificacionProvedor_KeyPress);
             this.txtPrecioFinal.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.UltimoCampoTabGeneral_KeyPress);
+            this.txtCostoNeto.TextChanged += new System.EventHandler(this.txtCostoPromedio_TextChanged);
             this.txtImpInternosMonto.TextChanged += new System.EventHandler(this.txtImpInternosMonto_TextChanged);
             this.txtPrecioFinal.TextChanged += new System.EventHandler(this.txtPrecioFinal_TextChanged);
             this.txtPrecioVentaIVA.TextChanged += new System.EventHandler(this.txtPrecioVentaIVA_TextChanged);

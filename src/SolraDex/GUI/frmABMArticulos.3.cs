@@ -171,7 +171,7 @@ namespace DeltaGestion.GUI
         {
             // Recalculation starts from the sale price, so a change of tax rate recomputes the
             // dependent values from it.
-            if ((cmbIVA.SelectedItem as Objetos.IVA) != null)
+            if ((cmbIVA.SelectedItem as ListItem<Objetos.IVA>) != null)
             {
                 CalcularValores(ValorCambiado.Precio_venta);
             }
@@ -302,7 +302,7 @@ namespace DeltaGestion.GUI
             {
                 // First() throws if no ProveedorArticulo matches the grid's ID, so the grid and
                 // ProveedoresArticulos must be kept in step.
-                int idProveedor = Convert.ToInt32(dgvProveedoresAsociados.ObtenerValorColumnaGrilla("ID", dgvProveedoresAsociados.SelectedRows[0].Index));
+                int idProveedor = Convert.ToInt32(dgvProveedoresAsociados.ObtenerValorColumnaGrilla("Id_proveedor", dgvProveedoresAsociados.SelectedRows[0].Index));
                 Objetos.ProveedorArticulo proveedorArticuloAModificar = ProveedoresArticulos.Where(pa => pa.Proveedor.Id == idProveedor).First();
 
                 frmModificarArticuloProveedor frmModificarProveedorArticulo = new frmModificarArticuloProveedor(proveedorArticuloAModificar);
