@@ -298,6 +298,7 @@ CREATE TABLE IF NOT EXISTS `entidades` (
   `Eliminado` TINYINT(1) NULL,
   `Fecha_insercion` DATETIME NULL DEFAULT CURRENT_TIMESTAMP,
   `Fecha_ultima_sinc_API` DATETIME NULL,
+  `Sinc_API` TINYINT(1) NULL,
   `Fecha_ultima_modificacion` DATETIME NULL,
   `Id_clase` SMALLINT NULL,
   PRIMARY KEY (`Id`),

@@ -49,6 +49,7 @@ namespace DeltaGestion.DAO
             {"Eliminado", string.Empty},
             {"Fecha_insercion", string.Empty},
             {"Fecha_ultima_sinc_API", string.Empty},
+            {"Sinc_API", string.Empty},
         };
 
         private static string EscaparTexto(string valor)
