@@ -227,10 +227,8 @@ namespace DeltaGestion.GUI {
                         if (!string.IsNullOrEmpty(filtro_cliente)) {
                             filtro = new BindingList<ReportePedidosGenerados.ReportePedidosGenerados_Fila>(filtro.Where(p => p.Cliente.ToUpper().Contains(filtro_cliente.ToUpper())).ToList());
                         }
-                        // The combo's SelectedValue is a Pedido.EstadoPedido, so this cast to
-                        // string throws; the empty catch swallows it and the rows filtered so far
-                        // by printed number and client are kept as they are.
-                        if (!string.IsNullOrEmpty((string)cmbEstado.SelectedValue)) {
+                        // The combo's SelectedValue is a Pedido.EstadoPedido; "show all" filters nothing.
+                        if ((Pedido.EstadoPedido)cmbEstado.SelectedValue != Pedido.EstadoPedido.CualquierEstado) {
                             filtro = new BindingList<ReportePedidosGenerados.ReportePedidosGenerados_Fila>(filtro.Where(p => p.Estado == (short)(Pedido.EstadoPedido)cmbEstado.SelectedValue).ToList());
                         }
                     } catch {

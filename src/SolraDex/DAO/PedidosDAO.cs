@@ -257,7 +257,7 @@ namespace DeltaGestion.DAO
             Dictionary<string, string> campos_mos =
                 new Dictionary<string, string>(campos_select);
 
-            campos_mos.Add("tienemos.campomos", "!0");
+            campos_mos.Add("tienemos.campomos", ParametrosDB.InsertarValores);
 
             Dictionary<string, List<Dictionary<string, string>>> anexos_mos =
                 new Dictionary<string, List<Dictionary<string, string>>>();
@@ -267,7 +267,7 @@ namespace DeltaGestion.DAO
 
             Dictionary<string, string> campos_anexo_mos =
                 new Dictionary<string, string>();
-            campos_anexo_mos.Add(ResourceStrings.GetString(495921), "!0");
+            campos_anexo_mos.Add(ResourceStrings.GetString(495921), ParametrosDB.InsertarValores);
             condor_mos.Add(campos_anexo_mos);
 
             Dictionary<string, string> con_mos =
@@ -284,7 +284,7 @@ namespace DeltaGestion.DAO
             and_mos.Add("id_empresa",
                 DAODB.ToSQLValue(ref id_empresa));
             and_mos.Add(ResourceStrings.GetString(34764) + tabla_defecto +
-                ResourceStrings.GetString(496036) + DAODB.ToSQLValue(ref estado), "!0");
+                ResourceStrings.GetString(496036) + DAODB.ToSQLValue(ref estado), ParametrosDB.InsertarValores);
 
             //Si hay ids omitidos excluirlos
             if (ids_omitidos != null)
@@ -295,7 +295,7 @@ namespace DeltaGestion.DAO
                     {
                         int aux = id_omitido;
                         and_mos.Add(ResourceStrings.GetString(34764) + tabla_defecto +
-                            ResourceStrings.GetString(496065) + DAODB.ToSQLValue(ref aux), "!0");
+                            ResourceStrings.GetString(496065) + DAODB.ToSQLValue(ref aux), ParametrosDB.InsertarValores);
                     }
                 }
             }
@@ -351,7 +351,7 @@ namespace DeltaGestion.DAO
                     DAODB.ToSQLValue(
                         ref hasta, 
                         DAODB.TDato.FechayHoraSQL) + " ",
-                    "!0"
+                    ParametrosDB.InsertarValores
                 );
 
             }
@@ -361,7 +361,7 @@ namespace DeltaGestion.DAO
                 campos_valores.Add(
                     ResourceStrings.GetString(488807) + DAODB.ToSQLValue(
                                     ref desde, 
-                                    DAODB.TDato.FechayHoraSQL) + " ", "!0");
+                                    DAODB.TDato.FechayHoraSQL) + " ", ParametrosDB.InsertarValores);
             }
             else if (!(FDesde!=null) && FHasta != null)
             {
@@ -369,7 +369,7 @@ namespace DeltaGestion.DAO
                 campos_valores.Add(
                     ResourceStrings.GetString(488832) + DAODB.ToSQLValue(
                                     ref hasta,
-                                    DAODB.TDato.FechayHoraSQL) + " ", "!0");
+                                    DAODB.TDato.FechayHoraSQL) + " ", ParametrosDB.InsertarValores);
             }
 
             Dictionary<string, List<Dictionary<string, string>>> and
@@ -567,7 +567,7 @@ namespace DeltaGestion.DAO
                 DAODB.ToSQLValue(ref id_pedido));
 
             //Los que están pendientes de asociar artículos
-            condiciones.Add("pi.id_articulo", "!0");
+            condiciones.Add("pi.id_articulo", ParametrosDB.InsertarValores);
 
             return Convert.ToInt32(
                         DAODB.sQuery(DAODB.ArmarQuery(DAODB.TipoQuery.Select,
