@@ -201,40 +201,40 @@ namespace DeltaGestion.DAO
 			if (punto_venta.Logo != null)
 			{
 				// For binary columns the key is the whole "column = value" expression, with a 0x
-				// hex literal built from the bytes, and the value is the "sin_comillas" marker
+				// hex literal built from the bytes, and the value is the ParametrosDB.InsertarValores marker
 				// instead of data. A null array becomes "column = NULL".
-				dictionary2["logo = 0x" + Utils.ByteArray2HexString(punto_venta.Logo)] = "sin_comillas";
+				dictionary2["logo = 0x" + Utils.ByteArray2HexString(punto_venta.Logo)] = ParametrosDB.InsertarValores;
 			}
 			else
 			{
-				dictionary2["logo = NULL"] = "sin_comillas";
+				dictionary2["logo = NULL"] = ParametrosDB.InsertarValores;
 			}
 			// The three certificate columns follow the same rule as the logo: a 0x hex literal
 			// when bytes are present, NULL when the property is null. An empty array still takes
 			// the hex branch because only null is tested.
 			if (punto_venta.Certificado_afip_crt != null)
 			{
-				dictionary2["certificado_afip_crt = 0x" + Utils.ByteArray2HexString(punto_venta.Certificado_afip_crt)] = "sin_comillas";
+				dictionary2["certificado_afip_crt = 0x" + Utils.ByteArray2HexString(punto_venta.Certificado_afip_crt)] = ParametrosDB.InsertarValores;
 			}
 			else
 			{
-				dictionary2["certificado_afip_crt = NULL"] = "sin_comillas";
+				dictionary2["certificado_afip_crt = NULL"] = ParametrosDB.InsertarValores;
 			}
 			if (punto_venta.Certificado_afip_key != null)
 			{
-				dictionary2["certificado_afip_key = 0x" + Utils.ByteArray2HexString(punto_venta.Certificado_afip_key)] = "sin_comillas";
+				dictionary2["certificado_afip_key = 0x" + Utils.ByteArray2HexString(punto_venta.Certificado_afip_key)] = ParametrosDB.InsertarValores;
 			}
 			else
 			{
-				dictionary2["certificado_afip_key = NULL"] = "sin_comillas";
+				dictionary2["certificado_afip_key = NULL"] = ParametrosDB.InsertarValores;
 			}
 			if (punto_venta.Certificado_afip_p12 != null)
 			{
-				dictionary2["certificado_afip_p12 = 0x" + Utils.ByteArray2HexString(punto_venta.Certificado_afip_p12)] = "sin_comillas";
+				dictionary2["certificado_afip_p12 = 0x" + Utils.ByteArray2HexString(punto_venta.Certificado_afip_p12)] = ParametrosDB.InsertarValores;
 			}
 			else
 			{
-				dictionary2["certificado_afip_p12 = NULL"] = "sin_comillas";
+				dictionary2["certificado_afip_p12 = NULL"] = ParametrosDB.InsertarValores;
 			}
 			return dictionary2;
 		}

@@ -72,18 +72,18 @@ namespace DeltaGestion.GUI
 
             cmbCondicionVenta.DataSource = DatosGenerales.condiciones_venta;
             cmbCondicionVenta.DisplayMember = "Nombre";
-            cmbCondicionVenta.ValueMember = "Codigo";
+            cmbCondicionVenta.ValueMember = "Id";
 
             cmbProvincia.DataSource = DatosGenerales.provincias;
             cmbProvincia.DisplayMember = "Nombre";
-            cmbProvincia.ValueMember = "Codigo";
+            cmbProvincia.ValueMember = "Id";
             // Shows the code of whatever province binding selected first; this assumes the list is
             // not empty, since a null SelectedItem makes the cast dereference fail.
             txtCodProv.Mostrar(((Provincia)cmbProvincia.SelectedItem).Codigo);
 
             cmbPais.DataSource = DatosGenerales.paises;
             cmbPais.DisplayMember = "Nombre";
-            cmbPais.ValueMember = "Codigo";
+            cmbPais.ValueMember = "Id";
             // Same rule as the province: an empty country list fails here.
             txtCodPais.Mostrar(((Pais)cmbPais.SelectedItem).Codigo);
 

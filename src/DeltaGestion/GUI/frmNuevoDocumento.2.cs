@@ -213,7 +213,7 @@ namespace DeltaGestion.GUI
                     }
                     ArmarMenuPromosDescuentos();
                     break;
-                case (short)Documento.TipoDocum.Remito:
+                case (short)Documento.TipoDocum.NotaCredito:
                     menuBuscarToolStripMenuItem.Visible = true;
                     buscarFacturaToolStripMenuItem.Visible = true;
                     masOpcionesToolStripMenuItem.Visible = true;
@@ -225,7 +225,7 @@ namespace DeltaGestion.GUI
                     imputarComprobanteExternoToolStripMenuItem.Visible = true;
                     ArmarMenuPromosDescuentos();
                     break;
-                case (short)Documento.TipoDocum.Pedido:
+                case (short)Documento.TipoDocum.NotaDebito:
                     menuBuscarToolStripMenuItem.Visible = true;
                     buscarFacturaToolStripMenuItem.Visible = true;
                     masOpcionesToolStripMenuItem.Visible = true;

@@ -178,7 +178,7 @@ namespace DeltaGestion.Negocio
                 foreach (DataRow item in table.Rows)
                 {
                     UnidadMedida unidad_medida = new UnidadMedida(item[UnidadMedida.StaticCampos(UnidadMedida.Campos.Id)].safeConvertToInt());
-                    unidad_medida.Id_relacion = item[UnidadMedida.StaticCampos(UnidadMedida.Campos.Id) + 2].safeConvertToInt();
+                    unidad_medida.Id_relacion = item["id"].safeConvertToInt();
                     unidad_medida.Factor = item[UnidadMedida.StaticCampos(UnidadMedida.Campos.Factor)].safeConvertToDecimal();
                     unidad_medida.Descuento = item[UnidadMedida.StaticCampos(UnidadMedida.Campos.Descuento)].safeConvertToDecimal();
                     unidad_medida.Recargo = item[UnidadMedida.StaticCampos(UnidadMedida.Campos.Recargo)].safeConvertToDecimal();

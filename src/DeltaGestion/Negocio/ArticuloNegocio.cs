@@ -40,14 +40,14 @@ namespace DeltaGestion.Negocio
         public static int ObtenerUltimoCodigoNumerico()
         {
             // An empty result or any exception leaves Mensajes.ERROR. The empty catch also hides a
-            // non-numeric "max" value.
+            // non-numeric "codigo" value.
             int Resultado = Mensajes.ERROR;
             try
             {
                 System.Data.DataTable dtResultado = ArticuloDAO.ObtenerUltimoCodigoNumerico();
 
                 if (dtResultado.Rows.Count > 0)
-                    Resultado = Convert.ToInt32(Convert.ToString(dtResultado.Rows[0]["max"]));
+                    Resultado = Convert.ToInt32(Convert.ToString(dtResultado.Rows[0]["codigo"]));
             }
             catch
             {

@@ -359,7 +359,7 @@ namespace DeltaGestion.GUI
                                         if (cuitNum > 0)
                                         {
                                             entidad.Cuit = cuitNum;
-                                            EntidadNegocio.CargarEntidades(entidad, EntidadNegocio.Cargar.Todo);
+                                            EntidadNegocio.CargarEntidades(entidad, EntidadNegocio.Cargar.Por_Cuit);
                                         }
                                     }
 
@@ -371,7 +371,7 @@ namespace DeltaGestion.GUI
                                         entidad.Codigo = codigo;
                                         if (!String.IsNullOrEmpty(entidad.Codigo))
                                             if (entidad.Id == 0)
-                                                EntidadNegocio.CargarEntidades(entidad, EntidadNegocio.Cargar.Todo);
+                                                EntidadNegocio.CargarEntidades(entidad, EntidadNegocio.Cargar.Por_Codigo);
                                     }
 
                                     // Active flag and entry date are set only for new records.
