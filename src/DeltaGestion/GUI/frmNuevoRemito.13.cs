@@ -158,7 +158,7 @@ namespace DeltaGestion.GUI {
                     }
                     // Matching is by order-line Id against the PedidoItem stored in the article
                     // column; rows holding anything else are skipped.
-                    int id_item = 0;
+                    int id_item = -1;
                     foreach (DataGridViewRow dgvrow in dgvDocumento.Rows) {
                         if ((dgvDocumento[Constants.COLUMNA_ARTICULO, dgvrow.Index].Value as PedidoItem) != null) {
                             if (((PedidoItem)dgvDocumento[Constants.COLUMNA_ARTICULO, dgvrow.Index].Value).Id == item_pedido.Id) {
@@ -168,10 +168,10 @@ namespace DeltaGestion.GUI {
                         }
                     }
                     if (item_pedido.Nueva_entrega != 0) {
-                        if (id_item == 0) {
-                            // With no matching row, the grid's new-row placeholder is filled, so a
-                            // delivered line is appended instead of overwriting an existing line.
-                            id_item = dgvDocumento.NewRowIndex;
+                        if (id_item == -1) {
+                            // With no matching row, a new row is added, so a delivered line is
+                            // appended instead of overwriting an existing line.
+                            id_item = dgvDocumento.Rows.Add();
                         }
                         bool pudo_completar = CompletarDatosArticulo(id_item, articulo, item_pedido, es_item_nuevo);
                         // The quantity is the amount delivered this time, not the quantity
@@ -183,7 +183,7 @@ namespace DeltaGestion.GUI {
                         // A line with nothing to deliver now is dropped from the grid if it was
                         // loaded earlier, so reloading the same order keeps the note in step with
                         // the latest delivery.
-                        if (id_item > 0) {
+                        if (id_item >= 0) {
                           dgvDocumento.Rows.RemoveAt(id_item);  
                         }
                         

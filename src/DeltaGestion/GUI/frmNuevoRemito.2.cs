@@ -82,25 +82,25 @@ namespace DeltaGestion.GUI
             cmbCondicionFiscal.SelectedValue = NuevoRemito.Entidad.Tipo_inscripcion;
 
             cmbCondicionVenta.DataSource = DatosGenerales.condiciones_venta;
-            cmbCondicionVenta.ValueMember = "Value";
-            cmbCondicionVenta.DisplayMember = "Key";
+            cmbCondicionVenta.ValueMember = "Id";
+            cmbCondicionVenta.DisplayMember = "Nombre";
 
             cmbProvincia.DataSource = DatosGenerales.provincias;
-            cmbProvincia.ValueMember = "Value";
-            cmbProvincia.DisplayMember = "Key";
+            cmbProvincia.ValueMember = "Id";
+            cmbProvincia.DisplayMember = "Nombre";
             // The cast assumes the bound lists are not empty, since SelectedItem is null
             // otherwise.
             txtCodProv.Text = ((Provincia)cmbProvincia.SelectedItem).Codigo;
 
             cmbPais.DataSource = DatosGenerales.paises;
-            cmbPais.ValueMember = "Value";
-            cmbPais.DisplayMember = "Key";
+            cmbPais.ValueMember = "Id";
+            cmbPais.DisplayMember = "Nombre";
             txtCodPais.Text = ((Pais)cmbPais.SelectedItem).Codigo;
 
             DatosGenerales.CargarTransportes();
             cmbTransporte.DataSource = DatosGenerales.transportes;
-            cmbTransporte.ValueMember = "Value";
-            cmbTransporte.DisplayMember = "Key";
+            cmbTransporte.ValueMember = "";
+            cmbTransporte.DisplayMember = "Fantasia_social";
 
             btnGrabarDocumento.GotFocus += new EventHandler(btnGrabarDocumento_GotFocus);
             btnGrabarDocumento.LostFocus += new EventHandler(btnGrabarDocumento_LostFocus);

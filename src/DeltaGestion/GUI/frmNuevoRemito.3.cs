@@ -143,7 +143,7 @@ namespace DeltaGestion.GUI
             if (edicionInterna)
                 dgvDocumento.EndEdit();
 
-            procesarCelda(dgvDocumento.CurrentCell.RowIndex, dgvDocumento.CurrentCell.ColumnIndex, avanza);
+            procesarCelda(dgvDocumento.CurrentCell.ColumnIndex, dgvDocumento.CurrentCell.RowIndex, avanza);
 
             // The barcode and keyboard behaviour checks run only while still editing and
             // advancing.

@@ -217,7 +217,7 @@ namespace DeltaGestion.GUI
                     // A valid quantity either merges the line into an earlier one or moves on. An
                     // invalid quantity leads to removal: forced for scanned lines, asked of the
                     // user otherwise.
-                    if (validar_cantidad_articulo(RowIndex, true))
+                    if (!validar_cantidad_articulo(RowIndex, true))
                     {
                         bool articulo_agrupado = false;
 

@@ -80,13 +80,13 @@ public partial class frmNuevoRemito : FormEx
     /// <summary>
     /// Returns true when stock falls short, so true signals a problem and not a pass. It returns
     /// false for non-zero document types, for items that do not control stock, and when any
-    /// exception is swallowed below. When the note does not affect stock it returns true.
+    /// exception is swallowed below, and when the note does not affect stock.
     /// </summary>
     private bool validar_cantidad_articulo(int rowIndex, bool valida_ingresados_sin_grabar, bool alerta_falta_stock = true, bool posiciona_en_campo = true)
     {
         if (!NuevoRemito.Afecta_stock)
         {
-            return true;
+            return false;
         }
         bool result = false;
         try

@@ -29,7 +29,7 @@ namespace DeltaGestion.GUI
                     }
                     if (valor > 0)
                     {
-                        return validar_cantidad_articulo(RowIndex, false, false, false);
+                        return !validar_cantidad_articulo(RowIndex, false, false, false);
                     }
                     return false;
                 }

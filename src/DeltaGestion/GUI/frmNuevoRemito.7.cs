@@ -71,10 +71,10 @@ namespace DeltaGestion.GUI
                 }
                 catch { }
 
-                dgvDocumento.Rows[RowIndex].Cells[0].Value = articulo.Id;
-                dgvDocumento.Rows[RowIndex].Cells[3].Value = articulo.Codigo;
-                dgvDocumento.Rows[RowIndex].Cells[5].Value = articulo.Descripcion;
-                dgvDocumento.Rows[RowIndex].Cells[6].Value = Utils.redondear(articulo.Precio_venta_moneda_local, Configuracion.Parametros.Decimales_n, false);
+                dgvDocumento.Rows[RowIndex].Cells[13].Value = articulo.Id;
+                dgvDocumento.Rows[RowIndex].Cells[0].Value = articulo.Codigo;
+                dgvDocumento.Rows[RowIndex].Cells[1].Value = articulo.Descripcion;
+                dgvDocumento.Rows[RowIndex].Cells[4].Value = Utils.redondear(articulo.Precio_venta_moneda_local, Configuracion.Parametros.Decimales_n, false);
                 // Weight is only filled when the cell is empty, so a weight already on the line is
                 // kept. colAE always copies whatever weight ends up in the cell.
                 if (dgvDocumento.Rows[RowIndex].Cells["colPeso"].Value == null || String.IsNullOrEmpty(dgvDocumento.Rows[RowIndex].Cells["colPeso"].Value.ToString()))
@@ -119,7 +119,7 @@ namespace DeltaGestion.GUI
                 {
                     dgvDocumento.Rows[RowIndex].Cells["colItemPedido"].Value = item_pedido;
                     // Lines taken from an order keep their code locked.
-                    dgvDocumento.Rows[RowIndex].Cells[3].ReadOnly = true;
+                    dgvDocumento.Rows[RowIndex].Cells[0].ReadOnly = true;
                 }
 
                 // Agregamos las unidades de medida al datagrid
@@ -142,17 +142,17 @@ namespace DeltaGestion.GUI
                     cellUnidadMedida.DataSource = articulo.UnidadesMedidas;
                     cellUnidadMedida.DisplayMember = "Nombre";
                     cellUnidadMedida.ValueMember = "Nombre";
-                    cellUnidadMedida.Value = articulo.UnidadesMedidas.First(o => o.Nombre == articulo.UnidadMedidaNombre).Id;
+                    cellUnidadMedida.Value = articulo.UnidadesMedidas.First(o => o.Nombre == articulo.UnidadMedidaNombre).Nombre;
                     cellUnidadMedida.FlatStyle = FlatStyle.Flat;
-                    dgvDocumento.Rows[RowIndex].Cells[7] = cellUnidadMedida;
+                    dgvDocumento.Rows[RowIndex].Cells[3] = cellUnidadMedida;
                 }
                 else
                 {
                     DataGridViewTextBoxCell cellUnidadMedida = new DataGridViewTextBoxCell();
                     cellUnidadMedida.ValueType = typeof(string);
-                    dgvDocumento.Rows[RowIndex].Cells[7] = cellUnidadMedida;
-                    dgvDocumento.Rows[RowIndex].Cells[7].Value = articulo.UnidadesMedidas.First(o => o.Nombre == articulo.UnidadMedidaNombre).Nombre;
-                    dgvDocumento.Rows[RowIndex].Cells[7].ReadOnly = true;
+                    dgvDocumento.Rows[RowIndex].Cells[3] = cellUnidadMedida;
+                    dgvDocumento.Rows[RowIndex].Cells[3].Value = articulo.UnidadesMedidas.First(o => o.Nombre == articulo.UnidadMedidaNombre).Nombre;
+                    dgvDocumento.Rows[RowIndex].Cells[3].ReadOnly = true;
                 }
                 
                 return true;
