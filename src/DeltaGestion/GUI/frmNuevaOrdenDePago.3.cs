@@ -121,7 +121,7 @@ namespace DeltaGestion.GUI
 
         /// <summary>
         /// Depends on RevisarAlicuotaIIBB having set alicuota_retencion_iibb_bsas first. The
-        /// withholdings are applied only when that rate compares equal to zero.
+        /// withholdings are applied only when that rate is not zero.
         /// </summary>
         private void AplicarRetencionesAutomaticas(bool alerta_retencion_aplicada = true)
         {
@@ -130,7 +130,7 @@ namespace DeltaGestion.GUI
             {
                 if (_p.Nombre == ResourceStrings.GetString(74178))
                 {
-                    if (StaticHolder1462.AreEqual(alicuota_retencion_iibb_bsas, decimal.Zero))
+                    if (!StaticHolder1462.AreEqual(alicuota_retencion_iibb_bsas, decimal.Zero))
                     {
                         AplicarRetencionesARBA_Fixed(_p);
 

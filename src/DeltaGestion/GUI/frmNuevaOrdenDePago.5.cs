@@ -53,7 +53,7 @@ namespace DeltaGestion.GUI
 
             DocumentoPago docPago = null;
 
-            MedioPago medioPago = (MedioPago)cmbMedioPago.SelectedValue;
+            MedioPago medioPago = (MedioPago)cmbMedioPago.SelectedItem;
 
             Cuenta cuenta = CuentasNegocio.ObtenerCuenta(new Cuenta(), CuentasNegocio.ObtenerCuentaPor.MedioPago, medioPago.Id_relacion);
 
@@ -180,7 +180,7 @@ namespace DeltaGestion.GUI
                         }
                     }
                     break;
-                case Cuenta.TipoComposicion.Cheque:
+                case Cuenta.TipoComposicion.Retenciones:
 
 					DocumentoPago pago = new DocumentoPago(medioPago, aux);
 					pago.Rsocial = NuevaOrdenPago.Entidad.Rsocial;
@@ -227,7 +227,7 @@ namespace DeltaGestion.GUI
                                 facturas.Add(new Documento(id, false, false, false, false, false)); //solo Id
 								// The withholding base is the sum of the amounts being applied to
 								// the pending invoices.
-								SaldoUtilizar += (decimal)rowCobroPend["Imputar"];
+								SaldoUtilizar += (decimal)rowCobroPend["Importe"];
 							}
 
 

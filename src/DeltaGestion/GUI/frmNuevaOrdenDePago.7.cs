@@ -62,9 +62,9 @@ namespace DeltaGestion.GUI
                         SaldoPorImputar += pagoMaximo;
 
                         // Example: 100 unapplied plus 30 released gives 130; confirming 50 leaves
-                        // 80 unapplied and sets the row to 50. Confirming 130 or more takes the
+                        // 80 unapplied and sets the row to 50. Confirming more than 130 takes the
                         // other branch instead.
-                        if (imputarSaldo.imputacion_confirmada < SaldoPorImputar)
+                        if (imputarSaldo.imputacion_confirmada <= SaldoPorImputar)
                         {
                             imputacion_automatica = false;
                             SaldoImputado += imputarSaldo.imputacion_confirmada;
@@ -125,7 +125,7 @@ namespace DeltaGestion.GUI
                         // The removed payment is taken from the unapplied balance first, and only
                         // the excess is taken from the applied one. Example: pago 100 with 40
                         // unapplied leaves 0 unapplied and lowers the applied balance by 60.
-                        if (pago < SaldoPorImputar)
+                        if (pago <= SaldoPorImputar)
                         {
                             SaldoPorImputar -= pago;
                         }

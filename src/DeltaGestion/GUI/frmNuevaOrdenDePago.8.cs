@@ -87,7 +87,7 @@ namespace DeltaGestion.GUI
                                             DialogResult dres1 = MessageBox.Show(this, String.Format("¿Usted confirma que el proveedor es Agente de Percepción de Ingresos Brutos de la Provincia de {0} y que por lo tanto ya fué aplicada la retención en la Factura?", provinciaAgente().Nombre), "Retención de Ing. Brutos.", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
                                             if (dres1 == System.Windows.Forms.DialogResult.Cancel)
                                                 return;//no hacer nada y no hacer avanzar al grabar
-                                            else if (dres1 == System.Windows.Forms.DialogResult.Yes)
+                                            else if (dres1 == System.Windows.Forms.DialogResult.No)
                                                 return;
                                         }
                                     }
@@ -206,7 +206,7 @@ namespace DeltaGestion.GUI
                 if (!cerrar_confirmado)
                 {
                     e.Cancel = true;
-                    CerrarFormulario(false, false);
+                    CerrarFormulario(false, true);
                 }
             }
         }

@@ -147,7 +147,7 @@ namespace DeltaGestion.GUI
             Lista_tipos_docs_ventas.Add(Documento.TipoDocum.Recibo);
 
             // The zero point-of-sale argument means documents are not filtered by point of sale.
-            List<Documento> documentos = DocumentoNegocio.CargarDocumentos(DocumentoNegocio.Cargar.CUENTA_CORRIENTE_CLIENTE, NuevoRecibo.Entidad.Id, null, null, Lista_tipos_docs_ventas, 0.0M, true, 0 /* no filtra por puntoventa */, PuntoVenta.TipoEmision.SinEspecificar, false, false, false, false, null, false, Documento.RegimenDocumento.Normal, false, 0, String.Empty);
+            List<Documento> documentos = DocumentoNegocio.CargarDocumentos(DocumentoNegocio.Cargar.CUENTA_CORRIENTE_CLIENTE, NuevoRecibo.Entidad.Id, null, null, DocumentoNegocio.ObtenerTipoDocumsOmitidosDesdeTipoDocumsAceptados(Lista_tipos_docs_ventas), 0.0M, true, 0 /* no filtra por puntoventa */, PuntoVenta.TipoEmision.SinEspecificar, false, false, false, false, null, false, Documento.RegimenDocumento.Normal, false, 0, String.Empty);
 
             // With no documents, the grid keeps only its headers and the row deselection is
             // skipped.

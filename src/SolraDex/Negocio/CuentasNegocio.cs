@@ -39,7 +39,7 @@ namespace DeltaGestion.Negocio
                     if (dt_id_cuenta.Rows.Count > 0)
                     {
                         // Only the first matching row is used if the link query returns several.
-                        dt_cuentas = CuentasDAO.ObtenerCuentaPorID(Convert.ToInt16(dt_id_cuenta.Rows[0]["id"]));
+                        dt_cuentas = CuentasDAO.ObtenerCuentaPorID(Convert.ToInt16(dt_id_cuenta.Rows[0]["id_banco"]));
                     }
 
                     break;
