@@ -175,9 +175,9 @@ namespace DeltaGestion.GUI
             // The search form takes the types to hide, so the allowed list holding only quotes is
             // turned into its complement.
             List<TipoDocum> tipoDocumOmitidos = DocumentoNegocio.ObtenerTipoDocumsOmitidosDesdeTipoDocumsAceptados(tipoDocumPermitidos);
-            // Also asks the search form to show the CAE number tag for each listed document.
-            List<string> xml_tags_a_mostrar = new List<string> { frmBuscarDocumento.XMLTagMostrarNroCAE };
-            Utils.MDIForm(this, frmBuscarDocumento.GetInstance(tipoDocumOmitidos, true, xml_tags_a_mostrar), 0, espacioVertical);
+            // Quotes are searched only under letter "X".
+            List<string> letras_documentos = new List<string> { "X" };
+            Utils.MDIForm(this, frmBuscarDocumento.GetInstance(tipoDocumOmitidos, true, letras_documentos), 0, espacioVertical);
         }
 
         #endregion
