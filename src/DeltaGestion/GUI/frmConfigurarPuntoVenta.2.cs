@@ -87,7 +87,7 @@ namespace DeltaGestion.GUI
         {            
             // The pattern check skips the refresh when the combo is empty or holds an item of
             // another type, such as while it is being filled.
-            if (cmbImpresos.SelectedItem is DeltaGestion.Objetos.Documento.TipoDocum)
+            if (cmbImpresos.SelectedValue is DeltaGestion.Objetos.Documento.TipoDocum)
             {
                 LeerImpresosPuntoVentaActual();
             }            
@@ -98,7 +98,7 @@ namespace DeltaGestion.GUI
             // For CuentaCorriente the first box holds the Presupuesto_CtaCte number; for every
             // other type it holds the Factura number, matching the label set in
             // LeerImpresosPuntoVentaActual.
-            if ((Objetos.Documento.TipoDocum)cmbImpresos.SelectedItem == Objetos.Documento.TipoDocum.CuentaCorriente)
+            if ((Objetos.Documento.TipoDocum)cmbImpresos.SelectedValue == Objetos.Documento.TipoDocum.CuentaCorriente)
             {
                 ActualizarNumeroImpresoEnLista(Const.Imp.Letra.Presupuesto_CtaCte, txtImpreso_Letra1.Text);
             }
@@ -133,7 +133,7 @@ namespace DeltaGestion.GUI
         {
             int n = Const.CERO;
             bool b = int.TryParse(numero, out n);
-            ActualizarNumeroImpresoEnLista(cmbImpresos.SelectedItem, letra, n);
+            ActualizarNumeroImpresoEnLista(cmbImpresos.SelectedValue, letra, n);
         }
 
         /// <summary>
@@ -265,7 +265,7 @@ namespace DeltaGestion.GUI
             txtImpreso_Letra3.Text = string.Empty;
             txtImpreso_Letra4.Text = string.Empty;
             // Current account documents use only one number, so the other three boxes are hidden.
-            if ((DeltaGestion.Objetos.Documento.TipoDocum)cmbImpresos.SelectedItem == DeltaGestion.Objetos.Documento.TipoDocum.CuentaCorriente)
+            if ((DeltaGestion.Objetos.Documento.TipoDocum)cmbImpresos.SelectedValue == DeltaGestion.Objetos.Documento.TipoDocum.CuentaCorriente)
             {
                 lblImpreso_Letra1.Text = Const.Imp.Letra.Presupuesto_CtaCte;
                 lblImpreso_Letra2.Visible = false;
@@ -303,14 +303,14 @@ namespace DeltaGestion.GUI
                                 delegate(Impreso i)
                                 {
                                     return i.Tipodocum ==
-                                        (short)(DeltaGestion.Objetos.Documento.TipoDocum)cmbImpresos.SelectedItem;
+                                        (short)(DeltaGestion.Objetos.Documento.TipoDocum)cmbImpresos.SelectedValue;
                                 }
                                 ).ToList();
 
                         foreach (Impreso i in impresos_filtrados)
                         {
 
-                            if ((Objetos.Documento.TipoDocum)cmbImpresos.SelectedItem ==
+                            if ((Objetos.Documento.TipoDocum)cmbImpresos.SelectedValue ==
                                 Objetos.Documento.TipoDocum.CuentaCorriente)
                             {
                                 if (i.Letra == Const.Imp.Letra.Presupuesto_CtaCte)

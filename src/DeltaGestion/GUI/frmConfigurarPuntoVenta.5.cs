@@ -55,10 +55,10 @@ namespace DeltaGestion.GUI
         /// </summary>
         private void LeerImpresosDesdeOrigen()
         {
-            if (pventa == null || !(cmbImpresos.SelectedItem is Objetos.Documento.TipoDocum))
+            if (pventa == null || !(cmbImpresos.SelectedValue is Objetos.Documento.TipoDocum))
                 return;
 
-            short tipo = (short)(Objetos.Documento.TipoDocum)cmbImpresos.SelectedItem;
+            short tipo = (short)(Objetos.Documento.TipoDocum)cmbImpresos.SelectedValue;
             if ((Objetos.Documento.TipoDocum)tipo == Objetos.Documento.TipoDocum.CuentaCorriente)
             {
                 txtImpreso_Letra1.Text = DocumentoNegocio.ObtenerUltimoImpreso(pventa.Id, tipo, Const.Imp.Letra.Presupuesto_CtaCte).ToString();

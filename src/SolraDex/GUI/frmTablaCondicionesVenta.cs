@@ -56,23 +56,23 @@ namespace DeltaGestion.GUI
                 }
             }
 
-            // The column name and DataPropertyName both equal columna_recibo_automatico.
+            // The column name is columna_recibo_automatico; it binds to Recibo_automatico.
             // CargarCondiciones and the click handlers look the column up by that name, so the
             // header text can change but the name cannot.
             DataGridViewCheckBoxColumn colDefaultFactura = new DataGridViewCheckBoxColumn();
-            colDefaultFactura.DataPropertyName = columna_recibo_automatico;
+            colDefaultFactura.DataPropertyName = "Recibo_automatico";
             colDefaultFactura.HeaderText = "Seleccionar por defecto en facturas";
-            colDefaultFactura.Name = colDefaultFactura.DataPropertyName;
+            colDefaultFactura.Name = columna_recibo_automatico;
 
             // The combo's DataSource is the list built above. Items added to that list after this
             // point are not guaranteed to show up.
             DataGridViewComboBoxColumn colRelacionMedioPago = new DataGridViewComboBoxColumn();
             colRelacionMedioPago.DataSource = medios_pago_asociados;
             colRelacionMedioPago.DisplayMember = "Alias";
-            colRelacionMedioPago.ValueMember = "Id";
-            colRelacionMedioPago.DataPropertyName = columna_relacion_medio_pago;
+            colRelacionMedioPago.ValueMember = "Id_relacion";
+            colRelacionMedioPago.DataPropertyName = "Id_relacion_cuenta_medio_pago";
             colRelacionMedioPago.HeaderText = "Relación medio de pago";
-            colRelacionMedioPago.Name = colRelacionMedioPago.DataPropertyName;
+            colRelacionMedioPago.Name = columna_relacion_medio_pago;
             colRelacionMedioPago.FlatStyle = FlatStyle.Flat;
 
             // The grid's columns are added before the DataSource is bound. Each column binds by
@@ -81,7 +81,7 @@ namespace DeltaGestion.GUI
             this.dgvCondiciones.AllowUserToAddRows = false;
             this.dgvCondiciones.Columns.Add(Utils.GetDataGridViewTextBoxColumn("Id", null, null, null));
             this.dgvCondiciones.Columns.Add(Utils.GetDataGridViewTextBoxColumn("Nombre", null, null, null));
-            this.dgvCondiciones.Columns.Add(Utils.GetDataGridViewTextBoxColumn("Días", "Días", null, null));
+            this.dgvCondiciones.Columns.Add(Utils.GetDataGridViewTextBoxColumn("Días", "Días", "Dias", null));
             this.dgvCondiciones.Columns.Add(colDefaultFactura);
             this.dgvCondiciones.Columns.Add(colRelacionMedioPago);
 
