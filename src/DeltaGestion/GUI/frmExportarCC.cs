@@ -144,8 +144,8 @@ namespace DeltaGestion.GUI
 
                 // The file name comes from the current date and time with "/" and ":" removed, so
                 // it varies with culture; for example "5/3/2024 2:07:09 PM" becomes "532024 20709
-                // PM.jpg" inside the temporary folder.
-                string ruta_archivo = Configuracion.CarpetaTemporal + DateTime.Now.ToString().Replace("/", "").Replace(":", "") + ".jpg";
+                // PM.pdf" inside the temporary folder.
+                string ruta_archivo = Configuracion.CarpetaTemporal + DateTime.Now.ToString().Replace("/", "").Replace(":", "") + ".pdf";
 
                 try
                 {

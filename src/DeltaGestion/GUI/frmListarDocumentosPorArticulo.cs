@@ -294,7 +294,7 @@ namespace DeltaGestion.GUI
                 // documents always pass false in that position.
                 if (documentos != null && documentos.Count == 3 && (int)documentos[0] == (int)Documento.TipoDocum.Presupuesto)
                 {
-                    reporte = Reportes.ReportePresupuestosGeneradosAgrupados(ReporteDocumentosGeneradosAgrupados.AgrupadoPor.Articulos, documentos, dtpDesde.Value, dtpHasta.Value, chkIncluirPresupuestosCancelados.Checked, null, puntoVenta, true, null, columna_orden, false);
+                    reporte = Reportes.ReportePresupuestosGeneradosAgrupados(ReporteDocumentosGeneradosAgrupados.AgrupadoPor.Articulos, documentos, dtpDesde.Value, dtpHasta.Value, !chkIncluirPresupuestosCancelados.Checked, null, puntoVenta, true, null, columna_orden, false);
                 }
                 else
                 {
@@ -613,7 +613,7 @@ namespace DeltaGestion.GUI
             // display-formatted strings, which would not parse back reliably.
             if (documentos_buscados != null && documentos_buscados.Count == 3 && (int)documentos_buscados[0] == (int)Documento.TipoDocum.Presupuesto)
             {
-                reporte = Reportes.ReportePresupuestosGeneradosAgrupados(ReporteDocumentosGeneradosAgrupados.AgrupadoPor.Articulos, documentos_buscados, dtpDesde.Value, dtpHasta.Value, chkIncluirPresupuestosCancelados.Checked, null, numPV, true, null, columna_orden, false);
+                reporte = Reportes.ReportePresupuestosGeneradosAgrupados(ReporteDocumentosGeneradosAgrupados.AgrupadoPor.Articulos, documentos_buscados, dtpDesde.Value, dtpHasta.Value, !chkIncluirPresupuestosCancelados.Checked, null, numPV, true, null, columna_orden, false);
             }
             else
             {

@@ -635,11 +635,11 @@ namespace DeltaGestion.GUI
 
             // Leaves one blank row between the data and the totals row.
             rowCount += 1;
-            // The "TOTALES: " label goes one column to the right of column 2, which puts it next
-            // to the totals in columns 4 and 5.
-            worksheet.Cells[rowCount, Array.IndexOf(columnsArray, reporte.Header_Columna_2) + 1] =
+            // The "TOTALES: " label goes in column 2, next to the net total in column 3 and
+            // the tax total in column 5.
+            worksheet.Cells[rowCount, Array.IndexOf(columnsArray, reporte.Header_Columna_2)] =
                 new ExcelLibrary.SpreadSheet.Cell("TOTALES: ");
-            worksheet.Cells[rowCount, Array.IndexOf(columnsArray, reporte.Header_Columna_4)] =
+            worksheet.Cells[rowCount, Array.IndexOf(columnsArray, reporte.Header_Columna_3)] =
                 new ExcelLibrary.SpreadSheet.Cell(reporte.DatosReporte[0].total_documentos, currencyFormat);
             worksheet.Cells[rowCount, Array.IndexOf(columnsArray, reporte.Header_Columna_5)] =
                 new ExcelLibrary.SpreadSheet.Cell(reporte.DatosReporte[0].total_impuestos, currencyFormat);

@@ -68,11 +68,8 @@ namespace DeltaGestion.GUI
             // ShowDialog.
             Thread tarea = new Thread(() =>
             {
-                this.filas_reporte = ReportesNegocio.Reporte_Documentos_Generados_V1(
-                    documentos_a_mostrar: documentos_a_mostrar,
-                    desde: this.dtpDesde.Value,
-                    hasta: this.dtpHasta.Value,
-                    estado: string.Empty);
+                this.reporte = Reportes.ReporteDocumentosGenerados(null, documentos_a_mostrar, this.dtpDesde.Value, this.dtpHasta.Value);
+                this.filas_reporte = new BindingList<ReporteDocumentosGenerados.ReporteDocumentosGenerados_Fila>(this.reporte.FilasReporte);
                 // Closes the progress dialog that ShowDialog below is waiting on.
                 lanzarTareaFinalizada();
             });
@@ -86,15 +83,15 @@ namespace DeltaGestion.GUI
             // Reportes event.
             Reportes.NuevoEstado -= Reportes_NuevoEstado;
 
-            // Summary figures come from the entry at index 3 of DatosReporte; the same entry feeds
+            // Summary figures come from the single entry of DatosReporte; the same entry feeds
             // the caption and the total box.
-            saldo_filtrado = reporte.DatosReporte[3].total_documentos;
+            saldo_filtrado = reporte.DatosReporte[0].total_documentos;
             gbxDocumentos.Text = string.Concat(new string[] {
                 gbxDocumentosDescripcion,
                 "\r\nSe visualizarán ",
-                reporte.DatosReporte[3].cantidad_documentos.ToString("N0"),
+                reporte.DatosReporte[0].cantidad_documentos.ToString("N0"),
                 " documentos. Total unidades: ",
-                reporte.DatosReporte[3].total_unidades.ToString(Configuracion.FormatoNumericoEmpresa) });
+                reporte.DatosReporte[0].total_unidades.ToString(Configuracion.FormatoNumericoEmpresa) });
 
             //  para que autocreee al filas_reporte bindinglist
             dgvDocumentos.DataSource = filas_reporte;
@@ -156,7 +153,7 @@ namespace DeltaGestion.GUI
                     estado_col.Width -= scrollBar.Width;
                 }
 
-            txtTotalDocumentos.Text = Utils.redondear(reporte.DatosReporte[3].total_documentos, 2, true).ToString(Configuracion.FormatoNumericoEmpresa);
+            txtTotalDocumentos.Text = Utils.redondear(reporte.DatosReporte[0].total_documentos, 2, true).ToString(Configuracion.FormatoNumericoEmpresa);
 
 
             deseleccionarRows();
