@@ -21,7 +21,7 @@ namespace DeltaGestion.GUI
 		/// </summary>
 		private void cmbCol_SelectedChanged(object sender, EventArgs e)
 		{
-            estadoPrevisualizacion(false, (ComboBox)sender);
+            estadoPrevisualizacion(true, (ComboBox)sender);
 
             // This sets the value or adds the key, so a combo that has never been stored before is
             // added and not rejected as missing.
@@ -49,7 +49,7 @@ namespace DeltaGestion.GUI
                 PrevisualizarDatos();
             }
 
-            estadoPrevisualizacion(true, (ComboBox)sender);
+            estadoPrevisualizacion(false, (ComboBox)sender);
 		}
 
         /// <summary>
