@@ -211,7 +211,7 @@ namespace DeltaGestion.GUI
                 _lista = new Objetos.ListaPrecio();
 
             _lista.Nombre = txtNombreLista.Text;
-            if (cmbTecla.SelectedIndex > -1)
+            if (cmbTecla.SelectedIndex > 0)
                 _lista.Tecla = cmbTecla.SelectedItem.ToString();
             else
                 _lista.Tecla = string.Empty;

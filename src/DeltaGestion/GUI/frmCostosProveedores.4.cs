@@ -80,7 +80,7 @@ namespace DeltaGestion.GUI
                     // Price editing only starts from column 6 onward. Earlier columns hold product
                     // data that is not edited here.
                     if (e.ColumnIndex >= 6)
-                        editarPrecio(e.ColumnIndex);
+                        editarPrecio(e.RowIndex);
                 }
 
             } catch {
@@ -268,9 +268,8 @@ namespace DeltaGestion.GUI
         {
             if (e.KeyCode == System.Windows.Forms.Keys.Enter || e.KeyCode == System.Windows.Forms.Keys.Return) {
                 if (dgvArticulos.Rows.Count > 0) {
-                    // Enter in the search box starts editing column 6 of the grid, the first
-                    // editable price column.
-                    editarPrecio(6);
+                    // Enter in the search box starts editing the price of the first row.
+                    editarPrecio(0);
                 }
             }
         }

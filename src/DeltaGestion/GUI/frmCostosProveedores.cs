@@ -312,7 +312,7 @@ namespace DeltaGestion.GUI
                 // the unfiltered list.
                 if (chkFiltrarPorProveedor.Checked && proveedor.Id > 0)
                 {
-                    dgvArticulos.DataSource = ArticuloNegocio.CargarArticulosDT(ArticuloNegocio.Cargar.Todos, null, false, false, null, proveedor.Id, false, false);
+                    dgvArticulos.DataSource = ArticuloNegocio.CargarArticulosDT(ArticuloNegocio.Cargar.PorProveedor, null, false, false, null, proveedor.Id, false, false);
                 }
                 else
                 {
