@@ -60,7 +60,7 @@ namespace DeltaGestion.GUI {
                                 // Skips the online query when this same tax ID was already found
                                 // online, and when there is no connection.
                                 if (_ultimoCUITConsultado != cuit && Configuracion.tengoInternet) {
-                                    if (Convert.ToInt32(txtCUIT.Text.ToString()) == 0) {
+                                    if (txtCUIT.Text.ToString().Length == 11) {
                                         // valido el checkdigit antes de buscar en AFIP
                                         if (Utils.CUITValido(cuit)) {
                                             Application.DoEvents();

@@ -245,7 +245,7 @@ namespace DeltaGestion.Negocio {
                                                 if (doc.Punto_venta.EmailAut)
                                                     if (doc.Entidad != null)
                                                         if (Utils.ValidarEmail(email_receptor)) {
-                                                            int n_email = EmailNegocio.Guardar(new Email(email_receptor, doc.Id, Email.EstadoEmail.A_Enviar, ignorar_config_email_punto_venta));
+                                                            int n_email = EmailNegocio.Guardar(new Email(email_receptor, doc.Id, Email.EstadoEmail.A_Enviar, !ignorar_config_email_punto_venta));
                                                         }
 
                                         #endregion
