@@ -13,7 +13,10 @@ namespace DeltaGestion.GUI
             if (string.IsNullOrEmpty(ruta_pdf))
                 ruta_pdf = Path.Combine(Path.GetTempPath(), archivoreporte + ".pdf");
             using (frmVisualizadorReportes visualizador = new frmVisualizadorReportes(archivoreporte))
+            {
+                visualizador.CargarReporte();
                 visualizador.GenerarPDF(ruta_pdf);
+            }
         }
     }
 }

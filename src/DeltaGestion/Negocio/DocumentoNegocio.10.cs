@@ -223,7 +223,7 @@ namespace DeltaGestion.Negocio
 				// "0001-00000012" give "Factura_B0001-00000012".
 				visualizador.NombreReporte = string.Format("{0}{1}{2}{3}",
 				documento.Tipo_docum_desc, "_", documento.Letra, documento.Impreso_formateado);
-				visualizador.CargarReporte(tiporeporte, (int)tamanoimpresionelec);
+				visualizador.CargarReporte(tiporeporte);
 				visualizador.ImprimirReporte(tamanoimpresionelec, impresora, copias, true);
 			}
 		}

@@ -41,7 +41,7 @@ namespace DeltaGestion.Negocio
         {
             frmVisualizadorReportes visualizador = new frmVisualizadorReportes(ReportesImpresion.ObtenerDocumentoOrdenPago(orden_pago, tamano_impresion, null), orden_pago);
             visualizador.NombreReporte = string.Format("{0}{1}{2}{3}", orden_pago.Tipo_docum_desc, "_", orden_pago.Letra, orden_pago.Impreso_formateado);
-            visualizador.CargarReporte(TipoReporte.SinEspecificar, (int)tamano_impresion);
+            visualizador.CargarReporte(TipoReporte.SinEspecificar);
             visualizador.ImprimirReporte(tamano_impresion, impresora, 1 + copias_extras, horizontal);
         }
 
