@@ -12,12 +12,10 @@ public partial class DatosGenerales
         PuntosDeVenta,
         ProvinciasAgentes,
         ListasPrecioPromoRecargo,
-        Encargados,
-        PadronAgenteSIRCAR,
         // Other names the callers use for the same values.
-        PUNTOS_DE_VENTA = PuntosDeVenta, PuntosVenta = PuntosDeVenta,
-        Provincia = ProvinciasAgentes, PROVINCIAS = ProvinciasAgentes,
-        LISTAS_DE_PRECIO_PROMO_RECARGO = ListasPrecioPromoRecargo, encargados = Encargados
+        PUNTOS_DE_VENTA = PuntosDeVenta, PuntosVenta = PuntosDeVenta, Encargados = PuntosDeVenta, encargados = PuntosDeVenta,
+        Provincia = ProvinciasAgentes, PROVINCIAS = ProvinciasAgentes, PadronAgenteSIRCAR = ProvinciasAgentes,
+        LISTAS_DE_PRECIO_PROMO_RECARGO = ListasPrecioPromoRecargo
     }
 
     public delegate void _datosModificados(TipoDeDato dato);
