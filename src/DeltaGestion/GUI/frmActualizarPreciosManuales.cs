@@ -84,7 +84,7 @@ namespace DeltaGestion.GUI
         {
             if (DatosGenerales.listas_precio.Count == 0)
             {
-                DatosGenerales.CargarListasPrecio(false, true);
+                DatosGenerales.CargarListasPrecio(false, false);
             }
 
             ListasComboBox = new List<ListaPrecio>();

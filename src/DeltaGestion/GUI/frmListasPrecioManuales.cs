@@ -126,7 +126,7 @@ namespace DeltaGestion.GUI
             var result = frm_alp.ShowDialog(null, true);
             // The shared price lists are reloaded whatever the dialog result, so a cancelled
             // dialog still costs a full reload before the grid is rebuilt.
-            DatosGenerales.CargarListasPrecio(false, true);
+            DatosGenerales.CargarListasPrecio(false, false);
             CargarListas();
         }
         private void editar()
@@ -139,7 +139,7 @@ namespace DeltaGestion.GUI
                     // constructor argument of the ListaPrecio handed to the edit dialog.
                     frmAgregarListasPrecioManual frm_alp = new frmAgregarListasPrecioManual(new ListaPrecio(Convert.ToInt32(dgvListasPrecio.Rows[dgvListasPrecio.SelectedRows[0].Index].Cells["Id"].Value), 0, 0));
                     var result = frm_alp.ShowDialog(null, true);
-                    DatosGenerales.CargarListasPrecio(false, true);
+                    DatosGenerales.CargarListasPrecio(false, false);
                     CargarListas();
                 }
             }
@@ -164,7 +164,7 @@ namespace DeltaGestion.GUI
                     // "Id" cell of the selected row.
                     TablasGeneralesNegocio.EliminarListaPrecio(new ListaPrecio() { Id = Convert.ToInt32(dgvListasPrecio.Rows[dgvListasPrecio.SelectedRows[0].Index].Cells["Id"].Value) }, 0);
                     // Reload shared data before rebuilding the grid, since the grid reads from it.
-                    DatosGenerales.CargarListasPrecio(false, true);
+                    DatosGenerales.CargarListasPrecio(false, false);
                     CargarListas();
                 }
             }
