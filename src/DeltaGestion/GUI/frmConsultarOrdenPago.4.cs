@@ -121,7 +121,7 @@ namespace DeltaGestion.GUI
                 return;
             }
 
-            // The button stays disabled after this point, since nothing in this method enables it
+            // The button stays disabled while the message is sent; the sending thread enables it
             // again.
             Utils.ToggleControl(btnEmail, false);
             frmTrabajando frmTrabajando = new frmTrabajando("Enviando mensaje de correo electrónico...", 1, true);
@@ -138,11 +138,10 @@ namespace DeltaGestion.GUI
                 switch (resultado_envio.Resultado)
                 {
                     case MailNegocio.DocMail.DocMailResult_e.OK:
+                        frmTrabajando.Cerrar(true);
                         break;
                     case MailNegocio.DocMail.DocMailResult_e.ERROR_GENERAL:
                     default:
-                        // The working dialog is closed here only on failure; on OK this method
-                        // does not close it.
                         frmTrabajando.Cerrar(true);
                         MessageBox.Show(
                             "No se pudo enviar el mensaje de correo electrónico.",
@@ -152,6 +151,7 @@ namespace DeltaGestion.GUI
                         );
                         break;
                 }
+                Utils.AsignarValor_ControlThreadSafe(btnEmail, true);
             });
             // The thread is set to STA because it shows a message box and works with forms.
             enviar_hilo.SetApartmentState(ApartmentState.STA);

@@ -8,7 +8,7 @@ namespace DeltaGestion.GUI
     {
         // Names of the payment grid columns.
         private const string campo_formato_Letra_simple = "Letra";
-        private const string campo_Tipo_Pago = "Tipo";
+        private const string campo_Tipo_Pago = "Mediopago_nombre";
         private const string campo_formato_Monto_local = "Monto";
 
         // Permission of the module checked when the form opens (non-zero: granted).

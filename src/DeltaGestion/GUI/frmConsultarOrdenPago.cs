@@ -148,7 +148,7 @@ namespace DeltaGestion.GUI
             dgvPagos.DataSource = null;
             dgvPagos.Columns.Clear();
 
-            dgvPagos.AutoGenerateColumns = false;
+            dgvPagos.AutoGenerateColumns = true;
             dgvPagos.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.DisplayedCells; //<-- ESTO EVITA ERROR DE TOO LONG AS WELL CUANDO USA AutoSizeColumns
             dgvPagos.AllowUserToAddRows = false;
 

@@ -152,6 +152,7 @@ namespace DeltaGestion.GUI {
 
           correo.Subject = asunto_email;
           correo.Message = mensaje_email;
+          correo.Id_documento = documento_a_enviar.Id;
           string error = correo.Send();
           // Send returns an empty string on success; any other text is the error shown to the
           // user.

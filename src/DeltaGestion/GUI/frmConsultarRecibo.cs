@@ -123,7 +123,7 @@ namespace DeltaGestion.GUI
         private void CargarRecibo(int id)
         {
             // Cargo Recibo principal
-            ReciboConsultado = new DeltaGestion.Objetos.Documento(id, false, false, false, false, false);
+            ReciboConsultado = new DeltaGestion.Objetos.Documento(id, true, true, true, true, true);
             // Cargo Pagos
             List<DeltaGestion.Objetos.DocumentoPago> _ListaPagos = DeltaGestion.Negocio.DocumentoNegocio.CargarPagosAsociados(ReciboConsultado, false, false);
         }
@@ -229,7 +229,7 @@ namespace DeltaGestion.GUI
         private static class Program_Strings
         {
             public const string txtIn = "txtIn";
-            public const string Descripcion = "Descripcion";
+            public const string Descripcion = "Mediopago_nombre";
             public const string DescripcionTodoMayuscula = "DESCRIPCION";
             public const string Monto = "Monto";
             public const string Importe = "Importe";

@@ -47,6 +47,7 @@ namespace DeltaGestion.GUI
             private string adjunto;
             public string Subject;
             public string Message;
+            public int Id_documento;
 
             public void AddTo(string direccion) { destino = String.IsNullOrEmpty(destino) ? direccion : destino + ";" + direccion; }
 
@@ -64,7 +65,7 @@ namespace DeltaGestion.GUI
             {
                 try
                 {
-                    if (EmailNegocio.Guardar(new Email(destino, 0, Email.EstadoEmail.A_Enviar, Subject, Message, adjunto)) > 0) return String.Empty;
+                    if (EmailNegocio.Guardar(new Email(destino, Id_documento, Email.EstadoEmail.A_Enviar, Subject, Message, adjunto)) > 0) return String.Empty;
                     return "No se pudo guardar el correo para su envío.";
                 }
                 catch (Exception ex)

@@ -105,7 +105,7 @@ namespace DeltaGestion.GUI
       if (documentoList != null && documentoList.Count > 0)
       {
         foreach (Documento documento in documentoList)
-          this.tablaPendientes.Rows.Add(new object[7]
+          this.tablaPendientes.Rows.Add(new object[8]
           {
             documento.Id,
             documento.Fecha,
@@ -113,6 +113,7 @@ namespace DeltaGestion.GUI
             documento.Letra,
             documento.Impreso_formateado,
             documento.Total,
+            documento.Pendiente,
             documento.Monto_imputado_por_padre
           });
       }

@@ -193,6 +193,7 @@ namespace DeltaGestion.GUI
             thread.Start();
 
             frmTrabajando.ShowDialog(this);
+            btnImprimir.Visible = true;
         }
 
         private void btnPDF_Click(object sender, EventArgs e)
@@ -240,7 +241,7 @@ namespace DeltaGestion.GUI
             this.Enabled = true;
             btnPDF.Visible = true;
 
-            if (string.IsNullOrEmpty(ruta_recibo_pdf))
+            if (!string.IsNullOrEmpty(ruta_recibo_pdf))
             {
                 DialogResult dri = MessageBox.Show(this, AppStrings.rls3_exito + Environment.NewLine + Directorios.ObtenerNombreDirectorioArchivo(ruta_recibo_pdf) + Environment.NewLine + AppStrings.Se_recomienda_cerrar_el_archivo_antes_de_exportarlo_nuevamente, AppStrings.frmConsultarRecibo_11, MessageBoxButtons.OK, MessageBoxIcon.Information);
                 return;
