@@ -336,10 +336,10 @@ namespace DeltaGestion.GUI
                                     {
                                         if (doc.Punto_venta != null)
                                         {
-                                            // E-mail is queued only for emission type 0, and only
+                                            // E-mail is queued only for web service emission, and only
                                             // when the point of sale sends mail on its own or the
                                             // caller asked to ignore that setting.
-                                            if (doc.Punto_venta.Tipo_emision == 0)
+                                            if (doc.Punto_venta.Tipo_emision == (short)PuntoVenta.TipoEmision.Electronica)
                                             {
                                                 if (doc.Punto_venta.EmailAut || _ignorarConfigEmailPuntoVenta)
                                                 {
@@ -356,9 +356,9 @@ namespace DeltaGestion.GUI
                                         }
                                     }
 
-                                    bool continuar_impresion_automatica = true;
+                                    bool continuar_impresion_automatica = _imprimeAut;
                                     string impresora_impresion_aut = string.Empty;
-                                    short copias_impresion_aut = 0;
+                                    short copias_impresion_aut = 1;
                                     bool seleccionar_tamano = false;
                                     PuntoVenta.TamanosImpresionElectronica tamano_documento = PuntoVenta.TamanosImpresionElectronica.SinEspecificar;
                                     if (_imprimeAut)
@@ -389,14 +389,16 @@ namespace DeltaGestion.GUI
                                         {
                                             if (doc.Punto_venta.ImprimirAut)
                                             {
-                                                // When the point of sale prints on its own and has a
-                                                // local printer set, printing is skipped here.
+                                                // When the point of sale prints on its own, its local
+                                                // printer, if set, is used.
                                                 if (!String.IsNullOrEmpty(doc.Punto_venta.Impresora_local))
-                                                    continuar_impresion_automatica = false;
+                                                    impresora_impresion_aut = doc.Punto_venta.Impresora_local;
                                             }
+                                            else
+                                                continuar_impresion_automatica = false;
 
-                                            // Extra copies are added to a starting count of 0, so
-                                            // without duplicates enabled the copy count stays 0.
+                                            // Extra copies are added to one copy, so without
+                                            // duplicates enabled one copy is printed.
                                             if (doc.Punto_venta.Imprimir_duplicado)
                                                 copias_impresion_aut += (short)doc.Punto_venta.Copias_extras;
                                         }

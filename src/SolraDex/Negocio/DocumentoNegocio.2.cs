@@ -91,9 +91,7 @@ namespace DeltaGestion.Negocio {
                         documentosResultados.AddRange(docs.ToList());
                         break;
                     case (short)PuntoVenta.TipoEmision.Electronica:
-                        // notificaCAE is passed in two argument positions, so both options of the
-                        // form always get the same value.
-                        DeltaGestion.GUI.frmObtenerCAE frmCAE = new frmObtenerCAE(docs, notificaCAE, n_lote, notificaCAE, generaPDF, imprimeAut, enviaEmail, ignorarConfigEmailPuntoVenta);
+                        DeltaGestion.GUI.frmObtenerCAE frmCAE = new frmObtenerCAE(docs, false, n_lote, notificaCAE, generaPDF, imprimeAut, enviaEmail, ignorarConfigEmailPuntoVenta);
                         frmCAE.StartPosition = FormStartPosition.CenterScreen;
                         DialogResult res = frmCAE.ShowDialog(null, true);
                         documentosResultados.AddRange(docs.ToList());
