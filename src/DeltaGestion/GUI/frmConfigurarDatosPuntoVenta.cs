@@ -333,7 +333,7 @@ namespace DeltaGestion.GUI
                 if (picLogo.Image != null)
                 {
                     if (punto_venta.Logo == null ||
-                        (punto_venta.Logo.Count() < 0))
+                        (punto_venta.Logo.Count() < 1))
                     {
                         //Volver a cargar el logo en formato byte.
                         System.Drawing.ImageConverter imageConverter = new System.Drawing.ImageConverter();

@@ -86,6 +86,7 @@ namespace DeltaGestion.GUI
             {
                 this.Text = "Documentos electrónicos a autorizar";
                 btnSeleccionarTodos.Text = "Autorizar todos";
+                txtBtnSeleccionar = btnSeleccionarTodos.Text;
                 gbxDocumentosPendientes.Text = "Documentos electrónicos a autorizar";
                 btnAutorizarSeleccionados.Text = "Autorizar seleccionados" + Environment.NewLine + "Hasar";
                 btnAutorizarSeleccionados.Width = btnAutorizarSeleccionados.Width + 20;

@@ -51,7 +51,7 @@ namespace DeltaGestion.Objetos.AFIP
             {
                 reporte += resultado.BloqueDeDatos;
 
-                while (bloque == HasarImpresoraFiscalRG3561.IdentificadorBloque.Intermedio)
+                while (bloque != HasarImpresoraFiscalRG3561.IdentificadorBloque.Ultimo)
                 {
                     // velocidad only feeds the status text. It is not passed to the printer.
                     velocidad += HasarNT.VELOCIDAD_SUMA;
