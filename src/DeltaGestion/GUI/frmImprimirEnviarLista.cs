@@ -183,6 +183,7 @@ namespace DeltaGestion.GUI
 
             frmCargando frmCargando = new frmCargando();
             frmCargando.Owner = this;
+            frmCargando.Show();
 
             // Selections are read here on the UI thread because the worker thread below must not
             // touch the controls.

@@ -230,20 +230,20 @@ namespace DeltaGestion.Objetos
                     }
 
                     ReporteListadoStock.ReporteListadoStock_Fila fila = new ReporteListadoStock.ReporteListadoStock_Fila();
+                    ListaPrecio lista_articulo = lista_a_calcular;
 
                     if (a.Listas_precio != null)
                     {
                         if (a.Listas_precio.Count > 0)
                         {
                             // When the article carries the requested price list, that entry
-                            // replaces lista_a_calcular, and the replacement is still in effect
-                            // for every later article that does not carry the list. The lambda
-                            // checks for null, so a null requested list never matches.
+                            // prices this article's row. The lambda checks for null, so a null
+                            // requested list never matches.
                             ListaPrecio lista_precio = a.Listas_precio.Where(l => lista_a_calcular != null && l.Id_precio_lista == lista_a_calcular.Id).FirstOrDefault();
 
                             if (lista_precio != null)
                             {
-                                lista_a_calcular = lista_precio;
+                                lista_articulo = lista_precio;
                             }
                         }
                     }
@@ -291,7 +291,7 @@ namespace DeltaGestion.Objetos
                             // factor 12 times 1.50 gives 18.00, rounded to Decimales_n.
                             fila.UnidadMedida = Utils.primerasMayus(a.UnidadesMedidas[0].Nombre);
                             fila.Factor = a.UnidadesMedidas[0].Factor;
-                            fila.Precio = DeltaGestion.Negocio.ArticuloNegocio.CalcularPrecioLista(a.UnidadesMedidas[0].Precio_venta, lista_a_calcular);
+                            fila.Precio = DeltaGestion.Negocio.ArticuloNegocio.CalcularPrecioLista(a.UnidadesMedidas[0].Precio_venta, lista_articulo);
                             fila.Costo = Utils.redondear(a.UnidadesMedidas[0].Factor * a.Costo_promedio_moneda_local, Configuracion.Parametros.Decimales_n);
                         }
                         else
@@ -300,7 +300,7 @@ namespace DeltaGestion.Objetos
                             // sale price and cost with factor 1.
                             fila.UnidadMedida = "S/E";
                             fila.Factor = 1;
-                            fila.Precio = DeltaGestion.Negocio.ArticuloNegocio.CalcularPrecioLista(a.Precio_venta, lista_a_calcular);
+                            fila.Precio = DeltaGestion.Negocio.ArticuloNegocio.CalcularPrecioLista(a.Precio_venta, lista_articulo);
                             fila.Costo = a.Costo_promedio_moneda_local;
                         }
                     }
@@ -308,7 +308,7 @@ namespace DeltaGestion.Objetos
                     {
                         fila.UnidadMedida = "S/E";
                         fila.Factor = 1;
-                        fila.Precio = DeltaGestion.Negocio.ArticuloNegocio.CalcularPrecioLista(a.Precio_venta, lista_a_calcular);
+                        fila.Precio = DeltaGestion.Negocio.ArticuloNegocio.CalcularPrecioLista(a.Precio_venta, lista_articulo);
                         fila.Costo = a.Costo_promedio_moneda_local;
                     }
 
@@ -342,8 +342,7 @@ namespace DeltaGestion.Objetos
                         {
                             // A heading is emitted only when the category differs from
                             // rubro_anterior and has not been seen before, so a category that
-                            // appears again later gets no second heading. rubro_anterior is only
-                            // the "A" seed value and is never changed in this loop.
+                            // appears again later gets no second heading.
                             if (rubro_anterior != fila.Rubro)
                             {
                                 if (!rubros_cargados.Contains(fila.Rubro))
@@ -387,6 +386,7 @@ namespace DeltaGestion.Objetos
 
                     // Articles with Controla_stock false add no row and nothing to the totals.
                     reporte_listado_stock.FilasReporte.Add(fila);
+                    rubro_anterior = fila.Rubro;
                 }
             }
 

@@ -150,6 +150,7 @@ namespace DeltaGestion.GUI {
 
             frmCargando frmCargando = new frmCargando();
             frmCargando.Owner = this;
+            frmCargando.Show();
 
             DeltaGestion.Objetos.ListaPrecio lista_precio = (DeltaGestion.Objetos.ListaPrecio)cmbListaPrecio.SelectedItem;
             DeltaGestion.Objetos.RubroArticulo rubro_articulo = (DeltaGestion.Objetos.RubroArticulo)cmbRubros.SelectedItem;
