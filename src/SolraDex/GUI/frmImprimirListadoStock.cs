@@ -482,6 +482,7 @@ namespace DeltaGestion.GUI {
             // Progress messages raised by the report build are shown in the progress form.
             DeltaGestion.Objetos.ReporteListadoStock.NuevoEstado += new ReporteListadoStock.DelegadoNuevoEstado(frmTrabajando.actualizarEstado);
             frmTrabajando.Owner = this;
+            frmTrabajando.Show();
 
             DeltaGestion.Objetos.ListaPrecio lista_precio = (DeltaGestion.Objetos.ListaPrecio)cmbListaPrecio.SelectedItem;
             DeltaGestion.Objetos.RubroArticulo rubro_articulo = (DeltaGestion.Objetos.RubroArticulo)cmbRubros.SelectedItem;
