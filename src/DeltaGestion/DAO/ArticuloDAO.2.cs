@@ -114,7 +114,7 @@ namespace DeltaGestion.DAO
             // Example: 121.00 with two matching 10% rows gives 121 / 1.20 = 100.83.
             string strSQL = string.Concat("SELECT a.ttun_codigo, ",
                                                  "(\"'\" || a.ttun_descripcion || \"'\") 'ttun_descripcion', ",
-                                                 "IF(i.ttuw_impuestos_ttuw_id = 1, x.ttup_precio, x.ttup_precio / (1 + ((IF(ii.ttuw_imp_detalle_ttuw_id = 1, ii.ttuw_porcentaje, 0) + IF(iii.ttuw_imp_detalle_ttuw_id = 1, iii.ttuw_porcentaje, 0) + IF(iv.ttuw_imp_detalle_ttuw_id = 1, iv.ttuw_porcentaje, 0) + IF(v.ttuw_imp_detalle_ttuw_id = 1, v.ttuw_porcentaje, 0) + IF(vi.ttuw_imp_detalle_ttuw_id = 1, vi.ttuw_porcentaje, 0) + IF(vii.ttuw_imp_detalle_ttuw_id = 1, vii.ttuw_porcentaje, 0)) / 100)))) 'ttup_precio', ",
+                                                 "IF(i.ttuw_impuestos_ttuw_id = 1, x.ttup_precio, x.ttup_precio / (1 + ((IF(ii.ttuw_imp_detalle_ttuw_id = 1, ii.ttuw_porcentaje, 0) + IF(iii.ttuw_imp_detalle_ttuw_id = 1, iii.ttuw_porcentaje, 0) + IF(iv.ttuw_imp_detalle_ttuw_id = 1, iv.ttuw_porcentaje, 0) + IF(v.ttuw_imp_detalle_ttuw_id = 1, v.ttuw_porcentaje, 0) + IF(vi.ttuw_imp_detalle_ttuw_id = 1, vi.ttuw_porcentaje, 0) + IF(vii.ttuw_imp_detalle_ttuw_id = 1, vii.ttuw_porcentaje, 0)) / 100))) 'ttup_precio', ",
                                                  "x.ttup_precio 'ttup_precio_actual'");
             // Each detail type gets its own LEFT JOIN, so a missing type yields NULL and the IF in
             // the select adds 0 for it. The tax code comes from the product when it is above 0,
