@@ -159,7 +159,7 @@ namespace DeltaGestion.DAO
         // The branch, brand id and category id are added in both cases, whether the caller picked
         // columns or the default set is used.
         campos.set("articulos.Id_sucursal", "");
-        campos.set(tabla_defecto + ".id_marca_articulo", "");
+        campos.set(tabla_defecto + ".id_marca", "");
         campos.set(tabla_defecto + ".id_rubro", "");
 
         campos.set("LEFT(articulos.Id,1)", "NULL");
