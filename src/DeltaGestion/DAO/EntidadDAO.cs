@@ -564,8 +564,10 @@ namespace DeltaGestion.DAO
             };
             int id = entidad.Id;
             filtros.Add("Id", Gestion.Conversiones.Numero.ToNString(ref id));
+            Dictionary<string, string> campos_change = new Dictionary<string, string>();
+            campos_change.Add("Eliminado", "1");
             DAODB db = DAODB.sQuery(DAODB.ArmarQuery(
-                DAODB.TipoQuery.UPDATE, tabla_defecto, campos_update_insert(entidad), filtros));
+                DAODB.TipoQuery.UPDATE, tabla_defecto, campos_change, filtros));
         }
 
         public static void EliminarTodasLasEntidades()
