@@ -221,8 +221,10 @@ namespace DeltaGestion.DAO
         {
             Dictionary<string, string> campos_condicion;
             campos_condicion = new Dictionary<string, string>();
-            // Only vigencia_desde is used for matching; every row of every province and registry
-            // type with that start date can be deleted.
+            // Rows are matched on vigencia_desde, province and registry type, so only that
+            // registry's rows with that start date are deleted.
+            campos_condicion.Add("id_provincia", registro.Id_provincia.ToString());
+            campos_condicion.Add("tipo_padron", registro.Tipo_padron);
             campos_condicion.Add("vigencia_desde", Utils.DateTime2MySQL(registro.Vigencia_desde, false));
             Point limite_registros = new Point();
             limite_registros.X = 0;
