@@ -52,6 +52,7 @@ namespace DeltaGestion.DAO
             dictionary.Add("linea_cola1", "");
             dictionary.Add("linea_cola2", "");
             dictionary.Add("email", "");
+            dictionary.Add("qr_url", "");
             dictionary.Add("logo", "");
             dictionary.Add("activo", "");
             dictionary.Add("ultimo_informe_semanal", "");
