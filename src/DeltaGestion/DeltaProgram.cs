@@ -21,7 +21,7 @@ namespace DeltaGestion
         public bool low_level_log;
         public void Main()
         {
-            bool instaladorSistema = true;
+            bool instaladorSistema = false;
             AppDomain currentDomain = AppDomain.CurrentDomain;
             currentDomain.AssemblyResolve += (sender, args) =>
             {
