@@ -41,6 +41,17 @@ namespace DeltaGestion {
         public virtual void DoExit() {
         }
 
+        private static void RestablecerColor(Control control) {
+            var timer = new System.Windows.Forms.Timer { Interval = 800 };
+            timer.Tick += (s, e) =>
+            {
+                timer.Stop();
+                timer.Dispose();
+                control.BackColor = Color.Empty;
+            };
+            timer.Start();
+        }
+
         protected bool ValidarCampos() {
             var returnValue = true;
 
@@ -79,10 +90,12 @@ namespace DeltaGestion {
                                     MessageBoxButtons.OK, MessageBoxIcon.Warning);
                             }
                             else {
-                                ((TabControl) txtControlActual.Parent.Parent.Parent).SelectedTab = (TabPage) txtControlActual.Parent.Parent;
-                                // With a caption linked, the field is assumed to sit in a
-                                // container inside a TabPage, and that page is brought forward
-                                // before the warning.
+                                var tabPage = txtControlActual.Parent.Parent as TabPage;
+                                var tabControl = tabPage != null ? tabPage.Parent as TabControl : null;
+                                if (tabControl != null) tabControl.SelectedTab = tabPage;
+                                // With a caption linked, when the field sits in a container
+                                // inside a TabPage, that page is brought forward before the
+                                // warning.
                                 MessageBox.Show(ActiveForm, @"Debe ingresar " + txtControlActual.LblForNotNull.Text,
                                     @"Completar Entrada", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                             }
@@ -91,13 +104,7 @@ namespace DeltaGestion {
                             // highlight colour, which is reset to the default after 800 ms.
                             txtControlActual.Focus();
                             txtControlActual.BackColor = Configuracion.Colores.BackColorNotNull;
-                            new Thread(() =>
-                            {
-                                Thread.Sleep(800);
-                                txtControlActual.BackColor = Color.Empty;
-
-                                Thread.CurrentThread.Abort();
-                            }).Start();
+                            RestablecerColor(txtControlActual);
 
                             // Leaves the switch, so a required field that is empty gets no fixed-
                             // or minimum-length warning as well.
@@ -128,13 +135,7 @@ namespace DeltaGestion {
 
                         txtControlActual.Focus();
                         txtControlActual.BackColor = Configuracion.Colores.BackColorNotNull;
-                        new Thread(() =>
-                        {
-                            Thread.Sleep(800);
-                            txtControlActual.BackColor = Color.Empty;
-
-                            Thread.CurrentThread.Abort();
-                        }).Start();
+                        RestablecerColor(txtControlActual);
 
                         break;
                     }
@@ -158,13 +159,7 @@ namespace DeltaGestion {
 
                         txtControlActual.Focus();
                         txtControlActual.BackColor = Configuracion.Colores.BackColorNotNull;
-                        new Thread(() =>
-                        {
-                            Thread.Sleep(800);
-                            txtControlActual.BackColor = Color.Empty;
-
-                            Thread.CurrentThread.Abort();
-                        }).Start();
+                        RestablecerColor(txtControlActual);
                     }
 
                     break;
@@ -185,13 +180,7 @@ namespace DeltaGestion {
 
                         lstbxControlActual.Focus();
                         lstbxControlActual.BackColor = Configuracion.Colores.BackColorNotNull;
-                        new Thread(() =>
-                        {
-                            Thread.Sleep(800);
-                            lstbxControlActual.BackColor = Color.Empty;
-
-                            Thread.CurrentThread.Abort();
-                        }).Start();
+                        RestablecerColor(lstbxControlActual);
                     }
 
                     break;
@@ -212,13 +201,7 @@ namespace DeltaGestion {
 
                         nmcupdwnControlActual.Focus();
                         nmcupdwnControlActual.BackColor = Configuracion.Colores.BackColorNotNull;
-                        new Thread(() =>
-                        {
-                            Thread.Sleep(800);
-                            nmcupdwnControlActual.BackColor = Color.Empty;
-
-                            Thread.CurrentThread.Abort();
-                        }).Start();
+                        RestablecerColor(nmcupdwnControlActual);
                     }
 
                     break;
@@ -239,13 +222,7 @@ namespace DeltaGestion {
 
                         cboControlActual.Focus();
                         cboControlActual.BackColor = Configuracion.Colores.BackColorNotNull;
-                        new Thread(() =>
-                        {
-                            Thread.Sleep(800);
-                            cboControlActual.BackColor = Color.Empty;
-
-                            Thread.CurrentThread.Abort();
-                        }).Start();
+                        RestablecerColor(cboControlActual);
                     }
 
                     break;
