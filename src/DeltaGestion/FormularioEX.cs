@@ -516,7 +516,6 @@ namespace DeltaGestion
             {
             }
 
-            graphics.Dispose();
             borderBrush.Dispose();
         }
     }
@@ -564,9 +563,8 @@ namespace DeltaGestion
         }
 
         /// <summary>
-        /// Handles WM_PAINT (0xf) itself by filling the whole client area with _backColor and
-        /// returning. base.WndProc never sees this message, so the native text and drop-down button
-        /// are not drawn by it.
+        /// Handles WM_PAINT (0xf) by letting base.WndProc paint and validate the update region,
+        /// then filling the whole client area with _backColor over what it drew.
         /// </summary>
         protected override void WndProc(ref Message m)
         {
@@ -575,6 +573,7 @@ namespace DeltaGestion
 
             if (m.Msg == 0xf)
             {
+                base.WndProc(ref m);
                 // Graphics comes from the window handle, not from a PaintEventArgs, and is
                 // disposed by the using block below.
                 Graphics graphics = Graphics.FromHwnd(m.HWnd);
