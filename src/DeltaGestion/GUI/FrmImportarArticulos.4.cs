@@ -186,8 +186,8 @@ namespace DeltaGestion.GUI
                 Environment.NewLine,
                 "ATENCIÓN: ASIGNE LOS CODIGOS A CADA ARTICULO CARGADO, NO ASIGNE EL VALOR CERO A NINGUNO."
                 };
-                DialogResult dr = MessageBox.Show(String.Concat(opciones), "MUY IMPORTANTE: VEA ESTO", MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                if (dr == DialogResult.No)
+                DialogResult dr = MessageBox.Show(String.Concat(opciones), "MUY IMPORTANTE: VEA ESTO", MessageBoxButtons.OKCancel, MessageBoxIcon.Warning);
+                if (dr == DialogResult.Cancel)
                     return;
             }
 
