@@ -23,11 +23,10 @@ namespace DeltaGestion.GUI
             {
                 if (ShellHolder054.GetCount(SharedHolder144.GetColumns(dgvDocumento)) > IntConstants.Get(208060))
                 {
-                    // The upper bound re-reads the column count on each pass while the body always
-                    // removes at one fixed index, so the count shrinks as the loop runs. The
-                    // number of removals therefore depends on both the start value and that fixed
-                    // index, not on the initial count alone.
-                    for (int C = IntConstants.Get(208064); C <= ShellHolder054.GetCount(SharedHolder144.GetColumns(dgvDocumento)); C += IntConstants.Get(208072))
+                    // The upper bound is read once before the loop while the body always removes
+                    // at one fixed index, so the number of removals follows the initial count.
+                    int totalColumnas = ShellHolder054.GetCount(SharedHolder144.GetColumns(dgvDocumento));
+                    for (int C = IntConstants.Get(208064); C <= totalColumnas; C += IntConstants.Get(208072))
                     {
                         // A failed removal, such as an index past the end once the collection has
                         // shrunk, is swallowed so the loop can still finish.
@@ -49,7 +48,8 @@ namespace DeltaGestion.GUI
             {
                 if (InstanceHolder0113.GetCount(InstanceHolder20.GetColumns(dgvDocumento)) > IntConstants.Get(208076))
                 {
-                    for (int C = IntConstants.Get(208080); C <= InstanceHolder0113.GetCount(InstanceHolder20.GetColumns(dgvDocumento)); C += IntConstants.Get(208088))
+                    int totalRestantes = InstanceHolder0113.GetCount(InstanceHolder20.GetColumns(dgvDocumento));
+                    for (int C = IntConstants.Get(208080); C <= totalRestantes; C += IntConstants.Get(208088))
                     {
                         try
                         {
