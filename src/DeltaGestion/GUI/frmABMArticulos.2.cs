@@ -174,12 +174,12 @@ namespace DeltaGestion.GUI
             txtStockPrometido.Enabled = controla_stock;
             txtStockReposicion.Enabled = controla_stock;
 
-            // Stock values are written only when control is on. When it is off, the disabled boxes
-            // keep their earlier text.
-            if (controla_stock)
+            // Stock values are written only when control is on and a product is loaded. Otherwise
+            // the boxes keep their earlier text.
+            if (controla_stock && ArticuloActual != null)
             {
-                // ArticuloActual must not be null here. The checkbox handler can reach this with
-                // no product loaded.
+                // The checkbox handler can reach this method with no product loaded, so the
+                // condition above also requires ArticuloActual.
                 txtStockMinimo.Text = Formato.Moneda(ArticuloActual.Stock_minimo, Configuracion.FormatoNumericoEmpresa).ToString();
                 txtStockDisponible.Text = Formato.Moneda(ArticuloActual.Stock_disponible, Configuracion.FormatoNumericoEmpresa).ToString();
                 txtStockActual.Text = Formato.Moneda(ArticuloActual.Stock_actual, Configuracion.FormatoNumericoEmpresa).ToString();
