@@ -51,10 +51,13 @@ namespace DeltaGestion.GUI
                 }
             }
 
-            // An empty phone list returns before the grid is rebuilt, so the grid keeps whatever
-            // rows a previous contact left in it.
+            // An empty phone list empties the grid and returns before the grid is rebuilt.
             if (EntidadActual.Telefonos == null || EntidadActual.Telefonos.Count() == 0)
+            {
+                dgvTelefonos.DataSource = null;
+                dgvTelefonos.Columns.Clear();
                 return;
+            }
 
             bindingTelefonos = new BindingSource();
             // The grid column names come from these anonymous-type property names, so renaming one
