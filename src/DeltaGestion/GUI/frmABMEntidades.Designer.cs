@@ -21,7 +21,9 @@ namespace DeltaGestion.GUI
                         CargarCuentaCorriente();
                         DialogResult ff = MessageBox.Show("La factura se anuló correctamente.", "Atención", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     }
-                    else
+                    else if (!(docu.Punto_venta != null && docu.Punto_venta.Tipo_emision == 1 && docu.Impreso < 2)
+                        && MessageBox.Show("¿Desea anular la factura nro " + docu.Impreso_formateado + " ?",
+                                            "Atención", MessageBoxButtons.OKCancel, MessageBoxIcon.Question) == DialogResult.OK)
                     {
                         DeltaGestion.Negocio.DocumentoNegocio.AnularDocumento(docu, docu is Objetos.Credito_Debito ? ((Objetos.Credito_Debito)docu).Elimina_recibo_asociados : false);
                         CargarCuentaCorriente();
@@ -51,7 +53,7 @@ namespace DeltaGestion.GUI
                         CargarCuentaCorriente();
                         DialogResult ff = MessageBox.Show("El remito se eliminó correctamente.", "Atención", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     }
-                    else
+                    else if (docu.Punto_venta == null || docu.Punto_venta.Tipo_emision != 1)
                     {
                         DeltaGestion.Negocio.DocumentoNegocio.AnularDocumento(docu);
                         CargarCuentaCorriente();
@@ -80,7 +82,7 @@ namespace DeltaGestion.GUI
                         CargarCuentaCorriente();
                         DialogResult ff = MessageBox.Show("La nota de crédito se eliminó correctamente.", "Atención", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     }
-                    else
+                    else if (docu.Punto_venta == null || docu.Punto_venta.Tipo_emision != 1)
                     {
                         DeltaGestion.Negocio.DocumentoNegocio.AnularDocumento(docu);
                         CargarCuentaCorriente();
@@ -99,7 +101,7 @@ namespace DeltaGestion.GUI
                         CargarCuentaCorriente();
                         DialogResult ff = MessageBox.Show("La orden de pago se eliminó correctamente.", "Atención", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     }
-                    else
+                    else if (docu.Punto_venta == null || docu.Punto_venta.Tipo_emision != 1)
                     {
                         DeltaGestion.Negocio.DocumentoNegocio.AnularDocumento(docu);
                         CargarCuentaCorriente();
@@ -116,7 +118,7 @@ namespace DeltaGestion.GUI
                         CargarCuentaCorriente();
                         DialogResult ff = MessageBox.Show("El pago a proveedor se eliminó correctamente.", "Atención", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     }
-                    else
+                    else if (docu.Punto_venta == null || docu.Punto_venta.Tipo_emision != 1)
                     {
                         DeltaGestion.Negocio.DocumentoNegocio.AnularDocumento(docu);
                         CargarCuentaCorriente();
