@@ -295,6 +295,21 @@ namespace DeltaGestion.GUI
 
                     var existeValor = Decimal.TryParse(txtPrecioVenta.Text, out valor_calculado);
 
+                    if (!existeValor)
+                    {
+                        MessageBox.Show(
+                            "Debe ingresar un valor numérico para el Precio de Venta.",
+                            "Actualizar Precios",
+                            MessageBoxButtons.OK,
+                            MessageBoxIcon.Information
+                        );
+
+                        restablecerBtnActualizar();
+
+                        txtPrecioVenta.Focus();
+                        return;
+                    }
+
                     foreach (var articulo in articulos_afectados)
                     {
                         // Every affected product receives the same fixed sale price, whatever its
