@@ -330,7 +330,7 @@ namespace DeltaGestion.GUI
             this.btnActualizar.Font = new System.Drawing.Font("Calibri", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Pixel, ((byte)(0)));
             this.btnActualizar.Image = global::DeltaGestion.Properties.Resources.editar32x32;
             this.btnActualizar.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
-            this.btnActualizar.Location = new System.Drawing.Point(182, 317);
+            this.btnActualizar.Location = new System.Drawing.Point(182, 436);
             this.btnActualizar.Margin = new System.Windows.Forms.Padding(8, 6, 8, 6);
             this.btnActualizar.Name = "btnActualizar";
             this.btnActualizar.Padding = new System.Windows.Forms.Padding(6, 0, 6, 0);
@@ -443,7 +443,7 @@ namespace DeltaGestion.GUI
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(7F, 14F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.ClientSize = new System.Drawing.Size(472, 461);
+            this.ClientSize = new System.Drawing.Size(472, 474);
             this.Controls.Add(this.gbxMarca);
             this.Controls.Add(this.chkProveedorEspecifico);
             this.Controls.Add(this.groupBox3);
