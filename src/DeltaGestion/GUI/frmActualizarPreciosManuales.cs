@@ -33,8 +33,8 @@ namespace DeltaGestion.GUI
         public frmActualizarPreciosManuales()
         {
             InitializeComponent();
-            // Cross-thread checks are disabled because the background save in ActualizarPrecios
-            // updates controls directly.
+            // Cross-thread checks are disabled; the background save in ActualizarPrecios reaches
+            // the form's controls through Invoke.
             CheckForIllegalCrossThreadCalls = false;
 
             if (!Configuracion.UsaColoresDefecto)
@@ -538,8 +538,7 @@ namespace DeltaGestion.GUI
                 // The short pause gives the progress dialog time to open and subscribe before the
                 // first status is emitted.
                 System.Threading.Thread.Sleep(500);
-                // This runs on a worker thread. It only touches form controls because
-                // CheckForIllegalCrossThreadCalls is off in the constructor.
+                // This runs on a worker thread. It touches form controls only through Invoke.
                 ActualizarPrecios(TipoActualizacionSeleccionada, articulos_afectados);
 
                 if (Configuracion.AbortarThreadsFinalizados)
@@ -559,10 +558,17 @@ namespace DeltaGestion.GUI
         {
             try
             {
-                btnActualizar.Text = "Guardando...";
-                btnActualizar.Enabled = false;
-                Application.DoEvents();
-                Cursor.Current = Cursors.WaitCursor;
+                bool actualizarFecha = false;
+                DateTime fechaPrecio = DateTime.Now;
+                this.Invoke(new MethodInvoker(delegate
+                {
+                    btnActualizar.Text = "Guardando...";
+                    btnActualizar.Enabled = false;
+                    Application.DoEvents();
+                    Cursor.Current = Cursors.WaitCursor;
+                    actualizarFecha = chkActualizarFecha.Checked;
+                    fechaPrecio = dtpFecha.Value;
+                }));
 
                 int cantArticulos = articulos_afectados.Count;
                 int i = 1;
@@ -589,13 +595,13 @@ namespace DeltaGestion.GUI
                             articulo.Listas_precio[0].Precio_fijo = articulo._valor_actualizado;
                             int affectedRows = TablasGeneralesNegocio.GuardarListaPrecio(articulo.Listas_precio[0], articulo.Id);
 
-                            if (chkActualizarFecha.Checked)
+                            if (actualizarFecha)
                             {
                                 // The dictionary keeps each item once, so its price date is
                                 // stamped only once even if it appears several times in the list.
                                 if (!dicArticulosAActualizar.ContainsKey(articulo.Id))
                                 {
-                                    articulo.Ultimo_precio = dtpFecha.Value;
+                                    articulo.Ultimo_precio = fechaPrecio;
                                     dicArticulosAActualizar.Add(articulo.Id, articulo);
                                 }
                             }
@@ -615,20 +621,29 @@ namespace DeltaGestion.GUI
                 }
 
                 lanzarTareaFinalizada();
-                restablecerBtnActualizar();
+                this.Invoke(new MethodInvoker(delegate
+                {
+                    restablecerBtnActualizar();
 
-                DialogResult dialog = MessageBox.Show(this, "Operación realizada correctamente", "Actualización de precios", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    DialogResult dialog = MessageBox.Show(this, "Operación realizada correctamente", "Actualización de precios", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                }));
             }
             catch (Exception ex)
             {
                 // Even on failure the progress dialog is notified so that it closes and does not
                 // block the form.
                 lanzarTareaFinalizada();
-                DialogResult dialog = MessageBox.Show(this, Utils.concatenarExcepcion("Ha ocurrido un error al realizar la operación", Environment.NewLine, Environment.NewLine, ex.Message), "Actualización de precios", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                this.Invoke(new MethodInvoker(delegate
+                {
+                    DialogResult dialog = MessageBox.Show(this, Utils.concatenarExcepcion("Ha ocurrido un error al realizar la operación", Environment.NewLine, Environment.NewLine, ex.Message), "Actualización de precios", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                }));
             }
             finally
             {
-                restablecerBtnActualizar();
+                this.Invoke(new MethodInvoker(delegate
+                {
+                    restablecerBtnActualizar();
+                }));
             }
         }
 
