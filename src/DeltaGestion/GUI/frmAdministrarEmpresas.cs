@@ -366,14 +366,17 @@ namespace DeltaGestion.GUI
                 if (dgvEmpresas.Rows.Count > 0)
                 {
                     chkEmpresaDefecto.Enabled = true;
-                    // With automatic entry on, the box is only ever set to checked here, never
-                    // cleared, so after moving off the default row it can stay checked for another
-                    // row.
+                    // With automatic entry on, the box is checked only while the default row is
+                    // selected and cleared for any other row.
                     if (Configuracion.IngresoAutomatico)
                     {
                         if (Configuracion.IDEmpresaDefecto == idSeleccion)
                         {
                             chkEmpresaDefecto.Checked = true;
+                        }
+                        else
+                        {
+                            chkEmpresaDefecto.Checked = false;
                         }
                     }
                     else
