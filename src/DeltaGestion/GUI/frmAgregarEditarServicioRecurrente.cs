@@ -67,6 +67,10 @@ namespace DeltaGestion.GUI
             {
                 this.chkNunca.Checked = IntConstants.Get(82564) != 0;
             }
+            else if (servicio.Fecha_ultima_factura == DateTime.MinValue)
+            {
+                this.chkNunca.Checked = true;
+            }
             // A MinValue date means no invoice yet, so the picker keeps its default value instead
             // of receiving an out-of-range date.
             if (servicio.Fecha_ultima_factura != DateTime.MinValue)
