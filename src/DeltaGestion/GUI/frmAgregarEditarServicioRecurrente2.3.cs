@@ -19,7 +19,8 @@ namespace DeltaGestion.GUI
             // plain form.
             if (edicionCancelada)
             { return base.ProcessCmdKey(ref msg, keyData); }
-            else if (ActiveControl is DataGridView || ActiveControl is DataGridViewTextBoxEditingControl)
+            else if (ActiveControl is DataGridView || ActiveControl is DataGridViewTextBoxEditingControl
+                || ActiveControl is DataGridViewComboBoxEditingControl)
             {
                 bool result = false;//Devuelve true si la tecla se manejo.
 
