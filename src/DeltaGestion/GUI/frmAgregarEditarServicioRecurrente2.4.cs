@@ -108,9 +108,9 @@ namespace DeltaGestion.GUI
                     cboUnid.DataSource = articulo.UnidadesMedidas;
                     cboUnid.DisplayMember = "Nombre";
                     cboUnid.ValueMember = "Nombre";
-                    // The combo's ValueMember is Nombre, yet the initial value assigned here is
-                    // the first unit's Id.
-                    cboUnid.Value = articulo.UnidadesMedidas.ElementAt(0).Id;
+                    // The combo's ValueMember is Nombre, so the initial value assigned here is
+                    // the first unit's Nombre.
+                    cboUnid.Value = articulo.UnidadesMedidas.ElementAt(0).Nombre;
                     cboUnid.FlatStyle = FlatStyle.Flat;
                     this.dgvServicio.Rows[RowIndex].Cells[ResourceStrings.GetString(98083)] = cboUnid;
                 }
