@@ -30,9 +30,12 @@ namespace DeltaGestion.GUI
             {
                 validarFilaActual();
 
-                // ColumnIndex + 1 has no bound check, so Enter on the last column throws.
-                dgvServicio.CurrentCell = dgvServicio.Rows[dgvServicio.CurrentRow.Index].Cells[dgvServicio.CurrentCell.ColumnIndex + 1];
-                comenzarEdicion();
+                // Enter on the last column stays on the current cell.
+                if (dgvServicio.CurrentCell.ColumnIndex + 1 < dgvServicio.ColumnCount)
+                {
+                    dgvServicio.CurrentCell = dgvServicio.Rows[dgvServicio.CurrentRow.Index].Cells[dgvServicio.CurrentCell.ColumnIndex + 1];
+                    comenzarEdicion();
+                }
             }
         }
 
