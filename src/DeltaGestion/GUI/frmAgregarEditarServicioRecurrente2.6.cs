@@ -255,9 +255,11 @@ namespace DeltaGestion.GUI
             {
                 int resultado = ServicioRecurrenteNegocio.GuardarServicio(servicio, items_removidos);
             }
-            catch (Exception)
+            catch (Exception ex)
             {
                 btnGuardar.Enabled = true;
+                MessageBox.Show(this, "No se ha podido grabar el servicio: " + ex.Message, "Adventencia", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
             }
 
             // A service still without an Id was not stored, so the form stays open.
