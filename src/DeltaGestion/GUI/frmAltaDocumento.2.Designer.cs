@@ -613,7 +613,7 @@ namespace DeltaGestion.GUI
          this.gbxInformacionAdicional.Controls.Add(this.gbxNumeroCAE);
          this.gbxInformacionAdicional.Location = new System.Drawing.Point(12, 254);
          this.gbxInformacionAdicional.Name = "gbxInformacionAdicional";
-         this.gbxInformacionAdicional.Size = new System.Drawing.Size(302, 103);
+         this.gbxInformacionAdicional.Size = new System.Drawing.Size(302, 176);
          this.gbxInformacionAdicional.TabIndex = 9;
          this.gbxInformacionAdicional.TabStop = false;
          this.gbxInformacionAdicional.Text = "Información Adicional";
