@@ -243,9 +243,9 @@ namespace DeltaGestion.GUI
                     }
                 }
 
-                if (NuevoDocumento.No_gravado.Equals(0))
+                if (!NuevoDocumento.No_gravado.Equals(0))
                 {
-                    if (NuevoDocumento.Iva.Equals(0))
+                    if (!NuevoDocumento.Iva.Equals(0))
                     {
                         if (NuevoDocumento.Items.Count() == 1 && !movimientoGenerado)
                         {
