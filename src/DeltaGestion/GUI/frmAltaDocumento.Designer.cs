@@ -172,7 +172,7 @@ namespace DeltaGestion.GUI
             rdbConsumidorFinal.CheckedChanged += new EventHandler(rdbClienteTipo_CheckedChanged);
             rdbClienteIdentificado.CheckedChanged += new EventHandler(rdbClienteTipo_CheckedChanged);
 
-            if (pventa.Tipo_emision != IntConstants.Get(92892))
+            if (pventa != null && pventa.Tipo_emision != IntConstants.Get(92892))
             {
                 rdbDocumentoAnulado.Checked = (IntConstants.Get(92896) != 0);
                 rdbDocumentoEmitido.Checked = (IntConstants.Get(92900) != 0);
@@ -195,14 +195,14 @@ namespace DeltaGestion.GUI
             else
             {
                 MessageBox.Show("No se ha anulado ningún documento y no se podrá anular ninguno. El punto de venta actual es inválido.", "Punto de venta inválido", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                Close();
+                Load += (s, ev) => Close();
                 return;
             }
 
             if (DatosGenerales.ivas == null || DatosGenerales.ivas.Count < 1)
             {
                 MessageBox.Show("No se han encontrado Alícuotas de IVA.", "Alícuota IVA no encontrada", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                Close();
+                Load += (s, ev) => Close();
                 return;
             }
         }
