@@ -144,7 +144,7 @@ namespace DeltaGestion.GUI
                     }
                     if (!StringEx.EsVacia(txtCAECAI.Text))
                     {
-                        if (pventa.Tipo_emision == 1)
+                        if (pventa.Tipo_emision == 2)
                         {
                             DeltaGestion.Objetos.Documento doc = DeltaGestion.Negocio.DocumentoNegocio
                                 .CargarDocumento(new DeltaGestion.Objetos.Documento() { Cae = cae }, Negocio.DocumentoNegocio.Cargar.POR_CODIGO_AFIP, Conexion.no_mostrar_mensajes);
