@@ -32,7 +32,7 @@ namespace DeltaGestion.GUI
                 return;
             }
 
-            if (Provincias_asociadas.ContainsKey(txtProvincia.Text))
+            if (Provincias_asociadas.ContainsKey(System.Globalization.CultureInfo.CurrentCulture.TextInfo.ToTitleCase(txtProvincia.Text)))
             {
                 DialogResult res = MessageBoxEx.Show("La provincia " + txtProvincia.Text + " se encuentra cargada en el sistema", "Error", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 txtProvincia.Focus();
@@ -97,7 +97,7 @@ namespace DeltaGestion.GUI
                 return;
             }
 
-            if (Paises_asociados.ContainsKey(txtPais.Text))
+            if (Paises_asociados.ContainsKey(System.Globalization.CultureInfo.CurrentCulture.TextInfo.ToTitleCase(txtPais.Text)))
             {
                 DialogResult res = MessageBoxEx.Show("La provincia " + txtPais.Text + " se encuentra cargada en el sistema", "Error", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 txtPais.Focus();
@@ -153,7 +153,7 @@ namespace DeltaGestion.GUI
                 return;
             }
 
-            if (ListasPrecio_asociadas.ContainsKey(txtLista.Text))
+            if (ListasPrecio_asociadas.ContainsKey(System.Globalization.CultureInfo.CurrentCulture.TextInfo.ToTitleCase(txtLista.Text)))
             {
                 DialogResult res = MessageBoxEx.Show("La provincia " + txtLista.Text + " se encuentra cargada en el sistema", "Error", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 txtLista.Focus();
