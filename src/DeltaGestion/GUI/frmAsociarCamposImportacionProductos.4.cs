@@ -36,16 +36,15 @@ namespace DeltaGestion.GUI
 
             // The dictionary holds the external concepts already shown in the grid; it is the only
             // guard against adding the same name twice.
-            if (Manejos_asociados.ContainsKey(txtManejoStock.Text))
+            if (Manejos_asociados.ContainsKey(Utils.LimpiarTexto(txtManejoStock.Text)))
             {
                 DialogResult dr = MessageBox.Show("Ya Existe un concepto con el nombre " + txtManejoStock.Text + "\nModifique aquel o utilice otro nombre", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 this.txtManejoStock.Focus();
                 return;
             }
 
-            // The duplicate check above ran on the raw text, so a name that only differs before
-            // cleaning can pass it and then make the dictionary Add below throw on an existing
-            // key.
+            // The duplicate check above ran on the cleaned text, so the key added below is the
+            // same one that was checked.
             this.txtManejoStock.Text = Utils.LimpiarTexto(this.txtManejoStock.Text);
 
             // Grid row holds the cleaned external name, the selected code and its display text
@@ -264,15 +263,15 @@ namespace DeltaGestion.GUI
                 return;
             }
 
-            if (Tipos_Imp_Internos_asociados.ContainsKey(txtTipoImpInterno.Text))
+            if (Tipos_Imp_Internos_asociados.ContainsKey(Utils.LimpiarTexto(txtTipoImpInterno.Text)))
             {
                 DialogResult dr = MessageBox.Show("Ya Existe un concepto con el nombre " + txtTipoImpInterno.Text + "\nModifique aquel o utilice otro nombre", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 this.txtTipoImpInterno.Focus();
                 return;
             }
 
-            // Cleaning happens after the duplicate check, so the stored key can differ from the
-            // text that was checked.
+            // The duplicate check used the cleaned text, so the stored key matches the text that
+            // was checked.
             this.txtTipoImpInterno.Text = Utils.LimpiarTexto(this.txtTipoImpInterno.Text);
 
             // The selected code must be a key in tipo_impuesto_interno for the display text lookup
