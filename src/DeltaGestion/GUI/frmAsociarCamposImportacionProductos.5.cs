@@ -101,10 +101,9 @@ namespace DeltaGestion.GUI
                 cmbIndicadorPesable.Focus();
                 return;
             }
-            // The duplicate check runs on the untrimmed text, while the key stored below is
-            // trimmed. " A" passes the check even if "A" is already mapped, and then Add throws on
-            // the trimmed key.
-            if (Indi_Pesables_asociados.ContainsKey(txtIndicadorPesable.Text))
+            // The duplicate check runs on the trimmed text, the same form as the key stored below,
+            // so " A" is caught when "A" is already mapped.
+            if (Indi_Pesables_asociados.ContainsKey(txtIndicadorPesable.Text.Trim()))
             {
                 MessageBox.Show(
                         "El indicador de pesable'" + txtIndicadorPesable.Text + "' ya está asociado",
