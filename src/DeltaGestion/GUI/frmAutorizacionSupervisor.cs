@@ -236,7 +236,7 @@ namespace DeltaGestion.GUI
             this.btnCancelar.Click += new EventHandler(this.btnCancelar_Click);
             base.AutoScaleDimensions = new SizeF(8f, 15f);
             base.AutoScaleMode = AutoScaleMode.Font;
-            base.ClientSize = new Size(400, 0xa2);
+            base.ClientSize = new Size(0x3c3, 0x15b);
             base.ControlBox = false;
             base.Controls.Add(this.gbxRutaExportación);
             base.Controls.Add(this.btnCancelar);
