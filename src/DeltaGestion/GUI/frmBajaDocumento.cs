@@ -52,7 +52,7 @@ namespace DeltaGestion.GUI
             else
             {
                 MessageBox.Show("No se ha especificado ningún punto de venta, intente recargar los puntos de venta habilitados", "Baja Documento", MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                this.Close();
+                Load += (s, ev) => Close();
                 return;
             }
 
@@ -63,7 +63,7 @@ namespace DeltaGestion.GUI
         /// </summary>
         public static frmBajaDocumento GetInstance(PuntoVenta pventa, List<Documento.TipoDocum> omitidos_personalizados = null, List<string> letras_documentos = null)
         {
-            if (_instance == null)
+            if (_instance == null || _instance.IsDisposed)
             {
                 _instance = new frmBajaDocumento(pventa, omitidos_personalizados, letras_documentos);
             }
