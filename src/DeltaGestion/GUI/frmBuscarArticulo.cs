@@ -611,6 +611,14 @@ namespace DeltaGestion.GUI
 
         #region Dispose and Designer
 
+        /// <summary>
+        /// Callers close this dialog without disposing it, so the session handler is removed on close.
+        /// </summary>
+        public override void DoExit()
+        {
+            DatosGenerales.mainPrincipal.estadoSesionUsuario -= new frmMain._estadoSesionUsuario(MainPrincipal_estadoSesionUsuario);
+        }
+
         /// <summary> 
         /// Clean up any resources being used.
         /// </summary>
@@ -618,6 +626,7 @@ namespace DeltaGestion.GUI
         protected override void Dispose(bool disposing)
         {
             if (disposing){
+                DatosGenerales.mainPrincipal.estadoSesionUsuario -= new frmMain._estadoSesionUsuario(MainPrincipal_estadoSesionUsuario);
                 if (components != null) components.Dispose();
             }
             base.Dispose(disposing);
