@@ -240,7 +240,10 @@ public class frmBuscarEntidad : FormEx
 		if ((int)e.KeyCode == IntConstants.Get(108196)) {
 			e.Handled = (IntConstants.Get(108200) != 0);
 			// Moving down with no selection picks a row by fixed index, and from the last row it
-			// wraps to a fixed index, so an empty grid would throw here.
+			// wraps to a fixed index, so an empty grid is left alone.
+			if (dgvEntidades.Rows.Count == 0) {
+				return;
+			}
 			if (dgvEntidades.SelectedRows.Count == 0) {
 				dgvEntidades.Rows[IntConstants.Get(108204)].Selected = (IntConstants.Get(108208) != 0);
 			}
@@ -253,6 +256,9 @@ public class frmBuscarEntidad : FormEx
 		}
 		else if ((int)e.KeyCode == IntConstants.Get(108240)) {
 			e.Handled = (IntConstants.Get(108244) != 0);
+			if (dgvEntidades.Rows.Count == 0) {
+				return;
+			}
 			// Moving up with no selection takes the last row. From the first row focus returns to
 			// the search box.
 			if (dgvEntidades.SelectedRows.Count == 0) {
@@ -399,8 +405,19 @@ public class frmBuscarEntidad : FormEx
 		}
 	}
 
+	/// <summary>
+	/// Callers close this dialog without disposing it, so the session handler is removed on close.
+	/// </summary>
+	public override void DoExit()
+	{
+		DatosGenerales.mainPrincipal.estadoSesionUsuario -= MainPrincipal_estadoSesionUsuario;
+	}
+
 	protected override void Dispose(bool disposing)
 	{
+		if (disposing) {
+			DatosGenerales.mainPrincipal.estadoSesionUsuario -= MainPrincipal_estadoSesionUsuario;
+		}
 		if (disposing && components != null) {
 			components.Dispose();
 		}
