@@ -34,7 +34,7 @@ namespace DeltaGestion.GUI
                 dgvPedidos.BackgroundColor = Configuracion.Colores.BackColorPrincipalGrillaFacturador;
             }
 
-            dgvPedidos.Enabled = Configuracion.UsaVersionCompacta;
+            dgvPedidos.Enabled = true;
             dgvPedidos.RowHeadersWidthSizeMode = DataGridViewRowHeadersWidthSizeMode.DisableResizing;
             try
             {
