@@ -131,7 +131,8 @@ namespace DeltaGestion.GUI
                 frmMain.DameInstancia().btnServiciosInternet.Enabled = false;
                 return;
             }
-            frmMenu.DameInstancia().btnServiciosInternet.Enabled = false;
+            if (frmMenu.DameInstancia() != null)
+                frmMenu.DameInstancia().btnServiciosInternet.Enabled = false;
         }
 
         private void frmTamanoHoja_Shown(object sender, EventArgs e)
@@ -140,6 +141,13 @@ namespace DeltaGestion.GUI
 
         private void frmTamanoHoja_FormClosing(object sender, FormClosingEventArgs e)
         {
+            if (frmMain.DameInstancia() != null)
+            {
+                frmMain.DameInstancia().btnServiciosInternet.Enabled = true;
+                return;
+            }
+            if (frmMenu.DameInstancia() != null)
+                frmMenu.DameInstancia().btnServiciosInternet.Enabled = true;
         }
 
         private void btnAceptar_Click(object sender, EventArgs e)
