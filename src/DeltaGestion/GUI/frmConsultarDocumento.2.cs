@@ -206,11 +206,8 @@ namespace DeltaGestion.GUI
                         {
                             dgvDocumento.Rows[rowIndex].Cells["Hasta"].Style = Fuentes.RojoNegritaDataGrid;
                         }
-                        if (vIVA.Equals(0))
-                        {
-                            cant = cant + 1;
-                            subTotal = subTotal + vIVA;
-                        }
+                        cant = cant + 1;
+                        subTotal = subTotal + Convert.ToDecimal(i.Total);
                     }
                 }
             }
