@@ -240,10 +240,17 @@ namespace DeltaGestion.GUI
             ThreadStart delegado = new ThreadStart(() =>
             {
                 // If the system has not finished starting after 5 tries of 500 ms each (about 2.5
-                // seconds), the print is skipped with no message and the progress window is left
-                // as it is.
+                // seconds), the print is skipped, the progress window is stopped and the user is told.
                 if (Administrador.Sistema.Funciones.UpdateStatus.EsperarInicioSistema(Properties.Settings.Default.PathData, intentos: 5, milisegundosPorIntento: 500) == false)
                 {
+                    if (frmTrabajando != null)
+                    {
+                        if (frmTrabajando.Visible)
+                        {
+                            frmTrabajando.Parar();
+                        }
+                    }
+                    MessageBox.Show("El sistema no terminó de iniciar. No se imprimió el documento.", "Imprimir documento", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     return;
                 }
 
