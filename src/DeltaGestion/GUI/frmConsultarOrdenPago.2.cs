@@ -167,6 +167,8 @@ namespace DeltaGestion.GUI
             }
         }
 
+        private int? anchoDescripcionOriginal;
+
         private void deseleccionarRowsDocumentosImputados()
         {
             if (dgvDocumentosImputados != null)
@@ -186,7 +188,9 @@ namespace DeltaGestion.GUI
                 if (vscroll.Visible)
                 {
                     DataGridViewColumn contable = dgvDocumentosImputados.Columns[DBFrameWork.Modelo.IWCols.Tipo_docum_desc];
-                    contable.Width = contable.Width - vscroll.Width;
+                    if (anchoDescripcionOriginal == null)
+                        anchoDescripcionOriginal = contable.Width;
+                    contable.Width = anchoDescripcionOriginal.Value - vscroll.Width;
                 }
             }
         }
