@@ -130,8 +130,13 @@ namespace DeltaGestion.GUI {
               );
 
           //Agregamos la imagen del logo a la hora de exportar el documento a PDF.
-          Bitmap logoPunto_venta = new Bitmap(documento_a_enviar.Punto_venta.LogoPath);
-          byte[] logoPuntoVenta = (byte[])ImageUtils.imageToByteArray(logoPunto_venta);
+          // LogoPath is null when the point of sale has no logo; the PDF then goes without one.
+          byte[] logoPuntoVenta = null;
+          string ruta_logo = documento_a_enviar.Punto_venta.LogoPath;
+          if (File.Exists(ruta_logo)) {
+            Bitmap logoPunto_venta = new Bitmap(ruta_logo);
+            logoPuntoVenta = (byte[])ImageUtils.imageToByteArray(logoPunto_venta);
+          }
           ArchivosNegocio.DocumentoReciboExportarPDF(
               documento_a_enviar,
               archivo_a_enviar,
