@@ -25,10 +25,10 @@ namespace DeltaGestion.GUI
 
                     try
                     {
-                        // A failed parse sets nuevo_valor to 0, not -1, so an unreadable entry is
-                        // taken as zero and saved. The -1 start only survives when reading the
-                        // cell throws.
-                        Decimal.TryParse(dgvArticulos.Rows[e.RowIndex].Cells[_columna_editable].Value.AsString(), out nuevo_valor);
+                        // A failed parse sets nuevo_valor back to -1, so an unreadable entry is
+                        // not saved. The -1 start also survives when reading the cell throws.
+                        if (!Decimal.TryParse(dgvArticulos.Rows[e.RowIndex].Cells[_columna_editable].Value.AsString(), out nuevo_valor))
+                            nuevo_valor = -1;
                     }
                     catch
                     {
@@ -295,14 +295,14 @@ namespace DeltaGestion.GUI
             decimal.TryParse(dgvArticulos.Rows[rowIndex].Cells["Precio_pesos"].Value.AsString(), out precio_venta);
 
             // columna optativa
-            if (dgvArticulos.Rows[rowIndex].Cells["IIEE_porcentual"] != null)
+            if (dgvArticulos.Columns.Contains("IIEE_porcentual"))
             {
                 // The tax is treated as a percentage only when the cell text is exactly "X"; any
                 // other text means a fixed amount.
                 iiee_porcentual = dgvArticulos.Rows[rowIndex].Cells["IIEE_porcentual"].Value.AsString() == "X";
             }
 
-            if (dgvArticulos.Rows[rowIndex].Cells["Ultimo_precio"] != null)
+            if (dgvArticulos.Columns.Contains("Ultimo_precio"))
             {
                 DateTime.TryParse(dgvArticulos.Rows[rowIndex].Cells["Ultimo_precio"].Value.AsString(), out ultimo_precio);
             }
