@@ -194,30 +194,30 @@ namespace DeltaGestion.GUI
                 if (rdbCodigoEmpieza.Checked) {
                     comodin_inicio = "'";
                     comodin_fin = "%'";
-                    // Codes and category or brand names are wrapped in COALESCE so that rows with
+                    // Codes and category or brand names are wrapped in ISNULL so that rows with
                     // a null value compare as empty text instead of being dropped by LIKE.
                     // Description is used as it is.
-                    condicion_busqueda = "COALESCE (articulos.cod_alfanumerico,'')";
+                    condicion_busqueda = "ISNULL (codigo,'')";
                 } else if (rdbCodigoContiene.Checked) {
                     comodin_inicio = "'%";
                     comodin_fin = "%'";
-                    condicion_busqueda = "COALESCE (articulos.cod_alfanumerico,'')";
+                    condicion_busqueda = "ISNULL (codigo,'')";
                 } else if (rdbCodigoFinaliza.Checked) {
                     comodin_inicio = "'%";
                     comodin_fin = "'";
-                    condicion_busqueda = "COALESCE (articulos.cod_alfanumerico,'')";
+                    condicion_busqueda = "ISNULL (codigo,'')";
                 } else if (rdbDescripcionContiene.Checked) {
                     comodin_inicio = "'%";
                     comodin_fin = "%'";
-                    condicion_busqueda = "articulos.descripcion";
+                    condicion_busqueda = "descripcion";
                 } else if (rdbRubroContiene.Checked) {
                     comodin_inicio = "'%";
                     comodin_fin = "%'";
-                    condicion_busqueda = "COALESCE (rubros.nombre,'')";
+                    condicion_busqueda = "ISNULL (rubros.nombre,'')";
                 } else if (rdbMarcaContiene.Checked) {
                     comodin_inicio = "'%";
                     comodin_fin = "%'";
-                    condicion_busqueda = "COALESCE (marcas.nombre,'')";
+                    condicion_busqueda = "ISNULL (marcas.nombre,'')";
                 }
 
                 // An empty filter text clears the RowFilter and shows every row.
