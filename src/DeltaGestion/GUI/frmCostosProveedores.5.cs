@@ -56,7 +56,7 @@ namespace DeltaGestion.GUI
             // the old editable column.
             dgvArticulos.CurrentCell = null;
             CargarArticulos();
-            dgvArticulos.FirstDisplayedScrollingRowIndex = scroll;
+            if (scroll >= 0 && scroll < dgvArticulos.Rows.Count) { dgvArticulos.FirstDisplayedScrollingRowIndex = scroll; }
             // The saved index may be beyond the reloaded rows, so any failure to select it is
             // ignored.
             if (index >= 0) { try { dgvArticulos.Rows[index].Selected = true; } catch { } }
@@ -131,7 +131,7 @@ namespace DeltaGestion.GUI
             dgvArticulos.Visible = true;
             // The first visible row is restored after the reload so the list reopens at the same
             // position.
-            dgvArticulos.FirstDisplayedScrollingRowIndex = scrollPosition;
+            if (scrollPosition >= 0 && scrollPosition < dgvArticulos.Rows.Count) { dgvArticulos.FirstDisplayedScrollingRowIndex = scrollPosition; }
 
             DialogResult inter = MessageBox.Show(this, "Se modificaron " + outArticulo.Count + " articulos correctamente.", "Listado de Articulos", MessageBoxButtons.OK, MessageBoxIcon.Information);
         }
