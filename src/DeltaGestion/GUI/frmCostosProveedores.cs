@@ -302,7 +302,7 @@ namespace DeltaGestion.GUI
             Application.DoEvents();
 
             // The grid is hidden while its data source is replaced, then formatted and filtered,
-            // and shown again only after all three steps succeed.
+            // and shown again when loading ends.
             dgvArticulos.Visible = false;
 
             try
@@ -324,6 +324,8 @@ namespace DeltaGestion.GUI
                 Configuracion.GrabarLogError("MODIFICAR ARTICULOS: " + ex.Message, false);
                 DialogResult res = MessageBox.Show(this, "Se produjo un error al obtener los artículos de la base de datos. Por favor pruebe nuevamente.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 Cursor.Current = Cursors.Default;
+                lblCargandoArticulos.Visible = false;
+                dgvArticulos.Visible = true;
                 return;
             }
 
