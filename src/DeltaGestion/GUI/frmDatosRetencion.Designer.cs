@@ -47,7 +47,7 @@ namespace DeltaGestion.GUI
 			this.btnAceptar.Size = new System.Drawing.Size(167, 35);
 			this.btnAceptar.TabIndex = 4;
 			this.btnAceptar.Text = "Aceptar";
-			this.btnAceptar.Enabled = false;
+			this.btnAceptar.Enabled = true;
 			this.btnAceptar.Click += new System.EventHandler(this.btnAceptar_Click);
 			// 
 			// gbxFecha
