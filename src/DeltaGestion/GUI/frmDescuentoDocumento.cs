@@ -54,9 +54,9 @@ namespace DeltaGestion.GUI
             numPorcentaje.Value = descuento_porcentual;
             txtValor.Text = descuento_fijo.ToString();
             this.omitir_individuales = omitir_individuales;
-            // gbxPorcentual is only visible here if the percentage mode was selected above, so the
-            // checkbox keeps the designer default in fixed-amount mode.
-            if (gbxPorcentual.Visible)
+            // The checkbox only applies when the percentage mode was selected above, so it keeps
+            // the designer default in fixed-amount mode.
+            if (rdbPorcentual.Checked)
             {
                 chkOmitirDescuento.Checked = omitir_individuales;
             }
