@@ -318,10 +318,13 @@ namespace DeltaGestion.GUI
             // authorization runs on the UI thread after the progress dialog closes, so
             // lotes_a_autorizar and total_documentos_a_autorizar are read only once ShowDialog
             // returns.
+            string error_lectura = null;
             ThreadStart tarAction = delegate ()
             {
                 short lote_actual = 0;
                 lotes_a_autorizar.Add(new List<Documento>());
+                try
+                {
                 for (int i = 0; i < dgvDocumentosPendientes.RowCount; i++)
                 {
                     if (dgvDocumentosPendientes.Rows[i].Cells[columna_seleccionar].Value != null)
@@ -341,9 +344,13 @@ namespace DeltaGestion.GUI
                         }
                     }
                 }
-                // Signalling the end closes the progress dialog and lets ShowDialog return; if
-                // this were skipped or the loop threw first, the form would stay blocked behind
-                // the dialog.
+                }
+                catch (Exception ex)
+                {
+                    error_lectura = ex.Message;
+                }
+                // Signalling the end closes the progress dialog and lets ShowDialog return, also
+                // when loading a document threw.
                 lanzarTareaFinalizada();
                 if (Configuracion.AbortarThreadsFinalizados)
                 {
@@ -355,6 +362,12 @@ namespace DeltaGestion.GUI
             Thread tarAutorizarDocumentos = new Thread(tarAction);
             tarAutorizarDocumentos.Start();
             DialogResult dialog_result_trabajando = trabajando.ShowDialog(null, true);
+            if (error_lectura != null)
+            {
+                cargarDocumentosPendientes(false);
+                MessageBox.Show(error_lectura, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
+            }
             int documentos_autorizados = 0;
             string errores_autorizacion = string.Empty;
             List<Documento> ldocs_autorizados_resto_autorizacion = new List<Documento>();
@@ -512,8 +525,11 @@ namespace DeltaGestion.GUI
             this.TareaFinalizada += new DelegadoTareaFinalizada(trabajando.tareaFinalizada);
             // Each ticked row is loaded and removed one at a time on the worker thread, with a
             // progress message naming type, letter and number before each removal.
+            string error_baja = null;
             ThreadStart tarAction = delegate ()
             {
+                try
+                {
                 for (int i = 0; i < dgvDocumentosPendientes.RowCount; i++)
                 {
                     if (dgvDocumentosPendientes.Rows[i].Cells[columna_seleccionar].Value != null)
@@ -531,6 +547,11 @@ namespace DeltaGestion.GUI
                         }
                     }
                 }
+                }
+                catch (Exception ex)
+                {
+                    error_baja = ex.Message;
+                }
                 lanzarTareaFinalizada();
                 if (Configuracion.AbortarThreadsFinalizados)
                 {
@@ -541,8 +562,13 @@ namespace DeltaGestion.GUI
             tarBajaDocumentos.Start();
             DialogResult dialog_result_trabajando = trabajando.ShowDialog(null, true);
             // The success message is shown once the dialog closes, whatever
-            // EliminarDocumento_versionNueva did for each document.
+            // EliminarDocumento_versionNueva did for each document, unless a load or removal threw.
             cargarDocumentosPendientes(false);
+            if (error_baja != null)
+            {
+                MessageBox.Show(error_baja, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
+            }
             DialogResult dr_baja = MessageBox.Show("Documento/s dados de baja satisfactoriamente.", "Información", MessageBoxButtons.OK, MessageBoxIcon.Information);
         }
         protected override void Dispose(bool disposing)
