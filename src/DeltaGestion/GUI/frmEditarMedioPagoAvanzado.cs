@@ -42,7 +42,7 @@ namespace DeltaGestion.GUI
             List<Provincia> provincias = new List<Provincia>();
             // An extra entry with a blank name is placed first, so it heads the province list
             // ahead of the general province data.
-            provincias.Add(new Provincia { Id = 24, Nombre = "" });
+            provincias.Add(new Provincia { Id = 0, Nombre = "" });
 
             provincias.AddRange(DatosGenerales.provincias);
 
