@@ -40,12 +40,12 @@ namespace DeltaGestion.GUI
                 btnAgregar.Visible = false;
                 btnEditar.Visible = false;
                 btnEliminar.Visible = false;
-                // The gap below the buttons is measured before resizing, so the group box keeps
-                // the same bottom margin the buttons had once the button row is no longer counted.
-                int margenInferior = this.Height - (btnAgregar.Top + btnAgregar.Height);
-                // With the designer layout the group box ends at 106 + 244 = 350, so the window
-                // keeps its top but loses nothing above the grid; only the margin measured below
-                // the buttons is preserved.
+                // The gap below the group box is measured before resizing, so it keeps the same
+                // bottom margin once it moves up into the space the button row used.
+                int margenInferior = this.Height - (gbxEmails.Top + gbxEmails.Height);
+                gbxEmails.Top = btnAgregar.Top;
+                // The group box now starts where the buttons did, so the window loses the button
+                // row and keeps only the margin measured below the group box.
                 this.Height = gbxEmails.Top + gbxEmails.Height + margenInferior;
             }
         }
@@ -153,13 +153,16 @@ namespace DeltaGestion.GUI
 
         private void Agregar()
         {
-            // The new address is added to the list after the dialog closes, whatever the dialog
-            // returned.
+            // The new address is added to the list after the dialog closes, only when the dialog
+            // left it with an address.
             EntidadEmail email = new EntidadEmail();
             // The whole list goes to the child dialog along with the single address.
             frmAgregarEditarEmail frm = new frmAgregarEditarEmail(email, entidad.Emails);
             frm.ShowDialog(null, true);
-            entidad.Emails.Add(email);
+            if (!string.IsNullOrEmpty(email.Email))
+            {
+                entidad.Emails.Add(email);
+            }
             deseleccionarRowsEmails();
         }
 
