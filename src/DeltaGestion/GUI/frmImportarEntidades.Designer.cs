@@ -214,6 +214,7 @@ namespace DeltaGestion.GUI
                 this.tabPage1.Location = new System.Drawing.Point(4, 26);
                 this.tabPage1.Name = "tabPage1";
                 this.tabPage1.Padding = new System.Windows.Forms.Padding(4);
+                this.tabPage1.AutoScroll = true;
                 this.tabPage1.Size = new System.Drawing.Size(367, 515);
                 this.tabPage1.TabIndex = 0;
                 this.tabPage1.Text = "Columnas opcionales";
@@ -570,7 +571,7 @@ namespace DeltaGestion.GUI
                 // 
                 this.groupBox10.Controls.Add(this.cmbColRSocial);
                 this.groupBox10.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-                this.groupBox10.Location = new System.Drawing.Point(13, 416);
+                this.groupBox10.Location = new System.Drawing.Point(13, 996);
                 this.groupBox10.Name = "groupBox10";
                 this.groupBox10.Size = new System.Drawing.Size(369, 53);
                 this.groupBox10.TabIndex = 98;
@@ -594,7 +595,7 @@ namespace DeltaGestion.GUI
                 // 
                 this.groupBox8.Controls.Add(this.cmbColCUIT);
                 this.groupBox8.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-                this.groupBox8.Location = new System.Drawing.Point(13, 358);
+                this.groupBox8.Location = new System.Drawing.Point(13, 938);
                 this.groupBox8.Name = "groupBox8";
                 this.groupBox8.Size = new System.Drawing.Size(369, 53);
                 this.groupBox8.TabIndex = 97;
@@ -618,7 +619,7 @@ namespace DeltaGestion.GUI
                 // 
                 this.groupBox7.Controls.Add(this.cmbFilaPrimerItem);
                 this.groupBox7.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-                this.groupBox7.Location = new System.Drawing.Point(13, 126);
+                this.groupBox7.Location = new System.Drawing.Point(13, 1228);
                 this.groupBox7.Name = "groupBox7";
                 this.groupBox7.Size = new System.Drawing.Size(369, 53);
                 this.groupBox7.TabIndex = 103;
@@ -643,7 +644,7 @@ namespace DeltaGestion.GUI
                 this.groupBox6.Controls.Add(this.cmbRutaArchivo);
                 this.groupBox6.Controls.Add(this.btnBuscar);
                 this.groupBox6.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-                this.groupBox6.Location = new System.Drawing.Point(13, 184);
+                this.groupBox6.Location = new System.Drawing.Point(13, 10);
                 this.groupBox6.Name = "groupBox6";
                 this.groupBox6.Size = new System.Drawing.Size(369, 53);
                 this.groupBox6.TabIndex = 101;
@@ -677,7 +678,7 @@ namespace DeltaGestion.GUI
                 // 
                 this.groupBox5.Controls.Add(this.cmbColContacto);
                 this.groupBox5.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-                this.groupBox5.Location = new System.Drawing.Point(13, 474);
+                this.groupBox5.Location = new System.Drawing.Point(13, 1170);
                 this.groupBox5.Name = "groupBox5";
                 this.groupBox5.Size = new System.Drawing.Size(369, 53);
                 this.groupBox5.TabIndex = 102;
@@ -701,7 +702,7 @@ namespace DeltaGestion.GUI
                 // 
                 this.groupBox3.Controls.Add(this.cmbColDireccion);
                 this.groupBox3.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-                this.groupBox3.Location = new System.Drawing.Point(13, 242);
+                this.groupBox3.Location = new System.Drawing.Point(13, 1112);
                 this.groupBox3.Name = "groupBox3";
                 this.groupBox3.Size = new System.Drawing.Size(369, 53);
                 this.groupBox3.TabIndex = 100;
@@ -725,7 +726,7 @@ namespace DeltaGestion.GUI
                 // 
                 this.groupBox1.Controls.Add(this.cmbColFantasia);
                 this.groupBox1.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-                this.groupBox1.Location = new System.Drawing.Point(13, 300);
+                this.groupBox1.Location = new System.Drawing.Point(13, 1054);
                 this.groupBox1.Name = "groupBox1";
                 this.groupBox1.Size = new System.Drawing.Size(369, 53);
                 this.groupBox1.TabIndex = 99;
