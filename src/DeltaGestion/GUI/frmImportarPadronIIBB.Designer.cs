@@ -421,7 +421,7 @@ namespace DeltaGestion.GUI
             //
             this.gbxImportarPadron.Controls.Add(this.lblTipoPadron);
             this.gbxImportarPadron.Controls.Add(this.cmbTipoPadron);
-            this.gbxImportarPadron.Controls.Add(this.btnImportar);
+            this.Controls.Add(this.btnImportar);
             this.gbxImportarPadron.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, ((System.Drawing.FontStyle)((System.Drawing.FontStyle.Bold | System.Drawing.FontStyle.Underline))), System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.gbxImportarPadron.Location = new System.Drawing.Point(678, 222);
             this.gbxImportarPadron.Name = "gbxImportarPadron";
