@@ -112,9 +112,12 @@ namespace DeltaGestion.GUI
                                     if (cmbColFecha.SelectedIndex < NoAplicaIndex)
                                     {
                                         // If the date column is mapped but its text does not
-                                        // parse, TryParse leaves DateTime.MinValue, not the
-                                        // current date.
-                                        DateTime.TryParse(row[Convert.ToInt32(cmbColFecha.SelectedIndex)].ToString().Trim(), out fechaImportada);
+                                        // parse, the current date is kept.
+                                        DateTime fechaLeida;
+                                        if (DateTime.TryParse(row[Convert.ToInt32(cmbColFecha.SelectedIndex)].ToString().Trim(), out fechaLeida))
+                                        {
+                                            fechaImportada = fechaLeida;
+                                        }
                                     }
 
                                 }
