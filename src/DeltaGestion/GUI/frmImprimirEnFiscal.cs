@@ -24,6 +24,7 @@ namespace DeltaGestion.GUI
         private Thread _thTimeOutConexion;
         private short _timeout_conexion = 30;
         private short _tiempo_conexion = 0;
+        private int _finalizado = 0;
         public Exception excepcion;
         private List<Documento> documentosPendientes = new List<Documento>();
 
@@ -221,6 +222,7 @@ namespace DeltaGestion.GUI
             // The counter is reset before the threads start, so each attempt gets the full
             // timeout.
             _tiempo_conexion = 0;
+            _finalizado = 0;
             _thTimeOutConexion = new Thread(_controlarTimeOutConexion);
             _thAutorizar = new Thread(_ejecutarThread);
             _thAutorizar.Start();
@@ -244,10 +246,13 @@ namespace DeltaGestion.GUI
                 // On timeout the printing thread is aborted before the error is recorded, so its
                 // finally block still runs and unsubscribes from NuevoEstado before the close
                 // request is raised.
-                _thAutorizar.Abort();
-                excepcion = new Exception("El tiempo de respuesta ha caducado en " + _timeout_conexion + " segundo(s). Verifique por favor.");
-                if (intentoFinalizadoHandler != null)
-                    intentoFinalizadoHandler(String.Empty);
+                if (Interlocked.CompareExchange(ref _finalizado, 1, 0) == 0)
+                {
+                    _thAutorizar.Abort();
+                    excepcion = new Exception("El tiempo de respuesta ha caducado en " + _timeout_conexion + " segundo(s). Verifique por favor.");
+                    if (intentoFinalizadoHandler != null)
+                        intentoFinalizadoHandler(String.Empty);
+                }
             }
             else
             {
@@ -264,6 +269,7 @@ namespace DeltaGestion.GUI
         {
             Cursor.Current = Cursors.WaitCursor;
             Application.DoEvents();
+            bool ganador = false;
             DocumentoNegocio.NuevoEstado += frmImprimirEnFiscal_nuevoEstado;
             try
             {
@@ -271,24 +277,26 @@ namespace DeltaGestion.GUI
             }
             catch (Exception ex)
             {
-                excepcion = ex;
+                if (!(ex is ThreadAbortException))
+                    excepcion = ex;
             }
             finally
             {
                 // When printing ends first, the watchdog is aborted so it cannot later raise a
                 // timeout error over a finished job; the abort is wrapped in a try because the
                 // watchdog may already have finished.
+                ganador = Interlocked.CompareExchange(ref _finalizado, 1, 0) == 0;
                 try
-                { _thTimeOutConexion.Abort(); }
+                { if (ganador) _thTimeOutConexion.Abort(); }
                 catch { }
                 DocumentoNegocio.NuevoEstado -= frmImprimirEnFiscal_nuevoEstado;
                 Cursor.Current = Cursors.Default;
                 Application.DoEvents();
             }
-            // Both the printing thread and the watchdog raise intentoFinalizado with an empty
-            // message, and the form closes on either; callers read the outcome from excepcion,
-            // which stays null on success.
-            if (intentoFinalizadoHandler != null)
+            // Whichever of the printing thread and the watchdog finishes first raises
+            // intentoFinalizado with an empty message, and the form closes on it; callers read the
+            // outcome from excepcion, which stays null on success.
+            if (ganador && intentoFinalizadoHandler != null)
                 intentoFinalizadoHandler(String.Empty);
             if (Configuracion.AbortarThreadsFinalizados)
                 Thread.CurrentThread.Abort();
