@@ -228,9 +228,9 @@ namespace DeltaGestion.GUI
                             }
                         }
                         // marcador_mostrar_dialogos_previos can only be true here together with
-                        // marcador_impresion_automatica false, so in the shown cases the dialog
-                        // branch runs only when printing is automatic and the printer is empty.
-                        if (marcador_impresion_automatica) { 
+                        // marcador_impresion_automatica false, so either marker enters the printing
+                        // block, where a confirmation always opens the dialog.
+                        if (marcador_impresion_automatica || marcador_mostrar_dialogos_previos) { 
                             string impresora_seleccionada =documento.Punto_venta.Impresora_local;
                             // One copy, plus Copias_extras only when the point of sale asks for a
                             // duplicate. For example, 2 extra copies with Imprimir_duplicado set
@@ -263,7 +263,11 @@ namespace DeltaGestion.GUI
                                             frm_impresoras.tamano_impresion_propuesto = documento.Punto_venta.TamanoImpresion;
                                             break;
                                     }
-                                    frm_impresoras.ShowDialog(this);
+                                    if (this.IsHandleCreated) {
+                                        this.Invoke((MethodInvoker)(() => { frm_impresoras.ShowDialog(this); }));
+                                    } else {
+                                        frm_impresoras.ShowDialog(this);
+                                    }
                                     impresora_seleccionada = frm_impresoras.impresora_seleccionada;
                                     copias = (short)frm_impresoras.copias;
                                     pedir_tamano_impresion = frm_impresoras.seleccionar_tamano;
@@ -529,12 +533,14 @@ namespace DeltaGestion.GUI
             }
         }
         /// <summary>
-        /// Every message box is shown through Invoke on the UI thread and owned by this form, so
-        /// Autorizar can call it from any thread. The button pressed is returned.
+        /// Once the form has a handle, every message box is shown through Invoke on the UI thread
+        /// and owned by this form, so Autorizar can call it from any thread. Before that it is
+        /// shown without an owner. The button pressed is returned.
         /// </summary>
         private DialogResult alertar(string mensaje, string titulo = null, MessageBoxButtons boton = MessageBoxButtons.OK, MessageBoxIcon icono=MessageBoxIcon.None)
         {
             DialogResult resultado = DialogResult.OK;
+            if (!this.IsHandleCreated) { return MessageBox.Show(mensaje, titulo, boton, icono); }
             // Thread Safety
             object retVal=this.Invoke((MethodInvoker)(() =>
             {
