@@ -459,12 +459,18 @@ namespace DeltaGestion.GUI
 
                     if (frm == null || !(frm.ContieneRegistros))
                     {
+                        this.Invoke((MethodInvoker)delegate ()
+                        {
+                            this.btnImpresora.Text = this.txtImpresora;
+                            this.btnImpresora.Padding = new Padding(7, 10, this.paddingImpresora, 7);
+                            this.btnImpresora.Enabled = true;
+                        });
                         dr = MessageBox.Show("La Lista de Precios seleccionada no tiene precios cargados, no se puede mostrar.", "ListaPrecios", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         return;
                     }
 
-                    // The button is restored only through this callback, which fires once the
-                    // report has been sent to the printer.
+                    // When a report is printed, the button is restored through this callback,
+                    // which fires once the report has been sent to the printer.
                     frm.reporteImpreso += new frmVisualizadorReportes._reporteImpreso(this.frmListado_reporteListaPreciosImpreso);
                     frm.ImprimirReporte(PuntoVenta.TamanosImpresionElectronica.A4, frmImpresora.impresora_seleccionada, frmImpresora.copias, true);
 
