@@ -82,7 +82,7 @@ namespace DeltaGestion.GUI
                       NuevoDocumento.Impreso_formateado,
                       " ",
                       letra,
-                      NuevoDocumento.Total_formateado}), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                      NuevoDocumento.Total_formateado}), "Información", MessageBoxButtons.OK, MessageBoxIcon.Information);
 
                 // Clears totals and entry fields so the form is ready for the next invoice.
                 restablecerTotales(true);
@@ -179,9 +179,9 @@ namespace DeltaGestion.GUI
                         }
                     }
                 }
-                if (NuevoDocumento.No_gravado.Equals(0.00m))
+                if (!NuevoDocumento.No_gravado.Equals(0.00m))
                 {
-                    if (NuevoDocumento.Iva.Equals(0.00m))
+                    if (!NuevoDocumento.Iva.Equals(0.00m))
                     {
                         // vcondiciones is true only when the single item was created in this call.
                         // Only a single item that existed beforehand is zeroed and replaced by a
