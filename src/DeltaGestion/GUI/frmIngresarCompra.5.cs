@@ -281,7 +281,7 @@ namespace DeltaGestion.GUI
             this.gbxTotalesDocumento.Controls.Add(this.btnRestablecerTotales);
             this.gbxTotalesDocumento.Controls.Add(this.btnAgregar);
             this.gbxTotalesDocumento.Controls.Add(this.gbxMontoGravado);
-            this.gbxTotalesDocumento.Controls.Add(this.groupBox6);
+            this.Controls.Add(this.groupBox6);
             this.gbxTotalesDocumento.Location = new System.Drawing.Point(11, 151);
             this.gbxTotalesDocumento.Name = "gbxTotalesDocumento";
             this.gbxTotalesDocumento.Size = new System.Drawing.Size(752, 113);
