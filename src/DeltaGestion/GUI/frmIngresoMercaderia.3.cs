@@ -162,6 +162,7 @@ namespace DeltaGestion.GUI
             // A result of 0 is returned both when there is no match and when the first match is
             // row 0.
             int indice = 0;
+            bool encontrado = false;
             if (articulo_buscado != null)
             {
                 if (articulo_buscado.Id > 0)
@@ -179,9 +180,10 @@ namespace DeltaGestion.GUI
                                 }
                                 if (articulo_grid == articulo_buscado.Id)
                                 {
-                                    if (indice == 0)
+                                    if (!encontrado)
                                     {
                                         indice = row.Index;
+                                        encontrado = true;
                                     }
                                     else
                                     {
@@ -227,7 +229,7 @@ namespace DeltaGestion.GUI
                     cb_uni_med.DataSource = articulo.UnidadesMedidas;
                     cb_uni_med.ValueMember = "Nombre";
                     cb_uni_med.DisplayMember = "Nombre";
-                    cb_uni_med.Value = articulo.UnidadesMedidas[0].Id;
+                    cb_uni_med.Value = articulo.UnidadesMedidas[0].Nombre;
                     cb_uni_med.FlatStyle = FlatStyle.Flat;
                     dgvDocumento[Columnas.UnidadMetrica, RowIndex] = cb_uni_med;
                 }
