@@ -33,10 +33,10 @@ namespace DeltaGestion.GUI
 
             Int32 maximaAlturaPermitida = Utils.AjustarMDIChildMDIParent(Configuracion.MainHeight, this.Height, 1);
 
-            // The layout shrinks only when the value returned exceeds 500. The grid, the group box
-            // and the form each lose that many pixels. The save button is moved to 472 minus the
-            // same amount, so 600 gives -128.
-            if (maximaAlturaPermitida > 500)
+            // The layout shrinks whenever the value returned is positive. The grid, the group box
+            // and the form each lose that many pixels, and the save button moves up by the same
+            // amount.
+            if (maximaAlturaPermitida > 0)
             {
                 dgvDocumento.Height -= maximaAlturaPermitida;
                 gbxDetalles.Height -= maximaAlturaPermitida;
@@ -44,7 +44,7 @@ namespace DeltaGestion.GUI
                 List<Control> controles_afectados_actual = new List<Control>();
                 controles_afectados_actual.Add(btnGrabarDocumento);
 
-                Utils.MoverControles(controles_afectados_actual, 314, (472 - maximaAlturaPermitida));
+                Utils.MoverControles(controles_afectados_actual, 0, -maximaAlturaPermitida);
 
                 this.Height -= maximaAlturaPermitida;
             }
