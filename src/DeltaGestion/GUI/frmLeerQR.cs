@@ -52,6 +52,7 @@ namespace DeltaGestion.GUI
         {
             // Each showing starts from an empty reading, even if the form instance is reused.
             this.lecturaRealizada = string.Empty;
+            aTimer.Enabled = true;
         }
 
         /// <summary>
@@ -129,8 +130,18 @@ namespace DeltaGestion.GUI
 
         #endregion Eventos
 
+        protected override void OnFormClosed(FormClosedEventArgs e)
+        {
+            aTimer.Enabled = false;
+            base.OnFormClosed(e);
+        }
+
         protected override void Dispose(bool disposing)
         {
+            if (disposing)
+            {
+                aTimer.Dispose();
+            }
             if (disposing && (components != null))
             {
                 components.Dispose();
