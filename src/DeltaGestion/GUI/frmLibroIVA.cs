@@ -51,8 +51,6 @@ namespace DeltaGestion.GUI
         {
             InitializeComponent();
 
-            Funciones.MostrarMensaje(this, "Hacer el Ajustes/Periodo final/Cuentas con código no definido" + "\n" + "Cierres mensuales opción ivasi_introducido/sueldos_introducido", "Copiar", MessageBoxButtons.OK, MessageBoxIcon.Information);
-
             Funciones.ApplyLocalizationRules(this);
         }
 
