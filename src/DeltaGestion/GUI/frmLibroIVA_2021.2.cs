@@ -228,7 +228,7 @@ namespace DeltaGestion.GUI
             {
                 frmVisualizadorReportes VisorReportes = this.PrepararReporteIVA(desde, hasta, letra, id_punto_venta);
                 // Close the loading form once the viewer is ready, before it is shown.
-                frmCargando.Close();
+                frmCargando.Invoke(new MethodInvoker(() => frmCargando.Close()));
                 VisorReportes.ShowDialog();
             });
             t.SetApartmentState(ApartmentState.STA);
