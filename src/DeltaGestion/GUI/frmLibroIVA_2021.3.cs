@@ -115,6 +115,8 @@ namespace DeltaGestion.GUI
             DialogResult result = frmTrabajando.ShowDialog(null, false);
 
             Objetos.Reportes.NuevoEstado -= new Objetos.Reportes.DelegadoNuevoEstado(Reportes_NuevoEstado);
+            this.NuevoEstado -= new DelegadoNuevoEstado(frmTrabajando.actualizarEstado);
+            this.TareaFinalizada -= new DelegadoTareaFinalizada(frmTrabajando.tareaFinalizada);
 
             if (exporto_ok)
             {
