@@ -428,13 +428,22 @@ namespace DeltaGestion.GUI
         private void frmListado_reporteDocumentos()
         {
             // delegado
-            object o = this.Invoke(new MethodInvoker(delegate
+            try
             {
-                btnImprimirListadoDocumentos.Text = txtImprimirDocumentos;
-                btnImprimirListadoDocumentos.Padding = new Padding(Constant.VALOR_CERO_INT32, Constant.VALOR_CERO_INT32, paddingImprimirDocumentos, Constant.VALOR_CERO_INT32);
-                btnImprimirListadoDocumentos.AutoSize = false;
-                bool foco = btnImprimirListadoDocumentos.Focus();
-            }));
+                object o = this.Invoke(new MethodInvoker(delegate
+                {
+                    btnImprimirListadoDocumentos.Text = txtImprimirDocumentos;
+                    btnImprimirListadoDocumentos.Padding = new Padding(Constant.VALOR_CERO_INT32, Constant.VALOR_CERO_INT32, paddingImprimirDocumentos, Constant.VALOR_CERO_INT32);
+                    btnImprimirListadoDocumentos.AutoSize = false;
+                    bool foco = btnImprimirListadoDocumentos.Focus();
+                }));
+            }
+            catch (ObjectDisposedException)
+            {
+            }
+            catch (InvalidOperationException)
+            {
+            }
         }
 
         private void dgvDocumentos_DoubleClick(object sender, EventArgs e)
