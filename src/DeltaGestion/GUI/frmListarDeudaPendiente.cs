@@ -170,7 +170,16 @@ namespace DeltaGestion.GUI
             // control access from here goes through Invoke.
             Thread threadInformeVista = new Thread(() =>
             {
-                frmVisualizadorReportes informeVista = this.PrepararReporteDeudaPendiente();
+                frmVisualizadorReportes informeVista = null;
+                Exception error = null;
+                try
+                {
+                    informeVista = this.PrepararReporteDeudaPendiente();
+                }
+                catch (Exception ex)
+                {
+                    error = ex;
+                }
                 // The button is restored and the loading window closed before the result is shown,
                 // whether or not rows were found.
                 this.Invoke((System.Windows.Forms.MethodInvoker)(() =>
@@ -179,7 +188,11 @@ namespace DeltaGestion.GUI
                     btnListar.Enabled = true;
                     frmCargando.Close();
                 }));
-                if (informeVista == null)
+                if (error != null)
+                {
+                    MessageBox.Show(error.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                }
+                else if (informeVista == null)
                 {
                     MessageBox.Show("No hay deuda que informar", "Finalizado", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 }
@@ -307,7 +320,7 @@ namespace DeltaGestion.GUI
             }
             else
             {
-                this.dtpHasta.Value = Configuracion.FechaActual.Date.AddDays(30 * dias);
+                this.dtpHasta.Value = Configuracion.FechaActual.Date.AddDays(dias);
             }
         }
 
