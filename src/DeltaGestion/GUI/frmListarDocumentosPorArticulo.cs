@@ -62,9 +62,8 @@ namespace DeltaGestion.GUI
         {
             InitializeComponent();
 
-            // Cross-thread checks are turned off because ListarDocumentos also runs on a
-            // background thread, started from the cancelled-quotes checkbox handler, and touches
-            // the grid from there.
+            // Cross-thread checks are turned off because the printing thread reads the date
+            // pickers while it prepares the report.
             CheckForIllegalCrossThreadCalls = false;
             dgvDocumentos.AutoGenerateColumns = true;
             dgvDocumentos.RowHeadersWidthSizeMode = DataGridViewRowHeadersWidthSizeMode.AutoSizeToAllHeaders;
@@ -301,14 +300,21 @@ namespace DeltaGestion.GUI
                     reporte = Reportes.ReporteDocumentosGeneradosAgrupados(ReporteDocumentosGeneradosAgrupados.AgrupadoPor.Articulos, documentos, dtpDesde.Value, dtpHasta.Value, false, null, puntoVenta, true, null, columna_orden, false, false);
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                reporte = null;
+                MessageBox.Show(this, "No se pudo obtener la información: " + ex.Message, "¡Error!", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             chkIncluirPresupuestosCancelados.Enabled = true;
             rdbPorCodigo.Enabled = true;
             rdbPorCantidad.Enabled = true;
             rdbPorGravado.Enabled = true;
             Application.DoEvents();
+            if (reporte == null)
+            {
+                lblObteniendoInformacion.Visible = false;
+                return;
+            }
             // The title is reset on every load, because reporte is replaced by each query.
             reporte.DatosReporte[0].titulo = "Documentos";
             if (documentos_buscados.Count == 3)
@@ -755,14 +761,13 @@ namespace DeltaGestion.GUI
 
         private void ChkIncluirPresupuestosCancelados_CheckedChanged(object sender, EventArgs e)
         {
-            new Thread(new ThreadStart(delegate()
+            BeginInvoke(new MethodInvoker(delegate()
             {
-                // Waits briefly, then lists on a background thread. Exceptions are swallowed so a
-                // failure there cannot end the process.
-                Thread.Sleep(100);
+                // Lists on the UI thread once the checkbox event has finished. Exceptions are
+                // swallowed so a failure there cannot end the process.
                 try { ListarDocumentos(); }
                 catch { }
-            })).Start();
+            }));
         }
 
         protected override void Dispose(bool disposing)
