@@ -872,7 +872,7 @@ namespace DeltaGestion.GUI
             this.btnListar.Font = new System.Drawing.Font("Microsoft Sans Serif", 11.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.btnListar.Image = global::DeltaGestion.Properties.Resources.impuestos32x32;
             this.btnListar.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
-            this.btnListar.Location = new System.Drawing.Point(624, 11);
+            this.btnListar.Location = new System.Drawing.Point(297, 465);
             this.btnListar.Margin = new System.Windows.Forms.Padding(4);
             this.btnListar.Name = "btnListar";
             this.btnListar.Padding = new System.Windows.Forms.Padding(3, 3, 6, 3);
@@ -907,7 +907,7 @@ namespace DeltaGestion.GUI
             // 
             this.gbxLetra.Controls.Add(this.cmbLetra);
             this.gbxLetra.Font = new System.Drawing.Font("Microsoft Sans Serif", 11.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.gbxLetra.Location = new System.Drawing.Point(514, 13);
+            this.gbxLetra.Location = new System.Drawing.Point(622, 13);
             this.gbxLetra.Name = "gbxLetra";
             this.gbxLetra.Size = new System.Drawing.Size(99, 62);
             this.gbxLetra.TabIndex = 23;
