@@ -155,19 +155,18 @@ namespace DeltaGestion.GUI
                     {
                         string file = "";
                         frmVisualizadorReportes.generarPDFautomatico("Documentos", file);
+                        this.Invoke(new MethodInvoker(ConfigureButton));
                     }
                     else
                     {
-                        // Controls may only be changed on the UI thread, so the button is restored
-                        // through Invoke.
-                        this.Invoke(new MethodInvoker(delegate
-                        {
-                            btnImprimirListadoDocumentos.Text = txtImprimirDocumentos;
-                            btnImprimirListadoDocumentos.Padding = new Padding(paddingImprimirDocumentos);
-                        }));
+                        // The button is restored by frmListado_reporteDocumentos once the report
+                        // has been sent to the printer.
+                        frmVisualizadorReportes frm = PrepararReporteDocumentos(desde, hasta, frmImpresora.tamano_impresion);
+                        frm.reporteImpreso += frmListado_reporteDocumentos;
+                        frm.ImprimirReporte(frmImpresora.tamano_impresion, frmImpresora.impresora_seleccionada, frmImpresora.copias, false);
                     }
                 });
-                thread.SetApartmentState(System.Threading.ApartmentState.MTA);
+                thread.SetApartmentState(System.Threading.ApartmentState.STA);
                 thread.Start();
             }
         }
@@ -186,8 +185,8 @@ namespace DeltaGestion.GUI
             Dictionary<string, string> parametros = new Dictionary<string, string>();
             // Format "d" gives the short date of the current culture, so the printed range follows
             // regional settings.
-            parametros.Add(Objetos.Reportes.Reporte.datosTextBox.desde, dtpDesde.toDateTime().ToString("d"));
-            parametros.Add(Objetos.Reportes.Reporte.datosTextBox.hasta, dtpHasta.toDateTime().ToString("d"));
+            parametros.Add(Objetos.Reportes.Reporte.datosTextBox.desde, desde.ToString("d"));
+            parametros.Add(Objetos.Reportes.Reporte.datosTextBox.hasta, hasta.ToString("d"));
             parametros.Add(Objetos.Reportes.Reporte.datosTextBox.encabezadoFantasia, fantasia);
 
             frmVisualizadorReportes frm;
