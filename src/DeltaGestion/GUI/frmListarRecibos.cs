@@ -471,15 +471,16 @@ namespace DeltaGestion.GUI
         {
             var usuario_nombre = String.Empty;
             Int16 usuario_id = (Int16)UsuarioNegocio.Usuarios.Todos;
-            if (cmbUsuario.SelectedItem as UsuarioSistema != null)
+            var seleccionado = this.Invoke(new Func<Object>(() => cmbUsuario.SelectedItem)) as UsuarioSistema;
+            if (seleccionado != null)
             {
-                usuario_nombre = ((UsuarioSistema)cmbUsuario.SelectedItem).Usuario_nombre;
-                usuario_id = ((UsuarioSistema)cmbUsuario.SelectedItem).Id;
+                usuario_nombre = seleccionado.Usuario_nombre;
+                usuario_id = seleccionado.Id;
             }
-            var reporteRecibos = DeltaGestion.Objetos.Reportes.ReporteRecibos(dtpDesde.Value, dtpHasta.Value, usuario_id);
+            var reporteRecibos = DeltaGestion.Objetos.Reportes.ReporteRecibos(desde, hasta, usuario_id);
             var parametros = new Dictionary<String, String>();
-            parametros.Add("Desde", dtpDesde.Value.ToString("dd/MM/yyyy"));
-            parametros.Add("Hasta", dtpHasta.Value.ToString("dd/MM/yyyy"));
+            parametros.Add("Desde", desde.ToString("dd/MM/yyyy"));
+            parametros.Add("Hasta", hasta.ToString("dd/MM/yyyy"));
             parametros.Add("Empresa", Configuracion.Parametros.Fantasia);
             parametros.Add("UsuarioNombre", usuario_nombre);
 
@@ -509,13 +510,20 @@ namespace DeltaGestion.GUI
         /// </summary>
         private void frmListado_reporteRecibosImpreso()
         {
-            Object m = this.Invoke(new MethodInvoker(() =>
+            if (this.IsDisposed || !this.IsHandleCreated)
+                return;
+            try
             {
-                btnImprimirRecibos.Text = txtImprimirRecibos;
-                btnImprimirRecibos.Padding = new Padding(3, 0, paddingImprimirRecibos, 0);
-                btnImprimirRecibos.Enabled = true;
-                btnImprimirRecibos.Focus();
-            }));
+                Object m = this.Invoke(new MethodInvoker(() =>
+                {
+                    btnImprimirRecibos.Text = txtImprimirRecibos;
+                    btnImprimirRecibos.Padding = new Padding(3, 0, paddingImprimirRecibos, 0);
+                    btnImprimirRecibos.Enabled = true;
+                    btnImprimirRecibos.Focus();
+                }));
+            }
+            catch (ObjectDisposedException) { }
+            catch (InvalidOperationException) { }
         }
 
         /// <summary>
@@ -566,15 +574,16 @@ namespace DeltaGestion.GUI
         {
             var usuario_nombre = String.Empty;
             Int16 usuario_id = (Int16)UsuarioNegocio.Usuarios.Todos;
-            if (cmbUsuario.SelectedItem as UsuarioSistema != null)
+            var seleccionado = this.Invoke(new Func<Object>(() => cmbUsuario.SelectedItem)) as UsuarioSistema;
+            if (seleccionado != null)
             {
-                usuario_nombre = ((UsuarioSistema)cmbUsuario.SelectedItem).Usuario_nombre;
-                usuario_id = ((UsuarioSistema)cmbUsuario.SelectedItem).Id;
+                usuario_nombre = seleccionado.Usuario_nombre;
+                usuario_id = seleccionado.Id;
             }
-            var reporteRecibos = DeltaGestion.Objetos.Reportes.ReporteRecibos(dtpDesde.Value, dtpHasta.Value, usuario_id);
+            var reporteRecibos = DeltaGestion.Objetos.Reportes.ReporteRecibos(desde, hasta, usuario_id);
             var parametros = new Dictionary<String, String>();
-            parametros.Add("Desde", dtpDesde.Value.ToString("dd/MM/yyyy"));
-            parametros.Add("Hasta", dtpHasta.Value.ToString("dd/MM/yyyy"));
+            parametros.Add("Desde", desde.ToString("dd/MM/yyyy"));
+            parametros.Add("Hasta", hasta.ToString("dd/MM/yyyy"));
             parametros.Add("Empresa", Configuracion.Parametros.Fantasia);
             parametros.Add("UsuarioNombre", usuario_nombre);
 
@@ -602,13 +611,20 @@ namespace DeltaGestion.GUI
         /// </summary>
         private void frmListado_reporteMediosPagoImpreso()
         {
-            Object m = this.Invoke(new MethodInvoker(() =>
+            if (this.IsDisposed || !this.IsHandleCreated)
+                return;
+            try
             {
-                btnImprimirMediosPago.Text = txtImprimirMediosPago;
-                btnImprimirMediosPago.Padding = new Padding(3, 0, paddingImprimirMediosPago, 0);
-                btnImprimirMediosPago.Enabled = true;
-                btnImprimirMediosPago.Focus();
-            }));
+                Object m = this.Invoke(new MethodInvoker(() =>
+                {
+                    btnImprimirMediosPago.Text = txtImprimirMediosPago;
+                    btnImprimirMediosPago.Padding = new Padding(3, 0, paddingImprimirMediosPago, 0);
+                    btnImprimirMediosPago.Enabled = true;
+                    btnImprimirMediosPago.Focus();
+                }));
+            }
+            catch (ObjectDisposedException) { }
+            catch (InvalidOperationException) { }
         }
 
         /// <summary>
