@@ -60,8 +60,10 @@ namespace DeltaGestion.GUI
             string resultadoProcesado = string.Empty;
             switch (tipoIdentificado)
             {
+                case frmLeerQR.TipoLectura.Auto:
                 case frmLeerQR.TipoLectura.Raw:
                     mensajeInfo = "Datos leídos por QR";
+                    resultadoProcesado = frm.lecturaRealizada;
                     break;
                 case frmLeerQR.TipoLectura.Barcode3D_DNI_Argentina:
                     mensajeInfo = "Datos leídos por QR de DNI";
@@ -113,6 +115,11 @@ namespace DeltaGestion.GUI
                     // The invoice QR carries its data as Base64 JSON after "data=". Only the part
                     // after the first occurrence is decoded.
                     var dataArr = enBase64.Split(new[] { "data=" }, StringSplitOptions.None);
+                    if (dataArr.Length < 2)
+                    {
+                        resultadoProcesado = frm.lecturaRealizada;
+                        break;
+                    }
                     dynamic json = JsonConvert.DeserializeObject(Utils.Base64Decode(dataArr[1]));
                     DateTime fecha = DateTime.ParseExact((string)json.fecha, "yyyy-MM-dd", CultureInfo.InvariantCulture);
                     // Only version 1 of the payload is turned into text. For any other version the
