@@ -380,6 +380,7 @@ namespace DeltaGestion.GUI
                 catch (Exception ex)
                 {
                     Configuracion.GrabarLogError("Reporte_documentos_generados " + ex.Message, false);
+                    this.frmTrabajando.tareaFinalizada(Owner);
                     Owner.alertar(DeltaGestion.Properties.Resources.ErrorGenerarReporte, "", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 }
                 finally
