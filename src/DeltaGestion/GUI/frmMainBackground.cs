@@ -295,9 +295,9 @@ namespace DeltaGestion.GUI
             double ratio = (double)picAtajos.Image.Size.Width / (double)picAtajos.Size.Width;
             double ratioVertical = (double)picAtajos.Image.Size.Height / (double)picAtajos.Size.Height;
 
-            // The image size is divided by the smaller of the two box-to-image ratios to estimate
+            // The image size is divided by the larger of the two box-to-image ratios to estimate
             // the width actually drawn.
-            double ratioFinal = Math.Min(ratio, ratioVertical);
+            double ratioFinal = Math.Max(ratio, ratioVertical);
 
             Size escaladoAc = new Size((int)((double)picAtajos.Image.Size.Width / ratioFinal), (int)((double)picAtajos.Image.Size.Height / ratioFinal));
             int containerWidthEscalado = escaladoAc.Width;
