@@ -393,6 +393,7 @@ namespace DeltaGestion.GUI
                     bool grabado = false;
                     if (this.graba_precio)
                     {
+                        this.graba_precio = false;
                         if (dgvArticulos["Precio", e.RowIndex].Value != null)
                         {
                             if ((decimal)dgvArticulos["Precio", e.RowIndex].Value > decimal.Zero)
@@ -408,8 +409,8 @@ namespace DeltaGestion.GUI
                                     }
                                     ArticuloNegocio.GuardarArticulo(a);
                                 }
-                                // Cleared only here after a successful check; an empty or zero
-                                // price leaves it set.
+                                // Already cleared above, so an empty or zero price does not
+                                // carry it over to a later edit.
                                 this.graba_precio = false;
                                 grabado = true;
                             }
@@ -487,6 +488,8 @@ namespace DeltaGestion.GUI
         /// </summary>
         private void dgvItems_EditingControlShowing(object sender, DataGridViewEditingControlShowingEventArgs e)
         {
+            e.Control.KeyPress -= new KeyPressEventHandler(ColumnaNumerica_KeyPress);
+            e.Control.TextChanged -= new EventHandler(dgvTextBox_TextChanged);
             e.Control.KeyPress += new KeyPressEventHandler(ColumnaNumerica_KeyPress);
             e.Control.TextChanged += new EventHandler(dgvTextBox_TextChanged);
 
@@ -498,8 +501,8 @@ namespace DeltaGestion.GUI
                 {
                     if (e.Control as TextBox != null)
                     {
-                        e.Control.KeyPress += new KeyPressEventHandler(ColumnaNumerica_KeyPress);
-                        e.Control.TextChanged += new EventHandler(dgvTextBox_TextChanged);
+                        e.Control.KeyPress -= new KeyPressEventHandler(ColumnaNumerica_KeyPress);
+                        e.Control.TextChanged -= new EventHandler(dgvTextBox_TextChanged);
 
                         e.Control.KeyPress += new KeyPressEventHandler(ColumnaNumerica_KeyPress);
                         e.Control.TextChanged += new EventHandler(dgvTextBox_TextChanged);
