@@ -36,9 +36,11 @@ namespace DeltaGestion.GUI
                 {
                     //Pido los datos del cheque al usuario
                     frmDatosChequeAR rng = new frmDatosChequeAR(Cheque);
-                    // The dialog result is not checked, so Detalles is built from whatever the
-                    // cheque object holds when the dialog closes, even if it was cancelled.
+                    // A cancelled dialog leaves the payment out; otherwise Detalles is built from
+                    // whatever the cheque object holds when the dialog closes.
                     DialogResult dr = rng.ShowDialog();
+                    if (dr == DialogResult.Cancel)
+                        return;
                     Detalles = Publico.TrimOrEmpty(Cheque.Numero.ToString()) + " " + Servicios.ObtenerStringTabla(Persistencia.Tablas.Bancos, Cheque.Banco);
                 }
                 //Finalmente agrego el pago al recibo en memoria
