@@ -247,13 +247,22 @@ namespace DeltaGestion.GUI
                 dgvDocumento.Rows.RemoveAt(num);
                 try
                 {
-                    // Entries for rows after the removed one keep their old index keys; only the
-                    // removed row's key is dropped.
+                    // The removed row's key is dropped and entries for later rows move down one
+                    // index to follow their rows.
                     if ((this.precios_items != null) && (precios_items.Count > 0))
                     {
                         if (precios_items.ContainsKey(num))
                         {
                             precios_items.Remove(num);
+                        }
+                        for (int i = num + 1; i <= dgvDocumento.Rows.Count; i++)
+                        {
+                            if (precios_items.ContainsKey(i))
+                            {
+                                var precio = precios_items[i];
+                                precios_items.Remove(i);
+                                precios_items[i - 1] = precio;
+                            }
                         }
                     }
                 }
