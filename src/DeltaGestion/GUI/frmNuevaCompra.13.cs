@@ -35,14 +35,13 @@ namespace DeltaGestion.GUI
             try
             {
                 // Runs when the stored entity is missing or its CUIT differs from the box. A null
-                // Entidad reaches line 48 and throws, which the outer catch swallows, so no lookup
-                // happens.
+                // Entidad still gets a lookup.
                 if (NuevoDocumento.Entidad == null || NuevoDocumento.Entidad.Cuit.ToString() != txtCUIT.Text)
                 {
                     Configuracion.GrabarLogFacturador("entidad==null||Cuit!=txtCUIT");
                     // Captured before any replacement so an empty entity created for an unknown
                     // CUIT keeps the previous registration type and province.
-                    sbyte tipo = NuevoDocumento.Entidad.Tipo_inscripcion;
+                    sbyte tipo = NuevoDocumento.Entidad != null ? NuevoDocumento.Entidad.Tipo_inscripcion : default(sbyte);
                     Provincia provincia = null;
                     try
                     {
@@ -75,7 +74,7 @@ namespace DeltaGestion.GUI
                             // Only a previously loaded supplier is cleared. If the document
                             // already holds an empty entity, it is left as is and only the error
                             // is shown.
-                            if (NuevoDocumento.Entidad.Id > 0)
+                            if (NuevoDocumento.Entidad != null && NuevoDocumento.Entidad.Id > 0)
                             {
                                 NuevoDocumento.Entidad = new Entidad();
                                 // LeerDatosEntidad overwrites txtCUIT with an empty string because
@@ -100,7 +99,7 @@ namespace DeltaGestion.GUI
                         {
                             // The logged Id is from the entity being replaced, not the one just
                             // found.
-                            Configuracion.GrabarLogFacturador("entidadBD==" + NuevoDocumento.Entidad.Id.ToString() + " (" + this.txtCodProvedoor.Text + ")");
+                            Configuracion.GrabarLogFacturador("entidadBD==" + (NuevoDocumento.Entidad != null ? NuevoDocumento.Entidad.Id.ToString() : string.Empty) + " (" + this.txtCodProvedoor.Text + ")");
                             NuevoDocumento.Entidad = entidad;
                             LeerDatosEntidad();
                             actualizar_entidad = false;
