@@ -107,10 +107,8 @@ namespace DeltaGestion.GUI
 							}, TablasGeneralesNegocio.ObtenerIVAPor.Porcentaje);
 							articulo = articulo3;
 						}
-						// Zero here means no existing row was found. A match on row 0 cannot be
-						// told apart from no match, so that row gets a new row added instead of
-						// being updated.
-						int num2 = 0;
+						// Minus one here means no existing row was found.
+						int num2 = -1;
 						foreach (DataGridViewRow dataGridViewRow in this.dgvDocumento.Rows)
 						{
 							PedidoItem pedidoItem = this.dgvDocumento[this.dgvDocumento.Columns["col_articulo"].Index, dataGridViewRow.Index].Tag as PedidoItem;
@@ -120,11 +118,10 @@ namespace DeltaGestion.GUI
 								break;
 							}
 						}
-						// A zero new delivery removes an existing row for the item, but only if it
-						// is not row 0.
+						// A zero new delivery removes an existing row for the item.
 						if (orderItemUnitFilter.item_pedido.Nueva_entrega != decimal.Zero)
 						{
-							if (num2 == 0)
+							if (num2 < 0)
 							{
 								num2 = this.dgvDocumentoRowsAdd();
 							}
@@ -134,7 +131,7 @@ namespace DeltaGestion.GUI
 							// from before.
 							this.dgvDocumento.Rows[num2].DefaultCellStyle.BackColor = Color.White;
 						}
-						else if (num2 > 0)
+						else if (num2 >= 0)
 						{
 							this.dgvDocumento.Rows.RemoveAt(num2);
 						}
