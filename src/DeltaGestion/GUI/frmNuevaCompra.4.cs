@@ -24,8 +24,8 @@ namespace DeltaGestion.GUI
                 if (DocumentoNegocio.puedoDiscriminarIVA(DatosGenerales.tributosPersonalizados, _nombreModulo))
                 {
                     Configuracion.GrabarLogFacturador("ComprobarIVADiscriminado - Comprueba si el documento tiene el IVA discriminado", false, false);
-                    // Both branches only ever set Iva_discriminado to false; the document's flag
-                    // is never set to true here. RecomponerIVAyTributos runs only when the flag
+                    // Each branch sets the document's Iva_discriminado to match the entity's.
+                    // RecomponerIVAyTributos runs only when the flag
                     // actually changes.
                     if (NuevoDocumento.Entidad.Iva_discriminado)
                     {
@@ -33,7 +33,7 @@ namespace DeltaGestion.GUI
                         {
                             Configuracion.GrabarLogFacturador("ComprobarIVADiscriminado - El documento es compatible con discriminar el IVA, es discriminado por la entidad", false, false);
                             Configuracion.GrabarLogFacturador("ComprobarIVADiscriminado - El documento deberia discriminar el IVA, pero no puede porque la percepcion de IIBB del cliente es valor fijo (no por porcentaje al total)", false, false);
-                            NuevoDocumento.Iva_discriminado = false;
+                            NuevoDocumento.Iva_discriminado = true;
                             RecomponerIVAyTributos();
                         }
                     }
@@ -320,8 +320,7 @@ namespace DeltaGestion.GUI
                     return;
                 }
 
-                // When the user answers No, the form closes with Cancel.
-                Close(DialogResult.Cancel);
+                // When the user answers No, the form stays open.
                 return;
             }
 
@@ -331,14 +330,15 @@ namespace DeltaGestion.GUI
 
         void frmNuevaCompra_FormClosing(object sender, FormClosingEventArgs e)
         {
-            // A visible form that gets an unconfirmed close has that close cancelled once. The
-            // flag is then set, so the next close request goes through.
+            // A visible form that gets an unconfirmed close has that close cancelled and goes
+            // through CerrarFormulario without reset, so the confirmation question appears and a
+            // confirmed close goes through.
             if (Visible)
             {
                 if (!cerrar_confirmado)
                 {
                     e.Cancel = true;
-                    cerrar_confirmado = true;
+                    CerrarFormulario(true);
                 }
             }
             else
