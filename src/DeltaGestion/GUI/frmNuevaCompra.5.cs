@@ -130,7 +130,7 @@ namespace DeltaGestion.GUI
                             break;
                         }
                         // An invalid quantity on a scanned row marks the row red and removes it
-                        // whatever the answer to the question.
+                        // only when the answer to the question is Yes.
                         if (modo_barcode)
                         {
                             modo_barcode = false;
@@ -138,7 +138,8 @@ namespace DeltaGestion.GUI
                             deseleccionarItems();
                             dgvDocumento.Rows[RowIndex].DefaultCellStyle.BackColor = Color.Red;
                             var res = MessageBox.Show("¿Eliminar este item de la factura?", Global.TITULO_MENSAJE_CONFIRMACION, MessageBoxButtons.YesNo, MessageBoxIcon.Question);
-                            dgvDocumento.Rows.RemoveAt(RowIndex);
+                            if (res == System.Windows.Forms.DialogResult.Yes) { dgvDocumento.Rows.RemoveAt(RowIndex); }
+                            else { dgvDocumento.Rows[RowIndex].DefaultCellStyle.BackColor = Color.Empty; }
                             dgvDocumento.Refresh();
                             calcularTotales();
 
