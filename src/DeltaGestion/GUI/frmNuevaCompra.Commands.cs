@@ -158,11 +158,11 @@ namespace DeltaGestion.GUI
 					charFlag = false;
 				}
 
-				// charFlag still true means no case claimed the key, so it is consumed here and
-				// never reaches the grid or the focused control.
+				// charFlag still true means no case claimed the key, so it is passed on to the
+				// grid or the focused control.
 				if (charFlag)
 				{
-					return true;
+					return base.ProcessCmdKey(ref msg, keyData);
 				}
 				else
 				{
