@@ -201,9 +201,9 @@ namespace DeltaGestion.GUI
                     monto_convertible = monto_completamiento_retencion;
 
                 // With no earlier withholding and no complement, the whole document amount becomes
-                // the base. This replaces the running total rather than adding to it.
+                // this document's share of the base and is added to the running total.
                 if (total_retenciones_previas == 0 && complementarioReal == 0)
-                    monto_convertible = montoDocViejo;
+                    monto_convertible = monto_convertible_anterior + montoDocViejo;
 
                 // Guardar el monto total imputado aún
                 imputaciones_retenciones[doc_a_pagar_id] += CalcularMontoRetencion(alicuota_retencion_iibb_bsas, monto_convertible - monto_convertible_anterior);
