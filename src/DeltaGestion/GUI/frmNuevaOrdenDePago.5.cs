@@ -97,6 +97,7 @@ namespace DeltaGestion.GUI
                     if (selCheque.ultimo_cheque_seleccionado != null && selCheque.ultimo_cheque_seleccionado.Id > 0)
                     {
                         docPago = selCheque.ultimo_cheque_seleccionado;
+                        aux = docPago.Monto;
                         pagoValido = true;
                     }
                     else
@@ -338,7 +339,7 @@ namespace DeltaGestion.GUI
             deseleccionarRowsPagos();
 
             // Total and balances move by aux, which for an edited IIBB withholding is the
-            // difference and for a cheque is the typed amount, not the cheque's value.
+            // difference and for a cheque is the cheque's value.
             NuevaOrdenPago.Total = NuevaOrdenPago.Total + aux;
 
             SaldoPorImputar = SaldoPorImputar + aux ;
