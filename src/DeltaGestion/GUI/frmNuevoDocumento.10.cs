@@ -65,8 +65,8 @@ namespace DeltaGestion.GUI
                    if (dgvDocumento.CurrentRow != null)
                    {
                        // Index is zero-based, so with a cap of 11 the check fails once the current
-                       // row is the twelfth, leaving at most eleven filled rows.
-                       if (dgvDocumento.CurrentRow.Index >= CantidadMaximaItems())
+                       // row is the eleventh, leaving at most eleven filled rows.
+                       if (dgvDocumento.CurrentRow.Index + 1 >= CantidadMaximaItems())
                        {
                            datosCorrectos = false;
                            DialogResult respuesta = ShowMessage("SeCancelaraLaEdicionDeLaFactura" + Environment.NewLine + "SeIngresoUnaFacturaConExcesoDeItems", NuevoDocumento.Tipo_docum_desc, MessageBoxButtons.OK, MessageBoxIcon.Information);
