@@ -172,9 +172,9 @@ namespace DeltaGestion.GUI
                     if (netoGravado != 0) {
                         // Only a net amount that differs from the document total by less than 0.1
                         // replaces it. For example, a total of 121.05 and a net of 121.00 gives a
-                        // difference of 0.05, so 121.00 is paid. A larger or negative difference
-                        // also passes this test, because it is not an absolute value.
-                        if (NuevoDocumento.Total - netoGravado < 0.1m) {
+                        // difference of 0.05, so 121.00 is paid. A difference of 0.1 or more in
+                        // either direction keeps the document total.
+                        if (Math.Abs(NuevoDocumento.Total - netoGravado) < 0.1m) {
                             total_a_pagar = netoGravado;
                         }
                     }
