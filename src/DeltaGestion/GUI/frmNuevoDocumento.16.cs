@@ -152,6 +152,7 @@ namespace DeltaGestion.GUI
                                         // The combo is rebuilt on every run. Index 0 is always the
                                         // agent's province and index 1 is the delivery province,
                                         // so the stored index stays meaningful.
+                                        this.cmbEntregaRetira.SelectedIndexChanged -= new EventHandler(CmbEntregaRetira_SelectedIndexChanged);
                                         this.cmbEntregaRetira.Items.Clear();
                                         this.cmbEntregaRetira.Items.Add("Entrega en " + agente.Nombre);
                                         this.cmbEntregaRetira.Items.Add("Entrega en " + entregaEn.Nombre);
