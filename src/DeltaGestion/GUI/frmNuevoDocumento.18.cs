@@ -104,7 +104,7 @@ namespace DeltaGestion.GUI
                     }
 
                     // Reset per item so a match from the previous order item is not reused.
-                    dgvDocumentoRow = 0;
+                    dgvDocumentoRow = -1;
 
                     foreach (DataGridViewRow row in dgvDocumento.Rows)
                     {
@@ -123,9 +123,8 @@ namespace DeltaGestion.GUI
 
                     if (item_pedido.Nueva_entrega != 0)
                     {
-                        // Row 0 also means "no matching row found", so an order item can never
-                        // reuse the grid's first row; a fresh row is added instead.
-                        if (dgvDocumentoRow == 0) dgvDocumentoRow = dgvDocumentoRowsAdd();
+                        // -1 means "no matching row found"; a fresh row is added instead.
+                        if (dgvDocumentoRow < 0) dgvDocumentoRow = dgvDocumentoRowsAdd();
 
                         CompletarDatosArticulo(dgvDocumentoRow, articulo, item_pedido, calcularPrecios);
 
@@ -136,8 +135,8 @@ namespace DeltaGestion.GUI
                     else
                     {
                         // Zero new delivery removes a row that was loaded earlier for this item,
-                        // but never row 0, because 0 stands for "not found".
-                        if (dgvDocumentoRow > 0)
+                        // if one was found.
+                        if (dgvDocumentoRow >= 0)
                         {
                             dgvDocumento.Rows.RemoveAt(dgvDocumentoRow);
                         }
