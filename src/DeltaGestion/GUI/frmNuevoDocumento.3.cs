@@ -160,7 +160,7 @@ namespace DeltaGestion.GUI
                 {
                     // The loop stops at the first row with no "tipo" value. Rows after it are not
                     // repriced.
-                    if (dgvDocumento.Rows[row.Index].Cells["tipo"].Value == null) return;
+                    if (dgvDocumento.Rows[row.Index].Cells["tipo"].Value == null) break;
                     ActualizarPrecioPromoRecargo(row.Index, promo_recargo, false);
 
                     try
