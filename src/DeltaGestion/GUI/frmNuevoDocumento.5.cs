@@ -341,8 +341,8 @@ namespace DeltaGestion.GUI
                 }
                 else
                 {
-                    // Declining the question still sets Cancel; on a modal dialog this ends it.
-                    DialogResult = System.Windows.Forms.DialogResult.Cancel;
+                    // Declining the question leaves the dialog open.
+                    DialogResult = System.Windows.Forms.DialogResult.None;
                 }
             }
             else
@@ -353,8 +353,8 @@ namespace DeltaGestion.GUI
         }
 
         /// <summary>
-        /// While visible, an unconfirmed close is cancelled once and the flag is set, so the next
-        /// attempt goes through. When hidden, a user close is routed to CerrarFormulario so the
+        /// While visible, an unconfirmed close is cancelled and routed to CerrarFormulario so the
+        /// confirmation is asked. When hidden, a user close is routed to CerrarFormulario so the
         /// confirmation is asked.
         /// </summary>
         private void frmNuevoDocumento_FormClosing(object sender, FormClosingEventArgs e)
@@ -364,7 +364,7 @@ namespace DeltaGestion.GUI
                 if (!cerrar_confirmado)
                 {
                     e.Cancel = true;
-                    cerrar_confirmado = true;
+                    CerrarFormulario(true);
                 }
             }
             else
