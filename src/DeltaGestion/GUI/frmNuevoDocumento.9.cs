@@ -142,7 +142,7 @@ namespace DeltaGestion.GUI
                                 }
                                 else if (articulo.Listas_precio.Count > 0)
                                 {
-                                    if (NuevoDocumento.Entidad.Lista_precio != null)
+                                    if (NuevoDocumento.Entidad != null && NuevoDocumento.Entidad.Lista_precio != null)
                                     {
                                         if (NuevoDocumento.Entidad.Lista_precio.Id > 0)
                                         {
