@@ -213,7 +213,7 @@ namespace DeltaGestion.GUI
                     cancelarEdicion();
 
                 // The row index is read before the row is removed, because precios_items is keyed
-                // by that index. Keys for later rows are not shifted after the removal.
+                // by that index. Keys for later rows are shifted down by one after the removal.
                 int id = dgvDocumento.CurrentCell.RowIndex;
 
                 dgvDocumento.Rows.RemoveAt(id);
@@ -225,6 +225,18 @@ namespace DeltaGestion.GUI
                             {
                                 bool b = precios_items.Remove(id);
                             }
+
+                    if (precios_items != null)
+                    {
+                        List<int> claves = new List<int>(precios_items.Keys);
+                        claves.Sort();
+                        foreach (int k in claves)
+                            if (k > id)
+                            {
+                                precios_items[k - 1] = precios_items[k];
+                                precios_items.Remove(k);
+                            }
+                    }
                 }
                 catch
                 {
@@ -281,6 +293,8 @@ namespace DeltaGestion.GUI
             {
                 // Values "1" and "0.00" count as defaults, so a row holding only those values, or
                 // data only in dgv_id, is treated as empty.
+                if (cell.Value == null)
+                    continue;
                 string s = cell.Value.ToString();
                 if (s.Equals("1") || s.Equals("0.00"))
                     continue;
