@@ -96,10 +96,10 @@ namespace DeltaGestion.GUI
                 {
                     string nombreColumna = dgvDocumento.CurrentCell.OwningColumn.Name;
                     // Price column: the price is written only when the unit's Precio_venta is
-                    // zero; a nonzero price returns before the cell or the price cache change.
+                    // nonzero; a zero price returns before the cell or the price cache change.
                     if (nombreColumna == ResourceStrings.GetString(98083))
                     {
-                        if (((UnidadMedida)cmb.SelectedItem).Precio_venta != decimal.Zero)
+                        if (((UnidadMedida)cmb.SelectedItem).Precio_venta == decimal.Zero)
                         {
                             return;
                         }
