@@ -8,7 +8,7 @@ namespace DeltaGestion.GUI
     {
         /// <summary>
         /// Returns true only when the customer was stored and got an Id; a false return is also
-        /// used when the user chooses to continue past an invalid tax ID or a duplicate code.
+        /// used when the user declines to continue past an invalid tax ID or a duplicate code.
         /// </summary>
         private bool GuardarClienteDesdePedido(Objetos.Entidad cliente_factura, Objetos.CondicionVenta condicion_venta_cliente_factura)
         {
@@ -21,9 +21,10 @@ namespace DeltaGestion.GUI
                 if (!Utils.CUITValido(cliente_factura.Cuit))
                 {
                     DialogResult res_msgbox_zero = MessageBox.Show("El CUIT no corresponde con un CUIT válido\n\n¿Desea continuar?", "CUIT inválido", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
-                    // Answering Yes returns false without saving anything; answering No returns
-                    // true, even though no customer was stored.
-                    return res_msgbox_zero != DialogResult.Yes;
+                    // Answering No returns false without saving anything; answering Yes continues
+                    // with the save.
+                    if (res_msgbox_zero != DialogResult.Yes)
+                        return false;
                 }
             }
             // A typed code is accepted only if no existing customer already owns it; otherwise the
@@ -38,11 +39,13 @@ namespace DeltaGestion.GUI
                             + "Continuar ignorar código y\n"
                             + "seguir procesando datos?"
                             , "Error datos cliente", MessageBoxButtons.YesNo, MessageBoxIcon.Warning);
-                    // As with the tax ID prompt, Yes returns false and No returns true, and
-                    // neither answer saves the customer.
-                    return res_msgbox != DialogResult.Yes;
+                    // As with the tax ID prompt, No returns false without saving, and Yes
+                    // continues without the typed code.
+                    if (res_msgbox != DialogResult.Yes)
+                        return false;
                 }
-                cliente_factura.Codigo = txtCodCliente.Text;
+                else
+                    cliente_factura.Codigo = txtCodCliente.Text;
             }
             cliente_factura.Rsocial = NuevoPedido.Entidad_rsocial;
             if (condicion_venta_cliente_factura != null)
@@ -286,10 +289,10 @@ namespace DeltaGestion.GUI
                     Configuracion.GrabarLogFacturador("txtCodCliente_Leave(), nuevapedido.entidad null o distinta al de codigo: '" + txtCodCliente.Text + "' ", InvokeRequired, WindowState ==
                         FormWindowState.Minimized);
                     var ent = new Objetos.Entidad(txtCodCliente.Text);
-                    // NuevoPedido.Entidad is read here without a null check, even though the
-                    // condition above allows it to be null.
-                    sbyte iva1 = NuevoPedido.Entidad.Tipo_inscripcion;
-                    var prov1 = NuevoPedido.Entidad.Provincia;
+                    // The current tax condition and province are kept when a customer is
+                    // selected; the condition above allows none to be.
+                    sbyte iva1 = NuevoPedido.Entidad != null ? NuevoPedido.Entidad.Tipo_inscripcion : (sbyte)0;
+                    var prov1 = NuevoPedido.Entidad != null ? NuevoPedido.Entidad.Provincia : null;
                     // Id 0 means no customer has this code. The previously selected customer is
                     // cleared only if it was an existing one, and its tax condition and province
                     // are carried over to the blank customer.
@@ -297,7 +300,7 @@ namespace DeltaGestion.GUI
                     {
                         Configuracion.GrabarLogFacturador("txtCodCliente_Leave(), entidad nueva encontrada id=0: '" + txtCodCliente.Text + "' ", InvokeRequired, WindowState ==
                             FormWindowState.Minimized);
-                        if (NuevoPedido.Entidad.Id > 0)
+                        if (NuevoPedido.Entidad != null && NuevoPedido.Entidad.Id > 0)
                         {
                             NuevoPedido.Entidad = ent;
                             LeerDatosEntidad();
@@ -308,7 +311,7 @@ namespace DeltaGestion.GUI
                     }
                     else
                     {
-                        Configuracion.GrabarLogFacturador("ent:" + ent.Id + "|nuevopedido.id" + NuevoPedido.Entidad.Id + "| vieja:" + txtCodCliente.Text + "|nueva:" + NuevoPedido.Entidad.Codigo + "", InvokeRequired, WindowState ==
+                        Configuracion.GrabarLogFacturador("ent:" + ent.Id + "|nuevopedido.id" + (NuevoPedido.Entidad != null ? (object)NuevoPedido.Entidad.Id : null) + "| vieja:" + txtCodCliente.Text + "|nueva:" + (NuevoPedido.Entidad != null ? NuevoPedido.Entidad.Codigo : "") + "", InvokeRequired, WindowState ==
                             FormWindowState.Minimized);
                         NuevoPedido.Entidad = ent;
                         LeerDatosEntidad();
