@@ -40,9 +40,9 @@ namespace DeltaGestion.GUI
                                                              "Atención",
                                                              MessageBoxButtons.YesNo,
                                                              MessageBoxIcon.Question);
-                    // Returns false whatever button is pressed, so an invalid CUIT always stops
-                    // the save.
-                    return false;
+                    // Only a No answer stops the save on an invalid CUIT.
+                    if (resultado == DialogResult.No)
+                        return false;
                 }
             }
 
@@ -57,9 +57,9 @@ namespace DeltaGestion.GUI
                                                                 "Atención",
                                                                 MessageBoxButtons.YesNo,
                                                                 MessageBoxIcon.Question);
-                    // Returns false whatever the answer, so a duplicate code always stops the save
-                    // and is never cleared.
-                    return false;
+                    // A No answer stops the save; otherwise the customer is stored without the code.
+                    if (resultado == DialogResult.No)
+                        return false;
                 }
                 else
                     cliente_factura.Codigo = txtCodCliente.Text;
@@ -122,10 +122,10 @@ namespace DeltaGestion.GUI
                     Configuracion.GrabarLogFacturador("text Leave || entidad IDs distintos si ID no es 0", false, false);
 
                     DeltaGestion.Objetos.Entidad buscar_entidad = new DeltaGestion.Objetos.Entidad(txtCodCliente.Text);
-                    // Reached when NuevoRemito.Entidad is null too; that case throws here, and
-                    // this handler has no catch.
-                    SByte temp_tipo_inscr = NuevoRemito.Entidad.Tipo_inscripcion;
-                    DeltaGestion.Objetos.Provincia temp_provincia = NuevoRemito.Entidad.Provincia;
+                    // Reached when NuevoRemito.Entidad is null too, so its values are read only
+                    // when there is one.
+                    SByte temp_tipo_inscr = NuevoRemito.Entidad != null ? NuevoRemito.Entidad.Tipo_inscripcion : default(SByte);
+                    DeltaGestion.Objetos.Provincia temp_provincia = NuevoRemito.Entidad != null ? NuevoRemito.Entidad.Provincia : null;
 
                     if (buscar_entidad.Id == 0)
                     {
@@ -133,7 +133,7 @@ namespace DeltaGestion.GUI
 
                         // Only a stored customer is replaced by the blank result, keeping the
                         // fiscal status and province chosen on screen.
-                        if (NuevoRemito.Entidad.Id > 0)
+                        if (NuevoRemito.Entidad != null && NuevoRemito.Entidad.Id > 0)
                         {
                             NuevoRemito.Entidad = buscar_entidad;
                             LeerDatosEntidad();
@@ -146,7 +146,7 @@ namespace DeltaGestion.GUI
                     else
                     {
                         // Logs the previous entity's Id, since the found one is assigned below.
-                        Configuracion.GrabarLogFacturador("Entity found. Id: " + NuevoRemito.Entidad.Id.ToString() + ". Code: " + txtCodCliente.Text + ".", false, false);
+                        Configuracion.GrabarLogFacturador("Entity found. Id: " + (NuevoRemito.Entidad != null ? NuevoRemito.Entidad.Id.ToString() : "0") + ". Code: " + txtCodCliente.Text + ".", false, false);
 
                         NuevoRemito.Entidad = buscar_entidad;
                         LeerDatosEntidad();
@@ -181,21 +181,20 @@ namespace DeltaGestion.GUI
 
             try
             {
-                // Reached when NuevoRemito.Entidad is null, but the next lines still read
-                // NuevoRemito.Entidad; any exception that raises is caught by the empty catch at
-                // the end, so the whole lookup is skipped.
+                // Reached when NuevoRemito.Entidad is null, so the next lines read
+                // NuevoRemito.Entidad only when there is one.
                 if ((NuevoRemito.Entidad == null) || (!Convert.ToString(NuevoRemito.Entidad.Cuit).Equals(txtCUIT.Text)))
                 {
                     ContribuyenteFetcher wait = new ContribuyenteFetcher();
 
                     Configuracion.GrabarLogFacturador("text Leave | entidad NULL y CUITs distintos", false, false);
 
-                    SByte temp_tipo_inscr = NuevoRemito.Entidad.Tipo_inscripcion;
+                    SByte temp_tipo_inscr = NuevoRemito.Entidad != null ? NuevoRemito.Entidad.Tipo_inscripcion : default(SByte);
 
                     DeltaGestion.Objetos.Provincia temp_provincia = null;
                     try
                     {
-                        if (NuevoRemito.Entidad.Provincia != null)
+                        if (NuevoRemito.Entidad != null && NuevoRemito.Entidad.Provincia != null)
                             temp_provincia = NuevoRemito.Entidad.Provincia;
                         else
                             temp_provincia = (DeltaGestion.Objetos.Provincia)this.cmbProvincia.SelectedItem;
@@ -223,7 +222,7 @@ namespace DeltaGestion.GUI
                             // The form is only reset to the blank entity when the current one is a
                             // stored customer; the fiscal status and province typed earlier are
                             // then put back over the blank one.
-                            if (NuevoRemito.Entidad.Id > 0)
+                            if (NuevoRemito.Entidad != null && NuevoRemito.Entidad.Id > 0)
                             {
                                 NuevoRemito.Entidad = buscarEntidad;
                                 LeerDatosEntidad();
@@ -283,7 +282,7 @@ namespace DeltaGestion.GUI
                         {
                             // Logged before the assignment, so the Id written is still the
                             // previous entity's.
-                            Configuracion.GrabarLogFacturador("Entity found. Id: " + NuevoRemito.Entidad.Id.ToString() + ". Code: " + txtCodCliente.Text + ".", false, false);
+                            Configuracion.GrabarLogFacturador("Entity found. Id: " + (NuevoRemito.Entidad != null ? NuevoRemito.Entidad.Id.ToString() : "0") + ". Code: " + txtCodCliente.Text + ".", false, false);
 
                             NuevoRemito.Entidad = buscarEntidad;
                             LeerDatosEntidad();
