@@ -181,14 +181,16 @@ namespace DeltaGestion.GUI
                 args[2] = string.Format("El sistema se configurï¿½ para emitir documentos electrï¿½nicos");
                 args[3] = string.Format("No se doy que hoy en dï¿½a un cliente no aceptaria un documento MANUAL");
                 var opt = MessageBox.Show(string.Join("\r\n", args), "Atenciï¿½n", MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                // Dispose does not stop this method; the lines below still run against the
-                // disposed form's controls.
+                // The form is disposed and the method returns so its controls are not touched
+                // afterwards.
                 this.Dispose();
+                return;
             }
             if (puntos_de_venta.Count < 2)
             {
                 var opt = MessageBox.Show(@"Debe habilitar mï¿½s de un punto de venta", "Atenciï¿½n", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 this.Dispose();
+                return;
             }
             lblPuntoVenta.Text = @"Nï¿½ " + NuevoRemito.Punto_venta.Numero.Fill('0', 4) + " (" + NuevoRemito.Punto_venta.Tipo_emision_desc + ")";
             actualizarTextoVentana();
