@@ -142,9 +142,9 @@ namespace DeltaGestion.GUI
             if (NuevoRemito.Documentos_imputados == null)
                 NuevoRemito.Documentos_imputados = new List<Documento>();
 
-            // When more than one external voucher came back, the linked list is rebuilt from
-            // scratch. With one or none, earlier entries are kept and only new ones are added.
-            if (NuevoRemito.Imputaciones_externas.Count > 1)
+            // When at least one external voucher came back, the linked list is rebuilt from
+            // scratch. With none, earlier entries are kept.
+            if (NuevoRemito.Imputaciones_externas.Count > 0)
             {
                 NuevoRemito.Documentos_imputados.Clear();
             }
