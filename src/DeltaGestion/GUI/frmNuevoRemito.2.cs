@@ -191,13 +191,13 @@ namespace DeltaGestion.GUI
         {
             if (this.Visible)
             {
-                // Visible form not yet confirmed: the first close attempt is cancelled and the
-                // flag is set, so only a second attempt goes through; CerrarFormulario sets the
-                // flag before calling Close so its own close passes.
+                // Visible form not yet confirmed: with rows in the grid the user is asked and the
+                // close is cancelled unless confirmed; CerrarFormulario sets the flag before
+                // calling Close so its own close passes.
                 if (!cerrar_confirmado)
                 {
-                    e.Cancel = true;
-                    cerrar_confirmado = true;
+                    e.Cancel = dgvDocumento.Rows.Count > 0 && MessageBox.Show("¿Desea cancelar los cambios realizados?", "Delta", MessageBoxButtons.YesNo, MessageBoxIcon.Warning) != DialogResult.Yes;
+                    cerrar_confirmado = !e.Cancel;
                 }
             }
             else
