@@ -109,8 +109,7 @@ public partial class frmNuevoRemito : FormEx
                             foreach (DataGridViewRow item in dgvDocumento.Rows)
                             {
                                 DataGridViewRow dataGridViewRow = item;
-                                num3++;
-                                if (num3 != rowIndex)
+                                if (num3++ != rowIndex)
                                 {
                                     int result3 = 0;
                                     if (dgvDocumento["Id", dataGridViewRow.Index].Value is object value2 && int.TryParse(value2.ToString(), out result3) && result3 > 0 && result3 == result2)
