@@ -146,7 +146,7 @@ namespace DeltaGestion.GUI
         private void dgDocumento_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
         {
             // A negative row index is the header row, which has no cell to edit.
-            if (e.RowIndex < 0)
+            if (e.RowIndex < 0 || e.ColumnIndex < 0)
             {
                 return;
             }
