@@ -39,7 +39,7 @@ namespace DeltaGestion.GUI
                     }
 
                     // Edit mode is switched off before the values are copied. Any failure after
-                    // this point is swallowed by the outer catch, and the form is left out of edit
+                    // this point is reported by the outer catch, which returns the form to edit
                     // mode.
                     EstadoABM(false);
                     Configuracion.Parametros.Cuit = cuit;
@@ -106,8 +106,11 @@ namespace DeltaGestion.GUI
                     Configuracion.GuardarParametros(true);
                     CargarParametros(true);
                 }
-                catch 
+                catch (Exception ex)
                 {
+                    Mensaje.Advertencia(this, ex.Message, Mensaje.Atencion,
+                        MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    EstadoABM(true);
                 }
             }
             else
