@@ -250,6 +250,7 @@ namespace DeltaGestion.GUI
 
 			// cargo inscripción en el combo
 			this.cmbInscripcion.DataSource = null;
+			this.cmbInscripcion.Items.Clear();
 			// This indexes the list by the stored code, so it relies on each code being equal to
 			// its position in the list.
 			this.cmbInscripcion.Items.Add(Configuracion.InscripcionTributaria_AR[Configuracion.Parametros.Inscripcion]);
@@ -259,6 +260,7 @@ namespace DeltaGestion.GUI
 
 			// cargo provincia en combo
 			this.cmbProvincia.DataSource = null;
+			this.cmbProvincia.Items.Clear();
 			this.cmbProvincia.Items.Add(Configuracion.Parametros.Provincia);
 			this.cmbProvincia.SelectedIndex = 0;
 			this.cmbProvincia.BackColor = Configuracion.Colores.BackColorControlSinFoco;
@@ -266,6 +268,7 @@ namespace DeltaGestion.GUI
 			
 			// cargo pais en combo
 			this.cmbPais.DataSource = null;
+			this.cmbPais.Items.Clear();
 			// Same rule as tax status: the stored country code must be a valid index into
 			// Paises_Sistema.
 			this.cmbPais.Items.Add(Configuracion.Paises_Sistema[Configuracion.Parametros.Pais]);
