@@ -563,13 +563,15 @@ namespace DeltaGestion.GUI
                 if (Convert.ToInt32(dgvArticulos.Rows[e.RowIndex].Cells[columna_id].Value) > 0)
                 {
                     Articulo articulo = ParsearArticulo(e.RowIndex);
-                    // Starts at -1 so that text which fails to parse (TryParse sets 0) is... the
-                    // check below still needs precio_editado_manual >= 0, so only a failed parse
-                    // of a null cell or a negative number is rejected.
+                    // Starts at -1, and a failed parse is set back to -1, so the check below,
+                    // which needs precio_editado_manual >= 0, rejects empty or unreadable text and
+                    // negative numbers.
                     decimal precio_editado_manual = decimal.MinusOne;
                     try
                     {
                         bool resultado = decimal.TryParse(Convert.ToString(dgvArticulos.Rows[e.RowIndex].Cells[_columna_editable].Value), out precio_editado_manual);
+                        if (!resultado)
+                            precio_editado_manual = decimal.MinusOne;
                     }
                     catch
                     {
