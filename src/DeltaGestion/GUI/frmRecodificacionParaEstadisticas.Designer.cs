@@ -50,7 +50,7 @@ namespace DeltaGestion.GUI
             // 
             gbxHasta.Controls.Add(dtpHasta);
             gbxHasta.Font = new System.Drawing.Font("Candara", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 204);
-            gbxHasta.Location = new System.Drawing.Point(18, 32);
+            gbxHasta.Location = new System.Drawing.Point(18, 122);
             gbxHasta.Name = "gbxHasta";
             gbxHasta.Size = new System.Drawing.Size(246, 54);
             gbxHasta.TabIndex = 0;
@@ -71,7 +71,7 @@ namespace DeltaGestion.GUI
             // 
             gbxDesde.Controls.Add(dtpDesde);
             gbxDesde.Font = new System.Drawing.Font("Candara", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 204);
-            gbxDesde.Location = new System.Drawing.Point(18, 19);
+            gbxDesde.Location = new System.Drawing.Point(18, 64);
             gbxDesde.Name = "gbxDesde";
             gbxDesde.Size = new System.Drawing.Size(246, 54);
             gbxDesde.TabIndex = 0;
@@ -120,7 +120,7 @@ namespace DeltaGestion.GUI
             // 
             gbxCodigo.Controls.Add(txtCodigo);
             gbxCodigo.Font = new System.Drawing.Font("Candara", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 204);
-            gbxCodigo.Location = new System.Drawing.Point(192, 20);
+            gbxCodigo.Location = new System.Drawing.Point(180, 20);
             gbxCodigo.Name = "gbxCodigo";
             gbxCodigo.Size = new System.Drawing.Size(142, 60);
             gbxCodigo.TabIndex = 0;
@@ -155,7 +155,7 @@ namespace DeltaGestion.GUI
             gbxAmplitudSeleccion.Font = new System.Drawing.Font("Candara", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 204);
             gbxAmplitudSeleccion.Location = new System.Drawing.Point(11, 130);
             gbxAmplitudSeleccion.Name = "gbxAmplitudSeleccion";
-            gbxAmplitudSeleccion.Size = new System.Drawing.Size(334, 105);
+            gbxAmplitudSeleccion.Size = new System.Drawing.Size(334, 184);
             gbxAmplitudSeleccion.TabIndex = 5;
             gbxAmplitudSeleccion.TabStop = false;
             gbxAmplitudSeleccion.Text = "Selecciones por fecha";
@@ -168,7 +168,7 @@ namespace DeltaGestion.GUI
             gbxTipoSeleccion.Font = new System.Drawing.Font("Candara", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 204);
             gbxTipoSeleccion.Location = new System.Drawing.Point(11, 20);
             gbxTipoSeleccion.Name = "gbxTipoSeleccion";
-            gbxTipoSeleccion.Size = new System.Drawing.Size(170, 87);
+            gbxTipoSeleccion.Size = new System.Drawing.Size(334, 87);
             gbxTipoSeleccion.TabIndex = 5;
             gbxTipoSeleccion.TabStop = false;
             gbxTipoSeleccion.Text = "Tipo de Selección";
@@ -263,7 +263,7 @@ namespace DeltaGestion.GUI
             // 
             AutoScaleDimensions = new System.Drawing.SizeF(7F, 15F);
             AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            ClientSize = new System.Drawing.Size(631, 196);
+            ClientSize = new System.Drawing.Size(631, 326);
             Controls.Add(gbxTipoSeleccion);
             Controls.Add(gbxAmplitudSeleccion);
             Controls.Add(label1);
