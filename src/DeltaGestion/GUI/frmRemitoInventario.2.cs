@@ -133,9 +133,10 @@ namespace DeltaGestion.GUI
                             if(dgvDocumento.SelectedRows.Count > 0)
                                 confirmar_y_borrar(0);
                         }
-                        else if(filaSinDatos(dgvDocumento.CurrentCell.RowIndex))
+                        else if(filaSinDatos(dgvDocumento.CurrentCell.RowIndex) && dgvDocumento.Rows.Count > 1)
                         {
                             procesarBarcode = false;
+                            cancelarEdicion();
                             dgvDocumento.Rows.RemoveAt(dgvDocumento.CurrentCell.RowIndex);
                         }
 
