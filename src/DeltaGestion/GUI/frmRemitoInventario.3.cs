@@ -135,7 +135,7 @@ namespace DeltaGestion.GUI
 
                     if (editando)
                     {
-                        // This is true when the Cantidad cell holds any value, including zero.
+                        // This is true when the Cantidad cell holds no value.
                         if (filaSinDatos(dgvDocumento.CurrentCell.RowIndex))
                         {
                             cancelarEdicion();
@@ -256,7 +256,7 @@ namespace DeltaGestion.GUI
                         existe = true;
                 }
             }
-            return existe;
+            return !existe;
         }
 
         private void coloresEdicion(bool estado)
