@@ -204,9 +204,8 @@ namespace DeltaGestion.GUI
 							}
 							catch (Exception ex)
 							{
-								// On failure the button is enabled again, but the code still goes
-								// on to the Id check, so an edited document with an Id still takes
-								// the update path.
+								// On failure the button is enabled again and the save stops here,
+								// so neither the authorization nor the update path runs.
 								DeltaWebService.RegistrarActividad("Documento", titulo, ex.Message, true, 100, null);
 								DialogResult resultado = MessageBox.Show(string.Concat(new string[]
 								{
@@ -218,9 +217,10 @@ namespace DeltaGestion.GUI
 									ex.Message
 								}), "Advertencia", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 								btnGrabarDocumento.Enabled = true;
+								return;
 							}
-							// The saved document is taken to have an Id of 1 or more; a failed
-							// first save leaves Id at 0 and stops here.
+							// The saved document is taken to have an Id of 1 or more; a save
+							// that did not assign one stops here.
 							if (NuevoDocumento.Id >= 1)
 							{
 								if (!es_pre)
