@@ -151,8 +151,8 @@ namespace DeltaGestion.GUI
                 {
                     try
                     {
-                        // This reads the grid's last row, Count - 1, not the Count - 2 row used by
-                        // RemoverUltimoEnBlanco.
+                        // This reads the grid's last row, Count - 1: the grid has no new-row line
+                        // (AllowUserToAddRows is off), so that is the row just filled.
                         int r = dgvDocumento.Rows.Count - 1;
                         int idArticulo = 0;
                         decimal stockActual = 0;
@@ -180,12 +180,13 @@ namespace DeltaGestion.GUI
                             return false;
                         }
 
-                        // Zero or negative stock rejects the row whichever button the user picks
+                        // Zero or negative stock rejects the row unless the user confirms with OK
                         // in the OK/Cancel dialog.
                         if (stockActual <= 0)
                         {
                             DialogResult dr = Mensajes.mostrarMensaje("Está cargando un producto sin stock,¿Está seguro que desea cargar este producto sin stock?.", Mensajes.TituloAdventencia, MessageBoxButtons.OKCancel, MessageBoxIcon.Warning);
-                            return false;
+                            if (dr != DialogResult.OK)
+                                return false;
                         }
                     }
                     catch
