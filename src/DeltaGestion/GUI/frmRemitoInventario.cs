@@ -267,9 +267,9 @@ namespace DeltaGestion.GUI
             // Reset on every call so a previous confirmation cannot let a later close through
             // without asking.
             cerrar_confirmado = false;
-            // The grid never allows added rows, so RowCount counts only real items; a single item
-            // closes without asking, two or more items ask first.
-            if (dgvDocumento.RowCount > 1 || preguntarSiempre)
+            // The grid never allows added rows, so RowCount counts only real items; an empty grid
+            // closes without asking, one or more items ask first.
+            if (dgvDocumento.RowCount > 0 || preguntarSiempre)
             {
                 if (Utils.MostrarMensaje("¿Desea salir sin guardar los datos?", "Advertencia", MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.Yes)
                 {
@@ -298,8 +298,8 @@ namespace DeltaGestion.GUI
                 }
                 else
                 {
-                    // Answering No sets DialogResult to Abort, which also ends a modal dialog.
-                    this.DialogResult = DialogResult.Abort;
+                    // Answering No clears DialogResult, so a modal dialog stays open.
+                    this.DialogResult = DialogResult.None;
                 }
             }
             else
@@ -333,7 +333,7 @@ namespace DeltaGestion.GUI
                 // real; it sets cerrar_confirmado before calling Close so this handler lets the
                 // second pass through.
                 e.Cancel = true;
-                CerrarFormulario(false);
+                CerrarFormulario(true);
             }
         }
 
