@@ -289,11 +289,11 @@ namespace DeltaGestion.GUI
                 seleccionar();
                 return;
             }
-            else if (e.KeyData == Keys.Down)
+            else if (e.KeyData == Keys.Down && dgvCheques.Rows.Count > 0)
             {
                 e.SuppressKeyPress = true;
-                // Down wraps: with no selection or on the last row it goes to row 0. With an empty
-                // grid Rows[0] throws.
+                // Down wraps: with no selection or on the last row it goes to row 0. An empty
+                // grid is skipped.
                 if (dgvCheques.SelectedRows.Count == 0)
                 {
                     dgvCheques.Rows[0].Selected = true;
@@ -307,7 +307,7 @@ namespace DeltaGestion.GUI
                     dgvCheques.Rows[dgvCheques.SelectedRows[0].Index + 1].Selected = true;
                 }
             }
-            else if (e.KeyData == Keys.Up)
+            else if (e.KeyData == Keys.Up && dgvCheques.Rows.Count > 0)
             {
                 e.SuppressKeyPress = true;
                 // Up goes to the last row when nothing is selected and stays on row 0 at the top
