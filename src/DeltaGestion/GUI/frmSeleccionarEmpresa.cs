@@ -155,7 +155,9 @@ namespace DeltaGestion.GUI
             {
                 e.SuppressKeyPress = true;
                 // Down wraps from the last row to the first, and with nothing selected starts at
-                // row 0. With an empty list, Rows[0] throws.
+                // row 0. With an empty list, nothing happens.
+                if (dgvEmpresas.Rows.Count == 0)
+                    return;
                 if (dgvEmpresas.SelectedRows.Count == 0)
                 {
                     dgvEmpresas.Rows[0].Selected = true;
@@ -174,6 +176,8 @@ namespace DeltaGestion.GUI
                 e.SuppressKeyPress = true;
                 // Up wraps from the first row to the last, and with nothing selected starts at the
                 // last row.
+                if (dgvEmpresas.Rows.Count == 0)
+                    return;
                 if (dgvEmpresas.SelectedRows.Count == 0)
                 {
                     dgvEmpresas.Rows[dgvEmpresas.Rows.Count - 1].Selected = true;
