@@ -207,6 +207,11 @@ namespace DeltaGestion.GUI
         {
             dgvListaPrecios.Select();
 
+            if (dgvListaPrecios.Rows.Count == 0)
+            {
+                return;
+            }
+
             dgvListaPrecios.Rows[IntConstants.Get(273888)].Selected = IntConstants.Get(273892) != 0;
 
             // The current cell must be in a visible column; the list-name column is used for that.
