@@ -24,6 +24,7 @@ namespace DeltaGestion.GUI
         private bool instanciaDisponible = true;
         private bool bypassParametros = false;
         private bool bypassDBConfig = false;
+        private bool actualizacionEjecutada = false;
 
         /// <summary>
         /// instancia_disponible tells whether this start got the running mutex.
@@ -81,8 +82,8 @@ namespace DeltaGestion.GUI
         #region Verificar configuracion
         /// <summary>
         /// Returns true when startup may continue on the worker thread. On a missing-DLL problem,
-        /// returns the user's Yes/No answer straight away, skipping folder creation and
-        /// configuration loading.
+        /// returns false straight away unless the user answers Yes, in which case startup
+        /// continues with folder creation and configuration loading.
         /// </summary>
         private bool verificarConfiguracion()
         {
@@ -97,7 +98,10 @@ namespace DeltaGestion.GUI
             else
             {
                 DialogResult dr = MessageBox.Show(this, "No se pudieron verificar todas la dlls del sistema.\nContinuar?", "Delta Gestión", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
-                return dr == DialogResult.Yes;
+                if (dr != DialogResult.Yes)
+                {
+                    return false;
+                }
             }
             actualizaEstado("Comprobando Directorios");
             try
@@ -153,12 +157,12 @@ namespace DeltaGestion.GUI
                 }
 
 
-                // If the type is still 0 after the wizard, the user is informed, and since the box
-                // has only OK, startup cancels.
+                // If the type is still 0 after the wizard, the user is informed, and startup
+                // continues in automatic mode.
                 if (Configuracion.TipoConexion == 0)
                 {
                     DialogResult dr = MessageBox.Show(this, String.Format("No se ha configurado una BD de conexión para el sistema.{0}El sistema intentara montarse en la BD local y se preguntará la base de datos a conectar.{0}La primera vez que se inicia podría tardar algunos minutos.", Environment.NewLine), "Delta Gestión", MessageBoxButtons.OK, MessageBoxIcon.Information);
-                    return (dr == DialogResult.No);
+                    resultado = true;
                 }
                 else
                 {
@@ -360,6 +364,10 @@ namespace DeltaGestion.GUI
                 // DatosGenerales.CargarDatos reads them.
                 avanzaBarra();
                 verificarActualizacion();
+                if (actualizacionEjecutada)
+                {
+                    return;
+                }
                 avanzaBarra();
                 revisarTablas();
                 avanzaBarra();
@@ -421,6 +429,7 @@ namespace DeltaGestion.GUI
                             {
                                 Thread.CurrentThread.Abort();
                             }
+                            return;
                         }
                     }
                 }
@@ -428,8 +437,7 @@ namespace DeltaGestion.GUI
                 {
                     DialogResult dr2 = MessageBox.Show("El sistema no pudo especificar una base de datos de conexión.", "Delta Gestión", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
-                // This is reached after any declined or failed reconfiguration, and also when the
-                // restart above returns without aborting.
+                // This is reached after any declined or failed reconfiguration.
                 cierraSplash(false);
             }
         }
@@ -535,6 +543,7 @@ namespace DeltaGestion.GUI
                         if (actualizo)
                         {
                             Configuracion.GrabarLogSistema("ActualizaciónDLL Completa.", Configuracion.mostrarDetalleLog);
+                            actualizacionEjecutada = true;
                             Application.Exit();
                         }
                         else
