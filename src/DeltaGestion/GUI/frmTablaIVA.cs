@@ -95,16 +95,24 @@ namespace DeltaGestion.GUI
             dgvIVAS.DataSource = TablasGeneralesNegocio.ObtenerTablaIVAS();
             foreach (DataGridViewColumn columna in dgvIVAS.Columns)
             {
-                string nombre = columna.DataPropertyName;
+                // The ivas columns come back in lower case (id, nombre, porcentaje).
+                string nombre = columna.DataPropertyName.ToLowerInvariant();
                 switch (nombre)
                 {
-                    case "Id":
+                    case "id":
                         columna.HeaderText = "Id";
+                        columna.ReadOnly = (true);
                         columna.AutoSizeMode = DataGridViewAutoSizeColumnMode.None;
                         break;
-                    case "Nombre":
+                    case "nombre":
                         columna.HeaderText = "Nombre IVA";
+                        columna.ReadOnly = (true);
                         columna.AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
+                        break;
+                    case "porcentaje":
+                        // The numeric filter in EditingControlShowing looks for this header.
+                        columna.HeaderText = "Porcentaje";
+                        columna.ReadOnly = (false);
                         break;
                     default:
                         // Columns other than Id and Nombre are marked editable.
@@ -268,7 +276,7 @@ namespace DeltaGestion.GUI
 
         private void dgvIVAS_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
         {
-            // The grid is read-only; a double click only starts editing in columns marked
+            // Id and Nombre are read-only; a double click only starts editing in columns marked
             // editable.
             bool r = dgvIVAS.BeginEdit(true);
         }
@@ -332,12 +340,12 @@ namespace DeltaGestion.GUI
             // Every edit ends with a write of the whole row; the casts require Id to be short,
             // Nombre a string and Porcentaje a decimal, so an empty cell stops the save with an
             // exception.
-            TablasGeneralesNegocio.ActualizarIVA(new IVA()
-            {
-                Id = (short)(dgvIVAS.Rows[e.RowIndex].Cells[Enumeradores.IVA.Id.GetHashCode()].Value),
-                Nombre = (string)(dgvIVAS.Rows[e.RowIndex].Cells[Enumeradores.IVA.Nombre.GetHashCode()].Value),
-                Porcentaje = (decimal)(dgvIVAS.Rows[e.RowIndex].Cells[Enumeradores.IVA.Porcentaje.GetHashCode()].Value)
-            });
+            // The stored rate is loaded first, so the update keeps its subtipo,
+            // identificacion_interna and orden.
+            IVA iva = new IVA((short)(dgvIVAS.Rows[e.RowIndex].Cells[Enumeradores.IVA.Id.GetHashCode()].Value));
+            iva.Nombre = (string)(dgvIVAS.Rows[e.RowIndex].Cells[Enumeradores.IVA.Nombre.GetHashCode()].Value);
+            iva.Porcentaje = (decimal)(dgvIVAS.Rows[e.RowIndex].Cells[Enumeradores.IVA.Porcentaje.GetHashCode()].Value);
+            TablasGeneralesNegocio.ActualizarIVA(iva);
         }
 
         protected override void Dispose(bool disposing)
@@ -427,7 +435,7 @@ namespace DeltaGestion.GUI
             this.dgvIVAS.Location = new System.Drawing.Point(198, 17);
             this.dgvIVAS.MultiSelect = false;
             this.dgvIVAS.Name = "dgvIVAS";
-            this.dgvIVAS.ReadOnly = true;
+            this.dgvIVAS.ReadOnly = false;
             this.dgvIVAS.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
             this.dgvIVAS.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
             this.dgvIVAS.Size = new System.Drawing.Size(121, 97);
