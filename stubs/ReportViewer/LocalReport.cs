@@ -88,6 +88,7 @@ namespace Microsoft.Reporting.WinForms
         public LocalReport() { DataSources = new ReportDataSourceCollection(); }
 
         public string ReportPath { get; set; }
+        public string DisplayName { get; set; }
         public bool EnableExternalImages { get; set; }
         public ReportDataSourceCollection DataSources { get; private set; }
         public event SubreportProcessingEventHandler SubreportProcessing;
@@ -157,7 +158,7 @@ namespace Microsoft.Reporting.WinForms
         internal List<string[]> Contenido()
         {
             List<string[]> filas = new List<string[]>();
-            filas.Add(new[] { string.IsNullOrEmpty(ReportPath) ? "Reporte" : Path.GetFileNameWithoutExtension(ReportPath) });
+            filas.Add(new[] { !string.IsNullOrEmpty(DisplayName) ? DisplayName : string.IsNullOrEmpty(ReportPath) ? "Reporte" : Path.GetFileNameWithoutExtension(ReportPath) });
             foreach (ReportParameter p in parametros) filas.Add(new[] { p.Name + ": " + string.Join(", ", p.Values) });
             foreach (ReportDataSource ds in DataSources) Tabla(filas, ds);
             foreach (string sub in subreportes.Keys)
@@ -248,7 +249,7 @@ namespace Microsoft.Reporting.WinForms
             if (!string.Equals(format, "Image", StringComparison.OrdinalIgnoreCase))
                 throw new NotSupportedException("Formato de reporte no disponible: " + format);
             warnings = new Warning[0];
-            string nombre = string.IsNullOrEmpty(ReportPath) ? "Reporte" : Path.GetFileNameWithoutExtension(ReportPath);
+            string nombre = !string.IsNullOrEmpty(DisplayName) ? DisplayName : string.IsNullOrEmpty(ReportPath) ? "Reporte" : Path.GetFileNameWithoutExtension(ReportPath);
             foreach (Bitmap pagina in Paginas())
             {
                 using (pagina)

@@ -536,6 +536,13 @@ namespace DeltaGestion.GUI
                                                     DocumentoVisualizado.Pagos = new System.ComponentModel.BindingList<DocumentoPago>();
                                                 }
 
+                                                // The point-of-sale pending-balance label, when set,
+                                                // replaces the default balance title.
+                                                if (!Utils.isEmpty(DocumentoVisualizado.Punto_venta.Linea_saldo_pendiente))
+                                                {
+                                                    ticket.titulo_saldo = DocumentoVisualizado.Punto_venta.Linea_saldo_pendiente;
+                                                }
+
                                                 // Any earlier balance line is removed first. Without
                                                 // this, each reload would count the previous pending
                                                 // balance as a payment and add another balance line.
@@ -553,13 +560,6 @@ namespace DeltaGestion.GUI
                                                 decimal totalPagado = 0.0M;
                                                 decimal saldoPago = DocumentoVisualizado.Total;
                                                 decimal vuelto = 0.0M;
-
-                                                // The point-of-sale pending-balance label, when set,
-                                                // replaces the default balance title.
-                                                if (!Utils.isEmpty(DocumentoVisualizado.Punto_venta.Linea_saldo_pendiente))
-                                                {
-                                                    ticket.titulo_saldo = DocumentoVisualizado.Punto_venta.Linea_saldo_pendiente;
-                                                }
 
                                                 if (DocumentoVisualizado.Pagos.Count > 0)
                                                 {
@@ -1409,8 +1409,8 @@ namespace DeltaGestion.GUI
             if (!Utils.isEmpty(NombreReporte))
             {
                 (this).Text = NombreReporte;
-                // The report path is set after the definition was loaded from the stream.
-                reportViewer1.LocalReport.ReportPath = NombreReporte;
+                // The report display name is set after the definition was loaded from the stream.
+                reportViewer1.LocalReport.DisplayName = NombreReporte;
             }
             #endregion
 
