@@ -78,12 +78,12 @@ namespace DeltaGestion.GUI
                         // inches; an A4 width of 827 gives a Top of 8.27. Top and Bottom here hold
                         // paper width and height, not offsets.
                         decimal top_d = medidas_reporte.PaperSize.Width * System.Convert.ToDecimal(0.01);
-                        // ToString uses the current culture, so on a machine with a comma decimal
-                        // separator the device info gets values such as "8,27".
-                        top = decimal.ToDouble(d: top_d).ToString();
+                        // ToString uses the invariant culture, so the device info always gets
+                        // values such as "8.27".
+                        top = decimal.ToDouble(d: top_d).ToString(System.Globalization.CultureInfo.InvariantCulture);
 
                         decimal bottom_d = (medidas_reporte.PaperSize.Height) * System.Convert.ToDecimal(0.01);
-                        bottom = decimal.ToDouble(d: bottom_d).ToString();
+                        bottom = decimal.ToDouble(d: bottom_d).ToString(System.Globalization.CultureInfo.InvariantCulture);
                         ancho_page_devmode = System.Convert.ToInt32(value: medidas_reporte.PaperSize.Width);
                     }
                     else
@@ -97,16 +97,16 @@ namespace DeltaGestion.GUI
                     {
                         // Margins are also in hundredths of an inch; a margin of 50 becomes 0.5.
                         decimal top_d = medidas_reporte.Margins.Top * System.Convert.ToDecimal(0.01);
-                        measure_top = decimal.ToDouble(d: top_d).ToString();
+                        measure_top = decimal.ToDouble(d: top_d).ToString(System.Globalization.CultureInfo.InvariantCulture);
 
                         decimal bottom_d = (medidas_reporte.Margins.Bottom) * System.Convert.ToDecimal(0.01);
-                        measure_bottom = decimal.ToDouble(d: bottom_d).ToString();
+                        measure_bottom = decimal.ToDouble(d: bottom_d).ToString(System.Globalization.CultureInfo.InvariantCulture);
 
                         decimal measure_right_decimal = medidas_reporte.Margins.Right * System.Convert.ToDecimal(0.01);
-                        measure_right = decimal.ToDouble(d: measure_right_decimal).ToString(); 
+                        measure_right = decimal.ToDouble(d: measure_right_decimal).ToString(System.Globalization.CultureInfo.InvariantCulture); 
 
                         decimal measure_left_decimal = medidas_reporte.Margins.Left * System.Convert.ToDecimal(0.01);
-                        measure_left = decimal.ToDouble(d: measure_left_decimal).ToString(); 
+                        measure_left = decimal.ToDouble(d: measure_left_decimal).ToString(System.Globalization.CultureInfo.InvariantCulture); 
                     }
                     break;
             }
