@@ -417,7 +417,7 @@ namespace DeltaGestion.Misc
                 Configuracion.GrabarLogActualizador("ProcesarActualizacion > Finalización de actualizaciones (" + succeeded + "/" +
                     lstScriptUpdates.Count + ")", false);
 
-                exito = true;
+                exito = succeeded == lstScriptUpdates.Count;
             }
             else
             {
@@ -433,7 +433,7 @@ namespace DeltaGestion.Misc
                 try
                 {
                     Configuracion.GrabarLogActualizador("ProcesarActualizacion > Copiando tablas finales...", false);
-                    File.Copy(archivo_final, destino_final);
+                    File.Copy(archivo_final, destino_final, true);
                 }
                 catch (Exception excepcion)
                 {
