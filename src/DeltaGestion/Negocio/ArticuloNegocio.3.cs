@@ -201,9 +201,9 @@ namespace DeltaGestion.Negocio
                                 }
 
                                 // A manual list is built when at least one of the three values is
-                                // zero. For example, an amount of 100 with margins of 0 and 30
-                                // builds it, while 100, 20 and 30 keep the given list.
-                                if (decimal.Compare(_monto, 0) == 0 || decimal.Compare(_porcentaje_util_mayorista, 0) == 0 || decimal.Compare(_porcentaje_util_minorista, 0) == 0)
+                                // not zero. For example, an amount of 100 with margins of 0 and 30
+                                // builds it, while 0, 0 and 0 keep the given list.
+                                if (decimal.Compare(_monto, 0) != 0 || decimal.Compare(_porcentaje_util_mayorista, 0) != 0 || decimal.Compare(_porcentaje_util_minorista, 0) != 0)
                                 {
                                     _lista_n = NuevaInstanciaListaManual(_monto, _porcentaje_util_mayorista, _porcentaje_util_minorista, lista.Id);
                                 }
