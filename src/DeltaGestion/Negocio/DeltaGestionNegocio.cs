@@ -210,10 +210,9 @@ namespace DeltaGestion.Negocio
 								type = ((string)row_tabla["Msg_text"]).ToUpper();
 							}
 
-							// Msg_text is upper-cased, so the mixed-case "Error" and "doesn't
-							// exist" substrings never match; only the Msg_type tests on "OK" and
-							// "FULL" can add a table.
-							if (estado.Contains("OK") || estado.Contains("FULL") || type.Contains("Error") || type.Contains("doesn't exist"))
+							// Msg_type and Msg_text are upper-cased, so they are tested against
+							// upper-case substrings; an error row adds the table.
+							if (estado.Contains("ERROR") || type.Contains("ERROR") || type.Contains("DOESN'T EXIST"))
 							{
 								resultado.Add(tabla_item);
 								// One matching status row is enough; stopping here keeps each
@@ -290,12 +289,11 @@ namespace DeltaGestion.Negocio
 				newProcess.StartInfo = startInfo;
 				bool ok = newProcess.Start();
 				// Output is read until the stream ends, so this blocks until the child closes
-				// stdout. ReadLine strips line breaks, so the lines arrive joined with no
-				// separator.
+				// stdout. ReadLine strips line breaks, so the lines are joined again with '\n'.
 				while (!newProcess.StandardOutput.EndOfStream)
 				{
 					string linea = newProcess.StandardOutput.ReadLine();
-					respuesta += linea;
+					respuesta += (respuesta.Length > 0 ? "\n" : "") + linea;
 				}
 
 			} 
@@ -328,15 +326,14 @@ namespace DeltaGestion.Negocio
 					bool x1 = int.TryParse(split2[1], out valor_1);
 					bool x2 = int.TryParse(split2[2], out valor_2);
 
-					// Each part is compared on its own against its threshold, so the second value
-					// alone being above 14 also sets es_mas_nuevo. A value that fails to parse is
-					// 0 and never sets it.
+					// The first value is compared first; the second value only counts when the
+					// first equals 36. A value that fails to parse is 0.
 					if (valor_1 > 36)
 					{
 						es_mas_nuevo = true;
 					}
 
-					if (valor_2 > 14)
+					if (valor_1 == 36 && valor_2 > 14)
 					{
 						es_mas_nuevo = true;
 					}
