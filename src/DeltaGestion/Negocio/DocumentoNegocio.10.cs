@@ -35,14 +35,14 @@ namespace DeltaGestion.Negocio
 				return (documento.No_gravado - descuentoimponible);
 			}
 			// Reached only when the discount is zero and a surcharge exists. The surcharge branch
-			// mirrors the discount branch above, with the sign reversed in the no-taxed case.
+			// mirrors the discount branch above, with the sign reversed.
 			if (documento.Gravado == 0) return documento.No_gravado + documento.Recargo;
 			decimal imponiblegravado = documento.Gravado;
 			decimal ivasgravado = 0;
 			foreach (IVA iva in documento.Ivas) ivasgravado += iva.Base;
 			decimal imponiblereal = imponiblegravado - ivasgravado;
-			decimal recargoimponible = documento.Recargo - imponiblereal;
-			return documento.No_gravado - recargoimponible;
+			decimal recargoimponible = documento.Recargo + imponiblereal;
+			return documento.No_gravado + recargoimponible;
 		}
 		/// <summary>
 		/// Returns the taxed net as the sum of the VAT line Base values, falling back to
