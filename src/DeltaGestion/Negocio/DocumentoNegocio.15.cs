@@ -38,6 +38,7 @@ namespace DeltaGestion.Negocio
                 total += documento.Total;
                 if (formatoHtml)
                 {
+                    int inicio = resumen.Length;
                     resumen += String.Format("<tr>");
                     if (documento.Servicio_recurrente != null)
                     {
@@ -45,7 +46,7 @@ namespace DeltaGestion.Negocio
                         {
                             // This cell spans two rows and is written only when the recurring
                             // service exists and has a non-empty name.
-                            resumen = String.Format("{0}<td class='vmiddle' rowspan='2'>{1}</td>", resumen, documento.Servicio_recurrente.Nombre, "");
+                            resumen = String.Format("{0}<td class='vmiddle' rowspan='2'>{1}</td>", resumen, HttpUtility.HtmlEncode(documento.Servicio_recurrente.Nombre).Replace("{", "{{").Replace("}", "}}"), "");
                         }
                     }
                     resumen += String.Format("<td class='vmiddle' colspan='4'>{0} de {1} Nº {2}</td>", "", "", "");
@@ -60,11 +61,11 @@ namespace DeltaGestion.Negocio
                     }
                     resumen += String.Format("<td rowspan='2' class='vmiddle right'>{0}</td>", "");
 
-                    string resumen_temp = resumen;
-                    // The whole accumulated text is passed as the format string. Indexes 0 to 4
+                    string resumen_temp = resumen.Substring(inicio);
+                    // This document's part of the text is passed as the format string. Indexes 0 to 4
                     // map to the formatted company name, letter plus printed number, service
                     // start, service end and total, in that order.
-                    resumen = String.Format(resumen_temp,
+                    resumen = resumen.Substring(0, inicio) + String.Format(resumen_temp,
                         Utils.FormatearRSocial(documento.Entidad_rsocial),
                         String.Concat(documento.Letra, "", documento.Impreso_formateado),
                         documento.Servicio_desde.ToString(""),
