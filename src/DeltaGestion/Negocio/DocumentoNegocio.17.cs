@@ -370,14 +370,14 @@ namespace DeltaGestion.Negocio
                                                     //Si campo es IIBB TUCUMAN PELMEZA
                                                     if (item.Equals(DatosImpositivosCSV.IIBB_TUCUMAN_PELMEZA))
                                                     {
-                                                        // This variant writes the IIBB_CATAMARCA labels, not
-                                                        // the Tucumán ones. Its rates are per 10,000.
+                                                        // This variant writes the IIBB_TUCUMAN labels. Its
+                                                        // rates are per 10,000.
                                                         switch (docPago.Cuenta.Tipo_composicion)
                                                         {
                                                             case TiposCuenta.CUENTAS_DEL_PASIVO:
                                                             case TiposCuenta.RESULTADO_NEGATIVO:
                                                                 fila = fila + DatosImpositivosCSV.NOTA_DEBITO + separador;
-                                                                fila = fila + DatosImpositivosCSV.IIBB_CATAMARCA + separador;
+                                                                fila = fila + DatosImpositivosCSV.IIBB_TUCUMAN + separador;
                                                                 // For example, 533.81 / 10,000 on 1000 gives 53.381,
                                                                 // which is rounded to 2 decimals.
                                                                 decimal importe = Utils.redondear((decimal)533.81 * (decimal)docPago.Monto / (decimal)10000, 2);
@@ -386,7 +386,7 @@ namespace DeltaGestion.Negocio
                                                                 break;
                                                             case TiposCuenta.CUENTAS_DEL_ACTIVO:
                                                                 fila = fila + DatosImpositivosCSV.NOTA_CREDITO + separador;
-                                                                fila = fila + DatosImpositivosCSV.IIBB_CATAMARCA_CLIENTE + separador;
+                                                                fila = fila + DatosImpositivosCSV.IIBB_TUCUMAN_CLIENTE + separador;
                                                                 // For example, 800.72 / 10,000 on 1000 gives 80.072,
                                                                 // which is rounded to 2 decimals.
                                                                 decimal importe2 = Utils.redondear((decimal)800.72 * (decimal)docPago.Monto / (decimal)10000, 2);
