@@ -63,9 +63,8 @@ namespace DeltaGestion.Negocio
                         if (DBNull.Value != Columna(registro, DocumentoEnum.entidad_auxiliar_id))
                             documento.Entidad = new Entidad(Convertidor.GetEntero(Columna(registro, DocumentoEnum.entidad_auxiliar_id)), IntConstants.Get(41308) != 0, IntConstants.Get(41312) != 0, IntConstants.Get(41316) != 0, IntConstants.Get(41320) != 0, IntConstants.Get(41324) != 0);
                 // This line runs even when CargarEntidad is false, and then documento.Entidad is
-                // whatever the caller passed in; a null Entidad throws here whenever entidad_id
-                // has a value.
-                if (documento.Entidad.Tipo_inscripcion == 0)
+                // whatever the caller passed in; a null Entidad is left as it is here.
+                if (documento.Entidad != null && documento.Entidad.Tipo_inscripcion == 0)
                     documento.Entidad.Tipo_inscripcion = (sbyte)IntConstants.Get(41328);
             }
             // When the entity is not loaded, Entidad is kept, or created, only to carry an id and
