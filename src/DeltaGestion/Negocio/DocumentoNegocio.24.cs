@@ -81,12 +81,15 @@ namespace DeltaGestion.Negocio
 
             //Cargo los datos del Transportista del 1ro de los configurados
             DatosGenerales.CargarTransportes();
-            // FirstOrDefault returns null when no transport has the supplier type, and the next
-            // line then throws NullReferenceException.
+            // FirstOrDefault returns null when no transport has the supplier type; the transport
+            // data is then left as it is.
             var transporte = DatosGenerales.transportes.Where(t => t.Tipo_transporte == Constantes.TIPO_TRANSPORTE_PROVEEDOR).FirstOrDefault();
-            _nuevoDoc.Transporte_rsocial = transporte.Rsocial;
-            _nuevoDoc.Transporte_cuit = transporte.Cuit;
-            _nuevoDoc.Transporte_domicilio = transporte.Domicilio;
+            if (transporte != null)
+            {
+                _nuevoDoc.Transporte_rsocial = transporte.Rsocial;
+                _nuevoDoc.Transporte_cuit = transporte.Cuit;
+                _nuevoDoc.Transporte_domicilio = transporte.Domicilio;
+            }
 
             _nuevoDoc.Carga_automatica = Constantes.CARGA_AUTOMATICA_DEFAULT;
             _nuevoDoc.Carga_manual = Constantes.CARGA_MANUAL_DEFAULT;
