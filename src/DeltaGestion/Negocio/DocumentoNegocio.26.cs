@@ -37,14 +37,14 @@ namespace DeltaGestion.Negocio
                     }
                     docu.Subtotal = Subtotal;
                     docu.Iva = 0;
-                    // Descuento and Recargo are filled only when zero, both with the same Total
-                    // minus Subtotal difference, so a value already set on the document is never
-                    // overwritten.
-                    if (docu.Descuento == 0)
+                    // Descuento and Recargo are filled only when zero, with the Total minus
+                    // Subtotal difference going to Descuento when negative and to Recargo when
+                    // positive, so a value already set on the document is never overwritten.
+                    if (docu.Descuento == 0 && docu.Total < docu.Subtotal)
                     {
                         docu.Descuento = (docu.Total - docu.Subtotal);
                     }
-                    if (docu.Recargo == 0)
+                    if (docu.Recargo == 0 && docu.Total > docu.Subtotal)
                     {
                         docu.Recargo = (docu.Total - docu.Subtotal);
                     }
