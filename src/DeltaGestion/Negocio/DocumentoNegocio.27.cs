@@ -151,8 +151,8 @@ namespace DeltaGestion.Negocio
                         // Tablix1, in Tablix9 or in both.
                         if (Zetiqueta != null || Zcopia != null)
                         {
-                            Zetiqueta.Remove();
-                            Zcopia.Remove();
+                            Zetiqueta?.Remove();
+                            Zcopia?.Remove();
                             lineasVacias = lineasVacias + 1;
                         }
                     }
