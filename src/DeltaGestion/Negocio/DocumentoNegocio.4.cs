@@ -127,10 +127,9 @@ namespace DeltaGestion.Negocio
                             // leave the sum a cent off the real amount, e.g. 100 / 3 = 33.33 three
                             // times.
                             var imputado_padre = Utils.redondear(((padre.Total - padre.Pendiente) / asd.Count), 2);
-                            // The shared value overwrites every child in lista, including those
-                            // whose row had no amount or whose id was 0. The count used for the
-                            // split covers only children with a positive amount.
-                            foreach (var doc in lista) { doc.Monto_imputado_por_padre = imputado_padre; }
+                            // The shared value overwrites only the children with a positive
+                            // amount, the same children counted for the split.
+                            foreach (var doc in asd) { doc.Monto_imputado_por_padre = imputado_padre; }
                         }
                     }
                     break;
