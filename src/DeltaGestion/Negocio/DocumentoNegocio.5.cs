@@ -86,9 +86,9 @@ namespace DeltaGestion.Negocio
             if (documento.Regimen == Documento.RegimenDocumento.MiPyME_FCE) {
                 if (string.IsNullOrEmpty(documento.Cbu_informado)) {
                     if (DatosGenerales.cuentas != null) {
-                        // The account is only picked when more than one account is configured;
-                        // with exactly one, the bank account stays empty and no error is raised.
-                        if (DatosGenerales.cuentas.Count() > 1) {
+                        // The account is only picked when at least one account is configured;
+                        // with none, the bank account stays empty and no error is raised.
+                        if (DatosGenerales.cuentas.Count() > 0) {
 
                             // Only accounts in currency Id 1 qualify. The first match in list
                             // order is the one informed.
