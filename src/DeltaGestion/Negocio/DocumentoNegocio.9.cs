@@ -10,12 +10,12 @@ namespace DeltaGestion.Negocio
         {
             // The alternative prefix from GS1_AIS is accepted only when the
             // ADICIONAL_GS1_AI_ALTERNATIVO setting is 1; otherwise the bare AI digits are
-            // compared. Substring throws when fewer characters remain than the prefix length.
-            if (GS1_AIS.ContainsKey(ai) && data.Substring(index, GS1_AIS[ai].Length) == GS1_AIS[ai]
+            // compared. No match is reported when fewer characters remain than the prefix length.
+            if (GS1_AIS.ContainsKey(ai) && index + GS1_AIS[ai].Length <= data.Length && data.Substring(index, GS1_AIS[ai].Length) == GS1_AIS[ai]
                 && Configuracion.ObtenerConfiguracion(ConfiguracionProgramacionIDs.ADICIONAL_GS1_AI_ALTERNATIVO) == 1)
                 return true;
             else
-                return data.Substring(index, ai.Length) == ai;
+                return index + ai.Length <= data.Length && data.Substring(index, ai.Length) == ai;
         }
 
         public static string SerializarItemsGS1(Documento documento)
@@ -53,7 +53,8 @@ namespace DeltaGestion.Negocio
                         else
                         {
                             //SE ASUME VARIABLE COUNT
-                            gs1 += GS1_AIS["37"] + Utils.redondear(item.Cantidad, 1, Configuracion.REDONDEO_CON_CEROS_DECIMALES).ToString().Substring(0, 8) + sep;
+                            string cantidadVar = Utils.redondear(item.Cantidad, 1, Configuracion.REDONDEO_CON_CEROS_DECIMALES).ToString();
+                            gs1 += GS1_AIS["37"] + cantidadVar.Substring(0, Math.Min(8, cantidadVar.Length)) + sep;
                         }
                     }
 
@@ -111,10 +112,10 @@ namespace DeltaGestion.Negocio
 
                         i += GS1_AIS["01"].Length;
                         string itemGTIN = "";
-                        // The GTIN is read up to the next char 29 or end of data, yet
-                        // SerializarItemsGS1 writes no separator after it, so the AI prefix that
-                        // follows marks the boundary only when read through this same loop order.
-                        while (i < data.Length && data[i] != 29)
+                        // The GTIN is read up to the next char 29 or end of data, and at most
+                        // 14 characters, the fixed GS1 length of AI 01, since no separator
+                        // follows it.
+                        while (i < data.Length && data[i] != 29 && itemGTIN.Length < 14)
                         {
                             itemGTIN += data[i];
                             i++;
