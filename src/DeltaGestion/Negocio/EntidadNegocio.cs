@@ -265,7 +265,7 @@ namespace DeltaGestion.Negocio
                     // Reads the same row as fila, found again by its index.
                     DataRow registro = tabla.Rows[tabla.Rows.IndexOf(fila)];
                     Entidad entidad = new Entidad();
-                    CompletarDatosEntidad(registro, entidad, CargaTelefonos, false, false, CargaListaPrecio, false, false);
+                    CompletarDatosEntidad(registro, entidad, CargaTelefonos, false, false, false, CargaListaPrecio, false);
                     entidades.Add(entidad);
                 }
             }
