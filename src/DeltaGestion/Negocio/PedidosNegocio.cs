@@ -359,7 +359,7 @@ namespace DeltaGestion.Negocio
             {
                 // Without loading the entity, a lightweight one is built from the name columns of
                 // the row, only when those columns exist.
-                if (string.IsNullOrEmpty(pedido.Entidad_rsocial))
+                if (pedido.Entidad == null || pedido.Entidad.Id == 0)
                 {
                     if (registro.Table.Columns.Contains("ent_rsocial"))
                     {
