@@ -148,8 +148,8 @@ namespace DeltaGestion.Negocio
             ServicioRecurrente.Periodicidad periodicidad = ServicioRecurrente.Periodicidad.Mensual;
 
             // The day count is mapped to a periodicity by ranges. Anything of 28 days or less, or
-            // over 366, stays MENSUAL. TRIMESTRAL is never returned: 63 to 124 days gives
-            // CUATRIMESTRAL.
+            // over 366, stays Mensual. 63 to 93 days gives Trimestral and 94 to 124 days gives
+            // Cuatrimestral.
             int dias = Utils.ObtenerTotalDias(servicio_desde,servicio_hasta, true);
             if (dias > 28 && dias <= 31)
             {
@@ -159,7 +159,11 @@ namespace DeltaGestion.Negocio
             {
                 periodicidad = ServicioRecurrente.Periodicidad.Bimestral;
             }
-            else if (dias > 62 && dias <= 124) /*mayor a bimestre y menor o igual a cuatrimestre*/
+            else if (dias > 62 && dias <= 93) /*mayor a bimestre y menor o igual a trimestre*/
+            {
+                periodicidad = ServicioRecurrente.Periodicidad.Trimestral;
+            }
+            else if (dias > 93 && dias <= 124) /*mayor a trimestre y menor o igual a cuatrimestre*/
             {
                 periodicidad = ServicioRecurrente.Periodicidad.Cuatrimestral;
             }
@@ -362,8 +366,8 @@ namespace DeltaGestion.Negocio
             {
                 if (servicio.Mes_vencido)
                 {
-                    // Fixed day counts approximate each period. TRIMESTRAL and CUATRIMESTRAL are
-                    // not listed and keep the 30-day default.
+                    // Fixed day counts approximate each period. Periodicities not listed keep the
+                    // 30-day default.
                     int dias = 30;
                     switch (servicio.Periodicidad_servicio)
                     {
@@ -372,6 +376,12 @@ namespace DeltaGestion.Negocio
                             break;
                         case ServicioRecurrente.Periodicidad.Bimestral:
                             dias = 60;
+                            break;
+                        case ServicioRecurrente.Periodicidad.Trimestral:
+                            dias = 90;
+                            break;
+                        case ServicioRecurrente.Periodicidad.Cuatrimestral:
+                            dias = 120;
                             break;
                         case ServicioRecurrente.Periodicidad.QUINCENAL:
                             dias = 15;
