@@ -116,11 +116,14 @@ namespace DeltaGestion.Negocio
 
                             Configuracion.GrabarLogSistema("Cargar concurrentes ENCOLADOS luego del sleep", Boolean.Parse("False"));
 
-                            // After the sleep, only EnCola records are checked again, not
-                            // EnProceso ones. If any exist, this workstation gives way and leaves
+                            // After the sleep, EnCola and EnProceso records are checked again.
+                            // If any exist, this workstation gives way and leaves
                             // its own record as Descartada.
                             if (CargarConcurrentes(CargarConcurrentePor.TareaEstado,
                                                         ThreadConcurrente.EstadoTarea.EnCola,
+                                                        tarea).Count > Int32.Parse("0") ||
+                                CargarConcurrentes(CargarConcurrentePor.TareaEstado,
+                                                        ThreadConcurrente.EstadoTarea.EnProceso,
                                                         tarea).Count > Int32.Parse("0"))
                             {
                                 String str3 = "Hay concurrentes terminando o en proceso, marcar como descartado el Thread ID ";
