@@ -38,15 +38,15 @@ namespace DeltaGestion.Negocio
             {
                 #region INTERRUPCIÓN DEL THREAD
 
-                // Only the exact states Unstarted and Running are handled. ThreadState is a flags
-                // value, so a combined value such as WaitSleepJoin or Background|Running falls to
-                // the else branch and is just logged with its numeric value.
+                // Only Unstarted and Running are handled. ThreadState is a flags value, so the
+                // Background and WaitSleepJoin bits are masked out first; any other state falls
+                // to the else branch and is just logged with its numeric value.
                 if (thRecurrente != null)
                 {
                     //verifico que el Thread esta created o isalive
-                    if ((thRecurrente.ThreadState == System.Threading.ThreadState.Unstarted || thRecurrente.ThreadState == System.Threading.ThreadState.Running))
+                    if (((thRecurrente.ThreadState & ~(System.Threading.ThreadState.Background | System.Threading.ThreadState.WaitSleepJoin)) == System.Threading.ThreadState.Unstarted || (thRecurrente.ThreadState & ~(System.Threading.ThreadState.Background | System.Threading.ThreadState.WaitSleepJoin)) == System.Threading.ThreadState.Running))
                     {
-                        switch (thRecurrente.ThreadState)
+                        switch (thRecurrente.ThreadState & ~(System.Threading.ThreadState.Background | System.Threading.ThreadState.WaitSleepJoin))
                         {
                             // An unstarted thread is only logged. Without a later Start it never
                             // becomes Stopped, so the wait loop below would spin when
@@ -134,7 +134,7 @@ namespace DeltaGestion.Negocio
                             }
 
                             //ESPERO HASTA CUE EL THREAD ESTÉ ABORTADO
-                            while (thRecurrente.ThreadState != System.Threading.ThreadState.Stopped)
+                            while ((thRecurrente.ThreadState & System.Threading.ThreadState.Stopped) == 0)
                             {
                                 // Abort has already been requested, so the request is repeated
                                 // unless the no-interruption mode is set.
