@@ -158,9 +158,9 @@ namespace DeltaGestion.Negocio
 
                                 if (destinatarios.Count > 0)
                                 {
-                                    // Errors from the send are swallowed so that one failing email
-                                    // does not stop the rest of the group. Such an email is still
-                                    // saved with a sent state below.
+                                    // Errors from the send are caught so that one failing email
+                                    // does not stop the rest of the group. Such an email is
+                                    // saved as Enviando below.
                                     try
                                     {
                                         Configuracion.GrabarLogSistema("email (revision) intentando enviar email a: " + email.Destino, ThreadsConcurrentesNegocio.Sis_debug);
@@ -179,12 +179,14 @@ namespace DeltaGestion.Negocio
                                         }
                                         else
                                         {
-                                            // This branch also runs when no response came back, so
-                                            // a null response falls into the catch below and
-                                            // leaves the email marked as not failed. A code of -10
+                                            // This branch also runs when no response came back;
+                                            // a null response is saved as a delivery failure.
+                                            // A code of -10
                                             // marks the backup as error so a later pass sets it
                                             // back to pending and retries.
-                                            if (respuesta.respuestaCodigo < 0) //No encontró el archivo PDF
+                                            if (respuesta == null)
+                                                motivoNoExiste = true;
+                                            else if (respuesta.respuestaCodigo < 0) //No encontró el archivo PDF
                                             {
                                                 if (respuesta.respuestaCodigo == -10)
                                                 {
@@ -193,11 +195,17 @@ namespace DeltaGestion.Negocio
                                                     DocumentoNegocio.SetearEstadoRespaldo(documento, Documento.EstadoRespaldo.error);
                                                 }
                                             }
+                                            else
+                                                forzarEstadoEmail = true;
 
                                             Configuracion.GrabarLogSistema("email (revision) finalizado el envio", ThreadsConcurrentesNegocio.Sis_debug);
                                         }
                                     }
-                                    catch { }
+                                    catch (Exception ex)
+                                    {
+                                        motivoNoExiste = true;
+                                        Configuracion.GrabarLogError(String.Concat("email (revision) error al enviar email: ", ex.ToStringIntentandoSiempreDevolverUnResultado()), ThreadsConcurrentesNegocio.Sis_debug);
+                                    }
                                 }
 
                                 if (motivoNoExiste)
