@@ -128,6 +128,8 @@ namespace DeltaGestion.Negocio
 
         private static void CorrerThreads()
         {
+            abortarThread(ref thControladorThreads, 0, string.Empty);
+
             thControladorThreads = new Thread(new ThreadStart(controlarThreads));
             thControladorThreads.Start();
         }
@@ -309,7 +311,8 @@ namespace DeltaGestion.Negocio
             // Calling Abort on the current thread raises ThreadAbortException inside
             // abortarThread. Its finally block still runs, so the log entry is written and the
             // field is cleared before the controller thread ends.
-            abortarThread(ref thControladorThreads, 0, "Controlador Threads");
+            if (thControladorThreads == Thread.CurrentThread)
+                abortarThread(ref thControladorThreads, 0, "Controlador Threads");
         }
 
         /// <summary>
