@@ -41,7 +41,7 @@ namespace DeltaGestion.Objetos.AFIP
                 // outside the accepted window; either case leads to the remito-based path below.
                 bool error_obteniendo_fecha = false;
 
-                DateTime fecha_impresora = ObtenerFechaImpresora();
+                DateTime fecha_impresora = ObtenerFechaImpresora().Fecha();
 
                 // Lower bound of the accepted window: the current date moved back by
                 // DIAS_OBTENCION_COMPROBANTE_ACEPTADO days. With 3 days and a current date of the
