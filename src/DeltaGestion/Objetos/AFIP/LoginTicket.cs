@@ -137,10 +137,10 @@ namespace DeltaGestion.Objetos.AFIP
                 //ajustar uso horario GMT -3
                 fechaact = fechaact.AddHours(-3);
                 xmlNodoGenerationTime.InnerText = XmlConvert.ToString(fechaact, System.Xml.XmlDateTimeSerializationMode.Unspecified);
-                fechaact = DateTime.Now;
+                fechaact = DateTime.Now.AddMinutes(10);
                 fechaact = fechaact.AddHours(-3);
-                // Built from a second DateTime.Now, so the expiration time is only milliseconds
-                // later than the generation time.
+                // Built from a second DateTime.Now plus a margin, so the expiration time is
+                // some minutes later than the generation time.
                 xmlNodoExpirationTime.InnerText = XmlConvert.ToString(fechaact, System.Xml.XmlDateTimeSerializationMode.Unspecified);
 
                 // The static counter starts at zero for each process and is shared by every
