@@ -52,7 +52,7 @@ namespace DeltaGestion.GUI
                 
                 // The CAE, due date and concept boxes are shown only when the point of sale issues
                 // invoices.
-                if (pventa.Tipo_emision != (short)PuntoVenta.TipoEmision.SinEspecificar)
+                if (pventa != null && pventa.Tipo_emision != (short)PuntoVenta.TipoEmision.SinEspecificar)
                 {
                     gbxNumeroCAE.Visible = true;
                     gbxVencimientoCAE.Visible = true;
