@@ -244,7 +244,7 @@ namespace DeltaGestion.GUI
                 DialogResult respuesta = MessageBox.Show("Debe seleccionar un tipo de documento.", "Información", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 cmbTipoDocumento.Focus();
             }
-            else if (Tipos_documento_asociados.ContainsKey(txtTipoDocumento.Text))
+            else if (Tipos_documento_asociados.ContainsKey(txtTipoDocumento.Text.Trim()))
             {
                 DialogResult respuesta = MessageBox.Show("El código " + txtTipoDocumento.Text + " ya esta asociado.", "Información", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 txtTipoDocumento.Focus();
@@ -296,7 +296,7 @@ namespace DeltaGestion.GUI
                 DialogResult respuesta = MessageBox.Show("Debe seleccionar una Condición de Venta.", "Información", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 cmbCondicionVenta.Focus();
             }
-            else if (Condiciones_asociadas.ContainsKey(txtCondicionVenta.Text))
+            else if (Condiciones_asociadas.ContainsKey(txtCondicionVenta.Text.Trim()))
             {
                 DialogResult respuesta = MessageBox.Show("El código " + txtCondicionVenta.Text + " ya esta asociado.", "Información", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 txtCondicionVenta.Focus();
