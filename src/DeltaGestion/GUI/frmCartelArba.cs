@@ -67,6 +67,8 @@ namespace DeltaGestion.GUI
 
         protected override void Dispose(bool disposing)
         {
+            if (disposing)
+                DatosGenerales.mainPrincipal.estadoSesionUsuario -= MainPrincipal_estadoSesionUsuario;
             // components may be null here, so it is checked before disposing.
             if (disposing && components != null)
                 components.Dispose();

@@ -60,6 +60,7 @@ namespace DeltaGestion.GUI
         {
             if (disposing)
             {
+                DatosGenerales.mainPrincipal.estadoSesionUsuario -= new frmMain._estadoSesionUsuario(MainPrincipal_estadoSesionUsuario);
                 // components can be null when the form holds no designer components.
                 if (components != null)
                 {

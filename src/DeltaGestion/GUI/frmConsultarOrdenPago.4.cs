@@ -168,6 +168,7 @@ namespace DeltaGestion.GUI
             // rest.
             if (disposing)
             {
+                DatosGenerales.mainPrincipal.estadoSesionUsuario -= new frmMain._estadoSesionUsuario(MainPrincipal_estadoSesionUsuario);
                 if (components != null)
                 {
                     components.Dispose();

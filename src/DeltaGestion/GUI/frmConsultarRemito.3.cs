@@ -157,6 +157,7 @@ namespace DeltaGestion.GUI
         {
             if (disposing)
             {
+                DatosGenerales.mainPrincipal.estadoSesionUsuario -= new frmMain._estadoSesionUsuario(MainPrincipal_estadoSesionUsuario);
                 if (components != null)
                     components.Dispose();
             }

@@ -6,6 +6,7 @@ namespace DeltaGestion.GUI
         {
             if (disposing)
             {
+                DatosGenerales.mainPrincipal.estadoSesionUsuario -= MainPrincipal_estadoSesionUsuario;
                 if (components != null)
                 {
                     components.Dispose();
