@@ -277,6 +277,8 @@ namespace DeltaGestion.GUI
                 EntidadActual.Telefonos = new List<EntidadTelefono>();
                 EntidadActual.Emails = new System.ComponentModel.BindingList<EntidadEmail>();
             }
+            // The emptied list is shown, so the previous record's phone rows leave the grid.
+            CargarTelefonos();
 
             txtCUIT.Enabled = true;
 

@@ -77,8 +77,8 @@ namespace DeltaGestion.GUI
             chkUIFDatosRecolectados.Checked = EntidadActual.Uif_datos_recolectados;
             this.Text = _thisTXT + " - " + EntidadActual.Rsocial;
 
-            // The grid is emptied first: CargarTelefonos leaves it untouched for an entity with
-            // no phones.
+            // The grid is emptied first; CargarTelefonos also empties it for an entity with no
+            // phones.
             dgvTelefonos.DataSource = null;
             CargarTelefonos(recargarTelefonos);
             CargarEmails();
