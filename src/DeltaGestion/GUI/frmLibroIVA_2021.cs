@@ -47,6 +47,8 @@ namespace DeltaGestion.GUI
 			DialogResult respuesta = estado.ShowDialog ();
 
 			Reportes.NuevoEstado -= new Reportes.DelegadoNuevoEstado (Reportes_NuevoEstado);
+			NuevoEstado -= new DelegadoNuevoEstado (estado.actualizarEstado);
+			TareaFinalizada -= new DelegadoTareaFinalizada (estado.tareaFinalizada);
 
 
 			dgvLibroIVA.DataSource = reporte.FilasReporte;
