@@ -258,10 +258,11 @@ namespace DeltaGestion.GUI
             else if (e.KeyCode == Keys.Down)
             {
                 e.SuppressKeyPress = true;
+                // With an empty grid there is no row to move to.
+                if (dgvEmpresas.Rows.Count == 0)
+                    return;
                 if (dgvEmpresas.SelectedRows.Count == 0)
                 {
-                    // With an empty grid, Rows[0] and Rows[Count - 1] throw, since only the
-                    // selection count is checked.
                     dgvEmpresas.Rows[0].Selected = true;
                 }
                 else if (dgvEmpresas.SelectedRows[0].Index + 1 == dgvEmpresas.Rows.Count)
@@ -276,6 +277,8 @@ namespace DeltaGestion.GUI
             else if (e.KeyCode == Keys.Up)
             {
                 e.SuppressKeyPress = true;
+                if (dgvEmpresas.Rows.Count == 0)
+                    return;
                 if (dgvEmpresas.SelectedRows.Count == 0) 
                 { 
                     dgvEmpresas.Rows[dgvEmpresas.Rows.Count - 1].Selected = true; 
