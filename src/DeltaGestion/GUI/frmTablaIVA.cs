@@ -131,10 +131,12 @@ namespace DeltaGestion.GUI
         private void dgvIVAS_KeyDown(object sender, KeyEventArgs e)
         {
             // Up and Down wrap around: Down from the last row goes to the first, Up from the first
-            // goes to the last. With no rows these index lookups throw.
+            // goes to the last. With no rows nothing happens.
             if (e.KeyCode == Keys.Down)
             {
                 e.SuppressKeyPress = true;
+                if (dgvIVAS.Rows.Count == 0)
+                    return;
                 if (dgvIVAS.SelectedRows.Count == 0)
                 {
                     dgvIVAS.Rows[0].Selected = true;
@@ -151,6 +153,8 @@ namespace DeltaGestion.GUI
             else if (e.KeyCode == Keys.Up)
             {
                 e.SuppressKeyPress = true;
+                if (dgvIVAS.Rows.Count == 0)
+                    return;
                 if (dgvIVAS.SelectedRows.Count == 0)
                 {
                     dgvIVAS.Rows[dgvIVAS.Rows.Count - 1].Selected = true;
