@@ -291,6 +291,10 @@ namespace DeltaGestion.GUI
 				if (flag2)
 				{
 					e.Handled = true;
+					if (this.dgvSucursales.Rows.Count == 0)
+					{
+						return;
+					}
 					bool flag3 = this.dgvSucursales.SelectedRows.Count == 0;
 					if (flag3)
 					{
@@ -318,6 +322,10 @@ namespace DeltaGestion.GUI
 					if (flag5)
 					{
 						e.Handled = true;
+						if (this.dgvSucursales.Rows.Count == 0)
+						{
+							return;
+						}
 						bool flag6 = this.dgvSucursales.SelectedRows.Count == 0;
 						if (flag6)
 						{
