@@ -161,13 +161,15 @@ namespace DeltaGestion.GUI
         }
         /// <summary>
         /// Arrow keys move the single selected row and wrap around at both ends. Handled suppresses
-        /// the grid's own movement. With zero rows, Rows[0] throws.
+        /// the grid's own movement. With zero rows nothing happens.
         /// </summary>
         private void dgvLocalidades_KeyDown(object sender, KeyEventArgs e)
         {
             if (e.KeyCode == Keys.Down)
             {
                 e.Handled = true;
+                if (dgvLocalidades.Rows.Count == (0))
+                    return;
                 if (dgvLocalidades.SelectedRows.Count == (0))
                     dgvLocalidades.Rows[0].Selected = true;
                 else if (dgvLocalidades.SelectedRows[0].Index + 1 == dgvLocalidades.Rows.Count)
@@ -178,6 +180,8 @@ namespace DeltaGestion.GUI
             else if (e.KeyCode == Keys.Up)
             {
                 e.Handled = true;
+                if (dgvLocalidades.Rows.Count == (0))
+                    return;
                 if (dgvLocalidades.SelectedRows.Count == (0))
                     dgvLocalidades.Rows[dgvLocalidades.Rows.Count - 1].Selected = true;
                 else if (dgvLocalidades.SelectedRows[0].Index == (0))
