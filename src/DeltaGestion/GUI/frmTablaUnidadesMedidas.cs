@@ -126,7 +126,7 @@ namespace DeltaGestion.GUI
 
         /// <summary>
         /// Tab moves the selection down and wraps to the top; Enter moves it up and wraps to the
-        /// bottom. With no rows, Rows[0] and Rows[Count - 1] throw.
+        /// bottom. With no rows nothing happens.
         /// </summary>
         private void dgvUnidadesMedidas_KeyDown(object sender, KeyEventArgs e)
         {
@@ -135,6 +135,8 @@ namespace DeltaGestion.GUI
                 // Suppressing the key keeps the grid's own Tab and Enter handling from moving the
                 // current cell as well.
                 e.SuppressKeyPress = true;
+                if (dgvUnidadesMedidas.Rows.Count == 0)
+                    return;
                 if (dgvUnidadesMedidas.SelectedRows.Count == 0)
                 {
                     dgvUnidadesMedidas.Rows[0].Selected = true;
@@ -154,6 +156,8 @@ namespace DeltaGestion.GUI
             else if (e.KeyCode == Keys.Enter)
             {
                 e.SuppressKeyPress = true;
+                if (dgvUnidadesMedidas.Rows.Count == 0)
+                    return;
                 if (dgvUnidadesMedidas.SelectedRows.Count == 0)
                 {
                     dgvUnidadesMedidas.Rows[dgvUnidadesMedidas.Rows.Count - 1].Selected = true;
