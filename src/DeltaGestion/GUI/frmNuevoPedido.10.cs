@@ -13,12 +13,12 @@ namespace DeltaGestion.GUI {
             try {
                 if (NuevoPedido.Entidad == null || NuevoPedido.Entidad.Cuit.ToString() != txtCUIT.Text) {
                     Configuracion.GrabarLogFacturador("Buscando cuit en BD", Configuracion.BusquedaLogFacturador, Configuracion.MostrarTodaBusquedaLogFacturador);
-                    // NuevoPedido.Entidad is read here even when the check above found it null;
-                    // the outer catch swallows what that throws and RevisarAlicuota still runs.
-                    sbyte inscripcion_tributaria_original = NuevoPedido.Entidad.Tipo_inscripcion;
+                    // NuevoPedido.Entidad may be null here, so its values are read only when
+                    // there is one.
+                    sbyte inscripcion_tributaria_original = NuevoPedido.Entidad != null ? NuevoPedido.Entidad.Tipo_inscripcion : (sbyte)0;
                     DeltaGestion.Objetos.Provincia provincia = new DeltaGestion.Objetos.Provincia();
                     try {
-                        if (NuevoPedido.Entidad.Provincia != null) {
+                        if (NuevoPedido.Entidad != null && NuevoPedido.Entidad.Provincia != null) {
                             provincia = NuevoPedido.Entidad.Provincia;
                         } else {
                             provincia = (DeltaGestion.Objetos.Provincia)cmbProvincia.SelectedItem;
@@ -41,7 +41,7 @@ namespace DeltaGestion.GUI {
                             // Only a previously loaded customer is replaced by the empty lookup
                             // result, keeping the tax status and province the user already had so
                             // the rate check below still has data.
-                            if (NuevoPedido.Entidad.Id > 0) {
+                            if (NuevoPedido.Entidad != null && NuevoPedido.Entidad.Id > 0) {
                                 NuevoPedido.Entidad = entidad;
                                 LeerDatosEntidad();
                                 entidad_encontrada = false;
@@ -91,7 +91,7 @@ namespace DeltaGestion.GUI {
                                 }
                             }
                         } else {
-                            Configuracion.GrabarLogFacturador(string.Concat(new string[] { "Se devuelve:", NuevoPedido.Entidad.Id.ToString(), "/", "Codigo cliente: ", txtCodCliente.Text}),
+                            Configuracion.GrabarLogFacturador(string.Concat(new string[] { "Se devuelve:", NuevoPedido.Entidad != null ? NuevoPedido.Entidad.Id.ToString() : "0", "/", "Codigo cliente: ", txtCodCliente.Text}),
                                 Configuracion.BusquedaLogFacturador, Configuracion.MostrarTodaBusquedaLogFacturador);
                             NuevoPedido.Entidad = entidad;
                             LeerDatosEntidad();
