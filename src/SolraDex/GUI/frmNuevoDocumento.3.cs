@@ -122,10 +122,10 @@ namespace DeltaGestion.GUI
                 {
                     Configuracion.GrabarLogFacturador("Se modifivo el codigo de de la entidad en el documento y se procedera a la busqueda .. cambio de CUIT o CodClinte");
                     DeltaGestion.Objetos.Entidad aux = new DeltaGestion.Objetos.Entidad(txtCodCliente.Text);
-                    // Saved before the entity is replaced. This reads NuevoDocumento.Entidad even
-                    // when the null check above let the branch in.
-                    sbyte tipoIncripcionAuxiliar = NuevoDocumento.Entidad.Tipo_inscripcion;
-                    Provincia provinciaAuxiliar = NuevoDocumento.Entidad.Provincia;
+                    // Saved before the entity is replaced; NuevoDocumento.Entidad may be null
+                    // here, so its values are read only when there is one.
+                    sbyte tipoIncripcionAuxiliar = NuevoDocumento.Entidad != null ? NuevoDocumento.Entidad.Tipo_inscripcion : (sbyte)0;
+                    Provincia provinciaAuxiliar = NuevoDocumento.Entidad != null ? NuevoDocumento.Entidad.Provincia : null;
 
                     if (aux.Id == 0)
                     {
@@ -133,7 +133,7 @@ namespace DeltaGestion.GUI
                         // As with the CUIT field, a saved customer is cleared only when the code
                         // no longer matches any entity. The tax status and province chosen are
                         // kept.
-                        if (NuevoDocumento.Entidad.Id > 0)
+                        if (NuevoDocumento.Entidad != null && NuevoDocumento.Entidad.Id > 0)
                         {
                             NuevoDocumento.Entidad = aux;
                             LeerDatosEntidad();
@@ -147,7 +147,7 @@ namespace DeltaGestion.GUI
                     {
                         string[] valores = new string[9];
                         valores[0] = "Actualizando valores en Entidad : " ;
-                        valores[1] = NuevoDocumento.Entidad.Id.ToString();
+                        valores[1] = NuevoDocumento.Entidad != null ? NuevoDocumento.Entidad.Id.ToString() : "0";
                         valores[2] = " | de a mayores valores Cod. Cliente ";
                         valores[3] = txtCodCliente.Text;
                         valores[4] = "";
@@ -199,13 +199,13 @@ namespace DeltaGestion.GUI
 
                     // Tax status and province are saved before the entity is replaced, so a CUIT
                     // not found in the database keeps the conditions already chosen on the form.
-                    var tipoIncripcionAuxiliar = NuevoDocumento.Entidad.Tipo_inscripcion;
+                    var tipoIncripcionAuxiliar = NuevoDocumento.Entidad != null ? NuevoDocumento.Entidad.Tipo_inscripcion : (sbyte)0;
                     Provincia provinciaAuxiliar = null;
                     try
                     {
                         // With no province on the current entity, the combo selection is used, so
                         // the value restored later matches what is on screen.
-                        if (NuevoDocumento.Entidad.Provincia != null)
+                        if (NuevoDocumento.Entidad != null && NuevoDocumento.Entidad.Provincia != null)
                         {
                             provinciaAuxiliar = NuevoDocumento.Entidad.Provincia;
                         }
@@ -244,7 +244,7 @@ namespace DeltaGestion.GUI
                             Configuracion.GrabarLogFacturador("no se encontro la entidad con el CUIT " + consulta.cuit);
                             // The entity is swapped for the empty one only when a saved customer
                             // was loaded, so an unsaved entry being typed is not reset.
-                            if(NuevoDocumento.Entidad.Id > 0)
+                            if(NuevoDocumento.Entidad != null && NuevoDocumento.Entidad.Id > 0)
                             {
                                 NuevoDocumento.Entidad = aux;
                                 LeerDatosEntidad();
@@ -315,7 +315,7 @@ namespace DeltaGestion.GUI
                         {
                             string[] valoresAIngresar = new string[9];
                             valoresAIngresar[0] = "Actualizando valores en Entidad : " ;
-                            valoresAIngresar[1] = NuevoDocumento.Entidad.Id.ToString();
+                            valoresAIngresar[1] = NuevoDocumento.Entidad != null ? NuevoDocumento.Entidad.Id.ToString() : "0";
                             valoresAIngresar[2] = " | de a mayores valores Cod. Cliente ";
                             valoresAIngresar[3] = txtCodCliente.Text;
                             valoresAIngresar[4] = "";
