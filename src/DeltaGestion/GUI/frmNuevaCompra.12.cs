@@ -154,7 +154,7 @@ namespace DeltaGestion.GUI
 
         private void dgDocumento_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
         {
-            if (e.RowIndex < 0)
+            if (e.RowIndex < 0 || e.ColumnIndex < 0)
             {
                 return;
             }

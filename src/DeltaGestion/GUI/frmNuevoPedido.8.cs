@@ -164,7 +164,7 @@ namespace DeltaGestion.GUI
         private void dgDocumento_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
         {
             // Header clicks (negative row index) and read-only cells are ignored.
-            if (e.RowIndex < IntConstants.Get(230368))
+            if (e.RowIndex < IntConstants.Get(230368) || e.ColumnIndex < 0)
             {
                 return;
             }
