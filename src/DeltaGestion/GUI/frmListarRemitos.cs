@@ -499,8 +499,8 @@ namespace DeltaGestion.GUI
 
             //Los filtros que se le aplicaron al reporte.
             Dictionary<string, string> filtros = new Dictionary<string, string>();
-            filtros["Desde"] = dtpDesde.Value.ToString("dd/MM/yyyy");
-            filtros["Hasta"] = dtpHasta.Value.ToString("dd/MM/yyyy");
+            filtros["Desde"] = desde.ToString("dd/MM/yyyy");
+            filtros["Hasta"] = hasta.ToString("dd/MM/yyyy");
             filtros["nombre_fantasia"] = nombre_fantasia;
 
             frmVisualizadorReportes frmVR = null;
