@@ -329,15 +329,15 @@ namespace DeltaGestion.GUI {
         private frmVisualizadorReportes PrepararReportePedidos(DateTime desde, DateTime hasta) {
             // Only the header data of this report is used; its rows and total are replaced by the
             // filtered rows and filtered total so the printout matches what is on screen.
-            ReportePedidosGenerados reporte = Reportes.ReportePedidosGenerados(0, null, dtpDesde.Value, dtpHasta.Value, false);
+            ReportePedidosGenerados reporte = Reportes.ReportePedidosGenerados(0, null, desde, hasta, false);
             reporte.FilasReporte = filas_filtradas.ToList();
             reporte.DatosReporte[0].titulo = "Pedidos generados";
             reporte.DatosReporte[0].total_valor_pedidos = total_valor_pedidos_filtrado;
             string fantasia = string.Empty;
             if (!string.IsNullOrEmpty(Configuracion.Parametros.Fantasia)) fantasia = Configuracion.Parametros.Fantasia + " - ";
             Dictionary<string, string> dictionary_parametros_reporte = new Dictionary<string, string>();
-            dictionary_parametros_reporte.Add("ParFechaDesde", dtpDesde.Value.ToString("yyyy/MM/dd"));
-            dictionary_parametros_reporte.Add("ParFechaHasta", dtpHasta.Value.ToString("yyyy/MM/dd"));
+            dictionary_parametros_reporte.Add("ParFechaDesde", desde.ToString("yyyy/MM/dd"));
+            dictionary_parametros_reporte.Add("ParFechaHasta", hasta.ToString("yyyy/MM/dd"));
             dictionary_parametros_reporte.Add("empParFantasia", fantasia);
             Dictionary<string, string> _dictionary_parametros_reporte = dictionary_parametros_reporte;
             frmVisualizadorReportes reporte_pedido = new frmVisualizadorReportes("ReportePedidosGenerados.rdlc", reporte, _dictionary_parametros_reporte) {
@@ -353,12 +353,20 @@ namespace DeltaGestion.GUI {
         /// </summary>
         private void frmListado_reportePedidos()
         {
-            this.Invoke((MethodInvoker)delegate {
-                btnImprimirListadoPedidos.Text = txtImprimirPedidos;
-                btnImprimirListadoPedidos.Padding = new Padding(0, 0, paddingImprimirPedidos, 0);
-                btnImprimirListadoPedidos.Enabled = true;
-                btnImprimirListadoPedidos.Focus();
-            });
+            // If the form was closed while printing, there is no button left to restore.
+            if (this.IsDisposed || !this.IsHandleCreated)
+                return;
+            try
+            {
+                this.Invoke((MethodInvoker)delegate {
+                    btnImprimirListadoPedidos.Text = txtImprimirPedidos;
+                    btnImprimirListadoPedidos.Padding = new Padding(0, 0, paddingImprimirPedidos, 0);
+                    btnImprimirListadoPedidos.Enabled = true;
+                    btnImprimirListadoPedidos.Focus();
+                });
+            }
+            catch (ObjectDisposedException) { }
+            catch (InvalidOperationException) { }
         }
         #endregion
 
