@@ -107,6 +107,8 @@ namespace DeltaGestion.GUI
             }
         }
 
+        private int? anchoImporteOriginal;
+
         private void deseleccionarRowsPendientesImputar()
         {
             if (dgvPendientesImputar.CurrentCell != null)
@@ -126,9 +128,11 @@ namespace DeltaGestion.GUI
                 if (vscroll.Visible)
                 {
                     DataGridViewColumn dgvColumn = dgvPendientesImputar.Columns["Importe"];
-                    // Each call while the bar is visible narrows the column again, so the width
-                    // depends on how many times this runs.
-                    dgvColumn.Width = dgvColumn.Width - vscroll.Width;
+                    // The width is taken from the first call, so repeated calls do not narrow
+                    // the column again.
+                    if (anchoImporteOriginal == null)
+                        anchoImporteOriginal = dgvColumn.Width;
+                    dgvColumn.Width = anchoImporteOriginal.Value - vscroll.Width;
                 }
             }
         }
