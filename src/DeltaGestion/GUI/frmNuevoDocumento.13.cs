@@ -83,11 +83,20 @@ namespace DeltaGestion.GUI
                 {
                     //Quito los precios del diccionario relacionados con las filas d la grilla
                     if (precios_items != null)
-                        if (precios_items.Count > 1)
+                        if (precios_items.Count > 0)
+                        {
                             if (precios_items.ContainsKey(row))
                             {
                                 bool RemovidoDelDiccionario = precios_items.Remove(row);
                             }
+                            // Entries for later rows move down one index to follow their rows.
+                            for (int i = row + 1; i <= dgvDocumento.Rows.Count; i++)
+                                if (precios_items.ContainsKey(i))
+                                {
+                                    precios_items[i - 1] = precios_items[i];
+                                    precios_items.Remove(i);
+                                }
+                        }
                 }catch{}
                 // Totals are recomputed after the row is gone so they no longer count it.
                 calcularTotales();
