@@ -75,5 +75,21 @@ namespace DeltaGestion.Tests
                 Assert.Equal(new[] { "con marca=" + marca, "sin marca=-" }, filas);
             }
         }
+
+        // Every document is issued from a point of sale loaded through this select; its reader reads each column below.
+        [Fact]
+        public void Point_of_sale_select_returns_the_columns_its_reader_reads()
+        {
+            var campos = (Dictionary<string, string>)typeof(PuntoVentaDAO).GetField("puntos_venta_select", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null);
+            string sql = DAODB.ArmarQuery(DAODB.TipoQuery.SELECT, "punto_venta", campos, new Dictionary<string, string> { { "punto_venta.id", "0" } });
+            using (var cn = Conectar())
+            using (var cmd = new MySqlCommand(sql, cn))
+            using (var r = cmd.ExecuteReader())
+            {
+                var columnas = new List<string>();
+                for (int i = 0; i < r.FieldCount; i++) columnas.Add(r.GetName(i));
+                Assert.Contains("qr_url", columnas);
+            }
+        }
     }
 }

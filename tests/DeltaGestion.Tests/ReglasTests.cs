@@ -74,6 +74,32 @@ namespace DeltaGestion.Tests
             Assert.Equal(new DateTime(2025, 2, 28), ServicioRecurrenteNegocio.CalcularProximoPeriodo(ServicioRecurrente.Periodicidad.Anual, ServicioRecurrente.Ciclo.Inmediato, new DateTime(2024, 3, 1), true));
             Assert.Equal(new DateTime(2025, 1, 1), Utils.ObtenerDTPrimerDiaMesSiguiente(new DateTime(2024, 12, 15)));
             Assert.Equal(new DateTime(2024, 2, 29), Utils.ObtenerDTUltimoDiaMesSiguiente(new DateTime(2024, 1, 31)));
+            Assert.Equal(ServicioRecurrente.Periodicidad.Trimestral, ServicioRecurrenteNegocio.ObtenerPeriodicidadDesdeFechas(new DateTime(2024, 1, 1), new DateTime(2024, 3, 31)));
+            Assert.Equal(ServicioRecurrente.Periodicidad.Cuatrimestral, ServicioRecurrenteNegocio.ObtenerPeriodicidadDesdeFechas(new DateTime(2024, 1, 1), new DateTime(2024, 4, 30)));
+        }
+
+        // Invoices with a surcharge report the untaxed net to AFIP and the VAT books: the surcharge is split between the taxed and untaxed parts.
+        [Fact]
+        public void CalcularNoGravadoNeto_gives_the_untaxed_part_of_a_surcharge_or_discount()
+        {
+            var doc = (Documento)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(Documento));
+            doc.Gravado = 100; doc.No_gravado = 100; doc.Recargo = 20;
+            doc.Ivas = new System.Collections.Generic.List<IVA> { new IVA { Base = 110 } };
+            Assert.Equal(110m, DocumentoNegocio.CalcularNoGravadoNeto(doc));
+            doc.Recargo = 0; doc.Descuento = 30; doc.Ivas[0].Base = 90;
+            Assert.Equal(80m, DocumentoNegocio.CalcularNoGravadoNeto(doc));
+        }
+
+        // At start the program runs the installed executable and updates only when it reports a newer version than 36.14.
+        [Fact]
+        public void ComprobarDeltaExe_finds_a_newer_version_by_major_then_minor()
+        {
+            bool es_delta = false, es_mas_nuevo = false;
+            DeltaGestionNegocio.ComprobarDeltaExe("Delta Gestion\nV:35:20\nx", ref es_delta, ref es_mas_nuevo);
+            Assert.True(es_delta);
+            Assert.False(es_mas_nuevo);
+            DeltaGestionNegocio.ComprobarDeltaExe("Delta Gestion\nV:36:15\nx", ref es_delta, ref es_mas_nuevo);
+            Assert.True(es_mas_nuevo);
         }
 
         // The pending-debt listing shows an entity only when its debt, to the cent, is above the threshold.
