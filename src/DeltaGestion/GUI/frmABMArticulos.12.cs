@@ -15,8 +15,8 @@ namespace DeltaGestion.GUI
             // Marshals the button restore onto the UI thread, because this method runs on the
             // background print thread and controls may only be touched from the thread that
             // created them.
-            Invoke(new MethodInvoker(ConfigureReportButton));
-            MessageBox.Show(this, "Listado de Stock impreso correctamente", "Operación Completa", MessageBoxButtons.OK, MessageBoxIcon.Information);
+            try { Invoke(new MethodInvoker(ConfigureReportButton));
+            MessageBox.Show(this, "Listado de Stock impreso correctamente", "Operación Completa", MessageBoxButtons.OK, MessageBoxIcon.Information); } catch (ObjectDisposedException) { } catch (InvalidOperationException) { }
         }
         private frmVisualizadorReportes PrepararReporteMovientoStock()
         {

@@ -598,7 +598,7 @@ namespace DeltaGestion.GUI
 
         private void frmListado_reporteDocumentos()
         {
-            this.Invoke((MethodInvoker)this.RestaurarBotonImprimir);
+            try { this.Invoke((MethodInvoker)this.RestaurarBotonImprimir); } catch (ObjectDisposedException) { } catch (InvalidOperationException) { }
         }
 
         private void dgvDocumentos_DoubleClick(object sender, EventArgs e)

@@ -537,7 +537,7 @@ namespace DeltaGestion.GUI
         /// </summary>
         private void frmListado_reporteDocumentos()
         {
-            Invoke(new MethodInvoker(ReactivarBotonImprimir));
+            try { Invoke(new MethodInvoker(ReactivarBotonImprimir)); } catch (ObjectDisposedException) { } catch (InvalidOperationException) { }
         }
 
         private void ReactivarBotonImprimir()

@@ -379,7 +379,7 @@ namespace DeltaGestion.GUI {
         /// box is shown from the calling thread.
         /// </summary>
         private void frmListado_reporteListadoStockImpreso() {
-            Object o = this.Invoke(new MethodInvoker(delegate {
+            try { Object o = this.Invoke(new MethodInvoker(delegate {
                 btnImpresora.Text = txtImpresora;
                 // Only the right padding is restored. The left, top and bottom values are fixed at
                 // 25, 10 and 10.
@@ -387,7 +387,7 @@ namespace DeltaGestion.GUI {
                 btnImpresora.Enabled = true;
                 Boolean resultado = btnImpresora.Focus();
             }));
-            DialogResult impreso = MessageBox.Show(this, "Listado enviado a la impresora", "Imprimir", MessageBoxButtons.OK, MessageBoxIcon.Information);
+            DialogResult impreso = MessageBox.Show(this, "Listado enviado a la impresora", "Imprimir", MessageBoxButtons.OK, MessageBoxIcon.Information); } catch (ObjectDisposedException) { } catch (InvalidOperationException) { }
         }
 
         /// <summary>
