@@ -181,6 +181,8 @@ namespace DeltaGestion.GUI {
       /// </summary>
       /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
       protected override void Dispose(bool disposing) {
+        if (disposing)
+          DatosGenerales.mainPrincipal.estadoSesionUsuario -= new frmMain._estadoSesionUsuario(MainPrincipal_estadoSesionUsuario);
         if (disposing && (components != null)) {
           components.Dispose();
         }
