@@ -65,6 +65,14 @@ namespace DeltaGestion.GUI
             InstanceHolder822.Invoke(this);
         }
 
+        /// <summary>
+        /// Callers close this dialog without disposing it, so the session handler is removed on close.
+        /// </summary>
+        public override void DoExit()
+        {
+            DatosGenerales.mainPrincipal.estadoSesionUsuario -= MainPrincipal_estadoSesionUsuario;
+        }
+
         protected override void Dispose(bool disposing)
         {
             if (disposing)

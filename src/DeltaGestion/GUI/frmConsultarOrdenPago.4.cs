@@ -159,6 +159,14 @@ namespace DeltaGestion.GUI
         }
 
         /// <summary>
+        /// Callers close this dialog without disposing it, so the session handler is removed on close.
+        /// </summary>
+        public override void DoExit()
+        {
+            DatosGenerales.mainPrincipal.estadoSesionUsuario -= new frmMain._estadoSesionUsuario(MainPrincipal_estadoSesionUsuario);
+        }
+
+        /// <summary>
         /// Clean up any resources being used.
         /// </summary>
         /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>

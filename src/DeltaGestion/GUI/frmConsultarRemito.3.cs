@@ -153,6 +153,14 @@ namespace DeltaGestion.GUI
             this.Close();
         }
 
+        /// <summary>
+        /// Callers close this dialog without disposing it, so the session handler is removed on close.
+        /// </summary>
+        public override void DoExit()
+        {
+            DatosGenerales.mainPrincipal.estadoSesionUsuario -= new frmMain._estadoSesionUsuario(MainPrincipal_estadoSesionUsuario);
+        }
+
         protected override void Dispose(bool disposing)
         {
             if (disposing)

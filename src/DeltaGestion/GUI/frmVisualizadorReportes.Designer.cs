@@ -2,6 +2,14 @@ namespace DeltaGestion.GUI
 {
     partial class frmVisualizadorReportes
     {
+        /// <summary>
+        /// Callers close a viewer shown with ShowDialog without disposing it, so the session handler is removed on close.
+        /// </summary>
+        public override void DoExit()
+        {
+            DatosGenerales.mainPrincipal.estadoSesionUsuario -= MainPrincipal_estadoSesionUsuario;
+        }
+
         protected override void Dispose(bool disposing)
         {
             if (disposing)

@@ -105,9 +105,9 @@ namespace DeltaGestion.GUI
         #region "Constructor"
         public frmVisualizadorReportes()
             {
-            // The form subscribes to the main window's session event here and nothing shown
-            // unsubscribes, so the main window keeps a reference to every viewer created until
-            // DisposeAndClose runs.
+            // The form subscribes to the main window's session event here; DoExit (on close) and
+            // Dispose unsubscribe. A viewer only printed or saved as PDF, never shown nor
+            // disposed, stays referenced by the main window.
             DatosGenerales.mainPrincipal.estadoSesionUsuario += MainPrincipal_estadoSesionUsuario;
 
             //Al terminar de cargar el reporte en el Internal Load, se lanza el evento de reporteCargado, que esta suscrito en el form que necesite realizar
