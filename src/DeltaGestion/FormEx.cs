@@ -41,6 +41,21 @@ namespace DeltaGestion {
         public virtual void DoExit() {
         }
 
+        /// <summary>
+        /// Runs accion on the UI thread for a worker (print) thread. Once the user has closed the
+        /// form there is nothing left to update, and Invoke would throw on the worker thread and
+        /// end the process, so nothing is done.
+        /// </summary>
+        protected void InvokeSiAbierto(MethodInvoker accion) {
+            if (IsDisposed || !IsHandleCreated)
+                return;
+            try {
+                Invoke(accion);
+            }
+            catch (ObjectDisposedException) { }
+            catch (InvalidOperationException) { }
+        }
+
         private static void RestablecerColor(Control control) {
             var timer = new System.Windows.Forms.Timer { Interval = 800 };
             timer.Tick += (s, e) =>

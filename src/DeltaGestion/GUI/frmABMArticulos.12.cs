@@ -15,8 +15,14 @@ namespace DeltaGestion.GUI
             // Marshals the button restore onto the UI thread, because this method runs on the
             // background print thread and controls may only be touched from the thread that
             // created them.
-            try { Invoke(new MethodInvoker(ConfigureReportButton));
-            MessageBox.Show(this, "Listado de Stock impreso correctamente", "Operación Completa", MessageBoxButtons.OK, MessageBoxIcon.Information); } catch (ObjectDisposedException) { } catch (InvalidOperationException) { }
+            // Both calls throw once the user has closed the form.
+            try
+            {
+                Invoke(new MethodInvoker(ConfigureReportButton));
+                MessageBox.Show(this, "Listado de Stock impreso correctamente", "Operación Completa", MessageBoxButtons.OK, MessageBoxIcon.Information);
+            }
+            catch (ObjectDisposedException) { }
+            catch (InvalidOperationException) { }
         }
         private frmVisualizadorReportes PrepararReporteMovientoStock()
         {

@@ -269,13 +269,13 @@ namespace DeltaGestion.GUI
                         frmVisualizadorReportes reporte = PrepararReporteCuentaCorriente(entidad, this.chkExportarTodos.Checked, this.chkCualquierFecha.Checked, this.dtpDesde.Value.Date, this.dtpHasta.Value.Date);
                         if (reporte == null || !reporte.ContieneRegistros)
                         {
-                            try { Invoke((MethodInvoker) delegate {
+                            InvokeSiAbierto(delegate {
                                 btnImpresora.Text = txtImpresora;
                                 // The restore sets the top and bottom padding to 10 and puts back
                                 // the saved right padding.
                                 btnImpresora.Padding = new Padding(5, 10, paddingImpresora, 10);
                                 btnImpresora.Enabled = true;
-                            }); } catch (ObjectDisposedException) { } catch (InvalidOperationException) { }
+                            });
                             DialogResult frmImpresoraResultado1 = MessageBox.Show("No se han encontrado registros con los filtros especificados.", "Atención", MessageBoxButtons.OK, MessageBoxIcon.Information); return;
                         }
                             // The handler restores the button and confirms the print. It is
@@ -294,12 +294,12 @@ namespace DeltaGestion.GUI
 		
 		private void frmListado_reporteCuentaCorrienteImpreso()
 		{
-			try { Invoke((MethodInvoker) delegate {					
+			InvokeSiAbierto(delegate {					
 				btnImpresora.Text = txtImpresora;
 				btnImpresora.Padding = new Padding(5, 10, paddingImpresora, 10);
 				btnImpresora.Enabled = true;
 				btnImpresora.Focus();
-			}); } catch (ObjectDisposedException) { } catch (InvalidOperationException) { }
+			});
 			DialogResult t = MessageBox.Show("El reporte se ha impreso correctamente.", "Impresión exitosa", MessageBoxButtons.OK, MessageBoxIcon.Information);
 		}
 

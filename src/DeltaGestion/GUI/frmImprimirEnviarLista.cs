@@ -459,12 +459,12 @@ namespace DeltaGestion.GUI
 
                     if (frm == null || !(frm.ContieneRegistros))
                     {
-                        try { this.Invoke((MethodInvoker)delegate ()
+                        InvokeSiAbierto(delegate ()
                         {
                             this.btnImpresora.Text = this.txtImpresora;
                             this.btnImpresora.Padding = new Padding(7, 10, this.paddingImpresora, 7);
                             this.btnImpresora.Enabled = true;
-                        }); } catch (ObjectDisposedException) { } catch (InvalidOperationException) { }
+                        });
                         dr = MessageBox.Show("La Lista de Precios seleccionada no tiene precios cargados, no se puede mostrar.", "ListaPrecios", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         return;
                     }
@@ -488,13 +488,13 @@ namespace DeltaGestion.GUI
         /// </summary>
         private void frmListado_reporteListaPreciosImpreso()
         {
-            try { this.Invoke((MethodInvoker)delegate ()
+            InvokeSiAbierto(delegate ()
             {
                 this.btnImpresora.Text = this.txtImpresora;
                 this.btnImpresora.Padding = new Padding(7, 10, this.paddingImpresora, 7);
                 this.btnImpresora.Enabled = true;
                 bool i = this.btnImpresora.Focus();
-            }); } catch (ObjectDisposedException) { } catch (InvalidOperationException) { }
+            });
 
             DialogResult dr = MessageBox.Show("Documento enviado a imprimir", "Correcto", MessageBoxButtons.OK, MessageBoxIcon.Information);
         }

@@ -180,12 +180,17 @@ namespace DeltaGestion.GUI
         private void frmListado_reporteImpreso()
         {
             //Aviso al usuario que el reporte fué impreso, ejecuto un BeginInvoke para que llame al método en el thread de la interfaz
-            try { var sincronizador = this.BeginInvoke(new MethodInvoker(() =>
+            try
             {
-                this.btnImprimirListado.Text = this.txtImprimirListado;
-                this.btnImprimirListado.Padding = new Padding(this.paddingImprimirListado);
-                this.btnImprimirListado.Enabled = true;
-            })); } catch (ObjectDisposedException) { } catch (InvalidOperationException) { }
+                var sincronizador = this.BeginInvoke(new MethodInvoker(() =>
+                {
+                    this.btnImprimirListado.Text = this.txtImprimirListado;
+                    this.btnImprimirListado.Padding = new Padding(this.paddingImprimirListado);
+                    this.btnImprimirListado.Enabled = true;
+                }));
+            }
+            catch (ObjectDisposedException) { }
+            catch (InvalidOperationException) { }
         }
 
         /// <summary>

@@ -428,22 +428,13 @@ namespace DeltaGestion.GUI
         private void frmListado_reporteDocumentos()
         {
             // delegado
-            try
+            InvokeSiAbierto(delegate
             {
-                object o = this.Invoke(new MethodInvoker(delegate
-                {
-                    btnImprimirListadoDocumentos.Text = txtImprimirDocumentos;
-                    btnImprimirListadoDocumentos.Padding = new Padding(Constant.VALOR_CERO_INT32, Constant.VALOR_CERO_INT32, paddingImprimirDocumentos, Constant.VALOR_CERO_INT32);
-                    btnImprimirListadoDocumentos.AutoSize = false;
-                    bool foco = btnImprimirListadoDocumentos.Focus();
-                }));
-            }
-            catch (ObjectDisposedException)
-            {
-            }
-            catch (InvalidOperationException)
-            {
-            }
+                btnImprimirListadoDocumentos.Text = txtImprimirDocumentos;
+                btnImprimirListadoDocumentos.Padding = new Padding(Constant.VALOR_CERO_INT32, Constant.VALOR_CERO_INT32, paddingImprimirDocumentos, Constant.VALOR_CERO_INT32);
+                btnImprimirListadoDocumentos.AutoSize = false;
+                bool foco = btnImprimirListadoDocumentos.Focus();
+            });
         }
 
         private void dgvDocumentos_DoubleClick(object sender, EventArgs e)

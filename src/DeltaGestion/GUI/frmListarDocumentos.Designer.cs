@@ -598,7 +598,7 @@ namespace DeltaGestion.GUI
 
         private void frmListado_reporteDocumentos()
         {
-            try { this.Invoke((MethodInvoker)this.RestaurarBotonImprimir); } catch (ObjectDisposedException) { } catch (InvalidOperationException) { }
+            InvokeSiAbierto(this.RestaurarBotonImprimir);
         }
 
         private void dgvDocumentos_DoubleClick(object sender, EventArgs e)

@@ -537,7 +537,7 @@ namespace DeltaGestion.GUI
         /// </summary>
         private void frmListado_reporteDocumentos()
         {
-            try { Invoke(new MethodInvoker(ReactivarBotonImprimir)); } catch (ObjectDisposedException) { } catch (InvalidOperationException) { }
+            InvokeSiAbierto(ReactivarBotonImprimir);
         }
 
         private void ReactivarBotonImprimir()

@@ -445,7 +445,7 @@ namespace DeltaGestion.GUI
         {
             // reporteImpreso is raised on the print thread, so the button is restored by
             // marshalling back to the UI thread.
-            try { object resultado = this.Invoke(new MethodInvoker(listado_reporteDocumentos)); } catch (ObjectDisposedException) { } catch (InvalidOperationException) { }
+            InvokeSiAbierto(listado_reporteDocumentos);
         }
         private void listado_reporteDocumentos()
         {

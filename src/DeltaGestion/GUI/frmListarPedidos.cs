@@ -354,19 +354,12 @@ namespace DeltaGestion.GUI {
         private void frmListado_reportePedidos()
         {
             // If the form was closed while printing, there is no button left to restore.
-            if (this.IsDisposed || !this.IsHandleCreated)
-                return;
-            try
-            {
-                this.Invoke((MethodInvoker)delegate {
-                    btnImprimirListadoPedidos.Text = txtImprimirPedidos;
-                    btnImprimirListadoPedidos.Padding = new Padding(0, 0, paddingImprimirPedidos, 0);
-                    btnImprimirListadoPedidos.Enabled = true;
-                    btnImprimirListadoPedidos.Focus();
-                });
-            }
-            catch (ObjectDisposedException) { }
-            catch (InvalidOperationException) { }
+            InvokeSiAbierto(delegate {
+                btnImprimirListadoPedidos.Text = txtImprimirPedidos;
+                btnImprimirListadoPedidos.Padding = new Padding(0, 0, paddingImprimirPedidos, 0);
+                btnImprimirListadoPedidos.Enabled = true;
+                btnImprimirListadoPedidos.Focus();
+            });
         }
         #endregion
 

@@ -155,7 +155,7 @@ namespace DeltaGestion.GUI
                     {
                         string file = "";
                         frmVisualizadorReportes.generarPDFautomatico("Documentos", file);
-                        try { this.Invoke(new MethodInvoker(ConfigureButton)); } catch (ObjectDisposedException) { } catch (InvalidOperationException) { }
+                        InvokeSiAbierto(ConfigureButton);
                     }
                     else
                     {
@@ -225,7 +225,7 @@ namespace DeltaGestion.GUI
         {
             // Invoke runs ConfigureButton on the UI thread and blocks the caller until it
             // finishes.
-            try { object resultado = this.Invoke(new MethodInvoker(ConfigureButton)); } catch (ObjectDisposedException) { } catch (InvalidOperationException) { }
+            InvokeSiAbierto(ConfigureButton);
         }
     }
 }

@@ -510,20 +510,13 @@ namespace DeltaGestion.GUI
         /// </summary>
         private void frmListado_reporteRecibosImpreso()
         {
-            if (this.IsDisposed || !this.IsHandleCreated)
-                return;
-            try
+            InvokeSiAbierto(() =>
             {
-                Object m = this.Invoke(new MethodInvoker(() =>
-                {
-                    btnImprimirRecibos.Text = txtImprimirRecibos;
-                    btnImprimirRecibos.Padding = new Padding(3, 0, paddingImprimirRecibos, 0);
-                    btnImprimirRecibos.Enabled = true;
-                    btnImprimirRecibos.Focus();
-                }));
-            }
-            catch (ObjectDisposedException) { }
-            catch (InvalidOperationException) { }
+                btnImprimirRecibos.Text = txtImprimirRecibos;
+                btnImprimirRecibos.Padding = new Padding(3, 0, paddingImprimirRecibos, 0);
+                btnImprimirRecibos.Enabled = true;
+                btnImprimirRecibos.Focus();
+            });
         }
 
         /// <summary>
@@ -611,20 +604,13 @@ namespace DeltaGestion.GUI
         /// </summary>
         private void frmListado_reporteMediosPagoImpreso()
         {
-            if (this.IsDisposed || !this.IsHandleCreated)
-                return;
-            try
+            InvokeSiAbierto(() =>
             {
-                Object m = this.Invoke(new MethodInvoker(() =>
-                {
-                    btnImprimirMediosPago.Text = txtImprimirMediosPago;
-                    btnImprimirMediosPago.Padding = new Padding(3, 0, paddingImprimirMediosPago, 0);
-                    btnImprimirMediosPago.Enabled = true;
-                    btnImprimirMediosPago.Focus();
-                }));
-            }
-            catch (ObjectDisposedException) { }
-            catch (InvalidOperationException) { }
+                btnImprimirMediosPago.Text = txtImprimirMediosPago;
+                btnImprimirMediosPago.Padding = new Padding(3, 0, paddingImprimirMediosPago, 0);
+                btnImprimirMediosPago.Enabled = true;
+                btnImprimirMediosPago.Focus();
+            });
         }
 
         /// <summary>

@@ -540,19 +540,12 @@ namespace DeltaGestion.GUI
             // This handler is raised from the printing thread, so the button is restored through
             // Invoke on the UI thread; touching it directly from the worker would cross threads.
             // If the form was closed while printing, there is no button left to restore.
-            if (this.IsDisposed || !this.IsHandleCreated)
-                return;
-            try
-            {
-                this.Invoke(new MethodInvoker(delegate {
-                    btnImprimirListadoRemitos.Text = txtImprimirDocumentos;
-                    btnImprimirListadoRemitos.Padding = new Padding(0, 0, paddingImprimirDocumentos, 0);
-                    btnImprimirListadoRemitos.Enabled = true;
-                    btnImprimirListadoRemitos.Focus();
-                }));
-            }
-            catch (ObjectDisposedException) { }
-            catch (InvalidOperationException) { }
+            InvokeSiAbierto(delegate {
+                btnImprimirListadoRemitos.Text = txtImprimirDocumentos;
+                btnImprimirListadoRemitos.Padding = new Padding(0, 0, paddingImprimirDocumentos, 0);
+                btnImprimirListadoRemitos.Enabled = true;
+                btnImprimirListadoRemitos.Focus();
+            });
         }
 
         private void dgvRemitos_KeyUp(object sender, KeyEventArgs e)

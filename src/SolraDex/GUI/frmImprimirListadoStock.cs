@@ -379,15 +379,20 @@ namespace DeltaGestion.GUI {
         /// box is shown from the calling thread.
         /// </summary>
         private void frmListado_reporteListadoStockImpreso() {
-            try { Object o = this.Invoke(new MethodInvoker(delegate {
-                btnImpresora.Text = txtImpresora;
-                // Only the right padding is restored. The left, top and bottom values are fixed at
-                // 25, 10 and 10.
-                btnImpresora.Padding = new Padding(25, 10, paddingImpresora, 10);
-                btnImpresora.Enabled = true;
-                Boolean resultado = btnImpresora.Focus();
-            }));
-            DialogResult impreso = MessageBox.Show(this, "Listado enviado a la impresora", "Imprimir", MessageBoxButtons.OK, MessageBoxIcon.Information); } catch (ObjectDisposedException) { } catch (InvalidOperationException) { }
+            // Both calls throw once the user has closed the form.
+            try {
+                Object o = this.Invoke(new MethodInvoker(delegate {
+                    btnImpresora.Text = txtImpresora;
+                    // Only the right padding is restored. The left, top and bottom values are fixed at
+                    // 25, 10 and 10.
+                    btnImpresora.Padding = new Padding(25, 10, paddingImpresora, 10);
+                    btnImpresora.Enabled = true;
+                    Boolean resultado = btnImpresora.Focus();
+                }));
+                DialogResult impreso = MessageBox.Show(this, "Listado enviado a la impresora", "Imprimir", MessageBoxButtons.OK, MessageBoxIcon.Information);
+            }
+            catch (ObjectDisposedException) { }
+            catch (InvalidOperationException) { }
         }
 
         /// <summary>

@@ -78,7 +78,7 @@ namespace DeltaGestion.GUI
             // Runs on the print thread's completion, so the button layout is restored through
             // Invoke on the UI thread; touching the button directly from the worker thread would
             // raise a cross-thread exception.
-            try { object sender = this.Invoke(new MethodInvoker(ApplyPrintButtonLayout)); } catch (ObjectDisposedException) { } catch (InvalidOperationException) { }
+            InvokeSiAbierto(ApplyPrintButtonLayout);
         }
 
         private void btnLeerMedidas_Click(object sender, EventArgs e)
