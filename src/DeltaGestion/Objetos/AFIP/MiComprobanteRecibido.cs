@@ -80,7 +80,7 @@ namespace DeltaGestion.Objetos.AFIP
       }
 
       // Prefers the entity's CUIT and falls back to the CUIT copied onto the document. That CUIT
-      // only decides the issuer document type.
+      // decides the issuer document type, and the number when the document has no CUIT.
       long cuit = 0;
       if (docu.Entidad != null)
       {
@@ -113,11 +113,11 @@ namespace DeltaGestion.Objetos.AFIP
       {
         comprobante_recibido.Tipo_Doc_Emisor = "80";
       }
-      // The number comes from Entidad_cuit alone, not from the resolved cuit above. A type "99"
-      // row can therefore carry "0" here.
-      if (docu.Entidad_cuit > 0)
+      // The number comes from Entidad_cuit, else from the resolved cuit above, and is "0" when
+      // none is known.
+      if (cuit > 0)
       {
-        comprobante_recibido.Nro_Doc_Emisor = docu.Entidad_cuit.ToString();
+        comprobante_recibido.Nro_Doc_Emisor = (docu.Entidad_cuit > 0 ? docu.Entidad_cuit : cuit).ToString();
       }
       else
       {
