@@ -77,10 +77,8 @@ namespace DeltaGestion.Objetos.AFIP {
             // A CABA register is never loaded. The method skips straight to the completion event
             // and returns 0.
             if (provincia_padron.Nombre != "CABA") {
-                // This raises the event directly, while EmitirEstado checks for null first. With
-                // no subscriber, this line throws a NullReferenceException before the file is
-                // read.
-                NuevoEstado("Comenzando verificación de archivo de padrón");
+                // This goes through EmitirEstado, which checks for a subscriber first.
+                EmitirEstado("Comenzando verificación de archivo de padrón");
                 List<string> registros_padron = new List<string>();
                 try {
                     // The whole file is read into memory so the total line count is known before
@@ -95,7 +93,7 @@ namespace DeltaGestion.Objetos.AFIP {
                 // afterwards. A failure to stop them is ignored, so the import still runs. The
                 // result of the stop call is not checked.
                 try {
-                    NuevoEstado("Detenido Monitores Servidor");
+                    EmitirEstado("Detenido Monitores Servidor");
                     Configuracion.GrabarLogSistema("Detenido Monitores Servidor", true);
                     bool detenidos = ThreadsConcurrentesNegocio.DetenerThreads(true, true, "threads_servicio");
                 } catch {
@@ -117,9 +115,7 @@ namespace DeltaGestion.Objetos.AFIP {
                         // million.
                         var porciento = Math.Round(Convert.ToDecimal(registro_actual * 100 / cantidad_registros), 2);
 
-                        // With no subscriber to NuevoEstado, this call throws inside the try
-                        // block, so every line is discarded and nothing is inserted.
-                        NuevoEstado("Total de registros a procesar en padrón " + registro_actual + "/" + cantidad_registros + ". Porcentaje: " + porciento + "%");
+                        EmitirEstado("Total de registros a procesar en padrón " + registro_actual + "/" + cantidad_registros + ". Porcentaje: " + porciento + "%");
 
                         RegistroPadron registro_padron = new RegistroPadron();
                         string[] datos;
@@ -149,9 +145,12 @@ namespace DeltaGestion.Objetos.AFIP {
                         // cleared after each batch. Clearing after the count is added keeps the
                         // returned total equal to the rows handed to InsertarRegistrosPadron.
                         if (listado_registros.Count() == 1000) {
-                            InsertarRegistrosPadron(listado_registros);
-                            cantidadRegistrosInsertados += listado_registros.Count();
-                            listado_registros.Clear();
+                            try {
+                                InsertarRegistrosPadron(listado_registros);
+                                cantidadRegistrosInsertados += listado_registros.Count();
+                            } finally {
+                                listado_registros.Clear();
+                            }
                             GC.Collect();
                         }
                     } catch {
