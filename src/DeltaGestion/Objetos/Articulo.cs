@@ -190,9 +190,8 @@ namespace DeltaGestion.Objetos
                         {
                             if (!string.IsNullOrEmpty(this.Moneda.Codigo))
                             {
-                                // Substring(0, 3) throws for currency codes shorter than three
-                                // characters.
-                                if (this.Moneda.Codigo.ToLower().Trim().Substring(0, 3) != "usd".ToLower().Trim())
+                                // Codes shorter than three characters never match "usd".
+                                if (!this.Moneda.Codigo.ToLower().Trim().StartsWith("usd".ToLower().Trim(), StringComparison.Ordinal))
                                 {
                                     _factor_cambio = this.Marca.Factor_cambio;
                                 }
