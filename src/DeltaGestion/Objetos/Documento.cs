@@ -907,6 +907,8 @@ namespace DeltaGestion.Objetos
             // recalculation happens while the CAE is zero.
             doc.Cae = 0;
             doc.Cae_barras = null;
+            doc.Cae_verificador = 0;
+            doc._cae_barras_img = null;
             doc.Cae_vto = DateTime.MinValue;
 
             //Items, Ivas, Percepciones
