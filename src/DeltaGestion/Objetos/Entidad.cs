@@ -249,7 +249,7 @@ namespace DeltaGestion.Objetos
             {
                 if (!this.ExclusionRetGanancias)
                 {
-                    return false;
+                    return true;
                 }
                 else if (this.ExclusionRetGanancias_Hasta < Configuracion.FechaActual)
                 {
