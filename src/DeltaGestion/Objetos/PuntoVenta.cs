@@ -153,10 +153,10 @@ namespace DeltaGestion.Objetos
                         // This searches the shared point-of-sale list for the first white-paper
                         // point of sale that has a printer set. If none is found, the empty own
                         // value is returned.
-                        var pventa = DatosGenerales.puntos_venta.Where(p => p.Tipo_emision == Convert.ToInt16(TipoEmision.PapelBlanco)).Where(p => (String.IsNullOrEmpty(p.Impresora_local) ? "" : p.Impresora_local) != "").FirstOrDefault();
+                        var pventa = DatosGenerales.puntos_venta.Where(p => p.Tipo_emision == Convert.ToInt16(TipoEmision.PapelBlanco)).Where(p => { p.ComprobarDatosPuntoVentaBlanco(); return (String.IsNullOrEmpty(p._impresora_local) ? "" : p._impresora_local) != ""; }).FirstOrDefault();
                         if (pventa != null)
                         {
-                            return pventa.Impresora_local;
+                            return pventa._impresora_local;
                         }
                         return _impresora_local;
                     }
@@ -209,7 +209,7 @@ namespace DeltaGestion.Objetos
                     var pventa = DatosGenerales.puntos_venta.Where(p => p.Tipo_emision == Convert.ToInt16(TipoEmision.Fiscal)).Where(p => (String.IsNullOrEmpty(p.Impresora_local) ? "" : p.Impresora_local) != "").FirstOrDefault();
                     if (pventa != null)
                     {
-                        return pventa.TamanoImpresion;
+                        return pventa._tamano_impresion;
                     }
                     return _tamano_impresion;
                 }
