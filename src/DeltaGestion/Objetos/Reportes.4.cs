@@ -235,11 +235,11 @@ namespace DeltaGestion.Objetos
 
             // The balance stored on the entity is the one computed over all documents, before any
             // trimming, so date filters never change it. It is written to storage only when it
-            // differs from the previous value and actualizaSaldoPendiente is set. The in-memory
-            // entity is updated either way.
+            // differs from the previous value, actualizaSaldoPendiente is set and no operation
+            // filter is applied. The in-memory entity is updated either way.
             saldo_anterior = entidad.Saldo;
             entidad.Saldo = saldo;
-            if (actualizaSaldoPendiente)
+            if (actualizaSaldoPendiente && tipo_operacion == DeltaGestion.Objetos.ReporteCuentaCorriente.TipoOperacion.Todas)
                 if (saldo_anterior != entidad.Saldo) EntidadNegocio.ActualizarSaldo(entidad);
 
             if (!exportarTodos)
