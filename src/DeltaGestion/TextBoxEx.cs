@@ -260,8 +260,8 @@ namespace DeltaGestion
         /// </summary>
         protected override void OnKeyDown(KeyEventArgs e)
         {
-            // KeyDown2 runs first as well. Setting Handled here keeps the base KeyDown event, and
-            // the Enter navigation in TextBoxEx_KeyDown, from running.
+            // KeyDown2 runs first as well. Setting Handled here keeps the base KeyDown event from
+            // running.
             if (this.KeyDown2 != null)
             {
                 this.KeyDown2(this, e);
@@ -312,7 +312,7 @@ namespace DeltaGestion
             // Writing base.Text inside the formatters raises TextChanged again. The second pass
             // reads this.Text, which strips the format, so the same value is formatted once more
             // and no suffix or currency symbol piles up.
-            if (base.Multiline == false)
+            if (base.Multiline == false && !this.Focused)
             {
                 if (CurrencyFormat != string.Empty)
                 {
@@ -325,8 +325,8 @@ namespace DeltaGestion
             }
         }
         /// <summary>
-        /// Evento que se dispara cuando se presiona una tecla, validaciones para saber que acciones
-        /// se realizó con la tecla "enter"
+        /// Evento que se dispara cuando se presiona una tecla; la tecla "enter" se maneja en
+        /// TextBoxEx_KeyPress
         /// </summary>
         private void TextBoxEx_KeyDown(object sender, KeyEventArgs e)
         {
@@ -364,21 +364,6 @@ namespace DeltaGestion
             {
                 this._AvoidCheck = false;
             } 
-            if (!this.DesignMode) 
-            {
-                if ((Keys)e.KeyCode == Keys.Enter)
-                {
-                    // Enter only moves on from controls that have a Name, and never from the one
-                    // marked as the last of the form.
-                    if (this.Name != "")
-                    {
-                        if (!this.LastControlForm)
-                        {
-                            SendKeys.Send(DELTA.Constante.CONTROL_CAMBIAR_TEXT);
-                        }
-                    }
-                }
-            }
         }
         /// <summary>
         /// Evento que se dispara cuando se libera una tecla, reinicia el estado de copia.
@@ -480,14 +465,17 @@ namespace DeltaGestion
                 {
                     if (value != string.Empty)
                     {
-                        // The value is parsed with the current culture's currency rules. Text such
-                        // as "-" or "abc" makes Decimal.Parse throw a FormatException, which
-                        // escapes to the caller.
-                        Decimal valorConMoneda = Decimal.Parse(value, NumberStyles.Currency);
-                        // The format string is applied with the current culture. For example,
-                        // "1234.5" with "N2" under en-US becomes "1,234.50".
-                        string conMoneda = valorConMoneda.ToString(this.CurrencyFormat);
-                        if (base.Text != conMoneda) base.Text = conMoneda;
+                        // The value is parsed with the current culture's currency rules. Text that
+                        // is not a number yet, such as "-" or "abc", is shown as typed.
+                        Decimal valorConMoneda;
+                        if (Decimal.TryParse(value, NumberStyles.Currency, CultureInfo.CurrentCulture, out valorConMoneda))
+                        {
+                            // The format string is applied with the current culture. For example,
+                            // "1234.5" with "N2" under en-US becomes "1,234.50".
+                            string conMoneda = valorConMoneda.ToString(this.CurrencyFormat);
+                            if (base.Text != conMoneda) base.Text = conMoneda;
+                        }
+                        else if (base.Text != value) base.Text = value;
                     }
                     else
                     {
@@ -554,8 +542,11 @@ namespace DeltaGestion
                     {
                         // ToString() with no format keeps the parsed scale, so "$1,234.50" comes
                         // back as "1234.50", not "1234.5".
-                        Decimal valorNumerico = Decimal.Parse(base.Text.Trim(), NumberStyles.Currency);
-                        base.Text = valorNumerico.ToString();
+                        Decimal valorNumerico;
+                        if (Decimal.TryParse(base.Text.Trim(), NumberStyles.Currency, CultureInfo.CurrentCulture, out valorNumerico))
+                        {
+                            base.Text = valorNumerico.ToString();
+                        }
                     }
                 }
             }
@@ -574,8 +565,11 @@ namespace DeltaGestion
                 {
                     if (value != string.Empty)
                     {
-                        Decimal valorNumerico = Decimal.Parse(value.Trim(), NumberStyles.Currency);
-                        value = valorNumerico.ToString();
+                        Decimal valorNumerico;
+                        if (Decimal.TryParse(value.Trim(), NumberStyles.Currency, CultureInfo.CurrentCulture, out valorNumerico))
+                        {
+                            value = valorNumerico.ToString();
+                        }
                     }
                 }
             }
