@@ -70,10 +70,10 @@ public static partial class Utils
             Configuracion.GrabarLog("Se procederá a llamar al asistente.", Configuracion.SenderLog.INICIO, GravedadLog.INFO);
             try
             {
-                // The name is passed without CarpetaSistema, so Windows finds the file through the
-                // working directory and search path. Start does not wait, so the log line below
+                // The name is passed with CarpetaSistema, so the file is found wherever the
+                // working directory is. Start does not wait, so the log line below
                 // runs while the assistant is still running.
-                System.Diagnostics.Process process_res_asistente = System.Diagnostics.Process.Start("Delta_Asistente.exe", argumentos);
+                System.Diagnostics.Process process_res_asistente = System.Diagnostics.Process.Start(Path.Combine(Configuracion.CarpetaSistema, "Delta_Asistente.exe"), argumentos);
                 ret = true;
                 Configuracion.GrabarLog("Ejecución del asistente finalizada.", Configuracion.SenderLog.INICIO, GravedadLog.INFO);
             }
@@ -140,9 +140,9 @@ public static partial class Utils
             Configuracion.GrabarLog("Se procederá a llamar al actualizador.", Configuracion.SenderLog.INICIO, GravedadLog.INFO);
             try
             {
-                // The bare file name is resolved the same way as for the assistant, and the call
+                // The file name is resolved the same way as for the assistant, and the call
                 // does not wait for the updater to exit.
-                System.Diagnostics.Process process_res_asistente = System.Diagnostics.Process.Start(nombre_archivo_actualizador, argumentos);
+                System.Diagnostics.Process process_res_asistente = System.Diagnostics.Process.Start(Path.Combine(Configuracion.CarpetaSistema, nombre_archivo_actualizador), argumentos);
                 ret = true;
                 Configuracion.GrabarLog("Ejecución del actualizador finalizada.", Configuracion.SenderLog.INICIO, GravedadLog.INFO);
             }
