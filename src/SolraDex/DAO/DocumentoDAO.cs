@@ -108,9 +108,9 @@ namespace DeltaGestion.DAO
         public static void BorrarRelacionDocumentoPadre(int id)
         {
             Dictionary<string, string> campos = new Dictionary<string, string>();
-            // The parent reference is set to 1 rather than cleared, so afterwards the document
-            // points at the document with id 1.
-            campos["id_documento_padre"] = "1";
+            // The parent reference is cleared by setting it to 0, so afterwards the document
+            // points at no parent.
+            campos["id_documento_padre"] = "0";
 
             Dictionary<string, string> filtro = new Dictionary<string, string>();
             filtro["id_empresa"] = Configuracion.Parametros.Id_empresa.ToString();
