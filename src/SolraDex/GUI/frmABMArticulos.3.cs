@@ -123,7 +123,8 @@ namespace DeltaGestion.GUI
 
         private void btnPrimero_Click(object sender, EventArgs e)
         {
-            NavegarArticulo(Negocio.ArticuloNegocio.Cargar.Primero);
+            if (ArticuloActual != null)
+                NavegarArticulo(Negocio.ArticuloNegocio.Cargar.Primero);
         }
 
         private void btnAnterior_Click(object sender, EventArgs e)
@@ -141,12 +142,13 @@ namespace DeltaGestion.GUI
 
         private void btnUltimo_Click(object sender, EventArgs e)
         {
-            NavegarArticulo(Negocio.ArticuloNegocio.Cargar.Ultimo);
+            if (ArticuloActual != null)
+                NavegarArticulo(Negocio.ArticuloNegocio.Cargar.Ultimo);
         }
 
         /// <summary>
-        /// Uses ArticuloActual.Id, so ArticuloActual must not be null. Anterior and Siguiente check
-        /// for this, but Primero and Ultimo do not.
+        /// Uses ArticuloActual.Id, so ArticuloActual must not be null. All navigation buttons check
+        /// for this.
         /// </summary>
         private void NavegarArticulo(Negocio.ArticuloNegocio.Cargar filtro_carga)
         {
