@@ -104,7 +104,7 @@ namespace DeltaGestion.GUI
 
                 // Several selected rows lead to the bulk path; a single row falls through to the
                 // editor.
-                if ((dgvTelefonos.CurrentRow != null || (int)dgvTelefonos.CurrentRow.Cells["id"].Value != 0) && dgvTelefonos.SelectedRows.Count > 1)
+                if ((dgvTelefonos.CurrentRow != null && (int)dgvTelefonos.CurrentRow.Cells["id"].Value != 0) && dgvTelefonos.SelectedRows.Count > 1)
                 {
                     DialogResult result1 = MessageBox.Show(ParametrosFijos.MensajeModificarDe + dgvTelefonos.SelectedRows.Count + " " + ParametrosFijos.MensajeTelefonos, ParametrosFijos.MensajeModificacionConfirma, MessageBoxButtons.YesNo, MessageBoxIcon.Warning);
                     if (result1 == DialogResult.Yes)
@@ -155,7 +155,7 @@ namespace DeltaGestion.GUI
                     }
                 }
 
-                if ((dgvTelefonos.CurrentRow != null || (int)dgvTelefonos.CurrentRow.Cells["id"].Value != 0) && dgvTelefonos.SelectedRows.Count > 1)
+                if ((dgvTelefonos.CurrentRow != null && (int)dgvTelefonos.CurrentRow.Cells["id"].Value != 0) && dgvTelefonos.SelectedRows.Count > 1)
                 {
                     // The ' ' operands are char values concatenated into the string, giving a
                     // space on each side of the count.
