@@ -107,11 +107,11 @@ namespace DeltaGestion.GUI
                 // The digit is passed on to the base handling after focus moves.
                 return base.ProcessCmdKey(ref msg, keyData);
             }
-            // Escape and Enter are swallowed whenever an accept or cancel button is set, so
-            // neither closes the dialog through the form's default button handling; Enter is
-            // handled by the KeyPress handlers of the grid and the price box instead.
+            // Escape is swallowed whenever an accept or cancel button is set, so it does not
+            // close the dialog through the form's default button handling; Enter is passed on
+            // and accepted by the grid's KeyDown handler and the price box's KeyPress handler.
             if ((this.CancelButton != null || this.AcceptButton != null) &&
-                (keyData == Keys.Escape || keyData == Keys.Enter))
+                keyData == Keys.Escape)
             {
                 return true;
             }
@@ -417,12 +417,12 @@ namespace DeltaGestion.GUI
         }
 
         /// <summary>
-        /// Up accepts the current row instead of moving. Down wraps from the last row to the first.
+        /// Up and Enter accept the current row instead of moving. Down wraps from the last row to the first.
         /// PageUp moves up one row and stays on the first row.
         /// </summary>
         private void dgvListaPrecios_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.KeyCode == Keys.Up)
+            if (e.KeyCode == Keys.Up || e.KeyCode == Keys.Enter)
             {
                 e.SuppressKeyPress = true;
                 SeleccionarLista();
