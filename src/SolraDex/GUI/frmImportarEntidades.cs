@@ -444,9 +444,9 @@ namespace DeltaGestion.GUI
                                         if (entidad.Telefonos != null && entidad.Telefonos.Count > 0)
                                         {
                                             // Duplicate check against existing phones. It compares
-                                            // stored numbers with the simplified form of the sheet
+                                            // the simplified forms of stored numbers and the sheet
                                             // value, while the phone added keeps the raw text.
-                                            if (entidad.Telefonos.Where(c => c.Numero == telefono.ConvertirEnSimple()).ToList().Count == 0)
+                                            if (entidad.Telefonos.Where(c => c.Numero.ConvertirEnSimple() == telefono.ConvertirEnSimple()).ToList().Count == 0)
                                                 entidad.Telefonos.Add(telef);
                                         }
                                         else
