@@ -158,9 +158,7 @@ namespace DeltaGestion.GUI {
         }
 
         private void dgDocumento_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e) {
-            // For these two columns, read-only cells show their raw text. Editable cells are
-            // parsed as a decimal and shown in the percentage format, and zero or unparsable
-            // values are shown blank.
+            // For these two columns, read-only and editable cells both show their raw text.
             if(dgvDocumento.Columns[e.ColumnIndex].Name == "CodigoArt" || dgvDocumento.Columns[e.ColumnIndex].Name == "CodigoBarras") {
                 DataGridViewCell C = dgvDocumento[e.ColumnIndex, e.RowIndex];
                 if(C.Value != null) {
@@ -168,14 +166,7 @@ namespace DeltaGestion.GUI {
                         e.Value = e.Value.ToString();
                     }
                     else {
-                        decimal D;
-                        decimal.TryParse(C.Value.ToString(), out D);
-                        if(D != decimal.Zero) {
-                            e.Value = D.ToString(Configuracion.FormatoPorcentual);
-                        }
-                        else {
-                            e.Value = string.Empty;
-                        }
+                        e.Value = C.Value.ToString();
                     }
                     // Set only when the cell has a value, so null cells keep the grid's default
                     // formatting.
@@ -185,11 +176,10 @@ namespace DeltaGestion.GUI {
         }
 
         private void txtCodProveedor_KeyPress(object sender, KeyPressEventArgs e) {
-            // Character 13 is Enter, which closes the form here instead of looking up the
-            // supplier.
+            // Character 13 is Enter. TextBoxEx already moves focus on, so the supplier is looked
+            // up on leave.
             if(((int)e.KeyChar) == 13) {
                 Configuracion.GrabarLogFacturador("frmNuevaCompra.txtCodProveedor.KeyPress[Enter]", false, false);
-                CerrarFormulario(false, false);
             }
         }
 
