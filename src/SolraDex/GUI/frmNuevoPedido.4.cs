@@ -13,7 +13,7 @@ namespace DeltaGestion.GUI
         private void VerificarPadronesProvincias()
         {
             // Each agent province is checked separately, so several dialogs can appear in a row
-            // and the importer may be queued more than once.
+            // and the importer is queued at most once.
             foreach (var provincia in this.provincias_agentes)
             {
                 if (!PadronIIBBNegocio.PadronVigente(ResourceStrings.GetString(34280), Configuracion.FechaActual, provincia))
@@ -46,6 +46,7 @@ namespace DeltaGestion.GUI
                         // Deferred with BeginInvoke so the importer opens after the current call
                         // stack unwinds, because AbrirImportadorPadron closes this form.
                         this.BeginInvoke(new MethodInvoker(this.AbrirImportadorPadron));
+                        return;
                     }
                 }
             }
