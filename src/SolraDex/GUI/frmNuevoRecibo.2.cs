@@ -143,38 +143,47 @@ namespace DeltaGestion.GUI
             // progress form when it finishes.
             System.Threading.Thread hilo = new System.Threading.Thread(delegate()
             {
-                ImpressionEngine.GetDefaultPrintSettings();
-                ImpressionEngine.NombreImpresoraPorDefecto = frmImpresora.impresora_seleccionada;
-
-                DocumentPrinter printer = new DocumentPrinter();
-
-                if (tamano == Objetos.PuntoVenta.TamanosImpresionElectronica.A4)
+                try
                 {
-                    printer.Print(ReciboAImprimir, ImpressionEngine.PaperSourceNames.UpperPaper, false);
+                    ImpressionEngine.GetDefaultPrintSettings();
+                    ImpressionEngine.NombreImpresoraPorDefecto = frmImpresora.impresora_seleccionada;
 
-                    // ESTO SE PONE POR UN TEMA DE PERFORMANCE AL IMPRIMIR A4
-                    if (ReciboAImprimir.Punto_venta.Tiempo_espera > 0)
+                    DocumentPrinter printer = new DocumentPrinter();
+
+                    if (tamano == Objetos.PuntoVenta.TamanosImpresionElectronica.A4)
                     {
-                        System.Threading.Thread.Sleep(ReciboAImprimir.Punto_venta.Tiempo_espera);
-                    }
-                    
-                    // A4 receipts print twice: first from the upper tray, then, after the optional
-                    // wait, a continuous copy from the lower tray.
-                    printer.PrintDocContinuo(ReciboAImprimir, ImpressionEngine.PaperSourceNames.LowerPaper, false, ReciboAImprimir.Punto_venta.Tiempo_espera);
-                }
-                else if (tamano == Objetos.PuntoVenta.TamanosImpresionElectronica.Comandera80)
-                {
-                    // The 80 mm format passes true as the third argument; every other non-A4
-                    // format passes false. Both use the point of sale's paper source.
-                    printer.Print(ReciboAImprimir, ReciboAImprimir.Punto_venta.Lugar_papel, true);
-                }
-                else
-                {
-                    printer.Print(ReciboAImprimir, ReciboAImprimir.Punto_venta.Lugar_papel, false);
-                }
+                        printer.Print(ReciboAImprimir, ImpressionEngine.PaperSourceNames.UpperPaper, false);
 
-                Utils.AsignarValor_ControlThreadSafe(btnGrabarDocumento, true);
-                frmTrabajando.Close();
+                        // ESTO SE PONE POR UN TEMA DE PERFORMANCE AL IMPRIMIR A4
+                        if (ReciboAImprimir.Punto_venta.Tiempo_espera > 0)
+                        {
+                            System.Threading.Thread.Sleep(ReciboAImprimir.Punto_venta.Tiempo_espera);
+                        }
+                    
+                        // A4 receipts print twice: first from the upper tray, then, after the optional
+                        // wait, a continuous copy from the lower tray.
+                        printer.PrintDocContinuo(ReciboAImprimir, ImpressionEngine.PaperSourceNames.LowerPaper, false, ReciboAImprimir.Punto_venta.Tiempo_espera);
+                    }
+                    else if (tamano == Objetos.PuntoVenta.TamanosImpresionElectronica.Comandera80)
+                    {
+                        // The 80 mm format passes true as the third argument; every other non-A4
+                        // format passes false. Both use the point of sale's paper source.
+                        printer.Print(ReciboAImprimir, ReciboAImprimir.Punto_venta.Lugar_papel, true);
+                    }
+                    else
+                    {
+                        printer.Print(ReciboAImprimir, ReciboAImprimir.Punto_venta.Lugar_papel, false);
+                    }
+                }
+                catch (Exception ex)
+                {
+                    InvokeSiAbierto(delegate { Utils.ShowMessage(null, "No se ha podido imprimir el recibo.<br>" + ex.Message); });
+                }
+                finally
+                {
+                    Utils.AsignarValor_ControlThreadSafe(btnGrabarDocumento, true);
+                    frmTrabajando.tareaFinalizada();
+                }
             });
 
             hilo.Start();
