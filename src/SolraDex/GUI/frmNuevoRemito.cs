@@ -320,10 +320,10 @@ namespace DeltaGestion.GUI
                         {
                             NuevoRemito.Punto_venta = new PuntoVenta(NuevoRemito.Punto_venta.Id);
 
-                            // A reloaded point of sale numbered below 1000 is treated as missing.
+                            // A reloaded point of sale numbered below 1 is treated as missing.
                             // The form then closes with cerrar_confirmado set, so closing skips
                             // the usual confirmation.
-                            if (NuevoRemito.Punto_venta.Numero < 1000)
+                            if (NuevoRemito.Punto_venta.Numero < 1)
                             {
                                 DialogResult Resultado = MessageBox.Show("Hubo un error al cargar los datos con la base de datos. El Punto de Venta no existe. Se cancelan los datos para evitar errores.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                                 cerrar_confirmado = true;
