@@ -196,14 +196,15 @@ namespace DeltaGestion.GUI
                 return;
             }
 
-            // A letter typed into an empty box opens the file browser instead of being typed.
-            // Backspace is let through unchanged, and other keys fall through with default
-            // handling.
+            // A letter typed into an empty box opens the file browser; the letter is kept only
+            // when no file is picked. Backspace is let through unchanged, and other keys fall
+            // through with default handling.
             if (char.IsLetter(e.KeyChar))
             {
                 if (this.txtRutaRespaldo.Text == string.Empty)
                 {
                     ExaminarRutaRespaldo();
+                    e.Handled = this.txtRutaRespaldo.Text != string.Empty;
                 }
             }
         }
