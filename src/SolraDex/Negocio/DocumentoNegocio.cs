@@ -241,6 +241,7 @@ namespace DeltaGestion.Negocio
             }
             catch
             {
+                throw;
             }
             return documentos;
         }
