@@ -547,8 +547,8 @@ namespace DeltaGestion.Objetos.AFIP
                 this.impresora_hasar.ImprimirAjuste("Recargo", num11, ModosDeDisplay.DisplayNo, (ModosDePrecio)modoPrecio, "", TiposDeAjustes.AjustePos);
             }
             bool hayTributos = false;
-            // A failure while printing other taxes is swallowed. Taxes printed before the failure
-            // still count, and hayTributos stays as it was at the point of failure.
+            // A failure while printing other taxes is passed on to the caller, so the document is
+            // not closed without those taxes.
             try
             {
                 if (documento.Tributos != null)
@@ -584,6 +584,7 @@ namespace DeltaGestion.Objetos.AFIP
             }
             catch
             {
+                throw;
             }
             try
             {
