@@ -852,7 +852,7 @@ namespace DeltaGestion.Objetos.AFIP
                                     {
                                         // Tributo types 1 and 3 print as global perceptions; type
                                         // 2 prints as a VAT perception with its base. Other types
-                                        // are ignored, and any error in this block is swallowed.
+                                        // are ignored, and any error in this block stops printing.
                                         switch (documento_tributo.Tipo_tributo)
                                         {
                                             case 1:
@@ -872,9 +872,9 @@ namespace DeltaGestion.Objetos.AFIP
                                 }
                             }
                         }
-                        catch
+                        catch (Exception ex)
                         {
-
+                            throw new Exception("Error al imprimir la percepción" + Environment.NewLine + Environment.NewLine + ex.Message);
                         }
                         try
                         {
@@ -951,8 +951,9 @@ namespace DeltaGestion.Objetos.AFIP
                     }
                     break;
                 default:
-                    // Document types other than invoice, notes and quote return here with the
-                    // document still open on the printer.
+                    // Document types other than invoice, notes and quote return here after the
+                    // open document is cancelled on the printer.
+                    CancelarPendientes();
                     return;
             }
             EventoEstado("Cerrando comprobante fiscal");
