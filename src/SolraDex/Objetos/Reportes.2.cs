@@ -409,7 +409,7 @@ namespace DeltaGestion.Objetos
                         bool Columna_10 = false;
                         // The rate is parsed from text such as "3.5 %". If the parse fails, the
                         // multiplier becomes 0 and the row shows zero tax.
-                        Columna_10 = decimal.TryParse(fila.Columna_4, out Total_cantidad);
+                        Columna_10 = decimal.TryParse(fila.Columna_4.Replace("%", string.Empty).Trim(), out Total_cantidad);
                         // The tax is the rate times the rounded net, divided by 100, then rounded.
                         // For example 3.5 × 10000.00 / 100 gives 350.00. The report total is the
                         // sum of these rounded row figures.
