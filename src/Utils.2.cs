@@ -313,7 +313,7 @@ public static partial class Utils
 		actualizador.CheckedSource = estadoControl;
 		ToolStrip toolStrip;
 		string tipo_control = actualizador.CheckedSource.objeto.GetType().ToString();
-		if (tipo_control.Contains("$"))
+		if (actualizador.CheckedSource.objeto is Button)
 		{
 			actualizador.button = (Button)actualizador.CheckedSource.objeto;
 			try
