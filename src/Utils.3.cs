@@ -35,7 +35,7 @@ public static partial class Utils
         {
             // Quotes in the path are stripped so the path cannot close the surrounding quotes; a
             // null path becomes an empty quoted argument.
-            string arguments = "/u /s \"" + (dllPath ?? string.Empty).Replace("\"", string.Empty) + "\"";
+            string arguments = "/s \"" + (dllPath ?? string.Empty).Replace("\"", string.Empty) + "\"";
             proc.StartInfo.CreateNoWindow = true;
             proc.StartInfo.UseShellExecute = false;
             proc.StartInfo.FileName = "Regsvr32.exe";
