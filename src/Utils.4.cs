@@ -271,13 +271,13 @@ public static partial class Utils
             return ruta;
         }
         string s = ruta;
-        int longitudPromedioNombre = s.LastIndexOf("\\");
+        int longitudPromedioNombre = s.IndexOf("\\\\");
         
         if (longitudPromedioNombre < 0)
             return string.Empty;
         
-        string res = s.Substring(0, longitudPromedioNombre + "\\".Length);
-        s = s.Remove(0, longitudPromedioNombre + "\\".Length);
+        string res = s.Substring(0, longitudPromedioNombre + "\\\\".Length);
+        s = s.Remove(0, longitudPromedioNombre + "\\\\".Length);
         longitudPromedioNombre = s.IndexOf('\\');
         
         if (longitudPromedioNombre <= 0)
