@@ -180,7 +180,7 @@ public static partial class Utils
 
         if (EsWindowsXP())
         {
-            args = String.Concat(new string[] { "firewall add allowedprogram ", ruta, " \"", nombreRegla, "\"" });
+            args = String.Concat(new string[] { "firewall add allowedprogram \"", ruta, "\" \"", nombreRegla, "\"" });
         }
 
         EjecutarNetSH(args);
