@@ -58,9 +58,9 @@ namespace DeltaGestion.Negocio
             }
             catch (Exception exc)
             {
-                // A load failure is only logged, so whatever was loaded before it still goes
-                // through the gap search, and an empty list gives no gaps.
+                // A load failure is logged and passed on, so a failed scan is not read as "no gaps".
                 Configuracion.GrabarLogError("Cargar Documentos: " + exc.Message, false);
+                throw;
             }
 
             //si la cantidad de documentos es mayor a 5, significa que hay un faltante de 
