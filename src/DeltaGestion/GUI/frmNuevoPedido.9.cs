@@ -272,7 +272,6 @@ namespace DeltaGestion.GUI
             {
                 Configuracion.GrabarLogFacturador("txtCodCliente_KeyPress()", InvokeRequired, WindowState ==
                     FormWindowState.Minimized);
-                CerrarFormulario();
             }
         }
 

@@ -109,7 +109,6 @@ namespace DeltaGestion.GUI
             if (e.KeyChar == (char)Keys.Enter)
             {
                 Configuracion.GrabarLogFacturador("Presiono Enter en txtCodCliente_KeyPress ");
-                CerrarFormulario();
             }
         }
 
