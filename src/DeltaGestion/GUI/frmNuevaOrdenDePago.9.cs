@@ -17,7 +17,7 @@ namespace DeltaGestion.GUI
         private void VerificarPadronesProvincias()
         {
             // Runs once per province in provincias_agentes; an empty list shows no warning. Each
-            // province that fails the check gets its own dialog.
+            // province that fails the check gets its own dialog until the user chooses to import.
             foreach (Provincia provincia in provincias_agentes)
             {
                 if (PadronIIBBNegocio.PadronVigente(CalculosComercial.RetIIBB, Configuracion.FechaActual, provincia) == false)
@@ -102,7 +102,7 @@ namespace DeltaGestion.GUI
                                 }
                             }                            
                         }));
-                        
+                        return;
                     }
                 }
             }

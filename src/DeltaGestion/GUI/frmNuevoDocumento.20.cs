@@ -24,8 +24,8 @@ namespace DeltaGestion.GUI
         #region Métodos privados
 
         /// <summary>
-        /// Warns once for each province in provincias_agentes whose registry is not current, and
-        /// can start an import.
+        /// Warns once for each province in provincias_agentes whose registry is not current, until
+        /// the user chooses to import; that starts the import and ends the checks.
         /// </summary>
         private void VerificarPadronesProvincias()
         {
@@ -69,6 +69,7 @@ namespace DeltaGestion.GUI
                         // loop and the current handler finish, because the import closes this
                         // form.
                         this.BeginInvoke(new MethodInvoker(ImportarPadronIIBB));
+                        return;
                     }
                 }
             }
