@@ -643,10 +643,11 @@ public static partial class Utils
         return MessageBox.Show(owner, texto, titulo, botones, icono);
     }
 
-    /// <summary>Muestra el formulario en forma modal sobre el formulario padre.</summary>
+    /// <summary>Muestra el formulario en forma modal sobre el formulario padre (un FormEx por su propio ShowDialog).</summary>
     public static DialogResult showInForm(Form formulario, Form padre)
     {
-        return formulario.ShowDialog(padre);
+        DeltaGestion.FormEx formularioEx = formulario as DeltaGestion.FormEx;
+        return formularioEx != null ? formularioEx.ShowDialog(padre) : formulario.ShowDialog(padre);
     }
 
     /// <summary>Oculta (deshabilita) o vuelve a mostrar el botón de cierre de la ventana.</summary>
