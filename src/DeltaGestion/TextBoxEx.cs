@@ -534,22 +534,8 @@ namespace DeltaGestion
         /// <returns></returns>
         public string ObtenerValorCampoMoneda()
         {
-            if (IsNumeric || IsDecimalNumeric || IsAlphaNumeric)
-            {
-                if (this.CurrencyFormat != string.Empty)
-                {
-                    if (base.Text != string.Empty)
-                    {
-                        // ToString() with no format keeps the parsed scale, so "$1,234.50" comes
-                        // back as "1234.50", not "1234.5".
-                        Decimal valorNumerico;
-                        if (Decimal.TryParse(base.Text.Trim(), NumberStyles.Currency, CultureInfo.CurrentCulture, out valorNumerico))
-                        {
-                            base.Text = valorNumerico.ToString();
-                        }
-                    }
-                }
-            }
+            string valor = ObtenerValorCampoMoneda(base.Text);
+            if (base.Text != valor) base.Text = valor;
             return base.Text;
         }
 
@@ -565,6 +551,8 @@ namespace DeltaGestion
                 {
                     if (value != string.Empty)
                     {
+                        // ToString() with no format keeps the parsed scale, so "$1,234.50" comes
+                        // back as "1234.50", not "1234.5".
                         Decimal valorNumerico;
                         if (Decimal.TryParse(value.Trim(), NumberStyles.Currency, CultureInfo.CurrentCulture, out valorNumerico))
                         {
