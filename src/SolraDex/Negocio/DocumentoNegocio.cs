@@ -208,40 +208,33 @@ namespace DeltaGestion.Negocio
             {
                 desde = new DateTime?(new DateTime(2019, 11, 1));
             }
-            try
+            // Only electronic points of sale are checked. Others are skipped.
+            List<PuntoVenta> list = (from p in DatosGenerales.puntos_venta
+                                     where p.Tipo_emision == (short)PuntoVenta.TipoEmision.Electronica
+                                     select p).ToList<PuntoVenta>();
+            // ToList never returns null, so only the Count check can skip the loop.
+            if (list != null)
             {
-                // Only electronic points of sale are checked. Others are skipped.
-                List<PuntoVenta> list = (from p in DatosGenerales.puntos_venta
-                                         where p.Tipo_emision == (short)PuntoVenta.TipoEmision.Electronica
-                                         select p).ToList<PuntoVenta>();
-                // ToList never returns null, so only the Count check can skip the loop.
-                if (list != null)
+                if (list.Count > 0)
                 {
-                    if (list.Count > 0)
+                    foreach (PuntoVenta puntoVenta in list)
                     {
-                        foreach (PuntoVenta puntoVenta in list)
-                        {
-                            // Each point of sale is checked for every type and letter-code pair
-                            // below. Letter B is checked twice, once with "1" and once with "4".
-                            documentos.AddRange(DocumentoNegocio.ObtenerDocumentosFaltantes(puntoVenta, Documento.TipoDocum.Factura, "0", desde.Value));
-                            documentos.AddRange(DocumentoNegocio.ObtenerDocumentosFaltantes(puntoVenta, Documento.TipoDocum.NotaCredito, "0", desde.Value));
-                            documentos.AddRange(DocumentoNegocio.ObtenerDocumentosFaltantes(puntoVenta, Documento.TipoDocum.NotaDebito, "0", desde.Value));
-                            documentos.AddRange(DocumentoNegocio.ObtenerDocumentosFaltantes(puntoVenta, Documento.TipoDocum.Factura, "1", desde.Value));
-                            documentos.AddRange(DocumentoNegocio.ObtenerDocumentosFaltantes(puntoVenta, Documento.TipoDocum.NotaCredito, "1", desde.Value));
-                            documentos.AddRange(DocumentoNegocio.ObtenerDocumentosFaltantes(puntoVenta, Documento.TipoDocum.NotaDebito, "1", desde.Value));
-                            documentos.AddRange(DocumentoNegocio.ObtenerDocumentosFaltantes(puntoVenta, Documento.TipoDocum.Factura, "4", desde.Value));
-                            documentos.AddRange(DocumentoNegocio.ObtenerDocumentosFaltantes(puntoVenta, Documento.TipoDocum.NotaCredito, "4", desde.Value));
-                            documentos.AddRange(DocumentoNegocio.ObtenerDocumentosFaltantes(puntoVenta, Documento.TipoDocum.NotaDebito, "4", desde.Value));
-                            documentos.AddRange(DocumentoNegocio.ObtenerDocumentosFaltantes(puntoVenta, Documento.TipoDocum.Factura, "2", desde.Value));
-                            documentos.AddRange(DocumentoNegocio.ObtenerDocumentosFaltantes(puntoVenta, Documento.TipoDocum.NotaCredito, "2", desde.Value));
-                            documentos.AddRange(DocumentoNegocio.ObtenerDocumentosFaltantes(puntoVenta, Documento.TipoDocum.NotaDebito, "2", desde.Value));
-                        }
+                        // Each point of sale is checked for every type and letter-code pair
+                        // below. Letter B is checked twice, once with "1" and once with "4".
+                        documentos.AddRange(DocumentoNegocio.ObtenerDocumentosFaltantes(puntoVenta, Documento.TipoDocum.Factura, "0", desde.Value));
+                        documentos.AddRange(DocumentoNegocio.ObtenerDocumentosFaltantes(puntoVenta, Documento.TipoDocum.NotaCredito, "0", desde.Value));
+                        documentos.AddRange(DocumentoNegocio.ObtenerDocumentosFaltantes(puntoVenta, Documento.TipoDocum.NotaDebito, "0", desde.Value));
+                        documentos.AddRange(DocumentoNegocio.ObtenerDocumentosFaltantes(puntoVenta, Documento.TipoDocum.Factura, "1", desde.Value));
+                        documentos.AddRange(DocumentoNegocio.ObtenerDocumentosFaltantes(puntoVenta, Documento.TipoDocum.NotaCredito, "1", desde.Value));
+                        documentos.AddRange(DocumentoNegocio.ObtenerDocumentosFaltantes(puntoVenta, Documento.TipoDocum.NotaDebito, "1", desde.Value));
+                        documentos.AddRange(DocumentoNegocio.ObtenerDocumentosFaltantes(puntoVenta, Documento.TipoDocum.Factura, "4", desde.Value));
+                        documentos.AddRange(DocumentoNegocio.ObtenerDocumentosFaltantes(puntoVenta, Documento.TipoDocum.NotaCredito, "4", desde.Value));
+                        documentos.AddRange(DocumentoNegocio.ObtenerDocumentosFaltantes(puntoVenta, Documento.TipoDocum.NotaDebito, "4", desde.Value));
+                        documentos.AddRange(DocumentoNegocio.ObtenerDocumentosFaltantes(puntoVenta, Documento.TipoDocum.Factura, "2", desde.Value));
+                        documentos.AddRange(DocumentoNegocio.ObtenerDocumentosFaltantes(puntoVenta, Documento.TipoDocum.NotaCredito, "2", desde.Value));
+                        documentos.AddRange(DocumentoNegocio.ObtenerDocumentosFaltantes(puntoVenta, Documento.TipoDocum.NotaDebito, "2", desde.Value));
                     }
                 }
-            }
-            catch
-            {
-                throw;
             }
             return documentos;
         }

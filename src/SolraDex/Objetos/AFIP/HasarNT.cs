@@ -549,42 +549,35 @@ namespace DeltaGestion.Objetos.AFIP
             bool hayTributos = false;
             // A failure while printing other taxes is passed on to the caller, so the document is
             // not closed without those taxes.
-            try
+            if (documento.Tributos != null)
             {
-                if (documento.Tributos != null)
+                if (documento.Tributos.Count > 0)
                 {
-                    if (documento.Tributos.Count > 0)
+                    using (List<DocumentoTributo>.Enumerator enumerator4 = documento.Tributos.GetEnumerator())
                     {
-                        using (List<DocumentoTributo>.Enumerator enumerator4 = documento.Tributos.GetEnumerator())
+                        while (enumerator4.MoveNext())
                         {
-                            while (enumerator4.MoveNext())
+                            DocumentoTributo current4 = enumerator4.Current;
+                            // Only tax types 3, 4 and 5 are printed. Any other type is skipped
+                            // in silence.
+                            switch (current4.Tipo_tributo)
                             {
-                                DocumentoTributo current4 = enumerator4.Current;
-                                // Only tax types 3, 4 and 5 are printed. Any other type is skipped
-                                // in silence.
-                                switch (current4.Tipo_tributo)
-                                {
-                                    case 3:
-                                        this.impresora_hasar.ImprimirOtrosTributos(TiposTributos.PercepcionIIBB, "Percepción " + current4.Porcentaje.ToString("0.00") + "% IIBB", (double)current4.Base, (double)current4.Valor);
-                                        hayTributos = true;
-                                        break;
-                                    case 4:
-                                        this.impresora_hasar.ImprimirOtrosTributos(TiposTributos.PercepcionIVA, "Perc. IVA 3337", (double)current4.Base, (double)current4.Valor);
-                                        hayTributos = true;
-                                        break;
-                                    case 5:
-                                        this.impresora_hasar.ImprimirOtrosTributos(TiposTributos.OtrosTributos, "Imp. direcc. desus.in.", (double)current4.Base, (double)current4.Valor);
-                                        hayTributos = true;
-                                        break;
-                                }
+                                case 3:
+                                    this.impresora_hasar.ImprimirOtrosTributos(TiposTributos.PercepcionIIBB, "Percepción " + current4.Porcentaje.ToString("0.00") + "% IIBB", (double)current4.Base, (double)current4.Valor);
+                                    hayTributos = true;
+                                    break;
+                                case 4:
+                                    this.impresora_hasar.ImprimirOtrosTributos(TiposTributos.PercepcionIVA, "Perc. IVA 3337", (double)current4.Base, (double)current4.Valor);
+                                    hayTributos = true;
+                                    break;
+                                case 5:
+                                    this.impresora_hasar.ImprimirOtrosTributos(TiposTributos.OtrosTributos, "Imp. direcc. desus.in.", (double)current4.Base, (double)current4.Valor);
+                                    hayTributos = true;
+                                    break;
                             }
                         }
                     }
                 }
-            }
-            catch
-            {
-                throw;
             }
             try
             {
