@@ -20,47 +20,47 @@ namespace DeltaGestion.GUI
          // Any pending cell edit is cancelled before the columns are rebuilt, so no half-edited
          // value is left in a cell while the grid is being set up.
          cancelarEdicion();
-         var columnas = InstanceHolder20.GetColumns(dgvDocumento);
-         InstanceHolder1122.Attach(columnas);
-         InstanceHolder01.Initialize(dgvDocumento);
+         var columnas = dgvDocumento.Columns;
+         columnas.Clear();
+         dgvDocumento.Refresh();
 
-         InstanceHolder0795.SetEnabled(dgvDocumento, IntConstants.Get(218596) != 0);
-         InstanceHolder0795.SetEnabled(dgvDocumento, IntConstants.Get(218600) != 0);
-         ComponentHolder98.SetReadOnly(dgvDocumento, IntConstants.Get(218604) != 0);
-         Holder145.SetSortable(dgvDocumento, IntConstants.Get(218608) != 0);
-         InstanceHolder1087.SetResizable(dgvDocumento, IntConstants.Get(218612) != 0);
-         StaticHolder047.SetVisible(dgvDocumento, IntConstants.Get(218616) != 0);
-         SharedHolder1362.SetAutoSizeColumnsMode(dgvDocumento, (DataGridViewAutoSizeColumnsMode)IntConstants.Get(218620));
+         dgvDocumento.Enabled = IntConstants.Get(218596) != 0;
+         dgvDocumento.Enabled = IntConstants.Get(218600) != 0;
+         dgvDocumento.AutoGenerateColumns = IntConstants.Get(218604) != 0;
+         dgvDocumento.AllowUserToResizeRows = IntConstants.Get(218608) != 0;
+         dgvDocumento.AllowUserToResizeColumns = IntConstants.Get(218612) != 0;
+         dgvDocumento.RowHeadersVisible = IntConstants.Get(218616) != 0;
+         dgvDocumento.AutoSizeColumnsMode = (DataGridViewAutoSizeColumnsMode)IntConstants.Get(218620);
 
-         // The custom back colour and alternating rows apply only when the user has turned off the
+         // The custom back colour and header visual styles apply only when the user has turned off the
          // default colours; otherwise the grid keeps its stock styling.
          if (!Configuracion.UsaColoresDefecto)
          {
-            InstanceHolder1232.SetBackColor(BranchRegistry.GetDefaultStyle(dgvDocumento), Configuracion.Colores.BackColorPrincipalGrillaFacturador);
-            ValueHolder121.SetAlternatingRows(dgvDocumento, IntConstants.Get(218624) != 0);
+            dgvDocumento.DefaultCellStyle.BackColor = Configuracion.Colores.BackColorPrincipalGrillaFacturador;
+            dgvDocumento.EnableHeadersVisualStyles = IntConstants.Get(218624) != 0;
          }
 
-         int codigo_columna = Holder100.FindColumnIndex(columnas, ResourceStrings.GetString(97406), ResourceStrings.GetString(68381));
-         int descripcion_columna = Holder100.FindColumnIndex(columnas, ResourceStrings.GetString(97419), ResourceStrings.GetString(68394));
-         int cantidad_columna = Holder100.FindColumnIndex(columnas, ResourceStrings.GetString(114251), ResourceStrings.GetString(68349));
+         int codigo_columna = columnas.Add(ResourceStrings.GetString(97406), ResourceStrings.GetString(68381));
+         int descripcion_columna = columnas.Add(ResourceStrings.GetString(97419), ResourceStrings.GetString(68394));
+         int cantidad_columna = columnas.Add(ResourceStrings.GetString(114251), ResourceStrings.GetString(68349));
 
          // Unidad de medida
-         DataGridViewComboBoxColumn combocolumna = InstanceHolder0644.CreateComboColumn();
-         InstanceHolder0624.SetDataSource(combocolumna, DatosGenerales.unidades_medida);
-         Holder137.SetHeaderText(combocolumna, ResourceStrings.GetString(163945));
-         InstanceHolder1053.SetColumnName(combocolumna, ResourceStrings.GetString(161906));
-         StaticHolder099.SetDataPropertyName(combocolumna, ResourceStrings.GetString(98083));
-         InstanceHolder0092.SetToolTipText(combocolumna, ResourceStrings.GetString(161600));
-         SharedHolder1422.BindColumnValue(combocolumna, InstanceHolder1205.ResolveType(ShortTypeHandle.GetTypeHandle()));
-         InstanceHolder08.SetFlatStyle(combocolumna, (FlatStyle)IntConstants.Get(218628));
-         // The unit-of-measure combo is matched into the column set by its column name, so the
-         // name set above must be in place before this lookup.
-         int descripcion_unidad_columna = SharedHolder1382.FindColumnByName(columnas, combocolumna);
+         DataGridViewComboBoxColumn combocolumna = new DataGridViewComboBoxColumn();
+         combocolumna.DataSource = DatosGenerales.unidades_medida;
+         combocolumna.DisplayMember = ResourceStrings.GetString(163945);
+         combocolumna.ValueMember = ResourceStrings.GetString(161906);
+         combocolumna.Name = ResourceStrings.GetString(98083);
+         combocolumna.HeaderText = ResourceStrings.GetString(161600);
+         combocolumna.ValueType = typeof(short);
+         combocolumna.FlatStyle = (FlatStyle)IntConstants.Get(218628);
+         // The unit-of-measure combo is added to the grid only once its settings above are in
+         // place.
+         int descripcion_unidad_columna = columnas.Add(combocolumna);
 
-         int importe_columna = Holder100.FindColumnIndex(columnas, ResourceStrings.GetString(120997), ResourceStrings.GetString(69597));
-         int porcentaje_columna = Holder100.FindColumnIndex(columnas, ResourceStrings.GetString(98540), ResourceStrings.GetString(267026));
+         int importe_columna = columnas.Add(ResourceStrings.GetString(120997), ResourceStrings.GetString(69597));
+         int porcentaje_columna = columnas.Add(ResourceStrings.GetString(98540), ResourceStrings.GetString(267026));
 
-         DataGridViewComboBoxColumn comboBoxIVA = InstanceHolder0644.CreateComboColumn();
+         DataGridViewComboBoxColumn comboBoxIVA = new DataGridViewComboBoxColumn();
          // When VAT cannot be itemised, the rate list is narrowed to the single zero-percent rate,
          // so the VAT column can offer nothing else. If no zero rate exists, or its Id fails the
          // threshold check, ivas_sistema stays as it was.
@@ -68,11 +68,11 @@ namespace DeltaGestion.GUI
          {
             // FirstOrDefault keeps the first zero-rate entry; if several exist, only that one is
             // kept, and if none exist the result is null and the list is left untouched.
-            IVA ivaSinDiscriminar = DatosGenerales.ivas.Where(i => ValueHolder011.IsMatch(i.Porcentaje, decimal.Zero)).FirstOrDefault();
+            IVA ivaSinDiscriminar = DatosGenerales.ivas.Where(i => i.Porcentaje == decimal.Zero).FirstOrDefault();
             if (ivaSinDiscriminar != null && ivaSinDiscriminar.Id > IntConstants.Get(218636))
             {
-               List<IVA> lista = StaticHolder033.CreateIvaList();
-               StaticHolder48.AddIva(lista, ivaSinDiscriminar);
+               List<IVA> lista = new List<IVA>();
+               lista.Add(ivaSinDiscriminar);
                // This replaces the form field itself, not just the combo source, so any later use
                // of ivas_sistema on this form sees the narrowed list.
                ivas_sistema = lista;
@@ -80,95 +80,94 @@ namespace DeltaGestion.GUI
          }
          // Bound after the narrowing step above; moving this line earlier would show the full rate
          // list even when VAT cannot be itemised.
-         InstanceHolder0624.SetDataSource(comboBoxIVA, ivas_sistema);
-         Holder137.SetHeaderText(comboBoxIVA, ResourceStrings.GetString(208937));
-         InstanceHolder1053.SetColumnName(comboBoxIVA, ResourceStrings.GetString(208937));
-         StaticHolder099.SetDataPropertyName(comboBoxIVA, ResourceStrings.GetString(98076));
-         InstanceHolder0092.SetToolTipText(comboBoxIVA, ResourceStrings.GetString(69610));
-         SharedHolder1422.BindColumnValue(comboBoxIVA, InstanceHolder1205.ResolveType(BlankValueProvider.GetTaxesList()));
+         comboBoxIVA.DataSource = ivas_sistema;
+         comboBoxIVA.DisplayMember = ResourceStrings.GetString(208937);
+         comboBoxIVA.ValueMember = ResourceStrings.GetString(208937);
+         comboBoxIVA.Name = ResourceStrings.GetString(98076);
+         comboBoxIVA.HeaderText = ResourceStrings.GetString(69610);
+         comboBoxIVA.ValueType = typeof(decimal);
          // The VAT combo uses the full percentage format, while the stored VAT rate column below
          // uses the short percentage format.
-         ComponentHolder129.SetCellFormat(StaticHolder0532.GetCellValue(comboBoxIVA), Configuracion.FormatoPorcentual);
-         InstanceHolder08.SetFlatStyle(comboBoxIVA, (FlatStyle)IntConstants.Get(218640));
+         comboBoxIVA.DefaultCellStyle.Format = Configuracion.FormatoPorcentual;
+         comboBoxIVA.FlatStyle = (FlatStyle)IntConstants.Get(218640);
 
-         // Same as the unit column: the VAT combo is found by name, so the naming step must run
-         // before this line.
-         int indice_columna_IVA = SharedHolder1382.FindColumnByName(columnas, comboBoxIVA);
+         // Same as the unit column: the VAT combo is added only once its settings are in place.
+         int indice_columna_IVA = columnas.Add(comboBoxIVA);
 
-         // The same resource string is passed as both lookup keys, unlike the main columns, which
-         // take two different keys.
-         int marca_columna = Holder100.FindColumnIndex(columnas, ResourceStrings.GetString(352189), ResourceStrings.GetString(352189));
-         InstanceHolder0723.SetCellReadOnly(TicketRegistry.GetCell(columnas, ResourceStrings.GetString(352189)), IntConstants.Get(218644) != 0);
-         SharedHolder1422.BindColumnValue(TicketRegistry.GetCell(columnas, ResourceStrings.GetString(352189)), InstanceHolder1205.ResolveType(BoolTypeAccess.GetTypeHandle()));
+         // The same resource string is passed as both name and header text, unlike the main
+         // columns, which take two different texts.
+         int marca_columna = columnas.Add(ResourceStrings.GetString(352189), ResourceStrings.GetString(352189));
+         columnas[ResourceStrings.GetString(352189)].ReadOnly = IntConstants.Get(218644) != 0;
+         columnas[ResourceStrings.GetString(352189)].ValueType = typeof(bool);
 
-         int extra_columna_1 = Holder100.FindColumnIndex(columnas, ResourceStrings.GetString(97489), ResourceStrings.GetString(97489));
-         InstanceHolder0723.SetCellReadOnly(TicketRegistry.GetCell(columnas, ResourceStrings.GetString(97489)), IntConstants.Get(218648) != 0);
-         SharedHolder1422.BindColumnValue(TicketRegistry.GetCell(columnas, ResourceStrings.GetString(97489)), InstanceHolder1205.ResolveType(BlankValueProvider.GetTaxesList()));
+         int extra_columna_1 = columnas.Add(ResourceStrings.GetString(97489), ResourceStrings.GetString(97489));
+         columnas[ResourceStrings.GetString(97489)].ReadOnly = IntConstants.Get(218648) != 0;
+         columnas[ResourceStrings.GetString(97489)].ValueType = typeof(decimal);
 
-         int extra_columna_2 = Holder100.FindColumnIndex(columnas, ResourceStrings.GetString(352236), ResourceStrings.GetString(352236));
-         InstanceHolder0723.SetCellReadOnly(TicketRegistry.GetCell(columnas, ResourceStrings.GetString(352236)), IntConstants.Get(218652) != 0);
-         SharedHolder1422.BindColumnValue(TicketRegistry.GetCell(columnas, ResourceStrings.GetString(352236)), InstanceHolder1205.ResolveType(BlankValueProvider.GetTaxesList()));
+         int extra_columna_2 = columnas.Add(ResourceStrings.GetString(352236), ResourceStrings.GetString(352236));
+         columnas[ResourceStrings.GetString(352236)].ReadOnly = IntConstants.Get(218652) != 0;
+         columnas[ResourceStrings.GetString(352236)].ValueType = typeof(decimal);
 
-         int extra_columna_3 = Holder100.FindColumnIndex(columnas, ResourceStrings.GetString(98199), ResourceStrings.GetString(98199));
-         InstanceHolder0723.SetCellReadOnly(TicketRegistry.GetCell(columnas, ResourceStrings.GetString(98199)), IntConstants.Get(218656) != 0);
-         SharedHolder1422.BindColumnValue(TicketRegistry.GetCell(columnas, ResourceStrings.GetString(98199)), InstanceHolder1205.ResolveType(BlankValueProvider.GetTaxesList()));
+         int extra_columna_3 = columnas.Add(ResourceStrings.GetString(98199), ResourceStrings.GetString(98199));
+         columnas[ResourceStrings.GetString(98199)].ReadOnly = IntConstants.Get(218656) != 0;
+         columnas[ResourceStrings.GetString(98199)].ValueType = typeof(decimal);
 
-         int total_columna = Holder100.FindColumnIndex(columnas, ResourceStrings.GetString(113487), ResourceStrings.GetString(68417));
+         int total_columna = columnas.Add(ResourceStrings.GetString(113487), ResourceStrings.GetString(68417));
          // The total column's read-only state follows the keyboard "confirm total" setting,
          // compared as 1 or 0 against a configured value, so flipping that setting changes whether
          // totals are editable.
          cambiarLecturaColumna(ResourceStrings.GetString(113487), (Configuracion.FacturadorTeclado_ConfirmarTotal ? 1 : 0) == IntConstants.Get(218660));
 
-         int pedido_columna = Holder100.FindColumnIndex(columnas, ResourceStrings.GetString(352283), ResourceStrings.GetString(352283));
-         InstanceHolder0723.SetCellReadOnly(TicketRegistry.GetCell(columnas, ResourceStrings.GetString(352283)), IntConstants.Get(218664) != 0);
+         int pedido_columna = columnas.Add(ResourceStrings.GetString(352283), ResourceStrings.GetString(352283));
+         columnas[ResourceStrings.GetString(352283)].ReadOnly = IntConstants.Get(218664) != 0;
 
-         int lista_precio_columna = Holder100.FindColumnIndex(columnas, ResourceStrings.GetString(352306), ResourceStrings.GetString(352306));
-         InstanceHolder0723.SetCellReadOnly(TicketRegistry.GetCell(columnas, ResourceStrings.GetString(352306)), IntConstants.Get(218668) != 0);
+         int lista_precio_columna = columnas.Add(ResourceStrings.GetString(352306), ResourceStrings.GetString(352306));
+         columnas[ResourceStrings.GetString(352306)].ReadOnly = IntConstants.Get(218668) != 0;
 
-         int entero_columna = Holder100.FindColumnIndex(columnas, ResourceStrings.GetString(62947), ResourceStrings.GetString(62947));
-         InstanceHolder0723.SetCellReadOnly(TicketRegistry.GetCell(columnas, ResourceStrings.GetString(62947)), IntConstants.Get(218672) != 0);
-         SharedHolder1422.BindColumnValue(TicketRegistry.GetCell(columnas, ResourceStrings.GetString(62947)), InstanceHolder1205.ResolveType(IntHandle.GetTypeHandle()));
+         int entero_columna = columnas.Add(ResourceStrings.GetString(62947), ResourceStrings.GetString(62947));
+         columnas[ResourceStrings.GetString(62947)].ReadOnly = IntConstants.Get(218672) != 0;
+         columnas[ResourceStrings.GetString(62947)].ValueType = typeof(int);
 
-         int marca_columna_2 = Holder100.FindColumnIndex(columnas, ResourceStrings.GetString(352333), ResourceStrings.GetString(352333));
-         InstanceHolder0723.SetCellReadOnly(TicketRegistry.GetCell(columnas, ResourceStrings.GetString(352333)), IntConstants.Get(218676) != 0);
-         SharedHolder1422.BindColumnValue(TicketRegistry.GetCell(columnas, ResourceStrings.GetString(352333)), InstanceHolder1205.ResolveType(BoolTypeAccess.GetTypeHandle()));
+         int marca_columna_2 = columnas.Add(ResourceStrings.GetString(352333), ResourceStrings.GetString(352333));
+         columnas[ResourceStrings.GetString(352333)].ReadOnly = IntConstants.Get(218676) != 0;
+         columnas[ResourceStrings.GetString(352333)].ValueType = typeof(bool);
 
          // Widths are set through the same name lookups as the indices above, so renaming a
          // column's resource string means changing it in both places.
-         InstanceHolder752.SetCellValue(TicketRegistry.GetCell(columnas, ResourceStrings.GetString(97406)), IntConstants.Get(218680));
-         InstanceHolder752.SetCellValue(TicketRegistry.GetCell(columnas, ResourceStrings.GetString(97419)), IntConstants.Get(218684));
-         InstanceHolder752.SetCellValue(TicketRegistry.GetCell(columnas, ResourceStrings.GetString(114251)), IntConstants.Get(218688));
-         InstanceHolder752.SetCellValue(TicketRegistry.GetCell(columnas, ResourceStrings.GetString(98083)), IntConstants.Get(218692));
-         InstanceHolder752.SetCellValue(TicketRegistry.GetCell(columnas, ResourceStrings.GetString(120997)), IntConstants.Get(218696));
-         InstanceHolder752.SetCellValue(TicketRegistry.GetCell(columnas, ResourceStrings.GetString(98540)), IntConstants.Get(218700));
-         InstanceHolder752.SetCellValue(TicketRegistry.GetCell(columnas, ResourceStrings.GetString(98076)), IntConstants.Get(218704));
-         InstanceHolder752.SetCellValue(TicketRegistry.GetCell(columnas, ResourceStrings.GetString(113487)), IntConstants.Get(218708));
+         columnas[ResourceStrings.GetString(97406)].Width = IntConstants.Get(218680);
+         columnas[ResourceStrings.GetString(97419)].Width = IntConstants.Get(218684);
+         columnas[ResourceStrings.GetString(114251)].Width = IntConstants.Get(218688);
+         columnas[ResourceStrings.GetString(98083)].Width = IntConstants.Get(218692);
+         columnas[ResourceStrings.GetString(120997)].Width = IntConstants.Get(218696);
+         columnas[ResourceStrings.GetString(98540)].Width = IntConstants.Get(218700);
+         columnas[ResourceStrings.GetString(98076)].Width = IntConstants.Get(218704);
+         columnas[ResourceStrings.GetString(113487)].Width = IntConstants.Get(218708);
 
          // Quantity, amount, percentage and total share one value type so their cells parse and
          // sort the same way.
-         SharedHolder1422.BindColumnValue(TicketRegistry.GetCell(columnas, ResourceStrings.GetString(114251)), InstanceHolder1205.ResolveType(BlankValueProvider.GetTaxesList()));
-         SharedHolder1422.BindColumnValue(TicketRegistry.GetCell(columnas, ResourceStrings.GetString(120997)), InstanceHolder1205.ResolveType(BlankValueProvider.GetTaxesList()));
-         SharedHolder1422.BindColumnValue(TicketRegistry.GetCell(columnas, ResourceStrings.GetString(98540)), InstanceHolder1205.ResolveType(BlankValueProvider.GetTaxesList()));
-         SharedHolder1422.BindColumnValue(TicketRegistry.GetCell(columnas, ResourceStrings.GetString(113487)), InstanceHolder1205.ResolveType(BlankValueProvider.GetTaxesList()));
-         SharedHolder1422.BindColumnValue(TicketRegistry.GetCell(columnas, ResourceStrings.GetString(352283)), InstanceHolder1205.ResolveType(PedidoItemHandle.GetTypeHandle()));
-         SharedHolder1422.BindColumnValue(TicketRegistry.GetCell(columnas, ResourceStrings.GetString(352306)), InstanceHolder1205.ResolveType(ListaPrecioHandle.GetTypeHandle()));
+         columnas[ResourceStrings.GetString(114251)].ValueType = typeof(decimal);
+         columnas[ResourceStrings.GetString(120997)].ValueType = typeof(decimal);
+         columnas[ResourceStrings.GetString(98540)].ValueType = typeof(decimal);
+         columnas[ResourceStrings.GetString(113487)].ValueType = typeof(decimal);
+         columnas[ResourceStrings.GetString(352283)].ValueType = typeof(PedidoItem);
+         columnas[ResourceStrings.GetString(352306)].ValueType = typeof(ListaPrecio);
 
          // Quantity, amount and total use the company number format; percentage and VAT rate use
          // the short percentage format.
-         ComponentHolder129.SetCellFormat(StaticHolder0532.GetCellValue(TicketRegistry.GetCell(columnas, ResourceStrings.GetString(114251))), Configuracion.FormatoNumericoEmpresa);
-         ComponentHolder129.SetCellFormat(StaticHolder0532.GetCellValue(TicketRegistry.GetCell(columnas, ResourceStrings.GetString(120997))), Configuracion.FormatoNumericoEmpresa);
-         ComponentHolder129.SetCellFormat(StaticHolder0532.GetCellValue(TicketRegistry.GetCell(columnas, ResourceStrings.GetString(98540))), Configuracion.FormatoPorcentualCorto);
-         ComponentHolder129.SetCellFormat(StaticHolder0532.GetCellValue(TicketRegistry.GetCell(columnas, ResourceStrings.GetString(98076))), Configuracion.FormatoPorcentualCorto);
-         ComponentHolder129.SetCellFormat(StaticHolder0532.GetCellValue(TicketRegistry.GetCell(columnas, ResourceStrings.GetString(113487))), Configuracion.FormatoNumericoEmpresa);
+         columnas[ResourceStrings.GetString(114251)].DefaultCellStyle.Format = Configuracion.FormatoNumericoEmpresa;
+         columnas[ResourceStrings.GetString(120997)].DefaultCellStyle.Format = Configuracion.FormatoNumericoEmpresa;
+         columnas[ResourceStrings.GetString(98540)].DefaultCellStyle.Format = Configuracion.FormatoPorcentualCorto;
+         columnas[ResourceStrings.GetString(98076)].DefaultCellStyle.Format = Configuracion.FormatoPorcentualCorto;
+         columnas[ResourceStrings.GetString(113487)].DefaultCellStyle.Format = Configuracion.FormatoNumericoEmpresa;
 
-         StaticHolder02.caba5105d12d52532abb9dd18e6a96bf9(StaticHolder0532.GetCellValue(TicketRegistry.GetCell(columnas, ResourceStrings.GetString(114251))), (DataGridViewContentAlignment)IntConstants.Get(218712));
-         StaticHolder02.caba5105d12d52532abb9dd18e6a96bf9(StaticHolder0532.GetCellValue(TicketRegistry.GetCell(columnas, ResourceStrings.GetString(120997))), (DataGridViewContentAlignment)IntConstants.Get(218716));
-         StaticHolder02.caba5105d12d52532abb9dd18e6a96bf9(StaticHolder0532.GetCellValue(TicketRegistry.GetCell(columnas, ResourceStrings.GetString(98540))), (DataGridViewContentAlignment)IntConstants.Get(218720));
-         StaticHolder02.caba5105d12d52532abb9dd18e6a96bf9(StaticHolder0532.GetCellValue(TicketRegistry.GetCell(columnas, ResourceStrings.GetString(98076))), (DataGridViewContentAlignment)IntConstants.Get(218724));
-         StaticHolder02.caba5105d12d52532abb9dd18e6a96bf9(StaticHolder0532.GetCellValue(TicketRegistry.GetCell(columnas, ResourceStrings.GetString(113487))), (DataGridViewContentAlignment)IntConstants.Get(218728));
+         columnas[ResourceStrings.GetString(114251)].DefaultCellStyle.Alignment = (DataGridViewContentAlignment)IntConstants.Get(218712);
+         columnas[ResourceStrings.GetString(120997)].DefaultCellStyle.Alignment = (DataGridViewContentAlignment)IntConstants.Get(218716);
+         columnas[ResourceStrings.GetString(98540)].DefaultCellStyle.Alignment = (DataGridViewContentAlignment)IntConstants.Get(218720);
+         columnas[ResourceStrings.GetString(98076)].DefaultCellStyle.Alignment = (DataGridViewContentAlignment)IntConstants.Get(218724);
+         columnas[ResourceStrings.GetString(113487)].DefaultCellStyle.Alignment = (DataGridViewContentAlignment)IntConstants.Get(218728);
 
          // Selection mode is set last, after every column has its final settings.
-         ValueHolder131.SetSelectionMode(dgvDocumento, (DataGridViewSelectionMode)IntConstants.Get(218732));
+         dgvDocumento.SelectionMode = (DataGridViewSelectionMode)IntConstants.Get(218732);
       }
    }
 }
