@@ -25,22 +25,22 @@ namespace DeltaGestion.DAO
         static TransporteDAO()
         {
             Dictionary<string, string> campos_output = new Dictionary<string, string>();
-            campos_output.Add(ResourceStrings.GetString(62947), StringHolder.Blank);
-            campos_output.Add(ResourceStrings.GetString(99038), StringHolder.Blank);
-            campos_output.Add(ResourceStrings.GetString(500926), StringHolder.Blank);
-            campos_output.Add(ResourceStrings.GetString(97406), StringHolder.Blank);
-            campos_output.Add(ResourceStrings.GetString(63699), StringHolder.Blank);
-            campos_output.Add(ResourceStrings.GetString(63735), StringHolder.Blank);
-            campos_output.Add(ResourceStrings.GetString(113160), StringHolder.Blank);
-            campos_output.Add(ResourceStrings.GetString(25580), StringHolder.Blank);
-            campos_output.Add(ResourceStrings.GetString(117601), StringHolder.Blank);
-            campos_output.Add(ResourceStrings.GetString(25599), StringHolder.Blank);
-            campos_output.Add(ResourceStrings.GetString(117618), StringHolder.Blank);
-            campos_output.Add(ResourceStrings.GetString(79298), StringHolder.Blank);
-            campos_output.Add(ResourceStrings.GetString(117627), StringHolder.Blank);
-            campos_output.Add(ResourceStrings.GetString(149886), StringHolder.Blank);
-            campos_output.Add(ResourceStrings.GetString(117642), StringHolder.Blank);
-            campos_output.Add(ResourceStrings.GetString(97818), StringHolder.Blank);
+            campos_output.Add(ResourceStrings.GetString(62947), string.Empty);
+            campos_output.Add(ResourceStrings.GetString(99038), string.Empty);
+            campos_output.Add(ResourceStrings.GetString(500926), string.Empty);
+            campos_output.Add(ResourceStrings.GetString(97406), string.Empty);
+            campos_output.Add(ResourceStrings.GetString(63699), string.Empty);
+            campos_output.Add(ResourceStrings.GetString(63735), string.Empty);
+            campos_output.Add(ResourceStrings.GetString(113160), string.Empty);
+            campos_output.Add(ResourceStrings.GetString(25580), string.Empty);
+            campos_output.Add(ResourceStrings.GetString(117601), string.Empty);
+            campos_output.Add(ResourceStrings.GetString(25599), string.Empty);
+            campos_output.Add(ResourceStrings.GetString(117618), string.Empty);
+            campos_output.Add(ResourceStrings.GetString(79298), string.Empty);
+            campos_output.Add(ResourceStrings.GetString(117627), string.Empty);
+            campos_output.Add(ResourceStrings.GetString(149886), string.Empty);
+            campos_output.Add(ResourceStrings.GetString(117642), string.Empty);
+            campos_output.Add(ResourceStrings.GetString(97818), string.Empty);
             campos_select = campos_output;
         }
         /// <summary>
@@ -104,8 +104,8 @@ namespace DeltaGestion.DAO
             Point rango_limite = new Point();
             // The range is reset before use, the same way in every method that does not take a
             // fixed row range.
-            PointResetHelper.ResetPoint(ref rango_limite);
-            return DAODB.sQuery(DAODB.ArmarQuery(DAODB.TipoQuery.Select, tabla_defecto, campos_select, campos_where, null, rango_limite, null, null, IntConstants.Get(305408) != 0, IntConstants.Get(305412) != 0, StringHolder.Blank), IntConstants.Get(305416) != 0, IntConstants.Get(305420) != 0, IntConstants.Get(305424), IntConstants.Get(305428) != 0, IntConstants.Get(305432) != 0, IntConstants.Get(305436) != 0, IntConstants.Get(305440) != 0, IntConstants.Get(305444) != 0).Tabla;
+            rango_limite = Point.Empty;
+            return DAODB.sQuery(DAODB.ArmarQuery(DAODB.TipoQuery.Select, tabla_defecto, campos_select, campos_where, null, rango_limite, null, null, IntConstants.Get(305408) != 0, IntConstants.Get(305412) != 0, string.Empty), IntConstants.Get(305416) != 0, IntConstants.Get(305420) != 0, IntConstants.Get(305424), IntConstants.Get(305428) != 0, IntConstants.Get(305432) != 0, IntConstants.Get(305436) != 0, IntConstants.Get(305440) != 0, IntConstants.Get(305444) != 0).Tabla;
         }
         public static DataTable CargarPorCodigo(string codigo)
         {
@@ -114,8 +114,8 @@ namespace DeltaGestion.DAO
             campos_where.Add(ResourceStrings.GetString(99038), emp.ToString());
             campos_where.Add(ResourceStrings.GetString(97406), codigo);
             Point rango_limite = new Point();
-            PointResetHelper.ResetPoint(ref rango_limite);
-            return DAODB.sQuery(DAODB.ArmarQuery(DAODB.TipoQuery.Select, tabla_defecto, campos_select, campos_where, null, rango_limite, null, null, IntConstants.Get(305452) != 0, IntConstants.Get(305456) != 0, StringHolder.Blank), IntConstants.Get(305460) != 0, IntConstants.Get(305464) != 0, IntConstants.Get(305468), IntConstants.Get(305472) != 0, IntConstants.Get(305476) != 0, IntConstants.Get(305480) != 0, IntConstants.Get(305484) != 0, IntConstants.Get(305488) != 0).Tabla;
+            rango_limite = Point.Empty;
+            return DAODB.sQuery(DAODB.ArmarQuery(DAODB.TipoQuery.Select, tabla_defecto, campos_select, campos_where, null, rango_limite, null, null, IntConstants.Get(305452) != 0, IntConstants.Get(305456) != 0, string.Empty), IntConstants.Get(305460) != 0, IntConstants.Get(305464) != 0, IntConstants.Get(305468), IntConstants.Get(305472) != 0, IntConstants.Get(305476) != 0, IntConstants.Get(305480) != 0, IntConstants.Get(305484) != 0, IntConstants.Get(305488) != 0).Tabla;
         }
         /// <summary>
         /// The tax number is matched as its decimal text.
@@ -127,8 +127,8 @@ namespace DeltaGestion.DAO
             campos_where.Add(ResourceStrings.GetString(99038), emp.ToString());
             campos_where.Add(ResourceStrings.GetString(63699), cuit.ToString());
             Point rango_limite = new Point();
-            PointResetHelper.ResetPoint(ref rango_limite);
-            return DAODB.sQuery(DAODB.ArmarQuery(DAODB.TipoQuery.Select, tabla_defecto, campos_select, campos_where, null, rango_limite, null, null, IntConstants.Get(305496) != 0, IntConstants.Get(305500) != 0, StringHolder.Blank), IntConstants.Get(305504) != 0, IntConstants.Get(305508) != 0, IntConstants.Get(305512), IntConstants.Get(305516) != 0, IntConstants.Get(305520) != 0, IntConstants.Get(305524) != 0, IntConstants.Get(305528) != 0, IntConstants.Get(305532) != 0).Tabla;
+            rango_limite = Point.Empty;
+            return DAODB.sQuery(DAODB.ArmarQuery(DAODB.TipoQuery.Select, tabla_defecto, campos_select, campos_where, null, rango_limite, null, null, IntConstants.Get(305496) != 0, IntConstants.Get(305500) != 0, string.Empty), IntConstants.Get(305504) != 0, IntConstants.Get(305508) != 0, IntConstants.Get(305512), IntConstants.Get(305516) != 0, IntConstants.Get(305520) != 0, IntConstants.Get(305524) != 0, IntConstants.Get(305528) != 0, IntConstants.Get(305532) != 0).Tabla;
         }
         public static DataTable CargarPorID(int id)
         {
@@ -137,8 +137,8 @@ namespace DeltaGestion.DAO
             campos_where.Add(ResourceStrings.GetString(99038), emp.ToString());
             campos_where.Add(ResourceStrings.GetString(62947), id.ToString());
             Point rango_limite = new Point();
-            PointResetHelper.ResetPoint(ref rango_limite);
-            return DAODB.sQuery(DAODB.ArmarQuery(DAODB.TipoQuery.Select, tabla_defecto, campos_select, campos_where, null, rango_limite, null, null, IntConstants.Get(305540) != 0, IntConstants.Get(305544) != 0, StringHolder.Blank), IntConstants.Get(305548) != 0, IntConstants.Get(305552) != 0, IntConstants.Get(305556), IntConstants.Get(305560) != 0, IntConstants.Get(305564) != 0, IntConstants.Get(305568) != 0, IntConstants.Get(305572) != 0, IntConstants.Get(305576) != 0).Tabla;
+            rango_limite = Point.Empty;
+            return DAODB.sQuery(DAODB.ArmarQuery(DAODB.TipoQuery.Select, tabla_defecto, campos_select, campos_where, null, rango_limite, null, null, IntConstants.Get(305540) != 0, IntConstants.Get(305544) != 0, string.Empty), IntConstants.Get(305548) != 0, IntConstants.Get(305552) != 0, IntConstants.Get(305556), IntConstants.Get(305560) != 0, IntConstants.Get(305564) != 0, IntConstants.Get(305568) != 0, IntConstants.Get(305572) != 0, IntConstants.Get(305576) != 0).Tabla;
         }
         /// <summary>
         /// Returns the next carrier of the current company relative to the given id, through a
@@ -160,7 +160,7 @@ namespace DeltaGestion.DAO
             campos_order.Add(ResourceStrings.GetString(62947), ResourceStrings.GetString(473878));
 
             Point rango_limite = new Point(IntConstants.Get(305580), IntConstants.Get(305584));
-            return DAODB.sQuery(DAODB.ArmarQuery(DAODB.TipoQuery.Select, tabla_defecto, campos_select, campos_where, campos_order, rango_limite, null, null, IntConstants.Get(305592) != 0, IntConstants.Get(305596) != 0, StringHolder.Blank), IntConstants.Get(305600) != 0, IntConstants.Get(305604) != 0, IntConstants.Get(305608), IntConstants.Get(305612) != 0, IntConstants.Get(305616) != 0, IntConstants.Get(305620) != 0, IntConstants.Get(305624) != 0, IntConstants.Get(305628) != 0).Tabla;
+            return DAODB.sQuery(DAODB.ArmarQuery(DAODB.TipoQuery.Select, tabla_defecto, campos_select, campos_where, campos_order, rango_limite, null, null, IntConstants.Get(305592) != 0, IntConstants.Get(305596) != 0, string.Empty), IntConstants.Get(305600) != 0, IntConstants.Get(305604) != 0, IntConstants.Get(305608), IntConstants.Get(305612) != 0, IntConstants.Get(305616) != 0, IntConstants.Get(305620) != 0, IntConstants.Get(305624) != 0, IntConstants.Get(305628) != 0).Tabla;
         }
         /// <summary>
         /// Returns the previous carrier of the current company relative to the given id.
@@ -180,7 +180,7 @@ namespace DeltaGestion.DAO
             campos_order.Add(ResourceStrings.GetString(62947), ResourceStrings.GetString(480932));
 
             Point rango_limite = new Point(IntConstants.Get(305632), IntConstants.Get(305636));
-            return DAODB.sQuery(DAODB.ArmarQuery(DAODB.TipoQuery.Select, tabla_defecto, campos_select, campos_where, campos_order, rango_limite, null, null, IntConstants.Get(305644) != 0, IntConstants.Get(305648) != 0, StringHolder.Blank), IntConstants.Get(305652) != 0, IntConstants.Get(305656) != 0, IntConstants.Get(305660), IntConstants.Get(305664) != 0, IntConstants.Get(305668) != 0, IntConstants.Get(305672) != 0, IntConstants.Get(305676) != 0, IntConstants.Get(305680) != 0).Tabla;
+            return DAODB.sQuery(DAODB.ArmarQuery(DAODB.TipoQuery.Select, tabla_defecto, campos_select, campos_where, campos_order, rango_limite, null, null, IntConstants.Get(305644) != 0, IntConstants.Get(305648) != 0, string.Empty), IntConstants.Get(305652) != 0, IntConstants.Get(305656) != 0, IntConstants.Get(305660), IntConstants.Get(305664) != 0, IntConstants.Get(305668) != 0, IntConstants.Get(305672) != 0, IntConstants.Get(305676) != 0, IntConstants.Get(305680) != 0).Tabla;
         }
         /// <summary>
         /// Picks the first row of the current company in the id ordering used for the forward step,
@@ -196,7 +196,7 @@ namespace DeltaGestion.DAO
             campos_order.Add(ResourceStrings.GetString(62947), ResourceStrings.GetString(473878));
 
             Point rango_limite = new Point(IntConstants.Get(305684), IntConstants.Get(305688));
-            return DAODB.sQuery(DAODB.ArmarQuery(DAODB.TipoQuery.Select, tabla_defecto, campos_select, campos_where, campos_order, rango_limite, null, null, IntConstants.Get(305696) != 0, IntConstants.Get(305700) != 0, StringHolder.Blank), IntConstants.Get(305704) != 0, IntConstants.Get(305708) != 0, IntConstants.Get(305712), IntConstants.Get(305716) != 0, IntConstants.Get(305720) != 0, IntConstants.Get(305724) != 0, IntConstants.Get(305728) != 0, IntConstants.Get(305732) != 0).Tabla;
+            return DAODB.sQuery(DAODB.ArmarQuery(DAODB.TipoQuery.Select, tabla_defecto, campos_select, campos_where, campos_order, rango_limite, null, null, IntConstants.Get(305696) != 0, IntConstants.Get(305700) != 0, string.Empty), IntConstants.Get(305704) != 0, IntConstants.Get(305708) != 0, IntConstants.Get(305712), IntConstants.Get(305716) != 0, IntConstants.Get(305720) != 0, IntConstants.Get(305724) != 0, IntConstants.Get(305728) != 0, IntConstants.Get(305732) != 0).Tabla;
         }
 
         public static DataTable CargarBusquedaRSocial(string rsocial)
@@ -210,8 +210,8 @@ namespace DeltaGestion.DAO
             // concatenates as nothing, so the condition is built around an empty search text.
             campos_where.Add(ResourceStrings.GetString(493414) + rsocial_seguro + ResourceStrings.GetString(246655), ResourceStrings.GetString(478472));
             Point rango_limite = new Point();
-            PointResetHelper.ResetPoint(ref rango_limite);
-            return DAODB.sQuery(DAODB.ArmarQuery(DAODB.TipoQuery.Select, tabla_defecto, campos_select, campos_where, null, rango_limite, null, null, IntConstants.Get(305740) != 0, IntConstants.Get(305744) != 0, StringHolder.Blank), IntConstants.Get(305748) != 0, IntConstants.Get(305752) != 0, IntConstants.Get(305756), IntConstants.Get(305760) != 0, IntConstants.Get(305764) != 0, IntConstants.Get(305768) != 0, IntConstants.Get(305772) != 0, IntConstants.Get(305776) != 0).Tabla;
+            rango_limite = Point.Empty;
+            return DAODB.sQuery(DAODB.ArmarQuery(DAODB.TipoQuery.Select, tabla_defecto, campos_select, campos_where, null, rango_limite, null, null, IntConstants.Get(305740) != 0, IntConstants.Get(305744) != 0, string.Empty), IntConstants.Get(305748) != 0, IntConstants.Get(305752) != 0, IntConstants.Get(305756), IntConstants.Get(305760) != 0, IntConstants.Get(305764) != 0, IntConstants.Get(305768) != 0, IntConstants.Get(305772) != 0, IntConstants.Get(305776) != 0).Tabla;
         }
 
         /// <summary>
@@ -227,7 +227,7 @@ namespace DeltaGestion.DAO
             Dictionary<string, string> campos_order = new Dictionary<string, string>();
             campos_order.Add(ResourceStrings.GetString(62947), ResourceStrings.GetString(480932));
             Point rango_limite = new Point(IntConstants.Get(305780), IntConstants.Get(305784));
-            return DAODB.sQuery(DAODB.ArmarQuery(DAODB.TipoQuery.Select, tabla_defecto, campos_select, campos_where, campos_order, rango_limite, null, null, IntConstants.Get(305792) != 0, IntConstants.Get(305796) != 0, StringHolder.Blank), IntConstants.Get(305800) != 0, IntConstants.Get(305804) != 0, IntConstants.Get(305808), IntConstants.Get(305812) != 0, IntConstants.Get(305816) != 0, IntConstants.Get(305820) != 0, IntConstants.Get(305824) != 0, IntConstants.Get(305828) != 0).Tabla;
+            return DAODB.sQuery(DAODB.ArmarQuery(DAODB.TipoQuery.Select, tabla_defecto, campos_select, campos_where, campos_order, rango_limite, null, null, IntConstants.Get(305792) != 0, IntConstants.Get(305796) != 0, string.Empty), IntConstants.Get(305800) != 0, IntConstants.Get(305804) != 0, IntConstants.Get(305808), IntConstants.Get(305812) != 0, IntConstants.Get(305816) != 0, IntConstants.Get(305820) != 0, IntConstants.Get(305824) != 0, IntConstants.Get(305828) != 0).Tabla;
         }
         /// <summary>
         /// Inserts the carrier and returns the value read from a fixed cell of the result,
@@ -236,8 +236,8 @@ namespace DeltaGestion.DAO
         public static int Insertar(Transporte transporte)
         {
             Point rango_limite = new Point();
-            PointResetHelper.ResetPoint(ref rango_limite);
-            return Convert.ToInt32(DAODB.sQuery(DAODB.ArmarQuery(DAODB.TipoQuery.Insert, tabla_defecto, campos_update_insert(transporte), null, null, rango_limite, null, null, IntConstants.Get(305836) != 0, IntConstants.Get(305840) != 0, StringHolder.Blank), IntConstants.Get(305844) != 0, IntConstants.Get(305848) != 0, IntConstants.Get(305852), IntConstants.Get(305856) != 0, IntConstants.Get(305860) != 0, IntConstants.Get(305864) != 0, IntConstants.Get(305868) != 0, IntConstants.Get(305872) != 0).Registro(IntConstants.Get(305876), IntConstants.Get(305880)));
+            rango_limite = Point.Empty;
+            return Convert.ToInt32(DAODB.sQuery(DAODB.ArmarQuery(DAODB.TipoQuery.Insert, tabla_defecto, campos_update_insert(transporte), null, null, rango_limite, null, null, IntConstants.Get(305836) != 0, IntConstants.Get(305840) != 0, string.Empty), IntConstants.Get(305844) != 0, IntConstants.Get(305848) != 0, IntConstants.Get(305852), IntConstants.Get(305856) != 0, IntConstants.Get(305860) != 0, IntConstants.Get(305864) != 0, IntConstants.Get(305868) != 0, IntConstants.Get(305872) != 0).Registro(IntConstants.Get(305876), IntConstants.Get(305880)));
         }
         /// <summary>
         /// Updates only the row whose id and company both match, so an id from another company
@@ -250,8 +250,8 @@ namespace DeltaGestion.DAO
             campos_where.Add(ResourceStrings.GetString(99038), id_empresa.ToString());
             campos_where.Add(ResourceStrings.GetString(62947), transporte.Id.ToString());
             Point rango_limite = new Point();
-            PointResetHelper.ResetPoint(ref rango_limite);
-            DAODB db = DAODB.sQuery(DAODB.ArmarQuery(DAODB.TipoQuery.Update, tabla_defecto, campos_update_insert(transporte), campos_where, null, rango_limite, null, null, IntConstants.Get(305888) != 0, IntConstants.Get(305892) != 0, StringHolder.Blank), IntConstants.Get(305896) != 0, IntConstants.Get(305900) != 0, IntConstants.Get(305904), IntConstants.Get(305908) != 0, IntConstants.Get(305912) != 0, IntConstants.Get(305916) != 0, IntConstants.Get(305920) != 0, IntConstants.Get(305924) != 0);
+            rango_limite = Point.Empty;
+            DAODB db = DAODB.sQuery(DAODB.ArmarQuery(DAODB.TipoQuery.Update, tabla_defecto, campos_update_insert(transporte), campos_where, null, rango_limite, null, null, IntConstants.Get(305888) != 0, IntConstants.Get(305892) != 0, string.Empty), IntConstants.Get(305896) != 0, IntConstants.Get(305900) != 0, IntConstants.Get(305904), IntConstants.Get(305908) != 0, IntConstants.Get(305912) != 0, IntConstants.Get(305916) != 0, IntConstants.Get(305920) != 0, IntConstants.Get(305924) != 0);
         }
         /// <summary>
         /// Deletes only the row whose id and company both match. The full column map is still
@@ -264,8 +264,8 @@ namespace DeltaGestion.DAO
             campos_where.Add(ResourceStrings.GetString(99038), id_empresa.ToString());
             campos_where.Add(ResourceStrings.GetString(62947), transporte.Id.ToString());
             Point rango_limite = new Point();
-            PointResetHelper.ResetPoint(ref rango_limite);
-            DAODB db = DAODB.sQuery(DAODB.ArmarQuery(DAODB.TipoQuery.Delete, tabla_defecto, campos_update_insert(transporte), campos_where, null, rango_limite, null, null, IntConstants.Get(305932) != 0, IntConstants.Get(305936) != 0, StringHolder.Blank), IntConstants.Get(305940) != 0, IntConstants.Get(305944) != 0, IntConstants.Get(305948), IntConstants.Get(305952) != 0, IntConstants.Get(305956) != 0, IntConstants.Get(305960) != 0, IntConstants.Get(305964) != 0, IntConstants.Get(305968) != 0);
+            rango_limite = Point.Empty;
+            DAODB db = DAODB.sQuery(DAODB.ArmarQuery(DAODB.TipoQuery.Delete, tabla_defecto, campos_update_insert(transporte), campos_where, null, rango_limite, null, null, IntConstants.Get(305932) != 0, IntConstants.Get(305936) != 0, string.Empty), IntConstants.Get(305940) != 0, IntConstants.Get(305944) != 0, IntConstants.Get(305948), IntConstants.Get(305952) != 0, IntConstants.Get(305956) != 0, IntConstants.Get(305960) != 0, IntConstants.Get(305964) != 0, IntConstants.Get(305968) != 0);
         }
         /// <summary>
         /// Runs a statement assembled from resource texts around the table name; unlike the other

@@ -31,7 +31,7 @@ namespace DeltaGestion.GUI
             InitializeComponent();
 
 			// This runs after InitializeComponent so that the controls it may touch already exist.
-			CommonCache.Apply(IntConstants.Get(67476) != 0);
+			Control.CheckForIllegalCrossThreadCalls = IntConstants.Get(67476) != 0;
 
 			// Inicializo la grilla de cuentas corrientes, y a los objetos DataGridView los pongo en "DoubleBuffered" (los objetos que heredan de DataGridViewExt ya estan marcados como "DoubleBuffered = true" para evitar algun problema tipo que salga la ventana en negro).
             GrillaDobleBuffer.DoubleBuffered(dgvCuentaCorriente, IntConstants.Get(67480) != 0);

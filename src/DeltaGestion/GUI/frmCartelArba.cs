@@ -26,10 +26,10 @@ namespace DeltaGestion.GUI
 
         public frmCartelArba()
         {
-            CommonCache.SetFlag(IntConstants.Get(110524) != 0);
+            Control.CheckForIllegalCrossThreadCalls = IntConstants.Get(110524) != 0;
 
             InitializeComponent();
-            InstanceHolder0533.SetFlag(this, IntConstants.Get(110528) != 0);
+            TopMost = IntConstants.Get(110528) != 0;
 
             // The handler closes this notice when the user's session ends.
             DatosGenerales.mainPrincipal.estadoSesionUsuario += MainPrincipal_estadoSesionUsuario;
@@ -56,13 +56,13 @@ namespace DeltaGestion.GUI
 
         private void btnIgnorar_Click(object sender, EventArgs e)
         {
-            InstanceHolder822.Invoke(this);
+            Close();
         }
 
         private void btnActualizar_Click(object sender, EventArgs e)
         {
             importa_padron = IntConstants.Get(110164) != 0;
-            InstanceHolder822.Invoke(this);
+            Close();
         }
 
         /// <summary>
@@ -126,7 +126,7 @@ namespace DeltaGestion.GUI
 
             // lblInconvenienteTitulo
             lblInconvenienteTitulo.Font = new Font(ResourceStrings.GetString(70570), IntConstants.FontFamilyName(110276), (FontStyle)IntConstants.Get(110280), (GraphicsUnit)IntConstants.Get(110284), (byte)IntConstants.Get(110288));
-            lblInconvenienteTitulo.ForeColor = InstanceHolder1413.GetCreditText();
+            lblInconvenienteTitulo.ForeColor = Color.DarkRed;
             lblInconvenienteTitulo.Location = new Point(IntConstants.Get(110292), IntConstants.Get(110296));
             lblInconvenienteTitulo.Name = ResourceStrings.GetString(249222);
             lblInconvenienteTitulo.Size = new Size(IntConstants.Get(110300), IntConstants.Get(110304));
@@ -144,9 +144,9 @@ namespace DeltaGestion.GUI
             lblInconvenienteDesc.TextAlign = (ContentAlignment)IntConstants.Get(110352);
 
             // btnActualizar
-            btnActualizar.BackColor = InstanceHolder1243.GetColor();
+            btnActualizar.BackColor = SystemColors.ButtonFace;
             btnActualizar.Font = new Font(ResourceStrings.GetString(70570), IntConstants.FontFamilyName(110356), (FontStyle)IntConstants.Get(110360), (GraphicsUnit)IntConstants.Get(110364), (byte)IntConstants.Get(110368));
-            btnActualizar.ForeColor = TickCache.GetColor();
+            btnActualizar.ForeColor = SystemColors.ControlText;
             btnActualizar.Location = new Point(IntConstants.Get(110372), IntConstants.Get(110376));
             btnActualizar.Name = ResourceStrings.GetString(198750);
             btnActualizar.Size = new Size(IntConstants.Get(110380), IntConstants.Get(110384));
@@ -156,9 +156,9 @@ namespace DeltaGestion.GUI
             btnActualizar.Click += new EventHandler(btnActualizar_Click);
 
             // btnIgnorar
-            btnIgnorar.BackColor = StaticHolder29.GetColor();
+            btnIgnorar.BackColor = SystemColors.ButtonFace;
             btnIgnorar.Font = new Font(ResourceStrings.GetString(70570), IntConstants.FontFamilyName(110396), (FontStyle)IntConstants.Get(110400), (GraphicsUnit)IntConstants.Get(110404), (byte)IntConstants.Get(110408));
-            btnIgnorar.ForeColor = TickCache.GetColor();
+            btnIgnorar.ForeColor = SystemColors.ControlText;
             btnIgnorar.Location = new Point(IntConstants.Get(110412), IntConstants.Get(110416));
             btnIgnorar.Name = ResourceStrings.GetString(249742);
             btnIgnorar.Size = new Size(IntConstants.Get(110420), IntConstants.Get(110424));

@@ -62,7 +62,7 @@ namespace DeltaGestion.GUI
             Configuracion.FacturadorTeclado_ConfirmarTotal = chkConfirmarMontoTotal.Checked;
             // Saving is done before Close, so the window only closes after the settings have been
             // written.
-            Configuracion.GuardarConfiguracion(IntConstants.Get(111232), StringHolder.Blank);
+            Configuracion.GuardarConfiguracion(IntConstants.Get(111232), string.Empty);
             Close();
         }
 

@@ -239,7 +239,7 @@ namespace DeltaGestion.GUI {
             this.dgvDocumentosImputados.AllowUserToDeleteRows = IntConstants.Get(112940) != 0;
             this.dgvDocumentosImputados.AllowUserToResizeColumns = IntConstants.Get(112944) != 0;
             this.dgvDocumentosImputados.AllowUserToResizeRows = IntConstants.Get(112948) != 0;
-            this.dgvDocumentosImputados.BackgroundColor = ShellHolder023.GetKey();
+            this.dgvDocumentosImputados.BackgroundColor = System.Drawing.SystemColors.Control;
             this.dgvDocumentosImputados.ColumnHeadersHeightSizeMode = (System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode)IntConstants.Get(112952);
             this.dgvDocumentosImputados.EditMode = (System.Windows.Forms.DataGridViewEditMode)IntConstants.Get(112956);
             this.dgvDocumentosImputados.Location = new System.Drawing.Point(IntConstants.Get(112960), IntConstants.Get(112964));

@@ -120,7 +120,7 @@ namespace DeltaGestion.GUI
             Configuracion.Proxy_Password = Utils.eText(txtPassword.Text);
             Configuracion.Proxy_Dominio = txtDominio.Text;
 
-            Configuracion.GuardarConfiguracion(IntConstants.Get(116404), StringHolder.Blank);
+            Configuracion.GuardarConfiguracion(IntConstants.Get(116404), "");
         }
         #endregion
 

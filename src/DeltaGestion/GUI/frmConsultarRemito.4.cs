@@ -462,7 +462,7 @@ namespace DeltaGestion.GUI
             // 
             // menuStrip1
             // 
-            this.menuStrip1.BackColor = InstanceHolder0203.GetColor();
+            this.menuStrip1.BackColor = System.Drawing.SystemColors.Control;
             this.menuStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.imputacionesToolStripMenuItem});
             this.menuStrip1.Location = new System.Drawing.Point(IntConstants.Get(130100), IntConstants.Get(130104));

@@ -60,7 +60,7 @@ namespace DeltaGestion.GUI
                 {
                     Configuracion.AsociacionImportacionProductosMonedas.Remove(str2);
                 }
-                Configuracion.GuardarConfiguracion(IntConstants.Get(143504), StringHolder.Text);
+                Configuracion.GuardarConfiguracion(IntConstants.Get(143504), null);
             }
             foreach (string str4 in Configuracion.AsociacionImportacionProductosManejoStock.Keys)
             {
@@ -181,25 +181,25 @@ namespace DeltaGestion.GUI
                 {
                     column.ToolTipText = ResourceStrings.GetString(68381);
                     column.DefaultCellStyle.Alignment = (DataGridViewContentAlignment)IntConstants.Get(143588);
-                    InstanceHolder752.SetCellValue(column, IntConstants.Get(143592));
+                    column.Width = IntConstants.Get(143592);
                 }
                 else if (name == ResourceStrings.GetString(97419))
                 {
                     column.ToolTipText = ResourceStrings.GetString(68394);
                     column.DefaultCellStyle.Alignment = (DataGridViewContentAlignment)IntConstants.Get(143596);
-                    InstanceHolder752.SetCellValue(column, IntConstants.Get(143600));
+                    column.Width = IntConstants.Get(143600);
                 }
                 else if (name == ResourceStrings.GetString(97478))
                 {
                     column.ToolTipText = ResourceStrings.GetString(69548);
                     column.DefaultCellStyle.Alignment = (DataGridViewContentAlignment)IntConstants.Get(143604);
-                    InstanceHolder752.SetCellValue(column, IntConstants.Get(143608));
+                    column.Width = IntConstants.Get(143608);
                 }
                 else if (name == ResourceStrings.GetString(97381))
                 {
                     column.ToolTipText = ResourceStrings.GetString(68874);
                     column.DefaultCellStyle.Alignment = (DataGridViewContentAlignment)IntConstants.Get(143612);
-                    InstanceHolder752.SetCellValue(column, IntConstants.Get(143616));
+                    column.Width = IntConstants.Get(143616);
                 }
                 else if (name == ResourceStrings.GetString(294054))
                 {
@@ -209,21 +209,21 @@ namespace DeltaGestion.GUI
                     // holds.
                     column.DefaultCellStyle.Format = Configuracion.FormatoNumericoEmpresa;
                     column.DefaultCellStyle.Alignment = (DataGridViewContentAlignment)IntConstants.Get(143620);
-                    InstanceHolder752.SetCellValue(column, IntConstants.Get(143624));
+                    column.Width = IntConstants.Get(143624);
                 }
                 else if (name == ResourceStrings.GetString(294095))
                 {
                     column.ToolTipText = ResourceStrings.GetString(266376);
                     column.DefaultCellStyle.Format = Configuracion.FormatoPorcentual;
                     column.DefaultCellStyle.Alignment = (DataGridViewContentAlignment)IntConstants.Get(143628);
-                    InstanceHolder752.SetCellValue(column, IntConstants.Get(143632));
+                    column.Width = IntConstants.Get(143632);
                 }
                 else if (name == ResourceStrings.GetString(294150))
                 {
                     column.ToolTipText = ResourceStrings.GetString(69516);
                     column.DefaultCellStyle.Format = Configuracion.FormatoNumericoEmpresa;
                     column.DefaultCellStyle.Alignment = (DataGridViewContentAlignment)IntConstants.Get(143636);
-                    InstanceHolder752.SetCellValue(column, IntConstants.Get(143640));
+                    column.Width = IntConstants.Get(143640);
                 }
             }
         }

@@ -1,4 +1,5 @@
 using Support;
+using System.Threading;
 using System.Windows.Forms;
 
 namespace DeltaGestion.GUI
@@ -10,18 +11,18 @@ namespace DeltaGestion.GUI
 
         void RunImport()
         {
-            ThreadSleeper.Sleep(IntConstants.Get(151784));
+            Thread.Sleep(IntConstants.Get(151784));
             Importar();
             // The import finishes before the thread is ended, so aborting it here cannot cut the
             // import short; abort happens only when the setting asks for it.
-            if (Configuracion.AbortarThreadsFinalizados) Holder81.Abort(CurrentThreadProvider.GetCurrent());
+            if (Configuracion.AbortarThreadsFinalizados) Thread.CurrentThread.Abort();
         }
 
         void ResetPreview()
         {
             // The file path is cleared together with the grid.
-            SingletonHolder41.SetText(cmbRutaArchivo, string.Empty);
-            ValueHolder124.BindDataSource(dgvPrevisualizacion, ObjectHolder.Empty2);
+            cmbRutaArchivo.Text = string.Empty;
+            dgvPrevisualizacion.DataSource = ObjectHolder.Empty2;
         }
 	}
 }

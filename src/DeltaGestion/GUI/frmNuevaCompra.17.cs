@@ -110,7 +110,7 @@ namespace DeltaGestion.GUI
             this.dgvDocumento.AllowUserToOrderColumns = IntConstants.Get(212728) != 0;
             this.dgvDocumento.AllowUserToResizeColumns = IntConstants.Get(212732) != 0;
             this.dgvDocumento.AllowUserToResizeRows = IntConstants.Get(212736) != 0;
-            this.dgvDocumento.BackgroundColor = ShellHolder023.GetKey();
+            this.dgvDocumento.BackgroundColor = System.Drawing.SystemColors.Control;
             this.dgvDocumento.ColumnHeadersHeightSizeMode = (System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode)IntConstants.Get(212740);
             this.dgvDocumento.EditMode = (System.Windows.Forms.DataGridViewEditMode)IntConstants.Get(212744);
             this.dgvDocumento.Location = new System.Drawing.Point(IntConstants.Get(212748), IntConstants.Get(212752));
@@ -162,7 +162,7 @@ namespace DeltaGestion.GUI
             // 
             // btnPercepciones
             // 
-            this.btnPercepciones.BackColor = CentralContext.GetColor();
+            this.btnPercepciones.BackColor = System.Drawing.SystemColors.ButtonFace;
             this.btnPercepciones.Font = new System.Drawing.Font(ResourceStrings.GetString(70570), IntConstants.FontFamilyName(212824), (System.Drawing.FontStyle)IntConstants.Get(212828), (System.Drawing.GraphicsUnit)IntConstants.Get(212832), (byte)IntConstants.Get(212836));
             this.btnPercepciones.Image = DeltaGestion.Properties.Resources.impuestos2_16x16;
             this.btnPercepciones.ImageAlign = (System.Drawing.ContentAlignment)IntConstants.Get(212840);
@@ -217,7 +217,7 @@ namespace DeltaGestion.GUI
             // 
             // btnImputacionContable
             // 
-            this.btnImputacionContable.BackColor = CentralContext.GetColor();
+            this.btnImputacionContable.BackColor = System.Drawing.SystemColors.ButtonFace;
             this.btnImputacionContable.Font = new System.Drawing.Font(ResourceStrings.GetString(70570), IntConstants.FontFamilyName(213020), (System.Drawing.FontStyle)IntConstants.Get(213024), (System.Drawing.GraphicsUnit)IntConstants.Get(213028), (byte)IntConstants.Get(213032));
             this.btnImputacionContable.Image = DeltaGestion.Properties.Resources.impuestos32x32;
             this.btnImputacionContable.ImageAlign = (System.Drawing.ContentAlignment)IntConstants.Get(213036);
@@ -400,7 +400,7 @@ namespace DeltaGestion.GUI
             // 
             // btnAdjuntar
             // 
-            this.btnAdjuntar.BackColor = CentralContext.GetColor();
+            this.btnAdjuntar.BackColor = System.Drawing.SystemColors.ButtonFace;
             this.btnAdjuntar.Font = new System.Drawing.Font(ResourceStrings.GetString(70570), IntConstants.FontFamilyName(213544), (System.Drawing.FontStyle)IntConstants.Get(213548), (System.Drawing.GraphicsUnit)IntConstants.Get(213552), (byte)IntConstants.Get(213556));
             this.btnAdjuntar.Image = DeltaGestion.Properties.Resources.adjuntar32x32;
             this.btnAdjuntar.Location = new System.Drawing.Point(IntConstants.Get(213560), IntConstants.Get(213564));
@@ -412,7 +412,7 @@ namespace DeltaGestion.GUI
             // 
             // btnLecturaQR
             // 
-            this.btnLecturaQR.BackColor = CentralContext.GetColor();
+            this.btnLecturaQR.BackColor = System.Drawing.SystemColors.ButtonFace;
             this.btnLecturaQR.Font = new System.Drawing.Font(ResourceStrings.GetString(70570), IntConstants.FontFamilyName(213588), (System.Drawing.FontStyle)IntConstants.Get(213592), (System.Drawing.GraphicsUnit)IntConstants.Get(213596), (byte)IntConstants.Get(213600));
             this.btnLecturaQR.Image = DeltaGestion.Properties.Resources.qr32x32;
             this.btnLecturaQR.Location = new System.Drawing.Point(IntConstants.Get(213604), IntConstants.Get(213608));
@@ -588,7 +588,7 @@ namespace DeltaGestion.GUI
             // menuStrip1
             // 
             this.menuStrip1.AllowMerge = IntConstants.Get(214276) != 0;
-            this.menuStrip1.BackColor = InstanceHolder0203.GetColor();
+            this.menuStrip1.BackColor = System.Drawing.SystemColors.Control;
             this.menuStrip1.Font = new System.Drawing.Font(ResourceStrings.GetString(270892), IntConstants.FontFamilyName(214280), (System.Drawing.FontStyle)IntConstants.Get(214284), (System.Drawing.GraphicsUnit)IntConstants.Get(214288));
             System.Windows.Forms.ToolStripItem[] menuItems = new System.Windows.Forms.ToolStripItem[IntConstants.Get(214292)];
             menuItems[IntConstants.Get(214296)] = this.menuBuscarToolStripMenuItem;
@@ -627,7 +627,7 @@ namespace DeltaGestion.GUI
             // 
             // chkPreciosIVAIncluido
             // 
-            this.chkPreciosIVAIncluido.BackColor = InstanceHolder0203.GetColor();
+            this.chkPreciosIVAIncluido.BackColor = System.Drawing.SystemColors.Control;
             this.chkPreciosIVAIncluido.Font = new System.Drawing.Font(ResourceStrings.GetString(53813), IntConstants.FontFamilyName(214372), (System.Drawing.FontStyle)IntConstants.Get(214376), (System.Drawing.GraphicsUnit)IntConstants.Get(214380), (byte)IntConstants.Get(214384));
             this.chkPreciosIVAIncluido.Location = new System.Drawing.Point(IntConstants.Get(214388), IntConstants.Get(214392));
             this.chkPreciosIVAIncluido.Margin = new System.Windows.Forms.Padding(IntConstants.Get(214396));
@@ -640,7 +640,7 @@ namespace DeltaGestion.GUI
             // 
             // btnGrabarDocumento
             // 
-            this.btnGrabarDocumento.BackColor = CentralContext.GetColor();
+            this.btnGrabarDocumento.BackColor = System.Drawing.SystemColors.ButtonFace;
             this.btnGrabarDocumento.DialogResult = (System.Windows.Forms.DialogResult)IntConstants.Get(214420);
             this.btnGrabarDocumento.Font = new System.Drawing.Font(ResourceStrings.GetString(70570), IntConstants.FontFamilyName(214424), (System.Drawing.FontStyle)IntConstants.Get(214428), (System.Drawing.GraphicsUnit)IntConstants.Get(214432), (byte)IntConstants.Get(214436));
             this.btnGrabarDocumento.Image = DeltaGestion.Properties.Resources.nueva_factura32x32;
@@ -657,7 +657,7 @@ namespace DeltaGestion.GUI
             // 
             // btnDescuento
             // 
-            this.btnDescuento.BackColor = CentralContext.GetColor();
+            this.btnDescuento.BackColor = System.Drawing.SystemColors.ButtonFace;
             this.btnDescuento.Font = new System.Drawing.Font(ResourceStrings.GetString(70570), IntConstants.FontFamilyName(214488), (System.Drawing.FontStyle)IntConstants.Get(214492), (System.Drawing.GraphicsUnit)IntConstants.Get(214496), (byte)IntConstants.Get(214500));
             this.btnDescuento.Image = DeltaGestion.Properties.Resources.descuento32x32;
             this.btnDescuento.ImageAlign = (System.Drawing.ContentAlignment)IntConstants.Get(214504);
@@ -673,7 +673,7 @@ namespace DeltaGestion.GUI
             // 
             // btnCancelar
             // 
-            this.btnCancelar.BackColor = CentralContext.GetColor();
+            this.btnCancelar.BackColor = System.Drawing.SystemColors.ButtonFace;
             this.btnCancelar.DialogResult = (System.Windows.Forms.DialogResult)IntConstants.Get(214552);
             this.btnCancelar.Font = new System.Drawing.Font(ResourceStrings.GetString(70570), IntConstants.FontFamilyName(214556), (System.Drawing.FontStyle)IntConstants.Get(214560), (System.Drawing.GraphicsUnit)IntConstants.Get(214564), (byte)IntConstants.Get(214568));
             this.btnCancelar.Image = DeltaGestion.Properties.Resources.cancelar32x32_2;
@@ -690,7 +690,7 @@ namespace DeltaGestion.GUI
             // 
             // gbxTipoProducto
             // 
-            this.gbxTipoProducto.BackColor = ShellHolder023.GetKey();
+            this.gbxTipoProducto.BackColor = System.Drawing.SystemColors.Control;
             this.gbxTipoProducto.Controls.Add(this.rdbProductoServicio);
             this.gbxTipoProducto.Controls.Add(this.rdbServicio);
             this.gbxTipoProducto.Controls.Add(this.rdbProducto);
@@ -751,9 +751,9 @@ namespace DeltaGestion.GUI
             // 
             // lblTotalPagos
             // 
-            this.lblTotalPagos.BackColor = InstanceHolder1187.GetColor();
+            this.lblTotalPagos.BackColor = System.Drawing.SystemColors.Control;
             this.lblTotalPagos.Font = new System.Drawing.Font(ResourceStrings.GetString(53813), IntConstants.FontFamilyName(214836), (System.Drawing.FontStyle)IntConstants.Get(214840), (System.Drawing.GraphicsUnit)IntConstants.Get(214844), (byte)IntConstants.Get(214848));
-            this.lblTotalPagos.ForeColor = TickCache.GetColor();
+            this.lblTotalPagos.ForeColor = System.Drawing.SystemColors.ControlText;
             this.lblTotalPagos.Location = new System.Drawing.Point(IntConstants.Get(214852), IntConstants.Get(214856));
             this.lblTotalPagos.Name = ResourceStrings.GetString(363721);
             this.lblTotalPagos.Size = new System.Drawing.Size(IntConstants.Get(214860), IntConstants.Get(214864));
@@ -764,7 +764,7 @@ namespace DeltaGestion.GUI
             // 
             // btnPago
             // 
-            this.btnPago.BackColor = CentralContext.GetColor();
+            this.btnPago.BackColor = System.Drawing.SystemColors.ButtonFace;
             this.btnPago.Font = new System.Drawing.Font(ResourceStrings.GetString(70570), IntConstants.FontFamilyName(214880), (System.Drawing.FontStyle)IntConstants.Get(214884), (System.Drawing.GraphicsUnit)IntConstants.Get(214888), (byte)IntConstants.Get(214892));
             this.btnPago.Image = DeltaGestion.Properties.Resources.pago32x32;
             this.btnPago.ImageAlign = (System.Drawing.ContentAlignment)IntConstants.Get(214896);

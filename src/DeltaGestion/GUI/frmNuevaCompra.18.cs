@@ -7,6 +7,7 @@ using DeltaGestion.Negocio;
 using System.Diagnostics;
 using DeltaGestion;
 using Support;
+using System.Threading;
 
 namespace DeltaGestion.GUI
 {
@@ -28,7 +29,7 @@ namespace DeltaGestion.GUI
         /// </summary>
         private void UpdateSaveButton()
         {
-            StaticHolder087.Focus(btnGrabarDocumento);
+            btnGrabarDocumento.Focus();
         }
 
         /// <summary>
@@ -58,13 +59,13 @@ namespace DeltaGestion.GUI
 
             internal bool MatchesCurrencyCode(Moneda m)
             {
-                return InstanceHolder101.AreEqual(m.Codigo, ResourceStrings.GetString(122745));
+                return m.Codigo == ResourceStrings.GetString(122745);
             }
 
             internal bool HasNoCbu(Cuenta c)
             {
-                // A null Cbu does not match here unless AreEqual treats null as empty.
-                return InstanceHolder1085.AreEqual(c.Cbu, string.Empty);
+                // A null Cbu does not match here.
+                return c.Cbu == string.Empty;
             }
         }
 
@@ -87,10 +88,10 @@ namespace DeltaGestion.GUI
             {
                 // Waits a fixed interval before capturing, so the screenshot is taken after the
                 // screen has settled; removing the wait may capture a stale form.
-                ThreadSleeper.Sleep(IntConstants.Get(314032));
+                Thread.Sleep(IntConstants.Get(314032));
                 DeltaFE.ReportarScreenShotErrorDocumento(Owner.NuevoDocumento, resultado.resultado);
                 DeltaWebService.RegistrarActividad(ResourceStrings.GetString(107036), ResourceStrings.GetString(330933), resultado.resultado, IntConstants.Get(314036) != 0, IntConstants.Get(314040));
-                Configuracion.GrabarLogFacturador(PagerCache.FormatText(ResourceStrings.GetString(528001), resultado.resultado), IntConstants.Get(314044) != 0, IntConstants.Get(314048) != 0);
+                Configuracion.GrabarLogFacturador(string.Format(ResourceStrings.GetString(528001), resultado.resultado), IntConstants.Get(314044) != 0, IntConstants.Get(314048) != 0);
                 // The four log files are sent one after another with the same point of sale and
                 // authorization result, so support receives every log tagged with the same error
                 // text.
@@ -120,7 +121,7 @@ namespace DeltaGestion.GUI
             {
                 if (d.Tipo_docum == docu_asociado.Tipo_docum)
                 {
-                    if (InstanceHolder101.AreEqual(d.Letra, docu_asociado.Letra))
+                    if (d.Letra == docu_asociado.Letra)
                     {
                         if (d.Punto_venta_numero == docu_asociado.Punto_venta_numero)
                         {

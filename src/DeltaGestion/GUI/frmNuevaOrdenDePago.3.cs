@@ -22,7 +22,7 @@ namespace DeltaGestion.GUI
             if (_omitir_revision_alicuota_iibb) return;
 
             esta_en_padron_iibb = IntConstants.Get(215532) != 0;
-            DecimalResetter.ResetDecimal(ref alicuota_retencion_iibb_bsas);
+            alicuota_retencion_iibb_bsas = decimal.Zero;
 
             if (provincias_agentes != null && provincias_agentes.Count() > 0)
             {
@@ -130,7 +130,7 @@ namespace DeltaGestion.GUI
             {
                 if (_p.Nombre == ResourceStrings.GetString(74178))
                 {
-                    if (!StaticHolder1462.AreEqual(alicuota_retencion_iibb_bsas, decimal.Zero))
+                    if (alicuota_retencion_iibb_bsas != decimal.Zero)
                     {
                         AplicarRetencionesARBA_Fixed(_p);
 

@@ -122,9 +122,7 @@ namespace DeltaGestion.GUI
 
 
             long cuit = NuevoRecibo.Entidad.Cuit;
-            // The CUIT is passed by reference, so FormatCuit may change the local copy; only the
-            // text it returns is shown.
-            txtCUIT.Text = Support.LongFormatter.FormatCuit(ref cuit);
+            txtCUIT.Text = cuit.ToString();
            
 
             txtRSocial.Text=NuevoRecibo.Entidad.Rsocial;

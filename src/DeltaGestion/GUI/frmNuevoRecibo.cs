@@ -86,24 +86,24 @@ namespace DeltaGestion.GUI
             InitializeComponent();
             if (Configuracion.UsaColoresDefecto == false)
             {
-                ProtectedMap.ApplyBackColor(this, Configuracion.Colores.BackColorPrincipalControles);
-                ProtectedMap.ApplyBackColor(gbxCliente, Configuracion.Colores.BackColorPrincipalControles);
-                ProtectedMap.ApplyBackColor(gbxFecha, Configuracion.Colores.BackColorPrincipalControles);
-                ProtectedMap.ApplyBackColor(gbxMediosPago, Configuracion.Colores.BackColorPrincipalControles);
-                ProtectedMap.ApplyBackColor(gbxSaldos, Configuracion.Colores.BackColorPrincipalControles);
-                ProtectedMap.ApplyBackColor(btnAgregar, Configuracion.Colores.BackColorPrincipalControles);
-                ProtectedMap.ApplyBackColor(btnEliminar, Configuracion.Colores.BackColorPrincipalControles);
-                ProtectedMap.ApplyBackColor(btnCancelar, Configuracion.Colores.BackColorPrincipalControles);
-                ProtectedMap.ApplyBackColor(txtImpresoManual, Configuracion.Colores.BackColorPrincipalControles);
-                ProtectedMap.ApplyBackColor(txtTotalPago, Configuracion.Colores.BackColorPrincipalControles);
-                ProtectedMap.ApplyBackColor(txtSaldoAnterior, Configuracion.Colores.BackColorPrincipalControles);
-                ProtectedMap.ApplyBackColor(txtNuevoSaldo, Configuracion.Colores.BackColorPrincipalControles);
-                ProtectedMap.ApplyBackColor(txtSinImputar, Configuracion.Colores.BackColorPrincipalControles);
-                ProtectedMap.ApplyBackColor(txtImputado, Configuracion.Colores.BackColorPrincipalControles);
-                ProtectedMap.ApplyBackColor(txtTotalRecibo, Configuracion.Colores.BackColorPrincipalControles);
-                ProtectedMap.ApplyBackColor(btnGrabarDocumento, Configuracion.Colores.BackColorPrincipalControles);
-                ValueHolder115.ApplyGridBackColor(dgvPagos, Configuracion.Colores.BackColorPrincipalGrillaFacturador);
-                ValueHolder115.ApplyGridBackColor(dgvPendientesImputar, Configuracion.Colores.BackColorPrincipalGrillaFacturador);
+                this.BackColor = Configuracion.Colores.BackColorPrincipalControles;
+                gbxCliente.BackColor = Configuracion.Colores.BackColorPrincipalControles;
+                gbxFecha.BackColor = Configuracion.Colores.BackColorPrincipalControles;
+                gbxMediosPago.BackColor = Configuracion.Colores.BackColorPrincipalControles;
+                gbxSaldos.BackColor = Configuracion.Colores.BackColorPrincipalControles;
+                btnAgregar.BackColor = Configuracion.Colores.BackColorPrincipalControles;
+                btnEliminar.BackColor = Configuracion.Colores.BackColorPrincipalControles;
+                btnCancelar.BackColor = Configuracion.Colores.BackColorPrincipalControles;
+                txtImpresoManual.BackColor = Configuracion.Colores.BackColorPrincipalControles;
+                txtTotalPago.BackColor = Configuracion.Colores.BackColorPrincipalControles;
+                txtSaldoAnterior.BackColor = Configuracion.Colores.BackColorPrincipalControles;
+                txtNuevoSaldo.BackColor = Configuracion.Colores.BackColorPrincipalControles;
+                txtSinImputar.BackColor = Configuracion.Colores.BackColorPrincipalControles;
+                txtImputado.BackColor = Configuracion.Colores.BackColorPrincipalControles;
+                txtTotalRecibo.BackColor = Configuracion.Colores.BackColorPrincipalControles;
+                btnGrabarDocumento.BackColor = Configuracion.Colores.BackColorPrincipalControles;
+                dgvPagos.BackgroundColor = Configuracion.Colores.BackColorPrincipalGrillaFacturador;
+                dgvPendientesImputar.BackgroundColor = Configuracion.Colores.BackColorPrincipalGrillaFacturador;
             }
 
             // The list is rebuilt here and holds only payment methods where both the method and
@@ -114,14 +114,14 @@ namespace DeltaGestion.GUI
             {
                 if (medio_pago.Cuenta_asociada_puede_cobrar && medio_pago.Puede_cobrar)
                 {
-                    SharedHolder5.Add(medios_pagos_asociados, medio_pago);
+                    medios_pagos_asociados.Add(medio_pago);
                 }
             }
 
             // The handler is attached before PrepararFormulario runs, so any date change made
             // while the form is being prepared reaches it. It does nothing while checkSelectedPart
             // is false.
-            StaticHolder62.AddValueChanged(dtpFecha, new EventHandler(DtpInput_ValueChanged));
+            dtpFecha.ValueChanged += new EventHandler(DtpInput_ValueChanged);
 
             PrepararFormulario();
         }
@@ -139,19 +139,19 @@ namespace DeltaGestion.GUI
         {
             if (checkSelectedPart)
             {
-                DateTimePicker dtpSender = SenderPickerCaster.TryCast(sender);
-                TimeSpan tsResult = ComponentHolder69.Subtract(StaticHolder140.GetValue(dtpSender), DTPrevious);
+                DateTimePicker dtpSender = sender as DateTimePicker;
+                TimeSpan diferencia = dtpSender.Value - DTPrevious;
                 // The size of the jump between the new and previous value picks DTPart: one exact
                 // value, a range at or above a threshold, or the rest.
-                int intResult = InstanceOrder.ToInt(ValueHolder005.GetTotal(ref tsResult));
-                if (intResult == IntConstants.Get(234672))
+                int dias = Convert.ToInt32(diferencia.TotalDays);
+                if (dias == IntConstants.Get(234672))
                     DTPart = (DatePart)IntConstants.Get(234676);
-                else if (intResult >= IntConstants.Get(234680))
+                else if (dias >= IntConstants.Get(234680))
                     DTPart = (DatePart)IntConstants.Get(234684);
                 else
                     DTPart = (DatePart)IntConstants.Get(234688);
 
-                DTPrevious = StaticHolder140.GetValue(dtpSender);
+                DTPrevious = dtpSender.Value;
             }
         }
         #endregion
@@ -162,17 +162,17 @@ namespace DeltaGestion.GUI
         /// </summary>
         private void frmNuevoRecibo_Shown(object sender, EventArgs e)
         {
-            InstanceHolder0944.Execute();
+            Application.DoEvents();
 
-            if (AccountCounter.Count(DatosGenerales.cuentas) < IntConstants.Get(234692))
+            if (DatosGenerales.cuentas.Count < IntConstants.Get(234692))
             {
-                DialogResult dgrAyuda = SharedHolder1022.ShowMessage(ResourceStrings.GetString(350113), ResourceStrings.GetString(152323), (MessageBoxButtons)IntConstants.Get(234696), (MessageBoxIcon)IntConstants.Get(234700));
-                InstanceHolder822.CloseForm(this);
+                DialogResult dgrAyuda = MessageBox.Show(ResourceStrings.GetString(350113), ResourceStrings.GetString(152323), (MessageBoxButtons)IntConstants.Get(234696), (MessageBoxIcon)IntConstants.Get(234700));
+                this.Close();
             }
-            else if (InstanceHolder0363.Count(medios_pagos_asociados) < IntConstants.Get(234704))
+            else if (medios_pagos_asociados.Count < IntConstants.Get(234704))
             {
-                DialogResult dgrAyuda = SharedHolder1022.ShowMessage(ResourceStrings.GetString(350202), ResourceStrings.GetString(152323), (MessageBoxButtons)IntConstants.Get(234708), (MessageBoxIcon)IntConstants.Get(234712));
-                InstanceHolder822.CloseForm(this);
+                DialogResult dgrAyuda = MessageBox.Show(ResourceStrings.GetString(350202), ResourceStrings.GetString(152323), (MessageBoxButtons)IntConstants.Get(234708), (MessageBoxIcon)IntConstants.Get(234712));
+                this.Close();
             }
         }
 
@@ -188,71 +188,70 @@ namespace DeltaGestion.GUI
             CleanForm(this, IntConstants.Get(234724) != 0);
             // Resets all four balances before actualizarTextoSaldos displays them, so a new
             // receipt starts from zero.
-            DecimalResetter.ResetDecimal(ref SaldoAnterior);
-            DecimalResetter.ResetDecimal(ref SaldoNuevo);
-            DecimalResetter.ResetDecimal(ref SaldoImputado);
-            DecimalResetter.ResetDecimal(ref SaldoPorImputar);
+            SaldoAnterior = decimal.Zero;
+            SaldoNuevo = decimal.Zero;
+            SaldoImputado = decimal.Zero;
+            SaldoPorImputar = decimal.Zero;
             NuevoRecibo.Total = decimal.Zero;
             // The automatic-application flag is set again here even though the constructor already
             // set it, so every call that prepares the form starts from the same flag.
             imputacion_automatica = IntConstants.Get(234728) != 0;
             // The combo only ever offers the filtered methods in medios_pagos_asociados, never the
             // full list from DatosGenerales.
-            StaticHolder1322.SetDataSource(cmbMedioPago, medios_pagos_asociados);
-            ComponentHolder11.SetDisplayMember(cmbMedioPago, ResourceStrings.GetString(291486));
-            InstanceHolder0433.SetValueMember(cmbMedioPago, ResourceStrings.GetString(62947));
+            cmbMedioPago.DataSource = medios_pagos_asociados;
+            cmbMedioPago.DisplayMember = ResourceStrings.GetString(291486);
+            cmbMedioPago.ValueMember = ResourceStrings.GetString(62947);
             // The payments grid is prepared before the pending grid and the balance texts. The
             // balance texts are refreshed last so they show the zeroed balances.
             preparGrillaPagos();
             prepararGrillaPendientes();
             actualizarTextoSaldos();
 
-            StaticHolder087.Focus(txtCodCliente);
+            txtCodCliente.Focus();
         }
 
         private void preparGrillaPagos()
         {
             // The grid is bound once before the column setup and then again to the receipt's
             // payments further down.
-            ValueHolder124.BindDataSource(dgvPagos, ObjectHolder.Value);
-            InstanceHolder1122.Attach(InstanceHolder20.GetColumns(dgvPagos));
-            StaticHolder047.SetVisible(dgvPagos, IntConstants.Get(234732) != 0);
-            ProtectedBag.SetFont(dgvPagos, SharedHolder124.GetFont(txtMontoPagado));
-            SharedHolder1362.SetAutoSizeColumnsMode(dgvPagos, (DataGridViewAutoSizeColumnsMode)IntConstants.Get(234736));
-            InstanceHolder1087.SetResizable(dgvPagos, IntConstants.Get(234740) != 0);
+            dgvPagos.DataSource = ObjectHolder.Value;
+            dgvPagos.Columns.Clear();
+            dgvPagos.RowHeadersVisible = IntConstants.Get(234732) != 0;
+            dgvPagos.Font = txtMontoPagado.Font;
+            dgvPagos.AutoSizeColumnsMode = (DataGridViewAutoSizeColumnsMode)IntConstants.Get(234736);
+            dgvPagos.AllowUserToResizeColumns = IntConstants.Get(234740) != 0;
             // Binding to NuevoRecibo.Pagos must come after the column setup above. The columns it
             // creates are the ones the following loop styles by name.
-            ValueHolder124.BindDataSource(dgvPagos, NuevoRecibo.Pagos);
-            // Columns matched by name get a tooltip, an alignment and a cell value; only the third
-            // also gets the company numeric format. Any column not matched falls to the last
-            // branch, which sets its read-only flag.
-            foreach (object c in InstanceHolder20.GetColumns(dgvPagos))
+            dgvPagos.DataSource = NuevoRecibo.Pagos;
+            // Columns matched by name get a header text, an alignment and a width; only the first
+            // also gets a tooltip and only the third the company numeric format. Any column not
+            // matched falls to the last branch, which sets its read-only flag.
+            foreach (DataGridViewColumn columna in dgvPagos.Columns)
             {
-                DataGridViewColumn dgc = ColumnCaster.ToColumn(c);
-                string strName = InstanceHolder0734.GetColumnName(dgc);
-                if (InstanceHolder101.AreEqual(strName, ResourceStrings.GetString(271793)))
+                string nombreColumna = columna.Name;
+                if (nombreColumna == ResourceStrings.GetString(271793))
                 {
-                    InstanceHolder0092.SetToolTipText(dgc, ResourceStrings.GetString(271812));
-                    StaticHolder02.SetAlignment(StaticHolder0532.GetCellValue(dgc), (DataGridViewContentAlignment)IntConstants.Get(234744));
-                    InstanceHolder752.SetCellValue(dgc, IntConstants.Get(234748));
-                    InstanceHolder98.SetHeaderText(dgc, ResourceStrings.GetString(271839));
+                    columna.HeaderText = ResourceStrings.GetString(271812);
+                    columna.DefaultCellStyle.Alignment = (DataGridViewContentAlignment)IntConstants.Get(234744);
+                    columna.Width = IntConstants.Get(234748);
+                    columna.ToolTipText = ResourceStrings.GetString(271839);
                 }
-                else if (InstanceHolder101.AreEqual(strName, ResourceStrings.GetString(270238)))
+                else if (nombreColumna == ResourceStrings.GetString(270238))
                 {
-                    InstanceHolder0092.SetToolTipText(dgc, ResourceStrings.GetString(270238));
-                    StaticHolder02.SetAlignment(StaticHolder0532.GetCellValue(dgc), (DataGridViewContentAlignment)IntConstants.Get(234752));
-                    InstanceHolder752.SetCellValue(dgc, IntConstants.Get(234756));
+                    columna.HeaderText = ResourceStrings.GetString(270238);
+                    columna.DefaultCellStyle.Alignment = (DataGridViewContentAlignment)IntConstants.Get(234752);
+                    columna.Width = IntConstants.Get(234756);
                 }
-                else if (InstanceHolder101.AreEqual(strName, ResourceStrings.GetString(227485)))
+                else if (nombreColumna == ResourceStrings.GetString(227485))
                 {
-                    InstanceHolder0092.SetToolTipText(dgc, ResourceStrings.GetString(227485));
-                    StaticHolder02.SetAlignment(StaticHolder0532.GetCellValue(dgc), (DataGridViewContentAlignment)IntConstants.Get(234760));
-                    ComponentHolder129.SetCellFormat(StaticHolder0532.GetCellValue(dgc), Configuracion.FormatoNumericoEmpresa);
-                    InstanceHolder752.SetCellValue(dgc, IntConstants.Get(234764));
+                    columna.HeaderText = ResourceStrings.GetString(227485);
+                    columna.DefaultCellStyle.Alignment = (DataGridViewContentAlignment)IntConstants.Get(234760);
+                    columna.DefaultCellStyle.Format = Configuracion.FormatoNumericoEmpresa;
+                    columna.Width = IntConstants.Get(234764);
                 }
                 else
                 {
-                    InstanceHolder0723.SetCellReadOnly(dgc, IntConstants.Get(234768) != 0);
+                    columna.ReadOnly = IntConstants.Get(234768) != 0;
                 }
             }
             // Ends with no payment row selected.

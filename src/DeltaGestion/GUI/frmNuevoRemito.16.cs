@@ -208,7 +208,7 @@ namespace DeltaGestion.GUI
                 Thread.Sleep(IntConstants.Get(314416));
                 DeltaFE.ReportarScreenShotErrorDocumento(form.NuevoRemito, resultado.resultado);
                 DeltaWebService.RegistrarActividad(ResourceStrings.GetString(107036), ResourceStrings.GetString(330933), resultado.resultado, IntConstants.Get(314420) != 0, IntConstants.Get(314424), ActivityContext.Current);
-                Configuracion.GrabarLogFacturador(PagerCache.FormatText(ResourceStrings.GetString(528001), resultado.resultado), IntConstants.Get(314428) != 0, IntConstants.Get(314432) != 0);
+                Configuracion.GrabarLogFacturador(string.Format(ResourceStrings.GetString(528001), resultado.resultado), IntConstants.Get(314428) != 0, IntConstants.Get(314432) != 0);
                 // Each of the four log files is sent separately with its own pair of settings, so
                 // a failure on one send stops the ones after it because nothing here catches
                 // exceptions.

@@ -526,9 +526,9 @@ this.txtNombreRubro.Size = new System.Drawing.Size(IntConstants.Get(271516), Int
 this.txtNombreRubro.TabIndex = IntConstants.Get(271524);
 // label3
 this.label3.AutoSize = IntConstants.Get(271528) != 0;
-this.label3.BackColor = InstanceHolder85.GetBackColor();
+this.label3.BackColor = System.Drawing.Color.Transparent;
 this.label3.Font = new System.Drawing.Font(ResourceStrings.GetString(70570), IntConstants.FontFamilyName(271532), (System.Drawing.FontStyle)IntConstants.Get(271536), (System.Drawing.GraphicsUnit)IntConstants.Get(271540), (byte)IntConstants.Get(271544));
-this.label3.ForeColor = ValueHolder012.GetForeColor();
+this.label3.ForeColor = System.Drawing.SystemColors.GrayText;
 this.label3.Location = new System.Drawing.Point(IntConstants.Get(271548), IntConstants.Get(271552));
 this.label3.Name = ResourceStrings.GetString(169910);
 this.label3.Size = new System.Drawing.Size(IntConstants.Get(271556), IntConstants.Get(271560));

@@ -188,7 +188,7 @@ namespace DeltaGestion.GUI
                     col.HeaderText = ResourceStrings.GetString(69623);
                     col.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
                     col.DefaultCellStyle.Font = new Font(dgvListaPrecios.Font, FontStyle.Bold);
-                    col.DefaultCellStyle.ForeColor = InstanceHolder0783.GetColor();
+                    col.DefaultCellStyle.ForeColor = SystemColors.ControlText;
                     col.Width = IntConstants.Get(273880);
                 }
                 else
@@ -309,7 +309,7 @@ namespace DeltaGestion.GUI
 
             var medidas_originales = Utils.ObtenerMedidasColumnasGrilla(dgvListaPrecios.Columns);
 
-            DialogResult dlg = InstanceHolder0314.ShowDialog(medidas_originales);
+            DialogResult dlg = MessageBox.Show(medidas_originales);
         }
 
         protected override void Dispose(bool disposing)

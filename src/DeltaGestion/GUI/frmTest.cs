@@ -30,7 +30,7 @@ namespace DeltaGestion.GUI
             this.pictureBox1 = new System.Windows.Forms.PictureBox();
             ((System.ComponentModel.ISupportInitialize)(this.pictureBox1)).BeginInit();
             this.SuspendLayout();
-            this.pictureBox1.BackColor = TickCache.GetColor();
+            this.pictureBox1.BackColor = System.Drawing.SystemColors.ControlText;
             this.pictureBox1.Location = new System.Drawing.Point(IntConstants.Get(283356), IntConstants.Get(283360));
             this.pictureBox1.Name = ResourceStrings.GetString(195610);
             this.pictureBox1.Size = new System.Drawing.Size(IntConstants.Get(283364), IntConstants.Get(283368));
@@ -38,7 +38,7 @@ namespace DeltaGestion.GUI
             this.pictureBox1.TabStop = IntConstants.Get(283376) != 0;
             this.AutoScaleDimensions = new System.Drawing.SizeF(IntConstants.FontFamilyName(283380), IntConstants.FontFamilyName(283384));
             this.AutoScaleMode = (System.Windows.Forms.AutoScaleMode)IntConstants.Get(283388);
-            this.BackColor = TickCache.GetColor();
+            this.BackColor = System.Drawing.SystemColors.ControlText;
             this.ClientSize = new System.Drawing.Size(IntConstants.Get(283392), IntConstants.Get(283396));
             this.Controls.Add(this.pictureBox1);
             this.MaximizeBox = IntConstants.Get(283400) != 0;

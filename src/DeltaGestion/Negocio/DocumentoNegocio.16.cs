@@ -58,7 +58,7 @@ namespace DeltaGestion.Negocio
                 (PuntoVenta.TipoEmision)IntConstants.Get(39440), IntConstants.Get(39444) != 0,
                 IntConstants.Get(39448) != 0, IntConstants.Get(39452) != 0, IntConstants.Get(39456) != 0,
                 null, IntConstants.Get(39460) != 0, (Documento.RegimenDocumento)IntConstants.Get(39464),
-                IntConstants.Get(39468) != 0, (short)IntConstants.Get(39472), StringHolder.Blank))
+                IntConstants.Get(39468) != 0, (short)IntConstants.Get(39472), string.Empty))
             {
                 // The payments that changed this document's balance are loaded once per document.
                 // The collection and discount breakdowns below both read them.
@@ -221,9 +221,9 @@ namespace DeltaGestion.Negocio
                                         // calculation and then rounded with the configured digits
                                         // and mode. For that reason it prints without the fixed
                                         // format string used for Iva.
-                                        decimal importe = Utils.redondear(InstanceHolder462.Calculate(
-                                            InstanceHolder1082.AddDecimals(new decimal(IntConstants.Get(39640)), d.Subtotal_neto),
-                                            new decimal(IntConstants.Get(39644))),
+                                        decimal importe = Utils.redondear(
+                                            (new decimal(IntConstants.Get(39640)) + d.Subtotal_neto) *
+                                            new decimal(IntConstants.Get(39644)),
                                             (short)IntConstants.Get(39648), IntConstants.Get(39652) != 0);
                                         renglon = renglon + importe.ToString();
                                     }
@@ -262,10 +262,10 @@ namespace DeltaGestion.Negocio
                                             // scale parts and combines it with the payment total
                                             // before rounding. The discount is derived from what
                                             // was paid, not from the document amount.
-                                            descuento = Utils.redondear(InstanceHolder462.Calculate(
-                                                InstanceHolder1082.AddDecimals(new decimal(IntConstants.Get(39660), IntConstants.Get(39664),
-                                                    IntConstants.Get(39668), IntConstants.Get(39672) != 0, (byte)IntConstants.Get(39676)), total_pagos),
-                                                new decimal(IntConstants.Get(39680))),
+                                            descuento = Utils.redondear(
+                                                (new decimal(IntConstants.Get(39660), IntConstants.Get(39664),
+                                                    IntConstants.Get(39668), IntConstants.Get(39672) != 0, (byte)IntConstants.Get(39676)) + total_pagos) *
+                                                new decimal(IntConstants.Get(39680)),
                                                 (short)IntConstants.Get(39684), IntConstants.Get(39688) != 0);
                                             renglon = renglon + descuento.ToString();
                                             renglon = renglon.Replace(Utils.DateTime2ArgDate(d.Fecha),
@@ -288,9 +288,9 @@ namespace DeltaGestion.Negocio
                                     }
                                     else if (campo_discriminado == ResourceStrings.GetString(99000))
                                     {
-                                        decimal importe = Utils.redondear(InstanceHolder462.Calculate(
-                                            InstanceHolder1082.AddDecimals(new decimal(IntConstants.Get(39708)), d.Subtotal_neto),
-                                            new decimal(IntConstants.Get(39712))),
+                                        decimal importe = Utils.redondear(
+                                            (new decimal(IntConstants.Get(39708)) + d.Subtotal_neto) *
+                                            new decimal(IntConstants.Get(39712)),
                                             (short)IntConstants.Get(39716), IntConstants.Get(39720) != 0);
                                         renglon = renglon + importe.ToString();
                                     }

@@ -3,6 +3,7 @@ namespace DeltaGestion.GUI
     using DeltaGestion;
     using DeltaGestion.Objetos;
     using Support;
+    using System.Threading;
     using System.Windows.Forms;
 
     public partial class frmImportarEntidades : FormEx
@@ -13,11 +14,11 @@ namespace DeltaGestion.GUI
         /// </summary>
         private void StartImport()
         {
-            ThreadSleeper.Sleep(IntConstants.Get(155344));
+            Thread.Sleep(IntConstants.Get(155344));
             Importar();
             if (Configuracion.AbortarThreadsFinalizados)
             {
-                Holder81.Abort(CurrentThreadProvider.GetCurrent());
+                Thread.CurrentThread.Abort();
             }
         }
 
@@ -26,8 +27,8 @@ namespace DeltaGestion.GUI
         /// </summary>
         private void ResetPreview()
         {
-            SingletonHolder41.SetText(cmbRutaArchivo, string.Empty);
-            ValueHolder124.BindDataSource(dgvPrevisualizacion, ObjectHolder.Empty2);
+            cmbRutaArchivo.Text = string.Empty;
+            dgvPrevisualizacion.DataSource = ObjectHolder.Empty2;
         }
 
         public delegate void DelegadoNuevoEstado(string estado);

@@ -25,7 +25,7 @@ namespace DeltaGestion.GUI
                     // one that is merely out of date.
                     if (registro.Id == 0)
                     {
-                        cartel = new frmCartelArba(ResourceStrings.GetString(366499), StringHolder.Blank);
+                        cartel = new frmCartelArba(ResourceStrings.GetString(366499), string.Empty);
                         cartel.ShowDialog(this, IntConstants.Get(234568) != 0);
                     }
                     else if (registro.Vigencia_desde.Date <= Configuracion.FechaActual.Date)

@@ -103,7 +103,7 @@ namespace DeltaGestion.Objetos.AFIP
                 int idProvincia = domicilio.idProvincia;
                 // For the province code that matches this constant, the province description
                 // replaces the locality returned by the registry.
-                if (ShellHolder066.Matches(ref idProvincia, IntConstants.Get(26152)))
+                if (idProvincia == IntConstants.Get(26152))
                 {
                     resultado.Localidad = domicilio.descripcionProvincia;
                 }
