@@ -37,8 +37,8 @@ public static partial class Utils {
         // resource cannot be opened.
         rsaCryptoServiceProvider.FromXmlString( new StreamReader( obtenerStreamInterno( "RSAKey", "" ) ).ReadToEnd() );
         rsaCryptoServiceProvider.PersistKeyInCsp = true;
-        byte[] bytes = new byte[4];
-        byte[] bytes2 = new byte[4];
+        byte[] keyLengthBytes = new byte[4];
+        byte[] ivLengthBytes = new byte[4];
         FileStream fileStream = File.Open( inFile, FileMode.Open );
         try {
 
@@ -46,46 +46,46 @@ public static partial class Utils {
             fileStream.Seek( 0, SeekOrigin.Begin );
             // Each length prefix is read as 3 bytes into a 4-byte buffer, so the high byte stays
             // zero and BitConverter gives a little-endian value of at most 16,777,215.
-            int num = fileStream.Read( bytes, 0, 3 );
+            fileStream.Read( keyLengthBytes, 0, 3 );
             fileStream.Seek( 3L, SeekOrigin.Begin );
-            int num2 = fileStream.Read( bytes2, 0, 3 );
-            int keyLength = BitConverter.ToInt32( bytes, 0 );
-            int keyLength2 = BitConverter.ToInt32( bytes2, 0 );
+            fileStream.Read( ivLengthBytes, 0, 3 );
+            int keyLength = BitConverter.ToInt32( keyLengthBytes, 0 );
+            int ivLength = BitConverter.ToInt32( ivLengthBytes, 0 );
             // The encrypted payload starts after both 3-byte prefixes and both blobs; with
-            // keyLength 256 and keyLength2 16 that is 256 + 16 + 6 = 278.
-            int num3 = keyLength + keyLength2 + 3 + 3;
+            // keyLength 256 and ivLength 16 that is 256 + 16 + 6 = 278.
+            int dataOffset = keyLength + ivLength + 3 + 3;
             long pos = fileStream.Position;
-            byte[] array = new byte[keyLength];
-            byte[] array2 = new byte[keyLength2];
+            byte[] encryptedKey = new byte[keyLength];
+            byte[] iv = new byte[ivLength];
             // File layout: 3-byte RSA blob length, 3-byte IV length, RSA-encrypted AES key, IV,
             // then the AES-CBC ciphertext.
             fileStream.Seek( 6L, SeekOrigin.Begin );
-            fileStream.Read( array, 0, keyLength );
+            fileStream.Read( encryptedKey, 0, keyLength );
             fileStream.Seek( 6L + keyLength, SeekOrigin.Begin );
-            fileStream.Read( array2, 0, keyLength2 );
+            fileStream.Read( iv, 0, ivLength );
             // The AES key was wrapped with OAEP padding; Decrypt throws CryptographicException if
             // the blob does not match the embedded RSA key.
-            byte[] rgbKey = rsaCryptoServiceProvider.Decrypt( array, true );
-            ICryptoTransform transform = rijndaelManaged.CreateDecryptor( rgbKey, array2 );
-            FileStream fileStream2 = File.Open( outFile, FileMode.Create );
+            byte[] rgbKey = rsaCryptoServiceProvider.Decrypt( encryptedKey, true );
+            ICryptoTransform transform = rijndaelManaged.CreateDecryptor( rgbKey, iv );
+            FileStream outStream = File.Open( outFile, FileMode.Create );
             try {
-                int num5 = 8;
-                int num6 = 8;
+                int totalBytes = 8;
+                int bytesRead = 8;
                 // The read buffer is 32 bytes, the AES key size in bytes, which is a whole number
                 // of 16-byte blocks.
-                int num7 = (int)rijndaelManaged.KeySize / 8;
-                byte[] array3 = new byte[num7];
-                long num4 = fileStream.Seek( num3, SeekOrigin.Begin );
-                CryptoStream cryptoStream = new CryptoStream( fileStream2, transform, CryptoStreamMode.Write );
+                int bufferSize = (int)rijndaelManaged.KeySize / 8;
+                byte[] buffer = new byte[bufferSize];
+                fileStream.Seek( dataOffset, SeekOrigin.Begin );
+                CryptoStream cryptoStream = new CryptoStream( outStream, transform, CryptoStreamMode.Write );
                 try {
                     // The final pass reads 0 bytes and writes nothing, so the loop stops only
                     // after the input is exhausted.
                     do {
-                        num6 = fileStream.Read( array3, 0, num7 );
-                        num5 += num6;
-                        cryptoStream.Write( array3, 0, num6 );
+                        bytesRead = fileStream.Read( buffer, 0, bufferSize );
+                        totalBytes += bytesRead;
+                        cryptoStream.Write( buffer, 0, bytesRead );
                     }
-                    while ( num6 > 0 );
+                    while ( bytesRead > 0 );
                     // Padding is checked and stripped here, so a truncated or tampered file throws
                     // at this point rather than inside the loop.
                     cryptoStream.FlushFinalBlock();
@@ -97,11 +97,11 @@ public static partial class Utils {
                         ((IDisposable)cryptoStream).Dispose();
                     }
                 }
-                fileStream2.Close();
+                outStream.Close();
             }
             finally {
-                if ( fileStream2 != null ) {
-                    ((IDisposable)fileStream2).Dispose();
+                if ( outStream != null ) {
+                    ((IDisposable)outStream).Dispose();
                 }
             }
             fileStream.Close();
@@ -318,9 +318,9 @@ public static partial class Utils {
             // before "<h1>".
             html = html.Substring( inicio + strInicio.Length, fin - inicio - strInicio.Length );
 
-            char[] x = new char[1];
-            x[0] = (char)32;
-            resultado = html.Split( x )[0].Trim();
+            char[] separadores = new char[1];
+            separadores[0] = (char)32;
+            resultado = html.Split( separadores )[0].Trim();
         }
 
         return resultado;

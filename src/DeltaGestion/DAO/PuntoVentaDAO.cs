@@ -23,53 +23,53 @@ namespace DeltaGestion.DAO
 		/// </summary>
 		static PuntoVentaDAO()
 		{
-            Dictionary<string, string> dictionary = new Dictionary<string, string>();
-            dictionary.Add("id", "");
-            dictionary.Add("id_empresa", "");
-            dictionary.Add("id_sucursal", "");
-            dictionary.Add("numero", "");
-            dictionary.Add("tipo_emision", "");
-            dictionary.Add("id_impresora_fiscal", "");
-            dictionary.Add("ultima_zeta", "");
-            dictionary.Add("clave_electronica", "");
-            dictionary.Add("id_modelo_electronica", "");
-            dictionary.Add("host_ip", "");
-            dictionary.Add("host_puerto", "");
-            dictionary.Add("modelo_impresora", "");
-            dictionary.Add("imprimir_duplicado", "");
-            dictionary.Add("copias_extras", "");
-            dictionary.Add("fantasia_doble_ancho", "");
-            dictionary.Add("forzar_cierre_z", "");
-            dictionary.Add("imprime_unidad", "");
-            dictionary.Add("normaliza_items", "");
-            dictionary.Add("oculta_descuento_item", "");
-            dictionary.Add("oculta_iva_item", "");
-            dictionary.Add("nombre_fantasia", "");
-            dictionary.Add("linea_domicilio", "");
-            dictionary.Add("linea_encabezado1", "");
-            dictionary.Add("linea_encabezado2", "");
-            dictionary.Add("linea_saldo_pendiente", "");
-            dictionary.Add("linea_cola1", "");
-            dictionary.Add("linea_cola2", "");
-            dictionary.Add("email", "");
-            dictionary.Add("qr_url", "");
-            dictionary.Add("logo", "");
-            dictionary.Add("activo", "");
-            dictionary.Add("ultimo_informe_semanal", "");
-            dictionary.Add("email_modo_prueba", "");
-            dictionary.Add("hubo_cambios", "");
-            dictionary.Add("usa_certificado_propio", "");
-            dictionary.Add("certificado_afip_crt", "");
-            dictionary.Add("certificado_afip_key", "");
-            dictionary.Add("certificado_afip_p12", "");
-            PuntoVentaDAO.puntos_venta_select = dictionary;
-            Dictionary<string, string> dictionary2 = new Dictionary<string, string>();
-            dictionary2.Add("id", "");
-            dictionary2.Add("id_punto_venta", "");
-            dictionary2.Add("tipodocum", "");
-            dictionary2.Add("letra", "");
-            dictionary2.Add("numero", "");
-            PuntoVentaDAO.impresos_select = dictionary2;
+            Dictionary<string, string> campos_punto_venta = new Dictionary<string, string>();
+            campos_punto_venta.Add("id", "");
+            campos_punto_venta.Add("id_empresa", "");
+            campos_punto_venta.Add("id_sucursal", "");
+            campos_punto_venta.Add("numero", "");
+            campos_punto_venta.Add("tipo_emision", "");
+            campos_punto_venta.Add("id_impresora_fiscal", "");
+            campos_punto_venta.Add("ultima_zeta", "");
+            campos_punto_venta.Add("clave_electronica", "");
+            campos_punto_venta.Add("id_modelo_electronica", "");
+            campos_punto_venta.Add("host_ip", "");
+            campos_punto_venta.Add("host_puerto", "");
+            campos_punto_venta.Add("modelo_impresora", "");
+            campos_punto_venta.Add("imprimir_duplicado", "");
+            campos_punto_venta.Add("copias_extras", "");
+            campos_punto_venta.Add("fantasia_doble_ancho", "");
+            campos_punto_venta.Add("forzar_cierre_z", "");
+            campos_punto_venta.Add("imprime_unidad", "");
+            campos_punto_venta.Add("normaliza_items", "");
+            campos_punto_venta.Add("oculta_descuento_item", "");
+            campos_punto_venta.Add("oculta_iva_item", "");
+            campos_punto_venta.Add("nombre_fantasia", "");
+            campos_punto_venta.Add("linea_domicilio", "");
+            campos_punto_venta.Add("linea_encabezado1", "");
+            campos_punto_venta.Add("linea_encabezado2", "");
+            campos_punto_venta.Add("linea_saldo_pendiente", "");
+            campos_punto_venta.Add("linea_cola1", "");
+            campos_punto_venta.Add("linea_cola2", "");
+            campos_punto_venta.Add("email", "");
+            campos_punto_venta.Add("qr_url", "");
+            campos_punto_venta.Add("logo", "");
+            campos_punto_venta.Add("activo", "");
+            campos_punto_venta.Add("ultimo_informe_semanal", "");
+            campos_punto_venta.Add("email_modo_prueba", "");
+            campos_punto_venta.Add("hubo_cambios", "");
+            campos_punto_venta.Add("usa_certificado_propio", "");
+            campos_punto_venta.Add("certificado_afip_crt", "");
+            campos_punto_venta.Add("certificado_afip_key", "");
+            campos_punto_venta.Add("certificado_afip_p12", "");
+            PuntoVentaDAO.puntos_venta_select = campos_punto_venta;
+            Dictionary<string, string> campos_impresos = new Dictionary<string, string>();
+            campos_impresos.Add("id", "");
+            campos_impresos.Add("id_punto_venta", "");
+            campos_impresos.Add("tipodocum", "");
+            campos_impresos.Add("letra", "");
+            campos_impresos.Add("numero", "");
+            PuntoVentaDAO.impresos_select = campos_impresos;
         }
 
 		/// <summary>
@@ -79,165 +79,158 @@ namespace DeltaGestion.DAO
 		/// </summary>
 		private static Dictionary<string, string> puntos_venta_campos_update_insert(PuntoVenta punto_venta)
 		{
-			string text = string.Empty;
+			string id_impresora_fiscal = string.Empty;
 			// Ids, port and extra copies of zero or less become an empty string instead of "0".
 			// For example, Host_puerto 0 gives "" and 9100 gives "9100".
 			if (punto_venta.Id_impresora_fiscal > 0)
 			{
-				short num = punto_venta.Id_impresora_fiscal;
-				text = num.ToString();
+				id_impresora_fiscal = punto_venta.Id_impresora_fiscal.ToString();
 			}
-			string text2 = string.Empty;
+			string id_modelo_electronica = string.Empty;
 			if (punto_venta.Id_modelo_electronica > 0)
 			{
-				short num = punto_venta.Id_modelo_electronica;
-				text2 = num.ToString();
+				id_modelo_electronica = punto_venta.Id_modelo_electronica.ToString();
 			}
-			string text3 = string.Empty;
+			string host_puerto = string.Empty;
 			if (punto_venta.Host_puerto > 0)
 			{
-				int num2 = punto_venta.Host_puerto;
-				text3 = num2.ToString();
+				host_puerto = punto_venta.Host_puerto.ToString();
 			}
-			short num3 = 0;
+			short imprimir_duplicado = 0;
 			if (punto_venta.Imprimir_duplicado)
 			{
-				num3 = 1;
+				imprimir_duplicado = 1;
 			}
-			string text4 = string.Empty;
+			string copias_extras = string.Empty;
 			if (punto_venta.Copias_extras > 0)
 			{
-				short num = punto_venta.Copias_extras;
-				text4 = num.ToString();
+				copias_extras = punto_venta.Copias_extras.ToString();
 			}
-			short num4 = 0;
+			short fantasia_doble_ancho = 0;
 			if (punto_venta.Fantasia_doble_ancho)
 			{
-				num4 = 1;
+				fantasia_doble_ancho = 1;
 			}
-			short num5 = 0;
+			short forzar_cierre_z = 0;
 			if (punto_venta.Forzar_cierre_z)
 			{
-				num5 = 1;
+				forzar_cierre_z = 1;
 			}
-			short num6 = 0;
+			short imprime_unidad = 0;
 			if (punto_venta.Imprime_unidad)
 			{
-				num6 = 1;
+				imprime_unidad = 1;
 			}
-			short num7 = 0;
+			short normaliza_items = 0;
 			if (punto_venta.Normaliza_items)
 			{
-				num7 = 1;
+				normaliza_items = 1;
 			}
-			short num8 = 0;
+			short oculta_descuento_item = 0;
 			if (punto_venta.Oculta_descuento_item)
 			{
-				num8 = 1;
+				oculta_descuento_item = 1;
 			}
-			short num9 = 0;
+			short oculta_iva_item = 0;
 			if (punto_venta.Oculta_iva_item)
 			{
-				num9 = 1;
+				oculta_iva_item = 1;
 			}
-			string text5 = string.Empty;
+			string ultima_zeta = string.Empty;
 			// DateTime.MinValue means no date, so it becomes an empty string. Any other date keeps
 			// only its day, for example 2 March 2024 at 18:30 gives "20240302".
 			if (punto_venta.Ultima_zeta != DateTime.MinValue)
 			{
-				DateTime dateTime = punto_venta.Ultima_zeta;
-				text5 = dateTime.ToString("yyyyMMdd");
+				ultima_zeta = punto_venta.Ultima_zeta.ToString("yyyyMMdd");
 			}
-			string text6 = string.Empty;
+			string ultimo_informe_semanal = string.Empty;
 			if (punto_venta.Ultimo_informe_semanal != DateTime.MinValue)
 			{
-				DateTime dateTime = punto_venta.Ultimo_informe_semanal;
-				text6 = dateTime.ToString("yyyyMMdd");
+				ultimo_informe_semanal = punto_venta.Ultimo_informe_semanal.ToString("yyyyMMdd");
 			}
-			short num10 = 0;
+			short usa_certificado_propio = 0;
 			if (punto_venta.Usa_certificado_propio)
 			{
-				num10 = 1;
+				usa_certificado_propio = 1;
 			}
-			Dictionary<string, string> dictionary = new Dictionary<string, string>();
-			dictionary["id"] = punto_venta.Id.ToString();
+			Dictionary<string, string> campos = new Dictionary<string, string>();
+			campos["id"] = punto_venta.Id.ToString();
 			// Company and branch come from the current configuration, not from the object, so
 			// saving a point of sale writes the active company and branch. This throws if
 			// SucursalActiva is null.
-			dictionary["id_empresa"] = Configuracion.Parametros.Id_empresa.ToString();
-			dictionary["id_sucursal"] = Configuracion.SucursalActiva.Id.ToString();
-			dictionary["numero"] = punto_venta.Numero.ToString();
-			dictionary["tipo_emision"] = punto_venta.Tipo_emision.ToString();
-			dictionary["id_impresora_fiscal"] = text;
-			dictionary["ultima_zeta"] = text5;
-			dictionary["clave_electronica"] = punto_venta.Clave_electronica;
-			dictionary["id_modelo_electronica"] = text2;
-			dictionary["host_ip"] = punto_venta.Host_ip;
-			dictionary["host_puerto"] = text3;
-			dictionary["modelo_impresora"] = punto_venta.Modelo_impresora.ToString();
-			dictionary["imprimir_duplicado"] = num3.ToString();
-			dictionary["copias_extras"] = text4;
-			dictionary["fantasia_doble_ancho"] = num4.ToString();
-			dictionary["forzar_cierre_z"] = num5.ToString();
-			dictionary["imprime_unidad"] = num6.ToString();
-			dictionary["normaliza_items"] = num7.ToString();
-			dictionary["oculta_descuento_item"] = num8.ToString();
-			dictionary["oculta_iva_item"] = num9.ToString();
-			dictionary["nombre_fantasia"] = punto_venta.Nombre_fantasia;
-			dictionary["linea_domicilio"] = punto_venta.Linea_domicilio;
-			dictionary["linea_encabezado1"] = punto_venta.Linea_encabezado1;
-			dictionary["linea_encabezado2"] = punto_venta.Linea_encabezado2;
-			dictionary["linea_saldo_pendiente"] = punto_venta.Linea_saldo_pendiente;
-			dictionary["linea_cola1"] = punto_venta.Linea_cola1;
-			dictionary["linea_cola2"] = punto_venta.Linea_cola2;
-			dictionary["qr_url"] = punto_venta.Qr_url;
+			campos["id_empresa"] = Configuracion.Parametros.Id_empresa.ToString();
+			campos["id_sucursal"] = Configuracion.SucursalActiva.Id.ToString();
+			campos["numero"] = punto_venta.Numero.ToString();
+			campos["tipo_emision"] = punto_venta.Tipo_emision.ToString();
+			campos["id_impresora_fiscal"] = id_impresora_fiscal;
+			campos["ultima_zeta"] = ultima_zeta;
+			campos["clave_electronica"] = punto_venta.Clave_electronica;
+			campos["id_modelo_electronica"] = id_modelo_electronica;
+			campos["host_ip"] = punto_venta.Host_ip;
+			campos["host_puerto"] = host_puerto;
+			campos["modelo_impresora"] = punto_venta.Modelo_impresora.ToString();
+			campos["imprimir_duplicado"] = imprimir_duplicado.ToString();
+			campos["copias_extras"] = copias_extras;
+			campos["fantasia_doble_ancho"] = fantasia_doble_ancho.ToString();
+			campos["forzar_cierre_z"] = forzar_cierre_z.ToString();
+			campos["imprime_unidad"] = imprime_unidad.ToString();
+			campos["normaliza_items"] = normaliza_items.ToString();
+			campos["oculta_descuento_item"] = oculta_descuento_item.ToString();
+			campos["oculta_iva_item"] = oculta_iva_item.ToString();
+			campos["nombre_fantasia"] = punto_venta.Nombre_fantasia;
+			campos["linea_domicilio"] = punto_venta.Linea_domicilio;
+			campos["linea_encabezado1"] = punto_venta.Linea_encabezado1;
+			campos["linea_encabezado2"] = punto_venta.Linea_encabezado2;
+			campos["linea_saldo_pendiente"] = punto_venta.Linea_saldo_pendiente;
+			campos["linea_cola1"] = punto_venta.Linea_cola1;
+			campos["linea_cola2"] = punto_venta.Linea_cola2;
+			campos["qr_url"] = punto_venta.Qr_url;
 			// Convert.ToSByte turns true into 1 and false into 0. This gives the same text as the
 			// short flags above.
-			dictionary["activo"] = Convert.ToSByte(punto_venta.Activo).ToString();
-			dictionary["ultimo_informe_semanal"] = text6;
-			dictionary["email_modo_prueba"] = punto_venta.Email_modo_prueba;
-			dictionary["hubo_cambios"] = Convert.ToSByte(punto_venta.Hubo_cambios).ToString();
-			dictionary["usa_certificado_propio"] = num10.ToString();
-			Dictionary<string, string> dictionary2 = dictionary;
+			campos["activo"] = Convert.ToSByte(punto_venta.Activo).ToString();
+			campos["ultimo_informe_semanal"] = ultimo_informe_semanal;
+			campos["email_modo_prueba"] = punto_venta.Email_modo_prueba;
+			campos["hubo_cambios"] = Convert.ToSByte(punto_venta.Hubo_cambios).ToString();
+			campos["usa_certificado_propio"] = usa_certificado_propio.ToString();
 			if (punto_venta.Logo != null)
 			{
 				// For binary columns the key is the whole "column = value" expression, with a 0x
 				// hex literal built from the bytes, and the value is the ParametrosDB.InsertarValores marker
 				// instead of data. A null array becomes "column = NULL".
-				dictionary2["logo = 0x" + Utils.ByteArray2HexString(punto_venta.Logo)] = ParametrosDB.InsertarValores;
+				campos["logo = 0x" + Utils.ByteArray2HexString(punto_venta.Logo)] = ParametrosDB.InsertarValores;
 			}
 			else
 			{
-				dictionary2["logo = NULL"] = ParametrosDB.InsertarValores;
+				campos["logo = NULL"] = ParametrosDB.InsertarValores;
 			}
 			// The three certificate columns follow the same rule as the logo: a 0x hex literal
 			// when bytes are present, NULL when the property is null. An empty array still takes
 			// the hex branch because only null is tested.
 			if (punto_venta.Certificado_afip_crt != null)
 			{
-				dictionary2["certificado_afip_crt = 0x" + Utils.ByteArray2HexString(punto_venta.Certificado_afip_crt)] = ParametrosDB.InsertarValores;
+				campos["certificado_afip_crt = 0x" + Utils.ByteArray2HexString(punto_venta.Certificado_afip_crt)] = ParametrosDB.InsertarValores;
 			}
 			else
 			{
-				dictionary2["certificado_afip_crt = NULL"] = ParametrosDB.InsertarValores;
+				campos["certificado_afip_crt = NULL"] = ParametrosDB.InsertarValores;
 			}
 			if (punto_venta.Certificado_afip_key != null)
 			{
-				dictionary2["certificado_afip_key = 0x" + Utils.ByteArray2HexString(punto_venta.Certificado_afip_key)] = ParametrosDB.InsertarValores;
+				campos["certificado_afip_key = 0x" + Utils.ByteArray2HexString(punto_venta.Certificado_afip_key)] = ParametrosDB.InsertarValores;
 			}
 			else
 			{
-				dictionary2["certificado_afip_key = NULL"] = ParametrosDB.InsertarValores;
+				campos["certificado_afip_key = NULL"] = ParametrosDB.InsertarValores;
 			}
 			if (punto_venta.Certificado_afip_p12 != null)
 			{
-				dictionary2["certificado_afip_p12 = 0x" + Utils.ByteArray2HexString(punto_venta.Certificado_afip_p12)] = ParametrosDB.InsertarValores;
+				campos["certificado_afip_p12 = 0x" + Utils.ByteArray2HexString(punto_venta.Certificado_afip_p12)] = ParametrosDB.InsertarValores;
 			}
 			else
 			{
-				dictionary2["certificado_afip_p12 = NULL"] = ParametrosDB.InsertarValores;
+				campos["certificado_afip_p12 = NULL"] = ParametrosDB.InsertarValores;
 			}
-			return dictionary2;
+			return campos;
 		}
 
 		/// <summary>
@@ -245,13 +238,13 @@ namespace DeltaGestion.DAO
 		/// </summary>
 		private static Dictionary<string, string> impresos_campos_update_insert(Impreso impreso)
 		{
-            Dictionary<string, string> dictionary = new Dictionary<string, string>();
-            dictionary.Add("id", impreso.Id.ToString());
-            dictionary.Add("id_punto_venta", impreso.Id_punto_venta.ToString());
-            dictionary.Add("tipodocum", impreso.Tipodocum.ToString());
-            dictionary.Add("letra", impreso.Letra);
-            dictionary.Add("numero", impreso.Numero.ToString());
-			return dictionary;
+            Dictionary<string, string> campos = new Dictionary<string, string>();
+            campos.Add("id", impreso.Id.ToString());
+            campos.Add("id_punto_venta", impreso.Id_punto_venta.ToString());
+            campos.Add("tipodocum", impreso.Tipodocum.ToString());
+            campos.Add("letra", impreso.Letra);
+            campos.Add("numero", impreso.Numero.ToString());
+			return campos;
 		}
 
 		/// <summary>
@@ -259,9 +252,9 @@ namespace DeltaGestion.DAO
 		/// </summary>
 		public static DataTable ObtenerPuntoVentaPorID(short id_punto_venta)
 		{
-            Dictionary<string, string> dictionary = new Dictionary<string, string>();
-            dictionary.Add("punto_venta.id", id_punto_venta.ToString());
-            return DAODB.sQuery(DAODB.ArmarQuery(DAODB.TipoQuery.SELECT, "punto_venta", PuntoVentaDAO.puntos_venta_select, dictionary, null, default(Point), null, null, false, false, ""), false, false, 0, false, false, false, false, false).Tabla;
+            Dictionary<string, string> condiciones = new Dictionary<string, string>();
+            condiciones.Add("punto_venta.id", id_punto_venta.ToString());
+            return DAODB.sQuery(DAODB.ArmarQuery(DAODB.TipoQuery.SELECT, "punto_venta", PuntoVentaDAO.puntos_venta_select, condiciones, null, default(Point), null, null, false, false, ""), false, false, 0, false, false, false, false, false).Tabla;
 		}
 
 		/// <summary>
@@ -270,13 +263,11 @@ namespace DeltaGestion.DAO
 		/// </summary>
 		public static DataTable ObtenerPuntoVentaPorNumero(short numero)
 		{
-            Dictionary<string, string> dictionary = new Dictionary<string, string>();
-            dictionary.Add("punto_venta.id_empresa", Configuracion.Parametros.Id_empresa.ToString());
-            dictionary.Add("punto_venta.id_sucursal", Configuracion.SucursalActiva.Id.ToString());
-            Dictionary<string, string> dictionary2 = dictionary;
-            dictionary2.Add("punto_venta.numero", numero.ToString());
-            Dictionary<string, string> dictionary3 = dictionary2;
-            return DAODB.sQuery(DAODB.ArmarQuery(DAODB.TipoQuery.SELECT, "punto_venta", PuntoVentaDAO.puntos_venta_select, dictionary3, null, default(Point), null, null, false, false, ""), false, false, 0, false, false, false, false, false).Tabla;
+            Dictionary<string, string> condiciones = new Dictionary<string, string>();
+            condiciones.Add("punto_venta.id_empresa", Configuracion.Parametros.Id_empresa.ToString());
+            condiciones.Add("punto_venta.id_sucursal", Configuracion.SucursalActiva.Id.ToString());
+            condiciones.Add("punto_venta.numero", numero.ToString());
+            return DAODB.sQuery(DAODB.ArmarQuery(DAODB.TipoQuery.SELECT, "punto_venta", PuntoVentaDAO.puntos_venta_select, condiciones, null, default(Point), null, null, false, false, ""), false, false, 0, false, false, false, false, false).Tabla;
 		}
 
 		/// <summary>
@@ -285,20 +276,19 @@ namespace DeltaGestion.DAO
 		/// </summary>
 		public static DataTable ObtenerPuntosVentas(bool unicamente_activos = true)
 		{
-            Dictionary<string, string> dictionary = new Dictionary<string, string>();
-            dictionary.Add("punto_venta.id_empresa", Configuracion.Parametros.Id_empresa.ToString());
-            Dictionary<string, string> dictionary2 = dictionary;
+            Dictionary<string, string> condiciones = new Dictionary<string, string>();
+            condiciones.Add("punto_venta.id_empresa", Configuracion.Parametros.Id_empresa.ToString());
             if (Configuracion.SucursalActiva != null)
             {
-                dictionary2.Add("punto_venta.id_sucursal", Configuracion.SucursalActiva.Id.ToString());
+                condiciones.Add("punto_venta.id_sucursal", Configuracion.SucursalActiva.Id.ToString());
             }
             if (unicamente_activos)
             {
-                dictionary2.Add("punto_venta.activo", "1");
+                condiciones.Add("punto_venta.activo", "1");
             }
-            Dictionary<string, string> dictionary3 = new Dictionary<string, string>();
-            dictionary3.Add("punto_venta.id", "punto_venta.id");
-            return DAODB.sQuery(DAODB.ArmarQuery(DAODB.TipoQuery.SELECT, "punto_venta", PuntoVentaDAO.puntos_venta_select, dictionary2, dictionary3, default(Point), null, null, false, false, ""), false, false, 0, false, false, false, false, false).Tabla;
+            Dictionary<string, string> orden = new Dictionary<string, string>();
+            orden.Add("punto_venta.id", "punto_venta.id");
+            return DAODB.sQuery(DAODB.ArmarQuery(DAODB.TipoQuery.SELECT, "punto_venta", PuntoVentaDAO.puntos_venta_select, condiciones, orden, default(Point), null, null, false, false, ""), false, false, 0, false, false, false, false, false).Tabla;
 		}
 
 		/// <summary>
@@ -306,13 +296,12 @@ namespace DeltaGestion.DAO
 		/// </summary>
 		public static DataTable ObtenerPuntosVentasSinSucursal()
 		{
-            Dictionary<string, string> dictionary = new Dictionary<string, string>();
-            dictionary.Add("punto_venta.id_empresa", Configuracion.Parametros.Id_empresa.ToString());
-            Dictionary<string, string> dictionary2 = dictionary;
-            dictionary2.Add("punto_venta.id_sucursal", "-1");
-            Dictionary<string, string> dictionary3 = new Dictionary<string, string>();
-            dictionary3.Add("punto_venta.id", "punto_venta.id");
-            return DAODB.sQuery(DAODB.ArmarQuery(DAODB.TipoQuery.SELECT, "punto_venta", PuntoVentaDAO.puntos_venta_select, dictionary2, dictionary3, default(Point), null, null, false, false, ""), false, false, 0, false, false, false, false, false).Tabla;
+            Dictionary<string, string> condiciones = new Dictionary<string, string>();
+            condiciones.Add("punto_venta.id_empresa", Configuracion.Parametros.Id_empresa.ToString());
+            condiciones.Add("punto_venta.id_sucursal", "-1");
+            Dictionary<string, string> orden = new Dictionary<string, string>();
+            orden.Add("punto_venta.id", "punto_venta.id");
+            return DAODB.sQuery(DAODB.ArmarQuery(DAODB.TipoQuery.SELECT, "punto_venta", PuntoVentaDAO.puntos_venta_select, condiciones, orden, default(Point), null, null, false, false, ""), false, false, 0, false, false, false, false, false).Tabla;
 		}
 
 		/// <summary>
@@ -321,19 +310,18 @@ namespace DeltaGestion.DAO
 		/// </summary>
 		public static DataTable ObtenerPuntoVentaPorTipoEmision(short tipo_emision, bool unicamente_activos = true)
 		{
-            Dictionary<string, string> dictionary = new Dictionary<string, string>();
-            dictionary.Add("punto_venta.id_empresa", Configuracion.Parametros.Id_empresa.ToString());
-			dictionary.Add("punto_venta.tipo_emision", tipo_emision.ToString());
-            Dictionary<string, string> dictionary2 = dictionary;
+            Dictionary<string, string> condiciones = new Dictionary<string, string>();
+            condiciones.Add("punto_venta.id_empresa", Configuracion.Parametros.Id_empresa.ToString());
+			condiciones.Add("punto_venta.tipo_emision", tipo_emision.ToString());
             if (Configuracion.SucursalActiva != null)
             {
-                dictionary2.Add("punto_venta.id_sucursal", Configuracion.SucursalActiva.Id.ToString());
+                condiciones.Add("punto_venta.id_sucursal", Configuracion.SucursalActiva.Id.ToString());
             }
             if (unicamente_activos)
             {
-                dictionary2.Add("punto_venta.activo", "1");
+                condiciones.Add("punto_venta.activo", "1");
             }
-            return DAODB.sQuery(DAODB.ArmarQuery(DAODB.TipoQuery.SELECT, "punto_venta", PuntoVentaDAO.puntos_venta_select, dictionary2, null, default(Point), null, null, false, false, ""), false, false, 0, false, false, false, false, false).Tabla;
+            return DAODB.sQuery(DAODB.ArmarQuery(DAODB.TipoQuery.SELECT, "punto_venta", PuntoVentaDAO.puntos_venta_select, condiciones, null, default(Point), null, null, false, false, ""), false, false, 0, false, false, false, false, false).Tabla;
 		}
 
 		/// <summary>
@@ -342,13 +330,13 @@ namespace DeltaGestion.DAO
 		/// </summary>
 		public static DataTable ObtenerImpresosPorPuntoVenta(PuntoVenta punto_venta)
 		{
-            Dictionary<string, string> dictionary = new Dictionary<string, string>();
-            dictionary.Add("impresos.id_punto_venta", punto_venta.Id.ToString());
-            Dictionary<string, string> dictionary2 = new Dictionary<string, string>();
-            dictionary2.Add("impresos.tipodocum", "impresos.tipodocum");
-            dictionary2.Add("impresos.letra", "impresos.letra");
-            dictionary2.Add("impresos.numero", "impresos.numero");
-            return DAODB.sQuery(DAODB.ArmarQuery(DAODB.TipoQuery.SELECT, "impresos", PuntoVentaDAO.impresos_select, dictionary, dictionary2, default(Point), null, null, false, false, ""), false, false, 0, false, false, false, false, false).Tabla;
+            Dictionary<string, string> condiciones = new Dictionary<string, string>();
+            condiciones.Add("impresos.id_punto_venta", punto_venta.Id.ToString());
+            Dictionary<string, string> orden = new Dictionary<string, string>();
+            orden.Add("impresos.tipodocum", "impresos.tipodocum");
+            orden.Add("impresos.letra", "impresos.letra");
+            orden.Add("impresos.numero", "impresos.numero");
+            return DAODB.sQuery(DAODB.ArmarQuery(DAODB.TipoQuery.SELECT, "impresos", PuntoVentaDAO.impresos_select, condiciones, orden, default(Point), null, null, false, false, ""), false, false, 0, false, false, false, false, false).Tabla;
 		}
 
 		public static void EliminarCombinacionesImpresoDuplicados()
@@ -362,9 +350,9 @@ namespace DeltaGestion.DAO
 
 		public static DataTable ObtenerImpresosPorID(short id_impreso)
 		{
-            Dictionary<string, string> dictionary = new Dictionary<string, string>();
-            dictionary.Add("impresos.id", id_impreso.ToString());
-            return DAODB.sQuery(DAODB.ArmarQuery(DAODB.TipoQuery.SELECT, "impresos", PuntoVentaDAO.impresos_select, dictionary, null, default(Point), null, null, false, false, ""), false, false, 0, false, false, false, false, false).Tabla;
+            Dictionary<string, string> condiciones = new Dictionary<string, string>();
+            condiciones.Add("impresos.id", id_impreso.ToString());
+            return DAODB.sQuery(DAODB.ArmarQuery(DAODB.TipoQuery.SELECT, "impresos", PuntoVentaDAO.impresos_select, condiciones, null, default(Point), null, null, false, false, ""), false, false, 0, false, false, false, false, false).Tabla;
 		}
 
 		/// <summary>
@@ -373,8 +361,8 @@ namespace DeltaGestion.DAO
 		/// </summary>
 		public static short InsertarPuntoVenta(PuntoVenta punto_venta)
 		{
-			Dictionary<string, string> dictionary = PuntoVentaDAO.puntos_venta_campos_update_insert(punto_venta);
-			return Convert.ToInt16(DAODB.sQuery(DAODB.ArmarQuery(DAODB.TipoQuery.INSERT, "punto_venta", dictionary, null, null, default(Point), null, null, false, false, ""), false, false, 0, false, false, false, false, false).Registro(0, 0));
+			Dictionary<string, string> campos = PuntoVentaDAO.puntos_venta_campos_update_insert(punto_venta);
+			return Convert.ToInt16(DAODB.sQuery(DAODB.ArmarQuery(DAODB.TipoQuery.INSERT, "punto_venta", campos, null, null, default(Point), null, null, false, false, ""), false, false, 0, false, false, false, false, false).Registro(0, 0));
 		}
 
 		/// <summary>
@@ -382,8 +370,8 @@ namespace DeltaGestion.DAO
 		/// </summary>
 		public static short InsertarImpreso(Impreso impreso)
 		{
-			Dictionary<string, string> dictionary = PuntoVentaDAO.impresos_campos_update_insert(impreso);
-			return Convert.ToInt16(DAODB.sQuery(DAODB.ArmarQuery(DAODB.TipoQuery.INSERT, "impresos", dictionary, null, null, default(Point), null, null, false, false, ""), false, false, 0, false, false, false, false, false).Registro(0, 0));
+			Dictionary<string, string> campos = PuntoVentaDAO.impresos_campos_update_insert(impreso);
+			return Convert.ToInt16(DAODB.sQuery(DAODB.ArmarQuery(DAODB.TipoQuery.INSERT, "impresos", campos, null, null, default(Point), null, null, false, false, ""), false, false, 0, false, false, false, false, false).Registro(0, 0));
 		}
 
 		/// <summary>
@@ -392,18 +380,16 @@ namespace DeltaGestion.DAO
 		/// </summary>
 		public static void ActualizarPuntoVenta(PuntoVenta punto_venta)
 		{
-            Dictionary<string, string> dictionary = new Dictionary<string, string>();
-            dictionary.Add("id", punto_venta.Id.ToString());
-            Dictionary<string, string> dictionary2 = dictionary;
-            DAODB.sQuery(DAODB.ArmarQuery(DAODB.TipoQuery.UPDATE, "punto_venta", PuntoVentaDAO.puntos_venta_campos_update_insert(punto_venta), dictionary2, null, default(Point), null, null, false, false, ""), false, false, 0, false, false, false, false, false);
+            Dictionary<string, string> condiciones = new Dictionary<string, string>();
+            condiciones.Add("id", punto_venta.Id.ToString());
+            DAODB.sQuery(DAODB.ArmarQuery(DAODB.TipoQuery.UPDATE, "punto_venta", PuntoVentaDAO.puntos_venta_campos_update_insert(punto_venta), condiciones, null, default(Point), null, null, false, false, ""), false, false, 0, false, false, false, false, false);
 		}
 
 		public static void ActualizarImpreso(Impreso impreso)
 		{
-            Dictionary<string, string> dictionary = new Dictionary<string, string>();
-            dictionary.Add("id", impreso.Id.ToString());
-            Dictionary<string, string> dictionary2 = dictionary;
-            DAODB.sQuery(DAODB.ArmarQuery(DAODB.TipoQuery.UPDATE, "impresos", PuntoVentaDAO.impresos_campos_update_insert(impreso), dictionary2, null, default(Point), null, null, false, false, ""), false, false, 0, false, false, false, false, false);
+            Dictionary<string, string> condiciones = new Dictionary<string, string>();
+            condiciones.Add("id", impreso.Id.ToString());
+            DAODB.sQuery(DAODB.ArmarQuery(DAODB.TipoQuery.UPDATE, "impresos", PuntoVentaDAO.impresos_campos_update_insert(impreso), condiciones, null, default(Point), null, null, false, false, ""), false, false, 0, false, false, false, false, false);
 		}
 
 		/// <summary>
@@ -412,19 +398,16 @@ namespace DeltaGestion.DAO
 		/// </summary>
 		public static void ActualizarUltimoInformeSemanal(PuntoVenta punto_venta)
 		{
-			string text = string.Empty;
+			string ultimo_informe_semanal = string.Empty;
 			if (punto_venta.Ultimo_informe_semanal != DateTime.MinValue)
 			{
-				DateTime dateTime = punto_venta.Ultimo_informe_semanal;
-				text = dateTime.ToString("yyyyMMdd");
+				ultimo_informe_semanal = punto_venta.Ultimo_informe_semanal.ToString("yyyyMMdd");
 			}
-            Dictionary<string, string> dictionary = new Dictionary<string, string>();
-            dictionary.Add("ultimo_informe_semanal", text);
-            Dictionary<string, string> dictionary2 = dictionary;
-            Dictionary<string, string> dictionary3 = new Dictionary<string, string>();
-            dictionary3.Add("id", punto_venta.Id.ToString());
-            Dictionary<string, string> dictionary4 = dictionary3;
-            DAODB.sQuery(DAODB.ArmarQuery(DAODB.TipoQuery.UPDATE, "punto_venta", dictionary2, dictionary4, null, default(Point), null, null, false, false, ""), false, false, 0, false, false, false, false, false);
+            Dictionary<string, string> campos = new Dictionary<string, string>();
+            campos.Add("ultimo_informe_semanal", ultimo_informe_semanal);
+            Dictionary<string, string> condiciones = new Dictionary<string, string>();
+            condiciones.Add("id", punto_venta.Id.ToString());
+            DAODB.sQuery(DAODB.ArmarQuery(DAODB.TipoQuery.UPDATE, "punto_venta", campos, condiciones, null, default(Point), null, null, false, false, ""), false, false, 0, false, false, false, false, false);
 		}
 
 		/// <summary>
@@ -432,13 +415,11 @@ namespace DeltaGestion.DAO
 		/// </summary>
 		public static void ActualizarHuboCambios(PuntoVenta punto_venta)
 		{
-            Dictionary<string, string> dictionary = new Dictionary<string, string>();
-            dictionary.Add("hubo_cambios", Convert.ToSByte(punto_venta.Hubo_cambios).ToString());
-            Dictionary<string, string> dictionary2 = dictionary;
-            Dictionary<string, string> dictionary3 = new Dictionary<string, string>();
-            dictionary3.Add("id", punto_venta.Id.ToString());
-            Dictionary<string, string> dictionary4 = dictionary3;
-            DAODB.sQuery(DAODB.ArmarQuery(DAODB.TipoQuery.UPDATE, "punto_venta", dictionary2, dictionary4, null, default(Point), null, null, false, false, ""), false, false, 0, false, false, false, false, false);
+            Dictionary<string, string> campos = new Dictionary<string, string>();
+            campos.Add("hubo_cambios", Convert.ToSByte(punto_venta.Hubo_cambios).ToString());
+            Dictionary<string, string> condiciones = new Dictionary<string, string>();
+            condiciones.Add("id", punto_venta.Id.ToString());
+            DAODB.sQuery(DAODB.ArmarQuery(DAODB.TipoQuery.UPDATE, "punto_venta", campos, condiciones, null, default(Point), null, null, false, false, ""), false, false, 0, false, false, false, false, false);
 		}
 
 		/// <summary>
@@ -447,13 +428,11 @@ namespace DeltaGestion.DAO
 		/// </summary>
 		public static void ActualizarIDSucursal(PuntoVenta punto_venta, int id_sucursal)
 		{
-            Dictionary<string, string> dictionary = new Dictionary<string, string>();
-            dictionary.Add("id_sucursal", id_sucursal.ToString());
-            Dictionary<string, string> dictionary2 = dictionary;
-            Dictionary<string, string> dictionary3 = new Dictionary<string, string>();
-            dictionary3.Add("id", punto_venta.Id.ToString());
-            Dictionary<string, string> dictionary4 = dictionary3;
-            DAODB.sQuery(DAODB.ArmarQuery(DAODB.TipoQuery.UPDATE, "punto_venta", dictionary2, dictionary4, null, default(Point), null, null, false, false, ""), false, false, 0, false, false, false, false, false);
+            Dictionary<string, string> campos = new Dictionary<string, string>();
+            campos.Add("id_sucursal", id_sucursal.ToString());
+            Dictionary<string, string> condiciones = new Dictionary<string, string>();
+            condiciones.Add("id", punto_venta.Id.ToString());
+            DAODB.sQuery(DAODB.ArmarQuery(DAODB.TipoQuery.UPDATE, "punto_venta", campos, condiciones, null, default(Point), null, null, false, false, ""), false, false, 0, false, false, false, false, false);
 		}
 
 		/// <summary>
@@ -461,10 +440,9 @@ namespace DeltaGestion.DAO
 		/// </summary>
 		public static void EliminarPuntoVenta(PuntoVenta punto_venta)
 		{
-            Dictionary<string, string> dictionary = new Dictionary<string, string>();
-            dictionary.Add("id", punto_venta.Id.ToString());
-            Dictionary<string, string> dictionary2 = dictionary;
-            DAODB.sQuery(DAODB.ArmarQuery(DAODB.TipoQuery.DELETE, "punto_venta", PuntoVentaDAO.puntos_venta_campos_update_insert(punto_venta), dictionary2, null, default(Point), null, null, false, false, ""), false, false, 0, false, false, false, false, false);
+            Dictionary<string, string> condiciones = new Dictionary<string, string>();
+            condiciones.Add("id", punto_venta.Id.ToString());
+            DAODB.sQuery(DAODB.ArmarQuery(DAODB.TipoQuery.DELETE, "punto_venta", PuntoVentaDAO.puntos_venta_campos_update_insert(punto_venta), condiciones, null, default(Point), null, null, false, false, ""), false, false, 0, false, false, false, false, false);
 		}
 
 		/// <summary>
@@ -472,10 +450,9 @@ namespace DeltaGestion.DAO
 		/// </summary>
 		public static void EliminarImpresosPuntoVenta(PuntoVenta punto_venta)
 		{
-            Dictionary<string, string> dictionary = new Dictionary<string, string>();
-            dictionary.Add("id_punto_venta", punto_venta.Id.ToString());
-            Dictionary<string, string> dictionary2 = dictionary;
-            DAODB.sQuery(DAODB.ArmarQuery(DAODB.TipoQuery.DELETE, "impresos", PuntoVentaDAO.puntos_venta_campos_update_insert(punto_venta), dictionary2, null, default(Point), null, null, false, false, ""), false, false, 0, false, false, false, false, false);
+            Dictionary<string, string> condiciones = new Dictionary<string, string>();
+            condiciones.Add("id_punto_venta", punto_venta.Id.ToString());
+            DAODB.sQuery(DAODB.ArmarQuery(DAODB.TipoQuery.DELETE, "impresos", PuntoVentaDAO.puntos_venta_campos_update_insert(punto_venta), condiciones, null, default(Point), null, null, false, false, ""), false, false, 0, false, false, false, false, false);
 		}
 	}
 }

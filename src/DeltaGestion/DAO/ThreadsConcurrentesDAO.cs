@@ -88,7 +88,7 @@ namespace DeltaGestion.DAO
         public static int Insertar(ThreadConcurrente thConcurrente)
         {
             //Ejecuto query y obtengo el resultado
-            int dt = DAODB.sQuery
+            int idInsertado = DAODB.sQuery
             (
                 DAODB.ArmarQuery
                 (
@@ -107,7 +107,7 @@ namespace DeltaGestion.DAO
             ).Registro();
 
             //Retorno el id del registro insertado
-            return Session.CastNullableDBInt(dt, true);
+            return Session.CastNullableDBInt(idInsertado, true);
 
         }
 
@@ -200,7 +200,7 @@ namespace DeltaGestion.DAO
             //Elimino lo que obtuve
             foreach (DataRow fila in res.Tabla.Rows)
             {
-                DAODB res2 = DAODB.pQuery
+                DAODB.pQuery
                 (
                     Session.CadenaConcatenarString
                     (

@@ -27,17 +27,17 @@ namespace DeltaGestion.GUI
 				{
 					// The flag stays true only when every supplier has EstadoProveedor 0; any
 					// other value skips the warning.
-					bool flag = true;
-					foreach (ProveedorArticulo proveedoresArticulo in ProveedoresArticulos)
+					bool proveedoresSinCambios = true;
+					foreach (ProveedorArticulo proveedorArticulo in ProveedoresArticulos)
 					{
-						if (proveedoresArticulo.EstadoProveedor == 0)
+						if (proveedorArticulo.EstadoProveedor == 0)
 						{
 							continue;
 						}
-						flag = false;
+						proveedoresSinCambios = false;
 						break;
 					}
-					if (flag && MessageBox.Show(string.Concat(ResourceStrings.GetString(163958), Environment.NewLine, Environment.NewLine, ResourceStrings.GetString(164166)), ResourceStrings.GetString(164271), MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes)
+					if (proveedoresSinCambios && MessageBox.Show(string.Concat(ResourceStrings.GetString(163958), Environment.NewLine, Environment.NewLine, ResourceStrings.GetString(164166)), ResourceStrings.GetString(164271), MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes)
 					{
 						return;
 					}
@@ -101,21 +101,21 @@ namespace DeltaGestion.GUI
 			// These handlers are removed on close so the static events stop calling this form.
 			Configuracion.parametrosCargados -= Configuracion_parametrosCargados;
 			ArticuloNegocio.ArticuloProcesado -= ArticuloNegocio_ArticuloProcesado;
-			IEnumerator enumerator = tabControl1.Controls.GetEnumerator();
+			IEnumerator enumeradorPaginas = tabControl1.Controls.GetEnumerator();
 			try
 			{
-				while (enumerator.MoveNext())
+				while (enumeradorPaginas.MoveNext())
 				{
 					// The cast assumes every control in tabControl1 is a TabPage; any other
 					// control throws here.
-					TabPage control = (TabPage)enumerator.Current;
-					control.Enter -= FrmABMArticulos_Enter;
+					TabPage pagina = (TabPage)enumeradorPaginas.Current;
+					pagina.Enter -= FrmABMArticulos_Enter;
 				}
 			}
 			finally
 			{
 				IDisposable disposable;
-				if ((disposable = enumerator as IDisposable) != null)
+				if ((disposable = enumeradorPaginas as IDisposable) != null)
 				{
 					disposable.Dispose();
 				}

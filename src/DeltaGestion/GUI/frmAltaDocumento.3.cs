@@ -22,7 +22,7 @@ namespace DeltaGestion.GUI
       string mensajeTipo = string.Concat(new string[] { ResourceStrings.GetString(221949), une, ResourceStrings.GetString(21653), Convert.ToString(this.NuevoDocumento.Tipo_docum_desc), ResourceStrings.GetString(33777) });
       if (MessageBox.Show(mensajeTipo, ResourceStrings.GetString(221984), MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes)
       {
-        this.AlertarAltaCancelada((Control)this.cmbTipoDocumento);
+        this.AlertarAltaCancelada(this.cmbTipoDocumento);
         return false;
       }
       DialogResult dialogResult;
@@ -31,7 +31,7 @@ namespace DeltaGestion.GUI
       {
         if (MessageBox.Show(ResourceStrings.GetString(222039) + this.NuevoDocumento.Letra + ResourceStrings.GetString(33777), ResourceStrings.GetString(222094), MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes)
         {
-          this.AlertarAltaCancelada((Control)this.cmbLetra);
+          this.AlertarAltaCancelada(this.cmbLetra);
           return false;
         }
       }
@@ -40,14 +40,14 @@ namespace DeltaGestion.GUI
         if (this.rdbConsumidorFinal.Checked)
         {
           // infractor records which radio button gets focus if the customer prompt is rejected.
-          infractor = (Control)this.rdbConsumidorFinal;
+          infractor = this.rdbConsumidorFinal;
           // The default button is Cancel here, so pressing Enter rejects the prompt instead of
           // accepting it.
           dialogResult = MessageBox.Show(ResourceStrings.GetString(222153), ResourceStrings.GetString(222268), MessageBoxButtons.OKCancel, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button2);
         }
         else
         {
-          infractor = (Control)this.rdbClienteIdentificado;
+          infractor = this.rdbClienteIdentificado;
           dialogResult = MessageBox.Show(ResourceStrings.GetString(222337) + this.txtRSocial.Text + ResourceStrings.GetString(33777), ResourceStrings.GetString(222268), MessageBoxButtons.OKCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2);
         }
         if (dialogResult != DialogResult.OK)
@@ -59,14 +59,14 @@ namespace DeltaGestion.GUI
       string mensajeNumero = string.Concat(new string[] { ResourceStrings.GetString(222368), letra, ResourceStrings.GetString(21653), this.NuevoDocumento.Impreso_formateado, ResourceStrings.GetString(222399) });
       if (MessageBox.Show(mensajeNumero, ResourceStrings.GetString(222426), MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes)
       {
-        this.AlertarAltaCancelada((Control)this.txtImpreso);
+        this.AlertarAltaCancelada(this.txtImpreso);
         return false;
       }
       // The amounts prompt appears only for issued documents. Voided ones skip straight to the
       // date prompt.
       if (this.rdbDocumentoEmitido.Checked)
       {
-        string text = string.Empty;
+        string detalleMontos = string.Empty;
         if (this.EmisorDiscriminaIVA)
         {
           Dictionary<decimal, decimal> imponible = this.iva_imponible;
@@ -74,45 +74,45 @@ namespace DeltaGestion.GUI
           {
             // Each rate adds a base line and a tax line, then a blank line. An empty or null
             // dictionary leaves only the untaxed and total lines.
-            foreach (decimal index in imponible.Keys)
+            foreach (decimal alicuota in imponible.Keys)
             {
-              decimal num1 = imponible[index];
-              decimal num2 = Utils.redondear(num1, (short) 2, false);
+              decimal baseImponible = imponible[alicuota];
+              decimal baseRedondeada = Utils.redondear(baseImponible, (short) 2, false);
               // Tax is rate times base over 100, computed on the base already rounded to 2
               // decimals and itself rounded to 4. For example, a rate of 21 and a base of 100.005
               // gives a base of 100.01 (or 100.00, depending on how redondear rounds) and a tax of
               // 21.0021 (or 21.0000).
-              decimal num3 = Utils.redondear(index * num2 / new Decimal(100), (short) 4, false);
-              text = string.Concat(new string[] { text, ResourceStrings.GetString(222489), index.ToString(ResourceStrings.GetString(69774)), ResourceStrings.GetString(222506), num2.ToString(ResourceStrings.GetString(21508)) });
-              text = text + Environment.NewLine;
-              text = string.Concat(new string[] { text, ResourceStrings.GetString(97630), index.ToString(ResourceStrings.GetString(69774)), ResourceStrings.GetString(222506), num3.ToString(ResourceStrings.GetString(21508)) });
-              text = text + Environment.NewLine + Environment.NewLine;
+              decimal impuesto = Utils.redondear(alicuota * baseRedondeada / new Decimal(100), (short) 4, false);
+              detalleMontos = string.Concat(new string[] { detalleMontos, ResourceStrings.GetString(222489), alicuota.ToString(ResourceStrings.GetString(69774)), ResourceStrings.GetString(222506), baseRedondeada.ToString(ResourceStrings.GetString(21508)) });
+              detalleMontos = detalleMontos + Environment.NewLine;
+              detalleMontos = string.Concat(new string[] { detalleMontos, ResourceStrings.GetString(97630), alicuota.ToString(ResourceStrings.GetString(69774)), ResourceStrings.GetString(222506), impuesto.ToString(ResourceStrings.GetString(21508)) });
+              detalleMontos = detalleMontos + Environment.NewLine + Environment.NewLine;
             }
           }
           // The untaxed amount is listed only when it is nonzero.
           if (this.NuevoDocumento.No_gravado != Decimal.Zero)
           {
-            text = text + ResourceStrings.GetString(222513) + this.NuevoDocumento.No_gravado.ToString(ResourceStrings.GetString(21508));
-            text = text + Environment.NewLine + Environment.NewLine;
+            detalleMontos = detalleMontos + ResourceStrings.GetString(222513) + this.NuevoDocumento.No_gravado.ToString(ResourceStrings.GetString(21508));
+            detalleMontos = detalleMontos + Environment.NewLine + Environment.NewLine;
           }
         }
         else
         {
           // When the issuer does not break out tax, only the subtotal is shown, with no per-rate
           // lines.
-          text = ResourceStrings.GetString(90065) + this.NuevoDocumento.Subtotal.ToString(ResourceStrings.GetString(21508));
-          text = text + Environment.NewLine + Environment.NewLine;
+          detalleMontos = ResourceStrings.GetString(90065) + this.NuevoDocumento.Subtotal.ToString(ResourceStrings.GetString(21508));
+          detalleMontos = detalleMontos + Environment.NewLine + Environment.NewLine;
         }
-        string text1 = text + ResourceStrings.GetString(222538) + this.NuevoDocumento.Total.ToString(ResourceStrings.GetString(21508));
-        if (MessageBox.Show(string.Concat(ResourceStrings.GetString(222573), Environment.NewLine, Environment.NewLine, text1), ResourceStrings.GetString(222660), MessageBoxButtons.OKCancel, MessageBoxIcon.Hand) != DialogResult.OK)
+        string mensajeMontos = detalleMontos + ResourceStrings.GetString(222538) + this.NuevoDocumento.Total.ToString(ResourceStrings.GetString(21508));
+        if (MessageBox.Show(string.Concat(ResourceStrings.GetString(222573), Environment.NewLine, Environment.NewLine, mensajeMontos), ResourceStrings.GetString(222660), MessageBoxButtons.OKCancel, MessageBoxIcon.Hand) != DialogResult.OK)
         {
-          this.AlertarAltaCancelada((Control)this.txtMontoGravado);
+          this.AlertarAltaCancelada(this.txtMontoGravado);
           return false;
         }
       }
       if (MessageBox.Show(ResourceStrings.GetString(222725) + this.dtpFecha.Value.ToString(ResourceStrings.GetString(24906)) + ResourceStrings.GetString(33777), ResourceStrings.GetString(222802), MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes)
       {
-        this.AlertarAltaCancelada((Control)this.dtpFecha);
+        this.AlertarAltaCancelada(this.dtpFecha);
         return false;
       }
       // Only issue mode 4 asks about the authorization code and its expiry. The expiry prompt
@@ -121,13 +121,13 @@ namespace DeltaGestion.GUI
       {
         if (MessageBox.Show(ResourceStrings.GetString(222861) + this.dtpVencimientoCAECAI.Value.ToString(ResourceStrings.GetString(24906)) + ResourceStrings.GetString(33777), ResourceStrings.GetString(222934), MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes)
         {
-          this.AlertarAltaCancelada((Control)this.dtpVencimientoCAECAI);
+          this.AlertarAltaCancelada(this.dtpVencimientoCAECAI);
           return false;
         }
         // The code is trimmed so that stray spaces typed in the box do not appear in the prompt.
         if (MessageBox.Show(ResourceStrings.GetString(223011) + this.txtCAECAI.Text.Trim() + ResourceStrings.GetString(223048), ResourceStrings.GetString(223075), MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation) != DialogResult.Yes)
         {
-          this.AlertarAltaCancelada((Control)this.txtCAECAI);
+          this.AlertarAltaCancelada(this.txtCAECAI);
           return false;
         }
       }

@@ -127,19 +127,19 @@ namespace DeltaGestion.GUI
                     Cantidad = 1m
                 });
             }
-            string text = string.Empty;
+            string detalle = string.Empty;
             if (!string.IsNullOrEmpty(NuevoDocumento.Items[0].Descripcion))
             {
-                text = NuevoDocumento.Items[0].Descripcion;
+                detalle = NuevoDocumento.Items[0].Descripcion;
             }
-            frmInputText frmInputText = new frmInputText("Detalle del Documento", "Ingrese el detalle del documento.", text, false, true, false, false);
+            frmInputText frmInputText = new frmInputText("Detalle del Documento", "Ingrese el detalle del documento.", detalle, false, true, false, false);
             DialogResult dialogResult = frmInputText.ShowDialog(this);
             // On cancel the previous description is written back unchanged.
             if (frmInputText.dato_confirmado)
             {
-                text = frmInputText.dato;
+                detalle = frmInputText.dato;
             }
-            NuevoDocumento.Items[0].Descripcion = text;
+            NuevoDocumento.Items[0].Descripcion = detalle;
         }
 
         private void rdbProducto_Click(object sender, EventArgs e)

@@ -180,7 +180,7 @@ public class frmBuscarEntidad : FormEx
 		Application.DoEvents();
 		CargarEntidades();
 		bool focused = Focus();
-		bool flag = txtBusqueda.Focus();
+		txtBusqueda.Focus();
 	}
 
 	private void CargarEntidades()
@@ -200,27 +200,27 @@ public class frmBuscarEntidad : FormEx
 		}
 		// Only the four known columns are given a caption and a minimum width. Every other column
 		// is hidden.
-		foreach (DataGridViewColumn dataGridViewColumn in dgvEntidades.Columns) {
-			dataGridViewColumn.AutoSizeMode = (DataGridViewAutoSizeColumnMode)IntConstants.Get(108148);
-			string name = dataGridViewColumn.Name;
-			if (name == ResourceStrings.GetString(97406)) {
-				dataGridViewColumn.HeaderText = ResourceStrings.GetString(68381);
-				dataGridViewColumn.MinimumWidth = IntConstants.Get(108152);
+		foreach (DataGridViewColumn columna in dgvEntidades.Columns) {
+			columna.AutoSizeMode = (DataGridViewAutoSizeColumnMode)IntConstants.Get(108148);
+			string nombreColumna = columna.Name;
+			if (nombreColumna == ResourceStrings.GetString(97406)) {
+				columna.HeaderText = ResourceStrings.GetString(68381);
+				columna.MinimumWidth = IntConstants.Get(108152);
 			}
-			else if (name == ResourceStrings.GetString(63699)) {
-				dataGridViewColumn.HeaderText = ResourceStrings.GetString(62675);
-				dataGridViewColumn.MinimumWidth = IntConstants.Get(108156);
+			else if (nombreColumna == ResourceStrings.GetString(63699)) {
+				columna.HeaderText = ResourceStrings.GetString(62675);
+				columna.MinimumWidth = IntConstants.Get(108156);
 			}
-			else if (name == ResourceStrings.GetString(63735)) {
-				dataGridViewColumn.HeaderText = ResourceStrings.GetString(186402);
-				dataGridViewColumn.MinimumWidth = IntConstants.Get(108160);
+			else if (nombreColumna == ResourceStrings.GetString(63735)) {
+				columna.HeaderText = ResourceStrings.GetString(186402);
+				columna.MinimumWidth = IntConstants.Get(108160);
 			}
-			else if (name == ResourceStrings.GetString(113160)) {
-				dataGridViewColumn.HeaderText = ResourceStrings.GetString(186330);
-				dataGridViewColumn.MinimumWidth = IntConstants.Get(108164);
+			else if (nombreColumna == ResourceStrings.GetString(113160)) {
+				columna.HeaderText = ResourceStrings.GetString(186330);
+				columna.MinimumWidth = IntConstants.Get(108164);
 			}
 			else {
-				dataGridViewColumn.Visible = (IntConstants.Get(108168) != 0);
+				columna.Visible = (IntConstants.Get(108168) != 0);
 			}
 		}
 		if (dgvEntidades.SelectedRows.Count > IntConstants.Get(108172)) {
@@ -283,8 +283,8 @@ public class frmBuscarEntidad : FormEx
 		// A click on empty grid space clears the selection, which through RowStateChanged also
 		// disables the select button.
 		if (dgvEntidades.HitTest(e.X, e.Y).Type == DataGridViewHitTestType.None) {
-			foreach (DataGridViewRow dataGridViewRow in dgvEntidades.SelectedRows) {
-				dataGridViewRow.Selected = (IntConstants.Get(108288) != 0);
+			foreach (DataGridViewRow fila in dgvEntidades.SelectedRows) {
+				fila.Selected = (IntConstants.Get(108288) != 0);
 			}
 		}
 	}
@@ -320,7 +320,7 @@ public class frmBuscarEntidad : FormEx
 	{
 		string campo = string.Empty;
 		string delimitador = ResourceStrings.GetString(246646);
-		string text = ResourceStrings.GetString(863);
+		string prefijoBusqueda = ResourceStrings.GetString(863);
 		string cierre = ResourceStrings.GetString(246655);
 		if (rdbCodigo.Checked) {
 			campo = ResourceStrings.GetString(97406);
@@ -346,7 +346,7 @@ public class frmBuscarEntidad : FormEx
 				ResourceStrings.GetString(105899),
 				delimitador,
 				ResourceStrings.GetString(21653),
-				text,
+				prefijoBusqueda,
 				txtBusqueda.Text.Replace("'", "''"),
 				cierre
 			});

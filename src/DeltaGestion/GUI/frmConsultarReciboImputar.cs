@@ -21,14 +21,14 @@ namespace DeltaGestion.GUI
       this.dgvDocumentosImputados.AllowUserToAddRows = false;
       this.dgvDocumentosImputados.AllowUserToDeleteRows = true;
       this.tablaPendientes = new DataTable();
-      DataColumn dataColumn1 = this.tablaPendientes.Columns.Add("Id", typeof (long));
-      DataColumn dataColumn2 = this.tablaPendientes.Columns.Add("Fecha", typeof (string));
-      DataColumn dataColumn3 = this.tablaPendientes.Columns.Add("Tipo", typeof (string));
-      DataColumn dataColumn4 = this.tablaPendientes.Columns.Add("Letra", typeof (string));
-      DataColumn dataColumn5 = this.tablaPendientes.Columns.Add("N.Impreso", typeof (string));
-      DataColumn dataColumn6 = this.tablaPendientes.Columns.Add("Total", typeof (decimal));
-      DataColumn dataColumn7 = this.tablaPendientes.Columns.Add("Saldo sin Imputar", typeof (decimal));
-      DataColumn dataColumn8 = this.tablaPendientes.Columns.Add("Saldo Imputado", typeof (decimal));
+      this.tablaPendientes.Columns.Add("Id", typeof (long));
+      this.tablaPendientes.Columns.Add("Fecha", typeof (string));
+      this.tablaPendientes.Columns.Add("Tipo", typeof (string));
+      this.tablaPendientes.Columns.Add("Letra", typeof (string));
+      this.tablaPendientes.Columns.Add("N.Impreso", typeof (string));
+      this.tablaPendientes.Columns.Add("Total", typeof (decimal));
+      this.tablaPendientes.Columns.Add("Saldo sin Imputar", typeof (decimal));
+      this.tablaPendientes.Columns.Add("Saldo Imputado", typeof (decimal));
       // Binding creates one grid column per table column, named after it. That is why the switch
       // below can match on these names.
       this.dgvDocumentosImputados.DataSource = this.tablaPendientes;
@@ -90,21 +90,18 @@ namespace DeltaGestion.GUI
       // whatever text it already had.
       if (ReciboConsultado.Entidad.Id > 0L)
       {
-        TextBoxEx textBoxEx = this.txtCUIT;
-        long num = this.ReciboConsultado.Entidad.Cuit;
-        string str = num.ToString();
-        textBoxEx.Text = str;
+        this.txtCUIT.Text = this.ReciboConsultado.Entidad.Cuit.ToString();
       }
       this.txtRSocial.Text = Utils.FormatearRSocial(this.ReciboConsultado.Entidad.Rsocial, 50, false);
       this.dtpFecha.Value = this.ReciboConsultado.Fecha;
       this.txtImpresoManual.Text = this.ReciboConsultado.Impreso_formateado;
       this.Text = this.ReciboConsultado.Tipo_docum_desc + " - " + this.ReciboConsultado.Letra + " - " + this.ReciboConsultado.Impreso_formateado;
-      List<Documento> documentoList = DocumentoNegocio.CargarDocumentosImputadosPorRecibo(this.ReciboConsultado);
+      List<Documento> documentosImputados = DocumentoNegocio.CargarDocumentosImputadosPorRecibo(this.ReciboConsultado);
       // A null or empty list leaves the grid with no rows, but the three amount boxes below are
       // still filled from the receipt itself.
-      if (documentoList != null && documentoList.Count > 0)
+      if (documentosImputados != null && documentosImputados.Count > 0)
       {
-        foreach (Documento documento in documentoList)
+        foreach (Documento documento in documentosImputados)
           this.tablaPendientes.Rows.Add(new object[8]
           {
             documento.Id,
@@ -124,10 +121,7 @@ namespace DeltaGestion.GUI
       this.ReciboConsultado.Total = this.ReciboConsultado.Total;
       this.txtSinImputar.Text = this.SaldoPorImputar.ToString(Configuracion.FormatoNumericoEmpresa);
       this.txtImputado.Text = this.SaldoImputado.ToString(Configuracion.FormatoNumericoEmpresa);
-      TextBoxEx textBoxEx1 = this.txtTotalRecibo;
-      decimal total = this.ReciboConsultado.Total;
-      string str1 = total.ToString(Configuracion.FormatoNumericoEmpresa);
-      textBoxEx1.Text = str1;
+      this.txtTotalRecibo.Text = this.ReciboConsultado.Total.ToString(Configuracion.FormatoNumericoEmpresa);
     }
 
     private void deseleccionarRowsPagos()

@@ -22,9 +22,9 @@ namespace DeltaGestion.GUI
     {
         private void cobranzaCSVDiscriminadoToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            DateTime dt = new DateTime(2017, 1, 1);
-            DateTime now = new DateTime(2018, 3, 31);
-            decimal d = 0m;
+            DateTime fechaDesde = new DateTime(2017, 1, 1);
+            DateTime fechaHasta = new DateTime(2018, 3, 31);
+            decimal porcentajeSircreb = 0m;
             List<string> codigosEmpresa = new List<string>();
             codigosEmpresa.Add("0110503");
             codigosEmpresa.Add("98912");
@@ -34,20 +34,20 @@ namespace DeltaGestion.GUI
             // The range is fixed at 1 Jan 2017 to 31 Mar 2018 and the company codes are
             // hard-coded; changing either requires editing this handler. Fields are separated with
             // '|' rather than a comma.
-            List<string> recibos = DocumentoNegocio.ExportarRecibosCSV(dt, now, codigosEmpresa, d, false, '|');
+            List<string> recibos = DocumentoNegocio.ExportarRecibosCSV(fechaDesde, fechaHasta, codigosEmpresa, porcentajeSircreb, false, '|');
 
             // File name pattern is the report prefix, start date, the "hasta" word, end date, then
             // the suffix, with the dates in Argentine format.
-            string[] problems = new string[5];
-            problems[0] = My.ResourcesRes.reporteCobranzas;
-            problems[1] = Utils.DateTime2ArgDate(dt);
-            problems[2] = My.ResourcesRes.hasta;
-            problems[3] = Utils.DateTime2ArgDate(now);
-            problems[4] = My.ResourcesRes.cobranzasDiscriminadas;
+            string[] partesNombreArchivo = new string[5];
+            partesNombreArchivo[0] = My.ResourcesRes.reporteCobranzas;
+            partesNombreArchivo[1] = Utils.DateTime2ArgDate(fechaDesde);
+            partesNombreArchivo[2] = My.ResourcesRes.hasta;
+            partesNombreArchivo[3] = Utils.DateTime2ArgDate(fechaHasta);
+            partesNombreArchivo[4] = My.ResourcesRes.cobranzasDiscriminadas;
             // The file name is built only by concatenating resource strings and formatted dates,
             // so it is a relative path resolved against the process's current directory. An
             // existing file with that name is overwritten without prompting.
-            File.WriteAllLines(string.Concat(problems), recibos, System.Text.Encoding.UTF8);
+            File.WriteAllLines(string.Concat(partesNombreArchivo), recibos, System.Text.Encoding.UTF8);
             DialogResult ret = MessageBox.Show(My.ResourcesRes.msgArchivoGenerado2);
         }
 
@@ -55,32 +55,32 @@ namespace DeltaGestion.GUI
         {
             // The reference date is fixed at the last day of December 2018, not taken from the
             // clock.
-            DateTime dt = new DateTime(2018, 12, 31);
-            List<string> recibosMesActual = DocumentoNegocio.ObtenerResumenDelMes(dt);
+            DateTime fechaMes = new DateTime(2018, 12, 31);
+            List<string> recibosMesActual = DocumentoNegocio.ObtenerResumenDelMes(fechaMes);
 
-            string[] problems = new string[5];
-            problems[0] = My.ResourcesRes.reporteResumenMes;
+            string[] partesNombreArchivo = new string[5];
+            partesNombreArchivo[0] = My.ResourcesRes.reporteResumenMes;
             // The same date is formatted twice with two different resource patterns and a
             // separator between them to build the file name.
-            problems[1] = dt.ToString(My.ResourcesRes.formatoFecha1);
-            problems[2] = My.ResourcesRes.separadorFecha;
-            problems[3] = dt.ToString(My.ResourcesRes.formatoFecha2);
-            problems[4] = My.ResourcesRes.cobranzasDiscriminadas;
-            File.WriteAllLines(string.Concat(problems), recibosMesActual, System.Text.Encoding.UTF8);
+            partesNombreArchivo[1] = fechaMes.ToString(My.ResourcesRes.formatoFecha1);
+            partesNombreArchivo[2] = My.ResourcesRes.separadorFecha;
+            partesNombreArchivo[3] = fechaMes.ToString(My.ResourcesRes.formatoFecha2);
+            partesNombreArchivo[4] = My.ResourcesRes.cobranzasDiscriminadas;
+            File.WriteAllLines(string.Concat(partesNombreArchivo), recibosMesActual, System.Text.Encoding.UTF8);
 
             // The previous month's date is also fixed, at 30 Nov 2018, instead of being derived
             // from the date above.
-            dt = new DateTime(2018, 11, 30);
+            fechaMes = new DateTime(2018, 11, 30);
             // Unlike the current-month call, this one passes false, so the previous month is
             // fetched with that option turned off.
-            List<string> recibosMesAnterior = DocumentoNegocio.ObtenerResumenDelMes(dt, false);
-            problems = new string[5];
-            problems[0] = My.ResourcesRes.reporteResumenMesAnterior;
-            problems[1] = dt.ToString(My.ResourcesRes.formatoFecha1);
-            problems[2] = My.ResourcesRes.separadorFecha;
-            problems[3] = dt.ToString(My.ResourcesRes.formatoFecha2);
-            problems[4] = My.ResourcesRes.cobranzasDiscriminadas;
-            File.WriteAllLines(string.Concat(problems), recibosMesAnterior, System.Text.Encoding.UTF8);
+            List<string> recibosMesAnterior = DocumentoNegocio.ObtenerResumenDelMes(fechaMes, false);
+            partesNombreArchivo = new string[5];
+            partesNombreArchivo[0] = My.ResourcesRes.reporteResumenMesAnterior;
+            partesNombreArchivo[1] = fechaMes.ToString(My.ResourcesRes.formatoFecha1);
+            partesNombreArchivo[2] = My.ResourcesRes.separadorFecha;
+            partesNombreArchivo[3] = fechaMes.ToString(My.ResourcesRes.formatoFecha2);
+            partesNombreArchivo[4] = My.ResourcesRes.cobranzasDiscriminadas;
+            File.WriteAllLines(string.Concat(partesNombreArchivo), recibosMesAnterior, System.Text.Encoding.UTF8);
 
             // The combined file holds the current month's lines first and then the previous
             // month's. No header or separator is inserted between the two blocks.

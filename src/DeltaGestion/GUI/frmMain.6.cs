@@ -231,10 +231,10 @@ namespace DeltaGestion.GUI
 		/// </summary>
 		private void cerrarSesion(bool consultarNuevoUsuario = true)
 		{
-			string a = string.Empty;
+			string nombreUsuario = string.Empty;
 			if (Configuracion.UsuarioActivo != null && !string.IsNullOrEmpty(Configuracion.UsuarioActivo.Nombre))
 			{
-				a = Configuracion.UsuarioActivo.Nombre;
+				nombreUsuario = Configuracion.UsuarioActivo.Nombre;
 			}
 			// The flag is cleared before the handler is raised, so listeners already see the
 			// session as closed.
@@ -248,11 +248,11 @@ namespace DeltaGestion.GUI
 			this.actualizarTextosEmpresa();
 			// The greeting is built only for names of 30 characters or fewer, and the result is
 			// not used afterwards in this method.
-			if (!string.IsNullOrEmpty(a))
+			if (!string.IsNullOrEmpty(nombreUsuario))
 			{
-				if (a.Length <= 30)
+				if (nombreUsuario.Length <= 30)
 				{
-					a = string.Format("Hola, {0}!", a);
+					nombreUsuario = string.Format("Hola, {0}!", nombreUsuario);
 				}
 			}
 			if (consultarNuevoUsuario)
@@ -329,8 +329,8 @@ namespace DeltaGestion.GUI
 		{
 			frmMain.BarcodePrintContext context = new frmMain.BarcodePrintContext();
 			context.Owner = this;
-			string text = Utils.ShowInputDialog("Ingrese el texto que se incluirá en BARCODE:", true, "", 0, 0);
-			if (string.IsNullOrEmpty(text))
+			string textoBarcode = Utils.ShowInputDialog("Ingrese el texto que se incluirá en BARCODE:", true, "", 0, 0);
+			if (string.IsNullOrEmpty(textoBarcode))
 			{
 				MessageBox.Show("Barcode incorrecto... debe especificar un dato!", "Error...");
 			}
@@ -347,14 +347,14 @@ namespace DeltaGestion.GUI
 					try
 					{
 						Barcode barcode = new Barcode();
-						int num = 400;
-						int num2 = 300;
+						int ancho = 400;
+						int alto = 300;
 						barcode.Alignment = AlignmentPositions.CENTER;
 						TYPE type = TYPE.CODE128;
 						// Encodes the barcode as a 400 x 300 image in black on white, centered.
 						// Encoding errors surface in the catch below, but printing errors do not,
 						// because printing runs on another thread.
-						context.barcode = barcode.Encode(type, text, Color.Black, Color.White, num, num2);
+						context.barcode = barcode.Encode(type, textoBarcode, Color.Black, Color.White, ancho, alto);
 						// Printing runs on its own STA thread, so the menu handler returns without
 						// waiting. The success message therefore shows as soon as the thread
 						// starts, not after the job has printed, and a failure inside PrintBarcode
@@ -374,12 +374,11 @@ namespace DeltaGestion.GUI
 
 		private frmVisualizadorReportes ObtenerReporteBarcode(Image barcode)
 		{
-			Dictionary<string, string> dictionary = new Dictionary<string, string>();
+			Dictionary<string, string> parametros = new Dictionary<string, string>();
 			// The barcode image goes to the report as a Base64 PNG string, because report
 			// parameters here are passed as strings.
-			dictionary.Add("imgBarcode", Convert.ToBase64String(Utils.ImageToByteArray(barcode, System.Drawing.Imaging.ImageFormat.Png)));
-			Dictionary<string, string> param = dictionary;
-			frmVisualizadorReportes frmVisualizadorReportes = new frmVisualizadorReportes(ResourceStrings.GetString(390077), (IEnumerable)null, param, null)
+			parametros.Add("imgBarcode", Convert.ToBase64String(Utils.ImageToByteArray(barcode, System.Drawing.Imaging.ImageFormat.Png)));
+			frmVisualizadorReportes frmVisualizadorReportes = new frmVisualizadorReportes(ResourceStrings.GetString(390077), (IEnumerable)null, parametros, null)
 			{
 				NombreReporte = "Código Barcode"
 			};

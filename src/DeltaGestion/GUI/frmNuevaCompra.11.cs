@@ -21,11 +21,11 @@ namespace DeltaGestion.GUI
         /// </summary>
         private void CalcularTributos()
         {
-            using (List<DocumentoTributo>.Enumerator enumerator = NuevoDocumento.Tributos.GetEnumerator())
+            using (List<DocumentoTributo>.Enumerator enumeradorTributos = NuevoDocumento.Tributos.GetEnumerator())
             {
-                while (enumerator.MoveNext())
+                while (enumeradorTributos.MoveNext())
                 {
-                    DocumentoTributo current = enumerator.Current;
+                    DocumentoTributo tributo = enumeradorTributos.Current;
                     if (NuevoDocumento.Iva_discriminado)
                     {
                         if (NuevoDocumento.Subtotal_neto != 0M)
@@ -34,22 +34,22 @@ namespace DeltaGestion.GUI
                             // of 21 on a net subtotal of 700 gives 3.0000. With a zero subtotal
                             // the stored rate and base are left unchanged to avoid dividing by
                             // zero.
-                            current.Porcentaje = Utils.redondear((current.Valor * 100) / NuevoDocumento.Subtotal_neto, 4, true);
-                            current.Base = NuevoDocumento.Subtotal_neto;
+                            tributo.Porcentaje = Utils.redondear((tributo.Valor * 100) / NuevoDocumento.Subtotal_neto, 4, true);
+                            tributo.Base = NuevoDocumento.Subtotal_neto;
                         }
                         // Types 0, 3 and 6 go to perceptions and type 2 to internal taxes; any
                         // other type is counted in neither total.
-                        switch (current.Tipo_tributo)
+                        switch (tributo.Tipo_tributo)
                         {
                             case 0:
                             case 3:
                             case 6:
-                                NuevoDocumento.Percepciones += current.Valor;
+                                NuevoDocumento.Percepciones += tributo.Valor;
 
                                 break;
 
                             case 2:
-                                NuevoDocumento.Impuestos_internos += current.Valor;
+                                NuevoDocumento.Impuestos_internos += tributo.Valor;
 
                                 break;
 
@@ -59,7 +59,7 @@ namespace DeltaGestion.GUI
                     {
                         // When VAT is not itemised the tribute amount is folded into the subtotal
                         // instead of the tax totals.
-                        NuevoDocumento.Subtotal += current.Valor;
+                        NuevoDocumento.Subtotal += tributo.Valor;
                     }
                 }
             }
@@ -75,13 +75,13 @@ namespace DeltaGestion.GUI
             {
                 lblPercepciones.Text = string.Empty;
                 lblPercepciones.Text = ResourceStrings.GetString(69355);
-                decimal d = NuevoDocumento.Impuestos_internos;
+                decimal totalImpuestos = NuevoDocumento.Impuestos_internos;
                 if (NuevoDocumento.Percepciones != 0M)
                 {
-                    d += NuevoDocumento.Percepciones;
+                    totalImpuestos += NuevoDocumento.Percepciones;
                     lblPercepciones.Text = ResourceStrings.GetString(267037);
                 }
-                txtPercepciones.Text = d.ToString(Configuracion.FormatoNumericoEmpresa);
+                txtPercepciones.Text = totalImpuestos.ToString(Configuracion.FormatoNumericoEmpresa);
             }
         }
 
@@ -92,12 +92,12 @@ namespace DeltaGestion.GUI
         private void CalcularSaldoPendiente()
         {
             NuevoDocumento.Pendiente = NuevoDocumento.Total;
-            using (IEnumerator<DocumentoPago> enumerator = NuevoDocumento.Pagos.GetEnumerator())
+            using (IEnumerator<DocumentoPago> enumeradorPagos = NuevoDocumento.Pagos.GetEnumerator())
             {
-                while (enumerator.MoveNext())
+                while (enumeradorPagos.MoveNext())
                 {
-                    DocumentoPago current = enumerator.Current;
-                    NuevoDocumento.Pendiente -= current.Monto;
+                    DocumentoPago pago = enumeradorPagos.Current;
+                    NuevoDocumento.Pendiente -= pago.Monto;
                 }
             }
         }
@@ -116,20 +116,20 @@ namespace DeltaGestion.GUI
             Configuracion.GrabarLogFacturador("frmNuevaCompra.IncluirIVA: ", false, true);
             if (articulo.Precio_venta != 0M && articulo.Iva != null)
             {
-                decimal num = Utils.redondear((articulo.Iva.Porcentaje * articulo.Precio_venta) / new decimal(100), Configuracion.Parametros.Decimales_n, true);
-                articulo.Precio_venta += num;
+                decimal importeIva = Utils.redondear((articulo.Iva.Porcentaje * articulo.Precio_venta) / new decimal(100), Configuracion.Parametros.Decimales_n, true);
+                articulo.Precio_venta += importeIva;
                 articulo.Precio_venta = Utils.redondear(articulo.Precio_venta, Configuracion.Parametros.Decimales_n, true);
                 articulo.Precio_venta_incluye_IVA = true;
                 if (articulo.UnidadesMedidas != null)
                 {
-                    using (List<UnidadMedida>.Enumerator enumerator = articulo.UnidadesMedidas.GetEnumerator())
+                    using (List<UnidadMedida>.Enumerator enumeradorUnidades = articulo.UnidadesMedidas.GetEnumerator())
                     {
-                        while (enumerator.MoveNext())
+                        while (enumeradorUnidades.MoveNext())
                         {
-                            UnidadMedida current = enumerator.Current;
-                            num = Utils.redondear((articulo.Iva.Porcentaje * current.Precio_venta) / new decimal(100), Configuracion.Parametros.Decimales_n, true);
-                            current.Precio_venta += num;
-                            current.Precio_venta = Utils.redondear(current.Precio_venta, Configuracion.Parametros.Decimales_n, true);
+                            UnidadMedida unidad = enumeradorUnidades.Current;
+                            importeIva = Utils.redondear((articulo.Iva.Porcentaje * unidad.Precio_venta) / new decimal(100), Configuracion.Parametros.Decimales_n, true);
+                            unidad.Precio_venta += importeIva;
+                            unidad.Precio_venta = Utils.redondear(unidad.Precio_venta, Configuracion.Parametros.Decimales_n, true);
                         }
                     }
                 }
@@ -151,12 +151,12 @@ namespace DeltaGestion.GUI
                 articulo.Precio_venta_incluye_IVA = false;
                 if (articulo.UnidadesMedidas != null)
                 {
-                    using (List<UnidadMedida>.Enumerator enumerator = articulo.UnidadesMedidas.GetEnumerator())
+                    using (List<UnidadMedida>.Enumerator enumeradorUnidades = articulo.UnidadesMedidas.GetEnumerator())
                     {
-                        while (enumerator.MoveNext())
+                        while (enumeradorUnidades.MoveNext())
                         {
-                            UnidadMedida current = enumerator.Current;
-                            current.Precio_venta = this.DiscriminarIVA(current.Precio_venta, articulo.Iva.Porcentaje);
+                            UnidadMedida unidad = enumeradorUnidades.Current;
+                            unidad.Precio_venta = this.DiscriminarIVA(unidad.Precio_venta, articulo.Iva.Porcentaje);
                         }
                     }
                 }
@@ -193,13 +193,13 @@ namespace DeltaGestion.GUI
                 articulo.Precio_venta_incluye_ImpInt = true;
                 if (articulo.UnidadesMedidas != null)
                 {
-                    using (List<UnidadMedida>.Enumerator enumerator = articulo.UnidadesMedidas.GetEnumerator())
+                    using (List<UnidadMedida>.Enumerator enumeradorUnidades = articulo.UnidadesMedidas.GetEnumerator())
                     {
-                        while (enumerator.MoveNext())
+                        while (enumeradorUnidades.MoveNext())
                         {
-                            UnidadMedida current = enumerator.Current;
-                            current.Precio_venta += articulo.Imp_internos_valor_neto * current.Factor;
-                            current.Precio_venta = Utils.redondear(current.Precio_venta, Configuracion.Parametros.Decimales_n, true);
+                            UnidadMedida unidad = enumeradorUnidades.Current;
+                            unidad.Precio_venta += articulo.Imp_internos_valor_neto * unidad.Factor;
+                            unidad.Precio_venta = Utils.redondear(unidad.Precio_venta, Configuracion.Parametros.Decimales_n, true);
                         }
                     }
                 }
@@ -219,12 +219,12 @@ namespace DeltaGestion.GUI
                 articulo.Precio_venta_incluye_ImpInt = false;
                 if (articulo.UnidadesMedidas != null)
                 {
-                    using (List<UnidadMedida>.Enumerator enumerator = articulo.UnidadesMedidas.GetEnumerator())
+                    using (List<UnidadMedida>.Enumerator enumeradorUnidades = articulo.UnidadesMedidas.GetEnumerator())
                     {
-                        while (enumerator.MoveNext())
+                        while (enumeradorUnidades.MoveNext())
                         {
-                            UnidadMedida current = enumerator.Current;
-                            current.Precio_venta -= articulo.Imp_internos_valor_neto * current.Factor;
+                            UnidadMedida unidad = enumeradorUnidades.Current;
+                            unidad.Precio_venta -= articulo.Imp_internos_valor_neto * unidad.Factor;
                         }
                     }
                 }
@@ -243,19 +243,19 @@ namespace DeltaGestion.GUI
                 }
                 // The index is read before the row is removed, because precios_items is keyed by
                 // row index and must lose the same key.
-                int num = dgvDocumento.CurrentRow.Index;
-                dgvDocumento.Rows.RemoveAt(num);
+                int indiceFila = dgvDocumento.CurrentRow.Index;
+                dgvDocumento.Rows.RemoveAt(indiceFila);
                 try
                 {
                     // The removed row's key is dropped and entries for later rows move down one
                     // index to follow their rows.
                     if ((this.precios_items != null) && (precios_items.Count > 0))
                     {
-                        if (precios_items.ContainsKey(num))
+                        if (precios_items.ContainsKey(indiceFila))
                         {
-                            precios_items.Remove(num);
+                            precios_items.Remove(indiceFila);
                         }
-                        for (int i = num + 1; i <= dgvDocumento.Rows.Count; i++)
+                        for (int i = indiceFila + 1; i <= dgvDocumento.Rows.Count; i++)
                         {
                             if (precios_items.ContainsKey(i))
                             {
@@ -307,12 +307,12 @@ namespace DeltaGestion.GUI
         /// </summary>
         private void agregarFila(bool valida_fila = true)
         {
-            bool flag = true;
+            bool filaValida = true;
             if (valida_fila && !this.validarFilaActual())
             {
-                flag = false;
+                filaValida = false;
             }
-            if (flag)
+            if (filaValida)
             {
                 dgvDocumento.CurrentCell = dgvDocumento.Rows[dgvDocumentoRowsAdd()].Cells[ResourceStrings.GetString(97406)];
             }
@@ -333,33 +333,33 @@ namespace DeltaGestion.GUI
         /// </summary>
         private bool filaSinDatos(int rowIndex)
         {
-            bool flag = true;
-            System.Collections.IEnumerator enumerator = dgvDocumento.Rows[rowIndex].Cells.GetEnumerator();
+            bool sinDatos = true;
+            System.Collections.IEnumerator enumeradorCeldas = dgvDocumento.Rows[rowIndex].Cells.GetEnumerator();
             try
             {
-                while (enumerator.MoveNext())
+                while (enumeradorCeldas.MoveNext())
                 {
-                    DataGridViewCell c = (DataGridViewCell) enumerator.Current;
-                    string strA = c.OwningColumn.Name;
-                    if ((strA != ResourceStrings.GetString(114251)) && (strA != ResourceStrings.GetString(120997)))
+                    DataGridViewCell celda = (DataGridViewCell) enumeradorCeldas.Current;
+                    string nombreColumna = celda.OwningColumn.Name;
+                    if ((nombreColumna != ResourceStrings.GetString(114251)) && (nombreColumna != ResourceStrings.GetString(120997)))
                     {
                         continue;
                     }
-                    if (c.Value != null)
+                    if (celda.Value != null)
                     {
-                        flag = false;
+                        sinDatos = false;
                     }
                 }
             }
             finally
             {
-                IDisposable disposable = enumerator as IDisposable;
+                IDisposable disposable = enumeradorCeldas as IDisposable;
                 if (disposable != null)
                 {
                     disposable.Dispose();
                 }
             }
-            return flag;
+            return sinDatos;
         }
 
         /// <summary>

@@ -32,13 +32,13 @@ namespace DeltaGestion.GUI
 			}
 			if (pedido.Items.Count > 0)
 			{
-				using (List<PedidoItem>.Enumerator enumerator = pedido.Items.GetEnumerator())
+				using (List<PedidoItem>.Enumerator enumeradorItems = pedido.Items.GetEnumerator())
 				{
-					while (enumerator.MoveNext())
+					while (enumeradorItems.MoveNext())
 					{
 						OrderItemUnitFilter orderItemUnitFilter = new OrderItemUnitFilter();
-						orderItemUnitFilter.item_pedido = enumerator.Current;
-						bool flag = 0 != 0;
+						orderItemUnitFilter.item_pedido = enumeradorItems.Current;
+						bool chequearID = 0 != 0;
 						Articulo articulo;
 						// Items with no article id, or with id 1000000023, skip the article lookup
 						// and become a free-text article built from the item's description, price
@@ -68,10 +68,9 @@ namespace DeltaGestion.GUI
 										UnidadMedida unidadMedida = articulo.UnidadesMedidas.Where(new Func<UnidadMedida, bool>(orderItemUnitFilter.HasSameUnitRelation)).FirstOrDefault<UnidadMedida>();
 										if (unidadMedida != null)
 										{
-											Articulo articulo2 = articulo;
-											List<UnidadMedida> list = new List<UnidadMedida>();
-											list.Add(unidadMedida);
-											articulo2.UnidadesMedidas = list;
+											List<UnidadMedida> unidadesMedidas = new List<UnidadMedida>();
+											unidadesMedidas.Add(unidadMedida);
+											articulo.UnidadesMedidas = unidadesMedidas;
 										}
 									}
 								}
@@ -94,46 +93,45 @@ namespace DeltaGestion.GUI
 						}
 						else
 						{
-							flag = (0 != 0);
-							Articulo articulo4 = new Articulo();
-							articulo4.Descripcion = orderItemUnitFilter.item_pedido.Descripcion;
-							articulo4.Precio_venta = orderItemUnitFilter.item_pedido.Precio_unitario;
-							Articulo articulo3 = articulo4;
+							chequearID = (0 != 0);
+							Articulo articuloLibre = new Articulo();
+							articuloLibre.Descripcion = orderItemUnitFilter.item_pedido.Descripcion;
+							articuloLibre.Precio_venta = orderItemUnitFilter.item_pedido.Precio_unitario;
 							// VAT is looked up by percentage, so the item's IVA value must match a
 							// percentage known to TablasGeneralesNegocio.
-							articulo3.Iva = TablasGeneralesNegocio.ObtenerIVA(new Objetos.IVA
+							articuloLibre.Iva = TablasGeneralesNegocio.ObtenerIVA(new Objetos.IVA
 							{
 								Porcentaje = orderItemUnitFilter.item_pedido.IVA
 							}, TablasGeneralesNegocio.ObtenerIVAPor.Porcentaje);
-							articulo = articulo3;
+							articulo = articuloLibre;
 						}
 						// Minus one here means no existing row was found.
-						int num2 = -1;
-						foreach (DataGridViewRow dataGridViewRow in this.dgvDocumento.Rows)
+						int indiceFila = -1;
+						foreach (DataGridViewRow fila in this.dgvDocumento.Rows)
 						{
-							PedidoItem pedidoItem = this.dgvDocumento[this.dgvDocumento.Columns["col_articulo"].Index, dataGridViewRow.Index].Tag as PedidoItem;
+							PedidoItem pedidoItem = this.dgvDocumento[this.dgvDocumento.Columns["col_articulo"].Index, fila.Index].Tag as PedidoItem;
 							if (pedidoItem != null && pedidoItem.Id == orderItemUnitFilter.item_pedido.Id)
 							{
-								num2 = dataGridViewRow.Index;
+								indiceFila = fila.Index;
 								break;
 							}
 						}
 						// A zero new delivery removes an existing row for the item.
 						if (orderItemUnitFilter.item_pedido.Nueva_entrega != decimal.Zero)
 						{
-							if (num2 < 0)
+							if (indiceFila < 0)
 							{
-								num2 = this.dgvDocumentoRowsAdd();
+								indiceFila = this.dgvDocumentoRowsAdd();
 							}
-							this.CompletarDatosArticulo(num2, articulo, orderItemUnitFilter.item_pedido, flag, 0 != 0, 0 != 0, 0 != 0, decimal.Zero, 0 != 0, decimal.Zero);
-							this.dgvDocumento[this.dgvDocumento.Columns["col_cantidad"].Index, num2].Value = orderItemUnitFilter.item_pedido.Nueva_entrega;
+							this.CompletarDatosArticulo(indiceFila, articulo, orderItemUnitFilter.item_pedido, chequearID, 0 != 0, 0 != 0, 0 != 0, decimal.Zero, 0 != 0, decimal.Zero);
+							this.dgvDocumento[this.dgvDocumento.Columns["col_cantidad"].Index, indiceFila].Value = orderItemUnitFilter.item_pedido.Nueva_entrega;
 							// Resets the row colour, because a reused row may carry a highlight
 							// from before.
-							this.dgvDocumento.Rows[num2].DefaultCellStyle.BackColor = Color.White;
+							this.dgvDocumento.Rows[indiceFila].DefaultCellStyle.BackColor = Color.White;
 						}
-						else if (num2 >= 0)
+						else if (indiceFila >= 0)
 						{
-							this.dgvDocumento.Rows.RemoveAt(num2);
+							this.dgvDocumento.Rows.RemoveAt(indiceFila);
 						}
 					}
 				}
@@ -164,7 +162,7 @@ namespace DeltaGestion.GUI
 				// code so one can be entered.
 				if (string.IsNullOrEmpty(this.txtCodProvedoor.Text) && string.IsNullOrEmpty(this.txtRSocial.Text))
 				{
-					bool flag2 = this.txtCodProvedoor.Focus();
+					this.txtCodProvedoor.Focus();
 				}
 			}
 		}
@@ -191,20 +189,20 @@ namespace DeltaGestion.GUI
 
 		private void facturaToolStripMenuItem_Click(object sender, EventArgs e)
 		{
-			List<Documento.TipoDocum> list = new List<Documento.TipoDocum>();
-			list.Add(Documento.TipoDocum.Factura);
-			list.Add(Documento.TipoDocum.Distribucion_gasto);
-			this.BuscarDocumentos(list, null, false);
+			List<Documento.TipoDocum> tiposDocum = new List<Documento.TipoDocum>();
+			tiposDocum.Add(Documento.TipoDocum.Factura);
+			tiposDocum.Add(Documento.TipoDocum.Distribucion_gasto);
+			this.BuscarDocumentos(tiposDocum, null, false);
 		}
 
 		private void buscarPresupuestoToolStripMenuItem_Click(object sender, EventArgs e)
 		{
-			List<Documento.TipoDocum> list = new List<Documento.TipoDocum>();
-			list.Add(Documento.TipoDocum.Presupuesto);
-			List<string> list2 = new List<string>();
+			List<Documento.TipoDocum> tiposDocum = new List<Documento.TipoDocum>();
+			tiposDocum.Add(Documento.TipoDocum.Presupuesto);
+			List<string> letras = new List<string>();
 			// Quotes are searched only with letter "X".
-			list2.Add("X");
-			this.BuscarDocumentos(list, list2, false);
+			letras.Add("X");
+			this.BuscarDocumentos(tiposDocum, letras, false);
 		}
 
 		private void BuscarDocumentos(List<Documento.TipoDocum> documentos_buscados, List<string> letras_documentos = null, bool opcionRegimen = true)
@@ -255,41 +253,41 @@ namespace DeltaGestion.GUI
 		{
 			if (this.dgvDocumento.Rows.Count > 0)
 			{
-				int num = this.dgvDocumento.Rows.Count - 1;
-				bool flag = true;
-				if (flag)
+				int indiceUltimaFila = this.dgvDocumento.Rows.Count - 1;
+				bool enBlanco = true;
+				if (enBlanco)
 				{
-					if (this.dgvDocumento[this.dgvDocumento.Columns["col_articulo"].Index, num].Tag != null)
+					if (this.dgvDocumento[this.dgvDocumento.Columns["col_articulo"].Index, indiceUltimaFila].Tag != null)
 					{
-						flag = false;
+						enBlanco = false;
 					}
 				}
-				if (flag)
+				if (enBlanco)
 				{
-					if (this.dgvDocumento[this.dgvDocumento.Columns["col_codigo"].Index, num].Tag != null)
+					if (this.dgvDocumento[this.dgvDocumento.Columns["col_codigo"].Index, indiceUltimaFila].Tag != null)
 					{
-						flag = false;
+						enBlanco = false;
 					}
 				}
-				if (flag)
+				if (enBlanco)
 				{
-					if (this.dgvDocumento[this.dgvDocumento.Columns["col_cantidad"].Index, num].Tag != null)
+					if (this.dgvDocumento[this.dgvDocumento.Columns["col_cantidad"].Index, indiceUltimaFila].Tag != null)
 					{
-						flag = false;
+						enBlanco = false;
 					}
 				}
-				if (flag)
+				if (enBlanco)
 				{
-					if (this.dgvDocumento[this.dgvDocumento.Columns["col_observacion"].Index, num].Tag != null)
+					if (this.dgvDocumento[this.dgvDocumento.Columns["col_observacion"].Index, indiceUltimaFila].Tag != null)
 					{
-						flag = false;
+						enBlanco = false;
 					}
 				}
 				try
 				{
-					if (flag)
+					if (enBlanco)
 					{
-						this.dgvDocumento.Rows.RemoveAt(num);
+						this.dgvDocumento.Rows.RemoveAt(indiceUltimaFila);
 					}
 				}
 				catch

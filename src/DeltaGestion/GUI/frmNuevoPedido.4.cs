@@ -17,18 +17,17 @@ namespace DeltaGestion.GUI
         /// </summary>
         private bool CompletarDatosArticulo(int RowIndex, DeltaGestion.Objetos.Articulo articulo, DeltaGestion.Objetos.PedidoItem item_pedido = null, bool chequearID = true, bool chequearIVA = true, bool calcularPrecio = true, bool ConfirmaLista = false, decimal descuentoItem = 0)
         {
-            DeltaGestion.Objetos.Articulo articulo2 = articulo;
             // When chequearID is false, an article with no stored Id still fills the row.
-            bool sin_id_aceptado = !chequearID && articulo2.Id < 1;
-            if (articulo2.Id > 0 || sin_id_aceptado)
+            bool sin_id_aceptado = !chequearID && articulo.Id < 1;
+            if (articulo.Id > 0 || sin_id_aceptado)
             {
                 Configuracion.GrabarLogFacturador("Agregando artículo ", false, false);
-                decimal precio_venta_moneda_local = articulo2.Precio_venta_moneda_local;
+                decimal precio_venta_moneda_local = articulo.Precio_venta_moneda_local;
                 if (ConfirmaLista)
                 {
-                    if (articulo2.Precio_venta != decimal.Zero && Configuracion.FacturadorArticulos_ConfirmarListaPrecio && DatosGenerales.listas_precio.Count<DeltaGestion.Objetos.ListaPrecio>() > 1)
+                    if (articulo.Precio_venta != decimal.Zero && Configuracion.FacturadorArticulos_ConfirmarListaPrecio && DatosGenerales.listas_precio.Count<DeltaGestion.Objetos.ListaPrecio>() > 1)
                     {
-                        frmConfirmarListaPrecio frmConfirmarListaPrecio = new frmConfirmarListaPrecio(articulo2.Id, 0);
+                        frmConfirmarListaPrecio frmConfirmarListaPrecio = new frmConfirmarListaPrecio(articulo.Id, 0);
                         frmConfirmarListaPrecio.ShowDialog(this, true);
                         precio_venta_moneda_local = frmConfirmarListaPrecio.precio_seleccionado;
                         // The price list dialog returns -1 when no price is chosen. The method
@@ -39,26 +38,26 @@ namespace DeltaGestion.GUI
                             return true;
                         }
                     }
-                    else if (articulo2.Listas_precio != null)
+                    else if (articulo.Listas_precio != null)
                     {
-                        if (articulo2.Listas_precio.Count<DeltaGestion.Objetos.ListaPrecio>() > 0)
+                        if (articulo.Listas_precio.Count<DeltaGestion.Objetos.ListaPrecio>() > 0)
                         {
-                            bool flag = true;
+                            bool seleccionarLista = true;
                             // If the article has a single price list and that list is among the
                             // general price lists, the selection dialog is skipped and the local
                             // currency price is kept.
-                            if (articulo2.Listas_precio.Count<DeltaGestion.Objetos.ListaPrecio>() == 1)
+                            if (articulo.Listas_precio.Count<DeltaGestion.Objetos.ListaPrecio>() == 1)
                             {
-                                if (DatosGenerales.listas_precio.Where(new Func<DeltaGestion.Objetos.ListaPrecio, bool>(new ArticuloHolder { articulo = articulo2 }.MismaListaPrecio)).Count<DeltaGestion.Objetos.ListaPrecio>() > 0)
+                                if (DatosGenerales.listas_precio.Where(new Func<DeltaGestion.Objetos.ListaPrecio, bool>(new ArticuloHolder { articulo = articulo }.MismaListaPrecio)).Count<DeltaGestion.Objetos.ListaPrecio>() > 0)
                                 {
-                                    flag = false;
+                                    seleccionarLista = false;
                                 }
                             }
-                            if (flag)
+                            if (seleccionarLista)
                             {
                                 // If this dialog closes without a choice, precio_seleccionado is
                                 // used as it stands, whatever value that is.
-                                frmSeleccionarListaArticulo frmSeleccionarListaArticulo = new frmSeleccionarListaArticulo(articulo2.Id, Support.PendingIdHolder.PendingIds);
+                                frmSeleccionarListaArticulo frmSeleccionarListaArticulo = new frmSeleccionarListaArticulo(articulo.Id, Support.PendingIdHolder.PendingIds);
                                 frmSeleccionarListaArticulo.ShowDialog(this, true);
                                 precio_venta_moneda_local = frmSeleccionarListaArticulo.precio_seleccionado;
                             }
@@ -67,15 +66,15 @@ namespace DeltaGestion.GUI
                 }
                 // From here on Precio_venta holds the local currency price, as chosen or as
                 // loaded. Units of measure are priced from this value.
-                articulo2.Precio_venta = precio_venta_moneda_local;
+                articulo.Precio_venta = precio_venta_moneda_local;
                 try
                 {
                     // Units are not reloaded when the price is zero and the article has exactly
                     // one unit whose price is also zero. Any failure while loading units is
                     // ignored, and the row is filled with whatever units the article already has.
-                    if (articulo2.Precio_venta != decimal.Zero || (articulo.UnidadesMedidas == null || articulo.UnidadesMedidas.Count<DeltaGestion.Objetos.UnidadMedida>() != 1 || articulo.UnidadesMedidas.FirstOrDefault<DeltaGestion.Objetos.UnidadMedida>().Precio_venta != decimal.Zero))
+                    if (articulo.Precio_venta != decimal.Zero || (articulo.UnidadesMedidas == null || articulo.UnidadesMedidas.Count<DeltaGestion.Objetos.UnidadMedida>() != 1 || articulo.UnidadesMedidas.FirstOrDefault<DeltaGestion.Objetos.UnidadMedida>().Precio_venta != decimal.Zero))
                     {
-                        DeltaGestion.Negocio.ArticuloNegocio.CargarUnidadesDeMedida(articulo2, precio_venta_moneda_local);
+                        DeltaGestion.Negocio.ArticuloNegocio.CargarUnidadesDeMedida(articulo, precio_venta_moneda_local);
                     }
                 }
                 catch
@@ -85,23 +84,23 @@ namespace DeltaGestion.GUI
                 // show VAT separately.
                 if (chequearIVA && !this.NuevoPedido.Iva_discriminado)
                 {
-                    this.IncluirIVA(articulo2);
-                    this.IncluirImpuestosInternos(articulo2);
+                    this.IncluirIVA(articulo);
+                    this.IncluirImpuestosInternos(articulo);
                 }
                 try
                 {
-                    if (Configuracion.Parametros.DocumentosImprimirMarca && articulo2.Marca != null && articulo2.Marca.Id > new decimal(0) && !string.IsNullOrWhiteSpace(articulo2.Marca.Nombre))
+                    if (Configuracion.Parametros.DocumentosImprimirMarca && articulo.Marca != null && articulo.Marca.Id > new decimal(0) && !string.IsNullOrWhiteSpace(articulo.Marca.Nombre))
                     {
-                        articulo2.Descripcion = Utils.ConcatenarMarca(articulo2.Descripcion, articulo2.Marca.Nombre, 0);
+                        articulo.Descripcion = Utils.ConcatenarMarca(articulo.Descripcion, articulo.Marca.Nombre, 0);
                     }
                 }
                 catch
                 {
                 }
-                this.dgvDocumento.Rows[RowIndex].Cells["id"].Value = articulo2.Id;
-                this.dgvDocumento.Rows[RowIndex].Cells["codigo"].Value = articulo2.Codigo;
-                this.dgvDocumento.Rows[RowIndex].Cells["descripcion"].Value = articulo2.Descripcion;
-                this.dgvDocumento.Rows[RowIndex].Cells["precio"].Value = Utils.redondear(articulo2.Precio_venta, Configuracion.Parametros.Decimales_n);
+                this.dgvDocumento.Rows[RowIndex].Cells["id"].Value = articulo.Id;
+                this.dgvDocumento.Rows[RowIndex].Cells["codigo"].Value = articulo.Codigo;
+                this.dgvDocumento.Rows[RowIndex].Cells["descripcion"].Value = articulo.Descripcion;
+                this.dgvDocumento.Rows[RowIndex].Cells["precio"].Value = Utils.redondear(articulo.Precio_venta, Configuracion.Parametros.Decimales_n);
                 if (descuentoItem != decimal.Zero)
                 {
                     this.dgvDocumento.Rows[RowIndex].Cells["descuento_item"].Value = descuentoItem;
@@ -120,65 +119,64 @@ namespace DeltaGestion.GUI
                     }
                 }
                 // An article with no currency gets a conversion factor of 1.
-                decimal num = decimal.One;
-                if (articulo2.Moneda != null)
+                decimal factorConversion = decimal.One;
+                if (articulo.Moneda != null)
                 {
-                    num = articulo2.Moneda.Factor;
+                    factorConversion = articulo.Moneda.Factor;
                 }
-                this.dgvDocumento.Rows[RowIndex].Cells["factor_conversion"].Value = num;
-                if (articulo2.Iva != null)
+                this.dgvDocumento.Rows[RowIndex].Cells["factor_conversion"].Value = factorConversion;
+                if (articulo.Iva != null)
                 {
-                    DataGridViewTextBoxCell dataGridViewTextBoxCell = new DataGridViewTextBoxCell();
-                    dataGridViewTextBoxCell.ValueType = typeof(decimal);
-                    dataGridViewTextBoxCell.Style.Format = Configuracion.FormatoPorcentual;
-                    dataGridViewTextBoxCell.Value = Utils.redondear(articulo2.Iva.Porcentaje, Configuracion.Parametros.Decimales_p);
+                    DataGridViewTextBoxCell celdaAlicuota = new DataGridViewTextBoxCell();
+                    celdaAlicuota.ValueType = typeof(decimal);
+                    celdaAlicuota.Style.Format = Configuracion.FormatoPorcentual;
+                    celdaAlicuota.Value = Utils.redondear(articulo.Iva.Porcentaje, Configuracion.Parametros.Decimales_p);
                     // A new cell object replaces the old one here, so ReadOnly and the format must
                     // be set on the replacement, not earlier.
-                    this.dgvDocumento.Rows[RowIndex].Cells["alicuota"] = dataGridViewTextBoxCell;
+                    this.dgvDocumento.Rows[RowIndex].Cells["alicuota"] = celdaAlicuota;
                     this.dgvDocumento.Rows[RowIndex].Cells["alicuota"].ReadOnly = true;
                 }
-                this.dgvDocumento.Rows[RowIndex].Cells["valor_imp_internos"].Value = Utils.redondear(articulo2.Imp_internos_valor_neto, Configuracion.Parametros.Decimales_n);
-                this.dgvDocumento.Rows[RowIndex].Cells["porcentual_imp_internos"].Value = articulo2.Imp_internos_es_porcentual;
-                this.dgvDocumento.Rows[RowIndex].Cells["monto_imp_internos"].Value = Utils.redondear(articulo2.Imp_internos_monto, Configuracion.Parametros.Decimales_n);
+                this.dgvDocumento.Rows[RowIndex].Cells["valor_imp_internos"].Value = Utils.redondear(articulo.Imp_internos_valor_neto, Configuracion.Parametros.Decimales_n);
+                this.dgvDocumento.Rows[RowIndex].Cells["porcentual_imp_internos"].Value = articulo.Imp_internos_es_porcentual;
+                this.dgvDocumento.Rows[RowIndex].Cells["monto_imp_internos"].Value = Utils.redondear(articulo.Imp_internos_monto, Configuracion.Parametros.Decimales_n);
                 // If the article has no units, a single "Unidad" is
                 // created at the rounded price. This keeps the FirstOrDefault calls below from
                 // returning null.
-                if (articulo2.UnidadesMedidas == null)
+                if (articulo.UnidadesMedidas == null)
                 {
-                    DeltaGestion.Objetos.Articulo articuloDestino = articulo2;
-                    System.Collections.Generic.List<DeltaGestion.Objetos.UnidadMedida> list = new System.Collections.Generic.List<DeltaGestion.Objetos.UnidadMedida>();
-                    list.Add(new DeltaGestion.Objetos.UnidadMedida
+                    System.Collections.Generic.List<DeltaGestion.Objetos.UnidadMedida> unidades = new System.Collections.Generic.List<DeltaGestion.Objetos.UnidadMedida>();
+                    unidades.Add(new DeltaGestion.Objetos.UnidadMedida
                     {
                         Nombre = "Unidad",
-                        Precio_venta = Utils.redondear(articulo2.Precio_venta, Configuracion.Parametros.Decimales_n)
+                        Precio_venta = Utils.redondear(articulo.Precio_venta, Configuracion.Parametros.Decimales_n)
                     });
-                    articuloDestino.UnidadesMedidas = list;
+                    articulo.UnidadesMedidas = unidades;
                 }
                 // With zero or one unit the cell becomes read-only text. With more than one it
                 // becomes a combo whose initial value is the Id of the first unit.
-                if (articulo2.UnidadesMedidas.Count<DeltaGestion.Objetos.UnidadMedida>() <= 1)
+                if (articulo.UnidadesMedidas.Count<DeltaGestion.Objetos.UnidadMedida>() <= 1)
                 {
-                    DataGridViewTextBoxCell dataGridViewTextBoxCell2 = new DataGridViewTextBoxCell();
-                    dataGridViewTextBoxCell2.ValueType = typeof(string);
-                    this.dgvDocumento.Rows[RowIndex].Cells["unidad_medida"] = dataGridViewTextBoxCell2;
-                    this.dgvDocumento.Rows[RowIndex].Cells["unidad_medida"].Value = articulo2.UnidadesMedidas.FirstOrDefault<DeltaGestion.Objetos.UnidadMedida>().Nombre;
+                    DataGridViewTextBoxCell celdaUnidad = new DataGridViewTextBoxCell();
+                    celdaUnidad.ValueType = typeof(string);
+                    this.dgvDocumento.Rows[RowIndex].Cells["unidad_medida"] = celdaUnidad;
+                    this.dgvDocumento.Rows[RowIndex].Cells["unidad_medida"].Value = articulo.UnidadesMedidas.FirstOrDefault<DeltaGestion.Objetos.UnidadMedida>().Nombre;
                     this.dgvDocumento.Rows[RowIndex].Cells["unidad_medida"].ReadOnly = true;
                 }
                 else
                 {
-                    DataGridViewComboBoxCell dataGridViewComboBoxCell = new DataGridViewComboBoxCell();
-                    dataGridViewComboBoxCell.DataSource = articulo2.UnidadesMedidas;
-                    dataGridViewComboBoxCell.ValueMember = "Id";
-                    dataGridViewComboBoxCell.DisplayMember = "Nombre";
-                    dataGridViewComboBoxCell.Value = articulo2.UnidadesMedidas.FirstOrDefault<DeltaGestion.Objetos.UnidadMedida>().Id;
-                    dataGridViewComboBoxCell.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-                    this.dgvDocumento.Rows[RowIndex].Cells["unidad_medida"] = dataGridViewComboBoxCell;
+                    DataGridViewComboBoxCell comboUnidad = new DataGridViewComboBoxCell();
+                    comboUnidad.DataSource = articulo.UnidadesMedidas;
+                    comboUnidad.ValueMember = "Id";
+                    comboUnidad.DisplayMember = "Nombre";
+                    comboUnidad.Value = articulo.UnidadesMedidas.FirstOrDefault<DeltaGestion.Objetos.UnidadMedida>().Id;
+                    comboUnidad.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+                    this.dgvDocumento.Rows[RowIndex].Cells["unidad_medida"] = comboUnidad;
                 }
                 // When calcularPrecio is set, the price written above is overwritten with the
                 // first unit's price.
                 if (calcularPrecio)
                 {
-                    this.dgvDocumento.Rows[RowIndex].Cells["precio"].Value = Utils.redondear(articulo2.UnidadesMedidas.FirstOrDefault<DeltaGestion.Objetos.UnidadMedida>().Precio_venta, Configuracion.Parametros.Decimales_n);
+                    this.dgvDocumento.Rows[RowIndex].Cells["precio"].Value = Utils.redondear(articulo.UnidadesMedidas.FirstOrDefault<DeltaGestion.Objetos.UnidadMedida>().Precio_venta, Configuracion.Parametros.Decimales_n);
                 }
             }
             return true;

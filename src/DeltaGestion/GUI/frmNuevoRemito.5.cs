@@ -14,21 +14,20 @@ public partial class frmNuevoRemito : FormEx
     /// </summary>
     private int BuscarArticuloEnDocumentoActual(Articulo articulo_buscado)
     {
-        int result = 0;
+        int indice = 0;
         if (articulo_buscado != null && articulo_buscado.Id > 0 && dgvDocumento.Rows != null && dgvDocumento.Rows.Count > 1)
         {
-            foreach (DataGridViewRow item in dgvDocumento.Rows)
+            foreach (DataGridViewRow fila in dgvDocumento.Rows)
             {
-                DataGridViewRow dataGridViewRow = item;
-                int result2 = 0;
-                if (dgvDocumento["Id", dataGridViewRow.Index].Value is object value && int.TryParse(value.ToString(), out result2) && result2 == articulo_buscado.Id)
+                int idArticulo = 0;
+                if (dgvDocumento["Id", fila.Index].Value is object valorId && int.TryParse(valorId.ToString(), out idArticulo) && idArticulo == articulo_buscado.Id)
                 {
-                    result = dataGridViewRow.Index;
+                    indice = fila.Index;
                     break;
                 }
             }
         }
-        return result;
+        return indice;
     }
 
     /// <summary>
@@ -37,20 +36,19 @@ public partial class frmNuevoRemito : FormEx
     /// </summary>
     private int ObtenerCoincidenciasArticuloEnDocumentoActual(Articulo articulo_buscado)
     {
-        int num = 0;
+        int coincidencias = 0;
         if (articulo_buscado != null && articulo_buscado.Id > 0 && dgvDocumento.Rows != null && dgvDocumento.Rows.Count > 1)
         {
-            foreach (DataGridViewRow item in dgvDocumento.Rows)
+            foreach (DataGridViewRow fila in dgvDocumento.Rows)
             {
-                DataGridViewRow dataGridViewRow = item;
-                int result = 0;
-                if (dgvDocumento["Id", dataGridViewRow.Index].Value is object value && int.TryParse(value.ToString(), out result) && result == articulo_buscado.Id)
+                int idArticulo = 0;
+                if (dgvDocumento["Id", fila.Index].Value is object valorId && int.TryParse(valorId.ToString(), out idArticulo) && idArticulo == articulo_buscado.Id)
                 {
-                    num += 1;
+                    coincidencias += 1;
                 }
             }
         }
-        return num;
+        return coincidencias;
     }
 
     /// <summary>
@@ -59,22 +57,21 @@ public partial class frmNuevoRemito : FormEx
     /// </summary>
     private int ObtenerPrimerIndexArticuloEnDocumentoActual(Articulo articulo_buscado)
     {
-        int num = 0;
+        int indice = 0;
         bool encontrado = false;
         if (articulo_buscado != null && articulo_buscado.Id > 0 && dgvDocumento.Rows != null && dgvDocumento.Rows.Count > 1)
         {
-            foreach (DataGridViewRow item in dgvDocumento.Rows)
+            foreach (DataGridViewRow fila in dgvDocumento.Rows)
             {
-                DataGridViewRow dataGridViewRow = item;
-                int result = 0;
-                if (dgvDocumento["Id", dataGridViewRow.Index].Value is object value && int.TryParse(value.ToString(), out result) && result == articulo_buscado.Id && (!encontrado || dataGridViewRow.Index < num))
+                int idArticulo = 0;
+                if (dgvDocumento["Id", fila.Index].Value is object valorId && int.TryParse(valorId.ToString(), out idArticulo) && idArticulo == articulo_buscado.Id && (!encontrado || fila.Index < indice))
                 {
-                    num = dataGridViewRow.Index;
+                    indice = fila.Index;
                     encontrado = true;
                 }
             }
         }
-        return num;
+        return indice;
     }
 
     /// <summary>
@@ -88,58 +85,57 @@ public partial class frmNuevoRemito : FormEx
         {
             return false;
         }
-        bool result = false;
+        bool faltaStock = false;
         try
         {
             if (NuevoRemito.Tipo_docum == 0)
             {
-                int result2 = 0;
-                decimal num = 0m;
-                if (dgvDocumento["Id", rowIndex].Value is object value && int.TryParse(value.ToString(), out result2) && result2 > 0)
+                int idArticulo = 0;
+                decimal cantidad = 0m;
+                if (dgvDocumento["Id", rowIndex].Value is object valorId && int.TryParse(valorId.ToString(), out idArticulo) && idArticulo > 0)
                 {
                     // The item is reloaded with its current stock so the check uses the stored
                     // level and not a cached value.
-                    Articulo articulo = new Articulo(result2, null);
+                    Articulo articulo = new Articulo(idArticulo, null);
                     if (articulo.Controla_stock)
                     {
-                        decimal num2 = 0m;
+                        decimal cantidadOtrasFilas = 0m;
                         if (valida_ingresados_sin_grabar)
                         {
-                            int num3 = 0;
-                            foreach (DataGridViewRow item in dgvDocumento.Rows)
+                            int indiceFila = 0;
+                            foreach (DataGridViewRow fila in dgvDocumento.Rows)
                             {
-                                DataGridViewRow dataGridViewRow = item;
-                                if (num3++ != rowIndex)
+                                if (indiceFila++ != rowIndex)
                                 {
-                                    int result3 = 0;
-                                    if (dgvDocumento["Id", dataGridViewRow.Index].Value is object value2 && int.TryParse(value2.ToString(), out result3) && result3 > 0 && result3 == result2)
+                                    int idArticuloFila = 0;
+                                    if (dgvDocumento["Id", fila.Index].Value is object valorIdFila && int.TryParse(valorIdFila.ToString(), out idArticuloFila) && idArticuloFila > 0 && idArticuloFila == idArticulo)
                                     {
-                                        decimal result4 = 0m;
-                                        if (dgvDocumento["Cant", dataGridViewRow.Index].Value is object value3)
+                                        decimal cantidadFila = 0m;
+                                        if (dgvDocumento["Cant", fila.Index].Value is object valorCantidadFila)
                                         {
-                                            decimal.TryParse(value3.ToString(), out result4);
+                                            decimal.TryParse(valorCantidadFila.ToString(), out cantidadFila);
                                         }
                                         // A blank, unparseable or non-positive quantity counts as
                                         // 1, the same default applied to the current row below.
-                                        if (result4 <= 0m)
+                                        if (cantidadFila <= 0m)
                                         {
-                                            result4 = 1m;
+                                            cantidadFila = 1m;
                                         }
-                                        num2 += result4;
+                                        cantidadOtrasFilas += cantidadFila;
                                     }
                                 }
                             }
                         }
-                        if (dgvDocumento["Cant", rowIndex].Value is object value4)
+                        if (dgvDocumento["Cant", rowIndex].Value is object valorCantidad)
                         {
-                            decimal.TryParse(value4.ToString(), out num);
+                            decimal.TryParse(valorCantidad.ToString(), out cantidad);
                         }
-                        if (num <= 0m)
+                        if (cantidad <= 0m)
                         {
-                            num = 1m;
+                            cantidad = 1m;
                         }
-                        num += num2;
-                        decimal num4 = 1m;
+                        cantidad += cantidadOtrasFilas;
+                        decimal factorUnidad = 1m;
                         UnidadMedida unidadMedida = ObtenerUnidadMedidaRowItem(rowIndex);
                         if (unidadMedida != null && unidadMedida.Id > 0)
                         {
@@ -148,18 +144,18 @@ public partial class frmNuevoRemito : FormEx
                             // multiplies the quantity down to zero.
                             if (factor != 0m)
                             {
-                                num4 = unidadMedida.Factor;
+                                factorUnidad = unidadMedida.Factor;
                             }
                         }
                         // The total across rows is scaled by this row's factor and compared with
                         // stock. For example, 2 here plus 3 on other rows with a factor of 12
                         // gives 60 units.
-                        if (num * num4 > articulo.Stock_actual)
+                        if (cantidad * factorUnidad > articulo.Stock_actual)
                         {
-                            result = true;
+                            faltaStock = true;
                             if (alerta_falta_stock)
                             {
-                                DialogResult num5 = MessageBox.Show("ATENCION!!!\n NO TIENE STOCK", "No tiene stock", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                                MessageBox.Show("ATENCION!!!\n NO TIENE STOCK", "No tiene stock", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                             }
                             if (posiciona_en_campo)
                             {
@@ -173,7 +169,7 @@ public partial class frmNuevoRemito : FormEx
         catch
         {
         }
-        return result;
+        return faltaStock;
     }
 
     /// <summary>
@@ -182,28 +178,28 @@ public partial class frmNuevoRemito : FormEx
     /// </summary>
     private UnidadMedida ObtenerUnidadMedidaRowItem(int index)
     {
-        DataGridViewCell dataGridViewCell = dgvDocumento["rowItem", index];
-        if (dataGridViewCell.Value != null)
+        DataGridViewCell celda = dgvDocumento["rowItem", index];
+        if (celda.Value != null)
         {
-            if (dataGridViewCell.ValueType.Equals(typeof(UnidadMedida)))
+            if (celda.ValueType.Equals(typeof(UnidadMedida)))
             {
-                UnidadMedida unidadMedida = new UnidadMedida((short)dataGridViewCell.Value);
+                UnidadMedida unidadMedida = new UnidadMedida((short)celda.Value);
                 if (unidadMedida.Id > 0)
                 {
                     return unidadMedida;
                 }
             }
-            else if (dataGridViewCell.ValueType.Equals(typeof(string)))
+            else if (celda.ValueType.Equals(typeof(string)))
             {
                 // A name is looked up through the business layer, so the result depends on that
                 // lookup matching by name.
-                UnidadMedida unidadMedida2 = TablasGeneralesNegocio.ObtenerUnidadMedida(new UnidadMedida
+                UnidadMedida unidadMedidaPorNombre = TablasGeneralesNegocio.ObtenerUnidadMedida(new UnidadMedida
                 {
-                    Nombre = (string)dataGridViewCell.Value
+                    Nombre = (string)celda.Value
                 }, TablasGeneralesNegocio.ObtenerUnidadMedidaPor.Nombre);
-                if (unidadMedida2 != null && unidadMedida2.Id > 0)
+                if (unidadMedidaPorNombre != null && unidadMedidaPorNombre.Id > 0)
                 {
-                    return unidadMedida2;
+                    return unidadMedidaPorNombre;
                 }
             }
         }

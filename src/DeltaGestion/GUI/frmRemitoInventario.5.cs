@@ -29,26 +29,26 @@ namespace DeltaGestion.GUI
 			}
 			if (dgvDocumento.RowCount <= 0)
 			{
-				string text = "No se puede guardar el ";
+				string inicioMensaje = "No se puede guardar el ";
 				if (NuevoDocumento.Sexo_documento == Documento.SexoDocumento.Femenino)
 				{
-					text = "No se puede guardar la ";
+					inicioMensaje = "No se puede guardar la ";
 				}
-				MessageBox.Show(text + "Devolución.\n" + NuevoDocumento.Tipo_docum_desc + "sin artículos.", "No es posible la generación de un(a) " + NuevoDocumento.Tipo_docum_desc, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+				MessageBox.Show(inicioMensaje + "Devolución.\n" + NuevoDocumento.Tipo_docum_desc + "sin artículos.", "No es posible la generación de un(a) " + NuevoDocumento.Tipo_docum_desc, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 			}
 			else
 			{
-				string text = "guardar el ";
+				string accion = "guardar el ";
 				if (NuevoDocumento.Sexo_documento == Documento.SexoDocumento.Femenino)
 				{
-					text = "guardar la ";
+					accion = "guardar la ";
 				}
 				if (NuevoDocumento.Id > 0)
 				{
-					text = "modificar el ";
+					accion = "modificar el ";
 					if (NuevoDocumento.Sexo_documento == Documento.SexoDocumento.Femenino)
 					{
-						text = "modificar la ";
+						accion = "modificar la ";
 					}
 				}
 				DialogResult dialogResult;
@@ -59,7 +59,7 @@ namespace DeltaGestion.GUI
 						dialogResult = MessageBox.Show(string.Concat(new string[]
 						{
 							"Está por ",
-							text,
+							accion,
 							"Devolución.\n",
 							NuevoDocumento.Tipo_docum_desc,
 							"?"
@@ -70,7 +70,7 @@ namespace DeltaGestion.GUI
 						dialogResult = MessageBox.Show(string.Concat(new string[]
 						{
 							"Está por ",
-							text,
+							accion,
 							"Devolución.\n",
 							NuevoDocumento.Tipo_docum_desc,
 							"?"
@@ -95,93 +95,93 @@ namespace DeltaGestion.GUI
 					// for any other value the confirmed save does nothing.
 					if (Configuracion.Pais == 54)
 					{
-						List<DocumentoItem> list = new List<DocumentoItem>();
-						int num = 0;
-						IEnumerator enumerator = ((IEnumerable)dgvDocumento.Rows).GetEnumerator();
+						List<DocumentoItem> itemsDocumento = new List<DocumentoItem>();
+						int nroFila = 0;
+						IEnumerator enumeradorFilas = ((IEnumerable)dgvDocumento.Rows).GetEnumerator();
 						try
 						{
-							while (enumerator.MoveNext())
+							while (enumeradorFilas.MoveNext())
 							{
-								DataGridViewRow dataGridViewRow = (DataGridViewRow)enumerator.Current;
-								// num is the 1-based grid row position used in the warnings, and
+								DataGridViewRow fila = (DataGridViewRow)enumeradorFilas.Current;
+								// nroFila is the 1-based grid row position used in the warnings, and
 								// it counts skipped empty rows too, so the third grid row is
 								// reported as nro. 3.
-								num++;
+								nroFila++;
 								// A row is used when its quantity cell is filled; rows with it
 								// empty are skipped without a warning.
-								if (dataGridViewRow.Cells[columna_cantidad].Value != null)
+								if (fila.Cells[columna_cantidad].Value != null)
 								{
 									DocumentoItem documentoItem = new DocumentoItem();
-									int num2 = 0;
-									decimal num3;
+									int idArticulo = 0;
+									decimal cantidad;
 									// Quantity defaults to 0 and takes the quantity cell when it
 									// parses.
-									decimal.TryParse("0", out num3);
+									decimal.TryParse("0", out cantidad);
 									string unidad_medida = "";
-									if (dataGridViewRow.Cells[columna_id_articulo].Value != null)
+									if (fila.Cells[columna_id_articulo].Value != null)
 									{
-										int.TryParse(Conversiones.FXClean(dataGridViewRow.Cells[columna_id_articulo].Value.ToString()), out num2);
+										int.TryParse(Conversiones.FXClean(fila.Cells[columna_id_articulo].Value.ToString()), out idArticulo);
 									}
 									// A missing, non-numeric or non-positive code stops the whole
 									// save at the first bad row, with nothing saved.
-									if (num2 < 1)
+									if (idArticulo < 1)
 									{
-										DialogResult dialogResult2 = MessageBox.Show("Codigo nro. " + num.ToString() + " no válido.", "Advertencia", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+										MessageBox.Show("Codigo nro. " + nroFila.ToString() + " no válido.", "Advertencia", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 										return;
 									}
-									if (dataGridViewRow.Cells[columna_cantidad].Value != null)
+									if (fila.Cells[columna_cantidad].Value != null)
 									{
-										decimal.TryParse(dataGridViewRow.Cells[columna_cantidad].Value.ToString(), out num3);
+										decimal.TryParse(fila.Cells[columna_cantidad].Value.ToString(), out cantidad);
 									}
-									Articulo articulo = new Articulo(num2, null, false, false, false);
+									Articulo articulo = new Articulo(idArticulo, null, false, false, false);
 									// An article that does not control stock also stops the whole
 									// save, because a stock movement note cannot carry it.
 									if (!articulo.Controla_stock)
 									{
-										DialogResult dialogResult3 = MessageBox.Show("Codigo nro. " + num.ToString() + " no controla stock.", "Advertencia", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+										MessageBox.Show("Codigo nro. " + nroFila.ToString() + " no controla stock.", "Advertencia", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 										return;
 									}
-									if (dataGridViewRow.Cells[columna_unidad_medida].Value != null)
+									if (fila.Cells[columna_unidad_medida].Value != null)
 									{
 										// The unit cell can hold a short unit id, which is looked
 										// up by name, or a ready name; any other type leaves the
 										// unit empty.
-										if (dataGridViewRow.Cells[columna_unidad_medida].Value.GetType() == typeof(short))
+										if (fila.Cells[columna_unidad_medida].Value.GetType() == typeof(short))
 										{
-											unidad_medida = new UnidadMedida((short)dataGridViewRow.Cells[columna_unidad_medida].Value).Nombre;
+											unidad_medida = new UnidadMedida((short)fila.Cells[columna_unidad_medida].Value).Nombre;
 										}
-										else if (dataGridViewRow.Cells[columna_unidad_medida].Value.GetType() == typeof(string))
+										else if (fila.Cells[columna_unidad_medida].Value.GetType() == typeof(string))
 										{
-											unidad_medida = (string)dataGridViewRow.Cells[columna_unidad_medida].Value;
+											unidad_medida = (string)fila.Cells[columna_unidad_medida].Value;
 										}
 									}
-									documentoItem.Id_articulo = num2;
+									documentoItem.Id_articulo = idArticulo;
 									documentoItem.Codigo = articulo.Codigo;
 									documentoItem.Descripcion = articulo.Descripcion;
-									documentoItem.Cantidad = num3;
+									documentoItem.Cantidad = cantidad;
 									documentoItem.Unidad_medida = unidad_medida;
 									// The line is stored with Controla_stock false even though the
 									// article was just checked to control stock.
 									documentoItem.Controla_stock = false;
-									list.Add(documentoItem);
+									itemsDocumento.Add(documentoItem);
 								}
 							}
 						}
 						finally
 						{
-							IDisposable disposable = enumerator as IDisposable;
+							IDisposable disposable = enumeradorFilas as IDisposable;
 							if (disposable != null)
 							{
 								disposable.Dispose();
 							}
 						}
-						if (list.Count < 1)
+						if (itemsDocumento.Count < 1)
 						{
-							DialogResult dialogResult4 = MessageBox.Show("Lo elementos del documento no son correctos.", "Advertencia", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+							MessageBox.Show("Lo elementos del documento no son correctos.", "Advertencia", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 						}
 						else
 						{
-							NuevoDocumento.Items = list;
+							NuevoDocumento.Items = itemsDocumento;
 							if (!string.IsNullOrEmpty(txtImpresoManual.Text))
 							{
 								NuevoDocumento.Impreso_manual = txtImpresoManual.Text;
@@ -225,9 +225,9 @@ namespace DeltaGestion.GUI
 							{
 								if (!es_pre)
 								{
-									DocumentoNegocio.ResultadoAutorizacion dialogResult5 = DocumentoNegocio.AutorizarDocumentoNuevo(NuevoDocumento, this, false);
+									DocumentoNegocio.ResultadoAutorizacion resultadoAutorizacion = DocumentoNegocio.AutorizarDocumentoNuevo(NuevoDocumento, this, false);
 									MessageBoxIcon icon = MessageBoxIcon.Exclamation;
-									switch (dialogResult5.icono)
+									switch (resultadoAutorizacion.icono)
 									{
 										case DocumentoNegocio.IconoResultadoAutorizacion.Informacion:
 											icon = MessageBoxIcon.Asterisk;
@@ -242,42 +242,42 @@ namespace DeltaGestion.GUI
 									// The button is re-enabled whatever the authorization result,
 									// so the user can try again.
 									btnGrabarDocumento.Enabled = true;
-									if (dialogResult5.persiste)
+									if (resultadoAutorizacion.persiste)
 									{
 										this.genero_documento = true;
 										if (items_remito_compra != null && items_remito_compra.Count > 0)
 										{
-											using (List<PedidoItem>.Enumerator enumerator2 = items_remito_compra.GetEnumerator())
+											using (List<PedidoItem>.Enumerator enumeradorItems = items_remito_compra.GetEnumerator())
 											{
-												while (enumerator2.MoveNext())
+												while (enumeradorItems.MoveNext())
 												{
-													PedidoItem p = enumerator2.Current;
-													PedidosNegocio.ActualizarEntrega(p);
+													PedidoItem pedidoItem = enumeradorItems.Current;
+													PedidosNegocio.ActualizarEntrega(pedidoItem);
 												}
 											}
 											// Each purchase order is linked and checked once, even
 											// when several lines belong to it.
-											List<int> list2 = (from i in items_remito_compra
-											select i.Id_pedido).Distinct<int>().ToList<int>();
-											using (List<int>.Enumerator enumerator3 = list2.GetEnumerator())
+											List<int> idsPedidos = (from item in items_remito_compra
+											select item.Id_pedido).Distinct<int>().ToList<int>();
+											using (List<int>.Enumerator enumeradorPedidos = idsPedidos.GetEnumerator())
 											{
-												while (enumerator3.MoveNext())
+												while (enumeradorPedidos.MoveNext())
 												{
-													int id = enumerator3.Current;
-													Pedido p2 = new Pedido(id, true);
-													PedidosNegocio.AsociarDocumento(p2, NuevoDocumento);
-													PedidosNegocio.ComprobarEstadoPedido(p2);
+													int idPedido = enumeradorPedidos.Current;
+													Pedido pedido = new Pedido(idPedido, true);
+													PedidosNegocio.AsociarDocumento(pedido, NuevoDocumento);
+													PedidosNegocio.ComprobarEstadoPedido(pedido);
 												}
 											}
 										}
-										DialogResult dialogResult2 = MessageBox.Show(dialogResult5.resultado, "" + NuevoDocumento.Tipo_docum_desc + "", MessageBoxButtons.OK, icon);
+										MessageBox.Show(resultadoAutorizacion.resultado, "" + NuevoDocumento.Tipo_docum_desc + "", MessageBoxButtons.OK, icon);
 										this.prepararFormulario();
 									}
 									else
 									{
-										DeltaFE.ReportarScreenShotErrorDocumento(NuevoDocumento, dialogResult5.resultado);
-										DeltaWebService.RegistrarActividad("Documento", " PAO Contingencia", dialogResult5.resultado, true, 100, null);
-										DialogResult dialogResult2 = MessageBox.Show(dialogResult5.resultado, "" + NuevoDocumento.Tipo_docum_desc + "", MessageBoxButtons.OK, icon);
+										DeltaFE.ReportarScreenShotErrorDocumento(NuevoDocumento, resultadoAutorizacion.resultado);
+										DeltaWebService.RegistrarActividad("Documento", " PAO Contingencia", resultadoAutorizacion.resultado, true, 100, null);
+										MessageBox.Show(resultadoAutorizacion.resultado, "" + NuevoDocumento.Tipo_docum_desc + "", MessageBoxButtons.OK, icon);
 										// When authorization does not persist, cerrar_confirmado
 										// is set and the form is not reset.
 										this.cerrar_confirmado = true;

@@ -69,8 +69,7 @@ namespace DeltaGestion.GUI
 		{
 			// btnEditar is visible only for users at Operador level or below, so a double-click
 			// switches branch only for those users.
-			bool value = this.btnEditar.Visible;
-			if (value)
+			if (this.btnEditar.Visible)
 			{
 				this.ingresar();
 			}
@@ -89,9 +88,8 @@ namespace DeltaGestion.GUI
 			if (id > 0)
 			{
 				Sucursal sucursal = new Sucursal(id);
-				int id2 = global::Configuracion.SucursalActiva.Id;
-				bool flag = id2 == sucursal.Id;
-				if (flag)
+				int idSucursalActiva = global::Configuracion.SucursalActiva.Id;
+				if (idSucursalActiva == sucursal.Id)
 				{
 					DialogResult dialogResult = MessageBox.Show(this, string.Format("Usted ya esta logueado en la sucursal {0}, desea continuar ?", sucursal.Nombre), ResourceStrings.GetString(463509), MessageBoxButtons.OK, MessageBoxIcon.Information);
 				}
@@ -150,50 +148,26 @@ namespace DeltaGestion.GUI
 		
 		private void VerificarPosicion()
 		{
-			Point location = base.Location;
-			int x = location.X;
-			Size size = base.Size;
 			// There is a 20 px tolerance before the form is pulled back, and it then sits 30 px in
 			// from the edge. For example, with a screen 1920 wide, Width 520 and X 1500, the sum
 			// is 1500 + 520 - 20 = 2000 > 1920, so X becomes 1920 - 520 - 30 = 1370.
-			bool flag = x + size.Width - 20 > Screen.GetBounds(this).Width;
-			Point location2;
-			if (flag)
+			if (base.Location.X + base.Size.Width - 20 > Screen.GetBounds(this).Width)
 			{
-				int num = Screen.GetBounds(this).Width - base.Width - 30;
-				Point location3 = base.Location;
-				location2 = new Point(num, location3.Y);
-				base.Location = location2;
+				base.Location = new Point(Screen.GetBounds(this).Width - base.Width - 30, base.Location.Y);
 			}
-			Point location4 = base.Location;
-			bool flag2 = location4.X < 0;
-			if (flag2)
+			if (base.Location.X < 0)
 			{
-				int num2 = 30;
-				Point location5 = base.Location;
-				location2 = new Point(num2, location5.Y);
-				base.Location = location2;
+				base.Location = new Point(30, base.Location.Y);
 			}
-			Point location6 = base.Location;
-			Size size2 = base.Size;
 			// This is the vertical counterpart of the horizontal check, with the same 20 px
 			// tolerance and 30 px margin.
-			bool flag3 = location6.Y + size2.Height - 20 > Screen.GetBounds(this).Height;
-			if (flag3)
+			if (base.Location.Y + base.Size.Height - 20 > Screen.GetBounds(this).Height)
 			{
-				Point location7 = base.Location;
-				int x2 = location7.X;
-				location2 = new Point(x2, Screen.GetBounds(this).Height - base.Height - 30);
-				base.Location = location2;
+				base.Location = new Point(base.Location.X, Screen.GetBounds(this).Height - base.Height - 30);
 			}
-			Point location8 = base.Location;
-			bool flag4 = location8.Y < 0;
-			if (flag4)
+			if (base.Location.Y < 0)
 			{
-				Point location9 = base.Location;
-				int x3 = location9.X;
-				location2 = new Point(x3, 30);
-				base.Location = location2;
+				base.Location = new Point(base.Location.X, 30);
 			}
 		}
 		private void frmSucursales_Shown(object sender, EventArgs e)
@@ -213,56 +187,51 @@ namespace DeltaGestion.GUI
 			// and clearing rows. VerificarSeleccion runs once at the end instead.
 			cargaCompleta = false;
 			this.dgvSucursales.DataSource = SucursalNegocio.ObtenerSucursales(SucursalNegocio.ObtenerSucursalPor.Nada, null, null);
-			foreach (DataGridViewColumn dataGridViewColumn in this.dgvSucursales.Columns)
+			foreach (DataGridViewColumn columna in this.dgvSucursales.Columns)
 			{
-				string name = dataGridViewColumn.Name;
-				bool flag = name == "Column3";
-				if (flag)
+				string nombreColumna = columna.Name;
+				if (nombreColumna == "Column3")
 				{
-					dataGridViewColumn.HeaderText = "";
-					dataGridViewColumn.AutoSizeMode = DataGridViewAutoSizeColumnMode.AllCells;
+					columna.HeaderText = "";
+					columna.AutoSizeMode = DataGridViewAutoSizeColumnMode.AllCells;
 				}
 				else
 				{
-					bool flag2 = name == "Numero";
-					if (flag2)
+					if (nombreColumna == "Numero")
 					{
-						dataGridViewColumn.HeaderText = "";
-						dataGridViewColumn.AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
+						columna.HeaderText = "";
+						columna.AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
 					}
 					else
 					{
-						bool flag3 = name == "Nombre";
-						if (flag3)
+						if (nombreColumna == "Nombre")
 						{
-							dataGridViewColumn.HeaderText = "Column2";
+							columna.HeaderText = "Column2";
 						}
 						else
 						{
-							dataGridViewColumn.ReadOnly = true;
+							columna.ReadOnly = true;
 						}
 					}
 				}
 			}
 			// Binding may auto-select the first row, so all rows are cleared. The user must pick a
 			// branch explicitly.
-			foreach (DataGridViewRow dataGridViewRow in dgvSucursales.Rows)
-				dataGridViewRow.Selected = false;
-			bool flag4 = this.dgvSucursales.Rows.Count > 0;
-			if (flag4)
+			foreach (DataGridViewRow fila in dgvSucursales.Rows)
+				fila.Selected = false;
+			if (this.dgvSucursales.Rows.Count > 0)
 			{
-				foreach (DataGridViewRow dataGridViewRow in dgvSucursales.Rows)
+				foreach (DataGridViewRow fila in dgvSucursales.Rows)
 				{
 					if (Configuracion.SucursalActiva != null)
 					{
 						// The active branch is matched by Numero, not by Id.
 						// Its row is shown in bold.
-						bool flag5 = Convert.ToInt16(dataGridViewRow.Cells["Numero"].Value) == Configuracion.SucursalActiva.Numero;
-						if (flag5)
+						if (Convert.ToInt16(fila.Cells["Numero"].Value) == Configuracion.SucursalActiva.Numero)
 						{
-							foreach (DataGridViewCell dataGridViewCell in this.dgvSucursales.Rows[dataGridViewRow.Index].Cells)
+							foreach (DataGridViewCell celda in this.dgvSucursales.Rows[fila.Index].Cells)
 							{
-								dataGridViewCell.Style.Font = new Font(this.dgvSucursales.Font, FontStyle.Bold);
+								celda.Style.Font = new Font(this.dgvSucursales.Font, FontStyle.Bold);
 							}
 						}
 					}
@@ -276,8 +245,7 @@ namespace DeltaGestion.GUI
 		
 		private void dgvSucursales_KeyDown(object sender, KeyEventArgs e)
 		{
-			bool flag = e.KeyCode == Keys.Return;
-			if (flag)
+			if (e.KeyCode == Keys.Return)
 			{
 				// Enter is marked handled so the grid does not also move to the next row before
 				// ingresar runs.
@@ -287,16 +255,14 @@ namespace DeltaGestion.GUI
 			}
 			else
 			{
-				bool flag2 = e.KeyCode == Keys.Down;
-				if (flag2)
+				if (e.KeyCode == Keys.Down)
 				{
 					e.Handled = true;
 					if (this.dgvSucursales.Rows.Count == 0)
 					{
 						return;
 					}
-					bool flag3 = this.dgvSucursales.SelectedRows.Count == 0;
-					if (flag3)
+					if (this.dgvSucursales.SelectedRows.Count == 0)
 					{
 						// Down wraps from the last row to the first, and Up wraps from the first
 						// to the last. With no selection they start at the first or last row
@@ -305,8 +271,7 @@ namespace DeltaGestion.GUI
 					}
 					else
 					{
-						bool flag4 = this.dgvSucursales.SelectedRows[0].Index + 1 == this.dgvSucursales.Rows.Count;
-						if (flag4)
+						if (this.dgvSucursales.SelectedRows[0].Index + 1 == this.dgvSucursales.Rows.Count)
 						{
 							this.dgvSucursales.Rows[0].Selected = true;
 						}
@@ -318,23 +283,20 @@ namespace DeltaGestion.GUI
 				}
 				else
 				{
-					bool flag5 = e.KeyCode == Keys.Up;
-					if (flag5)
+					if (e.KeyCode == Keys.Up)
 					{
 						e.Handled = true;
 						if (this.dgvSucursales.Rows.Count == 0)
 						{
 							return;
 						}
-						bool flag6 = this.dgvSucursales.SelectedRows.Count == 0;
-						if (flag6)
+						if (this.dgvSucursales.SelectedRows.Count == 0)
 						{
 							this.dgvSucursales.Rows[this.dgvSucursales.Rows.Count - 1].Selected = true;
 						}
 						else
 						{
-							bool flag7 = this.dgvSucursales.SelectedRows[0].Index == 0;
-							if (flag7)
+							if (this.dgvSucursales.SelectedRows[0].Index == 0)
 							{
 								this.dgvSucursales.Rows[this.dgvSucursales.Rows.Count - 1].Selected = true;
 							}
@@ -359,12 +321,11 @@ namespace DeltaGestion.GUI
 		{
 			// Clicking an empty area of the grid clears the selection, which disables the action
 			// buttons.
-			bool flag = this.dgvSucursales.HitTest(e.X, e.Y).Type == DataGridViewHitTestType.None;
-			if (flag)
+			if (this.dgvSucursales.HitTest(e.X, e.Y).Type == DataGridViewHitTestType.None)
 			{
-				foreach (DataGridViewRow dataGridViewRow in this.dgvSucursales.Rows)
+				foreach (DataGridViewRow fila in this.dgvSucursales.Rows)
 				{
-					dataGridViewRow.Selected = false;
+					fila.Selected = false;
 				}
 			}
 		}
@@ -373,30 +334,26 @@ namespace DeltaGestion.GUI
 			Sucursal sucursal = new Sucursal();
 			frmAgregarEditarSucursal frmAgregarEditarSucursal = new frmAgregarEditarSucursal(sucursal);
 			frmAgregarEditarSucursal.StartPosition = FormStartPosition.Manual;
-			bool flag = base.Width > frmAgregarEditarSucursal.Width;
-			if (flag)
+			if (base.Width > frmAgregarEditarSucursal.Width)
 			{
 				// This centres the dialog horizontally on this form. For example, with Left 100,
 				// Width 520 and a dialog 300 wide, Right is 620, so the dialog's Left is 620 - 260
 				// - 150 = 210. Both centres are then at 360.
-				int num = base.Right - base.Width / 2 - frmAgregarEditarSucursal.Width / 2;
-				frmAgregarEditarSucursal.Left = num;
+				frmAgregarEditarSucursal.Left = base.Right - base.Width / 2 - frmAgregarEditarSucursal.Width / 2;
 			}
 			else
 			{
 				// This is the same centring when the dialog is at least as wide as this form. The
 				// parentheses keep the arithmetic equal to Right - Width/2 - dialog.Width/2.
-				int num2 = base.Right - (frmAgregarEditarSucursal.Width / 2 - base.Width / 2);
-				frmAgregarEditarSucursal.Left = num2;
+				frmAgregarEditarSucursal.Left = base.Right - (frmAgregarEditarSucursal.Width / 2 - base.Width / 2);
 			}
 			frmAgregarEditarSucursal.Top = base.Top + 50;
 			DialogResult dialogResult = frmAgregarEditarSucursal.ShowDialog(this, false);
 			// The new branch is saved only if the dialog left a Cuit above zero. A cancelled or
 			// empty dialog leaves it at 0, and nothing is written.
-			bool flag2 = sucursal.Cuit > 0;
-			if (flag2)
+			if (sucursal.Cuit > 0)
 			{
-				int value = SucursalNegocio.GuardarSucursal(sucursal);
+				SucursalNegocio.GuardarSucursal(sucursal);
 				this.CargarSucursales();
 			}
 		}
@@ -406,8 +363,7 @@ namespace DeltaGestion.GUI
 			bool changed = e.StateChanged == DataGridViewElementStates.Selected;
 			if (changed)
 			{
-				bool flag = cargaCompleta;
-				if (flag)
+				if (cargaCompleta)
 				{
 					this.VerificarSeleccion();
 				}
@@ -415,14 +371,12 @@ namespace DeltaGestion.GUI
 		}
 		private void VerificarSeleccion()
 		{
-			bool flag = this.dgvSucursales.SelectedRows.Count > 0;
-			if (flag)
+			if (this.dgvSucursales.SelectedRows.Count > 0)
 			{
-				int num = Convert.ToInt32(this.dgvSucursales.SelectedRows[0].Cells["Id"].Value.ToString());
+				int idSucursal = Convert.ToInt32(this.dgvSucursales.SelectedRows[0].Cells["Id"].Value.ToString());
 				this.btnEditar.Enabled = true;
 				this.btnEliminar.Enabled = true;
-				bool flag2 = num == global::Configuracion.SucursalActiva.Id;
-				if (flag2)
+				if (idSucursal == global::Configuracion.SucursalActiva.Id)
 				{
 					// Entering the branch already active is disabled here. ingresar also handles
 					// this case with a message.
@@ -434,14 +388,12 @@ namespace DeltaGestion.GUI
 				}
 				// The default-branch checkbox is enabled only when there are at least two
 				// branches. Its state mirrors whether the selected row is IDSucursalDefecto.
-				bool flag3 = this.dgvSucursales.Rows.Count > 1;
-				if (flag3)
+				if (this.dgvSucursales.Rows.Count > 1)
 				{
 					this.chkSucursalDefecto.Enabled = true;
 					// An IDSucursalDefecto of 0 means no default is set, so it never matches a
 					// row.
-					bool flag4 = global::Configuracion.IDSucursalDefecto > 0 && global::Configuracion.IDSucursalDefecto == num;
-					if (flag4)
+					if (global::Configuracion.IDSucursalDefecto > 0 && global::Configuracion.IDSucursalDefecto == idSucursal)
 					{
 						this.chkSucursalDefecto.Checked = true;
 					}
@@ -470,26 +422,23 @@ namespace DeltaGestion.GUI
 		}
 		private void eliminar()
 		{
-			bool flag = this.dgvSucursales.SelectedRows == null || this.dgvSucursales.SelectedRows.Count < 1;
-			if (flag)
+			if (this.dgvSucursales.SelectedRows == null || this.dgvSucursales.SelectedRows.Count < 1)
 			{
 				DialogResult dialogResult = MessageBox.Show("Debe seleccionar una sucursal.", "Confirmar", MessageBoxButtons.OK, MessageBoxIcon.Information);
 			}
 			else
 			{
-				int num = Convert.ToInt32(this.dgvSucursales.SelectedRows[0].Cells["Id"].Value.ToString());
+				int idSucursal = Convert.ToInt32(this.dgvSucursales.SelectedRows[0].Cells["Id"].Value.ToString());
 				// The active branch cannot be deleted. The comparison is by Id.
-				bool flag2 = num == Configuracion.SucursalActiva.Id;
-				if (flag2)
+				if (idSucursal == Configuracion.SucursalActiva.Id)
 				{
 					DialogResult dialogResult = MessageBox.Show("No puede eliminar la sucursal actual.", ResourceStrings.GetString(204112), MessageBoxButtons.OK, MessageBoxIcon.Error);
 				}
 				else
 				{
-					bool flag3 = MessageBox.Show("Esta a punto de eliminar la sucursal " + this.dgvSucursales.SelectedRows[0].Cells["Nombre"].Value.ToString() + " ¿Desea continuar?", "Confirmar", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes;
-					if (flag3)
+					if (MessageBox.Show("Esta a punto de eliminar la sucursal " + this.dgvSucursales.SelectedRows[0].Cells["Nombre"].Value.ToString() + " ¿Desea continuar?", "Confirmar", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
 					{
-						SucursalNegocio.EliminarSucursal(new Sucursal(num));
+						SucursalNegocio.EliminarSucursal(new Sucursal(idSucursal));
 						this.CargarSucursales();
 					}
 				}
@@ -500,8 +449,7 @@ namespace DeltaGestion.GUI
 			bool isChecked = this.chkSucursalDefecto.Checked;
 			if (isChecked)
 			{
-				bool flag = this.dgvSucursales.SelectedRows.Count > 0;
-				if (flag)
+				if (this.dgvSucursales.SelectedRows.Count > 0)
 				{
 					Configuracion.IDSucursalDefecto = Convert.ToInt32(this.dgvSucursales.SelectedRows[0].Cells["Id"].Value.ToString());
 				}
@@ -521,8 +469,7 @@ namespace DeltaGestion.GUI
 		
 		private void editar()
 		{
-			bool flag = this.dgvSucursales.SelectedRows == null || this.dgvSucursales.SelectedRows.Count < 1;
-			if (flag)
+			if (this.dgvSucursales.SelectedRows == null || this.dgvSucursales.SelectedRows.Count < 1)
 			{
 				DialogResult dialogResult = MessageBox.Show("Debe seleccionar una sucursal.", ResourceStrings.GetString(213640), MessageBoxButtons.OK, MessageBoxIcon.Information);
 			}
@@ -531,21 +478,18 @@ namespace DeltaGestion.GUI
 				Sucursal sucursal = new Sucursal(Convert.ToInt32(this.dgvSucursales.SelectedRows[0].Cells["Id"].Value.ToString()));
 				frmAgregarEditarSucursal frmAgregarEditarSucursal = new frmAgregarEditarSucursal(sucursal);
 				frmAgregarEditarSucursal.StartPosition = FormStartPosition.Manual;
-				bool flag2 = base.Width > frmAgregarEditarSucursal.Width;
-				if (flag2)
+				if (base.Width > frmAgregarEditarSucursal.Width)
 				{
-					int num = base.Right - base.Width / 2 - frmAgregarEditarSucursal.Width / 2;
-					frmAgregarEditarSucursal.Left = num;
+					frmAgregarEditarSucursal.Left = base.Right - base.Width / 2 - frmAgregarEditarSucursal.Width / 2;
 				}
 				else
 				{
-					int num2 = base.Right - (frmAgregarEditarSucursal.Width / 2 - base.Width / 2);
-					frmAgregarEditarSucursal.Left = num2;
+					frmAgregarEditarSucursal.Left = base.Right - (frmAgregarEditarSucursal.Width / 2 - base.Width / 2);
 				}
 				frmAgregarEditarSucursal.Top = base.Top + 50;
 				DialogResult dialogResult = frmAgregarEditarSucursal.ShowDialog(this, false);
 				// Unlike adding, editing saves the branch whatever the dialog returned.
-				int value = SucursalNegocio.GuardarSucursal(sucursal);
+				SucursalNegocio.GuardarSucursal(sucursal);
 				this.CargarSucursales();
 			}
 		}

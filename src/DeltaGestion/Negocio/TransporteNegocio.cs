@@ -18,19 +18,19 @@ namespace DeltaGestion.Negocio
         /// </summary>
         public static int ContarTransportes()
         {
-            int num = 0;
+            int cantidad = 0;
             try
             {
                 DataTable dt = TransporteDAO.Contar();
                 if (dt.Rows.Count > 0)
                 {
-                    num = Convert.ToInt32(dt.Rows[0][0]);
+                    cantidad = Convert.ToInt32(dt.Rows[0][0]);
                 }
             }
             catch
             {
             }
-            return num;
+            return cantidad;
         }
 
         /// <summary>
@@ -108,7 +108,7 @@ namespace DeltaGestion.Negocio
         public static List<Transporte> CargarTransportes(Cargar por, string busqueda = null, decimal saldo = 0M, string filtro1 = null, string filtro2 = null, string filtro3 = null)
         {
             DataTable dt = null;
-            List<Transporte> list = new List<Transporte>();
+            List<Transporte> transportes = new List<Transporte>();
             bool CargaCondicionVenta = true;
             bool CargaTelefonos = true;
             switch (por)
@@ -127,13 +127,13 @@ namespace DeltaGestion.Negocio
                 {
                     foreach (DataRow row in dt.Rows)
                     {
-                        Transporte newItem = new Transporte();
-                        CompletarDatosTransporte(row, newItem, CargaTelefonos, true, true, CargaCondicionVenta, true, true);
-                        list.Add(newItem);
+                        Transporte transporte = new Transporte();
+                        CompletarDatosTransporte(row, transporte, CargaTelefonos, true, true, CargaCondicionVenta, true, true);
+                        transportes.Add(transporte);
                     }
                 }
             }
-            return list;
+            return transportes;
         }
 
         /// <summary>
@@ -143,72 +143,72 @@ namespace DeltaGestion.Negocio
         /// </summary>
         public static string ObtenerMejorNombre(IEntidad interface_transporte)
         {
-            string str = string.Empty;
+            string nombre = string.Empty;
             // Exact type match, so subclasses of Transporte or Proveedor get an empty name.
             if (interface_transporte.GetType() == typeof(Transporte))
             {
                 if (!string.IsNullOrEmpty(interface_transporte.Codigo))
                 {
-                    str = interface_transporte.Codigo;
+                    nombre = interface_transporte.Codigo;
                     if (!string.IsNullOrEmpty(interface_transporte.Rsocial))
                     {
-                        str = str + " - " + interface_transporte.Rsocial;
+                        nombre = nombre + " - " + interface_transporte.Rsocial;
                     }
                     else if (!string.IsNullOrEmpty(interface_transporte.Fantasia))
                     {
-                        str = str + " - " + interface_transporte.Fantasia;
+                        nombre = nombre + " - " + interface_transporte.Fantasia;
                     }
                 }
                 else if (!string.IsNullOrEmpty(interface_transporte.Rsocial))
                 {
-                    str = interface_transporte.Rsocial;
+                    nombre = interface_transporte.Rsocial;
                 }
                 else if (!string.IsNullOrEmpty(interface_transporte.Fantasia))
                 {
-                    str = interface_transporte.Fantasia;
+                    nombre = interface_transporte.Fantasia;
                 }
             }
             if (interface_transporte.GetType() == typeof(Proveedor))
             {
-                bool flag = false;
-                bool flag2 = false;
+                bool tieneFantasia = false;
+                bool tieneRsocial = false;
                 if (!string.IsNullOrEmpty(interface_transporte.Fantasia))
                 {
-                    str = interface_transporte.Fantasia;
-                    flag = true;
+                    nombre = interface_transporte.Fantasia;
+                    tieneFantasia = true;
                 }
                 if (!string.IsNullOrEmpty(interface_transporte.Rsocial))
                 {
-                    flag2 = true;
-                    if (flag)
+                    tieneRsocial = true;
+                    if (tieneFantasia)
                     {
-                        str = str + " (";
+                        nombre = nombre + " (";
                     }
-                    str = str + interface_transporte.Rsocial;
-                    if (flag)
+                    nombre = nombre + interface_transporte.Rsocial;
+                    if (tieneFantasia)
                     {
-                        str = str + ")";
+                        nombre = nombre + ")";
                     }
                 }
-                if (!flag && !flag2)
+                if (!tieneFantasia && !tieneRsocial)
                 {
                     if (!string.IsNullOrEmpty(interface_transporte.Codigo))
                     {
-                        str = interface_transporte.Codigo;
+                        nombre = interface_transporte.Codigo;
                     }
                     // A CUIT of zero or less is treated as missing.
                     if (interface_transporte.Cuit > 0L)
                     {
-                        if (!string.IsNullOrEmpty(str))
+                        if (!string.IsNullOrEmpty(nombre))
                         {
-                            str = str + " - CUIT Nro. ";
+                            nombre = nombre + " - CUIT Nro. ";
                         }
                         long cuit = interface_transporte.Cuit;
-                        str = str + cuit.ToString();
+                        nombre = nombre + cuit.ToString();
                     }
                 }
             }
-            return str;
+            return nombre;
         }
 
         public static DataTable TablaTransportes(Cargar por)
@@ -330,20 +330,20 @@ namespace DeltaGestion.Negocio
             }
             else if (registro.Table.Columns.Contains("Provincia"))
             {
-                short valor = 0;
-                string cadena = string.Empty;
+                short idProvincia = 0;
+                string nombreProvincia = string.Empty;
                 if (DBNull.Value != registro["Cod_Pcia"])
                 {
-                    valor = Convert.ToInt16(registro["Cod_Pcia"]);
+                    idProvincia = Convert.ToInt16(registro["Cod_Pcia"]);
                 }
                 if (DBNull.Value != registro["Provincia"])
                 {
-                    cadena = registro["Provincia"].ToString();
+                    nombreProvincia = registro["Provincia"].ToString();
                 }
                 transporte.Provincia = new Provincia
                 {
-                    Id = valor,
-                    Nombre = cadena
+                    Id = idProvincia,
+                    Nombre = nombreProvincia
                 };
             }
             // Guarantees Provincia is never null after mapping, so callers can read it without

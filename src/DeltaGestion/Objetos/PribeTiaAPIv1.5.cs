@@ -178,15 +178,15 @@ namespace DeltaGestion.Objetos
         /// </summary>
         public static List<APIMoneda> ObtenerMonedas(bool generaExcepcionClave = false)
         {
-            List<APIMoneda> list = new List<APIMoneda>();
+            List<APIMoneda> monedas = new List<APIMoneda>();
             // Branch 0 starts with the alternate client identity at once, so the retry below can
             // only happen for a nonzero branch.
-            bool flag = (Conexiones.NROSUCURSAL == 0);
-            // Runs at most twice: the only continue is taken once, after which flag stays true and
-            // the loop always reaches the break.
+            bool passwordAlternativo = (Conexiones.NROSUCURSAL == 0);
+            // Runs at most twice: the only continue is taken once, after which
+            // passwordAlternativo stays true and the loop always reaches the break.
             while (true)
             {
-                WebClient cliente = NuevoClienteAPI(flag, Conexiones.NROSUCURSAL);
+                WebClient cliente = NuevoClienteAPI(passwordAlternativo, Conexiones.NROSUCURSAL);
                 try
                 {
                     string address = "https://api.vendor.example/api/v1/azure/monedas";
@@ -196,17 +196,17 @@ namespace DeltaGestion.Objetos
                     json = cliente.DownloadString(address);
                     if (!string.IsNullOrWhiteSpace(json))
                     {
-                        dynamic val = Newtonsoft.Json.JsonConvert.DeserializeObject(json);
-                        string estado = val.Estado;
+                        dynamic respuesta = Newtonsoft.Json.JsonConvert.DeserializeObject(json);
+                        string estado = respuesta.Estado;
                         if (estado == "OK")
                         {
-                            foreach (dynamic item in val.Moneda)
+                            foreach (dynamic moneda in respuesta.Moneda)
                             {
-                                list.Add(new APIMoneda
+                                monedas.Add(new APIMoneda
                                 {
-                                    Moneda = item.Moneda,
-                                    Compra = item.Compra,
-                                    Venta = item.Venta
+                                    Moneda = moneda.Moneda,
+                                    Compra = moneda.Compra,
+                                    Venta = moneda.Venta
                                 });
                             }
                         }
@@ -214,11 +214,11 @@ namespace DeltaGestion.Objetos
                         {
                             // Code 1 means the service found no key for this client. The first
                             // time, retry with the alternate identity before giving up.
-                            if ((int)val.Codigo == 1)
+                            if ((int)respuesta.Codigo == 1)
                             {
-                                if (!flag)
+                                if (!passwordAlternativo)
                                 {
-                                    flag = true;
+                                    passwordAlternativo = true;
                                     continue;
                                 }
                                 if (generaExcepcionClave)
@@ -234,35 +234,35 @@ namespace DeltaGestion.Objetos
                         }
                     }
                 }
-                catch (Exception ex2)
+                catch (Exception ex)
                 {
                     if (generaExcepcionClave)
                     {
                         // Only the missing-key exception propagates as itself; any other exception
                         // falls through to the rules below.
-                        if (ex2.Source == "-SINSUCURSAL")
+                        if (ex.Source == "-SINSUCURSAL")
                         {
-                            throw ex2;
+                            throw ex;
                         }
                     }
                     // With branch 0 on anything but Windows XP the error is swallowed, and
                     // whatever rates were already added are returned.
                     if (Conexiones.NROSUCURSAL != 0 || Utils.EsWindowsXP())
                     {
-                        string text = string.Empty;
+                        string mensajes = string.Empty;
                         // Joins the messages of the whole InnerException chain, one per line, into
                         // a single new exception. The original type and stack trace are lost.
-                        while (ex2 != null)
+                        while (ex != null)
                         {
-                            text = text + ex2.Message + Environment.NewLine;
-                            ex2 = ex2.InnerException;
+                            mensajes = mensajes + ex.Message + Environment.NewLine;
+                            ex = ex.InnerException;
                         }
-                        throw new Exception(text);
+                        throw new Exception(mensajes);
                     }
                 }
                 break;
             }
-            return list;
+            return monedas;
         }
     }
 }

@@ -32,12 +32,12 @@ namespace DeltaGestion.GUI
                 // loaded, so pressing Enter again does not reload the same customer.
                 if (!string.IsNullOrEmpty(txtCodCliente.Text) && ((this.NuevoRecibo.Entidad == null) || (this.NuevoRecibo.Entidad.Codigo != txtCodCliente.Text)))
                 {
-                    Entidad recibo = new Entidad(txtCodCliente.Text);
+                    Entidad entidad = new Entidad(txtCodCliente.Text);
                     // An Id of zero or less means no match. The previously loaded customer then
                     // stays in place.
-                    if (recibo.Id > 0)
+                    if (entidad.Id > 0)
                     {
-                        this.NuevoRecibo.Entidad = recibo;
+                        this.NuevoRecibo.Entidad = entidad;
                         this.LeerDatosEntidad();
                     }
                 }
@@ -61,16 +61,16 @@ namespace DeltaGestion.GUI
                 }
                 else if ((this.NuevoRecibo.Entidad == null) || (this.NuevoRecibo.Entidad.Cuit.ToString() != txtCUIT.Text))
                 {
-                    long cUITlong = 0;
+                    long cuit = 0;
                     // If TryParse fails, the value stays 0, so text that is not a number is
                     // skipped by the check below.
-                    long.TryParse(txtCUIT.Text, out cUITlong);
-                    if (cUITlong > 0)
+                    long.TryParse(txtCUIT.Text, out cuit);
+                    if (cuit > 0)
                     {
-                        Entidad recibo = new Entidad(cUITlong);
-                        if (recibo.Id > 0)
+                        Entidad entidad = new Entidad(cuit);
+                        if (entidad.Id > 0)
                         {
-                            this.NuevoRecibo.Entidad = recibo;
+                            this.NuevoRecibo.Entidad = entidad;
                             this.LeerDatosEntidad();
                         }
                     }
@@ -169,14 +169,14 @@ namespace DeltaGestion.GUI
             if (this.dgvPendientesImputar.SelectedRows.Count > 0)
             {
                 // Both cells are cast directly, so they must hold decimal values.
-                decimal d = (decimal) this.dgvPendientesImputar.SelectedRows[0].Cells["Imputado"].Value;
+                decimal imputadoActual = (decimal) this.dgvPendientesImputar.SelectedRows[0].Cells["Imputado"].Value;
                 decimal saldoImputar = (decimal) this.dgvPendientesImputar.SelectedRows[0].Cells[Documento.PENDIENTE].Value;
-                frmImputarSaldo frm = new frmImputarSaldo(d) {
+                frmImputarSaldo frm = new frmImputarSaldo(imputadoActual) {
                     StartPosition = FormStartPosition.CenterParent
                 };
                 frm.ShowDialog(this);
                 // If the confirmed amount equals the current one, nothing changes.
-                if (frm.imputacion_confirmada != d)
+                if (frm.imputacion_confirmada != imputadoActual)
                 {
                     // An amount above the document's balance is rejected, and the row and totals
                     // are left as they were.
@@ -188,8 +188,8 @@ namespace DeltaGestion.GUI
                     // The old applied amount goes back to the unapplied pool, so the new amount is
                     // checked against everything available. For example, old 100 with 50 unapplied
                     // gives a pool of 150. A new value of 120 fits and leaves 30 unapplied.
-                    this.SaldoImputado -= d;
-                    this.SaldoPorImputar += d;
+                    this.SaldoImputado -= imputadoActual;
+                    this.SaldoPorImputar += imputadoActual;
                     if (frm.imputacion_confirmada <= this.SaldoPorImputar)
                     {
                         // A manual change to one document turns off the automatic application
@@ -203,8 +203,8 @@ namespace DeltaGestion.GUI
                     }
                     // The new amount did not fit, so the old amount is taken from the pool again.
                     // This restores the balances to their state before the edit.
-                    this.SaldoImputado += d;
-                    this.SaldoPorImputar -= d;
+                    this.SaldoImputado += imputadoActual;
+                    this.SaldoPorImputar -= imputadoActual;
                     MessageBox.Show("El importe especificado es inferior al saldo del comprobnante de documento.\nEl importe total del recibo no se imputará en su totalidad." + Environment.NewLine + Environment.NewLine + "¿Desea continuar?", "Advertencia", MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation);
                 }
             }
@@ -232,28 +232,28 @@ namespace DeltaGestion.GUI
                 {
                     // The value is read before the row is removed, because the row's cells are not
                     // used after removal.
-                    decimal d = (decimal) this.dgvPagos.SelectedRows[0].Cells["Monto"].Value;
+                    decimal montoPago = (decimal) this.dgvPagos.SelectedRows[0].Cells["Monto"].Value;
                     this.dgvPagos.Rows.Remove(this.dgvPagos.SelectedRows[0]);
-                    this.NuevoRecibo.Total -= d;
-                    this.SaldoNuevo += d;
+                    this.NuevoRecibo.Total -= montoPago;
+                    this.SaldoNuevo += montoPago;
                     // The removed payment is taken from the unapplied balance first, and any
                     // remainder comes off the applied balance. For example, removing 300 with 100
                     // unapplied leaves 0 unapplied and takes 200 off the applied total.
-                    if (d <= this.SaldoPorImputar)
+                    if (montoPago <= this.SaldoPorImputar)
                     {
-                        this.SaldoPorImputar -= d;
+                        this.SaldoPorImputar -= montoPago;
                     }
-                    else if (d > this.SaldoPorImputar)
+                    else if (montoPago > this.SaldoPorImputar)
                     {
                         if (this.SaldoPorImputar > 0M)
                         {
-                            decimal num1 = d - this.SaldoPorImputar;
+                            decimal restante = montoPago - this.SaldoPorImputar;
                             this.SaldoPorImputar = 0M;
-                            this.SaldoImputado -= num1;
+                            this.SaldoImputado -= restante;
                         }
                         else
                         {
-                            this.SaldoImputado -= d;
+                            this.SaldoImputado -= montoPago;
                         }
                     }
                     // This runs only after all balances reflect the removal.

@@ -20,14 +20,14 @@ namespace DeltaGestion.Negocio
         /// </summary>
         static DocumentoNegocio()
         {
-            Dictionary<string, string> dictionary = new Dictionary<string, string>();
-            dictionary.Add("00", "Número de soldado");
-            dictionary.Add("01", "Número de la unidad comercial");
-            dictionary.Add("10", "Número de lote");
-            dictionary.Add("11", "Fecha de producción (AAAAMMDD)");
-            dictionary.Add("15", "Fecha durabilidad mínima (AAAAMMDD)");
-            dictionary.Add("17", "Fecha de caducidad (AAAAMMDD)");
-            GS1_AIS = dictionary;
+            Dictionary<string, string> etiquetas = new Dictionary<string, string>();
+            etiquetas.Add("00", "Número de soldado");
+            etiquetas.Add("01", "Número de la unidad comercial");
+            etiquetas.Add("10", "Número de lote");
+            etiquetas.Add("11", "Fecha de producción (AAAAMMDD)");
+            etiquetas.Add("15", "Fecha durabilidad mínima (AAAAMMDD)");
+            etiquetas.Add("17", "Fecha de caducidad (AAAAMMDD)");
+            GS1_AIS = etiquetas;
         }
 
         public DocumentoNegocio()
@@ -54,7 +54,7 @@ namespace DeltaGestion.Negocio
         {
             // 99999 is returned whenever the count can't be read, whether the query throws or
             // returns no rows, so callers can't tell a failure from a real count of 99999.
-            int num = 99999;
+            int cantidad = 99999;
 
             if (tipo == null)
             {
@@ -63,15 +63,15 @@ namespace DeltaGestion.Negocio
                     DataTable dataTable = DocumentoDAO.Contar();
                     if (dataTable.Rows.Count > 0)
                     {
-                        num = Convert.ToInt32(dataTable.Rows[0][0]);
+                        cantidad = Convert.ToInt32(dataTable.Rows[0][0]);
                     }
-                    return num;
+                    return cantidad;
                 }
                 catch
                 {
                     // Any exception from the DAO or from converting the first cell is swallowed
                     // here, leaving the fallback value.
-                    return num;
+                    return cantidad;
                 }
             }
             try
@@ -79,13 +79,13 @@ namespace DeltaGestion.Negocio
                 DataTable dataTablePorTipoDocum = DocumentoDAO.ContarPorTipoDocum(tipo.Value);
                 if (dataTablePorTipoDocum.Rows.Count > 0)
                 {
-                    num = Convert.ToInt32(dataTablePorTipoDocum.Rows[0][0]);
+                    cantidad = Convert.ToInt32(dataTablePorTipoDocum.Rows[0][0]);
                 }
             }
             catch
             {
             }
-            return num;
+            return cantidad;
         }
 
         public static Documento CargarDocumento(Documento documento, Cargar por, short TipoDocum = 0, short PuntoVentaNumero = 0, string Letra = null, bool CargarPuntoVenta = true, bool CargarEntidad = true, bool CargarIvas = true, bool CargarItems = true, List<Documento.TipoDocum> Omitidos = null, bool CargarPagosRecibo = false, bool CargarTributos = true)
@@ -170,8 +170,8 @@ namespace DeltaGestion.Negocio
             {
                 // This is a linear search per row, so merging is quadratic in the number of rows
                 // returned for the receipt.
-                Documento documento1 = documentos.Where((Documento d) => d.Id == documento.Id).FirstOrDefault();
-                if (documento1 == null)
+                Documento documentoExistente = documentos.Where((Documento d) => d.Id == documento.Id).FirstOrDefault();
+                if (documentoExistente == null)
                 {
                     documentos.Add(documento);
                 }
@@ -179,7 +179,7 @@ namespace DeltaGestion.Negocio
                 {
                     // For a repeated Id, the amounts are added onto the first instance kept, and
                     // the later instance is dropped.
-                    documento1.Monto_imputado_por_padre += documento.Monto_imputado_por_padre;
+                    documentoExistente.Monto_imputado_por_padre += documento.Monto_imputado_por_padre;
                 }
             }
             // A receipt with a parent document also counts as paying that parent, for the
@@ -192,9 +192,9 @@ namespace DeltaGestion.Negocio
                 {
                     // The parent is built from its Id alone, with every load flag off, so only its
                     // Id and the imputed amount are set.
-                    Documento documento2 = new Documento(ReciboConsultado.Id_documento_padre, false, false, false, false, false);
-                    documento2.Monto_imputado_por_padre = ReciboConsultado.Total;
-                    documentos.Add(documento2);
+                    Documento documentoPadre = new Documento(ReciboConsultado.Id_documento_padre, false, false, false, false, false);
+                    documentoPadre.Monto_imputado_por_padre = ReciboConsultado.Total;
+                    documentos.Add(documentoPadre);
                 }
             }
             return documentos;
@@ -209,15 +209,15 @@ namespace DeltaGestion.Negocio
                 desde = new DateTime?(new DateTime(2019, 11, 1));
             }
             // Only electronic points of sale are checked. Others are skipped.
-            List<PuntoVenta> list = (from p in DatosGenerales.puntos_venta
+            List<PuntoVenta> puntosVentaElectronicos = (from p in DatosGenerales.puntos_venta
                                      where p.Tipo_emision == (short)PuntoVenta.TipoEmision.Electronica
                                      select p).ToList<PuntoVenta>();
             // ToList never returns null, so only the Count check can skip the loop.
-            if (list != null)
+            if (puntosVentaElectronicos != null)
             {
-                if (list.Count > 0)
+                if (puntosVentaElectronicos.Count > 0)
                 {
-                    foreach (PuntoVenta puntoVenta in list)
+                    foreach (PuntoVenta puntoVenta in puntosVentaElectronicos)
                     {
                         // Each point of sale is checked for every type and letter-code pair
                         // below. Letter B is checked twice, once with "1" and once with "4".

@@ -20,7 +20,7 @@ namespace DeltaGestion.Objetos.AFIP
         /// </summary>
         public void GrabarDocumento(Documento documento)
         {
-            decimal num5;
+            decimal diferencia;
 
             // Fails before any printer command is sent, so nothing is left half printed when there
             // is no connection.
@@ -103,8 +103,8 @@ namespace DeltaGestion.Objetos.AFIP
                         string message = "El total supera el monto máximo para facturas que permite Prisma. Imposible realizar la operación. Configuracion -> Facturas -> Monto máximo factura para electrónicas consumidor final: ";
                         // Convert.ToInt16 throws OverflowException when the configured amount is
                         // above 32767, so in that case this throw replaces the intended message.
-                        short num2 = Convert.ToInt16(Configuracion.FacturasMontoMaximoElectronicoCF);
-                        throw DeltaException.GetException(message + num2.ToString("#,##0") + ".");
+                        short montoMaximo = Convert.ToInt16(Configuracion.FacturasMontoMaximoElectronicoCF);
+                        throw DeltaException.GetException(message + montoMaximo.ToString("#,##0") + ".");
                     }
                 }
                 else
@@ -193,9 +193,9 @@ namespace DeltaGestion.Objetos.AFIP
                 EventoEstado("Configurando datos del Cliente");
                 impresora_hasar.DatosCliente(documento.Entidad_rsocial, cuit_str, (TiposDeResponsabilidadesCliente)responsabilidadCliente, (TiposDeDocumentoCliente)tipoDocumentoCliente, domicilio, DocumentoClienteIdCategoria, null, string.Empty);
             }
-            catch (Exception exception3)
+            catch (Exception exception)
             {
-                throw DeltaException.GetException(DeltaExceptionTypes.HasarDatosCliente, exception3.GetType(), exception3.Message);
+                throw DeltaException.GetException(DeltaExceptionTypes.HasarDatosCliente, exception.GetType(), exception.Message);
             }
             // Transport data is required only for invoice tickets A and B. Both the company name
             // and a CUIT of at least 100000 must be present, otherwise the document is rejected
@@ -217,13 +217,13 @@ namespace DeltaGestion.Objetos.AFIP
                     // sent, so only the transport call uses the new value.
                     cuit = documento.Transporte_cuit;
                     cuit_str = cuit.ToString();
-                    string str4 = documento.Transporte_domicilio;
-                    if (Utils.isNullorEmpty(str4))
+                    string domicilioTransporte = documento.Transporte_domicilio;
+                    if (Utils.isNullorEmpty(domicilioTransporte))
                     {
                         // Uses "-" so an empty address is never sent to the printer.
-                        str4 = "-";
+                        domicilioTransporte = "-";
                     }
-                    this.impresora_hasar.DatosAdicionalesFactura(documento.Transporte_rsocial, cuit_str, str4, string.Empty, (TiposDeDocumentoCliente)TiposDeDocumentoCliente.CUIT, string.Empty, "-");
+                    this.impresora_hasar.DatosAdicionalesFactura(documento.Transporte_rsocial, cuit_str, domicilioTransporte, string.Empty, (TiposDeDocumentoCliente)TiposDeDocumentoCliente.CUIT, string.Empty, "-");
                 }
             }
             // These hold totals keyed by the item's VAT rate. Global discount and surcharge are
@@ -245,19 +245,19 @@ namespace DeltaGestion.Objetos.AFIP
                     {
                         if (exception.Message.StartsWith("5004 * DocumentoFiscalAbierto"))
                         {
-                            string[] lines = new string[9];
-                            lines[0] = "Ya hay un documento fiscal abierto en la impresora fiscal";
-                            lines[1] = Environment.NewLine;
-                            lines[2] = Environment.NewLine;
-                            lines[3] = "Abierto para:";
-                            lines[4] = documento.Tipo_docum_desc;
-                            lines[5] = "Letra";
-                            lines[6] = documento.Letra;
-                            lines[7] = "Configuración:";
+                            string[] partesMensaje = new string[9];
+                            partesMensaje[0] = "Ya hay un documento fiscal abierto en la impresora fiscal";
+                            partesMensaje[1] = Environment.NewLine;
+                            partesMensaje[2] = Environment.NewLine;
+                            partesMensaje[3] = "Abierto para:";
+                            partesMensaje[4] = documento.Tipo_docum_desc;
+                            partesMensaje[5] = "Letra";
+                            partesMensaje[6] = documento.Letra;
+                            partesMensaje[7] = "Configuración:";
                             // The indexer is read with the raw Tipo_inscripcion, and this lookup
                             // can itself throw while the message is being built.
-                            lines[8] = Configuracion.InscripcionTributaria_AR[documento.Entidad.Tipo_inscripcion];
-                            throw DeltaException.GetException(string.Join("", lines));
+                            partesMensaje[8] = Configuracion.InscripcionTributaria_AR[documento.Entidad.Tipo_inscripcion];
+                            throw DeltaException.GetException(string.Join("", partesMensaje));
                         }
                     }
                 }
@@ -312,14 +312,14 @@ namespace DeltaGestion.Objetos.AFIP
                 Atributo += 11;
                 this.atributo_texto_hasar.Negrita = false;
                 this.atributo_texto_hasar.CentradoContinuo = false;
-                string str5 = documento.Remito;
+                string textoRemito = documento.Remito;
                 // Adds the "Remito Nro. " prefix only when the text does not already start with
                 // it, so the prefix is never doubled.
-                if (!str5.Trim().StartsWith("Remito Nro. "))
+                if (!textoRemito.Trim().StartsWith("Remito Nro. "))
                 {
-                    str5 = "Remito Nro. " + documento.Remito;
+                    textoRemito = "Remito Nro. " + documento.Remito;
                 }
-                this.impresora_hasar.ImprimirLinea(Atributo, this.atributo_texto_hasar, str5, TiposDeEstacion.Revisar, ZonasDeLineasDeUsuario.Encabezado);
+                this.impresora_hasar.ImprimirLinea(Atributo, this.atributo_texto_hasar, textoRemito, TiposDeEstacion.Revisar, ZonasDeLineasDeUsuario.Encabezado);
                 this.atributo_texto_hasar.Negrita = true;
                 this.atributo_texto_hasar.CentradoContinuo = true;
             }
@@ -371,34 +371,34 @@ namespace DeltaGestion.Objetos.AFIP
             short numeroItem = 0;
             string codigoAnterior = string.Empty;
             string descripcionAnterior = string.Empty;
-            using (List<DocumentoItem>.Enumerator enumerator = documento.Items.GetEnumerator())
+            using (List<DocumentoItem>.Enumerator enumeradorItems = documento.Items.GetEnumerator())
             {
-                DocumentoItem o;
-                while (enumerator.MoveNext())
+                DocumentoItem item;
+                while (enumeradorItems.MoveNext())
                 {
-                    o = enumerator.Current;
+                    item = enumeradorItems.Current;
                     // numeroItem is a short, so it wraps after 32767 items. It is used only in the
                     // status text.
                     numeroItem += 1;
                     object condicionIva = (object)0;
-                    string txt = "";
-                    string descripcion = o.Descripcion;
-                    decimal precio_unitario = o.Precio_unitario;
+                    string codigo = "";
+                    string descripcion = item.Descripcion;
+                    decimal precio_unitario = item.Precio_unitario;
                     decimal coeficienteK = 0m;
 
-                    if (!Utils.isNullorEmpty(o.Descripcion))
+                    if (!Utils.isNullorEmpty(item.Descripcion))
                     {
                         // The default item code is the first character of the description followed
                         // by its length, for example "Coca 1L" gives "C7". A real item code
                         // replaces it.
-                        txt = o.Descripcion[0].ToString() + o.Descripcion.Length.ToString();
+                        codigo = item.Descripcion[0].ToString() + item.Descripcion.Length.ToString();
                     }
                     if (!aplicaIva)
                     {
-                        o.IVA = 0m;
-                        o.IVA_Valor = 0m;
+                        item.IVA = 0m;
+                        item.IVA_Valor = 0m;
                     }
-                    if (aplicaIva && (o.IVA > 0))
+                    if (aplicaIva && (item.IVA > 0))
                     {
                         condicionIva = CondicionesIVA.Gravado;
                     }
@@ -406,71 +406,71 @@ namespace DeltaGestion.Objetos.AFIP
                     {
                         condicionIva = CondicionesIVA.NoGravado;
                     }
-                    if (!(Utils.isNullorEmpty(o.Codigo)))
+                    if (!(Utils.isNullorEmpty(item.Codigo)))
                     {
-                        txt = o.Codigo;
+                        codigo = item.Codigo;
                     }
-                    if ((this.punto_de_venta.Imprime_unidad) && (!Utils.isNullorEmpty(o.Unidad_medida)))
+                    if ((this.punto_de_venta.Imprime_unidad) && (!Utils.isNullorEmpty(item.Unidad_medida)))
                     {
-                        descripcion = "[" + o.Unidad_medida + "]" + " " + o.Descripcion;
+                        descripcion = "[" + item.Unidad_medida + "]" + " " + item.Descripcion;
                     }
                     try
                     {
-                        EventoEstado("Imprimiendo Item #" + numeroItem.ToString() + ": " + o.Descripcion);
+                        EventoEstado("Imprimiendo Item #" + numeroItem.ToString() + ": " + item.Descripcion);
                         coeficienteK = 0m;
                         decimal precio_neto = precio_unitario;
                         if ((ModosDePrecio)modoPrecio == ModosDePrecio.ModoPrecioTotal)
                         {
                             // Gets the net price out of a final price. Example: price 121 with no
                             // internal taxes and 21% VAT gives 100 * 121 / 121 = 100.
-                            decimal num3 = precio_unitario - o.Impuestos_internos_neto;
-                            precio_neto = (100m * num3) / (100m + o.IVA);
+                            decimal precioSinImpuestosInternos = precio_unitario - item.Impuestos_internos_neto;
+                            precio_neto = (100m * precioSinImpuestosInternos) / (100m + item.IVA);
                         }
-                        if ((o.Impuestos_internos_neto > 0))
+                        if ((item.Impuestos_internos_neto > 0))
                         {
                             // K = net / (net + internal taxes). Example: net 100 with internal
                             // taxes 10 gives 1 / (1 + 0.1) ≈ 0.909.
-                            decimal num4 = o.Impuestos_internos_neto / precio_neto;
-                            coeficienteK = 1m / (1m + num4);
+                            decimal relacionImpuestosInternos = item.Impuestos_internos_neto / precio_neto;
+                            coeficienteK = 1m / (1m + relacionImpuestosInternos);
                         }
                         // An item priced at zero takes the code and description of the previous
                         // item. The first item has no previous one, so it keeps its own.
-                        if ((o.Precio_unitario == 0))
+                        if ((item.Precio_unitario == 0))
                         {
                             if (!Utils.isNullorEmpty(codigoAnterior))
                             {
-                                txt = codigoAnterior;
+                                codigo = codigoAnterior;
                                 descripcion = descripcionAnterior;
                             }
                         }
-                        this.impresora_hasar.ImprimirItem(descripcion, (double)o.Cantidad, (double)precio_unitario, (CondicionesIVA)condicionIva, (double)o.IVA, ModosDeMonto.ModoSumaMonto, ModosDeImpuestosInternos.IIVariableKIVA, (double)coeficienteK, ModosDeDisplay.DisplayNo, (ModosDePrecio)modoPrecio, txt);
+                        this.impresora_hasar.ImprimirItem(descripcion, (double)item.Cantidad, (double)precio_unitario, (CondicionesIVA)condicionIva, (double)item.IVA, ModosDeMonto.ModoSumaMonto, ModosDeImpuestosInternos.IIVariableKIVA, (double)coeficienteK, ModosDeDisplay.DisplayNo, (ModosDePrecio)modoPrecio, codigo);
                         // Stores the values actually printed, so a run of zero-priced items all
                         // inherit from the same earlier item.
-                        codigoAnterior = txt;
+                        codigoAnterior = codigo;
                         descripcionAnterior = descripcion;
                     }
-                    catch (Exception exception4)
+                    catch (Exception exception)
                     {
-                        string[] lines = new string[6];
-                        lines[0] = "Error: ";
-                        lines[1] = descripcion;
-                        lines[2] = "Descripción en la que se produjo el error: ";
-                        lines[3] = Environment.NewLine;
-                        lines[4] = Environment.NewLine;
-                        lines[5] = exception4.Message;
-                        throw DeltaException.GetException(string.Join("", lines));
+                        string[] partesMensaje = new string[6];
+                        partesMensaje[0] = "Error: ";
+                        partesMensaje[1] = descripcion;
+                        partesMensaje[2] = "Descripción en la que se produjo el error: ";
+                        partesMensaje[3] = Environment.NewLine;
+                        partesMensaje[4] = Environment.NewLine;
+                        partesMensaje[5] = exception.Message;
+                        throw DeltaException.GetException(string.Join("", partesMensaje));
                     }
                     // Skips the item when there is no item discount, no global discount and no
                     // global surcharge.
-                    if (!(o.Descuento > 0) && !(documento.Descuento > 0) && !(documento.Recargo > 0))
+                    if (!(item.Descuento > 0) && !(documento.Descuento > 0) && !(documento.Recargo > 0))
                         continue;
                     decimal descuentoItem = 0m;
-                    if (o.Descuento > 0)
+                    if (item.Descuento > 0)
                     {
                         // The item discount is a percentage of quantity times the unit price sent
                         // to the printer. Example: 10% of 3 × 50 gives 15, rounded to Decimales_n
                         // places.
-                        descuentoItem = Utils.redondear((o.Descuento * (o.Cantidad * precio_unitario)) / 100m, Configuracion.Parametros.Decimales_n, false);
+                        descuentoItem = Utils.redondear((item.Descuento * (item.Cantidad * precio_unitario)) / 100m, Configuracion.Parametros.Decimales_n, false);
                         this.impresora_hasar.ImprimirDescuentoItem(descripcion, (double)descuentoItem, ModosDeDisplay.DisplayNo, (ModosDePrecio)modoPrecio);
                     }
                     if (documento.Descuento > 0)
@@ -479,72 +479,72 @@ namespace DeltaGestion.Objetos.AFIP
                         // applied to the item amount after its own discount. Example: discount 20
                         // on subtotal 200 is 10%, so an item worth 150 takes 15. A zero subtotal
                         // throws DivideByZeroException here.
-                        decimal num8 = Utils.redondear((Utils.redondear((documento.Descuento * 100m) / documento.Subtotal, Configuracion.Parametros.Decimales_p, false) * ((o.Cantidad * precio_unitario) - descuentoItem)) / 100m, Configuracion.Parametros.Decimales_n, false);
-                        if (!(ColItemsDescuento.ContainsKey((double)o.IVA)))
+                        decimal descuentoItemGlobal = Utils.redondear((Utils.redondear((documento.Descuento * 100m) / documento.Subtotal, Configuracion.Parametros.Decimales_p, false) * ((item.Cantidad * precio_unitario) - descuentoItem)) / 100m, Configuracion.Parametros.Decimales_n, false);
+                        if (!(ColItemsDescuento.ContainsKey((double)item.IVA)))
                         {
-                            ColItemsDescuento.Add((double)o.IVA, 0.0);
+                            ColItemsDescuento.Add((double)item.IVA, 0.0);
                         }
                         // The key is the VAT rate as a double, so items with the same rate add
                         // into one entry.
-                        ColItemsDescuento[(double)o.IVA] += (double)num8;
+                        ColItemsDescuento[(double)item.IVA] += (double)descuentoItemGlobal;
                     }
                     if (documento.Recargo > 0)
                     {
                         // Uses the same split as the discount, but on the amount before the item
                         // discount.
-                        decimal recargoItem = Utils.redondear((Utils.redondear((documento.Recargo * 100m) / documento.Subtotal, Configuracion.Parametros.Decimales_p, false) * (o.Cantidad * precio_unitario)) / 100m, Configuracion.Parametros.Decimales_n, false);
-                        if (!(ColItemsRecargo.ContainsKey((double)o.IVA)))
+                        decimal recargoItem = Utils.redondear((Utils.redondear((documento.Recargo * 100m) / documento.Subtotal, Configuracion.Parametros.Decimales_p, false) * (item.Cantidad * precio_unitario)) / 100m, Configuracion.Parametros.Decimales_n, false);
+                        if (!(ColItemsRecargo.ContainsKey((double)item.IVA)))
                         {
-                            ColItemsRecargo.Add((double)o.IVA, 0.0);
+                            ColItemsRecargo.Add((double)item.IVA, 0.0);
                         }
-                        ColItemsRecargo[(double)o.IVA] += (double)recargoItem;
+                        ColItemsRecargo[(double)item.IVA] += (double)recargoItem;
                     }
                 }
             }
             if (documento.Descuento > 0)
             {
-                double num10 = 0.0;
+                double descuentoTotal = 0.0;
                 // With VAT shown separately, the document's own discount amount is sent. Otherwise
                 // the sum of the per-item shares is sent, which can differ from the document's
                 // amount by rounding.
                 if (documento.Iva_discriminado)
                 {
-                    num10 = (double)documento.Descuento;
+                    descuentoTotal = (double)documento.Descuento;
                 }
                 else
                 {
-                    using (Dictionary<double, double>.KeyCollection.Enumerator enumerator2 = ColItemsDescuento.Keys.GetEnumerator())
+                    using (Dictionary<double, double>.KeyCollection.Enumerator enumeradorAlicuotas = ColItemsDescuento.Keys.GetEnumerator())
                     {
-                        while (enumerator2.MoveNext())
+                        while (enumeradorAlicuotas.MoveNext())
                         {
-                            double current = enumerator2.Current;
-                            num10 += ColItemsDescuento[current];
+                            double alicuota = enumeradorAlicuotas.Current;
+                            descuentoTotal += ColItemsDescuento[alicuota];
                         }
                     }
                 }
-                this.impresora_hasar.ImprimirAjuste("Descuento", num10, ModosDeDisplay.DisplayNo, (ModosDePrecio)modoPrecio, "", TiposDeAjustes.AjusteNeg);
+                this.impresora_hasar.ImprimirAjuste("Descuento", descuentoTotal, ModosDeDisplay.DisplayNo, (ModosDePrecio)modoPrecio, "", TiposDeAjustes.AjusteNeg);
             }
             if (documento.Recargo > 0)
             {
-                double num11 = 0.0;
+                double recargoTotal = 0.0;
                 // Same rule as the discount: the document's amount when VAT is shown separately,
                 // otherwise the sum of the per-rate shares.
                 if (documento.Iva_discriminado)
                 {
-                    num11 = (double)documento.Recargo;
+                    recargoTotal = (double)documento.Recargo;
                 }
                 else
                 {
-                    using (Dictionary<double, double>.KeyCollection.Enumerator enumerator2 = ColItemsRecargo.Keys.GetEnumerator())
+                    using (Dictionary<double, double>.KeyCollection.Enumerator enumeradorAlicuotas = ColItemsRecargo.Keys.GetEnumerator())
                     {
-                        while (enumerator2.MoveNext())
+                        while (enumeradorAlicuotas.MoveNext())
                         {
-                            double current = enumerator2.Current;
-                            num11 += ColItemsRecargo[current];
+                            double alicuota = enumeradorAlicuotas.Current;
+                            recargoTotal += ColItemsRecargo[alicuota];
                         }
                     }
                 }
-                this.impresora_hasar.ImprimirAjuste("Recargo", num11, ModosDeDisplay.DisplayNo, (ModosDePrecio)modoPrecio, "", TiposDeAjustes.AjustePos);
+                this.impresora_hasar.ImprimirAjuste("Recargo", recargoTotal, ModosDeDisplay.DisplayNo, (ModosDePrecio)modoPrecio, "", TiposDeAjustes.AjustePos);
             }
             bool hayTributos = false;
             // A failure while printing other taxes is passed on to the caller, so the document is
@@ -553,25 +553,25 @@ namespace DeltaGestion.Objetos.AFIP
             {
                 if (documento.Tributos.Count > 0)
                 {
-                    using (List<DocumentoTributo>.Enumerator enumerator4 = documento.Tributos.GetEnumerator())
+                    using (List<DocumentoTributo>.Enumerator enumeradorTributos = documento.Tributos.GetEnumerator())
                     {
-                        while (enumerator4.MoveNext())
+                        while (enumeradorTributos.MoveNext())
                         {
-                            DocumentoTributo current4 = enumerator4.Current;
+                            DocumentoTributo tributo = enumeradorTributos.Current;
                             // Only tax types 3, 4 and 5 are printed. Any other type is skipped
                             // in silence.
-                            switch (current4.Tipo_tributo)
+                            switch (tributo.Tipo_tributo)
                             {
                                 case 3:
-                                    this.impresora_hasar.ImprimirOtrosTributos(TiposTributos.PercepcionIIBB, "Percepción " + current4.Porcentaje.ToString("0.00") + "% IIBB", (double)current4.Base, (double)current4.Valor);
+                                    this.impresora_hasar.ImprimirOtrosTributos(TiposTributos.PercepcionIIBB, "Percepción " + tributo.Porcentaje.ToString("0.00") + "% IIBB", (double)tributo.Base, (double)tributo.Valor);
                                     hayTributos = true;
                                     break;
                                 case 4:
-                                    this.impresora_hasar.ImprimirOtrosTributos(TiposTributos.PercepcionIVA, "Perc. IVA 3337", (double)current4.Base, (double)current4.Valor);
+                                    this.impresora_hasar.ImprimirOtrosTributos(TiposTributos.PercepcionIVA, "Perc. IVA 3337", (double)tributo.Base, (double)tributo.Valor);
                                     hayTributos = true;
                                     break;
                                 case 5:
-                                    this.impresora_hasar.ImprimirOtrosTributos(TiposTributos.OtrosTributos, "Imp. direcc. desus.in.", (double)current4.Base, (double)current4.Valor);
+                                    this.impresora_hasar.ImprimirOtrosTributos(TiposTributos.OtrosTributos, "Imp. direcc. desus.in.", (double)tributo.Base, (double)tributo.Valor);
                                     hayTributos = true;
                                     break;
                             }
@@ -583,37 +583,37 @@ namespace DeltaGestion.Objetos.AFIP
             {
                 // The printer reports the subtotal in hundredths, so it is divided by 100.
                 // Example: 12345 gives 123.45.
-                decimal num13 = (decimal)(this.impresora_hasar.ImprimirSubtotal(ImpresionSubtotal.NoImprimirSubtotal, ModosDeDisplay.DisplayNo).Subtotal / 100.0);
+                decimal subtotalImpresora = (decimal)(this.impresora_hasar.ImprimirSubtotal(ImpresionSubtotal.NoImprimirSubtotal, ModosDeDisplay.DisplayNo).Subtotal / 100.0);
                 // Any difference between the printer's total and the document's total is printed
                 // as an adjustment, so the closed document matches the stored total.
-                if (!(documento.Total == num13))
+                if (!(documento.Total == subtotalImpresora))
                 {
                     TiposDeAjustes subTipo = TiposDeAjustes.AjusteNeg;
-                    num5 = 0m;
-                    if (num13 > documento.Total)
+                    diferencia = 0m;
+                    if (subtotalImpresora > documento.Total)
                     {
-                        num5 = (num13 - documento.Total);
+                        diferencia = (subtotalImpresora - documento.Total);
                     }
                     else
                     {
-                        num5 = (documento.Total - num13);
+                        diferencia = (documento.Total - subtotalImpresora);
                         subTipo = TiposDeAjustes.AjustePos;
                     }
                     // The difference is always 0 or more here. A difference of exactly 0.05 is not
                     // adjusted, and the check for -0.05 never matches.
-                    if ((num5 != new decimal(5, 0, 0, false, (byte)2)))
+                    if ((diferencia != new decimal(5, 0, 0, false, (byte)2)))
                     {
-                        if ((num5 != new decimal(-5, 0, 0, false, (byte)2)))
+                        if ((diferencia != new decimal(-5, 0, 0, false, (byte)2)))
                         {
                             // When other taxes have been printed, a positive difference is sent as
                             // an "Ajuste" other tax and a negative difference is left out.
                             if (!(hayTributos))
                             {
-                                this.impresora_hasar.ImprimirAjuste("Ajuste", (double)num5, ModosDeDisplay.DisplayNo, (ModosDePrecio)modoPrecio, string.Empty, subTipo);
+                                this.impresora_hasar.ImprimirAjuste("Ajuste", (double)diferencia, ModosDeDisplay.DisplayNo, (ModosDePrecio)modoPrecio, string.Empty, subTipo);
                             }
                             else if (subTipo == TiposDeAjustes.AjustePos)
                             {
-                                this.impresora_hasar.ImprimirOtrosTributos(TiposTributos.OtrosTributos, "Ajuste", 0.0, (double)num5);
+                                this.impresora_hasar.ImprimirOtrosTributos(TiposTributos.OtrosTributos, "Ajuste", 0.0, (double)diferencia);
                             }
                         }
                     }
@@ -629,15 +629,15 @@ namespace DeltaGestion.Objetos.AFIP
             {
                 if (documento.Pagos.Count > 0)
                 {
-                    using (IEnumerator<DocumentoPago> enumerator3 = documento.Pagos.GetEnumerator())
+                    using (IEnumerator<DocumentoPago> enumeradorPagos = documento.Pagos.GetEnumerator())
                     {
-                        while (enumerator3.MoveNext())
+                        while (enumeradorPagos.MoveNext())
                         {
-                            DocumentoPago current3 = enumerator3.Current;
+                            DocumentoPago pago = enumeradorPagos.Current;
                             // Each payment is sent under its payment method's name, in the order
                             // they are listed. Mediopago must not be null.
-                            this.EventoEstado("Imprimiendo forma de pago: " + current3.Mediopago.Nombre);
-                            this.impresora_hasar.ImprimirPago(current3.Mediopago.Nombre, (double)current3.Monto, ModosDePago.Pagar);
+                            this.EventoEstado("Imprimiendo forma de pago: " + pago.Mediopago.Nombre);
+                            this.impresora_hasar.ImprimirPago(pago.Mediopago.Nombre, (double)pago.Monto, ModosDePago.Pagar);
                         }
                     }
                 }
@@ -646,13 +646,13 @@ namespace DeltaGestion.Objetos.AFIP
             // The number the printer returns when it closes the document is stored as the
             // document's printed number.
             documento.Impreso = this.impresora_hasar.CerrarDocumento().NumeroComprobante;
-            string[] values = new string[5];
-            values[0] = "Documento impreso: [";
-            values[1] = documento.Letra;
-            values[2] = "-";
-            values[3] = documento.Impreso_formateado;
-            values[4] = "]";
-            this.GrabarLogImpresora(string.Concat(values), false);
+            string[] partesLog = new string[5];
+            partesLog[0] = "Documento impreso: [";
+            partesLog[1] = documento.Letra;
+            partesLog[2] = "-";
+            partesLog[3] = documento.Impreso_formateado;
+            partesLog[4] = "]";
+            this.GrabarLogImpresora(string.Concat(partesLog), false);
         }
 
     }
