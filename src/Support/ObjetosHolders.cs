@@ -3,18 +3,6 @@ namespace Support
     using System.Collections.Generic;
     using DeltaGestion.Objetos;
 
-    // Call helpers and shared holders that use the domain objects.
-
-    internal sealed class StaticHolder033
-    {
-        internal static List<IVA> CreateIvaList() => new List<IVA>();
-    }
-
-    internal sealed class StaticHolder48
-    {
-        internal static void AddIva(List<IVA> list, IVA iva) => list.Add(iva);
-    }
-
     // Shared objects: null until some caller assigns them.
 
     internal sealed class VatReportHolder
