@@ -134,7 +134,7 @@ CREATE TABLE IF NOT EXISTS `usuarios` (
   `uss_usuario` VARCHAR(100) NULL,
   `uss_password` VARCHAR(255) NULL,
   `uss_nivel` SMALLINT NULL,
-  -- names ArticuloDAO.7 joins on (operaciones.id_usuario = usuarios.id, usuarios.valor)
+  -- names ArticuloDAO.Busquedas joins on (operaciones.id_usuario = usuarios.id, usuarios.valor)
   `id` INT AS (`uss_id`) VIRTUAL,
   `valor` VARCHAR(100) AS (`uss_usuario`) VIRTUAL,
   PRIMARY KEY (`uss_id`),
@@ -180,7 +180,7 @@ CREATE TABLE IF NOT EXISTS `threads_concurrentes` (
   `parametro_2` VARCHAR(255) NULL,
   `estado` SMALLINT NULL,
   `log` TEXT NULL,
-  -- read only by ThreadsConcurrentesNegocio (SolraDex), written by nothing
+  -- read only by ThreadsConcurrentesNegocio.Guardado, written by nothing
   `usuario_windows` VARCHAR(255) NULL,
   `resultado` TEXT NULL,
   `parametro1` VARCHAR(255) AS (`parametro_1`) VIRTUAL,
@@ -193,7 +193,7 @@ CREATE TABLE IF NOT EXISTS `threads_concurrentes` (
 -- Branches, points of sale, printed numbers
 -- ---------------------------------------------------------------------------------------------
 -- SucursalDAO takes its table and column names from hidden strings; the columns below are the ones
--- its insert map fills (company id, CUIT, number, name) plus `valor`, which ArticuloDAO.7 shows.
+-- its insert map fills (company id, CUIT, number, name) plus `valor`, which ArticuloDAO.Busquedas shows.
 CREATE TABLE IF NOT EXISTS `sucursales` (
   `id` INT NOT NULL AUTO_INCREMENT,
   `id_empresa` INT NULL,
@@ -506,7 +506,7 @@ CREATE TABLE IF NOT EXISTS `entidades_emails` (
   KEY `ix_entidades_emails_entidad` (`id_entidad`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
--- VAT rates: ArticuloDAO.5/.6 (iva, descripcion, valor, id_empresa, id_sucursal) and
+-- VAT rates: ArticuloDAO.CodigosBarra/.PorProveedor (iva, descripcion, valor, id_empresa, id_sucursal) and
 -- TablasGeneralesNegocio (nombre, porcentaje, subtipo, identificacion_interna, orden).
 CREATE TABLE IF NOT EXISTS `ivas` (
   `id` SMALLINT NOT NULL AUTO_INCREMENT,
@@ -524,7 +524,7 @@ CREATE TABLE IF NOT EXISTS `ivas` (
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
 -- Currencies: TablasGeneralesNegocio (codigo, nombre, factor, autoactualizar) and
--- ArticuloDAO.5/.6/.9 (id_empresa, id_sucursal, valor, simbolo, cotizacion).
+-- ArticuloDAO.CodigosBarra/.PorProveedor/.MovimientosStock (id_empresa, id_sucursal, valor, simbolo, cotizacion).
 CREATE TABLE IF NOT EXISTS `monedas` (
   `id` SMALLINT NOT NULL AUTO_INCREMENT,
   `id_empresa` INT NULL,
@@ -539,7 +539,7 @@ CREATE TABLE IF NOT EXISTS `monedas` (
   PRIMARY KEY (`id`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
--- Price lists: TablasGeneralesNegocio and ArticuloDAO.4 (id_lista, decimales, id_empresa, id_sucursal).
+-- Price lists: TablasGeneralesNegocio and ArticuloDAO.CargarTodos (id_lista, decimales, id_empresa, id_sucursal).
 CREATE TABLE IF NOT EXISTS `listas_precios` (
   `id` INT NOT NULL AUTO_INCREMENT,
   `id_lista` INT NULL,
@@ -554,7 +554,7 @@ CREATE TABLE IF NOT EXISTS `listas_precios` (
   `tecla` VARCHAR(20) NULL,
   `precio_fijo` DECIMAL(20,6) NULL,
   `decimales` SMALLINT NULL,
-  -- ArticuloDAO.3 (CargarConListasPreciosManuales, aliases lp / jlp / llp)
+  -- ArticuloDAO.PreciosManuales (CargarConListasPreciosManuales, aliases lp / jlp / llp)
   `desde` DATETIME NULL,
   `hasta` DATETIME NULL,
   `principal` TINYINT(1) NULL,
@@ -567,7 +567,7 @@ CREATE TABLE IF NOT EXISTS `listas_precios` (
   PRIMARY KEY (`id`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
--- ArticuloDAO.5 joins listas_productos (Id_empresa, Id_sucursal, Id_lista, Estado = 'A').
+-- ArticuloDAO.CodigosBarra joins listas_productos (Id_empresa, Id_sucursal, Id_lista, Estado = 'A').
 CREATE TABLE IF NOT EXISTS `listas_productos` (
   `id` INT NOT NULL AUTO_INCREMENT,
   `Id_empresa` INT NULL,
@@ -577,7 +577,7 @@ CREATE TABLE IF NOT EXISTS `listas_productos` (
   PRIMARY KEY (`id`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
--- Rates of a price list and of an article in a list (ArticuloDAO.3 joins them as al / aa;
+-- Rates of a price list and of an article in a list (ArticuloDAO.PreciosManuales joins them as al / aa;
 -- table names DAODB.tAlicuota / DAODB.tAlicuotaArticulo).
 CREATE TABLE IF NOT EXISTS `alicuotas_listas` (
   `id` INT NOT NULL AUTO_INCREMENT,
@@ -634,7 +634,7 @@ CREATE TABLE IF NOT EXISTS `articulos` (
   `es_pesable` TINYINT(1) NULL,
   `observaciones` TEXT NULL,
   `referencia_deposito` VARCHAR(255) NULL,
-  -- ... ArticuloDAO.4/.5/.6/.8/.9 and SolraDex ArticuloDAO write or filter these names
+  -- ... ArticuloDAO.CargarTodos/.CodigosBarra/.PorProveedor/.Actualizaciones/.MovimientosStock and ArticuloDAO.Eliminacion write or filter these names
   `id_rubro` INT NULL,
   `id_marca` INT NULL,
   `id_moneda` SMALLINT NULL,
@@ -656,7 +656,7 @@ CREATE TABLE IF NOT EXISTS `articulos` (
   `cod_rapido` TINYINT(1) NULL DEFAULT 0,
   `dia` DATETIME NULL,
   `cod_barras` VARCHAR(100) NULL,
-  -- ArticuloDAO.2 CargarTodosBusqueda: active flag, and company/branch under its names (alias of id_empresa / id_sucursal)
+  -- ArticuloDAO.Campos CargarTodosBusqueda: active flag, and company/branch under its names (alias of id_empresa / id_sucursal)
   `ttun_activo` TINYINT(1) NULL DEFAULT 1,
   `idarticulo` INT AS (`id`) VIRTUAL,
   `ttusv_empresas_ttuv_id` INT AS (`id_empresa`) VIRTUAL,
@@ -678,7 +678,7 @@ CREATE TABLE IF NOT EXISTS `articulos_stock` (
   `fecha` DATETIME NULL,
   `stock` DECIMAL(20,6) NULL,
   `Id_doc` INT NULL,
-  -- ArticuloDAO.2 stock-movement quantities
+  -- ArticuloDAO.Campos stock-movement quantities
   `ttusv_entrada` DECIMAL(20,6) NULL,
   `ttusv_salida` DECIMAL(20,6) NULL,
   `id_articulo` INT AS (`articulo_id`) VIRTUAL,
@@ -687,7 +687,7 @@ CREATE TABLE IF NOT EXISTS `articulos_stock` (
   KEY `ix_articulos_stock_empresa` (`id_empresa`, `id_sucursal`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
--- Units of an article (ArticuloDAO.2 campos_update_insert_unidades_medida, ArticuloDAO.9/.10).
+-- Units of an article (ArticuloDAO.Campos campos_update_insert_unidades_medida, ArticuloDAO.MovimientosStock/.Asociaciones).
 CREATE TABLE IF NOT EXISTS `articulos_unidades` (
   `id` INT NOT NULL AUTO_INCREMENT,
   `ttun_articulos_ttun_codigo` INT NULL,
@@ -700,7 +700,7 @@ CREATE TABLE IF NOT EXISTS `articulos_unidades` (
   KEY `ix_articulos_unidades_articulo` (`ttun_articulos_ttun_codigo`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
--- Suppliers of an article (ArticuloDAO.2 campos_update_insert_proveedores, ArticuloDAO.9/.10).
+-- Suppliers of an article (ArticuloDAO.Campos campos_update_insert_proveedores, ArticuloDAO.MovimientosStock/.Asociaciones).
 CREATE TABLE IF NOT EXISTS `articulos_proveedores` (
   `id` INT NOT NULL AUTO_INCREMENT,
   `ttun_articulos_ttun_codigo` INT NULL,
@@ -715,7 +715,7 @@ CREATE TABLE IF NOT EXISTS `articulos_proveedores` (
   KEY `ix_articulos_proveedores_articulo` (`ttun_articulos_ttun_codigo`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
--- Per-article price of a list (TablasGeneralesDAO writes it; SolraDex ArticuloDAO deletes by id_articulo).
+-- Per-article price of a list (TablasGeneralesDAO writes it; ArticuloDAO.Eliminacion deletes by id_articulo).
 CREATE TABLE IF NOT EXISTS `articulos_precios_manuales` (
   `id` INT NOT NULL AUTO_INCREMENT,
   `id_articulo` INT NULL,
@@ -819,7 +819,7 @@ CREATE TABLE IF NOT EXISTS `balanza` (
   PRIMARY KEY (`id`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
--- Supplier discounts (ArticuloDAO.9 joins descuento D on id_proveedor).
+-- Supplier discounts (ArticuloDAO.MovimientosStock joins descuento D on id_proveedor).
 CREATE TABLE IF NOT EXISTS `descuento` (
   `id` INT NOT NULL AUTO_INCREMENT,
   `id_proveedor` INT NULL,
@@ -829,7 +829,7 @@ CREATE TABLE IF NOT EXISTS `descuento` (
   PRIMARY KEY (`id`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
--- Stock movements listing (ArticuloDAO.7): operaciones_stock JOIN operaciones, clientes,
+-- Stock movements listing (ArticuloDAO.Busquedas): operaciones_stock JOIN operaciones, clientes,
 -- proveedores, sucursales (origen/destino), depositos, usuarios, tipos_operacion.
 CREATE TABLE IF NOT EXISTS `tipos_operacion` (
   `id` INT NOT NULL AUTO_INCREMENT,
@@ -878,7 +878,7 @@ CREATE TABLE IF NOT EXISTS `proveedores` (
   `nombre` VARCHAR(255) NULL,
   `descripcion` VARCHAR(255) NULL,
   `rubro` VARCHAR(255) NULL,
-  -- ArticuloDAO.3 (alias fors)
+  -- ArticuloDAO.PreciosManuales (alias fors)
   `formula_stock` VARCHAR(255) NULL,
   PRIMARY KEY (`id`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
@@ -889,7 +889,7 @@ CREATE TABLE IF NOT EXISTS `depositos` (
   PRIMARY KEY (`id`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
--- Third naming scheme (ArticuloDAO.2 raw price-list SELECT over ttun_/ttuq_/ttup_/ttuw_ tables).
+-- Third naming scheme (ArticuloDAO.Campos raw price-list SELECT over ttun_/ttuq_/ttup_/ttuw_ tables).
 CREATE TABLE IF NOT EXISTS `ttun_articulo` (
   `ttun_codigo` INT NOT NULL AUTO_INCREMENT,
   `ttun_descripcion` VARCHAR(255) NULL,
@@ -930,7 +930,7 @@ CREATE TABLE IF NOT EXISTS `ttuw_imp_detalle` (
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
 -- ---------------------------------------------------------------------------------------------
--- Documents. DocumentoDAO.3 writes the first block (and DocumentoDAO.11 / SolraDex DocumentoDAO
+-- Documents. DocumentoDAO.Campos writes the first block (and DocumentoDAO.Actualizaciones / DocumentoDAO.Relaciones
 -- update it); the later blocks are the names the other DocumentoDAO parts (.6, .8, .9, .13)
 -- filter, order or read by.
 -- ---------------------------------------------------------------------------------------------
@@ -1001,11 +1001,11 @@ CREATE TABLE IF NOT EXISTS `documentos` (
   `Usuario_nombre` VARCHAR(100) NULL,
   `Id_supervisor` INT NULL,
   `Supervisor_nombre` VARCHAR(100) NULL,
-  -- written by SolraDex DocumentoDAO.SetearEstadoRespaldo
+  -- written by DocumentoDAO.Relaciones SetearEstadoRespaldo
   `respaldo_estado` SMALLINT NULL,
   -- read (byte[]) by DocumentoNegocio.CompletarDatosDocumento
   `codigo_barras` BLOB NULL,
-  -- DocumentoDAO.6 names
+  -- DocumentoDAO.Busquedas names
   `presupuesto` TINYINT NULL,
   `presupuestonum` INT NULL,
   `nrodocum` INT NULL,
@@ -1013,7 +1013,7 @@ CREATE TABLE IF NOT EXISTS `documentos` (
   `ent_cuit` BIGINT AS (`Entidad_cuit`) VIRTUAL,
   `condvta` VARCHAR(100) AS (`Condicion_venta`) VIRTUAL,
   `fechahora` DATETIME AS (`Fecha`) VIRTUAL,
-  -- DocumentoDAO.8 names
+  -- DocumentoDAO.Relacionados names
   `id_documento` INT AS (`Id`) VIRTUAL,
   `id_tipo_doc` SMALLINT AS (`Tipo_docum`) VIRTUAL,
   `id_punto_venta` INT AS (`Punto_venta`) VIRTUAL,
@@ -1038,7 +1038,7 @@ CREATE TABLE IF NOT EXISTS `documentos` (
   `aut_nombre` VARCHAR(255) NULL,
   `aut_plan` VARCHAR(50) NULL,
   `aut_autorizacion` VARCHAR(50) NULL,
-  -- DocumentoDAO.9 names
+  -- DocumentoDAO.Consultas names
   `tipo_documento` SMALLINT AS (`Tipo_docum`) VIRTUAL,
   `numero_comprobante` INT AS (`Impreso`) VIRTUAL,
   `fecha_emision` DATETIME AS (`Fecha`) VIRTUAL,
@@ -1067,7 +1067,7 @@ CREATE TABLE IF NOT EXISTS `documentos` (
   `es_nota_credito` TINYINT(1) NULL,
   `id_entrega` INT NULL,
   `id_plantilla` INT NULL,
-  -- DocumentoDAO.13 name
+  -- DocumentoDAO.Conteos name
   `fecha_fiscal` DATETIME NULL,
   -- DocumentoNegocio reads registro["Supervisor"]
   `Supervisor` VARCHAR(100) AS (`Supervisor_nombre`) VIRTUAL,
@@ -1078,7 +1078,7 @@ CREATE TABLE IF NOT EXISTS `documentos` (
   KEY `ix_documentos_cae` (`Cae`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
--- Document types (DocumentoDAO.6: select tipodocum from tipodocum where es_presupuesto > 0).
+-- Document types (DocumentoDAO.Busquedas: select tipodocum from tipodocum where es_presupuesto > 0).
 CREATE TABLE IF NOT EXISTS `tipodocum` (
   `tipodocum` SMALLINT NOT NULL,
   `nombre` VARCHAR(100) NULL,
@@ -1086,7 +1086,7 @@ CREATE TABLE IF NOT EXISTS `tipodocum` (
   PRIMARY KEY (`tipodocum`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
--- Joined by DocumentoDAO.7 (razones_sociales on the entity id, tipos_documento).
+-- Joined by DocumentoDAO.PorEntidad (razones_sociales on the entity id, tipos_documento).
 CREATE TABLE IF NOT EXISTS `razones_sociales` (
   `id` INT NOT NULL AUTO_INCREMENT,
   `razon_social` VARCHAR(255) NULL,
@@ -1103,8 +1103,8 @@ CREATE TABLE IF NOT EXISTS `tipos_documento` (
   PRIMARY KEY (`id`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
--- Parent/child links. DocumentoDAO.4 writes documento_id / relacion_id / saldo; DocumentoDAO.8 and
--- SolraDex DocumentoDAO filter and read id_documento_padre / id_documento_hijo.
+-- Parent/child links. DocumentoDAO.CamposPagos writes documento_id / relacion_id / saldo; DocumentoDAO.Relacionados and
+-- DocumentoDAO.Relaciones filter and read id_documento_padre / id_documento_hijo.
 CREATE TABLE IF NOT EXISTS `relaciones_documento` (
   `id_relacion` INT NOT NULL AUTO_INCREMENT,
   `documento_id` INT NULL,
@@ -1131,7 +1131,7 @@ CREATE TABLE IF NOT EXISTS `impuestos` (
   PRIMARY KEY (`id`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
--- VAT lines of a document (DocumentoDAO.4 reads; DocumentoDAO.15 writes through db.Documentos /
+-- VAT lines of a document (DocumentoDAO.CamposPagos reads; DocumentoDAO.IVA writes through db.Documentos /
 -- db.DocumentosIVA: documento_id, porcentaje, neto, importe).
 CREATE TABLE IF NOT EXISTS `documentos_impuestos` (
   `id` INT NOT NULL AUTO_INCREMENT,
@@ -1144,7 +1144,7 @@ CREATE TABLE IF NOT EXISTS `documentos_impuestos` (
   KEY `ix_documentos_impuestos_doc` (`documento_id`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
--- Items (DocumentoDAO.14 writes; DocumentoDAO.5 reads other names).
+-- Items (DocumentoDAO.Asociaciones writes; DocumentoDAO.Detalles reads other names).
 CREATE TABLE IF NOT EXISTS `stkt_documentos_items` (
   `id` INT NOT NULL AUTO_INCREMENT,
   `id_documento` INT NULL,
@@ -1187,7 +1187,7 @@ CREATE TABLE IF NOT EXISTS `stkt_documentos_items` (
   KEY `ix_items_articulo` (`id_articulo`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
--- Payments (DocumentoDAO.4 writes; DocumentoDAO.14 reads other names, qualified documentos_pagos).
+-- Payments (DocumentoDAO.CamposPagos writes; DocumentoDAO.Asociaciones reads other names, qualified documentos_pagos).
 CREATE TABLE IF NOT EXISTS `stkt_documentos_pagos` (
   `id` INT NOT NULL AUTO_INCREMENT,
   `documento_id` INT NULL,
@@ -1215,7 +1215,7 @@ CREATE TABLE IF NOT EXISTS `stkt_documentos_pagos` (
   `recargo` DECIMAL(20,6) NULL,
   `indice_recargo` DECIMAL(20,6) NULL,
   `ajuste_redondeo` DECIMAL(20,6) NULL,
-  -- DocumentoDAO.14 ObtenerUltimoPagoPorMedioDePago selects the keys of campos_select_pagos
+  -- DocumentoDAO.Asociaciones ObtenerUltimoPagoPorMedioDePago selects the keys of campos_select_pagos
   `ajuste` DECIMAL(20,6) AS (`ajuste_redondeo`) VIRTUAL,
   `nombre` VARCHAR(100) NULL,
   PRIMARY KEY (`id`),
@@ -1223,7 +1223,7 @@ CREATE TABLE IF NOT EXISTS `stkt_documentos_pagos` (
   KEY `ix_pagos_medio` (`mediopago_id`, `emision`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
--- DocumentoDAO.14 qualifies the payment columns with "documentos_pagos."
+-- DocumentoDAO.Asociaciones qualifies the payment columns with "documentos_pagos."
 CREATE OR REPLACE SQL SECURITY INVOKER VIEW `documentos_pagos` AS SELECT * FROM `stkt_documentos_pagos`;
 
 CREATE TABLE IF NOT EXISTS `documentos_pagos_tipos` (
@@ -1233,10 +1233,10 @@ CREATE TABLE IF NOT EXISTS `documentos_pagos_tipos` (
   PRIMARY KEY (`id`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
--- DocumentoDAO.14 also reads vnt_documentos_pagos_tipos.nombre.
+-- DocumentoDAO.Asociaciones also reads vnt_documentos_pagos_tipos.nombre.
 CREATE OR REPLACE SQL SECURITY INVOKER VIEW `vnt_documentos_pagos_tipos` AS SELECT * FROM `documentos_pagos_tipos`;
 
--- Taxes of a document (DocumentoDAO.14 writes; DocumentoDAO.5 reads other names).
+-- Taxes of a document (DocumentoDAO.Asociaciones writes; DocumentoDAO.Detalles reads other names).
 CREATE TABLE IF NOT EXISTS `stkt_documentos_tributos` (
   `id` INT NOT NULL AUTO_INCREMENT,
   `id_documento` INT NULL,

@@ -29,7 +29,7 @@ namespace DeltaGestion.GUI
             internal set { _frmInicio = value; }
         }
 
-        // Fields of the scanned ID: frmMain.9.cs takes the ID branch only for five '@'-separated
+        // Fields of the scanned ID: frmMain.LeerQR.cs takes the ID branch only for five '@'-separated
         // fields, reads them in this order and calls the last one "campo 5".
         private const int pos_Respuesta_Campo5 = 4;
         private const int pos_NombresApellidos = 0;

@@ -2,7 +2,7 @@ using System;
 
 namespace DeltaGestion.Negocio
 {
-    // Settings read by the update check (ThreadsConcurrentesNegocio.8); each keeps its unset value.
+    // Settings read by the update check (ThreadsConcurrentesNegocio.Actualizaciones); each keeps its unset value.
     internal static class Sistema
     {
         public static bool LogDebug = false;
@@ -18,7 +18,7 @@ namespace DeltaGestion.Negocio
         public const string CANCELAR_THREAD = "CancelarThread";
     }
 
-    // Texts used by the service status check (ThreadsConcurrentesNegocio.12).
+    // Texts used by the service status check (ThreadsConcurrentesNegocio.EstadoServicios).
     internal static class FrasesSistemas
     {
         public const string MSG_ERROR_LISTA_ESTADO_SERVICIOS = "No se obtuvo la lista de estados de los servicios.";
