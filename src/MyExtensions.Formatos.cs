@@ -1,6 +1,6 @@
 using System;
 
-public static class MyExtensionsCore5
+public static partial class MyExtensions
 {
     /// <summary>
     /// Number rounded to <paramref name="decimales"/> places, without trailing zeros when asked,

@@ -6,7 +6,7 @@ using System.Text.RegularExpressions;
 /// <summary>
 /// Extension methods under the other names the callers use for the same checks and conversions.
 /// </summary>
-public static class MyExtensions2
+public static partial class MyExtensions
 {
     #region STRING
     public static bool EsVacio(this string value) { return value.IsEmpty(); }

@@ -7,7 +7,7 @@ using System.Text.RegularExpressions;
 /// <summary>
 /// Lista de extension methods
 /// </summary>
-public static class MyExtensions
+public static partial class MyExtensions
 {
     #region STRING
     /// <summary>
