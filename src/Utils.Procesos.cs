@@ -16,7 +16,7 @@ public static partial class Utils
     public static Boolean IniciarAsistente(string name_space, string argumentos = "--origen:sistema")
     {
         Boolean ret = false;
-        Boolean matar_proceso = Boolean.Parse("true");
+        Boolean matar_proceso = true;
         Configuracion.GrabarLog("Se procede a llamar al proceso hermano Asistente (\"Delta_Asistente.exe\").", Configuracion.SenderLog.INICIO, GravedadLog.INFO);
         if (File.Exists(Path.Combine(Configuracion.CarpetaSistema, "Delta_Asistente.exe")))
         {
@@ -103,7 +103,7 @@ public static partial class Utils
         }
 
         Boolean ret = false;
-        Boolean matar_proceso = Boolean.Parse("true");
+        Boolean matar_proceso = true;
         Configuracion.GrabarLog("Se procede a llamar al proceso hermano Actualizador (\"Delta_Actualizador.exe\").", Configuracion.SenderLog.INICIO, GravedadLog.INFO);
         if (File.Exists(Path.Combine(Configuracion.CarpetaSistema, nombre_archivo_actualizador)))
         {
@@ -255,7 +255,7 @@ public static partial class Utils
             res.FileName = ruta_exportacion;
             // Shell execute lets a folder path open in the file explorer. Any error, such as a
             // missing path, is ignored.
-            res.UseShellExecute = Boolean.Parse("true");
+            res.UseShellExecute = true;
             res.Verb = "open";
             System.Diagnostics.Process resl = System.Diagnostics.Process.Start(res);
         }

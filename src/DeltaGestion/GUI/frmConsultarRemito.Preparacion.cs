@@ -19,16 +19,16 @@ namespace DeltaGestion.GUI
         {
             grillaPersonalizada_Generico(ref dgvDocumento);
 
-            dgvDocumento.RowHeadersVisible = (0 != 0);
+            dgvDocumento.RowHeadersVisible = false;
 
-            dgvDocumento.AllowUserToResizeColumns = (0 != 0);
-            dgvDocumento.AllowUserToResizeRows = (0 != 0);
+            dgvDocumento.AllowUserToResizeColumns = false;
+            dgvDocumento.AllowUserToResizeRows = false;
 
             dgvDocumento.ReadOnly = (1 != 0);
-            dgvDocumento.AutoGenerateColumns = (0 != 0);
-            dgvDocumento.AllowUserToAddRows = (0 != 0);
-            dgvDocumento.AllowUserToDeleteRows = (0 != 0);
-            dgvDocumento.MultiSelect = (0 != 0);
+            dgvDocumento.AutoGenerateColumns = false;
+            dgvDocumento.AllowUserToAddRows = false;
+            dgvDocumento.AllowUserToDeleteRows = false;
+            dgvDocumento.MultiSelect = false;
 
             dgvDocumento.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
 
@@ -79,7 +79,7 @@ namespace DeltaGestion.GUI
         {
             // The form is cleared first so that the combo bindings and the entity data below are
             // written onto empty controls.
-            CleanForm(this, (0 != 0));
+            CleanForm(this, false);
 
             List<KeyValuePair<SByte, String>> ListaCondicionesFiscales = Configuracion.InscripcionTributaria_AR.ToList<KeyValuePair<SByte, String>>();
             // Drops the first fiscal condition so it cannot be chosen. This throws if
@@ -328,10 +328,10 @@ namespace DeltaGestion.GUI
         {
             // The note is reloaded by its Id, so the ticket shows the stored document and not the
             // values on this screen.
-            Documento Remito = new Documento(RemitoConsultado.Id, true, true, false, true, 0 != 0);
+            Documento Remito = new Documento(RemitoConsultado.Id, true, true, false, true, false);
             Boolean versiones;
 
-            versiones = DocumentoNegocio.ImprimirDocumentoEnPantalla(this, Remito, 0 != 0);
+            versiones = DocumentoNegocio.ImprimirDocumentoEnPantalla(this, Remito, false);
         }
 
         private void btnImprimir_Click(object sender, EventArgs e)

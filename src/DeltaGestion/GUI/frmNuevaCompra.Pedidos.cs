@@ -22,7 +22,7 @@ namespace DeltaGestion.GUI
 			{
 				// Reloads the entity by id so the document gets a full record instead of the one
 				// the order carried.
-				pedido.Entidad = new Entidad(pedido.Id_entidad, 0 != 0, false, false, false, 0 != 0);
+				pedido.Entidad = new Entidad(pedido.Id_entidad, false, false, false, false, false);
 			}
 			Entidad entidad = pedido.Entidad;
 			if (entidad != null && entidad.Id > 0)
@@ -38,7 +38,7 @@ namespace DeltaGestion.GUI
 					{
 						OrderItemUnitFilter orderItemUnitFilter = new OrderItemUnitFilter();
 						orderItemUnitFilter.item_pedido = enumeradorItems.Current;
-						bool chequearID = 0 != 0;
+						bool chequearID = false;
 						Articulo articulo;
 						// Items with no article id, or with id 1000000023, skip the article lookup
 						// and become a free-text article built from the item's description, price
@@ -50,11 +50,11 @@ namespace DeltaGestion.GUI
 							// without one.
 							if (this.NuevoDocumento.Entidad != null && this.NuevoDocumento.Entidad.Id > 0 && this.NuevoDocumento.Entidad.Lista_precio != null)
 							{
-								articulo = new Articulo(orderItemUnitFilter.item_pedido.Id_articulo, this.NuevoDocumento.Entidad.Lista_precio, 0 != 0, 0 != 0, 0 != 0);
+								articulo = new Articulo(orderItemUnitFilter.item_pedido.Id_articulo, this.NuevoDocumento.Entidad.Lista_precio, false, false, false);
 							}
 							else
 							{
-								articulo = new Articulo(orderItemUnitFilter.item_pedido.Id_articulo, null, 0 != 0, 0 != 0, 0 != 0);
+								articulo = new Articulo(orderItemUnitFilter.item_pedido.Id_articulo, null, false, false, false);
 							}
 							if (articulo.UnidadesMedidas != null)
 							{
@@ -93,7 +93,7 @@ namespace DeltaGestion.GUI
 						}
 						else
 						{
-							chequearID = (0 != 0);
+							chequearID = false;
 							Articulo articuloLibre = new Articulo();
 							articuloLibre.Descripcion = orderItemUnitFilter.item_pedido.Descripcion;
 							articuloLibre.Precio_venta = orderItemUnitFilter.item_pedido.Precio_unitario;
@@ -123,7 +123,7 @@ namespace DeltaGestion.GUI
 							{
 								indiceFila = this.dgvDocumentoRowsAdd();
 							}
-							this.CompletarDatosArticulo(indiceFila, articulo, orderItemUnitFilter.item_pedido, chequearID, 0 != 0, 0 != 0, 0 != 0, decimal.Zero, 0 != 0, decimal.Zero);
+							this.CompletarDatosArticulo(indiceFila, articulo, orderItemUnitFilter.item_pedido, chequearID, false, false, false, decimal.Zero, false, decimal.Zero);
 							this.dgvDocumento[this.dgvDocumento.Columns["col_cantidad"].Index, indiceFila].Value = orderItemUnitFilter.item_pedido.Nueva_entrega;
 							// Resets the row colour, because a reused row may carry a highlight
 							// from before.
@@ -209,7 +209,7 @@ namespace DeltaGestion.GUI
 		{
 			// The search form takes the document types to leave out, so the accepted list is
 			// turned into its complement first.
-			frmBuscarDocumento frmBuscarDocumento = new frmBuscarDocumento(DocumentoNegocio.ObtenerTipoDocumsOmitidosDesdeTipoDocumsAceptados(documentos_buscados), 0 != 0, letras_documentos, opcionRegimen);
+			frmBuscarDocumento frmBuscarDocumento = new frmBuscarDocumento(DocumentoNegocio.ObtenerTipoDocumsOmitidosDesdeTipoDocumsAceptados(documentos_buscados), false, letras_documentos, opcionRegimen);
 			DialogResult dialogResult = frmBuscarDocumento.ShowDialog(null, false);
 			if (frmBuscarDocumento.documento_encontrado != null)
 			{
@@ -316,7 +316,7 @@ namespace DeltaGestion.GUI
 		{
 			// Needs NuevoDocumento.Entidad to be set. VAT splitting is reset before totals are
 			// recalculated, so the totals use the new VAT mode.
-			this.NuevoDocumento.Entidad.SetearDiscriminacionIVA(this.documento_incluye_impuestos, 0 != 0);
+			this.NuevoDocumento.Entidad.SetearDiscriminacionIVA(this.documento_incluye_impuestos, false);
 			this.ComprobarIVADiscriminado();
 			this.calcularTotales();
 			Configuracion.GuardarConfiguracion(0, string.Empty);

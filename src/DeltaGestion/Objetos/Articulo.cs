@@ -15,7 +15,7 @@ namespace DeltaGestion.Objetos
         public Articulo()
         {
             if (this.Rubro == null)
-                this.Rubro = new RubroArticulo(1, 0 != 0);
+                this.Rubro = new RubroArticulo(1, false);
             if (this.Proveedores == null)
                 this.Proveedores = new List<ProveedorArticulo>();
             if (this.Listas_precio == null)
