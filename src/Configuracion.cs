@@ -819,7 +819,7 @@ public partial class Configuracion
                 catch
                 {
                     // This fallback value is used only if building the combined flags throws.
-                    return (SecurityProtocolType)3072;
+                    return SecurityProtocolType.Tls12;
                 }
         }
 
@@ -891,8 +891,8 @@ public partial class Configuracion
     /// <summary>
     /// Both properties always return "0".
     /// </summary>
-    public static string Argumento_Version_Base { get { int t = 0; return t.ToString(); } }
-    public static string Argumento_Version_BugFix { get { int t = 0; return t.ToString(); } }
+    public static string Argumento_Version_Base { get { return "0"; } }
+    public static string Argumento_Version_BugFix { get { return "0"; } }
 
     public static DeltaGestion.Objetos.Sucursal SucursalActiva
     {
@@ -1185,70 +1185,70 @@ public partial class Configuracion
                 else if (valor.GetType() == typeof(Dictionary<short, string>))
                 {
                     string valores = string.Empty;
-                    foreach (KeyValuePair<short, string> lote_det in (Dictionary<short, string>)valor)
-                        valores = string.Concat(valores, lote_det.Key.ToString(), _SEPARADOR, lote_det.Value, _SALTO_LINEA);
+                    foreach (KeyValuePair<short, string> entrada in (Dictionary<short, string>)valor)
+                        valores = string.Concat(valores, entrada.Key.ToString(), _SEPARADOR, entrada.Value, _SALTO_LINEA);
 
                     valor = valores;
                 }
                 else if (valor.GetType() == typeof(Dictionary<short, short>))
                 {
                     string valores = string.Empty;
-                    foreach (KeyValuePair<short, short> lote_det in (Dictionary<short, short>)valor)
-                        valores = string.Concat(valores, lote_det.Key.ToString(), _SEPARADOR, lote_det.Value.ToString(), _SALTO_LINEA);
+                    foreach (KeyValuePair<short, short> entrada in (Dictionary<short, short>)valor)
+                        valores = string.Concat(valores, entrada.Key.ToString(), _SEPARADOR, entrada.Value.ToString(), _SALTO_LINEA);
 
                     valor = valores;
                 }
                 else if (valor.GetType() == typeof(Dictionary<string, short>))
                 {
                     string valores = string.Empty;
-                    foreach (KeyValuePair<string, short> lote_det in (Dictionary<string, short>)valor)
-                        valores = string.Concat(valores, lote_det.Key, _SEPARADOR, lote_det.Value.ToString(), _SALTO_LINEA);
+                    foreach (KeyValuePair<string, short> entrada in (Dictionary<string, short>)valor)
+                        valores = string.Concat(valores, entrada.Key, _SEPARADOR, entrada.Value.ToString(), _SALTO_LINEA);
 
                     valor = valores;
                 }
                 else if (valor.GetType() == typeof(Dictionary<string, string>))
                 {
                     string valores = string.Empty;
-                    foreach (KeyValuePair<string, string> lote_det in (Dictionary<string, string>)valor)
-                        valores = string.Concat(valores, lote_det.Key, _SEPARADOR, lote_det.Value, _SALTO_LINEA);
+                    foreach (KeyValuePair<string, string> entrada in (Dictionary<string, string>)valor)
+                        valores = string.Concat(valores, entrada.Key, _SEPARADOR, entrada.Value, _SALTO_LINEA);
 
                     valor = valores;
                 }
                 else if (valor.GetType() == typeof(Dictionary<int, int>))
                 {
                     string valores = string.Empty;
-                    foreach (KeyValuePair<int, int> lote_det in (Dictionary<int, int>)valor)
-                        valores = string.Concat(valores, lote_det.Key.ToString(), _SEPARADOR, lote_det.Value.ToString(), _SALTO_LINEA);
+                    foreach (KeyValuePair<int, int> entrada in (Dictionary<int, int>)valor)
+                        valores = string.Concat(valores, entrada.Key.ToString(), _SEPARADOR, entrada.Value.ToString(), _SALTO_LINEA);
 
                     valor = valores;
                 }
                 else if (valor.GetType() == typeof(Dictionary<int, decimal>))
                 {
                     string valores = string.Empty;
-                    foreach (KeyValuePair<int, decimal> lote_det in (Dictionary<int, decimal>)valor)
-                        valores = string.Concat(valores, lote_det.Key.ToString(), _SEPARADOR, lote_det.Value.ToString(), _SALTO_LINEA);
+                    foreach (KeyValuePair<int, decimal> entrada in (Dictionary<int, decimal>)valor)
+                        valores = string.Concat(valores, entrada.Key.ToString(), _SEPARADOR, entrada.Value.ToString(), _SALTO_LINEA);
 
                     valor = valores;
                 }
                 else if (valor.GetType() == typeof(Dictionary<int, short>))
                 {
                     string valores = string.Empty;
-                    foreach (KeyValuePair<int, short> lote_det in (Dictionary<int, short>)valor)
-                        valores = string.Concat(valores, lote_det.Key.ToString(), _SEPARADOR, lote_det.Value.ToString(), _SALTO_LINEA);
+                    foreach (KeyValuePair<int, short> entrada in (Dictionary<int, short>)valor)
+                        valores = string.Concat(valores, entrada.Key.ToString(), _SEPARADOR, entrada.Value.ToString(), _SALTO_LINEA);
 
                     valor = valores;
                 }
                 else if (valor.GetType() == typeof(Dictionary<int, bool>))
                 {
                     string valores = string.Empty;
-                    foreach (KeyValuePair<int, bool> lote_det in (Dictionary<int, bool>)valor)
+                    foreach (KeyValuePair<int, bool> entrada in (Dictionary<int, bool>)valor)
                     {
                         // Boolean dictionary values follow the same 1 or 0 rule as plain booleans.
                         short val = 0;
-                        if (lote_det.Value == true)
+                        if (entrada.Value == true)
                             val = 1;
 
-                        valores = string.Concat(valores, lote_det.Key.ToString(), _SEPARADOR, val.ToString(), _SALTO_LINEA);
+                        valores = string.Concat(valores, entrada.Key.ToString(), _SEPARADOR, val.ToString(), _SALTO_LINEA);
                     }
 
                     valor = valores;
@@ -1258,8 +1258,8 @@ public partial class Configuracion
                     // Lists are stored one item per line, with no separator, so items must not
                     // contain _SALTO_LINEA.
                     string valores = string.Empty;
-                    foreach (string lote_det in (List<string>)valor)
-                        valores = string.Concat(valores, lote_det, _SALTO_LINEA);
+                    foreach (string elemento in (List<string>)valor)
+                        valores = string.Concat(valores, elemento, _SALTO_LINEA);
 
                     valor = valores;
                 }
@@ -1378,13 +1378,13 @@ public partial class Configuracion
     {
         if (Parametros.Id_empresa > -1)
         {
-            // The result is assigned to a local that is never read. The loader is relied on to
-            // fill the Parametros instance it receives.
-            DeltaGestion.Objetos.ParametrosEmpresa pe = DeltaGestion.Negocio.ParametrosEmpresaNegocio.CargarParametros(Parametros, DeltaGestion.Negocio.ParametrosEmpresaNegocio.Cargar.Completa, seleccion_minima);
+            // The result is not used. The loader is relied on to fill the Parametros instance it
+            // receives.
+            DeltaGestion.Negocio.ParametrosEmpresaNegocio.CargarParametros(Parametros, DeltaGestion.Negocio.ParametrosEmpresaNegocio.Cargar.Completa, seleccion_minima);
         }
         else if (Parametros.Cuit > 0)
         {
-            DeltaGestion.Objetos.ParametrosEmpresa pe = DeltaGestion.Negocio.ParametrosEmpresaNegocio.CargarParametros(Parametros, DeltaGestion.Negocio.ParametrosEmpresaNegocio.Cargar.Reducida, seleccion_minima);
+            DeltaGestion.Negocio.ParametrosEmpresaNegocio.CargarParametros(Parametros, DeltaGestion.Negocio.ParametrosEmpresaNegocio.Cargar.Reducida, seleccion_minima);
 
             #region Control validador post-carga // ApplicationException
             // After a reduced load by CUIT, a still-negative Id means no company matched, so the

@@ -402,7 +402,7 @@ public partial class DatosGenerales
             // used.
             if (_columnasExcel == null)
             {
-                List<String> columnas = ObtenerColumnasExcel(true);
+                ObtenerColumnasExcel(true);
             }
             return _columnasExcel;
         }
@@ -510,7 +510,7 @@ public partial class DatosGenerales
 
         try //Columnas y Filas Excel
         {
-            List<String> columnas = ObtenerColumnasExcel(true, true);
+            ObtenerColumnasExcel(true, true);
         }
         catch { }
 
@@ -769,12 +769,12 @@ public partial class DatosGenerales
                 _transportes.Add(t);
                 try
                 {
-                    List<Transporte> movi_temp = TransporteNegocio.CargarTransportes(TransporteNegocio.Cargar.Todos);
-                    if (movi_temp != null)
+                    List<Transporte> transportes_temp = TransporteNegocio.CargarTransportes(TransporteNegocio.Cargar.Todos);
+                    if (transportes_temp != null)
                     {
-                        if (movi_temp.Count > 0)
+                        if (transportes_temp.Count > 0)
                         {
-                            _transportes.AddRange(movi_temp);
+                            _transportes.AddRange(transportes_temp);
                         }
                     }
                 }
@@ -889,12 +889,12 @@ public partial class DatosGenerales
         // Key 0 is taken for "<INDEFINIDO>". If any value of the enum is also 0, Dictionary.Add
         // throws ArgumentException.
         lModelosHasarDictionary.Add(0, "<INDEFINIDO>");
-        foreach (var tArray in typeof(PuntoVenta.ModelosHasarVT).GetEnumValues())
+        foreach (var valor in typeof(PuntoVenta.ModelosHasarVT).GetEnumValues())
         {
-            var tValue = (PuntoVenta.ModelosHasarVT)tArray;
+            var modelo = (PuntoVenta.ModelosHasarVT)valor;
             // Underscores become spaces and "SERV " becomes "SERVIDORA ", so a value named
             // A_SERV_B is shown as "A SERVIDORA B".
-            lModelosHasarDictionary.Add((int)tValue, tValue.ToString().Replace("_", " ").Replace("SERV ", "SERVIDORA "));
+            lModelosHasarDictionary.Add((int)modelo, modelo.ToString().Replace("_", " ").Replace("SERV ", "SERVIDORA "));
         }
         ModelosHasarNT = lModelosHasarDictionary.ToList();
     }

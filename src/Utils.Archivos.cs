@@ -53,8 +53,8 @@ static public partial class Utils
             {
                 string recurso = "mysql-connector-odbc-5.3.11-winx64.msi";
                 string rutaArchivo = Path.Combine(Utils.DirectorioInstalacionDelta(), recurso);
-                bool error = extraerRecurso(recurso, rutaArchivo, string.Empty);
-                bool error1 = registrarDLL(rutaArchivo);
+                extraerRecurso(recurso, rutaArchivo, string.Empty);
+                registrarDLL(rutaArchivo);
             }
             catch (Exception ex)
             {

@@ -127,7 +127,7 @@ public static partial class Utils
         {
             return false;
         }
-        string cuit2 = string.Empty;
+        string digitos = string.Empty;
         bool result = false;
         // Keeps only the characters '0' to '9', so exactly eleven digits must remain.
         for (int i = 0; i < cuit.Length; i += 1)
@@ -135,10 +135,10 @@ public static partial class Utils
             char letra = cuit[i];
             if ((letra > '/') && (letra < ':'))
             {
-                cuit2 += letra.ToString();
+                digitos += letra.ToString();
             }    
         }
-        cuit = cuit2;
+        cuit = digitos;
         result = cuit.Length == 11;
         if (result)
         {
@@ -158,8 +158,8 @@ public static partial class Utils
                 }
                 digito = (int)cuit[i];
                 digito = digito - 48;
-                int prefijo = nroBase - i;
-                digito = digito * prefijo;                
+                int peso = nroBase - i;
+                digito = digito * peso;                
                 acum = acum + digito;
             }
             // The remainder of acum divided by 11, subtracted from 11. A result of 11 becomes 0. A
@@ -195,11 +195,11 @@ public static partial class Utils
         if (string.IsNullOrEmpty(s))
             return string.Empty;
         
-        char[] a = s.ToCharArray();
+        char[] letras = s.ToCharArray();
         // Only the first character changes, and it uses the current culture's upper-casing. The
         // rest of the text is left as given.
-        a[0] = char.ToUpper(a[0]);
-        return new string(a);
+        letras[0] = char.ToUpper(letras[0]);
+        return new string(letras);
     }
         
     public static string reverse_text(string text)
@@ -271,28 +271,28 @@ public static partial class Utils
             return ruta;
         }
         string s = ruta;
-        int longitudPromedioNombre = s.IndexOf("\\\\");
+        int posicion = s.IndexOf("\\\\");
         
-        if (longitudPromedioNombre < 0)
+        if (posicion < 0)
             return string.Empty;
         
-        string res = s.Substring(0, longitudPromedioNombre + "\\\\".Length);
-        s = s.Remove(0, longitudPromedioNombre + "\\\\".Length);
-        longitudPromedioNombre = s.IndexOf('\\');
+        string res = s.Substring(0, posicion + "\\\\".Length);
+        s = s.Remove(0, posicion + "\\\\".Length);
+        posicion = s.IndexOf('\\');
         
-        if (longitudPromedioNombre <= 0)
+        if (posicion <= 0)
             return string.Empty;
 
-        res += s.Substring(0, longitudPromedioNombre + 1);
-        s = s.Remove(0, longitudPromedioNombre + 1);
-        longitudPromedioNombre = s.IndexOf('\\');
+        res += s.Substring(0, posicion + 1);
+        s = s.Remove(0, posicion + 1);
+        posicion = s.IndexOf('\\');
 
-        if (longitudPromedioNombre < 0) 
-            longitudPromedioNombre = s.Length;
-        else if (longitudPromedioNombre == 0)
+        if (posicion < 0) 
+            posicion = s.Length;
+        else if (posicion == 0)
             return string.Empty;
         
-        res += s.Substring(0, longitudPromedioNombre);
+        res += s.Substring(0, posicion);
         if (res[res.Length - 1] == '$')
                 return string.Empty;
 

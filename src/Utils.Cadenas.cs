@@ -69,10 +69,10 @@ public static partial class Utils
         return stream;
     }
 
-    public static string quitarGuiones(string texto)
+    public static string quitarSaltosLinea(string texto)
     {
-        // Splits on line feed (char 10) and joins with nothing, so this removes newlines, not
-        // hyphens; a null text throws.
+        // Splits on line feed (char 10) and joins with nothing, so this removes the line feeds; a
+        // null text throws.
         char[] splitter = { (char)10 };
         string resultado = "";
         var arregloLineas = texto.Split(splitter);

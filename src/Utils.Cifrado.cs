@@ -113,12 +113,12 @@ public static partial class Utils
         }
     }
 
-    private sealed class ButtonCheckedUpdater
+    private sealed class ButtonEnabledUpdater
     {
         public CheckedStateSetter CheckedSource;
         public Button button;
 
-        public void ApplyButtonChecked()
+        public void ApplyButtonEnabled()
         {
             button.Enabled = CheckedSource.estado;
         }

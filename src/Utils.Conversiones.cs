@@ -81,7 +81,7 @@ public static partial class Utils
 			{
 				// BeginInvoke does not wait for the color to be applied. Errors, for example from
 				// a label with no owner, are ignored.
-				var p = estadoColor.statusLabel.Owner.BeginInvoke(new Action(estadoColor.ApplyStatusColor));
+				estadoColor.statusLabel.Owner.BeginInvoke(new Action(estadoColor.ApplyStatusColor));
 			}
 			catch { }
 		}
@@ -279,7 +279,7 @@ public static partial class Utils
 		mensaje.resultado = DialogResult.None;
 		// Invoke blocks until the dialog closes on the form's UI thread, so resultado holds the
 		// user's answer when it is read.
-		object p = form.Invoke(new MethodInvoker(mensaje.ShowMessage));
+		form.Invoke(new MethodInvoker(mensaje.ShowMessage));
 
 		return mensaje.resultado;
 	}
@@ -309,7 +309,7 @@ public static partial class Utils
 		var estadoControl = new CheckedStateSetter();
 		estadoControl.estado = estado;
 		estadoControl.objeto = objeto;
-		var actualizador = new ButtonCheckedUpdater();
+		var actualizador = new ButtonEnabledUpdater();
 		actualizador.CheckedSource = estadoControl;
 		ToolStrip toolStrip;
 		string tipo_control = actualizador.CheckedSource.objeto.GetType().ToString();
@@ -318,7 +318,7 @@ public static partial class Utils
 			actualizador.button = (Button)actualizador.CheckedSource.objeto;
 			try
 			{
-				var p = actualizador.button.Invoke(new MethodInvoker(actualizador.ApplyButtonChecked));
+				actualizador.button.Invoke(new MethodInvoker(actualizador.ApplyButtonEnabled));
 			}
 			catch { }
 		}
@@ -327,7 +327,7 @@ public static partial class Utils
 			toolStrip = ((ToolStripMenuItem)actualizador.CheckedSource.objeto).Owner;
 			try
 			{
-				var q = toolStrip.BeginInvoke(new System.Action(actualizador.CheckedSource.ApplyCheckedState));
+				toolStrip.BeginInvoke(new System.Action(actualizador.CheckedSource.ApplyCheckedState));
 			}
 			catch { }
 

@@ -210,7 +210,7 @@ public static partial class Utils
     private static void EjecutarNetSH(string argumentos)
     {
         var netSH = new ProcessStartInfo(@"netsh.exe", argumentos);
-        netSH.CreateNoWindow = (true == true);
+        netSH.CreateNoWindow = true;
         netSH.WindowStyle = ProcessWindowStyle.Hidden;
         // "runas" asks for elevation. Failures such as a declined prompt are swallowed, and netsh
         // is not awaited, so the rule may not exist yet when this returns.

@@ -78,12 +78,12 @@ public static partial class Utils
         }
 
         var prop = srce.GetPropertyItem(0x0112);
-        var val = BitConverter.ToInt16(prop.Value, 0);
+        var orientacion = BitConverter.ToInt16(prop.Value, 0);
         // The tag is reset to 1 (normal) before rotating, so a re-saved image is not rotated again
         // by viewers that honour EXIF. The same instance is rotated in place and returned.
         prop.Value = BitConverter.GetBytes((short)1);
         srce.SetPropertyItem(prop);
-        switch (val)
+        switch (orientacion)
         {
             case 1:
                 srce.RotateFlip(RotateFlipType.RotateNoneFlipNone);
@@ -227,14 +227,10 @@ public static partial class Utils
 
         // The virtual screen spans every monitor. X and Y can be negative when a monitor sits left
         // of or above the primary, so the copy starts there rather than at 0,0.
-        Rectangle bnd = SystemInformation.VirtualScreen;
-        int left = bnd.X;
-        bnd = SystemInformation.VirtualScreen;
-        int top = bnd.Y;
-        bnd = SystemInformation.VirtualScreen;
-        int width = bnd.Width;
-        bnd = SystemInformation.VirtualScreen;
-        int height = bnd.Height;
+        int left = SystemInformation.VirtualScreen.X;
+        int top = SystemInformation.VirtualScreen.Y;
+        int width = SystemInformation.VirtualScreen.Width;
+        int height = SystemInformation.VirtualScreen.Height;
         Bitmap screenshot = new Bitmap(width, height);
 
         try

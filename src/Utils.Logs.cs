@@ -45,14 +45,14 @@ public static partial class Utils
         // becomes "5", which gives 0.005. An all-zero input trims to "" and gives 0.000.
         if (input.Length <= 3)
         {
-            decimal getenerado = Convert.ToDecimal(string.Format("0.{0}", input.PadLeft(3, '0')), CultureInfo.InvariantCulture);
+            decimal generado = Convert.ToDecimal(string.Format("0.{0}", input.PadLeft(3, '0')), CultureInfo.InvariantCulture);
             if (convertir_a_gs1)
             {
                 // Math.Round with no mode rounds halves to even. For example, "0003500" gives
                 // 3.500, which rounds to 4.
-                return Math.Round(getenerado);
+                return Math.Round(generado);
             }
-            return getenerado;
+            return generado;
         }
 
         string texto_inicial = input.Substring(0, input.Length - 3);

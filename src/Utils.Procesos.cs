@@ -16,11 +16,11 @@ public static partial class Utils
     public static Boolean IniciarAsistente(string name_space, string argumentos = "--origen:sistema")
     {
         Boolean ret = false;
-        Boolean matar_proceso = true;
+        Boolean archivo_disponible = true;
         Configuracion.GrabarLog("Se procede a llamar al proceso hermano Asistente (\"Delta_Asistente.exe\").", Configuracion.SenderLog.INICIO, GravedadLog.INFO);
         if (File.Exists(Path.Combine(Configuracion.CarpetaSistema, "Delta_Asistente.exe")))
         {
-            matar_proceso = true;
+            archivo_disponible = true;
         }
         else
         {
@@ -31,7 +31,7 @@ public static partial class Utils
                 Configuracion.GrabarLog("Proceso de extraccion realizado.", Configuracion.SenderLog.INICIO, GravedadLog.INFO);
                 if (File.Exists(Path.Combine(Configuracion.CarpetaSistema, "Delta_Asistente.exe")))
                 {
-                    matar_proceso = true;
+                    archivo_disponible = true;
                 }
                 else
                 {
@@ -48,7 +48,7 @@ public static partial class Utils
             }
         }
 
-        if (matar_proceso)
+        if (archivo_disponible)
         {
             string[] ar = new string[9];
 
@@ -73,7 +73,7 @@ public static partial class Utils
                 // The name is passed with CarpetaSistema, so the file is found wherever the
                 // working directory is. Start does not wait, so the log line below
                 // runs while the assistant is still running.
-                System.Diagnostics.Process process_res_asistente = System.Diagnostics.Process.Start(Path.Combine(Configuracion.CarpetaSistema, "Delta_Asistente.exe"), argumentos);
+                System.Diagnostics.Process.Start(Path.Combine(Configuracion.CarpetaSistema, "Delta_Asistente.exe"), argumentos);
                 ret = true;
                 Configuracion.GrabarLog("Ejecución del asistente finalizada.", Configuracion.SenderLog.INICIO, GravedadLog.INFO);
             }
@@ -103,11 +103,11 @@ public static partial class Utils
         }
 
         Boolean ret = false;
-        Boolean matar_proceso = true;
+        Boolean archivo_disponible = true;
         Configuracion.GrabarLog("Se procede a llamar al proceso hermano Actualizador (\"Delta_Actualizador.exe\").", Configuracion.SenderLog.INICIO, GravedadLog.INFO);
         if (File.Exists(Path.Combine(Configuracion.CarpetaSistema, nombre_archivo_actualizador)))
         {
-            matar_proceso = true;
+            archivo_disponible = true;
         }
         else
         {
@@ -118,7 +118,7 @@ public static partial class Utils
                 Configuracion.GrabarLog("Proceso de extraccion realizado.", Configuracion.SenderLog.INICIO, GravedadLog.INFO);
                 if (File.Exists(Path.Combine(Configuracion.CarpetaSistema, nombre_archivo_actualizador)))
                 {
-                    matar_proceso = true;
+                    archivo_disponible = true;
                 }
                 else
                 {
@@ -133,7 +133,7 @@ public static partial class Utils
             }
         }
 
-        if (matar_proceso)
+        if (archivo_disponible)
         {
             argumentos = argumentos + " -ID:" + Configuracion.identificador_configuracion;
 
@@ -142,7 +142,7 @@ public static partial class Utils
             {
                 // The file name is resolved the same way as for the assistant, and the call
                 // does not wait for the updater to exit.
-                System.Diagnostics.Process process_res_asistente = System.Diagnostics.Process.Start(Path.Combine(Configuracion.CarpetaSistema, nombre_archivo_actualizador), argumentos);
+                System.Diagnostics.Process.Start(Path.Combine(Configuracion.CarpetaSistema, nombre_archivo_actualizador), argumentos);
                 ret = true;
                 Configuracion.GrabarLog("Ejecución del actualizador finalizada.", Configuracion.SenderLog.INICIO, GravedadLog.INFO);
             }
@@ -211,12 +211,12 @@ public static partial class Utils
         }
         else if (tipo == "System.Windows.Forms.ToolStripMenuItem")
         {
-            ToolStrip statusStrip1 = ((ToolStripMenuItem)objeto).GetCurrentParent();
+            ToolStrip toolStrip = ((ToolStripMenuItem)objeto).GetCurrentParent();
             try
             {
                 // BeginInvoke queues the change and returns at once, so the text may not be set
                 // yet when this method returns.
-                statusStrip1.BeginInvoke(new Action(
+                toolStrip.BeginInvoke(new Action(
                     delegate
                     {
                         ((ToolStripMenuItem)objeto).Text = texto;
@@ -251,13 +251,13 @@ public static partial class Utils
     {
         try
         {
-            System.Diagnostics.ProcessStartInfo res = new System.Diagnostics.ProcessStartInfo();
-            res.FileName = ruta_exportacion;
+            System.Diagnostics.ProcessStartInfo inicio = new System.Diagnostics.ProcessStartInfo();
+            inicio.FileName = ruta_exportacion;
             // Shell execute lets a folder path open in the file explorer. Any error, such as a
             // missing path, is ignored.
-            res.UseShellExecute = true;
-            res.Verb = "open";
-            System.Diagnostics.Process resl = System.Diagnostics.Process.Start(res);
+            inicio.UseShellExecute = true;
+            inicio.Verb = "open";
+            System.Diagnostics.Process.Start(inicio);
         }
         catch { };
     }

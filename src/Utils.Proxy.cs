@@ -31,7 +31,7 @@ public static partial class Utils
         {
             // BitConverter gives "AB-CD-..." pairs; removing dashes leaves 64 uppercase hex
             // characters for the 32-byte SHA-256 digest.
-            return BitConverter.ToString(new SHA256CryptoServiceProvider().ComputeHash((Stream)bufferedStream)).Replace("-", string.Empty);
+            return BitConverter.ToString(new SHA256CryptoServiceProvider().ComputeHash(bufferedStream)).Replace("-", string.Empty);
         }
         finally
         {

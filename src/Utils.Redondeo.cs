@@ -20,11 +20,11 @@ public static partial class Utils
         string lo_que_queda = cifra_a_redondear.ToString("F8", System.Globalization.CultureInfo.InstalledUICulture);
         if (lo_que_queda.Contains('.'))
         {
-            string[] l = lo_que_queda.Split('.');
+            string[] partes = lo_que_queda.Split('.');
             // Keeps only cantidad_de_decimales+2 decimals, cutting off the rest without rounding.
             // With 2 decimals, 2.34459 becomes 2.3445.
-            var lo_a_partes_siguientes = l[1].SubstringPHP(0, cantidad_de_decimales+2);
-            lo_que_queda = l[0] + '.' + lo_a_partes_siguientes;
+            var lo_a_partes_siguientes = partes[1].SubstringPHP(0, cantidad_de_decimales+2);
+            lo_que_queda = partes[0] + '.' + lo_a_partes_siguientes;
             var tmp = 0.0m;
             if (Decimal.TryParse(lo_que_queda, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.InstalledUICulture, out tmp))
             {
@@ -74,9 +74,9 @@ public static partial class Utils
     {
         // Both values are rounded to 2 decimals first, so differences smaller than that do not
         // count as farther away.
-        var num = redondear_hacia_abajo(numero);
-        var org = redondear_hacia_abajo(origen);
-        return (num > org);
+        var numeroRedondeado = redondear_hacia_abajo(numero);
+        var origenRedondeado = redondear_hacia_abajo(origen);
+        return (numeroRedondeado > origenRedondeado);
     }
 
     /// <summary>
@@ -87,7 +87,7 @@ public static partial class Utils
         try
         {
             // Any exception from the conversion, whatever its cause, is reported as false.
-            var x = Convert.ChangeType(value, targetType);
+            Convert.ChangeType(value, targetType);
             return true;
         }
         catch

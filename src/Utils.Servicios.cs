@@ -73,7 +73,7 @@ public static partial class Utils {
                 int bytesRead = 8;
                 // The read buffer is 32 bytes, the AES key size in bytes, which is a whole number
                 // of 16-byte blocks.
-                int bufferSize = (int)rijndaelManaged.KeySize / 8;
+                int bufferSize = rijndaelManaged.KeySize / 8;
                 byte[] buffer = new byte[bufferSize];
                 fileStream.Seek( dataOffset, SeekOrigin.Begin );
                 CryptoStream cryptoStream = new CryptoStream( outStream, transform, CryptoStreamMode.Write );
@@ -94,21 +94,21 @@ public static partial class Utils {
                 }
                 finally {
                     if ( cryptoStream != null ) {
-                        ((IDisposable)cryptoStream).Dispose();
+                        cryptoStream.Dispose();
                     }
                 }
                 outStream.Close();
             }
             finally {
                 if ( outStream != null ) {
-                    ((IDisposable)outStream).Dispose();
+                    outStream.Dispose();
                 }
             }
             fileStream.Close();
         }
         finally {
             if ( fileStream != null ) {
-                ((IDisposable)fileStream).Dispose();
+                fileStream.Dispose();
             }
         }
     }

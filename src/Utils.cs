@@ -233,10 +233,10 @@ public static partial class Utils
     public static void OcultarFila( ref System.Windows.Forms.DataGridView dgvEmailsEntidad, int rowIndex ) {
         // A row that is current in the currency manager cannot be hidden. Binding is therefore
         // suspended around the change and resumed afterwards.
-        System.Windows.Forms.CurrencyManager  currencyManager1 = (System.Windows.Forms.CurrencyManager)(dgvEmailsEntidad.BindingContext[dgvEmailsEntidad.DataSource, dgvEmailsEntidad.DataMember]);
-        currencyManager1.SuspendBinding( );
+        System.Windows.Forms.CurrencyManager  currencyManager = (System.Windows.Forms.CurrencyManager)(dgvEmailsEntidad.BindingContext[dgvEmailsEntidad.DataSource, dgvEmailsEntidad.DataMember]);
+        currencyManager.SuspendBinding( );
         dgvEmailsEntidad.Rows[rowIndex].Visible = false;
-        currencyManager1.ResumeBinding( );
+        currencyManager.ResumeBinding( );
     }
     /// <summary>
     /// Función importa un archivo específico.

@@ -267,8 +267,8 @@ namespace DeltaGestion {
         /// them.
         /// </summary>
         public void SetNotNull() {
-            foreach (Control controles in Controls) {
-                SetNotNull(controles);
+            foreach (Control hijo in Controls) {
+                SetNotNull(hijo);
             }
         }
 
@@ -278,16 +278,16 @@ namespace DeltaGestion {
         /// ends the search with null.
         /// </summary>
         public Control FindControlInParent(Control control, string name) {
-            var x = control.Parent.Controls.Cast<Control>().Where(ctl => ctl.Name == name).FirstOrDefault();
+            var encontrado = control.Parent.Controls.Cast<Control>().Where(ctl => ctl.Name == name).FirstOrDefault();
 
-            if (x == null) {
+            if (encontrado == null) {
                 if (control.Parent as GroupBox != null || control.Parent as Panel != null ||
                     control.Parent as TabPage != null || control.Parent as TabControl != null) {
                     return FindControlInParent(control.Parent, name);
                 }
             }
 
-            return x;
+            return encontrado;
         }
 
         public void SetNotNull(Control control) {
@@ -420,8 +420,8 @@ namespace DeltaGestion {
                 case @"DeltaGestion.CheckBoxEx":
                 case @"DeltaGestion.GroupBox":
                 case @"DeltaGestion.Panel":
-                    foreach (Control controles in control.Controls) {
-                        SetNotNull(controles);
+                    foreach (Control hijo in control.Controls) {
+                        SetNotNull(hijo);
                     }
 
                     break;
@@ -591,8 +591,7 @@ namespace DeltaGestion {
         /// use the default and pump messages at each level.
         /// </summary>
         public void CleanForm(Control Controles, bool doevents = true) {
-            foreach (Control Controles_loopVariable in Controles.Controls) {
-                Control ctl = Controles_loopVariable;
+            foreach (Control ctl in Controles.Controls) {
                 if ((ctl as GroupBox != null) || (ctl as TabControl != null) || (ctl as TabPage != null))
                     CleanForm(ctl);
                 else

@@ -2,7 +2,7 @@ using System;
 using System.Windows.Forms;
 using System.Drawing;
 using System.Security.Cryptography;
-using Nvgt = System.ComponentModel;
+using ComponentModel = System.ComponentModel;
 
 namespace DeltaGestion
 {
@@ -25,8 +25,8 @@ namespace DeltaGestion
         }
 
         [System.ComponentModel.DefaultValue(false)]
-        [Nvgt.DisplayName("LastControlForm")]
-        [Nvgt.Description("Establece si el campo es el último del formulario.")]
+        [ComponentModel.DisplayName("LastControlForm")]
+        [ComponentModel.Description("Establece si el campo es el último del formulario.")]
         public bool LastControlForm
         {
             get
@@ -46,7 +46,7 @@ namespace DeltaGestion
         /// </summary>
         void CheckBoxEx_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (e.KeyChar == (char)13 && LastControlForm == true)
+            if (e.KeyChar == (char)Keys.Enter && LastControlForm == true)
             {
                 SendKeys.Send("{TAB}");
             }
@@ -85,8 +85,8 @@ namespace DeltaGestion
         }
 
         [System.ComponentModel.DefaultValue("")]
-        [Nvgt.Description("Establece el label que corresponde al campo para resaltarlo.")]
-        [Nvgt.DisplayName("LabelForNotNull")]
+        [ComponentModel.Description("Establece el label que corresponde al campo para resaltarlo.")]
+        [ComponentModel.DisplayName("LabelForNotNull")]
         public string LabelForNotNull
         {
             get
@@ -100,8 +100,8 @@ namespace DeltaGestion
             }
         }
 
-        [Nvgt.Description("Establece que el campo no puede contener valores nulos.")]
-        [Nvgt.DisplayName("NotNull")]
+        [ComponentModel.Description("Establece que el campo no puede contener valores nulos.")]
+        [ComponentModel.DisplayName("NotNull")]
         [System.ComponentModel.DefaultValue(false)]
         public bool NotNull
         {
@@ -117,8 +117,8 @@ namespace DeltaGestion
         }
 
         [System.ComponentModel.DefaultValue(false)]
-        [Nvgt.DisplayName("LastControlForm")]
-        [Nvgt.Description("Establece si el campo es el último del formulario.")]
+        [ComponentModel.DisplayName("LastControlForm")]
+        [ComponentModel.Description("Establece si el campo es el último del formulario.")]
         public bool LastControlForm
         {
             get
@@ -134,7 +134,7 @@ namespace DeltaGestion
 
         void ListBoxEx_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (e.KeyChar == (char)13 & LastControlForm == true)
+            if (e.KeyChar == (char)Keys.Enter & LastControlForm == true)
             {
                 SendKeys.Send("{TAB}");
             }
@@ -191,8 +191,7 @@ namespace DeltaGestion
                 base.UpdateEditText();
             else
             {
-                decimal d = this.Value;
-                this.Text = (d.ToString() + _CustomSymbolAtEnd);
+                this.Text = (this.Value.ToString() + _CustomSymbolAtEnd);
             }
         }
 
@@ -212,8 +211,8 @@ namespace DeltaGestion
 
         #endregion
 
-        [Nvgt.DisplayName("LabelForNotNull")]
-        [Nvgt.Description("Establece el label que corresponde al campo para resaltarlo.")]
+        [ComponentModel.DisplayName("LabelForNotNull")]
+        [ComponentModel.Description("Establece el label que corresponde al campo para resaltarlo.")]
         [System.ComponentModel.DefaultValue("")]
         public string LabelForNotNull
         {
@@ -228,8 +227,8 @@ namespace DeltaGestion
             }
         }
 
-        [Nvgt.DisplayName("NotNull")]
-        [Nvgt.Description("Establece que el campo no puede contener valores nulos.")]
+        [ComponentModel.DisplayName("NotNull")]
+        [ComponentModel.Description("Establece que el campo no puede contener valores nulos.")]
         [System.ComponentModel.DefaultValue(false)]
         public bool NotNull
         {
@@ -245,8 +244,8 @@ namespace DeltaGestion
         }
 
         [System.ComponentModel.DefaultValue(false)]
-        [Nvgt.DisplayName("LastControlForm")]
-        [Nvgt.Description("Establece si el campo es el último del formulario.")]
+        [ComponentModel.DisplayName("LastControlForm")]
+        [ComponentModel.Description("Establece si el campo es el último del formulario.")]
         public bool LastControlForm
         {
             get
@@ -260,8 +259,8 @@ namespace DeltaGestion
             }
         }
 
-        [Nvgt.DisplayName("Custom Symbol at End")]
-        [Nvgt.Description("Agregar un símbolo al final del texto numérico")]
+        [ComponentModel.DisplayName("Custom Symbol at End")]
+        [ComponentModel.Description("Agregar un símbolo al final del texto numérico")]
         [System.ComponentModel.DefaultValue(false)]
         public char CustomSymbolAtEnd
         {
@@ -278,7 +277,7 @@ namespace DeltaGestion
 
         void NumericUpDownEx_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (e.KeyChar == (char)13 & LastControlForm == true)
+            if (e.KeyChar == (char)Keys.Enter & LastControlForm == true)
             {
                 SendKeys.Send("{TAB}");
             }
@@ -337,9 +336,9 @@ namespace DeltaGestion
             this.ContextMenu = new ContextMenu();
         }
 
-        [Nvgt.DisplayName("LabelForNotNull")]
+        [ComponentModel.DisplayName("LabelForNotNull")]
         [System.ComponentModel.DefaultValue("")]
-        [Nvgt.Description("Establece el label que corresponde al campo para resaltarlo.")]
+        [ComponentModel.Description("Establece el label que corresponde al campo para resaltarlo.")]
         public string LabelForNotNull
         {
             get
@@ -353,9 +352,9 @@ namespace DeltaGestion
             }
         }
 
-        [Nvgt.DisplayName("NotNull")]
+        [ComponentModel.DisplayName("NotNull")]
         [System.ComponentModel.DefaultValue(false)]
-        [Nvgt.Description("Establece que el campo no puede contener valores nulos.")]
+        [ComponentModel.Description("Establece que el campo no puede contener valores nulos.")]
         public bool NotNull
         {
             get
@@ -370,8 +369,8 @@ namespace DeltaGestion
         }
 
         [System.ComponentModel.DefaultValue(false)]
-        [Nvgt.Description("Establece que el campo no puede ser escrito.")]
-        [Nvgt.DisplayName("CancelKeys")]
+        [ComponentModel.Description("Establece que el campo no puede ser escrito.")]
+        [ComponentModel.DisplayName("CancelKeys")]
         public bool CancelKeys
         {
             get
@@ -386,8 +385,8 @@ namespace DeltaGestion
         }
 
         [System.ComponentModel.DefaultValue(false)]
-        [Nvgt.DisplayName("LastControlForm")]
-        [Nvgt.Description("Establece si el campo es el último del formulario.")]
+        [ComponentModel.DisplayName("LastControlForm")]
+        [ComponentModel.Description("Establece si el campo es el último del formulario.")]
         public bool LastControlForm
         {
             get
@@ -408,7 +407,7 @@ namespace DeltaGestion
         /// </summary>
         void ComboBoxEx_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (e.KeyChar == (char)27)
+            if (e.KeyChar == (char)Keys.Escape)
             {
                 e.Handled = (CancelKeys == true ? true : false);
 
@@ -545,9 +544,9 @@ namespace DeltaGestion
         /// Overrides BackColor with a local field so WndProc can paint it, and invalidates so the
         /// new colour shows at once. The field starts as the default Color until it is set.
         /// </summary>
-        [Nvgt.DisplayName("BackColor")]
+        [ComponentModel.DisplayName("BackColor")]
         [System.ComponentModel.DefaultValue("")]
-        [Nvgt.Description("Establece el label que corresponde al campo para resaltarlo.")]
+        [ComponentModel.Description("Establece el label que corresponde al campo para resaltarlo.")]
         public override System.Drawing.Color BackColor
         {
             get
@@ -591,9 +590,9 @@ namespace DeltaGestion
             base.WndProc(ref m);
         }
 
-        [Nvgt.DisplayName("LabelForNotNull")]
+        [ComponentModel.DisplayName("LabelForNotNull")]
         [System.ComponentModel.DefaultValue("")]
-        [Nvgt.Description("Establece el label que corresponde al campo para resaltarlo.")]
+        [ComponentModel.Description("Establece el label que corresponde al campo para resaltarlo.")]
         public string LabelForNotNull
         {
             get
@@ -607,9 +606,9 @@ namespace DeltaGestion
             }
         }
 
-        [Nvgt.DisplayName("NotNull")]
+        [ComponentModel.DisplayName("NotNull")]
         [System.ComponentModel.DefaultValue(false)]
-        [Nvgt.Description("Establece que el campo no puede contener valores nulos.")]
+        [ComponentModel.Description("Establece que el campo no puede contener valores nulos.")]
         public bool NotNull
         {
             get
@@ -624,8 +623,8 @@ namespace DeltaGestion
         }
 
         [System.ComponentModel.DefaultValue(false)]
-        [Nvgt.DisplayName("LastControlForm")]
-        [Nvgt.Description("Establece si el campo es el último del formulario.")]
+        [ComponentModel.DisplayName("LastControlForm")]
+        [ComponentModel.Description("Establece si el campo es el último del formulario.")]
         public bool LastControlForm
         {
             get
@@ -645,7 +644,7 @@ namespace DeltaGestion
         /// </summary>
         void DateTimePickerEx_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (e.KeyChar == (char)27)
+            if (e.KeyChar == (char)Keys.Escape)
             {
                 e.Handled = true;
 

@@ -288,11 +288,11 @@ namespace DeltaGestion
                 {
                     if (CurrencyFormat != string.Empty)
                     {
-                        string a = FormatearCampoMoneda(this.Text);
+                        FormatearCampoMoneda(this.Text);
                     }
                     else if (CtrlFormat != string.Empty)
                     {
-                        string a = FormatearCampoFormato(this.Text);
+                        FormatearCampoFormato(this.Text);
                     }
                 }
             }
@@ -316,11 +316,11 @@ namespace DeltaGestion
             {
                 if (CurrencyFormat != string.Empty)
                 {
-                    string a = FormatearCampoMoneda(this.Text);
+                    FormatearCampoMoneda(this.Text);
                 }
                 else if (CtrlFormat != string.Empty)
                 {
-                    string a = FormatearCampoFormato(this.Text);
+                    FormatearCampoFormato(this.Text);
                 }
             }
         }
@@ -431,20 +431,18 @@ namespace DeltaGestion
                 {
                     return;
                 }
-                // (char)Keys.Delete is 46, the '.' character. In numeric boxes a typed '.' becomes
-                // the culture's decimal separator, so under es-ES the box receives ','.
-                if (e.KeyChar == (char)Keys.Delete)
+                // In numeric boxes a typed '.' becomes the culture's decimal separator, so under
+                // es-ES the box receives ','.
+                if (e.KeyChar == '.')
                 {
                     if (this.IsDecimalNumeric || this.IsNumeric)
                     {
                         e.KeyChar = GetDecimalSeparator();
                     }
                 }
-                char KeyChar = e.KeyChar;
-
                 if (!this.DesignMode)
                 {
-                    ValidarChar(KeyChar, ref e);
+                    ValidarChar(e.KeyChar, ref e);
                 }
             }
         }

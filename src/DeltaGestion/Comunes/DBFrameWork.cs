@@ -31,7 +31,7 @@ namespace DeltaGestion
                 /// <summary>La CUIT con guiones (Utils.FormatearCUIT).</summary>
                 public static string cuit(ref long cuit)
                 {
-                    return global::Utils.FormatearCUIT(cuit);
+                    return Utils.FormatearCUIT(cuit);
                 }
             }
         }
