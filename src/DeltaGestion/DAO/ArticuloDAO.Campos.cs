@@ -11,19 +11,18 @@ namespace DeltaGestion.DAO
     {
         static Dictionary<string, string> campos_update_insert_costos_precios(Articulo articulo)
         {
-            // The "includes tax" flag is stored as 1 or 0, set from whether internal taxes are a
-            // percentage.
-            short _precio_incluye_iva = 0;
+            // The internal-tax percentage flag is stored as 1 or 0.
+            short imp_internos_es_porcentual = 0;
             if (articulo.Imp_internos_es_porcentual)
             {
-                _precio_incluye_iva = 1;
+                imp_internos_es_porcentual = 1;
             }
             Dictionary<string, string> set = new Dictionary<string, string>();
             // Invariant culture keeps a dot as the decimal separator whatever the machine's
             // locale, e.g. 1234.5 becomes "1234.50".
             set.Add("costo_promedio", articulo.Costo_promedio.ToString("0.00", CultureInfo.InvariantCulture));
             set.Add("imp_internos_monto", articulo.Imp_internos_monto.ToString("0.00", CultureInfo.InvariantCulture));
-            set.Add("imp_internos_es_porcentual", _precio_incluye_iva.ToString());
+            set.Add("imp_internos_es_porcentual", imp_internos_es_porcentual.ToString());
             set.Add("precio_venta", articulo.Precio_venta.ToString("0.00", CultureInfo.InvariantCulture));
             // No culture is passed here, so the date separators follow the current culture.
             set.Add("ultimo_precio", articulo.Ultimo_precio.ToString("yyyy-MM-dd HH:mm:ss"));

@@ -11,113 +11,89 @@ namespace DeltaGestion.DAO
         public static DataTable CargarTodosConBarcode(bool solo_con_manejo_de_stock = false, bool incluir_rubros = true, List<string> campos_seleccion = null, int id_lista = 0, bool agruparArticulosMultiplesBarcodes = false, bool calculaIVA = true) {
         // marca
         Dictionary<string, List<Dictionary<string, string>>> joins = new Dictionary<string, List<Dictionary<string, string>>>();
-        Dictionary<string, List<Dictionary<string, string>>> join_a = joins;
-        string tabla_join_a_join = tabla_marcas_articulos;
-        List<Dictionary<string, string>> on_a = new List<Dictionary<string, string>>();
-        List<Dictionary<string, string>> on_a_join = on_a;
-        Dictionary<string, string> on_a_condicion_a = new Dictionary<string, string>();
-        on_a_condicion_a.set("marcas_articulos.id", "articulos.id_marca");
-        on_a_condicion_a.set("marcas_articulos.Id_empresa", "articulos.Id_empresa");
-        on_a_join.add(on_a_condicion_a);
-        // on_b points to the same list as on_a, so this second condition dictionary is appended to
-        // the brand join's ON list instead of starting a separate join.
-        List<Dictionary<string, string>> on_b = on_a;
-        Dictionary<string, string> on_b_condicion_b = new Dictionary<string, string>();
-        on_b_condicion_b.set("marcas_articulos.Id_sucursal", "articulos.Id_sucursal");
-        on_b_condicion_b.set("LENGTH(marcas_articulos.Id_sucursal)", "NULL");
-        on_b.add(on_b_condicion_b);
-        joins.agregarDiccionarioEnClave(tabla_join_a_join, on_a);
+        List<Dictionary<string, string>> on_marcas = new List<Dictionary<string, string>>();
+        Dictionary<string, string> condicion_marcas = new Dictionary<string, string>();
+        condicion_marcas.set("marcas_articulos.id", "articulos.id_marca");
+        condicion_marcas.set("marcas_articulos.Id_empresa", "articulos.Id_empresa");
+        on_marcas.add(condicion_marcas);
+        // This second condition dictionary is appended to the brand join's ON list instead of
+        // starting a separate join.
+        Dictionary<string, string> condicion_marcas_sucursal = new Dictionary<string, string>();
+        condicion_marcas_sucursal.set("marcas_articulos.Id_sucursal", "articulos.Id_sucursal");
+        condicion_marcas_sucursal.set("LENGTH(marcas_articulos.Id_sucursal)", "NULL");
+        on_marcas.add(condicion_marcas_sucursal);
+        joins.agregarDiccionarioEnClave(tabla_marcas_articulos, on_marcas);
 
         // rubro
-        Dictionary<string, List<Dictionary<string, string>>> join_b = joins;
-        string tabla_join_b_join = tabla_rubros_articulos;
-        List<Dictionary<string, string>> on_a_1 = new List<Dictionary<string, string>>();
-        List<Dictionary<string, string>> on_a_join_1 = on_a_1;
-        Dictionary<string, string> on_a_condicion_a_1 = new Dictionary<string, string>();
-        on_a_condicion_a_1.set("rubros_articulos.id", "articulos.id_rubro");
-        on_a_join_1.add(on_a_condicion_a_1);
-        // As with the brand join, on_b_1 and on_c share on_a_1; all three category conditions end
-        // up in one ON list.
-        List<Dictionary<string, string>> on_b_1 = on_a_1;
-        Dictionary<string, string> on_b_condicion_b_1 = new Dictionary<string, string>();
-        on_b_condicion_b_1.set("rubros_articulos.Id_empresa", "articulos.Id_empresa");
-        on_b_1.add(on_b_condicion_b_1);
-        List<Dictionary<string, string>> on_c = on_a_1;
-        Dictionary<string, string> on_c_condicion_c = new Dictionary<string, string>();
-        on_c_condicion_c.set("rubros_articulos.Id_sucursal", "articulos.Id_sucursal");
-        on_c_condicion_c.set("LENGTH(rubros_articulos.Id_sucursal)", "NULL");
-        on_c.add(on_c_condicion_c);
-        joins.agregarDiccionarioEnClave(tabla_join_b_join, on_a_1);
+        List<Dictionary<string, string>> on_rubros = new List<Dictionary<string, string>>();
+        Dictionary<string, string> condicion_rubros = new Dictionary<string, string>();
+        condicion_rubros.set("rubros_articulos.id", "articulos.id_rubro");
+        on_rubros.add(condicion_rubros);
+        // As with the brand join, all three category conditions end up in one ON list.
+        Dictionary<string, string> condicion_rubros_empresa = new Dictionary<string, string>();
+        condicion_rubros_empresa.set("rubros_articulos.Id_empresa", "articulos.Id_empresa");
+        on_rubros.add(condicion_rubros_empresa);
+        Dictionary<string, string> condicion_rubros_sucursal = new Dictionary<string, string>();
+        condicion_rubros_sucursal.set("rubros_articulos.Id_sucursal", "articulos.Id_sucursal");
+        condicion_rubros_sucursal.set("LENGTH(rubros_articulos.Id_sucursal)", "NULL");
+        on_rubros.add(condicion_rubros_sucursal);
+        joins.agregarDiccionarioEnClave(tabla_rubros_articulos, on_rubros);
 
         //IVA
-        Dictionary<string, List<Dictionary<string, string>>> join_iva = joins;
-        string tabla_ivas_join = tabla_ivas;
-        List<Dictionary<string, string>> on_a_iva = new List<Dictionary<string, string>>();
-        List<Dictionary<string, string>> on_a_join_iva = on_a_iva;
-        Dictionary<string, string> on_a_condicion_a_iva = new Dictionary<string, string>();
-        on_a_condicion_a_iva.set("ivas.iva", "articulos.iva");
-        on_a_condicion_a_iva.set("ivas.id_empresa", "articulos.id_empresa");
-        on_a_join_iva.add(on_a_condicion_a_iva);
-        // on_b_iva is the same list as on_a_iva, so the branch condition joins the VAT ON list.
+        List<Dictionary<string, string>> on_ivas = new List<Dictionary<string, string>>();
+        Dictionary<string, string> condicion_ivas = new Dictionary<string, string>();
+        condicion_ivas.set("ivas.iva", "articulos.iva");
+        condicion_ivas.set("ivas.id_empresa", "articulos.id_empresa");
+        on_ivas.add(condicion_ivas);
+        // The branch condition joins the VAT ON list.
         // VAT rows are matched on the rate value and company, not on an id.
-        List<Dictionary<string, string>> on_b_iva = on_a_iva;
-        Dictionary<string, string> on_b_condicion_b_iva = new Dictionary<string, string>();
-        on_b_condicion_b_iva.set("LENGTH(ivas.id_sucursal)", "NULL");
-        on_b_iva.add(on_b_condicion_b_iva);
-        joins.agregarDiccionarioEnClave(tabla_ivas_join, on_a_join_iva);
+        Dictionary<string, string> condicion_ivas_sucursal = new Dictionary<string, string>();
+        condicion_ivas_sucursal.set("LENGTH(ivas.id_sucursal)", "NULL");
+        on_ivas.add(condicion_ivas_sucursal);
+        joins.agregarDiccionarioEnClave(tabla_ivas, on_ivas);
 
         //Monedas
-        Dictionary<string, List<Dictionary<string, string>>> join_d = joins;
-        string tabla_join_d_join = tabla_monedas;
-        List<Dictionary<string, string>> on_a_1_1 = new List<Dictionary<string, string>>();
-        List<Dictionary<string, string>> on_a_join_1_1 = on_a_1_1;
-        Dictionary<string, string> on_a_condicion_a_1_1 = new Dictionary<string, string>();
-        on_a_condicion_a_1_1.set("monedas.id", "articulos.id_moneda");
-        on_a_condicion_a_1_1.set("monedas.Id_empresa", "articulos.Id_empresa");
-        on_a_join_1_1.add(on_a_condicion_a_1_1);
-        List<Dictionary<string, string>> on_b_1_1 = on_a_1_1;
-        Dictionary<string, string> on_b_condicion_b_1_1 = new Dictionary<string, string>();
-        on_b_condicion_b_1_1.set("LENGTH(monedas.Id_sucursal)", "NULL");
-        on_b_1_1.add(on_b_condicion_b_1_1);
-        joins.agregarDiccionarioEnClave(tabla_join_d_join, on_a_1_1);
+        List<Dictionary<string, string>> on_monedas = new List<Dictionary<string, string>>();
+        Dictionary<string, string> condicion_monedas = new Dictionary<string, string>();
+        condicion_monedas.set("monedas.id", "articulos.id_moneda");
+        condicion_monedas.set("monedas.Id_empresa", "articulos.Id_empresa");
+        on_monedas.add(condicion_monedas);
+        Dictionary<string, string> condicion_monedas_sucursal = new Dictionary<string, string>();
+        condicion_monedas_sucursal.set("LENGTH(monedas.Id_sucursal)", "NULL");
+        on_monedas.add(condicion_monedas_sucursal);
+        joins.agregarDiccionarioEnClave(tabla_monedas, on_monedas);
 
         // lista de precios
-        Dictionary<string, List<Dictionary<string, string>>> join_c = joins;
         // This is the only join whose table name is a literal and not a class field.
-        string tabla_join_c_join = "listas_productos";
-        List<Dictionary<string, string>> on_a_2 = new List<Dictionary<string, string>>();
-        List<Dictionary<string, string>> on_a_join_2 = on_a_2;
-        Dictionary<string, string> on_a_condicion_a_2 = new Dictionary<string, string>();
-        on_a_condicion_a_2.set("listas_productos.Id_empresa", "articulos.Id_empresa");
-        on_a_join_2.add(on_a_condicion_a_2);
-        Dictionary<string, string> on_c_condicion_a_1 = new Dictionary<string, string>();
-        on_c_condicion_a_1.set("LENGTH(listas_productos.Id_sucursal)", "NULL");
-        on_a_join_2.add(on_c_condicion_a_1);
-        Dictionary<string, string> on_c_condicion_a_2 = new Dictionary<string, string>();
+        string tabla_listas = "listas_productos";
+        List<Dictionary<string, string>> on_listas = new List<Dictionary<string, string>>();
+        Dictionary<string, string> condicion_listas_empresa = new Dictionary<string, string>();
+        condicion_listas_empresa.set("listas_productos.Id_empresa", "articulos.Id_empresa");
+        on_listas.add(condicion_listas_empresa);
+        Dictionary<string, string> condicion_listas_sucursal = new Dictionary<string, string>();
+        condicion_listas_sucursal.set("LENGTH(listas_productos.Id_sucursal)", "NULL");
+        on_listas.add(condicion_listas_sucursal);
+        Dictionary<string, string> condicion_listas_lista = new Dictionary<string, string>();
         // id_lista is sent as text; with the default 0 the condition asks for price list "0".
-        on_c_condicion_a_2.set("listas_productos.Id_lista", id_lista.ToString());
-        on_a_join_2.add(on_c_condicion_a_2);
-        Dictionary<string, string> on_c_condicion_a_3 = new Dictionary<string, string>();
-        on_c_condicion_a_3.set("listas_productos.Estado", "A");
-        on_a_join_2.add(on_c_condicion_a_3);
-        joins.agregarDiccionarioEnClave(tabla_join_c_join, on_a_2);
+        condicion_listas_lista.set("listas_productos.Id_lista", id_lista.ToString());
+        on_listas.add(condicion_listas_lista);
+        Dictionary<string, string> condicion_listas_estado = new Dictionary<string, string>();
+        condicion_listas_estado.set("listas_productos.Estado", "A");
+        on_listas.add(condicion_listas_estado);
+        joins.agregarDiccionarioEnClave(tabla_listas, on_listas);
 
         // codigo barras
-        Dictionary<string, List<Dictionary<string, string>>> join = joins;
-        string tabla_join_join = tabla_codigos_barra;
-        List<Dictionary<string, string>> on_a_3 = new List<Dictionary<string, string>>();
-        List<Dictionary<string, string>> on_a_join_3 = on_a_3;
-        Dictionary<string, string> on_a_condicion_a_3 = new Dictionary<string, string>();
-        on_a_condicion_a_3.set("articulos.id", "articulos_barcodes.id_articulo");
-        on_a_condicion_a_3.set("articulos.Id_empresa", "articulos_barcodes.Id_empresa");
-        on_a_join_3.add(on_a_condicion_a_3);
-        // on_b_2 shares on_a_3, so the branch condition is added to the barcode join's ON list.
-        List<Dictionary<string, string>> on_b_2 = on_a_3;
-        Dictionary<string, string> on_b_condicion_b_2 = new Dictionary<string, string>();
-        on_b_condicion_b_2.set("articulos.Id_sucursal", "articulos_barcodes.Id_sucursal");
-        on_b_condicion_b_2.set("LENGTH(articulos.Id_sucursal)", "NULL");
-        on_b_2.add(on_b_condicion_b_2);
-        joins.agregarDiccionarioEnClave(tabla_join_join, on_a_3);
+        List<Dictionary<string, string>> on_barcodes = new List<Dictionary<string, string>>();
+        Dictionary<string, string> condicion_barcodes = new Dictionary<string, string>();
+        condicion_barcodes.set("articulos.id", "articulos_barcodes.id_articulo");
+        condicion_barcodes.set("articulos.Id_empresa", "articulos_barcodes.Id_empresa");
+        on_barcodes.add(condicion_barcodes);
+        // The branch condition is added to the barcode join's ON list.
+        Dictionary<string, string> condicion_barcodes_sucursal = new Dictionary<string, string>();
+        condicion_barcodes_sucursal.set("articulos.Id_sucursal", "articulos_barcodes.Id_sucursal");
+        condicion_barcodes_sucursal.set("LENGTH(articulos.Id_sucursal)", "NULL");
+        on_barcodes.add(condicion_barcodes_sucursal);
+        joins.agregarDiccionarioEnClave(tabla_codigos_barra, on_barcodes);
 
         // armamos query------------------------------------------------------------
         Dictionary<string, string> condiciones = new Dictionary<string, string>();
@@ -167,8 +143,8 @@ namespace DeltaGestion.DAO
         if (calculaIVA){
             // The VAT rate is a percentage. For example, a sale price of 100 with a rate of 21
             // gives ROUND(100 * 1.21, 2) = 121.00.
-            campos.set("ROUND(articulos.precio_compra * (1 + (" + tabla_ivas_join + ".iva/100)),2)", "NULL");
-            campos.set("ROUND(articulos.precio_venta * (1 + (" + tabla_ivas_join + ".iva/100)),2)", "NULL");
+            campos.set("ROUND(articulos.precio_compra * (1 + (" + tabla_ivas + ".iva/100)),2)", "NULL");
+            campos.set("ROUND(articulos.precio_venta * (1 + (" + tabla_ivas + ".iva/100)),2)", "NULL");
         }else {
             // Without VAT the stored prices are only rounded to two decimals, so both branches
             // return prices at the same precision.

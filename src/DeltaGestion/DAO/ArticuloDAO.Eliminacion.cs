@@ -86,27 +86,27 @@ namespace DeltaGestion.DAO
         /// </summary>
         public static void EliminarTodosLosArticulos()
         {
-            string u1, u2, u3, u4, u5, u6, u7;
+            string delete_articulos, delete_unidades, delete_proveedores, delete_precios_manuales, delete_fotografias, delete_codigos_barra, delete_stock;
 
-            u1 = "DELETE FROM " + tabla_defecto;
-            u2 = "DELETE FROM " + tabla_unidades;
-            u3 = "DELETE FROM " + tabla_proveedores;
-            u4 = "DELETE FROM " + tabla_precios_manuales;
-            u5 = "DELETE FROM " + tabla_fotografias;
-            u6 = "DELETE FROM " + tabla_codigos_barra;
-            u7 = "DELETE FROM " + tabla_stock;
+            delete_articulos = "DELETE FROM " + tabla_defecto;
+            delete_unidades = "DELETE FROM " + tabla_unidades;
+            delete_proveedores = "DELETE FROM " + tabla_proveedores;
+            delete_precios_manuales = "DELETE FROM " + tabla_precios_manuales;
+            delete_fotografias = "DELETE FROM " + tabla_fotografias;
+            delete_codigos_barra = "DELETE FROM " + tabla_codigos_barra;
+            delete_stock = "DELETE FROM " + tabla_stock;
 
 
 
             // These calls differ from the single delete above in the second and seventh flags, so
             // the two methods do not run their queries the same way through DAODB.
-            DAODB dodb = DAODB.sQuery(u1, true, false, DAODB.TIPOCONEXION_SELECCIONADA, false, false, false, false, false);//articulos tbl
-            DAODB dodb2 = DAODB.sQuery(u2, true, false, DAODB.TIPOCONEXION_SELECCIONADA, false, false, false, false, false);//unidad
-            DAODB dodb3 = DAODB.sQuery(u3, true, false, DAODB.TIPOCONEXION_SELECCIONADA, false, false, false, false, false);//proveedores
-            DAODB dodb4 = DAODB.sQuery(u4, true, false, DAODB.TIPOCONEXION_SELECCIONADA, false, false, false, false, false);//prcios manual
-            DAODB dodb5 = DAODB.sQuery(u5, true, false, DAODB.TIPOCONEXION_SELECCIONADA, false, false, false, false, false);//fotografias
-            DAODB dodb6 = DAODB.sQuery(u6, true, false, DAODB.TIPOCONEXION_SELECCIONADA, false, false, false, false, false);//codigos de barra
-            DAODB dodb7 = DAODB.sQuery(u7, true, false, DAODB.TIPOCONEXION_SELECCIONADA, false, false, false, false, false);//stock
+            DAODB dodb = DAODB.sQuery(delete_articulos, true, false, DAODB.TIPOCONEXION_SELECCIONADA, false, false, false, false, false);//articulos tbl
+            DAODB dodb2 = DAODB.sQuery(delete_unidades, true, false, DAODB.TIPOCONEXION_SELECCIONADA, false, false, false, false, false);//unidad
+            DAODB dodb3 = DAODB.sQuery(delete_proveedores, true, false, DAODB.TIPOCONEXION_SELECCIONADA, false, false, false, false, false);//proveedores
+            DAODB dodb4 = DAODB.sQuery(delete_precios_manuales, true, false, DAODB.TIPOCONEXION_SELECCIONADA, false, false, false, false, false);//prcios manual
+            DAODB dodb5 = DAODB.sQuery(delete_fotografias, true, false, DAODB.TIPOCONEXION_SELECCIONADA, false, false, false, false, false);//fotografias
+            DAODB dodb6 = DAODB.sQuery(delete_codigos_barra, true, false, DAODB.TIPOCONEXION_SELECCIONADA, false, false, false, false, false);//codigos de barra
+            DAODB dodb7 = DAODB.sQuery(delete_stock, true, false, DAODB.TIPOCONEXION_SELECCIONADA, false, false, false, false, false);//stock
 
 
 

@@ -17,14 +17,13 @@ namespace DeltaGestion.DAO
             campos_devueltos_defecto.Add("M.nombre", "");
             campos_devueltos_defecto.Add("M.cotizacion", "");
 
-            Dictionary<string, string> prepared_data = campos_devueltos_defecto;
             Dictionary<string, string> where_data = new Dictionary<string, string>();
             where_data.Add("U.id_articulo", articulo.Id.ToString());
             Dictionary<string, string> join_data = new Dictionary<string, string>();
             // Joins the unit rows to the item table through id_articulo.
             join_data.Add("id_articulo", tabla_defecto);
 
-            return DAODB.sQuery(DAODB.ArmarQuery(DAODB.TipoQuery.Select, tabla_unidades, prepared_data, where_data, join_data)).Tabla;
+            return DAODB.sQuery(DAODB.ArmarQuery(DAODB.TipoQuery.Select, tabla_unidades, campos_devueltos_defecto, where_data, join_data)).Tabla;
         }
 
         public static DataTable ObtenerProveedores(Articulo articulo)
@@ -36,7 +35,6 @@ namespace DeltaGestion.DAO
             campos_devueltos_defecto.Add("D.nombre", "desc_nombre");
             campos_devueltos_defecto.Add("P.rubro", "");
             campos_devueltos_defecto.Add("P.nombre", "proveedor");
-            Dictionary<string, string> prepared_data = campos_devueltos_defecto;
 
             Dictionary<string, string> where_data = new Dictionary<string, string>();
             where_data.Add("A.id_articulo", articulo.Id.ToString());
@@ -44,7 +42,7 @@ namespace DeltaGestion.DAO
             Dictionary<string, string> join_data = new Dictionary<string, string>();
             join_data.Add("id_proveedor", "descuento");
 
-            return DAODB.sQuery(DAODB.ArmarQuery(DAODB.TipoQuery.Select, tabla_proveedores, prepared_data, where_data, join_data)).Tabla;
+            return DAODB.sQuery(DAODB.ArmarQuery(DAODB.TipoQuery.Select, tabla_proveedores, campos_devueltos_defecto, where_data, join_data)).Tabla;
         }
 
         public static DataTable Contar()

@@ -74,7 +74,7 @@ namespace DeltaGestion.DAO {
             if (Configuracion.SucursalActiva != null) {
                 csCondiciones.Add("a.id_sucursal", Configuracion.SucursalActiva.Id.ToString());
             }
-            var arrayOrden = new Dictionary<string, string>() {
+            var orden = new Dictionary<string, string>() {
                 ["texto"] = ArticuloDAO.tabla_defecto + ".descripcion"
             };
 
@@ -84,10 +84,10 @@ namespace DeltaGestion.DAO {
                     parametros_select,
                     csCondiciones,
                     condiciones_like: csCondicionesLike,
-                    orden: arrayOrden,
+                    orden: orden,
                     joins: csJoins,
                     no_condiciones: csCondicionesNot,
-                    alias_tablas: !true
+                    alias_tablas: false
                     )
                 ).Tabla;
         }

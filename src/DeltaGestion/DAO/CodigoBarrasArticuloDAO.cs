@@ -38,7 +38,7 @@ namespace DeltaGestion.DAO
             where_stmt.Add("barras", codigo);
 
             // A barcode is not assumed unique here: every matching row comes back.
-            DAODB db = DAODB.sQuery(DAODB._.Select(tabla_defecto, campos_select, where_stmt, null));
+            DAODB db = DAODB.sQuery(DAODB.Armar.Select(tabla_defecto, campos_select, where_stmt, null));
             return db.Tabla;
         }
 
@@ -47,13 +47,13 @@ namespace DeltaGestion.DAO
             Dictionary<String, String> where_stmt = new Dictionary<String, String>();
             where_stmt.Add("articuloid", id_articulo.ToString());
 
-            DAODB db = DAODB.sQuery(DAODB._.Select(tabla_defecto, campos_select, where_stmt, null));
+            DAODB db = DAODB.sQuery(DAODB.Armar.Select(tabla_defecto, campos_select, where_stmt, null));
             return db.Tabla;
         }
 
         public static int Insertar(int id_articulo, CodigoBarrasArticulo barras)
         {
-            DAODB db = DAODB.sQuery(DAODB._.Insert(tabla_defecto, campos_update_insert(id_articulo, barras)));
+            DAODB db = DAODB.sQuery(DAODB.Armar.Insert(tabla_defecto, campos_update_insert(id_articulo, barras)));
             // The first cell of the first row of the insert result is read as the new record's
             // number; Convert.ToInt32 throws if that cell is not numeric.
             return Convert.ToInt32(db.Registro(0, 0));
@@ -63,28 +63,28 @@ namespace DeltaGestion.DAO
         {
             Dictionary<String, String> where = new Dictionary<String, String>();
             where.Add("codbarid", barras.Id.ToString());
-            DAODB db = DAODB.sQuery(DAODB._.Delete(tabla_defecto, null, where, null));
+            DAODB db = DAODB.sQuery(DAODB.Armar.Delete(tabla_defecto, null, where, null));
         }
 
         public static void EliminarTodos()
         {
             // The "1=1" condition matches every row, so this empties the whole barcode table, not
             // just one product's codes.
-            DAODB db = DAODB.sQuery(DAODB._.Delete(tabla_defecto, null, "1=1"));
+            DAODB db = DAODB.sQuery(DAODB.Armar.Delete(tabla_defecto, null, "1=1"));
         }
 
         public static void Actualizar(CodigoBarrasArticulo barras)
         {
             Dictionary<String, String> where = new Dictionary<String, String>();
             where.Add("codbarid", barras.Id.ToString());
-            DAODB db = DAODB.sQuery(DAODB._.Update(tabla_defecto, campos_update_insert(0, barras), where));
+            DAODB db = DAODB.sQuery(DAODB.Armar.Update(tabla_defecto, campos_update_insert(0, barras), where));
         }
 
         public static DataTable ObtenerBarrasPorID(int id)
         {
             Dictionary<String, String> where = new Dictionary<String, String>();
             where.Add("codbarid", id.ToString());
-            DAODB db = DAODB.sQuery(DAODB._.Select(tabla_defecto, campos_select, where, null));
+            DAODB db = DAODB.sQuery(DAODB.Armar.Select(tabla_defecto, campos_select, where, null));
             return db.Tabla;
         }
     }

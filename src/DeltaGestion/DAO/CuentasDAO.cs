@@ -159,19 +159,19 @@ namespace DeltaGestion.DAO
         /// </summary>
         public static DataTable ObtenerIDCuentaPorIDRelacionPago(Int16 id_relacion)
         {
-            Dictionary<string, string> wh_tmp = new Dictionary<string, string>();
-            wh_tmp["id"] = id_relacion.ToString();
+            Dictionary<string, string> where = new Dictionary<string, string>();
+            where["id"] = id_relacion.ToString();
 
-            Dictionary<string, string> wh_final = new Dictionary<string, string>();
+            Dictionary<string, string> campos = new Dictionary<string, string>();
             // An empty value marks a column to be selected, not a value to match.
-            wh_final["id_banco"] = "";
+            campos["id_banco"] = "";
 
             return DAODB.sQuery(
                 DAODB.ArmarQuery(
                     DAODB.TipoQuery.SELECT,
                     "bancos_mediopago_v2",
-                    wh_final,
-                    wh_tmp,
+                    campos,
+                    where,
                     null,
                     new Point(),
                     null,
@@ -220,8 +220,8 @@ namespace DeltaGestion.DAO
             campos["id_banco"] = "";
             campos["id_operacion"] = "";
 
-            Dictionary<string, string> wh = new Dictionary<string, string>();
-            wh["id_banco"] = cuenta.Id.ToString();
+            Dictionary<string, string> where = new Dictionary<string, string>();
+            where["id_banco"] = cuenta.Id.ToString();
 
             Dictionary<string, string> order = new Dictionary<string, string>();
             order["id"] = "ASC";
@@ -231,7 +231,7 @@ namespace DeltaGestion.DAO
                     DAODB.TipoQuery.SELECT,
                     "bancos_mediopago_v2",
                     campos,
-                    wh,
+                    where,
                     order
                     )
                 ).Tabla;
@@ -263,15 +263,15 @@ namespace DeltaGestion.DAO
         /// </summary>
         public static void DesasociarMedioPago(int id_relacion)
         {
-            Dictionary<string, string> wh = new Dictionary<string, string>();
-            wh["id"] = id_relacion.ToString();
+            Dictionary<string, string> where = new Dictionary<string, string>();
+            where["id"] = id_relacion.ToString();
 
             DAODB query = DAODB.sQuery(
                 DAODB.ArmarQuery(
                     DAODB.TipoQuery.DELETE,
                     "bancos_mediopago_v2",
                     null,
-                    wh,
+                    where,
                     null
                 )
             );
@@ -282,15 +282,15 @@ namespace DeltaGestion.DAO
         /// </summary>
         public static void DesasociarTodosLosMedioPago(Int16 id_cuenta)
         {
-            Dictionary<string, string> wh = new Dictionary<string, string>();
-            wh["id_banco"] = id_cuenta.ToString();
+            Dictionary<string, string> where = new Dictionary<string, string>();
+            where["id_banco"] = id_cuenta.ToString();
 
             DAODB query = DAODB.sQuery(
                 DAODB.ArmarQuery(
                     DAODB.TipoQuery.DELETE,
                     "bancos_mediopago_v2",
                     null,
-                    wh,
+                    where,
                     null
                 )
             );

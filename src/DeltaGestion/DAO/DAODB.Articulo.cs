@@ -9,7 +9,7 @@ namespace DeltaGestion.DAO
     sealed partial class DAODB
     {
         /// <summary>Que parte del resultado espera quien llama; el resultado trae siempre la tabla entera.</summary>
-        public enum TipoRetornoQuery { Registro, Columna, Indiviudual, Tabla }
+        public enum TipoRetornoQuery { Registro, Columna, Individual, Tabla }
 
         /// <summary>
         /// sQuery con el tipo de retorno esperado y las opciones de retornar DataTable / lista de strings:

@@ -160,10 +160,10 @@ namespace DeltaGestion.Services
     internal static class CrudHelpers
     {
         /// <summary>
-        /// Columna "tabla.id" de la tabla cuya descripcion identifica el id. Lleva ".", asi que ArmarQuery
+        /// Columna "tabla.id". Lleva ".", asi que ArmarQuery
         /// no la toma como alias y la columna sale con su propio nombre.
         /// </summary>
-        public static string QUERY_ID_BY_DESCRIPCION(string tabla)
+        public static string ColumnaId(string tabla)
         {
             return DeltaGestion.DAO.DAODB.campotabla(tabla, "id");
         }
@@ -268,7 +268,7 @@ namespace DeltaGestion.FrameWork
     internal static class Pares
     {
         /// <summary>Campo de la empresa, con el que se filtra cada consulta de documentos.</summary>
-        public const string CampoONombreParametro = "Id_empresa";
+        public const string CampoEmpresa = "Id_empresa";
 
         public static Dictionary<string, string> GetNewDictionary()
         {

@@ -396,7 +396,7 @@ namespace DeltaGestion.DAO
             LaConexion.MySQLAdapter.InsertCommand = cb.GetInsertCommand();
             LaConexion.MySQLAdapter.DeleteCommand = cb.GetDeleteCommand();
             LaConexion.MySQLAdapter.UpdateCommand = cb.GetUpdateCommand();
-            int x = LaConexion.MySQLAdapter.Update(tabla);
+            LaConexion.MySQLAdapter.Update(tabla);
 
 
 
@@ -956,7 +956,7 @@ namespace DeltaGestion.DAO
                 process.StartInfo.WindowStyle = ProcessWindowStyle.Hidden;
                 process.StartInfo.ErrorDialog = false;
                 GrabarLog("esperando exit.", graba_log);
-                bool xceso = process.Start();
+                process.Start();
                 string Salida = "respuesta: " + Environment.NewLine + "Id: ";
                 int ID_PROCESO = process.Id;
                 GrabarLog(Salida + ID_PROCESO + Environment.NewLine + "estado: iniciado.", graba_log);
@@ -1002,7 +1002,7 @@ namespace DeltaGestion.DAO
         {
             if (static_conn)
             {
-                for (short x = 0; x < Configuracion.TUPLE_LIMITE_ERROR; x++)
+                for (short intento = 0; intento < Configuracion.TUPLE_LIMITE_ERROR; intento++)
                 {
                     try
                     {
@@ -1018,7 +1018,7 @@ namespace DeltaGestion.DAO
                     }
                     catch
                     {
-                        if (x < Configuracion.TUPLE_LIMITE_ERROR - 1)
+                        if (intento < Configuracion.TUPLE_LIMITE_ERROR - 1)
                         {
                             this.RepararTablas();
                             continue;
@@ -1033,7 +1033,7 @@ namespace DeltaGestion.DAO
             }
             else
             {
-                for (short x = 0; x < Configuracion.TUPLE_LIMITE_ERROR; x++)
+                for (short intento = 0; intento < Configuracion.TUPLE_LIMITE_ERROR; intento++)
                 {
                     try
                     {
@@ -1047,7 +1047,7 @@ namespace DeltaGestion.DAO
                         TimeSpan totalTime = DateTime.Now - start_time;
                         if (debugMode)
                         {
-                            var rs = MessageBox.Show("Ejecutado en: " + totalTime.TotalMilliseconds.ToString("N2"));
+                            MessageBox.Show("Ejecutado en: " + totalTime.TotalMilliseconds.ToString("N2"));
                         }
                         _Conn.Desconectar();
                         Registros = this.Tabla.Rows.Count;
@@ -1074,7 +1074,7 @@ namespace DeltaGestion.DAO
                             } catch {
                             }
                         }
-                        if (x < Configuracion.TUPLE_LIMITE_ERROR - 1)
+                        if (intento < Configuracion.TUPLE_LIMITE_ERROR - 1)
                         {
                             this.RepararTablas();
                             continue;
@@ -1115,7 +1115,7 @@ namespace DeltaGestion.DAO
         /// <summary>
         /// Forma abreviada de ArmarQuery por tipo de consulta.
         /// </summary>
-        public static readonly ConstructorQuery _ = new ConstructorQuery();
+        public static readonly ConstructorQuery Armar = new ConstructorQuery();
 
         public sealed class ConstructorQuery
         {

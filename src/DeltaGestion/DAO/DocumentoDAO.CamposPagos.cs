@@ -105,9 +105,9 @@ namespace DeltaGestion.DAO
             Dictionary<string, string> camposWhere = new Dictionary<string, string>();
             camposWhere.Add("documento_id", documento.Id.ToString());
             Dictionary<string, string> campos = new Dictionary<string, string>();
-            // impuesto_id is filled by a query from CrudHelpers on the impuestos table, while the
-            // other entries select columns under their own names.
-            campos.Add("impuesto_id", CrudHelpers.QUERY_ID_BY_DESCRIPCION("impuestos"));
+            // impuesto_id selects the impuestos.id column from CrudHelpers, while the other
+            // entries select columns under their own names.
+            campos.Add("impuesto_id", CrudHelpers.ColumnaId("impuestos"));
             campos.Add("porcentaje", "porcentaje");
             campos.Add("importe", "importe");
             campos.Add("neto", "neto");

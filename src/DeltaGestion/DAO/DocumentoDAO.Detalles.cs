@@ -161,9 +161,9 @@ namespace DeltaGestion.DAO {
             // Because the condition activo=1 sits in the join rather than the WHERE, inactive
             // brands blank the name instead of dropping the line. The INNER join drops any item
             // without a matching article row.
-            string mysql = DAODB.ArmarQuery(DAODB.TipoQuery.SELECT, tabla_items, parametros, condiciones_select, null, default(Point), joins, null, false, false, false);
-            DAODB resl = DAODB.sQuery(mysql, true);
-            return resl.Tabla;
+            string query = DAODB.ArmarQuery(DAODB.TipoQuery.SELECT, tabla_items, parametros, condiciones_select, null, default(Point), joins, null, false, false, false);
+            DAODB resultado = DAODB.sQuery(query, true);
+            return resultado.Tabla;
         }
 
         /// <summary>
@@ -221,9 +221,9 @@ namespace DeltaGestion.DAO {
                     documento.Id.ToString()
                 }
             };
-            string mysql = DAODB.ArmarQuery(DAODB.TipoQuery.SELECT, tabla_tributos, parametros, condiciones_select, null, default(Point));
-            DAODB resl = DAODB.sQuery(mysql, false);
-            return resl.Tabla;
+            string query = DAODB.ArmarQuery(DAODB.TipoQuery.SELECT, tabla_tributos, parametros, condiciones_select, null, default(Point));
+            DAODB resultado = DAODB.sQuery(query, false);
+            return resultado.Tabla;
         }
 
         /// <summary>
@@ -279,9 +279,9 @@ namespace DeltaGestion.DAO {
                 { tabla_tributos + ".base_calculo AS neto", "neto" },
                 { tabla_tributos + ".valor AS importe", "importe" }
             };
-            string mysql = DAODB.ArmarQuery(DAODB.TipoQuery.SELECT, tabla_tributos, parametros, condiciones_select, null, default(Point));
-            DAODB resl = DAODB.sQuery(mysql, false);
-            return resl.Tabla;
+            string query = DAODB.ArmarQuery(DAODB.TipoQuery.SELECT, tabla_tributos, parametros, condiciones_select, null, default(Point));
+            DAODB resultado = DAODB.sQuery(query, false);
+            return resultado.Tabla;
         }
 
         /// <summary>
@@ -292,9 +292,9 @@ namespace DeltaGestion.DAO {
             Dictionary<string, string> condiciones_select = new Dictionary<string, string>() {
                 { tabla_tributos + ".id", id.ToString() }
             };
-            string mysql = DAODB.ArmarQuery(DAODB.TipoQuery.SELECT, tabla_tributos, null, condiciones_select, null, default(Point));
-            DAODB resl = DAODB.sQuery(mysql, false);
-            return resl.Tabla;
+            string query = DAODB.ArmarQuery(DAODB.TipoQuery.SELECT, tabla_tributos, null, condiciones_select, null, default(Point));
+            DAODB resultado = DAODB.sQuery(query, false);
+            return resultado.Tabla;
         }
     }
 }

@@ -1,6 +1,6 @@
 namespace DeltaGestion.DAO
 {
-  internal sealed partial class DocumentoDAO : object
+  internal sealed partial class DocumentoDAO
   {
 
     /// <summary>

@@ -23,24 +23,24 @@ namespace DeltaGestion.DAO
         /// </summary>
         public static DataTable CargarPorEntidadID(int entidad_id, DateTime? FDesde = null, DateTime? FHasta = null, List<Documento.TipoDocum> omitidos = null, bool omitir_anulados = false, string letra = null, Int16 id_punto_venta = 0, bool unicamente_autorizados = false, string cond_venta = null)
         {
-            Dictionary<String, String> Ampliado = new Dictionary<String, String>();
-            Ampliado["swf.id_empresa"] = Configuracion.Parametros.Id_empresa.ToString();
+            Dictionary<String, String> filtro = new Dictionary<String, String>();
+            filtro["swf.id_empresa"] = Configuracion.Parametros.Id_empresa.ToString();
 
             if (Configuracion.SucursalActiva != null)
-                Ampliado["swf.id_sucursal"] = Configuracion.SucursalActiva.Id.ToString();
+                filtro["swf.id_sucursal"] = Configuracion.SucursalActiva.Id.ToString();
 
             if (entidad_id > 0)
-                Ampliado["entid"] = entidad_id.ToString();
+                filtro["entid"] = entidad_id.ToString();
 
             // Zero means any point of sale, so callers cannot filter on point of sale 0.
             if (id_punto_venta > 0)
-                Ampliado["pv"] = id_punto_venta.ToString();
+                filtro["pv"] = id_punto_venta.ToString();
 
             if (!String.IsNullOrEmpty(letra))
-                Ampliado["ii"] = letra;
+                filtro["ii"] = letra;
 
             if (!String.IsNullOrEmpty(cond_venta))
-                Ampliado["tc"] = cond_venta;
+                filtro["tc"] = cond_venta;
 
             if (FDesde != null && FHasta != null)
             {
@@ -48,32 +48,32 @@ namespace DeltaGestion.DAO
                 // compared, so the time of day is ignored and both bounds are inclusive. For a
                 // range ending on the 31st, a document issued at 23:59 on the 31st is still
                 // included.
-                Object[] Comp = { "DATE(ff) >= '", ((DateTime)FDesde).ToString("yyyy-MM-dd"), "' AND DATE(ff) <= '", ((DateTime)FHasta).ToString("yyyy-MM-dd"), "'" };
-                Ampliado[String.Concat(Comp)] = "";
+                Object[] partes = { "DATE(ff) >= '", ((DateTime)FDesde).ToString("yyyy-MM-dd"), "' AND DATE(ff) <= '", ((DateTime)FHasta).ToString("yyyy-MM-dd"), "'" };
+                filtro[String.Concat(partes)] = "";
             }
             else if(FDesde != null && FHasta == null)
             {
-                Ampliado["DATE(ff) >= '" + ((DateTime)FDesde).ToString("yyyy-MM-dd") + "'"] = "";
+                filtro["DATE(ff) >= '" + ((DateTime)FDesde).ToString("yyyy-MM-dd") + "'"] = "";
             }
             else if(FDesde == null && FHasta != null)
             {
-                Ampliado["DATE(ff) <= '" + ((DateTime)FHasta).ToString("yyyy-MM-dd") + "'"] = "";
+                filtro["DATE(ff) <= '" + ((DateTime)FHasta).ToString("yyyy-MM-dd") + "'"] = "";
             }
 
             if(omitidos != null)
             {
                 // Each omitted type gets its own key, so a type listed twice adds one condition.
                 foreach(Documento.TipoDocum docum in omitidos)
-                    Ampliado["idd <> " + (short)docum] = "";
+                    filtro["idd <> " + (short)docum] = "";
             }
 
             // Under key "ef" the value holds the whole condition instead of a value to compare
             // against.
             if (omitir_anulados)
-                Ampliado["ef"] = "ef IS NULL";
+                filtro["ef"] = "ef IS NULL";
 
             if(unicamente_autorizados)
-                Ampliado["sw.numero_total_de_transaccion"] = "> 0";
+                filtro["sw.numero_total_de_transaccion"] = "> 0";
 
             // Insertion order sets the sort: newest first, then by point of sale, then by number.
             Dictionary<String, String> orden = new Dictionary<string, string>();
@@ -95,35 +95,35 @@ namespace DeltaGestion.DAO
                 new Dictionary<string, string> { { "aid", "id" } }
             };
 
-            return DAODB.sQuery(DAODB.ArmarQuery(DAODB.TipoQuery.SinCategorias, tabla_documentos, campos_select, Ampliado, orden, new Point(), joins)).Tabla;
+            return DAODB.sQuery(DAODB.ArmarQuery(DAODB.TipoQuery.SinCategorias, tabla_documentos, campos_select, filtro, orden, new Point(), joins)).Tabla;
         }
 
         public static DataTable CargarPorIDs(List<int> ids_documentos)
         {
-            Dictionary<string, string> ampliado = new Dictionary<string, string>();
-            ampliado["swf.id_empresa"] = Configuracion.Parametros.Id_empresa.ToString();
+            Dictionary<string, string> filtro = new Dictionary<string, string>();
+            filtro["swf.id_empresa"] = Configuracion.Parametros.Id_empresa.ToString();
             
             if(ids_documentos != null)
             {
                 int length = ids_documentos.Count;
                 int contador = 0;
-                string tabla = "(";
+                string condicion_ids = "(";
                 foreach (int id in ids_documentos)
                 {
                     // " OR" goes only between terms. For ids 5 and 7 this yields "(
                     // documentos.id_documento = 5 OR documentos.id_documento = 7)".
                     contador++;
-                    tabla += " " + tabla_documentos + ".id_documento = " + id;
+                    condicion_ids += " " + tabla_documentos + ".id_documento = " + id;
 
                     if (contador < length)
-                        tabla += " OR";
+                        condicion_ids += " OR";
                 }
 
-                tabla += ")";
+                condicion_ids += ")";
 
                 // The parenthesised OR group is added as one condition, so it combines with the
                 // company filter as a single unit.
-                ampliado[tabla] = "";
+                filtro[condicion_ids] = "";
             }
 
             Dictionary<string, List<Dictionary<string, string>>> joins = new Dictionary<string, List<Dictionary<string, string>>>();
@@ -133,7 +133,7 @@ namespace DeltaGestion.DAO
                 new Dictionary<string, string> { { "entid", "id" } }
             };
 
-            return DAODB.sQuery(DAODB.ArmarQuery(DAODB.TipoQuery.SinCategorias, tabla_documentos, campos_select, ampliado, campos_order_by_general, new Point(), joins)).Tabla;
+            return DAODB.sQuery(DAODB.ArmarQuery(DAODB.TipoQuery.SinCategorias, tabla_documentos, campos_select, filtro, campos_order_by_general, new Point(), joins)).Tabla;
         }
     }
 }

@@ -53,7 +53,7 @@ namespace DeltaGestion.DAO
             valoresCampo = Pares.GetNewDictionary();
             // Every query on the documents table is scoped to the company set in
             // Configuracion.Parametros, so results never mix companies.
-            valoresCampo.Add(Pares.CampoONombreParametro, Configuracion.Parametros.Id_empresa.ToString());
+            valoresCampo.Add(Pares.CampoEmpresa, Configuracion.Parametros.Id_empresa.ToString());
             valoresCampo.Add("entidad_cuit", entidad_cuit.ToString());
 
             // Newest documents first.
@@ -74,7 +74,7 @@ namespace DeltaGestion.DAO
             Dictionary<string, string> valoresCampo, valoresOrdenar;
 
             valoresCampo = Pares.GetNewDictionary();
-            valoresCampo.Add(Pares.CampoONombreParametro, Configuracion.Parametros.Id_empresa.ToString());
+            valoresCampo.Add(Pares.CampoEmpresa, Configuracion.Parametros.Id_empresa.ToString());
             valoresCampo.Add("id_documento_padre", id_documento_padre.ToString());
 
             valoresOrdenar = new Dictionary<string, string>() { { "fecha", "d" } };
@@ -139,7 +139,7 @@ namespace DeltaGestion.DAO
             Dictionary<string, string> valoresCampo, valoresOrdenar;
 
             valoresCampo = Pares.GetNewDictionary();
-            valoresCampo.Add(Pares.CampoONombreParametro, Configuracion.Parametros.Id_empresa.ToString());
+            valoresCampo.Add(Pares.CampoEmpresa, Configuracion.Parametros.Id_empresa.ToString());
             valoresCampo.Add("id_punto_venta", id_punto_venta.ToString());
             // Only authorized documents. The respaldo OR filter below narrows these further.
             valoresCampo.Add("estado_doc", Estado.AUTORIZADO);
@@ -154,17 +154,17 @@ namespace DeltaGestion.DAO
             // estado_respaldo must match 0 or 3, so it goes in valoresConOR. A Dictionary cannot
             // hold the same key twice, so both values could not sit in valoresCampo.
             Dictionary<string, List<Dictionary<string, string>>> conOR = OR.GetNewDictionary();
-            List<Dictionary<string, string>> conORHijo = OR.GetNewList();
-            Dictionary<string, string> conORCampso = Pares.GetNewDictionary();
-            Dictionary<string, string> conORCampso2 = Pares.GetNewDictionary();
+            List<Dictionary<string, string>> estadosRespaldo = OR.GetNewList();
+            Dictionary<string, string> sinAccion = Pares.GetNewDictionary();
+            Dictionary<string, string> respaldadoOK = Pares.GetNewDictionary();
 
-            conORCampso.Add("estado_respaldo", "0");
-            conORCampso2.Add("estado_respaldo", "3");
+            sinAccion.Add("estado_respaldo", "0");
+            respaldadoOK.Add("estado_respaldo", "3");
             // Each single-pair dictionary in this list is one alternative value for the field
             // named by the outer key.
-            conORHijo.Add(conORCampso);
-            conORHijo.Add(conORCampso2);
-            conOR.Add("estado_respaldo", conORHijo);
+            estadosRespaldo.Add(sinAccion);
+            estadosRespaldo.Add(respaldadoOK);
+            conOR.Add("estado_respaldo", estadosRespaldo);
 
             return DAODB.sQuery(
                 DAODB.ArmarQuery(DAODB.TipoQuery.Select, DocumentoDAO.tabla_documentos,
@@ -187,7 +187,7 @@ namespace DeltaGestion.DAO
             Dictionary<string, string> valoresCampo, valoresOrdenar;
 
             valoresCampo = Pares.GetNewDictionary();
-            valoresCampo.Add(Pares.CampoONombreParametro, Configuracion.Parametros.Id_empresa.ToString());
+            valoresCampo.Add(Pares.CampoEmpresa, Configuracion.Parametros.Id_empresa.ToString());
             valoresCampo.Add("id_punto_venta", id_punto_venta.ToString());
             valoresCampo.Add("estado_doc", Estado.AUTORIZADO);
             // The enum is stored as its numeric value, so the filter is the integer as text, not
@@ -225,7 +225,7 @@ namespace DeltaGestion.DAO
             Dictionary<string, string> valoresCampo, valoresOrdenar;
 
             valoresCampo = Pares.GetNewDictionary();
-            valoresCampo.Add(Pares.CampoONombreParametro, Configuracion.Parametros.Id_empresa.ToString());
+            valoresCampo.Add(Pares.CampoEmpresa, Configuracion.Parametros.Id_empresa.ToString());
             valoresCampo.Add("estado_respaldo", ((Int32)estado).ToString());
 
             valoresOrdenar = new Dictionary<string, string>()

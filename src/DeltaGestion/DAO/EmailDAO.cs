@@ -15,18 +15,18 @@ namespace DeltaGestion.DAO
         static EmailDAO()
         {
             tabla_defecto = ConstantesGestion.nombreTablaEmail;
-            Dictionary<string, string> temp = new Dictionary<string, string>();
+            Dictionary<string, string> campos = new Dictionary<string, string>();
             // Selected under the names EmailNegocio.CompletarDatosEmail reads.
-            temp.Add("CodEmail", "");
-            temp.Add("CodDocumento", "");
-            temp.Add("EmailDestino", "");
-            temp.Add("Email_Asunto", "");
-            temp.Add("Email_Mensaje", "");
-            temp.Add("Email_RutaAdjunto", "");
-            temp.Add("Email_EnviaDestinoEntidad", "");
-            temp.Add("Email_Estado", "");
+            campos.Add("CodEmail", "");
+            campos.Add("CodDocumento", "");
+            campos.Add("EmailDestino", "");
+            campos.Add("Email_Asunto", "");
+            campos.Add("Email_Mensaje", "");
+            campos.Add("Email_RutaAdjunto", "");
+            campos.Add("Email_EnviaDestinoEntidad", "");
+            campos.Add("Email_Estado", "");
 
-            campos_select = (Dictionary<string, string>)temp;
+            campos_select = campos;
         }
 
         ///<summary>Asume que los id son válidos, NO chequea aca </summary>

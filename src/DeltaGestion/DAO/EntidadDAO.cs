@@ -63,12 +63,12 @@ namespace DeltaGestion.DAO
 
         private static Dictionary<string, string> campos_update_insert(Entidad entidad)
         {
-            // Armamos el codigo de barras que hay que guardar en BD.
-            string cod_barras = string.Empty;
+            // Armamos el CUIT que hay que guardar en BD.
+            string s_cuit = string.Empty;
             if (entidad.Cuit > 0)
             {
                 long cuit = entidad.Cuit;
-                cod_barras = Gestion.Utiles.CodigoBarrasEAN128fnc1(ref cuit);
+                s_cuit = Gestion.Utiles.CuitToNString(ref cuit);
             }
 
             string id_prov = string.Empty;
@@ -160,7 +160,7 @@ namespace DeltaGestion.DAO
             Dictionary<string, string> campos_u_i = new Dictionary<string, string>();
             campos_u_i.Add("Id_empresa", Gestion.Conversiones.Numero.ToNString(ref id_empresa));
             campos_u_i.Add("Codigo", entidad.Codigo);
-            campos_u_i.Add("Cuit", cod_barras);
+            campos_u_i.Add("Cuit", s_cuit);
             campos_u_i.Add("Tipo_inscripcion", Gestion.Conversiones.Numero.ToNString(ref tipo_inscripcion));
             campos_u_i.Add("Rsocial", entidad.Rsocial);
             campos_u_i.Add("Fantasia", entidad.Fantasia);
@@ -196,7 +196,7 @@ namespace DeltaGestion.DAO
             campos_u_i.Add("Excluir_listado_deuda_pendiente", elpd);
             campos_u_i.Add("Factor_cambio", Gestion.Conversiones.Numero.ToNString(ref factor_cambio, "n", Gestion.Utiles.Formatos_numericos_DB));
             campos_u_i.Add("eliminado", string.Empty);
-            campos_u_i.Add("Fecha_ultima_modificacion = NOW()", Gestion.Utiles.NO_ENCONTRADO);
+            campos_u_i.Add("Fecha_ultima_modificacion = NOW()", Gestion.Utiles.INSERTAR_VALORES);
 
             return campos_u_i;
         }
@@ -223,7 +223,7 @@ namespace DeltaGestion.DAO
             {
                 {"Id_empresa", Gestion.Conversiones.Numero.ToNString(ref id_empresa)}
             };
-            filtros.Add(Entidad_saldos_por_periodoDAO.Campos.Id.Nombre(), Gestion.Utiles.NO_ENCONTRADO);
+            filtros.Add(Entidad_saldos_por_periodoDAO.Campos.Id.Nombre(), Gestion.Utiles.INSERTAR_VALORES);
             orderBys.Add("Id", "ASC");
             DAODB db = DAODB.sQuery(DAODB.ArmarQuery(
                 DAODB.TipoQuery.INNER,
@@ -269,7 +269,7 @@ namespace DeltaGestion.DAO
             {
                 {"Id_empresa", Gestion.Conversiones.Numero.ToNString(ref id_empresa)}
             };
-            filtros.Add("Cuit", Gestion.Utiles.CodigoBarrasEAN128fnc1(ref cuit));
+            filtros.Add("Cuit", Gestion.Utiles.CuitToNString(ref cuit));
             DAODB db = DAODB.sQuery(DAODB.ArmarQuery(
                 DAODB.TipoQuery.SELECT, tabla_defecto, campos_select, filtros));
             return db.Tabla;
@@ -295,7 +295,7 @@ namespace DeltaGestion.DAO
             {
                 {"Id_empresa", Gestion.Conversiones.Numero.ToNString(ref id_empresa)}
             };
-            filtros.Add("Id > " + Gestion.Conversiones.Numero.ToNString(ref id), Gestion.Utiles.NO_ENCONTRADO);
+            filtros.Add("Id > " + Gestion.Conversiones.Numero.ToNString(ref id), Gestion.Utiles.INSERTAR_VALORES);
             Dictionary<string, string> orderBys = new Dictionary<string, string>();
             orderBys.Add("Id", "ASC");
             Point limit = new Point();
@@ -313,7 +313,7 @@ namespace DeltaGestion.DAO
             {
                 {"Id_empresa", Gestion.Conversiones.Numero.ToNString(ref id_empresa)}
             };
-            filtros.Add("Id < " + Gestion.Conversiones.Numero.ToNString(ref id), Gestion.Utiles.NO_ENCONTRADO);
+            filtros.Add("Id < " + Gestion.Conversiones.Numero.ToNString(ref id), Gestion.Utiles.INSERTAR_VALORES);
             Dictionary<string, string> orderBys = new Dictionary<string, string>();
             orderBys.Add("Id", "DESC");
             Point limit = new Point();
@@ -351,11 +351,11 @@ namespace DeltaGestion.DAO
             filtros.Add("Activo", "1");
             if (string.IsNullOrEmpty(fecha_menor_a))
             {
-                filtros.Add("Eliminado = '0'", Gestion.Utiles.NO_ENCONTRADO);
+                filtros.Add("Eliminado = '0'", Gestion.Utiles.INSERTAR_VALORES);
             }
             else
             {
-                filtros.Add("(Eliminado = '0' OR Fecha_ultima_sinc_API < '" + EscaparTexto(fecha_menor_a) + "')", Gestion.Utiles.NO_ENCONTRADO);
+                filtros.Add("(Eliminado = '0' OR Fecha_ultima_sinc_API < '" + EscaparTexto(fecha_menor_a) + "')", Gestion.Utiles.INSERTAR_VALORES);
             }
 
             Dictionary<string, string> orderBys = new Dictionary<string, string>();
@@ -372,7 +372,7 @@ namespace DeltaGestion.DAO
             {
                 {"Id_empresa", Gestion.Conversiones.Numero.ToNString(ref id_empresa)}
             };
-            filtros.Add("Rsocial like '" + EscaparTexto(rsocial) + "%'", Gestion.Utiles.NO_ENCONTRADO);
+            filtros.Add("Rsocial like '" + EscaparTexto(rsocial) + "%'", Gestion.Utiles.INSERTAR_VALORES);
             DAODB db = DAODB.sQuery(DAODB.ArmarQuery(
                 DAODB.TipoQuery.SELECT, tabla_defecto, campos_select, filtros));
             return db.Tabla;
@@ -406,11 +406,11 @@ namespace DeltaGestion.DAO
             Dictionary<string, string> filtros = new Dictionary<string, string>()
             {
                 {"Id_empresa", Gestion.Conversiones.Numero.ToNString(ref id_empresa)},
-                {" " + tabla_defecto + ".Saldo IS NOT NULL AND " + tabla_defecto + ".Saldo > " + Gestion.Conversiones.Numero.ToNString(ref saldo, "n", Gestion.Utiles.Formatos_numericos_DB), Gestion.Utiles.NO_ENCONTRADO}
+                {" " + tabla_defecto + ".Saldo IS NOT NULL AND " + tabla_defecto + ".Saldo > " + Gestion.Conversiones.Numero.ToNString(ref saldo, "n", Gestion.Utiles.Formatos_numericos_DB), Gestion.Utiles.INSERTAR_VALORES}
             };
             if (excluir_excluidos_por_abm)
             {
-                filtros.Add("Excluir_listado_deuda_pendiente = '0'", Gestion.Utiles.NO_ENCONTRADO);
+                filtros.Add("Excluir_listado_deuda_pendiente = '0'", Gestion.Utiles.INSERTAR_VALORES);
             }
             if (!string.IsNullOrEmpty(id_representante))
             {
@@ -425,7 +425,7 @@ namespace DeltaGestion.DAO
             }
             if (!string.IsNullOrEmpty(codigo_comienza))
             {
-                filtros.Add(" " + tabla_defecto + ".Codigo like '" + EscaparTexto(codigo_comienza) + "%'", Gestion.Utiles.NO_ENCONTRADO);
+                filtros.Add(" " + tabla_defecto + ".Codigo like '" + EscaparTexto(codigo_comienza) + "%'", Gestion.Utiles.INSERTAR_VALORES);
             }
             DAODB db = DAODB.sQuery(DAODB.ArmarQuery(DAODB.TipoQuery.SELECT, tabla_defecto, campos_select, filtros, null, new Point(), joins));
             return db.Tabla;
@@ -439,7 +439,7 @@ namespace DeltaGestion.DAO
                 {"Id_empresa", Gestion.Conversiones.Numero.ToNString(ref id_empresa)}
             };
             filtros.Add("Saldo <> " + Gestion.Conversiones.Numero.ToNString(ref saldo, "n", Gestion.Utiles.Formatos_numericos_DB),
-                Gestion.Utiles.NO_ENCONTRADO);
+                Gestion.Utiles.INSERTAR_VALORES);
             DAODB db = DAODB.sQuery(DAODB.ArmarQuery(
                 DAODB.TipoQuery.SELECT, tabla_defecto, campos_select, filtros));
             return db.Tabla;
@@ -468,7 +468,7 @@ namespace DeltaGestion.DAO
 
             DAODB db = DAODB.sQuery(DAODB.ArmarQuery(
                 DAODB.TipoQuery.INSERT, tabla_defecto, campos_u_i, null));
-            return Gestion.Conversiones.Numero.ToN(db.Registro(Gestion.Indice.A, Gestion.Indice.A));
+            return Gestion.Conversiones.Numero.ToN(db.Registro(Gestion.Indice.Primero, Gestion.Indice.Primero));
         }
 
         public static void Actualizar(Entidad entidad)
@@ -486,7 +486,7 @@ namespace DeltaGestion.DAO
 
         public static void ActualizarUltimaSincAPI(Entidad entidad)
         {
-            if (entidad == null || entidad.Id < Gestion.Indice.A)
+            if (entidad == null || entidad.Id < Gestion.Indice.Primero)
             {
                 return;
             }
@@ -509,7 +509,7 @@ namespace DeltaGestion.DAO
 
         public static void ActualizarUltimaSincAPI(List<Entidad> entidades, DateTime Ultima_sinc_API)
         {
-            if (entidades == null || entidades.Count() < Gestion.Indice.A)
+            if (entidades == null || entidades.Count() < Gestion.Indice.Primero)
             {
                 return;
             }

@@ -35,21 +35,19 @@ namespace DeltaGestion.DAO
             campos_update.Add("descripcion", fotografia_articulo.Descripcion);
             campos_update.Add("checksum", fotografia_articulo.Checksum);
 
-            Dictionary<String, String> campos_update_insert = campos_update;
-
             // Sólo se modifica si viene con una asignación
             if (id_articulo > -1)
-                campos_update_insert.Add("id_articulo", id_articulo.ToString());
+                campos_update.Add("id_articulo", id_articulo.ToString());
 
             // Si se quiere insertar/actualizar una fotografía vacía, no se establece el valor del campo "fotografia" 
             // dentro del diccionario
             //
             if (fotografia_articulo.Fotografia != null)
             {
-                campos_update_insert.Add("fotografia = 0x" + Utils.ByteArray2HexString(fotografia_articulo.Fotografia), ParametrosDB.InsertarValores);
+                campos_update.Add("fotografia = 0x" + Utils.ByteArray2HexString(fotografia_articulo.Fotografia), ParametrosDB.InsertarValores);
             }
 
-            return campos_update_insert;
+            return campos_update;
         }
         #endregion
 

@@ -11,7 +11,7 @@ namespace DeltaGestion.DAO
         internal static class Utiles
         {
             /// <summary>Valor de un campo o condicion que va tal cual en la consulta (la marca de DAODB.ArmarQuery).</summary>
-            public const string NO_ENCONTRADO = ParametrosDB.InsertarValores;
+            public const string INSERTAR_VALORES = ParametrosDB.InsertarValores;
 
             /// <summary>
             /// Punto decimal, sin separador de miles y con los decimales de la mayor escala de las columnas
@@ -26,17 +26,17 @@ namespace DeltaGestion.DAO
                 return formato;
             }
 
-            /// <summary>El CUIT como el numero de 11 cifras del codigo de barras (la columna Cuit es BIGINT).</summary>
-            public static string CodigoBarrasEAN128fnc1(ref long cuit)
+            /// <summary>El CUIT como numero de 11 cifras (la columna Cuit es BIGINT).</summary>
+            public static string CuitToNString(ref long cuit)
             {
                 return DAODB.ToSQLValue(ref cuit);
             }
         }
 
-        /// <summary>Primer indice: los Id y las cantidades empiezan en 1; tras un INSERT, DAODB.Registro(A, A) da el id generado.</summary>
+        /// <summary>Primer indice: los Id y las cantidades empiezan en 1; tras un INSERT, DAODB.Registro(Primero, Primero) da el id generado.</summary>
         internal static class Indice
         {
-            public const int A = 1;
+            public const int Primero = 1;
         }
 
         internal static class Conversiones

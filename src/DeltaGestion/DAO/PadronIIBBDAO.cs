@@ -103,12 +103,12 @@ namespace DeltaGestion.DAO
         /// <returns>idPadron</returns>
         public static int Insertar(RegistroPadron registro)
         {
-            DAODB.TipoQuery i = DAODB.TipoQuery.Insert;
-            string tabla_name = tabla_defecto;
+            DAODB.TipoQuery tipo_query = DAODB.TipoQuery.Insert;
+            string tabla = tabla_defecto;
             Dictionary<string, string> campos_db = campos_update_insert_registros(registro);
             Point limite_registros = new Point();
-            DAODB datosdb = DAODB.sQuery(DAODB.ArmarQuery(i, // Tipo de Query
-                tabla_name, // Tabla
+            DAODB datosdb = DAODB.sQuery(DAODB.ArmarQuery(tipo_query, // Tipo de Query
+                tabla, // Tabla
                 campos_db, // Diccionario de Campos y Valores para Update/Insert
                 null, // Diccionario de campos donde comparar el ID
                 null, // Orden de los resultados
@@ -134,7 +134,7 @@ namespace DeltaGestion.DAO
         /// <param name="registros">Lista de padrones</param>
         public static void InsertarRegistros(List<RegistroPadron> registros)
         {
-            string mysqlexe = "INSERT INTO Padron (";
+            string query = "INSERT INTO Padron (";
             // The column list is taken from the first row only, so an empty list throws here
             // before any SQL is built; all rows share the same columns.
             List<string> campos_testeados = campos_update_insert_registros(registros[0]).Keys.ToList();
@@ -143,13 +143,13 @@ namespace DeltaGestion.DAO
             foreach (string campo in campos_testeados)
             {
                 numero_de_registros += 1;
-                mysqlexe = mysqlexe + "`" + campo + "`";
+                query = query + "`" + campo + "`";
                 if (numero_de_registros < numero_de_registros_totales)
                 {
-                    mysqlexe += ",";
+                    query += ",";
                 }
             }
-            mysqlexe += ") VALUES ";
+            query += ") VALUES ";
             List<string> valores_registros = new List<string>();
             foreach (RegistroPadron registro in registros)
             {
@@ -172,15 +172,15 @@ namespace DeltaGestion.DAO
                     registro.Numero_grupo.ToString("0")));
             }
 
-            StringBuilder queryString = new StringBuilder(mysqlexe);
+            StringBuilder queryString = new StringBuilder(query);
             queryString.Append(string.Join(",", valores_registros));
             queryString.Append(";");
 
-            mysqlexe = queryString.ToString();
+            query = queryString.ToString();
 
             // The whole batch goes out as one statement, so its length grows with the number of
             // rows and the call either inserts all rows or fails as one statement.
-            DAODB.sQuery(mysqlexe, false, false, DAODB.TipoRetornoQuery.Columna, false, false);
+            DAODB.sQuery(query, false, false, DAODB.TipoRetornoQuery.Columna, false, false);
         }
 
         /// <summary>
@@ -194,15 +194,14 @@ namespace DeltaGestion.DAO
             // The update matches only on id, so a record whose Id was never loaded will not match
             // the intended row.
             campos_condicion.Add("id", registro.Id.ToString());
-            DAODB.TipoQuery i = DAODB.TipoQuery.Update;
-            string tabla_name = tabla_defecto;
+            DAODB.TipoQuery tipo_query = DAODB.TipoQuery.Update;
+            string tabla = tabla_defecto;
             Dictionary<string, string> campos_db = campos_update_insert_registros(registro);
-            Dictionary<string, string> campos_comparacion_case = campos_condicion;
             Point limite_registros = new Point();
-            DAODB.sQuery(DAODB.ArmarQuery(i, // Tipo de Query
-                tabla_name, // Tabla
+            DAODB.sQuery(DAODB.ArmarQuery(tipo_query, // Tipo de Query
+                tabla, // Tabla
                 campos_db, // Diccionario de Campos y Valores para Update/Insert
-                campos_comparacion_case, // Diccionario de campos donde comparar el ID
+                campos_condicion, // Diccionario de campos donde comparar el ID
                 null, // Orden de los resultados
                 limite_registros, // Limite de orden
                 null, // Campos a seleccionar
@@ -211,7 +210,7 @@ namespace DeltaGestion.DAO
                 false, // __SHOW DEBUG
                 string.Empty // Tipo de Where AND o igualdad
                 ), false, false, // No son resultados con variables
-                DAODB.TipoRetornoQuery.Indiviudual, // Retornar el numero de fila y el Contador
+                DAODB.TipoRetornoQuery.Individual, // Retornar el numero de fila y el Contador
                 false, // Retornar un DataTable
                 false // Retornar una lista de strings LDATA
                 );
@@ -243,7 +242,7 @@ namespace DeltaGestion.DAO
                 false, // __SHOW DEBUG
                 string.Empty // Tipo de Where AND o igualdad
                 ), false, false, // No son resultados con variables
-                DAODB.TipoRetornoQuery.Indiviudual, // Retornar el numero de fila y el Contador
+                DAODB.TipoRetornoQuery.Individual, // Retornar el numero de fila y el Contador
                 false, // Retornar un DataTable
                 false // Retornar una lista de strings LDATA
                 );
@@ -252,75 +251,75 @@ namespace DeltaGestion.DAO
 
         public static DataTable ObtenerAlicuota(string tipopadron, DateTime fecha, long cuit, Provincia provincia = null)
         {
-            Dictionary<string, string> dic = new Dictionary<string, string>();
-            dic.Add("cuit", cuit.ToString());
-            dic.Add("tipo_padron", tipopadron);
+            Dictionary<string, string> filtro = new Dictionary<string, string>();
+            filtro.Add("cuit", cuit.ToString());
+            filtro.Add("tipo_padron", tipopadron);
             // The whole comparison is used as the key with an empty value, so DAODB.ArmarQuery has
             // to treat the key as a ready-made condition. Together with the next line this selects
             // rows whose validity range includes the date, with both ends inclusive.
-            dic.Add(string.Concat("vigencia_desde <= '", Utils.DateTime2MySQL(fecha, false), "'"), "");
-            dic.Add(string.Concat("vigencia_hasta >= '", Utils.DateTime2MySQL(fecha, false), "'"), "");
+            filtro.Add(string.Concat("vigencia_desde <= '", Utils.DateTime2MySQL(fecha, false), "'"), "");
+            filtro.Add(string.Concat("vigencia_hasta >= '", Utils.DateTime2MySQL(fecha, false), "'"), "");
             // A null province, or one with Id 0 or less, leaves out the province filter, so
             // matches from every province are returned.
             if (provincia != null)
             {
                 if (provincia.Id > 0)
                 {
-                    dic.Add("id_provincia", provincia.Id.ToString());
+                    filtro.Add("id_provincia", provincia.Id.ToString());
                 }
             }
             return DAODB.sQuery(DAODB.ArmarQuery(DAODB.TipoQuery.Select,
-                tabla_defecto, campos_select_registros, dic, null, new Point(), null, null,
+                tabla_defecto, campos_select_registros, filtro, null, new Point(), null, null,
                 false, false, string.Empty),
                 false, false, DAODB.TipoRetornoQuery.Tabla).Tabla;
         }
         public static DataTable PadronVigenteFecha(string tipopadron, DateTime fecha, Provincia provincia)
         {
-            Dictionary<string, string> dic = new Dictionary<string, string>();
+            Dictionary<string, string> filtro = new Dictionary<string, string>();
             // provincia must not be null here; unlike ObtenerAlicuota there is no guard.
-            dic.Add("id_provincia", provincia.Id.ToString());
-            dic.Add("tipo_padron", tipopadron);
+            filtro.Add("id_provincia", provincia.Id.ToString());
+            filtro.Add("tipo_padron", tipopadron);
             // This is an exact match on the start date, not a range, so it only finds the registry
             // that begins on that same date; at most one row comes back.
-            dic.Add("vigencia_desde", Utils.DateTime2MySQL(fecha, false));
+            filtro.Add("vigencia_desde", Utils.DateTime2MySQL(fecha, false));
             Point limitereg = new Point();
             limitereg.X = 0;
             limitereg.Y = 1;
             return DAODB.sQuery(DAODB.ArmarQuery(DAODB.TipoQuery.Select,
-                tabla_defecto, campos_select_registros, dic, null, limitereg, null, null,
+                tabla_defecto, campos_select_registros, filtro, null, limitereg, null, null,
                 false, false, string.Empty),
                 false, false, DAODB.TipoRetornoQuery.Tabla).Tabla;
         }
         public static DataTable PadronMasReciente(string tipopadron, Provincia provincia)
         {
-            Dictionary<string, string> dic = new Dictionary<string, string>();
-            Dictionary<string, string> condicional = new Dictionary<string, string>();
-            dic.Add("id_provincia", provincia.Id.ToString());
-            dic.Add("tipo_padron", tipopadron);
+            Dictionary<string, string> filtro = new Dictionary<string, string>();
+            Dictionary<string, string> orden = new Dictionary<string, string>();
+            filtro.Add("id_provincia", provincia.Id.ToString());
+            filtro.Add("tipo_padron", tipopadron);
             // Sorting by vigencia_hasta in descending order with a limit of 1 returns the registry
             // whose validity ends latest.
-            condicional.Add("vigencia_hasta", "DESC");
+            orden.Add("vigencia_hasta", "DESC");
             Point limitereg = new Point();
             limitereg.X = 0;
             limitereg.Y = 1;
             return DAODB.sQuery(DAODB.ArmarQuery(DAODB.TipoQuery.Select,
-                tabla_defecto, campos_select_registros, dic, condicional, limitereg, null, null,
+                tabla_defecto, campos_select_registros, filtro, orden, limitereg, null, null,
                 false, false, string.Empty),
                 false, false, DAODB.TipoRetornoQuery.Tabla).Tabla;
         }
         public static DataTable PadronMasViejo(string tipopadron, Provincia provincia)
         {
-            Dictionary<string, string> dic = new Dictionary<string, string>();
-            Dictionary<string, string> condicional = new Dictionary<string, string>();
-            dic.Add("id_provincia", provincia.Id.ToString());
-            dic.Add("tipo_padron", tipopadron);
+            Dictionary<string, string> filtro = new Dictionary<string, string>();
+            Dictionary<string, string> orden = new Dictionary<string, string>();
+            filtro.Add("id_provincia", provincia.Id.ToString());
+            filtro.Add("tipo_padron", tipopadron);
             // Ascending order with a limit of 1 returns the registry whose validity ends earliest.
-            condicional.Add("vigencia_hasta", "ASC");
+            orden.Add("vigencia_hasta", "ASC");
             Point limitereg = new Point();
             limitereg.X = 0;
             limitereg.Y = 1;
             return DAODB.sQuery(DAODB.ArmarQuery(DAODB.TipoQuery.Select,
-                tabla_defecto, campos_select_registros, dic, condicional, limitereg, null, null,
+                tabla_defecto, campos_select_registros, filtro, orden, limitereg, null, null,
                 false, false, string.Empty),
                 false, false, DAODB.TipoRetornoQuery.Tabla).Tabla;
         }
@@ -329,12 +328,12 @@ namespace DeltaGestion.DAO
         {
             // tipopadron is escaped and quoted, while the province id is numeric and goes in
             // unquoted.
-            string[] _param = new string[] {
+            string[] partes = new string[] {
                 "SELECT COUNT(*) CANTIDAD FROM ", tabla_defecto,// SELECT COUNT(*) CANTIDAD FROM tabla_defecto
                 " WHERE tipo_padron = '", Escapar(tipopadron),// WHERE tipo_padron = tipopadron
                 "' AND id_provincia = ", provincia.Id.ToString() // AND id_provincia = id_provincia
             };
-            return DAODB.sQuery(string.Concat(_param), false, false, DAODB.TipoRetornoQuery.Tabla).Tabla;
+            return DAODB.sQuery(string.Concat(partes), false, false, DAODB.TipoRetornoQuery.Tabla).Tabla;
         }
 
 
@@ -342,38 +341,38 @@ namespace DeltaGestion.DAO
         {
             // Existing rows are matched on publication date, province and registry type, and the
             // taxpayer is not part of the match.
-            string[] _param = new string[] {
+            string[] partes = new string[] {
                 "SELECT * FROM Padron WHERE fecha_publicacion = '", Utils.DateTime2MySQL(registro.Fecha_publicacion, false),
                 "' AND id_provincia = ", registro.Id_provincia.ToString(),
                 " AND tipo_padron = '", Escapar(registro.Tipo_padron),
                 "'"
             };
-            return DAODB.sQuery(string.Concat(_param), false, false, DAODB.TipoRetornoQuery.Tabla).Tabla;
+            return DAODB.sQuery(string.Concat(partes), false, false, DAODB.TipoRetornoQuery.Tabla).Tabla;
         }
 
         public static DataTable ExisteRegistroPadron(RegistroPadron registro)
         {
             // The same key as RegistrosPadronExistente, but it returns only the count in the
             // CANTIDAD column.
-            string[] _param = new string[] {
+            string[] partes = new string[] {
                 "SELECT COUNT(*) CANTIDAD FROM Padron WHERE fecha_publicacion = '", Utils.DateTime2MySQL(registro.Fecha_publicacion, false),
                 "' AND id_provincia = ", registro.Id_provincia.ToString(),
                 " AND tipo_padron = '", Escapar(registro.Tipo_padron),
                 "'"
             };
-            return DAODB.sQuery(string.Concat(_param), false, false, DAODB.TipoRetornoQuery.Tabla).Tabla;
+            return DAODB.sQuery(string.Concat(partes), false, false, DAODB.TipoRetornoQuery.Tabla).Tabla;
         }
 
 
         public static DataTable CargarPorCoincidenciaPadronProvinciaCUIT(RegistroPadron registro)
         {
             // No date filter is applied, so every validity period for that taxpayer is returned.
-            Dictionary<string, string> dic = new Dictionary<string, string>();
-            dic.Add("id_provincia", registro.Id_provincia.ToString());
-            dic.Add("tipo_padron", registro.Tipo_padron);
-            dic.Add("cuit", registro.Cuit.ToString());
+            Dictionary<string, string> filtro = new Dictionary<string, string>();
+            filtro.Add("id_provincia", registro.Id_provincia.ToString());
+            filtro.Add("tipo_padron", registro.Tipo_padron);
+            filtro.Add("cuit", registro.Cuit.ToString());
             return DAODB.sQuery(DAODB.ArmarQuery(DAODB.TipoQuery.Select,
-                tabla_defecto, campos_select_registros, dic, null, new Point(), null, null,
+                tabla_defecto, campos_select_registros, filtro, null, new Point(), null, null,
                 false, false, string.Empty),
                 false, false, DAODB.TipoRetornoQuery.Tabla).Tabla;
         }

@@ -298,82 +298,82 @@ namespace DeltaGestion.DAO
             }
             // Dictionary.Add throws ArgumentException on a repeated key, so each column may appear
             // only once in this map.
-            Dictionary<string, string> dictionary = new Dictionary<string, string>();
-            dictionary.Add("parametros_empresa.cuit", parametros.Cuit.ToString());
-            dictionary.Add("parametros_empresa.inscripcion", parametros.Inscripcion.ToString());
+            Dictionary<string, string> campos = new Dictionary<string, string>();
+            campos.Add("parametros_empresa.cuit", parametros.Cuit.ToString());
+            campos.Add("parametros_empresa.inscripcion", parametros.Inscripcion.ToString());
             // String properties are passed as they are, so a null property puts a null value in
             // the map.
-            dictionary.Add("parametros_empresa.rsocial", parametros.Rsocial);
-            dictionary.Add("parametros_empresa.inicio_actividades", inicioActividades);
-            dictionary.Add("parametros_empresa.ingresos_brutos", parametros.Ingresos_brutos);
-            dictionary.Add("parametros_empresa.fantasia", parametros.Fantasia);
-            dictionary.Add("parametros_empresa.domicilio", parametros.Domicilio);
-            dictionary.Add("parametros_empresa.localidad", parametros.Localidad);
-            dictionary.Add("parametros_empresa.provincia", parametros.Provincia);
-            dictionary.Add("parametros_empresa.pais", parametros.Pais.ToString());
-            dictionary.Add("parametros_empresa.decimales_n", parametros.Decimales_n.ToString());
-            dictionary.Add("parametros_empresa.decimales_p", parametros.Decimales_p.ToString());
-            dictionary.Add("parametros_empresa.presupuesto_dias", parametros.Presupuesto_dias.ToString());
-            dictionary.Add("parametros_empresa.id_pventa_defecto", parametros.Id_pventa_defecto.ToString());
-            dictionary.Add("parametros_empresa.ultimo_respaldo_automatico", ultimoRespaldoAutomatico);
-            dictionary.Add("parametros_empresa.ultimo_respaldo_manual", ultimoRespaldoManual);
-            dictionary.Add("parametros_empresa.ultima_fecha_correlatividad", ultimaFechaCorrelatividad);
-            dictionary.Add("parametros_empresa.reescribir_mysql_dump", reescribirDump.ToString());
-            dictionary.Add("parametros_empresa.no_confirmar_recibo_automatico", noConfirmarRecibo.ToString());
-            dictionary.Add("parametros_empresa.no_seleccionar_cond_venta_presupuesto", noSeleccionarCondVentaPresupuesto.ToString());
-            dictionary.Add("parametros_empresa.no_seleccionar_cond_venta_factura", noSeleccionarCondVentaFactura.ToString());
-            dictionary.Add("parametros_empresa.ultima_fecha_sistema", ultimaFechaSistema);
-            dictionary.Add("parametros_empresa.pais_ean", parametros.Pais_ean.ToString());
-            dictionary.Add("parametros_empresa.prefijo_ean", parametros.Prefijo_ean.ToString());
-            dictionary.Add("parametros_empresa.presupuesto_reserva_stock", presupuestoReservaStock.ToString());
-            dictionary.Add("parametros_empresa.presup_imprime_reserv_stock", presupImprimeReservaStock.ToString());
-            dictionary.Add("parametros_empresa.presup_imprime_codigo_cliente", presupImprimeCodigoCliente.ToString());
-            dictionary.Add("parametros_empresa.presup_imprime_telefono_cliente", presupImprimeTelefonoCliente.ToString());
-            dictionary.Add("parametros_empresa.presup_imprime_unidades", presupImprimeUnidades.ToString());
-            dictionary.Add("parametros_empresa.presupuestos_imprimir_vencimiento", parametros.PresupuestosImprimirVencimiento ? "1" : "0");
-            dictionary.Add("parametros_empresa.imprimir_duplicado_pr", imprimirDuplicado.ToString());
-            dictionary.Add("parametros_empresa.imprimir_triplicado_pr", imprimirTriplicado.ToString());
-            dictionary.Add("parametros_empresa.imprimir_cuadruplicado_pr", imprimirCuadruplicado.ToString());
-            dictionary.Add("parametros_empresa.presup_imprime_duplicado_mitad_A4", presupDuplicadoMitadA4.ToString());
-            dictionary.Add("parametros_empresa.factura_imprime_codigo_cliente", facturaImprimeCodigoCliente.ToString());
-            dictionary.Add("parametros_empresa.factura_imprime_telefono_cliente", facturaImprimeTelefonoCliente.ToString());
-            dictionary.Add("parametros_empresa.factura_imprime_unidades", facturaImprimeUnidades.ToString());
-            dictionary.Add("parametros_empresa.remito_imprime_codigo_cliente", remitoImprimeCodigoCliente.ToString());
-            dictionary.Add("parametros_empresa.remito_imprime_telefono_cliente", remitoImprimeTelefonoCliente.ToString());
-            dictionary.Add("parametros_empresa.remito_elimina_pr_imputado", remitoEliminaPR.ToString());
-            dictionary.Add("parametros_empresa.documentos_imprimir_marca", documentosImprimirMarca.ToString());
-            dictionary.Add("parametros_empresa.factura_imprimir_medio_pago", facturaImprimirMedioPago.ToString());
-            dictionary.Add("parametros_empresa.documentos_imprimir_descuento_gral", documentosImprimirDescuento.ToString());
-            dictionary.Add("parametros_empresa.rg_5003", rg5003.ToString());
-            dictionary.Add("parametros_empresa.rg_5614", rg5614.ToString());
-            dictionary.Add("parametros_empresa.verificar_domicilio_cuit", verificarDomicilio.ToString());
-            dictionary.Add("parametros_empresa.libro_iva_por_totales", libroIvaPorTotales.ToString());
-            dictionary.Add("parametros_empresa.nombre_lista_maestra", parametros.Nombre_lista_maestra);
-            dictionary.Add("parametros_empresa.facturacion_recurrentes_automatica", facturacionRecurrentes.ToString());
-            dictionary.Add("parametros_empresa.PRNCopia1_Titulo", parametros.PRNCopia1_Titulo);
-            dictionary.Add("parametros_empresa.PRNCopia2_Titulo", parametros.PRNCopia2_Titulo);
-            dictionary.Add("parametros_empresa.PRNCopia3_Titulo", parametros.PRNCopia3_Titulo);
-            dictionary.Add("parametros_empresa.PRNCopia4_Titulo", parametros.PRNCopia4_Titulo);
-            dictionary.Add("parametros_empresa.percibe_iva", percibeIva.ToString());
-            dictionary.Add("parametros_empresa.uif_validar_monto", uifValidarMonto.ToString());
-            dictionary.Add("parametros_empresa.uif_monto", parametros.Uif_monto.ToString(CultureInfo.InvariantCulture));
-            dictionary.Add("parametros_empresa.uif_cant_ventas", parametros.Uif_cant_ventas.ToString(CultureInfo.InvariantCulture));
-            dictionary.Add("parametros_empresa.uif_cant_dias", parametros.Uif_cant_dias.ToString(CultureInfo.InvariantCulture));
-            dictionary.Add("parametros_empresa.template_email_factura", parametros.Template_email_factura);
-            dictionary.Add("parametros_empresa.template_email_factura_servicio", parametros.Template_email_factura_servicio);
-            dictionary.Add("parametros_empresa.template_email_notacredito", parametros.Template_email_notacredito);
-            dictionary.Add("parametros_empresa.template_email_recibo", parametros.Template_email_recibo);
-            dictionary.Add("parametros_empresa.no_recuperar_documentos_electronicos_faltantes", noRecuperarDocumentos.ToString());
+            campos.Add("parametros_empresa.rsocial", parametros.Rsocial);
+            campos.Add("parametros_empresa.inicio_actividades", inicioActividades);
+            campos.Add("parametros_empresa.ingresos_brutos", parametros.Ingresos_brutos);
+            campos.Add("parametros_empresa.fantasia", parametros.Fantasia);
+            campos.Add("parametros_empresa.domicilio", parametros.Domicilio);
+            campos.Add("parametros_empresa.localidad", parametros.Localidad);
+            campos.Add("parametros_empresa.provincia", parametros.Provincia);
+            campos.Add("parametros_empresa.pais", parametros.Pais.ToString());
+            campos.Add("parametros_empresa.decimales_n", parametros.Decimales_n.ToString());
+            campos.Add("parametros_empresa.decimales_p", parametros.Decimales_p.ToString());
+            campos.Add("parametros_empresa.presupuesto_dias", parametros.Presupuesto_dias.ToString());
+            campos.Add("parametros_empresa.id_pventa_defecto", parametros.Id_pventa_defecto.ToString());
+            campos.Add("parametros_empresa.ultimo_respaldo_automatico", ultimoRespaldoAutomatico);
+            campos.Add("parametros_empresa.ultimo_respaldo_manual", ultimoRespaldoManual);
+            campos.Add("parametros_empresa.ultima_fecha_correlatividad", ultimaFechaCorrelatividad);
+            campos.Add("parametros_empresa.reescribir_mysql_dump", reescribirDump.ToString());
+            campos.Add("parametros_empresa.no_confirmar_recibo_automatico", noConfirmarRecibo.ToString());
+            campos.Add("parametros_empresa.no_seleccionar_cond_venta_presupuesto", noSeleccionarCondVentaPresupuesto.ToString());
+            campos.Add("parametros_empresa.no_seleccionar_cond_venta_factura", noSeleccionarCondVentaFactura.ToString());
+            campos.Add("parametros_empresa.ultima_fecha_sistema", ultimaFechaSistema);
+            campos.Add("parametros_empresa.pais_ean", parametros.Pais_ean.ToString());
+            campos.Add("parametros_empresa.prefijo_ean", parametros.Prefijo_ean.ToString());
+            campos.Add("parametros_empresa.presupuesto_reserva_stock", presupuestoReservaStock.ToString());
+            campos.Add("parametros_empresa.presup_imprime_reserv_stock", presupImprimeReservaStock.ToString());
+            campos.Add("parametros_empresa.presup_imprime_codigo_cliente", presupImprimeCodigoCliente.ToString());
+            campos.Add("parametros_empresa.presup_imprime_telefono_cliente", presupImprimeTelefonoCliente.ToString());
+            campos.Add("parametros_empresa.presup_imprime_unidades", presupImprimeUnidades.ToString());
+            campos.Add("parametros_empresa.presupuestos_imprimir_vencimiento", parametros.PresupuestosImprimirVencimiento ? "1" : "0");
+            campos.Add("parametros_empresa.imprimir_duplicado_pr", imprimirDuplicado.ToString());
+            campos.Add("parametros_empresa.imprimir_triplicado_pr", imprimirTriplicado.ToString());
+            campos.Add("parametros_empresa.imprimir_cuadruplicado_pr", imprimirCuadruplicado.ToString());
+            campos.Add("parametros_empresa.presup_imprime_duplicado_mitad_A4", presupDuplicadoMitadA4.ToString());
+            campos.Add("parametros_empresa.factura_imprime_codigo_cliente", facturaImprimeCodigoCliente.ToString());
+            campos.Add("parametros_empresa.factura_imprime_telefono_cliente", facturaImprimeTelefonoCliente.ToString());
+            campos.Add("parametros_empresa.factura_imprime_unidades", facturaImprimeUnidades.ToString());
+            campos.Add("parametros_empresa.remito_imprime_codigo_cliente", remitoImprimeCodigoCliente.ToString());
+            campos.Add("parametros_empresa.remito_imprime_telefono_cliente", remitoImprimeTelefonoCliente.ToString());
+            campos.Add("parametros_empresa.remito_elimina_pr_imputado", remitoEliminaPR.ToString());
+            campos.Add("parametros_empresa.documentos_imprimir_marca", documentosImprimirMarca.ToString());
+            campos.Add("parametros_empresa.factura_imprimir_medio_pago", facturaImprimirMedioPago.ToString());
+            campos.Add("parametros_empresa.documentos_imprimir_descuento_gral", documentosImprimirDescuento.ToString());
+            campos.Add("parametros_empresa.rg_5003", rg5003.ToString());
+            campos.Add("parametros_empresa.rg_5614", rg5614.ToString());
+            campos.Add("parametros_empresa.verificar_domicilio_cuit", verificarDomicilio.ToString());
+            campos.Add("parametros_empresa.libro_iva_por_totales", libroIvaPorTotales.ToString());
+            campos.Add("parametros_empresa.nombre_lista_maestra", parametros.Nombre_lista_maestra);
+            campos.Add("parametros_empresa.facturacion_recurrentes_automatica", facturacionRecurrentes.ToString());
+            campos.Add("parametros_empresa.PRNCopia1_Titulo", parametros.PRNCopia1_Titulo);
+            campos.Add("parametros_empresa.PRNCopia2_Titulo", parametros.PRNCopia2_Titulo);
+            campos.Add("parametros_empresa.PRNCopia3_Titulo", parametros.PRNCopia3_Titulo);
+            campos.Add("parametros_empresa.PRNCopia4_Titulo", parametros.PRNCopia4_Titulo);
+            campos.Add("parametros_empresa.percibe_iva", percibeIva.ToString());
+            campos.Add("parametros_empresa.uif_validar_monto", uifValidarMonto.ToString());
+            campos.Add("parametros_empresa.uif_monto", parametros.Uif_monto.ToString(CultureInfo.InvariantCulture));
+            campos.Add("parametros_empresa.uif_cant_ventas", parametros.Uif_cant_ventas.ToString(CultureInfo.InvariantCulture));
+            campos.Add("parametros_empresa.uif_cant_dias", parametros.Uif_cant_dias.ToString(CultureInfo.InvariantCulture));
+            campos.Add("parametros_empresa.template_email_factura", parametros.Template_email_factura);
+            campos.Add("parametros_empresa.template_email_factura_servicio", parametros.Template_email_factura_servicio);
+            campos.Add("parametros_empresa.template_email_notacredito", parametros.Template_email_notacredito);
+            campos.Add("parametros_empresa.template_email_recibo", parametros.Template_email_recibo);
+            campos.Add("parametros_empresa.no_recuperar_documentos_electronicos_faltantes", noRecuperarDocumentos.ToString());
             // When valores_defecto is true, the three perception columns are left out of the
             // insert, so the database supplies their values. Updates always pass false, so these
             // columns are always rewritten from the object.
             if (!valores_defecto)
             {
-                dictionary.Add("parametros_empresa.percepcion_iva_21", parametros.Percepcion_iva_21.ToString(CultureInfo.InvariantCulture));
-                dictionary.Add("parametros_empresa.percepcion_iva_105", parametros.Percepcion_iva_105.ToString(CultureInfo.InvariantCulture));
-                dictionary.Add("parametros_empresa.percepcion_iva_min", parametros.Percepcion_iva_min.ToString(CultureInfo.InvariantCulture));
+                campos.Add("parametros_empresa.percepcion_iva_21", parametros.Percepcion_iva_21.ToString(CultureInfo.InvariantCulture));
+                campos.Add("parametros_empresa.percepcion_iva_105", parametros.Percepcion_iva_105.ToString(CultureInfo.InvariantCulture));
+                campos.Add("parametros_empresa.percepcion_iva_min", parametros.Percepcion_iva_min.ToString(CultureInfo.InvariantCulture));
             }
-            return dictionary;
+            return campos;
         }
 
         /// <summary>

@@ -254,36 +254,36 @@ namespace DeltaGestion.DAO
             List<int> ids_omitidos = null)
         {
 
-            Dictionary<string, string> campos_mos =
+            Dictionary<string, string> campos =
                 new Dictionary<string, string>(campos_select);
 
-            campos_mos.Add("tienemos.campomos", ParametrosDB.InsertarValores);
+            campos.Add("tienemos.campomos", ParametrosDB.InsertarValores);
 
-            Dictionary<string, List<Dictionary<string, string>>> anexos_mos =
+            Dictionary<string, List<Dictionary<string, string>>> joins =
                 new Dictionary<string, List<Dictionary<string, string>>>();
 
-            List<Dictionary<string, string>> condor_mos =
+            List<Dictionary<string, string>> join_tabla =
                 new List<Dictionary<string, string>>();
 
-            Dictionary<string, string> campos_anexo_mos =
+            Dictionary<string, string> columnas_join =
                 new Dictionary<string, string>();
-            campos_anexo_mos.Add(ResourceStrings.GetString(495921), ParametrosDB.InsertarValores);
-            condor_mos.Add(campos_anexo_mos);
+            columnas_join.Add(ResourceStrings.GetString(495921), ParametrosDB.InsertarValores);
+            join_tabla.Add(columnas_join);
 
-            Dictionary<string, string> con_mos =
+            Dictionary<string, string> condicion_join =
                 new Dictionary<string, string>();
 
-            con_mos.Add("id_entidad", "id");
-            condor_mos.Add(con_mos);
+            condicion_join.Add("id_entidad", "id");
+            join_tabla.Add(condicion_join);
 
-            anexos_mos.Add(ResourceStrings.GetString(488884), condor_mos);
+            joins.Add(ResourceStrings.GetString(488884), join_tabla);
 
             int id_empresa = Configuracion.Parametros.Id_empresa;
-            Dictionary<string, string> and_mos
+            Dictionary<string, string> condiciones
                 = new Dictionary<string, string>();
-            and_mos.Add("id_empresa",
+            condiciones.Add("id_empresa",
                 DAODB.ToSQLValue(ref id_empresa));
-            and_mos.Add(ResourceStrings.GetString(34764) + tabla_defecto +
+            condiciones.Add(ResourceStrings.GetString(34764) + tabla_defecto +
                 ResourceStrings.GetString(496036) + DAODB.ToSQLValue(ref estado), ParametrosDB.InsertarValores);
 
             //Si hay ids omitidos excluirlos
@@ -294,7 +294,7 @@ namespace DeltaGestion.DAO
                     foreach (int id_omitido in ids_omitidos)
                     {
                         int aux = id_omitido;
-                        and_mos.Add(ResourceStrings.GetString(34764) + tabla_defecto +
+                        condiciones.Add(ResourceStrings.GetString(34764) + tabla_defecto +
                             ResourceStrings.GetString(496065) + DAODB.ToSQLValue(ref aux), ParametrosDB.InsertarValores);
                     }
                 }
@@ -302,8 +302,8 @@ namespace DeltaGestion.DAO
 
             return DAODB.sQuery(
                 DAODB.ArmarQuery(DAODB.TipoQuery.Select, 
-                    tabla_defecto, campos_mos, and_mos, campos_order_by, 
-                    new Point(), anexos_mos)).Tabla;
+                    tabla_defecto, campos, condiciones, campos_order_by, 
+                    new Point(), joins)).Tabla;
         }
 
 
@@ -372,69 +372,69 @@ namespace DeltaGestion.DAO
                                     DAODB.TDato.FechayHoraSQL) + " ", ParametrosDB.InsertarValores);
             }
 
-            Dictionary<string, List<Dictionary<string, string>>> and
+            Dictionary<string, List<Dictionary<string, string>>> joins
                         = new Dictionary<string, List<Dictionary<string, string>>>();
 
-            List<Dictionary<string, string>> and_ent
+            List<Dictionary<string, string>> join_entidad
                         = new List<Dictionary<string, string>>();
 
-            Dictionary<string, string> anw_ent
+            Dictionary<string, string> columnas_entidad
                 = new Dictionary<string, string>();
-            anw_ent.Add(ResourceStrings.GetString(63735), ResourceStrings.GetString(113135));
-            anw_ent.Add(ResourceStrings.GetString(113160), ResourceStrings.GetString(113160));
-            and_ent.Add(anw_ent);
+            columnas_entidad.Add(ResourceStrings.GetString(63735), ResourceStrings.GetString(113135));
+            columnas_entidad.Add(ResourceStrings.GetString(113160), ResourceStrings.GetString(113160));
+            join_entidad.Add(columnas_entidad);
 
-            Dictionary<string, string> apw_ent
+            Dictionary<string, string> condicion_entidad
                 = new Dictionary<string, string>();
-            apw_ent.Add("id_entidad", "id");
-            and_ent.Add(apw_ent);
+            condicion_entidad.Add("id_entidad", "id");
+            join_entidad.Add(condicion_entidad);
 
-            and.Add(ResourceStrings.GetString(488884), and_ent);
+            joins.Add(ResourceStrings.GetString(488884), join_entidad);
 
-            List<Dictionary<string, string>> and_imp1
+            List<Dictionary<string, string>> join_items
                         = new List<Dictionary<string, string>>();
 
-            Dictionary<string, string> anw_imp1
+            Dictionary<string, string> columnas_items
                 = new Dictionary<string, string>();
-            anw_imp1.Add("codigo", "codigo");
-            anw_imp1.Add("cantidad", "cantidad");
-            anw_imp1.Add("precio_unitario", "precio_unitario");
-            anw_imp1.Add("iva", "iva");
-            anw_imp1.Add("entregado", "entregado");
-            and_imp1.Add(anw_imp1);
+            columnas_items.Add("codigo", "codigo");
+            columnas_items.Add("cantidad", "cantidad");
+            columnas_items.Add("precio_unitario", "precio_unitario");
+            columnas_items.Add("iva", "iva");
+            columnas_items.Add("entregado", "entregado");
+            join_items.Add(columnas_items);
 
-            Dictionary<string, string> apw_imp1
+            Dictionary<string, string> condicion_items
                 = new Dictionary<string, string>();
-            apw_imp1.Add("id", "id_pedido");
-            and_imp1.Add(apw_imp1);
+            condicion_items.Add("id", "id_pedido");
+            join_items.Add(condicion_items);
 
-            and.Add("pedidos_items", and_imp1);
+            joins.Add("pedidos_items", join_items);
 
-            List<Dictionary<string, string>> and_imp
+            List<Dictionary<string, string>> join_articulo
                         = new List<Dictionary<string, string>>();
 
-            Dictionary<string, string> anw_imp
+            Dictionary<string, string> columnas_articulo
                 = new Dictionary<string, string>();
-            anw_imp.Add(ResourceStrings.GetString(97419), "descripcion");
-            anw_imp.Add(ResourceStrings.GetString(96471), ResourceStrings.GetString(121010));
-            and_imp.Add(anw_imp);
+            columnas_articulo.Add(ResourceStrings.GetString(97419), "descripcion");
+            columnas_articulo.Add(ResourceStrings.GetString(96471), ResourceStrings.GetString(121010));
+            join_articulo.Add(columnas_articulo);
 
-            Dictionary<string, string> apw_imp
+            Dictionary<string, string> condicion_articulo
                 = new Dictionary<string, string>();
-            apw_imp.Add("codigo", ResourceStrings.GetString(97406));
-            and_imp.Add(apw_imp);
+            condicion_articulo.Add("codigo", ResourceStrings.GetString(97406));
+            join_articulo.Add(condicion_articulo);
 
-            Dictionary<string, string> bnw_imp
+            Dictionary<string, string> tabla_condicion_articulo
                 = new Dictionary<string, string>();
-            bnw_imp.Add("pedidos_items", string.Empty);
-            and_imp.Add(bnw_imp);
+            tabla_condicion_articulo.Add("pedidos_items", string.Empty);
+            join_articulo.Add(tabla_condicion_articulo);
 
-            and.Add(ResourceStrings.GetString(480361), and_imp);
+            joins.Add(ResourceStrings.GetString(480361), join_articulo);
 
             return DAODB.sQuery(
                     DAODB.ArmarQuery(DAODB.TipoQuery.Select,
                 tabla_defecto, campos_select, campos_valores, null,
-                new Point(), and)).Tabla;
+                new Point(), joins)).Tabla;
         }
 
 
@@ -476,68 +476,68 @@ namespace DeltaGestion.DAO
         public static DataTable CargarItemsPedido(Pedido pedido)
         {
 
-            Dictionary<string, List<Dictionary<string, string>>> anexidos =
+            Dictionary<string, List<Dictionary<string, string>>> joins =
                     new Dictionary<string, List<Dictionary<string, string>>>();
 
-            List<Dictionary<string, string>> comp_anx =
+            List<Dictionary<string, string>> join_articulo =
                 new List<Dictionary<string, string>>();
 
-            Dictionary<string, string> argum_anx =
+            Dictionary<string, string> columnas_articulo =
                 new Dictionary<string, string>();
-            argum_anx.Add(ResourceStrings.GetString(97419), ResourceStrings.GetString(496119));
-            comp_anx.Add(argum_anx);
+            columnas_articulo.Add(ResourceStrings.GetString(97419), ResourceStrings.GetString(496119));
+            join_articulo.Add(columnas_articulo);
 
-            Dictionary<string, string> argum_anx2 =
+            Dictionary<string, string> condicion_articulo =
                 new Dictionary<string, string>();
-            argum_anx2.Add("id_articulo", "id");
-            comp_anx.Add(argum_anx2);
+            condicion_articulo.Add("id_articulo", "id");
+            join_articulo.Add(condicion_articulo);
 
-            anexidos.Add(ResourceStrings.GetString(480361), comp_anx);
+            joins.Add(ResourceStrings.GetString(480361), join_articulo);
 
-            List<Dictionary<string, string>> comp_anx2 =
+            List<Dictionary<string, string>> join_unidad_medida =
                 new List<Dictionary<string, string>>();
 
-            Dictionary<string, string> argum_anx3 =
+            Dictionary<string, string> columnas_unidad_medida =
                 new Dictionary<string, string>();
-            argum_anx3.Add(ResourceStrings.GetString(63280), ResourceStrings.GetString(98083));
-            argum_anx3.Add(ResourceStrings.GetString(97406), ResourceStrings.GetString(121175));
-            comp_anx2.Add(argum_anx3);
+            columnas_unidad_medida.Add(ResourceStrings.GetString(63280), ResourceStrings.GetString(98083));
+            columnas_unidad_medida.Add(ResourceStrings.GetString(97406), ResourceStrings.GetString(121175));
+            join_unidad_medida.Add(columnas_unidad_medida);
 
-            Dictionary<string, string> argum_anx4 =
+            Dictionary<string, string> condicion_unidad_medida =
                 new Dictionary<string, string>();
-            argum_anx4.Add("unidad_medida", "id");
-            comp_anx2.Add(argum_anx4);
+            condicion_unidad_medida.Add("unidad_medida", "id");
+            join_unidad_medida.Add(condicion_unidad_medida);
 
-            anexidos.Add(ResourceStrings.GetString(496136), comp_anx2);
+            joins.Add(ResourceStrings.GetString(496136), join_unidad_medida);
 
-            List<Dictionary<string, string>> comp_anx3 =
+            List<Dictionary<string, string>> join_relacion_unidad =
                 new List<Dictionary<string, string>>();
 
-            Dictionary<string, string> argum_anx5 =
+            Dictionary<string, string> columnas_relacion_unidad =
                 new Dictionary<string, string>();
-            argum_anx5.Add("id", ResourceStrings.GetString(121120));
-            argum_anx5.Add(ResourceStrings.GetString(98110), ResourceStrings.GetString(121216));
-            argum_anx5.Add(ResourceStrings.GetString(98540), ResourceStrings.GetString(121267));
-            argum_anx5.Add(ResourceStrings.GetString(98559), ResourceStrings.GetString(121324));
-            comp_anx3.Add(argum_anx5);
+            columnas_relacion_unidad.Add("id", ResourceStrings.GetString(121120));
+            columnas_relacion_unidad.Add(ResourceStrings.GetString(98110), ResourceStrings.GetString(121216));
+            columnas_relacion_unidad.Add(ResourceStrings.GetString(98540), ResourceStrings.GetString(121267));
+            columnas_relacion_unidad.Add(ResourceStrings.GetString(98559), ResourceStrings.GetString(121324));
+            join_relacion_unidad.Add(columnas_relacion_unidad);
 
-            Dictionary<string, string> argum_anx6 =
+            Dictionary<string, string> condicion_relacion_unidad =
                 new Dictionary<string, string>();
-            argum_anx6.Add("unidad_medida", "unidad_medida");
-            argum_anx6.Add("id_articulo", "id_articulo");
-            comp_anx3.Add(argum_anx6);
+            condicion_relacion_unidad.Add("unidad_medida", "unidad_medida");
+            condicion_relacion_unidad.Add("id_articulo", "id_articulo");
+            join_relacion_unidad.Add(condicion_relacion_unidad);
 
-            anexidos.Add(ResourceStrings.GetString(482135), comp_anx3);
+            joins.Add(ResourceStrings.GetString(482135), join_relacion_unidad);
 
-            Dictionary<string, string> apellido_pedido
+            Dictionary<string, string> condiciones
                 = new Dictionary<string, string>();
             int aux = pedido.Id;
-            apellido_pedido.Add("id_pedido",
+            condiciones.Add("id_pedido",
                 DAODB.ToSQLValue(ref aux));
 
             return DAODB.sQuery(DAODB.ArmarQuery(DAODB.TipoQuery.Select,
-                tabla_items, items_campos_select, apellido_pedido,
-                null, new Point(), anexidos)).Tabla;
+                tabla_items, items_campos_select, condiciones,
+                null, new Point(), joins)).Tabla;
         }
 
 
@@ -652,38 +652,38 @@ namespace DeltaGestion.DAO
         {
             int id_pedido = pedido.Id;
             int id_documento = documento.Id;
-            Dictionary<string, string> con = new Dictionary<string, string>
+            Dictionary<string, string> campos = new Dictionary<string, string>
             {
                 {"id_pedido", DAODB.ToSQLValue(ref id_pedido)},
                 {"id_documento", DAODB.ToSQLValue(ref id_documento) }
             };
 
             DAODB.sQuery(DAODB.ArmarQuery(DAODB.TipoQuery.Insert,
-                    tabla_documentos, con));
+                    tabla_documentos, campos));
         }
 
         public static void AsociarDocumento(int id_pedido, Documento documento)
         {
             int id_documento = documento.Id;
-            Dictionary<string, string> cn = new Dictionary<string, string>
+            Dictionary<string, string> campos = new Dictionary<string, string>
             {
                 {"id_pedido", DAODB.ToSQLValue(ref id_pedido)},
                 {"id_documento", DAODB.ToSQLValue(ref id_documento) }
             };
 
             DAODB.sQuery(DAODB.ArmarQuery(DAODB.TipoQuery.Insert,
-                    tabla_documentos, cn));
+                    tabla_documentos, campos));
         }
 
         public static DataTable ObtenerUltimoImpreso() 
         {
 
-            Dictionary<string, string> cw = new Dictionary<string, string>();
+            Dictionary<string, string> campos = new Dictionary<string, string>();
 
-            cw.Add("impreso", string.Empty);
+            campos.Add("impreso", string.Empty);
 
             int id_empresa = Configuracion.Parametros.Id_empresa;
-            Dictionary<string, string> and = new Dictionary<string, string>
+            Dictionary<string, string> condiciones = new Dictionary<string, string>
                 {
                         {
                             "id_empresa" ,
@@ -691,11 +691,11 @@ namespace DeltaGestion.DAO
                         }
                 };
 
-            Dictionary<string, string> pw = new Dictionary<string, string>();
-            pw.Add("impreso", ResourceStrings.GetString(480932));
+            Dictionary<string, string> orden = new Dictionary<string, string>();
+            orden.Add("impreso", ResourceStrings.GetString(480932));
 
             return DAODB.sQuery(DAODB.ArmarQuery(DAODB.TipoQuery.Select,
-                    tabla_defecto, cw, and, pw,
+                    tabla_defecto, campos, condiciones, orden,
                     new Point(IntConstants.Get(298260), IntConstants.Get(298264)))).Tabla;
 
         }

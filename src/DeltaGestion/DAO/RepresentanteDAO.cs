@@ -14,7 +14,7 @@ namespace DeltaGestion.DAO
         /// <summary>
         /// Columnas de campos_select (el nombre es el de la columna)
         /// </summary>
-        public enum Comlumna { Id, Codigo, Nombre, Comision }
+        public enum Columna { Id, Codigo, Nombre, Comision }
 
         static RepresentanteDAO()
         {
@@ -30,12 +30,12 @@ namespace DeltaGestion.DAO
 
         private static Dictionary<string, string> campos_update_insert(Representante representante)
         {
-            Dictionary<string, string> filtros = new Dictionary<string, string>();
-            filtros.Add("id_empresa", Configuracion.Parametros.Id_empresa.ToString());
-            filtros.Add("codigo", representante.Codigo);
-            filtros.Add("nombre", representante.Nombre);
-            filtros.Add("comision", representante.Comision.ToString(Configuracion.CInfo));
-            return filtros;
+            Dictionary<string, string> campos = new Dictionary<string, string>();
+            campos.Add("id_empresa", Configuracion.Parametros.Id_empresa.ToString());
+            campos.Add("codigo", representante.Codigo);
+            campos.Add("nombre", representante.Nombre);
+            campos.Add("comision", representante.Comision.ToString(Configuracion.CInfo));
+            return campos;
         }
 
         public static DataTable CargarPorID(short id)

@@ -69,10 +69,10 @@ namespace DeltaGestion.DAO
         {
             //Preparo el array de compraciones
             Dictionary<string, string> comprobaciones = new Dictionary<string, string>();
-            Dictionary<string, string> comprobaciones_cadenas = new Dictionary<string, string>();
+            Dictionary<string, string> orden = new Dictionary<string, string>();
             Int32 id_empresa = Configuracion.Parametros.Id_empresa;
             comprobaciones["t1.id_empresa"] = DAODB.ToSQLValue(ref id_empresa);
-            comprobaciones_cadenas["t1.nombre_rubro"] = "ASC"; //Ordenamos por nombre
+            orden["t1.nombre_rubro"] = "ASC"; //Ordenamos por nombre
 
             //Preparo los datos para realizar la consulta
             DAODB datos = DAODB.sQuery(DAODB.ArmarQuery
@@ -81,7 +81,7 @@ namespace DeltaGestion.DAO
                     tabla_defecto,
                     campos_select,
                     comprobaciones,
-                    comprobaciones_cadenas
+                    orden
                 )
             );
 
@@ -96,11 +96,11 @@ namespace DeltaGestion.DAO
         {
             //Preparo el array de compraciones
             Dictionary<string, string> comprobaciones = new Dictionary<string, string>();
-            Dictionary<string, string> comprobaciones_cadenas = new Dictionary<string, string>();
+            Dictionary<string, string> orden = new Dictionary<string, string>();
             Int32 id_empresa = Configuracion.Parametros.Id_empresa;
             comprobaciones["t1.id_empresa"] = DAODB.ToSQLValue(ref id_empresa);
             comprobaciones["t1.nro_rubro_padre"] = "NULL"; //Que no tengan rubro padre
-            comprobaciones_cadenas["t1.nombre_rubro"] = "ASC"; //Ordenamos por nombre
+            orden["t1.nombre_rubro"] = "ASC"; //Ordenamos por nombre
 
             //Preparo los datos para realizar la consulta
             DAODB datos = DAODB.sQuery(DAODB.ArmarQuery
@@ -109,7 +109,7 @@ namespace DeltaGestion.DAO
                     tabla_defecto,
                     campos_select,
                     comprobaciones,
-                    comprobaciones_cadenas
+                    orden
                 )
             );
 
@@ -125,10 +125,10 @@ namespace DeltaGestion.DAO
         {
             //Preparo el array de compraciones
             Dictionary<string, string> comprobaciones = new Dictionary<string, string>();
-            Dictionary<string, string> comprobaciones_cadenas = new Dictionary<string, string>();
+            Dictionary<string, string> orden = new Dictionary<string, string>();
             Int16 rubro_padre_id = rubro.Id;
             comprobaciones["t1.nro_rubro_padre"] = DAODB.ToSQLValue(ref rubro_padre_id); //Que tengan como padre al rubro indicado
-            comprobaciones_cadenas["t1.nombre_rubro"] = "ASC"; //Ordenamos por nombre
+            orden["t1.nombre_rubro"] = "ASC"; //Ordenamos por nombre
 
             //Preparo los datos para realizar la consulta
             DAODB datos = DAODB.sQuery(DAODB.ArmarQuery
@@ -137,7 +137,7 @@ namespace DeltaGestion.DAO
                     tabla_defecto,
                     campos_select,
                     comprobaciones,
-                    comprobaciones_cadenas
+                    orden
                 )
             );
 
@@ -176,10 +176,10 @@ namespace DeltaGestion.DAO
         {
             //Preparo el array de compraciones
             Dictionary<string, string> comprobaciones = new Dictionary<string, string>();
-            Dictionary<string, string> comprobaciones_cadenas = new Dictionary<string, string>();
+            Dictionary<string, string> orden = new Dictionary<string, string>();
             Int32 id_empresa = Configuracion.Parametros.Id_empresa;
             comprobaciones["t1.id_empresa"] = DAODB.ToSQLValue(ref id_empresa);
-            comprobaciones_cadenas["t1.id_rubro"] = "SELECT 0";
+            orden["t1.id_rubro"] = "SELECT 0";
 
             //Preparo los datos para realizar la consulta
             DAODB datos = DAODB.sQuery(DAODB.ArmarQuery
@@ -188,7 +188,7 @@ namespace DeltaGestion.DAO
                     tabla_defecto,
                     campos_select,
                     comprobaciones,
-                    comprobaciones_cadenas
+                    orden
                 )
             );
 

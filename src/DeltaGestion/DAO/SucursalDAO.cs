@@ -48,11 +48,11 @@ namespace DeltaGestion.DAO {
         /// </summary>
         /// <returns>DataTable with the matching row.</returns>
         public static DataTable CargarPorID(Sucursal sucursal) {
-            Dictionary<string, string> filtro_player = new Dictionary<string, string>();
+            Dictionary<string, string> filtro = new Dictionary<string, string>();
             // The lookup uses the record id alone, with no company filter, so it can return a
             // branch from any company.
-            filtro_player.Add(ResourceStrings.GetString(62947), sucursal.Id.ToString());
-            return  DAODB.sQuery(DAODB.ArmarQuery(DAODB.TipoQuery.select, tabla_defecto, campos_select, filtro_player)).Tabla;
+            filtro.Add(ResourceStrings.GetString(62947), sucursal.Id.ToString());
+            return  DAODB.sQuery(DAODB.ArmarQuery(DAODB.TipoQuery.select, tabla_defecto, campos_select, filtro)).Tabla;
         }
 
         /// <summary>
@@ -60,12 +60,12 @@ namespace DeltaGestion.DAO {
         /// </summary>
         /// <returns>DataTable with the matching row.</returns>
         public static DataTable CargarPorNumero(Sucursal sucursal) {
-            Dictionary<string, string> filtro_player = new Dictionary<string, string>();
+            Dictionary<string, string> filtro = new Dictionary<string, string>();
             // The company filter narrows the number lookup to the current company, so the same
             // number can exist in other companies.
-            filtro_player.Add(ResourceStrings.GetString(99038), Configuracion.Parametros.Id_empresa.ToString());
-            filtro_player.Add(ResourceStrings.GetString(99300), sucursal.Numero.ToString());
-            return  DAODB.sQuery(DAODB.ArmarQuery(DAODB.TipoQuery.select, tabla_defecto, campos_select, filtro_player)).Tabla;
+            filtro.Add(ResourceStrings.GetString(99038), Configuracion.Parametros.Id_empresa.ToString());
+            filtro.Add(ResourceStrings.GetString(99300), sucursal.Numero.ToString());
+            return  DAODB.sQuery(DAODB.ArmarQuery(DAODB.TipoQuery.select, tabla_defecto, campos_select, filtro)).Tabla;
         }
 
         /// <summary>
@@ -73,11 +73,11 @@ namespace DeltaGestion.DAO {
         /// </summary>
         /// <returns>DataTable with the matching row.</returns>
         public static DataTable CargarPorNombre(Sucursal sucursal) {
-            Dictionary<string, string> filtro_player = new Dictionary<string, string>();
-            filtro_player.Add(ResourceStrings.GetString(99038), Configuracion.Parametros.Id_empresa.ToString());
+            Dictionary<string, string> filtro = new Dictionary<string, string>();
+            filtro.Add(ResourceStrings.GetString(99038), Configuracion.Parametros.Id_empresa.ToString());
             // The name must match the stored text exactly as this filter passes it.
-            filtro_player.Add(ResourceStrings.GetString(63280), sucursal.Nombre);
-            return  DAODB.sQuery(DAODB.ArmarQuery(DAODB.TipoQuery.select, tabla_defecto, campos_select, filtro_player)).Tabla;
+            filtro.Add(ResourceStrings.GetString(63280), sucursal.Nombre);
+            return  DAODB.sQuery(DAODB.ArmarQuery(DAODB.TipoQuery.select, tabla_defecto, campos_select, filtro)).Tabla;
         }
 
         /// <summary>
@@ -85,16 +85,15 @@ namespace DeltaGestion.DAO {
         /// </summary>
         /// <returns>DataTable with all the matching rows.</returns>
         public static DataTable ObtenerSucursales() {
-            Dictionary<string, string> filtro_player = new Dictionary<string, string>();
-            filtro_player.Add(ResourceStrings.GetString(99038), Configuracion.Parametros.Id_empresa.ToString());
+            Dictionary<string, string> filtro = new Dictionary<string, string>();
+            filtro.Add(ResourceStrings.GetString(99038), Configuracion.Parametros.Id_empresa.ToString());
             
-            Dictionary<string, string> NotLike_player = new Dictionary<string, string>();
-            // Rows are excluded when either the number or the name matches the same pattern, so
-            // both columns must avoid it for a branch to be listed.
-            NotLike_player.Add(ResourceStrings.GetString(99300), ResourceStrings.GetString(473878));
-            NotLike_player.Add(ResourceStrings.GetString(63280), ResourceStrings.GetString(473878));
+            Dictionary<string, string> orden = new Dictionary<string, string>();
+            // Rows are sorted by number and then by name, both in the same direction.
+            orden.Add(ResourceStrings.GetString(99300), ResourceStrings.GetString(473878));
+            orden.Add(ResourceStrings.GetString(63280), ResourceStrings.GetString(473878));
 
-            return  DAODB.sQuery(DAODB.ArmarQuery(DAODB.TipoQuery.select, tabla_defecto, campos_select, filtro_player, NotLike_player)).Tabla;
+            return  DAODB.sQuery(DAODB.ArmarQuery(DAODB.TipoQuery.select, tabla_defecto, campos_select, filtro, orden)).Tabla;
         }
 
         /// <summary>
@@ -111,21 +110,21 @@ namespace DeltaGestion.DAO {
         /// Update an existing Branch.
         /// </summary>
         public static void Actualizar(Sucursal sucursal) {
-            Dictionary<string, string> filtro_player = new Dictionary<string, string>();  
+            Dictionary<string, string> filtro = new Dictionary<string, string>();  
             // The update uses the id to choose the row. The field values come from the same
             // builder as insert, so the company id is written again.
-            filtro_player.Add(ResourceStrings.GetString(62947), sucursal.Id.ToString());
-	        DAODB.sQuery(DAODB.ArmarQuery(DAODB.TipoQuery.update, tabla_defecto, campos_update_insert(sucursal), filtro_player));
+            filtro.Add(ResourceStrings.GetString(62947), sucursal.Id.ToString());
+	        DAODB.sQuery(DAODB.ArmarQuery(DAODB.TipoQuery.update, tabla_defecto, campos_update_insert(sucursal), filtro));
         }
 
         /// <summary>
         /// Delete a Branch.
         /// </summary>
         public static void Eliminar(Sucursal sucursal) {
-            Dictionary<string, string> filtro_player = new Dictionary<string, string>();  
-            filtro_player.Add(ResourceStrings.GetString(62947), sucursal.Id.ToString());
+            Dictionary<string, string> filtro = new Dictionary<string, string>();  
+            filtro.Add(ResourceStrings.GetString(62947), sucursal.Id.ToString());
 	        // A delete needs no field values, so null is passed and only the id filter is used.
-	        DAODB.sQuery(DAODB.ArmarQuery(DAODB.TipoQuery.delete, tabla_defecto, null, filtro_player));
+	        DAODB.sQuery(DAODB.ArmarQuery(DAODB.TipoQuery.delete, tabla_defecto, null, filtro));
         }
     }
 }

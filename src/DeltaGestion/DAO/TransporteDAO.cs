@@ -24,24 +24,24 @@ namespace DeltaGestion.DAO
         }
         static TransporteDAO()
         {
-            Dictionary<string, string> campos_output = new Dictionary<string, string>();
-            campos_output.Add(ResourceStrings.GetString(62947), string.Empty);
-            campos_output.Add(ResourceStrings.GetString(99038), string.Empty);
-            campos_output.Add(ResourceStrings.GetString(500926), string.Empty);
-            campos_output.Add(ResourceStrings.GetString(97406), string.Empty);
-            campos_output.Add(ResourceStrings.GetString(63699), string.Empty);
-            campos_output.Add(ResourceStrings.GetString(63735), string.Empty);
-            campos_output.Add(ResourceStrings.GetString(113160), string.Empty);
-            campos_output.Add(ResourceStrings.GetString(25580), string.Empty);
-            campos_output.Add(ResourceStrings.GetString(117601), string.Empty);
-            campos_output.Add(ResourceStrings.GetString(25599), string.Empty);
-            campos_output.Add(ResourceStrings.GetString(117618), string.Empty);
-            campos_output.Add(ResourceStrings.GetString(79298), string.Empty);
-            campos_output.Add(ResourceStrings.GetString(117627), string.Empty);
-            campos_output.Add(ResourceStrings.GetString(149886), string.Empty);
-            campos_output.Add(ResourceStrings.GetString(117642), string.Empty);
-            campos_output.Add(ResourceStrings.GetString(97818), string.Empty);
-            campos_select = campos_output;
+            Dictionary<string, string> campos = new Dictionary<string, string>();
+            campos.Add(ResourceStrings.GetString(62947), string.Empty);
+            campos.Add(ResourceStrings.GetString(99038), string.Empty);
+            campos.Add(ResourceStrings.GetString(500926), string.Empty);
+            campos.Add(ResourceStrings.GetString(97406), string.Empty);
+            campos.Add(ResourceStrings.GetString(63699), string.Empty);
+            campos.Add(ResourceStrings.GetString(63735), string.Empty);
+            campos.Add(ResourceStrings.GetString(113160), string.Empty);
+            campos.Add(ResourceStrings.GetString(25580), string.Empty);
+            campos.Add(ResourceStrings.GetString(117601), string.Empty);
+            campos.Add(ResourceStrings.GetString(25599), string.Empty);
+            campos.Add(ResourceStrings.GetString(117618), string.Empty);
+            campos.Add(ResourceStrings.GetString(79298), string.Empty);
+            campos.Add(ResourceStrings.GetString(117627), string.Empty);
+            campos.Add(ResourceStrings.GetString(149886), string.Empty);
+            campos.Add(ResourceStrings.GetString(117642), string.Empty);
+            campos.Add(ResourceStrings.GetString(97818), string.Empty);
+            campos_select = campos;
         }
         /// <summary>
         /// Maps a carrier to column/value pairs for insert and update. The id column is left out,
@@ -54,42 +54,39 @@ namespace DeltaGestion.DAO
             // otherwise an empty text is sent for that column.
             if (transporte.Cuit > IntConstants.Get(305400))
             {
-                long temp = transporte.Cuit;
-                cuit = temp.ToString();
+                cuit = transporte.Cuit.ToString();
             }
             string provincia = string.Empty;
             // Province and country are optional; when either is null an empty text is sent for its
             // column instead of throwing.
             if (transporte.Provincia != null)
             {
-                short temp = transporte.Provincia.Id;
-                provincia = temp.ToString();
+                provincia = transporte.Provincia.Id.ToString();
             }
             string pais = string.Empty;
             if (transporte.Pais != null)
             {
-                sbyte temp = transporte.Pais.Id;
-                pais = temp.ToString();
+                pais = transporte.Pais.Id.ToString();
             }
-            Dictionary<string, string> campos_output = new Dictionary<string, string>();
+            Dictionary<string, string> campos = new Dictionary<string, string>();
             // The company id always comes from the current configuration, so an insert or update
             // files the carrier under the active company whatever the object carries.
-            campos_output.Add(ResourceStrings.GetString(99038), Configuracion.Parametros.Id_empresa.ToString());
-            campos_output.Add(ResourceStrings.GetString(97406), transporte.Codigo);
-            campos_output.Add(ResourceStrings.GetString(63699), cuit);
-            campos_output.Add(ResourceStrings.GetString(63735), transporte.Rsocial);
-            campos_output.Add(ResourceStrings.GetString(113160), transporte.Fantasia);
-            campos_output.Add(ResourceStrings.GetString(25580), transporte.Domicilio);
-            campos_output.Add(ResourceStrings.GetString(117601), transporte.Cod_post);
-            campos_output.Add(ResourceStrings.GetString(25599), transporte.Localidad);
-            campos_output.Add(ResourceStrings.GetString(117618), transporte.Zona);
-            campos_output.Add(ResourceStrings.GetString(79298), provincia);
-            campos_output.Add(ResourceStrings.GetString(117627), pais);
-            campos_output.Add(ResourceStrings.GetString(149886), transporte.Telefono);
-            campos_output.Add(ResourceStrings.GetString(117642), transporte.Email);
-            campos_output.Add(ResourceStrings.GetString(97818), transporte.Observaciones);
+            campos.Add(ResourceStrings.GetString(99038), Configuracion.Parametros.Id_empresa.ToString());
+            campos.Add(ResourceStrings.GetString(97406), transporte.Codigo);
+            campos.Add(ResourceStrings.GetString(63699), cuit);
+            campos.Add(ResourceStrings.GetString(63735), transporte.Rsocial);
+            campos.Add(ResourceStrings.GetString(113160), transporte.Fantasia);
+            campos.Add(ResourceStrings.GetString(25580), transporte.Domicilio);
+            campos.Add(ResourceStrings.GetString(117601), transporte.Cod_post);
+            campos.Add(ResourceStrings.GetString(25599), transporte.Localidad);
+            campos.Add(ResourceStrings.GetString(117618), transporte.Zona);
+            campos.Add(ResourceStrings.GetString(79298), provincia);
+            campos.Add(ResourceStrings.GetString(117627), pais);
+            campos.Add(ResourceStrings.GetString(149886), transporte.Telefono);
+            campos.Add(ResourceStrings.GetString(117642), transporte.Email);
+            campos.Add(ResourceStrings.GetString(97818), transporte.Observaciones);
 
-            return campos_output;
+            return campos;
         }
         /// <summary>
         /// Every read filters on the current company id, so carriers of other companies are never
@@ -97,10 +94,9 @@ namespace DeltaGestion.DAO
         /// </summary>
         public static DataTable CargarTodos()
         {
-            Dictionary<string, string> campos_types = new Dictionary<string, string>();
-            int emp = Configuracion.Parametros.Id_empresa;
-            campos_types.Add(ResourceStrings.GetString(99038), emp.ToString());
-            Dictionary<string, string> campos_where = campos_types;
+            Dictionary<string, string> campos_where = new Dictionary<string, string>();
+            int id_empresa = Configuracion.Parametros.Id_empresa;
+            campos_where.Add(ResourceStrings.GetString(99038), id_empresa.ToString());
             Point rango_limite = new Point();
             // The range is reset before use, the same way in every method that does not take a
             // fixed row range.
@@ -110,8 +106,8 @@ namespace DeltaGestion.DAO
         public static DataTable CargarPorCodigo(string codigo)
         {
             Dictionary<string, string> campos_where = new Dictionary<string, string>();
-            int emp = Configuracion.Parametros.Id_empresa;
-            campos_where.Add(ResourceStrings.GetString(99038), emp.ToString());
+            int id_empresa = Configuracion.Parametros.Id_empresa;
+            campos_where.Add(ResourceStrings.GetString(99038), id_empresa.ToString());
             campos_where.Add(ResourceStrings.GetString(97406), codigo);
             Point rango_limite = new Point();
             rango_limite = Point.Empty;
@@ -123,8 +119,8 @@ namespace DeltaGestion.DAO
         public static DataTable CargarPorCUIT(long cuit)
         {
             Dictionary<string, string> campos_where = new Dictionary<string, string>();
-            int emp = Configuracion.Parametros.Id_empresa;
-            campos_where.Add(ResourceStrings.GetString(99038), emp.ToString());
+            int id_empresa = Configuracion.Parametros.Id_empresa;
+            campos_where.Add(ResourceStrings.GetString(99038), id_empresa.ToString());
             campos_where.Add(ResourceStrings.GetString(63699), cuit.ToString());
             Point rango_limite = new Point();
             rango_limite = Point.Empty;
@@ -133,8 +129,8 @@ namespace DeltaGestion.DAO
         public static DataTable CargarPorID(int id)
         {
             Dictionary<string, string> campos_where = new Dictionary<string, string>();
-            int emp = Configuracion.Parametros.Id_empresa;
-            campos_where.Add(ResourceStrings.GetString(99038), emp.ToString());
+            int id_empresa = Configuracion.Parametros.Id_empresa;
+            campos_where.Add(ResourceStrings.GetString(99038), id_empresa.ToString());
             campos_where.Add(ResourceStrings.GetString(62947), id.ToString());
             Point rango_limite = new Point();
             rango_limite = Point.Empty;
@@ -202,8 +198,8 @@ namespace DeltaGestion.DAO
         public static DataTable CargarBusquedaRSocial(string rsocial)
         {
             Dictionary<string, string> campos_where = new Dictionary<string, string>();
-            int emp = Configuracion.Parametros.Id_empresa;
-            campos_where.Add(ResourceStrings.GetString(99038), emp.ToString());
+            int id_empresa = Configuracion.Parametros.Id_empresa;
+            campos_where.Add(ResourceStrings.GetString(99038), id_empresa.ToString());
             string rsocial_seguro = rsocial == null ? null : MySqlHelper.EscapeString(rsocial);
             // The search text is escaped with MySqlHelper.EscapeString because it is concatenated
             // into the condition key rather than passed as a value; a null rsocial stays null and

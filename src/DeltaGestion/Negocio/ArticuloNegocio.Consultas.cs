@@ -21,15 +21,15 @@ namespace DeltaGestion.Negocio
         {
             var monedaLocalSeleccionada = false;
             var convertirMonedaFinal = false;
-            DataTable t = new DataTable();
+            DataTable tabla = new DataTable();
             switch (por)
             {
                 case Cargar.PorProveedor:
-                    t = ArticuloDAO.CargarPorProveedor(parametro_adicional);
+                    tabla = ArticuloDAO.CargarPorProveedor(parametro_adicional);
                     monedaLocalSeleccionada = true;
                     break;
                 case Cargar.Todos:
-                    t = ArticuloDAO.CargarTodos();
+                    tabla = ArticuloDAO.CargarTodos();
                     monedaLocalSeleccionada = true;
                     break;
                 case Cargar.TodosConBarcode:
@@ -37,7 +37,7 @@ namespace DeltaGestion.Negocio
                     int idlista = 0;
                     if (lista != null)
                         idlista = lista.Id;
-                    t = ArticuloDAO.CargarTodosConBarcode(_soloConManejoDeStock, false, campos_seleccion, idlista, agruparArticulosMultiplesBarcodes, calculaIVA);
+                    tabla = ArticuloDAO.CargarTodosConBarcode(_soloConManejoDeStock, false, campos_seleccion, idlista, agruparArticulosMultiplesBarcodes, calculaIVA);
                     break;
                 default:
                     break;
@@ -50,11 +50,11 @@ namespace DeltaGestion.Negocio
                 convertirMonedaFinal = true;
             if (monedaLocalSeleccionada)
                 convertirMonedaFinal = true;
-            if (convertirMonedaFinal && t != null)
+            if (convertirMonedaFinal && tabla != null)
             {                
-                if (t.Rows.Count > 0)
+                if (tabla.Rows.Count > 0)
                 {
-                    foreach (DataRow fila in t.Rows)
+                    foreach (DataRow fila in tabla.Rows)
                     {
                         decimal tipo_cambio = 1;
                         decimal precio_con_iva = 0;
@@ -165,7 +165,7 @@ namespace DeltaGestion.Negocio
                     }
                 }                
             }
-            return t;
+            return tabla;
         }
         /// <summary>
         /// Builds Articulo objects for the chosen load mode. ListaPrecios rows are filled by
@@ -176,7 +176,7 @@ namespace DeltaGestion.Negocio
             bool CargarRubro = true, bool CargarMoneda = false, bool CargarMarca = false, bool CargarIVA = false,
             bool CargarUnidadesMedidas = false, bool CargaProveedores = false)
         {
-            DataTable t = null;
+            DataTable tabla = null;
             List<Articulo> lista = new List<Articulo>();
             int id_rubro = 0;
             int id_articulo = 0;
@@ -189,12 +189,12 @@ namespace DeltaGestion.Negocio
                     // parametro_2 is parsed as the product id; if it is null or not numeric,
                     // TryParse leaves id_articulo at 0.
                     bool hayListaID = int.TryParse(parametro_2, out id_articulo);
-                    t = ArticuloDAO.CargarTodosListaPrecios(null, id_rubro, id_articulo);
-                    if (t != null)
+                    tabla = ArticuloDAO.CargarTodosListaPrecios(null, id_rubro, id_articulo);
+                    if (tabla != null)
                     {
-                        if (t.Rows.Count > 0)
+                        if (tabla.Rows.Count > 0)
                         {
-                            foreach (DataRow fila in t.Rows)
+                            foreach (DataRow fila in tabla.Rows)
                             {
                                 Articulo art = new Articulo();
                                 CompletarDatosArticuloListaPrecios(fila, art);                                
@@ -208,7 +208,7 @@ namespace DeltaGestion.Negocio
                     {
                         case Cargar.PorIDRubro:
                             id_rubro = parametro_1;
-                            t = ArticuloDAO.CargarPorIDRubro(id_rubro);
+                            tabla = ArticuloDAO.CargarPorIDRubro(id_rubro);
                             break;
                         case Cargar.PorIDRubroYCodProveedor:
                             int id_proveedor = parametro_1;
@@ -220,21 +220,21 @@ namespace DeltaGestion.Negocio
                             {
                                 throw new Exception("Debe indicar un proveedor");
                             } 
-                            t = ArticuloDAO.CargarPorProveedor(id_proveedor, id_rubro, null);
+                            tabla = ArticuloDAO.CargarPorProveedor(id_proveedor, id_rubro, null);
                             break;
                         case Cargar.PorDescripcionYCodProveedor:
                             codigo = parametro_2;
                             // Searches by the code text alone, with supplier and category ids 0.
-                            t = ArticuloDAO.CargarPorProveedor(0, 0, codigo);
+                            tabla = ArticuloDAO.CargarPorProveedor(0, 0, codigo);
                             break;
                         default:
                             break;
                     }
-                    if (t != null)
+                    if (tabla != null)
                     {
-                        if (t.Rows.Count > 0)
+                        if (tabla.Rows.Count > 0)
                         {
-                            foreach (DataRow fila in t.Rows)
+                            foreach (DataRow fila in tabla.Rows)
                             {
                                 Articulo art = new Articulo();
                                 CompletarDatosArticulo(fila, art, null, false, CargarRubro, CargarMoneda, CargarMarca, 
@@ -283,25 +283,25 @@ namespace DeltaGestion.Negocio
         {
             List<ArticuloMovimientoStock> lista = new List<ArticuloMovimientoStock>();
 
-            DataTable t = ArticuloDAO.ObtenerMovimientosStock(articulo);
-            if (t != null)
+            DataTable tabla = ArticuloDAO.ObtenerMovimientosStock(articulo);
+            if (tabla != null)
             {
-                if (t.Rows != null)
+                if (tabla.Rows != null)
                 {
-                    if (t.Rows.Count > 0)
+                    if (tabla.Rows.Count > 0)
                     {
-                        foreach (DataRow fila in t.Rows)
+                        foreach (DataRow fila in tabla.Rows)
                         {
-                            ArticuloMovimientoStock a = new ArticuloMovimientoStock();
+                            ArticuloMovimientoStock movimiento = new ArticuloMovimientoStock();
                             // Setting the back-reference is optional. It is set before
                             // CompletarDatosArticuloMovimientoStock runs, so that method already
                             // sees the product when the flag is on.
                             if (agrega_articulo_en_movimientos)
                             {
-                                a.Articulo = articulo;
+                                movimiento.Articulo = articulo;
                             }
-                            CompletarDatosArticuloMovimientoStock(fila, a);
-                            lista.Add(a);
+                            CompletarDatosArticuloMovimientoStock(fila, movimiento);
+                            lista.Add(movimiento);
                         }
                     }
                 }

@@ -109,18 +109,18 @@ namespace DeltaGestion.Negocio
             {
                 // Like the surcharge, this is computed from the base and not from the surcharged
                 // price. When both are set, the discount result replaces the surcharge result.
-                decimal desceuntoaUtilizar = lista.Descuento;
+                decimal descuentoaUtilizar = lista.Descuento;
 
                 // The markup is added here as well, so the discount percentage becomes discount +
                 // markup.
                 if (lista.Precio_base == ListaPrecio.PrecioBase.Costo)
-                    desceuntoaUtilizar = desceuntoaUtilizar + lista.Porcentaje_articulo;
+                    descuentoaUtilizar = descuentoaUtilizar + lista.Porcentaje_articulo;
 
-                rowArticulo[Articulo.StaticCampos(Articulo.Campos.PrecioVigente)] = (100 - desceuntoaUtilizar) * costo_promedio / 100;
+                rowArticulo[Articulo.StaticCampos(Articulo.Campos.PrecioVigente)] = (100 - descuentoaUtilizar) * costo_promedio / 100;
 
                 if (porcentaje_promedio != 0)
                 {
-                    rowArticulo[Articulo.StaticCampos(Articulo.Campos.Costo_promedio)] = (100 - desceuntoaUtilizar) * porcentaje_promedio / 100;
+                    rowArticulo[Articulo.StaticCampos(Articulo.Campos.Costo_promedio)] = (100 - descuentoaUtilizar) * porcentaje_promedio / 100;
                 }
             }
             // A fixed price is applied last and overrides any surcharge or discount result.

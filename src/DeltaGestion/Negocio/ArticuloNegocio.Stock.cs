@@ -199,8 +199,8 @@ namespace DeltaGestion.Negocio
         {
             // Existence is decided by loading the product by Id; a positive loaded Id means
             // update, otherwise insert and assign the new Id back to the caller's object.
-            Articulo a = new Articulo(articulo.Id, null, false, false, false);
-            if (a.Id > 0)
+            Articulo existente = new Articulo(articulo.Id, null, false, false, false);
+            if (existente.Id > 0)
             {
                 ArticuloDAO.Actualizar(articulo);
             }

@@ -267,7 +267,7 @@ namespace DeltaGestion.Negocio
                 }
                 foreach (ProveedorArticulo proveedorArticuloEliminado in eliminados)
                 {
-                    bool be = articulo.Proveedores.Remove(proveedorArticuloEliminado);                    
+                    articulo.Proveedores.Remove(proveedorArticuloEliminado);                    
                 }
                 eliminados.Clear();
                 eliminados = null;

@@ -80,11 +80,11 @@ namespace DeltaGestion.Negocio
 
 			// Throws on query failure, unlike the other checks here; long.Parse also throws if the
 			// value is not numeric. Returns -1 only when the variable is missing.
-			DataTable dx = DAODB.sQuery("SHOW VARIABLES WHERE Variable_name = 'max_allowed_packet';").Tabla;
+			DataTable variables = DAODB.sQuery("SHOW VARIABLES WHERE Variable_name = 'max_allowed_packet';").Tabla;
 
-			if (dx.Rows.Count > 0)
+			if (variables.Rows.Count > 0)
             {
-				resultado = long.Parse(dx.Rows[0][1].ToString());
+				resultado = long.Parse(variables.Rows[0][1].ToString());
             }
 
 			return resultado;
@@ -93,19 +93,19 @@ namespace DeltaGestion.Negocio
 
 		public static bool ExistenTablasPrincipales()
         {
-			bool dx = false;
+			bool existe = false;
             try
             {
 				// Any exception is swallowed and reads as "table does not exist".
 				DataTable data = DeltaGestionDAO.existeTabla(ParametrosEmpresaDAO.tabla_defecto);
 				if (data != null && data.Rows.Count > 0)
 				{
-					dx = true;
+					existe = true;
 				}
             }
             catch { }
 
-			return dx;
+			return existe;
         }
 
 		public static bool DummyQueryOK()
@@ -114,12 +114,12 @@ namespace DeltaGestion.Negocio
 
 			try
             {
-				DataTable diax = DeltaGestionDAO.DummyQuery();
+				DataTable data = DeltaGestionDAO.DummyQuery();
                 // Any row makes the query count as successful; an exception or null table gives
                 // false.
-                if (diax != null && diax.Rows.Count > 0)
+                if (data != null && data.Rows.Count > 0)
 				{
-					resultado = diax.Rows.Count > 0;
+					resultado = data.Rows.Count > 0;
 				}
             }
             catch { }
@@ -317,23 +317,23 @@ namespace DeltaGestion.Negocio
 					es_delta_gestion = true;
 
 					// The second line must hold at least three ':'-separated fields, otherwise
-					// indexing split2 throws, and this method has no catch.
-					string[] split2 = respuesta_ejecutable.Split(new char[] { '\n' })[1].Split(new char[] { ':' });
+					// indexing partes_version throws, and this method has no catch.
+					string[] partes_version = respuesta_ejecutable.Split(new char[] { '\n' })[1].Split(new char[] { ':' });
 
-					int valor_1;
-					int valor_2;
+					int version_mayor;
+					int version_menor;
 
-					bool x1 = int.TryParse(split2[1], out valor_1);
-					bool x2 = int.TryParse(split2[2], out valor_2);
+					int.TryParse(partes_version[1], out version_mayor);
+					int.TryParse(partes_version[2], out version_menor);
 
 					// The first value is compared first; the second value only counts when the
 					// first equals 36. A value that fails to parse is 0.
-					if (valor_1 > 36)
+					if (version_mayor > 36)
 					{
 						es_mas_nuevo = true;
 					}
 
-					if (valor_1 == 36 && valor_2 > 14)
+					if (version_mayor == 36 && version_menor > 14)
 					{
 						es_mas_nuevo = true;
 					}
@@ -452,18 +452,18 @@ namespace DeltaGestion.Negocio
 					// The terminal is marked active during the dump and inactive afterwards.
 					// Either update may fail silently and the dump still runs; an exception from
 					// the dump skips the reset.
-					Terminal devos = new Terminal(Configuracion.IdentificadorSistema);
-					devos.Sistema_activo = true;
-					TerminalNegocio.ActualizarEstadoSistema(devos);
+					Terminal terminal = new Terminal(Configuracion.IdentificadorSistema);
+					terminal.Sistema_activo = true;
+					TerminalNegocio.ActualizarEstadoSistema(terminal);
 				}
                 catch { }
 				DAODB.DumpearBase(Configuracion.DB_Base, sqlPath, zipPath, false, excluidos);
 
 				try
 				{
-					Terminal devos = new Terminal(Configuracion.IdentificadorSistema);
-					devos.Sistema_activo = false;
-					TerminalNegocio.ActualizarEstadoSistema(devos);
+					Terminal terminal = new Terminal(Configuracion.IdentificadorSistema);
+					terminal.Sistema_activo = false;
+					TerminalNegocio.ActualizarEstadoSistema(terminal);
 				}
 				catch { }
 
@@ -576,12 +576,12 @@ namespace DeltaGestion.Negocio
 
 				// Delete results are ignored. If a folder path was never replaced by a copy, it is
 				// still passed here.
-				bool x_m = Utils.BorrarArchivo(zipPath);
-				bool x_s = Utils.BorrarArchivo(sqlPath);
-				bool x_v = Utils.BorrarArchivo(regPath);
-				bool x_r = Utils.BorrarArchivo(carpeta_respaldos);
-				bool x_p = Utils.BorrarArchivo(carpeta_processor);
-				bool x_u = Utils.BorrarArchivo(carpeta_superior);
+				Utils.BorrarArchivo(zipPath);
+				Utils.BorrarArchivo(sqlPath);
+				Utils.BorrarArchivo(regPath);
+				Utils.BorrarArchivo(carpeta_respaldos);
+				Utils.BorrarArchivo(carpeta_processor);
+				Utils.BorrarArchivo(carpeta_superior);
 
 				if (!File.Exists(zip_master))
 				{
@@ -600,7 +600,7 @@ namespace DeltaGestion.Negocio
 					lanzarExcepcion("el proceso de encriptación del archivo consolidado que contiene la base de datos, el sistema y las imáges de seguridad ha fallado correctamente");
 				}
 
-				bool eliminado1 = Utils.BorrarArchivo(zip_master);
+				Utils.BorrarArchivo(zip_master);
 
 				
 				if (File.Exists(archivo_final))

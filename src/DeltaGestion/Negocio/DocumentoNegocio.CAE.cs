@@ -134,19 +134,17 @@ namespace DeltaGestion.Negocio
                     }
                 }
 
-                List<Documento> documentosKR = documentos.Where(Qdocumentos => Qdocumentos.Punto_venta.Id == puntoVenta.Id).ToList();
+                List<Documento> documentosPuntoVenta = documentos.Where(d => d.Punto_venta.Id == puntoVenta.Id).ToList();
 
-                List<Int16> tiposDocs = documentosKR.Select(d => d.Tipo_docum).ToList().Distinct().ToList();
+                List<Int16> tiposDocs = documentosPuntoVenta.Select(d => d.Tipo_docum).ToList().Distinct().ToList();
                 foreach (Int16 tipoDoc in tiposDocs)
                 {
-                    Int16 TipoDocum = tipoDoc;
-                    List<Documento> docsPorLetra = documentosKR.Where(Qdocumentos => Qdocumentos.Tipo_docum == TipoDocum).ToList();
+                    List<Documento> docsPorTipo = documentosPuntoVenta.Where(d => d.Tipo_docum == tipoDoc).ToList();
 
-                    List<string> letrasPorTipo = docsPorLetra.Select(d => d.Letra).ToList().Distinct().ToList();
+                    List<string> letrasPorTipo = docsPorTipo.Select(d => d.Letra).ToList().Distinct().ToList();
                     foreach (string letra in letrasPorTipo)
                     {
-                        string Letra = letra;
-                        List<Documento> docs = docsPorLetra.Where(Qdocumentos => Qdocumentos.Letra == Letra).ToList();
+                        List<Documento> docs = docsPorTipo.Where(d => d.Letra == letra).ToList();
                         // Runs before regimes are read below, so each document's Regimen is
                         // settled first.
                         VerificarRegimenDocumento(docs, puntoVenta);

@@ -150,7 +150,7 @@ namespace DeltaGestion.Negocio
             }
             // Receipt payments are checked against the document's type after loading, so a
             // successful load can change which branch runs.
-            if (documento.Tipo_docum == 2 || documento.Tipo_docum == 4)
+            if (documento.Tipo_docum == (short)Documento.TipoDocum.NotaCredito || documento.Tipo_docum == (short)Documento.TipoDocum.Recibo)
             {
                 if (CargarPagosRecibo)
                 {

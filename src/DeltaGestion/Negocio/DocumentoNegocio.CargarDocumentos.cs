@@ -116,9 +116,9 @@ namespace DeltaGestion.Negocio
 
                             lista.Add(doc);
                         }
-                        var asd = new List<O>();
-                        asd.AddRange(lista.Where(d => d.Monto_imputado_por_padre > 0));
-                        if (asd.Count > 0)
+                        var hijos_con_monto = new List<O>();
+                        hijos_con_monto.AddRange(lista.Where(d => d.Monto_imputado_por_padre > 0));
+                        if (hijos_con_monto.Count > 0)
                         {
                             var padre = new O(ID, true, true, true, true, true);
                             // The parent's imputed part is Total minus Pendiente, split evenly and
@@ -126,10 +126,10 @@ namespace DeltaGestion.Negocio
                             // children with an amount gives 600 / 3 = 200.00 each. Rounding can
                             // leave the sum a cent off the real amount, e.g. 100 / 3 = 33.33 three
                             // times.
-                            var imputado_padre = Utils.redondear(((padre.Total - padre.Pendiente) / asd.Count), 2);
+                            var imputado_padre = Utils.redondear(((padre.Total - padre.Pendiente) / hijos_con_monto.Count), 2);
                             // The shared value overwrites only the children with a positive
                             // amount, the same children counted for the split.
-                            foreach (var doc in asd) { doc.Monto_imputado_por_padre = imputado_padre; }
+                            foreach (var doc in hijos_con_monto) { doc.Monto_imputado_por_padre = imputado_padre; }
                         }
                     }
                     break;
@@ -388,19 +388,19 @@ namespace DeltaGestion.Negocio
 
                 case Cargar.Por_Autorizado_PorPuntoVenta:
                     #region[Cargar.Por_Autorizado_PorPuntoVenta]
-                    L puntos_ventas2;
+                    L puntos_ventas_autorizados;
                     if (id_punto_venta > 0)
                     {
                         var pv = new L();
                         pv.Add(new PuntoVenta(id_punto_venta));
-                        puntos_ventas2 = pv;
+                        puntos_ventas_autorizados = pv;
                     }
                     else
                     {
-                        puntos_ventas2 = PuntoVentaNegocio.ObtenerPuntosVentas(Configuracion.SucursalActiva, PuntoVentaNegocio.ObtenerPuntoVentaPor.Jurisdiccion, tipo_emision);
+                        puntos_ventas_autorizados = PuntoVentaNegocio.ObtenerPuntosVentas(Configuracion.SucursalActiva, PuntoVentaNegocio.ObtenerPuntoVentaPor.Jurisdiccion, tipo_emision);
                     }
 
-                    foreach (var pv in puntos_ventas2)
+                    foreach (var pv in puntos_ventas_autorizados)
                     {
                         tabla = DAO.CargarPorPuntoVentaAutorizados(pv.Id, Omitidos, regimen);
                         if (tabla.Rows.Count > 0)

@@ -20,19 +20,16 @@ namespace DeltaGestion.Negocio
 		{
 			Objetos.Documento documento = null;
             try{
-            var i = lecturaRealizada;
 			// The scanned text is split on this single character; empty pieces are dropped, so the
 			// encoded payload is taken as the second non-empty piece.
-			Char chr = (Char)37832;
-			string str2 = Convert.ToString(chr);
-			string[] strArray = new string[1] { str2 };
+			Char caracterSeparador = (Char)37832;
+			string separador = Convert.ToString(caracterSeparador);
+			string[] separadores = new string[1] { separador };
 
 
-			string input = i;
+			var json = Utils.Base64Decode(lecturaRealizada.Split(separadores, StringSplitOptions.RemoveEmptyEntries)[1]);
 
-			var ji = Utils.Base64Decode(input.Split(strArray, StringSplitOptions.RemoveEmptyEntries)[1]);
-
-			dynamic comprobanteJson = JsonConvert.DeserializeObject(ji);
+			dynamic comprobanteJson = JsonConvert.DeserializeObject(json);
 
 			// The date is parsed with es-AR culture, so day-first text such as 05/03/2021 becomes
 			// 5 March.

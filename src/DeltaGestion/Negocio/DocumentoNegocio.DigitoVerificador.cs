@@ -142,7 +142,7 @@ namespace DeltaGestion.Negocio
             var fechaMayor = Configuracion.FechaActual;
             var fechaMenor = DateTime.MinValue;
             var texto = string.Empty;
-            var texto2 = string.Empty;
+            var detalle = string.Empty;
 
             if (list.Count > 0)
             {
@@ -162,7 +162,7 @@ namespace DeltaGestion.Negocio
                         // The document is written to the database with a VAT value of zero before
                         // it is added to the report.
                         ActualizarValorIVA(item);
-                        texto2 = texto2 +
+                        detalle = detalle +
                                     item.Tipo_docum_desc + " " +
                                     item.Letra +
                                     " " + item.Impreso_formateado +
@@ -188,10 +188,10 @@ namespace DeltaGestion.Negocio
 
             // The report text is empty only when no document was modified, so this also decides
             // the summary line.
-            if (!string.IsNullOrEmpty(texto2))
+            if (!string.IsNullOrEmpty(detalle))
             {
                 texto = "Modificado: Cant:" + cantidad + " " + totalIvaCero.ToString("0.00") + " desde: " + fechaMayor.ToString("yyyy-MM-dd") + " hasta: " + fechaMenor.ToString("yyyy-MM-dd");
-                texto = texto + Environment.NewLine + Environment.NewLine + texto2;
+                texto = texto + Environment.NewLine + Environment.NewLine + detalle;
             }
             else
             {

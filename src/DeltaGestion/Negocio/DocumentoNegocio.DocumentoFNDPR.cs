@@ -134,13 +134,13 @@ namespace DeltaGestion.Negocio
                     pathFactura = rdlcForzado;
                 }
 
-                var d = XDocument.Load(Path.Combine(System.Windows.Forms.Application.StartupPath, ResourceStrings.GetString(469131) + pathFactura));
+                var xdoc = XDocument.Load(Path.Combine(System.Windows.Forms.Application.StartupPath, ResourceStrings.GetString(469131) + pathFactura));
 
                 string tagNameString = ResourceStrings.GetString(513919);
 
-                XmlNamespaceManager nsmgr = new XmlNamespaceManager(d.CreateReader().NameTable);
+                XmlNamespaceManager nsmgr = new XmlNamespaceManager(xdoc.CreateReader().NameTable);
 
-                nsmgr.AddNamespace(ResourceStrings.GetString(514071), d.Root.GetDefaultNamespace().NamespaceName);
+                nsmgr.AddNamespace(ResourceStrings.GetString(514071), xdoc.Root.GetDefaultNamespace().NamespaceName);
 
                 string tagNamePrefix = ResourceStrings.GetString(514076);
                 string tagNameStringTotalesIzquierda = ResourceStrings.GetString(514161);
@@ -153,7 +153,7 @@ namespace DeltaGestion.Negocio
                 // the element being absent, falling back to the single formatting pass.
                 try
                 {
-                    if (d.Root.XPathSelectElement(tagNameStringIva + ResourceStrings.GetString(514364), nsmgr) == null)
+                    if (xdoc.Root.XPathSelectElement(tagNameStringIva + ResourceStrings.GetString(514364), nsmgr) == null)
                     {
                         useLikeH = false;
                     }
@@ -165,21 +165,21 @@ namespace DeltaGestion.Negocio
 
                 if (useLikeH)
                 {
-                    string fileName1 = ResourceStrings.GetString(514447);
+                    string ramaCopia0 = ResourceStrings.GetString(514447);
 
-                    string fileName2 = ResourceStrings.GetString(514697);
+                    string ramaCopia1 = ResourceStrings.GetString(514697);
 
                     // The two passes run in order with modes 0 and 1 on the same document, each
                     // receiving one name for all three tag arguments.
-                    formatearReporte(ref docu, ref d, ref nsmgr, tagNameString, fileName1, fileName1, fileName1, 0);
-                    formatearReporte(ref docu, ref d, ref nsmgr, tagNameString, fileName2, fileName2, fileName2, 1);
+                    formatearReporte(ref docu, ref xdoc, ref nsmgr, tagNameString, ramaCopia0, ramaCopia0, ramaCopia0, 0);
+                    formatearReporte(ref docu, ref xdoc, ref nsmgr, tagNameString, ramaCopia1, ramaCopia1, ramaCopia1, 1);
                 }
                 else
                 {
-                    formatearReporte(ref docu, ref d, ref nsmgr, tagNameString, tagNameFilterOnlyCDATA, tagNameStringTotalesIzquierda, tagNameStringIva, 3);
+                    formatearReporte(ref docu, ref xdoc, ref nsmgr, tagNameString, tagNameFilterOnlyCDATA, tagNameStringTotalesIzquierda, tagNameStringIva, 3);
                 }
 
-                return d;
+                return xdoc;
             }
         }
     }

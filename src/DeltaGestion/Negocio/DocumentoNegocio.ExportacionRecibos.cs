@@ -174,7 +174,7 @@ namespace DeltaGestion.Negocio
                                             // this field only and moves on to the next field.
                                             if (docPago.Cuenta.Tipo_composicion != TiposCuenta.RESULTADO_NEGATIVO)
                                             {
-                                                string num_comporbante = "";
+                                                string num_comprobante = "";
                                                 if (comprobantes != null)
                                                 {
                                                     if (comprobantes.Count > 0)
@@ -184,19 +184,19 @@ namespace DeltaGestion.Negocio
                                                         // COMPROBANTES, three or more give
                                                         // COMPROBANTES_VARIOS. The later checks overwrite
                                                         // the earlier ones.
-                                                        num_comporbante = Constantes.COMPROBANTE;
+                                                        num_comprobante = Constantes.COMPROBANTE;
 
                                                         if (comprobantes.Count > 1)
                                                         {
-                                                            num_comporbante = Constantes.COMPROBANTES;
+                                                            num_comprobante = Constantes.COMPROBANTES;
                                                         }
 
                                                         if (comprobantes.Count > 2)
                                                         {
-                                                            num_comporbante = Constantes.COMPROBANTES_VARIOS;
+                                                            num_comprobante = Constantes.COMPROBANTES_VARIOS;
                                                         }
 
-                                                        fila = fila + num_comporbante;
+                                                        fila = fila + num_comprobante;
 
                                                         // Printed voucher numbers are joined with
                                                         // COMPROBANTE_SEPARADOR and have no trailing
@@ -250,7 +250,7 @@ namespace DeltaGestion.Negocio
                                                 // porcentaje_sircreb is used as a fraction, not a
                                                 // percentage. For example, 0.01 on an amount of 1000
                                                 // gives 10.00, rounded to 2 decimals.
-                                                decimal importe = Utils.redondear(porcentaje_sircreb * (decimal)docPago.Monto, 2);
+                                                decimal importe = Utils.redondear(porcentaje_sircreb * docPago.Monto, 2);
                                                 // An empty CAI cell comes before the computed
                                                 // amount, matching the header order.
                                                 fila = fila + separador;
@@ -259,7 +259,7 @@ namespace DeltaGestion.Negocio
                                             case TiposCuenta.CUENTAS_DEL_ACTIVO:
                                                 fila = fila + DatosImpositivosCSV.NOTA_CREDITO + separador;
                                                 fila = fila + DatosImpositivosCSV.SIRCREB_CLIENTE + separador;
-                                                decimal importe1 = Utils.redondear(porcentaje_sircreb * (decimal)docPago.Monto, 2);
+                                                decimal importe1 = Utils.redondear(porcentaje_sircreb * docPago.Monto, 2);
                                                 fila = fila + separador;
                                                 fila = fila + Utils.HarcodearDecimalParaCSV(importe1) + separador;
                                                 break;
@@ -284,7 +284,7 @@ namespace DeltaGestion.Negocio
                                                     fila = fila + DatosImpositivosCSV.IIBB_CATAMARCA + separador;
                                                     // The rate is expressed per million. For example,
                                                     // 13500 / 1,000,000 on 1000 gives 13.50.
-                                                    decimal importe = Utils.redondear((decimal)13500 * (decimal)docPago.Monto / (decimal)1000000, 2);
+                                                    decimal importe = Utils.redondear((decimal)13500 * docPago.Monto / (decimal)1000000, 2);
                                                     fila = fila + separador;
                                                     fila = fila + Utils.HarcodearDecimalParaCSV(importe) + separador;
                                                     break;
@@ -294,7 +294,7 @@ namespace DeltaGestion.Negocio
                                                     // The client rate is also per million. For example,
                                                     // 16875 / 1,000,000 on 1000 gives 16.875, which is
                                                     // rounded to 2 decimals by Utils.redondear.
-                                                    decimal importe2 = Utils.redondear((decimal)16875 * (decimal)docPago.Monto / (decimal)1000000, 2);
+                                                    decimal importe2 = Utils.redondear((decimal)16875 * docPago.Monto / (decimal)1000000, 2);
                                                     fila = fila + separador;
                                                     fila = fila + Utils.HarcodearDecimalParaCSV(importe2) + separador;
                                                     break;
@@ -317,7 +317,7 @@ namespace DeltaGestion.Negocio
                                                         fila = fila + DatosImpositivosCSV.IIBB_CATAMARCA + separador;
                                                         // For example, 178.07 / 10,000 on 1000 gives 17.807,
                                                         // which is rounded to 2 decimals.
-                                                        decimal importe = Utils.redondear((decimal)178.07 * (decimal)docPago.Monto / (decimal)10000, 2);
+                                                        decimal importe = Utils.redondear((decimal)178.07 * docPago.Monto / (decimal)10000, 2);
                                                         fila = fila + separador;
                                                         fila = fila + Utils.HarcodearDecimalParaCSV(importe) + separador;
                                                         break;
@@ -326,7 +326,7 @@ namespace DeltaGestion.Negocio
                                                         fila = fila + DatosImpositivosCSV.IIBB_CATAMARCA_CLIENTE + separador;
                                                         // For example, 222.58 / 10,000 on 1000 gives 22.258,
                                                         // which is rounded to 2 decimals.
-                                                        decimal importe2 = Utils.redondear((decimal)222.58 * (decimal)docPago.Monto / (decimal)10000, 2);
+                                                        decimal importe2 = Utils.redondear((decimal)222.58 * docPago.Monto / (decimal)10000, 2);
                                                         fila = fila + separador;
                                                         fila = fila + Utils.HarcodearDecimalParaCSV(importe2) + separador;
                                                         break;
@@ -347,7 +347,7 @@ namespace DeltaGestion.Negocio
                                                             fila = fila + DatosImpositivosCSV.IIBB_TUCUMAN + separador;
                                                             // Rates here are per 10,000. For example, 35 /
                                                             // 10,000 on 1000 gives 3.50 for debit lines.
-                                                            decimal importe = Utils.redondear((decimal)35 * (decimal)docPago.Monto / (decimal)10000, 2);
+                                                            decimal importe = Utils.redondear((decimal)35 * docPago.Monto / (decimal)10000, 2);
                                                             fila = fila + separador;
                                                             fila = fila + Utils.HarcodearDecimalParaCSV(importe) + separador;
                                                             break;
@@ -356,7 +356,7 @@ namespace DeltaGestion.Negocio
                                                             fila = fila + DatosImpositivosCSV.IIBB_TUCUMAN_CLIENTE + separador;
                                                             // For example, 52 / 10,000 on 1000 gives 5.20 for
                                                             // client credit lines.
-                                                            decimal importe2 = Utils.redondear((decimal)52 * (decimal)docPago.Monto / (decimal)10000, 2);
+                                                            decimal importe2 = Utils.redondear((decimal)52 * docPago.Monto / (decimal)10000, 2);
                                                             fila = fila + separador;
                                                             fila = fila + Utils.HarcodearDecimalParaCSV(importe2) + separador;
                                                             break;
@@ -380,7 +380,7 @@ namespace DeltaGestion.Negocio
                                                                 fila = fila + DatosImpositivosCSV.IIBB_TUCUMAN + separador;
                                                                 // For example, 533.81 / 10,000 on 1000 gives 53.381,
                                                                 // which is rounded to 2 decimals.
-                                                                decimal importe = Utils.redondear((decimal)533.81 * (decimal)docPago.Monto / (decimal)10000, 2);
+                                                                decimal importe = Utils.redondear((decimal)533.81 * docPago.Monto / (decimal)10000, 2);
                                                                 fila = fila + separador;
                                                                 fila = fila + Utils.HarcodearDecimalParaCSV(importe) + separador;
                                                                 break;
@@ -389,7 +389,7 @@ namespace DeltaGestion.Negocio
                                                                 fila = fila + DatosImpositivosCSV.IIBB_TUCUMAN_CLIENTE + separador;
                                                                 // For example, 800.72 / 10,000 on 1000 gives 80.072,
                                                                 // which is rounded to 2 decimals.
-                                                                decimal importe2 = Utils.redondear((decimal)800.72 * (decimal)docPago.Monto / (decimal)10000, 2);
+                                                                decimal importe2 = Utils.redondear((decimal)800.72 * docPago.Monto / (decimal)10000, 2);
                                                                 fila = fila + separador;
                                                                 fila = fila + Utils.HarcodearDecimalParaCSV(importe2) + separador;
                                                                 break;

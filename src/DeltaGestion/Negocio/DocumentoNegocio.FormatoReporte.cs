@@ -135,24 +135,24 @@ namespace DeltaGestion.Negocio
                 // Walks rows filaInicio down to filaInicio - filaFin + 1, so exactly filaFin rows
                 // are tried. With VAT itemized, Gravado and No_gravado nonzero, Iva nonzero and
                 // nothing else, filaFin is 20 - 4 - 4 - 5 = 7, so rows 20 to 14 are tried.
-                for (int o = filaInicio; filaInicio - filaFin < o; o--)
+                for (int fila = filaInicio; filaInicio - filaFin < fila; fila--)
                 {
                     try
                     {
                         // Row names are the number followed by the copy suffix, so row 18 of copy
                         // 2 is looked up as "182".
-                        string expresionPrincipal = ramaFooter + "//" + "ReportItems" + "//" + "Tablix1" + "//" + o + copia + "//";
-                        string expresionCopia = ramaFooter + "//" + "ReportItems" + "//" + "Tablix9" + "//" + o + copia + "//";
+                        string expresionPrincipal = ramaFooter + "//" + "ReportItems" + "//" + "Tablix1" + "//" + fila + copia + "//";
+                        string expresionCopia = ramaFooter + "//" + "ReportItems" + "//" + "Tablix9" + "//" + fila + copia + "//";
 
-                        XElement Zetiqueta = xdoc.Root.XPathSelectElement(expresionPrincipal, xmlns);
-                        XElement Zcopia = xdoc.Root.XPathSelectElement(expresionCopia, xmlns);
+                        XElement filaPrincipal = xdoc.Root.XPathSelectElement(expresionPrincipal, xmlns);
+                        XElement filaCopia = xdoc.Root.XPathSelectElement(expresionCopia, xmlns);
 
                         // A row counts as removed once, and is counted whether it is found in
                         // Tablix1, in Tablix9 or in both.
-                        if (Zetiqueta != null || Zcopia != null)
+                        if (filaPrincipal != null || filaCopia != null)
                         {
-                            Zetiqueta?.Remove();
-                            Zcopia?.Remove();
+                            filaPrincipal?.Remove();
+                            filaCopia?.Remove();
                             lineasVacias = lineasVacias + 1;
                         }
                     }
@@ -222,7 +222,7 @@ namespace DeltaGestion.Negocio
                 }
 
                 bool ocultarIvaDiscriminado = false;
-                bool ocultarDiscriminacoinIvaPVenta = false;
+                bool ocultarDiscriminacionIvaPVenta = false;
 
                 // For document type 121 with itemized VAT and a nonzero VAT amount, the VAT column
                 // is hidden without consulting the other rules.
@@ -256,7 +256,7 @@ namespace DeltaGestion.Negocio
                             if (docu.Punto_venta.Oculta_iva_item == true)
                             {
                                 ocultarIvaDiscriminado = true;
-                                ocultarDiscriminacoinIvaPVenta = true;
+                                ocultarDiscriminacionIvaPVenta = true;
                             }
                         }
                     }
@@ -278,16 +278,16 @@ namespace DeltaGestion.Negocio
                             // valor52 is cleared only when the VAT column is hidden for a reason
                             // other than the point of sale setting, and only when more than one
                             // "valor" element exists in the header.
-                            if (ocultarDiscriminacoinIvaPVenta == false)
+                            if (ocultarDiscriminacionIvaPVenta == false)
                             {
                                 string identificador = "valor";
-                                List<XElement> qq = xdoc.Root.XPathSelectElements(ramaHeader + "//" + "ReportItems" + "//" + identificador, xmlns).ToList();
+                                List<XElement> elementosValor = xdoc.Root.XPathSelectElements(ramaHeader + "//" + "ReportItems" + "//" + identificador, xmlns).ToList();
 
-                                if (qq != null)
+                                if (elementosValor != null)
                                 {
-                                    if (qq.Count > 1)
+                                    if (elementosValor.Count > 1)
                                     {
-                                        qq[0].XPathSelectElement("valor52", xmlns).Value = string.Empty;
+                                        elementosValor[0].XPathSelectElement("valor52", xmlns).Value = string.Empty;
                                     }
                                 }
 

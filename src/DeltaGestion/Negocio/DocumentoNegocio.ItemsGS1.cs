@@ -308,8 +308,8 @@ namespace DeltaGestion.Negocio
             // Path is year folder under CarpetaPDF, then a base-prefixed "yyyy-MM-dd" folder, both
             // from Configuracion.FechaActual; for a current date in 2024 the day folder ends in
             // the prefix plus "2024-03-15".
-            string pr = Utils.armarRuta(Configuracion.CarpetaPDF, Configuracion.FechaActual.ToString("yyyy"));
-            string pb = Utils.armarRuta(pr, Constantes.PDF_CARPETA_BASE + Configuracion.FechaActual.ToString("yyyy-MM-dd"));
+            string carpeta_anio = Utils.armarRuta(Configuracion.CarpetaPDF, Configuracion.FechaActual.ToString("yyyy"));
+            string carpeta_dia = Utils.armarRuta(carpeta_anio, Constantes.PDF_CARPETA_BASE + Configuracion.FechaActual.ToString("yyyy-MM-dd"));
 
             // Each level is created in its own try so a failure keeps the deepest folder reached;
             // rta falls back to the parent, or to an empty string when even CarpetaPDF fails.
@@ -326,23 +326,23 @@ namespace DeltaGestion.Negocio
 
             try
             {
-                if (!Utils.existeElDirectorio(pr))
+                if (!Utils.existeElDirectorio(carpeta_anio))
                 {
-                    var dir = Utils.CrearDirectorioSiNoExiste(pr);
+                    var dir = Utils.CrearDirectorioSiNoExiste(carpeta_anio);
                 }
 
-                rta = pr;
+                rta = carpeta_anio;
             }
             catch { }
 
             try
             {
-                if (!Utils.existeElDirectorio(pb))
+                if (!Utils.existeElDirectorio(carpeta_dia))
                 {
-                    var dir = Utils.CrearDirectorioSiNoExiste(pb);
+                    var dir = Utils.CrearDirectorioSiNoExiste(carpeta_dia);
                 }
 
-                rta = pb;
+                rta = carpeta_dia;
             }
             catch { }
 

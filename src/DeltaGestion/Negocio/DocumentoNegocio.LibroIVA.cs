@@ -242,9 +242,9 @@ namespace DeltaGestion.Negocio
                     {
                         // Each row fills a new Documento through CompletarDatosDocumento with all
                         // five flags false.
-                        Documento obj = new Documento();
-                        CompletarDatosDocumento(r, obj, false, false, false, false, false);
-                        lista.Add(obj);
+                        Documento documento = new Documento();
+                        CompletarDatosDocumento(r, documento, false, false, false, false, false);
+                        lista.Add(documento);
                     }
                 }
             }

@@ -103,11 +103,11 @@ namespace DeltaGestion.Negocio
                                 else { 
                                 // With no qualifying account the document cannot be emitted. The
                                 // error is logged and then thrown to the caller.
-                                var ex2 = new Exception("Validación regimen MiPyme AFIP:\n\n No se encontraron cuentas en PESOS configuradas en su sistema Delta para informar CBU.\n\n Ingrese una cuenta en $ para emitir" + 
+                                var ex = new Exception("Validación regimen MiPyme AFIP:\n\n No se encontraron cuentas en PESOS configuradas en su sistema Delta para informar CBU.\n\n Ingrese una cuenta en $ para emitir" + 
                                     "\n\n Ingrese al menú General y seleccione la opción Datos Generales, en la solapa Cuentas" +
                                     "\n\nPara generar facturas MiPyme es necesario informar un CVU / CBU de cuenta Ahorro o Banco a donde recibirá los pagos");
-                                Configuracion.GrabarLog(ex2.ToString());
-                                throw ex2;
+                                Configuracion.GrabarLog(ex.ToString());
+                                throw ex;
                                 }
                             }
                         }

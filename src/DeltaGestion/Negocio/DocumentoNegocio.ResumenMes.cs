@@ -78,27 +78,27 @@ namespace DeltaGestion.Negocio
             headers_recibos.Add(ResourceStrings.GetString(110541));
             headers_recibos.Add(ResourceStrings.GetString(109835));
             headers_recibos.Add(ResourceStrings.GetString(110556));
-            List<string> headers2 = new List<string>();
-            headers2.Add(ResourceStrings.GetString(68321));
-            headers2.Add(ResourceStrings.GetString(110428));
-            headers2.Add(ResourceStrings.GetString(110443));
-            headers2.Add(ResourceStrings.GetString(69271));
-            headers2.Add(ResourceStrings.GetString(110466));
+            List<string> nombre_columnas = new List<string>();
+            nombre_columnas.Add(ResourceStrings.GetString(68321));
+            nombre_columnas.Add(ResourceStrings.GetString(110428));
+            nombre_columnas.Add(ResourceStrings.GetString(110443));
+            nombre_columnas.Add(ResourceStrings.GetString(69271));
+            nombre_columnas.Add(ResourceStrings.GetString(110466));
             // This blank entry keeps the columns after it aligned with the matching data columns.
-            headers2.Add("");
-            headers2.Add(ResourceStrings.GetString(110483));
-            headers2.Add(ResourceStrings.GetString(110492));
+            nombre_columnas.Add("");
+            nombre_columnas.Add(ResourceStrings.GetString(110483));
+            nombre_columnas.Add(ResourceStrings.GetString(110492));
             // The three exports are appended in a fixed order: sales documents, then sales
             // receipts, then the cash-flow receipts section. Consumers reading the combined list
             // depend on that order.
-            List<string> export1 = ExportarCSV(docs_venta, fecha_mes_1, fecha_mes_last, headers, compracabeceras, agrega_columnas, headers2, ';');
+            List<string> export_ventas = ExportarCSV(docs_venta, fecha_mes_1, fecha_mes_last, headers, compracabeceras, agrega_columnas, nombre_columnas, ';');
             // The receipts export passes null for the second header row. Its column flag comes
             // from a constant, not from agrega_columnas.
-            List<string> export2 = ExportarCSV(docs_venta_recibos, fecha_mes_1, fecha_mes_last, headers_recibos_venta, compracabeceras, IntConstants.Get(40188) != 0, null, ';');
-            List<string> export3 = ExportarRecibosCSV(fecha_mes_1, fecha_mes_last, headers_recibos, saldo_final_del_mes, IntConstants.Get(40196) != 0, ';');
-            exports.AddRange(export1);
-            exports.AddRange(export2);
-            exports.AddRange(export3);
+            List<string> export_recibos_venta = ExportarCSV(docs_venta_recibos, fecha_mes_1, fecha_mes_last, headers_recibos_venta, compracabeceras, IntConstants.Get(40188) != 0, null, ';');
+            List<string> export_recibos = ExportarRecibosCSV(fecha_mes_1, fecha_mes_last, headers_recibos, saldo_final_del_mes, IntConstants.Get(40196) != 0, ';');
+            exports.AddRange(export_ventas);
+            exports.AddRange(export_recibos_venta);
+            exports.AddRange(export_recibos);
             return exports;
         }
 

@@ -286,8 +286,8 @@ namespace DeltaGestion.Negocio
                 // The document loader takes the types to exclude, so the accepted list is turned
                 // into its complement.
                 List<Documento.TipoDocum> TipoDocumsOmitidos = DocumentoNegocio.ObtenerTipoDocumsOmitidosDesdeTipoDocumsAceptados(TipoDocumsAceptados);
-                var packagedObject = DocumentoNegocio.CargarDocumentos(DocumentoNegocio.Cargar.Por_EntidadYFechaYTipo, entidad.Id, new DateTime?(), new DateTime?(), TipoDocumsOmitidos, 0, false, 0, DeltaGestion.Objetos.PuntoVenta.TipoEmision.Fiscal, false, false, false, false, null, false, Documento.RegimenDocumento.Normal, false, 0, null);
-                var documentos = packagedObject.Where(f => f.Pendiente != 0).ToList();
+                var facturas = DocumentoNegocio.CargarDocumentos(DocumentoNegocio.Cargar.Por_EntidadYFechaYTipo, entidad.Id, new DateTime?(), new DateTime?(), TipoDocumsOmitidos, 0, false, 0, DeltaGestion.Objetos.PuntoVenta.TipoEmision.Fiscal, false, false, false, false, null, false, Documento.RegimenDocumento.Normal, false, 0, null);
+                var documentos = facturas.Where(f => f.Pendiente != 0).ToList();
                 if ((documentos != null) && (documentos.Count > 0))
                 {
                     ultimoDocumento = documentos.OrderBy(f => f.Fecha).ThenBy(f => f.Id).LastOrDefault();
@@ -415,7 +415,7 @@ namespace DeltaGestion.Negocio
                     // other phone is saved.
                     if (telefono._tempID != string.Empty)
                     {
-                        int iretorno = TablasGeneralesNegocio.GuardarTelefono(telefono, entidad.Id);
+                        TablasGeneralesNegocio.GuardarTelefono(telefono, entidad.Id);
                     }
                     else
                     {
@@ -430,7 +430,7 @@ namespace DeltaGestion.Negocio
                 {
                     if (email.Eliminado == false)
                     {
-                        int iretorno = TablasGeneralesNegocio.GuardarEmail(email, entidad.Id);
+                        TablasGeneralesNegocio.GuardarEmail(email, entidad.Id);
                     }
                     else
                     {
@@ -579,11 +579,11 @@ namespace DeltaGestion.Negocio
                         TipoDocumsAceptados.Add(Documento.TipoDocum.Factura);
                         TipoDocumsAceptados.Add(Documento.TipoDocum.Factura);
                         var TipoDocumsOmitidos = DocumentoNegocio.ObtenerTipoDocumsOmitidosDesdeTipoDocumsAceptados(TipoDocumsAceptados);
-                        var packagedObject = DocumentoNegocio.CargarDocumentos(DocumentoNegocio.Cargar.Por_EntidadYFechaYTipo, entidad.Id, new DateTime?(), fechafinDateTime, TipoDocumsOmitidos, 0, false, 0, DeltaGestion.Objetos.PuntoVenta.TipoEmision.Fiscal, false, false, false, false, null, false, Documento.RegimenDocumento.Normal, false, 0, null);
+                        var facturas = DocumentoNegocio.CargarDocumentos(DocumentoNegocio.Cargar.Por_EntidadYFechaYTipo, entidad.Id, new DateTime?(), fechafinDateTime, TipoDocumsOmitidos, 0, false, 0, DeltaGestion.Objetos.PuntoVenta.TipoEmision.Fiscal, false, false, false, false, null, false, Documento.RegimenDocumento.Normal, false, 0, null);
                         // No invoice of any listed type (A, B, C, E, M, X) for this record is
                         // taken to mean its balance must be 0. The old balance is logged before it
                         // is overwritten.
-                        if (packagedObject == null || packagedObject.Count() == 0)
+                        if (facturas == null || facturas.Count() == 0)
                         {
                             string[] miLog = new string[7];
                             miLog[0] = "Se ejecutaron recálculos innecesarios del saldo de las cuentas corrientes. Entidad: (";

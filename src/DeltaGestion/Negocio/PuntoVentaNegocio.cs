@@ -603,7 +603,7 @@ namespace DeltaGestion.Negocio
                 }
 
                 // COMPARACION PARA SABER SI SE ACTUALIZA LA CONFIGURACION GLOBAL
-                if (punto_venta.Tipo_emision != 0)
+                if (punto_venta.Tipo_emision != (short)PuntoVenta.TipoEmision.SinEspecificar)
                 {
                     //SE LO USA PARA SABER SI SE GRABA XML
                     bool Actualiza_global = false;

@@ -209,33 +209,33 @@ namespace DeltaGestion.Negocio
         private static Representante CompletarDatosRepresentante(DataRow registro, Representante representante)
         {
             //asigna el id si está cargado
-            if (registro[RepresentanteDAO.Comlumna.Id.ToString()] != System.DBNull.Value)
+            if (registro[RepresentanteDAO.Columna.Id.ToString()] != System.DBNull.Value)
             {
                 // This direct cast needs the column to come back as a boxed short. A column of any
                 // other integer type throws InvalidCastException.
-                representante.Id = (short)registro[RepresentanteDAO.Comlumna.Id.ToString()];
+                representante.Id = (short)registro[RepresentanteDAO.Columna.Id.ToString()];
             }
 
             //asigna el codigo si está cargado
-            if (registro[RepresentanteDAO.Comlumna.Codigo.ToString()] != System.DBNull.Value)
+            if (registro[RepresentanteDAO.Columna.Codigo.ToString()] != System.DBNull.Value)
             {
                 // Each field is assigned only when it is not DBNull, so a null column keeps
                 // whatever value the object already had.
-                representante.Codigo = registro[RepresentanteDAO.Comlumna.Codigo.ToString()].ToString();
+                representante.Codigo = registro[RepresentanteDAO.Columna.Codigo.ToString()].ToString();
             }
 
             //asigna el nombre si está cargado
-            if (registro[RepresentanteDAO.Comlumna.Nombre.ToString()] != System.DBNull.Value)
+            if (registro[RepresentanteDAO.Columna.Nombre.ToString()] != System.DBNull.Value)
             {
-                representante.Nombre = registro[RepresentanteDAO.Comlumna.Nombre.ToString()].ToString();
+                representante.Nombre = registro[RepresentanteDAO.Columna.Nombre.ToString()].ToString();
             }
 
             //asigna la comision del representante si está cargado
-            if (registro[RepresentanteDAO.Comlumna.Comision.ToString()] != System.DBNull.Value)
+            if (registro[RepresentanteDAO.Columna.Comision.ToString()] != System.DBNull.Value)
             {
                 // This direct cast needs a boxed decimal. A double or float column throws instead
                 // of converting.
-                representante.Comision = (decimal)registro[RepresentanteDAO.Comlumna.Comision.ToString()];
+                representante.Comision = (decimal)registro[RepresentanteDAO.Columna.Comision.ToString()];
             }
 
             // The same object passed in is mutated and then returned, so the caller's reference

@@ -20,8 +20,8 @@ namespace DeltaGestion.Negocio
         /// </summary>
         public static void SincronizarTodo(bool forzar_sincronizacion = false)
         {
-            ParametrosAPI p = ParametrosAPINegocio.ObtenerParametrosAPI(new ParametrosAPI(), ParametrosAPINegocio.ObtenerParametrosAPIPor.Empresa, Configuracion.Parametros.Id_empresa);
-            if (p.Sinc_Entidades)
+            ParametrosAPI parametros_api = ParametrosAPINegocio.ObtenerParametrosAPI(new ParametrosAPI(), ParametrosAPINegocio.ObtenerParametrosAPIPor.Empresa, Configuracion.Parametros.Id_empresa);
+            if (parametros_api.Sinc_Entidades)
             {
                 SincronizarEntidades(forzar_sincronizacion);
             }
@@ -37,14 +37,14 @@ namespace DeltaGestion.Negocio
                 updated = Utils.DateTime2MySQL(DateTime.Now, true);
             }
             List<DeltaGestionAPIv2_Entity> entities = new List<DeltaGestionAPIv2_Entity>();
-            List<Entidad> ent = EntidadNegocio.CargarEntidades(EntidadNegocio.Cargar.API_Sincronizables, updated);
+            List<Entidad> entidades = EntidadNegocio.CargarEntidades(EntidadNegocio.Cargar.API_Sincronizables, updated);
             // With no entities there is nothing to send, so the API is not called and no
             // timestamps change.
-            if (ent == null || ent.Count < 1)
+            if (entidades == null || entidades.Count < 1)
             {
                 return;
             }
-            foreach (Entidad e in ent)
+            foreach (Entidad e in entidades)
             {
                 DeltaGestionAPIv2_Entity ent_api = new DeltaGestionAPIv2_Entity();
                 ent_api.erp_id      = e.Id;
@@ -62,7 +62,7 @@ namespace DeltaGestion.Negocio
             {
                 // Uses the local clock read after the call, not a time returned by the service.
                 DateTime servertime = DateTime.Now;
-                EntidadNegocio.ActualizarUltimaSincAPI(ent, servertime);
+                EntidadNegocio.ActualizarUltimaSincAPI(entidades, servertime);
             }
         }
     }

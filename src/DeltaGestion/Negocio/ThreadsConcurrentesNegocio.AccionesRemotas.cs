@@ -50,7 +50,7 @@ namespace DeltaGestion.Negocio
                             {
                                 Configuracion.GrabarLogSistema("Entra a control MONO: ", false);
                                 thrd.Estado = ThreadConcurrente.EstadoTarea.EnProceso;
-                                int cantidadModificados = GuardarThreadConcurrente(thrd);
+                                GuardarThreadConcurrente(thrd);
                                 no_interrumpir_inclusive_en_modo_sleep = false;
                                 // The entry is saved as EJECUCION before the abort, so the thread
                                 // ends without running the tasks. Abort raises
@@ -71,7 +71,7 @@ namespace DeltaGestion.Negocio
                                     {
                                         Configuracion.GrabarLogSistema("Ya hay un control mono en ejecución, corta, " + " id=" + thrd.Id, true);
                                         thrd.Estado = ThreadConcurrente.EstadoTarea.Cancelada;
-                                        int cantidadModificados = GuardarThreadConcurrente(thrd);
+                                        GuardarThreadConcurrente(thrd);
                                         Configuracion.GrabarLogSistema("Se guardó el thread concurrente: " + " id=" + thrd.Id + " estado=Finalizado por cancelación post tarea.", true);
                                     }
                                     else
@@ -79,7 +79,7 @@ namespace DeltaGestion.Negocio
                                         // Finalizada is saved before RevisarTareas and again
                                         // after it.
                                         thrd.Estado = ThreadConcurrente.EstadoTarea.Finalizada;
-                                        int cantidadModificados = GuardarThreadConcurrente(thrd);
+                                        GuardarThreadConcurrente(thrd);
                                         DeltaAccionesRemotas deltaAccionesRemotas = new DeltaAccionesRemotas();
                                         // Exceptions from the remote tasks are discarded, so the
                                         // post-process state is saved whether or not they
@@ -87,7 +87,7 @@ namespace DeltaGestion.Negocio
                                         try { deltaAccionesRemotas.RevisarTareas(false); }
                                         catch { }
                                         thrd.Estado = ThreadConcurrente.EstadoTarea.Finalizada;
-                                        int cantidadModificados2 = GuardarThreadConcurrente(thrd);
+                                        GuardarThreadConcurrente(thrd);
                                     }
                                 }
                             }
@@ -108,7 +108,7 @@ namespace DeltaGestion.Negocio
                             {
                                 Configuracion.GrabarLogSistema("Se abortó el acceso concurrente demasiado prolongado " + " id=" + thrd.Id + "(Puesto 0, se abortó por ser muy lento).", true);
                                 thrd.Estado = ThreadConcurrente.EstadoTarea.Cancelada;
-                                int cantidadModificados = GuardarThreadConcurrente(thrd);
+                                GuardarThreadConcurrente(thrd);
                                 Configuracion.GrabarLogSistema("Se guardó el thread concurrente: " + " id=" + thrd.Id + " estado=" + " ABORTADO_LENTO" + ".", true);
                             }
                         }

@@ -193,11 +193,11 @@ namespace DeltaGestion.Negocio
                                     // 31st pass. The break skips the final sleep, so the
                                     // FINALIZADO log may not fire if the abort has not completed
                                     // yet.
-                                    TimeSpan timepo_espera = DateTime.Now - momento_inicial;
+                                    TimeSpan tiempo_espera = DateTime.Now - momento_inicial;
 
                                     if (tolerencia_maxima_segundos > 0)
                                     {                                    
-                                        if (timepo_espera.TotalSeconds >= tolerencia_maxima_segundos)
+                                        if (tiempo_espera.TotalSeconds >= tolerencia_maxima_segundos)
                                         {
                                             #region LOG
 

@@ -21,14 +21,14 @@ namespace DeltaGestion.Negocio
             revisandoRespaldosSistema = true;
             try
             {
-                DateTime magenta = Configuracion.FechaActual;
-                DateTime azul = DeltaGestionNegocio.Respaldos.fechaUltimoRespaldo();
+                DateTime fecha_actual = Configuracion.FechaActual;
+                DateTime fecha_ultimo_respaldo = DeltaGestionNegocio.Respaldos.fechaUltimoRespaldo();
                 System.Random random = Utils.GetRandom();
 
                 // A backup runs only when the last recorded backup is strictly earlier than the
-                // current date. When none exists, azul is DateTime.MinValue (see the check below),
-                // so the comparison is always true and a backup is attempted.
-                if (azul < magenta)
+                // current date. When none exists, fecha_ultimo_respaldo is DateTime.MinValue (see the
+                // check below), so the comparison is always true and a backup is attempted.
+                if (fecha_ultimo_respaldo < fecha_actual)
                 {
                     Configuracion.GrabarLogSistema("se cumplió la fecha para hacer un respaldo automático del sistema", Configuracion.LogLowLevel);
 
@@ -38,7 +38,7 @@ namespace DeltaGestion.Negocio
                     Configuracion.CargarParametros(false, false, false);
                     // DateTime.MinValue is read as "no previous backup" rather than as a real
                     // date.
-                    if (azul != DateTime.MinValue) { Configuracion.GrabarLogSistema(string.Format("último respaldo: {0}. fecha actual: {1}", azul.ToString("dd/MM/yyyy"), magenta.ToString("dd/MM/yyyy")), false); } else { Configuracion.GrabarLogSistema("no hay registros de respaldos anteriores", false); }
+                    if (fecha_ultimo_respaldo != DateTime.MinValue) { Configuracion.GrabarLogSistema(string.Format("último respaldo: {0}. fecha actual: {1}", fecha_ultimo_respaldo.ToString("dd/MM/yyyy"), fecha_actual.ToString("dd/MM/yyyy")), false); } else { Configuracion.GrabarLogSistema("no hay registros de respaldos anteriores", false); }
 
                     Configuracion.GrabarLogSistema("verificando respaldos hasta ahora no realizados", Configuracion.LogLowLevel);
 
@@ -78,9 +78,9 @@ namespace DeltaGestion.Negocio
                             // Random.Next excludes its upper bound, so this gives 1800 to 2099
                             // seconds. Adding 0 to 999 ms makes the total wait roughly 30 to 35
                             // minutes.
-                            int segundos_1 = random.Next(1800, 2100);
-                            int milisegundos_2 = random.Next(0, 1000);
-                            int milisegundos_espera = segundos_1 * 1000 + milisegundos_2;
+                            int segundos_aleatorios = random.Next(1800, 2100);
+                            int milisegundos_aleatorios = random.Next(0, 1000);
+                            int milisegundos_espera = segundos_aleatorios * 1000 + milisegundos_aleatorios;
                             // milisegundos_espera / 1000 is integer division and is done before
                             // the decimal conversion, so the fraction is already dropped. For
                             // example, 1850437 ms becomes 1850, and Math.Round has nothing left to
@@ -101,7 +101,7 @@ namespace DeltaGestion.Negocio
 
                                 Configuracion.GrabarLogSistema("tarea cancelada por el usuario", Configuracion.LogLowLevel);
                                 tc.Estado = ThreadConcurrente.EstadoTarea.Cancelada;
-                                int x = GuardarThreadConcurrente(tc);
+                                GuardarThreadConcurrente(tc);
 
                                 no_interrumpir_inclusive_en_modo_sleep = false;
 
@@ -123,7 +123,7 @@ namespace DeltaGestion.Negocio
                                 {
                                     Configuracion.GrabarLogSistema(string.Format("no se encontró la tarea '{0}' en la BD. se hace respaldo manua", tc.Id), Configuracion.LogLowLevel);
                                     tc.Estado = ThreadConcurrente.EstadoTarea.EnCola;
-                                    int x = GuardarThreadConcurrente(tc);
+                                    GuardarThreadConcurrente(tc);
                                     Configuracion.GrabarLogSistema(string.Format("tarea {0} actualizada correctamente", tc.Id), Configuracion.LogLowLevel);
                                 }
                                 else
@@ -149,7 +149,7 @@ namespace DeltaGestion.Negocio
 
                                     Configuracion.GrabarLogSistema(string.Format("tarea: {0} estado anterior: {1} estado: {2} parametro_1: {3} parametro_2: {4}", tc.Id, ThreadConcurrente.EstadoTarea.EnCola.ToString(), tc.Estado.ToString(), tc.Parametro_1, tc.Parametro_2), Configuracion.LogLowLevel);
 
-                                    int x = GuardarThreadConcurrente(tc);
+                                    GuardarThreadConcurrente(tc);
                                     Configuracion.GrabarLogSistema(string.Format("actualizando estado de la tarea {0}", tc.Id), Configuracion.LogLowLevel);
 
                                     if (!Directory.Exists(carpeta))
@@ -229,7 +229,7 @@ namespace DeltaGestion.Negocio
                                                 Configuracion.GrabarLogSistema("parametros actualizados", Configuracion.LogLowLevel);
 
                                                 tc.Estado = ThreadConcurrente.EstadoTarea.Finalizada;
-                                                int x1 = GuardarThreadConcurrente(tc);
+                                                GuardarThreadConcurrente(tc);
                                             }
                                             else
                                             {
@@ -248,7 +248,7 @@ namespace DeltaGestion.Negocio
                                                 Configuracion.GrabarLogSistema("el guardado en remoto no concluyó correctamente", Configuracion.LogLowLevel);
                                                 tc.Estado = ThreadConcurrente.EstadoTarea.Error;
                                                 tc.Log = "el guardado en remoto no concluyó correctamente";
-                                                int y = GuardarThreadConcurrente(tc);
+                                                GuardarThreadConcurrente(tc);
                                             }
 
                                             // The one-second pause is followed by deleting the
@@ -263,7 +263,7 @@ namespace DeltaGestion.Negocio
                                             Configuracion.GrabarLogSistema("error en el respaldo", Configuracion.LogLowLevel);
                                             tc.Estado = ThreadConcurrente.EstadoTarea.Error;
                                             tc.Log = "error al ejecutar el archivo sybase para crear el respaldo";
-                                            int x1 = GuardarThreadConcurrente(tc);
+                                            GuardarThreadConcurrente(tc);
                                             Configuracion.GrabarLogSistema(string.Format("actualizando estado de la tarea {0}", tc.Id), Configuracion.LogLowLevel);
                                         }
                                     }
@@ -272,7 +272,7 @@ namespace DeltaGestion.Negocio
                                         Configuracion.GrabarLogSistema("no se pudo crear la carpeta de respaldos provisoria", Configuracion.LogLowLevel);
                                         tc.Estado = ThreadConcurrente.EstadoTarea.Error;
                                         tc.Log = "no se pudo crear la carpeta de respaldos provisoria";
-                                        int x1 = GuardarThreadConcurrente(tc);
+                                        GuardarThreadConcurrente(tc);
                                         Configuracion.GrabarLogSistema(string.Format("actualizando estado de la tarea {0}", tc.Id), Configuracion.LogLowLevel);
                                     }
                                 }
@@ -303,7 +303,7 @@ namespace DeltaGestion.Negocio
                             {
                                 Configuracion.GrabarLogSistema(string.Format("ha trascurrido mucho tiempo a partir de la tarea {0}. se eliminará", t.Id), Configuracion.LogLowLevel);
                                 t.Estado = ThreadConcurrente.EstadoTarea.Cancelada;
-                                int x = GuardarThreadConcurrente(t);
+                                GuardarThreadConcurrente(t);
 
                                 Configuracion.GrabarLogSistema(string.Format("intento limpiar la carpeta temporal de respaldos de la tarea {0}", t.Id), Configuracion.LogLowLevel);
 

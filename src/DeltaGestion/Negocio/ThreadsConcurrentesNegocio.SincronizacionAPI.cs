@@ -287,7 +287,7 @@ namespace DeltaGestion.Negocio
                 {
                     if (tabla.Rows.Count > 0)
                     {
-                        ThreadConcurrente obj = CompletarDatosThreadConcurrente(tabla.Rows[0], threadConcurrente);
+                        CompletarDatosThreadConcurrente(tabla.Rows[0], threadConcurrente);
                     }
                 }
             }

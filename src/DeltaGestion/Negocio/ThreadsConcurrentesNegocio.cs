@@ -88,23 +88,23 @@ namespace DeltaGestion.Negocio
 
             // The internet check is always waited for. tengoInternet is then forced to false so
             // that no internet-gated job is started again until a new check sets it.
-            bool t00 = detenerThread(thVerificarInternet, "VerificarInternet thread", low_level_log_original, 0, true);
+            detenerThread(thVerificarInternet, "VerificarInternet thread", low_level_log_original, 0, true);
             Configuracion.tengoInternet = false;
-            bool t01 = detenerThread(thVerificarEtiqueta, "VerificarEtiqueta thread", low_level_log_original, 0, esperar_finalizacion);
-            bool t02 = detenerThread(thActualizarEstadoTerminal, "ActualizarEstadoTerminal thread", low_level_log_original, 0, true);
-            bool t03 = detenerThread(thRevisarRespaldosDocumentos, "RevisarRespaldosDocumentos threads", low_level_log_original, 0, esperar_finalizacion);
-            bool t04 = detenerThread(thRevisarRespaldosInformesSemanalAFIP, "RevisarRespaldosInformesSemanalAFIP thread", low_level_log_original, 0, esperar_finalizacion);
-            bool t05 = detenerThread(thRevisarEmails, "RevisarEmails thread", low_level_log_original, 0, esperar_finalizacion);
-            bool t06 = detenerThread(thRevisarRespaldosSistema, "RevisarRespaldosSistema thread", low_level_log_original, 0, esperar_finalizacion);
-            bool t07 = detenerThread(thVerificarFechaSistema, "VerificarFechaSistema thread", low_level_log_original, 0, esperar_finalizacion);
-            bool t08 = detenerThread(thVerificarUpdates, "VerificarUpdates thread", low_level_log_original, 0, esperar_finalizacion);
-            bool t09 = detenerThread(thVerificarPadrones, "VerificarPadrones thread", low_level_log_original, 0, esperar_finalizacion);
+            detenerThread(thVerificarEtiqueta, "VerificarEtiqueta thread", low_level_log_original, 0, esperar_finalizacion);
+            detenerThread(thActualizarEstadoTerminal, "ActualizarEstadoTerminal thread", low_level_log_original, 0, true);
+            detenerThread(thRevisarRespaldosDocumentos, "RevisarRespaldosDocumentos threads", low_level_log_original, 0, esperar_finalizacion);
+            detenerThread(thRevisarRespaldosInformesSemanalAFIP, "RevisarRespaldosInformesSemanalAFIP thread", low_level_log_original, 0, esperar_finalizacion);
+            detenerThread(thRevisarEmails, "RevisarEmails thread", low_level_log_original, 0, esperar_finalizacion);
+            detenerThread(thRevisarRespaldosSistema, "RevisarRespaldosSistema thread", low_level_log_original, 0, esperar_finalizacion);
+            detenerThread(thVerificarFechaSistema, "VerificarFechaSistema thread", low_level_log_original, 0, esperar_finalizacion);
+            detenerThread(thVerificarUpdates, "VerificarUpdates thread", low_level_log_original, 0, esperar_finalizacion);
+            detenerThread(thVerificarPadrones, "VerificarPadrones thread", low_level_log_original, 0, esperar_finalizacion);
             // The monopuesto, multipuesto, terminal-status and recurring-billing threads are
             // always waited for, whatever esperar_finalizacion says.
-            bool t10 = detenerThread(thVerificarAccionesMonoPuesto, "VerificarAccionesMonoPuestos thread", low_level_log_original, 0, true);
-            bool t11 = detenerThread(thVerificarAccionesMultipuesto, "VerificarAccionesMultipuesto thread", low_level_log_original, 0, true);
-            bool t12 = detenerThread(thVerificarEstadoServicios, "VerificarEstadoServicios thread", low_level_log_original, 0, esperar_finalizacion);
-            bool t13 = detenerThread(thVerificarFacturacionRecurrente, "VerificarFacturacionRecurrente thread", low_level_log_original, 0, true);
+            detenerThread(thVerificarAccionesMonoPuesto, "VerificarAccionesMonoPuestos thread", low_level_log_original, 0, true);
+            detenerThread(thVerificarAccionesMultipuesto, "VerificarAccionesMultipuesto thread", low_level_log_original, 0, true);
+            detenerThread(thVerificarEstadoServicios, "VerificarEstadoServicios thread", low_level_log_original, 0, esperar_finalizacion);
+            detenerThread(thVerificarFacturacionRecurrente, "VerificarFacturacionRecurrente thread", low_level_log_original, 0, true);
 
             Configuracion.GrabarLogSistema("Threads cancelados", debug_original);
 
