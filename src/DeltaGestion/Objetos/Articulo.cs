@@ -51,7 +51,7 @@ namespace DeltaGestion.Objetos
 
         /// <summary>
         /// Loads by code only when the code is non-empty; suppliers are always requested here (the
-        /// fifth argument evaluates to true), unlike the id overload where it is optional.
+        /// fifth argument is true), unlike the id overload where it is optional.
         /// </summary>
         public Articulo(string codigo, ListaPrecio lista = null, bool ConvertirMoneda = false, bool CargarPrecios = false) :
             this()
@@ -64,7 +64,7 @@ namespace DeltaGestion.Objetos
                         ArticuloNegocio.Cargar.codigo,
                         lista,
                         ConvertirMoneda,
-                        0 != 1,
+                        true,
                         CargarPrecios
                     );
             }

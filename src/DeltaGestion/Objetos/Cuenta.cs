@@ -31,8 +31,8 @@ namespace DeltaGestion.Objetos
             // at this point, so this always runs.
             if (!this.Puede_cobrar && !this.Puede_pagar)
             {
-                this.Puede_cobrar = 1 == 1;
-                this.Puede_pagar = 1 == 1;
+                this.Puede_cobrar = true;
+                this.Puede_pagar = true;
             }
         }
 
@@ -110,14 +110,14 @@ namespace DeltaGestion.Objetos
                 this._tipo_composicion = value;
                 switch (this._tipo_composicion)
                 {
-                    case 1:
-                    case 2:
+                    case (short)TipoComposicion.Efectivo:
+                    case (short)TipoComposicion.Cheque:
                         this._maximo_sin_identificar = Configuracion.FacturasMontoMaximoEfectivoCF;
                         break;
-                    case 4:
+                    case (short)TipoComposicion.Retenciones:
                         this._maximo_sin_identificar = Configuracion.FacturasMontoMaximoElectronicoCF;
                         break;
-                    case 3:
+                    case (short)TipoComposicion.Saldo:
                         break;
                 }
             }

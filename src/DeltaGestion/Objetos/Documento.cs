@@ -64,7 +64,7 @@ namespace DeltaGestion.Objetos
                 // Changing the regime refreshes the description and the AFIP code; the result of
                 // the code lookup is not used here.
                 DocumentoNegocio.ObtenerDescripcionDocumento(this);
-                var a = DocumentoNegocio.ObtenerCodigoComprobanteAFIP(this);
+                DocumentoNegocio.ObtenerCodigoComprobanteAFIP(this);
             }
         }
 
@@ -86,7 +86,7 @@ namespace DeltaGestion.Objetos
                 // it.
                 if (_tipo_docum != (Int16)Documento.TipoDocum.IngresoMercaderia)
                 {
-                    var a = DocumentoNegocio.ObtenerCodigoComprobanteAFIP(this);
+                    DocumentoNegocio.ObtenerCodigoComprobanteAFIP(this);
                 }
             }
         }
@@ -149,7 +149,7 @@ namespace DeltaGestion.Objetos
             set
             {
                 _letra = value;
-                var a = DocumentoNegocio.ObtenerCodigoComprobanteAFIP(this);
+                DocumentoNegocio.ObtenerCodigoComprobanteAFIP(this);
             }
         }
         public Int64 Cuit_emisor { get; set; }
@@ -204,7 +204,7 @@ namespace DeltaGestion.Objetos
                 // code and formatted number are refreshed in that order.
                 _punto_venta_numero = _punto_venta.Numero;
                 DocumentoNegocio.ObtenerDescripcionDocumento(this);
-                var a = DocumentoNegocio.ObtenerCodigoComprobanteAFIP(this);
+                DocumentoNegocio.ObtenerCodigoComprobanteAFIP(this);
                 _formatearImpreso();
             }
         }

@@ -51,10 +51,10 @@ namespace DeltaGestion.Objetos
                 bool CargaPais = false;
                 bool CargaCondicionVenta = false;
                 bool CargaListaPrecio = false;
-                bool busca_sin_caracteres = false;
+                bool CargaRepresentante = false;
                 EntidadNegocio.Cargar carga = EntidadNegocio.Cargar.PorCodigo;
                 EntidadNegocio.CargarEntidades(this, carga, CargaTelefonos, CargaProvincia, CargaPais,
-                    CargaCondicionVenta, CargaListaPrecio, busca_sin_caracteres);
+                    CargaCondicionVenta, CargaListaPrecio, CargaRepresentante);
             }
         }
         public Entidad(long cuit,
@@ -69,10 +69,10 @@ namespace DeltaGestion.Objetos
             if (cuit > CONSTANTE.CeroLong)
             {
                 this.Cuit = cuit;
-                bool busca_sin_caracteres = false;
+                bool CargaRepresentante = false;
                 EntidadNegocio.Cargar carga = EntidadNegocio.Cargar.PorCuit;
                 EntidadNegocio.CargarEntidades(this, carga, CargaTelefonos, CargaProvincia, CargaPais,
-                    CargaCondicionVenta, CargaListaPrecio, busca_sin_caracteres);
+                    CargaCondicionVenta, CargaListaPrecio, CargaRepresentante);
             }
         }
         public Entidad(int id,
@@ -86,10 +86,10 @@ namespace DeltaGestion.Objetos
             // Unlike the code and CUIT constructors, this one always queries, even for zero or
             // negative ids.
             Id = id;
-            bool busca_sin_caracteres = false;
+            bool CargaRepresentante = false;
             EntidadNegocio.Cargar carga = EntidadNegocio.Cargar.PorId;
             EntidadNegocio.CargarEntidades(this, carga, CargaTelefonos, CargaProvincia, CargaPais,
-                CargaCondicionVenta, CargaListaPrecio, busca_sin_caracteres);
+                CargaCondicionVenta, CargaListaPrecio, CargaRepresentante);
         }
         public int Id { get; set; }
         public string Codigo { get; set; }

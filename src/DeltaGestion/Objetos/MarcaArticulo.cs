@@ -48,13 +48,11 @@ namespace DeltaGestion.Objetos
                 {
                     case CargarPor.Codigo:
                         this.Codigo = valor;
-                        MarcasArticuloNegocio.Cargar carga1 = MarcasArticuloNegocio.Cargar.PorCodigo;
-                        DeltaGestion.Negocio.MarcasArticuloNegocio.CargarMarcaArticulo(this, carga1);
+                        DeltaGestion.Negocio.MarcasArticuloNegocio.CargarMarcaArticulo(this, MarcasArticuloNegocio.Cargar.PorCodigo);
                         break;
                     case CargarPor.Nombre:
                         this.Nombre = valor;
-                        MarcasArticuloNegocio.Cargar carga2 = MarcasArticuloNegocio.Cargar.PorNombre;
-                        DeltaGestion.Negocio.MarcasArticuloNegocio.CargarMarcaArticulo(this, carga2);
+                        DeltaGestion.Negocio.MarcasArticuloNegocio.CargarMarcaArticulo(this, MarcasArticuloNegocio.Cargar.PorNombre);
                         break;
                     default:
                         break;

@@ -49,7 +49,7 @@ namespace DeltaGestion.Objetos
                 if (cargaDatosPedido)
                 {
                     // The loader fills this same instance. Its return value is not used.
-                    var persona = PedidosNegocio.CargarPedidos(this, PedidosNegocio.Cargar.PorID, (Int16)Documento.TipoDocum.Pedido, cargaItems);
+                    PedidosNegocio.CargarPedidos(this, PedidosNegocio.Cargar.PorID, (Int16)Documento.TipoDocum.Pedido, cargaItems);
                 }
             }
         }
@@ -66,13 +66,13 @@ namespace DeltaGestion.Objetos
                 // Any value other than 0, 1 or 2 leaves Estado_desc with its previous text.
                 switch (Estado)
                 {
-                    case 0:
+                    case (Int16)EstadoPedido.Pendiente:
                         Estado_desc = "Pendiente";
                         break;
-                    case 1:
+                    case (Int16)EstadoPedido.Parcial:
                         Estado_desc = "Entrega parcial";
                         break;
-                    case 2:
+                    case (Int16)EstadoPedido.Entregado:
                         Estado_desc = "Entregado";
                         break;
                 }

@@ -22,10 +22,10 @@ namespace DeltaGestion.Objetos
             : this()
         {
             Id = id;
-            bool busca_sin_caracteres = false;
+            bool CargaRepresentante = false;
             EntidadNegocio.Cargar carga = EntidadNegocio.Cargar.PorId;
-            EntidadNegocio.CargarEntidades((Entidad)this, carga, CargaTelefonos, CargaProvincia, CargaPais,
-                CargaCondicionVenta, CargaListaPrecio, busca_sin_caracteres);
+            EntidadNegocio.CargarEntidades(this, carga, CargaTelefonos, CargaProvincia, CargaPais,
+                CargaCondicionVenta, CargaListaPrecio, CargaRepresentante);
         }
     }
 }

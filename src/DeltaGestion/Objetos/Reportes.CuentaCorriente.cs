@@ -67,18 +67,18 @@ namespace DeltaGestion.Objetos
             var documentos = DocumentoNegocio.CargarDocumentos(DocumentoNegocio.Cargar.Entidad, intEntidadId, dtFDesde, dtFHasta, tipo_docums_omitidos, ImpTotal_TMP, check_tipo_docums_omitidos, pv_cuenta_corriente_entidad, PuntoVenta.TipoEmision.Todos, incluir_inactivos, false, incluir_numerador_duplicado, consultar_docums_electronicos,
                                                                null, excluir_doc_con_moneda_extranjera, regimen_doc, check_imp_neto_nogravado, moneda_extranjera, string.Empty);
             decimal cuota_imp = 0;
-            foreach (var facturas in documentos)
+            foreach (var documento in documentos)
             {
                 // The incluye flags are set before the operation filter is checked, so they
                 // reflect what exists for the entity, not what is shown.
-                if (EsTipoLetra(facturas, Documento.TipoDocum.Factura, "X") || EsTipoLetra(facturas, Documento.TipoDocum.Factura, "A") ||
-                    EsTipoLetra(facturas, Documento.TipoDocum.Factura, "B") || EsTipoLetra(facturas, Documento.TipoDocum.Factura, "C"))
+                if (EsTipoLetra(documento, Documento.TipoDocum.Factura, "X") || EsTipoLetra(documento, Documento.TipoDocum.Factura, "A") ||
+                    EsTipoLetra(documento, Documento.TipoDocum.Factura, "B") || EsTipoLetra(documento, Documento.TipoDocum.Factura, "C"))
                 {
                     incluye_ventas = true;
                     if (tipo_operacion == DeltaGestion.Objetos.ReporteCuentaCorriente.TipoOperacion.Compras)
                         continue;
                 }
-                else if (facturas.Tipo_docum == (int)Documento.TipoDocum.Pedido || facturas.Tipo_docum == (int)Documento.TipoDocum.Presupuesto || facturas.Tipo_docum == (int)Documento.TipoDocum.td_FACTURA_ND)
+                else if (documento.Tipo_docum == (int)Documento.TipoDocum.Pedido || documento.Tipo_docum == (int)Documento.TipoDocum.Presupuesto || documento.Tipo_docum == (int)Documento.TipoDocum.td_FACTURA_ND)
                 {
                     incluye_compras = true;
                     if (tipo_operacion == DeltaGestion.Objetos.ReporteCuentaCorriente.TipoOperacion.Ventas)
@@ -88,12 +88,12 @@ namespace DeltaGestion.Objetos
                 // receipt applied solely to A/B/C/X invoices is skipped. Under Compras, one
                 // applied solely to ND documents is skipped. Receipts with mixed or no references
                 // stay.
-                if ((EsTipoLetra(facturas, Documento.TipoDocum.Recibo, "X") || EsTipoLetra(facturas, Documento.TipoDocum.Recibo, "R") ||
-                     facturas.Tipo_docum == (int)Documento.TipoDocum.td_RECIBO_CREDITO || facturas.Tipo_docum == (int)Documento.TipoDocum.td_RECIBO_DEBITO) &&
+                if ((EsTipoLetra(documento, Documento.TipoDocum.Recibo, "X") || EsTipoLetra(documento, Documento.TipoDocum.Recibo, "R") ||
+                     documento.Tipo_docum == (int)Documento.TipoDocum.td_RECIBO_CREDITO || documento.Tipo_docum == (int)Documento.TipoDocum.td_RECIBO_DEBITO) &&
                     (tipo_operacion == DeltaGestion.Objetos.ReporteCuentaCorriente.TipoOperacion.Ventas || tipo_operacion == DeltaGestion.Objetos.ReporteCuentaCorriente.TipoOperacion.Compras))
                 {
                     /* CARGO REFERENCIAS Y BUSCO FACTURAS */
-                    var docums_referencia = DocumentoNegocio.CargarImputaciones(DocumentoNegocio.Cargar.DestinoImputacion, facturas.Id);
+                    var docums_referencia = DocumentoNegocio.CargarImputaciones(DocumentoNegocio.Cargar.DestinoImputacion, documento.Id);
                     bool debe_compras = false, debe_ventas = false;
                     if (docums_referencia != null)
                     {
@@ -128,37 +128,37 @@ namespace DeltaGestion.Objetos
                 }
                 // Reset for each document so that a row shows only its own debit or credit.
                 tdebe = 0; thaber = 0;
-                if (EsTipoLetra(facturas, Documento.TipoDocum.Factura, "A") || EsTipoLetra(facturas, Documento.TipoDocum.Factura, "B") ||
-                    EsTipoLetra(facturas, Documento.TipoDocum.Factura, "C") || EsTipoLetra(facturas, Documento.TipoDocum.NotaDebito, "A") ||
-                    EsTipoLetra(facturas, Documento.TipoDocum.NotaDebito, "B"))
+                if (EsTipoLetra(documento, Documento.TipoDocum.Factura, "A") || EsTipoLetra(documento, Documento.TipoDocum.Factura, "B") ||
+                    EsTipoLetra(documento, Documento.TipoDocum.Factura, "C") || EsTipoLetra(documento, Documento.TipoDocum.NotaDebito, "A") ||
+                    EsTipoLetra(documento, Documento.TipoDocum.NotaDebito, "B"))
                 {
                         // Debits raise the balance. Only documents with something pending count
                         // toward the original and current debt.
-                        saldo = saldo + facturas.Total;
-                        tdebe = facturas.Total;
-                        if (facturas.Pendiente > 0)
+                        saldo = saldo + documento.Total;
+                        tdebe = documento.Total;
+                        if (documento.Pendiente > 0)
                         {
-                            deuda_original = deuda_original + facturas.Total;
-                            deuda_actual = deuda_actual + facturas.Pendiente;
+                            deuda_original = deuda_original + documento.Total;
+                            deuda_actual = deuda_actual + documento.Pendiente;
                         }
                 }
-                else if (EsTipoLetra(facturas, Documento.TipoDocum.NotaCredito, "A") || EsTipoLetra(facturas, Documento.TipoDocum.NotaCredito, "B") ||
-                         EsTipoLetra(facturas, Documento.TipoDocum.NotaCredito, "C") || EsTipoLetra(facturas, Documento.TipoDocum.Recibo, "X") ||
-                         facturas.Tipo_docum == (short)(Documento.TipoDocum.td_RECIBO_CREDITO))
+                else if (EsTipoLetra(documento, Documento.TipoDocum.NotaCredito, "A") || EsTipoLetra(documento, Documento.TipoDocum.NotaCredito, "B") ||
+                         EsTipoLetra(documento, Documento.TipoDocum.NotaCredito, "C") || EsTipoLetra(documento, Documento.TipoDocum.Recibo, "X") ||
+                         documento.Tipo_docum == (short)(Documento.TipoDocum.td_RECIBO_CREDITO))
                 {
-                        saldo = saldo - facturas.Total;
-                        thaber = facturas.Total;
+                        saldo = saldo - documento.Total;
+                        thaber = documento.Total;
                         // Credits normally reduce the current debt by their pending amount. Credit
                         // notes A and B under a sales filter add it instead. Only A and B notes
                         // change deuda_original.
-                        cuota_imp = 0 - facturas.Pendiente;
-                        if (EsTipoLetra(facturas, Documento.TipoDocum.NotaCredito, "A") || EsTipoLetra(facturas, Documento.TipoDocum.NotaCredito, "B"))
+                        cuota_imp = 0 - documento.Pendiente;
+                        if (EsTipoLetra(documento, Documento.TipoDocum.NotaCredito, "A") || EsTipoLetra(documento, Documento.TipoDocum.NotaCredito, "B"))
                         {
                             if (tipo_operacion == DeltaGestion.Objetos.ReporteCuentaCorriente.TipoOperacion.Ventas)
-                                cuota_imp = facturas.Pendiente;
+                                cuota_imp = documento.Pendiente;
                             deuda_original = deuda_original + cuota_imp;
                         }
-                        if (facturas.Pendiente > 0)
+                        if (documento.Pendiente > 0)
                         {
                             deuda_actual = deuda_actual + cuota_imp;
                         }
@@ -171,63 +171,63 @@ namespace DeltaGestion.Objetos
                 }
                 // Type A notes mark sales debt and type B notes mark purchase debt, and only while
                 // something on them is pending.
-                if (EsTipoLetra(facturas, Documento.TipoDocum.NotaDebito, "A") || EsTipoLetra(facturas, Documento.TipoDocum.NotaCredito, "A"))
+                if (EsTipoLetra(documento, Documento.TipoDocum.NotaDebito, "A") || EsTipoLetra(documento, Documento.TipoDocum.NotaCredito, "A"))
                 {
-                    if (facturas.Pendiente > 0) deuda_pendiente_por_ventas = true;
+                    if (documento.Pendiente > 0) deuda_pendiente_por_ventas = true;
                 }
                 else
                 {
-                    if (EsTipoLetra(facturas, Documento.TipoDocum.NotaCredito, "B") || EsTipoLetra(facturas, Documento.TipoDocum.NotaDebito, "B"))
+                    if (EsTipoLetra(documento, Documento.TipoDocum.NotaCredito, "B") || EsTipoLetra(documento, Documento.TipoDocum.NotaDebito, "B"))
                     {
-                        if (facturas.Pendiente > 0) deuda_pendiente_por_compras = true;
+                        if (documento.Pendiente > 0) deuda_pendiente_por_compras = true;
                     }
                 }
                 filas.Add(new ReporteCuentaCorriente.ReporteCuentaCorriente_Fila()
                 {
-                    Id = facturas.Id,
-                    Fecha = facturas.Fecha.Date,
-                    Documento = facturas.Tipo_docum_desc,
-                    Letra = facturas.Letra,
-                    Impreso = facturas.Impreso_formateado,
+                    Id = documento.Id,
+                    Fecha = documento.Fecha.Date,
+                    Documento = documento.Tipo_docum_desc,
+                    Letra = documento.Letra,
+                    Impreso = documento.Impreso_formateado,
                     Debe = tdebe,
                     Haber = thaber,
                     Saldo = saldo,
-                    TipoDocum = facturas.Tipo_docum
+                    TipoDocum = documento.Tipo_docum
                 });
                 // Counts the rows per point of sale. The first occurrence starts the count at 1.
-                if (facturas.Punto_venta != null)
+                if (documento.Punto_venta != null)
                 {
-                    if (datos.puntos_venta_entidad_actual.ContainsKey(facturas.Punto_venta.Id))
+                    if (datos.puntos_venta_entidad_actual.ContainsKey(documento.Punto_venta.Id))
                     {
-                        int cuenta_previa = datos.puntos_venta_entidad_actual[facturas.Punto_venta.Id];
-                        datos.puntos_venta_entidad_actual[facturas.Punto_venta.Id] = (cuenta_previa + 1);
+                        int cuenta_previa = datos.puntos_venta_entidad_actual[documento.Punto_venta.Id];
+                        datos.puntos_venta_entidad_actual[documento.Punto_venta.Id] = (cuenta_previa + 1);
                     }
                     else
                     {
-                        datos.puntos_venta_entidad_actual.Add(facturas.Punto_venta.Id, 1);
+                        datos.puntos_venta_entidad_actual.Add(documento.Punto_venta.Id, 1);
                     }
                 }
                 if (incluye_subreporte_deuda)
                 {
-                    if (facturas.Pendiente > 0)
+                    if (documento.Pendiente > 0)
                     {
-                        if (EsTipoLetra(facturas, Documento.TipoDocum.NotaCredito, "A") || EsTipoLetra(facturas, Documento.TipoDocum.NotaCredito, "B") || EsTipoLetra(facturas, Documento.TipoDocum.NotaCredito, "C"))
+                        if (EsTipoLetra(documento, Documento.TipoDocum.NotaCredito, "A") || EsTipoLetra(documento, Documento.TipoDocum.NotaCredito, "B") || EsTipoLetra(documento, Documento.TipoDocum.NotaCredito, "C"))
                         {
                             // This negates Pendiente and Total on the loaded document object
                             // itself. It runs after the main row and the debt totals have been
                             // taken, so those keep the original signs.
-                            facturas.Pendiente = 0 - facturas.Pendiente;
-                            facturas.Total = 0 - facturas.Total;
+                            documento.Pendiente = 0 - documento.Pendiente;
+                            documento.Total = 0 - documento.Total;
                         }
                         subreporte_deuda.Add(new ReporteCuentaCorriente.ReporteCuentaCorrienteConDeuda_Fila()
                         {
-                            Id = facturas.Id,
-                            Fecha = facturas.Fecha.Date,
-                            Documento = facturas.Tipo_docum_desc,
-                            Letra = facturas.Letra,
-                            Impreso = facturas.Impreso_formateado,
-                            Total = facturas.Total,
-                            Pendiente = facturas.Pendiente
+                            Id = documento.Id,
+                            Fecha = documento.Fecha.Date,
+                            Documento = documento.Tipo_docum_desc,
+                            Letra = documento.Letra,
+                            Impreso = documento.Impreso_formateado,
+                            Total = documento.Total,
+                            Pendiente = documento.Pendiente
                         });
                     }
                 }

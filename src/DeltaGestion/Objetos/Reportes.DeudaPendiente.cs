@@ -358,24 +358,24 @@ namespace DeltaGestion.Objetos
                             // The result is "Codigo<separator>Nombre" when both are present, or
                             // just the one that exists. A representative with an Id of 0 or less
                             // is not shown.
-                            string re = string.Empty;
+                            string representante_texto = string.Empty;
                             if (!string.IsNullOrEmpty(e.Representante.Codigo))
                             {
-                                re = e.Representante.Codigo;
+                                representante_texto = e.Representante.Codigo;
                             }
                             if (!string.IsNullOrEmpty(e.Representante.Nombre))
                             {
-                                if (!string.IsNullOrEmpty(re))
+                                if (!string.IsNullOrEmpty(representante_texto))
                                 {
-                                    re = re + LIMITE_SEPARADOR_COLUMNAS_GRILLA + e.Representante.Nombre;
+                                    representante_texto = representante_texto + LIMITE_SEPARADOR_COLUMNAS_GRILLA + e.Representante.Nombre;
                                 } else
                                 {
-                                    re = e.Representante.Nombre;
+                                    representante_texto = e.Representante.Nombre;
                                 }
                             }
-                            if (!string.IsNullOrEmpty(re))
+                            if (!string.IsNullOrEmpty(representante_texto))
                             {
-                                rdpfe.entidad_representante = c_NombreCampoRepresentante + Utils.primerasLetrasMayus(re);
+                                rdpfe.entidad_representante = c_NombreCampoRepresentante + Utils.primerasLetrasMayus(representante_texto);
                             }
                         }
                     }

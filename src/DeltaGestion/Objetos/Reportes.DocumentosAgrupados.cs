@@ -59,7 +59,7 @@ namespace DeltaGestion.Objetos
                     break;
             }
 
-            int cantidad_comprobantes_omitidos = 0;
+            int cantidad_comprobantes = 0;
 
             decimal total_cantidad_articulos_por_documentos_punto_de_venta = 0;
 
@@ -74,7 +74,7 @@ namespace DeltaGestion.Objetos
 
                 // FDesde and FHasta are read with .Value here, so a null date throws
                 // InvalidOperationException when agrupacionAlternativa is false.
-                documentos = DocumentoNegocio.CargarDocumentosLibroIVA_Venta(FDesde.Value, FHasta.Value, (Reportes.ReporteLetra)0, id_punto_venta);
+                documentos = DocumentoNegocio.CargarDocumentosLibroIVA_Venta(FDesde.Value, FHasta.Value, Reportes.ReporteLetra.Todas, id_punto_venta);
             }
 
             foreach (Documento documento in documentos)
@@ -85,17 +85,17 @@ namespace DeltaGestion.Objetos
                 // With solo_autorizados, this depends on the ordering of TipoImpresion, so any
                 // status that sorts below IMPRIMIO_CAE is skipped.
                 if (solo_autorizados && documento.Impreso < Documento.TipoImpresion.IMPRIMIO_CAE) continue;
-                bool contador_factura = false;
+                bool es_factura = false;
                 // Only invoices add positively; every other type is subtracted
                 // further down.
                 switch (documento.Tipo_docum)
                 {
                     case (short)Documento.TipoDocum.Factura:
-                        contador_factura = true; break;
+                        es_factura = true; break;
                 }
-                // Despite its name, this counter holds the number of documents that passed the
-                // authorization filter, and it becomes cantidad_documentos.
-                cantidad_comprobantes_omitidos++;
+                // This counter holds the number of documents that passed the authorization
+                // filter, and it becomes cantidad_documentos.
+                cantidad_comprobantes++;
 
                 var fecha_documento = documento.Fecha.ToString("dd/MM/yyyy");
 
@@ -149,11 +149,11 @@ namespace DeltaGestion.Objetos
 
                             var descripcion_item = Utils.primerasMayus(item.Descripcion);
 
-                            ReporteDocumentosGeneradosAgrupados.ReporteDocumentosGeneradosAgrupados_Fila temp;
+                            ReporteDocumentosGeneradosAgrupados.ReporteDocumentosGeneradosAgrupados_Fila fila_reporte;
                             // Rows are keyed by date only, so every matching item from the same
                             // day lands in one row. Columna_2 keeps the description of the first
                             // item that created the row.
-                            temp = FilasReporte.Where(x => x.Columna_1 == fecha_documento).FirstOrDefault();
+                            fila_reporte = FilasReporte.Where(x => x.Columna_1 == fecha_documento).FirstOrDefault();
                             decimal total_item_actual = item.Total_gravado_neto;
                             decimal total_cantidad = item.Cantidad;
                             // A factor of zero means no unit conversion, so the raw quantity is
@@ -162,14 +162,14 @@ namespace DeltaGestion.Objetos
                                 total_cantidad = total_cantidad * item.Unidad_medida_factor;
                             // Non-invoice documents add negative amounts and quantities. For
                             // example a credit note of 50.00 lowers the day's total by 50.00.
-                            if (!contador_factura)
+                            if (!es_factura)
                             {
                                 total_item_actual = 0 - total_item_actual;
                                 total_cantidad = 0 - total_cantidad;
                             }
                             total_cantidad_articulos_por_documentos_punto_de_venta += total_cantidad;
                             total_articulos_factura += total_item_actual;
-                            if (temp == null)
+                            if (fila_reporte == null)
                             {
                                 FilasReporte.Add(new ReporteDocumentosGeneradosAgrupados.ReporteDocumentosGeneradosAgrupados_Fila()
                                 {
@@ -178,23 +178,23 @@ namespace DeltaGestion.Objetos
                                     Columna_3 = "",
                                     Columna_4 = ""
                                 });
-                                // The row is looked up again right after Add, so temp always
-                                // points at the row that was just created.
-                                temp = FilasReporte.Where(x
+                                // The row is looked up again right after Add, so fila_reporte
+                                // always points at the row that was just created.
+                                fila_reporte = FilasReporte.Where(x
                                     => x.Columna_1 == fecha_documento).FirstOrDefault();
                             }
-                            decimal temp_d = 0;
+                            decimal total_neto_fila = 0;
                             // A freshly created row has an empty string, so TryParse fails and
                             // leaves 0. That gives the first item a starting sum of zero.
-                            bool es_numero_columna_9 = Decimal.TryParse(temp.Columna_4, out temp_d);
-                            decimal temp2 = 0;
-                            bool es_numero_columna_10 = Decimal.TryParse(temp.Columna_3, out temp2);
-                            temp_d = temp_d + total_item_actual;
+                            Decimal.TryParse(fila_reporte.Columna_4, out total_neto_fila);
+                            decimal cantidad_fila = 0;
+                            Decimal.TryParse(fila_reporte.Columna_3, out cantidad_fila);
+                            total_neto_fila = total_neto_fila + total_item_actual;
                             // The sum is stored as an unrounded string and parsed again on the
                             // next item. It is rounded only in the pass after the loop.
-                            temp.Columna_4 = temp_d.ToString();
-                            temp2 = temp2 + total_cantidad;
-                            temp.Columna_3 = temp2.ToString();
+                            fila_reporte.Columna_4 = total_neto_fila.ToString();
+                            cantidad_fila = cantidad_fila + total_cantidad;
+                            fila_reporte.Columna_3 = cantidad_fila.ToString();
                         }
                         // Only this grouping adds once per document; Articulos adds per item
                         // instead.
@@ -213,7 +213,7 @@ namespace DeltaGestion.Objetos
 
                         foreach (DocumentoItem item in items_documento2)
                         {
-                            ReporteDocumentosGeneradosAgrupados.ReporteDocumentosGeneradosAgrupados_Fila temp;
+                            ReporteDocumentosGeneradosAgrupados.ReporteDocumentosGeneradosAgrupados_Fila fila_reporte;
 
                             if (item.Cantidad == 0 && item.Total == 0)
                                 continue;
@@ -232,11 +232,11 @@ namespace DeltaGestion.Objetos
                             {
                                 // Among code-less items, two different articles with the same
                                 // description, once capitalized by primerasMayus, share one row.
-                                temp = FilasReporte.Where(x => x.Columna_2 == descripcion_item).FirstOrDefault();
+                                fila_reporte = FilasReporte.Where(x => x.Columna_2 == descripcion_item).FirstOrDefault();
                             }
                             else
                             {
-                                temp = FilasReporte.Where(x => x.Columna_1 == codigo_item).FirstOrDefault();
+                                fila_reporte = FilasReporte.Where(x => x.Columna_1 == codigo_item).FirstOrDefault();
                             }
 
                             decimal total_item_actual = item.Total_gravado_neto;
@@ -245,7 +245,7 @@ namespace DeltaGestion.Objetos
                             if (item.Unidad_medida_factor != 0)
                                 total_cantidad = total_cantidad * item.Unidad_medida_factor;
 
-                            if (!contador_factura)
+                            if (!es_factura)
                             {
                                 total_item_actual = 0 - total_item_actual;
                                 total_cantidad = 0 - total_cantidad;
@@ -254,7 +254,7 @@ namespace DeltaGestion.Objetos
                             total_cantidad_articulos_por_documentos_punto_de_venta += total_cantidad;
                             total_documentos += total_item_actual;
 
-                            if (temp == null)
+                            if (fila_reporte == null)
                             {
                                 // The sentinel is never shown; a code-less row gets an empty
                                 // Columna_1. Because of that, the code lookup can never match it.
@@ -270,21 +270,21 @@ namespace DeltaGestion.Objetos
                                 });
 
                                 if (codigo_item == art_codigo_def)
-                                    temp = FilasReporte.Where(x => x.Columna_2 == descripcion_item).FirstOrDefault();
+                                    fila_reporte = FilasReporte.Where(x => x.Columna_2 == descripcion_item).FirstOrDefault();
                                 else
-                                    temp = FilasReporte.Where(x => x.Columna_1 == codigo_item).FirstOrDefault();
+                                    fila_reporte = FilasReporte.Where(x => x.Columna_1 == codigo_item).FirstOrDefault();
                             }
 
-                            decimal temp_d = 0;
-                            bool es_numero_columna_9 = Decimal.TryParse(temp.Columna_4, out temp_d);
-                            decimal temp2 = 0;
-                            bool es_numero_columna_10 = Decimal.TryParse(temp.Columna_3, out temp2);
+                            decimal total_neto_fila = 0;
+                            Decimal.TryParse(fila_reporte.Columna_4, out total_neto_fila);
+                            decimal cantidad_fila = 0;
+                            Decimal.TryParse(fila_reporte.Columna_3, out cantidad_fila);
 
-                            temp_d = temp_d + total_item_actual;
-                            temp.Columna_4 = temp_d.ToString();
+                            total_neto_fila = total_neto_fila + total_item_actual;
+                            fila_reporte.Columna_4 = total_neto_fila.ToString();
 
-                            temp2 = temp2 + total_cantidad;
-                            temp.Columna_3 = temp2.ToString();
+                            cantidad_fila = cantidad_fila + total_cantidad;
+                            fila_reporte.Columna_3 = cantidad_fila.ToString();
                         }
                         break;
 
@@ -355,19 +355,19 @@ namespace DeltaGestion.Objetos
                             datosFila = FilasReporte.Where(temp => temp.Columna_1 == jurisdiccion_factura.Jurisdiccion && temp.Columna_2 == jurisdiccion_factura.Nombre).FirstOrDefault();
                         }
 
-                        decimal temp_n = 0;
-                        bool input1 = Decimal.TryParse(datosFila.Columna_3, out temp_n);
+                        decimal total_neto_provincia = 0;
+                        Decimal.TryParse(datosFila.Columna_3, out total_neto_provincia);
                         // This grouping uses the document's net subtotal, not item totals, and
                         // never adds to the quantity total.
                         decimal total_actual = documento.Subtotal_neto;
-                        if (!contador_factura)
+                        if (!es_factura)
                         {
                             total_actual = 0 - total_actual;
                         }
 
-                        temp_n = temp_n + total_actual;
+                        total_neto_provincia = total_neto_provincia + total_actual;
                         total_documentos += total_actual;
-                        datosFila.Columna_3 = temp_n.ToString();
+                        datosFila.Columna_3 = total_neto_provincia.ToString();
 
                         break;
 
@@ -382,38 +382,37 @@ namespace DeltaGestion.Objetos
 
                     foreach (ReporteDocumentosGeneradosAgrupados.ReporteDocumentosGeneradosAgrupados_Fila fila in FilasReporte)
                     {
-                        decimal temp_d = 0, temp_d2 = 0;
+                        decimal total_neto_fila = 0, cantidad_fila = 0;
                         // Rows whose column does not parse as a number are left untouched.
-                        if (decimal.TryParse(fila.Columna_4, out temp_d))
+                        if (decimal.TryParse(fila.Columna_4, out total_neto_fila))
                         {
-                            temp_d = Utils.redondear(temp_d, Configuracion.Parametros.Decimales_n);
-                            fila.Columna_4 = temp_d.ToString();
+                            total_neto_fila = Utils.redondear(total_neto_fila, Configuracion.Parametros.Decimales_n);
+                            fila.Columna_4 = total_neto_fila.ToString();
                         }
-                        if (decimal.TryParse(fila.Columna_3, out temp_d2))
+                        if (decimal.TryParse(fila.Columna_3, out cantidad_fila))
                         {
-                            temp_d2 = Utils.redondear(temp_d2, Configuracion.Parametros.Decimales_n);
-                            fila.Columna_3 = temp_d2.ToString();
+                            cantidad_fila = Utils.redondear(cantidad_fila, Configuracion.Parametros.Decimales_n);
+                            fila.Columna_3 = cantidad_fila.ToString();
                         }
                     }
                     break;
                 case DeltaGestion.Objetos.ReporteDocumentosGeneradosAgrupados.AgrupadoPor.Provincias:
                     foreach (ReporteDocumentosGeneradosAgrupados.ReporteDocumentosGeneradosAgrupados_Fila fila in FilasReporte)
                     {
-                        decimal Total_neto = 0, Total_cantidad = 0, Total_impuesto = 0;
+                        decimal Total_neto = 0, Alicuota = 0, Total_impuesto = 0;
 
                         if (decimal.TryParse(fila.Columna_3, out Total_neto))
                         {
                             Total_neto = Utils.redondear(Total_neto, Configuracion.Parametros.Decimales_n);
                             fila.Columna_3 = Total_neto.ToString();
                         }
-                        bool Columna_10 = false;
                         // The rate is parsed from text such as "3.5 %". If the parse fails, the
                         // multiplier becomes 0 and the row shows zero tax.
-                        Columna_10 = decimal.TryParse(fila.Columna_4.Replace("%", string.Empty).Trim(), out Total_cantidad);
+                        decimal.TryParse(fila.Columna_4.Replace("%", string.Empty).Trim(), out Alicuota);
                         // The tax is the rate times the rounded net, divided by 100, then rounded.
                         // For example 3.5 × 10000.00 / 100 gives 350.00. The report total is the
                         // sum of these rounded row figures.
-                        Total_impuesto = Utils.redondear(Total_cantidad * Total_neto / 100, Configuracion.Parametros.Decimales_n);
+                        Total_impuesto = Utils.redondear(Alicuota * Total_neto / 100, Configuracion.Parametros.Decimales_n);
                         total_impuestos = total_impuestos + Total_impuesto;
                         fila.Columna_5 = Total_impuesto.ToString();
                     }
@@ -438,7 +437,7 @@ namespace DeltaGestion.Objetos
 
             DatosReporte.total_documentos = total_documentos;
             DatosReporte.total_impuestos = total_impuestos;
-            DatosReporte.cantidad_documentos = cantidad_comprobantes_omitidos;
+            DatosReporte.cantidad_documentos = cantidad_comprobantes;
             DatosReporte.total_cantidad = total_cantidad_articulos_por_documentos_punto_de_venta;
 
             DatosReporte.titulo = String.Concat(letra_comprobante, " - ", copia_compobante, " - ", encabezado_compobante);

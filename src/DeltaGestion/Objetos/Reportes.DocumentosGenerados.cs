@@ -5,13 +5,11 @@ using System.Windows.Forms;
 using DeltaGestion.Negocio;
 using WinFormsReportViewer = Microsoft.Reporting.WinForms.ReportViewer;
 using System.Drawing.Imaging;
-using DeltaGestion.Negocio;
 using DeltaGestion.Objetos;
 using System.Linq;
 using Microsoft.Reporting.WinForms;
 using static DeltaGestion.Objetos.ReporteDocumentosGeneradosAgrupados;
 using System.Net.Mail;
-using DeltaGestion.Objetos;
 
 namespace DeltaGestion.Objetos
 {
@@ -30,9 +28,9 @@ namespace DeltaGestion.Objetos
         /// </summary>
         public static ReporteDocumentosGenerados ReporteDocumentosGenerados(Entidad entidad = null, List<Documento.TipoDocum> tipos_documentos = null, DateTime? FDesde = null, DateTime? FHasta = null, Boolean omitir_anulados = false, String letra_buscada = null, Int16 id_punto_venta = 0, Boolean cargaItems = false, String cond_venta = null)
         {
-            ReporteDocumentosGenerados n = new ReporteDocumentosGenerados();
+            ReporteDocumentosGenerados reporte = new ReporteDocumentosGenerados();
 
-            List<ReporteDocumentosGenerados.ReporteDocumentosGenerados_Fila> f = new List<ReporteDocumentosGenerados.ReporteDocumentosGenerados_Fila>();
+            List<ReporteDocumentosGenerados.ReporteDocumentosGenerados_Fila> filas = new List<ReporteDocumentosGenerados.ReporteDocumentosGenerados_Fila>();
 
             ReporteDocumentosGenerados.ReporteDocumentosGenerados_Datos datos_reporte = new ReporteDocumentosGenerados.ReporteDocumentosGenerados_Datos();
 
@@ -60,9 +58,9 @@ namespace DeltaGestion.Objetos
             {
                 String estado = string.Empty;
 
-                // valor decides the sign of the document in the row total and in total_documentos;
-                // only a non-void NOTA_C or a non-void FACTURA_N clears it.
-                bool valor = true;
+                // signo_positivo decides the sign of the document in the row total and in
+                // total_documentos; only a non-void NOTA_C or a non-void FACTURA_N clears it.
+                bool signo_positivo = true;
                 switch (doc.Tipo_docum)
                 {
                     // A quote is valid up to and including its expiry day; only the date parts are
@@ -89,17 +87,17 @@ namespace DeltaGestion.Objetos
                                 estado = PARCIAL;
                             else if (doc.Pendiente == 0)
                                 estado = CUMPLIDO;
-                            valor = true;
+                            signo_positivo = true;
                         }
                         break;
 
-                    // A void credit note is still subtracted only if valor was cleared, which
-                    // happens just for the non-void case, so a void NOTA_C adds its total.
+                    // A void credit note is still subtracted only if signo_positivo was cleared,
+                    // which happens just for the non-void case, so a void NOTA_C adds its total.
                     case (Int16)Documento.TipoDocum.NotaCredito:
                         if (doc.Anulado)
                             estado = ANULADO;
                         else
-                            valor = false;
+                            signo_positivo = false;
                         break;
 
                     case (Int16)Documento.TipoDocum.NotaDebito:
@@ -140,7 +138,7 @@ namespace DeltaGestion.Objetos
                                 estado = CUMPLIDO;
 
                             if (doc.Tipo_docum == (Int16)Documento.TipoDocum.Factura && doc.Letra == "N")
-                                valor = false;
+                                signo_positivo = false;
                         }
                         break;
                 }
@@ -194,7 +192,7 @@ namespace DeltaGestion.Objetos
 
                 // Example: an invoice of 100 and a NOTA_C of 30 give total_documentos 70 and the
                 // NOTA_C row shows -30.
-                if (valor)
+                if (signo_positivo)
                 {
                     total_documentos = total_documentos + doc.Total;
                 }
@@ -207,7 +205,7 @@ namespace DeltaGestion.Objetos
                 // Registro is a 1-based running number in query order; its final value is also the
                 // document count.
                 registro = registro + 1;
-                f.Add(new ReporteDocumentosGenerados.ReporteDocumentosGenerados_Fila
+                filas.Add(new ReporteDocumentosGenerados.ReporteDocumentosGenerados_Fila
                 {
                     Id = doc.Id,
                     Registro = registro,
@@ -252,7 +250,7 @@ namespace DeltaGestion.Objetos
                 {
                     Documento doc_unico = new Documento((short)tipos_documentos[0], false);
                     documento_desc = doc_unico.Tipo_docum_desc;
-                    if (doc_unico.Sexo_documento == 0)
+                    if (doc_unico.Sexo_documento == Documento.SexoDocumento.Femenino)
                         sobrecartel = "Explorando historial de";
                 }
             }
@@ -278,14 +276,14 @@ namespace DeltaGestion.Objetos
             }
             else if (FHasta.HasValue)
             {
-                if (f != null)
+                if (filas != null)
                 {
-                    if (f.Count > 0)
+                    if (filas.Count > 0)
                     {
                         // With only an end date, the start shown is the date of the first row, so
                         // it depends on the query's ordering and uses ToShortDateString instead of
                         // Utils.FormatoFecha.
-                        subtitulo_reporte = $"Generados desde el día {f[0].Fecha.ToShortDateString()} al día {FHasta.Value.ToString(Utils.FormatoFecha)}";
+                        subtitulo_reporte = $"Generados desde el día {filas[0].Fecha.ToShortDateString()} al día {FHasta.Value.ToString(Utils.FormatoFecha)}";
                     }
                     else
                     {
@@ -300,9 +298,9 @@ namespace DeltaGestion.Objetos
             datos_reporte.total_peso = total_peso;
             datos_reporte.cantidad_documentos = registro;
             datos_reporte.titulo = String.Concat(documento_desc, " ", sobrecartel, " ", subtitulo_reporte);
-            n.FilasReporte = f;
-            n.DatosReporte = new List<ReporteDocumentosGenerados.ReporteDocumentosGenerados_Datos>() { datos_reporte };
-            return n;
+            reporte.FilasReporte = filas;
+            reporte.DatosReporte = new List<ReporteDocumentosGenerados.ReporteDocumentosGenerados_Datos>() { datos_reporte };
+            return reporte;
         }
 
         public static ReporteDocumentosGeneradosAgrupados ReportePresupuestosGeneradosAgrupados(ReporteDocumentosGeneradosAgrupados.AgrupadoPor agrupado_por, List<Documento.TipoDocum> tipos_documentos = null, DateTime? FDesde = null, DateTime? FHasta = null, Boolean omitir_anulados = false, String letra_buscada = null, Int16 id_punto_venta = 0, Boolean solo_autorizados = true, Articulo articulo = null, String columna_orden = null, Boolean orden_descendente = true)

@@ -57,7 +57,7 @@ namespace DeltaGestion.Objetos
                             EmitirEstado("1/3 Recuperando documentos electrónicos...");
                             // The count returned is not used. Recovered documents only matter
                             // because the load below reads them.
-                            int runNotUsed = DocumentoNegocio.ObtenerDocumentosDesdeAFIP(faltantes);
+                            DocumentoNegocio.ObtenerDocumentosDesdeAFIP(faltantes);
                         }
                         Configuracion.Parametros.Ultima_fecha_correlatividad = Configuracion.FechaActual;
                         Configuracion.GuardarParametros();
@@ -343,9 +343,9 @@ namespace DeltaGestion.Objetos
             datos.tipos_percepciones = tipos_percepciones;
             resultado.FilasReporte = filas;
             // DatosReporte is a list holding the single footer record.
-            List<ReporteIVA2021.ReporteIVA2021_Datos> list = new List<ReporteIVA2021.ReporteIVA2021_Datos>();
-            list.Add(datos);
-            resultado.DatosReporte = list;
+            List<ReporteIVA2021.ReporteIVA2021_Datos> lista_datos = new List<ReporteIVA2021.ReporteIVA2021_Datos>();
+            lista_datos.Add(datos);
+            resultado.DatosReporte = lista_datos;
             return resultado;
 
         }

@@ -118,9 +118,9 @@ namespace DeltaGestion.Objetos
                 ControlanStockUnicamente: true
                 );
 
-            List<Articulo> articulos_filtrados1 = new List<Articulo>();
+            List<Articulo> articulos_por_rubro = new List<Articulo>();
 
-            List<Articulo> articulos_filtrados2 = new List<Articulo>();
+            List<Articulo> articulos_por_marca = new List<Articulo>();
 
 
 
@@ -141,17 +141,17 @@ namespace DeltaGestion.Objetos
                     {
                         // An article whose Rubro is null would throw here; every loaded article is
                         // assumed to carry a category.
-                        articulos_filtrados1.AddRange(articulos_listado.Where(a => a.Rubro.Id == id_rubro).ToList());
+                        articulos_por_rubro.AddRange(articulos_listado.Where(a => a.Rubro.Id == id_rubro).ToList());
                     }
                 }
                 else
                 {
-                    articulos_filtrados1.AddRange(articulos_listado);
+                    articulos_por_rubro.AddRange(articulos_listado);
                 }
             }
             else
             {
-                articulos_filtrados1.AddRange(articulos_listado);
+                articulos_por_rubro.AddRange(articulos_listado);
             }
 
             if (marca != null)
@@ -160,7 +160,7 @@ namespace DeltaGestion.Objetos
                 {
                     // Articles with no brand, or a brand Id of zero or less, never match a
                     // specific brand filter.
-                    foreach (Articulo a in articulos_filtrados1)
+                    foreach (Articulo a in articulos_por_rubro)
                     {
                         if (a.Marca != null)
                         {
@@ -168,7 +168,7 @@ namespace DeltaGestion.Objetos
                             {
                                 if (a.Marca.Id == marca.Id)
                                 {
-                                    articulos_filtrados2.Add(a);
+                                    articulos_por_marca.Add(a);
                                 }
                             }
                         }
@@ -176,25 +176,25 @@ namespace DeltaGestion.Objetos
                 }
                 else
                 {
-                    articulos_filtrados2.AddRange(articulos_filtrados1);
+                    articulos_por_marca.AddRange(articulos_por_rubro);
                 }
             }
             else
             {
-                articulos_filtrados2.AddRange(articulos_filtrados1);
+                articulos_por_marca.AddRange(articulos_por_rubro);
             }
 
 
 
 
-            int cantidad = 0;
-            decimal total_casi_completado = 0;
+            int contador_progreso = 0;
+            decimal articulos_procesados = 0;
 
             // The totals are reset again here; they were already zeroed at declaration, so this
             // has no effect on the result.
             total_articulos_valorizado = total_articulos_prometidos = total_stock_actual_unidades = total_articulos_disponibles = 0;
 
-            int cantidad_registros = articulos_filtrados2.Count;
+            int cantidad_registros = articulos_por_marca.Count;
 
             // Seeds the "previous category" with a placeholder; rows whose category is missing or
             // blank inherit this value.
@@ -204,20 +204,20 @@ namespace DeltaGestion.Objetos
 
             List<string> rubros_cargados = new List<string>();
 
-            foreach (Articulo a in articulos_filtrados2)
+            foreach (Articulo a in articulos_por_marca)
             {
                 // Progress is reported on the first article and then whenever the step counter
                 // reaches 18333, which is after about 1019 articles (18333 / 18 ≈ 1018.5). For
                 // example, 50 of 200 articles gives Ceiling(5000 / 200) = 25%.
-                total_casi_completado += 1;
-                cantidad += 18;
+                articulos_procesados += 1;
+                contador_progreso += 18;
 
-                if (cantidad == 18 || cantidad >= 18333)
+                if (contador_progreso == 18 || contador_progreso >= 18333)
                 {
-                    decimal pporciento = Utils.redondear(Math.Ceiling(total_casi_completado * 100.0M / cantidad_registros), 2);
+                    decimal porcentaje = Utils.redondear(Math.Ceiling(articulos_procesados * 100.0M / cantidad_registros), 2);
 
-                    reporte_listado_stock.ActualizarEstado("Cargando listado, " + pporciento + "%...");
-                    cantidad = 0;
+                    reporte_listado_stock.ActualizarEstado("Cargando listado, " + porcentaje + "%...");
+                    contador_progreso = 0;
                 }
 
                 if (a.Controla_stock)

@@ -19,9 +19,8 @@ namespace DeltaGestion.Objetos
                 // minimum; otherwise the report still returns with no rows and a total of zero.
                 if (tributos.Count() > Support.IntConstants.Get(23836))
                 {
-                    foreach (var ped in tributos)
+                    foreach (var percepcion in tributos)
                     {
-                        var percepcion = ped;
                         string tipoPercepcion = Support.ResourceStrings.GetString(67865);
                         string paisJurisdiccion = Configuracion.Paises_Sistema[Configuracion.Parametros.Pais];
                         // Entries above the configured province threshold are treated as
@@ -38,12 +37,12 @@ namespace DeltaGestion.Objetos
                             else
                                 paisJurisdiccion = string.Empty;
                         }
-                        var sumar = new ReportePercepcionesDocumento_Filas {Tipo = tipoPercepcion, Percepcion = percepcion.Nombre, Jurisdiccion = paisJurisdiccion, Valor = percepcion.Valor };
+                        var fila = new ReportePercepcionesDocumento_Filas {Tipo = tipoPercepcion, Percepcion = percepcion.Nombre, Jurisdiccion = paisJurisdiccion, Valor = percepcion.Valor };
                         // The source tax is attached only on request, so callers that only display
                         // the report get rows without it.
                         if (incluye_objeto_tributo)
-                            sumar.Tributo = percepcion;
-                        filas.Add(sumar);
+                            fila.Tributo = percepcion;
+                        filas.Add(fila);
                         total_percepciones = total_percepciones + percepcion.Valor;
                     }
                 }

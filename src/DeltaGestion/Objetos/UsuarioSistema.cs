@@ -65,35 +65,35 @@ namespace DeltaGestion.Objetos
             // "Juan".
             get
             {
-                string N = string.Empty;
+                string nombre_usuario = string.Empty;
 
                 if (!String.IsNullOrWhiteSpace(this.Usuario))
-                    N = this.Usuario;
+                    nombre_usuario = this.Usuario;
 
                 try
                 {
-                    if ((this.Nombre != null && this.Nombre.Length > N.Length)
-                        || (this.Apellido != null && this.Apellido.Length > N.Length))
+                    if ((this.Nombre != null && this.Nombre.Length > nombre_usuario.Length)
+                        || (this.Apellido != null && this.Apellido.Length > nombre_usuario.Length))
                     {
-                        N = string.Empty;
+                        nombre_usuario = string.Empty;
                         if (!String.IsNullOrWhiteSpace(this.Nombre))
-                            N = this.Nombre;
+                            nombre_usuario = this.Nombre;
                         if (!String.IsNullOrWhiteSpace(this.Apellido))
                         {
-                            if (!String.IsNullOrWhiteSpace(N)) N += " ";
-                            N += this.Apellido;
+                            if (!String.IsNullOrWhiteSpace(nombre_usuario)) nombre_usuario += " ";
+                            nombre_usuario += this.Apellido;
                         }
                     }
 
                     // Results of two characters or fewer are marked as unregistered. An empty
                     // result gives "No registrado - ".
-                    if (N.Length <= 2) N = "No registrado - " + N;
+                    if (nombre_usuario.Length <= 2) nombre_usuario = "No registrado - " + nombre_usuario;
                 }
                 catch
                 {
                 }
 
-                return N;
+                return nombre_usuario;
             }
         }
 

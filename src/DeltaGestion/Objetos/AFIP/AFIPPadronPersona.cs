@@ -62,12 +62,12 @@ namespace DeltaGestion.Objetos.AFIP
                 }
             }
 
-            LoginTicket obj = new LoginTicket(service, ResourceStrings.GetString(73604),
+            LoginTicket ticket_acceso = new LoginTicket(service, ResourceStrings.GetString(73604),
                 es_prueba, cert, ws_cuit);
 
             try
             {
-                obj.ObtenerLogin();
+                ticket_acceso.ObtenerLogin();
             }
             catch (Exception ex)
             {
@@ -79,8 +79,8 @@ namespace DeltaGestion.Objetos.AFIP
 
             return new FEAuthRequest()
             {
-                Token = obj.Token,
-                Sign = obj.Sign,
+                Token = ticket_acceso.Token,
+                Sign = ticket_acceso.Sign,
                 Cuit = ws_cuit,
             };
         }

@@ -82,12 +82,11 @@ namespace DeltaGestion.Objetos.AFIP
             tipos_documentos_percepciones.Add(Documento.TipoDocum.NotaDebito);
             tipos_documentos_percepciones.Add(Documento.TipoDocum.Factura);
             tipos_documentos_percepciones.Add(Documento.TipoDocum.NotaCredito);
-            List<Documento.TipoDocum> tipos_documentos_percepciones1 = tipos_documentos_percepciones;
             List<Documento> documentos = DocumentoNegocio.CargarDocumentos(DocumentoNegocio.Cargar.SoloEncabezado,
                                                                            0,
                                                                            desde,
                                                                            hasta,
-                                                                           DocumentoNegocio.ObtenerTipoDocumsOmitidosDesdeTipoDocumsAceptados(tipos_documentos_percepciones1),
+                                                                           DocumentoNegocio.ObtenerTipoDocumsOmitidosDesdeTipoDocumsAceptados(tipos_documentos_percepciones),
                                                                            0,
                                                                            false,
                                                                            0,
@@ -218,9 +217,9 @@ namespace DeltaGestion.Objetos.AFIP
                                 // Right-aligned with '0' to a 12-character field; if the text is
                                 // already 12 or more characters, PadLeft leaves it as is, so the
                                 // field grows and every later column in the line shifts.
-                                monto_imponible_txt = monto_imponible_txt.PadLeft(12, (char)48);
+                                monto_imponible_txt = monto_imponible_txt.PadLeft(12, '0');
                                 string monto_percepcion_txt = Utils.NumeroSinSeparador(monto_percepcion, null);
-                                monto_percepcion_txt = monto_percepcion_txt.PadLeft(12, (char)48);
+                                monto_percepcion_txt = monto_percepcion_txt.PadLeft(12, '0');
                                 // A negative amount keeps its minus sign as the first character,
                                 // followed by the digits padded to 11, so the field is still 12
                                 // wide. Padding "-1234" straight to 12 would give "0000000-1234",
@@ -228,11 +227,11 @@ namespace DeltaGestion.Objetos.AFIP
                                 // becomes "-00000001234".
                                 if (monto_imponible < decimal.Zero)
                                 {
-                                    monto_imponible_txt = "-" + Utils.NumeroSinSeparador(monto_imponible, null).Replace("-", "").PadLeft(11, (char)48);
+                                    monto_imponible_txt = "-" + Utils.NumeroSinSeparador(monto_imponible, null).Replace("-", "").PadLeft(11, '0');
                                 }
                                 if (monto_percepcion < decimal.Zero)
                                 {
-                                    monto_percepcion_txt = "-" + Utils.NumeroSinSeparador(monto_percepcion, null).Replace("-", "").PadLeft(11, (char)48);
+                                    monto_percepcion_txt = "-" + Utils.NumeroSinSeparador(monto_percepcion, null).Replace("-", "").PadLeft(11, '0');
                                 }
                                 percepciones.Add(new ARBAPercepcion
                                 {
@@ -240,8 +239,8 @@ namespace DeltaGestion.Objetos.AFIP
                                     fecha_percepcion = d.Fecha.ToString("yyyy-MM-dd"),
                                     tipo_comprobante = tipo_comprobante,
                                     letra_comprobante = d.Letra,
-                                    numero_sucursal = d.Punto_venta_numero.ToString().PadLeft(4, (char)48),
-                                    numero_emision = d.Impreso.ToString().PadLeft(8, (char)48),
+                                    numero_sucursal = d.Punto_venta_numero.ToString().PadLeft(4, '0'),
+                                    numero_emision = d.Impreso.ToString().PadLeft(8, '0'),
                                     monto_imponible = monto_imponible_txt,
                                     importe_de_percepcion = monto_percepcion_txt,
                                     fecha_emision = d.Fecha.ToString("yyyy-MM-dd"),
@@ -444,19 +443,19 @@ namespace DeltaGestion.Objetos.AFIP
                             monto_retencion = Decimal.Negate(monto_retencion);
                         }
                         string monto_retencion_txt = Utils.NumeroSinSeparador(monto_retencion, null);
-                        monto_retencion_txt = monto_retencion_txt.PadLeft(12, (char)48);
+                        monto_retencion_txt = monto_retencion_txt.PadLeft(12, '0');
                         if (monto_retencion < decimal.Zero)
                         {
                             // Same 12-wide signed layout as for perceptions, with the minus sign
                             // first and zeros after it.
-                            monto_retencion_txt = "-" + Utils.NumeroSinSeparador(monto_retencion, null).Replace("-", "").PadLeft(11, (char)48);
+                            monto_retencion_txt = "-" + Utils.NumeroSinSeparador(monto_retencion, null).Replace("-", "").PadLeft(11, '0');
                         }
                         retenciones.Add(new ARBARetencion
                         {
                             cuit_contribuyente_retenido = Utils.agregarGuionesCUIT(documentos_retencion[documento_id].Entidad_cuit),
                             fecha_retencion = p.Emision.ToString("yyyy-MM-dd"),
-                            numero_sucursal = documentos_retencion[documento_id].Punto_venta_numero.ToString().PadLeft(4, (char)48),
-                            numero_emision = documentos_retencion[documento_id].Impreso.ToString().PadLeft(8, (char)48),
+                            numero_sucursal = documentos_retencion[documento_id].Punto_venta_numero.ToString().PadLeft(4, '0'),
+                            numero_emision = documentos_retencion[documento_id].Impreso.ToString().PadLeft(8, '0'),
                             importe_retencion = monto_retencion_txt,
                             tipo_operacion = "A"
                         });

@@ -16,20 +16,20 @@ namespace DeltaGestion.Objetos.AFIP
 
         public delegate void DelegadoNuevoEstado(string estado);
 
-        private DelegadoNuevoEstado ud;
+        private DelegadoNuevoEstado evento_nuevo_estado;
 
         public event DelegadoNuevoEstado NuevoEstado 
         { 
             add 
             { 
                 // Lock-free add: the combined delegate is stored only if no other thread changed
-                // ud since it was read; otherwise the loop rereads and tries again.
+                // evento_nuevo_estado since it was read; otherwise the loop rereads and tries again.
                 DelegadoNuevoEstado anterior, ultimo;
                 do
                 {
-                    anterior = ud;
+                    anterior = evento_nuevo_estado;
                     ultimo = (DelegadoNuevoEstado)Delegate.Combine(anterior, value);
-                } while ((object)anterior != (object)Interlocked.CompareExchange(ref ud, ultimo, anterior));
+                } while ((object)anterior != (object)Interlocked.CompareExchange(ref evento_nuevo_estado, ultimo, anterior));
             }
             remove
             {
@@ -38,9 +38,9 @@ namespace DeltaGestion.Objetos.AFIP
                 DelegadoNuevoEstado anterior, ultimo;
                 do
                 {
-                    anterior = ud;
+                    anterior = evento_nuevo_estado;
                     ultimo = (DelegadoNuevoEstado)Delegate.Remove(anterior, value);
-                } while ((object)anterior != (object)Interlocked.CompareExchange(ref ud, ultimo, anterior));
+                } while ((object)anterior != (object)Interlocked.CompareExchange(ref evento_nuevo_estado, ultimo, anterior));
             }
         }
 
@@ -61,8 +61,8 @@ namespace DeltaGestion.Objetos.AFIP
             // GrabarLogImpresora call for this instance.
             if (!cancelar_log_tecnico)
                 graba_log = pventa.GrabaLog;
-            // 1 < 0 is always false, so this first entry has no leading line break.
-            GrabarLogImpresora("----- EpsonNT: inicializando instancia de clase para punto de venta: " + pventa.Numero, 1 < 0);
+            // This first entry has no leading line break.
+            GrabarLogImpresora("----- EpsonNT: inicializando instancia de clase para punto de venta: " + pventa.Numero, false);
 
             punto_de_venta = pventa;
             // These checks run before any connection attempt, so a misconfigured point of sale
@@ -292,8 +292,8 @@ namespace DeltaGestion.Objetos.AFIP
             EventoEstado("Abriendo comprobante fiscal...");
             EpsonImpresoraFiscalRG3561.TiposComprobanteAgrupados tipo_comprobante = ObtenerTipoComprobantePorDeltaTipoDocumLetra((Documento.TipoDocum)documento.Tipo_docum, documento.Letra);
 
-            EpsonImpresoraFiscalRG3561.TiposDeDocumentoCliente td = EpsonImpresoraFiscalRG3561.TiposDeDocumentoCliente.CUIT;
-            EpsonImpresoraFiscalRG3561.TiposDeResponsabilidadesCliente tr = EpsonImpresoraFiscalRG3561.TiposDeResponsabilidadesCliente.IVA_CONSUMIDOR_FINAL;
+            EpsonImpresoraFiscalRG3561.TiposDeDocumentoCliente tipo_documento_cliente = EpsonImpresoraFiscalRG3561.TiposDeDocumentoCliente.CUIT;
+            EpsonImpresoraFiscalRG3561.TiposDeResponsabilidadesCliente responsabilidad_cliente = EpsonImpresoraFiscalRG3561.TiposDeResponsabilidadesCliente.IVA_CONSUMIDOR_FINAL;
             // Consumer or tax type 8 customers without a document CUIT need a CUIT only at or
             // above the configured electronic limit. Below it they are sent without a qualifier.
             if (documento.Entidad_cuit <= 0 && (documento.Entidad.Tipo_inscripcion == 1 || documento.Entidad.Tipo_inscripcion == 8))//si es de tipo consumidor final o monotributista
@@ -306,39 +306,39 @@ namespace DeltaGestion.Objetos.AFIP
                     {
                         throw new Exception("No se puede emitir una factura electrónica de consumidor final superior a $" + Convert.ToInt16(Configuracion.FacturasMontoMaximoElectronicoCF) + ". Por favor, ingrese el CUIT o cambie el medio de emisión.");
                     }
-                    td = EpsonImpresoraFiscalRG3561.TiposDeDocumentoCliente.CUIT;
+                    tipo_documento_cliente = EpsonImpresoraFiscalRG3561.TiposDeDocumentoCliente.CUIT;
                 }
                 else
-                    td = EpsonImpresoraFiscalRG3561.TiposDeDocumentoCliente.NINGUN_DOCUMENTO;
+                    tipo_documento_cliente = EpsonImpresoraFiscalRG3561.TiposDeDocumentoCliente.NINGUN_DOCUMENTO;
             }
             else
             {
                 if (documento.Entidad.Tipo_inscripcion == 1) //consumidor final
-                    td = EpsonImpresoraFiscalRG3561.TiposDeDocumentoCliente.NINGUN_DOCUMENTO;
+                    tipo_documento_cliente = EpsonImpresoraFiscalRG3561.TiposDeDocumentoCliente.NINGUN_DOCUMENTO;
                 else
-                    td = EpsonImpresoraFiscalRG3561.TiposDeDocumentoCliente.CUIT;
+                    tipo_documento_cliente = EpsonImpresoraFiscalRG3561.TiposDeDocumentoCliente.CUIT;
             }
 
             // Inscription codes other than 1 to 6 keep the ConsumidorFinal default.
             switch (documento.Entidad.Tipo_inscripcion)
             {
                 case 1: //consumidor final
-                    tr = EpsonImpresoraFiscalRG3561.TiposDeResponsabilidadesCliente.IVA_CONSUMIDOR_FINAL;
+                    responsabilidad_cliente = EpsonImpresoraFiscalRG3561.TiposDeResponsabilidadesCliente.IVA_CONSUMIDOR_FINAL;
                     break;
                 case 2: //responbable inscripto
-                    tr = EpsonImpresoraFiscalRG3561.TiposDeResponsabilidadesCliente.IVA_RESPONSABLE_INSCRIPTO;
+                    responsabilidad_cliente = EpsonImpresoraFiscalRG3561.TiposDeResponsabilidadesCliente.IVA_RESPONSABLE_INSCRIPTO;
                     break;
                 case 3: //no inscrito
-                    tr = EpsonImpresoraFiscalRG3561.TiposDeResponsabilidadesCliente.IVA_NO_RESPONSABLE;
+                    responsabilidad_cliente = EpsonImpresoraFiscalRG3561.TiposDeResponsabilidadesCliente.IVA_NO_RESPONSABLE;
                     break;
                 case 4: //exento
-                    tr = EpsonImpresoraFiscalRG3561.TiposDeResponsabilidadesCliente.IVA_EXENTO;
+                    responsabilidad_cliente = EpsonImpresoraFiscalRG3561.TiposDeResponsabilidadesCliente.IVA_EXENTO;
                     break;
                 case 5: //monotributo
-                    tr = EpsonImpresoraFiscalRG3561.TiposDeResponsabilidadesCliente.IVA_MONOTRIBUTISTA;
+                    responsabilidad_cliente = EpsonImpresoraFiscalRG3561.TiposDeResponsabilidadesCliente.IVA_MONOTRIBUTISTA;
                     break;
                 case 6: //no clasificado
-                    tr = EpsonImpresoraFiscalRG3561.TiposDeResponsabilidadesCliente.IVA_NO_CATEGORIZADO;
+                    responsabilidad_cliente = EpsonImpresoraFiscalRG3561.TiposDeResponsabilidadesCliente.IVA_NO_CATEGORIZADO;
                     break;
             }
 
@@ -362,7 +362,7 @@ namespace DeltaGestion.Objetos.AFIP
             try
             {
                 EventoEstado("Cargando datos del cliente...");
-                impresora_epson.CargarDatosCliente(documento.Entidad.Rsocial, string.Empty, domicilio, string.Empty, string.Empty, td, cadena_cuit, tr);
+                impresora_epson.CargarDatosCliente(documento.Entidad.Rsocial, string.Empty, domicilio, string.Empty, string.Empty, tipo_documento_cliente, cadena_cuit, responsabilidad_cliente);
             }
             catch (Exception exc)
             {
@@ -482,7 +482,7 @@ namespace DeltaGestion.Objetos.AFIP
         {
             // The null-conditional call invokes the current subscriber list once. Nothing happens
             // when there are no subscribers.
-            ud?.Invoke(estado);
+            evento_nuevo_estado?.Invoke(estado);
         }
 
         private void GrabarLogImpresora(string log, bool salto_de_linea_al_comienzo = false)

@@ -39,9 +39,9 @@ namespace DeltaGestion.Objetos.AFIP
             // Boxed as object so that the type check further down can confirm the result is a
             // TiposComprobante before it is cast.
             var TipoComprobante = (object)ObtenerTipoComprobantePorDeltaTipoDocumLetra((Documento.TipoDocum)documento.Tipo_docum, documento.Letra);
-            object tipoDocumentoCliente = (object)0;
-            object responsabilidadCliente = (object)0;
-            object modoPrecio = (object)0;
+            object tipoDocumentoCliente = 0;
+            object responsabilidadCliente = 0;
+            object modoPrecio = 0;
 
             // The flag is cleared and saved before the printer's tax status is compared, so the
             // comparison runs once per change even if a Z close below fails.
@@ -223,7 +223,7 @@ namespace DeltaGestion.Objetos.AFIP
                         // Uses "-" so an empty address is never sent to the printer.
                         domicilioTransporte = "-";
                     }
-                    this.impresora_hasar.DatosAdicionalesFactura(documento.Transporte_rsocial, cuit_str, domicilioTransporte, string.Empty, (TiposDeDocumentoCliente)TiposDeDocumentoCliente.CUIT, string.Empty, "-");
+                    this.impresora_hasar.DatosAdicionalesFactura(documento.Transporte_rsocial, cuit_str, domicilioTransporte, string.Empty, TiposDeDocumentoCliente.CUIT, string.Empty, "-");
                 }
             }
             // These hold totals keyed by the item's VAT rate. Global discount and surcharge are
@@ -325,7 +325,7 @@ namespace DeltaGestion.Objetos.AFIP
             }
             if (documento.Rg_5614)
             {
-                Atributo += 0xb;
+                Atributo += 11;
                 this.atributo_texto_hasar.Negrita = false;
                 this.atributo_texto_hasar.CentradoContinuo = false;
                 this.impresora_hasar.ImprimirLinea(Atributo, this.atributo_texto_hasar, "IVA RG 5614 Reg De Simp Y Transp De Datos Fisc", TiposDeEstacion.Revisar, ZonasDeLineasDeUsuario.Encabezado);
@@ -380,7 +380,7 @@ namespace DeltaGestion.Objetos.AFIP
                     // numeroItem is a short, so it wraps after 32767 items. It is used only in the
                     // status text.
                     numeroItem += 1;
-                    object condicionIva = (object)0;
+                    object condicionIva = 0;
                     string codigo = "";
                     string descripcion = item.Descripcion;
                     decimal precio_unitario = item.Precio_unitario;

@@ -7,10 +7,10 @@ namespace DeltaGestion.Objetos.AFIP
     {
         /// <summary>
         /// Block counter shown in the status text while the weekly report is downloaded: it starts
-        /// at VELOCIDAD_INICIAL and grows by VELOCIDAD_SUMA with each further block.
+        /// at BLOQUE_INICIAL and grows by BLOQUE_INCREMENTO with each further block.
         /// </summary>
-        public const int VELOCIDAD_INICIAL = 1;
-        public const int VELOCIDAD_SUMA = 1;
+        public const int BLOQUE_INICIAL = 1;
+        public const int BLOQUE_INCREMENTO = 1;
 
         /// <summary>
         /// The last receipt number in the printer's fiscal receipt status: the digits of the

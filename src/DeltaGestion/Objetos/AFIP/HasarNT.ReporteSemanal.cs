@@ -38,7 +38,7 @@ namespace DeltaGestion.Objetos.AFIP
 
             GrabarLogImpresora(String.Join("", lineas), Configuracion.FlagCajas);
 
-            int velocidad = HasarNT.VELOCIDAD_INICIAL;
+            int numero_bloque = HasarNT.BLOQUE_INICIAL;
 
             EventoEstado("Obteniendo primer bloque...");
 
@@ -53,10 +53,10 @@ namespace DeltaGestion.Objetos.AFIP
 
                 while (bloque != HasarImpresoraFiscalRG3561.IdentificadorBloque.Ultimo)
                 {
-                    // velocidad only feeds the status text. It is not passed to the printer.
-                    velocidad += HasarNT.VELOCIDAD_SUMA;
+                    // numero_bloque only feeds the status text. It is not passed to the printer.
+                    numero_bloque += HasarNT.BLOQUE_INCREMENTO;
 
-                    EventoEstado("Obteniendo siguiente bloque [" + velocidad.ToString() + "]...");
+                    EventoEstado("Obteniendo siguiente bloque [" + numero_bloque.ToString() + "]...");
 
                     HasarImpresoraFiscalRG3561.RespuestaObtenerSiguienteBloqueReporteElectronico rta = impresora_hasar.ObtenerSiguienteBloqueReporteElectronico();
 

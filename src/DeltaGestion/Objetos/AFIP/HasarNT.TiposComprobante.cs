@@ -252,9 +252,10 @@ namespace DeltaGestion.Objetos.AFIP
 
         private void EventoEstado(string estado)
         {
-            // ui may be unset when no form has subscribed, so state changes are dropped silently.
-            if (ui != null)
-                ui(estado);
+            // evento_nuevo_estado may be unset when no form has subscribed, so state changes are
+            // dropped silently.
+            if (evento_nuevo_estado != null)
+                evento_nuevo_estado(estado);
         }
 
         private void GrabarLogImpresora(string log, bool salto_de_linea_al_comienzo = false)

@@ -20,33 +20,34 @@ namespace DeltaGestion.Objetos.AFIP
 
         #region evento_impresion
         public delegate void DelegadoNuevoEstado(string nuevo_estado);
-        private DelegadoNuevoEstado ui = null;
+        private DelegadoNuevoEstado evento_nuevo_estado = null;
 
         public event DelegadoNuevoEstado NuevoEstado
         {
-            // Adds the handler with a compare-and-swap loop: if another thread changed ui between
-            // the read and the exchange, the combine is retried, so no subscription is lost under
-            // concurrent add or remove.
+            // Adds the handler with a compare-and-swap loop: if another thread changed
+            // evento_nuevo_estado between the read and the exchange, the combine is retried, so no
+            // subscription is lost under concurrent add or remove.
             add
             {
-                DelegadoNuevoEstado i, u;
+                DelegadoNuevoEstado nuevo, anterior;
                 do
                 {
-                    u = ui;
-                    i = (DelegadoNuevoEstado)System.Delegate.Combine(u, value);
+                    anterior = evento_nuevo_estado;
+                    nuevo = (DelegadoNuevoEstado)System.Delegate.Combine(anterior, value);
                 }
-                while (System.Threading.Interlocked.CompareExchange(ref ui, i, u) != u);
+                while (System.Threading.Interlocked.CompareExchange(ref evento_nuevo_estado, nuevo, anterior) != anterior);
             }
-            // Same retry loop as add; removing a handler that was never added leaves ui unchanged.
+            // Same retry loop as add; removing a handler that was never added leaves
+            // evento_nuevo_estado unchanged.
             remove
             {
-                DelegadoNuevoEstado i, u;
+                DelegadoNuevoEstado nuevo, anterior;
                 do
                 {
-                    u = ui;
-                    i = (DelegadoNuevoEstado)System.Delegate.Remove(u, value);
+                    anterior = evento_nuevo_estado;
+                    nuevo = (DelegadoNuevoEstado)System.Delegate.Remove(anterior, value);
                 }
-                while (System.Threading.Interlocked.CompareExchange(ref ui, i, u) != u);
+                while (System.Threading.Interlocked.CompareExchange(ref evento_nuevo_estado, nuevo, anterior) != anterior);
             }
         }
         #endregion evento_impresion
@@ -70,7 +71,7 @@ namespace DeltaGestion.Objetos.AFIP
             punto_de_venta = pventa;
             // Validation order matters: the emission type is checked first, then the host, then a
             // port below 1000 is rejected; all three throw before any connection attempt.
-            if (punto_de_venta.Tipo_emision != 1)
+            if (punto_de_venta.Tipo_emision != (short)PuntoVenta.TipoEmision.Fiscal)
             {
                 throw (new Exception("Error al intentar generar el facturador electrónico: El punto de venta no es del tipo de impresora fiscal harsa"));
             }
@@ -101,7 +102,7 @@ namespace DeltaGestion.Objetos.AFIP
             {
                 try
                 {
-                    impresora_hasar.setConfiguracion_PuertoTCPIP(punto_de_venta.Host_ip, (int)punto_de_venta.Host_puerto);
+                    impresora_hasar.setConfiguracion_PuertoTCPIP(punto_de_venta.Host_ip, punto_de_venta.Host_puerto);
                     conexion_establecida = true;
                 }
                 catch (Exception ex)
@@ -164,7 +165,6 @@ namespace DeltaGestion.Objetos.AFIP
                         EventoEstado("Comprobación de datos fiscales...");
                         // Empty settings are sent as a single space so the printer line is
                         // overwritten rather than keeping the previous text.
-                        char cadena;
                         if (!string.IsNullOrEmpty(punto_de_venta.Nombre_fantasia))
                         {
                             // Bold, large and wide apply only to the trade name; they are reset
@@ -183,7 +183,7 @@ namespace DeltaGestion.Objetos.AFIP
                         }
                         else
                         {
-                            this.impresora_hasar.setEncabezado(1, atributo_texto_hasar, (cadena = ' ').ToString(), HasarImpresoraFiscalRG3561.TiposDeEstacion.ESTACION_TIQUE, HasarImpresoraFiscalRG3561.ZonasDeLineasDeUsuario.ZONA_CONTROLADORA);
+                            this.impresora_hasar.setEncabezado(1, atributo_texto_hasar, " ", HasarImpresoraFiscalRG3561.TiposDeEstacion.ESTACION_TIQUE, HasarImpresoraFiscalRG3561.ZonasDeLineasDeUsuario.ZONA_CONTROLADORA);
                         }
                         if ((punto_de_venta != null) && (!string.IsNullOrEmpty(punto_de_venta.Linea_domicilio)))
                         {
@@ -191,7 +191,7 @@ namespace DeltaGestion.Objetos.AFIP
                         }
                         else
                         {
-                            this.impresora_hasar.setEncabezado(2, atributo_texto_hasar, (cadena = ' ').ToString(), HasarImpresoraFiscalRG3561.TiposDeEstacion.ESTACION_TIQUE, HasarImpresoraFiscalRG3561.ZonasDeLineasDeUsuario.ZONA_CONTROLADORA);
+                            this.impresora_hasar.setEncabezado(2, atributo_texto_hasar, " ", HasarImpresoraFiscalRG3561.TiposDeEstacion.ESTACION_TIQUE, HasarImpresoraFiscalRG3561.ZonasDeLineasDeUsuario.ZONA_CONTROLADORA);
                         }
                         if ((punto_de_venta != null) && (!string.IsNullOrEmpty(punto_de_venta.Linea_encabezado1)))
                         {
@@ -199,17 +199,17 @@ namespace DeltaGestion.Objetos.AFIP
                         }
                         else
                         {
-                            this.impresora_hasar.setEncabezado(3, atributo_texto_hasar, (cadena = ' ').ToString(), HasarImpresoraFiscalRG3561.TiposDeEstacion.ESTACION_TIQUE, HasarImpresoraFiscalRG3561.ZonasDeLineasDeUsuario.ZONA_CONTROLADORA);
+                            this.impresora_hasar.setEncabezado(3, atributo_texto_hasar, " ", HasarImpresoraFiscalRG3561.TiposDeEstacion.ESTACION_TIQUE, HasarImpresoraFiscalRG3561.ZonasDeLineasDeUsuario.ZONA_CONTROLADORA);
                         }
                         // Header line 4 is always blanked.
-                        this.impresora_hasar.setEncabezado(4, atributo_texto_hasar, (cadena = ' ').ToString(), HasarImpresoraFiscalRG3561.TiposDeEstacion.ESTACION_TIQUE, HasarImpresoraFiscalRG3561.ZonasDeLineasDeUsuario.ZONA_CONTROLADORA);
+                        this.impresora_hasar.setEncabezado(4, atributo_texto_hasar, " ", HasarImpresoraFiscalRG3561.TiposDeEstacion.ESTACION_TIQUE, HasarImpresoraFiscalRG3561.ZonasDeLineasDeUsuario.ZONA_CONTROLADORA);
                         if ((punto_de_venta != null) && (!string.IsNullOrEmpty(punto_de_venta.Linea_saldo_pendiente)))
                         {
                             this.impresora_hasar.setConfiguracion(HasarImpresoraFiscalRG3561.Configuracion.linea_de_saldo_pendiente, punto_de_venta.Linea_saldo_pendiente);
                         }
                         else
                         {
-                            this.impresora_hasar.setConfiguracion(HasarImpresoraFiscalRG3561.Configuracion.linea_de_saldo_pendiente, (cadena = ' ').ToString());
+                            this.impresora_hasar.setConfiguracion(HasarImpresoraFiscalRG3561.Configuracion.linea_de_saldo_pendiente, " ");
                         }
                         // Footer lines reuse setEncabezado with indexes 1 and 2, in the same zone
                         // and station as the header lines.
@@ -219,7 +219,7 @@ namespace DeltaGestion.Objetos.AFIP
                         }
                         else
                         {
-                            this.impresora_hasar.setEncabezado(1, atributo_texto_hasar, (cadena = ' ').ToString(), HasarImpresoraFiscalRG3561.TiposDeEstacion.ESTACION_TIQUE, HasarImpresoraFiscalRG3561.ZonasDeLineasDeUsuario.ZONA_CONTROLADORA);
+                            this.impresora_hasar.setEncabezado(1, atributo_texto_hasar, " ", HasarImpresoraFiscalRG3561.TiposDeEstacion.ESTACION_TIQUE, HasarImpresoraFiscalRG3561.ZonasDeLineasDeUsuario.ZONA_CONTROLADORA);
                         }
                         if ((punto_de_venta != null) && (!string.IsNullOrEmpty(punto_de_venta.Linea_cola2)))
                         {
@@ -227,7 +227,7 @@ namespace DeltaGestion.Objetos.AFIP
                         }
                         else
                         {
-                            this.impresora_hasar.setEncabezado(2, atributo_texto_hasar, (cadena = ' ').ToString(), HasarImpresoraFiscalRG3561.TiposDeEstacion.ESTACION_TIQUE, HasarImpresoraFiscalRG3561.ZonasDeLineasDeUsuario.ZONA_CONTROLADORA);
+                            this.impresora_hasar.setEncabezado(2, atributo_texto_hasar, " ", HasarImpresoraFiscalRG3561.TiposDeEstacion.ESTACION_TIQUE, HasarImpresoraFiscalRG3561.ZonasDeLineasDeUsuario.ZONA_CONTROLADORA);
                         }
                     }
                 }

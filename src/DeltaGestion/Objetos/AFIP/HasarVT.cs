@@ -331,28 +331,28 @@ namespace DeltaGestion.Objetos.AFIP
             EventoEstado("Obteniendo fecha desde hasar");
             GrabarLogImpresora("ObtenerFechaUltimaZeta");
             DateTime fecha_ultima_zeta = DateTime.MinValue;
-            object valor1 = null;
-            object valor2 = null;
-            object valor3 = null;
+            object descartado = null;
+            object ultima_zeta = null;
+            object fecha_reporte = null;
             try
             {
                 // The second output of CapacidadRestante is taken as the number of the last Z
                 // report. If the call fails, 0 skips the date lookup and MinValue is returned.
-                impresora_hasar.CapacidadRestante(out valor1, out valor2);
+                impresora_hasar.CapacidadRestante(out descartado, out ultima_zeta);
             }
             catch
             {
-                valor2 = 0;
+                ultima_zeta = 0;
             }
-            var z = Convert.ToInt32(valor2);
+            var z = Convert.ToInt32(ultima_zeta);
             if (z > 0)
             {
                 try
                 {
                     // Only the third argument, the report date, is used; all other outputs go to
                     // one discarded variable.
-                    impresora_hasar.ReporteZIndividualPorNumero(z, out valor3, out valor1, out valor1, out valor1, out valor1, out valor1, out valor1, out valor1, out valor1, out valor1, out valor1, out valor1, out valor1, out valor1, out valor1, out valor1, out valor1);
-                    fecha_ultima_zeta = Convert.ToDateTime(valor3);
+                    impresora_hasar.ReporteZIndividualPorNumero(z, out fecha_reporte, out descartado, out descartado, out descartado, out descartado, out descartado, out descartado, out descartado, out descartado, out descartado, out descartado, out descartado, out descartado, out descartado, out descartado, out descartado, out descartado);
+                    fecha_ultima_zeta = Convert.ToDateTime(fecha_reporte);
                 }
                 catch
                 {
@@ -375,7 +375,7 @@ namespace DeltaGestion.Objetos.AFIP
             // Anything left open on the printer is cancelled before the new document starts.
             CancelarPendientes();
             EventoEstado("Imprimiendo comprobante");
-            object valor1 = null;
+            object descartado = null;
             object comprobante_tipo = ObtenerTipoComprobantePorDeltaTipoDocumLetra((Documento.TipoDocum)documento.Tipo_docum, documento.Letra);
             object tipo_responsabilidad = null;
             object tipo_docum = null;
@@ -546,7 +546,7 @@ namespace DeltaGestion.Objetos.AFIP
                 throw new Exception("Se ha producido un error en la impresora fiscal (1)" + Environment.NewLine + Environment.NewLine + ex.Message);
             }
             //ABRIR COMPROBANTE FISCAL
-            object AbrirComprobanteCliente = null;
+            object numero_apertura = null;
             lista_iva = new Dictionary<double, double>();
             try
             {
@@ -613,22 +613,22 @@ namespace DeltaGestion.Objetos.AFIP
                         {
                             if (datos_documento_fiscal.Id > 0 && datos_documento_fiscal.Impreso > 0)
                             {
-                                AbrirComprobanteCliente = (datos_documento_fiscal.Impreso + 1);
-                                GrabarLogImpresora("Impresión documento no fiscal: impreso" + datos_documento_fiscal.Impreso + ", tipo_docum:" + AbrirComprobanteCliente.ToString() + ".");
+                                numero_apertura = (datos_documento_fiscal.Impreso + 1);
+                                GrabarLogImpresora("Impresión documento no fiscal: impreso" + datos_documento_fiscal.Impreso + ", tipo_docum:" + numero_apertura.ToString() + ".");
                             }
                             else
                             {
-                                AbrirComprobanteCliente = 1;
-                                GrabarLogImpresora("Impresión documento no fiscal 0:" + AbrirComprobanteCliente.ToString() + ".");
+                                numero_apertura = 1;
+                                GrabarLogImpresora("Impresión documento no fiscal 0:" + numero_apertura.ToString() + ".");
                             }
                         }
                         else
                         {
-                            AbrirComprobanteCliente = 1;
-                            GrabarLogImpresora("Impresión documento no fiscal 0:" + AbrirComprobanteCliente.ToString() + ".");
+                            numero_apertura = 1;
+                            GrabarLogImpresora("Impresión documento no fiscal 0:" + numero_apertura.ToString() + ".");
                         }
                         GrabarLogImpresora("Impresión documento no fiscal");
-                        impresora_hasar.AbrirDNFH((DocumentosNoFiscales)comprobante_tipo, AbrirComprobanteCliente);
+                        impresora_hasar.AbrirDNFH((DocumentosNoFiscales)comprobante_tipo, numero_apertura);
                     }
                 }
             }
@@ -655,14 +655,14 @@ namespace DeltaGestion.Objetos.AFIP
                     impresora_hasar.ImpuestoInternoFijo = false;
                     impresora_hasar.ImpuestoInternoPorMonto = false;
 
-                    bool iva_cero = true;
+                    bool aplica_iva = true;
                     // A quote with zero total VAT has every item's VAT zeroed before printing.
-                    // Note that iva_cero false means the VAT is forced to zero.
+                    // Note that aplica_iva false means the VAT is forced to zero.
                     if (documento.Tipo_docum == (sbyte)Documento.TipoDocum.Presupuesto)
                     {
                         if (documento.Iva == 0)
                         {
-                            iva_cero = false;
+                            aplica_iva = false;
                         }
                     }
                     Int16 item_num = 0;
@@ -678,7 +678,7 @@ namespace DeltaGestion.Objetos.AFIP
                         // length. For example, "Tornillo" gives "T8". An empty description throws
                         // here.
                         var cod_actual = item.Descripcion[0].ToString() + item.Descripcion.Length.ToString();
-                        if (!iva_cero)
+                        if (!aplica_iva)
                         {
                             item.IVA = 0;
                             item.IVA_Valor = 0;
@@ -709,8 +709,8 @@ namespace DeltaGestion.Objetos.AFIP
                                     imprimir_item_presupuesto(ref linea_presupuesto, "----------------------------------------", comprobante_tipo);
                                     imprimir_item_presupuesto(ref linea_presupuesto, "", comprobante_tipo);
                                 }
-                                string str = "Cant. " + item.Cantidad.ToString() + " x " + precio_unitario_fiscal.ToString("#0.00") + " IVA " + item.IVA.ToString() + "%";
-                                imprimir_item_presupuesto(ref linea_presupuesto, str, comprobante_tipo);
+                                string linea_cantidad = "Cant. " + item.Cantidad.ToString() + " x " + precio_unitario_fiscal.ToString("#0.00") + " IVA " + item.IVA.ToString() + "%";
+                                imprimir_item_presupuesto(ref linea_presupuesto, linea_cantidad, comprobante_tipo);
                                 // Description is cut to 19 characters so the total fits on the
                                 // same line.
                                 imprimir_item_presupuesto(ref linea_presupuesto, MyExtensions.SubstringPHP(descripcion, 1, 19) + " " + item.Total.ToString(), comprobante_tipo);
@@ -944,7 +944,7 @@ namespace DeltaGestion.Objetos.AFIP
                                     EventoEstado("Pago: " + documento_pago.Mediopago.Nombre);
                                     // Each payment is sent in list order with its method name. The
                                     // printer's output is discarded.
-                                    impresora_hasar.ImprimirPago(documento_pago.Mediopago.Nombre, Convert.ToDouble(documento_pago.Monto), null, out valor1);
+                                    impresora_hasar.ImprimirPago(documento_pago.Mediopago.Nombre, Convert.ToDouble(documento_pago.Monto), null, out descartado);
                                 }
                             }
                         }
@@ -957,25 +957,25 @@ namespace DeltaGestion.Objetos.AFIP
                     return;
             }
             EventoEstado("Cerrando comprobante fiscal");
-            object out5sin_uso = null;
+            object numero_cierre = null;
             if (comprobante_tipo is DocumentosFiscales)
             {
-                impresora_hasar.CerrarComprobanteFiscal(0, out out5sin_uso);
+                impresora_hasar.CerrarComprobanteFiscal(0, out numero_cierre);
             }
             else if (comprobante_tipo is DocumentosNoFiscales)
             {
-                impresora_hasar.CerrarDNFH(0, out out5sin_uso);
+                impresora_hasar.CerrarDNFH(0, out numero_cierre);
             }
 
             // A number chosen when opening a debit note wins over the number the printer returns
             // at closing. documento.Impreso is left unchanged when neither is positive.
-            if (AbrirComprobanteCliente != null && Convert.ToInt32(AbrirComprobanteCliente) > 0)
+            if (numero_apertura != null && Convert.ToInt32(numero_apertura) > 0)
             {
-                documento.Impreso = Convert.ToInt32(AbrirComprobanteCliente);
+                documento.Impreso = Convert.ToInt32(numero_apertura);
             }
-            else if (out5sin_uso != null && Convert.ToInt32(out5sin_uso) > 0)
+            else if (numero_cierre != null && Convert.ToInt32(numero_cierre) > 0)
             {
-                documento.Impreso = Convert.ToInt32(out5sin_uso);
+                documento.Impreso = Convert.ToInt32(numero_cierre);
             }
             GrabarLogImpresora("Documento Impreso " + documento.Letra + " " + documento.Impreso_formateado + ".");
         }
@@ -1075,11 +1075,11 @@ namespace DeltaGestion.Objetos.AFIP
         private object ObtenerTipoComprobantePorDeltaTipoDocumLetra(Documento.TipoDocum tipoDocum, string letra)
         {
             object comprobante_tipo = null;
-            object valor1 = null;
+            object descartado = null;
             // Whether the printer supports fiscal tickets decides between ticket and full document
             // types. FuerzaTiqueFiscal is applied last, so it wins over FuerzaFacturaFiscal when
             // both are set.
-            bool tiquets_compatibles = impresora_hasar.Capacidades(CapacidadesSoportadas.Identificacion, TiposDeDocumentoSoportado.TiqueteFiscal, out valor1);
+            bool tiquets_compatibles = impresora_hasar.Capacidades(CapacidadesSoportadas.Identificacion, TiposDeDocumentoSoportado.TiqueteFiscal, out descartado);
             if (Configuracion.FuerzaFacturaFiscal)
             {
                 GrabarLogImpresora("<= Forzando facturas fiscales en vez de tiquets");
@@ -1293,7 +1293,7 @@ namespace DeltaGestion.Objetos.AFIP
         }
         private void Impresora_hasar_ProgresoDeteccion(int Puerto, int Velocidad)
         {
-            string[] array = new string[]
+            string[] partes_log = new string[]
             {
                 " Puerto=",
                 Puerto.ToString("#0"),
@@ -1301,7 +1301,7 @@ namespace DeltaGestion.Objetos.AFIP
                 Velocidad.ToString("#0"),
                 " ; "
             };
-            Configuracion.LowLevelLog(string.Concat(array), false, Configuracion.SenderLog.Impresora);
+            Configuracion.LowLevelLog(string.Concat(partes_log), false, Configuracion.SenderLog.Impresora);
         }
         /// <summary>
         /// conexion_establecida is cleared only when Finalizar succeeds. On failure the error is

@@ -150,7 +150,7 @@ namespace DeltaGestion.Objetos.AFIP
                 xmlNodoService.InnerText = servicio;
                 Service = servicio;
                 // UInt32 arithmetic wraps to zero after the maximum value instead of throwing.
-                _globalUniqueID = ((UInt32)(_globalUniqueID + 1)); //incrementa uno a la variable statica
+                _globalUniqueID = _globalUniqueID + 1; //incrementa uno a la variable statica
 
             }
             catch (Exception excepcionAlGenerarLoginTicketRequest)

@@ -190,9 +190,9 @@ namespace DeltaGestion.Objetos.AFIP
             {
                 if (docu.Ivas != null)
                 {
-                    foreach (IVA ivas in docu.Ivas)
+                    foreach (IVA iva_aux in docu.Ivas)
                     {
-                        gravado = (gravado + ivas.Base);
+                        gravado = (gravado + iva_aux.Base);
                     }
                 }
             }

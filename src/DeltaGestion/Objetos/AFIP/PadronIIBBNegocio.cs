@@ -190,12 +190,12 @@ namespace DeltaGestion.Objetos.AFIP {
         /// <param name="registro"> Registro a comprobar su existencia.</param>
         /// <returns> Devuelve la cantidad de registros encontrados en Base de Datos, sino existe el registro se devuelve 0.</returns>
         public static int ExisteRegistroPadron(RegistroPadron registro) {
-            DataTable rows;
+            DataTable tabla;
 
-            rows = PadronIIBBDAO.ExisteRegistroPadron(registro);
+            tabla = PadronIIBBDAO.ExisteRegistroPadron(registro);
 
-            if (rows != null) {
-                return Convert.ToInt32(rows.Rows[0]["CANTIDAD"]);
+            if (tabla != null) {
+                return Convert.ToInt32(tabla.Rows[0]["CANTIDAD"]);
             }
             return 0;
         }
@@ -213,7 +213,7 @@ namespace DeltaGestion.Objetos.AFIP {
             DataTable dtRegistro;
             dtRegistro = PadronIIBBDAO.ObtenerAlicuota(tipopadron, fecha, cuit, provincia);
             if (dtRegistro != null) {
-                if (Convert.ToInt32(dtRegistro.Rows.Count) > 0) {
+                if (dtRegistro.Rows.Count > 0) {
                     CompletarDatosRegistroPadron(dtRegistro.Rows[0], registro);
                 }
             }
@@ -235,7 +235,7 @@ namespace DeltaGestion.Objetos.AFIP {
             // month. For example, 17/05 is queried as 01/05.
             dtRegistro = PadronIIBBDAO.PadronVigenteFecha(tipopadron, new DateTime(fecha.Year, fecha.Month, 1), provincia);
             if (dtRegistro != null) {
-                if (Convert.ToInt32(dtRegistro.Rows.Count) > 0) {
+                if (dtRegistro.Rows.Count > 0) {
                     return true;
                 }
             }
@@ -255,7 +255,7 @@ namespace DeltaGestion.Objetos.AFIP {
             DataTable dtRegistro;
             dtRegistro = PadronIIBBDAO.PadronVigenteFecha(tipopadron, new DateTime(fecha.Year, fecha.Month, 1), provincia);
             if (dtRegistro != null) {
-                if (Convert.ToInt32(dtRegistro.Rows.Count) > 0) {
+                if (dtRegistro.Rows.Count > 0) {
                     CompletarDatosRegistroPadron(dtRegistro.Rows[0], registro);
                 }
             }
@@ -268,7 +268,7 @@ namespace DeltaGestion.Objetos.AFIP {
             DataTable dtRegistro;
             dtRegistro = PadronIIBBDAO.PadronMasReciente(tipopadron, provincia);
             if (dtRegistro != null) {
-                if (Convert.ToInt32(dtRegistro.Rows.Count) > 0) {
+                if (dtRegistro.Rows.Count > 0) {
                     CompletarDatosRegistroPadron(dtRegistro.Rows[0], registro);
                 }
             }
@@ -280,7 +280,7 @@ namespace DeltaGestion.Objetos.AFIP {
             DataTable dtRegistro;
             dtRegistro = PadronIIBBDAO.PadronMasViejo(tipopadron, provincia);
             if (dtRegistro != null) {
-                if (Convert.ToInt32(dtRegistro.Rows.Count) > 0) {
+                if (dtRegistro.Rows.Count > 0) {
                     CompletarDatosRegistroPadron(dtRegistro.Rows[0], registro);
                 }
             }
@@ -291,7 +291,7 @@ namespace DeltaGestion.Objetos.AFIP {
             DataTable dtRegistro;
             dtRegistro = PadronIIBBDAO.ContarRegistrosPadron(tipopadron, provincia);
             if (dtRegistro != null) {
-                if (Convert.ToInt32(dtRegistro.Rows.Count) > 0) {
+                if (dtRegistro.Rows.Count > 0) {
                     // The first column of the first row is read as the count. An empty result
                     // gives 0.
                     return Convert.ToInt32(dtRegistro.Rows[0][0].ToString());

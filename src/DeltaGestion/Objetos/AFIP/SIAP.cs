@@ -63,8 +63,8 @@ namespace DeltaGestion.Objetos.AFIP
                         // FirstOrDefault on a dictionary yields a default pair with Key 0 when
                         // nothing matches. A 0 here means the next step falls back to the entity's
                         // own registration type.
-                        var i = Configuracion.InscripcionTributaria_AR.FirstOrDefault(d => d.Value == documum.Entidad_iva);
-                        tipo_iva = i.Key;
+                        var inscripcion = Configuracion.InscripcionTributaria_AR.FirstOrDefault(d => d.Value == documum.Entidad_iva);
+                        tipo_iva = inscripcion.Key;
                     }
                     catch { }
 
@@ -177,7 +177,7 @@ namespace DeltaGestion.Objetos.AFIP
                         comprobante_hasta = documum.Impreso.ToString("00000000"),
                         comprador_tipo_doc = tipo_doc.ToString("00"),
                         comprador_numero_doc = documum.Entidad_cuit.ToString("00000000000"),
-                        rsocial = rsocial.PadRight(30, (char)0x20),
+                        rsocial = rsocial.PadRight(30, ' '),
                         importe_total = (documum.Total).ToString("0000000000.00", new System.Globalization.CultureInfo("en-US")).Replace(".", "").Replace(",", "").PadLeft(15, '0'),
                         no_gravado = (no_grav).ToString("0000000000.00", new System.Globalization.CultureInfo("en-US")).Replace(".", "").Replace(",", "").PadLeft(15, '0'),  // el importe que no integra el precio neto gravado
                         percepcion_no_cat = "0.00",
@@ -209,14 +209,14 @@ namespace DeltaGestion.Objetos.AFIP
                         // document's type, letter and number.
                         if (alicuota_iva == 0)
                         {
-                            string[] ex = new string[6];
-                            ex[0] = "No existe tasa de IVA:";
-                            ex[1] = documum.Tipo_docum_desc;
-                            ex[2] = ",";
-                            ex[3] = documum.Letra;
-                            ex[4] = ",";
-                            ex[5] = documum.Impreso.ToString();
-                            throw new Exception(String.Concat(ex));
+                            string[] partes_mensaje = new string[6];
+                            partes_mensaje[0] = "No existe tasa de IVA:";
+                            partes_mensaje[1] = documum.Tipo_docum_desc;
+                            partes_mensaje[2] = ",";
+                            partes_mensaje[3] = documum.Letra;
+                            partes_mensaje[4] = ",";
+                            partes_mensaje[5] = documum.Impreso.ToString();
+                            throw new Exception(String.Concat(partes_mensaje));
                         }
                         lineas_alicuotas.Add(new SIAPAlicuota()
                         {
