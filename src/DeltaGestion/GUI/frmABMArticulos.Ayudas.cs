@@ -12,7 +12,7 @@ namespace DeltaGestion.GUI
         /// After the barcodes are bound, no code is left selected, so removing one needs the user
         /// to pick it first.
         /// </summary>
-        internal static void SetItemChecker(this ListBoxEx lista)
+        internal static void QuitarSeleccion(this ListBoxEx lista)
         {
             lista.ClearSelected();
         }

@@ -25,12 +25,12 @@ namespace DeltaGestion.GUI
 			{
 				if (ProveedoresArticulos != null && ProveedoresArticulos.Count > 0)
 				{
-					// The flag stays true only when every supplier has EstadoProveedor 0; any
+					// The flag stays true only when every supplier has EstadoProveedor SinCambios; any
 					// other value skips the warning.
 					bool proveedoresSinCambios = true;
 					foreach (ProveedorArticulo proveedorArticulo in ProveedoresArticulos)
 					{
-						if (proveedorArticulo.EstadoProveedor == 0)
+						if (proveedorArticulo.EstadoProveedor == ArticuloNegocio.EstadoProveedor.SinCambios)
 						{
 							continue;
 						}

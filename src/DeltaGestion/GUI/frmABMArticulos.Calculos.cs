@@ -85,7 +85,7 @@ namespace DeltaGestion.GUI
                     try
                     {
                         costo_temp = 0;
-                        bool ok2 = txtCostoNeto.TryDecimal(out costo_temp);
+                        txtCostoNeto.TryDecimal(out costo_temp);
                         ArticuloActual.Costo_promedio = costo_temp;
 
                         // When both the margin percentage and the sale price are zero, a cost edit
@@ -111,7 +111,7 @@ namespace DeltaGestion.GUI
                     {
                         decimal old = ArticuloActual.Imp_internos_valor_neto;
                         imp_interno_temp = 0;
-                        bool ok2 = txtImpInternosMonto.TryDecimal(out imp_interno_temp);
+                        txtImpInternosMonto.TryDecimal(out imp_interno_temp);
                         ArticuloActual.Imp_internos_monto = imp_interno_temp;
 
                         CalcularPrecioFinal();
@@ -129,7 +129,7 @@ namespace DeltaGestion.GUI
                 case ValorCambiado.Utilidad_porcentual:
                     try
                     {
-                        ArticuloActual.Utilidad_Porcentual = (decimal)numUtilidad.Value;
+                        ArticuloActual.Utilidad_Porcentual = numUtilidad.Value;
                         CalcularPrecioSegunUtilidad();
                         CalcularUtilidad();
                         CalcularPrecioConIVA();
@@ -141,7 +141,7 @@ namespace DeltaGestion.GUI
                     try
                     {
                         utilidad_temp = 0;
-                        bool ok2 = txtUtilidad.TryDecimal(out utilidad_temp);
+                        txtUtilidad.TryDecimal(out utilidad_temp);
                         // The margin amount is entered as an absolute value, so the sale price
                         // becomes the cost plus that amount. For example, a cost of 100 and a
                         // margin of 25 give 125.
@@ -157,7 +157,7 @@ namespace DeltaGestion.GUI
                     try
                     {
                         precio_venta_temp = 0;
-                        bool ok2 = txtPrecioVenta.TryDecimal(out precio_venta_temp);
+                        txtPrecioVenta.TryDecimal(out precio_venta_temp);
                         ArticuloActual.Precio_venta = precio_venta_temp;
                         CalcularUtilidad();
                         CalcularPrecioConIVA();
@@ -169,7 +169,7 @@ namespace DeltaGestion.GUI
                     try
                     {
                         precio_iva_temp = 0;
-                        bool ok2 = txtPrecioVentaIVA.TryDecimal(out precio_iva_temp);
+                        txtPrecioVentaIVA.TryDecimal(out precio_iva_temp);
                         ArticuloActual.Precio_con_iva = precio_iva_temp;
 
                         CalcularPrecioSinIVA(ArticuloActual.Precio_con_iva);
@@ -182,7 +182,7 @@ namespace DeltaGestion.GUI
                     try
                     {
                         precio_final_temp = 0;
-                        bool ok2 = txtPrecioFinal.TryDecimal(out precio_final_temp);
+                        txtPrecioFinal.TryDecimal(out precio_final_temp);
                         ArticuloActual.Precio_final = precio_final_temp;
                         imp_interno_temp = ArticuloActual.Imp_internos_monto;
 

@@ -74,9 +74,9 @@ namespace DeltaGestion.GUI
                         if (precios < 1)
                             calcular = true;
 
-                        short col = (short)ColPrecios.Precio;
+                        short col = (short)ColPrecios.Automatica;
                         if (lista.Es_manual)
-                            col = (short)ColPrecios.PrecioJunior;
+                            col = (short)ColPrecios.Manual;
 
                         // The article's margin is set only for the call and reset to 0 afterwards,
                         // so the shared general list does not keep this article's value.
@@ -92,9 +92,9 @@ namespace DeltaGestion.GUI
                     // A price that refers to another price list (Id_precio_lista > 0) fills the
                     // junior price column; all others fill the plain price column.
                     if (precio.Id_precio_lista > 0)
-                        ArmarPrecios(dt, precio, (short)ColPrecios.PrecioJunior, true);
+                        ArmarPrecios(dt, precio, (short)ColPrecios.Manual, true);
                     else
-                        ArmarPrecios(dt, precio, (short)ColPrecios.Precio, true);
+                        ArmarPrecios(dt, precio, (short)ColPrecios.Automatica, true);
                     // Reset to 0 so the margin is not kept on the article's price object after the
                     // grid is built.
                     precio.Porcentaje_articulo = 0;

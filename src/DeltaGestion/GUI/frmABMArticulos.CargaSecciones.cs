@@ -119,7 +119,7 @@ namespace DeltaGestion.GUI
                     lstCodigosBarra.DataSource = this.ArticuloActual.Codigos_barra;
                     lstCodigosBarra.ValueMember = "Id";
                     lstCodigosBarra.DisplayMember = "Codigo";
-                    lstCodigosBarra.SetItemChecker();
+                    lstCodigosBarra.QuitarSeleccion();
                 }
             }
         }

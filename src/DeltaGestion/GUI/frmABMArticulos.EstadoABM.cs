@@ -124,9 +124,9 @@ namespace DeltaGestion.GUI
                     // its Id is above 1; otherwise all rates stay.
                     if (ivaExentoONoGravado != null && ivaExentoONoGravado.Id > 1)
                     {
-                        List<Objetos.IVA> ivas1 = new List<Objetos.IVA>();
-                        ivas1.Add(ivaExentoONoGravado);
-                        lstivas = ivas1;
+                        List<Objetos.IVA> ivasSinDiscriminar = new List<Objetos.IVA>();
+                        ivasSinDiscriminar.Add(ivaExentoONoGravado);
+                        lstivas = ivasSinDiscriminar;
                     }
                 }
 

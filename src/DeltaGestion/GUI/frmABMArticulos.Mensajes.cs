@@ -14,21 +14,21 @@ namespace DeltaGestion.GUI
         }
 
         private static readonly Mensaje MELHacerClick = new Mensaje("Busque y seleccione un proveedor antes de asociarlo.");
-        private static readonly Mensaje MELProveedorNoSeleccionado1 = new Mensaje("Proveedor no seleccionado");
+        private static readonly Mensaje MELProveedorNoSeleccionado = new Mensaje("Proveedor no seleccionado");
         private static readonly Mensaje MELBloquearArmado = new Mensaje("El código y el precio del proveedor están vacíos. ¿Desea asociarlo igual?");
         private static readonly Mensaje MELCodigoProveedorVacío = new Mensaje("Código de proveedor vacío");
         // Texto vacío: todo valor ingresado se valida como número.
-        private static readonly Mensaje MELHacerClick1 = new Mensaje(string.Empty);
-        private static readonly Mensaje MELHacerClick2 = new Mensaje("El precio del proveedor debe ser un número mayor a cero.");
-        private static readonly Mensaje MELHacerClick3 = new Mensaje("La bonificación debe ser un número mayor a cero.");
-        private static readonly Mensaje MELHacerClick4 = new Mensaje("El proveedor ya está asociado a este artículo.");
+        private static readonly Mensaje MELTextoVacio = new Mensaje(string.Empty);
+        private static readonly Mensaje MELPrecioProveedorInvalido = new Mensaje("El precio del proveedor debe ser un número mayor a cero.");
+        private static readonly Mensaje MELBonificacionInvalida = new Mensaje("La bonificación debe ser un número mayor a cero.");
+        private static readonly Mensaje MELProveedorYaAsociado = new Mensaje("El proveedor ya está asociado a este artículo.");
         private static readonly Mensaje MELElProveedorYaEstaIns = new Mensaje("Proveedor ya asociado");
         private static readonly Mensaje MELAfectaEl = new Mensaje("¿El cambio afecta el costo promedio del artículo?");
         private static readonly Mensaje MELCalcularCostoPromedio = new Mensaje("Calcular costo promedio");
-        private static readonly Mensaje MELHacerClick5 = new Mensaje("El artículo no tiene proveedores asociados.");
+        private static readonly Mensaje MELArticuloSinProveedores = new Mensaje("El artículo no tiene proveedores asociados.");
         private static readonly Mensaje MELConfirmar = new Mensaje("Confirmar");
-        private static readonly Mensaje MELHacerClick6 = new Mensaje("Seleccione el proveedor a desasociar.");
-        private static readonly Mensaje MELHacerClick9 = new Mensaje("Seleccione un solo proveedor por vez.");
+        private static readonly Mensaje MELSeleccioneProveedor = new Mensaje("Seleccione el proveedor a desasociar.");
+        private static readonly Mensaje MELUnProveedorPorVez = new Mensaje("Seleccione un solo proveedor por vez.");
         private static readonly Mensaje MELEstaSeguroDe = new Mensaje("¿Está seguro de desasociar el proveedor");
 
         private static class MELNumber
@@ -44,8 +44,8 @@ namespace DeltaGestion.GUI
         /// <summary>Tipo de lista con que se arma cada fila de precios.</summary>
         private enum ColPrecios : short
         {
-            PrecioJunior = (short)ListaPrecio.TipoLista.Manual,
-            Precio = (short)ListaPrecio.TipoLista.Automatica
+            Manual = (short)ListaPrecio.TipoLista.Manual,
+            Automatica = (short)ListaPrecio.TipoLista.Automatica
         }
 
         private enum TipoListaPrecio : short

@@ -16,7 +16,7 @@ namespace DeltaGestion.GUI
             if (ProveedorSeleccionado == null || ProveedorSeleccionado.Id < 1)
             {
                 DialogResult Result_asociar_proveedor;
-                Result_asociar_proveedor = MessageBox.Show(MELHacerClick.Text, MELProveedorNoSeleccionado1.Text, MessageBoxButtons.OKCancel, MessageBoxIcon.Warning);
+                Result_asociar_proveedor = MessageBox.Show(MELHacerClick.Text, MELProveedorNoSeleccionado.Text, MessageBoxButtons.OKCancel, MessageBoxIcon.Warning);
                 
                 btnAsociarProveedor.Focus();
 
@@ -47,16 +47,16 @@ namespace DeltaGestion.GUI
          
             if (!string.IsNullOrWhiteSpace(txtPrecioProveedor.Text))
             {
-                // The value is parsed only when the text contains the MELHacerClick1 text;
+                // The value is parsed only when the text contains the MELTextoVacio text;
                 // otherwise precio_unitario stays 0 and is saved as is without the zero check.
-                if (txtPrecioProveedor.Text.Contains(MELHacerClick1.Text))
+                if (txtPrecioProveedor.Text.Contains(MELTextoVacio.Text))
                 {
                     MELNumber.IsNumeric(txtPrecioProveedor.Text, ref precio_unitario);
                     // A parsed price of 0 is rejected so that an explicitly entered zero is not
                     // stored as the supplier price.
                     if (precio_unitario == 0)
                     {
-                        MessageBox.Show(MELHacerClick2.Text, MELProveedorNoSeleccionado1.Text, MessageBoxButtons.OKCancel, MessageBoxIcon.Warning);
+                        MessageBox.Show(MELPrecioProveedorInvalido.Text, MELProveedorNoSeleccionado.Text, MessageBoxButtons.OKCancel, MessageBoxIcon.Warning);
                         txtPrecioProveedor.Focus();
                         return;
                     }
@@ -65,14 +65,14 @@ namespace DeltaGestion.GUI
 
             if (!string.IsNullOrWhiteSpace(txtBonificacionProvedor.Text))
             {
-                if (txtBonificacionProvedor.Text.Contains(MELHacerClick1.Text))
+                if (txtBonificacionProvedor.Text.Contains(MELTextoVacio.Text))
                 {
                     MELNumber.IsNumeric(txtBonificacionProvedor.Text, ref Bonificacion);
                     // Same rule as the price: a discount that parses to 0 is rejected and focus
                     // returns to the field.
                     if (Bonificacion == 0)
                     {
-                        MessageBox.Show(MELHacerClick3.Text, MELProveedorNoSeleccionado1.Text, MessageBoxButtons.OKCancel, MessageBoxIcon.Warning);
+                        MessageBox.Show(MELBonificacionInvalida.Text, MELProveedorNoSeleccionado.Text, MessageBoxButtons.OKCancel, MessageBoxIcon.Warning);
                         txtBonificacionProvedor.Focus();
                         return;
                     }
@@ -87,7 +87,7 @@ namespace DeltaGestion.GUI
                     // supplier with Eliminar state may be linked again.
                     if (ProveedoresArticulos.Where(ap => ap.Proveedor.Id == ProveedorSeleccionado.Id).First().EstadoProveedor != ArticuloNegocio.EstadoProveedor.Eliminar)
                     {
-                        MessageBox.Show(MELHacerClick4.Text, MELElProveedorYaEstaIns.Text, MessageBoxButtons.OKCancel, MessageBoxIcon.Information);
+                        MessageBox.Show(MELProveedorYaAsociado.Text, MELElProveedorYaEstaIns.Text, MessageBoxButtons.OKCancel, MessageBoxIcon.Information);
                         btnBuscarProveedor.Focus();
                         return;
                     }
@@ -119,10 +119,10 @@ namespace DeltaGestion.GUI
                 });
             }
             // Defaults to recalculating the average cost; only an explicit No turns it off.
-            bool afecta_precio_promedio_articulo = 1 == 1;
+            bool afecta_precio_promedio_articulo = true;
             if (MessageBox.Show(this, MELAfectaEl.Text, MELCalcularCostoPromedio.Text, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == System.Windows.Forms.DialogResult.No)
             {
-                afecta_precio_promedio_articulo = 1 == 0;
+                afecta_precio_promedio_articulo = false;
             }
 
             // The selection is reset to an empty Proveedor, whose Id is below 1, so a repeated
@@ -142,7 +142,7 @@ namespace DeltaGestion.GUI
         {
             if (dgvProveedoresAsociados.Rows.Count == 0)
             {
-                MessageBox.Show(MELHacerClick5.Text, MELConfirmar.Text, MessageBoxButtons.OKCancel, MessageBoxIcon.Warning);
+                MessageBox.Show(MELArticuloSinProveedores.Text, MELConfirmar.Text, MessageBoxButtons.OKCancel, MessageBoxIcon.Warning);
                 return;
             }
             else
@@ -153,7 +153,7 @@ namespace DeltaGestion.GUI
                     // rows the user must choose one.
                     if (dgvProveedoresAsociados.Rows.Count > 1)
                     {
-                        MessageBox.Show(MELHacerClick6.Text, MELConfirmar.Text, MessageBoxButtons.OKCancel, MessageBoxIcon.Information);
+                        MessageBox.Show(MELSeleccioneProveedor.Text, MELConfirmar.Text, MessageBoxButtons.OKCancel, MessageBoxIcon.Information);
                         return;
                     }
                     else if (dgvProveedoresAsociados.Rows.Count == 1)
@@ -164,7 +164,7 @@ namespace DeltaGestion.GUI
                 // Only one supplier can be unlinked at a time.
                 if (dgvProveedoresAsociados.SelectedRows.Count > 1)
                 {
-                    MessageBox.Show(MELHacerClick9.Text, MELConfirmar.Text, MessageBoxButtons.OKCancel, MessageBoxIcon.Warning);
+                    MessageBox.Show(MELUnProveedorPorVez.Text, MELConfirmar.Text, MessageBoxButtons.OKCancel, MessageBoxIcon.Warning);
                     return;
                 }
                 else if (dgvProveedoresAsociados.SelectedRows.Count == 1)
@@ -187,10 +187,10 @@ namespace DeltaGestion.GUI
                             ProveedoresArticulos.Where(ap => ap.Proveedor.Id == id_proveedor).First().EstadoProveedor = ArticuloNegocio.EstadoProveedor.Eliminar;
                         }
                         dgvProveedoresAsociados.ClearSelection();
-                        bool afecta_precio_promedio_articulo = 1 == 1;
+                        bool afecta_precio_promedio_articulo = true;
                         if (MessageBox.Show(this, MELAfectaEl.Text, MELCalcularCostoPromedio.Text, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == System.Windows.Forms.DialogResult.No)
                         {
-                            afecta_precio_promedio_articulo = 1 == 0;
+                            afecta_precio_promedio_articulo = false;
                         }
                         ActualizarVistaProveedores(afecta_precio_promedio_articulo);
                         DeseleccionarRowsProveedores();

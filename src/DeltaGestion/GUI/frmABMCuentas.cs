@@ -312,7 +312,7 @@ namespace DeltaGestion.GUI
                 if (resultado_guardar > 0)
                 {
                     DatosGenerales.CargarCuentas();
-                    prepararFormulario((short)resultado_guardar);
+                    prepararFormulario(resultado_guardar);
                     ret_DialogResult = MessageBox.Show("Cuenta agregada", "Nueva cuenta", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 }
                 else
@@ -509,15 +509,15 @@ namespace DeltaGestion.GUI
             {
                 if ((lstCuentas.SelectedItem as Cuenta) != null)
                 {
-                    Cuenta cuento = (Cuenta)lstCuentas.SelectedItem;
-                    if (cuento.Tipo_composicion == (short)Tipo_Composicion_Cuenta.Saldo)
+                    Cuenta cuenta = (Cuenta)lstCuentas.SelectedItem;
+                    if (cuenta.Tipo_composicion == (short)Tipo_Composicion_Cuenta.Saldo)
                     {
-                        frmInputText frmInput = new frmInputText("Datos cuenta", "Ingrese el CBU de la cuenta:", cuento.Cbu);
+                        frmInputText frmInput = new frmInputText("Datos cuenta", "Ingrese el CBU de la cuenta:", cuenta.Cbu);
                         DialogResult ret_DialogResult = frmInput.ShowDialog(this);
                         if (frmInput.dato_confirmado)
                         {
-                            cuento.Cbu = frmInput.dato;
-                            CuentasNegocio.ActualizarCBU(cuento);
+                            cuenta.Cbu = frmInput.dato;
+                            CuentasNegocio.ActualizarCBU(cuenta);
                         }
                     }
                 }

@@ -25,12 +25,12 @@ namespace DeltaGestion.GUI
             }
             else
             {
-                Dsual.Limpiar(cmbInscripcion);
-                Dsual.Limpiar(cmbProvincia);
-                Dsual.Limpiar(cmbPais);
-                Dsual.Limpiar(cmbRepresentante);
-                Dsual.Limpiar(cmbCondicionVenta);
-                Dsual.Limpiar(cmbListaPrecio);
+                Combos.Limpiar(cmbInscripcion);
+                Combos.Limpiar(cmbProvincia);
+                Combos.Limpiar(cmbPais);
+                Combos.Limpiar(cmbRepresentante);
+                Combos.Limpiar(cmbCondicionVenta);
+                Combos.Limpiar(cmbListaPrecio);
                 botonesEdicionBusqueda(true);
             }
             EnEspera(false);

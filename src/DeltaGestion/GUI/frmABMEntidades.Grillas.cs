@@ -200,12 +200,12 @@ namespace DeltaGestion.GUI
 
                         DataGridViewCellStyle style = dgvCuentaCorriente.Columns["Saldo"].DefaultCellStyle;
                         int indent = dgvCuentaCorriente.Columns["Saldo"].DefaultCellStyle.Padding.Left;
-                        int indent1 = dgvCuentaCorriente.Columns["Saldo"].DefaultCellStyle.Padding.Top;
-                        int indent2 = 0;
+                        int paddingTop = dgvCuentaCorriente.Columns["Saldo"].DefaultCellStyle.Padding.Top;
+                        int paddingRight = 0;
 
                         // Left, top and bottom padding are kept, and only the right padding is set
                         // to zero to give back space in the narrowed column.
-                        style.Padding = new Padding(indent, indent1, indent2, dgvCuentaCorriente.Columns["Saldo"].DefaultCellStyle.Padding.Bottom);
+                        style.Padding = new Padding(indent, paddingTop, paddingRight, dgvCuentaCorriente.Columns["Saldo"].DefaultCellStyle.Padding.Bottom);
 
                     }
                 }

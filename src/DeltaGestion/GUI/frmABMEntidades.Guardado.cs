@@ -92,7 +92,7 @@ namespace DeltaGestion.GUI
                         }
 
                 if (String.IsNullOrEmpty(Validacion))
-                    if (String.IsNullOrEmpty((string)cmbProvincia.Text))
+                    if (String.IsNullOrEmpty(cmbProvincia.Text))
                     {
                         Validacion = Mensajes.msgClienteProvincia;
                         tabsABM.SelectTab(tabGeneral);

@@ -26,7 +26,7 @@ namespace DeltaGestion.GUI
 
         /// <summary>
         /// Shows the entity held in EntidadActual: fills the combos the first time (or after
-        /// Dsual.Limpiar emptied them), copies every field and reloads phones, e-mails, account,
+        /// Combos.Limpiar emptied them), copies every field and reloads phones, e-mails, account,
         /// quotes and services. With recargarTelefonos false the phones in memory are shown.
         /// </summary>
         private void LeerDatosEntidad(bool recargarTelefonos = true)
@@ -204,7 +204,7 @@ namespace DeltaGestion.GUI
         /// <summary>
         /// Empties a selection list so it is bound again when an entity is shown.
         /// </summary>
-        private static class Dsual
+        private static class Combos
         {
             public static void Limpiar(ComboBox combo)
             {
@@ -231,8 +231,8 @@ namespace DeltaGestion.GUI
         /// </summary>
         private static class ParametrosFijos
         {
-            public const string TextoAbierto = "Ya existe otra entidad con el CUIT ingresado.";
-            public const string Textocerrado = "CUIT existente";
+            public const string MensajeCuitExistente = "Ya existe otra entidad con el CUIT ingresado.";
+            public const string TituloCuitExistente = "CUIT existente";
             public const string MensajeElegirFila = "Debe elegir un teléfono de la lista.";
             public const string MensajeSelecionarFila = "Seleccionar fila";
             public const string MensajeModificarMutiplesFilas = "No se pueden modificar varios teléfonos nuevos a la vez.";

@@ -44,7 +44,7 @@ namespace DeltaGestion.GUI
                             // The return value is true only when another entity already holds the
                             // tax ID; the Yes/No answer does not change it.
                             cuitArreglado = true;
-                            DialogResult result1 = MessageBox.Show(ParametrosFijos.TextoAbierto, ParametrosFijos.Textocerrado, MessageBoxButtons.YesNo, MessageBoxIcon.Warning);
+                            DialogResult respuesta = MessageBox.Show(ParametrosFijos.MensajeCuitExistente, ParametrosFijos.TituloCuitExistente, MessageBoxButtons.YesNo, MessageBoxIcon.Warning);
                             txtCUIT.Focus();
                         }
                     }
@@ -81,7 +81,7 @@ namespace DeltaGestion.GUI
         {
             if (dgvTelefonos.SelectedRows.Count == 0)
             {
-                DialogResult result1 = MessageBox.Show(ParametrosFijos.MensajeElegirFila,ParametrosFijos.MensajeSelecionarFila, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                DialogResult respuesta = MessageBox.Show(ParametrosFijos.MensajeElegirFila,ParametrosFijos.MensajeSelecionarFila, MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
             else
             {
@@ -91,7 +91,7 @@ namespace DeltaGestion.GUI
                 {
                     if (dgvTelefonos.SelectedRows.Count > 1)
                     {
-                        DialogResult result1 = MessageBox.Show(ParametrosFijos.MensajeModificarMutiplesFilas, ParametrosFijos.MensajeEditarFilas, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                        DialogResult respuesta = MessageBox.Show(ParametrosFijos.MensajeModificarMutiplesFilas, ParametrosFijos.MensajeEditarFilas, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         return;
                     }
                     else if (dgvTelefonos.SelectedRows.Count == 1)
@@ -106,8 +106,8 @@ namespace DeltaGestion.GUI
                 // editor.
                 if ((dgvTelefonos.CurrentRow != null && (int)dgvTelefonos.CurrentRow.Cells["id"].Value != 0) && dgvTelefonos.SelectedRows.Count > 1)
                 {
-                    DialogResult result1 = MessageBox.Show(ParametrosFijos.MensajeModificarDe + dgvTelefonos.SelectedRows.Count + " " + ParametrosFijos.MensajeTelefonos, ParametrosFijos.MensajeModificacionConfirma, MessageBoxButtons.YesNo, MessageBoxIcon.Warning);
-                    if (result1 == DialogResult.Yes)
+                    DialogResult respuesta = MessageBox.Show(ParametrosFijos.MensajeModificarDe + dgvTelefonos.SelectedRows.Count + " " + ParametrosFijos.MensajeTelefonos, ParametrosFijos.MensajeModificacionConfirma, MessageBoxButtons.YesNo, MessageBoxIcon.Warning);
+                    if (respuesta == DialogResult.Yes)
                     {
                         foreach (DataGridViewRow row in dgvTelefonos.SelectedRows)
                         {
@@ -138,7 +138,7 @@ namespace DeltaGestion.GUI
         {
             if (dgvTelefonos.SelectedRows.Count == 0)
             {
-                DialogResult result1 = MessageBox.Show(ParametrosFijos.MensajeElegirFila, ParametrosFijos.MensajeSelecionarFila, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                DialogResult respuesta = MessageBox.Show(ParametrosFijos.MensajeElegirFila, ParametrosFijos.MensajeSelecionarFila, MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
             else
             {
@@ -146,7 +146,7 @@ namespace DeltaGestion.GUI
                 {
                     if (dgvTelefonos.SelectedRows.Count > 1)
                     {
-                        DialogResult result1 = MessageBox.Show(ParametrosFijos.MensajeBorrarMutiplesFilas, ParametrosFijos.MensajeEditarFilas, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                        DialogResult respuesta = MessageBox.Show(ParametrosFijos.MensajeBorrarMutiplesFilas, ParametrosFijos.MensajeEditarFilas, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         return;
                     }
                     else if (dgvTelefonos.SelectedRows.Count == 1)
@@ -159,8 +159,8 @@ namespace DeltaGestion.GUI
                 {
                     // The ' ' operands are char values concatenated into the string, giving a
                     // space on each side of the count.
-                    DialogResult result1 = MessageBox.Show(ParametrosFijos.MensajeBorrarDe+' '+ dgvTelefonos.SelectedRows.Count + ' ' +ParametrosFijos.MensajeTelefonos, ParametrosFijos.MensajeEliminacionConfirma, MessageBoxButtons.YesNo, MessageBoxIcon.Warning);
-                    if (result1 == DialogResult.Yes)
+                    DialogResult respuesta = MessageBox.Show(ParametrosFijos.MensajeBorrarDe+' '+ dgvTelefonos.SelectedRows.Count + ' ' +ParametrosFijos.MensajeTelefonos, ParametrosFijos.MensajeEliminacionConfirma, MessageBoxButtons.YesNo, MessageBoxIcon.Warning);
+                    if (respuesta == DialogResult.Yes)
                     {
                         foreach (DataGridViewRow row in dgvTelefonos.SelectedRows)
                         {
@@ -230,11 +230,11 @@ namespace DeltaGestion.GUI
         private void btnColumnsWidth_Click(object sender, EventArgs e)
         {
             dgvCuentaCorriente.AllowUserToResizeColumns = true;
-            DialogResult asd1 = MessageBox.Show(Utils.ObtenerMedidasColumnasGrilla(dgvCuentaCorriente.Columns));
+            MessageBox.Show(Utils.ObtenerMedidasColumnasGrilla(dgvCuentaCorriente.Columns));
             dgvPresupuestos.AllowUserToResizeColumns = true;
-            DialogResult asd2 = MessageBox.Show(Utils.ObtenerMedidasColumnasGrilla(dgvPresupuestos.Columns));
+            MessageBox.Show(Utils.ObtenerMedidasColumnasGrilla(dgvPresupuestos.Columns));
             dgvServicios.AllowUserToResizeColumns = true;
-            DialogResult asd3 = MessageBox.Show(Utils.ObtenerMedidasColumnasGrilla(dgvServicios.Columns));
+            MessageBox.Show(Utils.ObtenerMedidasColumnasGrilla(dgvServicios.Columns));
         }
 
         #region PaginadoMedioRaro

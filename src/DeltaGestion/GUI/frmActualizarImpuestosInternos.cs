@@ -323,7 +323,7 @@ namespace DeltaGestion.GUI
             Application.DoEvents();
             // This copy is the source for the filter below, because articulos_afectados is
             // replaced with a new list that holds only the products that pass.
-            List<Articulo> articulos_afectados2 = articulos_afectados.ToList();
+            List<Articulo> articulos_cargados = articulos_afectados.ToList();
             switch (TipoActualizacionSeleccionada)
             {
                 case ArticuloNegocio.TipoActualizacionImpInternos.MontoFijo:
@@ -336,7 +336,7 @@ namespace DeltaGestion.GUI
                             return;
                         }
                         articulos_afectados = new List<Articulo>();
-                        foreach (Articulo articulo in articulos_afectados2)
+                        foreach (Articulo articulo in articulos_cargados)
                         {
                             // A fixed amount is applied to products that are not percentage-based,
                             // or to all of them when conversion is checked. When "previously
@@ -368,7 +368,7 @@ namespace DeltaGestion.GUI
                             return;
                         }
                         articulos_afectados = new List<Articulo>();
-                        foreach (Articulo articulo in articulos_afectados2)
+                        foreach (Articulo articulo in articulos_cargados)
                         {
                             if (!chkActualizarPreviamenteCargados.Checked || articulo.Imp_internos_monto != 0)
                             {

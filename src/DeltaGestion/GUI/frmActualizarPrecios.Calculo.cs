@@ -440,9 +440,9 @@ namespace DeltaGestion.GUI
 
                                 case OpcionActualizacionPrecio.Quo:
                                     #region Herramientas Quo
-                                    var bdQnoCate = new AccesoDatos();
+                                    var bdQuoArticulo = new AccesoDatos();
 
-                                    bdQnoCate.iniciarTransaccion();
+                                    bdQuoArticulo.iniciarTransaccion();
 
                                     foreach (var articulo in articulos_afectados)
                                     {
@@ -452,10 +452,10 @@ namespace DeltaGestion.GUI
 
                                         articulo._valor_actualizado = valor_actualizado;
 
-                                        ArticuloNegocio.actualizarCostoArticuloQuo(articulo, articulo.Costo_promedio, bdQnoCate);
+                                        ArticuloNegocio.actualizarCostoArticuloQuo(articulo, articulo.Costo_promedio, bdQuoArticulo);
                                     }
 
-                                    bdQnoCate.finalizarTransaccion();
+                                    bdQuoArticulo.finalizarTransaccion();
 
                                     break;
                                     #endregion
@@ -542,9 +542,9 @@ namespace DeltaGestion.GUI
                         }
                     }
 
-                    // The count returned by story is the number of changes recorded in the log
-                    // entry below, converted to int there.
-                    decimal cantidadActualizaciones = story(articulos_afectados, true);
+                    // The count returned by ContarActualizaciones is the number of changes recorded in the
+                    // log entry below, converted to int there.
+                    decimal cantidadActualizaciones = ContarActualizaciones(articulos_afectados, true);
                     // Writes the new values for the chosen update type. The supplier flag is
                     // passed so supplier-based updates are handled by the business layer. Its
                     // result becomes the formatted total shown in the log text.
@@ -599,7 +599,7 @@ namespace DeltaGestion.GUI
 
             // The popup opens as a modal dialog, which keeps this screen blocked until the worker
             // signals completion through TareaFinalizada.
-            DialogResult resultado2 = frmPopup.ShowDialog(null, true);
+            frmPopup.ShowDialog(null, true);
         }
     }
 }

@@ -28,7 +28,7 @@ namespace DeltaGestion.GUI
         /// Cuenta los artículos cuyo valor nuevo difiere del actual para el tipo de actualización
         /// elegido; con soloCambios en false cuenta todos los afectados.
         /// </summary>
-        private decimal story(List<Articulo> articulos, bool soloCambios)
+        private decimal ContarActualizaciones(List<Articulo> articulos, bool soloCambios)
         {
             decimal cantidad = 0;
             foreach (var articulo in articulos)

@@ -123,7 +123,7 @@ namespace DeltaGestion.GUI
             SetStateNumVarCosto(Convert.ToBoolean(this.numVariacionCosto.Value));
             // Only the first character of the configured percentage symbol is used; an empty
             // setting would make ElementAt(0) throw.
-            this.numVariacionCosto.SetSignoPorcentaje((char)global::Configuracion.GetRegistro("simbolo_porcentaje_moneda_preferida").text.ToString().ElementAt(0));
+            this.numVariacionCosto.SetSignoPorcentaje(Configuracion.GetRegistro("simbolo_porcentaje_moneda_preferida").text.ToString().ElementAt(0));
         }
 
         private void cargarRubros(bool forzarRecarga = false, object rubroSeleccionado = null)

@@ -135,7 +135,7 @@ namespace DeltaGestion.GUI
             Point posicionActual = this.Location;
             int actualLeft = posicionActual.X;
             Size size = this.Size;
-            Point posicif = new Point();
+            Point posicionDerecha = new Point();
             // The window may stick out up to 40 pixels past the right edge before it is pulled
             // back; it is then placed 5 pixels inside the working area. With the right edge at
             // 1920 and a width of 500, X becomes 1415.
@@ -143,21 +143,21 @@ namespace DeltaGestion.GUI
             {
                 int newX = Screen.GetWorkingArea(this).Right - this.Width - 5;
                 posicionActual = this.Location;
-                posicif.X = newX;
-                posicif.Y = posicionActual.Y;
-                this.Location = posicif;
+                posicionDerecha.X = newX;
+                posicionDerecha.Y = posicionActual.Y;
+                this.Location = posicionDerecha;
             }
             posicionActual = this.Location;
-            Point posici = new Point();
+            Point posicionIzquierda = new Point();
             // Left and top are clamped after right and bottom, so a window larger than the working
             // area ends up aligned to its left and top edges.
             if (posicionActual.X < 0)
             {
-                int newX2 = 0;
+                int newXIzquierda = 0;
                 posicionActual = this.Location;
-                posici.X = newX2;
-                posici.Y = posicionActual.Y;
-                this.Location = posici;
+                posicionIzquierda.X = newXIzquierda;
+                posicionIzquierda.Y = posicionActual.Y;
+                this.Location = posicionIzquierda;
             }
             posicionActual = this.Location;
             int actualTop = posicionActual.Y;
@@ -168,10 +168,10 @@ namespace DeltaGestion.GUI
             {
                 int newY = Screen.GetWorkingArea(this).Bottom - this.Height - 5;
                 posicionActual = this.Location;
-                Point poslIf = new Point();
-                poslIf.X = posicionActual.X;
-                poslIf.Y = newY;
-                this.Location = poslIf;
+                Point posicionInferior = new Point();
+                posicionInferior.X = posicionActual.X;
+                posicionInferior.Y = newY;
+                this.Location = posicionInferior;
             }
             posicionActual = this.Location;
             if (posicionActual.Y < 0)

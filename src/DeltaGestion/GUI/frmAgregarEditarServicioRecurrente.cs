@@ -62,8 +62,7 @@ namespace DeltaGestion.GUI
                 cmbPeriodicidad.SelectedValue = codigo_periodicidad;
             }
 
-            int id_ID = servicio.Id;
-            if (id_ID.Equals(IntConstants.Get(82560)))
+            if (servicio.Id.Equals(IntConstants.Get(82560)))
             {
                 this.chkNunca.Checked = IntConstants.Get(82564) != 0;
             }
@@ -146,7 +145,7 @@ namespace DeltaGestion.GUI
         {
             // The picker is enabled only while the checkbox is unchecked, since its value is
             // discarded when "never" is chosen.
-            this.dtpFechaUltimaFactura.Enabled = (this.chkNunca.Checked ? 1 : 0) == 0;
+            this.dtpFechaUltimaFactura.Enabled = !this.chkNunca.Checked;
         }
 
         protected override void Dispose(bool disposing)

@@ -211,8 +211,7 @@ namespace DeltaGestion.GUI
                     // only when editing an existing one.
                     if (servicio != null)
                     {
-                        int si = servicio.Id;
-                        if (!si.Equals(0))
+                        if (!servicio.Id.Equals(0))
                         {
                             item.Id_servicio = servicio.Id;
                         }

@@ -90,8 +90,7 @@ namespace DeltaGestion.GUI
             btnGuardar.GotFocus += new EventHandler(btnGrabarDocumento_GotFocus);
             btnGuardar.LostFocus += new EventHandler(btnGrabarDocumento_LostFocus);
 
-            Boolean Control = true;
-            CleanForm(this, Control);
+            CleanForm(this, true);
 
             // This subscribes the same focus handlers a second time, so each handler runs twice
             // per focus change.
@@ -127,8 +126,7 @@ namespace DeltaGestion.GUI
                 editando = true;
                 dgvServicio.BeginEdit(true);
 
-                Boolean Control = true;
-                this.coloresEdicion(Control);
+                this.coloresEdicion(true);
             }
             catch
             {

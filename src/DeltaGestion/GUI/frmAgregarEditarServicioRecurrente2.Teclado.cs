@@ -197,10 +197,10 @@ namespace DeltaGestion.GUI
                                     // The fallback search is kept only when it returns a positive
                                     // Id; otherwise the "not found" warning is shown and the
                                     // cursor stays on Articulo.
-                                    Articulo casoEstudiado = ArticuloNegocio.CargarArticulos(new Articulo(), ArticuloNegocio.Cargar.TODOS, servicio.Entidad.Lista_precio, false, false, false, nombreArticulo);
-                                    if (casoEstudiado.Id > 0)
+                                    Articulo articuloEncontrado = ArticuloNegocio.CargarArticulos(new Articulo(), ArticuloNegocio.Cargar.TODOS, servicio.Entidad.Lista_precio, false, false, false, nombreArticulo);
+                                    if (articuloEncontrado.Id > 0)
                                     {
-                                        articuloActual = casoEstudiado;
+                                        articuloActual = articuloEncontrado;
                                     }
                                 }
                                 if (articuloActual.Id > 0)

@@ -105,7 +105,7 @@ namespace DeltaGestion.GUI
         {
             // The DataSource is cleared before Rows and Columns, since rows cannot be cleared by
             // hand while the grid is data-bound.
-            dgvPercepciones.DataSource = (object)null;
+            dgvPercepciones.DataSource = null;
             dgvPercepciones.Rows.Clear();
             dgvPercepciones.Columns.Clear();
 
@@ -356,7 +356,7 @@ namespace DeltaGestion.GUI
 
             DocumentoTributo aux = new DocumentoTributo();
 
-            aux.Valor = (decimal)monto_percibido;
+            aux.Valor = monto_percibido;
 
             try
             {

@@ -121,7 +121,7 @@ namespace DeltaGestion.GUI
                     return;
                 }
 
-                if (pventa.Tipo_emision == 2)
+                if (pventa.Tipo_emision == (short)PuntoVenta.TipoEmision.Electronica)
                 {
                     // If parsing fails, cae stays 0 and the next check rejects it. The boolean
                     // result itself is not read.
@@ -144,7 +144,7 @@ namespace DeltaGestion.GUI
                     }
                     if (!StringEx.EsVacia(txtCAECAI.Text))
                     {
-                        if (pventa.Tipo_emision == 2)
+                        if (pventa.Tipo_emision == (short)PuntoVenta.TipoEmision.Electronica)
                         {
                             DeltaGestion.Objetos.Documento doc = DeltaGestion.Negocio.DocumentoNegocio
                                 .CargarDocumento(new DeltaGestion.Objetos.Documento() { Cae = cae }, Negocio.DocumentoNegocio.Cargar.POR_CODIGO_AFIP, Conexion.no_mostrar_mensajes);
@@ -231,16 +231,16 @@ namespace DeltaGestion.GUI
                     // The authorization code, its expiry and the concept are stored only for
                     // emission type 2. If none of the three concept options is checked,
                     // Concepto_AFIP_FE keeps its previous value.
-                    if (pventa.Tipo_emision == 2)
+                    if (pventa.Tipo_emision == (short)PuntoVenta.TipoEmision.Electronica)
                     {
                         NuevoDocumento.Cae = cae;
                         NuevoDocumento.Cae_vto = dtpVencimientoCAECAI.Value;
                         if (rdbProducto.Checked)
-                            NuevoDocumento.Concepto_AFIP_FE = 1;
+                            NuevoDocumento.Concepto_AFIP_FE = (short)Documento.ConceptoAFIP.Productos;
                         else if (rdbServicio.Checked)
-                            NuevoDocumento.Concepto_AFIP_FE = 2;
+                            NuevoDocumento.Concepto_AFIP_FE = (short)Documento.ConceptoAFIP.Servicios;
                         else if (rdbProductoServicio.Checked)
-                            NuevoDocumento.Concepto_AFIP_FE = 3;
+                            NuevoDocumento.Concepto_AFIP_FE = (short)Documento.ConceptoAFIP.ProductosYServicios;
                     }
 
                     GuardarDocumento();

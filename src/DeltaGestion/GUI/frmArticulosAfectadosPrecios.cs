@@ -47,7 +47,7 @@ namespace DeltaGestion.GUI
                 // reflection. If that fails, the grid still works and just draws without double
                 // buffering.
                 Type dgvType = typeof(DataGridView);
-                object pi = dgvType.InvokeMember("DoubleBuffered", BindingFlags.SetProperty | BindingFlags.Instance | BindingFlags.NonPublic, null, dgvProductosAfectados, new object[] { true });
+                dgvType.InvokeMember("DoubleBuffered", BindingFlags.SetProperty | BindingFlags.Instance | BindingFlags.NonPublic, null, dgvProductosAfectados, new object[] { true });
             }
             catch
             {
@@ -120,7 +120,7 @@ namespace DeltaGestion.GUI
 
             // Every row overwrites this, so the headers take the label of the last article's
             // update type. An empty list leaves it empty, giving headers such as " actual".
-            string obtenerDescripciones = string.Empty;
+            string descripcionImporte = string.Empty;
 
             foreach (Articulo articulo in articulos_afectados)
             {
@@ -136,18 +136,18 @@ namespace DeltaGestion.GUI
                     switch ((ArticuloNegocio.TipoActualizacionPrecio)TipoActualizacionSeleccionada)
                     {
                         case ArticuloNegocio.TipoActualizacionPrecio.Costo:
-                            obtenerDescripciones = "Costo";
+                            descripcionImporte = "Costo";
                             tblArticulos.Rows.Add(articulo.Rubro.Nombre, articulo.Marca.Nombre, articulo.Descripcion, articulo.Costo_promedio, articulo._valor_actualizado);
                             break;
                         case ArticuloNegocio.TipoActualizacionPrecio.Venta:
                         // Fixed sale price and sale price update both show the current
                         // Precio_venta as the old value.
                         case ArticuloNegocio.TipoActualizacionPrecio.PrecioVentaFijo:
-                            obtenerDescripciones = "PrecioVenta";
+                            descripcionImporte = "PrecioVenta";
                             tblArticulos.Rows.Add(articulo.Rubro.Nombre, articulo.Marca.Nombre, articulo.Descripcion, articulo.Precio_venta, articulo._valor_actualizado);
                             break;
                         case ArticuloNegocio.TipoActualizacionPrecio.Utilidad:
-                            obtenerDescripciones = "Utilidad";
+                            descripcionImporte = "Utilidad";
                             tblArticulos.Rows.Add(articulo.Rubro.Nombre, articulo.Marca.Nombre, articulo.Descripcion, articulo.Utilidad_Porcentual, articulo._valor_actualizado);
                             break;
                         default:
@@ -162,13 +162,13 @@ namespace DeltaGestion.GUI
                     switch ((ArticuloNegocio.TipoActualizacionImpInternos)this.TipoActualizacionSeleccionada)
                     {
                         case ArticuloNegocio.TipoActualizacionImpInternos.MontoFijo:
-                            obtenerDescripciones = "Imp_internos_monto";
+                            descripcionImporte = "Imp_internos_monto";
                             tblArticulos.Rows.Add(articulo.Rubro.Nombre, articulo.Marca.Nombre, articulo.Descripcion, articulo.Imp_internos_monto, articulo._valor_actualizado);
                             break;
                         case ArticuloNegocio.TipoActualizacionImpInternos.Aumento:
                             // Aumento shows the same Imp_internos_monto field as MontoFijo, but
                             // both amount columns are then formatted as percentages.
-                            obtenerDescripciones = "Imp_internos_fijo";
+                            descripcionImporte = "Imp_internos_fijo";
                             tblArticulos.Rows.Add(articulo.Rubro.Nombre, articulo.Marca.Nombre, articulo.Descripcion, articulo.Imp_internos_monto, articulo._valor_actualizado);
                             break;
                         default:
@@ -207,7 +207,7 @@ namespace DeltaGestion.GUI
                 {
                     // For example, a Costo update gives the headers "Costo actual" and "Costo
                     // resultante".
-                    col.HeaderText = string.Concat(obtenerDescripciones, " actual");
+                    col.HeaderText = string.Concat(descripcionImporte, " actual");
                     if (this.TipoActualizacionSeleccionada is ArticuloNegocio.TipoActualizacionImpInternos && (ArticuloNegocio.TipoActualizacionImpInternos)this.TipoActualizacionSeleccionada == ArticuloNegocio.TipoActualizacionImpInternos.Aumento)
                         col.DefaultCellStyle.Format = Configuracion.FormatoPorcentualCorto;
                     else
@@ -218,7 +218,7 @@ namespace DeltaGestion.GUI
                 }
                 else if (colname == "ImporteNuevo")
                 {
-                    col.HeaderText = string.Concat(obtenerDescripciones, " resultante");
+                    col.HeaderText = string.Concat(descripcionImporte, " resultante");
                     if (this.TipoActualizacionSeleccionada is ArticuloNegocio.TipoActualizacionImpInternos && (ArticuloNegocio.TipoActualizacionImpInternos)this.TipoActualizacionSeleccionada == ArticuloNegocio.TipoActualizacionImpInternos.Aumento)
                         col.DefaultCellStyle.Format = Configuracion.FormatoPorcentualCorto;
                     else

@@ -98,12 +98,12 @@ namespace DeltaGestion.GUI
 
             // The code column holds the typed value but is hidden in FormatearGrilla. Only the
             // description text column is shown.
-            DataColumn columna1 = tablaTiposAsociados.Columns.Add(columna_codigo_importacion, typeof(string));
-            DataColumn columna2 = tablaTiposAsociados.Columns.Add(columna_codigo_local, typeof(TipoDocum));
-            DataColumn columna3 = tablaTiposAsociados.Columns.Add(columna_valor_local, typeof(string));
-            DataColumn columna4 = tablaCondicionesAsociadas.Columns.Add(columna_codigo_importacion, typeof(string));
-            DataColumn columna5 = tablaCondicionesAsociadas.Columns.Add(columna_codigo_local, typeof(CondicionVenta));
-            DataColumn columna6 = tablaCondicionesAsociadas.Columns.Add(columna_valor_local, typeof(string));
+            tablaTiposAsociados.Columns.Add(columna_codigo_importacion, typeof(string));
+            tablaTiposAsociados.Columns.Add(columna_codigo_local, typeof(TipoDocum));
+            tablaTiposAsociados.Columns.Add(columna_valor_local, typeof(string));
+            tablaCondicionesAsociadas.Columns.Add(columna_codigo_importacion, typeof(string));
+            tablaCondicionesAsociadas.Columns.Add(columna_codigo_local, typeof(CondicionVenta));
+            tablaCondicionesAsociadas.Columns.Add(columna_valor_local, typeof(string));
 
             // The grids start from the dictionaries the caller passes in. Those same dictionary
             // instances are then changed in place by add and remove.

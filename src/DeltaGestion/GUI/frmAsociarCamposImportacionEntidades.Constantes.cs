@@ -14,7 +14,7 @@ namespace DeltaGestion.GUI
         /// <summary>
         /// Names of the tables whose values an entity import can associate, in tab order.
         /// </summary>
-        private static class ClsSingletonComprobanteElectronico
+        private static class TablasImportacion
         {
             public const string ENTIDAD_IMPORTACION_TIPO_INSCRIPCION = "Tipo de inscripción";
             public const string ENTIDAD_IMPORTACION_CONDICION_VENTA = "Condición de venta";

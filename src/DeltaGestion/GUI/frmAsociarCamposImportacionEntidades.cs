@@ -140,11 +140,11 @@ namespace DeltaGestion.GUI
             // Each tab title is looked up in the shared list of importable entities by finding the
             // entry equal to the entity constant. This keeps the labels the same as those used
             // elsewhere for the same entity.
-            tabTipoInscripcion.Text = ClsSingletonComprobanteElectronico.DICCIONARIO_ENTIDADES_IMPORTACION[ClsSingletonComprobanteElectronico.DICCIONARIO_ENTIDADES_IMPORTACION.IndexOf(ClsSingletonComprobanteElectronico.ENTIDAD_IMPORTACION_TIPO_INSCRIPCION)];
-            tabCondicionVenta.Text = ClsSingletonComprobanteElectronico.DICCIONARIO_ENTIDADES_IMPORTACION[ClsSingletonComprobanteElectronico.DICCIONARIO_ENTIDADES_IMPORTACION.IndexOf(ClsSingletonComprobanteElectronico.ENTIDAD_IMPORTACION_CONDICION_VENTA)];
-            tabProvincias.Text = ClsSingletonComprobanteElectronico.DICCIONARIO_ENTIDADES_IMPORTACION[ClsSingletonComprobanteElectronico.DICCIONARIO_ENTIDADES_IMPORTACION.IndexOf(ClsSingletonComprobanteElectronico.ENTIDAD_IMPORTACION_PROVINCIA)];
-            tabPaises.Text = ClsSingletonComprobanteElectronico.DICCIONARIO_ENTIDADES_IMPORTACION[ClsSingletonComprobanteElectronico.DICCIONARIO_ENTIDADES_IMPORTACION.IndexOf(ClsSingletonComprobanteElectronico.ENTIDAD_IMPORTACION_PAIS)];
-            tabListasPrecio.Text = ClsSingletonComprobanteElectronico.DICCIONARIO_ENTIDADES_IMPORTACION[ClsSingletonComprobanteElectronico.DICCIONARIO_ENTIDADES_IMPORTACION.IndexOf(ClsSingletonComprobanteElectronico.ENTIDAD_IMPORTACION_LISTA_PRECIO)];
+            tabTipoInscripcion.Text = TablasImportacion.DICCIONARIO_ENTIDADES_IMPORTACION[TablasImportacion.DICCIONARIO_ENTIDADES_IMPORTACION.IndexOf(TablasImportacion.ENTIDAD_IMPORTACION_TIPO_INSCRIPCION)];
+            tabCondicionVenta.Text = TablasImportacion.DICCIONARIO_ENTIDADES_IMPORTACION[TablasImportacion.DICCIONARIO_ENTIDADES_IMPORTACION.IndexOf(TablasImportacion.ENTIDAD_IMPORTACION_CONDICION_VENTA)];
+            tabProvincias.Text = TablasImportacion.DICCIONARIO_ENTIDADES_IMPORTACION[TablasImportacion.DICCIONARIO_ENTIDADES_IMPORTACION.IndexOf(TablasImportacion.ENTIDAD_IMPORTACION_PROVINCIA)];
+            tabPaises.Text = TablasImportacion.DICCIONARIO_ENTIDADES_IMPORTACION[TablasImportacion.DICCIONARIO_ENTIDADES_IMPORTACION.IndexOf(TablasImportacion.ENTIDAD_IMPORTACION_PAIS)];
+            tabListasPrecio.Text = TablasImportacion.DICCIONARIO_ENTIDADES_IMPORTACION[TablasImportacion.DICCIONARIO_ENTIDADES_IMPORTACION.IndexOf(TablasImportacion.ENTIDAD_IMPORTACION_LISTA_PRECIO)];
     
             // Each grid has its own column names, with a suffix for its entity, and they are read
             // into the same static fields one grid after another.

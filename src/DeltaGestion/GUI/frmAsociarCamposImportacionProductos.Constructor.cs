@@ -77,19 +77,15 @@ namespace DeltaGestion.GUI
             // Monedas offered for association: a leading "no controlar" entry with Id -1, followed
             // by the currencies in DatosGenerales.monedas. The sentinel sits first, so it is the
             // default pick.
-            var lista = new List<Moneda>();
-            lista.Add(new Moneda() { Id = -1, Nombre = "no controlar" });
-            // listaMonedas is the same list instance as lista, so the AddRange on the next line
-            // also fills the list bound to cmbMoneda.
-            var listaMonedas = lista;
-            lista.AddRange(DatosGenerales.monedas);
+            var listaMonedas = new List<Moneda>();
+            listaMonedas.Add(new Moneda() { Id = -1, Nombre = "no controlar" });
+            listaMonedas.AddRange(DatosGenerales.monedas);
 
             // Price lists offered: Id 0 stands for "precios importados", followed only by the
             // lists whose Es_manual is true. A saved configuration id of 0 therefore reselects the
             // imported-prices entry.
-            var lista2 = new List<ListaPrecio>();
-            lista2.Add(new ListaPrecio() { Id = 0, Nombre = "precios importados" });
-            var listaPrecios = lista2;
+            var listaPrecios = new List<ListaPrecio>();
+            listaPrecios.Add(new ListaPrecio() { Id = 0, Nombre = "precios importados" });
             listaPrecios.AddRange(DatosGenerales.listas_precio.Where(l => l.Es_manual));
 
             cmbMoneda.DataSource = listaMonedas;
@@ -128,10 +124,10 @@ namespace DeltaGestion.GUI
             // Each grid table has the same three columns: the text read from the file, the system
             // id as a short, and the display name.
             tablaMonedasAsociadas = new DataTable();
-            var col = tablaMonedasAsociadas.Columns.Add("valor importado", typeof(string));
+            tablaMonedasAsociadas.Columns.Add("valor importado", typeof(string));
             // Moneda.Id is stored in a short column. The "no controlar" sentinel (-1) fits in it.
-            var col2 = tablaMonedasAsociadas.Columns.Add("id", typeof(short));
-            var col3 = tablaMonedasAsociadas.Columns.Add("nombre", typeof(string));
+            tablaMonedasAsociadas.Columns.Add("id", typeof(short));
+            tablaMonedasAsociadas.Columns.Add("nombre", typeof(string));
             foreach (var s in Monedas_asociadas.Keys)
             {
                 var dr = tablaMonedasAsociadas.Rows.Add(new object[]
@@ -144,9 +140,9 @@ namespace DeltaGestion.GUI
             #endregion
             #region Manejo Stock asociados
             tablaManejosAsociados = new DataTable();
-            var col6 = tablaManejosAsociados.Columns.Add("valor importado", typeof(string));
-            var col7 = tablaManejosAsociados.Columns.Add("id", typeof(short));
-            var col8 = tablaManejosAsociados.Columns.Add("nombre", typeof(string));
+            tablaManejosAsociados.Columns.Add("valor importado", typeof(string));
+            tablaManejosAsociados.Columns.Add("id", typeof(short));
+            tablaManejosAsociados.Columns.Add("nombre", typeof(string));
             // Dictionary keys are unique, so each imported value produces one row. The indexer on
             // manejo_stock throws KeyNotFoundException for an unknown code.
             foreach (var s in Manejos_asociados.Keys)
@@ -161,9 +157,9 @@ namespace DeltaGestion.GUI
             #endregion
             #region Tipos impuestos internos asociados
             tablaTiposIntInternosAsociados = new DataTable();
-            var col9 = tablaTiposIntInternosAsociados.Columns.Add("valor importado", typeof(string));
-            var col10 = tablaTiposIntInternosAsociados.Columns.Add("id", typeof(short));
-            var col11 = tablaTiposIntInternosAsociados.Columns.Add("nombre", typeof(string));
+            tablaTiposIntInternosAsociados.Columns.Add("valor importado", typeof(string));
+            tablaTiposIntInternosAsociados.Columns.Add("id", typeof(short));
+            tablaTiposIntInternosAsociados.Columns.Add("nombre", typeof(string));
             foreach (var s in Tipos_Imp_Internos_asociados.Keys)
             {
                 var dr = tablaTiposIntInternosAsociados.Rows.Add(new object[]
@@ -176,9 +172,9 @@ namespace DeltaGestion.GUI
             #endregion
             #region Indi Pesable asociados
             tablaIndiPesableAsociados = new DataTable();
-            var col12 = tablaIndiPesableAsociados.Columns.Add("valor importado", typeof(string));
-            var col13 = tablaIndiPesableAsociados.Columns.Add("id", typeof(short));
-            var col14 = tablaIndiPesableAsociados.Columns.Add("nombre", typeof(string));
+            tablaIndiPesableAsociados.Columns.Add("valor importado", typeof(string));
+            tablaIndiPesableAsociados.Columns.Add("id", typeof(short));
+            tablaIndiPesableAsociados.Columns.Add("nombre", typeof(string));
             foreach (var s in Indi_Pesables_asociados.Keys)
             {
                 var dr = tablaIndiPesableAsociados.Rows.Add(new object[]

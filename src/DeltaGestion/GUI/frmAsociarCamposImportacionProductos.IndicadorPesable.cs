@@ -116,11 +116,11 @@ namespace DeltaGestion.GUI
             // The trimmed text is written back to the box so the grid row, the dictionary key and
             // the configuration key all use the same value.
             txtIndicadorPesable.Text = txtIndicadorPesable.Text.Trim();
-            DataRowCollection dtrc = tablaIndiPesableAsociados.Rows;
+            DataRowCollection filas = tablaIndiPesableAsociados.Rows;
             // SelectedValue is unboxed straight to short, so the combo's values must be boxed
             // shorts or the cast throws. The description column comes from indicador_pesable,
             // which must hold that code.
-            dtrc.Add(new object[] { txtIndicadorPesable.Text, ((short)cmbIndicadorPesable.SelectedValue), indicador_pesable[((short)cmbIndicadorPesable.SelectedValue)] });
+            filas.Add(new object[] { txtIndicadorPesable.Text, ((short)cmbIndicadorPesable.SelectedValue), indicador_pesable[((short)cmbIndicadorPesable.SelectedValue)] });
             Indi_Pesables_asociados.Add(txtIndicadorPesable.Text, ((short)cmbIndicadorPesable.SelectedValue));
             // The configuration can already hold this indicator with an empty value left by a
             // removal, so it is overwritten instead of added twice.

@@ -69,7 +69,7 @@ namespace DeltaGestion.GUI
         private void frmAsociarCamposImportacionProductos_Shown(object sender, EventArgs e)
         {
             this.tabControl1.Enabled = true;
-            bool x = this.txtMoneda.Focus();
+            this.txtMoneda.Focus();
         }
 
         private void btnMedidasMonedas_Click(object sender, EventArgs e)
@@ -98,19 +98,19 @@ namespace DeltaGestion.GUI
             {
                 DialogResult res = MessageBox.Show("Debe seleccionar la moneda interna a asociar.",
                   DeltaGestion.Strings.Message_caption, MessageBoxButtons.OK, MessageBoxIcon.Information);
-                bool x = this.txtMoneda.Focus();
+                this.txtMoneda.Focus();
             }
             else if (cmbMoneda.SelectedIndex == 0)
             {
                 DialogResult res = MessageBox.Show("Debe seleccionar una moneda del Sifen a asociar.",
                     DeltaGestion.Strings.Message_caption, MessageBoxButtons.OK, MessageBoxIcon.Information);
-                bool x = this.cmbMoneda.Focus();
+                this.cmbMoneda.Focus();
             }
             else if (Monedas_asociadas.ContainsKey(this.txtMoneda.Text.Trim()))
             {
                 DialogResult res = MessageBox.Show("La moneda interna: " + this.txtMoneda.Text +
                     " ya ha sido asociada anteriormente.", DeltaGestion.Strings.Message_caption, MessageBoxButtons.OK, MessageBoxIcon.Information);
-                bool x = this.txtMoneda.Focus();
+                this.txtMoneda.Focus();
             }
             else
             {
@@ -129,7 +129,7 @@ namespace DeltaGestion.GUI
                 Configuracion.GuardarConfiguracion();
                 this.cmbMoneda.SelectedIndex = 0;
                 this.txtMoneda.Text = String.Empty;
-                bool x = this.txtMoneda.Focus();
+                this.txtMoneda.Focus();
                 // Rebinding sets DataSource to null first so the grid reloads from the table and
                 // the column formatting below is applied again.
                 FormatearGrilla(this.dgvMonedas, tablaMonedasAsociadas);

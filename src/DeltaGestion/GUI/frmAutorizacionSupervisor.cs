@@ -46,10 +46,10 @@ namespace DeltaGestion.GUI
         /// </summary>
         private void txt_GotFocus(object sender, EventArgs e)
         {
-            TextBoxEx ex = (TextBoxEx)sender;
-            if (ex.Text.Length > 0)
+            TextBoxEx txt = (TextBoxEx)sender;
+            if (txt.Text.Length > 0)
             {
-                ex.SelectAll();
+                txt.SelectAll();
             }
         }
 

@@ -295,8 +295,8 @@ namespace DeltaGestion.GUI
                 {
                     // The first message reads "Eliminando0 de N", because cantidad is shown before
                     // it is incremented.
-                    String[] team = { "Eliminando", cantidad.ToString(), " de ", total.ToString(), ".\n", item.Codigo, " (idInt: " + item.Id + ")" };
-                    EmitirEstado(String.Concat(team));
+                    String[] partesEstado = { "Eliminando", cantidad.ToString(), " de ", total.ToString(), ".\n", item.Codigo, " (idInt: " + item.Id + ")" };
+                    EmitirEstado(String.Concat(partesEstado));
 
                     // Articles are deleted one by one with no rollback. If an exception occurs,
                     // the earlier deletions stay and the catch reports the error.

@@ -170,11 +170,10 @@ namespace DeltaGestion.GUI
             cargaCompleta = false;
             List<string> columnas = new List<string>();
             columnas.Add("ColumnButtonEliminar"); columnas.Add("Codigo"); columnas.Add("Descripcion"); columnas.Add("Eliminado"); columnas.Add("Precio IVA");
-            List<string> columnasDeList = columnas;
 
             // The data table must contain an "Id" column for seleccionar, a "CodigoBarras" column
             // for barcode filtering, and a "Cotización" column for the width code.
-            dgvArticulos.DataSource = ArticuloNegocio.CargarArticulosDT(ArticuloNegocio.Cargar.TODOS, _lista, _convertirMoneda, _soloConManejoDeStock, columnasDeList, 1, _agruparArticulosMultiplesBarcodes, DocumentoNegocio.puedoDiscriminarIVA(true, Comprobante.Tipos.PRESUPUESTO));
+            dgvArticulos.DataSource = ArticuloNegocio.CargarArticulosDT(ArticuloNegocio.Cargar.TODOS, _lista, _convertirMoneda, _soloConManejoDeStock, columnas, 1, _agruparArticulosMultiplesBarcodes, DocumentoNegocio.puedoDiscriminarIVA(true, Comprobante.Tipos.PRESUPUESTO));
             dgvArticulos.ColumnHeadersDefaultCellStyle.WrapMode = DataGridViewTriState.False;
             FormatearGrillaBusqueda(5);
 

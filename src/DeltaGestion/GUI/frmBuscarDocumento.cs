@@ -173,7 +173,7 @@ namespace DeltaGestion.GUI
                     }
                 }
 
-                Boolean np = txtImpreso.Focus();
+                txtImpreso.Focus();
             }
         }
 
@@ -213,20 +213,20 @@ namespace DeltaGestion.GUI
         {
             if (string.IsNullOrEmpty(txtImpreso.Text))
             {
-                DialogResult ja = MessageBox.Show("Debe ingresar el nro. de comprobante para poder realizar la busqueda", "No se puede continuar", MessageBoxButtons.OK, MessageBoxIcon.Information);
-                Boolean np = txtImpreso.Focus();
+                MessageBox.Show("Debe ingresar el nro. de comprobante para poder realizar la busqueda", "No se puede continuar", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                txtImpreso.Focus();
                 return;
             }
 
             Int32 impreso_buscado = 0;
-            Boolean n = txtImpreso.Text.TryExtraerNumeroCaja(ref impreso_buscado);
+            txtImpreso.Text.TryExtraerNumeroCaja(ref impreso_buscado);
             // The result of TryExtraerNumeroCaja is not checked. A failed parse leaves
             // impreso_buscado at 0, which this check rejects the same as an explicit 0 or a
             // negative number.
             if (impreso_buscado < 1)
             {
-                DialogResult qa = MessageBox.Show("El nro. de comprobante debe ser mayor a 0", "No se puede continuar", MessageBoxButtons.OK, MessageBoxIcon.Information);
-                Boolean a = txtImpreso.Focus();
+                MessageBox.Show("El nro. de comprobante debe ser mayor a 0", "No se puede continuar", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                txtImpreso.Focus();
                 return;
             }
 
@@ -266,9 +266,9 @@ namespace DeltaGestion.GUI
 
             if (documento_buscado == null || documento_buscado.Id < 1)
             {
-                DialogResult np = MessageBox.Show("No se encontró ningún comprobante con los datos ingresados", "No se puede continuar", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                MessageBox.Show("No se encontró ningún comprobante con los datos ingresados", "No se puede continuar", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 txtImpreso.SelectAll();
-                Boolean an = txtImpreso.Focus();
+                txtImpreso.Focus();
                 return;
             }
 
@@ -276,7 +276,7 @@ namespace DeltaGestion.GUI
             // left in documento_encontrado for the opener to read after the form closes.
             if (imprimir_en_pantalla)
             {
-                Boolean or = DocumentoNegocio.ImprimirDocumentoEnPantalla(this, documento_buscado, false);
+                DocumentoNegocio.ImprimirDocumentoEnPantalla(this, documento_buscado, false);
             }
             else
             {

@@ -80,7 +80,7 @@ namespace DeltaGestion.GUI
             // slow load.
             Application.DoEvents();
             CargarPedidos();
-            bool b = this.Focus();
+            this.Focus();
         }
 
         private void CargarPedidos()

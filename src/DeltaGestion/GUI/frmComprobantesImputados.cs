@@ -40,7 +40,7 @@ namespace DeltaGestion.GUI {
                 throw new Exception("Documentos invalidos.");
             }
 
-            EstadoControles(this, global::Utils.Constantes.VISIBLE, IntConstants.Get(113288) != 0);
+            EstadoControles(this, Utils.Constantes.VISIBLE, IntConstants.Get(113288) != 0);
 
             _tipo_docum = tipo_docum;
             _documentos = documentos;

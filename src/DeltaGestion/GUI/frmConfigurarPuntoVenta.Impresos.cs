@@ -104,7 +104,7 @@ namespace DeltaGestion.GUI
             }
             else
             {
-                ActualizarNumeroImpresoEnLista(Const.Imp.Letra.Factura, txtImpreso_Letra1.Text);
+                ActualizarNumeroImpresoEnLista(Const.Imp.Letra.A, txtImpreso_Letra1.Text);
             }
         }
 
@@ -112,12 +112,12 @@ namespace DeltaGestion.GUI
 
         private void txtImpreso2_KeyUp(object sender, KeyEventArgs e)
         {
-            ActualizarNumeroImpresoEnLista(Const.Imp.Letra.Credito, txtImpreso_Letra2.Text);
+            ActualizarNumeroImpresoEnLista(Const.Imp.Letra.B, txtImpreso_Letra2.Text);
         }
 
         private void txtImpreso3_KeyUp(object sender, KeyEventArgs e)
         {
-            ActualizarNumeroImpresoEnLista(Const.Imp.Letra.Debito, txtImpreso_Letra3.Text);
+            ActualizarNumeroImpresoEnLista(Const.Imp.Letra.C, txtImpreso_Letra3.Text);
         }
 
         private void txtImpreso4_KeyUp(object sender, KeyEventArgs e)
@@ -132,7 +132,7 @@ namespace DeltaGestion.GUI
         private void ActualizarNumeroImpresoEnLista(string letra, string numero)
         {
             int n = Const.CERO;
-            bool b = int.TryParse(numero, out n);
+            int.TryParse(numero, out n);
             ActualizarNumeroImpresoEnLista(cmbImpresos.SelectedValue, letra, n);
         }
 
@@ -206,7 +206,7 @@ namespace DeltaGestion.GUI
                 // A port outside the short range, above 32767, or any non numeric text is saved as
                 // port 0.
                 short i = (short)Const.CERO;
-                bool b = short.TryParse(txtFiscal_PuertoWS.Text, out i);
+                short.TryParse(txtFiscal_PuertoWS.Text, out i);
                 pventa.Host_puerto = i;
                 PuntoVentaNegocio.ActualizarPuntoVenta(pventa, true);
             }
@@ -277,7 +277,7 @@ namespace DeltaGestion.GUI
             }
             else
             {
-                lblImpreso_Letra1.Text = Const.Imp.Letra.Factura;
+                lblImpreso_Letra1.Text = Const.Imp.Letra.A;
                 lblImpreso_Letra2.Visible = true;
                 lblImpreso_Letra3.Visible = true;
                 lblImpreso_Letra4.Visible = true;
@@ -331,15 +331,15 @@ namespace DeltaGestion.GUI
                                 // Letters other than the four known ones are ignored; if the same
                                 // letter appears twice, the last entry in the list wins.
                                 string letra = i.Letra;
-                                if (letra == Const.Imp.Letra.Factura)
+                                if (letra == Const.Imp.Letra.A)
                                 {
                                     txtImpreso_Letra1.Text = i.Numero.ToString();
                                 }
-                                else if (letra == Const.Imp.Letra.Credito)
+                                else if (letra == Const.Imp.Letra.B)
                                 {
                                     txtImpreso_Letra2.Text = i.Numero.ToString();
                                 }
-                                else if (letra == Const.Imp.Letra.Debito)
+                                else if (letra == Const.Imp.Letra.C)
                                 {
                                     txtImpreso_Letra3.Text = i.Numero.ToString();
                                 }

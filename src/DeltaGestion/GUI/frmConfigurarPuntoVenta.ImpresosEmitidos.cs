@@ -20,9 +20,9 @@ namespace DeltaGestion.GUI
                 /// <summary>Letra (columna impresos.letra) de cada casilla de número.</summary>
                 public static class Letra
                 {
-                    public const string Factura = "A";
-                    public const string Credito = "B";
-                    public const string Debito = "C";
+                    public const string A = "A";
+                    public const string B = "B";
+                    public const string C = "C";
                     public const string OrdenDePago = "X";
                     public const string Presupuesto_CtaCte = "X";
                 }
@@ -65,12 +65,12 @@ namespace DeltaGestion.GUI
                 ActualizarNumeroImpresoEnLista(Const.Imp.Letra.Presupuesto_CtaCte, txtImpreso_Letra1.Text);
                 return;
             }
-            txtImpreso_Letra1.Text = DocumentoNegocio.ObtenerUltimoImpreso(pventa.Id, tipo, Const.Imp.Letra.Factura).ToString();
-            ActualizarNumeroImpresoEnLista(Const.Imp.Letra.Factura, txtImpreso_Letra1.Text);
-            txtImpreso_Letra2.Text = DocumentoNegocio.ObtenerUltimoImpreso(pventa.Id, tipo, Const.Imp.Letra.Credito).ToString();
-            ActualizarNumeroImpresoEnLista(Const.Imp.Letra.Credito, txtImpreso_Letra2.Text);
-            txtImpreso_Letra3.Text = DocumentoNegocio.ObtenerUltimoImpreso(pventa.Id, tipo, Const.Imp.Letra.Debito).ToString();
-            ActualizarNumeroImpresoEnLista(Const.Imp.Letra.Debito, txtImpreso_Letra3.Text);
+            txtImpreso_Letra1.Text = DocumentoNegocio.ObtenerUltimoImpreso(pventa.Id, tipo, Const.Imp.Letra.A).ToString();
+            ActualizarNumeroImpresoEnLista(Const.Imp.Letra.A, txtImpreso_Letra1.Text);
+            txtImpreso_Letra2.Text = DocumentoNegocio.ObtenerUltimoImpreso(pventa.Id, tipo, Const.Imp.Letra.B).ToString();
+            ActualizarNumeroImpresoEnLista(Const.Imp.Letra.B, txtImpreso_Letra2.Text);
+            txtImpreso_Letra3.Text = DocumentoNegocio.ObtenerUltimoImpreso(pventa.Id, tipo, Const.Imp.Letra.C).ToString();
+            ActualizarNumeroImpresoEnLista(Const.Imp.Letra.C, txtImpreso_Letra3.Text);
             if (txtImpreso_Letra4.Visible)
             {
                 txtImpreso_Letra4.Text = DocumentoNegocio.ObtenerUltimoImpreso(pventa.Id, tipo, Const.Imp.Letra.OrdenDePago).ToString();

@@ -241,7 +241,7 @@ namespace DeltaGestion.GUI
 
                 // This case is the preprinted-forms mode. It is the only mode where the letter
                 // fields become editable and the forms can be read again.
-                case Configuracion.IMPRESION_FISCAL + 2:
+                case (short)PuntoVenta.TipoEmision.Preimpresa:
                     //Mostrar página preimpresa.
                     tabPuntosVenta.TabPages.Add(tabPreimpreso);
                     //Datos impresos
@@ -255,7 +255,7 @@ namespace DeltaGestion.GUI
                     foreach (string impresora in PrinterSettings.InstalledPrinters)
                     {
                         //Agregar impresora
-                        var ix = lstImpresoras.Items.Add(impresora);
+                        lstImpresoras.Items.Add(impresora);
                     }
                     txtImpreso_Letra1.ReadOnly = false;
                     txtImpreso_Letra2.ReadOnly = false;

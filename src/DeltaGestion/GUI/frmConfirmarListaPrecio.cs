@@ -153,16 +153,16 @@ namespace DeltaGestion.GUI
                         if (listas_precios_local.Where(l => l.Id == lista_articulo.Id_precio_lista).Count() > 0)
                         {
                             // busco la lista
-                            ListaPrecio lp_l = listas_precios_local.Where(l => l.Id == lista_articulo.Id_precio_lista).FirstOrDefault();
+                            ListaPrecio lista_local = listas_precios_local.Where(l => l.Id == lista_articulo.Id_precio_lista).FirstOrDefault();
 
                             // The matching global list takes the item's own price type, surcharge,
                             // discount and fixed price, so this item's override replaces the
                             // generic row instead of adding a second one; the continue keeps the
                             // override itself out of _listas_precios.
-                            lp_l.Tipo_precio = lista_articulo.Tipo_precio;
-                            lp_l.Recargo = lista_articulo.Recargo;
-                            lp_l.Descuento = lista_articulo.Descuento;
-                            lp_l.Precio_fijo = lista_articulo.Precio_fijo;
+                            lista_local.Tipo_precio = lista_articulo.Tipo_precio;
+                            lista_local.Recargo = lista_articulo.Recargo;
+                            lista_local.Descuento = lista_articulo.Descuento;
+                            lista_local.Precio_fijo = lista_articulo.Precio_fijo;
                             continue;
                         }
                     }
@@ -191,7 +191,7 @@ namespace DeltaGestion.GUI
                 // column and the typed-price total can still be computed.
                 _articulo.Iva = new IVA()
                 {
-                    Porcentaje = 21m
+                    Porcentaje = IVA.IVA_TASA_GENERAL
                 };
             }
 

@@ -81,7 +81,7 @@ namespace DeltaGestion.GUI
                     frmNuevoDocumento frmA = new frmNuevoDocumento
                           (Documento.TipoDocum.ANULACION, doc, true);
                     frmA.StartPosition = FormStartPosition.CenterParent;
-                    DialogResult r2 = frmA.ShowDialog(this, true);
+                    frmA.ShowDialog(this, true);
                     // The cash entry is created only when the cancellation dialog actually
                     // produced a document.
                     if (frmA.genero_documento)
@@ -158,7 +158,7 @@ namespace DeltaGestion.GUI
                         if (hubo_edicion)
                         {
                             deseleccionarItems();
-                            DialogResult r = MessageBox.Show("Presupuesto modifi" + Caracteres.encriptar("ì") + "cado correctamente"
+                            DialogResult r = MessageBox.Show("Presupuesto modifi" + Caracteres.ConAcentoAgudo("ì") + "cado correctamente"
                                  , "Delta"
                                  , MessageBoxButtons.OK, MessageBoxIcon.Information);
                         }
@@ -198,7 +198,7 @@ namespace DeltaGestion.GUI
                     // there is nothing to list.
                     if (DocumentoConsultado.Pendiente == DocumentoConsultado.Total)
                     {
-                        DialogResult rr = MessageBox.Show("Este documento no recibi" + Caracteres.encriptar("ò") + " imputaciones de otros documentos"
+                        DialogResult rr = MessageBox.Show("Este documento no recibi" + Caracteres.ConAcentoAgudo("ò") + " imputaciones de otros documentos"
                             , "Delta", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         return;
                     }
@@ -225,11 +225,8 @@ namespace DeltaGestion.GUI
                         DialogResult rr = MessageBox.Show("Este " + DocumentoConsultado.Tipo_docum_desc + " no imputó ningún documento o puede haber sido editado", "Delta", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         return;
                     }
-                    Int16 ii = DocumentoConsultado.Tipo_docum;
-                    List<Documento> ll = docs;
-                    Decimal dd = monto_imputado_por_padre;
-                    frmComprobantesImputados frml = new frmComprobantesImputados(ii, ll, dd, "Comprobantes que imputaron el " + DocumentoConsultado.Tipo_docum_desc + " " + DocumentoConsultado.Letra + "-" + DocumentoConsultado.Impreso_formateado);
-                    DialogResult rl = frml.ShowDialog(this, true);
+                    frmComprobantesImputados frml = new frmComprobantesImputados(DocumentoConsultado.Tipo_docum, docs, monto_imputado_por_padre, "Comprobantes que imputaron el " + DocumentoConsultado.Tipo_docum_desc + " " + DocumentoConsultado.Letra + "-" + DocumentoConsultado.Impreso_formateado);
+                    frml.ShowDialog(this, true);
                     break;
             }
         }

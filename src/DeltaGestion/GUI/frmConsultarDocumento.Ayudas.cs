@@ -50,7 +50,7 @@ namespace DeltaGestion.GUI
         /// <summary>Accented characters of the messages, written with the acute accent the Spanish texts use.</summary>
         private static class Caracteres
         {
-            public static string encriptar(string texto)
+            public static string ConAcentoAgudo(string texto)
             {
                 return texto.Replace('à', 'á').Replace('è', 'é').Replace('ì', 'í').Replace('ò', 'ó').Replace('ù', 'ú');
             }

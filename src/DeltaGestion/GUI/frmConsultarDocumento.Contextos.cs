@@ -58,7 +58,7 @@ namespace DeltaGestion.GUI
                 // The email is saved as Pendiente before any waiting, so the background service
                 // can already pick it up; the loop below only watches for that state to change.
                 int i = EmailNegocio.Guardar(envio_email);
-                short intentos = (short)0;
+                short intentos = 0;
                 bool se_envio = false;
                 int SLEEP = 1000 * 5; // MS
                 // Polls at most 5 times, 5 seconds apart, so the caller waits about 25 seconds

@@ -6,8 +6,8 @@ namespace DeltaGestion.GUI {
     public partial class frmConsultarDocumento : FormEx {
         private void EscribirTotales() {
             if (!DocumentoConsultado.Iva_discriminado) {
-                decimal num = DocumentoConsultado.Descuento;
-                decimal d = DocumentoConsultado.Subtotal;
+                decimal descuentoOriginal = DocumentoConsultado.Descuento;
+                decimal subtotalOriginal = DocumentoConsultado.Subtotal;
                 DocumentoConsultado.Gravado = 0.0M;
                 DocumentoConsultado.No_gravado = 0.0M;
                 DocumentoConsultado.Subtotal = 0.0M;
@@ -21,9 +21,9 @@ namespace DeltaGestion.GUI {
                         DocumentoConsultado.No_gravado += documentoItem.Total;
                     DocumentoConsultado.Subtotal = DocumentoConsultado.Gravado + DocumentoConsultado.No_gravado;
                 }
-                if (num != new decimal()) {
-                    decimal d1 = Utils.redondear(num * 100.0M / d, 2, true);
-                    DocumentoConsultado.Descuento = Utils.redondear(d1 * DocumentoConsultado.Subtotal / 100.0M, 2, true);
+                if (descuentoOriginal != new decimal()) {
+                    decimal porcentajeDescuento = Utils.redondear(descuentoOriginal * 100.0M / subtotalOriginal, 2, true);
+                    DocumentoConsultado.Descuento = Utils.redondear(porcentajeDescuento * DocumentoConsultado.Subtotal / 100.0M, 2, true);
                 }
             }
             if (DocumentoConsultado.Gravado != new decimal())
@@ -93,9 +93,9 @@ namespace DeltaGestion.GUI {
                 decimal result;
                 decimal.TryParse(cell.Value.ToString(), out result);
                 if (result != new decimal())
-                    e.Value = (object)result.ToString(Configuracion.FormatoPorcentual);
+                    e.Value = result.ToString(Configuracion.FormatoPorcentual);
                 else
-                    e.Value = (object)string.Empty;
+                    e.Value = string.Empty;
             }
             e.FormattingApplied = true;
         }
@@ -141,7 +141,7 @@ namespace DeltaGestion.GUI {
         private void dgvDocumento_DataError(object sender, DataGridViewDataErrorEventArgs e) {
         }
         private void btnFormatoTicket_Click(object sender, EventArgs e) {
-            bool num = DeltaGestion.Negocio.DocumentoNegocio.ImprimirDocumentoEnPantalla(this, new DeltaGestion.Objetos.Documento(DocumentoConsultado.Id, true, false, false, false, false), true);
+            DeltaGestion.Negocio.DocumentoNegocio.ImprimirDocumentoEnPantalla(this, new DeltaGestion.Objetos.Documento(DocumentoConsultado.Id, true, false, false, false, false), true);
         }
         private void btnEmail_Click(object sender, EventArgs e) {
             EnviarPorEmail();

@@ -49,7 +49,7 @@ namespace DeltaGestion.GUI
     /// <summary>
     /// Impresión del documento consultado.
     /// </summary>
-    internal static class frmConsultarDocumentoRestore
+    internal static class DocumentoImpresionExtensiones
     {
         /// <summary>Imprime el original y/o el duplicado del documento en la impresora indicada.</summary>
         public static void ImprimirEnImpresora(this Documento documento, string impresora, bool imprimir_original, bool imprimir_duplicado, frmConsultarDocumento.GeneradorPDF.MotivoReimpresion.ValorReimpresionPredefinido motivo_reimpresion)

@@ -187,10 +187,10 @@ namespace DeltaGestion.GUI
             {
                 if (vscroll.Visible)
                 {
-                    DataGridViewColumn contable = dgvDocumentosImputados.Columns[DBFrameWork.Modelo.IWCols.Tipo_docum_desc];
+                    DataGridViewColumn columnaTipoDocum = dgvDocumentosImputados.Columns[DBFrameWork.Modelo.IWCols.Tipo_docum_desc];
                     if (anchoDescripcionOriginal == null)
-                        anchoDescripcionOriginal = contable.Width;
-                    contable.Width = anchoDescripcionOriginal.Value - vscroll.Width;
+                        anchoDescripcionOriginal = columnaTipoDocum.Width;
+                    columnaTipoDocum.Width = anchoDescripcionOriginal.Value - vscroll.Width;
                 }
             }
         }

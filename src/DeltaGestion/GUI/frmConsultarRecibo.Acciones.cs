@@ -20,7 +20,7 @@ namespace DeltaGestion.GUI
             // opened.
             if (ReciboConsultado.Pendiente == 0)
             {
-                MessageBox.Show(AppStrings.frmConsultarRecibo_2, AppStrings.frmConsultarRecibo_4, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                MessageBox.Show(AppStrings.SinSaldoPendiente, AppStrings.ImputarRecibo, MessageBoxButtons.OK, MessageBoxIcon.Information);
                 return;
             }
 
@@ -52,12 +52,12 @@ namespace DeltaGestion.GUI
         {
             if (dgvDocumentosImputados.SelectedRows == null || dgvDocumentosImputados.SelectedRows.Count < 1)
             {
-                DialogResult mbs = MessageBox.Show(AppStrings.frmConsultarRecibo_5, AppStrings.msgbox_seleccionar_fila, MessageBoxButtons.OK, MessageBoxIcon.None);
+                DialogResult mbs = MessageBox.Show(AppStrings.SeleccioneDocumentoImputado, AppStrings.msgbox_seleccionar_fila, MessageBoxButtons.OK, MessageBoxIcon.None);
                 return;
             }
 
 
-            DialogResult dr = MessageBox.Show(AppStrings.frmConsultarRecibo_3, AppStrings.DatosDePago, MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+            DialogResult dr = MessageBox.Show(AppStrings.ConfirmarDesimputar, AppStrings.DatosDePago, MessageBoxButtons.YesNo, MessageBoxIcon.Question);
             if (dr != DialogResult.Yes) { return; }
 
             //Obtengo los documentos que completa la busqueda con filtros
@@ -119,7 +119,7 @@ namespace DeltaGestion.GUI
 
             CargarRecibo(ReciboConsultado.Id);
             PrepararFormulario();
-            DialogResult mbr = MessageBox.Show(AppStrings.frmConsultarRecibo_6, AppStrings.DocumentoDesImputado, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            DialogResult mbr = MessageBox.Show(AppStrings.DocumentosDesimputados, AppStrings.DocumentoDesImputado, MessageBoxButtons.OK, MessageBoxIcon.Warning);
         }
 
         private void btnAnular_Click(object sender, EventArgs e)
@@ -179,14 +179,14 @@ namespace DeltaGestion.GUI
             // An empty printer name means the user chose none, so nothing is printed.
             if (String.IsNullOrEmpty(frmImpresora.impresora_seleccionada))
             {
-                DialogResult mbr = MessageBox.Show(this, AppStrings.frmConsultarRecibo_1, AppStrings.PrintJob, MessageBoxButtons.OK, MessageBoxIcon.None);
+                DialogResult mbr = MessageBox.Show(this, AppStrings.SinImpresora, AppStrings.PrintJob, MessageBoxButtons.OK, MessageBoxIcon.None);
                 return;
             }
 
             // Hidden so a second print job cannot start while this one runs.
             btnImprimir.Visible = false;
 
-            frmTrabajando frmTrabajando = new frmTrabajando(AppStrings.frmConsultarRecibo_7, 0, false);
+            frmTrabajando frmTrabajando = new frmTrabajando(AppStrings.Imprimiendo, 0, false);
 
             // The work runs on its own thread while the progress dialog blocks this form modally.
             Thread thread = new Thread(new ThreadStart(delegate { try { DocumentoNegocio.ImprimirDocumento(ReciboAImprimir, frmImpresora.impresora_seleccionada, frmImpresora.copias, frmImpresora.tamano_impresion); } finally { frmTrabajando.tareaFinalizada(); } }));
@@ -216,7 +216,7 @@ namespace DeltaGestion.GUI
             SaveFileDialog fd = new SaveFileDialog();
             fd.FileName = DocumentoNegocio.ObtenerNombreArchivoPDF(ReciboConsultado);
 
-            fd.Title = AppStrings.frmConsultarRecibo_9;
+            fd.Title = AppStrings.ExportarReciboPdf;
             if (fd.ShowDialog() != DialogResult.OK)
             {
                 // The disabled state set above is undone on cancel as well, or the form would stay
@@ -224,13 +224,13 @@ namespace DeltaGestion.GUI
                 this.Enabled = true;
                 btnPDF.Visible = true;
 
-                DialogResult drc = MessageBox.Show(this, AppStrings.frmConsultarRecibo_10, AppStrings.frmConsultarRecibo_11, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                DialogResult drc = MessageBox.Show(this, AppStrings.ReciboNoExportado, AppStrings.ExportarPdf, MessageBoxButtons.OK, MessageBoxIcon.Information);
                 return;
             }
 
             ruta_recibo_pdf = fd.FileName;
 
-            frmTrabajando frmTrabajando = new frmTrabajando(AppStrings.frmConsultarRecibo_8, 0, false);
+            frmTrabajando frmTrabajando = new frmTrabajando(AppStrings.ExportandoPdf, 0, false);
             Thread thread = new Thread(new ThreadStart(delegate { try { DocumentoNegocio.GenerarPDF(ReciboConsultado, true, ruta_recibo_pdf); } finally { frmTrabajando.tareaFinalizada(); } }));
             thread.Start();
 
@@ -243,10 +243,10 @@ namespace DeltaGestion.GUI
 
             if (!string.IsNullOrEmpty(ruta_recibo_pdf))
             {
-                DialogResult dri = MessageBox.Show(this, AppStrings.rls3_exito + Environment.NewLine + Directorios.ObtenerNombreDirectorioArchivo(ruta_recibo_pdf) + Environment.NewLine + AppStrings.Se_recomienda_cerrar_el_archivo_antes_de_exportarlo_nuevamente, AppStrings.frmConsultarRecibo_11, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                DialogResult dri = MessageBox.Show(this, AppStrings.ReciboExportadoEn + Environment.NewLine + Directorios.ObtenerNombreDirectorioArchivo(ruta_recibo_pdf) + Environment.NewLine + AppStrings.Se_recomienda_cerrar_el_archivo_antes_de_exportarlo_nuevamente, AppStrings.ExportarPdf, MessageBoxButtons.OK, MessageBoxIcon.Information);
                 return;
             }
-            DialogResult dro = MessageBox.Show(this, AppStrings.frmConsultarRecibo_12, AppStrings.Exito, MessageBoxButtons.OK, MessageBoxIcon.Information);
+            DialogResult dro = MessageBox.Show(this, AppStrings.ReciboExportado, AppStrings.Exito, MessageBoxButtons.OK, MessageBoxIcon.Information);
         }
 
         private void btnEmail_Click(object sender, EventArgs e)

@@ -135,7 +135,7 @@ namespace DeltaGestion.GUI {
           string ruta_logo = documento_a_enviar.Punto_venta.LogoPath;
           if (File.Exists(ruta_logo)) {
             Bitmap logoPunto_venta = new Bitmap(ruta_logo);
-            logoPuntoVenta = (byte[])ImageUtils.imageToByteArray(logoPunto_venta);
+            logoPuntoVenta = ImageUtils.imageToByteArray(logoPunto_venta);
           }
           ArchivosNegocio.DocumentoReciboExportarPDF(
               documento_a_enviar,

@@ -52,7 +52,7 @@ namespace DeltaGestion.GUI
                     if(frmImpresora.seleccionar_tamano)
                         Negocio.DocumentoNegocio.ImprimirDocumento(ImpRemito, frmImpresora.impresora_seleccionada, frmImpresora.copias, this.frmImpresora.tamano_impresion);
                     else
-                        Negocio.DocumentoNegocio.ImprimirDocumento(ImpRemito, frmImpresora.impresora_seleccionada, frmImpresora.copias, (DeltaGestion.Objetos.PuntoVenta.TamanosImpresionElectronica)(Owner.RemitoConsultado.Punto_venta.TamanoImpresion));
+                        Negocio.DocumentoNegocio.ImprimirDocumento(ImpRemito, frmImpresora.impresora_seleccionada, frmImpresora.copias, Owner.RemitoConsultado.Punto_venta.TamanoImpresion);
                 }
                 catch (Exception exc)
                 {

@@ -328,7 +328,7 @@ namespace DeltaGestion.GUI
                             largo_boton_impresion = 130;
                             //Modificamos el boton impresión
                             btnFormato.Text = "Impresión Digital";
-                            btnFormato.Image = global::DeltaGestion.Properties.Resources.factura_electronica32x32;
+                            btnFormato.Image = DeltaGestion.Properties.Resources.factura_electronica32x32;
                             // Both buttons grow by the same amount so they stay aligned.
                             btnFormato.Width = btnFormato.Width + largo_boton_impresion;
                             btnImprimir.Width = btnImprimir.Width + largo_boton_impresion;
@@ -336,7 +336,7 @@ namespace DeltaGestion.GUI
                         case (short)Objetos.PuntoVenta.TipoEmision.Fiscal:
                             //Modificamos el boton impresión
                             btnFormato.Text = "Ticket fiscal";
-                            btnFormato.Image = global::DeltaGestion.Properties.Resources.ticket32x32;
+                            btnFormato.Image = DeltaGestion.Properties.Resources.ticket32x32;
                             //Dejamos el boton de imprimir oculto
                             btnImprimir.Visible = false;
                             break;

@@ -24,7 +24,7 @@ namespace DeltaGestion.GUI
             dgvDocumento.AllowUserToResizeColumns = false;
             dgvDocumento.AllowUserToResizeRows = false;
 
-            dgvDocumento.ReadOnly = (1 != 0);
+            dgvDocumento.ReadOnly = true;
             dgvDocumento.AutoGenerateColumns = false;
             dgvDocumento.AllowUserToAddRows = false;
             dgvDocumento.AllowUserToDeleteRows = false;
@@ -120,7 +120,7 @@ namespace DeltaGestion.GUI
         {
             foreach (DataGridViewRow fila in dgvDocumento.Rows)
             {
-                ((DataGridViewCheckBoxCell)fila.Cells[NameColDetPro_copia]).Value = (0 != 1);
+                ((DataGridViewCheckBoxCell)fila.Cells[NameColDetPro_copia]).Value = true;
             }
         }
         #endregion Función deseleccionarItems
@@ -136,7 +136,7 @@ namespace DeltaGestion.GUI
             {
                 Boolean procesar_en_form;
 
-                procesar_en_form = (1 != 0);
+                procesar_en_form = true;
 
                 // F12 is handled exactly like F11 from here on, including the comparisons below
                 // and the call to the base handler.
@@ -159,14 +159,14 @@ namespace DeltaGestion.GUI
                         (int)keyData != KeyReconfigurables.Editar_DescMonProd.KeyData &&
                         (int)keyData != KeyReconfigurables.Editar_DescPorProd.KeyData))
                     {
-                        procesar_en_form = (1 == 0);
+                        procesar_en_form = false;
                     }
                 }
                 // Returning true marks the key as handled and stops normal dispatch to child
                 // controls.
                 if (procesar_en_form)
                 {
-                    return (1 != 0);
+                    return true;
                 }
                 else
                 {
@@ -205,7 +205,7 @@ namespace DeltaGestion.GUI
         {
             // HitTest returns -1 outside any column, so only clicks on the first column, the copy
             // checkbox, reach this call.
-            if ((int)dgvDocumento.HitTest(e.X, e.Y).ColumnIndex == 0)
+            if (dgvDocumento.HitTest(e.X, e.Y).ColumnIndex == 0)
             {
                 deseleccionarItems();
             }
@@ -223,8 +223,8 @@ namespace DeltaGestion.GUI
         {
             if (e.KeyCode != Keys.Oem1)
             {
-                e.SuppressKeyPress = (1 != 0);
-                e.Handled = (1 != 0);
+                e.SuppressKeyPress = true;
+                e.Handled = true;
             }
         }
         #endregion Función KeyDown_Cancelar_Teclas
@@ -267,7 +267,7 @@ namespace DeltaGestion.GUI
             // registration type is 3.
             if (String.IsNullOrEmpty(txtRSocial.Text))
             {
-                if (RemitoConsultado.Entidad.Tipo_inscripcion == 3) // consumidor final
+                if (RemitoConsultado.Entidad.Tipo_inscripcion == (sbyte)Configuracion._InscripcionTributariaID_AR.Consumidor_Final) // consumidor final
                 {
                     txtRSocial.Text = SinDenominacion;
                 }
@@ -329,9 +329,8 @@ namespace DeltaGestion.GUI
             // The note is reloaded by its Id, so the ticket shows the stored document and not the
             // values on this screen.
             Documento Remito = new Documento(RemitoConsultado.Id, true, true, false, true, false);
-            Boolean versiones;
 
-            versiones = DocumentoNegocio.ImprimirDocumentoEnPantalla(this, Remito, false);
+            DocumentoNegocio.ImprimirDocumentoEnPantalla(this, Remito, false);
         }
 
         private void btnImprimir_Click(object sender, EventArgs e)

@@ -233,15 +233,15 @@ namespace DeltaGestion.GUI
             if (dgvArticulos.Rows.Count > 1)
             {
                 // verificar que en el proximo row hay articulo
-                int _r = dgvArticulos.CurrentRow.Index + 1;
+                int siguienteFila = dgvArticulos.CurrentRow.Index + 1;
                 // The next row only takes focus for editing if its editable cell holds a value; a
                 // row without one ends the chain and clears the selection.
-                if (_r < dgvArticulos.Rows.Count)
+                if (siguienteFila < dgvArticulos.Rows.Count)
                 {
-                    if (dgvArticulos.Rows[_r].Cells[_columna_editable].Value != null)
+                    if (dgvArticulos.Rows[siguienteFila].Cells[_columna_editable].Value != null)
                     {
                         // seguir editando en el proximo row
-                        editarPrecio(_r);
+                        editarPrecio(siguienteFila);
                     }
                     else
                     {

@@ -108,13 +108,13 @@ namespace DeltaGestion.GUI
             {
                 return;
             }
-            var search = dgvArticulos.Controls.OfType<VScrollBar>().FirstOrDefault();
-            if (search != null)
+            var scrollBar = dgvArticulos.Controls.OfType<VScrollBar>().FirstOrDefault();
+            if (scrollBar != null)
             {
                 // Value above 1 also counts as scrolled, even if Visible is false at this moment.
-                if (search.Value > 1 || search.Visible)
+                if (scrollBar.Value > 1 || scrollBar.Visible)
                 {
-                    dgvArticulos.Columns[CampoProducto.descripcion.ToString()].Width = ancho_columna_descripcion - search.Width;
+                    dgvArticulos.Columns[CampoProducto.descripcion.ToString()].Width = ancho_columna_descripcion - scrollBar.Width;
                     return;
                 }
             }
