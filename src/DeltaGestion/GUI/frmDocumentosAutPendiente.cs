@@ -489,7 +489,7 @@ namespace DeltaGestion.GUI
         {
             if(TareaFinalizada != null)
             {
-                TareaFinalizada((object)null);
+                TareaFinalizada(null);
             }
         }
 

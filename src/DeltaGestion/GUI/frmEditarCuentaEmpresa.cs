@@ -77,7 +77,7 @@ namespace DeltaGestion.GUI
         {
             if (string.IsNullOrEmpty(this.txtNombre.Text))
             {
-                DialogResult result = MessageBox.Show(this, "Debe completar el nombre de la cuenta", "Delta", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                MessageBox.Show(this, "Debe completar el nombre de la cuenta", "Delta", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 this.txtNombre.SelectAll();
                 this.txtNombre.Focus();
             }
@@ -87,8 +87,8 @@ namespace DeltaGestion.GUI
                 // Yes; any other answer returns with nothing changed.
                 if (!this.chkPuedePagar.Checked && !this.chkPuedeCobrar.Checked)
                 {
-                    DialogResult result2 = MessageBox.Show(this, "Esta cuenta no podrá pagar ni cobrar." + Environment.NewLine + Environment.NewLine + "¿Confirma que desea que no pueda pagar ni cobrar?", "Delta", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
-                    if (result2 != DialogResult.Yes)
+                    DialogResult confirmacion = MessageBox.Show(this, "Esta cuenta no podrá pagar ni cobrar." + Environment.NewLine + Environment.NewLine + "¿Confirma que desea que no pueda pagar ni cobrar?", "Delta", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+                    if (confirmacion != DialogResult.Yes)
                     {
                         return;
                     }
@@ -98,12 +98,12 @@ namespace DeltaGestion.GUI
                 this.cuenta_empresa.Nombre = this.txtNombre.Text;
                 this.cuenta_empresa.Puede_pagar = this.chkPuedePagar.Checked;
                 this.cuenta_empresa.Puede_cobrar = this.chkPuedeCobrar.Checked;
-                short num1 = CuentasNegocio.GuardarCuenta(this.cuenta_empresa);
+                CuentasNegocio.GuardarCuenta(this.cuenta_empresa);
                 base.Close();
             }
             else
             {
-                DialogResult result3 = MessageBox.Show(this, "El nombre no debe superar los 50 caracteres", "Delta", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                MessageBox.Show(this, "El nombre no debe superar los 50 caracteres", "Delta", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 this.txtNombre.SelectAll();
                 this.txtNombre.Focus();
             }

@@ -19,7 +19,7 @@ namespace DeltaGestion.GUI
         {
             InitializeComponent();
 
-            this.UsarTeclaEscapar = !global::Configuracion.IgnorarUsoTeclaEscapar;
+            this.UsarTeclaEscapar = !Configuracion.IgnorarUsoTeclaEscapar;
 
             this.medio_pago = medio_pago;
 

@@ -140,7 +140,7 @@ namespace DeltaGestion.GUI
                 DateTime fecha_desde = this.dtpDesde.Value.Date, fecha_hasta = this.dtpHasta.Value.Date;
 
                 frmVisualizadorReportes reporte = PrepararReporteCuentaCorriente(entidad_rango, exportar_todos, infinito, fecha_desde, fecha_hasta);
-                if (reporte == null || !reporte.ContieneRegistros) { FinalizarTarea(); DialogResult r1 = MessageBox.Show(this, "No se han encontrado registros con los filtros especificados.", "Atención", MessageBoxButtons.OK, MessageBoxIcon.Information); return; }
+                if (reporte == null || !reporte.ContieneRegistros) { FinalizarTarea(); MessageBox.Show(this, "No se han encontrado registros con los filtros especificados.", "Atención", MessageBoxButtons.OK, MessageBoxIcon.Information); return; }
 
                 // The file name comes from the current date and time with "/" and ":" removed, so
                 // it varies with culture; for example "5/3/2024 2:07:09 PM" becomes "532024 20709
@@ -152,7 +152,7 @@ namespace DeltaGestion.GUI
                     NuevoEstado.Invoke("Enviando archivo a D@tqBox...");
                     reporte.GenerarPDF(ruta_archivo);
                 }
-                catch (Exception exc) { Configuracion.GrabarLogError("Falla al generar el archivo de la cuenta para adjuntar al correo electrónico. Error: " + exc.Message, true); FinalizarTarea(); DialogResult r1 = MessageBox.Show(this, "Se ha producido un error en la creación del archivo de cuenta." + Environment.NewLine + Environment.NewLine + exc.Message, "Alerta", MessageBoxButtons.OK, MessageBoxIcon.Error); return; }
+                catch (Exception exc) { Configuracion.GrabarLogError("Falla al generar el archivo de la cuenta para adjuntar al correo electrónico. Error: " + exc.Message, true); FinalizarTarea(); MessageBox.Show(this, "Se ha producido un error en la creación del archivo de cuenta." + Environment.NewLine + Environment.NewLine + exc.Message, "Alerta", MessageBoxButtons.OK, MessageBoxIcon.Error); return; }
 
                 if (Utils.ExisteArchivo(ruta_archivo))
                 {
@@ -208,18 +208,18 @@ namespace DeltaGestion.GUI
                                 respuesta_enviado = DeltaFE.EnviarCorreoElectronico(pventa, ce);
                             } catch {}
                             if (respuesta_enviado != null) {
-                                if (respuesta_enviado.respuestaCodigo > 0) { FinalizarTarea(); DialogResult r1 = MessageBox.Show(this, "Se ha enviado el archivo correctamente a la dirección " + ce.Destino, "Archivo enviado", MessageBoxButtons.OK, MessageBoxIcon.Information); return; } }
+                                if (respuesta_enviado.respuestaCodigo > 0) { FinalizarTarea(); MessageBox.Show(this, "Se ha enviado el archivo correctamente a la dirección " + ce.Destino, "Archivo enviado", MessageBoxButtons.OK, MessageBoxIcon.Information); return; } }
                             // Reached when the upload succeeded but the e-mail call threw,
                             // returned null or returned a code of zero or less.
-                            FinalizarTarea(); DialogResult r2 = MessageBox.Show(this, "Se ha enviado el archivo correctamente pero no se ha podido informar a la dirección suministrada (comuníquese con el mismo cliente).", "Archivo enviado", MessageBoxButtons.OK, MessageBoxIcon.Information); return; }
+                            FinalizarTarea(); MessageBox.Show(this, "Se ha enviado el archivo correctamente pero no se ha podido informar a la dirección suministrada (comuníquese con el mismo cliente).", "Archivo enviado", MessageBoxButtons.OK, MessageBoxIcon.Information); return; }
                     }
                     // Reached when the upload threw, returned null or returned a code of zero or
                     // less.
-                    FinalizarTarea(); DialogResult r3 = MessageBox.Show(this, "No se ha enviado el archivo a D@tqBox.", "Alerta", MessageBoxButtons.OK, MessageBoxIcon.Warning); return;
+                    FinalizarTarea(); MessageBox.Show(this, "No se ha enviado el archivo a D@tqBox.", "Alerta", MessageBoxButtons.OK, MessageBoxIcon.Warning); return;
                 }
                 // Reached when PDF generation returned without throwing but left no file at the
                 // expected path.
-                FinalizarTarea(); DialogResult r4 = MessageBox.Show(this, "No se ha podido crear el archivo con la Cta. Cte.", "Alerta", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                FinalizarTarea(); MessageBox.Show(this, "No se ha podido crear el archivo con la Cta. Cte.", "Alerta", MessageBoxButtons.OK, MessageBoxIcon.Warning);
             });
             thr.SetApartmentState(ApartmentState.STA); thr.Start();
             // The modal working form is shown only after the worker has started, so the worker can
@@ -234,9 +234,9 @@ namespace DeltaGestion.GUI
 		/// </summary>
 		private void FinalizarTarea()
 		{
-			object a = Invoke((MethodInvoker) delegate {
+			Invoke((MethodInvoker) delegate {
 				btnEmail.Enabled = true;
-				TareaFinalizada((object) null);
+				TareaFinalizada(null);
 			});
 		}
 
@@ -276,7 +276,7 @@ namespace DeltaGestion.GUI
                                 btnImpresora.Padding = new Padding(5, 10, paddingImpresora, 10);
                                 btnImpresora.Enabled = true;
                             });
-                            DialogResult frmImpresoraResultado1 = MessageBox.Show("No se han encontrado registros con los filtros especificados.", "Atención", MessageBoxButtons.OK, MessageBoxIcon.Information); return;
+                            MessageBox.Show("No se han encontrado registros con los filtros especificados.", "Atención", MessageBoxButtons.OK, MessageBoxIcon.Information); return;
                         }
                             // The handler restores the button and confirms the print. It is
                             // attached before printing starts so the completion notice is not

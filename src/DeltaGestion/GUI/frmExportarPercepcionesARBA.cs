@@ -259,19 +259,19 @@ namespace DeltaGestion.GUI
             if (nroLote < 1)
             {
                 DialogResult r = MessageBox.Show("Por favor, ingrese un número válido de lote.", "Delta", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-                Boolean bException = txtLote.Focus();
+                txtLote.Focus();
                 return;
             }
             if (String.IsNullOrEmpty(txtRutaExportacion.Text))
             {
                 DialogResult r = MessageBox.Show("Por favor, ingrese una ruta en la cual exportar.", "Delta", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-                Boolean bException = txtRutaExportacion.Focus();
+                txtRutaExportacion.Focus();
                 return;
             }
             if (Utils.ComprobarDirectorio(txtRutaExportacion.Text) == false)
             {
                 DialogResult r = MessageBox.Show("La ruta especificada no existe en esta computadora ó\r\nno ha iniciado la aplicación como administrador.", "Delta", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-                Boolean bException = txtRutaExportacion.Focus();
+                txtRutaExportacion.Focus();
                 return;
             }
 
@@ -340,7 +340,7 @@ namespace DeltaGestion.GUI
             btnExportar.Enabled = false;
             // ShowDialog blocks here, so exporto is read only after it returns. The worker raises
             // TareaFinalizada from its finally block on both success and failure.
-            DialogResult r_ = frmTrabajando.ShowDialog(null, true);
+            frmTrabajando.ShowDialog(null, true);
             btnExportar.Enabled = true;
 
             if (inf.exporto)
@@ -349,8 +349,8 @@ namespace DeltaGestion.GUI
                 // the stored setting as it was.
                 Configuracion.ARBAExportacionPercepciones = txtRutaExportacion.Text;
                 Configuracion.GuardarConfiguracion();
-                DialogResult r2 = MessageBox.Show("Se ha exportado el archivo exitosamente. ¿Desea abrir la carpeta?", "Delta", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
-                if (r2 == DialogResult.Yes && Directory.Exists(Configuracion.ARBAExportacionPercepciones))
+                DialogResult respuesta = MessageBox.Show("Se ha exportado el archivo exitosamente. ¿Desea abrir la carpeta?", "Delta", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+                if (respuesta == DialogResult.Yes && Directory.Exists(Configuracion.ARBAExportacionPercepciones))
                 {
                     Utils.AbrirCarpetaEnExplorador(Configuracion.ARBAExportacionPercepciones);
                 }

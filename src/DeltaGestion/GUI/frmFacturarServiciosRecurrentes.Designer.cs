@@ -343,7 +343,7 @@ namespace DeltaGestion.GUI
                     }
                     if (!string.IsNullOrEmpty(documento.Motivo_rechazo_autorizacion))
                     {
-                        string[] obj = new string[13]
+                        string[] partesError = new string[13]
                         {
                             errores,
                             documento.Tipo_docum_desc,
@@ -360,8 +360,8 @@ namespace DeltaGestion.GUI
                             "\r\n"
                         };
                         decimal total = documento.Total;
-                        obj[7] = total.ToString("F2");
-                        errores = string.Concat(obj);
+                        partesError[7] = total.ToString("F2");
+                        errores = string.Concat(partesError);
                     }
                 }
                 Negocio.DocumentoNegocio.ObtenerResumenDocumentos(documentos);

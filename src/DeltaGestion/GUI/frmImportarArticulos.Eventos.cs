@@ -296,7 +296,7 @@ namespace DeltaGestion.GUI
             // The grid is first sized to its displayed cells so that the widths shown are the
             // fitted ones.
             dgvPrevisualizacion.AutoResizeColumns(DataGridViewAutoSizeColumnsMode.DisplayedCells);
-            DialogResult dr2 = MessageBox.Show(Utils.ObtenerMedidasColumnasGrilla(dgvPrevisualizacion.Columns));
+            MessageBox.Show(Utils.ObtenerMedidasColumnasGrilla(dgvPrevisualizacion.Columns));
         }
 
 		#endregion

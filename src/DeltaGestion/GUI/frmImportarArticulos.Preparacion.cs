@@ -24,68 +24,68 @@ namespace DeltaGestion.GUI
             this.tablaArticulosImportados.Columns.Add(ResourceStrings.GetString(294095), typeof(string));
             this.tablaArticulosImportados.Columns.Add(ResourceStrings.GetString(294150), typeof(string));
 
-            List<string> list = new List<string>();
+            List<string> clavesDescartadas = new List<string>();
             // Entries are gathered in a list and removed after the loop, because removing from the
             // dictionary while enumerating its Keys would make the enumerator throw.
-            foreach (string str3 in Configuracion.AsociacionImportacionProductosMonedas.Keys)
+            foreach (string clave in Configuracion.AsociacionImportacionProductosMonedas.Keys)
             {
                 try
                 {
                     short identificadorMoneda = 0;
                     // A failed parse leaves the identifier at 0, so it goes through the same
                     // threshold test as a parsed value.
-                    short.TryParse(Configuracion.AsociacionImportacionProductosMonedas[str3], out identificadorMoneda);
+                    short.TryParse(Configuracion.AsociacionImportacionProductosMonedas[clave], out identificadorMoneda);
                     if (identificadorMoneda > IntConstants.Get(143496))
                     {
                         // Keys are stored upper-cased, so lookups must upper-case too. If two keys
                         // differ only in case, the later one overwrites the earlier.
-                        this.Monedas_asociadas[str3.ToUpper()] = new DeltaGestion.Objetos.Moneda(identificadorMoneda);
+                        this.Monedas_asociadas[clave.ToUpper()] = new DeltaGestion.Objetos.Moneda(identificadorMoneda);
                     }
                     else
                     {
-                        list.Add(str3);
+                        clavesDescartadas.Add(clave);
                     }
                 }
                 catch
                 {
                     // If building the currency throws, the association is treated like an invalid
                     // one and dropped from the configuration.
-                    list.Add(str3);
+                    clavesDescartadas.Add(clave);
                 }
             }
             // Configuration is saved only when at least one currency association was discarded.
-            if (list.Count > IntConstants.Get(143500))
+            if (clavesDescartadas.Count > IntConstants.Get(143500))
             {
-                foreach (string str2 in list)
+                foreach (string clave in clavesDescartadas)
                 {
-                    Configuracion.AsociacionImportacionProductosMonedas.Remove(str2);
+                    Configuracion.AsociacionImportacionProductosMonedas.Remove(clave);
                 }
                 Configuracion.GuardarConfiguracion(IntConstants.Get(143504), null);
             }
-            foreach (string str4 in Configuracion.AsociacionImportacionProductosManejoStock.Keys)
+            foreach (string clave in Configuracion.AsociacionImportacionProductosManejoStock.Keys)
             {
-                short result = 0;
+                short manejo = 0;
                 // Unlike currency associations, stock entries that fail to parse are skipped but
                 // stay in the configuration.
-                if (short.TryParse(Configuracion.AsociacionImportacionProductosManejoStock[str4], out result))
+                if (short.TryParse(Configuracion.AsociacionImportacionProductosManejoStock[clave], out manejo))
                 {
-                    this.Manejos_asociados[str4.ToUpper()] = result;
+                    this.Manejos_asociados[clave.ToUpper()] = manejo;
                 }
             }
-            foreach (string str5 in Configuracion.AsociacionImportacionProductosTipoImpInterno.Keys)
+            foreach (string clave in Configuracion.AsociacionImportacionProductosTipoImpInterno.Keys)
             {
-                short num5 = 0;
-                if (short.TryParse(Configuracion.AsociacionImportacionProductosTipoImpInterno[str5], out num5))
+                short tipoImpInterno = 0;
+                if (short.TryParse(Configuracion.AsociacionImportacionProductosTipoImpInterno[clave], out tipoImpInterno))
                 {
-                    this.Tipos_Imp_Internos_asociados[str5.ToUpper()] = num5;
+                    this.Tipos_Imp_Internos_asociados[clave.ToUpper()] = tipoImpInterno;
                 }
             }
-            foreach (string str6 in Configuracion.AsociacionImportacionProductosIndPesables.Keys)
+            foreach (string clave in Configuracion.AsociacionImportacionProductosIndPesables.Keys)
             {
-                short num6 = 0;
-                if (short.TryParse(Configuracion.AsociacionImportacionProductosIndPesables[str6], out num6))
+                short indicadorPesable = 0;
+                if (short.TryParse(Configuracion.AsociacionImportacionProductosIndPesables[clave], out indicadorPesable))
                 {
-                    this.Indi_Pesables_asociados[str6.ToUpper()] = num6;
+                    this.Indi_Pesables_asociados[clave.ToUpper()] = indicadorPesable;
                 }
             }
             this.prepararControles();

@@ -17,28 +17,28 @@ namespace DeltaGestion.GUI
 		{
 			this.desuscribirEventosCombo();
 			this.tablaComprobantesImportados = new DataTable();
-			DataColumn column = new DataColumn(Translations.PuntoVenta, typeof(string));
-			DataColumn column2 = new DataColumn(Translations.number, typeof(string));
-			DataColumn column3 = new DataColumn(Translations.Type, typeof(string));
-			DataColumn column4 = new DataColumn(Translations.Letter, typeof(string));
-			DataColumn column5 = new DataColumn(Translations.ImporteTotalDedebe, typeof(string));
-			DataColumn column6 = new DataColumn(Translations.PorcentajeDesdecuentoComprobanteOrigen, typeof(string));
-			DataColumn column7 = new DataColumn(Translations.CancelorDesde, typeof(string));
-			this.tablaComprobantesImportados.Columns.Add(column);
-			this.tablaComprobantesImportados.Columns.Add(column2);
-			this.tablaComprobantesImportados.Columns.Add(column3);
-			this.tablaComprobantesImportados.Columns.Add(column4);
-			this.tablaComprobantesImportados.Columns.Add(column5);
-			this.tablaComprobantesImportados.Columns.Add(column6);
-			this.tablaComprobantesImportados.Columns.Add(column7);
+			DataColumn columnaPuntoVenta = new DataColumn(Translations.PuntoVenta, typeof(string));
+			DataColumn columnaNumero = new DataColumn(Translations.number, typeof(string));
+			DataColumn columnaTipo = new DataColumn(Translations.Type, typeof(string));
+			DataColumn columnaLetra = new DataColumn(Translations.Letter, typeof(string));
+			DataColumn columnaTotal = new DataColumn(Translations.ImporteTotalDedebe, typeof(string));
+			DataColumn columnaDescuento = new DataColumn(Translations.PorcentajeDesdecuentoComprobanteOrigen, typeof(string));
+			DataColumn columnaCancelado = new DataColumn(Translations.CancelorDesde, typeof(string));
+			this.tablaComprobantesImportados.Columns.Add(columnaPuntoVenta);
+			this.tablaComprobantesImportados.Columns.Add(columnaNumero);
+			this.tablaComprobantesImportados.Columns.Add(columnaTipo);
+			this.tablaComprobantesImportados.Columns.Add(columnaLetra);
+			this.tablaComprobantesImportados.Columns.Add(columnaTotal);
+			this.tablaComprobantesImportados.Columns.Add(columnaDescuento);
+			this.tablaComprobantesImportados.Columns.Add(columnaCancelado);
 			try
 			{
-				foreach (string text in Configuracion.AsociacionImportacionComprobantesCompraTiposDocumento.Keys)
+				foreach (string clave in Configuracion.AsociacionImportacionComprobantesCompraTiposDocumento.Keys)
 				{
-					short num = 0;
-					if (short.TryParse(Configuracion.AsociacionImportacionComprobantesCompraTiposDocumento[text], out num))
+					short tipoDocum = 0;
+					if (short.TryParse(Configuracion.AsociacionImportacionComprobantesCompraTiposDocumento[clave], out tipoDocum))
 					{
-						this.Tipos_documento_asociados[text.ToUpper()] = (Documento.TipoDocum)num;
+						this.Tipos_documento_asociados[clave.ToUpper()] = (Documento.TipoDocum)tipoDocum;
 					}
 				}
 			}
@@ -47,12 +47,12 @@ namespace DeltaGestion.GUI
 			}
 			try
 			{
-				foreach (string text2 in Configuracion.AsociacionImportacionComprobantesCompraCondicionesVenta.Keys)
+				foreach (string clave in Configuracion.AsociacionImportacionComprobantesCompraCondicionesVenta.Keys)
 				{
-					short num2 = 0;
-					if (short.TryParse(Configuracion.AsociacionImportacionComprobantesCompraCondicionesVenta[text2], out num2) && num2 > 0)
+					short idCondicion = 0;
+					if (short.TryParse(Configuracion.AsociacionImportacionComprobantesCompraCondicionesVenta[clave], out idCondicion) && idCondicion > 0)
 					{
-						this.Condiciones_asociadas[text2.ToUpper()] = new CondicionVenta(num2);
+						this.Condiciones_asociadas[clave.ToUpper()] = new CondicionVenta(idCondicion);
 					}
 				}
 			}
@@ -62,26 +62,25 @@ namespace DeltaGestion.GUI
 			this.prepararControles();
 			Application.DoEvents();
 			this.EmisorDiscriminaIVA = Negocio.DocumentoNegocio.puedoDiscriminarIVA(Configuracion.Parametros.Inscripcion == Inscripcion.RESPONSABLE_INSCRIPTO, Caja.CAI_TRABAJO);
-			List<Documento.TipoDocum> list = Negocio.DocumentoNegocio.ObtenerTipoDocumsOmitidosDesdeTipoDocumsAceptados(this.tipos_documento_aceptados);
+			List<Documento.TipoDocum> tiposOmitidos = Negocio.DocumentoNegocio.ObtenerTipoDocumsOmitidosDesdeTipoDocumsAceptados(this.tipos_documento_aceptados);
 			this.cmbRutaArchivo.AgregarItems(Configuracion.RutasExcelComprobantesCompra);
-			this.cmbTipoDefecto.AgregarItems(Negocio.DocumentoNegocio.ObtenerTiposDocumento(list, false, false).ToList<KeyValuePair<Documento.TipoDocum, string>>());
+			this.cmbTipoDefecto.AgregarItems(Negocio.DocumentoNegocio.ObtenerTiposDocumento(tiposOmitidos, false, false).ToList<KeyValuePair<Documento.TipoDocum, string>>());
 			this.cmbTipoDefecto.SeleccionarPrimerItem();
 			this.cmbTipoDefecto.EvitarSeleccionar(new object[]
 			{
 				Documento.TipoDocum.Otro,
 				Documento.TipoDocum.Recibo
 			});
-			List<string> list2 = new List<string>();
-			list2.Add("A");
-			list2.Add("B");
-			list2.Add("C");
-			list2.Add("X");
-			List<string> range = list2;
+			List<string> letras = new List<string>();
+			letras.Add("A");
+			letras.Add("B");
+			letras.Add("C");
+			letras.Add("X");
 			if (Configuracion.Parametros.Inscripcion == Inscripcion.NO_ALCANZADO)
 			{
-				range.Remove("A");
+				letras.Remove("A");
 			}
-			this.cmbLetraDefecto.AgregarItems(range);
+			this.cmbLetraDefecto.AgregarItems(letras);
 			try
 			{
 				this.cmbLetraDefecto.SeleccionarItem(Configuracion.LetraComprobanteCompraDefecto);

@@ -44,8 +44,8 @@ namespace DeltaGestion.GUI
 
                 // FileShare.Read lets the spreadsheet stay open in another program that only reads
                 // it while the import runs.
-                using (var streamReader = File.Open(ruta_excel, FileMode.Open, FileAccess.Read, FileShare.Read))
-                using (var reader = ExcelReaderFactory.CreateReader(streamReader))
+                using (var fileStream = File.Open(ruta_excel, FileMode.Open, FileAccess.Read, FileShare.Read))
+                using (var reader = ExcelReaderFactory.CreateReader(fileStream))
                 {
                     // Each worksheet becomes one DataTable. Only Tables[0] is read below, so other
                     // sheets are ignored.
@@ -543,13 +543,13 @@ namespace DeltaGestion.GUI
                                                     if (DatosGenerales.puntos_venta != null)
                                                         if (DatosGenerales.puntos_venta.Count > 0)
                                                         {
-                                                            // Point of sale choice: the first one with emission
-                                                            // type 1, else type 2, else the first in the list.
+                                                            // Point of sale choice: the first fiscal one, else the
+                                                            // first electronic one, else the first in the list.
                                                             // With no points of sale configured the balance is
                                                             // reported and not booked.
-                                                            var encontrado = DatosGenerales.puntos_venta.Where(p => p.Tipo_emision == 1).FirstOrDefault();
+                                                            var encontrado = DatosGenerales.puntos_venta.Where(p => p.Tipo_emision == (short)PuntoVenta.TipoEmision.Fiscal).FirstOrDefault();
                                                             if (encontrado == null)
-                                                                encontrado = DatosGenerales.puntos_venta.Where(p => p.Tipo_emision == 2).FirstOrDefault();
+                                                                encontrado = DatosGenerales.puntos_venta.Where(p => p.Tipo_emision == (short)PuntoVenta.TipoEmision.Electronica).FirstOrDefault();
                                                             if (encontrado == null)
                                                                 encontrado = DatosGenerales.puntos_venta[0];
                                                             if (encontrado != null)

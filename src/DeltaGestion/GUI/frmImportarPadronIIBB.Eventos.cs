@@ -72,7 +72,7 @@ namespace DeltaGestion.GUI
                 btnEditarPorcentajeIIBB.Image = Properties.Resources.guardar16x16;
                 txtPorcentajeIIBB.Enabled = true;
                 // Focus and SelectAll let the user type straight over the current value.
-                bool bloqueado = txtPorcentajeIIBB.Focus();
+                txtPorcentajeIIBB.Focus();
                 txtPorcentajeIIBB.SelectAll();
             }
             else
@@ -128,7 +128,7 @@ namespace DeltaGestion.GUI
             {
                 btnEditarPercepcion.Image = Properties.Resources.guardar16x16;
                 txtPorcentajePercepcion.Enabled = true;
-                bool bloqueado = txtPorcentajePercepcion.Focus();
+                txtPorcentajePercepcion.Focus();
                 txtPorcentajePercepcion.SelectAll();
             }
             else
@@ -168,7 +168,7 @@ namespace DeltaGestion.GUI
             {
                 btnEditarRetencion.Image = Properties.Resources.guardar16x16;
                 txtPorcentajeRetencion.Enabled = true;
-                bool bloqueado = txtPorcentajeRetencion.Focus();
+                txtPorcentajeRetencion.Focus();
                 txtPorcentajeRetencion.SelectAll();
             }
             else
@@ -230,7 +230,7 @@ namespace DeltaGestion.GUI
             {
                 btnEditarMontoMinimoPercepcion.Image = Properties.Resources.guardar16x16;
                 txtMontoMinimoPercepcion.Enabled = true;
-                bool bloqueado = txtMontoMinimoPercepcion.Focus();
+                txtMontoMinimoPercepcion.Focus();
                 txtMontoMinimoPercepcion.SelectAll();
             }
             else
@@ -270,7 +270,7 @@ namespace DeltaGestion.GUI
             {
                 btnEditarMontoMinimoRetencion.Image = Properties.Resources.guardar16x16;
                 txtMontoMinimoRetencion.Enabled = true;
-                bool bloqueado = txtMontoMinimoRetencion.Focus();
+                txtMontoMinimoRetencion.Focus();
                 txtMontoMinimoRetencion.SelectAll();
             }
             else
@@ -300,7 +300,7 @@ namespace DeltaGestion.GUI
         {
             // Sets the initial focus to the first edit button once the form is visible, which
             // cannot be done earlier in Load.
-            bool start = btnEditarPorcentajeIIBB.Focus();
+            btnEditarPorcentajeIIBB.Focus();
         }
 
         protected override void Dispose(bool disposing)

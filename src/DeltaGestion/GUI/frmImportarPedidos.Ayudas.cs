@@ -28,7 +28,7 @@ namespace DeltaGestion.GUI
         /// <summary>
         /// The value a quantity or price cell holds when the row has none ("0").
         /// </summary>
-        private static string Literal15()
+        private static string ValorCeldaVacia()
         {
             return "0";
         }

@@ -243,11 +243,11 @@ namespace DeltaGestion.GUI
 
                                     // A row counts as empty only when quantity, price, date,
                                     // order, article code and customer are all blank or equal
-                                    // Literal15(). Description and VAT rate are not checked, so a
+                                    // ValorCeldaVacia(). Description and VAT rate are not checked, so a
                                     // row holding only a description is dropped.
-                                    if ((cant == Literal15() || String.IsNullOrEmpty(cant)))
+                                    if ((cant == ValorCeldaVacia() || String.IsNullOrEmpty(cant)))
                                     {
-                                        if ((cuPU == Literal15() || String.IsNullOrEmpty(cuPU)))
+                                        if ((cuPU == ValorCeldaVacia() || String.IsNullOrEmpty(cuPU)))
                                         {
                                             if (String.IsNullOrEmpty(fecha))
                                             {

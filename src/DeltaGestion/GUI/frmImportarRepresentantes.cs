@@ -558,25 +558,25 @@ namespace DeltaGestion.GUI
                             // The summary lists imported and existing counts, joined by a newline
                             // when both are non-zero. An empty summary means no row was counted,
                             // and a different message is shown.
-                            string isuma = string.Empty;
+                            string resumen = string.Empty;
                             if (importados > 0)
                             {
-                                isuma = String.Concat(ResourceStrings.GetString(297558), importados.ToString(), ResourceStrings.GetString(320192));
+                                resumen = String.Concat(ResourceStrings.GetString(297558), importados.ToString(), ResourceStrings.GetString(320192));
                             }
                             if (omitidos > 0)
                             {
                                 if (importados > 0)
                                 {
-                                    isuma = String.Concat(isuma, Environment.NewLine);
+                                    resumen = String.Concat(resumen, Environment.NewLine);
                                 }
-                                isuma = String.Concat(isuma, ResourceStrings.GetString(297622), omitidos.ToString(), ResourceStrings.GetString(320237));
+                                resumen = String.Concat(resumen, ResourceStrings.GetString(297622), omitidos.ToString(), ResourceStrings.GetString(320237));
                             }
-                            if (isuma != String.Empty)
+                            if (resumen != String.Empty)
                             {
                                 // The finish signal goes out before the message box so the working
                                 // dialog closes first and the summary is not hidden behind it.
                                 lanzarTareaFinalizada();
-                                DialogResult dr = MessageBox.Show(this, isuma, ResourceStrings.GetString(320290), (MessageBoxButtons)IntConstants.Get(161828), (MessageBoxIcon)IntConstants.Get(161832));
+                                DialogResult dr = MessageBox.Show(this, resumen, ResourceStrings.GetString(320290), (MessageBoxButtons)IntConstants.Get(161828), (MessageBoxIcon)IntConstants.Get(161832));
                                 // The reset is marshalled to the UI thread. Clearing Text fires
                                 // TextChanged, and with an empty path the preview returns early.
                                 this.Invoke(new MethodInvoker(() =>

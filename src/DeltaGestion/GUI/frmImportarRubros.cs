@@ -576,7 +576,7 @@ namespace DeltaGestion.GUI
 								// The progress dialog is closed before the summary message so the
 								// message is not hidden behind the modal dialog.
 								lanzarTareaFinalizada();
-								DialogResult result2 = Utils.Mensaje(this,msgError,"Importador Columnas Excel",MessageBoxButtons.OK,MessageBoxIcon.Information);
+								Utils.Mensaje(this,msgError,"Importador Columnas Excel",MessageBoxButtons.OK,MessageBoxIcon.Information);
 								// Clearing the path raises TextChanged, which runs RefrescarRuta;
 								// with an empty path PrevisualizarDatos returns at once, so the
 								// grid stays unbound.
@@ -589,14 +589,14 @@ namespace DeltaGestion.GUI
 							else
 							{
 								lanzarTareaFinalizada();
-								DialogResult result2 = Utils.Mensaje(this,"No se importo ninguna fila correctamente","",MessageBoxButtons.OK,MessageBoxIcon.Information);
+								Utils.Mensaje(this,"No se importo ninguna fila correctamente","",MessageBoxButtons.OK,MessageBoxIcon.Information);
 							}
 							#endregion
 						}
 						else
 						{
 							lanzarTareaFinalizada();
-							DialogResult result2 = Utils.Mensaje(this,"No hay hojas disponibles \n para importar en el archivo seleccionado","Importador Columnas Excel",MessageBoxButtons.OK,MessageBoxIcon.Information);
+							Utils.Mensaje(this,"No hay hojas disponibles \n para importar en el archivo seleccionado","Importador Columnas Excel",MessageBoxButtons.OK,MessageBoxIcon.Information);
 						}
 					}
 				}

@@ -232,7 +232,7 @@ namespace DeltaGestion.GUI
             {
                 // Only the number of the first point of sale is shown, as a reference for support.
                 short numero = DatosGenerales.puntos_venta.Select(p => p.Numero).FirstOrDefault();
-                DialogResult dr0 = MessageBox.Show(string.Concat("No es posible enviar la Lista de Precios por Email.\nNo se cuenta con clave de punto de venta.\nPor favor comuniquese con el soporte tecnico mencionando el error ", numero.ToString(), "."), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(string.Concat("No es posible enviar la Lista de Precios por Email.\nNo se cuenta con clave de punto de venta.\nPor favor comuniquese con el soporte tecnico mencionando el error ", numero.ToString(), "."), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
 
@@ -394,19 +394,19 @@ namespace DeltaGestion.GUI
 
                         FinalizarTarea();
 
-                        DialogResult dr1 = MessageBox.Show(this, "Ocurrio un error al enviar el archivo por email. Pruebe mas tarde nuevamente", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        MessageBox.Show(this, "Ocurrio un error al enviar el archivo por email. Pruebe mas tarde nuevamente", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
 
                         return;
                     }
                     FinalizarTarea();
 
-                    DialogResult dr2 = MessageBox.Show(this, "Ocurrio un error al enviar el archivo por email. Pruebe mas tarde nuevamente", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    MessageBox.Show(this, "Ocurrio un error al enviar el archivo por email. Pruebe mas tarde nuevamente", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
 
                     return;
                 }
                 FinalizarTarea();
 
-                DialogResult dr3 = MessageBox.Show(this, "Ocurrio un error al enviar el archivo por email. Pruebe mas tarde nuevamente", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(this, "Ocurrio un error al enviar el archivo por email. Pruebe mas tarde nuevamente", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
             });
 
             // The thread starts before the modal dialog opens, so the worker runs while the dialog
@@ -493,7 +493,7 @@ namespace DeltaGestion.GUI
                 this.btnImpresora.Text = this.txtImpresora;
                 this.btnImpresora.Padding = new Padding(7, 10, this.paddingImpresora, 7);
                 this.btnImpresora.Enabled = true;
-                bool i = this.btnImpresora.Focus();
+                this.btnImpresora.Focus();
             });
 
             DialogResult dr = MessageBox.Show("Documento enviado a imprimir", "Correcto", MessageBoxButtons.OK, MessageBoxIcon.Information);

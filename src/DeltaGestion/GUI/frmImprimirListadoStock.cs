@@ -242,10 +242,10 @@ namespace DeltaGestion.GUI {
                 try {
                     this.NuevoEstado("Exportando listado a pdf");
                     frm2.GenerarPDF(archivoPDFTemp);
-                } catch (Exception ex2) {
-                    Configuracion.GrabarLogError(String.Concat("Error 1 al exportar listado: ", ex2.Message), true);
+                } catch (Exception ex) {
+                    Configuracion.GrabarLogError(String.Concat("Error 1 al exportar listado: ", ex.Message), true);
                     FinalizarTarea();
-                    DialogResult resultado2 = MessageBox.Show(this, String.Concat(Mensajes.ERROR_EXPORTAR_ARCHIVO, Environment.NewLine, Environment.NewLine, ex2.Message), Mensajes.ERROR_OCURRIDO, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    MessageBox.Show(this, String.Concat(Mensajes.ERROR_EXPORTAR_ARCHIVO, Environment.NewLine, Environment.NewLine, ex.Message), Mensajes.ERROR_OCURRIDO, MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return;
                 }
                 if (File.Exists(archivoPDFTemp)) {
@@ -273,7 +273,7 @@ namespace DeltaGestion.GUI {
                     // A positive response code is the attachment id. It is passed into
                     // correo.Id_archivo_adjunto.
                     if (dr != null && dr.respuestaCodigo > 0) {
-                        DeltaRespuesta dr2 = null;
+                        DeltaRespuesta respuestaCorreo = null;
                         CorreoElectronicoDelta correo = new CorreoElectronicoDelta {
                             Destino = email_destino
                         };
@@ -291,17 +291,17 @@ namespace DeltaGestion.GUI {
                         }
                         correo.Id_archivo_adjunto = dr.respuestaCodigo;
                         try {
-                            dr2 = DeltaFE.EnviarCorreoElectronico(pventa, correo);
+                            respuestaCorreo = DeltaFE.EnviarCorreoElectronico(pventa, correo);
                         } catch { }
                         // Only a positive response code counts as sent. An exception or a null
                         // response falls through to the failure message.
-                        if (dr2 != null && dr2.respuestaCodigo > 0) {
+                        if (respuestaCorreo != null && respuestaCorreo.respuestaCodigo > 0) {
                             FinalizarTarea();
-                            DialogResult cancelado2 = MessageBox.Show(this, String.Concat(Mensajes.MSG_CORREO_ENVIADO, correo.Destino), "Email enviado", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                            MessageBox.Show(this, String.Concat(Mensajes.MSG_CORREO_ENVIADO, correo.Destino), "Email enviado", MessageBoxButtons.OK, MessageBoxIcon.Information);
                             return;
                         }
                         FinalizarTarea();
-                        DialogResult verificar_adjunto_delta = MessageBox.Show(this, Mensajes.MSG_ERROR_ENVIO_EMAIL, "No se envió el email", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                        MessageBox.Show(this, Mensajes.MSG_ERROR_ENVIO_EMAIL, "No se envió el email", MessageBoxButtons.OK, MessageBoxIcon.Information);
                         return;
                     }
                     FinalizarTarea();
@@ -309,13 +309,13 @@ namespace DeltaGestion.GUI {
                     return;
                 }
                 FinalizarTarea();
-                DialogResult email_enviado = MessageBox.Show(this, Mensajes.ERROR_ARCHIVO_INEXISTENTE_ADJUNTAR, Mensajes.NOMBRE_APLICACION, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                MessageBox.Show(this, Mensajes.ERROR_ARCHIVO_INEXISTENTE_ADJUNTAR, Mensajes.NOMBRE_APLICACION, MessageBoxButtons.OK, MessageBoxIcon.Information);
             });
             thr.SetApartmentState(ApartmentState.STA);
             thr.Start();
             // Blocks this click handler until the worker raises TareaFinalizada through
             // FinalizarTarea. Every exit path of the worker must call FinalizarTarea first.
-            DialogResult resultado3 = frmTemp.ShowDialog(this, false);
+            frmTemp.ShowDialog(this, false);
         }
 
         /// <summary>
@@ -324,7 +324,7 @@ namespace DeltaGestion.GUI {
         /// thread, while the dialog is shown.
         /// </summary>
         private void FinalizarTarea() {
-            Object o = this.Invoke(new MethodInvoker(delegate {
+            this.Invoke(new MethodInvoker(delegate {
                 this.btnEmail.Enabled = true;
                 this.TareaFinalizada(null);
             }));
@@ -381,13 +381,13 @@ namespace DeltaGestion.GUI {
         private void frmListado_reporteListadoStockImpreso() {
             // Both calls throw once the user has closed the form.
             try {
-                Object o = this.Invoke(new MethodInvoker(delegate {
+                this.Invoke(new MethodInvoker(delegate {
                     btnImpresora.Text = txtImpresora;
                     // Only the right padding is restored. The left, top and bottom values are fixed at
                     // 25, 10 and 10.
                     btnImpresora.Padding = new Padding(25, 10, paddingImpresora, 10);
                     btnImpresora.Enabled = true;
-                    Boolean resultado = btnImpresora.Focus();
+                    btnImpresora.Focus();
                 }));
                 DialogResult impreso = MessageBox.Show(this, "Listado enviado a la impresora", "Imprimir", MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
@@ -591,10 +591,10 @@ namespace DeltaGestion.GUI {
 
                 // Closes the progress form and re-enables the button on the UI thread before any
                 // result message is shown.
-                Object o = this.Invoke(new MethodInvoker(delegate {
+                this.Invoke(new MethodInvoker(delegate {
                     frmTrabajando.Close();
                     this.btnExportalExcel.Enabled = true;
-                    Boolean centrado = this.btnExportalExcel.Focus();
+                    this.btnExportalExcel.Focus();
                 }));
                 if (cancelado) {
                     DialogResult msg_cancelado = MessageBox.Show(this, Mensajes.AVISO_LISTADO_VACIO, "Listado de stock", MessageBoxButtons.OK, MessageBoxIcon.Information);

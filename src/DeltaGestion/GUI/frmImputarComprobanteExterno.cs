@@ -131,13 +131,13 @@ namespace DeltaGestion.GUI {
             if (punto_venta < 1) {
                 DialogResult resp = MessageBox.Show(this, Textos.ERROR001, Textos.Error, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 this.txtPuntoVenta.SelectAll();
-                bool valor_retorno = this.txtPuntoVenta.Focus();
+                this.txtPuntoVenta.Focus();
                 return;
             }
             else if (impreso < 1) {
                 DialogResult resp = MessageBox.Show(this, Textos.ERROR007, Textos.Error, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 this.txtImpreso.SelectAll();
-                bool valor_retorno = this.txtImpreso.Focus();
+                this.txtImpreso.Focus();
                 return;
             }
 

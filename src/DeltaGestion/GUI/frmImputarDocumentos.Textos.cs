@@ -8,7 +8,6 @@ namespace DeltaGestion.GUI
         private static class Textos
         {
             public const string Titulo = "Imputar documentos";
-            public const string Texto2 = "Imputar documentos";
             public const string Atencion = "Atención";
             public const string Aviso = "Aviso";
             public const string DocNoEncontradosConPendeDescImput = "No se encontraron documentos con saldo pendiente de imputar.";

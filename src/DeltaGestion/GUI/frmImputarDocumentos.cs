@@ -228,8 +228,8 @@ namespace DeltaGestion.GUI {
             dgvDebitos.AllowUserToResizeColumns = true;
             dgvCreditos.AllowUserToResizeColumns = true;
 
-            DialogResult dr = MessageBox.Show(Utils.ObtenerMedidasColumnasGrilla(dgvDebitos.Columns));
-            DialogResult dr2 = MessageBox.Show(Utils.ObtenerMedidasColumnasGrilla(dgvCreditos.Columns));
+            MessageBox.Show(Utils.ObtenerMedidasColumnasGrilla(dgvDebitos.Columns));
+            MessageBox.Show(Utils.ObtenerMedidasColumnasGrilla(dgvCreditos.Columns));
         }
 
         private void dgvDebitos_MouseClick(object sender, MouseEventArgs e) {
@@ -315,11 +315,11 @@ namespace DeltaGestion.GUI {
             }
             // Manual mode needs exactly one selected row in each grid.
             if (!Equals(dgvDebitos.SelectedRows.Count, 1)) {
-                DialogResult dialogResult = MessageBox.Show(Textos.DeboSeleccionarUnDebitoAImputar, Textos.Texto2, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                DialogResult dialogResult = MessageBox.Show(Textos.DeboSeleccionarUnDebitoAImputar, Textos.Titulo, MessageBoxButtons.OK, MessageBoxIcon.Information);
                 return;
             }
             if (!Equals(dgvCreditos.SelectedRows.Count, 1)) {
-                DialogResult dialogResult = MessageBox.Show(Textos.DeboSeleccionarUnCreditoAImputar, Textos.Texto2, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                DialogResult dialogResult = MessageBox.Show(Textos.DeboSeleccionarUnCreditoAImputar, Textos.Titulo, MessageBoxButtons.OK, MessageBoxIcon.Information);
                 return;
             }
 
@@ -395,12 +395,12 @@ namespace DeltaGestion.GUI {
             decimal imputacion_confirmada = frm.imputacion_confirmada;
 
             if (!no_confirmar_imputacion) {
-                DialogResult dr2 = MessageBox.Show(Textos.ConfirmaImputarEl + imputacion_confirmada.ToString(Configuracion.FormatoNumericoEmpresa) + " " +
+                DialogResult confirmacion = MessageBox.Show(Textos.ConfirmaImputarEl + imputacion_confirmada.ToString(Configuracion.FormatoNumericoEmpresa) + " " +
                         Textos.DelDeb + " " + documento_credito.Tipo_docum_desc + " " + documento_credito.Letra + " " + documento_credito.Impreso_formateado +
                         Environment.NewLine + " " + Textos.Del + " " + documento_imputado.Tipo_docum_desc + " " + documento_imputado.Letra + " " + documento_imputado.Impreso_formateado + "?",
                     Textos.Aviso, MessageBoxButtons.YesNo, MessageBoxIcon.Question);
-                if (dr2 != DialogResult.Yes) {
-                    DialogResult dr3 = MessageBox.Show(Textos.ImputacionCancelada, Textos.Atencion, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                if (confirmacion != DialogResult.Yes) {
+                    MessageBox.Show(Textos.ImputacionCancelada, Textos.Atencion, MessageBoxButtons.OK, MessageBoxIcon.Information);
                     return;
                 }
             }
@@ -413,11 +413,11 @@ namespace DeltaGestion.GUI {
             // later save fails, the debit already holds the reduced balance, so keep this order in
             // mind when changing it.
             documento_imputado.Pendiente = documento_imputado.Pendiente - imputacion_confirmada;
-            int doc1 = DocumentoNegocio.GuardarDocumento(documento_imputado);
+            DocumentoNegocio.GuardarDocumento(documento_imputado);
 
             DocumentoNegocio.RelacionarDocumentos(documento_credito, documento_imputado, imputacion_confirmada);
             documento_credito.Pendiente = documento_credito.Pendiente - imputacion_confirmada;
-            int doc2 = DocumentoNegocio.GuardarDocumento(documento_credito);
+            DocumentoNegocio.GuardarDocumento(documento_credito);
 
             hubo_cambios = true;
 
@@ -538,7 +538,7 @@ namespace DeltaGestion.GUI {
             }
             // Throws on an empty grid; callers check the row count first.
             dgvCreditos.Rows[0].Selected = true;
-            bool oi = dgvCreditos.Focus();
+            dgvCreditos.Focus();
         }
 
         private void seleccionarPrimerDebito() {
@@ -547,7 +547,7 @@ namespace DeltaGestion.GUI {
                 dgvDebitos.FirstDisplayedScrollingRowIndex = 0;
             }
             dgvDebitos.Rows[0].Selected = true;
-            bool oi = dgvDebitos.Focus();
+            dgvDebitos.Focus();
         }
 
         private bool creditoSeleccionado() {

@@ -49,7 +49,7 @@ namespace DeltaGestion.GUI
                 {
                     // Without a supplier with Id above zero, the document is recorded as final
                     // consumer and IVA is never discriminated.
-                    NuevoDocumento.Entidad_iva = Configuracion.InscripcionTributaria_AR.GetDescripcion((sbyte)(int)global::Configuracion._InscripcionTributariaID_AR.Consumidor_Final);
+                    NuevoDocumento.Entidad_iva = Configuracion.InscripcionTributaria_AR.GetDescripcion((sbyte)(int)Configuracion._InscripcionTributariaID_AR.Consumidor_Final);
                     NuevoDocumento.Iva_discriminado = false;
                 }
 
@@ -62,7 +62,7 @@ namespace DeltaGestion.GUI
             // Set for annulled documents too, which skip the block above.
             NuevoDocumento.Carga_manual = true;
 
-            int vmp = DocumentoNegocio.GuardarDocumento(NuevoDocumento, true);
+            DocumentoNegocio.GuardarDocumento(NuevoDocumento, true);
             // Success is judged by the Id assigned during the save, not by the returned value.
             if (NuevoDocumento.Id > 0)
             {
@@ -189,17 +189,17 @@ namespace DeltaGestion.GUI
                         if (NuevoDocumento.Items.Count == 1 && !vcondiciones)
                         {
                             // Rate and price are read before RemoverTotalesItem zeroes the item.
-                            decimal pociento = NuevoDocumento.Items[0].IVA;
+                            decimal porcentaje = NuevoDocumento.Items[0].IVA;
                             decimal importe = NuevoDocumento.Items[0].Precio_unitario;
                             importe = importe.Restar(NuevoDocumento.No_gravado);
                             RemoverTotalesItem(NuevoDocumento.Items[0]);
                             NuevoDocumento.Items.Add(new DocumentoItem()
                             {
                                 Cantidad = 1,
-                                Descripcion = "IVA " + pociento.ToString() + "%",
+                                Descripcion = "IVA " + porcentaje.ToString() + "%",
                                 Precio_unitario = importe,
                                 Total = importe,
-                                IVA = pociento,
+                                IVA = porcentaje,
                                 Unidad_medida = unidad_medida
                             });
                         }

@@ -15,9 +15,9 @@ namespace DeltaGestion.GUI
         /// refusal stops the sequence, returns false and focuses the control the user has to
         /// correct.
         /// </summary>
-        private bool ConfirmarDocumento(string letra, string une)
+        private bool ConfirmarDocumento(string letra, string comprobante)
         {
-            if (MessageBox.Show("Tipo de Documento: " + NuevoDocumento.Tipo_docum_desc + "\nComprobante: " + une + "\nFecha: " + dtpFecha.Value.ToString("dd/MM/yyy") + "\n\n¿Ingresar Factura?", "Confirmación", MessageBoxButtons.OKCancel, MessageBoxIcon.Question) != System.Windows.Forms.DialogResult.OK)
+            if (MessageBox.Show("Tipo de Documento: " + NuevoDocumento.Tipo_docum_desc + "\nComprobante: " + comprobante + "\nFecha: " + dtpFecha.Value.ToString("dd/MM/yyy") + "\n\n¿Ingresar Factura?", "Confirmación", MessageBoxButtons.OKCancel, MessageBoxIcon.Question) != System.Windows.Forms.DialogResult.OK)
             {
                 AlertarAltaCancelada(this.cmbTipoDocumento);
                 return false;
@@ -41,8 +41,8 @@ namespace DeltaGestion.GUI
             // 'E'.
             if (pventa.Tipo_emision == 'E')
             {
-                string error_msg1 = "La fecha " + this.dtpVencimientoCAECAI.Value.ToString("dd/MM/yyy") + " no pertenece al período fiscal.\nSin corregir lo anterior no será posible ingresar la factura. De todas formas esta selección no será modificada y aparecerá como incorrecta cuando se necesite.\n¿Continuamos?";
-                if (MessageBox.Show(error_msg1, "Confirmación de Fecha de Vencimiento CAE/CAI", MessageBoxButtons.YesNo, MessageBoxIcon.Hand) != System.Windows.Forms.DialogResult.Yes)
+                string error_msg_vencimiento = "La fecha " + this.dtpVencimientoCAECAI.Value.ToString("dd/MM/yyy") + " no pertenece al período fiscal.\nSin corregir lo anterior no será posible ingresar la factura. De todas formas esta selección no será modificada y aparecerá como incorrecta cuando se necesite.\n¿Continuamos?";
+                if (MessageBox.Show(error_msg_vencimiento, "Confirmación de Fecha de Vencimiento CAE/CAI", MessageBoxButtons.YesNo, MessageBoxIcon.Hand) != System.Windows.Forms.DialogResult.Yes)
                 {
                     AlertarAltaCancelada(this.dtpVencimientoCAECAI);
                     return false;
@@ -188,9 +188,7 @@ namespace DeltaGestion.GUI
                     {
                         iva_imponible.Add(iva.Porcentaje, 0);
                     }
-                    Dictionary<decimal, decimal> il = iva_imponible;
-                    decimal key = iva.Porcentaje;
-                    il[key] = il[key] + monto;
+                    iva_imponible[iva.Porcentaje] += monto;
                 }
                 else
                 {

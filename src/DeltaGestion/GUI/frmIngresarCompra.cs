@@ -196,7 +196,7 @@ namespace DeltaGestion.GUI
                 // search. Otherwise it moves right to the next date part.
                 if ((int)this.DTPart == 0)
                 {
-                    bool d = this.btnBuscarCliente.Focus();
+                    this.btnBuscarCliente.Focus();
                     return;
                 }
                 SendKeys.SendWait("{RIGHT}");
@@ -230,7 +230,7 @@ namespace DeltaGestion.GUI
             this.Posicionar();
 
 #pragma warning disable RCS1163
-            var f_cmbTipoDocumento = this.cmbTipoDocumento.Focus();
+            this.cmbTipoDocumento.Focus();
 #pragma warning restore RCS1163
         }
 
@@ -271,7 +271,7 @@ namespace DeltaGestion.GUI
             if (impreso < 1)
             {
                 DialogResult d = MessageBox.Show(Texto.FALTA_CAMPO_IMPRESO, Texto.ERROR, MessageBoxButtons.OK, MessageBoxIcon.Error);
-                bool f_txtImpreso = this.txtImpreso.Focus();
+                this.txtImpreso.Focus();
                 return;
             }
 

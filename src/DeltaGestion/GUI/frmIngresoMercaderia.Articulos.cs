@@ -266,7 +266,7 @@ namespace DeltaGestion.GUI
                 // remain.
                 if (dgvDocumento.Rows.Count >= configViewDocumento.lineas_max)//cantidad de items
                 {
-                    DialogResult DiagRes = Utils.MostrarAlerta(this, str.InformacionComprobanteMax, str.tituloinformacion,
+                    DialogResult DiagRes = Utils.MostrarAlerta(this, Textos.InformacionComprobanteMax, Textos.tituloinformacion,
                         MessageBoxButtons.OK, MessageBoxIcon.Information);
 
                     if (editando)
@@ -287,7 +287,7 @@ namespace DeltaGestion.GUI
                         if (dgvDocumento.Rows.Count > 1)
                         {
 
-                            bool _r = btnGrabarDocumento.Focus();
+                            btnGrabarDocumento.Focus();
                         }
                     }
 
@@ -340,7 +340,7 @@ namespace DeltaGestion.GUI
             }
             catch (Exception ex)
             {
-                DialogResult DiagRes = Utils.MostrarAlerta(this, ex.Message, str.error,
+                DialogResult DiagRes = Utils.MostrarAlerta(this, ex.Message, Textos.error,
                       MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
             finally
@@ -359,8 +359,8 @@ namespace DeltaGestion.GUI
         /// </summary>
         private void confirmar_y_borrar(int opcionTextoPregunta = 0)
         {
-            string pregunta_confirmar_borrado = str.ConfirmarBorradoRegistro;
-            string titulo_confirmar_borrado = str.confirmacionborrar;
+            string pregunta_confirmar_borrado = Textos.ConfirmarBorradoRegistro;
+            string titulo_confirmar_borrado = Textos.confirmacionborrar;
             if ((Utils.MostrarAlerta(this, pregunta_confirmar_borrado, titulo_confirmar_borrado,
                 MessageBoxButtons.OKCancel, MessageBoxIcon.Error)) == DialogResult.OK)
             {

@@ -31,7 +31,7 @@ namespace DeltaGestion.GUI
         /// <summary>
         /// Texts of the messages shown by this form.
         /// </summary>
-        private static class str
+        private static class Textos
         {
             public const string InformacionComprobanteMax = "Se alcanzó la cantidad máxima de ítems del comprobante.";
             public const string tituloinformacion = "Información";

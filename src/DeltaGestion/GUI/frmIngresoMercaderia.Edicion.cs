@@ -244,10 +244,10 @@ namespace DeltaGestion.GUI
                         // when that lookup succeeds.
                         if (articulo.Id < 0)
                         {
-                            DeltaGestion.Objetos.Articulo articulo2 = DeltaGestion.Negocio.ArticuloNegocio.CargarArticulos(new DeltaGestion.Objetos.Articulo(), DeltaGestion.Negocio.ArticuloNegocio.Cargar.DesdeCodigoBarraTransferencia, NuevoDocumento.Entidad.Lista_precio, false, false, false, cadena);
-                            if ((articulo2.Id > 0))
+                            DeltaGestion.Objetos.Articulo articuloTransferencia = DeltaGestion.Negocio.ArticuloNegocio.CargarArticulos(new DeltaGestion.Objetos.Articulo(), DeltaGestion.Negocio.ArticuloNegocio.Cargar.DesdeCodigoBarraTransferencia, NuevoDocumento.Entidad.Lista_precio, false, false, false, cadena);
+                            if ((articuloTransferencia.Id > 0))
                             {
-                                articulo = articulo2;
+                                articulo = articuloTransferencia;
                                 procesar = (true);
                                 modo_barcode = (true);
                             }

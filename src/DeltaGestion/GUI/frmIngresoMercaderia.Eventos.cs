@@ -89,7 +89,7 @@ namespace DeltaGestion.GUI
         private void actualizarTipoEmision()
         {
             // Outside Chile the form closes whatever the user answers to the Yes/No prompt.
-            if (Configuracion.Pais != (int)global::Configuracion.Paises.CHILE)
+            if (Configuracion.Pais != (int)Configuracion.Paises.CHILE)
             {
                 DialogResult result;
                 result = MessageBox.Show(this,
@@ -162,8 +162,8 @@ namespace DeltaGestion.GUI
 
         private void comportamientoCódigoDeBarrasToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            var frmComportamientoBarcoderseult = new frmComportamientoBarcode();
-            DialogResult resultado = frmComportamientoBarcoderseult.ShowDialog(this, true);
+            var frmComportamiento = new frmComportamientoBarcode();
+            DialogResult resultado = frmComportamiento.ShowDialog(this, true);
         }
 
         private void dgvDocumento_CellValidating(object sender, DataGridViewCellValidatingEventArgs e)
@@ -198,7 +198,7 @@ namespace DeltaGestion.GUI
 
                         if (codigo < 0)
                         {
-                            DialogResult result2 = MessageBox.Show(this, "El código ingresado no es valido", "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                            MessageBox.Show(this, "El código ingresado no es valido", "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Error);
                             return false;
                         }
 
@@ -206,7 +206,7 @@ namespace DeltaGestion.GUI
                         // An article whose Controla_stock is false is reported as nonexistent.
                         if (objArticulo.Controla_stock == false)
                         {
-                            DialogResult result4 = MessageBox.Show(this, "Articulo inexistente", "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                            MessageBox.Show(this, "Articulo inexistente", "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Error);
                             return false;
                         }
 
@@ -214,7 +214,7 @@ namespace DeltaGestion.GUI
                         // message shows the 1-based line number, rowIndex + 1.
                         if (precioUnicoDescuento.Equals(0m))
                         {
-                            DialogResult result5 = MessageBox.Show(this, "Precio unitario sin datos en la LINEA: "+(rowIndex+1), "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                            MessageBox.Show(this, "Precio unitario sin datos en la LINEA: "+(rowIndex+1), "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Error);
                             return false;
                         }
                     }
@@ -281,7 +281,7 @@ namespace DeltaGestion.GUI
             // A null reading means the dialog closed without scanning anything.
             if (frm.lecturaRealizada == null)
             {
-                DialogResult resultado1 = MessageBox.Show(this, "Lectura no realizada", "Información", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                MessageBox.Show(this, "Lectura no realizada", "Información", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 return;
             }
 
@@ -296,7 +296,7 @@ namespace DeltaGestion.GUI
 
             if (DocumentoItems == null || DocumentoItems.Count <= 0)
             {
-                DialogResult resultado2 = MessageBox.Show(this, "QR sin registros de artículos", "Información", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                MessageBox.Show(this, "QR sin registros de artículos", "Información", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 return;
             }
 

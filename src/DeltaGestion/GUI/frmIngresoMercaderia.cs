@@ -171,7 +171,7 @@ namespace DeltaGestion.GUI
                     if (NuevoDocumento.Total == 0)
                     {
                         deseleccionarItems();
-                        Boolean r = btnGrabarDocumento.Focus();
+                        btnGrabarDocumento.Focus();
                     }
                 }
             }
@@ -228,11 +228,11 @@ namespace DeltaGestion.GUI
 
             dgvDocumento.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.AllCellsExceptHeader;
 
-            Int32 col = dgvDocumento.Columns.Add(columna_codigo, columna_codigo);
-            Int32 col_1 = dgvDocumento.Columns.Add(columna_descripcion, columna_descripcion);
-            Int32 col_2 = dgvDocumento.Columns.Add(columna_cantidad, columna_cantidad);
-            Int32 col_3 = dgvDocumento.Columns.Add(columna_unidad_medida, columna_unidad_medida);
-            Int32 col_4 = dgvDocumento.Columns.Add(columna_id_articulo, columna_id_articulo);
+            dgvDocumento.Columns.Add(columna_codigo, columna_codigo);
+            dgvDocumento.Columns.Add(columna_descripcion, columna_descripcion);
+            dgvDocumento.Columns.Add(columna_cantidad, columna_cantidad);
+            dgvDocumento.Columns.Add(columna_unidad_medida, columna_unidad_medida);
+            dgvDocumento.Columns.Add(columna_id_articulo, columna_id_articulo);
 
             // The article Id is kept hidden and typed as Int32 so it can be read back as a number.
             dgvDocumento.Columns[columna_id_articulo].Visible = false;

@@ -328,7 +328,7 @@ namespace DeltaGestion.GUI
                 // remains under the chosen name.
                 if (File.Exists(nombreArchivo))
                 {
-                    bool borrado2 = Utils.BorrarArchivo(nombreArchivo);
+                    Utils.BorrarArchivo(nombreArchivo);
                 }
             }
 

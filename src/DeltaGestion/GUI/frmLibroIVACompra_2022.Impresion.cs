@@ -108,7 +108,7 @@ namespace DeltaGestion.GUI
                 }
             }
 
-            var asdf = MessageBox.Show(dato);
+            MessageBox.Show(dato);
         }
 
         private void btnAbrirReporte_Click(object sender, EventArgs e)

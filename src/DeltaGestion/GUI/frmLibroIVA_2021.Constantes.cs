@@ -9,10 +9,10 @@ namespace DeltaGestion.GUI
         private static class RNI_IVA_Col
         {
             public const string ID = "Id";
-            public const string RENGLON = "Fecha";
+            public const string FECHA = "Fecha";
             public const string DOCUMENTO = "Tipo_documento";
-            public const string TIPO_COMPROBANTE = "Letra";
-            public const string FECHA = "Impreso";
+            public const string LETRA = "Letra";
+            public const string IMPRESO = "Impreso";
             public const string CUIT = "ClienteCUIT";
             /// <summary>ReporteIVA2021_Fila has no VAT condition column, so this case matches none.</summary>
             public const string CONDICION_IVA = "CondicionIVA";

@@ -119,7 +119,7 @@ namespace DeltaGestion.GUI
 				columna.AutoSizeMode = DataGridViewAutoSizeColumnMode.None;
 
 				switch (columna.Name) {
-				case RNI_IVA_Col.RENGLON:
+				case RNI_IVA_Col.FECHA:
 					columna.HeaderText = reporte.Columna_Fecha;
 					columna.DefaultCellStyle.Format = "d";
 					columna.DisplayIndex = 0;
@@ -138,13 +138,13 @@ namespace DeltaGestion.GUI
 					columna.DisplayIndex = 12;
 					columna.Visible = false;
 					break;
-				case RNI_IVA_Col.FECHA:
+				case RNI_IVA_Col.IMPRESO:
 					columna.HeaderText = reporte.Columna_Impreso;
 					columna.DisplayIndex = 2;
 					columna.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
 					columna.Width = W_PORCENTAJE + W_DOCUMENTO + W_JURISDICCION;
 					break;
-				case RNI_IVA_Col.TIPO_COMPROBANTE:
+				case RNI_IVA_Col.LETRA:
 					columna.DisplayIndex = 13;
 					columna.Visible = false;
 					break;
@@ -278,11 +278,11 @@ namespace DeltaGestion.GUI
 			// Ajustar el ancho de la columna segun sea necesario.
 			VScrollBar vsb = dgvLibroIVA.Controls.OfType<VScrollBar> ().FirstOrDefault ();
 
-			// When the vertical scrollbar is showing, its width comes off the FECHA column so the
+			// When the vertical scrollbar is showing, its width comes off the IMPRESO column so the
 			// rows fit without horizontal scrolling.
 			if (null != vsb) {
 				if (vsb.Visible) {
-					var columna = dgvLibroIVA.Columns [RNI_IVA_Col.FECHA];
+					var columna = dgvLibroIVA.Columns [RNI_IVA_Col.IMPRESO];
 					columna.Width = columna.Width - vsb.Width;
 				}
 			}

@@ -471,7 +471,7 @@ namespace DeltaGestion.GUI
                                 }
                                 break;
                             default:
-                                DialogResult dlgResult1 = MessageBox.Show(string.Format(Constant_GUI.MENSAJE_ERROR_ACCION_INEXISTENTE, doc.Tipo_docum_desc)
+                                MessageBox.Show(string.Format(Constant_GUI.MENSAJE_ERROR_ACCION_INEXISTENTE, doc.Tipo_docum_desc)
                                                                 , Constant_GUI.TITULO_MENSAJE_ADVERTENCIA, MessageBoxButtons.OK, MessageBoxIcon.Information);
                                 break;
                         }

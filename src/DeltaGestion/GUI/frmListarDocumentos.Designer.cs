@@ -68,20 +68,20 @@ namespace DeltaGestion.GUI
             {
             }
 
-            if (!global::Configuracion.UsaColoresDefecto)
+            if (!Configuracion.UsaColoresDefecto)
             {
-                this.BackColor = global::Configuracion.Colores.BackColorPrincipalControles;
-                this.btnListar.BackColor = global::Configuracion.Colores.BackColorPrincipalControles;
+                this.BackColor = Configuracion.Colores.BackColorPrincipalControles;
+                this.btnListar.BackColor = Configuracion.Colores.BackColorPrincipalControles;
 
                 this.dgvDocumentos.EnableHeadersVisualStyles = false;
-                this.dgvDocumentos.DefaultCellStyle.BackColor = global::Configuracion.Colores.BackColorPrincipalGrillaFacturador;
-                this.dgvDocumentos.BackgroundColor = global::Configuracion.Colores.BackColorPrincipalGrillaFacturador;
+                this.dgvDocumentos.DefaultCellStyle.BackColor = Configuracion.Colores.BackColorPrincipalGrillaFacturador;
+                this.dgvDocumentos.BackgroundColor = Configuracion.Colores.BackColorPrincipalGrillaFacturador;
 
-                this.btnImprimirListadoDocumentos.BackColor = global::Configuracion.Colores.BackColorPrincipalControles;
-                this.btnAtras.BackColor = global::Configuracion.Colores.BackColorPrincipalControles;
-                this.btnAdelante.BackColor = global::Configuracion.Colores.BackColorPrincipalControles;
-                this.btnAccion.BackColor = global::Configuracion.Colores.BackColorPrincipalControles;
-                this.txtTotalDocumentos.BackColor = global::Configuracion.Colores.BackColorPrincipalControles;
+                this.btnImprimirListadoDocumentos.BackColor = Configuracion.Colores.BackColorPrincipalControles;
+                this.btnAtras.BackColor = Configuracion.Colores.BackColorPrincipalControles;
+                this.btnAdelante.BackColor = Configuracion.Colores.BackColorPrincipalControles;
+                this.btnAccion.BackColor = Configuracion.Colores.BackColorPrincipalControles;
+                this.txtTotalDocumentos.BackColor = Configuracion.Colores.BackColorPrincipalControles;
             }
 
             List<Objetos.Documento.TipoDocum> _documentos_buscados = new List<Objetos.Documento.TipoDocum>();
@@ -143,7 +143,7 @@ namespace DeltaGestion.GUI
 
         private void rdnFiltroProductoServicio_CheckedChanged(object sender, EventArgs e)
         {
-            List<Objetos.ReporteDocumentosGenerados.ReporteDocumentosGenerados_Fila> vbnda = FiltrarDocumentos(true);//Consideramos solo los de impresión
+            FiltrarDocumentos(true);//Consideramos solo los de impresión
         }
 
         private void frmListarDocumentos_Shown(object sender, EventArgs e)
@@ -303,7 +303,7 @@ namespace DeltaGestion.GUI
                                 total_documentos += d.Total;
                             }
 
-                            this.txtTotalDocumentos.Text = Utils.redondear(total_documentos, (short)2, false).ToString(global::Configuracion.FormatoNumericoEmpresa);
+                            this.txtTotalDocumentos.Text = Utils.redondear(total_documentos, (short)2, false).ToString(Configuracion.FormatoNumericoEmpresa);
                             this.saldo_filtrado = total_documentos;
                         }
                         catch
@@ -311,7 +311,7 @@ namespace DeltaGestion.GUI
                         }
 
                         this.gbxDocumentos.Text = this.gbxDocumentosDescripcion + " - Registros: " + total_registros.ToString() + " - Unidades' Producto/Cantidad de Horas';"
-                            + "'Cantidad de servicios': " + total_unidades.ToString(global::Configuracion.FormatoNumericoEmpresa);
+                            + "'Cantidad de servicios': " + total_unidades.ToString(Configuracion.FormatoNumericoEmpresa);
                     }
                 }
                 catch
@@ -352,12 +352,12 @@ namespace DeltaGestion.GUI
                         col.Width = 300;
                         break;
                     case "Unidades":
-                        col.DefaultCellStyle.Format = global::Configuracion.FormatoNumericoEmpresa;
+                        col.DefaultCellStyle.Format = Configuracion.FormatoNumericoEmpresa;
                         col.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
                         col.Width = 90;
                         break;
                     case "Total":
-                        col.DefaultCellStyle.Format = global::Configuracion.FormatoNumericoSistema;
+                        col.DefaultCellStyle.Format = Configuracion.FormatoNumericoSistema;
                         col.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
                         col.Width = 110;
                         break;
@@ -423,7 +423,7 @@ namespace DeltaGestion.GUI
                             Objetos.Documento doc_prueba = new Objetos.Documento(id_documento);
                             if (doc_prueba.Tipo_docum == (short)Objetos.Documento.TipoDocum.Remito)
                             {
-                                this.btnAccion.Text = Cs.texto_para_btnAccion_CrearNuevaFacturaDesdeRemitoSeleccionado;
+                                this.btnAccion.Text = Textos.texto_para_btnAccion_CrearNuevaFacturaDesdeRemitoSeleccionado;
                                 this.btnAccion.Visible = true;
                             }
                         }
@@ -546,8 +546,8 @@ namespace DeltaGestion.GUI
             }
 
             Dictionary<string, string> opciones = new Dictionary<string, string>();
-            opciones.Add(cRptListadoDocumentos.busqueda, this.dtpDesde.Value.ToString("dd/MM/yyyy"));
-            opciones.Add(cRptListadoDocumentos.strcn, this.dtpHasta.Value.ToString("dd/MM/yyyy"));
+            opciones.Add(cRptListadoDocumentos.fecha_desde, this.dtpDesde.Value.ToString("dd/MM/yyyy"));
+            opciones.Add(cRptListadoDocumentos.fecha_hasta, this.dtpHasta.Value.ToString("dd/MM/yyyy"));
             opciones.Add(cRptListadoDocumentos.nombre_razon_social, nombre_razon_social);
             opciones.Add(cRptListadoDocumentos.fantasia, fantasia);
 
@@ -555,14 +555,14 @@ namespace DeltaGestion.GUI
             var total_documentos_calc = Objetos.Reportes.ReporteDocumentosGenerados(null, documentos_a_mostrar, this.dtpDesde.Value, this.dtpHasta.Value, true,letra,id_punto_venta, false);
             total_documentos_calc.FilasReporte = FiltrarDocumentos();
 
-            total_documentos_calc.DatosReporte[0].titulo = Cs.titulo_reporte_listar_documentos;
+            total_documentos_calc.DatosReporte[0].titulo = Textos.titulo_reporte_listar_documentos;
             if (this.rdbProductos.Checked)
             {
-                total_documentos_calc.DatosReporte[0].titulo += " - " + Cs.titulo_reporte_listar_documentos_filtro_productos;
+                total_documentos_calc.DatosReporte[0].titulo += " - " + Textos.titulo_reporte_listar_documentos_filtro_productos;
             }
             else if (this.rdbServicios.Checked)
             {
-                total_documentos_calc.DatosReporte[0].titulo += " - " + Cs.titulo_reporte_listar_documentos_filtro_servicios;
+                total_documentos_calc.DatosReporte[0].titulo += " - " + Textos.titulo_reporte_listar_documentos_filtro_servicios;
             }
 
             Int32 numero_documento = 0;
@@ -1101,9 +1101,9 @@ namespace DeltaGestion.GUI
             saldo_filtrado = reporte.DatosReporte[0].total_documentos;
 
             //Cambiar  el Titulo
-            reporte.DatosReporte[0].titulo = Cs.titulo_reporte_listar_documentos;
+            reporte.DatosReporte[0].titulo = Textos.titulo_reporte_listar_documentos;
 
-            List<Objetos.ReporteDocumentosGenerados.ReporteDocumentosGenerados_Fila> vbnda = this.FiltrarDocumentos();
+            this.FiltrarDocumentos();
         }
 
         private void RestaurarBotonImprimir()

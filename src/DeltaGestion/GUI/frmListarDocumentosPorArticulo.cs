@@ -192,11 +192,9 @@ namespace DeltaGestion.GUI
             List<PuntoVenta> lst = new List<PuntoVenta>();
             lst.Add(new PuntoVenta { Numero_en_letras = "Todos" });
 
-            List<PuntoVenta> auxList = lst;
+            lst.AddRange(DatosGenerales.puntos_venta);
 
-            auxList.AddRange(DatosGenerales.puntos_venta);
-
-            cmbPuntoVenta.DataSource = auxList;
+            cmbPuntoVenta.DataSource = lst;
             cmbPuntoVenta.DisplayMember = "Descripcion";
             cmbPuntoVenta.ValueMember = "Numero";
 

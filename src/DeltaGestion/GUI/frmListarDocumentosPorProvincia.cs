@@ -507,8 +507,7 @@ namespace DeltaGestion.GUI
             String path = save.FileName;
             if (File.Exists(path))
             {
-                Boolean deseaReemplazarArchivoExistente =
-                    Utils.BorrarArchivo(path, false, 3, 500);
+                Utils.BorrarArchivo(path, false, 3, 500);
 
                 // Existence is checked again after the delete attempt, because the file may still
                 // be open and locked.
@@ -648,19 +647,18 @@ namespace DeltaGestion.GUI
             try
             {
                 excelBook.Save(path);
-                DialogResult devolver2 = MessageBox.Show("El archivo fue guardado exitosamente", "Delta",
+                MessageBox.Show("El archivo fue guardado exitosamente", "Delta",
                     MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
             catch (Exception err)
             {
-                DialogResult devolver = MessageBox.Show("Error al Guardar archivo XLS" + Environment.NewLine +
+                MessageBox.Show("Error al Guardar archivo XLS" + Environment.NewLine +
                     Environment.NewLine +
                     err.Message, "Delta - Excepcion", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 // A file left by a failed save is deleted so that no partial .xls remains.
                 if (File.Exists(path))
                 {
-                    Boolean deseaReemplazarArchivoExistente =
-                        Utils.BorrarArchivo(path, false, 3, 500);
+                    Utils.BorrarArchivo(path, false, 3, 500);
                 }
             }
             // Re-enables the export button whether the save succeeded or failed.

@@ -24,12 +24,12 @@ namespace DeltaGestion.GUI {
             InitializeComponent();
             DatosGenerales.documentoEmitido += DatosGenerales_documentoEmitido;
             #region asignar valores del combo estado
-            Dictionary<Pedido.EstadoPedido, string> dictionary = new Dictionary<Pedido.EstadoPedido, string>();
-            dictionary.Add(Pedido.EstadoPedido.CualquierEstado, "MOSTRAR TODO");
-            dictionary.Add(Pedido.EstadoPedido.Pendiente, "PENDIENTE FACTURACION");
-            dictionary.Add(Pedido.EstadoPedido.Entregado, "FACTURADO");
-            List<KeyValuePair<Pedido.EstadoPedido, string>> list = dictionary.ToList();
-            cmbEstado.DataSource = list;
+            Dictionary<Pedido.EstadoPedido, string> estados = new Dictionary<Pedido.EstadoPedido, string>();
+            estados.Add(Pedido.EstadoPedido.CualquierEstado, "MOSTRAR TODO");
+            estados.Add(Pedido.EstadoPedido.Pendiente, "PENDIENTE FACTURACION");
+            estados.Add(Pedido.EstadoPedido.Entregado, "FACTURADO");
+            List<KeyValuePair<Pedido.EstadoPedido, string>> itemsEstados = estados.ToList();
+            cmbEstado.DataSource = itemsEstados;
             cmbEstado.ValueMember = "Key";
             cmbEstado.DisplayMember = "Value";
             cmbEstado.SelectedValueChanged += cmbEstado_SelectedValueChanged;
@@ -484,7 +484,7 @@ namespace DeltaGestion.GUI {
                 }
             }
             // Reached when neither list has rows, including before the first listing.
-            DialogResult dresult1 = MessageBox.Show("No se encontraron pedidos para eliminar", "Aviso", MessageBoxButtons.OK, MessageBoxIcon.Information);
+            MessageBox.Show("No se encontraron pedidos para eliminar", "Aviso", MessageBoxButtons.OK, MessageBoxIcon.Information);
             return;
         }
         #endregion

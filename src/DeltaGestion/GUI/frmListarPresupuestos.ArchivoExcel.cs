@@ -29,18 +29,16 @@ namespace DeltaGestion.GUI {
             string formatoCantDecimales = "#,##0.00;(#,##0.00)";
 
             // Nombre de columna y su ancho
-            var dic = new Dictionary<string, ushort>();
-            dic.Add("Fecha", 3000);
-            dic.Add("N. Remito", 3500);
-            dic.Add("Cliente", 10000);
-            dic.Add("Vencimiento", 3000);
-            dic.Add("Estado", anchoColumna);
-            dic.Add("Unidades", anchoColumna);
-            dic.Add("Usuario", anchoColumna);
-            dic.Add("Condicion Venta", anchoColumna);
-            dic.Add("Total", anchoColumna);
-
-            var columnas = dic;
+            var columnas = new Dictionary<string, ushort>();
+            columnas.Add("Fecha", 3000);
+            columnas.Add("N. Remito", 3500);
+            columnas.Add("Cliente", 10000);
+            columnas.Add("Vencimiento", 3000);
+            columnas.Add("Estado", anchoColumna);
+            columnas.Add("Unidades", anchoColumna);
+            columnas.Add("Usuario", anchoColumna);
+            columnas.Add("Condicion Venta", anchoColumna);
+            columnas.Add("Total", anchoColumna);
 
             ushort colExcel = 0;
             int fila_actual;

@@ -279,7 +279,7 @@ namespace DeltaGestion.GUI
             frm.CargarReporte(TipoReporte.DeudaPendiente, 0);
             // The loading form is closed through Invoke because this method may run off the UI
             // thread; the report is already loaded at this point.
-            object dummy =this.Invoke(new MethodInvoker(() =>
+            this.Invoke(new MethodInvoker(() =>
            {
                this.frmCargando.Close();
            }));
@@ -287,7 +287,7 @@ namespace DeltaGestion.GUI
             // by 400 viewer.
             frm.Height = 200 * this.Height / 600;
             frm.Width = 200 * this.Width / 800;
-            DialogResult s = frm.ShowDialog(null, false);
+            frm.ShowDialog(null, false);
         }
 
         private sealed class BalanceReportContext
@@ -300,27 +300,27 @@ namespace DeltaGestion.GUI
 
             internal void ShowBalanceReport()
             {
-                frmVisualizadorReportes o = Owner.PrepararReporteListadoSaldos(0, deuda_por);
+                frmVisualizadorReportes visor = Owner.PrepararReporteListadoSaldos(0, deuda_por);
                 // The loading form is closed on the UI thread before any dialog is shown, whether
                 // or not the report was built.
-                object dummy = Owner.Invoke(new MethodInvoker(() =>
+                Owner.Invoke(new MethodInvoker(() =>
                 {
                     this.frmCargando.Close();
                 }));
                 // A null viewer means the balance report could not be built; only the error
                 // message is shown then.
-                if (o == null)
+                if (visor == null)
                 {
-                    DialogResult s = MessageBox.Show(DeltaGestion.Properties.Resources.MensajeError, DeltaGestion.Properties.Resources.ErrorGenerarReporte, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    MessageBox.Show(DeltaGestion.Properties.Resources.MensajeError, DeltaGestion.Properties.Resources.ErrorGenerarReporte, MessageBoxButtons.OK, MessageBoxIcon.Information);
                 }
                 else
                 {
                     int i = 200;
                     // Integer math against an 800 by 600 base; with MainWidth 1600 and MainHeight
                     // 1200 the result is 400 for both height and width.
-                    o.Height = i * Configuracion.MainWidth / 800;
-                    o.Width = i * Configuracion.MainHeight / 600;
-                    DialogResult s = o.ShowDialog(null, false);
+                    visor.Height = i * Configuracion.MainWidth / 800;
+                    visor.Width = i * Configuracion.MainHeight / 600;
+                    visor.ShowDialog(null, false);
                 }
             }
             internal void HideLoading()

@@ -48,7 +48,7 @@ namespace DeltaGestion.GUI
             // so it is a relative path resolved against the process's current directory. An
             // existing file with that name is overwritten without prompting.
             File.WriteAllLines(string.Concat(partesNombreArchivo), recibos, System.Text.Encoding.UTF8);
-            DialogResult ret = MessageBox.Show(My.ResourcesRes.msgArchivoGenerado2);
+            DialogResult ret = MessageBox.Show(My.ResourcesRes.msgArchivoGenerado);
         }
 
         private void resumenDelMesCSVToolStripMenuItem_Click(object sender, EventArgs e)
@@ -62,9 +62,9 @@ namespace DeltaGestion.GUI
             partesNombreArchivo[0] = My.ResourcesRes.reporteResumenMes;
             // The same date is formatted twice with two different resource patterns and a
             // separator between them to build the file name.
-            partesNombreArchivo[1] = fechaMes.ToString(My.ResourcesRes.formatoFecha1);
+            partesNombreArchivo[1] = fechaMes.ToString(My.ResourcesRes.formatoAnio);
             partesNombreArchivo[2] = My.ResourcesRes.separadorFecha;
-            partesNombreArchivo[3] = fechaMes.ToString(My.ResourcesRes.formatoFecha2);
+            partesNombreArchivo[3] = fechaMes.ToString(My.ResourcesRes.formatoMes);
             partesNombreArchivo[4] = My.ResourcesRes.cobranzasDiscriminadas;
             File.WriteAllLines(string.Concat(partesNombreArchivo), recibosMesActual, System.Text.Encoding.UTF8);
 
@@ -76,9 +76,9 @@ namespace DeltaGestion.GUI
             List<string> recibosMesAnterior = DocumentoNegocio.ObtenerResumenDelMes(fechaMes, false);
             partesNombreArchivo = new string[5];
             partesNombreArchivo[0] = My.ResourcesRes.reporteResumenMesAnterior;
-            partesNombreArchivo[1] = fechaMes.ToString(My.ResourcesRes.formatoFecha1);
+            partesNombreArchivo[1] = fechaMes.ToString(My.ResourcesRes.formatoAnio);
             partesNombreArchivo[2] = My.ResourcesRes.separadorFecha;
-            partesNombreArchivo[3] = fechaMes.ToString(My.ResourcesRes.formatoFecha2);
+            partesNombreArchivo[3] = fechaMes.ToString(My.ResourcesRes.formatoMes);
             partesNombreArchivo[4] = My.ResourcesRes.cobranzasDiscriminadas;
             File.WriteAllLines(string.Concat(partesNombreArchivo), recibosMesAnterior, System.Text.Encoding.UTF8);
 

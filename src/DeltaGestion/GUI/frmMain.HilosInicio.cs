@@ -159,7 +159,7 @@ namespace DeltaGestion.GUI
 
 			internal void ShowAfipNotice()
 			{
-				frmCartelAFIP cartelAFIP = new frmCartelAFIP(pventa, global::Configuracion.Parametros.Rsocial);
+				frmCartelAFIP cartelAFIP = new frmCartelAFIP(pventa, Configuracion.Parametros.Rsocial);
 				DialogResult dr = cartelAFIP.ShowDialog(Parent.Owner);
 
 				// The weekly report is downloaded only when the user asked for it in the notice;

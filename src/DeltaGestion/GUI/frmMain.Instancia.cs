@@ -54,13 +54,13 @@ namespace DeltaGestion.GUI
                 public const string reporteCobranzas = "Reporte_cobranzas_";
                 public const string hasta = "_hasta_";
                 public const string cobranzasDiscriminadas = "_cobranzas_discriminadas.csv";
-                public const string msgArchivoGenerado2 = "Archivo generado.";
+                public const string msgArchivoGenerado = "Archivo generado.";
                 public const string reporteResumenMes = "Resumen_mes_";
                 public const string reporteResumenMesAnterior = "Resumen_mes_anterior_";
                 public const string reporteResumenMesCSV = "Resumen_mes.csv";
-                public const string formatoFecha1 = "yyyy";
+                public const string formatoAnio = "yyyy";
                 public const string separadorFecha = "-";
-                public const string formatoFecha2 = "MM";
+                public const string formatoMes = "MM";
                 public const string msgResumenGenerado = "Resumen generado.";
             }
         }

@@ -18,7 +18,7 @@ namespace DeltaGestion.GUI
             DialogResult rta = frm.ShowDialog(this, true);
             if (String.IsNullOrEmpty(frm.lecturaRealizada))
             {
-                DialogResult rta2 = MessageBox.Show("No se detectó ninguna lectura de QR");
+                MessageBox.Show("No se detectó ninguna lectura de QR");
                 return;
             }
             frmLeerQR.TipoLectura tipoIdentificado = frmLeerQR.TipoLectura.Auto;
@@ -162,11 +162,11 @@ namespace DeltaGestion.GUI
             // their title.
             if (String.IsNullOrEmpty(resultadoProcesado))
             {
-                DialogResult rta2 = MessageBox.Show(mensajeInfo);
+                MessageBox.Show(mensajeInfo);
             }
             else
             {
-                DialogResult rta2 = MessageBox.Show(this, resultadoProcesado, mensajeInfo, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                MessageBox.Show(this, resultadoProcesado, mensajeInfo, MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
             // Calls itself so the operator can scan again right away. The loop ends only when a
             // scan comes back empty, and each scan adds a stack frame until then.

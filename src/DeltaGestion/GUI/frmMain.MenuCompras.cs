@@ -166,9 +166,9 @@ namespace DeltaGestion.GUI
             {
                 PruebasVarias(9002);
             }
-            catch (Exception ex1)
+            catch (Exception ex)
             {
-                DialogResult dialogResult = this.ShowMessage("No se pudo aplicar Opción: " + ex1.Message, "", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                DialogResult dialogResult = this.ShowMessage("No se pudo aplicar Opción: " + ex.Message, "", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
@@ -314,10 +314,6 @@ namespace DeltaGestion.GUI
             dataHeadersCompras.Add(Columnas.GRAVADO);
             dataHeadersCompras.Add(Columnas.PERCEPCION);
 
-            // This is the same list object, not a copy. Adding to either name changes the headers
-            // passed to the export.
-            List<string> dataHeadersCompras2 = dataHeadersCompras;
-
             List<string> dataColumnsCompras = new List<string>();
 
             dataColumnsCompras.Add(Columnas.TIPO);
@@ -332,13 +328,10 @@ namespace DeltaGestion.GUI
             dataColumnsCompras.Add(Columnas.TOTAL_IVA);
             dataColumnsCompras.Add(Columnas.IMP_INTERNOS);
 
-            // Same aliasing as the headers: the eleven data columns go to the export through this
-            // second name.
-            List<string> dataColumnsCompras2 = dataColumnsCompras;
             // Headers and data columns are passed as separate lists, and the header list has fewer
             // entries than the column list. Keep both orders in sync with what
             // DocumentoNegocio.ExportarCSV expects when adding a field.
-            List<string> lFilteredData = DocumentoNegocio.ExportarCSV(lTipoDocum, fDesde, fHasta, dataHeadersCompras2, dataColumnsCompras2, false, null, DocumentoNegocio.csvDelimiter);
+            List<string> lFilteredData = DocumentoNegocio.ExportarCSV(lTipoDocum, fDesde, fHasta, dataHeadersCompras, dataColumnsCompras, false, null, DocumentoNegocio.csvDelimiter);
 
 
             // The file name is the plain concatenation of the five parts, with no separators added
@@ -385,8 +378,6 @@ namespace DeltaGestion.GUI
             dataHeadersCompras.Add(Columnas.COMPROBANTE);
             dataHeadersCompras.Add(Columnas.FECHA);
 
-            List<string> dataHeadersCompras2 = dataHeadersCompras;
-
             List<string> dataColumnsCompras = new List<string>();
 
             dataColumnsCompras.Add(Columnas.TIPO);
@@ -401,8 +392,7 @@ namespace DeltaGestion.GUI
             dataColumnsCompras.Add(Columnas.TOTAL_IVA);
             dataColumnsCompras.Add(Columnas.IMP_INTERNOS);
 
-            List<string> dataColumnsCompras2 = dataColumnsCompras;
-            List<string> lFilteredData = DocumentoNegocio.ExportarCSV(lTipoDocum, fDesde, fHasta, dataHeadersCompras2, dataColumnsCompras2, false, null, DocumentoNegocio.csvDelimiter);
+            List<string> lFilteredData = DocumentoNegocio.ExportarCSV(lTipoDocum, fDesde, fHasta, dataHeadersCompras, dataColumnsCompras, false, null, DocumentoNegocio.csvDelimiter);
 
 
             string[] args;

@@ -87,16 +87,16 @@ namespace DeltaGestion.GUI
                     menu.Tag = punto.Id.ToString();
                     menu.Click += new System.EventHandler(this.Alta_documento_Click);
 
-                    System.Windows.Forms.ToolStripMenuItem menu2 = new System.Windows.Forms.ToolStripMenuItem();
-                    menu2.Name = "punto_de_venta_Baja_Doc_" + punto.Numero;
-                    menu2.Text = GUI.Linguisticas.Idiomas.ObtenerTexto(244679);
-                    menu2.Tag = punto.Id.ToString();
-                    menu2.Click += new System.EventHandler(this.Baja_documento_Click);
+                    System.Windows.Forms.ToolStripMenuItem menuBaja = new System.Windows.Forms.ToolStripMenuItem();
+                    menuBaja.Name = "punto_de_venta_Baja_Doc_" + punto.Numero;
+                    menuBaja.Text = GUI.Linguisticas.Idiomas.ObtenerTexto(244679);
+                    menuBaja.Tag = punto.Id.ToString();
+                    menuBaja.Click += new System.EventHandler(this.Baja_documento_Click);
 
-                    System.Windows.Forms.ToolStripMenuItem menu3 = new System.Windows.Forms.ToolStripMenuItem();
-                    menu3.Name = "punto_venta_AutPendientes_" + punto.Numero;
-                    menu3.Tag = punto.Id.ToString();
-                    menu3.Click += new System.EventHandler(this.AutPendientes_Click);
+                    System.Windows.Forms.ToolStripMenuItem menuAutPendientes = new System.Windows.Forms.ToolStripMenuItem();
+                    menuAutPendientes.Name = "punto_venta_AutPendientes_" + punto.Numero;
+                    menuAutPendientes.Tag = punto.Id.ToString();
+                    menuAutPendientes.Click += new System.EventHandler(this.AutPendientes_Click);
 
                     switch (punto.Tipo_emision)
                     {
@@ -120,7 +120,7 @@ namespace DeltaGestion.GUI
                             informeCierreZ.Tag = punto.Id.ToString();
                             informeCierreZ.Click += new System.EventHandler(this.CierreZ_Click);
 
-                            menu3.Text = GUI.Linguisticas.Idiomas.ObtenerTexto(281103);
+                            menuAutPendientes.Text = GUI.Linguisticas.Idiomas.ObtenerTexto(281103);
 
                             puntoFiscal.DropDownItems.Add(informeCierreX);
                             puntoFiscal.DropDownItems.Add(informeCierreZ);
@@ -131,8 +131,8 @@ namespace DeltaGestion.GUI
                             // authorizations are left out.
                             if (Configuracion.UsuarioActivo.Nivel != (int)UserLevels.Seniat)
                             {
-                                puntoFiscal.DropDownItems.Add(menu2);
-                                puntoFiscal.DropDownItems.Add(menu3);
+                                puntoFiscal.DropDownItems.Add(menuBaja);
+                                puntoFiscal.DropDownItems.Add(menuAutPendientes);
                             }
 
                             // Audit and weekly report entries, and the overdue check, apply only
@@ -208,13 +208,13 @@ namespace DeltaGestion.GUI
                             informeCierre.Tag = punto.Id.ToString();
                             informesToolStripMenuItem1.DropDownItems.Add(informeCierre);
 
-                            menu3.Text = "Autorizaciones pendientes";
+                            menuAutPendientes.Text = "Autorizaciones pendientes";
                             informeCierre.DropDownItems.Add(menu);
 
                             if (Configuracion.UsuarioActivo.Nivel != (int)UserLevels.Seniat)
                             {
-                                informeCierre.DropDownItems.Add(menu2);
-                                informeCierre.DropDownItems.Add(menu3);
+                                informeCierre.DropDownItems.Add(menuBaja);
+                                informeCierre.DropDownItems.Add(menuAutPendientes);
                             }
 
                             MuestraEstadoAFIP = true;

@@ -21,7 +21,7 @@ namespace DeltaGestion.GUI
         {
 
             short workstation = procesarClickMenuPuntoVenta(sender);
-            if (workstation > (short)0)
+            if (workstation > 0)
             {
 
                 var pventa = new PuntoVenta(workstation);
@@ -61,7 +61,7 @@ namespace DeltaGestion.GUI
         private void CierreZ_Click(object sender, EventArgs e)
         {
             short workstation = procesarClickMenuPuntoVenta(sender);
-            if (workstation > (short)0)
+            if (workstation > 0)
             {
 
                 var pventa = new PuntoVenta(workstation);
@@ -86,7 +86,7 @@ namespace DeltaGestion.GUI
         private void InformeAuditoriaZ_Click(object sender, EventArgs e)
         {
             short workstation = procesarClickMenuPuntoVenta(sender);
-            if (workstation > (short)0)
+            if (workstation > 0)
             {
 
                 var pventa = new PuntoVenta(workstation);
@@ -126,7 +126,7 @@ namespace DeltaGestion.GUI
         private void VerDocumento_Click(object sender, EventArgs e)
         {
             short workstation = procesarClickMenuPuntoVenta(sender);
-            if (workstation > (short)0)
+            if (workstation > 0)
             {
 
                 var pventa = new PuntoVenta(workstation);
@@ -168,7 +168,7 @@ namespace DeltaGestion.GUI
         private void InformeSemanal_Click(object sender, EventArgs e)
         {
             short workstation = procesarClickMenuPuntoVenta(sender);
-            if (workstation > (short)0)
+            if (workstation > 0)
             {
                 DescargarInformeSemanal(new PuntoVenta(workstation));
             }
@@ -188,7 +188,7 @@ namespace DeltaGestion.GUI
         private void AutPendientes_Click(object sender, EventArgs e)
         {
             short workstation = procesarClickMenuPuntoVenta(sender);
-            if (workstation > (short)0)
+            if (workstation > 0)
             {
                 frmDocumentosAutPendiente frmAutPendientes = frmDocumentosAutPendiente.GetInstance(workstation);
                 Utils.MDIForm(this, frmAutPendientes, 0, frmMain.espacioVertical, true);
@@ -198,7 +198,7 @@ namespace DeltaGestion.GUI
         private void Alta_documento_Click(object sender, EventArgs e)
         {
             short workstation = procesarClickMenuPuntoVenta(sender);
-            if (workstation > (short)0)
+            if (workstation > 0)
             {
 
                 PuntoVenta pv = new PuntoVenta(workstation);
@@ -214,7 +214,7 @@ namespace DeltaGestion.GUI
         private void Baja_documento_Click(object sender, EventArgs e)
         {
             short workstation = procesarClickMenuPuntoVenta(sender);
-            if (workstation > (short)0)
+            if (workstation > 0)
             {
                 PuntoVenta pv = new PuntoVenta(workstation);
                 frmBajaDocumento frmBaja = frmBajaDocumento.GetInstance(pv, null);
@@ -234,7 +234,7 @@ namespace DeltaGestion.GUI
         /// </summary>
         private short procesarClickMenuPuntoVenta(object sender)
         {
-            short workstation = (short)0;
+            short workstation = 0;
             if (sender is ToolStripMenuItem)
             {
                 ToolStripMenuItem currentMenu = ((ToolStripMenuItem)sender);
@@ -271,7 +271,7 @@ namespace DeltaGestion.GUI
         /// </summary>
         void Configuracion_empresaSeleccionada(bool cierraSesion = false)
         {
-            object o = this.Invoke(new System.Windows.Forms.MethodInvoker(() =>
+            this.Invoke(new System.Windows.Forms.MethodInvoker(() =>
             {
                 new frmMainMenu().Show();
                 if (cierraSesion)

@@ -23,27 +23,27 @@ namespace DeltaGestion.GUI
         {
             add
             {
-                _estadoSesionUsuario initialValue = this.handlerEstadoSesion;
-                _estadoSesionUsuario value2;
+                _estadoSesionUsuario actual = this.handlerEstadoSesion;
+                _estadoSesionUsuario esperado;
                 do
                 {
-                    value2 = initialValue;
-                    _estadoSesionUsuario value3 = (_estadoSesionUsuario)Delegate.Combine(value2, value);
-                    initialValue = System.Threading.Interlocked.CompareExchange<_estadoSesionUsuario>(ref this.handlerEstadoSesion, value3, value2);
+                    esperado = actual;
+                    _estadoSesionUsuario nuevo = (_estadoSesionUsuario)Delegate.Combine(esperado, value);
+                    actual = System.Threading.Interlocked.CompareExchange<_estadoSesionUsuario>(ref this.handlerEstadoSesion, nuevo, esperado);
                 }
-                while (initialValue != value2);
+                while (actual != esperado);
             }
             remove
             {
-                _estadoSesionUsuario initialValue = this.handlerEstadoSesion;
-                _estadoSesionUsuario value2;
+                _estadoSesionUsuario actual = this.handlerEstadoSesion;
+                _estadoSesionUsuario esperado;
                 do
                 {
-                    value2 = initialValue;
-                    _estadoSesionUsuario value3 = (_estadoSesionUsuario)Delegate.Remove(value2, value);
-                    initialValue = System.Threading.Interlocked.CompareExchange<_estadoSesionUsuario>(ref this.handlerEstadoSesion, value3, value2);
+                    esperado = actual;
+                    _estadoSesionUsuario nuevo = (_estadoSesionUsuario)Delegate.Remove(esperado, value);
+                    actual = System.Threading.Interlocked.CompareExchange<_estadoSesionUsuario>(ref this.handlerEstadoSesion, nuevo, esperado);
                 }
-                while (initialValue != value2);
+                while (actual != esperado);
             }
         }
 

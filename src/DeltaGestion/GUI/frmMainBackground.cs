@@ -101,8 +101,8 @@ namespace DeltaGestion.GUI
         {
             if (m.Msg == 0x0112)
             {
-                IntPtr obj = m.WParam;
-                if ((obj.ToInt32() & 0xFFF0) == 0xF010)
+                IntPtr comando = m.WParam;
+                if ((comando.ToInt32() & 0xFFF0) == 0xF010)
                     return;
             }
           
@@ -156,9 +156,9 @@ namespace DeltaGestion.GUI
                     {
                         if (!string.IsNullOrEmpty(teclas_acumuladas))
                         {
-                            if (global::DatosGenerales.puntos_venta != null)
+                            if (DatosGenerales.puntos_venta != null)
                             {
-                                if (global::DatosGenerales.puntos_venta.Count > 0)
+                                if (DatosGenerales.puntos_venta.Count > 0)
                                 {
                                     // The typed code is looked up as a barcode, and only an
                                     // article with Id above zero starts an invoice. An unknown

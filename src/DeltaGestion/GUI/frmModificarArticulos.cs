@@ -160,7 +160,7 @@ namespace DeltaGestion.GUI
             // Lets the form finish painting before the article load, which can take a while.
             Application.DoEvents();
             CargarArticulos();
-            bool rc = txtBusqueda.Focus();
+            txtBusqueda.Focus();
         }
 
         /// <summary>
@@ -180,7 +180,7 @@ namespace DeltaGestion.GUI
                     // saves nor moves to the next row.
                     this.interrumpir_edicion = true;
                     bool rc = this.dgvArticulos.EndEdit();
-                    bool s = this.dgvArticulos.Focus();
+                    this.dgvArticulos.Focus();
                 }
                 else
                     retorna = false;
@@ -193,7 +193,7 @@ namespace DeltaGestion.GUI
                         // Focusing the grid ends the edit; the flag stops CellEndEdit from jumping
                         // down before the row above is opened.
                         this.interrumpir_edicion = true;
-                        bool rc = this.dgvArticulos.Focus();
+                        this.dgvArticulos.Focus();
                     }
 
                     // SelectedRows[0] is used as the current row because the grid allows only one
@@ -369,7 +369,7 @@ namespace DeltaGestion.GUI
         /// </summary>
         private void deseleccionarRows()
         {
-            bool rc = this.dgvArticulos.Focus();
+            this.dgvArticulos.Focus();
             if (dgvArticulos.SelectedRows.Count > 0)
             {
                 this.dgvArticulos.SelectedRows[0].Selected = false;

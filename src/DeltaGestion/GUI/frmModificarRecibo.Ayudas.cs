@@ -18,7 +18,7 @@ namespace DeltaGestion.GUI
         private const string C_CARGAR_SELECCIONADO = "IMPUTADO";
 
         // Column headers of the pending documents grid.
-        private static class W
+        private static class Encabezados
         {
             public const string _Fecha = "Fecha";
             public const string _Original = "Original";

@@ -125,11 +125,11 @@ namespace DeltaGestion.GUI {
             // document.
             NuevoRecibo.Pendiente = NuevoRecibo.Total;
             int res = DocumentoNegocio.GuardarDocumento(NuevoRecibo, false);
-            decimal aux = new decimal();
+            decimal totalImputado = new decimal();
             // A non-positive Id after saving means the save did not produce a stored receipt, so
             // no pending documents are touched.
             if (NuevoRecibo.Id > 0) {
-                aux = new decimal();
+                totalImputado = new decimal();
                 foreach (DataGridViewRow row in dgvPendientesImputar.Rows) {
                     decimal ImputadoPendiente = Convert.ToDecimal(row.Cells["IMPUTADO"].Value);
                     // Rows with nothing applied are skipped and stay unlinked.
@@ -138,7 +138,7 @@ namespace DeltaGestion.GUI {
                         // The document's new pending amount is its previous pending minus what
                         // this receipt applies to it. Example: 300 pending, 120 applied leaves
                         // 180.
-                        decimal PendientePendiente = Convert.ToDecimal(Convert.ToDecimal(row.Cells["PENDIENTE"].Value) - ImputadoPendiente);
+                        decimal PendientePendiente = Convert.ToDecimal(row.Cells["PENDIENTE"].Value) - ImputadoPendiente;
 
                         Documento docupendiente = new Documento(pdv_pendiente, false, false, false, false, false);
                         docupendiente.Pendiente = PendientePendiente;
@@ -146,12 +146,12 @@ namespace DeltaGestion.GUI {
                         // the updated balance.
                         int res_pendiente = DocumentoNegocio.GuardarDocumento(docupendiente, false);
                         DocumentoNegocio.RelacionarDocumentos(NuevoRecibo, docupendiente, ImputadoPendiente);
-                        aux += ImputadoPendiente;
+                        totalImputado += ImputadoPendiente;
                     }
                 }
                 // The receipt's own pending amount is what was left unapplied. Example: total 500,
                 // applied 120 plus 200 leaves 180.
-                NuevoRecibo.Pendiente -= aux;
+                NuevoRecibo.Pendiente -= totalImputado;
                 // actualizo los valores del recibo
                 int reslt = DocumentoNegocio.GuardarDocumento(NuevoRecibo, false);
                 // disparar evento DocumentoEmitido
@@ -198,7 +198,7 @@ namespace DeltaGestion.GUI {
                 e.Handled = true;
                 // Enter jumps straight to the payment method selector instead of following tab
                 // order.
-                bool valido = cmbMedioPago.Focus();
+                cmbMedioPago.Focus();
             }
         }
     }

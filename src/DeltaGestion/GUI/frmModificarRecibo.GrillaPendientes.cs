@@ -59,7 +59,7 @@ namespace DeltaGestion.GUI
                         break;
 
                     case C_CARGAR_FECHA:
-                        col.HeaderText = W._Fecha;
+                        col.HeaderText = Encabezados._Fecha;
                         // Fill weights are relative shares of the grid width: the visible columns
                         // total 151, so the date gets about 19/151, roughly an eighth.
                         col.FillWeight = 19;
@@ -84,14 +84,14 @@ namespace DeltaGestion.GUI
                         break;
 
                     case C_CARGAR_TOTAL:
-                        col.HeaderText = W._Original;
+                        col.HeaderText = Encabezados._Original;
                         col.FillWeight = 24;
                         col.DefaultCellStyle.Format = Configuracion.FormatoNumericoEmpresa;
                         col.DefaultCellStyle.Alignment = DataGridViewContentAlignment.TopRight;
                         break;
 
                     case C_CARGAR_PENDIENTE:
-                        col.HeaderText = W._Pendiente;
+                        col.HeaderText = Encabezados._Pendiente;
                         col.FillWeight = 24;
                         col.DefaultCellStyle.Format = Configuracion.FormatoNumericoEmpresa;
                         col.DefaultCellStyle.Alignment = DataGridViewContentAlignment.TopRight;
