@@ -49,7 +49,7 @@ namespace DeltaGestion.GUI
         private const string SE_HA_ALCANZADO_LA_CANTIDAD_MAXIMA_ITEMS = "Se ha alcanzado la cantidad máxima de ítems.";
 
         /// <summary>Translator of the program's texts; the program's language is Spanish, so a text is returned unchanged.</summary>
-        private static class S
+        private static class TraductorTextos
         {
             public static string Get(string texto) { return texto; }
         }

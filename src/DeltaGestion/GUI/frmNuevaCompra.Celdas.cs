@@ -91,7 +91,7 @@ namespace DeltaGestion.GUI
                                 // becomes 1.
                                 Decimal cantidad = decimal.Zero;
                                 decimal.TryParse(dgvDocumento[COLUMNA_CANTIDAD, art_encontrado].Value.ToString(), out cantidad);
-                                cantidad = cantidad + Convert.ToDecimal(1);
+                                cantidad = cantidad + 1;
                                 dgvDocumento[COLUMNA_CANTIDAD, art_encontrado].Value = cantidad;
 
                                 // Ending and restarting the edit commits the new quantity before

@@ -21,7 +21,7 @@ namespace DeltaGestion.GUI
 				return true;
 			}
 
-			if ((Keys)keyData == Keys.F7)
+			if (keyData == Keys.F7)
 			{
 				BuscarPedido();
 				return true;
@@ -94,11 +94,11 @@ namespace DeltaGestion.GUI
 							{
 								if (CondicionVentaRequierePagoContado() == true)
 								{
-									var X = btnPago.Focus();
+									btnPago.Focus();
 								}
 								else
 								{
-									var X = btnGrabarDocumento.Focus();
+									btnGrabarDocumento.Focus();
 								}
 							}
 

@@ -148,7 +148,7 @@ namespace DeltaGestion.GUI
         private void btnImputacionContable_Click(object sender, EventArgs e)
         {
             MessageBox.Show(this, String.Concat("imputacion_contable-no_disponible", Environment.NewLine, "imputacion_contable-próximamente"), "notimplementado-imputacion_contable", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Warning);
-            var x = btnGrabarDocumento.Focus();
+            btnGrabarDocumento.Focus();
         }
         
         private void alertarProximamente(string accion)
@@ -178,7 +178,7 @@ namespace DeltaGestion.GUI
         private void btnPercepciones_Click(object sender, EventArgs e)
         {
             CargarPercepciones();
-            var x = btnGrabarDocumento.Focus();
+            btnGrabarDocumento.Focus();
         }
 
         
@@ -201,7 +201,7 @@ namespace DeltaGestion.GUI
 
         private void txtNComprobante_Leave(object sender, EventArgs e)
         {
-            var r = VerificarComprobanteExistente();
+            VerificarComprobanteExistente();
         }
         
         /// <summary>
@@ -277,12 +277,12 @@ namespace DeltaGestion.GUI
                     parámetros[4] = Util.Label("modifique-documento-continuar");
                     parámetros[5] = "";
 
-                    var resultado1 = MessageBox.Show(Util.Label("{0} {1} {2} para {3}.{4}{5}",parámetros), Util.Label("documento-existe"), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Warning);
+                    MessageBox.Show(Util.Label("{0} {1} {2} para {3}.{4}{5}",parámetros), Util.Label("documento-existe"), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Warning);
 
                     // The number is cleared and focus put back so the user must enter a different
                     // number before going on.
                     txtNComprobante.Clear();
-                    var f = txtNComprobante.Focus();
+                    txtNComprobante.Focus();
                     return false;
 
                 }
@@ -293,14 +293,14 @@ namespace DeltaGestion.GUI
 
         private void txtPVenta_Leave(object sender, EventArgs e)
         {
-            var r = VerificarComprobanteExistente();
+            VerificarComprobanteExistente();
         }
 
         private void btnPago_Click(object sender, EventArgs e)
         {
             // Focus moves away first so any pending Leave validation, such as the duplicate check,
             // runs before the payment dialog opens.
-            var x = btnGrabarDocumento.Focus();
+            btnGrabarDocumento.Focus();
             FormularioPago();
         }
 

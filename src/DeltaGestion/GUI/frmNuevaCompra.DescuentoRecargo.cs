@@ -190,25 +190,25 @@ namespace DeltaGestion.GUI {
                 // the loaded one, so leaving the box unchanged keeps the current data.
                 if(NuevoDocumento.Entidad == null || (NuevoDocumento.Entidad.Codigo != txtCodProvedoor.Text)) {
                     Configuracion.GrabarLogFacturador("frmNuevaCompra.txtCodProvedoor.Leave[EntidadOriginal].", false, false);
-                    var e1 = new Entidad(txtCodProvedoor.Text);
+                    var proveedor = new Entidad(txtCodProvedoor.Text);
 
                     // Captured before the new entity replaces the old one, so they can be restored
                     // when the typed code matches no supplier.
-                    var old_tipo_comprobante = NuevoDocumento.Entidad != null ? NuevoDocumento.Entidad.Tipo_inscripcion : default(sbyte);
+                    var old_tipo_inscripcion = NuevoDocumento.Entidad != null ? NuevoDocumento.Entidad.Tipo_inscripcion : default(sbyte);
                     var old_provincia = NuevoDocumento.Entidad != null ? NuevoDocumento.Entidad.Provincia : null;
 
                     // An Id of 0 means no supplier matched the typed code. The previous supplier
                     // is replaced only when one with a positive Id was loaded, and its
                     // registration type and province are carried over onto the empty entity.
-                    if((e1.Id == 0)) {
+                    if((proveedor.Id == 0)) {
 
                         Configuracion.GrabarLogFacturador("frmNuevaCompra.txtCodProvedoor.Leave[EntidadOriginal]. e1.Id == 0. TypeDetectCuit: ".ConcatenarCon(txtCodProvedoor.Text), false, false);
 
                         if(NuevoDocumento.Entidad != null && NuevoDocumento.Entidad.Id > 0) {
-                            NuevoDocumento.Entidad = e1;
+                            NuevoDocumento.Entidad = proveedor;
                             LeerDatosEntidad();
 
-                            NuevoDocumento.Entidad.Tipo_inscripcion = old_tipo_comprobante;
+                            NuevoDocumento.Entidad.Tipo_inscripcion = old_tipo_inscripcion;
                             NuevoDocumento.Entidad.Provincia = old_provincia;
                         }
                     }
@@ -220,7 +220,7 @@ namespace DeltaGestion.GUI {
                                                                 "."
                                                             }), false, false);
 
-                        NuevoDocumento.Entidad = e1;
+                        NuevoDocumento.Entidad = proveedor;
 
                         LeerDatosEntidad();
 

@@ -147,7 +147,7 @@ namespace DeltaGestion.GUI
             {
                 if (!dgvDocumento.IsCurrentCellInEditMode)
                 {
-                    bool temp = dgvDocumento.BeginEdit(1 == 1);
+                    dgvDocumento.BeginEdit(true);
                 }
             }
         }
@@ -170,7 +170,7 @@ namespace DeltaGestion.GUI
             {
                 if (dgvDocumento.Columns[e.ColumnIndex].Name != "113487")
                 {
-                    comenzarEdicion(1 == 1);
+                    comenzarEdicion(true);
                     return;
                 }
             }
@@ -189,7 +189,7 @@ namespace DeltaGestion.GUI
                 if (this.NuevoDocumento.Id > 0)
                 {
                     cancelarEdicion();
-                    dgvDocumento.Rows[e.RowIndex].Selected = 1 == 1;
+                    dgvDocumento.Rows[e.RowIndex].Selected = true;
                 }
             }
         }
@@ -206,7 +206,7 @@ namespace DeltaGestion.GUI
                 // Removing the last row leaves nothing to edit, so the edit flag is cleared.
                 if (dgvDocumento.Rows.Count == 0)
                 {
-                    this.editando = 1 == 0;
+                    this.editando = false;
                 }
             }
         }
@@ -227,7 +227,7 @@ namespace DeltaGestion.GUI
             {
                 int indice = this.dgvDocumentoRowsAdd();
                 dgvDocumento.CurrentCell = dgvDocumento.Rows[0].Cells[0];
-                comenzarEdicion(1 == 1);
+                comenzarEdicion(true);
             }
             else
             {
@@ -243,7 +243,7 @@ namespace DeltaGestion.GUI
                         }
 
                         dgvDocumento.CurrentCell = dgvDocumento.Rows[dgvDocumento.Rows.Count - 1].Cells[0];
-                        comenzarEdicion(1 == 1);
+                        comenzarEdicion(true);
                     }
                 }
             }
@@ -271,20 +271,20 @@ namespace DeltaGestion.GUI
             // Every key but Delete is suppressed.
             if ((int)(e.KeyData) != (int)(Keys.Delete))
             {
-                e.SuppressKeyPress = 1 == 1;
-                e.Handled = 1 == 1;
+                e.SuppressKeyPress = true;
+                e.Handled = true;
             }
         }
 
         private void btnGrabarDocumento_Click(object sender, EventArgs e)
         {
-            GuardarDocumento(1 == 1);
+            GuardarDocumento(true);
         }
 
 
         private bool CondicionVentaRequierePagoContado()
         {
-            bool requierePagoContado = 1 == 0;
+            bool requierePagoContado = false;
 
             try
             {
@@ -297,7 +297,7 @@ namespace DeltaGestion.GUI
                         if (((CondicionVenta)cmbCondicionVenta.SelectedItem).Dias == 0
                             && NuevoDocumento.Pendiente != 0.0M)
                         {
-                            requierePagoContado = 1 == 1;
+                            requierePagoContado = true;
                         }
                     }
                 }
@@ -310,23 +310,23 @@ namespace DeltaGestion.GUI
 
         private bool ExisteProveedorFactura()
         {
-            bool existe_proveedor = 1 == 0;
+            bool existe_proveedor = false;
             // A zero CUIT counts as no supplier without querying the database.
             if (this.NuevoDocumento.Entidad_cuit == 0)
             {
                 return existe_proveedor;
             }
 
-            Configuracion.GrabarLogFacturador("Validacion de existencia de proveedor en base de datos", 1 == 0, 1 == 1);
-            Entidad proveedor = new Entidad(this.NuevoDocumento.Entidad_cuit, 1 == 0, 1 == 1, 1 == 1, 1 == 1, 1 == 1);
+            Configuracion.GrabarLogFacturador("Validacion de existencia de proveedor en base de datos", false, true);
+            Entidad proveedor = new Entidad(this.NuevoDocumento.Entidad_cuit, false, true, true, true, true);
 
             // The supplier exists only when the loaded Entidad has an Id above zero.
             if (proveedor.Id > 0)
             {
-                return 1 == 1;
+                return true;
             }
 
-            return 1 == 0;
+            return false;
         }
 
         private void lanzarErrorDatosProveedorFaltantes()

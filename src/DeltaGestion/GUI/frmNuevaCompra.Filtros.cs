@@ -27,7 +27,7 @@ namespace DeltaGestion.GUI
         /// <summary>
         /// Moves focus to the save button so the next key press acts on saving the document.
         /// </summary>
-        private void UpdateSaveButton()
+        private void EnfocarBotonGrabar()
         {
             btnGrabarDocumento.Focus();
         }
@@ -159,7 +159,7 @@ namespace DeltaGestion.GUI
             }
         }
 
-        private sealed class AssociatedDocumentFilter2
+        private sealed class AssociatedDocumentIdFilter
         {
             public Documento docu_asociado;
 

@@ -115,7 +115,7 @@ namespace DeltaGestion.GUI
                     {
                         if (NuevoDocumento.Punto_venta.Tipo_emision == 1)
                         {
-                            if (NuevoDocumento.Concepto_AFIP_FE != 1)
+                            if (NuevoDocumento.Concepto_AFIP_FE != (short)Documento.ConceptoAFIP.Productos)
                             {
                                 servicio_desde = NuevoDocumento.Servicio_desde;
                                 servicio_hasta = NuevoDocumento.Servicio_hasta;
@@ -241,7 +241,7 @@ namespace DeltaGestion.GUI
 
             // Focus goes to the supplier code field so the user can start entering the next
             // document.
-            bool dd = txtCodProvedoor.Focus();
+            txtCodProvedoor.Focus();
         }
 
         #endregion
@@ -391,7 +391,7 @@ namespace DeltaGestion.GUI
             {
                 editando = true;
 
-                bool e = dgvDocumento.BeginEdit(true);
+                dgvDocumento.BeginEdit(true);
 
                 coloresEdicion(true);
             }
@@ -406,7 +406,7 @@ namespace DeltaGestion.GUI
             {
                 editando = false;
 
-                bool e = dgvDocumento.CancelEdit();
+                dgvDocumento.CancelEdit();
 
                 // coloresEdicion is passed true here as well, the same value used when editing
                 // starts.

@@ -23,7 +23,7 @@ namespace DeltaGestion.GUI
                         // before it returns.
                         resultado = false;
 
-                        DialogResult rdo = MessageBox.Show(S.Get(SE_HA_ALCANZADO_LA_CANTIDAD_MAXIMA_ITEMS), S.Get(INFORMACION), MessageBoxButtons.OK, MessageBoxIcon.Information);
+                        DialogResult rdo = MessageBox.Show(TraductorTextos.Get(SE_HA_ALCANZADO_LA_CANTIDAD_MAXIMA_ITEMS), TraductorTextos.Get(INFORMACION), MessageBoxButtons.OK, MessageBoxIcon.Information);
                     }
                 }
             }

@@ -140,7 +140,7 @@ namespace DeltaGestion.GUI
             }
 
             // A grid cell value as decimal; empty cells count as zero.
-            public static decimal VectoraDecimal(object valor)
+            public static decimal CeldaADecimal(object valor)
             {
                 return (valor == null || valor == System.DBNull.Value) ? 0m : System.Convert.ToDecimal(valor);
             }

@@ -19,7 +19,7 @@ namespace DeltaGestion.GUI
             if (NuevaOrdenPago.Entidad == null || NuevaOrdenPago.Entidad.Id < 1)
             {
                 MessageBox.Show("Debe completar un proveedor válido para generar la Orden", "Aviso!", MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                bool r = txtCodEntidad.Focus();
+                txtCodEntidad.Focus();
                 return;
             }
 
@@ -27,7 +27,7 @@ namespace DeltaGestion.GUI
             if (NuevaOrdenPago.Total == Decimal.Zero)
             {
                 MessageBox.Show("No puede generar una orden por monto CERO!", "Aviso!", MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                bool r = txtMontoPagado.Focus();
+                txtMontoPagado.Focus();
                 return;
             }
 
@@ -76,18 +76,18 @@ namespace DeltaGestion.GUI
                                 {
                                     if (dres == DialogResult.No)
                                     {
-                                        DialogResult dres0 = MessageBox.Show(this, "¿Confirma que la retención ya fue realizada en la Factura?", "Retención de Ing. Brutos.", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
+                                        DialogResult dresRetencionEnFactura = MessageBox.Show(this, "¿Confirma que la retención ya fue realizada en la Factura?", "Retención de Ing. Brutos.", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
                                         // The user has to confirm twice that the invoice already
                                         // carried the withholding. Any No or Cancel along the way
                                         // stops the save.
-                                        if (dres0 == System.Windows.Forms.DialogResult.Cancel || dres0 == System.Windows.Forms.DialogResult.No)
+                                        if (dresRetencionEnFactura == System.Windows.Forms.DialogResult.Cancel || dresRetencionEnFactura == System.Windows.Forms.DialogResult.No)
                                             return;
-                                        if (dres0 == System.Windows.Forms.DialogResult.Yes)
+                                        if (dresRetencionEnFactura == System.Windows.Forms.DialogResult.Yes)
                                         {
-                                            DialogResult dres1 = MessageBox.Show(this, String.Format("¿Usted confirma que el proveedor es Agente de Percepción de Ingresos Brutos de la Provincia de {0} y que por lo tanto ya fué aplicada la retención en la Factura?", provinciaAgente().Nombre), "Retención de Ing. Brutos.", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
-                                            if (dres1 == System.Windows.Forms.DialogResult.Cancel)
+                                            DialogResult dresProveedorAgente = MessageBox.Show(this, String.Format("¿Usted confirma que el proveedor es Agente de Percepción de Ingresos Brutos de la Provincia de {0} y que por lo tanto ya fué aplicada la retención en la Factura?", provinciaAgente().Nombre), "Retención de Ing. Brutos.", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
+                                            if (dresProveedorAgente == System.Windows.Forms.DialogResult.Cancel)
                                                 return;//no hacer nada y no hacer avanzar al grabar
-                                            else if (dres1 == System.Windows.Forms.DialogResult.No)
+                                            else if (dresProveedorAgente == System.Windows.Forms.DialogResult.No)
                                                 return;
                                         }
                                     }
@@ -238,7 +238,7 @@ namespace DeltaGestion.GUI
             if (e.KeyChar == (char)13)
             {
                 e.Handled = true;
-                bool r = cmbMedioPago.Focus();
+                cmbMedioPago.Focus();
             }
         }
 
@@ -282,11 +282,11 @@ namespace DeltaGestion.GUI
                 {
                     if (String.IsNullOrEmpty(txtComentario.Text))
                     {
-                        bool r = btnGrabarDocumento.Focus();
+                        btnGrabarDocumento.Focus();
                     }
                     else
                     {
-                        bool r = txtMontoPagado.Focus();
+                        txtMontoPagado.Focus();
                     }
 
                 }

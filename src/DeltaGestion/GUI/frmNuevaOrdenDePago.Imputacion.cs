@@ -163,11 +163,11 @@ namespace DeltaGestion.GUI
                     {
                         if (txtComentario.Text == "")
                         {
-                            bool bfocus = btnGrabarDocumento.Focus();
+                            btnGrabarDocumento.Focus();
                         }
                         else
                         {
-                            bool bfocus = txtMontoPagado.Focus();
+                            txtMontoPagado.Focus();
                         }
                     }
                     break;
@@ -279,13 +279,13 @@ namespace DeltaGestion.GUI
                             long cuit = NuevaOrdenPago.Entidad.Cuit;
                             if (!txtCUIT.Text.Equals(cuit.ToString()))
                             {
-                                long l;
+                                long cuitIngresado;
                                 // A failed parse leaves the value at zero, which the check below
                                 // rejects, so text that is not a number does nothing.
-                                bool esnumero = Int64.TryParse(txtCUIT.Text, out l);
-                                if (l > 0)
+                                bool esnumero = Int64.TryParse(txtCUIT.Text, out cuitIngresado);
+                                if (cuitIngresado > 0)
                                 {
-                                    Entidad entidad = new Entidad(l);
+                                    Entidad entidad = new Entidad(cuitIngresado);
                                     if (entidad.Id > 0)
                                     {
                                         NuevaOrdenPago.Entidad = entidad;
@@ -296,11 +296,11 @@ namespace DeltaGestion.GUI
                         }
                         else
                         {
-                            long l;
-                            bool esnumero = Int64.TryParse(txtCUIT.Text, out l);
-                            if (l > 0)
+                            long cuitIngresado;
+                            bool esnumero = Int64.TryParse(txtCUIT.Text, out cuitIngresado);
+                            if (cuitIngresado > 0)
                             {
-                                Entidad entidad = new Entidad(l);
+                                Entidad entidad = new Entidad(cuitIngresado);
                                 if (entidad.Id > 0)
                                 {
                                     NuevaOrdenPago.Entidad = entidad;

@@ -36,9 +36,9 @@ namespace DeltaGestion.GUI
         {
             if (dgvPendientesImputar.SelectedRows.Count > 0)
             {
-                decimal pagoMaximo = Conversiones.VectoraDecimal(dgvPendientesImputar.CurrentRow.Cells["Importe"].Value);
+                decimal pagoMaximo = Conversiones.CeldaADecimal(dgvPendientesImputar.CurrentRow.Cells["Importe"].Value);
 
-                decimal vueltoMaximo = Conversiones.VectoraDecimal(dgvPendientesImputar.CurrentRow.Cells["Saldo"].Value);
+                decimal vueltoMaximo = Conversiones.CeldaADecimal(dgvPendientesImputar.CurrentRow.Cells["Saldo"].Value);
 
                 frmImputarSaldo imputarSaldo = new frmImputarSaldo(pagoMaximo);
                 imputarSaldo.StartPosition = FormStartPosition.CenterScreen;
@@ -113,7 +113,7 @@ namespace DeltaGestion.GUI
 
                     if (res_eliminar == System.Windows.Forms.DialogResult.OK)
                     {
-                        decimal pago = Conversiones.VectoraDecimal(dgvPagos.CurrentRow.Cells["Monto"].Value);
+                        decimal pago = Conversiones.CeldaADecimal(dgvPagos.CurrentRow.Cells["Monto"].Value);
 
                         dgvPagos.Rows.Remove(dgvPagos.CurrentRow);
 

@@ -317,7 +317,7 @@ namespace DeltaGestion.GUI
             prepararGrillaPendientes();
             actualizarTextoSaldos();
 
-            bool r = txtCodEntidad.Focus();
+            txtCodEntidad.Focus();
         }
 
         private void preparGrillaPagos()

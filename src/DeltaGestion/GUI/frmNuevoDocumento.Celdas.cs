@@ -220,11 +220,11 @@ namespace DeltaGestion.GUI {
                                 decimal cantanterior = 0;
                                 // This assumes the first matching row's quantity cell is not null,
                                 // since ToString is called on it directly.
-                                var b = Decimal.TryParse(dgvDocumento.Rows[primervalor].Cells["cantidad"].Value.ToString(), out cantanterior);
+                                Decimal.TryParse(dgvDocumento.Rows[primervalor].Cells["cantidad"].Value.ToString(), out cantanterior);
                                 decimal cantnueva = 0;
                                 if (dgvDocumento.Rows[RowIndex].Cells["cantidad"].Value != null)
                                 {
-                                    var c = Decimal.TryParse(dgvDocumento.Rows[RowIndex].Cells["cantidad"].Value.ToString(), out cantnueva);
+                                    Decimal.TryParse(dgvDocumento.Rows[RowIndex].Cells["cantidad"].Value.ToString(), out cantnueva);
                                 }
                                 // An empty, zero or negative scanned quantity counts as 1 when
                                 // merged, e.g. 3 on the first row plus a blank scan gives 4.

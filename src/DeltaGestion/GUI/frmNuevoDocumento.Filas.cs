@@ -176,8 +176,8 @@ namespace DeltaGestion.GUI
             {
                 // Skips every cell whose column type is neither "System.Int32" nor
                 // "System.Decimal"; only those columns decide whether the row counts as empty.
-                string pepe = Convert.ToString(d.OwningColumn.ValueType);
-                if (pepe != "System.Int32" && pepe != "System.Decimal")
+                string tipoColumna = Convert.ToString(d.OwningColumn.ValueType);
+                if (tipoColumna != "System.Int32" && tipoColumna != "System.Decimal")
                     continue;
                 if (d.Value != null)
                 {

@@ -267,7 +267,7 @@ namespace DeltaGestion.GUI
 
             pesos_items_abm = new Dictionary<int, decimal>();
 
-            bool bxt = txtCodCliente.Focus();
+            txtCodCliente.Focus();
 
 
         }

@@ -103,7 +103,7 @@ namespace DeltaGestion.GUI
             }
         }
 
-        private void RefrescarBotonGrabar()
+        private void EnfocarBotonGrabar()
         {
             btnGrabarDocumento.Focus();
         }

@@ -65,7 +65,7 @@ namespace DeltaGestion.GUI
                 else
                 {
                     DialogResult dr = MessageBox.Show("La provincia no esta cargado en la base. El Cliente no sera guardado con esta provincia. Continuar?", "Comprar a trav医", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
-                    bool autofuncion = txtCodProv.Focus();
+                    txtCodProv.Focus();
                 }
             }
         }
@@ -112,7 +112,7 @@ namespace DeltaGestion.GUI
                 else
                 {
                     DialogResult dr = MessageBox.Show("El Pais indicado no figura en nuestra base de datos.\n\n¿Desea indicar uno nuevo?", "Atencion", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
-                    bool autofuncion = txtCodPais.Focus();
+                    txtCodPais.Focus();
                     
                 }
             }
@@ -141,7 +141,7 @@ namespace DeltaGestion.GUI
         private void btnRecibo_Click(object sender, EventArgs e)
         {
             // Focus is moved to the save button before the payment dialog opens.
-            bool v = btnGrabarDocumento.Focus();
+            btnGrabarDocumento.Focus();
             FormularioPago();
         }
 
@@ -226,9 +226,9 @@ namespace DeltaGestion.GUI
                 // The concept is set after the dialog whatever its result, so the title shows the
                 // service period only if the dialog stored a start date.
                 if (rdbServicio.Checked)
-                    NuevoDocumento.Concepto_AFIP_FE = 2;
+                    NuevoDocumento.Concepto_AFIP_FE = (short)Documento.ConceptoAFIP.Servicios;
                 if (rdbProductoServicio.Checked)
-                    NuevoDocumento.Concepto_AFIP_FE = 3;
+                    NuevoDocumento.Concepto_AFIP_FE = (short)Documento.ConceptoAFIP.ProductosYServicios;
                 actualizarTextoVentana();
             }
         }

@@ -175,11 +175,11 @@ namespace DeltaGestion.GUI {
                                 if (padron_vigente) {
                                     break;
                                 } else {
-                                    RegistroPadron r2 = PadronIIBBNegocio.PadronMasReciente(tipo_padron_percepcion, provincia_perc);
-                                    if (r2.Id <= 0) {
+                                    RegistroPadron registro_reciente = PadronIIBBNegocio.PadronMasReciente(tipo_padron_percepcion, provincia_perc);
+                                    if (registro_reciente.Id <= 0) {
                                         break;
                                     } else {
-                                        fecha = r2.Vigencia_desde;
+                                        fecha = registro_reciente.Vigencia_desde;
                                         // Marks the single retry as used, so a second miss breaks
                                         // out instead of looping forever.
                                         percepcion_aplicada = true;
@@ -224,8 +224,8 @@ namespace DeltaGestion.GUI {
                                             tribu = cuits_entrega_provincia[cuit];
                                         }
                                         cmbEntregaRetira.Items.Clear();
-                                        int index1 = cmbEntregaRetira.Items.Add("CENTRO LOGISTICO (" + provincia_perc.Nombre);
-                                        int index2 = cmbEntregaRetira.Items.Add("CENTRO LOGISTICO (" + provincia_comprador.Nombre);
+                                        cmbEntregaRetira.Items.Add("CENTRO LOGISTICO (" + provincia_perc.Nombre);
+                                        cmbEntregaRetira.Items.Add("CENTRO LOGISTICO (" + provincia_comprador.Nombre);
                                         // Index 0 is the agent province and index 1 the buyer's,
                                         // matching the two items just added; only index 0 applies
                                         // the agent's rate.

@@ -47,13 +47,13 @@ namespace DeltaGestion.GUI
                                 dgvDocumento.Rows[RowIndex].Cells[dgvDocumento.Columns.IndexOf(campoCodigoID)].Value = 0;
                                 // ACTIVAR EL MODO CODIGO DE BARRAS
                                 modo_barcode = true;
-                                string busMS = Convert.ToString(dgvDocumento.CurrentCell.Value);
-                                DeltaGestion.Objetos.Articulo articulo = new DeltaGestion.Objetos.Articulo(busMS, NuevoPedido.Entidad.Lista_precio, false, false);
+                                string codigoBuscado = Convert.ToString(dgvDocumento.CurrentCell.Value);
+                                DeltaGestion.Objetos.Articulo articulo = new DeltaGestion.Objetos.Articulo(codigoBuscado, NuevoPedido.Entidad.Lista_precio, false, false);
                                 // SI NO SE ENCONTRO EL ARTICULO, LO BUSCAMOS POR CODIGO DE BARRAS
                                 if (articulo.Id < 1)
                                 {
                                     DeltaGestion.Objetos.Articulo aux = ArticuloNegocio.CargarArticulos(new DeltaGestion.Objetos.Articulo(), ArticuloNegocio.Cargar.COD_BARRA,
-                                        NuevoPedido.Entidad.Lista_precio, false, false, false, busMS);
+                                        NuevoPedido.Entidad.Lista_precio, false, false, false, codigoBuscado);
                                     if (aux.Id > 0)
                                     {
                                         articulo = aux;

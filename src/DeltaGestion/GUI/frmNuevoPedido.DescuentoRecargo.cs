@@ -157,7 +157,7 @@ namespace DeltaGestion.GUI
             }
             // Focus is moved to the generate button after the dialog closes; the return value is
             // not used.
-            var foc = btnGenerarPedido.Focus();
+            btnGenerarPedido.Focus();
         }
 
         private void mostrarDescuento()
@@ -290,8 +290,8 @@ namespace DeltaGestion.GUI
                     var ent = new Objetos.Entidad(txtCodCliente.Text);
                     // The current tax condition and province are kept when a customer is
                     // selected; the condition above allows none to be.
-                    sbyte iva1 = NuevoPedido.Entidad != null ? NuevoPedido.Entidad.Tipo_inscripcion : (sbyte)0;
-                    var prov1 = NuevoPedido.Entidad != null ? NuevoPedido.Entidad.Provincia : null;
+                    sbyte tipo_inscripcion_anterior = NuevoPedido.Entidad != null ? NuevoPedido.Entidad.Tipo_inscripcion : (sbyte)0;
+                    var provincia_anterior = NuevoPedido.Entidad != null ? NuevoPedido.Entidad.Provincia : null;
                     // Id 0 means no customer has this code. The previously selected customer is
                     // cleared only if it was an existing one, and its tax condition and province
                     // are carried over to the blank customer.
@@ -303,8 +303,8 @@ namespace DeltaGestion.GUI
                         {
                             NuevoPedido.Entidad = ent;
                             LeerDatosEntidad();
-                            NuevoPedido.Entidad.Tipo_inscripcion = iva1;
-                            NuevoPedido.Entidad.Provincia = prov1;
+                            NuevoPedido.Entidad.Tipo_inscripcion = tipo_inscripcion_anterior;
+                            NuevoPedido.Entidad.Provincia = provincia_anterior;
                             HabilitarComboCondicionFiscal();
                         }
                     }

@@ -156,7 +156,7 @@ namespace DeltaGestion.GUI
             {
                 if (!dgvDocumento.IsCurrentCellInEditMode)
                 {
-                    bool agrego = dgvDocumento.BeginEdit(IntConstants.Get(230364) != 0);
+                    dgvDocumento.BeginEdit(IntConstants.Get(230364) != 0);
                 }
             }
         }

@@ -113,7 +113,7 @@ namespace DeltaGestion.GUI
             {
                 // Document type 8 reads its manual-price tax setting from the order-specific
                 // configuration key; every other type uses the general one.
-                if ((NuevoPedido.Tipo_docum == 8))
+                if ((NuevoPedido.Tipo_docum == (short)Documento.TipoDocum.Pedido))
                 {
                     chkPreciosIVAIncluido.Checked = Configuracion.FacturadorPedidoPreciosManualIncluyenIVA;
                 }

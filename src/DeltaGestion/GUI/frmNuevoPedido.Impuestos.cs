@@ -223,7 +223,7 @@ namespace DeltaGestion.GUI
                         if (precios_items.Count > 0)
                             if (precios_items.ContainsKey(id))
                             {
-                                bool b = precios_items.Remove(id);
+                                precios_items.Remove(id);
                             }
 
                     if (precios_items != null)

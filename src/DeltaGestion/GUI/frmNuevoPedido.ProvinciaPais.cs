@@ -105,7 +105,7 @@ namespace DeltaGestion.GUI
 
                     // On a failed lookup focus stays on the country code so the user can correct
                     // it.
-                    bool foco = this.txtCodPais.Focus();
+                    this.txtCodPais.Focus();
                 }
 
             }
@@ -216,7 +216,7 @@ namespace DeltaGestion.GUI
         private void deseleccionaryEnfocar()
         {
             deseleccionarItems();
-            bool foco = this.btnGenerarPedido.Focus();
+            this.btnGenerarPedido.Focus();
         }
 
         private void txtRSocial_KeyPress(object sender, KeyPressEventArgs e)
@@ -538,15 +538,15 @@ namespace DeltaGestion.GUI
 
         private void referenciaPreimpresoToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            string id_importdion = string.Empty;
+            string id_importacion = string.Empty;
 
             if (!NuevoPedido.Id_importacion.EsNuloOVacio())
             {
-                id_importdion = NuevoPedido.Id_importacion;
+                id_importacion = NuevoPedido.Id_importacion;
             }
 
 
-            frmInputText ingreso_texto = new frmInputText("Ingrese la referencia de oficios ", "Referencia", id_importdion, false, true, true, true);
+            frmInputText ingreso_texto = new frmInputText("Ingrese la referencia de oficios ", "Referencia", id_importacion, false, true, true, true);
             DialogResult d = ingreso_texto.ShowDialog(this);
 
             // The reference changes only when the dialog is confirmed; a confirmed empty entry

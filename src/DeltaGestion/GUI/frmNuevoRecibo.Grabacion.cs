@@ -14,12 +14,12 @@ namespace DeltaGestion.GUI
             if ((NuevoRecibo.Entidad == null) || (NuevoRecibo.Entidad.Id < 0))
             {
                 DialogResult dres = Utils.ShowMessage(null, "Por favor, indique un cliente para este recibo antes de continuar.");
-                Boolean aux = Utils.SetFocus(txtCodCliente);
+                Utils.SetFocus(txtCodCliente);
             }
             else if (NuevoRecibo.Total == 0)
             {
                 DialogResult dres = Utils.ShowMessage(null, "No ha ingresado un monto a pagar. Por favor, verifique.");
-                Boolean aux = Utils.SetFocus(txtMontoPagado);
+                Utils.SetFocus(txtMontoPagado);
             }
             else
             {
@@ -234,7 +234,7 @@ namespace DeltaGestion.GUI
              if (e.KeyChar == '\r')
             {
                 e.Handled = true;
-                Boolean aux = Utils.SetFocus(cmbMedioPago);
+                Utils.SetFocus(cmbMedioPago);
             }
 
         }                
@@ -271,11 +271,11 @@ namespace DeltaGestion.GUI
                         {
                             if (Utils.CadenaVacia(txtComentario.Text))
                             {
-                                Boolean aux = Utils.SetFocus(btnGrabarDocumento);
+                                Utils.SetFocus(btnGrabarDocumento);
                             }
                             else
                             {                                
-                                Boolean aux = Utils.SetFocus(txtMontoPagado);
+                                Utils.SetFocus(txtMontoPagado);
                             }
                         }
                         

@@ -252,7 +252,7 @@ namespace DeltaGestion.GUI
                     // cleared and focus moves to the save button.
                     calcularTotales(string.Empty);
                     deseleccionarItems();
-                    bool focus = btnGrabarDocumento.Focus();
+                    btnGrabarDocumento.Focus();
                 }
             }
         }
@@ -260,7 +260,7 @@ namespace DeltaGestion.GUI
 
         {
             deseleccionarItems();
-            bool focus = btnGrabarDocumento.Focus();
+            btnGrabarDocumento.Focus();
         }
 #region Eventos
 

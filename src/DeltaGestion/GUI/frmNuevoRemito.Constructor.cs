@@ -276,7 +276,7 @@ namespace DeltaGestion.GUI
                     if (NuevoRemito.Total == 0)
                     {
                         deseleccionarItems();
-                        bool proceso = btnGrabarDocumento.Focus();
+                        btnGrabarDocumento.Focus();
                     }
                 }
             }

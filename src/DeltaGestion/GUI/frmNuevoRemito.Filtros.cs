@@ -15,12 +15,11 @@ namespace DeltaGestion.GUI
         public delegate void _DocumentoEditado();
 
         /// <summary>
-        /// The result of Focus is kept in a local but never read; only the focus move itself takes
-        /// effect.
+        /// Moves focus to the save button.
         /// </summary>
-        private void ValidateSaveButton()
+        private void EnfocarBotonGrabar()
         {
-            bool focused = this.btnGrabarDocumento.Focus();
+            this.btnGrabarDocumento.Focus();
         }
 
         /// <summary>

@@ -224,7 +224,7 @@ namespace DeltaGestion.GUI
                         Articulo art = null;
 
                         int Id = 0;
-                        int ColuR = 0;
+                        int coincidencias = 0;
 
                         if (dgvDocumento.Rows[RowIndex].Cells["ColumnId"].Value != null)
                         {
@@ -234,16 +234,16 @@ namespace DeltaGestion.GUI
                         if (Id > 0)
                         {
                             art = new Articulo() { Id = Id };
-                            // ColuR counts matches of this article in the document. It stays 0
+                            // coincidencias counts matches of this article in the document. It stays 0
                             // when the row has no Id, so grouping is skipped.
-                            ColuR = ObtenerCoincidenciasArticuloEnDocumentoActual(art);
+                            coincidencias = ObtenerCoincidenciasArticuloEnDocumentoActual(art);
                         }
 
 
                         //verifico si agrupo items o no
                         if (modo_barcode && Configuracion.Barcode_AgruparItems)
                         {
-                            if (ColuR > 0)
+                            if (coincidencias > 0)
                             {
                                 int index = ObtenerPrimerIndexArticuloEnDocumentoActual(art);
 

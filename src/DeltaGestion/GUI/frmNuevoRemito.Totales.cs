@@ -203,11 +203,11 @@ namespace DeltaGestion.GUI {
         /// Muestra una alerta para que el usuario confime la eliminación de la fila actual.
         /// </summary>
         private void confirmar_y_borrar(int opcionTextoPregunta = 0) {
-            var p = "¿Está seguro que desea eliminar el istem actual?";
+            var pregunta = "¿Está seguro que desea eliminar el istem actual?";
             var titulo = "Eliminar";
 
             if (
-                MessageBox.Show(p, titulo,
+                MessageBox.Show(pregunta, titulo,
                     MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.Yes) {
                 // Any edit in progress is cancelled before the row is removed, so the edit does
                 // not act on a row that no longer exists.

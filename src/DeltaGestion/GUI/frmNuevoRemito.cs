@@ -32,9 +32,9 @@ namespace DeltaGestion.GUI
             }
             // Each Add takes two resource strings, a column name and its header text. These three
             // lines add the first three columns before the unit-of-measure picker is built.
-            int value = dgvDocumento.Columns.Add(Support.ResourceStrings.GetString(97406), Support.ResourceStrings.GetString(68381));
-            int value2 = dgvDocumento.Columns.Add(Support.ResourceStrings.GetString(97419), Support.ResourceStrings.GetString(68394));
-            int value3 = dgvDocumento.Columns.Add(Support.ResourceStrings.GetString(114251), Support.ResourceStrings.GetString(68349));
+            dgvDocumento.Columns.Add(Support.ResourceStrings.GetString(97406), Support.ResourceStrings.GetString(68381));
+            dgvDocumento.Columns.Add(Support.ResourceStrings.GetString(97419), Support.ResourceStrings.GetString(68394));
+            dgvDocumento.Columns.Add(Support.ResourceStrings.GetString(114251), Support.ResourceStrings.GetString(68349));
             // The unit-of-measure picker lists DatosGenerales.unidades_medida. The list must be
             // loaded before this runs or the picker is empty.
             DataGridViewComboBoxColumn columnaUnidadMedida = new DataGridViewComboBoxColumn();
@@ -50,7 +50,7 @@ namespace DeltaGestion.GUI
             // The new column is added here, so the name set above must stay unique among the grid's
             // columns.
             int indiceUnidadMedida = dgvDocumento.Columns.Add(columnaUnidadMedida);
-            int value4 = dgvDocumento.Columns.Add(Support.ResourceStrings.GetString(120997), Support.ResourceStrings.GetString(69597));
+            dgvDocumento.Columns.Add(Support.ResourceStrings.GetString(120997), Support.ResourceStrings.GetString(69597));
             // The VAT picker lists DatosGenerales.ivas. Its value type is decimal, like several
             // numeric columns below.
             DataGridViewComboBoxColumn columnaIva = new DataGridViewComboBoxColumn();
@@ -64,29 +64,29 @@ namespace DeltaGestion.GUI
             int indiceIva = dgvDocumento.Columns.Add(columnaIva);
             // From here on, most columns are added with the same string as name and header text.
             // Each is then given a read-only flag and a value type through a lookup by that name.
-            int value5 = dgvDocumento.Columns.Add(Support.ResourceStrings.GetString(352189), Support.ResourceStrings.GetString(352189));
+            dgvDocumento.Columns.Add(Support.ResourceStrings.GetString(352189), Support.ResourceStrings.GetString(352189));
             dgvDocumento.Columns[Support.ResourceStrings.GetString(352189)].ReadOnly = Support.IntConstants.Get(237484) != 0;
             dgvDocumento.Columns[Support.ResourceStrings.GetString(352189)].ValueType = typeof(bool);
-            int value6 = dgvDocumento.Columns.Add(Support.ResourceStrings.GetString(97489), Support.ResourceStrings.GetString(97489));
+            dgvDocumento.Columns.Add(Support.ResourceStrings.GetString(97489), Support.ResourceStrings.GetString(97489));
             dgvDocumento.Columns[Support.ResourceStrings.GetString(97489)].ReadOnly = Support.IntConstants.Get(237488) != 0;
             dgvDocumento.Columns[Support.ResourceStrings.GetString(97489)].ValueType = typeof(decimal);
-            int value7 = dgvDocumento.Columns.Add(Support.ResourceStrings.GetString(352236), Support.ResourceStrings.GetString(352236));
+            dgvDocumento.Columns.Add(Support.ResourceStrings.GetString(352236), Support.ResourceStrings.GetString(352236));
             dgvDocumento.Columns[Support.ResourceStrings.GetString(352236)].ReadOnly = Support.IntConstants.Get(237492) != 0;
             dgvDocumento.Columns[Support.ResourceStrings.GetString(352236)].ValueType = typeof(decimal);
-            int value8 = dgvDocumento.Columns.Add(Support.ResourceStrings.GetString(98199), Support.ResourceStrings.GetString(98199));
+            dgvDocumento.Columns.Add(Support.ResourceStrings.GetString(98199), Support.ResourceStrings.GetString(98199));
             dgvDocumento.Columns[Support.ResourceStrings.GetString(98199)].ReadOnly = Support.IntConstants.Get(237496) != 0;
             dgvDocumento.Columns[Support.ResourceStrings.GetString(98199)].ValueType = typeof(decimal);
             // This column is added here but is given no read-only flag in this block. Its width
             // and value type are set further down.
-            int value9 = dgvDocumento.Columns.Add(Support.ResourceStrings.GetString(274644), Support.ResourceStrings.GetString(274665));
-            int value10 = dgvDocumento.Columns.Add(Support.ResourceStrings.GetString(352283), Support.ResourceStrings.GetString(352283));
+            dgvDocumento.Columns.Add(Support.ResourceStrings.GetString(274644), Support.ResourceStrings.GetString(274665));
+            dgvDocumento.Columns.Add(Support.ResourceStrings.GetString(352283), Support.ResourceStrings.GetString(352283));
             dgvDocumento.Columns[Support.ResourceStrings.GetString(352283)].ReadOnly = Support.IntConstants.Get(237500) != 0;
-            int value11 = dgvDocumento.Columns.Add(Support.ResourceStrings.GetString(379901), Support.ResourceStrings.GetString(379901));
+            dgvDocumento.Columns.Add(Support.ResourceStrings.GetString(379901), Support.ResourceStrings.GetString(379901));
             dgvDocumento.Columns[Support.ResourceStrings.GetString(379901)].ReadOnly = Support.IntConstants.Get(237504) != 0;
-            int value12 = dgvDocumento.Columns.Add(Support.ResourceStrings.GetString(62947), Support.ResourceStrings.GetString(62947));
+            dgvDocumento.Columns.Add(Support.ResourceStrings.GetString(62947), Support.ResourceStrings.GetString(62947));
             dgvDocumento.Columns[Support.ResourceStrings.GetString(62947)].ReadOnly = Support.IntConstants.Get(237508) != 0;
             dgvDocumento.Columns[Support.ResourceStrings.GetString(62947)].ValueType = typeof(int);
-            int value13 = dgvDocumento.Columns.Add(Support.ResourceStrings.GetString(352333), Support.ResourceStrings.GetString(352333));
+            dgvDocumento.Columns.Add(Support.ResourceStrings.GetString(352333), Support.ResourceStrings.GetString(352333));
             dgvDocumento.Columns[Support.ResourceStrings.GetString(352333)].ReadOnly = Support.IntConstants.Get(237512) != 0;
             dgvDocumento.Columns[Support.ResourceStrings.GetString(352333)].ValueType = typeof(bool);
             // The next five lines set the widths of columns found by name. They run after every

@@ -102,11 +102,11 @@ namespace DeltaGestion.GUI {
             Configuracion.DB_IPHostMySQL = txtDBHost.Text;
             Configuracion.Replica_Activa = (chkReplica.Checked ? IntConstants.Get(246536) != 0 : IntConstants.Get(246540) != 0);
             Configuracion.Replica_Host = txtReplicaHost.Text;
-            Int32 _numero = IntConstants.Get(246544);
+            Int32 puertoReplica = IntConstants.Get(246544);
             // When parsing fails, TryParse sets the out value to zero, so an empty or non-numeric
             // port is saved as 0.
-            Int32.TryParse(txtReplicaPuerto.Text, out _numero);
-            Configuracion.Replica_Puerto = _numero;
+            Int32.TryParse(txtReplicaPuerto.Text, out puertoReplica);
+            Configuracion.Replica_Puerto = puertoReplica;
             Configuracion.GuardarConfiguracion(IntConstants.Get(246548), null);
             this.Close();
         }
@@ -116,8 +116,8 @@ namespace DeltaGestion.GUI {
         private void btnPruebas_Click(object sender, EventArgs e) {
             // The hash code is tied to this form object, so a reopened dialog shows a different
             // value.
-            Int32 _resultado = this.GetHashCode();
-            DialogResult d = MessageBox.Show(_resultado.ToString());
+            Int32 codigoHash = this.GetHashCode();
+            DialogResult d = MessageBox.Show(codigoHash.ToString());
         }
         private void ConfiguracionTecnica_FormClosed(object sender, FormClosedEventArgs e) {
             // Clearing the cached instance makes GetInstance build a new form after this one

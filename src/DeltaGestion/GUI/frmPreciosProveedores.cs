@@ -282,10 +282,10 @@ namespace DeltaGestion.GUI
                     // The flag is raised before the edit ends, so CellEndEdit neither advances to
                     // the next row nor keeps the cancelled value.
                     interrumpir_edicion = true;
-                    bool cancelado = dgvArticulos.CancelEdit();
+                    dgvArticulos.CancelEdit();
                     // EndEdit after CancelEdit still raises CellEndEdit. There, graba_precio is
                     // false, so the cell is restored from the stored price.
-                    bool finalizado = dgvArticulos.EndEdit();
+                    dgvArticulos.EndEdit();
                 }
                 else
                 {
@@ -297,7 +297,7 @@ namespace DeltaGestion.GUI
                 if (dgvArticulos.IsCurrentCellInEditMode)
                 {
                     interrumpir_edicion = true;
-                    bool finalizado = dgvArticulos.EndEdit();
+                    dgvArticulos.EndEdit();
                 }
                 if (dgvArticulos.SelectedRows.Count > 0)
                 {
@@ -870,7 +870,7 @@ namespace DeltaGestion.GUI
             // A period is turned into a comma, so either key types the same decimal separator.
             if (e.KeyChar == 46)
             {
-                e.KeyChar = (char)(',');
+                e.KeyChar = ',';
             }
         }
 
@@ -1066,7 +1066,7 @@ namespace DeltaGestion.GUI
                     txtProveedor.Text = EntidadNegocio.ObtenerMejorNombre(proveedor);
                     CargarArticulos();
                     txtFiltro.Text = string.Empty;
-                    bool success = txtFiltro.Focus();
+                    txtFiltro.Focus();
                 }
             }
         }

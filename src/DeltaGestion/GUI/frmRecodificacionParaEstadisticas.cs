@@ -94,7 +94,7 @@ namespace DeltaGestion.GUI
             // the listing never sees an unset code on first show.
             if (filtro.dato_confirmado == false || string.IsNullOrEmpty(filtro.dato))
             {
-                DialogResult dr2 = MessageBoxEx.Show(this, "No se eligió el criterio de filtro", Configuracion.Parametros.Rsocial, MessageBoxButtons.OK, MessageBoxIcon.Stop);
+                MessageBoxEx.Show(this, "No se eligió el criterio de filtro", Configuracion.Parametros.Rsocial, MessageBoxButtons.OK, MessageBoxIcon.Stop);
                 this.Close();
                 return;
             }
@@ -150,7 +150,7 @@ namespace DeltaGestion.GUI
             if (String.IsNullOrEmpty(txtCodigo.Text))
             {
                 DialogResult dr = MessageBoxEx.Show(this, "El Código del artículo solicitado está en blanco", Configuracion.Parametros.Rsocial, MessageBoxButtons.OK, MessageBoxIcon.Stop);
-                bool dr2 = txtCodigo.Focus();
+                txtCodigo.Focus();
                 return;
             }
 
@@ -165,7 +165,7 @@ namespace DeltaGestion.GUI
             // Selecting the whole code lets the next typed code replace it without clearing it by
             // hand.
             txtCodigo.SelectAll();
-            bool dr3 = txtCodigo.Focus();
+            txtCodigo.Focus();
         }
 
         private void txtCodigo_KeyPress(object sender, KeyPressEventArgs e)

@@ -18,7 +18,7 @@ namespace DeltaGestion.GUI
             busBuscarArticulo.articuloSeleccionado += articulo => articulo_buscado = articulo;
             // The second argument opens the dialog in barcode mode only when the form is already
             // in that mode and AbrirBuscadorEnBarcode is enabled.
-            var resultado = busBuscarArticulo.ShowDialog(this, modo_barcode && Process("AbrirBuscadorEnBarcode"));
+            var resultado = busBuscarArticulo.ShowDialog(this, modo_barcode && ConfiguracionActiva("AbrirBuscadorEnBarcode"));
             // The dialog may switch barcode mode on or off, so the form takes on the dialog's
             // state even when no item was picked.
             modo_barcode = busBuscarArticulo.modo_barcode;
@@ -51,7 +51,7 @@ namespace DeltaGestion.GUI
                     {
                         // On the code column, barcode mode stays on only while the BarcodeActivado
                         // process allows it.
-                        modo_barcode = Process("BarcodeActivado");
+                        modo_barcode = ConfiguracionActiva("BarcodeActivado");
                     }
                     else if (columna_actual == Grid.getCol(Grid.conColumna.Descripcion, dgvDocumento).Name)
                     {
@@ -150,7 +150,7 @@ namespace DeltaGestion.GUI
                         // Otherwise the method ends with nothing focused explicitly.
                         if (dgvDocumento.RowCount > 1)
                         {
-                            bool resultado3 = btnGrabarDocumento.Focus();
+                            btnGrabarDocumento.Focus();
                             return;
                         }
                     }

@@ -70,7 +70,7 @@ namespace DeltaGestion.GUI {
 			}
 
 			txtInfo.Focus();
-			bool enfocado = btnObtenerReporte.Focus();
+			btnObtenerReporte.Focus();
 		}
 
 		private void frmReporteElectronicoNTHasar_FormClosing(object sender, FormClosingEventArgs e) {

@@ -7,7 +7,7 @@ namespace DeltaGestion.GUI
         // Names the worker thread after the task it runs, so traces and logs show it.
         private static class Comun
         {
-            public static void StackTracePush(string nombre)
+            public static void NombrarHilo(string nombre)
             {
                 if (Thread.CurrentThread.Name == null)
                     Thread.CurrentThread.Name = nombre;

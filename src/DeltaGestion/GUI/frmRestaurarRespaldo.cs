@@ -276,7 +276,7 @@ namespace DeltaGestion.GUI
             // ShowDialog returns, which the dialog allows once lanzarTareaFinalizada has fired.
             Thread hilo = new Thread(delegate()
             {
-                Comun.StackTracePush("Thread.RestaurarRespaldo");
+                Comun.NombrarHilo("Thread.RestaurarRespaldo");
 
                 DeltaGestionNegocio.Respaldos negocio = new DeltaGestionNegocio.Respaldos();
                 negocio.NuevoEstado += new DeltaGestionNegocio.Respaldos.DelegadoNuevoEstado(EmitirEstado);
@@ -317,12 +317,12 @@ namespace DeltaGestion.GUI
             // the restart prompt.
             if (respaldo_restaurado)
             {
-                DialogResult dr2 = MessageBox.Show("Se ha restaurado el respaldo correctamente." + Environment.NewLine + Environment.NewLine +
+                MessageBox.Show("Se ha restaurado el respaldo correctamente." + Environment.NewLine + Environment.NewLine +
                                               "Presione OK para reiniciar el Sistema", "Contoso Sistemas : Restaurar Respaldo", MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
             else
             {
-                DialogResult dr3 = MessageBox.Show(error + Environment.NewLine + Environment.NewLine +
+                MessageBox.Show(error + Environment.NewLine + Environment.NewLine +
                                                    "Presione OK para reiniciar el Sistema", "Contoso Sistemas : Restaurar Respaldo", MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
 

@@ -210,7 +210,7 @@ this.cargarRubros(true);
 }
 }
 trvRubros.SelectedNode = selectedNode;
-var focus = trvRubros.Focus();
+trvRubros.Focus();
 }
 }
 

@@ -414,7 +414,7 @@ namespace DeltaGestion.GUI
                         }
                         catch (Exception ex)
                         {
-                            DialogResult dr2 = Utils.msgBox(this, String.Format("Se ha producido un error al iniciar el sistema.{0}Log Técnico:{0}{1}{0}{0}{2}", Environment.NewLine, ex.StackTrace.ToString(), ex.Message), "Error al iniciar aplicación", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                            Utils.msgBox(this, String.Format("Se ha producido un error al iniciar el sistema.{0}Log Técnico:{0}{1}{0}{0}{2}", Environment.NewLine, ex.StackTrace.ToString(), ex.Message), "Error al iniciar aplicación", MessageBoxButtons.OK, MessageBoxIcon.Error);
                         }
                         // After a successful wizard, the whole check restarts on this same worker
                         // thread: iniciaSplash calls verificarConfiguracion again and then starts
@@ -435,7 +435,7 @@ namespace DeltaGestion.GUI
                 }
                 else
                 {
-                    DialogResult dr2 = MessageBox.Show("El sistema no pudo especificar una base de datos de conexión.", "Delta Gestión", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    MessageBox.Show("El sistema no pudo especificar una base de datos de conexión.", "Delta Gestión", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
                 // This is reached after any declined or failed reconfiguration.
                 cierraSplash(false);
@@ -674,7 +674,7 @@ namespace DeltaGestion.GUI
         {
             try
             {
-                object o = this.pgbBarra.Invoke(new MethodInvoker(() =>
+                this.pgbBarra.Invoke(new MethodInvoker(() =>
                     {
                         int i = 0;
                         while (i < 30)
@@ -694,7 +694,7 @@ namespace DeltaGestion.GUI
         /// </summary>
         private void reiniciarBarra()
         {
-            object o = this.pgbBarra.Invoke(new MethodInvoker(() =>
+            this.pgbBarra.Invoke(new MethodInvoker(() =>
             {
                 Utils.SetProgressNoAnimation(pgbBarra, 0);
             }));
@@ -707,7 +707,7 @@ namespace DeltaGestion.GUI
         {
             try
             {
-                object o = this.pgbBarra.Invoke(new MethodInvoker(() =>
+                this.pgbBarra.Invoke(new MethodInvoker(() =>
                 {
                     Utils.SetProgressNoAnimation(pgbBarra, pgbBarra.Maximum);
                     System.Threading.Thread.Sleep(1000);
@@ -726,7 +726,7 @@ namespace DeltaGestion.GUI
         {
             try
             {
-                object o = this.Invoke(new MethodInvoker(() =>
+                this.Invoke(new MethodInvoker(() =>
                     {
                         if (configOK)
                         {

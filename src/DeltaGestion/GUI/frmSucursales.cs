@@ -29,15 +29,15 @@ namespace DeltaGestion.GUI
 		{
 			this.InitializeComponent();
 			// Custom colours are applied only when the default palette is turned off.
-			if (!global::Configuracion.UsaColoresDefecto)
+			if (!Configuracion.UsaColoresDefecto)
 			{
-				this.BackColor = global::Configuracion.Colores.BackColorPrincipalControles;
+				this.BackColor = Configuracion.Colores.BackColorPrincipalControles;
 				this.dgvSucursales.RowHeadersVisible = false;
-				this.dgvSucursales.RowsDefaultCellStyle.BackColor = global::Configuracion.Colores.BackColorPrincipalGrillaFacturador;
-				this.dgvSucursales.BackgroundColor = global::Configuracion.Colores.BackColorPrincipalGrillasGenerales;
-				this.btnIngresar.BackColor = global::Configuracion.Colores.BackColorPrincipalGrillasGenerales;
-				this.btnAgregar.BackColor = global::Configuracion.Colores.BackColorPrincipalGrillasGenerales;
-				this.btnEliminar.BackColor = global::Configuracion.Colores.BackColorPrincipalGrillasGenerales;
+				this.dgvSucursales.RowsDefaultCellStyle.BackColor = Configuracion.Colores.BackColorPrincipalGrillaFacturador;
+				this.dgvSucursales.BackgroundColor = Configuracion.Colores.BackColorPrincipalGrillasGenerales;
+				this.btnIngresar.BackColor = Configuracion.Colores.BackColorPrincipalGrillasGenerales;
+				this.btnAgregar.BackColor = Configuracion.Colores.BackColorPrincipalGrillasGenerales;
+				this.btnEliminar.BackColor = Configuracion.Colores.BackColorPrincipalGrillasGenerales;
 			}
 			// Users above Operador level cannot add, edit or delete branches.
 			if (Configuracion.UsuarioActivo.Nivel > (short)UsuarioSistema.NivelUsuario.Operador_con_informes)
@@ -88,7 +88,7 @@ namespace DeltaGestion.GUI
 			if (id > 0)
 			{
 				Sucursal sucursal = new Sucursal(id);
-				int idSucursalActiva = global::Configuracion.SucursalActiva.Id;
+				int idSucursalActiva = Configuracion.SucursalActiva.Id;
 				if (idSucursalActiva == sucursal.Id)
 				{
 					DialogResult dialogResult = MessageBox.Show(this, string.Format("Usted ya esta logueado en la sucursal {0}, desea continuar ?", sucursal.Nombre), ResourceStrings.GetString(463509), MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -105,20 +105,20 @@ namespace DeltaGestion.GUI
 					{
 						try
 						{
-							global::Configuracion.GrabarLogSistema("Cargando tablas del Sistema al ingresar en nueva sucursal.", false);
+							Configuracion.GrabarLogSistema("Cargando tablas del Sistema al ingresar en nueva sucursal.", false);
 							DatosGenerales.CargarDatos();
 						}
 						catch (Exception ex)
 						{
-							global::Configuracion.GrabarLogSistema("Hubo un error al cargar tablas del Sistema al ingresar en nueva sucursal: " + ex.Message, false);
+							Configuracion.GrabarLogSistema("Hubo un error al cargar tablas del Sistema al ingresar en nueva sucursal: " + ex.Message, false);
 						}
 						finally
 						{
-							global::Configuracion.GrabarLogSistema("OK finalizando thread cargando tablas del Sistema al ingresar en nueva sucursal.", false);
+							Configuracion.GrabarLogSistema("OK finalizando thread cargando tablas del Sistema al ingresar en nueva sucursal.", false);
 							// When AbortarThreadsFinalizados is set, the thread aborts itself
 							// after logging. The finally block has already run, so nothing after
 							// it is skipped.
-							bool abortarThreadsFinalizados = global::Configuracion.AbortarThreadsFinalizados;
+							bool abortarThreadsFinalizados = Configuracion.AbortarThreadsFinalizados;
 							if (abortarThreadsFinalizados)
 							{
 								Thread.CurrentThread.Abort();
@@ -376,7 +376,7 @@ namespace DeltaGestion.GUI
 				int idSucursal = Convert.ToInt32(this.dgvSucursales.SelectedRows[0].Cells["Id"].Value.ToString());
 				this.btnEditar.Enabled = true;
 				this.btnEliminar.Enabled = true;
-				if (idSucursal == global::Configuracion.SucursalActiva.Id)
+				if (idSucursal == Configuracion.SucursalActiva.Id)
 				{
 					// Entering the branch already active is disabled here. ingresar also handles
 					// this case with a message.
@@ -393,7 +393,7 @@ namespace DeltaGestion.GUI
 					this.chkSucursalDefecto.Enabled = true;
 					// An IDSucursalDefecto of 0 means no default is set, so it never matches a
 					// row.
-					if (global::Configuracion.IDSucursalDefecto > 0 && global::Configuracion.IDSucursalDefecto == idSucursal)
+					if (Configuracion.IDSucursalDefecto > 0 && Configuracion.IDSucursalDefecto == idSucursal)
 					{
 						this.chkSucursalDefecto.Checked = true;
 					}

@@ -157,7 +157,7 @@ namespace DeltaGestion.GUI
 
         private void frmTablaCondicionesVenta_Shown(object sender, EventArgs e)
         {
-            bool ok = this.Focus();
+            this.Focus();
         }
 
         /// <summary>
@@ -213,7 +213,7 @@ namespace DeltaGestion.GUI
             // which saves the row before the selection is cleared.
             if (this.dgvCondiciones.HitTest(e.X, e.Y).Type == DataGridViewHitTestType.None)
             {
-                bool ok = this.dgvCondiciones.EndEdit();
+                this.dgvCondiciones.EndEdit();
                 deseleccionarRows();
             }
         }
@@ -289,7 +289,7 @@ namespace DeltaGestion.GUI
 
         private void dgvCondiciones_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
         {
-            bool ok = this.dgvCondiciones.BeginEdit(true);
+            this.dgvCondiciones.BeginEdit(true);
         }
 
         private void dgvCondiciones_EditingControlShowing(object sender, DataGridViewEditingControlShowingEventArgs e)
@@ -407,7 +407,7 @@ namespace DeltaGestion.GUI
             {
                 if (!dgvCondiciones.ReadOnly)
                 {
-                    Boolean resultado = this.dgvCondiciones.BeginEdit(false);
+                    this.dgvCondiciones.BeginEdit(false);
                     ((ComboBox)this.dgvCondiciones.EditingControl).DroppedDown = true;
                 }
             }
@@ -419,7 +419,7 @@ namespace DeltaGestion.GUI
             // waiting for the cell to lose focus.
             if (dgvCondiciones.CurrentCell.OwningColumn.Name.Equals(columna_relacion_medio_pago))
             {
-                Boolean resultado = this.dgvCondiciones.EndEdit();
+                this.dgvCondiciones.EndEdit();
             }
         }
 

@@ -87,7 +87,7 @@ namespace DeltaGestion.GUI
             // before the query runs.
             Application.DoEvents();
             CargarIVAS();
-            bool f = this.Focus();
+            this.Focus();
         }
 
         private void CargarIVAS()
@@ -282,7 +282,7 @@ namespace DeltaGestion.GUI
         {
             // Id and Nombre are read-only; a double click only starts editing in columns marked
             // editable.
-            bool r = dgvIVAS.BeginEdit(true);
+            dgvIVAS.BeginEdit(true);
         }
 
         private void dgvIVAS_EditingControlShowing(object sender, DataGridViewEditingControlShowingEventArgs e)

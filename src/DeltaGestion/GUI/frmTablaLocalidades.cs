@@ -241,13 +241,13 @@ namespace DeltaGestion.GUI
         {
             if (dgvLocalidades.SelectedRows.Count > 0)
             {
-                string mensaje1=string.Empty;
-                string mensaje2= string.Empty;
+                string textoNombre=string.Empty;
+                string textoProvincia= string.Empty;
                 if (dgvLocalidades.SelectedRows[0].Cells["Nombre"].Value != null)
                 {
                     if (!string.IsNullOrEmpty(dgvLocalidades.SelectedRows[0].Cells["Nombre"].Value.ToString()))
                     {
-                        mensaje1 = "¿" + dgvLocalidades.SelectedRows[0].Cells["Nombre"].Value.ToString();
+                        textoNombre = "¿" + dgvLocalidades.SelectedRows[0].Cells["Nombre"].Value.ToString();
                     }
                 }
                 // Reading the cell by name requires the bound table to expose a "Provincia"
@@ -256,10 +256,10 @@ namespace DeltaGestion.GUI
                 {
                     if (!string.IsNullOrEmpty(dgvLocalidades.SelectedRows[0].Cells["Provincia"].Value.ToString()))
                     {
-                        mensaje2 = " - " + dgvLocalidades.SelectedRows[0].Cells["Provincia"].Value.ToString() + "?";
+                        textoProvincia = " - " + dgvLocalidades.SelectedRows[0].Cells["Provincia"].Value.ToString() + "?";
                     }
                 }
-                DialogResult Resp = MessageBox.Show("¿Esta seguro que desea eliminar el registro Seleccionado? \n" + mensaje1 + mensaje2, "Delta Gestion", MessageBoxButtons.OKCancel, MessageBoxIcon.Question);
+                DialogResult Resp = MessageBox.Show("¿Esta seguro que desea eliminar el registro Seleccionado? \n" + textoNombre + textoProvincia, "Delta Gestion", MessageBoxButtons.OKCancel, MessageBoxIcon.Question);
                 if (Resp == DialogResult.OK)
                 {
                     TablasGeneralesNegocio.EliminarLocalidad(new Objetos.Localidad

@@ -80,8 +80,8 @@ namespace DeltaGestion.GUI
 
             CargarUnidadesMedidas();
 
-            var focu = this.Focus();
-            var focu2 = txtNombre.Focus();
+            this.Focus();
+            txtNombre.Focus();
         }
 
         private void CargarUnidadesMedidas()
@@ -231,7 +231,7 @@ namespace DeltaGestion.GUI
             {
                 MessageBox.Show("Ingrese algún valor en la nueva URE", "Nueva URE", MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
-            var focu = txtNombre.Focus();
+            txtNombre.Focus();
         }
 
         /// <summary>
@@ -275,7 +275,7 @@ namespace DeltaGestion.GUI
         {
             // EditMode is EditProgrammatically, so a double click is the only way to start editing
             // a cell.
-            bool comienzaEditar = dgvUnidadesMedidas.BeginEdit(false);
+            dgvUnidadesMedidas.BeginEdit(false);
         }
 
         /// <summary>

@@ -90,9 +90,8 @@ namespace DeltaGestion.GUI
             InitializeComponent();
             // This is a static setting and turns off the cross-thread check for every control in
             // the process, not just this form.
-            Control.CheckForIllegalCrossThreadCalls = Convert.ToBoolean(0);
-            // Convert.ToBoolean(0) is false, so this sets Visible to true.
-            this.Visible = !Convert.ToBoolean(0);
+            Control.CheckForIllegalCrossThreadCalls = false;
+            this.Visible = true;
 
             //
             //- Si se modifico el ancho, incrementar tamaño de componentes.
@@ -108,7 +107,7 @@ namespace DeltaGestion.GUI
 
             // Fijar tamaño de lblEstado
             lblEstado.Size = new System.Drawing.Size(lblEstado.Width, lblEstado.Height);
-            lblEstado.Visible = !Convert.ToBoolean(0);
+            lblEstado.Visible = true;
             // Color de fondo de gpbCargando y del form
             gpbCargando.BackColor = System.Drawing.Color.FromName("Control");
             // The form background copies the group box color so the two blend together.
@@ -242,7 +241,7 @@ namespace DeltaGestion.GUI
                 // If an earlier close request could not complete, a later status update from the
                 // worker retries it.
                 if (_cierre_solicitado) {
-                    this.acl();
+                    this.cerrarFormulario();
                 }
             }
             catch { }          
@@ -260,7 +259,7 @@ namespace DeltaGestion.GUI
                 // times, for example by the ping check and by the caller.
                 if (!_pingDB_logged) {
                     try {
-                        _pingDB_logged = Convert.ToBoolean(!Convert.ToBoolean(0));
+                        _pingDB_logged = true;
                         string txtSalida = string.Empty;
 
                         // Only a non-empty string sender is appended to the log line; other sender
@@ -279,7 +278,7 @@ namespace DeltaGestion.GUI
                         }
 
                         // Grabar
-                        Configuracion.GrabarLogSistema("Form del modo saca copia finaliza liberado." + txtSalida, !Convert.ToBoolean(0));
+                        Configuracion.GrabarLogSistema("Form del modo saca copia finaliza liberado." + txtSalida, true);
                         
                     }
                     catch { }
@@ -288,25 +287,25 @@ namespace DeltaGestion.GUI
 
             //
             //- Hay cierre.
-            _cierre_solicitado = Convert.ToBoolean(!Convert.ToBoolean(0));
+            _cierre_solicitado = true;
 
             // Cerrar
             try {
                 // _cierre_solicitado is set before closing so that frmTrabajando_Shown and later
                 // actualizarEstado calls can still close the form if this attempt happens before
                 // it is displayed.
-                this.Invoke((MethodInvoker)delegate { this.acl(); });
+                this.Invoke((MethodInvoker)delegate { this.cerrarFormulario(); });
             }
             catch (Exception) {
                 // Si falla, intentar cerrar directamente
                 try {
                     // The direct close is a fallback for when Invoke fails, for example before the
                     // window handle exists.
-                    this.acl();
+                    this.cerrarFormulario();
                 }
-                catch (Exception objEx2)  { 
+                catch (Exception ex)  { 
                     // Loggear
-                    global::Configuracion.GrabarLogError("Falló cierrech formIndeterminado. Error:" + objEx2.Message, !Convert.ToBoolean(0));                    
+                    Configuracion.GrabarLogError("Falló cierrech formIndeterminado. Error:" + ex.Message, true);                    
                 }                              
             }
         }
@@ -337,7 +336,7 @@ namespace DeltaGestion.GUI
         public void abortarFrmTrabajando()
         {
             _cierre_solicitado = true;
-            this.acl();
+            this.cerrarFormulario();
         }
 
         /// <summary>
@@ -369,7 +368,7 @@ namespace DeltaGestion.GUI
         private void frmTrabajando_FormClosed(object sender, FormClosedEventArgs e) {
 
             // Permitir que efectivamente se cierre el form.
-            CierreSolicitado = !Convert.ToBoolean(!Convert.ToBoolean(0));
+            CierreSolicitado = false;
         }
 
         /// <summary>
@@ -379,7 +378,7 @@ namespace DeltaGestion.GUI
         private void frmTrabajando_FormClosing(object sender, FormClosingEventArgs e) {
 
             // Permitir que efectivamente se cierre el form.
-            CierreSolicitado = !Convert.ToBoolean(!Convert.ToBoolean(0));
+            CierreSolicitado = false;
             Cancelado = !_cierre_solicitado;
 
             //
@@ -484,7 +483,7 @@ namespace DeltaGestion.GUI
         /// (DeltaGestion).< br />
         /// Cerrar este formulario o procedimiento.< br />
         /// </summary>
-        private void acl()
+        private void cerrarFormulario()
         {
             // All close paths go through here; it must run on the UI thread or be reached through
             // Invoke.

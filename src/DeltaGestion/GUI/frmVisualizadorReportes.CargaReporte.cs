@@ -75,18 +75,18 @@ namespace DeltaGestion.GUI
             {
                 // Builds the subreport definition from the XML document when there is no subreport
                 // file.
-                Stream streamSubReporte2 = Utils.GenerarStreamDesdeString();
-                Utils.EscribirXmlEnStream(XDocSubReporte, streamSubReporte2);
+                Stream streamSubReporteGenerado = Utils.GenerarStreamDesdeString();
+                Utils.EscribirXmlEnStream(XDocSubReporte, streamSubReporteGenerado);
                 // The stream is rewound after writing so the viewer reads the definition from its
                 // first byte.
-                Utils.ResetearPosicionStream(streamSubReporte2, 0);
+                Utils.ResetearPosicionStream(streamSubReporteGenerado, 0);
 
                 // Only quotes register the generated subreport, and they register it under the
                 // fixed items name. For any other document type the generated stream is built but
                 // never used.
                 if (DocumentoVisualizado.Tipo_docum == (int)Documento.TipoDocum.Presupuesto)
                 {
-                    reportViewer1.LocalReport.LoadSubreportDefinition("DeltaGestion.Objetos.Reportes.ItemsPresupuesto.rdlc", streamSubReporte2);
+                    reportViewer1.LocalReport.LoadSubreportDefinition("DeltaGestion.Objetos.Reportes.ItemsPresupuesto.rdlc", streamSubReporteGenerado);
                     reportViewer1.LocalReport.SubreportProcessing += PresupuestoDuplicado_SubreportProcessing;
                 }
             }
@@ -442,13 +442,13 @@ namespace DeltaGestion.GUI
                                 // not set.
                                 switch (DocumentoVisualizado.Concepto_AFIP_FE)
                                 {
-                                    case 1:
+                                    case (short)Documento.ConceptoAFIP.Producto:
                                         concepto = Documento.ConceptoAFIP.Producto.ToString();
                                         break;
-                                    case 2:
+                                    case (short)Documento.ConceptoAFIP.Servicio:
                                         concepto = Documento.ConceptoAFIP.Servicio.ToString();
                                         break;
-                                    case 3:
+                                    case (short)Documento.ConceptoAFIP.ProductoServicio:
                                         concepto = Traducciones.TGInformePreImpreso.Mixto;
                                         break;
                                 }
@@ -710,7 +710,7 @@ namespace DeltaGestion.GUI
                     }
                     else if (DocumentoVisualizado.Entidad != null && DocumentoVisualizado.Entidad.Tipo_inscripcion > 0)
                     {
-                        reportViewer1.LocalReport.SetParameters(new Microsoft.Reporting.WinForms.ReportParameter(Utils.NombreParametroIvaEntidad, Configuracion.InscripcionTributaria_AR[(sbyte)DocumentoVisualizado.Entidad.Tipo_inscripcion]));
+                        reportViewer1.LocalReport.SetParameters(new Microsoft.Reporting.WinForms.ReportParameter(Utils.NombreParametroIvaEntidad, Configuracion.InscripcionTributaria_AR[DocumentoVisualizado.Entidad.Tipo_inscripcion]));
                     }
 
                     // This check differs from the one above. A non-null but empty document VAT
@@ -724,7 +724,7 @@ namespace DeltaGestion.GUI
                         }
                         else if (DocumentoVisualizado.Entidad != null && DocumentoVisualizado.Entidad.Tipo_inscripcion > 0)
                         {
-                            reportViewer1.LocalReport.SetParameters(new Microsoft.Reporting.WinForms.ReportParameter(Utils.NombreParametroInformacionIvaEntidad, Configuracion.InscripcionTributaria_AR[(sbyte)DocumentoVisualizado.Entidad.Tipo_inscripcion]));
+                            reportViewer1.LocalReport.SetParameters(new Microsoft.Reporting.WinForms.ReportParameter(Utils.NombreParametroInformacionIvaEntidad, Configuracion.InscripcionTributaria_AR[DocumentoVisualizado.Entidad.Tipo_inscripcion]));
                         }
                         else
                         {
@@ -743,7 +743,7 @@ namespace DeltaGestion.GUI
                     // Rg_5614. Otherwise the list stays empty.
                     if (Configuracion.Pais == Configuracion.Paises.CO)
                     {
-                        bool omitir_trans_27743 = (bool)false;
+                        bool omitir_trans_27743 = false;
 
                         if (DocumentoVisualizado.Rg_5614)
                         {
@@ -821,12 +821,12 @@ namespace DeltaGestion.GUI
                                         {
                                             if (CuentasNegocio.ObtenerCuenta(new Cuenta(), CuentasNegocio.ObtenerCuentaPor.Id, pago.Mediopago.Id_relacion).Tipo_composicion == (short)Cuenta.TipoComposicion.Pagos_Ordenes_Pago_Asociado)
                                             {
-                                                int NroRC_4 = (int)Utils.convertirAIntParaCalculo(pago.Emision);
+                                                int NroEmision = (int)Utils.convertirAIntParaCalculo(pago.Emision);
                                                 // The cheque number is the emission value converted
                                                 // to an integer, the number label, and the payment
                                                 // number passed through primerasXcaracteres with
                                                 // length 6 and '0'.
-                                                string NroCheque = Utils.concatenar(NroRC_4.ToString(), Traducciones.TGInformePreImpreso.condicion_nro, Configuracion.CompletarConCaracter(pago.Numero, 6, '0'));
+                                                string NroCheque = Utils.concatenar(NroEmision.ToString(), Traducciones.TGInformePreImpreso.condicion_nro, Configuracion.CompletarConCaracter(pago.Numero, 6, '0'));
 
                                                 try
                                                 {
@@ -909,7 +909,7 @@ namespace DeltaGestion.GUI
                     }
 
                     //*** Items ***
-                    bool normalizaItems = (bool)false;
+                    bool normalizaItems = false;
 
                     #region Normalizar items
                     if (DocumentoVisualizado.Punto_venta != null)
@@ -996,7 +996,7 @@ namespace DeltaGestion.GUI
 
                         try
                         {
-                            bool imprimirUnidades = (bool)false;
+                            bool imprimirUnidades = false;
 
                             switch (DocumentoVisualizado.Tipo_docum)
                             {
@@ -1119,7 +1119,7 @@ namespace DeltaGestion.GUI
 
                                     // Delivery notes always print unit totals, whatever the
                                     // configuration says.
-                                    imprimirUnidades = (bool)true;
+                                    imprimirUnidades = true;
                                     break;
                             }
 

@@ -112,43 +112,43 @@ namespace DeltaGestion.GUI
             }
             // Device info for the "Image" renderer; PageHeight stays at 11.69 inches, the A4
             // height, for every size, including the ticket sizes.
-            string[] advanced2 = new String[13];
+            string[] partesDeviceInfo = new String[13];
 
-            advanced2[0] = "<DeviceInfo><Top>";
-            advanced2[1] = top;
-            advanced2[2] = "</Top><Bottom>";
-            advanced2[3] = bottom;
-            advanced2[4] = "</Bottom><MarginTop>";
-            advanced2[5] = measure_top;
-            advanced2[6] = "</MarginTop><MarginRight>";
-            advanced2[7] = measure_right;
-            advanced2[8] = "</MarginRight><MarginLeft>";
-            advanced2[9] = measure_left;
-            advanced2[10] = "</MarginLeft><MarginBottom>";
-            advanced2[11] = measure_bottom;
-            advanced2[12] = "</MarginBottom><PageHeight>11.69</PageHeight></DeviceInfo>";
-            string advancedPlacement = string.Concat(advanced2);
+            partesDeviceInfo[0] = "<DeviceInfo><Top>";
+            partesDeviceInfo[1] = top;
+            partesDeviceInfo[2] = "</Top><Bottom>";
+            partesDeviceInfo[3] = bottom;
+            partesDeviceInfo[4] = "</Bottom><MarginTop>";
+            partesDeviceInfo[5] = measure_top;
+            partesDeviceInfo[6] = "</MarginTop><MarginRight>";
+            partesDeviceInfo[7] = measure_right;
+            partesDeviceInfo[8] = "</MarginRight><MarginLeft>";
+            partesDeviceInfo[9] = measure_left;
+            partesDeviceInfo[10] = "</MarginLeft><MarginBottom>";
+            partesDeviceInfo[11] = measure_bottom;
+            partesDeviceInfo[12] = "</MarginBottom><PageHeight>11.69</PageHeight></DeviceInfo>";
+            string advancedPlacement = string.Concat(partesDeviceInfo);
             // In landscape the device info is rebuilt with the values rotated: Top and Bottom
             // swap, and the four margins shift one place (right becomes top, top becomes right,
             // bottom becomes left, left becomes bottom).
             if (Horizontal)
             {
-                string[] advanced3 = new String[13];
+                string[] partesDeviceInfoHorizontal = new String[13];
 
-                advanced3[0] = "<DeviceInfo><Top>";
-                advanced3[1] = bottom;
-                advanced3[2] = "</Top><Bottom>";
-                advanced3[3] = top;
-                advanced3[4] = "</Bottom><MarginTop>";
-                advanced3[5] = measure_right;
-                advanced3[6] = "</MarginTop><MarginRight>";
-                advanced3[7] = measure_top;
-                advanced3[8] = "</MarginRight><MarginLeft>";
-                advanced3[9] = measure_bottom;
-                advanced3[10] = "</MarginLeft><MarginBottom>";
-                advanced3[11] = measure_left;
-                advanced3[12] = "</MarginBottom><PageHeight>11.69</PageHeight></DeviceInfo>";
-                advancedPlacement = String.Concat(advanced3);
+                partesDeviceInfoHorizontal[0] = "<DeviceInfo><Top>";
+                partesDeviceInfoHorizontal[1] = bottom;
+                partesDeviceInfoHorizontal[2] = "</Top><Bottom>";
+                partesDeviceInfoHorizontal[3] = top;
+                partesDeviceInfoHorizontal[4] = "</Bottom><MarginTop>";
+                partesDeviceInfoHorizontal[5] = measure_right;
+                partesDeviceInfoHorizontal[6] = "</MarginTop><MarginRight>";
+                partesDeviceInfoHorizontal[7] = measure_top;
+                partesDeviceInfoHorizontal[8] = "</MarginRight><MarginLeft>";
+                partesDeviceInfoHorizontal[9] = measure_bottom;
+                partesDeviceInfoHorizontal[10] = "</MarginLeft><MarginBottom>";
+                partesDeviceInfoHorizontal[11] = measure_left;
+                partesDeviceInfoHorizontal[12] = "</MarginBottom><PageHeight>11.69</PageHeight></DeviceInfo>";
+                advancedPlacement = String.Concat(partesDeviceInfoHorizontal);
             }
             // Prepare streams for each page.
             m_streams = new List<Stream>();
@@ -166,11 +166,11 @@ namespace DeltaGestion.GUI
                               createStream: CreateStream,
                               warnings: out warnings);
             }
-            catch (Exception r)
+            catch (Exception ex)
             {
-                Configuracion.GrabarLogError("Reporte : " + r.Message, 
+                Configuracion.GrabarLogError("Reporte : " + ex.Message, 
                                              true);
-                throw r;
+                throw ex;
             }
 
             // Each page stream was just written, so it is rewound to the start before PrintPage
@@ -241,8 +241,8 @@ namespace DeltaGestion.GUI
                 }
             }
 
-            PrintDocument ddd = new PrintDocument();
-            ddd.PrinterSettings = new PrinterSettings();
+            PrintDocument documentoImpresion = new PrintDocument();
+            documentoImpresion.PrinterSettings = new PrinterSettings();
 
 
             if (!string.IsNullOrEmpty(value: impresora))
@@ -251,18 +251,18 @@ namespace DeltaGestion.GUI
                 // is put back.
                 try
                 {
-                    ddd.PrinterSettings.PrinterName = impresora;
+                    documentoImpresion.PrinterSettings.PrinterName = impresora;
                 }
                 catch
                 {
                     PrinterSettings predeterminada = new PrinterSettings();
-                    ddd.PrinterSettings.PrinterName = predeterminada.PrinterName;
+                    documentoImpresion.PrinterSettings.PrinterName = predeterminada.PrinterName;
                 }
             }
 
             // When the printer is still not valid, a message is shown and nothing is rendered or
             // printed.
-            if (!ddd.PrinterSettings.IsValid)
+            if (!documentoImpresion.PrinterSettings.IsValid)
             {
                 DialogResult respuesta = MessageBox.Show(text: "¡La impresora no es valida! reinstale la aplicacion!",
                                                          caption: "¡Error!", 
@@ -277,51 +277,51 @@ namespace DeltaGestion.GUI
 
             this.RenderizarReporte(report: ImpresionReporte, tamano: tamano, Horizontal: horizontal, medidas_reporte: medidas);
 
-            ddd.PrinterSettings.Copies = (short)copias;
+            documentoImpresion.PrinterSettings.Copies = (short)copias;
             
             // Landscape is only switched on, never off, for this new PrintDocument.
             if(horizontal)
-                ddd.DefaultPageSettings.Landscape = (1 == 1);
+                documentoImpresion.DefaultPageSettings.Landscape = true;
 
             switch (tamano)
             {
                 // An unspecified size prints on A4, 8.27 x 11.69 inches in hundredths.
                 case PuntoVenta.TamanosImpresionElectronica.SinEspecificar:
                 case PuntoVenta.TamanosImpresionElectronica.A4:
-                    ddd.DefaultPageSettings.PaperSize = new PaperSize(name: "A4", width: 827, height: 1169);
+                    documentoImpresion.DefaultPageSettings.PaperSize = new PaperSize(name: "A4", width: 827, height: 1169);
                     break;
 
                 case PuntoVenta.TamanosImpresionElectronica.Comandera80:
                     // A first 315-wide paper is set so that PrintableArea, read below with zero
                     // margins, reflects the 80 mm ticket width.
-                    ddd.DefaultPageSettings.PaperSize = new PaperSize(name: "Custom", width: 315, height: 1169);
+                    documentoImpresion.DefaultPageSettings.PaperSize = new PaperSize(name: "Custom", width: 315, height: 1169);
                     Configuracion.GrabarLogSistema("[PuntoVenta.TamanosImpresionElectronica.Comandera80] Reseteando tamaño impresión........",
                                                    false);
-                    ddd.OriginAtMargins = (1 == 0);
-                    ddd.DefaultPageSettings.Margins = new Margins(left: 0, right: 0, top: 0, bottom: 0);
+                    documentoImpresion.OriginAtMargins = false;
+                    documentoImpresion.DefaultPageSettings.Margins = new Margins(left: 0, right: 0, top: 0, bottom: 0);
                     // The final paper width is the printable width the driver reports; height 0
                     // leaves the length open for continuous rolls.
-                    int ancho = (int)ddd.DefaultPageSettings.PrintableArea.Width;
-                    int limite = 0 + ancho;
-                    ddd.DefaultPageSettings.PaperSize = new PaperSize(name: "Comandera80", width: limite, height: 0);
+                    int ancho = (int)documentoImpresion.DefaultPageSettings.PrintableArea.Width;
+                    int limite = ancho;
+                    documentoImpresion.DefaultPageSettings.PaperSize = new PaperSize(name: "Comandera80", width: limite, height: 0);
                     break;
 
                 case PuntoVenta.TamanosImpresionElectronica.Comandera58:
                     Configuracion.GrabarLogSistema("[PuntoVenta.TamanosImpresionElectronica.Comandera58] Reseteando tamaño impresión........", 
                                                    false);
-                    ddd.OriginAtMargins = (1 == 0);
-                    ddd.DefaultPageSettings.Margins = new Margins(left: 0, right: 0, top: 0, bottom: 0);
+                    documentoImpresion.OriginAtMargins = false;
+                    documentoImpresion.DefaultPageSettings.Margins = new Margins(left: 0, right: 0, top: 0, bottom: 0);
                     // Same as for 80 mm, but there is no preset paper, so the width comes from the
                     // paper already current.
-                    int ancho_2 = (int)ddd.DefaultPageSettings.PrintableArea.Width;
-                    int limite_2 = 0 + ancho_2;
-                    ddd.DefaultPageSettings.PaperSize = new PaperSize(name: "Comandera58", width: limite_2, height: 0);
+                    int ancho_2 = (int)documentoImpresion.DefaultPageSettings.PrintableArea.Width;
+                    int limite_2 = ancho_2;
+                    documentoImpresion.DefaultPageSettings.PaperSize = new PaperSize(name: "Comandera58", width: limite_2, height: 0);
                     break;
             }
-            ddd.PrintPage += new PrintPageEventHandler(PrintPage);
+            documentoImpresion.PrintPage += new PrintPageEventHandler(PrintPage);
             // PrintPage starts from the first rendered page.
             m_currentPageIndex = 0;
-            ddd.Print();
+            documentoImpresion.Print();
             // Listeners are told once Print returns.
             if (ReporteImpresoHandlers != null)
                 ReporteImpresoHandlers();
