@@ -931,7 +931,7 @@ CREATE TABLE IF NOT EXISTS `ttuw_imp_detalle` (
 
 -- ---------------------------------------------------------------------------------------------
 -- Documents. DocumentoDAO.Campos writes the first block (and DocumentoDAO.Actualizaciones / DocumentoDAO.Relaciones
--- update it); the later blocks are the names the other DocumentoDAO parts (.6, .8, .9, .13)
+-- update it); the later blocks are the names the other DocumentoDAO parts (.Busquedas, .Relacionados, .Consultas, .Conteos)
 -- filter, order or read by.
 -- ---------------------------------------------------------------------------------------------
 CREATE TABLE IF NOT EXISTS `documentos` (

@@ -1,18 +1,5 @@
 namespace Support
 {
-    using System;
-    using System.Collections.Generic;
-    using System.Drawing;
-    using System.Threading;
-    using System.Windows.Forms;
-
-    // Call helpers for forms and controls: one property access or call each.
-
-    // Design-time colours of controls (later replaced by the configured colours when the company
-    // does not use the default ones).
-
-    // Values and lists.
-
     /// <summary>Null until assigned.</summary>
     internal sealed class ObjectHolder
     {
@@ -24,5 +11,4 @@ namespace Support
     {
         internal static bool AreEqual(string a, string b) => a == b;
     }
-
 }

@@ -84,6 +84,7 @@ namespace DeltaGestion.GUI
 		{
 			dgvPresupuestos.DataSource = null;
 			dgvPresupuestos.Columns.Clear();
+			dgvPresupuestos.Columns.Clear();
 			dgvPresupuestos.Enabled = IntConstants.Get(60408) != 0;
 			Entidad entidad = EntidadActual;
 			// The report is filtered by document type; only the single type added here is

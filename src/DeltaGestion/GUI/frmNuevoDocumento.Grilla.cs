@@ -86,8 +86,8 @@ namespace DeltaGestion.GUI
          comboBoxIVA.Name = ResourceStrings.GetString(98076);
          comboBoxIVA.HeaderText = ResourceStrings.GetString(69610);
          comboBoxIVA.ValueType = typeof(decimal);
-         // The VAT combo uses the full percentage format, while the stored VAT rate column below
-         // uses the short percentage format.
+         // The VAT combo takes the full percentage format here; the format set by its name further
+         // down replaces it with the short percentage format.
          comboBoxIVA.DefaultCellStyle.Format = Configuracion.FormatoPorcentual;
          comboBoxIVA.FlatStyle = (FlatStyle)IntConstants.Get(218640);
 
