@@ -7,10 +7,10 @@ public static partial class Constantes
     {
         public static class Emision
         {
-            /// <summary>Fiscal printer (AFIP controller) tickets, double width.</summary>
-            public const short T_DOMBLE_AFIP = (short)PuntoVenta.TipoEmision.Fiscal;
-            /// <summary>Electronic vouchers, single width.</summary>
-            public const short T_MONBLE_ESIMPLE = (short)PuntoVenta.TipoEmision.Electronica;
+            /// <summary>Fiscal printer (AFIP controller) tickets.</summary>
+            public const short FISCAL = (short)PuntoVenta.TipoEmision.Fiscal;
+            /// <summary>Electronic vouchers.</summary>
+            public const short ELECTRONICA = (short)PuntoVenta.TipoEmision.Electronica;
         }
 
         /// <summary>Fiscal printer models not in Configuracion._ImpresorasFiscales_AR, numbered after it.</summary>

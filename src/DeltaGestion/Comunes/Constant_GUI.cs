@@ -16,7 +16,7 @@ namespace DeltaGestion
         public const string GRILLA_COLUMN_PUNTO_VENTA = "PuntoVenta";
 
         /// <summary>Punto de venta del listado de compras: 0, todos.</summary>
-        public const short IMPUESTO_IVA = 0;
+        public const short PUNTO_VENTA_TODOS = 0;
 
         // Parámetros y definiciones del reporte del listado de documentos (los mismos que usa frmListarDocumentos).
         public const string TITULO_FILTRO_DESDE = "fecha_desde";

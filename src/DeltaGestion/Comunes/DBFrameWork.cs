@@ -5,7 +5,7 @@ namespace DeltaGestion
         public static class Modelo
         {
             /// <summary>Columnas de la tabla de documentos imputados (nombre de columna = nombre del campo).</summary>
-            public static class IWCols
+            public static class ColumnasImputados
             {
                 public const string Id = "Id";
                 public const string Fecha = "Fecha";

@@ -19,7 +19,7 @@ namespace DeltaGestion
         public const string ProgresoImpresion = "Imprimiendo...";
         public const string NoSePuedeImprimirReporteVacio = "No se puede imprimir un reporte vacío.";
         /// <summary>Texto del botón de imprimir una vez terminada la impresión.</summary>
-        public const string ImprimirUtilHigenico = "Imprimir";
+        public const string Imprimir = "Imprimir";
 
         // Libro de IVA: definición y título del reporte, y nombres de sus parámetros.
         public const string CondicionImpositivaIVA = "Libro IVA Ventas";

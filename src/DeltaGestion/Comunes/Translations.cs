@@ -7,11 +7,11 @@ namespace DeltaGestion
     public static class Translations
     {
         public const string PuntoVenta = "Punto de venta";
-        public const string number = "Número";
-        public const string Type = "Tipo";
-        public const string Letter = "Letra";
-        public const string ImporteTotalDedebe = "Total";
-        public const string PorcentajeDesdecuentoComprobanteOrigen = "Descuento";
-        public const string CancelorDesde = "Cancelado";
+        public const string Numero = "Número";
+        public const string Tipo = "Tipo";
+        public const string Letra = "Letra";
+        public const string Total = "Total";
+        public const string Descuento = "Descuento";
+        public const string Cancelado = "Cancelado";
     }
 }

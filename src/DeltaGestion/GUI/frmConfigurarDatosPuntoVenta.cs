@@ -68,8 +68,8 @@ namespace DeltaGestion.GUI
 
             switch (pventa.Tipo_emision)
             {
-                case Constantes.PuntosVenta.Emision.T_DOMBLE_AFIP:
-                    // For T_DOMBLE_AFIP, the double-width option depends only on the printer
+                case Constantes.PuntosVenta.Emision.FISCAL:
+                    // For a fiscal point of sale, the double-width option depends only on the printer
                     // model, replacing the laser-printer setting applied just above.
                     chkDobleAncho.Visible = Constantes.PuntosVenta.Impr_Fiscal.LaserHasar720.Equals(pventa.Id_impresora_fiscal);
 
@@ -92,7 +92,7 @@ namespace DeltaGestion.GUI
                             break;
                     }
                     break;
-                case Constantes.PuntosVenta.Emision.T_MONBLE_ESIMPLE:
+                case Constantes.PuntosVenta.Emision.ELECTRONICA:
                 default:
                     break;
             }

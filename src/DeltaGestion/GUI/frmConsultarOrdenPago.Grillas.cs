@@ -25,13 +25,13 @@ namespace DeltaGestion.GUI
 
             // Asignamos el origen de datos a la grilla.
             tablaPendientes = new System.Data.DataTable();
-            tablaPendientes.Columns.Add(DBFrameWork.Modelo.IWCols.Id, System.Type.GetType(Strings.lngClass));
-            tablaPendientes.Columns.Add(DBFrameWork.Modelo.IWCols.Fecha, System.DateTime.Now.GetType());
-            tablaPendientes.Columns.Add(DBFrameWork.Modelo.IWCols.Tipo_docum_desc, Strings.strClass);
-            tablaPendientes.Columns.Add(DBFrameWork.Modelo.IWCols.PvtaNro, Strings.strClass);
-            tablaPendientes.Columns.Add(DBFrameWork.Modelo.IWCols.Impreso, Strings.strClass);
-            tablaPendientes.Columns.Add(DBFrameWork.Modelo.IWCols.Total, System.Type.GetType(Strings.decClass));
-            tablaPendientes.Columns.Add(DBFrameWork.Modelo.IWCols.Monto_imputado_por_padre, System.Type.GetType(Strings.decClass));
+            tablaPendientes.Columns.Add(DBFrameWork.Modelo.ColumnasImputados.Id, System.Type.GetType(Strings.lngClass));
+            tablaPendientes.Columns.Add(DBFrameWork.Modelo.ColumnasImputados.Fecha, System.DateTime.Now.GetType());
+            tablaPendientes.Columns.Add(DBFrameWork.Modelo.ColumnasImputados.Tipo_docum_desc, Strings.strClass);
+            tablaPendientes.Columns.Add(DBFrameWork.Modelo.ColumnasImputados.PvtaNro, Strings.strClass);
+            tablaPendientes.Columns.Add(DBFrameWork.Modelo.ColumnasImputados.Impreso, Strings.strClass);
+            tablaPendientes.Columns.Add(DBFrameWork.Modelo.ColumnasImputados.Total, System.Type.GetType(Strings.decClass));
+            tablaPendientes.Columns.Add(DBFrameWork.Modelo.ColumnasImputados.Monto_imputado_por_padre, System.Type.GetType(Strings.decClass));
             // The grid builds its columns from this table, so the column loop below only finds
             // them after DataSource is set.
             dgvDocumentosImputados.DataSource = tablaPendientes;
@@ -52,31 +52,31 @@ namespace DeltaGestion.GUI
                 // added above.
                 switch (colName)
                 {
-                    case DBFrameWork.Modelo.IWCols.Fecha:
+                    case DBFrameWork.Modelo.ColumnasImputados.Fecha:
                         column.DefaultCellStyle.Format = DBFrameWork.Modelo.Formatos.FechaDateTime;
                         column.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
                         column.Width = 82;
                         break;
-                    case DBFrameWork.Modelo.IWCols.Tipo_docum_desc:
+                    case DBFrameWork.Modelo.ColumnasImputados.Tipo_docum_desc:
                         column.Width = 200;
                         break;
-                    case DBFrameWork.Modelo.IWCols.PvtaNro:
+                    case DBFrameWork.Modelo.ColumnasImputados.PvtaNro:
                         column.Width = 56;
                         // With UsarLetrasConsulta set, no format is applied, so the letter text
                         // shows as it is.
                         column.DefaultCellStyle.Format = (Configuracion.UsarLetrasConsulta) ? "" : DBFrameWork.Modelo.Formatos.doc;
                         column.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
                         break;
-                    case DBFrameWork.Modelo.IWCols.Impreso:
+                    case DBFrameWork.Modelo.ColumnasImputados.Impreso:
                         column.Width = 94;
                         column.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
                         break;
-                    case DBFrameWork.Modelo.IWCols.Total:
+                    case DBFrameWork.Modelo.ColumnasImputados.Total:
                         column.Width = 94;
                         column.DefaultCellStyle.Format = Configuracion.FormatoNumericoEmpresa;
                         column.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
                         break;
-                    case DBFrameWork.Modelo.IWCols.Monto_imputado_por_padre:
+                    case DBFrameWork.Modelo.ColumnasImputados.Monto_imputado_por_padre:
                         column.Width = 94;
                         column.DefaultCellStyle.Format = Configuracion.FormatoNumericoEmpresa;
                         column.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
@@ -187,7 +187,7 @@ namespace DeltaGestion.GUI
             {
                 if (vscroll.Visible)
                 {
-                    DataGridViewColumn columnaTipoDocum = dgvDocumentosImputados.Columns[DBFrameWork.Modelo.IWCols.Tipo_docum_desc];
+                    DataGridViewColumn columnaTipoDocum = dgvDocumentosImputados.Columns[DBFrameWork.Modelo.ColumnasImputados.Tipo_docum_desc];
                     if (anchoDescripcionOriginal == null)
                         anchoDescripcionOriginal = columnaTipoDocum.Width;
                     columnaTipoDocum.Width = anchoDescripcionOriginal.Value - vscroll.Width;

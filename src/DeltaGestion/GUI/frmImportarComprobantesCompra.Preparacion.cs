@@ -18,12 +18,12 @@ namespace DeltaGestion.GUI
 			this.desuscribirEventosCombo();
 			this.tablaComprobantesImportados = new DataTable();
 			DataColumn columnaPuntoVenta = new DataColumn(Translations.PuntoVenta, typeof(string));
-			DataColumn columnaNumero = new DataColumn(Translations.number, typeof(string));
-			DataColumn columnaTipo = new DataColumn(Translations.Type, typeof(string));
-			DataColumn columnaLetra = new DataColumn(Translations.Letter, typeof(string));
-			DataColumn columnaTotal = new DataColumn(Translations.ImporteTotalDedebe, typeof(string));
-			DataColumn columnaDescuento = new DataColumn(Translations.PorcentajeDesdecuentoComprobanteOrigen, typeof(string));
-			DataColumn columnaCancelado = new DataColumn(Translations.CancelorDesde, typeof(string));
+			DataColumn columnaNumero = new DataColumn(Translations.Numero, typeof(string));
+			DataColumn columnaTipo = new DataColumn(Translations.Tipo, typeof(string));
+			DataColumn columnaLetra = new DataColumn(Translations.Letra, typeof(string));
+			DataColumn columnaTotal = new DataColumn(Translations.Total, typeof(string));
+			DataColumn columnaDescuento = new DataColumn(Translations.Descuento, typeof(string));
+			DataColumn columnaCancelado = new DataColumn(Translations.Cancelado, typeof(string));
 			this.tablaComprobantesImportados.Columns.Add(columnaPuntoVenta);
 			this.tablaComprobantesImportados.Columns.Add(columnaNumero);
 			this.tablaComprobantesImportados.Columns.Add(columnaTipo);
@@ -170,41 +170,41 @@ namespace DeltaGestion.GUI
 					dataGridViewColumn.ReadOnly = true;
 					dataGridViewColumn.DefaultCellStyle.Format = "0000";
 				}
-				else if (nombre == Translations.number)
+				else if (nombre == Translations.Numero)
 				{
-					dataGridViewColumn.HeaderText = Translations.number;
+					dataGridViewColumn.HeaderText = Translations.Numero;
 					dataGridViewColumn.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
 					dataGridViewColumn.ReadOnly = true;
 				}
-				else if (nombre == Translations.Type)
+				else if (nombre == Translations.Tipo)
 				{
-					dataGridViewColumn.HeaderText = Translations.Type;
+					dataGridViewColumn.HeaderText = Translations.Tipo;
 					dataGridViewColumn.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
 					dataGridViewColumn.ReadOnly = true;
 				}
-				else if (nombre == Translations.Letter)
+				else if (nombre == Translations.Letra)
 				{
-					dataGridViewColumn.HeaderText = Translations.Letter;
+					dataGridViewColumn.HeaderText = Translations.Letra;
 					dataGridViewColumn.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
 					dataGridViewColumn.ReadOnly = true;
 				}
-				else if (nombre == Translations.ImporteTotalDedebe)
+				else if (nombre == Translations.Total)
 				{
-					dataGridViewColumn.HeaderText = Translations.ImporteTotalDedebe;
+					dataGridViewColumn.HeaderText = Translations.Total;
 					dataGridViewColumn.DefaultCellStyle.Format = Configuracion.FormatoNumericoEmpresa;
 					dataGridViewColumn.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
 					dataGridViewColumn.ReadOnly = true;
 				}
-				else if (nombre == Translations.PorcentajeDesdecuentoComprobanteOrigen)
+				else if (nombre == Translations.Descuento)
 				{
-					dataGridViewColumn.HeaderText = Translations.PorcentajeDesdecuentoComprobanteOrigen;
+					dataGridViewColumn.HeaderText = Translations.Descuento;
 					dataGridViewColumn.DefaultCellStyle.Format = Configuracion.FormatoPorcentual;
 					dataGridViewColumn.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
 					dataGridViewColumn.ReadOnly = true;
 				}
-				else if (nombre == Translations.CancelorDesde)
+				else if (nombre == Translations.Cancelado)
 				{
-					dataGridViewColumn.HeaderText = Translations.CancelorDesde;
+					dataGridViewColumn.HeaderText = Translations.Cancelado;
 					dataGridViewColumn.DefaultCellStyle.Format = Configuracion.FormatoNumericoEmpresa;
 					dataGridViewColumn.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
 					dataGridViewColumn.ReadOnly = true;

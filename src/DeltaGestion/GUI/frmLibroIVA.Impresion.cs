@@ -108,7 +108,7 @@ namespace DeltaGestion.GUI
             {
                 txtImprimirListado = btnImprimirListado.Text;
                 btnImprimirListado.Padding = new Padding(paddingImprimirListado);
-                btnImprimirListado.Text = Texto.ImprimirUtilHigenico;
+                btnImprimirListado.Text = Texto.Imprimir;
                 btnImprimirListado.Enabled = true;
             });
         }

@@ -187,7 +187,7 @@ namespace DeltaGestion.GUI
             }
 
             reporte = Reportes.ReporteDocumentosGenerados(null, documentos_a_buscar, dtpDesde.Value, dtpHasta.Value
-                                                      , false, letra, Constant_GUI.IMPUESTO_IVA, false
+                                                      , false, letra, Constant_GUI.PUNTO_VENTA_TODOS, false
                                                       , string.Empty);
             // DatosReporte[0] is assumed to exist on every result, even an empty one; the title,
             // total and count below all read it.
