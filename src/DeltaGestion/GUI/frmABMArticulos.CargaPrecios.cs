@@ -89,8 +89,8 @@ namespace DeltaGestion.GUI
                 foreach (var precio in ArticuloActual.Listas_precio)
                 {
                     precio.Porcentaje_articulo = ArticuloActual.Utilidad_Porcentual;
-                    // A price that refers to another price list (Id_precio_lista > 0) fills the
-                    // junior price column; all others fill the plain price column.
+                    // A price that refers to another price list (Id_precio_lista > 0) is built as a
+                    // manual list row; all others as an automatic list row.
                     if (precio.Id_precio_lista > 0)
                         ArmarPrecios(dt, precio, (short)ColPrecios.Manual, true);
                     else

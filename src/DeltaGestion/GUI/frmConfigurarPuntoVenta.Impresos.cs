@@ -96,7 +96,7 @@ namespace DeltaGestion.GUI
         private void txtImpreso1_KeyUp(object sender, KeyEventArgs e)
         {
             // For CuentaCorriente the first box holds the Presupuesto_CtaCte number; for every
-            // other type it holds the Factura number, matching the label set in
+            // other type it holds the number for letter A, matching the label set in
             // LeerImpresosPuntoVentaActual.
             if ((Objetos.Documento.TipoDocum)cmbImpresos.SelectedValue == Objetos.Documento.TipoDocum.CuentaCorriente)
             {
