@@ -265,7 +265,7 @@ CREATE TABLE IF NOT EXISTS `entidades` (
   `Id` INT NOT NULL AUTO_INCREMENT,
   `Id_empresa` INT NULL,
   `Codigo` VARCHAR(50) NULL,
-  -- stored as the EAN-128 barcode text of the CUIT (Gestion.Utiles.CodigoBarrasEAN128fnc1)
+  -- the CUIT as the text of its digits (Gestion.Utiles.CuitToNString)
   `Cuit` VARCHAR(64) NULL,
   `Tipo_inscripcion` TINYINT NULL,
   `Rsocial` VARCHAR(255) NULL,

@@ -26,7 +26,7 @@ namespace DeltaGestion.DAO
                 return formato;
             }
 
-            /// <summary>El CUIT como numero de 11 cifras (la columna Cuit es BIGINT).</summary>
+            /// <summary>El CUIT como texto de sus cifras (la columna Cuit de entidades es VARCHAR).</summary>
             public static string CuitToNString(ref long cuit)
             {
                 return DAODB.ToSQLValue(ref cuit);
