@@ -4,7 +4,7 @@ using System.Web.Services.Protocols;
 public static partial class Utils
 {
     /// <summary>Removes the tag's text from the name.</summary>
-    public static string rm(DeltaGestion.TagsComunes tag, string nombre)
+    public static string QuitarTag(DeltaGestion.TagsComunes tag, string nombre)
     {
         return nombre.Replace(Configuracion.GetTag(tag), string.Empty).Trim();
     }

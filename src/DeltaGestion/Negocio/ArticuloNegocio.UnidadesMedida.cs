@@ -109,7 +109,7 @@ namespace DeltaGestion.Negocio
                                 // while other names go through Utils.rm with that tag.
                                 if (!Globalization.ToLower(Globalization.Trim(lista_precio.Nombre)).Equals(Configuracion.GetTag(TagsComunes.Precio).ToLower()))
                                 {
-                                    lista_precio.Nombre = Utils.rm(TagsComunes.Precio, lista_precio.Nombre);
+                                    lista_precio.Nombre = Utils.QuitarTag(TagsComunes.Precio, lista_precio.Nombre);
                                 }
                             }
                         }
