@@ -25,17 +25,6 @@ namespace Support
             (DeltaGestion.wsfev1.CbteTipoResponse) value;
     }
 
-    /// <summary>
-    /// This is the handle of int itself, not of int?. Nullable int has a separate handle.
-    /// </summary>
-    internal sealed class IntHandle
-    {
-        internal static RuntimeTypeHandle GetTypeHandle() => 
-            typeof(int).TypeHandle;
-
-        internal static RuntimeTypeHandle GetItemsList() => GetTypeHandle();
-    }
-
     internal sealed class FrmRestaurarRespaldoHandle
     {
         internal static RuntimeTypeHandle GetTypeHandle() => 
@@ -156,12 +145,6 @@ namespace Support
             typeof(frmRecodificacionParaEstadisticas).TypeHandle;
     }
 
-    internal sealed class ListaPrecioHandle
-    {
-        internal static RuntimeTypeHandle GetTypeHandle() => 
-            typeof(DeltaGestion.Objetos.ListaPrecio).TypeHandle;
-    }
-
     internal sealed class PaisHandle
     {
         internal static RuntimeTypeHandle GetTypeHandle() => 
@@ -228,14 +211,6 @@ namespace Support
         {
             value = null;
         }
-    }
-
-    internal sealed class PedidoItemHandle
-    {
-        internal static RuntimeTypeHandle GetTypeHandle() => 
-            typeof(DeltaGestion.Objetos.PedidoItem).TypeHandle;
-
-        internal static RuntimeTypeHandle GetListItems() => GetTypeHandle();
     }
 
     internal sealed class FEParamGetActividadesCast
