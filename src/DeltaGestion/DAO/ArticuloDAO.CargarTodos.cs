@@ -141,8 +141,8 @@ namespace DeltaGestion.DAO
                 // campos_select without throwing.
                 select[DbPrefijo("monto_redondeo")] = DbPrefijo("precio_final");
                 select[DbPrefijo("decimales_n")] = Configuracion.Parametros.Decimales_n.ToString();
-                // decimales_x is also set from Decimales_n.
-                select[DbPrefijo("decimales_x")] = Configuracion.Parametros.Decimales_n.ToString();
+                // decimales_x is set from the other precision setting, Decimales_p.
+                select[DbPrefijo("decimales_x")] = Configuracion.Parametros.Decimales_p.ToString();
             }
 
 			var query = DAODB.ArmarQuery(DAODB.TipoQuery.Select
