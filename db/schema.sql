@@ -761,7 +761,7 @@ CREATE TABLE IF NOT EXISTS `rubros_articulos` (
   PRIMARY KEY (`id`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
--- Categories tree (RubroArticuloDAO, alias t1).
+-- Categories tree (RubroArticuloDAO).
 CREATE TABLE IF NOT EXISTS `r_rubros_articulos` (
   `id_rubro` INT NOT NULL AUTO_INCREMENT,
   `id_empresa` INT NULL,

@@ -91,5 +91,26 @@ namespace DeltaGestion.Tests
                 Assert.Contains("qr_url", columnas);
             }
         }
+
+        // Rubros are loaded through this select (newest first for the last inserted); the rubro reader reads ID, ID_PADRE, CODIGO and NOMBRE.
+        [Fact]
+        public void Rubro_select_runs_and_returns_the_newest_rubro_first_under_the_reader_names()
+        {
+            var campos = (Dictionary<string, string>)typeof(RubroArticuloDAO).GetField("campos_select", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null);
+            using (var cn = Conectar())
+            {
+                Escalar(cn, "INSERT INTO r_rubros_articulos (id_empresa, codigo_rubro, nombre_rubro) VALUES (77, 'A', 'Primero'), (77, 'B', 'Segundo')");
+                string sql = DAODB.ArmarQuery(DAODB.TipoQuery.SELECT, "r_rubros_articulos", campos,
+                    new Dictionary<string, string> { { "r_rubros_articulos.id_empresa", "77" } },
+                    new Dictionary<string, string> { { "r_rubros_articulos.id_rubro", "DESC" } });
+                using (var cmd = new MySqlCommand(sql, cn))
+                using (var r = cmd.ExecuteReader())
+                {
+                    Assert.True(r.Read());
+                    Assert.Equal("B", r["CODIGO"]);
+                    Assert.Equal("Segundo", r["NOMBRE"]);
+                }
+            }
+        }
     }
 }

@@ -27,10 +27,10 @@ namespace DeltaGestion.DAO
             tabla_defecto = "r_rubros_articulos";
 
             Dictionary<String, String> campos_select = new Dictionary<string, string>();
-            campos_select["t1.id_rubro"] = String.Empty;
-            campos_select["t1.nro_rubro_padre"] = String.Empty;
-            campos_select["t1.codigo_rubro"] = String.Empty;
-            campos_select["t1.nombre_rubro"] = String.Empty;
+            campos_select["r_rubros_articulos.id_rubro AS ID"] = String.Empty;
+            campos_select["r_rubros_articulos.nro_rubro_padre AS ID_PADRE"] = String.Empty;
+            campos_select["r_rubros_articulos.codigo_rubro AS CODIGO"] = String.Empty;
+            campos_select["r_rubros_articulos.nombre_rubro AS NOMBRE"] = String.Empty;
             RubroArticuloDAO.campos_select = campos_select;
         }
 
@@ -40,7 +40,7 @@ namespace DeltaGestion.DAO
         /// <param name="rubro">El rubro que queremos guardar</param>
         private static Dictionary<String, String> campos_update_insert(RubroArticulo rubro)
         {
-            String rubro_padre_id = "NULL"; 
+            String rubro_padre_id = String.Empty; 
             Int16 rubro_padre_id_short;
             Dictionary<String, String> campos_update_insert = new Dictionary<string, string>();
 
@@ -51,10 +51,10 @@ namespace DeltaGestion.DAO
             }
 
             Int32 id_empresa = Configuracion.Parametros.Id_empresa;
-            campos_update_insert["t1.id_empresa"] = DAODB.ToSQLValue(ref id_empresa);
-            campos_update_insert["t1.nro_rubro_padre"] = rubro_padre_id;
-            campos_update_insert["t1.codigo_rubro"] = rubro.Codigo;
-            campos_update_insert["t1.nombre_rubro"] = rubro.Nombre;
+            campos_update_insert["r_rubros_articulos.id_empresa"] = DAODB.ToSQLValue(ref id_empresa);
+            campos_update_insert["r_rubros_articulos.nro_rubro_padre"] = rubro_padre_id;
+            campos_update_insert["r_rubros_articulos.codigo_rubro"] = rubro.Codigo;
+            campos_update_insert["r_rubros_articulos.nombre_rubro"] = rubro.Nombre;
 
             return campos_update_insert;
         }
@@ -71,8 +71,8 @@ namespace DeltaGestion.DAO
             Dictionary<string, string> comprobaciones = new Dictionary<string, string>();
             Dictionary<string, string> orden = new Dictionary<string, string>();
             Int32 id_empresa = Configuracion.Parametros.Id_empresa;
-            comprobaciones["t1.id_empresa"] = DAODB.ToSQLValue(ref id_empresa);
-            orden["t1.nombre_rubro"] = "ASC"; //Ordenamos por nombre
+            comprobaciones["r_rubros_articulos.id_empresa"] = DAODB.ToSQLValue(ref id_empresa);
+            orden["r_rubros_articulos.nombre_rubro"] = "ASC"; //Ordenamos por nombre
 
             //Preparo los datos para realizar la consulta
             DAODB datos = DAODB.sQuery(DAODB.ArmarQuery
@@ -98,9 +98,9 @@ namespace DeltaGestion.DAO
             Dictionary<string, string> comprobaciones = new Dictionary<string, string>();
             Dictionary<string, string> orden = new Dictionary<string, string>();
             Int32 id_empresa = Configuracion.Parametros.Id_empresa;
-            comprobaciones["t1.id_empresa"] = DAODB.ToSQLValue(ref id_empresa);
-            comprobaciones["t1.nro_rubro_padre"] = "NULL"; //Que no tengan rubro padre
-            orden["t1.nombre_rubro"] = "ASC"; //Ordenamos por nombre
+            comprobaciones["r_rubros_articulos.id_empresa"] = DAODB.ToSQLValue(ref id_empresa);
+            comprobaciones["r_rubros_articulos.nro_rubro_padre IS NULL"] = ParametrosDB.InsertarValores; //Que no tengan rubro padre
+            orden["r_rubros_articulos.nombre_rubro"] = "ASC"; //Ordenamos por nombre
 
             //Preparo los datos para realizar la consulta
             DAODB datos = DAODB.sQuery(DAODB.ArmarQuery
@@ -127,8 +127,8 @@ namespace DeltaGestion.DAO
             Dictionary<string, string> comprobaciones = new Dictionary<string, string>();
             Dictionary<string, string> orden = new Dictionary<string, string>();
             Int16 rubro_padre_id = rubro.Id;
-            comprobaciones["t1.nro_rubro_padre"] = DAODB.ToSQLValue(ref rubro_padre_id); //Que tengan como padre al rubro indicado
-            orden["t1.nombre_rubro"] = "ASC"; //Ordenamos por nombre
+            comprobaciones["r_rubros_articulos.nro_rubro_padre"] = DAODB.ToSQLValue(ref rubro_padre_id); //Que tengan como padre al rubro indicado
+            orden["r_rubros_articulos.nombre_rubro"] = "ASC"; //Ordenamos por nombre
 
             //Preparo los datos para realizar la consulta
             DAODB datos = DAODB.sQuery(DAODB.ArmarQuery
@@ -153,7 +153,7 @@ namespace DeltaGestion.DAO
         {
             //Preparo el array de compraciones
             Dictionary<string, string> comprobaciones = new Dictionary<string, string>();
-            comprobaciones["t1.id_rubro"] = DAODB.ToSQLValue(ref id);
+            comprobaciones["r_rubros_articulos.id_rubro"] = DAODB.ToSQLValue(ref id);
 
             //Preparo los datos para realizar la consulta
             DAODB datos = DAODB.sQuery(DAODB.ArmarQuery
@@ -178,8 +178,8 @@ namespace DeltaGestion.DAO
             Dictionary<string, string> comprobaciones = new Dictionary<string, string>();
             Dictionary<string, string> orden = new Dictionary<string, string>();
             Int32 id_empresa = Configuracion.Parametros.Id_empresa;
-            comprobaciones["t1.id_empresa"] = DAODB.ToSQLValue(ref id_empresa);
-            orden["t1.id_rubro"] = "SELECT 0";
+            comprobaciones["r_rubros_articulos.id_empresa"] = DAODB.ToSQLValue(ref id_empresa);
+            orden["r_rubros_articulos.id_rubro"] = "DESC";
 
             //Preparo los datos para realizar la consulta
             DAODB datos = DAODB.sQuery(DAODB.ArmarQuery
@@ -205,8 +205,8 @@ namespace DeltaGestion.DAO
             //Preparo el array de compraciones
             Dictionary<string, string> comprobaciones = new Dictionary<string, string>();
             Int32 id_empresa = Configuracion.Parametros.Id_empresa;
-            comprobaciones["t1.id_empresa"] = DAODB.ToSQLValue(ref id_empresa);
-            comprobaciones["t1.nombre_rubro"] = nombre;
+            comprobaciones["r_rubros_articulos.id_empresa"] = DAODB.ToSQLValue(ref id_empresa);
+            comprobaciones["r_rubros_articulos.nombre_rubro"] = nombre;
 
             //Preparo los datos para realizar la consulta
             DAODB datos = DAODB.sQuery(DAODB.ArmarQuery
@@ -231,8 +231,8 @@ namespace DeltaGestion.DAO
             //Preparo el array de compraciones
             Dictionary<string, string> comprobaciones = new Dictionary<string, string>();
             Int32 id_empresa = Configuracion.Parametros.Id_empresa;
-            comprobaciones["t1.id_empresa"] = DAODB.ToSQLValue(ref id_empresa);
-            comprobaciones["t1.codigo_rubro"] = codigo;
+            comprobaciones["r_rubros_articulos.id_empresa"] = DAODB.ToSQLValue(ref id_empresa);
+            comprobaciones["r_rubros_articulos.codigo_rubro"] = codigo;
 
             //Preparo los datos para realizar la consulta
             DAODB datos = DAODB.sQuery(DAODB.ArmarQuery
@@ -275,9 +275,9 @@ namespace DeltaGestion.DAO
             //Preparo los datos para realizar la consulta
             Dictionary<String, String> comprobaciones = new Dictionary<string, string>();
             Int32 id_empresa = Configuracion.Parametros.Id_empresa;
-            comprobaciones["t1.id_empresa"] = DAODB.ToSQLValue(ref id_empresa);
+            comprobaciones["r_rubros_articulos.id_empresa"] = DAODB.ToSQLValue(ref id_empresa);
             Int16 id_rubro = rubro.Id;
-            comprobaciones["t1.id_rubro"] = DAODB.ToSQLValue(ref id_rubro);
+            comprobaciones["r_rubros_articulos.id_rubro"] = DAODB.ToSQLValue(ref id_rubro);
             DAODB datos = DAODB.sQuery(DAODB.ArmarQuery(DAODB.TipoQuery.UPDATE, tabla_defecto, campos_update_insert, comprobaciones));
         }
 
@@ -290,9 +290,9 @@ namespace DeltaGestion.DAO
             //Preparo los datos para realizar la consulta
             Dictionary<String, String> comprobaciones = new Dictionary<string, string>();
             Int32 id_empresa = Configuracion.Parametros.Id_empresa;
-            comprobaciones["t1.id_empresa"] = DAODB.ToSQLValue(ref id_empresa);
+            comprobaciones["r_rubros_articulos.id_empresa"] = DAODB.ToSQLValue(ref id_empresa);
             Int16 id_rubro = rubro.Id;
-            comprobaciones["t1.id_rubro"] = DAODB.ToSQLValue(ref id_rubro);
+            comprobaciones["r_rubros_articulos.id_rubro"] = DAODB.ToSQLValue(ref id_rubro);
             Dictionary<String, String> campos_update_insert = RubroArticuloDAO.campos_update_insert(rubro);
             DAODB datos = DAODB.sQuery(DAODB.ArmarQuery(DAODB.TipoQuery.DELETE, tabla_defecto, campos_update_insert, comprobaciones));
         }
