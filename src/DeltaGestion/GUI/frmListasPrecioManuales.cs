@@ -149,9 +149,9 @@ namespace DeltaGestion.GUI
             if (dgvListasPrecio.SelectedRows.Count > 0)
             {
                 string usos = string.Empty;
-                // "Usos" is hidden but still bound, so its value can be read here; a null or empty
-                // value simply omits the in-use line from the warning.
-                if (dgvListasPrecio.SelectedRows[0].Cells["Usos"].Value != null)
+                // ListaPrecio has no "Usos" member, so the bound grid has no such column; a missing
+                // column or a null or empty value simply omits the in-use line from the warning.
+                if (dgvListasPrecio.Columns.Contains("Usos") && dgvListasPrecio.SelectedRows[0].Cells["Usos"].Value != null)
                 {
                     if (!string.IsNullOrEmpty(dgvListasPrecio.SelectedRows[0].Cells["Usos"].Value.ToString()))
                     {
