@@ -106,7 +106,7 @@ namespace DeltaGestion.GUI
                 btnImprimirMovStock.Enabled = true;
                 Thread TImprimirReporte = new Thread(delegate()
                     {
-                        frmListado_reporteListadoStockImpreso();
+                        new PrintState { Owner = this, frmImpresora = FrmImpresora }.PrintStockReport();
                     });
                 // The print thread is set to single-threaded apartment, which Windows Forms work
                 // run on that thread requires.
