@@ -35,13 +35,8 @@ namespace DeltaGestion.GUI
                     case Constantes.TiposInscripcionAFIP.CF:
 
                         // An exempt or final-consumer record with no tax ID is switched to
-                        // CONSUMIDOR_FINAL and goes on; one that has a tax ID is rejected instead.
+                        // CONSUMIDOR_FINAL and goes on; one that has a tax ID (CUIT or DNI) is kept as is.
                         if (String.IsNullOrEmpty(txtCUIT.Text)) cmbInscripcion.SelectedValue = (sbyte)Constantes.TiposInscripcionAFIP.CONSUMIDOR_FINAL;
-                        else
-                        {
-                            Validacion = Mensajes.msgClienteCuit;
-                            cmbInscripcion.Focus();
-                        }
 
                         break;
 
