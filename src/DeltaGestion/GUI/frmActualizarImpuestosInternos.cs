@@ -146,15 +146,15 @@ namespace DeltaGestion.GUI
                     ignorarCambioBomboActualizacionSubRubros = true;
                     rdbActualizarRubroConSubRubro.Checked = true;
                     ignorarCambioBomboActualizacionSubRubros = true;
-                    rdbActualizarRubroSinSubRubro.Checked = true;
+                    rdbActualizarRubroSinSubRubro.Checked = false;
 
-                    rdbActualizarRubroConSubRubro.Enabled = true;
-                    rdbActualizarRubroSinSubRubro.Enabled = true;
+                    rdbActualizarRubroConSubRubro.Enabled = false;
+                    rdbActualizarRubroSinSubRubro.Enabled = false;
                 }
                 else
                 {
-                    rdbActualizarRubroConSubRubro.Enabled = false;
-                    rdbActualizarRubroSinSubRubro.Enabled = false;
+                    rdbActualizarRubroConSubRubro.Enabled = true;
+                    rdbActualizarRubroSinSubRubro.Enabled = true;
                     ignorarCambioBomboActualizacionSubRubros = true;
                     if (actualizarSubRubros)
                         rdbActualizarRubroConSubRubro.Checked = true;
