@@ -95,7 +95,7 @@ namespace DeltaGestion.GUI
             this.gbxCDC.Font = new System.Drawing.Font("Consolas", 10F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.gbxCDC.Location = new System.Drawing.Point(10, 3);
             this.gbxCDC.Name = "gbxCDC";
-            this.gbxCDC.Size = new System.Drawing.Size(380, 100);
+            this.gbxCDC.Size = new System.Drawing.Size(350, 100);
             this.gbxCDC.TabIndex = 28;
             this.gbxCDC.TabStop = false;
             this.gbxCDC.Text = "Artículo";
@@ -127,7 +127,7 @@ namespace DeltaGestion.GUI
             this.txtNombreArticulo.Multiline = true;
             this.txtNombreArticulo.Name = "txtNombreArticulo";
             this.txtNombreArticulo.ReadOnly = true;
-            this.txtNombreArticulo.Size = new System.Drawing.Size(181, 26);
+            this.txtNombreArticulo.Size = new System.Drawing.Size(155, 26);
             this.txtNombreArticulo.TabIndex = 0;
             this.txtNombreArticulo.TabStop = false;
             this.txtNombreArticulo.Tag = "";
@@ -160,7 +160,7 @@ namespace DeltaGestion.GUI
             // 
             this.groupBox4.Controls.Add(this.cmbUnidad);
             this.groupBox4.Font = new System.Drawing.Font("Consolas", 10F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.groupBox4.Location = new System.Drawing.Point(10, 50);
+            this.groupBox4.Location = new System.Drawing.Point(10, 103);
             this.groupBox4.Name = "groupBox4";
             this.groupBox4.Size = new System.Drawing.Size(180, 45);
             this.groupBox4.TabIndex = 25;
@@ -181,7 +181,7 @@ namespace DeltaGestion.GUI
             // 
             this.groupBox2.Controls.Add(this.txtFactor);
             this.groupBox2.Font = new System.Drawing.Font("Consolas", 10F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.groupBox2.Location = new System.Drawing.Point(190, 50);
+            this.groupBox2.Location = new System.Drawing.Point(190, 103);
             this.groupBox2.Name = "groupBox2";
             this.groupBox2.Size = new System.Drawing.Size(170, 51);
             this.groupBox2.TabIndex = 29;
