@@ -479,7 +479,7 @@ namespace DeltaGestion.GUI
             btnFacturarSeleccionados.Font = new System.Drawing.Font(ResourceStrings.GetString(70570), IntConstants.FontFamilyName(142736), (System.Drawing.FontStyle)IntConstants.Get(142740), (System.Drawing.GraphicsUnit)IntConstants.Get(142744), (byte)IntConstants.Get(142748));
             btnFacturarSeleccionados.Image = DeltaGestion.Properties.Resources.autorizar_por_lote32x32;
             btnFacturarSeleccionados.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
-            btnFacturarSeleccionados.Location = new System.Drawing.Point(-100, -100);
+            btnFacturarSeleccionados.Location = new System.Drawing.Point(297, 418);
             btnFacturarSeleccionados.Margin = new System.Windows.Forms.Padding(3, 2, 3, 2);
             btnFacturarSeleccionados.Name = "btnFacturarSeleccionados";
             btnFacturarSeleccionados.Size = new System.Drawing.Size(99, 36);
