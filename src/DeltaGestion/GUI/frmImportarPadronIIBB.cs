@@ -243,7 +243,9 @@ namespace DeltaGestion.GUI
                         {
                             if (string.IsNullOrEmpty(dialog.FileName)) return;
 
-                            if (dialog.Filter.Contains("CABA"))
+                            // The dialog has no filter list, so only a CABA filter (never
+                            // set) would skip storing the path.
+                            if (!dialog.Filter.Contains("CABA"))
                             {
                                 // Register paths are kept only for BUENOS AIRES; for other
                                 // provinces the chosen file is not stored.
@@ -251,12 +253,13 @@ namespace DeltaGestion.GUI
                                 {
                                     var ruta = txtRuta.Text;
                                     // The configuration key to update is chosen from the path
-                                    // already in the box. An empty box or one containing "_PERC_"
+                                    // already in the box. An empty box updates the path of the box
+                                    // it is (percepción or retención); one containing "_PERC_"
                                     // updates the withholding-at-source (percepción) path, and one
                                     // containing "_RET_" updates the retención path. The check
                                     // ignores case because of ToUpper. Any other existing text
                                     // leaves both settings unchanged.
-                                    if (string.IsNullOrEmpty(ruta))
+                                    if (string.IsNullOrEmpty(ruta) && txtRuta == txtRutaPadronPercepcion)
                                     {
                                         Configuracion.IIBB_BuenosAires_Percepcion_RutaPadron = dialog.FileName;
                                         txtRuta.Text = Configuracion.IIBB_BuenosAires_Percepcion_RutaPadron;
@@ -266,7 +269,7 @@ namespace DeltaGestion.GUI
                                         Configuracion.IIBB_BuenosAires_Percepcion_RutaPadron = dialog.FileName;
                                         txtRuta.Text = Configuracion.IIBB_BuenosAires_Percepcion_RutaPadron;
                                     }
-                                    else if (ruta.ToUpper().Contains("_RET_"))
+                                    else if (string.IsNullOrEmpty(ruta) || ruta.ToUpper().Contains("_RET_"))
                                     {
                                         Configuracion.IIBB_BuenosAires_Retencion_RutaPadron = dialog.FileName;
                                         txtRuta.Text = Configuracion.IIBB_BuenosAires_Retencion_RutaPadron;
