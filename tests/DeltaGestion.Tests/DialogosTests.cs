@@ -1,6 +1,8 @@
+using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using DeltaGestion.GUI;
+using DeltaGestion.Objetos;
 using Xunit;
 
 namespace DeltaGestion.Tests
@@ -53,6 +55,52 @@ namespace DeltaGestion.Tests
                 Assert.True(selector.generaPDF);
                 Assert.Equal(2, selector.copias);
                 Assert.NotNull(selector.impresora_seleccionada);
+            }
+        }
+
+        // The order list prints what it shows, so one listed order goes on to the printer picker.
+        [Fact]
+        public void frmListarPedidos_print_offers_the_printer_picker_for_a_single_order()
+        {
+            using (var listado = new frmListarPedidos())
+            {
+                var grilla = listado.Controls.Find("dgvPedidos", true).OfType<DataGridView>().First();
+                grilla.DataSource = new List<ReportePedidosGenerados.ReportePedidosGenerados_Fila>
+                {
+                    new ReportePedidosGenerados.ReportePedidosGenerados_Fila { Id = 1, Impreso = "0001-00000001", Cliente = "Cliente", Total = 100 }
+                };
+                Assert.Equal(1, grilla.Rows.Count);
+                string abierto = null;
+                var reloj = new Timer { Interval = 200 };
+                reloj.Tick += (s, e) =>
+                {
+                    var dialogo = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f != listado);
+                    if (dialogo == null) return;
+                    reloj.Stop();
+                    abierto = dialogo.GetType().Name;
+                    dialogo.Close();
+                };
+                reloj.Start();
+                typeof(frmListarPedidos).GetMethod("ImprimirPedidos", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(listado, null);
+                reloj.Stop();
+                Assert.Equal("frmSeleccionarImpresora", abierto);
+            }
+        }
+
+        // The article form's "asociar unidad de medida" dialog: the unit, factor and action boxes must not lie under the article box.
+        [Fact]
+        public void frmAsociarUnidadMedida_unit_factor_and_action_boxes_are_not_under_the_article_box()
+        {
+            using (var dialogo = new frmAsociarUnidadMedida("Artículo"))
+            {
+                Control articulo = dialogo.Controls.Find("gbxCDC", false).Single();
+                foreach (string nombre in new[] { "cmbUnidad", "txtFactor", "cmbAccionPrecio" })
+                {
+                    Control campo = dialogo.Controls.Find(nombre, true).Single();
+                    var area = campo.Bounds;
+                    area.Offset(campo.Parent.Location);
+                    Assert.False(articulo.Bounds.IntersectsWith(area), nombre + " lies under the article box");
+                }
             }
         }
     }

@@ -292,9 +292,9 @@ namespace DeltaGestion.GUI {
         private string txtImprimirPedidos;
         private int paddingImprimirPedidos;
         private void ImprimirPedidos() {
-            // Rows.Count below 2 is treated as no data, so a list with exactly one order is not
-            // printed either.
-            if (dgvPedidos.Rows.Count < 2) {
+            // The grid has no new-row line (AllowUserToAddRows is off), so an empty grid means no
+            // data and a list with exactly one order is printed.
+            if (dgvPedidos.Rows.Count < 1) {
                 DialogResult dl = MessageBox.Show("No hay datos para listar", "Aviso", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 return;
             }
