@@ -115,6 +115,8 @@ namespace DeltaGestion.GUI
             public short id_mp_retencion { get; set; }
             public short id_mp_efectivo { get; set; }
             public decimal monto_pago_original { get; set; }
+            // Set only for a payment brought to zero and taken off the order, so it can be added back.
+            public DocumentoPago pago_quitado { get; set; }
             public DocumentoPagoModificadoPorRetencion(short id_retencion, short id_documento_pago, decimal monto_pago_original)
             {
                 this.id_mp_retencion = id_retencion;

@@ -90,13 +90,17 @@ namespace DeltaGestion.GUI
                 {
                     // Each cash payment reduced by this withholding is put back to its recorded
                     // original amount, and its record is dropped, before the withholding itself is
-                    // removed.
+                    // removed. A payment the withholding brought to zero left the order, so it is
+                    // added back from its record. Step 1 counted the reduced amounts, so the means
+                    // and the reducible payments are brought up to the restored ones.
                     var pagos_modificados = pagos_modificados_por_retenciones.Where(este_pago => este_pago.id_mp_retencion == pago_arba.Mediopago.Id).ToList();
                     foreach (var pago_modificado in pagos_modificados)
                     {
-                        DocumentoPago pago_original = NuevaOrdenPago.Pagos.Where(este_pago => este_pago.Mediopago.Id == pago_modificado.id_mp_efectivo).FirstOrDefault();
+                        DocumentoPago pago_original = pago_modificado.pago_quitado ?? NuevaOrdenPago.Pagos.Where(este_pago => este_pago.Mediopago.Id == pago_modificado.id_mp_efectivo).FirstOrDefault();
                         if (pago_original != null)
                         {
+                            if (pago_modificado.pago_quitado != null) { NuevaOrdenPago.Pagos.Add(pago_original); pagosEfectivo.Add(pago_original); }
+                            total_no_arba += pago_modificado.monto_pago_original - pago_original.Monto;
                             pago_original.Monto = pago_modificado.monto_pago_original;
                             remover_pago_modificado_por_retencion(pago_arba, pago_modificado);
                         }
@@ -259,9 +263,9 @@ namespace DeltaGestion.GUI
                             decimal monto_inicial_convertible = monto_act;
 
                             // Takes the withholding out of cash and bank payments in list order. A
-                            // payment brought to zero leaves the order. A partly reduced payment
-                            // is logged with its original amount so step 2 can restore it on the
-                            // next call.
+                            // payment brought to zero leaves the order. A reduced payment is logged
+                            // with its original amount (a zeroed one with the payment itself) so
+                            // step 2 can restore it on the next call.
                             foreach (DocumentoPago pago in pagosEfectivo)
                             {
                                 decimal monto_efectivo = pago.Monto;
@@ -281,6 +285,7 @@ namespace DeltaGestion.GUI
 
                                 if (monto_act_efectivo == 0)
                                 {
+                                    pagos_modificados_por_retenciones.Add(new DocumentoPagoModificadoPorRetencion(medioPagoARBA.Id, pago.Mediopago.Id, monto_efectivo) { pago_quitado = pago });
                                     NuevaOrdenPago.Pagos.Remove(pago);
                                     continue;
                                 }
@@ -342,6 +347,7 @@ namespace DeltaGestion.GUI
 
                                 if (monto_pago_act == 0)
                                 {
+                                    pagos_modificados_por_retenciones.Add(new DocumentoPagoModificadoPorRetencion(medioPagoARBA.Id, pago.Mediopago.Id, monto_pago) { pago_quitado = pago });
                                     NuevaOrdenPago.Pagos.Remove(pago);
                                     continue;
                                 }

@@ -303,6 +303,8 @@ namespace DeltaGestion.GUI
             SaldoPorImputar = new decimal();
 
             NuevaOrdenPago.Total = 0;
+            // Records of cash reduced by withholdings belong to the previous order only.
+            pagos_modificados_por_retenciones.Clear();
 
             // Each reset goes back to automatic imputation, whatever the previous order used.
             imputacion_automatica = true;
