@@ -31,10 +31,11 @@ namespace DeltaGestion.GUI
                 {
                     // Leo el punto de venta, para verificar si son manuales o automaticos
                     // y de paso ver si los numeros deben cambiar
+                    short numero_anterior = NuevoDocumento.Punto_venta.Numero;
                     NuevoDocumento.Punto_venta = new PuntoVenta(NuevoDocumento.Punto_venta.Id);
 
                     // Verifico que no se hayan cambiado los numeros.
-                    if (NuevoDocumento.Punto_venta.Numero >= 1)
+                    if (NuevoDocumento.Punto_venta.Numero != numero_anterior)
                     {
                         DialogResult resultado = MessageBox.Show(Textos.fNuevoDocumento.SE_REQUIERE_REINICIO, Textos.Varios.ATENCION, MessageBoxButtons.OK, MessageBoxIcon.Warning);
 
