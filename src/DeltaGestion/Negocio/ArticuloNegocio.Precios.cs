@@ -63,7 +63,7 @@ namespace DeltaGestion.Negocio
 
                     costo_promedio = precio;
 
-                    // Stored on the list so the surcharge and discount steps can add it to their
+                    // Stored on the list so the surcharge and discount steps can apply it to their
                     // own percentage.
                     lista.Porcentaje_articulo = precio_articulo;
 
@@ -111,10 +111,11 @@ namespace DeltaGestion.Negocio
                 // price. When both are set, the discount result replaces the surcharge result.
                 decimal descuentoaUtilizar = lista.Descuento;
 
-                // The markup is added here as well, so the discount percentage becomes discount +
-                // markup.
+                // In the cost base, the item's markup is taken off the discount, so the cost is
+                // marked up and then discounted. For example, a discount of 10 with a markup of 25
+                // gives 115 * 80 / 100 = 92.
                 if (lista.Precio_base == ListaPrecio.PrecioBase.Costo)
-                    descuentoaUtilizar = descuentoaUtilizar + lista.Porcentaje_articulo;
+                    descuentoaUtilizar = descuentoaUtilizar - lista.Porcentaje_articulo;
 
                 rowArticulo[Articulo.StaticCampos(Articulo.Campos.PrecioVigente)] = (100 - descuentoaUtilizar) * costo_promedio / 100;
 

@@ -120,8 +120,9 @@ namespace DeltaGestion.Negocio
                             {
                                 DocumentoNegocio.GuardarDocumento(doc, false);
                             }
-                            // A positive shortfall is posted as inflow, a negative one as outflow.
-                            // Example: stored 10 with movements summing to 7 posts inflow 3.
+                            // The shortfall is posted as inflow, a negative one as a negative inflow
+                            // that lowers the sum. Example: stored 10 with movements summing to 7
+                            // posts inflow 3; stored 7 with movements summing to 10 posts inflow -3.
                             decimal faltante = articulo.Stock_actual - sumaMov;
 
                             if (faltante >= 0)

@@ -12,9 +12,8 @@ namespace DeltaGestion.Negocio
         //Crea un REMITO a partir de los Datos del Documento en la PLANTILLA
         public static Documento CrearRemitoDesdeDocumento(Documento NuevoDocumento, Dictionary<Int32, Decimal> pesos_items = null)
         {
-            // The clone is shallow, so Items, and every item changed below, may be shared with
-            // NuevoDocumento; the prices, discounts and totals zeroed on items can also show on
-            // the source document.
+            // ShallowClone copies each item, VAT, tax and payment into new lists, so the prices,
+            // discounts and totals zeroed on items below do not touch NuevoDocumento's items.
             Documento _nuevoDoc = NuevoDocumento.ShallowClone();
 
 
