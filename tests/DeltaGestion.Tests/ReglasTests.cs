@@ -1,4 +1,6 @@
 using System;
+using System.Reflection;
+using System.Runtime.Serialization;
 using Xunit;
 using DeltaGestion.Negocio;
 using DeltaGestion.Objetos;
@@ -138,6 +140,31 @@ namespace DeltaGestion.Tests
                 Assert.Throws<InvalidOperationException>(() => DeltaGestion.Objetos.AFIP.PadronIIBBNegocio.ObtenerPrimerRegistroPadronDesdeArchivo(ruta));
             }
             finally { System.IO.File.Delete(ruta); }
+        }
+
+        // The CAE barcode of printed invoices ends in AFIP's check digit: odd positions from the left weigh 3, even ones 1.
+        [Fact]
+        public void CalcularDigitoVerificador_weighs_odd_positions_from_the_left_by_three()
+        {
+            var pventa = (PuntoVenta)FormatterServices.GetUninitializedObject(typeof(PuntoVenta));
+            Fijar(pventa, "_numero", (short)1);
+            var doc = (Documento)FormatterServices.GetUninitializedObject(typeof(Documento));
+            Fijar(doc, "_tipo_docum", (short)1);
+            Fijar(doc, "_letra", "A");
+            Fijar(doc, "_punto_venta", pventa);
+            Fijar(doc, "_cae", 70000000000001L);
+            Fijar(doc, "_cae_vto", new DateTime(2024, 1, 31));
+            doc.Cuit_emisor = 20123456789L;
+
+            DocumentoNegocio.CalcularDigitoVerificador(doc);
+
+            Assert.Equal("201234567890100017000000000000120240131", doc.Cae_barras);
+            Assert.Equal(8, doc.Cae_verificador);
+        }
+
+        private static void Fijar(object o, string nombre, object valor)
+        {
+            o.GetType().GetProperty(nombre, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(o, valor);
         }
     }
 }

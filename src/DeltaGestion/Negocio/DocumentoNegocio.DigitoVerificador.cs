@@ -79,11 +79,11 @@ namespace DeltaGestion.Negocio
             par_non = divisor;
 
             // The even/odd test depends on the start value 7: the first character gets 7 (odd) and
-            // each next one alternates, so 'non' collects the characters at indexes 1, 3, 5… and
-            // 'par' those at indexes 0, 2, 4….
+            // each next one alternates, so 'non' collects the characters at indexes 0, 2, 4… (odd
+            // positions counted from 1) and 'par' those at indexes 1, 3, 5….
             foreach (var caracter in sCAE)
             {
-                if (par_non % 2 == 0)
+                if (par_non % 2 != 0)
                 {
                     non += Convert.ToInt16(caracter.ToString());
                 }
@@ -91,13 +91,13 @@ namespace DeltaGestion.Negocio
                 par_non -= 1;
             }
 
-            // Only the 'non' sum is weighted by 3. With 39 digits the largest total is 20×9 +
-            // 19×9×3 = 693, which fits in a short.
+            // Only the 'non' sum is weighted by 3. With 39 digits the largest total is 20×9×3 +
+            // 19×9 = 711, which fits in a short.
             non *= 3;
             par_non = divisor;
             foreach (var caracter in sCAE)
             {
-                if (par_non % 2 != 0)
+                if (par_non % 2 == 0)
                 {
                     par += Convert.ToInt16(caracter.ToString());
                 }
