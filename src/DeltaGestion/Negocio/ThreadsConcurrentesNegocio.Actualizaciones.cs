@@ -99,11 +99,11 @@ namespace DeltaGestion.Negocio
                                 // verifico si la tarea ya esta en otro proceso
                                 Configuracion.GrabarLogSistema("confirmando que no se haya realizado ya la transacción !", Sistema.LogDebug);
                                 // verifico que no haya maquinas en la actualidad iniciadas.
-                                if (ThreadsConcurrentesNegocio.CargarConcurrentes(CargarConcurrentePor.Cancelar_Maquina, ThreadConcurrente.EstadoTarea.EnProceso, maquina, Sistema.ActiveDataAccessGetter).Count > 0)
+                                if (ThreadsConcurrentesNegocio.CargarConcurrentes(CargarConcurrentePor.Cancelar_Maquina, ThreadConcurrente.EstadoTarea.EnProceso, maquina, Sistema.ActiveDataAccessGetter).Count > 1)
                                 {                                   
                                     // Another Iniciado task appeared for this machine during the
-                                    // wait. This task yields and is marked Cancelado so that only
-                                    // one runs.
+                                    // wait (the count includes this task itself). This task yields
+                                    // and is marked Cancelado so that only one runs.
                                     Configuracion.GrabarLogSistema("La transacción concurrente ya se esta realizando, se cancela de esta forma. Id: " + tarea_curr.Id.ToString(), Sistema.LogDebug);
                                     tarea_curr.Estado = ThreadConcurrente.EstadoTarea.Cancelada;
                                     int guardado_concurrente = ThreadsConcurrentesNegocio.GuardarThreadConcurrente(tarea_curr);

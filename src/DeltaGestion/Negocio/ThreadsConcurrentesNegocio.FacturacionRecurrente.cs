@@ -144,10 +144,11 @@ namespace DeltaGestion.Negocio
                             minutosUltimoThread = (int)Math.Round((DateTime.Now - t_c.Fecha).TotalMinutes, 0);
                             string[] regParams = {"Antiguedad: ", t_c.Id.ToString(), " esta hace ", minutosUltimoThread.ToString(), " minutos"};
                             Configuracion.GrabarLogSistema(string.Concat(regParams), true);
-                            // A record five or more minutes old is marked ABORTADO. Setting
-                            // tiempoEspera to 0 makes the next check run immediately instead of
-                            // after an hour, so a fresh record can be created then.
-                            if (minutosUltimoThread >= 5)
+                            // A record an hour or more old is marked ABORTADO; a younger one may
+                            // still be in its random wait of up to five minutes or invoicing.
+                            // Setting tiempoEspera to 0 makes the next check run immediately
+                            // instead of after an hour, so a fresh record can be created then.
+                            if (minutosUltimoThread >= 60)
                             {
                                 Configuracion.GrabarLogSistema("El hilo "+ t_c.Id+ " es muy antiguo", true);
                                 t_c.Estado = ThreadConcurrente.EstadoTarea.Cancelada;

@@ -49,7 +49,8 @@ namespace DeltaGestion.Negocio
                             Configuracion.GrabarLogSistema("Tarea [" + tarea + "] nadie actualmente la ejecuta. Se procede a iniciarla", Configuracion.modoDesarrollo);
 
                             // The row starts as EnCola while it asks for access and moves to
-                            // EnProceso below, whatever is found after the random wait.
+                            // EnProceso below, or to Cancelada when threads were switched off
+                            // during the random wait.
                             ThreadConcurrente concurrente = new ThreadConcurrente(ThreadConcurrente.EstadoTarea.EnCola);
                             concurrente.Fecha = DateTime.Now;
                             concurrente.Tarea = tarea;
@@ -80,13 +81,15 @@ namespace DeltaGestion.Negocio
                                 Configuracion.GrabarLogSistema("Tarea [" + tarea + "]: " + "Espero : " + acorto.ToString() + " segundos", Configuracion.modoDesarrollo);
                                 System.Threading.Thread.Sleep(ms);
 
+                                // Threads were switched off during the wait: the row is closed as
+                                // Cancelada so it does not block other machines, and nothing runs.
                                 if (!threadsActivos)
                                 {
                                     Configuracion.GrabarLogSistema("Tarea [" + tarea + "]: " + "Acceso concedido no existe Activa. Se procede a la ejecucion de la tarea", Configuracion.modoDesarrollo);
-                                    concurrente.Estado = ThreadConcurrente.EstadoTarea.EnProceso;
+                                    concurrente.Estado = ThreadConcurrente.EstadoTarea.Cancelada;
                                     int x = GuardarThreadConcurrente(concurrente);
 
-                                    verificarPadronesIIBBThread();
+                                    return;
                                 }
                                 else
                                 {

@@ -296,10 +296,10 @@ namespace DeltaGestion.Negocio
                             int minutos = (int)Math.Round(DateTime.Now.Subtract(t.Fecha).TotalMinutes, 0);
                             Configuracion.GrabarLogSistema(string.Format("verificando tiempo transcurrido. tarea nro: {0}. tiempo transcurrido desde el reinicio: {1} minutos", t.Id, minutos), Configuracion.LogLowLevel);
 
-                            // Pending tasks 20 minutes old or older are cancelled and their files
-                            // removed. Younger ones are left alone so a run still in progress is
-                            // not disturbed.
-                            if (minutos >= 20)
+                            // Pending tasks 60 minutes old or older are cancelled and their files
+                            // removed. Younger ones are left alone so a run still in its 30 to 35
+                            // minute wait or making its backup is not disturbed.
+                            if (minutos >= 60)
                             {
                                 Configuracion.GrabarLogSistema(string.Format("ha trascurrido mucho tiempo a partir de la tarea {0}. se eliminará", t.Id), Configuracion.LogLowLevel);
                                 t.Estado = ThreadConcurrente.EstadoTarea.Cancelada;
