@@ -146,6 +146,11 @@ namespace DeltaGestion.Objetos.AFIP
                             switch (d.Tipo_docum)
                             {
                                 case (short)Documento.TipoDocum.NotaCredito:
+                                    // Credit notes have their taxable base and perception amount
+                                    // negated before formatting, as the retention export negates
+                                    // credit notes; debit notes keep them positive.
+                                    monto_imponible = Decimal.Negate(monto_imponible);
+                                    monto_percepcion = Decimal.Negate(monto_percepcion);
                                     switch (d.Regimen)
                                     {
                                         case Documento.RegimenDocumento.RI:
@@ -163,13 +168,6 @@ namespace DeltaGestion.Objetos.AFIP
                                     break;
 
                                 case (short)Documento.TipoDocum.NotaDebito:
-                                    // Debit notes have their taxable base and perception amount
-                                    // negated before formatting. If the stored values are
-                                    // negative, this makes them positive in the file, as the
-                                    // inline notes say; positive stored values would come out with
-                                    // a leading minus.
-                                    monto_imponible = Decimal.Negate(monto_imponible); // Mayor a CERO
-                                    monto_percepcion = Decimal.Negate(monto_percepcion);   // Mayor a CERO
                                     switch (d.Regimen)
                                     {
                                         case Documento.RegimenDocumento.RI:
