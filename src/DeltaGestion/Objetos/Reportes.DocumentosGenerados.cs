@@ -59,7 +59,7 @@ namespace DeltaGestion.Objetos
                 String estado = string.Empty;
 
                 // signo_positivo decides the sign of the document in the row total and in
-                // total_documentos; only a non-void NOTA_C or a non-void FACTURA_N clears it.
+                // total_documentos; only a NOTA_C (void or not) or a non-void FACTURA_N clears it.
                 bool signo_positivo = true;
                 switch (doc.Tipo_docum)
                 {
@@ -91,13 +91,11 @@ namespace DeltaGestion.Objetos
                         }
                         break;
 
-                    // A void credit note is still subtracted only if signo_positivo was cleared,
-                    // which happens just for the non-void case, so a void NOTA_C adds its total.
+                    // A credit note, void or not, is subtracted, as its units are negated below.
                     case (Int16)Documento.TipoDocum.NotaCredito:
                         if (doc.Anulado)
                             estado = ANULADO;
-                        else
-                            signo_positivo = false;
+                        signo_positivo = false;
                         break;
 
                     case (Int16)Documento.TipoDocum.NotaDebito:
