@@ -218,9 +218,8 @@ namespace DeltaGestion.GUI
                                     }
                                     else
                                     {
-                                        // On confirmation the selection is set to index 0 before
+                                        // On confirmation the chosen representative is kept and
                                         // focus moves forward and then on to the save button.
-                                        cmbRepresentante.SelectedIndex = 0;
                                         EnterHaciaDelante(cmbRepresentante.GetNextControl(cmbRepresentante, !(ModifierKeys == Keys.Shift)));
                                         btnNuevo.Focus();
                                         return;
