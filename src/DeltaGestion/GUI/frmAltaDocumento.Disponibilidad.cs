@@ -46,23 +46,25 @@ namespace DeltaGestion.GUI
             {
                 if (docus.Count > 0) //previene que no hayan documentos y que se produzcan errores de null
                 {
-                    // Only non-omitted documents are ordered by Impreso. An exception is swallowed
-                    // and leaves the variable null, so the checks below treat it as "no document".
-                    try { documentoMinimo = docus.Where(d => !d.Omitir).OrderBy(d => d.Impreso).FirstOrDefault(); }
+                    // Only non-omitted documents of the new document's type and letter are ordered
+                    // by Impreso (the load brings every type and letter of the point of sale). An
+                    // exception is swallowed and leaves the variable null, so the checks below
+                    // treat it as "no document".
+                    try { documentoMinimo = docus.Where(d => !d.Omitir && d.Tipo_docum == tipo_docum && d.Letra == letra).OrderBy(d => d.Impreso).FirstOrDefault(); }
                     catch { }
-                    try { documentoMaximo = docus.Where(d => !d.Omitir).OrderBy(d => d.Impreso).LastOrDefault(); }
+                    try { documentoMaximo = docus.Where(d => !d.Omitir && d.Tipo_docum == tipo_docum && d.Letra == letra).OrderBy(d => d.Impreso).LastOrDefault(); }
                     catch { }
-                    // This replaces the maximum from line 52 with a fresh load by Id of the last
-                    // non-omitted document in load order, not by Impreso. If that load throws, the
-                    // value from line 52 stays.
-                    try { documentoMaximo = new Documento(docus.Where(d => !d.Omitir).LastOrDefault().Id, omitidos != null && omitidos.Count > 0, false, false, omitidos != null && omitidos.Count > 0, false); }
+                    // This replaces the maximum from the line above with a fresh load by its Id.
+                    // If that load throws (no maximum), the variable stays as it was.
+                    try { documentoMaximo = new Documento(documentoMaximo.Id, omitidos != null && omitidos.Count > 0, false, false, omitidos != null && omitidos.Count > 0, false); }
                     catch { }
 
                     if (documentoMaximo != null)
                     {
-                        // Any loaded maximum with a positive Id raises the numbering warning.
-                        // Declining it stops the save before the date checks run.
-                        if (documentoMaximo.Id > 0)
+                        // A loaded maximum whose printed number is not below the new one raises
+                        // the numbering warning. Declining it stops the save before the date
+                        // checks run.
+                        if (documentoMaximo.Id > 0 && NuevoDocumento.Impreso <= documentoMaximo.Impreso)
                         {
                             string parSex = "Señor";
                             // A Sexo_documento of 1 selects "Señorita". Any other value keeps
