@@ -50,7 +50,6 @@ namespace DeltaGestion.GUI
             Documento.TipoDocum.Remito,
             Documento.TipoDocum.RecepcionFacturaElectronica,
             Documento.TipoDocum.Presupuesto,
-            Documento.TipoDocum.Presupuesto,
             Documento.TipoDocum.Recibo,
             Documento.TipoDocum.SolicitudDevolución
         };
