@@ -154,10 +154,10 @@ namespace DeltaGestion.GUI
                                 if (!ConfiguracionExtensiones.es_Nulo(entidad_cpostal.Cod_post))
                                 {
                                     // The entity's stored postal code is used only if the entity
-                                    // has no locality, or if its locality does not appear in the
-                                    // document's address. When the locality does appear, the text
-                                    // box is left unchanged here.
-                                    if (entidad_cpostal.Localidad == null || !RemitoConsultado.Entidad_domicilio.ToLower().Contains(entidad_cpostal.Localidad.ToLower()))
+                                    // has no locality, or if its locality appears in the
+                                    // document's address. When the locality does not appear, the
+                                    // text box is left unchanged here.
+                                    if (entidad_cpostal.Localidad == null || RemitoConsultado.Entidad_domicilio.ToLower().Contains(entidad_cpostal.Localidad.ToLower()))
                                     {
                                         txtCodPost.Text = entidad_cpostal.Cod_post;
                                     }
