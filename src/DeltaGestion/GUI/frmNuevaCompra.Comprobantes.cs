@@ -356,7 +356,9 @@ namespace DeltaGestion.GUI
 
         private void LeerQR()
         {
-            string texto = Util.Label("texto-lectura_qr");
+            frmLeerQR frm = new frmLeerQR();
+            frm.ShowDialog(this, false);
+            string texto = frm.lecturaRealizada;
             List <DocumentoItem> items =null;
             try{
                 
