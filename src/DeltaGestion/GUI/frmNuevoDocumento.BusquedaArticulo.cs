@@ -23,9 +23,11 @@ namespace DeltaGestion.GUI
 			{
 				Cursor = Cursors.WaitCursor;
 				bool enterPresionado = CompletarDatosArticulo(RowIndex, articulo_buscado, null, false, Configuracion.Barcode_NoConfirmar_Cantidad, Configuracion.Barcode_NoConfirmar_Precio, Configuracion.Barcode_NoConfirmar_UnidadMedida, 0);
-				// The scanner mode is taken from the dialog only when an item was chosen.
-				// Otherwise both barcode flags fall back to the configuration defaults.
+				// The scanner mode is taken from the dialog only when an item was chosen; the
+				// dialog has no scale mode, so the scale flag is cleared. Otherwise both barcode
+				// flags fall back to the configuration defaults.
 				modo_barcode = fba.modo_barcode;
+				modo_barcode_balanza = false;
 			}
 			else
 			{

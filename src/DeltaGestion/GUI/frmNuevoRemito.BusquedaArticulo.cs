@@ -66,7 +66,9 @@ namespace DeltaGestion.GUI
             {
                 this.Refresh();
                 bool ok = CompletarDatosArticulo(RowIndex, busqueda.articulo_buscado, null, false);
+                // The dialog has no scale mode, so an earlier scale reading's flag is cleared.
                 modo_barcode = w.modo_barcode;
+                modo_barcode_balanza = false;
             }
             else
             {
