@@ -222,8 +222,14 @@ namespace DeltaGestion.Objetos
         public bool Precio_venta_incluye_ImpInt { get; set; }
         public IVA Iva { get; set; }
         public List<UnidadMedida> UnidadesMedidas { get; set; }
-        /// <summary>Name of the unit of measure chosen for the article.</summary>
-        public string UnidadMedidaNombre { get; set; }
+        /// <summary>Name of the unit of measure chosen for the article; while none was chosen, the
+        /// name of its first unit.</summary>
+        public string UnidadMedidaNombre
+        {
+            get { return _unidadMedidaNombre ?? (UnidadesMedidas != null && UnidadesMedidas.Count > 0 ? UnidadesMedidas[0].Nombre : null); }
+            set { _unidadMedidaNombre = value; }
+        }
+        private string _unidadMedidaNombre;
         public List<ProveedorArticulo> Proveedores { get; set; }
         public List<ListaPrecio> Listas_precio { get; set; }
         public bool Controla_stock { get; set; }
