@@ -157,9 +157,13 @@ namespace DeltaGestion.GUI
             gbxTipoSeleccion.Font = new Font(gbxTipoSeleccion.Font.FontFamily, 8.25F);
 
             List<TipoDocum> tipos_documentos_a_usar = documentos_buscados;
+            // The article is read again from the code box, so a code typed after the first show
+            // is the one listed.
+            filtro_articulo = new Articulo(txtCodigo.Text, null);
 
             _proponeComandera = false;
 
+            reporte = Reportes.ReporteDocumentosGeneradosAgrupados(ReporteDocumentosGeneradosAgrupados.AgrupadoPor.FechasArticulo, tipos_documentos_a_usar, dtpDesde.Value, dtpHasta.Value, false, null, 0, true, filtro_articulo, columna_orden, false, false);
             Cursor = Cursors.Default;
             reporte.DatosReporte[0].titulo = "REPORTE DE VENTAS RECODIFICADAS PARA ESTADISTICAS DGI DEL ";
             // Selecting the whole code lets the next typed code replace it without clearing it by
