@@ -121,9 +121,7 @@ namespace DeltaGestion.GUI
 				case CMB_GENERAR_MOV_STOCK:
 					if (MessageBox.Show("¿Desea generar los movimientos de stock para la totalidad de los artículos? \r\nNota: estos movimientos aparecerán bajo el documento ficticio llamado 'Seteo Stock', además modificará el último precio de compra y el último costo de los artículos.", Mensajes.msgTitAviso, MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.Yes)
 					{
-						DocumentoNegocio.EliminarTodosLosDocumentos();
-						ArticuloNegocio.EstablecerStockCeroTodosLosArticulos();
-						ArticuloNegocio.EliminarTodosLosMovimientosStockDeTodosLosArticulos();
+						ArticuloNegocio.CorregirStockMovimientosFaltantes();
 						MessageBox.Show("Los movimientos fueron correctamente adicionados a la base de datos.", Mensajes.msgTitOk, MessageBoxButtons.OK, MessageBoxIcon.Information);
 					}
 					else
