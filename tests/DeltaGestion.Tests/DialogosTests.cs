@@ -103,5 +103,20 @@ namespace DeltaGestion.Tests
                 }
             }
         }
+
+        // A towns table dragged past the right or bottom margin is pulled back to 155 pixels inside that edge,
+        // as the left edge is put at 155, instead of jumping to the far side.
+        [Fact]
+        public void frmTablaLocalidades_dragged_past_the_right_and_bottom_is_pulled_back_inside_that_edge()
+        {
+            using (var form = new frmTablaLocalidades())
+            {
+                System.Drawing.Rectangle area = Screen.FromControl(form).WorkingArea;
+                form.Location = new System.Drawing.Point(area.Right - form.Width + 200, area.Bottom - form.Height + 200);
+                typeof(frmTablaLocalidades).GetMethod("VerificarPosicion", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(form, null);
+                Assert.Equal(area.Right - 155, form.Right);
+                Assert.Equal(area.Bottom - 155, form.Bottom);
+            }
+        }
     }
 }

@@ -63,9 +63,10 @@ namespace DeltaGestion.GUI
             Point nuevaPosicion = new Point();
             if (coordenada_X + tamaño.Width - 150 > Screen.FromControl(this).WorkingArea.Right)
             {
-                // Right already includes the width. With a working area right edge of 1920 and
-                // Right at 2000, the new X is 1920 - 2000 - 155 = -235.
-                int posicion = Screen.FromControl(this).WorkingArea.Right - Right - 155;
+                // The right edge is put 155 pixels inside the working area, as the left edge is
+                // put at 155. With a working area right edge of 1920 and a width of 676, the new
+                // X is 1920 - 676 - 155 = 1089.
+                int posicion = Screen.FromControl(this).WorkingArea.Right - Width - 155;
                 ubicacion = Location;
                 nuevaPosicion = new Point(posicion, ubicacion.Y);
                 Location = nuevaPosicion;
@@ -94,9 +95,9 @@ namespace DeltaGestion.GUI
             if (coordenada_Y + tamaño.Height - 150 > Screen.FromControl(this).WorkingArea.Bottom)
             {
                 ubicacion = Location;
-                // This works the same way as the right-edge case, using Bottom and the working
+                // This works the same way as the right-edge case, using Height and the working
                 // area bottom.
-                int posicion = Screen.FromControl(this).WorkingArea.Bottom - Bottom - 155;
+                int posicion = Screen.FromControl(this).WorkingArea.Bottom - Height - 155;
                 nuevaPosicion = new Point(ubicacion.X, posicion);
                 Location = nuevaPosicion;
             }
