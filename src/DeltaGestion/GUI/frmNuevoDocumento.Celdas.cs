@@ -300,10 +300,11 @@ namespace DeltaGestion.GUI {
                         dgvDocumento.CurrentCell.Selected = true;
                     }
 
-                    // Stores the row total as the baseline that the total column compares against.
-                    // This cast assumes the total cell holds a boxed decimal and that
-                    // totales_items already has an entry at RowIndex.
-                    this.totales_items[RowIndex] = (decimal)dgvDocumento.Rows[RowIndex].Cells["total"].Value;
+                    // Stores the row total as the baseline that the total column compares against,
+                    // 0 while the cell is empty. Nothing is stored when the row was removed above
+                    // and no row took its place.
+                    if (RowIndex < dgvDocumento.Rows.Count)
+                        this.totales_items[RowIndex] = ObtenerTotalItem_RowActual(dgvDocumento.Rows[RowIndex]);
 
                     break;
 
