@@ -1,4 +1,5 @@
 using System;
+using System.Data;
 using System.Reflection;
 using System.Runtime.Serialization;
 using Xunit;
@@ -165,6 +166,23 @@ namespace DeltaGestion.Tests
         private static void Fijar(object o, string nombre, object valor)
         {
             o.GetType().GetProperty(nombre, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(o, valor);
+        }
+
+        // A loaded concurrent task keeps its second parameter; the stored result goes to the task's log.
+        [Fact]
+        public void Loading_a_thread_with_a_result_keeps_parametro_2()
+        {
+            var t = new DataTable();
+            foreach (var c in new[] { "id", "fecha", "tarea", "iniciador", "usuario_windows", "parametro1", "parametro2", "estado", "resultado" })
+                t.Columns.Add(c, typeof(object));
+            t.Rows.Add(7, DBNull.Value, "tarea", DBNull.Value, DBNull.Value, "p1", "p2", 1, "listo");
+
+            var tc = (ThreadConcurrente)typeof(ThreadsConcurrentesNegocio)
+                .GetMethod("CompletarDatosThreadConcurrente", BindingFlags.NonPublic | BindingFlags.Static)
+                .Invoke(null, new object[] { t.Rows[0], new ThreadConcurrente() });
+
+            Assert.Equal("p2", tc.Parametro_2);
+            Assert.Equal("listo", tc.Log);
         }
     }
 }

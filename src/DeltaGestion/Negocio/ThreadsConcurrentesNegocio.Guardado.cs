@@ -79,7 +79,7 @@ namespace DeltaGestion.Negocio
             // The stored integer is cast straight to EstadoTarea without a range check, so a
             // number with no named member still becomes an enum value.
             if (DBNull.Value != registro["estado"]) threadConcurrente.Estado = (ThreadConcurrente.EstadoTarea)UtilDatos.ConvertirAInt(registro["estado"]);
-            if (DBNull.Value != registro["resultado"]) threadConcurrente.Parametro_2 = UtilDatos.ConvertirAString(registro["resultado"]);
+            if (DBNull.Value != registro["resultado"]) threadConcurrente.Log = UtilDatos.ConvertirAString(registro["resultado"]);
 
             return threadConcurrente;
         }
