@@ -76,6 +76,51 @@ namespace DeltaGestion.Tests
             }
         }
 
+        // A left outer join names, per join column, the table whose column it compares: the first column on the
+        // joined branch, the second on the main table.
+        [Fact]
+        public void ArmarQuery_left_outer_join_compares_each_join_column_on_the_table_named_for_it()
+        {
+            using (var cn = Conectar())
+            {
+                string nombre = "Suc " + Guid.NewGuid().ToString("N");
+                int empresa = new Random().Next(100000, 900000);
+                Escalar(cn, "INSERT INTO sucursales (id_empresa, nombre) VALUES (@p0, @p1)", empresa, nombre);
+                long id_sucursal = Convert.ToInt64(Escalar(cn, "SELECT LAST_INSERT_ID()"));
+                Escalar(cn, "INSERT INTO punto_venta (id_empresa, id_sucursal, numero) VALUES (@p0, @p1, 7)", empresa, id_sucursal);
+                long id_pv = Convert.ToInt64(Escalar(cn, "SELECT LAST_INSERT_ID()"));
+                Escalar(cn, "INSERT INTO representantes (id_empresa, nombre) VALUES (@p0, @p1)", empresa, nombre);
+
+                var left = new Dictionary<string, List<Dictionary<string, string>>>
+                {
+                    { "sucursales", new List<Dictionary<string, string>>
+                        {
+                            new Dictionary<string, string> { { "nombre", "sucursal" } },
+                            new Dictionary<string, string> { { "id_sucursal", "id" } }
+                        } }
+                };
+                var outer = new Dictionary<string, List<Dictionary<string, string>>>
+                {
+                    { "representantes", new List<Dictionary<string, string>>
+                        {
+                            new Dictionary<string, string> { { "nombre", "nombre" }, { "id_empresa", "id_empresa" } },
+                            new Dictionary<string, string> { { "sucursales", "" }, { "punto_venta", "" } }
+                        } }
+                };
+                string sql = DAODB.ArmarQuery(DAODB.TipoQuery.LeftJoin, "punto_venta",
+                    new Dictionary<string, string> { { "numero", "" } },
+                    new Dictionary<string, string> { { "id", id_pv.ToString() } },
+                    null, new System.Drawing.Point(), left, outer);
+
+                using (var cmd = new MySqlCommand(sql, cn))
+                using (var r = cmd.ExecuteReader())
+                {
+                    Assert.True(r.Read());
+                    Assert.Equal(nombre, r["nombre"]);
+                }
+            }
+        }
+
         // Every document is issued from a point of sale loaded through this select; its reader reads each column below.
         [Fact]
         public void Point_of_sale_select_returns_the_columns_its_reader_reads()

@@ -650,7 +650,7 @@ namespace DeltaGestion.DAO
                             {
                                 if (left_tables[tabla_left].Count == 3)
                                 {
-                                    if (left_tables[tabla_left].ElementAtOrDefault(2).Keys.Count <= contando_campos + 1)
+                                    if (left_tables[tabla_left].ElementAtOrDefault(2).Keys.Count > contando_campos)
                                     {
                                         KeyValuePair<string, string> alias_tabla = left_tables[tabla_left].ElementAtOrDefault(2).ElementAt(contando_campos);
                                         if (alias_tabla.Value == ParametrosDB.InsertarValores)
@@ -703,7 +703,7 @@ namespace DeltaGestion.DAO
                                     {
                                         if (left_outer_tables[tabla_outer].Count == 2)
                                         {
-                                            if (left_outer_tables[tabla_outer].ElementAtOrDefault(1).Keys.Count <= contando_campos + 1)
+                                            if (left_outer_tables[tabla_outer].ElementAtOrDefault(1).Keys.Count > contando_campos)
                                             {
                                                 tablaAUsar = left_outer_tables[tabla_outer].ElementAtOrDefault(1).ElementAt(contando_campos).Key;
                                             }
