@@ -285,14 +285,13 @@ namespace DeltaGestion.DAO {
         }
 
         /// <summary>
-        /// The query is built as a SELECT on the tax id with null as the column list, and its
-        /// result table is returned to the caller.
+        /// Deletes the tax row with the given id and returns the result table to the caller.
         /// </summary>
         public static DataTable EliminarTributoPorID(int id) {
             Dictionary<string, string> condiciones_select = new Dictionary<string, string>() {
                 { tabla_tributos + ".id", id.ToString() }
             };
-            string query = DAODB.ArmarQuery(DAODB.TipoQuery.SELECT, tabla_tributos, null, condiciones_select, null, default(Point));
+            string query = DAODB.ArmarQuery(DAODB.TipoQuery.DELETE, tabla_tributos, null, condiciones_select, null, default(Point));
             DAODB resultado = DAODB.sQuery(query, false);
             return resultado.Tabla;
         }
