@@ -341,11 +341,10 @@ namespace DeltaGestion.DAO
 
 		public static void EliminarCombinacionesImpresoDuplicados()
 		{
-			// Removes every impresos row that repeats the tipodocum, letra and numero of a row
-			// with a lower id, so the oldest row of each combination stays. The match ignores
-			// id_punto_venta, so equal combinations on different points of sale also count as
-			// duplicates.
-			DAODB.sQuery("DELETE `imp1` FROM `impresos` `imp1` INNER JOIN `impresos` `imp2` WHERE `imp1`.`tipodocum` = `imp2`.`tipodocum` AND `imp1`.`letra` = `imp2`.`letra` AND `imp1`.`numero` = `imp2`.`numero` AND `imp1`.`id` > `imp2`.`id`", false, false, 0, false, false, false, false, false);
+			// Removes every impresos row that repeats the id_punto_venta, tipodocum, letra and
+			// numero of a row with a lower id, so the oldest row of each combination of a point
+			// of sale stays.
+			DAODB.sQuery("DELETE `imp1` FROM `impresos` `imp1` INNER JOIN `impresos` `imp2` WHERE `imp1`.`id_punto_venta` = `imp2`.`id_punto_venta` AND `imp1`.`tipodocum` = `imp2`.`tipodocum` AND `imp1`.`letra` = `imp2`.`letra` AND `imp1`.`numero` = `imp2`.`numero` AND `imp1`.`id` > `imp2`.`id`", false, false, 0, false, false, false, false, false);
 		}
 
 		public static DataTable ObtenerImpresosPorID(short id_impreso)
