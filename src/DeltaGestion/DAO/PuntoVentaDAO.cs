@@ -287,7 +287,7 @@ namespace DeltaGestion.DAO
                 condiciones.Add("punto_venta.activo", "1");
             }
             Dictionary<string, string> orden = new Dictionary<string, string>();
-            orden.Add("punto_venta.id", "punto_venta.id");
+            orden.Add("punto_venta.id", "ASC");
             return DAODB.sQuery(DAODB.ArmarQuery(DAODB.TipoQuery.SELECT, "punto_venta", PuntoVentaDAO.puntos_venta_select, condiciones, orden, default(Point), null, null, false, false, ""), false, false, 0, false, false, false, false, false).Tabla;
 		}
 
@@ -300,7 +300,7 @@ namespace DeltaGestion.DAO
             condiciones.Add("punto_venta.id_empresa", Configuracion.Parametros.Id_empresa.ToString());
             condiciones.Add("punto_venta.id_sucursal", "-1");
             Dictionary<string, string> orden = new Dictionary<string, string>();
-            orden.Add("punto_venta.id", "punto_venta.id");
+            orden.Add("punto_venta.id", "ASC");
             return DAODB.sQuery(DAODB.ArmarQuery(DAODB.TipoQuery.SELECT, "punto_venta", PuntoVentaDAO.puntos_venta_select, condiciones, orden, default(Point), null, null, false, false, ""), false, false, 0, false, false, false, false, false).Tabla;
 		}
 
@@ -333,9 +333,9 @@ namespace DeltaGestion.DAO
             Dictionary<string, string> condiciones = new Dictionary<string, string>();
             condiciones.Add("impresos.id_punto_venta", punto_venta.Id.ToString());
             Dictionary<string, string> orden = new Dictionary<string, string>();
-            orden.Add("impresos.tipodocum", "impresos.tipodocum");
-            orden.Add("impresos.letra", "impresos.letra");
-            orden.Add("impresos.numero", "impresos.numero");
+            orden.Add("impresos.tipodocum", "ASC");
+            orden.Add("impresos.letra", "ASC");
+            orden.Add("impresos.numero", "ASC");
             return DAODB.sQuery(DAODB.ArmarQuery(DAODB.TipoQuery.SELECT, "impresos", PuntoVentaDAO.impresos_select, condiciones, orden, default(Point), null, null, false, false, ""), false, false, 0, false, false, false, false, false).Tabla;
 		}
 
