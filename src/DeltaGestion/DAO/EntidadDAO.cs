@@ -195,7 +195,7 @@ namespace DeltaGestion.DAO
             campos_u_i.Add("Observaciones", entidad.Observaciones);
             campos_u_i.Add("Excluir_listado_deuda_pendiente", elpd);
             campos_u_i.Add("Factor_cambio", Gestion.Conversiones.Numero.ToNString(ref factor_cambio, "n", Gestion.Utiles.Formatos_numericos_DB));
-            campos_u_i.Add("eliminado", string.Empty);
+            campos_u_i.Add("eliminado", "0");
             campos_u_i.Add("Fecha_ultima_modificacion = NOW()", Gestion.Utiles.INSERTAR_VALORES);
 
             return campos_u_i;
