@@ -118,5 +118,23 @@ namespace DeltaGestion.Tests
                 Assert.Equal(area.Bottom - 155, form.Bottom);
             }
         }
+
+        // The withholding data dialog is fixed-size; its Accept button has to lie inside the shown client area.
+        [Fact]
+        public void frmDatosRetencion_shows_its_accept_button_inside_the_dialog()
+        {
+            using (var dialogo = new frmDatosRetencion(new DocumentoPago(), System.DateTime.Today))
+            {
+                bool dentro = false;
+                dialogo.Shown += (s, e) =>
+                {
+                    var aceptar = dialogo.Controls.Find("btnAceptar", true).OfType<Button>().First();
+                    dentro = dialogo.ClientRectangle.Contains(aceptar.Bounds);
+                    dialogo.Close();
+                };
+                dialogo.ShowDialog();
+                Assert.True(dentro);
+            }
+        }
     }
 }

@@ -113,7 +113,7 @@ namespace DeltaGestion.GUI
 			// 
 			this.AutoScaleDimensions = new System.Drawing.SizeF(7F, 14F);
 			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-			this.ClientSize = new System.Drawing.Size(258, 276);
+			this.ClientSize = new System.Drawing.Size(258, 424);
 			this.Controls.Add(this.gbxRegimen);
 			this.Controls.Add(this.gbxImpuesto);
 			this.Controls.Add(this.gbxFecha);
