@@ -135,6 +135,7 @@ namespace DeltaGestion.GUI
             this.gbxFecha.TabIndex = 82;
             this.gbxFecha.TabStop = false;
             this.gbxFecha.Text = "Fecha";
+            this.gbxFecha.Visible = false;
             // 
             // dtpEmision
             // 
