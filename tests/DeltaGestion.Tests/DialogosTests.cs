@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
@@ -135,6 +136,29 @@ namespace DeltaGestion.Tests
                 dialogo.ShowDialog();
                 Assert.True(dentro);
             }
+        }
+
+        // The article form adds each unit the dialog hands back; a surcharge given for one article
+        // must not come back with the same unit on the next one.
+        [Fact]
+        public void frmAsociarUnidadMedida_surcharge_for_one_article_does_not_stay_on_the_unit_for_the_next()
+        {
+            DatosGenerales.unidades_medida = new List<UnidadMedida> { new UnidadMedida { Id = 1, Codigo = "CJ", Nombre = "Caja", Factor = 12 } };
+            var recibidas = new List<UnidadMedida>();
+            foreach (decimal porcentaje in new[] { 10m, 0m })
+            {
+                using (var dialogo = new frmAsociarUnidadMedida("Artículo"))
+                {
+                    dialogo.medidaAgregada += u => recibidas.Add(u);
+                    // Shown binds both combos, then stops where it reads the user's role (Configuracion).
+                    try { dialogo.Show(); } catch (TypeInitializationException) { }
+                    dialogo.Controls.Find("numRecargo", true).OfType<NumericUpDown>().First().Value = porcentaje;
+                    dialogo.Controls.Find("btnAgregar", true).OfType<Button>().First().PerformClick();
+                }
+            }
+            Assert.Equal(2, recibidas.Count);
+            Assert.Equal(10m, recibidas[0].Recargo);
+            Assert.Equal(0m, recibidas[1].Recargo);
         }
     }
 }

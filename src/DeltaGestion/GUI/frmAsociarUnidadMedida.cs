@@ -101,9 +101,10 @@ namespace DeltaGestion.GUI
                     return;
                 }
                 // The selected item is the shared instance from DatosGenerales.unidades_medida, so
-                // the factor, surcharge and discount set below change that cached unit itself, not
-                // a copy.
-                UnidadMedida unidad_medida = (UnidadMedida)cmbUnidad.SelectedItem;
+                // the factor, surcharge and discount set below go on a copy of it, and the cached
+                // unit keeps its stored values for the next article.
+                UnidadMedida seleccionada = (UnidadMedida)cmbUnidad.SelectedItem;
+                UnidadMedida unidad_medida = new UnidadMedida { Id = seleccionada.Id, Codigo = seleccionada.Codigo, Nombre = seleccionada.Nombre, Factor = seleccionada.Factor };
 
 
                 // TryParse leaves Factor at zero when the text is empty or not a number, so the
