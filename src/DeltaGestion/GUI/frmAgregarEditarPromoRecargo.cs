@@ -193,8 +193,8 @@ namespace DeltaGestion.GUI
             // Promotional lists are always based on the default sale price list.
             _promo_recargo.Precio_base = (Objetos.ListaPrecio.PrecioBase)DatosGenerales.ListaPreciosDefecto.Venta;
             _promo_recargo.Nombre = txtNombreLista.Text;
-            // The shortcut key is cleared on every save, including edits.
-            _promo_recargo.Tecla = String.Empty;
+            // A new list gets no shortcut key; an edited list keeps the one it has.
+            _promo_recargo.Tecla = _promo_recargo.Tecla ?? String.Empty;
             // Only one of Recargo and Descuento is left non-zero. PrepararFormulario relies on
             // this to tell which action to show when the list is edited again.
             if ((short)cmbAccionPrecio.SelectedValue == (short) accion_porcentaje.Recargo)
