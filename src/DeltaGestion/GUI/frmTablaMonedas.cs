@@ -37,7 +37,7 @@ namespace DeltaGestion.GUI
             CargarMonedas();
             if (cmbMoneda.SelectedValue != null)
             {
-                // Only a selected code above 2 is moved to the third item; codes 1 and 2 keep the
+                // Only a selected id above 2 is moved to the third item; ids 1 and 2 keep the
                 // initial selection. LeerDatosMoneda is called explicitly so the factor and
                 // checkbox match the forced selection.
                 if (Convert.ToInt64(cmbMoneda.SelectedValue) > 2)
@@ -51,8 +51,8 @@ namespace DeltaGestion.GUI
         private void CargarMonedas()
         {
             cmbMoneda.DataSource = DatosGenerales.monedas;
-            cmbMoneda.DisplayMember = "Abreviado";
-            cmbMoneda.ValueMember = "Codigo";
+            cmbMoneda.DisplayMember = "Codigo";
+            cmbMoneda.ValueMember = "Id";
         }
 
         private void LeerDatosMoneda()
