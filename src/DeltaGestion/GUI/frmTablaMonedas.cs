@@ -170,13 +170,13 @@ namespace DeltaGestion.GUI
                     Cursor.Current = Cursors.WaitCursor;
                     try
                     {
-                        // Any exception from the service is swallowed and leaves ls empty. The
-                        // loop then matches nothing, and neither the factor nor the stored
-                        // currency is touched.
+                        // A failure of the service is shown and leaves ls empty. The loop then
+                        // matches nothing, and the currency is saved below with the factor it holds.
                         ls = PribeTiaAPIv1.ObtenerMonedas();
                     }
-                    catch
+                    catch (Exception ex)
                     {
+                        Utils.MensajeError("No se pudo obtener la cotización desde internet.", ex);
                     }
 
                     txtFactor.Enabled = true;
@@ -192,9 +192,9 @@ namespace DeltaGestion.GUI
                         {
                             moneda.Factor = m.Venta;
                             txtFactor.Text = moneda.Factor.ToString(Configuracion.FormatoNumericoSistema);
-                            TablasGeneralesNegocio.ActualizarMoneda(moneda);
                         }
                     }
+                    TablasGeneralesNegocio.ActualizarMoneda(moneda);
                 }
             }
         }
