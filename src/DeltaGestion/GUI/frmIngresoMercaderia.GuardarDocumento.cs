@@ -123,9 +123,8 @@ namespace DeltaGestion.GUI
                                         return;
                                     }
 
-                                    // Only an exact zero is rejected; other values, negative ones
-                                    // included, pass this check.
-                                    if (imp_cant == 0m)
+                                    // Zero and negative quantities are rejected.
+                                    if (imp_cant <= 0m)
                                     {
                                         DialogResult sarasa7 = MessageBox.Show(this, "El artículo de la fila " + fila.ToString() + " tiene cantidad igual a 0.\nLa cantidad debe ser mayor a 0 (cero)", "Error", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                                         return;
