@@ -191,11 +191,11 @@ namespace DeltaGestion.GUI
                             catch (Exception e)
                             {
                                 // The failure is logged remotely with the full exception text, and
-                                // the same text is shown to the user. Execution then continues to
-                                // the Id check below.
+                                // the same text is shown to the user. The form then stays open.
                                 DeltaGestion.Objetos.DeltaWebService.RegistrarActividad("Factura", sesion_scs, e.ToString(), true);
                                 resultado = MessageBox.Show(this, "No se pudo registrar el documento en " + bd + ". Error reportado al Service." + Environment.NewLine + Environment.NewLine + e.ToString(), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                                 btnGrabarDocumento.Enabled = true;
+                                return;
                             }
                             // An Id below 1 (not saved) ends the method without closing the form or notifying
                             // listeners.
