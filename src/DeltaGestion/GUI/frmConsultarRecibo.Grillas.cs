@@ -130,6 +130,8 @@ namespace DeltaGestion.GUI
         this.dgvPagos.SelectedRows[0].Selected = false;
     }
 
+    private int? anchoSaldoSinImputarOriginal;
+
     private void deseleccionarRowsDocumentosImputados()
     {
       // Only the first selected row is deselected, even though the grid allows multiple selection.
@@ -141,9 +143,11 @@ namespace DeltaGestion.GUI
       if (scrollBar == null || !scrollBar.Visible)
         return;
       DataGridViewColumn column = this.dgvDocumentosImputados.Columns["Saldo sin Imputar"];
-      // While the scroll bar is visible, "Saldo sin Imputar" loses the bar's width. For example, a
-      // 120 px column with a 17 px bar becomes 103 px, and each call takes the width off again.
-      column.Width = column.Width - scrollBar.Width;
+      // While the scroll bar is visible, "Saldo sin Imputar" loses the bar's width once. For
+      // example, a 120 px column with a 17 px bar becomes 103 px, however often this runs.
+      if (this.anchoSaldoSinImputarOriginal == null)
+        this.anchoSaldoSinImputarOriginal = column.Width;
+      column.Width = this.anchoSaldoSinImputarOriginal.Value - scrollBar.Width;
     }
 
     private void dgvPagos_MouseClick(object sender, MouseEventArgs e)
