@@ -128,7 +128,8 @@ namespace DeltaGestion.GUI
             // Desactivo el boton Email y muestro el form indicando el estado
             btnEmail.Enabled = false; frmTrabajando frmTrabajando = new frmTrabajando("Preparando el archivo de cuenta a enviar...", 240, true);
             // The working form listens to these events: NuevoEstado updates its status text and
-            // TareaFinalizada tells it the task ended. They are added again on every click.
+            // TareaFinalizada tells it the task ended. They are added on every click and dropped
+            // again in FinalizarTarea once the task ends.
             NuevoEstado += new DelegadoNuevoEstado(frmTrabajando.actualizarEstado);
             TareaFinalizada += new DelegadoTareaFinalizada(frmTrabajando.tareaFinalizada);
             // Ejecuto en un thread aparte
@@ -229,14 +230,15 @@ namespace DeltaGestion.GUI
 		
 		/// <summary>
 		/// Called from the worker thread, so it marshals onto the UI thread to re-enable the Email
-		/// button and raise TareaFinalizada. Each exit path of the e-mail worker calls it before
-		/// showing its message.
+		/// button, raise TareaFinalizada and drop the working form's handlers. Each exit path of
+		/// the e-mail worker calls it before showing its message.
 		/// </summary>
 		private void FinalizarTarea()
 		{
 			Invoke((MethodInvoker) delegate {
 				btnEmail.Enabled = true;
 				TareaFinalizada(null);
+				NuevoEstado = null; TareaFinalizada = null;
 			});
 		}
 
