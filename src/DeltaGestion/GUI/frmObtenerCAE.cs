@@ -91,7 +91,7 @@ namespace DeltaGestion.GUI
             this.intentoFinalizado += FrmObtenerCAE_intentoFinalizado;
             
             // Subscribes to a static event, so this form keeps receiving processed-document
-            // notices for as long as the subscription lasts.
+            // notices until FormClosing removes the subscription.
             DocumentoNegocio.DocumentoProcesado += DocumentoNegocio_DocumentoProcesado;
 
             AutorizarDocumentos();
@@ -133,6 +133,7 @@ namespace DeltaGestion.GUI
         private void frmObteniendoCAE_FormClosing(object sender, FormClosingEventArgs e)
         {
             aTimer.Stop();
+            DocumentoNegocio.DocumentoProcesado -= DocumentoNegocio_DocumentoProcesado;
         }
 
         private void DocumentoNegocio_DocumentoProcesado(Documento documento)
