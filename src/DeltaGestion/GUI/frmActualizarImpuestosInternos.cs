@@ -418,10 +418,13 @@ namespace DeltaGestion.GUI
         {
             try
             {
-                btnActualizar.Text = "Actualizando artículos, por favor espere...";
-                btnActualizar.Enabled = false;
-                Application.DoEvents();
-                Cursor.Current = Cursors.WaitCursor;
+                this.Invoke((MethodInvoker)delegate
+                {
+                    btnActualizar.Text = "Actualizando artículos, por favor espere...";
+                    btnActualizar.Enabled = false;
+                    Application.DoEvents();
+                    Cursor.Current = Cursors.WaitCursor;
+                });
                 int total_articulos_actualizar = articulos_afectados.Count;
                 int articulos_actualizados = 0;
                 foreach (var articulo in articulos_afectados)
@@ -436,18 +439,24 @@ namespace DeltaGestion.GUI
                     articulos_actualizados++;
                 }
                 lanzarTareaFinalizada();
-                restablecerBtnActualizar();
-                MessageBox.Show(Resources.msgFinActualizacionPrecios, Resources.msgFinActualizacionPreciosTitle, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                this.Invoke((MethodInvoker)delegate
+                {
+                    restablecerBtnActualizar();
+                    MessageBox.Show(Resources.msgFinActualizacionPrecios, Resources.msgFinActualizacionPreciosTitle, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                });
             }
             catch (Exception ex)
             {
                 lanzarTareaFinalizada();
-                MessageBox.Show(Resources.msgErrorActualizarPreciosx + Environment.NewLine + Environment.NewLine + ex.Message, Resources.msgErrorActualizarPreciosTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                this.Invoke((MethodInvoker)delegate
+                {
+                    MessageBox.Show(Resources.msgErrorActualizarPreciosx + Environment.NewLine + Environment.NewLine + ex.Message, Resources.msgErrorActualizarPreciosTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                });
             }
             finally
             {
                 // In both outcomes the button ends up disabled after a save run.
-                restablecerBtnActualizar(false);
+                this.Invoke((MethodInvoker)delegate { restablecerBtnActualizar(false); });
             }
         }
 
