@@ -357,12 +357,12 @@ namespace DeltaGestion.GUI {
             }
             frmImputarSaldo frm = new frmImputarSaldo(imputacion_propuesta);
 
-            // Auto mode forces the amount dialog, the confirmation and the success alert back on
-            // for every pair, whatever the check boxes say.
+            // Auto mode forces the amount dialog and the confirmation back on for every pair,
+            // whatever the check boxes say; the success alert is shown once, after the last pair.
             if (chk_auto_imputar) {
                 imputar_total = false;
                 no_confirmar_imputacion = false;
-                no_alertar_imputacion = false;
+                no_alertar_imputacion = true;
             }
             if (imputar_total) {
                 frm.imputacion_confirmada = imputacion_propuesta;
