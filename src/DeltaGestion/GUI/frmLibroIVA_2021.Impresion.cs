@@ -54,7 +54,7 @@ namespace DeltaGestion.GUI
                 string letra = this.cmbLetra.Text;
                 // Read the dates, letter and point of sale here on the UI thread. The worker
                 // closure then uses only these locals and never reads the controls itself.
-                short id_punto_venta = (short)this.cmbPuntoVenta.SelectedValue;
+                short id_punto_venta = Convert.ToInt16(this.cmbPuntoVenta.SelectedValue);
                 Thread t = new Thread(delegate ()
                 {
                     // The same sales book as the on-screen call in PrepararReporteIVA.
@@ -226,7 +226,7 @@ namespace DeltaGestion.GUI
             DateTime desde = this.dtpDesde.Value;
             DateTime hasta = this.dtpHasta.Value;
             string letra = this.cmbLetra.Text;
-            short id_punto_venta = (short)this.cmbPuntoVenta.SelectedValue;
+            short id_punto_venta = Convert.ToInt16(this.cmbPuntoVenta.SelectedValue);
             // The viewer is built and shown modally on its own STA thread, so the report load does
             // not block this form.
             Thread t = new System.Threading.Thread(delegate ()

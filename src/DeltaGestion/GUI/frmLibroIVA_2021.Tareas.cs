@@ -34,9 +34,9 @@ namespace DeltaGestion.GUI
 
             internal void BuildReport()
             {
-                // This reads form controls from a worker thread. The cast to short fails if no
-                // point of sale is selected.
-                reporte = Reportes.ReporteIVA2021(Owner.dtpDesde.Value, Owner.dtpHasta.Value, Owner.cmbLetra.Text, (short)Owner.cmbPuntoVenta.SelectedValue, IntConstants.Get(313708) != 0, IntConstants.Get(313712) != 0);
+                // This reads form controls from a worker thread. No point of sale selected reads
+                // as 0, all points of sale.
+                reporte = Reportes.ReporteIVA2021(Owner.dtpDesde.Value, Owner.dtpHasta.Value, Owner.cmbLetra.Text, Convert.ToInt16(Owner.cmbPuntoVenta.SelectedValue), IntConstants.Get(313708) != 0, IntConstants.Get(313712) != 0);
 
                 Owner.lblConsultandoComprobantes.Visible = (IntConstants.Get(313716) != 0);
 
