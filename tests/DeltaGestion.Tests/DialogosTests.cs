@@ -88,6 +88,38 @@ namespace DeltaGestion.Tests
             }
         }
 
+        // Delete takes the orders listed; when the filters match none, nothing is offered for deletion.
+        [Fact]
+        public void frmListarPedidos_delete_with_filters_matching_no_order_offers_none()
+        {
+            using (var listado = new frmListarPedidos())
+            {
+                var filas = new System.ComponentModel.BindingList<ReportePedidosGenerados.ReportePedidosGenerados_Fila>
+                {
+                    new ReportePedidosGenerados.ReportePedidosGenerados_Fila { Id = 1, Impreso = "0001-00000001", Cliente = "Cliente", Total = 100 },
+                    new ReportePedidosGenerados.ReportePedidosGenerados_Fila { Id = 2, Impreso = "0001-00000002", Cliente = "Cliente", Total = 50 }
+                };
+                var campos = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
+                typeof(frmListarPedidos).GetField("filas_reporte", campos).SetValue(listado, filas);
+                typeof(frmListarPedidos).GetField("filas_filtradas", campos).SetValue(listado, new System.ComponentModel.BindingList<ReportePedidosGenerados.ReportePedidosGenerados_Fila>());
+                int botones = 0;
+                var reloj = new Timer { Interval = 200 };
+                reloj.Tick += (s, e) =>
+                {
+                    var aviso = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f != listado);
+                    if (aviso == null) return;
+                    reloj.Stop();
+                    botones = aviso.Controls.OfType<Button>().Count();
+                    aviso.Close();
+                };
+                reloj.Start();
+                typeof(frmListarPedidos).GetMethod("btnEliminar_Click", campos).Invoke(listado, new object[] { null, EventArgs.Empty });
+                reloj.Stop();
+                // The plain notice (one button), not the Yes/No delete question.
+                Assert.Equal(1, botones);
+            }
+        }
+
         // The article form's "asociar unidad de medida" dialog: the unit, factor and action boxes must not lie under the article box.
         [Fact]
         public void frmAsociarUnidadMedida_unit_factor_and_action_boxes_are_not_under_the_article_box()

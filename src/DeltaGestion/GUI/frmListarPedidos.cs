@@ -428,8 +428,8 @@ namespace DeltaGestion.GUI {
 
         #region botones para modificar
         /// <summary>
-        /// Deletes every order currently listed, not the selected row: the filtered rows when there
-        /// are any, otherwise all report rows.
+        /// Deletes every order currently listed, not the selected row: the filtered rows, or all
+        /// report rows when no filtered list exists.
         /// </summary>
         private void btnEliminar_Click(object sender, EventArgs e) {
             List<ReportePedidosGenerados.ReportePedidosGenerados_Fila> filas_seleccionadas = null;
@@ -440,7 +440,7 @@ namespace DeltaGestion.GUI {
             }
             if (filas_reporte != null) {
                 if (filas_reporte.Count > 0) {
-                    if (filas_seleccionadas == null)
+                    if (filas_filtradas == null)
                         filas_seleccionadas = filas_reporte.ToList();
                 }
             }
@@ -483,7 +483,7 @@ namespace DeltaGestion.GUI {
                     return;
                 }
             }
-            // Reached when neither list has rows, including before the first listing.
+            // Reached when no order is listed: before the first listing, or when the filters match none.
             MessageBox.Show("No se encontraron pedidos para eliminar", "Aviso", MessageBoxButtons.OK, MessageBoxIcon.Information);
             return;
         }
