@@ -282,13 +282,14 @@ namespace DeltaGestion.GUI
 
         /// <summary>
         /// The sales VAT book and internal taxes menus are shown only when the VAT status allows
-        /// itemising VAT; the purchases VAT book is always visible.
+        /// itemising VAT; the VAT books keep the visibility the user's level gave them, which the
+        /// purchases book holds.
         /// </summary>
         private void diferenciarMenuSegunTipoEmisor()
         {
             if (DocumentoNegocio.puedoDiscriminarIVA(DatosGenerales.TipoIVA))
             {
-                libroDeIVAVentasToolStripMenuItem.Visible = true;
+                libroDeIVAVentasToolStripMenuItem.Visible = libroDeIVAComprasToolStripMenuItem.Available;
                 impuestosInternosToolStripMenuItem.Visible = true;
             }
             else
@@ -296,7 +297,6 @@ namespace DeltaGestion.GUI
                 libroDeIVAVentasToolStripMenuItem.Visible = false;
                 impuestosInternosToolStripMenuItem.Visible = false;
             }
-            libroDeIVAComprasToolStripMenuItem.Visible = true;
         }
     }
 }
