@@ -139,8 +139,8 @@ namespace DeltaGestion.GUI
             int Dif_posicion = 0;
 
             // The offset is only kept when the discount button sits to the right of the receipt
-            // button; otherwise it is zero and the discount button takes the receipt button's
-            // place exactly.
+            // button, and moves it into the receipt button's place; otherwise it is zero and the
+            // discount button stays where it is.
             if (btnDescuento.Location.X > btnRecibo.Location.X)
             {
                 Dif_posicion = btnDescuento.Location.X - btnRecibo.Location.X;
@@ -150,13 +150,13 @@ namespace DeltaGestion.GUI
             // shifted by the same distance.
             int dif_desp = btnDescuento.Location.X;
 
-            btnDescuento.Location = new Point(btnRecibo.Location.X - Dif_posicion, btnRecibo.Location.Y);
+            btnDescuento.Location = new Point(btnDescuento.Location.X - Dif_posicion, btnRecibo.Location.Y);
 
             Point p = btnDsctoRecargo.Location;
             btnDsctoRecargo.Location = new Point(p.X + (btnDescuento.Location.X - dif_desp), p.Y);
 
             // The F7 label follows the discount button, 15 pixels in from its left edge.
-            lblF7.Location = new Point((btnRecibo.Location.X - Dif_posicion) + 15, lblF7.Location.Y);
+            lblF7.Location = new Point(btnDescuento.Location.X + 15, lblF7.Location.Y);
         }
 
         private void ObtenerProvinciasAgentes(bool verificar_padron = false)
