@@ -249,8 +249,8 @@ namespace DeltaGestion.GUI
 
                             // OBTENGO EL FACTOR DE CONVERSIÓN DE LA UM ESCOGIDA
                             decimal factor_conv = 1;
-                            // This factor is applied after the per-line factors, on the whole
-                            // committed total, so both conversions multiply together.
+                            // The lines above are already in base units by their own factors, so
+                            // this factor is not applied to the committed total again.
                             DeltaGestion.Objetos.UnidadMedida unidad_medida_tmp = ObtenerUnidadMedidaRowItem(rowIndex, articulo_tmp);
                             if ((unidad_medida_tmp != null) && (unidad_medida_tmp.Id > 0))
                             {
@@ -263,11 +263,10 @@ namespace DeltaGestion.GUI
                             }
 
 
-                            // Stock is short when the summed quantity, in base units and scaled by
-                            // the chosen unit's factor, is above Stock_actual. For example, 2
-                            // lines of 3 boxes with a line factor of 12 give 72, and a unit factor
-                            // of 1 compares 72 with the stock. Equal to the stock still passes.
-                            if ((intCantidadComprometida * factor_conv) > articulo_tmp.Stock_actual)
+                            // Stock is short when the summed quantity, in base units, is above
+                            // Stock_actual. For example, 2 lines of 3 boxes with a line factor of
+                            // 12 compare 72 with the stock. Equal to the stock still passes.
+                            if (intCantidadComprometida > articulo_tmp.Stock_actual)
                             {
                                 invalido = true;
                                 if (alerta_falta_stock)
