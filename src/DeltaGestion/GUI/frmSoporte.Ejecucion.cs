@@ -101,7 +101,7 @@ namespace DeltaGestion.GUI
 								rubPadreSinArts.Add(rubPadre);
 						}
 
-						if (rubPadreSinArts.Count > 1)
+						if (rubPadreSinArts.Count > 0)
 						{
 							foreach (RubroArticulo r in rubPadreSinArts)
 								RubroArticuloNegocio.EliminarRubroArticulo(r);
