@@ -11,7 +11,7 @@ namespace DeltaGestion.GUI
     {
         private void avanzarFila(bool valida_fila = true)
         {
-            if (this.ultimaFila(0))
+            if (this.ultimaFila())
             {
                 if (NuevoDocumento.Punto_venta != null)
                 {

@@ -292,8 +292,8 @@ namespace DeltaGestion.GUI
 
         /// <summary>
         /// Checks the row above the current one, the line just left when the grid moves down to a
-        /// new row. It returns false when there is no grid, no current row or the current row is
-        /// the first one.
+        /// new row. With no current row, or on the first row, there is nothing above to check and
+        /// it returns true.
         /// </summary>
         private bool validarFilaActual()
         {
@@ -322,7 +322,7 @@ namespace DeltaGestion.GUI
                     }
                 }
             }
-            return false;
+            return true;
         }
 
         /// <summary>
