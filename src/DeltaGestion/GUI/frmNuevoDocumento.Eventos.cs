@@ -244,9 +244,9 @@ namespace DeltaGestion.GUI
         /// </summary>
         private decimal CalcularPromoRecargoPrecio(decimal precio, ListaPrecio promo_recargo, bool quitaPromo)
         {
-            // Starts at zero, so when neither Recargo nor Descuento is positive, or the
-            // calculation throws, the method returns 0 rather than the original price.
-            decimal promo_recargo_precio = 0;
+            // Starts at the given price, so when neither Recargo nor Descuento is positive, or the
+            // calculation throws, the price is returned unchanged.
+            decimal promo_recargo_precio = precio;
 
             try
             {
@@ -279,7 +279,7 @@ namespace DeltaGestion.GUI
                     else if (promo_recargo.Descuento > 0)
                     {
                         // A 100% discount makes the divisor zero; the decimal division throws, the
-                        // catch swallows it and the result stays 0.
+                        // catch swallows it and the price (0 after that discount) is returned.
                         promo_recargo_precio = precio / (1 - (promo_recargo.Descuento / 100));
 
                         promo_recargo_precio = Utils.redondear(promo_recargo_precio, Configuracion.Parametros.Decimales_n, Configuracion.Parametros.Con_decimales);
