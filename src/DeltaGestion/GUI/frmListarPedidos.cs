@@ -145,12 +145,14 @@ namespace DeltaGestion.GUI {
                 }
             }
             // The vertical scrollbar is only visible once rows are bound; its width is taken from
-            // the validado_con_afip column so the fixed column widths still fit inside the grid.
+            // the validado_con_afip column, when the listing has one (the order rows have none), so
+            // the fixed column widths still fit inside the grid.
             VScrollBar scrollbar = dgvPedidos.Controls.OfType<VScrollBar>().FirstOrDefault();
             if (scrollbar != null) {
                 if (scrollbar.Visible) {
                     DataGridViewColumn columna_ajuste = dgvPedidos.Columns["validado_con_afip"];
-                    columna_ajuste.Width = columna_ajuste.Width - scrollbar.Width;
+                    if (columna_ajuste != null)
+                        columna_ajuste.Width = columna_ajuste.Width - scrollbar.Width;
                 }
             }
             TextBoxEx _txtTotalValorPedidos = txtTotalValorPedidos;
