@@ -152,6 +152,21 @@ namespace DeltaGestion.Tests
             }
         }
 
+        // Opened near the top of a working area less than 200 pixels taller than the form (1280x720 for
+        // this form), the top and bottom checks must settle instead of moving it back and forth.
+        [Fact]
+        public void frmTablaLocalidades_opened_near_the_top_of_a_short_screen_settles_inside_it()
+        {
+            using (var form = new frmTablaLocalidades())
+            {
+                System.Drawing.Rectangle area = Screen.FromControl(form).WorkingArea;
+                form.Height = area.Height - 150;
+                form.Location = new System.Drawing.Point(200, 2);
+                Assert.Equal(155, form.Top);
+                Assert.True(form.Bottom - 150 <= area.Bottom);
+            }
+        }
+
         // The withholding data dialog is fixed-size; its Accept button has to lie inside the shown client area.
         [Fact]
         public void frmDatosRetencion_shows_its_accept_button_inside_the_dialog()

@@ -107,8 +107,9 @@ namespace DeltaGestion.GUI
             if (ubicacion.Y < 150)
             {
                 ubicacion = Location;
-                // Unlike the left edge, the top is reset to 350 rather than 155.
-                int posicion = 350;
+                // As the left edge, the top is put at 155, inside the bottom margin of any working
+                // area taller than the form, so the two checks do not move it back and forth.
+                int posicion = 155;
                 posi = new Point(ubicacion.X, posicion);
                 Location = posi;
             }
