@@ -208,8 +208,8 @@ namespace DeltaGestion.GUI
             }
         }        
         /// <summary>
-        /// Only the name is required. The postal code box is cleared but never read, and
-        /// cmbProvincia is not used here. After inserting, the shared data is reloaded and then the
+        /// Only the name is required; the postal code is taken from its box, and cmbProvincia is
+        /// not used here. After inserting, the shared data is reloaded and then the
         /// grid, in that order.
         /// </summary>
         private void btnAgregar_Click(object sender, EventArgs e)
@@ -217,6 +217,7 @@ namespace DeltaGestion.GUI
             Objetos.Localidad localidad = new Objetos.Localidad();
             if (!string.IsNullOrEmpty(txtLocalidad.Text))
                 localidad.Nombre = txtLocalidad.Text;
+            localidad.Cp = txtCodPost.Text;
 
             if (!string.IsNullOrEmpty(localidad.Nombre))
             {
@@ -330,17 +331,17 @@ namespace DeltaGestion.GUI
         }
 
         /// <summary>
-        /// Saves the whole row after any cell edit. These are unboxing casts: Id must hold an int
-        /// and IdProvincia a short. A cell value of DBNull makes the string casts throw.
+        /// Saves the whole row after any cell edit. Id must hold an int; a row with no province or
+        /// postal code (DBNull) saves none. A DBNull name makes its string cast throw.
         /// </summary>
         private void dgvLocalidades_CellEndEdit(object sender, DataGridViewCellEventArgs e)
         {
             TablasGeneralesNegocio.ActualizarLocalidad(new Objetos.Localidad
             {
                 Id = (int)dgvLocalidades.Rows[e.RowIndex].Cells["Id"].Value,
-                Provincia = new Objetos.Provincia((short)dgvLocalidades.Rows[e.RowIndex].Cells["IdProvincia"].Value),
+                Provincia = dgvLocalidades.Rows[e.RowIndex].Cells["IdProvincia"].Value is short id_provincia ? new Objetos.Provincia(id_provincia) : null,
                 Nombre = (string)dgvLocalidades.Rows[e.RowIndex].Cells["Nombre"].Value,
-                Cp = (string)dgvLocalidades.Rows[e.RowIndex].Cells["Cp"].Value
+                Cp = dgvLocalidades.Rows[e.RowIndex].Cells["Cp"].Value as string
             });
         }
 
