@@ -247,22 +247,6 @@ namespace DeltaGestion.GUI
                             //Comparo la suma del grid + lo ingresado
                             intCantidadComprometida = (intCantidadComprometida + intCantidadYaGrabada);
 
-                            // OBTENGO EL FACTOR DE CONVERSIÓN DE LA UM ESCOGIDA
-                            decimal factor_conv = 1;
-                            // The lines above are already in base units by their own factors, so
-                            // this factor is not applied to the committed total again.
-                            DeltaGestion.Objetos.UnidadMedida unidad_medida_tmp = ObtenerUnidadMedidaRowItem(rowIndex, articulo_tmp);
-                            if ((unidad_medida_tmp != null) && (unidad_medida_tmp.Id > 0))
-                            {
-                                decimal valor_tmp = unidad_medida_tmp.Factor;
-                                // A zero factor would hide any shortage, so it is replaced by 1.
-                                if (!valor_tmp.Equals(0))
-                                {
-                                    factor_conv = unidad_medida_tmp.Factor;
-                                }
-                            }
-
-
                             // Stock is short when the summed quantity, in base units, is above
                             // Stock_actual. For example, 2 lines of 3 boxes with a line factor of
                             // 12 compare 72 with the stock. Equal to the stock still passes.
